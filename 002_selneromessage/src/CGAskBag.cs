@@ -1,0 +1,49 @@
+namespace selnero.message {
+  using System;
+
+  using P = System.Reflection;
+  using L = System.Linq.Enumerable;
+  
+  /// <summary>
+  /// Bag request with no fields; its serialized body is empty.
+  /// </summary>
+  [Serializable]
+  public class CGAskBag : PacketDistributed
+  {
+
+  public override int SerializedSize() {
+    int size = memoizedSerializedSize;
+    if (size != -1) return size;
+
+    size = 0;
+    memoizedSerializedSize = size;
+    return size;
+  }
+
+  public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
+    int size = SerializedSize();
+  }
+  
+  /// <summary>
+  /// Ends at tag 0; no fields are read.
+  /// </summary>
+  public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base)
+  {
+    CGAskBag _current__ = (CGAskBag)_base;
+    while (true) {
+      uint tag = input.ReadTag();
+      if(tag == 0) {
+        return _current__;
+      }
+    }
+  }
+
+  public override bool IsInitialized() {
+    return true;
+  }   
+  
+
+  private int memoizedSerializedSize = -1;
+  }
+  
+}

@@ -1,0 +1,45 @@
+namespace selnero.message {
+	/// <summary>
+	/// Request with no fields. It encodes to zero bytes, so only its type is sent.
+	/// </summary>
+	[System.Serializable]
+	public class CGAskJieYi : PacketDistributed {
+		
+		private int memoizedSerializedSize = -1;
+	
+		#region SerializedSize & WriteTo
+		public override int SerializedSize() {
+			int size = memoizedSerializedSize;
+			if (size != -1) return size;
+	      		size = 0;
+       			memoizedSerializedSize = size;
+			return size;
+		}
+		#endregion
+	
+
+		public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output)
+		{
+			int _size = SerializedSize();
+		}
+	
+		public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base)
+		{
+			CGAskJieYi _target = (CGAskJieYi)_base;
+			while (true) {
+				uint tag = input.ReadTag();
+				switch (tag) {
+					// A tag of 0 means the end of the stream and ends decoding here.
+					case 0: {
+						return _target;
+					}
+				}
+			}
+		}
+		
+		public override bool IsInitialized() {
+			return true;
+		}
+	}
+	
+}

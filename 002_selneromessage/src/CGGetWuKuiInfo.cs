@@ -1,0 +1,108 @@
+using Google.ProtocolBuffers;
+using Google.ProtocolBuffers.Descriptors;
+using System;
+using selnero;
+
+namespace selnero.message
+{
+  /// <summary>
+  /// Carries a single optional int32, ArenaId, as field 1. It is sent only after it has been set.
+  /// </summary>
+  [Serializable]
+  public class CGGetWuKuiInfo : PacketDistributed
+  {
+    public const int arenaIdFieldNumber = 1;
+    private bool hasArenaId;
+    private int arenaId_ = 0;
+    private int memoizedSerializedSize = -1;
+
+    public bool HasArenaId
+    {
+      get
+      {
+        return this.hasArenaId;
+      }
+    }
+
+    public int ArenaId
+    {
+      get
+      {
+        return this.arenaId_;
+      }
+      set
+      {
+        this.SetArenaId(value);
+      }
+    }
+
+    /// <summary>
+    /// Cached after the first call, where -1 means not yet computed. For example, ArenaId 5 takes 2
+    /// bytes, 300 takes 3, and a negative id takes 11, because int32 varints sign-extend to 64
+    /// bits.
+    /// </summary>
+    public override int SerializedSize()
+    {
+      int memoizedSerializedSize = this.memoizedSerializedSize;
+      int num;
+      if (memoizedSerializedSize != -1)
+      {
+        num = memoizedSerializedSize;
+      }
+      else
+      {
+        int num2 = 0;
+        if (this.HasArenaId)
+        {
+          num2 += CodedOutputStream.ComputeInt32Size(1, this.ArenaId);
+        }
+        this.memoizedSerializedSize = num2;
+        num = num2;
+      }
+      return num;
+    }
+
+    /// <summary>
+    /// Sets the has-flag, so an explicit 0 is still written.
+    /// </summary>
+    public void SetArenaId(int value)
+    {
+      this.hasArenaId = true;
+      this.arenaId_ = value;
+    }
+
+    /// <summary>
+    /// Fills the size cache before the field is written.
+    /// </summary>
+    public override void WriteTo(CodedOutputStream output)
+    {
+      this.SerializedSize();
+      if (this.HasArenaId)
+      {
+        output.WriteInt32(1, this.ArenaId);
+      }
+    }
+
+    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base)
+    {
+      CGGetWuKuiInfo packet = (CGGetWuKuiInfo)_base;
+      while (true)
+      {
+        switch (input.ReadTag())
+        {
+          case 0:
+            return packet;
+          // Tag 8 means field 1 with varint wire type.
+          case 8:
+            packet.ArenaId = input.ReadInt32();
+            break;
+        }
+      }
+    }
+
+    public override bool IsInitialized()
+    {
+      return true;
+    }
+  }
+}

@@ -1,0 +1,65 @@
+using Google.ProtocolBuffers;
+using Google.ProtocolBuffers.Descriptors;
+using System;
+using selnero;
+
+namespace selnero.message
+{
+  /// <summary>
+  /// Message with no fields. Its serialized form is always empty.
+  /// </summary>
+  [Serializable]
+  public class GCArenaReadyOK : PacketDistributed
+  {
+    private int memoizedSerializedSize = -1;
+
+    /// <summary>
+    /// Always returns 0. The result is stored in the cache on the first call and returned after
+    /// that.
+    /// </summary>
+    public override int SerializedSize()
+    {
+      int memoizedSerializedSize = this.memoizedSerializedSize;
+      int num;
+      if (memoizedSerializedSize != -1)
+      {
+        num = memoizedSerializedSize;
+      }
+      else
+      {
+        int num2 = 0;
+        this.memoizedSerializedSize = num2;
+        num = num2;
+      }
+      return num;
+    }
+
+    public override void WriteTo(CodedOutputStream output)
+    {
+      this.SerializedSize();
+    }
+
+    /// <summary>
+    /// Reads tags until ReadTag returns 0 at the end of input, then returns the packet given as
+    /// _base without setting anything.
+    /// </summary>
+    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base)
+    {
+      GCArenaReadyOK packet = (GCArenaReadyOK)_base;
+      while (true)
+      {
+        uint tag = input.ReadTag();
+        if (tag == 0u)
+        {
+          break;
+        }
+      }
+      return packet;
+    }
+
+    public override bool IsInitialized()
+    {
+      return true;
+    }
+  }
+}

@@ -1,0 +1,101 @@
+#pragma warning disable 1591, 0612
+using Google.ProtocolBuffers;
+using selnero;
+
+namespace selnero.message
+{
+/// <summary>
+/// Server reply to a bag-item purchase. It carries only a result code, and that code is written
+/// only once it has been set.
+/// </summary>
+[System.Serializable]
+	public class GCBuyBagItemsRet : PacketDistributed {
+		#region Nested message types
+
+		#endregion
+
+		#region Field numbers
+
+		public const int retCodeFieldNumber = 1;
+		#endregion
+
+		#region Fields
+
+		private bool hasRetCode;
+		private int retCode_ = 0;
+
+		#endregion
+		public bool HasRetCode {
+			get { return hasRetCode; }
+		}
+
+		public int RetCode {
+			get { return retCode_; }
+			set {
+				SetRetCode(value);
+			}
+		}
+
+		public void SetRetCode(int value)
+		{
+			hasRetCode = true;
+			retCode_ = value;
+		}
+
+		private int memoizedSerializedSize = -1;
+
+		/// <summary>
+		/// The size is computed once and then cached. Setting a field later does not reset the
+		/// cache. Example: RetCode 5 is one tag byte plus one varint byte, so 2 bytes.
+		/// </summary>
+		public override int SerializedSize() {
+			int size = memoizedSerializedSize;
+			if (size != -1) return size;
+
+			size = 0;
+			if (HasRetCode)
+			{
+				size += Google.ProtocolBuffers.CodedOutputStream.ComputeInt32Size(1, RetCode);
+			}
+			memoizedSerializedSize = size;
+
+			return size;
+
+		}
+
+		public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output)
+		{
+			int size = SerializedSize();
+			if (HasRetCode)
+			{
+				output.WriteInt32(1, RetCode);
+			}
+		}
+		
+		public override PacketDistributed MergeFrom(Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base)
+		{
+			GCBuyBagItemsRet tmpHandler = (GCBuyBagItemsRet)_base;
+			while (true) {
+				// ReadTag returns 0 at the end of the input, which ends the loop. Tag 8 is field 1
+				// sent as a varint.
+				uint tmpTagFieldNumber = input.ReadTag();
+				switch (tmpTagFieldNumber) {
+					case 0:
+						{
+							return _base;
+						}
+					case 8:
+						{
+							tmpHandler.RetCode = input.ReadInt32();
+							break;
+						}
+				}
+			}
+		}
+
+		public override bool IsInitialized()
+		{
+			return true;
+		}
+	}
+}

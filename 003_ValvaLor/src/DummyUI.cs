@@ -1,0 +1,23 @@
+using UnityEngine;
+using selnero.message;
+using UnityEngine.UI;
+using SHJXCORE;
+using GameDefines;
+using System.Timers;
+
+public class DummyUI : DummyPlayer
+{
+    public DummyUI()
+        : base()
+    {
+
+    }
+
+    /// <summary>
+    /// Plays the given audio resource through the shared AudioManager instance.
+    /// </summary>
+    void Login_Sound(int resId)
+    {
+        SingletonObject<AudioManager>.Instance.PlaySound(resId);
+    }
+}

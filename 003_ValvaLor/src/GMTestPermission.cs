@@ -1,0 +1,20 @@
+/// <summary>
+/// gm测试权限.
+/// </summary>
+public class GMTestPermission : GameMaster
+{
+    public GMTestPermission() : base() { }
+
+    /// <summary>
+    /// Forwards straight to GMExecute, the same as the other granted levels.
+    /// </summary>
+    public override void BackToBirth()
+    {
+        execute.BackToBirth();
+    }
+
+    public override void MoveTo(string pos)
+    {
+        execute.MoveTo(pos);
+    }
+}

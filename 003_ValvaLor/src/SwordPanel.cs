@@ -1,0 +1,5 @@
+using ShjxResLoader;
+using SHJXCORE;
+using UnityEngine;
+
+public class SwordPanel : PanelBase {}
