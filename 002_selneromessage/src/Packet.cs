@@ -32,7 +32,7 @@ public class Packet
             int offset = PacketHeader.gStructLength;
             if (data == null || data.Length < offset)
             {
-                LogFileManager.Log("Packet header incomplete", LogType.LOG_ERROR);
+                LogManager.Log("Packet header incomplete", LogType.LOG_ERROR);
                 mData = null;
                 return;
             }
@@ -46,7 +46,7 @@ public class Packet
             // header with 20 bytes received allows at most 12; extra trailing bytes are dropped.
             if (mHeader.mLen < 0 || mHeader.mLen > data.Length - offset)
             {
-                LogFileManager.Log("Packet length out of range : " + mHeader.mLen, LogType.LOG_ERROR);
+                LogManager.Log("Packet length out of range : " + mHeader.mLen, LogType.LOG_ERROR);
                 mData = null;
                 return;
             }
@@ -78,7 +78,7 @@ public class Packet
         {
             if (mLen < 0 || mLen > data.Length)
             {
-                LogFileManager.Log("Packet length out of range : " + mLen, LogType.LOG_ERROR);
+                LogManager.Log("Packet length out of range : " + mLen, LogType.LOG_ERROR);
                 mData = null;
                 return;
             }
@@ -102,7 +102,7 @@ public class Packet
         }
         catch(Exception ex)
         {
-            LogFileManager.Log("Protocol Parse Error : " + ex.Message,LogType.LOG_ERROR);
+            LogManager.Log("Protocol Parse Error : " + ex.Message,LogType.LOG_ERROR);
         }
     }
 

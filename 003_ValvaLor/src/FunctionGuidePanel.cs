@@ -107,7 +107,7 @@ public class FunctionGuidePanel : PanelBase
         }
         else
         {
-            LogManager.Log("FunctionGuidePanel 获取角色信息失败", LogTypes.DefaultLog);
+            LogManager.Log("FunctionGuidePanel 获取角色信息失败", LogType.DefaultLog);
         }
     }
 

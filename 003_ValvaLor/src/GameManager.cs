@@ -185,7 +185,7 @@ public class GameManager : SingletonObject<GameManager>
         {
             // Errors are only logged, so resuming from background never throws out of the engine
             // callback.
-            LogManager.Log( "OnApplicationPause Error: " + ex.StackTrace , LogSvrity.Error );
+            LogManager.Log( "OnApplicationPause Error: " + ex.StackTrace , LogType.Error );
         }
     }
 
@@ -197,7 +197,7 @@ public class GameManager : SingletonObject<GameManager>
         }
         catch ( UnityException ex )
         {
-            LogManager.Log( ex.ToString() , LogSvrity.Warning );
+            LogManager.Log( ex.ToString() , LogType.Warning );
         }
 
         LogManager.Log( "OnApplicationQuit" );

@@ -72,7 +72,7 @@ public class GangActivityRankPanel : PanelBase
         }
         catch (UnityException e)
         {
-            LogManager.Log(e.ToString(), LogManager.Level.FATAL);
+            LogManager.Log(e.ToString(), LogType.FATAL);
         }
     }
 

@@ -71,7 +71,7 @@ public class GemManager : Singleton<GemManager>
         }
         catch (UnityException e)
         {
-            LogManager.Log("GemManager:InitBodyGemList, " + e.ToString(), LogTypes.Error);
+            LogManager.Log("GemManager:InitBodyGemList, " + e.ToString(), LogType.Error);
         }
     }
 
@@ -259,7 +259,7 @@ public class GemManager : Singleton<GemManager>
         }
         catch (UnityException e)
         {
-            LogManager.Log("GemManager:SendGemInlayMsg, " + e.ToString(), LogTypes.Error);
+            LogManager.Log("GemManager:SendGemInlayMsg, " + e.ToString(), LogType.Error);
         }
     }
 
@@ -322,7 +322,7 @@ public class GemManager : Singleton<GemManager>
         }
         catch (UnityException e)
         {
-            LogManager.Log("GemManager:SendGemRecommendInlayMsg, " + e.ToString(), LogTypes.Error);
+            LogManager.Log("GemManager:SendGemRecommendInlayMsg, " + e.ToString(), LogType.Error);
         }
     }
 
@@ -374,7 +374,7 @@ public class GemManager : Singleton<GemManager>
         }
         catch (Exception e)
         {
-            LogManager.Log("GemManager:OnGemInlayHandle, " + e.ToString(), LogTypes.Error);
+            LogManager.Log("GemManager:OnGemInlayHandle, " + e.ToString(), LogType.Error);
         }
     }
 
@@ -404,7 +404,7 @@ public class GemManager : Singleton<GemManager>
         }
         catch (Exception e)
         {
-            LogManager.Log("GemManager:OnGemRemoveHandle, " + e.ToString(), LogTypes.Error);
+            LogManager.Log("GemManager:OnGemRemoveHandle, " + e.ToString(), LogType.Error);
         }
     }
 
@@ -526,7 +526,7 @@ public class GemManager : Singleton<GemManager>
         }
         catch (UnityException e)
         {
-            LogManager.Log("GemManager:GemLevelUp, " + e.ToString(), LogTypes.Error);
+            LogManager.Log("GemManager:GemLevelUp, " + e.ToString(), LogType.Error);
         }
     }
     #endregion
@@ -563,7 +563,7 @@ public class GemManager : Singleton<GemManager>
         }
         catch (UnityException e)
         {
-            LogManager.Log("GemManager:GetInlaySlotOpen, " + e.ToString(), LogTypes.Error);
+            LogManager.Log("GemManager:GetInlaySlotOpen, " + e.ToString(), LogType.Error);
         }
         return false;
     }
@@ -602,7 +602,7 @@ public class GemManager : Singleton<GemManager>
         }
         catch (UnityException e)
         {
-            LogManager.Log("GemManager:GetNeedGemCount, " + e.ToString(), LogTypes.Error);
+            LogManager.Log("GemManager:GetNeedGemCount, " + e.ToString(), LogType.Error);
         }
 
         return count;
@@ -626,7 +626,7 @@ public class GemManager : Singleton<GemManager>
         }
         catch (UnityException e)
         {
-            LogManager.Log("GemManager:GetNeedGemCount, " + e.ToString(), LogTypes.Error);
+            LogManager.Log("GemManager:GetNeedGemCount, " + e.ToString(), LogType.Error);
         }
 
         return flag;

@@ -36,7 +36,7 @@ public class GemObtionPanel : MonoBehaviour
         }
         catch (UnityException e)
         {
-            LogManager.Log("RoleGem:Awake, " + e.ToString(), LogTypes.Error);
+            LogManager.Log("RoleGem:Awake, " + e.ToString(), LogType.Error);
         }
     }
 
@@ -56,7 +56,7 @@ public class GemObtionPanel : MonoBehaviour
         }
         catch (UnityException e)
         {
-            LogManager.Log("RoleGem:Init, " + e.ToString(), LogTypes.Error);
+            LogManager.Log("RoleGem:Init, " + e.ToString(), LogType.Error);
         }
     }
 

@@ -595,7 +595,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -902,7 +902,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.WARN);
+            LogManager.Log(ex.ToString(), LogType.WARN);
         }
     }
 
@@ -919,7 +919,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.WARN);
+            LogManager.Log(ex.ToString(), LogType.WARN);
         }
     }
 
@@ -959,7 +959,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -993,7 +993,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1006,7 +1006,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1027,7 +1027,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
         return showLevel;
     }
@@ -1057,7 +1057,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
         return showLevel;
     }
@@ -1081,7 +1081,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.WARN);
+            LogManager.Log(ex.ToString(), LogType.WARN);
         }
     }
 
@@ -1108,7 +1108,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.WARN);
+            LogManager.Log(ex.ToString(), LogType.WARN);
         }
     }
 
@@ -1160,7 +1160,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1425,7 +1425,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1466,7 +1466,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log("MainPanel,refreshAttrInfo Error: " + ex.StackTrace, ShjxLogType.WARN);
+            LogManager.Log("MainPanel,refreshAttrInfo Error: " + ex.StackTrace, LogType.WARN);
         }
         finally
         {
@@ -1504,7 +1504,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1533,7 +1533,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1561,7 +1561,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1589,7 +1589,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1748,7 +1748,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1836,7 +1836,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1861,7 +1861,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1879,7 +1879,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1899,7 +1899,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1925,7 +1925,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
 
     }
@@ -1959,7 +1959,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1981,7 +1981,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2092,7 +2092,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2116,7 +2116,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2153,7 +2153,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2173,7 +2173,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
     // 签到按钮
@@ -2196,7 +2196,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2216,7 +2216,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2272,7 +2272,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2284,7 +2284,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2301,7 +2301,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
     
@@ -2329,7 +2329,7 @@ public class MainPanel : PanelBase {
         }
         catch(UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.WARN);
+            LogManager.Log(ex.ToString(), LogType.WARN);
         }
     }
 
@@ -2343,7 +2343,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.WARN);
+            LogManager.Log(ex.ToString(), LogType.WARN);
         }
     }
 
@@ -2357,7 +2357,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.WARN);
+            LogManager.Log(ex.ToString(), LogType.WARN);
         }
     }
     private void OnNewPlayerButtonClick()
@@ -2369,7 +2369,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.WARN);
+            LogManager.Log(ex.ToString(), LogType.WARN);
         }
     }
 
@@ -2393,7 +2393,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2484,7 +2484,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2578,7 +2578,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2766,7 +2766,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2822,7 +2822,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2885,7 +2885,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2928,7 +2928,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
 
     }

@@ -21,7 +21,7 @@ public class MainPanelLogic
 		}
 		catch (UnityException e)
 		{
-			LogManager.Log(e.ToString(), LogManager.LogType.UI);
+			LogManager.Log(e.ToString(), LogType.UI);
 		}
 	}
 	
@@ -37,7 +37,7 @@ public class MainPanelLogic
 		}
 		catch (UnityException e)
 		{
-			LogManager.Log(e.ToString(), LogManager.LogType.UI);
+			LogManager.Log(e.ToString(), LogType.UI);
 		}
 	}
 	
@@ -59,7 +59,7 @@ public class MainPanelLogic
 		}
 		catch (UnityException e)
 		{
-			LogManager.Log(e.ToString(), LogManager.LogType.UI);
+			LogManager.Log(e.ToString(), LogType.UI);
 		}
 	}
 		
@@ -140,11 +140,11 @@ public class MainPanelLogic
 		}
 		catch(UnityException e)
 		{
-			LogManager.Log(e.ToString(), LogManager.LogType.UI);
+			LogManager.Log(e.ToString(), LogType.UI);
 		}
 		catch(Exception e)
 		{
-			LogManager.Log(e.ToString(), LogManager.LogType.UI);
+			LogManager.Log(e.ToString(), LogType.UI);
 		}
 	}
 }
