@@ -6,7 +6,7 @@ namespace selnero.message{
   /// run, even when the value is 0.
   /// </summary>
   [global::System.Serializable]
-  public class CGBreakMusic : ShjxCore.PacketDistributed {
+  public class CGBreakMusic : PacketDistributed {
         #region "Defines"
     public const int isFinishedFieldNumber = 1;
     private bool hasIsFinished;
@@ -69,7 +69,7 @@ namespace selnero.message{
         output.WriteInt32(2, MissionId);
       }
     }
-    public override ShjxCore.PacketDistributed MergeFrom(CodedInputStream input, ShjxCore.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
       CGBreakMusic result = (CGBreakMusic)_base;
       while (true) {
         // A tag is (field number << 3) | wire type. Here 8 is field 1 varint and 16 is field 2

@@ -6,7 +6,7 @@ namespace selnero.message{
   /// an unset field and an explicit 0 differ on the wire.
   /// </summary>
   [global::System.Serializable]
-  public class CGBrushMonsterAfterDialog : ShjxCore.PacketDistributed {
+  public class CGBrushMonsterAfterDialog : PacketDistributed {
         #region "Defines"
     public const int dialogIDFieldNumber = 1;
     private bool hasDialogID;
@@ -68,7 +68,7 @@ namespace selnero.message{
         output.WriteInt32(2, TriggerType);
       }
     }
-    public override ShjxCore.PacketDistributed MergeFrom(CodedInputStream input, ShjxCore.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
       CGBrushMonsterAfterDialog result = (CGBrushMonsterAfterDialog)_base;
       while (true) {
         // Tag 8 is field 1 as a varint and 16 is field 2 as a varint. A tag of 0 signals the end

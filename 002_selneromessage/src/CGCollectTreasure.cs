@@ -5,7 +5,7 @@ namespace selnero.message{
   /// Single optional int32 field. If CharId is never set, the message encodes to zero bytes.
   /// </summary>
   [global::System.Serializable]
-  public class CGCollectTreasure : ShjxCore.PacketDistributed {
+  public class CGCollectTreasure : PacketDistributed {
         #region "Defines"
     public const int charIdFieldNumber = 1;
     private bool hasCharId;
@@ -46,7 +46,7 @@ namespace selnero.message{
         output.WriteInt32(1, CharId);
       }
     }
-    public override ShjxCore.PacketDistributed MergeFrom(CodedInputStream input, ShjxCore.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
       CGCollectTreasure result = (CGCollectTreasure)_base;
       while (true) {
         // Only tag 8 (field 1, varint) is read. A tag of 0 ends decoding.

@@ -5,7 +5,7 @@ namespace selnero.message{
   /// Single optional int32 field. It is sent only after SetCharId or the property setter has run.
   /// </summary>
   [global::System.Serializable]
-  public class CGComeIntoBuff : ShjxCore.PacketDistributed {
+  public class CGComeIntoBuff : PacketDistributed {
         #region "Defines"
     public const int charIdFieldNumber = 1;
     private bool hasCharId;
@@ -46,7 +46,7 @@ namespace selnero.message{
         output.WriteInt32(1, CharId);
       }
     }
-    public override ShjxCore.PacketDistributed MergeFrom(CodedInputStream input, ShjxCore.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
       CGComeIntoBuff result = (CGComeIntoBuff)_base;
       while (true) {
         // Tag 8 is field 1 encoded as a varint. A tag of 0 means the input has ended.

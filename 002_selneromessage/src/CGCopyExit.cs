@@ -6,7 +6,7 @@ namespace selnero.message{
   /// meaning.
   /// </summary>
   [global::System.Serializable]
-  public class CGCopyExit : ShjxCore.PacketDistributed {
+  public class CGCopyExit : PacketDistributed {
         #region "Defines"
     #endregion
     #region Serializable Methods
@@ -23,7 +23,7 @@ namespace selnero.message{
     public override void WriteTo(CodedOutputStream output) {
       int size = SerializedSize();
     }
-    public override ShjxCore.PacketDistributed MergeFrom(CodedInputStream input, ShjxCore.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
       CGCopyExit result = (CGCopyExit)_base;
       while (true) {
         // Any input returns at the first tag of 0, which marks the end of input.

@@ -5,7 +5,7 @@ namespace selnero.message{
   /// Two optional int32 fields. Each is written only when its presence flag is set.
   /// </summary>
   [global::System.Serializable]
-  public class CGCopyExitRet : ShjxCore.PacketDistributed {
+  public class CGCopyExitRet : PacketDistributed {
         #region "Defines"
     public const int retCodeFieldNumber = 1;
     private bool hasRetCode;
@@ -65,7 +65,7 @@ namespace selnero.message{
         output.WriteInt32(2, SceneId);
       }
     }
-    public override ShjxCore.PacketDistributed MergeFrom(CodedInputStream input, ShjxCore.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
       CGCopyExitRet result = (CGCopyExitRet)_base;
       while (true) {
         // Tag 8 is RetCode (field 1) and 16 is SceneId (field 2), both varints. A tag of 0 ends

@@ -5,7 +5,7 @@ namespace selnero.message{
   /// Single optional int32 field. If it is unset, the message is empty on the wire.
   /// </summary>
   [global::System.Serializable]
-  public class CGCopyFlop : ShjxCore.PacketDistributed {
+  public class CGCopyFlop : PacketDistributed {
         #region "Defines"
     public const int posFieldNumber = 1;
     private bool hasPos;
@@ -46,7 +46,7 @@ namespace selnero.message{
         output.WriteInt32(1, Pos);
       }
     }
-    public override ShjxCore.PacketDistributed MergeFrom(CodedInputStream input, ShjxCore.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
       CGCopyFlop result = (CGCopyFlop)_base;
       while (true) {
         // Tag 8 is field 1 encoded as a varint. A tag of 0 means end of input.

@@ -6,7 +6,7 @@ namespace selnero.message{
   /// the request.
   /// </summary>
   [global::System.Serializable]
-  public class CGCopyTimeOut : ShjxCore.PacketDistributed {
+  public class CGCopyTimeOut : PacketDistributed {
         #region "Defines"
     #endregion
     #region Serializable Methods
@@ -23,7 +23,7 @@ namespace selnero.message{
     public override void WriteTo(CodedOutputStream output) {
       int size = SerializedSize();
     }
-    public override ShjxCore.PacketDistributed MergeFrom(CodedInputStream input, ShjxCore.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
       CGCopyTimeOut result = (CGCopyTimeOut)_base;
       while (true) {
         // The loop returns at the first tag of 0, which is reached at the end of input.

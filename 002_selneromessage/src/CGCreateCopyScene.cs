@@ -6,7 +6,7 @@ namespace selnero.message{
   /// called, so field order and numbers must match the decoder's tags.
   /// </summary>
   [global::System.Serializable]
-  public class CGCreateCopyScene : ShjxCore.PacketDistributed {
+  public class CGCreateCopyScene : PacketDistributed {
         #region "Defines"
     public const int copySceneIdFieldNumber = 1;
     private bool hasCopySceneId;
@@ -88,7 +88,7 @@ namespace selnero.message{
         output.WriteInt32(3, DifficultType);
       }
     }
-    public override ShjxCore.PacketDistributed MergeFrom(CodedInputStream input, ShjxCore.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
       CGCreateCopyScene result = (CGCreateCopyScene)_base;
       while (true) {
         // Tags are 8, 16 and 24, which are fields 1, 2 and 3 as varints. A tag of 0 ends decoding.

@@ -5,7 +5,7 @@ namespace selnero.message{
   /// Message with no fields. It always encodes to zero bytes.
   /// </summary>
   [global::System.Serializable]
-  public class CGGetCopyList : ShjxCore.PacketDistributed {
+  public class CGGetCopyList : PacketDistributed {
         #region "Defines"
     #endregion
     #region Serializable Methods
@@ -22,7 +22,7 @@ namespace selnero.message{
     public override void WriteTo(CodedOutputStream output) {
       int size = SerializedSize();
     }
-    public override ShjxCore.PacketDistributed MergeFrom(CodedInputStream input, ShjxCore.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
       CGGetCopyList result = (CGGetCopyList)_base;
       while (true) {
         // Returns when ReadTag yields 0, which happens at the end of input.

@@ -5,7 +5,7 @@ namespace selnero.message{
   /// Single optional int32 field. The message is empty on the wire unless GoodsId has been set.
   /// </summary>
   [global::System.Serializable]
-  public class CGGoodsCanBuy : ShjxCore.PacketDistributed {
+  public class CGGoodsCanBuy : PacketDistributed {
         #region "Defines"
     public const int goodsIdFieldNumber = 1;
     private bool hasGoodsId;
@@ -45,7 +45,7 @@ namespace selnero.message{
         output.WriteInt32(1, GoodsId);
       }
     }
-    public override ShjxCore.PacketDistributed MergeFrom(CodedInputStream input, ShjxCore.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
       CGGoodsCanBuy result = (CGGoodsCanBuy)_base;
       while (true) {
         // Tag 8 is field 1 as a varint. A tag of 0 means end of input.

@@ -5,7 +5,7 @@ namespace selnero.message{
   /// Message with no fields. The encoded body is always empty.
   /// </summary>
   [global::System.Serializable]
-  public class CGIsChatGm : ShjxCore.PacketDistributed {
+  public class CGIsChatGm : PacketDistributed {
         #region "Defines"
     #endregion
     #region Serializable Methods
@@ -22,7 +22,7 @@ namespace selnero.message{
     public override void WriteTo(CodedOutputStream output) {
       int size = SerializedSize();
     }
-    public override ShjxCore.PacketDistributed MergeFrom(CodedInputStream input, ShjxCore.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
       CGIsChatGm result = (CGIsChatGm)_base;
       while (true) {
         // Returns as soon as ReadTag gives 0 at the end of input.

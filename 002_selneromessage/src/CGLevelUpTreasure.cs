@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Google.ProtocolBuffers.Collections;
 
 
-using PacketDistributed = ProtoBuf.RPC.Packet;
 
 namespace selnero.message
 {

@@ -6,7 +6,7 @@ namespace selnero.message{
   /// the receiver can tell an unset field from 0.
   /// </summary>
   [global::System.Serializable]
-  public class CGLogout : ShjxCore.PacketDistributed {
+  public class CGLogout : PacketDistributed {
         #region "Defines"
     public const int playerIdFieldNumber = 1;
     private bool hasPlayerId;
@@ -109,7 +109,7 @@ namespace selnero.message{
         output.WriteInt32(4, SwitchRole);
       }
     }
-    public override ShjxCore.PacketDistributed MergeFrom(CodedInputStream input, ShjxCore.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
       CGLogout result = (CGLogout)_base;
       while (true) {
         // Tags are 8, 16, 24 and 32, which are fields 1 to 4 as varints. A tag of 0 ends decoding

@@ -159,7 +159,7 @@ namespace selnero.message {
     /// Decodes into _base, which must be a CGSendPrivateMail or the cast throws. Fields already set
     /// on it stay unless the input sets them again.
     /// </summary>
-    public override PacketDistributed MergeFrom(pb::CodedInputStream input, selnero.message.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(pb::CodedInputStream input, PacketDistributed _base) {
       CGSendPrivateMail _this = (CGSendPrivateMail) _base;
       uint tag;
       while (true) {
@@ -224,7 +224,7 @@ namespace selnero.message {
     /// <summary>
     /// An empty input gives tag 0 at once and returns the message unchanged.
     /// </summary>
-    public override PacketDistributed MergeFrom(pb::CodedInputStream input, selnero.message.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(pb::CodedInputStream input, PacketDistributed _base) {
       CGTakeAllAttachment _this = (CGTakeAllAttachment) _base;
       uint tag;
       while (true) {
@@ -279,7 +279,7 @@ namespace selnero.message {
         output.WriteInt64(1, Guid);
       }
     }
-    public override PacketDistributed MergeFrom(pb::CodedInputStream input, selnero.message.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(pb::CodedInputStream input, PacketDistributed _base) {
       CGTakeAttachment _this = (CGTakeAttachment) _base;
       uint tag;
       while (true) {
@@ -352,7 +352,7 @@ namespace selnero.message {
         }
       }
     }
-    public override PacketDistributed MergeFrom(pb::CodedInputStream input, selnero.message.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(pb::CodedInputStream input, PacketDistributed _base) {
       GCBatchTakeAttachmentsResult _this = (GCBatchTakeAttachmentsResult) _base;
       uint tag;
       while (true) {
@@ -451,7 +451,7 @@ namespace selnero.message {
         }
       }
     }
-    public override PacketDistributed MergeFrom(pb::CodedInputStream input, selnero.message.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(pb::CodedInputStream input, PacketDistributed _base) {
       GCGetMailsRet _this = (GCGetMailsRet) _base;
       uint tag;
       while (true) {
@@ -531,7 +531,7 @@ namespace selnero.message {
         MailInfo.WriteTo(output);
       }
     }
-    public override PacketDistributed MergeFrom(pb::CodedInputStream input, selnero.message.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(pb::CodedInputStream input, PacketDistributed _base) {
       GCNotifyNewMail _this = (GCNotifyNewMail) _base;
       uint tag;
       while (true) {
@@ -620,7 +620,7 @@ namespace selnero.message {
         output.WriteString(2, ToName);
       }
     }
-    public override PacketDistributed MergeFrom(pb::CodedInputStream input, selnero.message.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(pb::CodedInputStream input, PacketDistributed _base) {
       GCSendMailRet _this = (GCSendMailRet) _base;
       uint tag;
       while (true) {
@@ -705,7 +705,7 @@ namespace selnero.message {
         output.WriteInt32(2, TakeResult);
       }
     }
-    public override PacketDistributed MergeFrom(pb::CodedInputStream input, selnero.message.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(pb::CodedInputStream input, PacketDistributed _base) {
       GCTakeAttachmentsResult _this = (GCTakeAttachmentsResult) _base;
       uint tag;
       while (true) {
@@ -825,7 +825,7 @@ namespace selnero.message {
         }
       }
     }
-    public override PacketDistributed MergeFrom(pb::CodedInputStream input, selnero.message.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(pb::CodedInputStream input, PacketDistributed _base) {
       GMChangeMailStatus _this = (GMChangeMailStatus) _base;
       uint tag;
       while (true) {
@@ -894,7 +894,7 @@ namespace selnero.message {
         output.WriteInt64(1, PlayerGuId);
       }
     }
-    public override PacketDistributed MergeFrom(pb::CodedInputStream input, selnero.message.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(pb::CodedInputStream input, PacketDistributed _base) {
       GMDeleteAllMail _this = (GMDeleteAllMail) _base;
       uint tag;
       while (true) {
@@ -980,7 +980,7 @@ namespace selnero.message {
         }
       }
     }
-    public override PacketDistributed MergeFrom(pb::CodedInputStream input, selnero.message.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(pb::CodedInputStream input, PacketDistributed _base) {
       GMDeleteExcuteMail _this = (GMDeleteExcuteMail) _base;
       uint tag;
       while (true) {
@@ -1072,7 +1072,7 @@ namespace selnero.message {
         }
       }
     }
-    public override PacketDistributed MergeFrom(pb::CodedInputStream input, selnero.message.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(pb::CodedInputStream input, PacketDistributed _base) {
       GMDeleteMail _this = (GMDeleteMail) _base;
       uint tag;
       while (true) {
@@ -1182,7 +1182,7 @@ namespace selnero.message {
         output.WriteInt32(3, CurrPage);
       }
     }
-    public override PacketDistributed MergeFrom(pb::CodedInputStream input, selnero.message.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(pb::CodedInputStream input, PacketDistributed _base) {
       GMGetListMails _this = (GMGetListMails) _base;
       uint tag;
       while (true) {

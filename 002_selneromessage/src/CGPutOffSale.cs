@@ -1,6 +1,5 @@
 using System;
 
-using PacketDistributed = ProtoBuf.RPC.Packet;
 
 namespace selnero.message
 {

@@ -6,7 +6,7 @@ namespace selnero.message{
   /// an empty TransId that was set is still sent.
   /// </summary>
   [global::System.Serializable]
-  public class CGRechargeOver : ShjxCore.PacketDistributed {
+  public class CGRechargeOver : PacketDistributed {
         #region "Defines"
     public const int goodsIdFieldNumber = 1;
     private bool hasGoodsId;
@@ -71,7 +71,7 @@ namespace selnero.message{
         output.WriteString(2, TransId);
       }
     }
-    public override ShjxCore.PacketDistributed MergeFrom(CodedInputStream input, ShjxCore.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
       CGRechargeOver result = (CGRechargeOver)_base;
       while (true) {
         // Tag 8 is GoodsId (field 1, varint). Tag 18 is TransId (field 2, wire type 2,

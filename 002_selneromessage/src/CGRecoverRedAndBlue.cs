@@ -5,7 +5,7 @@ namespace selnero.message{
   /// Message with no fields. It always serializes to zero bytes.
   /// </summary>
   [global::System.Serializable]
-  public class CGRecoverRedAndBlue : ShjxCore.PacketDistributed {
+  public class CGRecoverRedAndBlue : PacketDistributed {
         #region "Defines"
     #endregion
     #region Serializable Methods
@@ -22,7 +22,7 @@ namespace selnero.message{
     public override void WriteTo(CodedOutputStream output) {
       int size = SerializedSize();
     }
-    public override ShjxCore.PacketDistributed MergeFrom(CodedInputStream input, ShjxCore.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
       CGRecoverRedAndBlue result = (CGRecoverRedAndBlue)_base;
       while (true) {
         // Returns on the 0 tag that ReadTag yields at the end of input.

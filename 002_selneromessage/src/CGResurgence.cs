@@ -5,7 +5,7 @@ namespace selnero.message{
   /// Single optional int32 field. It is omitted from the wire until set, even when set to 0.
   /// </summary>
   [global::System.Serializable]
-  public class CGResurgence : ShjxCore.PacketDistributed {
+  public class CGResurgence : PacketDistributed {
         #region "Defines"
     public const int reliveTypeFieldNumber = 1;
     private bool hasReliveType;
@@ -45,7 +45,7 @@ namespace selnero.message{
         output.WriteInt32(1, ReliveType);
       }
     }
-    public override ShjxCore.PacketDistributed MergeFrom(CodedInputStream input, ShjxCore.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
       CGResurgence result = (CGResurgence)_base;
       while (true) {
         // Tag 8 is field 1 as a varint. A tag of 0 means the input is exhausted.

@@ -5,7 +5,7 @@ namespace selnero.message{
   /// Single optional int32 field. The message body is empty unless Hosted has been set.
   /// </summary>
   [global::System.Serializable]
-  public class CGSetPlayerHosted : ShjxCore.PacketDistributed {
+  public class CGSetPlayerHosted : PacketDistributed {
         #region "Defines"
     public const int hostedFieldNumber = 1;
     private bool hasHosted;
@@ -45,7 +45,7 @@ namespace selnero.message{
         output.WriteInt32(1, Hosted);
       }
     }
-    public override ShjxCore.PacketDistributed MergeFrom(CodedInputStream input, ShjxCore.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base) {
       CGSetPlayerHosted result = (CGSetPlayerHosted)_base;
       while (true) {
         // Tag 8 is field 1 as a varint. A tag of 0 ends the loop.

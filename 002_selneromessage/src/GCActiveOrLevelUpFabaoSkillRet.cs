@@ -90,7 +90,7 @@ namespace selnero.message {
     private int fabaoSkillId_ = 0;
     private int index_ = 0;
     private int memoizedSerializedSize = -1;
-    public override selnero.message.PacketDistributed MergeFrom(pb::CodedInputStream input, selnero.message.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(pb::CodedInputStream input, PacketDistributed _base) {
       global::selnero.message.GCActiveOrLevelUpFabaoSkillRet mergeTarget = (global::selnero.message.GCActiveOrLevelUpFabaoSkillRet)_base;
       while (true) {
         // Each tag is the field number shifted left 3, ORed with the wire type. So 8, 16 and 24

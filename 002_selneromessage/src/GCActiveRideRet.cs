@@ -64,7 +64,7 @@ namespace selnero.message {
     private int index_ = 0;
     private int retCode_ = 0;
     private int memoizedSerializedSize = -1;
-    public override selnero.message.PacketDistributed MergeFrom(pb::CodedInputStream input, selnero.message.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(pb::CodedInputStream input, PacketDistributed _base) {
       global::selnero.message.GCActiveRideRet mergeTarget = (global::selnero.message.GCActiveRideRet)_base;
       while (true) {
         // Tag 8 is Index (field 1) and tag 16 is RetCode (field 2), both varints. Tag 0 means end

@@ -67,7 +67,7 @@ namespace selnero.message {
     private int retCode_ = 0;
     private int soulBaseId_ = 0;
     private int memoizedSerializedSize = -1;
-    public override selnero.message.PacketDistributed MergeFrom(pb::CodedInputStream input, selnero.message.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(pb::CodedInputStream input, PacketDistributed _base) {
       global::selnero.message.GCAddFirstSoulRet mergeTarget = (global::selnero.message.GCAddFirstSoulRet)_base;
       while (true) {
         // Tag 8 is RetCode and tag 16 is SoulBaseId. Reading stops at tag 0, which marks the end

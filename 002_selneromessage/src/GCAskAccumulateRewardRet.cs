@@ -74,7 +74,7 @@ namespace selnero.message {
 
     private int retCode_ = 0;
     private int memoizedSerializedSize = -1;
-    public override selnero.message.PacketDistributed MergeFrom(pb::CodedInputStream input, selnero.message.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(pb::CodedInputStream input, PacketDistributed _base) {
       global::selnero.message.GCAskAccumulateRewardRet mergeTarget = (global::selnero.message.GCAskAccumulateRewardRet)_base;
       while (true) {
         uint tag = input.ReadTag();

@@ -10,18 +10,18 @@ namespace selnero.message {
     /// Repeated field 1; parsing appends to this list, so merging into an instance that already
     /// holds entries keeps the old ones.
     /// </summary>
-    private Google.ProtocolBuffers.Collections.PopsicleList<global::Msg_ManorInfo> infos_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::Msg_ManorInfo>();
-    public global::System.Collections.Generic.IList<global::Msg_ManorInfo> infosList {
+    private Google.ProtocolBuffers.Collections.PopsicleList<global::selnero.message.Msg_ManorInfo> infos_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::selnero.message.Msg_ManorInfo>();
+    public global::System.Collections.Generic.IList<global::selnero.message.Msg_ManorInfo> infosList {
       // Callers get a read-only view, so entries can only be added through AddInfos.
-      get { return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::Msg_ManorInfo>(infos_); }
+      get { return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::selnero.message.Msg_ManorInfo>(infos_); }
     }
     public int infosCount {
       get { return infos_.Count; }
     }
-    public global::Msg_ManorInfo GetInfos(int index) {
+    public global::selnero.message.Msg_ManorInfo GetInfos(int index) {
       return infos_[index];
     }
-    public void AddInfos(global::Msg_ManorInfo value) {
+    public void AddInfos(global::selnero.message.Msg_ManorInfo value) {
       infos_.Add(value);
     }
     
@@ -68,7 +68,7 @@ namespace selnero.message {
       if (size != -1) return size;
       
       size = 0;
-      foreach (global::Msg_ManorInfo element in infosList) {
+      foreach (global::selnero.message.Msg_ManorInfo element in infosList) {
         int fieldSize = element.SerializedSize();
         // Each entry costs tag plus length prefix plus body, e.g. a 200-byte entry takes 1 + 2 +
         // 200 = 203 bytes.
@@ -87,7 +87,7 @@ namespace selnero.message {
     public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       // Computing the total here also caches each nested size used for the length prefixes below.
       int size = SerializedSize();
-      foreach (global::Msg_ManorInfo element in infosList) {
+      foreach (global::selnero.message.Msg_ManorInfo element in infosList) {
         output.WriteTag(1, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         // The length prefix must equal the bytes element.WriteTo emits, or the reader misframes
         // everything after it.
@@ -114,7 +114,7 @@ namespace selnero.message {
           }
           // 10 = field 1, length-delimited (1 << 3 | 2).
           case 10: {
-            global::Msg_ManorInfo element = new global::Msg_ManorInfo();
+            global::selnero.message.Msg_ManorInfo element = new global::selnero.message.Msg_ManorInfo();
             input.ReadMessage(element);
 
             result.AddInfos(element);
@@ -140,7 +140,7 @@ namespace selnero.message {
     public override bool IsInitialized() 
     {
         //需要检查的必选字段，每个最上层message的analysis产物上都需要有这个函数
-        foreach (global::Msg_ManorInfo element in infos_)
+        foreach (global::selnero.message.Msg_ManorInfo element in infos_)
         {
             if (!element.IsInitialized()) return false;
         }

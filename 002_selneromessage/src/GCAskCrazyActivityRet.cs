@@ -9,17 +9,17 @@ namespace selnero.message {
     /// <summary>
     /// Repeated field 1; parsing appends, so reusing an instance keeps earlier entries.
     /// </summary>
-    private Google.ProtocolBuffers.Collections.PopsicleList<global::Msg_ActivityInfo> activitys_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::Msg_ActivityInfo>();
-    public global::System.Collections.Generic.IList<global::Msg_ActivityInfo> activitysList {
-      get { return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::Msg_ActivityInfo>(activitys_); }
+    private Google.ProtocolBuffers.Collections.PopsicleList<global::selnero.message.Msg_ActivityInfo> activitys_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::selnero.message.Msg_ActivityInfo>();
+    public global::System.Collections.Generic.IList<global::selnero.message.Msg_ActivityInfo> activitysList {
+      get { return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::selnero.message.Msg_ActivityInfo>(activitys_); }
     }
     public int activitysCount {
       get { return activitys_.Count; }
     }
-    public global::Msg_ActivityInfo GetActivitys(int index) {
+    public global::selnero.message.Msg_ActivityInfo GetActivitys(int index) {
       return activitys_[index];
     }
-    public void AddActivitys(global::Msg_ActivityInfo value) {
+    public void AddActivitys(global::selnero.message.Msg_ActivityInfo value) {
       activitys_.Add(value);
     }
 
@@ -32,7 +32,7 @@ namespace selnero.message {
       if (size != -1) return size;
       
       size = 0;
-      foreach (global::Msg_ActivityInfo element in activitysList) {
+      foreach (global::selnero.message.Msg_ActivityInfo element in activitysList) {
         int fieldSize = element.SerializedSize();
         // Per entry: 1-byte tag, varint length, then the body, e.g. 50 bytes of body gives 1 + 1 +
         // 50 = 52.
@@ -43,7 +43,7 @@ namespace selnero.message {
     }
     public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
-      foreach (global::Msg_ActivityInfo element in activitysList) {
+      foreach (global::selnero.message.Msg_ActivityInfo element in activitysList) {
         output.WriteTag(1, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         // This prefix must match what element.WriteTo writes so the reader can find the next
         // field.
@@ -63,7 +63,7 @@ namespace selnero.message {
           }
           // 10 = field 1 with the length-delimited wire type.
           case 10: {
-            global::Msg_ActivityInfo element = new global::Msg_ActivityInfo();
+            global::selnero.message.Msg_ActivityInfo element = new global::selnero.message.Msg_ActivityInfo();
             input.ReadMessage(element);
 
             result.AddActivitys(element);
@@ -79,7 +79,7 @@ namespace selnero.message {
     public override bool IsInitialized() 
     {
         //需要检查的必选字段，每个最上层message的analysis产物上都需要有这个函数
-        foreach (global::Msg_ActivityInfo element in activitys_)
+        foreach (global::selnero.message.Msg_ActivityInfo element in activitys_)
         {
             if (!element.IsInitialized()) return false;
         }

@@ -70,7 +70,7 @@ namespace selnero.message {
     private int retCode_ = 0;
     private int day_ = 0;
     private int memoizedSerializedSize = -1;
-    public override selnero.message.PacketDistributed MergeFrom(pb::CodedInputStream input, selnero.message.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(pb::CodedInputStream input, PacketDistributed _base) {
       global::selnero.message.GCAskFirstChargeRewardRet mergeTarget = (global::selnero.message.GCAskFirstChargeRewardRet)_base;
       while (true) {
         // Tag 8 is RetCode and tag 16 is Day. Tag 0 ends the read and returns the target.

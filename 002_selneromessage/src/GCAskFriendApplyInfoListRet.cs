@@ -8,18 +8,18 @@ namespace selnero.message {
     /// <summary>
     /// Repeated field 1; each parsed entry is appended in wire order.
     /// </summary>
-    private Google.ProtocolBuffers.Collections.PopsicleList<global::Msg_FriendInfo> applyFriendList_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::Msg_FriendInfo>();
-    public global::System.Collections.Generic.IList<global::Msg_FriendInfo> applyFriendListList {
+    private Google.ProtocolBuffers.Collections.PopsicleList<global::selnero.message.Msg_FriendInfo> applyFriendList_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::selnero.message.Msg_FriendInfo>();
+    public global::System.Collections.Generic.IList<global::selnero.message.Msg_FriendInfo> applyFriendListList {
       // Read-only wrapper; changes go through AddApplyFriendList.
-      get { return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::Msg_FriendInfo>(applyFriendList_); }
+      get { return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::selnero.message.Msg_FriendInfo>(applyFriendList_); }
     }
     public int applyFriendListCount {
       get { return applyFriendList_.Count; }
     }
-    public global::Msg_FriendInfo GetApplyFriendList(int index) {
+    public global::selnero.message.Msg_FriendInfo GetApplyFriendList(int index) {
       return applyFriendList_[index];
     }
-    public void AddApplyFriendList(global::Msg_FriendInfo value) {
+    public void AddApplyFriendList(global::selnero.message.Msg_FriendInfo value) {
       applyFriendList_.Add(value);
     }
 
@@ -32,7 +32,7 @@ namespace selnero.message {
       if (size != -1) return size;
       
       size = 0;
-      foreach (global::Msg_FriendInfo element in applyFriendListList) {
+      foreach (global::selnero.message.Msg_FriendInfo element in applyFriendListList) {
         int fieldSize = element.SerializedSize();
         // Tag, length prefix and body per entry, e.g. a 130-byte body costs 1 + 2 + 130 = 133
         // bytes.
@@ -43,7 +43,7 @@ namespace selnero.message {
     }
     public override void WriteTo(Google.ProtocolBuffers.CodedOutputStream output) {
       int size = SerializedSize();
-      foreach (global::Msg_FriendInfo element in applyFriendListList) {
+      foreach (global::selnero.message.Msg_FriendInfo element in applyFriendListList) {
         output.WriteTag(1, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         // The prefix is taken from the nested size, which must equal what WriteTo then emits.
         output.WriteRawVarint32((uint) element.SerializedSize());
@@ -62,7 +62,7 @@ namespace selnero.message {
           }
           // 10 = field 1, length-delimited; the nested entry is read within its own length.
           case 10: {
-            global::Msg_FriendInfo element = new global::Msg_FriendInfo();
+            global::selnero.message.Msg_FriendInfo element = new global::selnero.message.Msg_FriendInfo();
             input.ReadMessage(element);
 
             result.AddApplyFriendList(element);
@@ -78,7 +78,7 @@ namespace selnero.message {
     public override bool IsInitialized() 
     {
         //需要检查的必选字段，每个最上层message的analysis产物上都需要有这个函数
-        foreach (global::Msg_FriendInfo element in applyFriendList_)
+        foreach (global::selnero.message.Msg_FriendInfo element in applyFriendList_)
         {
             if (!element.IsInitialized()) return false;
         }

@@ -27,17 +27,17 @@ namespace selnero.message {
     /// <summary>
     /// Repeated field 2; parsing appends, so reused instances accumulate entries.
     /// </summary>
-    private Google.ProtocolBuffers.Collections.PopsicleList<global::Msg_FriendInfo> friendList_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::Msg_FriendInfo>();
-    public global::System.Collections.Generic.IList<global::Msg_FriendInfo> friendListList {
-      get { return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::Msg_FriendInfo>(friendList_); }
+    private Google.ProtocolBuffers.Collections.PopsicleList<global::selnero.message.Msg_FriendInfo> friendList_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::selnero.message.Msg_FriendInfo>();
+    public global::System.Collections.Generic.IList<global::selnero.message.Msg_FriendInfo> friendListList {
+      get { return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::selnero.message.Msg_FriendInfo>(friendList_); }
     }
     public int friendListCount {
       get { return friendList_.Count; }
     }
-    public global::Msg_FriendInfo GetFriendList(int index) {
+    public global::selnero.message.Msg_FriendInfo GetFriendList(int index) {
       return friendList_[index];
     }
-    public void AddFriendList(global::Msg_FriendInfo value) {
+    public void AddFriendList(global::selnero.message.Msg_FriendInfo value) {
       friendList_.Add(value);
     }
 
@@ -54,7 +54,7 @@ namespace selnero.message {
         // Type is field 1 as varint, counted only when present.
         size += Google.ProtocolBuffers.CodedOutputStream.ComputeInt32Size(1, Type);
       }
-      foreach (global::Msg_FriendInfo element in friendListList) {
+      foreach (global::selnero.message.Msg_FriendInfo element in friendListList) {
         int fieldSize = element.SerializedSize();
         // Entries use tag 2; e.g. a 40-byte entry costs 1 + 1 + 40 = 42 bytes.
         size += Google.ProtocolBuffers.CodedOutputStream.ComputeTagSize(2) + Google.ProtocolBuffers.CodedOutputStream.ComputeRawVarint32Size((uint) fieldSize) + fieldSize;
@@ -68,7 +68,7 @@ namespace selnero.message {
       if (HasType) {
         output.WriteInt32(1, Type);
       }
-      foreach (global::Msg_FriendInfo element in friendListList) {
+      foreach (global::selnero.message.Msg_FriendInfo element in friendListList) {
         output.WriteTag(2, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         output.WriteRawVarint32((uint) element.SerializedSize());
         element.WriteTo(output);
@@ -91,7 +91,7 @@ namespace selnero.message {
           }
           // 18 = field 2, length-delimited (2 << 3 | 2).
           case 18: {
-            global::Msg_FriendInfo element = new global::Msg_FriendInfo();
+            global::selnero.message.Msg_FriendInfo element = new global::selnero.message.Msg_FriendInfo();
             input.ReadMessage(element);
 
             result.AddFriendList(element);
@@ -107,7 +107,7 @@ namespace selnero.message {
     public override bool IsInitialized() 
     {
         //需要检查的必选字段，每个最上层message的analysis产物上都需要有这个函数
-        foreach (global::Msg_FriendInfo element in friendList_)
+        foreach (global::selnero.message.Msg_FriendInfo element in friendList_)
         {
             if (!element.IsInitialized()) return false;
         }

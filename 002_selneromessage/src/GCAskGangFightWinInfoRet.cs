@@ -29,17 +29,17 @@ namespace selnero.message {
     /// <summary>
     /// Repeated field 2; parsed entries are appended, never replaced.
     /// </summary>
-    private Google.ProtocolBuffers.Collections.PopsicleList<global::Msg_WinGangInfo> wingGangInfo_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::Msg_WinGangInfo>();
-    public global::System.Collections.Generic.IList<global::Msg_WinGangInfo> wingGangInfoList {
-      get { return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::Msg_WinGangInfo>(wingGangInfo_); }
+    private Google.ProtocolBuffers.Collections.PopsicleList<global::selnero.message.Msg_WinGangInfo> wingGangInfo_ = new Google.ProtocolBuffers.Collections.PopsicleList<global::selnero.message.Msg_WinGangInfo>();
+    public global::System.Collections.Generic.IList<global::selnero.message.Msg_WinGangInfo> wingGangInfoList {
+      get { return Google.ProtocolBuffers.Collections.Lists.AsReadOnly<global::selnero.message.Msg_WinGangInfo>(wingGangInfo_); }
     }
     public int wingGangInfoCount {
       get { return wingGangInfo_.Count; }
     }
-    public global::Msg_WinGangInfo GetWingGangInfo(int index) {
+    public global::selnero.message.Msg_WinGangInfo GetWingGangInfo(int index) {
       return wingGangInfo_[index];
     }
-    public void AddWingGangInfo(global::Msg_WinGangInfo value) {
+    public void AddWingGangInfo(global::selnero.message.Msg_WinGangInfo value) {
       wingGangInfo_.Add(value);
     }
 
@@ -56,7 +56,7 @@ namespace selnero.message {
         // An int64 varint takes 1 to 10 bytes depending on magnitude, plus 1 tag byte.
         size += Google.ProtocolBuffers.CodedOutputStream.ComputeInt64Size(1, WinGangId);
       }
-      foreach (global::Msg_WinGangInfo element in wingGangInfoList) {
+      foreach (global::selnero.message.Msg_WinGangInfo element in wingGangInfoList) {
         int fieldSize = element.SerializedSize();
         // Per entry: tag 2, length prefix, body, e.g. 300 bytes of body gives 1 + 2 + 300 = 303.
         size += Google.ProtocolBuffers.CodedOutputStream.ComputeTagSize(2) + Google.ProtocolBuffers.CodedOutputStream.ComputeRawVarint32Size((uint) fieldSize) + fieldSize;
@@ -70,7 +70,7 @@ namespace selnero.message {
         // The id is written before the list so field order matches the numbering.
         output.WriteInt64(1, WinGangId);
       }
-      foreach (global::Msg_WinGangInfo element in wingGangInfoList) {
+      foreach (global::selnero.message.Msg_WinGangInfo element in wingGangInfoList) {
         output.WriteTag(2, Google.ProtocolBuffers.WireFormat.WireType.LengthDelimited);
         output.WriteRawVarint32((uint) element.SerializedSize());
         element.WriteTo(output);
@@ -93,7 +93,7 @@ namespace selnero.message {
           }
           // 18 = field 2, length-delimited.
           case 18: {
-            global::Msg_WinGangInfo element = new global::Msg_WinGangInfo();
+            global::selnero.message.Msg_WinGangInfo element = new global::selnero.message.Msg_WinGangInfo();
             input.ReadMessage(element);
 
             result.AddWingGangInfo(element);
@@ -109,7 +109,7 @@ namespace selnero.message {
     public override bool IsInitialized() 
     {
         //需要检查的必选字段，每个最上层message的analysis产物上都需要有这个函数
-        foreach (global::Msg_WinGangInfo element in wingGangInfo_)
+        foreach (global::selnero.message.Msg_WinGangInfo element in wingGangInfo_)
         {
             if (!element.IsInitialized()) return false;
         }

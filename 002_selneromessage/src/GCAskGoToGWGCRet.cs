@@ -46,7 +46,7 @@ namespace selnero.message {
 
     private int retCode_ = 0;
     private int memoizedSerializedSize = -1;
-    public override selnero.message.PacketDistributed MergeFrom(pb::CodedInputStream input, selnero.message.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(pb::CodedInputStream input, PacketDistributed _base) {
       global::selnero.message.GCAskGoToGWGCRet mergeTarget = (global::selnero.message.GCAskGoToGWGCRet)_base;
       while (true) {
         // Only tag 8 is read into a field here. Tag 0 ends the read.

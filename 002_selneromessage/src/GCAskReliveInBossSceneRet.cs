@@ -45,7 +45,7 @@ namespace selnero.message {
 
     private int retCode_ = 0;
     private int memoizedSerializedSize = -1;
-    public override selnero.message.PacketDistributed MergeFrom(pb::CodedInputStream input, selnero.message.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(pb::CodedInputStream input, PacketDistributed _base) {
       global::selnero.message.GCAskReliveInBossSceneRet mergeTarget = (global::selnero.message.GCAskReliveInBossSceneRet)_base;
       while (true) {
         // Tag 8 is the result code. Reading continues until tag 0.

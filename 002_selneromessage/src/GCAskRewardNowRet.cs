@@ -119,7 +119,7 @@ namespace selnero.message {
     private int stage_ = 0;
     private int timeAccumulate_ = 0;
     private int memoizedSerializedSize = -1;
-    public override selnero.message.PacketDistributed MergeFrom(pb::CodedInputStream input, selnero.message.PacketDistributed _base) {
+    public override PacketDistributed MergeFrom(pb::CodedInputStream input, PacketDistributed _base) {
       global::selnero.message.GCAskRewardNowRet mergeTarget = (global::selnero.message.GCAskRewardNowRet)_base;
       while (true) {
         uint tag = input.ReadTag();

@@ -100,7 +100,7 @@ namespace selnero.message {
   		/// the same object it was given, now filled in. _base has to be a GCAskPrayGangTreeRet, or
   		/// the cast throws.
   		/// </summary>
-  		public override global::selnero.message.PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, global::selnero.message.PacketDistributed _base) {
+  		public override PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
   			global::selnero.message.GCAskPrayGangTreeRet result = (global::selnero.message.GCAskPrayGangTreeRet) _base;
   			
   			while (true) {
@@ -313,7 +313,7 @@ namespace selnero.message {
   			}
   		}
   		
-  		public override global::selnero.message.PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, global::selnero.message.PacketDistributed _base) {
+  		public override PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
   			global::selnero.message.GCAskRedpacketRet result = (global::selnero.message.GCAskRedpacketRet) _base;
   			
   			while (true) {
@@ -434,7 +434,7 @@ namespace selnero.message {
   			}
   		}
   		
-  		public override global::selnero.message.PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, global::selnero.message.PacketDistributed _base) {
+  		public override PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
   			global::selnero.message.GCAskResourceRet result = (global::selnero.message.GCAskResourceRet) _base;
   			
   			while (true) {
@@ -552,7 +552,7 @@ namespace selnero.message {
   		/// The loop ends only when ReadTag returns 0. A field that repeats overwrites the earlier
   		/// value, so the last one wins.
   		/// </summary>
-  		public override global::selnero.message.PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, global::selnero.message.PacketDistributed _base) {
+  		public override PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
   			global::selnero.message.GCAskSevenDayRewardRet result = (global::selnero.message.GCAskSevenDayRewardRet) _base;
   			
   			while (true) {
@@ -644,7 +644,7 @@ namespace selnero.message {
   		/// RetCode and Status are read independently, so either can be present without the other,
   		/// and HasStatus tells the two cases apart.
   		/// </summary>
-  		public override global::selnero.message.PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, global::selnero.message.PacketDistributed _base) {
+  		public override PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
   			global::selnero.message.GCAskStartPourGangTreeRet result = (global::selnero.message.GCAskStartPourGangTreeRet) _base;
   			
   			while (true) {
@@ -711,7 +711,7 @@ namespace selnero.message {
   		/// <summary>
   		/// Only tag 8 carries data here, namely RetCode.
   		/// </summary>
-  		public override global::selnero.message.PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, global::selnero.message.PacketDistributed _base) {
+  		public override PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
   			global::selnero.message.GCAskTrainGangTreeRet result = (global::selnero.message.GCAskTrainGangTreeRet) _base;
   			
   			while (true) {
@@ -782,7 +782,7 @@ namespace selnero.message {
   			NewInfo.WriteTo(output);
   		}
   		
-  		public override global::selnero.message.PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, global::selnero.message.PacketDistributed _base) {
+  		public override PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
   			global::selnero.message.GCAsynPlayerTableInfo result = (global::selnero.message.GCAsynPlayerTableInfo) _base;
   			
   			while (true) {
@@ -907,7 +907,7 @@ namespace selnero.message {
   			}
   		}
   		
-  		public override global::selnero.message.PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, global::selnero.message.PacketDistributed _base) {
+  		public override PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
   			global::selnero.message.GCAsynPreFight result = (global::selnero.message.GCAsynPreFight) _base;
   			
   			while (true) {
@@ -976,7 +976,7 @@ namespace selnero.message {
   			}
   		}
   		
-  		public override global::selnero.message.PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, global::selnero.message.PacketDistributed _base) {
+  		public override PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
   			global::selnero.message.GCAsynSevenDaySmallTips result = (global::selnero.message.GCAsynSevenDaySmallTips) _base;
   			
   			while (true) {
@@ -1040,7 +1040,7 @@ namespace selnero.message {
   		/// A message holding no fields leaves Today at 0 with HasToday false, which tells it apart
   		/// from an explicit 0.
   		/// </summary>
-  		public override global::selnero.message.PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, global::selnero.message.PacketDistributed _base) {
+  		public override PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
   			global::selnero.message.GCAysnSevenDayInfoRet result = (global::selnero.message.GCAysnSevenDayInfoRet) _base;
   			
   			while (true) {
@@ -1124,7 +1124,7 @@ namespace selnero.message {
   		/// BetType and RetCode arrive as tags 8 and 16 and may come in any order. Each assignment
   		/// sets its Has flag.
   		/// </summary>
-  		public override global::selnero.message.PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, global::selnero.message.PacketDistributed _base) {
+  		public override PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
   			global::selnero.message.GCBetRet result = (global::selnero.message.GCBetRet) _base;
   			
   			while (true) {
@@ -1217,7 +1217,7 @@ namespace selnero.message {
   			Infos.WriteTo(output);
   		}
   		
-  		public override global::selnero.message.PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, global::selnero.message.PacketDistributed _base) {
+  		public override PacketDistributed MergeFrom(global::Google.ProtocolBuffers.CodedInputStream input, PacketDistributed _base) {
   			global::selnero.message.GCBidContendRet result = (global::selnero.message.GCBidContendRet) _base;
   			
   			while (true) {

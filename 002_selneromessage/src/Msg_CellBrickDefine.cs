@@ -340,7 +340,7 @@ namespace selnero.message
         /// Merges fields into the given message until ReadTag returns 0. _base must be a
         /// Msg_CellBrickDefine.
         /// </summary>
-        public override global::NET.PacketDistributed MergeFrom(CodedInputStream input, global::NET.PacketDistributed _base)
+        public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base)
         {
             Msg_CellBrickDefine builder = (Msg_CellBrickDefine)_base;
             uint tag = 0;

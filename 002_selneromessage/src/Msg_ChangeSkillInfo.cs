@@ -117,7 +117,7 @@ namespace selnero.message
         /// Tag 8 is Index and tag 16 is SkillId, both varints. Reading ends when ReadTag returns 0,
         /// and _base must be a Msg_ChangeSkillInfo.
         /// </summary>
-        public override global::NET.PacketDistributed MergeFrom(CodedInputStream input, global::NET.PacketDistributed _base)
+        public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base)
         {
             Msg_ChangeSkillInfo builder = (Msg_ChangeSkillInfo)_base;
             uint tag = 0;

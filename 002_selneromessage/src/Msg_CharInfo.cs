@@ -761,7 +761,7 @@ namespace selnero.message
         /// Reads tagged fields into the passed-in message until ReadTag returns 0, which means end
         /// of input. _base must be a Msg_CharInfo, or the cast throws.
         /// </summary>
-        public override global::NET.PacketDistributed MergeFrom(CodedInputStream input, global::NET.PacketDistributed _base)
+        public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base)
         {
             // Fields are merged into the existing object, so values already set stay unless the
             // input carries the same field.

@@ -87,7 +87,7 @@ namespace selnero.message
         /// Tag 8 is field 1 as a varint. Reading stops when ReadTag returns 0, and _base must be a
         /// Msg_CompleteMissionInfo.
         /// </summary>
-        public override global::NET.PacketDistributed MergeFrom(CodedInputStream input, global::NET.PacketDistributed _base)
+        public override PacketDistributed MergeFrom(CodedInputStream input, PacketDistributed _base)
         {
             Msg_CompleteMissionInfo builder = (Msg_CompleteMissionInfo)_base;
             uint tag = 0;

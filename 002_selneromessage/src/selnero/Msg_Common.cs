@@ -276,6 +276,7 @@ public enum Enum_BattleResult
 /// </summary>
 public enum Enum_GangCopyNoticeType
 {
+	Enum_GangCopyNoticeType_NONE = 0,	//未设置
 	inNotice = 1,		//置为报名通知模式	
 	inRun = 2,			//置为运行通知模式
 	inEnd = 3,			//置为结束模式
@@ -368,6 +369,7 @@ public enum Enum_Camp
 
 public enum Enum_GangMenuType
 {
+	GANG_MENU_TYPE_DAILY = 0,
 	gangKillWard = 1,
 	gangDestoryTree = 2,
 	gangSearch = 3,
