@@ -1,0 +1,330 @@
+// Stand-in for the Unity engine (UnityEngine.dll): GameObject, Component and Behaviour: the component
+// lists, activity, lookups by type and name, and SendMessage/BroadcastMessage by method name.
+// Missing art: a placeholder GameObject (an asset the build lacks) hands out the script asked for.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public enum SendMessageOptions
+    {
+        RequireReceiver = 0,
+        DontRequireReceiver = 1
+    }
+
+    public class Component : Object
+    {
+        [ThreadStatic] internal static GameObject s_PendingOwner;
+        internal GameObject m_GameObject;
+
+        public Component()
+        {
+            m_GameObject = s_PendingOwner;
+            s_PendingOwner = null;
+        }
+
+        internal override string GetName() { return m_GameObject != null ? m_GameObject.name : base.GetName(); }
+        internal override void SetName(string value) { if (m_GameObject != null) m_GameObject.name = value; else base.SetName(value); }
+
+        public GameObject gameObject { get { return m_GameObject; } }
+        public Transform transform { get { return m_GameObject != null ? m_GameObject.transform : null; } }
+
+        public Animation animation { get { return GetComponent<Animation>(); } }
+        public Renderer renderer { get { return GetComponent<Renderer>(); } }
+        public Collider collider { get { return GetComponent<Collider>(); } }
+        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+
+        public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
+        public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
+        public T GetComponentInChildren<T>() { return m_GameObject.GetComponentInChildren<T>(); }
+        public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
+        public T[] GetComponentsInChildren<T>() { return m_GameObject.GetComponentsInChildren<T>(false); }
+        public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
+
+        public void SendMessage(string methodName) { m_GameObject.SendMessage(methodName, SendMessageOptions.RequireReceiver); }
+        public void SendMessage(string methodName, SendMessageOptions options) { m_GameObject.SendMessage(methodName, options); }
+    }
+
+    public class Behaviour : Component
+    {
+        internal bool m_Enabled = true;
+
+        public bool enabled
+        {
+            get { return m_Enabled; }
+            set
+            {
+                if (m_Enabled == value) return;
+                m_Enabled = value;
+                MonoBehaviour mb = this as MonoBehaviour;
+                if (mb != null) EngineRuntime.UpdateEnabledState(mb);
+            }
+        }
+    }
+
+    public sealed class GameObject : Object
+    {
+        internal readonly List<Component> m_Components = new List<Component>();
+        internal Transform m_Transform;
+        internal bool m_ActiveSelf = true;
+        internal bool m_KeepOnLoad;
+        internal bool m_Placeholder;   // stands for art the build lacks
+        internal bool m_IsAsset;       // a loaded prefab: not in the scene, gets no messages
+        int m_Layer;
+        string m_Tag = "Untagged";
+
+        public GameObject() : this("New Game Object") { }
+
+        public GameObject(string name) : this(name, false) { }
+
+        public GameObject(string name, params Type[] components) : this(name, false)
+        {
+            foreach (Type t in components)
+                AddComponent(t);
+        }
+
+        internal GameObject(string name, bool isAsset)
+        {
+            this.name = name;
+            m_IsAsset = isAsset;
+            m_Transform = (Transform)CreateComponent(typeof(Transform));
+            if (!isAsset)
+                EngineRuntime.Register(this);
+        }
+
+        public Transform transform { get { return m_Transform; } }
+        public GameObject gameObject { get { return this; } }
+        public Renderer renderer { get { return GetComponent<Renderer>(); } }
+
+        public int layer { get { return m_Layer; } set { m_Layer = value; } }
+        public string tag { get { return m_Tag; } set { m_Tag = value; } }
+
+        public bool activeSelf { get { return m_ActiveSelf; } }
+
+        public bool activeInHierarchy
+        {
+            get
+            {
+                for (Transform t = m_Transform; t != null; t = t.m_Parent)
+                    if (!t.m_GameObject.m_ActiveSelf) return false;
+                return true;
+            }
+        }
+
+        internal bool InScene { get { return !m_IsAsset && !m_Destroyed; } }
+
+        public void SetActive(bool value)
+        {
+            if (m_ActiveSelf == value) return;
+            m_ActiveSelf = value;
+            EngineRuntime.UpdateActiveState(this);
+        }
+
+        Component CreateComponent(Type type)
+        {
+            Component.s_PendingOwner = this;
+            Component c;
+            try
+            {
+                c = (Component)Activator.CreateInstance(type, true);
+            }
+            finally
+            {
+                Component.s_PendingOwner = null;
+            }
+            c.m_GameObject = this;
+            m_Components.Add(c);
+            return c;
+        }
+
+
+        public Component AddComponent(Type componentType)
+        {
+            if (componentType == typeof(Transform))
+                return m_Transform;
+            foreach (RequireComponent rc in componentType.GetCustomAttributes(typeof(RequireComponent), true))
+                if (rc.m_Type0 != null && GetComponent(rc.m_Type0) == null)
+                    AddComponent(rc.m_Type0);
+            Component c = CreateComponent(componentType);
+            MonoBehaviour mb = c as MonoBehaviour;
+            if (mb != null)
+                EngineRuntime.ComponentAdded(mb);
+            return c;
+        }
+
+        public T AddComponent<T>() { return (T)(object)AddComponent(typeof(T)); }
+
+        public Component AddComponent(string className)
+        {
+            Type t = EngineRuntime.FindType(className, typeof(Component));
+            if (t == null)
+            {
+                Debug.LogError("AddComponent: no script class named '" + className + "'");
+                return null;
+            }
+            return AddComponent(t);
+        }
+
+        Component Find(Type type)
+        {
+            foreach (Component c in m_Components)
+                if (!c.m_Destroyed && type.IsInstanceOfType(c))
+                    return c;
+            return null;
+        }
+
+        // A placeholder carries whatever script the code asks of it: a new one of that type, or for an
+        // abstract type the subclass named like the asset.
+        Component PlaceholderComponent(Type type)
+        {
+            if (!m_Placeholder || !typeof(Component).IsAssignableFrom(type))
+                return null;
+            Type concrete = type;
+            if (type.IsAbstract)
+            {
+                string assetName = name;
+                int clone = assetName.IndexOf("(Clone)", StringComparison.Ordinal);
+                if (clone >= 0) assetName = assetName.Substring(0, clone);
+                concrete = EngineRuntime.FindType(assetName.Trim(), type);
+                if (concrete == null) return null;
+            }
+            return AddComponent(concrete);
+        }
+
+        public Component GetComponent(Type type)
+        {
+            Component c = Find(type);
+            return c != null ? c : PlaceholderComponent(type);
+        }
+
+        public T GetComponent<T>()
+        {
+            Component c = GetComponent(typeof(T));
+            return c is T ? (T)(object)c : default(T);
+        }
+
+        public Component GetComponent(string type)
+        {
+            foreach (Component c in m_Components)
+                if (!c.m_Destroyed && c.GetType().Name == type)
+                    return c;
+            Type t = m_Placeholder ? EngineRuntime.FindType(type, typeof(Component)) : null;
+            return t != null ? GetComponent(t) : null;
+        }
+
+        internal void CollectInChildren(Type type, bool includeInactive, List<Component> into, bool firstOnly)
+        {
+            if (!includeInactive && !activeInHierarchy) return;
+            foreach (Component c in m_Components)
+            {
+                if (!c.m_Destroyed && type.IsInstanceOfType(c))
+                {
+                    into.Add(c);
+                    if (firstOnly) return;
+                }
+            }
+            foreach (Transform child in m_Transform.m_Children.ToArray())
+            {
+                child.m_GameObject.CollectInChildren(type, includeInactive, into, firstOnly);
+                if (firstOnly && into.Count > 0) return;
+            }
+        }
+
+        public T GetComponentInChildren<T>()
+        {
+            List<Component> found = new List<Component>();
+            CollectInChildren(typeof(T), false, found, true);
+            if (found.Count == 0)
+            {
+                Component c = PlaceholderComponent(typeof(T));
+                if (c != null) found.Add(c);
+            }
+            return found.Count > 0 && found[0] is T ? (T)(object)found[0] : default(T);
+        }
+
+        public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
+
+        internal T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            List<Component> found = new List<Component>();
+            CollectInChildren(typeof(T), includeInactive, found, false);
+            List<T> result = new List<T>();
+            foreach (Component c in found)
+                if (c is T) result.Add((T)(object)c);
+            return result.ToArray();
+        }
+
+        public T GetComponentInParent<T>()
+        {
+            for (Transform t = m_Transform; t != null; t = t.m_Parent)
+            {
+                GameObject go = t.m_GameObject;
+                if (!go.activeInHierarchy) continue;
+                Component c = go.Find(typeof(T));
+                if (c is T) return (T)(object)c;
+            }
+            Component p = PlaceholderComponent(typeof(T));
+            return p is T ? (T)(object)p : default(T);
+        }
+
+        public void SendMessage(string methodName, SendMessageOptions options)
+        {
+            if (!activeInHierarchy || m_Destroyed) return;
+            bool received = false;
+            foreach (Component c in m_Components.ToArray())
+            {
+                MonoBehaviour mb = c as MonoBehaviour;
+                if (mb == null || mb.m_Destroyed) continue;
+                if (EngineRuntime.SendMessage(mb, methodName, null, false))
+                    received = true;
+            }
+            if (!received && options == SendMessageOptions.RequireReceiver)
+                Debug.LogError("SendMessage " + methodName + " has no receiver!");
+        }
+
+        public void BroadcastMessage(string methodName, SendMessageOptions options)
+        {
+            bool received = Broadcast(methodName);
+            if (!received && options == SendMessageOptions.RequireReceiver)
+                Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
+        }
+
+        bool Broadcast(string methodName)
+        {
+            if (!activeInHierarchy || m_Destroyed) return false;
+            bool received = false;
+            foreach (Component c in m_Components.ToArray())
+            {
+                MonoBehaviour mb = c as MonoBehaviour;
+                if (mb != null && !mb.m_Destroyed && EngineRuntime.SendMessage(mb, methodName, null, false))
+                    received = true;
+            }
+            foreach (Transform child in m_Transform.m_Children.ToArray())
+                if (child.m_GameObject.Broadcast(methodName))
+                    received = true;
+            return received;
+        }
+
+        // By name among active objects; "/a/b" starts at a scene root, "a/b" at any object named a.
+        public static GameObject Find(string name)
+        {
+            if (string.IsNullOrEmpty(name)) return null;
+            bool fromRoot = name[0] == '/';
+            string path = fromRoot ? name.Substring(1) : name;
+            int slash = path.IndexOf('/');
+            string first = slash < 0 ? path : path.Substring(0, slash);
+            string rest = slash < 0 ? null : path.Substring(slash + 1);
+            foreach (GameObject go in EngineRuntime.SceneObjects())
+            {
+                if (go.name != first) continue;
+                if (fromRoot && go.m_Transform.m_Parent != null) continue;
+                if (!go.activeInHierarchy) continue;
+                if (rest == null) return go;
+                Transform t = go.m_Transform.Find(rest);
+                if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+            }
+            return null;
+        }
+    }
+}

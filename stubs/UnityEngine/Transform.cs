@@ -1,0 +1,194 @@
+// Stand-in for the Unity engine (UnityEngine.dll): Transform, the object tree with local and world
+// position, rotation and scale. Find/FindChild under a placeholder (missing art) makes a blank child.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum Space
+    {
+        World = 0,
+        Self = 1
+    }
+
+    public class Transform : Component, IEnumerable
+    {
+        internal Transform m_Parent;
+        internal readonly List<Transform> m_Children = new List<Transform>();
+        Vector3 m_LocalPosition = Vector3.zero;
+        Quaternion m_LocalRotation = Quaternion.identity;
+        Vector3 m_LocalScale = Vector3.one;
+
+        protected Transform() { }
+
+        public Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; } }
+        public Quaternion localRotation { get { return m_LocalRotation; } set { m_LocalRotation = value; } }
+        public Vector3 localScale { get { return m_LocalScale; } set { m_LocalScale = value; } }
+
+        public Vector3 localEulerAngles
+        {
+            get { return m_LocalRotation.eulerAngles; }
+            set { m_LocalRotation = Quaternion.Euler(value); }
+        }
+
+        public Vector3 position
+        {
+            get { return m_Parent == null ? m_LocalPosition : m_Parent.TransformPoint(m_LocalPosition); }
+            set { m_LocalPosition = m_Parent == null ? value : m_Parent.InverseTransformPoint(value); }
+        }
+
+        public Quaternion rotation
+        {
+            get { return m_Parent == null ? m_LocalRotation : m_Parent.rotation * m_LocalRotation; }
+            set { m_LocalRotation = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
+        }
+
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
+        public Vector3 lossyScale { get { return m_Parent == null ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale); } }
+        public Vector3 forward { get { return rotation * Vector3.forward; } }
+        public Vector3 up { get { return rotation * Vector3.up; } }
+
+        public Transform root
+        {
+            get
+            {
+                Transform t = this;
+                while (t.m_Parent != null) t = t.m_Parent;
+                return t;
+            }
+        }
+
+        internal Vector3 TransformPoint(Vector3 p)
+        {
+            Vector3 local = m_LocalRotation * Vector3.Scale(m_LocalScale, p) + m_LocalPosition;
+            return m_Parent == null ? local : m_Parent.TransformPoint(local);
+        }
+
+        public Vector3 InverseTransformPoint(Vector3 position)
+        {
+            Vector3 p = m_Parent == null ? position : m_Parent.InverseTransformPoint(position);
+            p = Quaternion.Inverse(m_LocalRotation) * (p - m_LocalPosition);
+            return new Vector3(Div(p.x, m_LocalScale.x), Div(p.y, m_LocalScale.y), Div(p.z, m_LocalScale.z));
+        }
+
+        static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
+
+        // Setting the parent keeps the world position, rotation and scale, as in the engine.
+        public Transform parent
+        {
+            get { return m_Parent; }
+            set
+            {
+                if (value == m_Parent) return;
+                for (Transform t = value; t != null; t = t.m_Parent)
+                {
+                    if (t == this)
+                    {
+                        Debug.LogError("Cannot make a transform its own descendant: " + name);
+                        return;
+                    }
+                }
+                Vector3 worldPos = position;
+                Quaternion worldRot = rotation;
+                Vector3 worldScale = lossyScale;
+                if (m_Parent != null) m_Parent.m_Children.Remove(this);
+                m_Parent = value;
+                if (value != null) value.m_Children.Add(this);
+                position = worldPos;
+                rotation = worldRot;
+                Vector3 ps = value == null ? Vector3.one : value.lossyScale;
+                m_LocalScale = new Vector3(Div(worldScale.x, ps.x), Div(worldScale.y, ps.y), Div(worldScale.z, ps.z));
+                EngineRuntime.UpdateActiveState(m_GameObject);
+            }
+        }
+
+        public int childCount { get { return m_Children.Count; } }
+
+        public Transform GetChild(int index)
+        {
+            if (index < 0) throw new UnityException("Transform child out of bounds");
+            // A placeholder's children are unknown art: the ones asked for are blank.
+            while (index >= m_Children.Count && m_GameObject.m_Placeholder)
+                NewPlaceholderChild(m_GameObject.name + "_" + m_Children.Count);
+            if (index >= m_Children.Count) throw new UnityException("Transform child out of bounds");
+            return m_Children[index];
+        }
+
+        Transform NewPlaceholderChild(string childName)
+        {
+            GameObject go = new GameObject(childName, m_GameObject.m_IsAsset);
+            go.m_Placeholder = true;
+            go.layer = m_GameObject.layer;
+            go.m_Transform.m_Parent = this;
+            m_Children.Add(go.m_Transform);
+            EngineRuntime.UpdateActiveState(go);
+            return go.m_Transform;
+        }
+
+        public Transform Find(string name)
+        {
+            if (name == null) return null;
+            Transform t = this;
+            foreach (string part in name.Split('/'))
+            {
+                if (part.Length == 0) continue;
+                Transform next = null;
+                if (part == "..")
+                    next = t.m_Parent;
+                else
+                    foreach (Transform c in t.m_Children)
+                        if (c.name == part) { next = c; break; }
+                if (next == null && t.m_GameObject.m_Placeholder && part != "..")
+                    next = t.NewPlaceholderChild(part);
+                if (next == null) return null;
+                t = next;
+            }
+            return t;
+        }
+
+        public Transform FindChild(string name) { return Find(name); }
+
+        public void Rotate(Vector3 eulerAngles) { Rotate(eulerAngles, Space.Self); }
+
+        public void Rotate(Vector3 eulerAngles, Space relativeTo)
+        {
+            Quaternion q = Quaternion.Euler(eulerAngles);
+            if (relativeTo == Space.Self)
+                m_LocalRotation = m_LocalRotation * q;
+            else
+                rotation = q * rotation;
+        }
+
+        public void Rotate(Vector3 axis, float angle)
+        {
+            m_LocalRotation = m_LocalRotation * Quaternion.AngleAxis(angle, axis);
+        }
+
+        public void RotateAround(Vector3 point, Vector3 axis, float angle)
+        {
+            Quaternion q = Quaternion.AngleAxis(angle, axis);
+            position = point + q * (position - point);
+            rotation = q * rotation;
+        }
+
+        public void LookAt(Vector3 worldPosition)
+        {
+            Vector3 dir = worldPosition - position;
+            if (dir.sqrMagnitude > 0f)
+                rotation = Quaternion.LookRotation(dir);
+        }
+
+        public IEnumerator GetEnumerator() { return new Enumerator(this); }
+
+        sealed class Enumerator : IEnumerator
+        {
+            readonly Transform m_Outer;
+            int m_Index = -1;
+            public Enumerator(Transform outer) { m_Outer = outer; }
+            public object Current { get { return m_Outer.m_Children[m_Index]; } }
+            public bool MoveNext() { return ++m_Index < m_Outer.m_Children.Count; }
+            public void Reset() { m_Index = -1; }
+        }
+    }
+}
