@@ -9,6 +9,41 @@ using System.Data;
 /// </summary>
 public class Config
 {
+    // Character kinds, as the RoleType of a sprite (the Enum_ObjType numbers).
+    public enum PERSON_TYPE
+    {
+        PERSON_TYPE_ENEMY = 4,
+        PERSON_TYPE_HOST = 6,
+        PERSON_TYPE_ROBOT = 7,
+    }
+
+    // PK modes, as the pkMode of a player (the Enum_PKModeType numbers).
+    public enum PLAYER_PKMODE
+    {
+        PEACE_MODE = 1,
+        TEAM_MODE = 3,
+        GANG_MODE = 4,
+        KF_MODE = 5,
+        SLAUGHTER_MODE = 6,
+    }
+
+    public enum PKState
+    {
+        // killPoint from which a player counts as aggressive (shows the kill point icon).
+        AGGRESSIVENESS_VALUE = 1,
+    }
+
+    public enum OBJ_TYPE
+    {
+        PLAYER = 6,
+    }
+
+    // Status bits, as passed to IsOnStatus.
+    public enum PlayerStatus
+    {
+        Hiding = 64,
+    }
+
     /// <summary>
     /// Every table is read through database handle 0 on DBManager; the reader is handed straight to
     /// ReadData, which walks it to the end.

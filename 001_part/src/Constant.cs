@@ -6,6 +6,12 @@ using System.Data;
 /// </summary>
 public class Constant
 {
+    // Status bits, as passed to IsOnStatus.
+    public enum ObjectStatus
+    {
+        Status_Dead = 4,
+    }
+
     // Fields 
     public string id;
     /// <summary>

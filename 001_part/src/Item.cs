@@ -8,6 +8,17 @@ using System.Data;
 /// exactly as stored.
 /// </summary>
 public class Item{
+// Values of the type column.
+public enum Item_Type
+{
+	ITEM_TYPE_EQUIPMENT_STONE = 3,//宝石类
+	ITEM_TYPE_EQUIPMENT_NORMAL = 4,//合成材料
+	ITEM_TYPE_DRUGS = 5,//药剂
+	ITEM_TYPE_USEABLE = 6,//消耗品
+	ITEM_TYPE_OTHERS = 7,//其他
+	ITEM_TYPE_MISSION = 9,//任务
+	ITEM_TYPE_EQUIPMENT_MAKE = 10,//合成工具
+}
 public int id;//物品ID
 public string title;//标题
 public string remark;//备注

@@ -1368,3 +1368,7 @@ public class EquipRandAttrCount {
 	/// </summary>
 	public static Dictionary<int, EquipRandAttrCount> m_dicValues = new Dictionary<int, EquipRandAttrCount>();
 };
+
+// Imported by client files as a namespace; the tables themselves are global.
+namespace SqlConfig {
+}

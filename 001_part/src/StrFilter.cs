@@ -8,7 +8,7 @@ using System.Collections.Generic;
 /// <summary>
 /// One StrFilter row, keyed by its int id. Columns are read in the order GetSql selects them.
 /// </summary>
-public class StrFilter
+public partial class StrFilter
 {
 	public int id;
 	public int GetId() { return id; }

@@ -501,7 +501,7 @@ public class BagCellManager : Singleton<BagCellManager>
         {
             return isCanCompouse;
         }
-        SqlConfig.ItemSynthesis itemCom = Config.GetItemSynthesis(item.composeId);
+        ItemSynthesis itemCom = Config.GetItemSynthesis(item.composeId);
         if (itemCom != null)
         {
             if (itemCom.composeMaterial1[0] != 0)

@@ -108,11 +108,11 @@ public class JieYiItem : PanelBase
         if (this.friendInfo == null) { return; }
 
         SceneNpcInfo npcInfo = null;
-        SqlConfig.Constant constant = SqlConfig.Config.GetConstant("jie_yi");
+        Constant constant = Config.GetConstant("jie_yi");
 
         if(constant != null)
         {
-            npcInfo = SqlConfig.Config.GetSceneNpcInfo(constant.constant7[1]);
+            npcInfo = Config.GetSceneNpcInfo(constant.constant7[1]);
         }
 
         if(npcInfo == null) { return; }

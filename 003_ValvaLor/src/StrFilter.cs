@@ -8,7 +8,7 @@ using UnityEngine;
     /// Singleton holding banned words, each with a FilterType per context. Until Build runs the
     /// table is empty and bans nothing.
     /// </summary>
-    public class StrFilter
+    public partial class StrFilter
     {
         public enum FilterRetCode
         {

@@ -1,0 +1,3 @@
+// Imported by the Union and Vip tables; nothing in it is used.
+namespace CFoundation {
+}
