@@ -1,0 +1,78 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using Microsoft.Data.Sqlite;
+using Xunit;
+
+// The config tables: data/config.sql built into config.db and loaded by DConfig.LoadConfig.
+public class ConfigTests
+{
+    static ConfigTests()
+    {
+        // The engine stand-in's persistent data folder, where DConfig looks for AssetBundle/config.db.
+        Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",
+            Path.Combine(Path.GetTempPath(), "config-tests-" + Environment.ProcessId));
+    }
+
+    static string SqlPath()
+    {
+        DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
+        while (!File.Exists(Path.Combine(dir.FullName, "data", "config.sql")))
+            dir = dir.Parent;
+        return Path.Combine(dir.FullName, "data", "config.sql");
+    }
+
+    static string BuildDb()
+    {
+        string db = UnityEngine.Application.persistentDataPath + "/AssetBundle/config.db";
+        ConfigDb.Build(SqlPath(), db);
+        // The tables keep what they read in static dictionaries; a second load must start empty.
+        foreach (Type t in typeof(Config).Assembly.GetTypes())
+        {
+            FieldInfo f = t.GetField("m_dicValues", BindingFlags.Public | BindingFlags.Static);
+            if (f != null && f.GetValue(null) is IDictionary d)
+                d.Clear();
+        }
+        return db;
+    }
+
+    [Fact]
+    public void ShippedSqlLoadsEveryTable()
+    {
+        BuildDb();
+        DConfig.LoadConfig();
+
+        Assert.Equal("0", Config.GetConstant("is_gm_version").getConstant1());
+        Assert.Equal(1, Config.GetConstant("background_open").constant7[1]);
+        Assert.Null(Config.GetConstant("no_such_key"));
+        Assert.Equal("GJ_Scene_city", Config.GetSceneBase(11).sceneId);
+        Assert.Equal("Model/Player", Config.GetBundles(1).path);
+        Assert.Equal(100301, Config.GetLoadingTips(1).dicId);
+        Assert.True(RandomName.m_dicValues.Count > 1);
+    }
+
+    [Fact]
+    public void DuplicateIdStopsThatTableOnly()
+    {
+        string db = BuildDb();
+        using (SqliteConnection conn = new SqliteConnection("Data Source=" + db + ";Pooling=False"))
+        {
+            conn.Open();
+            foreach (object[] row in new[] { new object[] { "Item", 1, "first" }, new object[] { "Item", 1, "again" },
+                new object[] { "Item", 2, "after" }, new object[] { "ItemGet", 1, "next table" } })
+            {
+                SqliteCommand cmd = conn.CreateCommand();
+                cmd.CommandText = "INSERT INTO " + row[0] + " (id, name) VALUES ($id, $name)";
+                cmd.Parameters.AddWithValue("$id", row[1]);
+                cmd.Parameters.AddWithValue("$name", row[2]);
+                cmd.ExecuteNonQuery();
+            }
+        }
+        DConfig.LoadConfig();
+
+        Assert.Equal("first", Config.GetItem(1).name);
+        Assert.Null(Config.GetItem(2));
+        Assert.Equal("next table", Config.GetItemGet(1).name);
+    }
+}
