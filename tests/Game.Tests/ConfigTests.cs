@@ -28,8 +28,12 @@ public class ConfigTests
         string db = UnityEngine.Application.persistentDataPath + "/AssetBundle/config.db";
         ConfigDb.Build(SqlPath(), db);
         // The tables keep what they read in static dictionaries; a second load must start empty.
-        foreach (Type t in typeof(Config).Assembly.GetTypes())
+        Type[] types;
+        try { types = typeof(Config).Assembly.GetTypes(); }
+        catch (ReflectionTypeLoadException e) { types = e.Types; } // DataEncrypter.TokenKey does not load here
+        foreach (Type t in types)
         {
+            if (t == null) continue;
             FieldInfo f = t.GetField("m_dicValues", BindingFlags.Public | BindingFlags.Static);
             if (f != null && f.GetValue(null) is IDictionary d)
                 d.Clear();
