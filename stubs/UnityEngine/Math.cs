@@ -195,7 +195,8 @@ namespace UnityEngine
             double d = radians * 180.0 / Math.PI;
             d %= 360.0;
             if (d < 0) d += 360.0;
-            return (float)d;
+            if (d >= 360.0) d -= 360.0;
+            return (float)(d + 0.0);
         }
 
         public static Quaternion LookRotation(Vector3 forward)

@@ -17,7 +17,7 @@ namespace UnityEngine
         static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
         static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
         static readonly List<KeyValuePair<Object, float>> s_PendingDestroy = new List<KeyValuePair<Object, float>>();
-        static readonly Dictionary<string, MethodInfo> s_Methods = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string, int), MethodInfo> s_Methods = new Dictionary<(Type, string, int), MethodInfo>();
         static readonly Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
         internal static readonly object s_Lock = new object();
 
@@ -51,7 +51,7 @@ namespace UnityEngine
 
         static MethodInfo FindMethod(Type type, string name, int argCount)
         {
-            string key = type.AssemblyQualifiedName + "|" + name + "|" + argCount;
+            (Type, string, int) key = (type, name, argCount);
             MethodInfo found;
             lock (s_Methods)
             {
