@@ -231,6 +231,14 @@ namespace UnityEngine
             }
         }
 
+        public T[] GetComponents<T>()
+        {
+            List<T> result = new List<T>();
+            foreach (Component c in m_Components)
+                if (!c.m_Destroyed && c is T) result.Add((T)(object)c);
+            return result.ToArray();
+        }
+
         public T GetComponentInChildren<T>()
         {
             List<Component> found = new List<Component>();
@@ -268,7 +276,11 @@ namespace UnityEngine
             return p is T ? (T)(object)p : default(T);
         }
 
-        public void SendMessage(string methodName, SendMessageOptions options)
+        public void SendMessage(string methodName, SendMessageOptions options) { Send(methodName, null, false, options); }
+
+        public void SendMessage(string methodName, object value, SendMessageOptions options) { Send(methodName, value, true, options); }
+
+        void Send(string methodName, object value, bool hasValue, SendMessageOptions options)
         {
             if (!activeInHierarchy || m_Destroyed) return;
             bool received = false;
@@ -276,7 +288,7 @@ namespace UnityEngine
             {
                 MonoBehaviour mb = c as MonoBehaviour;
                 if (mb == null || mb.m_Destroyed) continue;
-                if (EngineRuntime.SendMessage(mb, methodName, null, false))
+                if (EngineRuntime.SendMessage(mb, methodName, value, hasValue))
                     received = true;
             }
             if (!received && options == SendMessageOptions.RequireReceiver)

@@ -31,7 +31,9 @@ namespace UnityEngine
             m_Task = Task.Run(() => Fetch(target, postData, headers));
         }
 
-        internal static string MapUrl(string url)
+        // The stand-in's own (the engine has no such member): the URL a request really goes to under
+        // UNITY_URL_MAP; other stand-ins that fetch (the HTTP plug-in) use it too.
+        public static string MapUrl(string url)
         {
             string map = Environment.GetEnvironmentVariable("UNITY_URL_MAP");
             if (string.IsNullOrEmpty(map)) return url;
