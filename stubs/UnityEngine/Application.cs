@@ -7,7 +7,9 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Globalization;
 using System.Runtime.InteropServices;
+using System.Text;
 
 namespace UnityEngine
 {
@@ -83,6 +85,7 @@ namespace UnityEngine
             if (s_QuitRequested) return;
             s_QuitRequested = true;
             EngineRuntime.Broadcast("OnApplicationQuit", null, false);
+            PlayerPrefs.SaveIfLoaded();
         }
 
         // Loads at the end of the frame: the scene's objects not kept are destroyed, the scene's own are
@@ -230,35 +233,118 @@ namespace UnityEngine
         public static Touch GetTouch(int index) { throw new UnityException("Index out of bounds."); }
     }
 
-    // Kept in a file (PlayerPrefs.txt, one "key<TAB>value" a line) in the persistent data folder.
+    // Kept in a file in the persistent data folder (PlayerPrefs.txt: one "key<TAB>type<TAB>value" a
+    // line, type i, f or s, with tab, newline and backslash escaped), written by Save.
     public static class PlayerPrefs
     {
-        static Dictionary<string, string> s_Values;
+        static readonly object s_Lock = new object();
+        static Dictionary<string, KeyValuePair<char, string>> s_Values;
 
         static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); } }
 
-        static Dictionary<string, string> Values
+        static Dictionary<string, KeyValuePair<char, string>> Values
         {
             get
             {
                 if (s_Values != null) return s_Values;
-                s_Values = new Dictionary<string, string>();
+                s_Values = new Dictionary<string, KeyValuePair<char, string>>();
                 if (File.Exists(FilePath))
                 {
                     foreach (string line in File.ReadAllLines(FilePath))
                     {
-                        int tab = line.IndexOf('\t');
-                        if (tab > 0) s_Values[line.Substring(0, tab)] = line.Substring(tab + 1);
+                        string[] parts = line.Split('\t');
+                        if (parts.Length == 3 && parts[1].Length == 1)
+                            s_Values[Unescape(parts[0])] = new KeyValuePair<char, string>(parts[1][0], Unescape(parts[2]));
                     }
                 }
                 return s_Values;
             }
         }
 
+        static string Escape(string s) { return s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r"); }
+
+        static string Unescape(string s)
+        {
+            StringBuilder b = new StringBuilder(s.Length);
+            for (int i = 0; i < s.Length; i++)
+            {
+                char c = s[i];
+                if (c == '\\' && i + 1 < s.Length)
+                {
+                    char n = s[++i];
+                    b.Append(n == 't' ? '\t' : n == 'n' ? '\n' : n == 'r' ? '\r' : n);
+                }
+                else b.Append(c);
+            }
+            return b.ToString();
+        }
+
+        static void Set(string key, char type, string value)
+        {
+            lock (s_Lock) Values[key] = new KeyValuePair<char, string>(type, value ?? string.Empty);
+        }
+
+        static string Get(string key, char type)
+        {
+            lock (s_Lock)
+            {
+                KeyValuePair<char, string> v;
+                return Values.TryGetValue(key, out v) && v.Key == type ? v.Value : null;
+            }
+        }
+
         public static bool HasKey(string key)
         {
-            lock (typeof(PlayerPrefs))
+            lock (s_Lock)
                 return key != null && Values.ContainsKey(key);
+        }
+
+        public static void SetInt(string key, int value) { Set(key, 'i', value.ToString(CultureInfo.InvariantCulture)); }
+        public static void SetFloat(string key, float value) { Set(key, 'f', value.ToString("R", CultureInfo.InvariantCulture)); }
+        public static void SetString(string key, string value) { Set(key, 's', value); }
+
+        public static int GetInt(string key) { return GetInt(key, 0); }
+        public static int GetInt(string key, int defaultValue)
+        {
+            string v = Get(key, 'i');
+            return v != null ? int.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
+        }
+
+        public static float GetFloat(string key) { return GetFloat(key, 0f); }
+        public static float GetFloat(string key, float defaultValue)
+        {
+            string v = Get(key, 'f');
+            return v != null ? float.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
+        }
+
+        public static string GetString(string key) { return GetString(key, string.Empty); }
+        public static string GetString(string key, string defaultValue) { return Get(key, 's') ?? defaultValue; }
+
+        public static void DeleteKey(string key)
+        {
+            lock (s_Lock) Values.Remove(key);
+        }
+
+        public static void DeleteAll()
+        {
+            lock (s_Lock) Values.Clear();
+        }
+
+        // The player writes the preferences when it quits.
+        internal static void SaveIfLoaded()
+        {
+            if (s_Values != null) Save();
+        }
+
+        public static void Save()
+        {
+            lock (s_Lock)
+            {
+                List<string> lines = new List<string>();
+                foreach (KeyValuePair<string, KeyValuePair<char, string>> p in Values)
+                    lines.Add(Escape(p.Key) + "\t" + p.Value.Key + "\t" + Escape(p.Value.Value));
+                File.WriteAllLines(FilePath, lines.ToArray());
+            }
         }
     }
 
