@@ -29,7 +29,11 @@ namespace UnityEngine
         float m_OrthographicSize = 5f;
         float m_Depth;
 
+        static Camera s_Main;
+
         Camera() { }
+
+        bool IsMain { get { return this != null && enabled && gameObject.tag == "MainCamera" && gameObject.activeInHierarchy; } }
 
         // The enabled camera tagged MainCamera. The scene's own camera is part of its missing art: when
         // there is none, a blank one is placed in the scene.
@@ -37,15 +41,16 @@ namespace UnityEngine
         {
             get
             {
+                if (s_Main != null && s_Main.IsMain) return s_Main;
                 foreach (GameObject go in EngineRuntime.SceneObjects())
                 {
                     if (go.tag != "MainCamera" || !go.activeInHierarchy) continue;
                     foreach (Component c in go.m_Components)
-                        if (c is Camera && !c.m_Destroyed && ((Camera)c).enabled) return (Camera)c;
+                        if (c is Camera && ((Camera)c).IsMain) return s_Main = (Camera)c;
                 }
                 GameObject blank = new GameObject("Main Camera");
                 blank.tag = "MainCamera";
-                return blank.AddComponent<Camera>();
+                return s_Main = blank.AddComponent<Camera>();
             }
         }
 

@@ -186,7 +186,10 @@ namespace UnityEngine
                 string assetName = name;
                 int clone = assetName.IndexOf("(Clone)", StringComparison.Ordinal);
                 if (clone >= 0) assetName = assetName.Substring(0, clone);
-                concrete = EngineRuntime.FindType(assetName.Trim(), type);
+                assetName = assetName.Trim();
+                concrete = EngineRuntime.FindType(assetName, type);
+                if (concrete == null && assetName.EndsWith("Prefab", StringComparison.Ordinal))
+                    concrete = EngineRuntime.FindType(assetName.Substring(0, assetName.Length - 6), type);
                 if (concrete == null) return null;
             }
             return AddComponent(concrete);

@@ -159,7 +159,7 @@ namespace UnityEngine
         internal static void ComponentAdded(MonoBehaviour mb)
         {
             GameObject go = mb.m_GameObject;
-            if (go.InScene && go.activeInHierarchy)
+            if (go.InScene && go.activeInHierarchy && !s_BuildingScene)
                 Awaken(mb);
         }
 
@@ -176,6 +176,8 @@ namespace UnityEngine
         {
             GameObject go = mb.m_GameObject;
             bool active = !mb.m_Destroyed && go != null && go.InScene && go.activeInHierarchy;
+            if (!mb.m_Awoken && s_BuildingScene)
+                return;
             if (active && !mb.m_Awoken)
             {
                 Awaken(mb);
@@ -590,6 +592,7 @@ namespace UnityEngine
 
         static readonly List<Scene> s_Scenes = new List<Scene>();
         static Scene s_PendingScene;
+        static bool s_BuildingScene;
         static AsyncOperation s_PendingOp;
         internal static int s_LoadedLevel = -1;
         internal static string s_LoadedLevelName = string.Empty;
@@ -626,7 +629,9 @@ namespace UnityEngine
             s_PendingOp = op;
         }
 
-        internal static void LoadNow(Scene scene)
+        // As in a scene file, the objects the host builds for a scene get their Awake and OnEnable only
+        // once all of them exist (and the fields the host set are in place).
+        internal static void LoadNow(Scene scene, bool sendLoaded)
         {
             foreach (GameObject root in RootObjects())
                 if (!root.m_KeepOnLoad)
@@ -635,7 +640,20 @@ namespace UnityEngine
             s_LoadedLevelName = scene.Name;
             Time.s_LevelLoadTime = Time.s_Time;
             if (scene.Build != null)
-                scene.Build();
+            {
+                s_BuildingScene = true;
+                try
+                {
+                    scene.Build();
+                }
+                finally
+                {
+                    s_BuildingScene = false;
+                }
+                foreach (GameObject root in RootObjects())
+                    UpdateActiveState(root);
+            }
+            if (!sendLoaded) return;
             foreach (MonoBehaviour mb in s_Behaviours.ToArray())
                 if (!mb.m_Destroyed && mb.m_GameObject.activeInHierarchy)
                     SendMessage(mb, "OnLevelWasLoaded", scene.Index, true);
@@ -653,7 +671,7 @@ namespace UnityEngine
             AsyncOperation op = s_PendingOp;
             s_PendingScene = null;
             s_PendingOp = null;
-            LoadNow(scene);
+            LoadNow(scene, true);
             if (op != null)
             {
                 op.m_Progress = 1f;
@@ -733,8 +751,8 @@ namespace UnityEngine
         /// <summary>Registers scene <paramref name="index"/> named <paramref name="name"/>: <paramref name="build"/> creates its root objects when it is loaded.</summary>
         public static void AddScene(int index, string name, Action build) { EngineRuntime.AddScene(index, name, build); }
 
-        /// <summary>Loads a scene at once (the first scene), as the player does at start-up.</summary>
-        public static void LoadScene(string name) { EngineRuntime.LoadNow(EngineRuntime.SceneNamed(name)); }
+        /// <summary>Loads the first scene at once, as the player does at start-up (no OnLevelWasLoaded for it).</summary>
+        public static void LoadScene(string name) { EngineRuntime.LoadNow(EngineRuntime.SceneNamed(name), false); }
 
         /// <summary>Runs one frame of <paramref name="deltaTime"/> seconds (scaled by Time.timeScale).</summary>
         public static void Step(float deltaTime) { EngineRuntime.Step(deltaTime); }
