@@ -289,8 +289,8 @@ namespace UnityEngine
             if (y is WaitForEndOfFrame) return false;
             if (y is WaitForSeconds) return Time.s_Time >= co.m_WaitUntil && Time.s_FrameCount > co.m_WaitFrame;
             if (y is Coroutine) return ((Coroutine)y).m_Done && Time.s_FrameCount > co.m_WaitFrame;
-            if (y is WWW) return ((WWW)y).isDone;
-            if (y is AsyncOperation) return ((AsyncOperation)y).m_IsDone;
+            if (y is WWW) return ((WWW)y).isDone && Time.s_FrameCount > co.m_WaitFrame;
+            if (y is AsyncOperation) return ((AsyncOperation)y).m_IsDone && Time.s_FrameCount > co.m_WaitFrame;
             return Time.s_FrameCount > co.m_WaitFrame;
         }
 
