@@ -256,7 +256,7 @@ namespace UnityEngine
 
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 
-        internal T[] GetComponentsInChildren<T>(bool includeInactive)
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             List<Component> found = new List<Component>();
             CollectInChildren(typeof(T), includeInactive, found, false);
