@@ -19,7 +19,6 @@ namespace UnityEngine
         static readonly List<KeyValuePair<Object, float>> s_PendingDestroy = new List<KeyValuePair<Object, float>>();
         static readonly Dictionary<(Type, string, int), MethodInfo> s_Methods = new Dictionary<(Type, string, int), MethodInfo>();
         static readonly Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
-        internal static readonly object s_Lock = new object();
 
         sealed class InvokeEntry
         {
