@@ -42,42 +42,42 @@ public class ActivityModelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        RegisterHandle(MessageID._GCASKACTIVITYLISTRET, BackAskActicityListHandle);
+        RegisterHandle(MessageID.GCAskActivityListRet, BackAskActicityListHandle);
 
-        RegisterHandle(MessageID._GCNOTIFYAVTIVITYREWARD, BackNotifyRewardHandle);
-        RegisterHandle(MessageID._GCASKACTIVITYDETAILSRET, BackAskActivityDetailsListHandle);
+        RegisterHandle(MessageID.GCNotifyAvtivityReward, BackNotifyRewardHandle);
+        RegisterHandle(MessageID.GCAskAcitivityDetailsRet, BackAskActivityDetailsListHandle);
 
-        RegisterHandle(MessageID._GCRETACTIVITYREWARD, BackRetRewardHandle);
-        RegisterHandle(MessageID._GCENTERRANDCOPYRET, BackAddEntranceHandle);
+        RegisterHandle(MessageID.GCRetActivityReward, BackRetRewardHandle);
+        RegisterHandle(MessageID.GCEnterRandCopyRet, BackAddEntranceHandle);
 
         //大型活动
-        RegisterHandle(MessageID._GCGETCURACTINFO, BackGetCurActInfoHandle);
+        RegisterHandle(MessageID.GCGetCurActInfo, BackGetCurActInfoHandle);
         //大型活动（推送）
-        RegisterHandle(MessageID._GCSYNCACTINFO, BackGCSyncActInfoHandle);
+        RegisterHandle(MessageID.GCSyncActInfo, BackGCSyncActInfoHandle);
 
-        RegisterHandle(MessageID._GCGETSEVENDAYINFORET, BackGetSevenDayInfoHandle);//七天活动
-        RegisterHandle(MessageID._GCASKSEVENDAYREWARDRET, BackAskSevenDayRewardHandle);//七天领取奖励
+        RegisterHandle(MessageID.GCGetSevenDayInfoRet, BackGetSevenDayInfoHandle);//七天活动
+        RegisterHandle(MessageID.GCAskSevenDayRewardRet, BackAskSevenDayRewardHandle);//七天领取奖励
 
-        RegisterHandle(MessageID._GCASKLIMITGOODRET, BackAskLimitGoodHandle);
+        RegisterHandle(MessageID.GCAskLimitGoodRet, BackAskLimitGoodHandle);
 
-        RegisterHandle(MessageID._GCAYSNSEVENDAYINFORET, BackAysnSevenDayInfoHandle);//七天更新
-        RegisterHandle(MessageID._GCASYNSEVENDAYSMALLTIPS, AsynSevenDaySmallTipsHanlde);//七天天数
+        RegisterHandle(MessageID.GCAysnSevenDayInfoRet, BackAysnSevenDayInfoHandle);//七天更新
+        RegisterHandle(MessageID.GCAsynSevenDaySmallTips, AsynSevenDaySmallTipsHanlde);//七天天数
 
-        RegisterHandle(MessageID._GCGETROTATETABLEINFORET, BackGetRotateTableInfo);//获取活动面板信息
-        RegisterHandle(MessageID._GCOPENROTATETABLERET, BackAskOpenRotateTable);//获取活动界面
-        RegisterHandle(MessageID._GCTABLEROTATERET, BackAskRotate);//获取摇到
-        RegisterHandle(MessageID._GCREFRESHTABLERET, BackAskRefresh);//刷新界面
-        RegisterHandle(MessageID._GCROTATETABLECLOSE, BackRotateTableClose);//关闭摇奖界面
-        RegisterHandle(MessageID._GCASYNPLAYERTABLEINFO, BackAsynPlayerTableInfo);//玩家物品变化时后端推送刷新界面
+        RegisterHandle(MessageID.GCGetRotateTableInfoRet, BackGetRotateTableInfo);//获取活动面板信息
+        RegisterHandle(MessageID.GCOpenRotateTableRet, BackAskOpenRotateTable);//获取活动界面
+        RegisterHandle(MessageID.GCTableRotateRet, BackAskRotate);//获取摇到
+        RegisterHandle(MessageID.GCRefreshTableRet, BackAskRefresh);//刷新界面
+        RegisterHandle(MessageID.GCRotateTableClose, BackRotateTableClose);//关闭摇奖界面
+        RegisterHandle(MessageID.GCAsynPlayerTableInfo, BackAsynPlayerTableInfo);//玩家物品变化时后端推送刷新界面
 
-        RegisterHandle(MessageID._GCASKRESOURCERET, BackAskResourceInfo);//资源找回
-        RegisterHandle(MessageID._GCRESOURCEFINDRET, BackResourceFind);//资源单独找回
-        RegisterHandle(MessageID._GCRESOURCEFINDALLRET, BackResourceFindAll);//资源一键找回
+        RegisterHandle(MessageID.GCAskResourceRet, BackAskResourceInfo);//资源找回
+        RegisterHandle(MessageID.GCResourceFindRet, BackResourceFind);//资源单独找回
+        RegisterHandle(MessageID.GCResourceFindAllRet, BackResourceFindAll);//资源一键找回
 
-        RegisterHandle(MessageID._GCRETEXCHANGEITEM, BackRetExchangeItemHandle);//物品兑换
-        RegisterHandle(MessageID._GCASKGOTOGWGCRET, BackGCAskGoToGWGCRetHandle);
+        RegisterHandle(MessageID.GCRetExchangeItem, BackRetExchangeItemHandle);//物品兑换
+        RegisterHandle(MessageID.GCAskGoToGWGCRet, BackGCAskGoToGWGCRetHandle);
         //单服推送
-        RegisterHandle(MessageID.GCGWGG_ACTIVITY_TIP, GCGWGCStartHandler);
+        RegisterHandle(MessageID.GCGWGCStart, GCGWGCStartHandler);
     }
 
    

@@ -14,17 +14,17 @@ public class AuctionModelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        RegisterHandle(MessageID._GCPUTONSALELISTRET, BackPutOnSaleListHandle);
+        RegisterHandle(MessageID.GCPutOnSaleListRet, BackPutOnSaleListHandle);
 
-        RegisterHandle(MessageID._GCPUTONSALERET, BackPutOnSaleHandle);
+        RegisterHandle(MessageID.GCPutOnSaleRet, BackPutOnSaleHandle);
 
-        RegisterHandle(MessageID._GCPUTOFFSALERET, BackPutOffSaleHandle);
+        RegisterHandle(MessageID.GCPutOffSaleRet, BackPutOffSaleHandle);
 
-        RegisterHandle(MessageID._GCBUYAUCTIONITEMRET, BackBuyAuctionItemHandle);
+        RegisterHandle(MessageID.GCBuyAuctionItemRet, BackBuyAuctionItemHandle);
 
-        RegisterHandle(MessageID._GCASKAUCTIONSALELISTRET, BackAskAuctionSaleListHandle);
+        RegisterHandle(MessageID.GCAskAuctionSaleListRet, BackAskAuctionSaleListHandle);
 
-        RegisterHandle(MessageID._GCSEARCHAUCTIONLISTRET, BackSearchAuctionListHandle);
+        RegisterHandle(MessageID.GCSearchAuctionListRet, BackSearchAuctionListHandle);
 
     }
 

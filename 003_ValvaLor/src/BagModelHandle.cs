@@ -20,33 +20,33 @@ public class BagModelHandle : BaseNetHandlel
     /// </summary>
     public override void Init()
     {
-        RegisterHandle(MessageID.ID_GCAskBagRet, BackBagHandle);   //请求背包数据
-        RegisterHandle(MessageID.ID_GCAskBodyRet, BackBodyHandle);//请求装备数据
-        RegisterHandle(MessageID.ID_GCExchangeItem, BackExchangeItemHandle);//交换装备（装备、卸下）
-        RegisterHandle(MessageID.ID_GCMoveItem, BackMoveItemHandle);//移动物品
-        RegisterHandle(MessageID.ID_GCUseItem, BackUseItemHandle);  //使用物品
-        RegisterHandle(MessageID.ID_GCUpdateBagList, BackUpdateBagListHandle); //更新背包物品
+        RegisterHandle(MessageID.GCAskBagRet, BackBagHandle);   //请求背包数据
+        RegisterHandle(MessageID.GCAskBodyRet, BackBodyHandle);//请求装备数据
+        RegisterHandle(MessageID.GCExchangeItem, BackExchangeItemHandle);//交换装备（装备、卸下）
+        RegisterHandle(MessageID.GCMoveItem, BackMoveItemHandle);//移动物品
+        RegisterHandle(MessageID.GCUseItemRet, BackUseItemHandle);  //使用物品
+        RegisterHandle(MessageID.Msg_ItemData, BackUpdateBagListHandle); //更新背包物品
 
-        RegisterHandle(MessageID.ID_GCExpandBagRet, BackExpandBagHandle);//增加背包格子
-        RegisterHandle(MessageID.ID_GCRefreshWearedList, BackRefreshWearedList);//刷新角色装备
+        RegisterHandle(MessageID.GCExpandBagRet, BackExpandBagHandle);//增加背包格子
+        RegisterHandle(MessageID.GCRefreshWearedList, BackRefreshWearedList);//刷新角色装备
 
-        RegisterHandle(MessageID.ID_GCComposeItemRet, BackItemComposeHandle); //合成物品 
+        RegisterHandle(MessageID.GCComposeItemRet, BackItemComposeHandle); //合成物品 
 
-        RegisterHandle(MessageID.ID_GCAskStoreDataRet, BackStoreHandle);   //请求仓库数据
-        RegisterHandle(MessageID.ID_GCMoveToStoreRet, BackMoveToStoreHandle);//移动到仓库
-        RegisterHandle(MessageID.ID_GCMoveToBagRet, BackMoveToBagHandle);//移动到背包
-        RegisterHandle(MessageID.ID_GCUpdateStoreList, BackUpdateStoreListHandle); //更新仓库物品
-        RegisterHandle(MessageID.ID_GCExpandStoreRet, BackExpandStoreHandle);//增加仓库格子
+        RegisterHandle(MessageID.GCAskStoreDataRet, BackStoreHandle);   //请求仓库数据
+        RegisterHandle(MessageID.GCMoveToStoreRet, BackMoveToStoreHandle);//移动到仓库
+        RegisterHandle(MessageID.GCMoveToBagRet, BackMoveToBagHandle);//移动到背包
+        RegisterHandle(MessageID.Msg_StoreItemInfo, BackUpdateStoreListHandle); //更新仓库物品
+        RegisterHandle(MessageID.GCExpandStoreRet, BackExpandStoreHandle);//增加仓库格子
 
         //幻境轮卡
-        RegisterHandle(MessageID.ID_GCGetCardInfo_Ret, BackGCGetCardInfoRetHandle); //请求卡片信息
-        RegisterHandle(MessageID.ID_GCActiveCardGroup_Ret, BackGCActiveCardGroupRetHandle); //激活卡牌组合
-        RegisterHandle(MessageID.ID_GCRefreshCardShop_Ret, BackGCRefreshCardShopRetHandle); //刷新卡片商店
-        RegisterHandle(MessageID.ID_GCBuyCard_Ret, BackGCBuyCardRetHandle); //购买卡片
-        RegisterHandle(MessageID.ID_GCResoveCard_Ret,  BackGCResoveCardRetHandle); //分解卡片
-        RegisterHandle(MessageID.ID_GCSyncCardInfo,BackGCSyncCardInfoHandle);//同步卡片信息
-        RegisterHandle(MessageID.ID_GCGetCardCopyInfo_Ret, BackGCGetCardCopyInfoRetHandle);//请求卡片副本信息
-        RegisterHandle(MessageID.ID_GCRefreshCardCopyInfo_Ret, BackGCRefreshCardCopyInfoRetHandle);//刷新卡片副本信息
+        RegisterHandle(MessageID.GCGetCardInfoRet, BackGCGetCardInfoRetHandle); //请求卡片信息
+        RegisterHandle(MessageID.GCActiveCardGroupRet, BackGCActiveCardGroupRetHandle); //激活卡牌组合
+        RegisterHandle(MessageID.GCRefreshCardShopRet, BackGCRefreshCardShopRetHandle); //刷新卡片商店
+        RegisterHandle(MessageID.GCBuyCardRet, BackGCBuyCardRetHandle); //购买卡片
+        RegisterHandle(MessageID.GCResoveCardRet,  BackGCResoveCardRetHandle); //分解卡片
+        RegisterHandle(MessageID.GCSyncCardInfo,BackGCSyncCardInfoHandle);//同步卡片信息
+        RegisterHandle(MessageID.GCGetCardCopyInfoRet, BackGCGetCardCopyInfoRetHandle);//请求卡片副本信息
+        RegisterHandle(MessageID.GCRefreshCardCopyInfoRet, BackGCRefreshCardCopyInfoRetHandle);//刷新卡片副本信息
     }
     #endregion
 

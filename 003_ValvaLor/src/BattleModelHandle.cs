@@ -29,48 +29,48 @@ public class BattleModelHandle : BaseNetHandlel
     public override void Init()
     {
         // 角色收到伤害
-        RegisterHandle(MessageID.Gc_DAMAGE_DETAIL, BackDamageHandle);
+        RegisterHandle(MessageID.GCDamageDetail, BackDamageHandle);
         // 角色收到复活
-        RegisterHandle(MessageID.Gc_RESURGENCE_RET, BackResurgenceHandle);
+        RegisterHandle(MessageID.GCResurgenceRet, BackResurgenceHandle);
         // 角色技能开始
-        RegisterHandle(MessageID.Gc_SKILL_START, BackSkillStartHandle);
+        RegisterHandle(MessageID.GCSkillStart, BackSkillStartHandle);
         // 角色动作停止
-        RegisterHandle(MessageID.Gc_MOTION_EMPTY, BackMotionEmptyHandle);
+        RegisterHandle(MessageID.GCMotionEmpty, BackMotionEmptyHandle);
         // API 6.0.1 ADD:怪物脱战
-        RegisterHandle(MessageID.Gc_GIVEUP_PURSUIT, BackGCGiveupPursuitHandle);
+        RegisterHandle(MessageID.GCGiveupPursuit, BackGCGiveupPursuitHandle);
         // API 6.0.1 ADD:切换PK状态
-        RegisterHandle(MessageID.Gc_CHANGE_PKMODE, BackGCChangePKModeHandle);
+        RegisterHandle(MessageID.GCChangePKMode, BackGCChangePKModeHandle);
         // API 8.4.4 ADD:打断技能吟唱
-        RegisterHandle(MessageID.Gc_BREAK_SKILL, BackGCBreakSkill);
+        RegisterHandle(MessageID.GCBreakSkill, BackGCBreakSkill);
         // API 6.0.1 ADD:玩家状态改变
-        RegisterHandle(MessageID.Gc_STATUS_CHANGED, BackGCStatusChangedHandle);
+        RegisterHandle(MessageID.GCStatusChanged, BackGCStatusChangedHandle);
 		// 移动速度增加
-        RegisterHandle(MessageID.Gc_SPEED_DETAIL, BackSpeedDetail);
+        RegisterHandle(MessageID.GCSpeedDetail, BackSpeedDetail);
         // gc通知读条倒计时
-        RegisterHandle(MessageID.Gc_TIME_COUNT_DOWN, OnTimeCountDownHandle);
+        RegisterHandle(MessageID.GCTimeCountDown, OnTimeCountDownHandle);
         // 收到说话
-        RegisterHandle(MessageID.Gc_PAO_PAO, OnPaoPaoHandle);
+        RegisterHandle(MessageID.GCPaoPao, OnPaoPaoHandle);
 
         // The differing case of the two world-boss damage-list IDs matters: this one feeds the
         // boss data model, while the upper-case ID opens the ranking panel.
-        RegisterHandle(MessageID.Gc_WORLDBOSS_DAMAGELIST, OnWorldBossDamageListHandle);
+        RegisterHandle(MessageID.GCDamageList, OnWorldBossDamageListHandle);
 
-        RegisterHandle(MessageID.GC_WORLDBOSS_DAMAGELIST, OnGCWorldBossDamageListHandle);
+        RegisterHandle(MessageID.GCWBDamageList, OnGCWorldBossDamageListHandle);
 
-        RegisterHandle(MessageID.GC_WILD_BOSS_RESULT, OnGCWildBossResultHandel);
+        RegisterHandle(MessageID.GCWildBossResultRet, OnGCWildBossResultHandel);
 
-        RegisterHandle(MessageID.GC_WORLDBOSS_DEAD, OnWorldBossDeadHandle);
+        RegisterHandle(MessageID.GCWorldBossInfo, OnWorldBossDeadHandle);
 
-        RegisterHandle(MessageID.GC_WORLDBOSS_RESULT, OnWorldBossResultHandle);
+        RegisterHandle(MessageID.GCWorldBossResultRet, OnWorldBossResultHandle);
 
-        RegisterHandle(MessageID.GC_FIND_WORLDBOSS, OnFindWorldBossResultHandle);
+        RegisterHandle(MessageID.GCFindWorldBossRet, OnFindWorldBossResultHandle);
 
-        RegisterHandle(MessageID.GC_BE_KILL_BY_WORLDBOSS, OnBeKillByWorldBossHandle);
+        RegisterHandle(MessageID.GCBeKillByWorldBoss, OnBeKillByWorldBossHandle);
 
-        RegisterHandle(MessageID.GC_ASK_RELIVE_INWORLDBOSS_RET, OnAskReliveInBossSceneRetHandle);
+        RegisterHandle(MessageID.GCAskReliveInBossSceneRet, OnAskReliveInBossSceneRetHandle);
 
         //同步世界BOSS血量信息
-        RegisterHandle(MessageID.Gc_WORLDBOSS_SYN_BOSS_HP, OnSyncBossHp);
+        RegisterHandle(MessageID.GCSyncBossHp, OnSyncBossHp);
 
     }
 

@@ -12,28 +12,28 @@ public class ChargeModleHandle : BaseNetHandlel
 
     public override void Init()
     {
-        RegisterHandle(MessageID.GC_GET_CHARGE_FEEDBACK_INFO, GetChargeFeedBackInfoRetHandle);
+        RegisterHandle(MessageID.GCGetChargeFeedBackInfoRet, GetChargeFeedBackInfoRetHandle);
 
-        RegisterHandle(MessageID.GC_RET_GOODS_LIST, BackRetGoodsListHandle);
-        RegisterHandle(MessageID.GC_RET_MY_INGOT, BackRetMyIngotHandle);
+        RegisterHandle(MessageID.GCRetGoodsList, BackRetGoodsListHandle);
+        RegisterHandle(MessageID.GCRetMyIngot, BackRetMyIngotHandle);
 
-        RegisterHandle(MessageID.GC_GET_CHARGE_SUBACTIVITY_INFO, GCGetChargeSubActivityInfoHandle);
-        RegisterHandle(MessageID.GC_ASK_CHARGE_ACTIVITY_REWARD, GCAskChargeActivityRewardRetHandle);
+        RegisterHandle(MessageID.GCGetChargeSubActivityInfoRet, GCGetChargeSubActivityInfoHandle);
+        RegisterHandle(MessageID.GCAskChargeActivityRewardRet, GCAskChargeActivityRewardRetHandle);
 
-        RegisterHandle(MessageID.GC_NOTIFY_AVTIVITY_REWARD_FOR_CHARGE, GCNotifyAvtivityRewardForChargeHandle);
+        RegisterHandle(MessageID.GCNotifyAvtivityRewardForCharge, GCNotifyAvtivityRewardForChargeHandle);
 
-        RegisterHandle(MessageID.GC_GET_FIRSTCHARGE_INFO_RET, GCGetFirstChargeInfoRetHandle);
-        RegisterHandle(MessageID.GC_ASK_FIRSTCHARGE_REWARD_RET, GCAskFirstChargeRewardRetHandle);
+        RegisterHandle(MessageID.GCGetFirstChargeInfoRet, GCGetFirstChargeInfoRetHandle);
+        RegisterHandle(MessageID.GCAskFirstChargeRewardRet, GCAskFirstChargeRewardRetHandle);
 
         // 优惠反馈相关
-        RegisterHandle(MessageID.GC_BUY_REBATE_RET, GCBuyRebateRetHandle);
+        RegisterHandle(MessageID.GCBuyRebateRet, GCBuyRebateRetHandle);
 
-        RegisterHandle(MessageID.GC_GET_DICE_INFO_RET, GCGetDiceInfoHandle);
-        RegisterHandle(MessageID.GC_THROW_DICE_RET, GCThrowDiceRetHandle);
+        RegisterHandle(MessageID.GCGetDiceInfoRet, GCGetDiceInfoHandle);
+        RegisterHandle(MessageID.GCThrowDiceRet, GCThrowDiceRetHandle);
 
         // 充值接口
-        RegisterHandle(MessageID.GC_GOODS_CAN_BUY_RET, GCGoodsCanBuyHandle);
-        RegisterHandle(MessageID.GC_RECHARGE_RET, GCRechargeRetHandle);
+        RegisterHandle(MessageID.GCGoodsCanBuyRet, GCGoodsCanBuyHandle);
+        RegisterHandle(MessageID.GCRechargeRet, GCRechargeRetHandle);
     }
 
     private void GCGetFirstChargeInfoRetHandle(Packet packet)

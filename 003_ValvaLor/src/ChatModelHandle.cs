@@ -17,12 +17,12 @@ public class ChatModelHandle : BaseNetHandlel
     public override void Init()
     {
         // 聊天消息回包
-        RegisterHandle(MessageID.Gc_CHAT_MESSAGE, BackChatMessageHandle);
+        RegisterHandle(MessageID.GCChatMessage, BackChatMessageHandle);
         // 聊天道具信息回包
-        RegisterHandle(MessageID.Gc_CHAT_ITEM_URL, BackChatItemUrlHandle);
+        RegisterHandle(MessageID.GCChatItemUrl, BackChatItemUrlHandle);
         // 聊天宝物信息回包
-        RegisterHandle(MessageID.Gc_CHAT_TREASURE_URL, BackChatTreasureUrlHandle);
-        RegisterHandle(MessageID.GC_WORLD_CHAT_TIMES, BackGCWorldChatTimesHandle);
+        RegisterHandle(MessageID.GCChatTreasureUrl, BackChatTreasureUrlHandle);
+        RegisterHandle(MessageID.GCWorldChatTimes, BackGCWorldChatTimesHandle);
     }
 
     /// <summary>

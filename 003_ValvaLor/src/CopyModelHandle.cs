@@ -14,31 +14,31 @@ public class CopyModelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        RegisterHandle(MessageID.GC_GetCopyListRet, BackCopyListHandle);
-        RegisterHandle(MessageID.GC_SyncCopyBaseData, OnSyncCopyBaseDataHandle);
-        RegisterHandle(MessageID.GC_CreateCopySceneRet, BackCreateCopySceneHandle);
-        RegisterHandle(MessageID.GC_CreatePKCopySceneRet, BackCreatePkCopyHandle);
-        RegisterHandle(MessageID.GC_ClearCoolTimeRet, BackClearCoolTimeHandle);
-        RegisterHandle(MessageID.GC_CopyBattleInfoRet, BackCopyBattleInfoHandle);
-        RegisterHandle(MessageID.GC_FinishCopyScene, BackFinishCopyHandle);
-        RegisterHandle(MessageID.GC_OutLineArenaRet, BackOutlineAreaHandle);
-        RegisterHandle(MessageID.GC_CleanUpArenaCDRet, GCCleanUpArenaCDRetHandle);
-        RegisterHandle(MessageID.GC_ArenaSignUpRet, GCArenaSignUpRetHandle);
-        RegisterHandle(MessageID.GC_BuyPKCountRet, GCBuyPKCountRetHandle);
-        RegisterHandle(MessageID.GC_RetArenaAward, GCArenaAwardRetHandle);
-        RegisterHandle(MessageID.GC_GetSMZTCleanOutReward, GetSMZTCleanOutRetHandle);
-        RegisterHandle(MessageID.CG_CopyExitRet, CGCopyExitRetHandle);
-        RegisterHandle(MessageID.GC_ArenaReport, GCPlayerArenaReportHandle);
-        RegisterHandle(MessageID.GC_CopyFlop, GCCopyFlopHandle);
-        RegisterHandle(MessageID.GC_GetWildBossPosRet, GCGetWildPosHandle);
-        RegisterHandle(MessageID.GC_OneTriggerActive, GCOneTriggerActiveHandle);
-        RegisterHandle(MessageID.GC_BeforeEnterRandCopyRet, GCBeforeEnterRandCopyRetHandle);
-        RegisterHandle(MessageID.GC_VipBuySingleTimesRet, GCVipBuySingleTimesRetHandle);
-        RegisterHandle(MessageID.GC_AskEnterPVPSceneRet, GCAskEnterPVPSceneRetHandle);
-        RegisterHandle(MessageID.GC_NoticeQmlwStart, GCNoticeQmlwStartHandle);
-        RegisterHandle(MessageID.GC_RefreshQmlwRankData, GCRefreshQmlwRankDataHandle);
-        RegisterHandle(MessageID.GC_AskSelfQmlwNumRet, GCAskSelfQmlwNumRetHandle);
-        RegisterHandle(MessageID.GC_AskSweepCopyRet, GCAskSweepCopyRetHandle);
+        RegisterHandle(MessageID.GCGetCopyListRet, BackCopyListHandle);
+        RegisterHandle(MessageID.GCSyncCopyBaseData, OnSyncCopyBaseDataHandle);
+        RegisterHandle(MessageID.GCCreateCopySceneRet, BackCreateCopySceneHandle);
+        RegisterHandle(MessageID.GCCreatePKCopySceneRet, BackCreatePkCopyHandle);
+        RegisterHandle(MessageID.GCClearCoolTimeRet, BackClearCoolTimeHandle);
+        RegisterHandle(MessageID.GCCopyBattleInfoRet, BackCopyBattleInfoHandle);
+        RegisterHandle(MessageID.GCFinishCopyScene, BackFinishCopyHandle);
+        RegisterHandle(MessageID.GCOutLineArenaRet, BackOutlineAreaHandle);
+        RegisterHandle(MessageID.GCCleanUpArenaCDRet, GCCleanUpArenaCDRetHandle);
+        RegisterHandle(MessageID.GCArenaSignUpRet, GCArenaSignUpRetHandle);
+        RegisterHandle(MessageID.GCBuyPKCountRet, GCBuyPKCountRetHandle);
+        RegisterHandle(MessageID.GCRetArenaAward, GCArenaAwardRetHandle);
+        RegisterHandle(MessageID.GCGetSMZTCleanOutRewardtRet, GetSMZTCleanOutRetHandle);
+        RegisterHandle(MessageID.CGCopyExitRet, CGCopyExitRetHandle);
+        RegisterHandle(MessageID.GCArenaReport, GCPlayerArenaReportHandle);
+        RegisterHandle(MessageID.GCCopyFlop, GCCopyFlopHandle);
+        RegisterHandle(MessageID.GCGetWildBossPosRet, GCGetWildPosHandle);
+        RegisterHandle(MessageID.GCOneTriggerActive, GCOneTriggerActiveHandle);
+        RegisterHandle(MessageID.GCBeforeEnterRandCopyRet, GCBeforeEnterRandCopyRetHandle);
+        RegisterHandle(MessageID.GCVipBuySingleTimesRet, GCVipBuySingleTimesRetHandle);
+        RegisterHandle(MessageID.GCAskEnterPVPSceneRet, GCAskEnterPVPSceneRetHandle);
+        RegisterHandle(MessageID.GCNoticeQmlwStart, GCNoticeQmlwStartHandle);
+        RegisterHandle(MessageID.GCRefreshQmlwRankData, GCRefreshQmlwRankDataHandle);
+        RegisterHandle(MessageID.GCAskSelfQmlwNumRet, GCAskSelfQmlwNumRetHandle);
+        RegisterHandle(MessageID.GCAskSweepCopyRet, GCAskSweepCopyRetHandle);
     }
 
     /// <summary>

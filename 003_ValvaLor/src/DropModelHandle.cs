@@ -12,8 +12,8 @@ public class DropModelHandle : BaseNetHandlel
     public static DropModelHandle instance = new DropModelHandle();
     public override void Init()
     {
-        RegisterHandle(MessageID.GC_ItemDrop, BackDropItemHandle);                    //掉落物品推送
-        RegisterHandle(MessageID.GC_DropPickUpRet, BackPickItemHandle);
+        RegisterHandle(MessageID.GCItemDrop, BackDropItemHandle);                    //掉落物品推送
+        RegisterHandle(MessageID.GCDropPickUpRet, BackPickItemHandle);
     }
     //掉落物品推送
     public void BackDropItemHandle(Packet packet)

@@ -20,29 +20,29 @@ public class EquipModelHandle : BaseNetHandlel
     public override void Init()
     {
         //装备分解―――――――――――――――――
-        this.RegisterHandle(MessageID.MSG_GC_EQUIPDISASSEMBLE, BackEquipDisassembleHandle);
+        this.RegisterHandle(MessageID.GCEquipDisassemble, BackEquipDisassembleHandle);
 
         //装备强化―――――――――――――――――
-        this.RegisterHandle(MessageID.MSG_GC_ASKEQUIPSTRENGTH, BackAskEquipStrengthHandle);
+        this.RegisterHandle(MessageID.GCAskEquipStrengthRet, BackAskEquipStrengthHandle);
         // The strength result carries the outcome; the ask reply above is registered but its
         // handler does nothing.
-        this.RegisterHandle(MessageID.MSG_GC_EQUIPSTRENGTHRET, BackEquipStrengthHandle);
+        this.RegisterHandle(MessageID.GCEquipStrengthRet, BackEquipStrengthHandle);
 
         //装备提升―――――――――――――――――
-        this.RegisterHandle(MessageID.MSG_GC_EQUIPSTARRET, BackEquipRefineHandle);
+        this.RegisterHandle(MessageID.GCEquipStarRet, BackEquipRefineHandle);
 
         //装备传承―――――――――――――――――
-        this.RegisterHandle(MessageID.MSG_GC_EQUIP_INHERIT_RET, BackEquipInheritHandle);
+        this.RegisterHandle(MessageID.GCEquipInheritRet, BackEquipInheritHandle);
 
         //装备熔炼―――――――――――――――――
-        this.RegisterHandle(MessageID.MSG_GC_EQUIP_RESOLVE_RET, BackEquipResolveHandle);
+        this.RegisterHandle(MessageID.GCEquipResolveRet, BackEquipResolveHandle);
 
         //装备鉴定―――――――――――――――――
-        this.RegisterHandle(MessageID.MSG_GC_EQUIPAUTHENRET, BackEquipAuthenHandle);
+        this.RegisterHandle(MessageID.GCEquipAuthenRet, BackEquipAuthenHandle);
 
         //装备洗练―――――――――――――――――
-        this.RegisterHandle(MessageID.MSG_GC_EQUIPWASHRET, BackEquipWashHandle);
-        this.RegisterHandle(MessageID.MSG_GC_EQUIPWASHSAVERET, BackEquipWashSaveHandle);
+        this.RegisterHandle(MessageID.GCEquipWashRet, BackEquipWashHandle);
+        this.RegisterHandle(MessageID.GCEquipWashSaveRet, BackEquipWashSaveHandle);
     }
 
     //后台传回来的装备回收――――――――――――――――

@@ -291,17 +291,17 @@ public class ExamModelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        RegisterHandle(selnero.message.MessageID.MSG_GCAAJOINRET, GCAAJoinRetHandle);
-        RegisterHandle(selnero.message.MessageID.MSG_GCAARESULTRET, GCAAResultRetHandle);
-        RegisterHandle(selnero.message.MessageID.MSG_GCAASYNCH, GCAASynchHandle);
-        RegisterHandle(selnero.message.MessageID.MSG_GCAAREMOVERET, GCAARemoveRetHandle);
-        RegisterHandle(selnero.message.MessageID.MSG_GCAAFINDOUTRET, GCAAFindOutRetHandle);
+        RegisterHandle(selnero.message.MessageID.GCAAJoinRet, GCAAJoinRetHandle);
+        RegisterHandle(selnero.message.MessageID.GCAAResultRet, GCAAResultRetHandle);
+        RegisterHandle(selnero.message.MessageID.GCAASynch, GCAASynchHandle);
+        RegisterHandle(selnero.message.MessageID.GCAARemoveRet, GCAARemoveRetHandle);
+        RegisterHandle(selnero.message.MessageID.GCAAFindOutRet, GCAAFindOutRetHandle);
 
-        RegisterHandle(selnero.message.MessageID.MSG_GCAAOVERTIME, GCAAOverTimeHandle);
+        RegisterHandle(selnero.message.MessageID.GCAAOverTime, GCAAOverTimeHandle);
 
-        RegisterHandle(selnero.message.MessageID.MSG_GCEXAMFIRSTPROMPT, GCExamFirstPromptHandle);
+        RegisterHandle(selnero.message.MessageID.GCExamFirstPrompt, GCExamFirstPromptHandle);
 
-        RegisterHandle(selnero.message.MessageID.MSG_GCASKEXAMSTATUSRET, GCAskExamStatusRetHandle);
+        RegisterHandle(selnero.message.MessageID.GCAskExamStatusRet, GCAskExamStatusRetHandle);
 
     }
 

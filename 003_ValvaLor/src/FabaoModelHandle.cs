@@ -16,22 +16,22 @@ public class FabaoModelHandle : BaseNetHandlel
          */
 
         //激活法宝
-        this.RegisterHandle(MessageID.MSG_GC_ACTIVEFABAORET, GCActiveFabaoHanedle);
+        this.RegisterHandle(MessageID.GCActiveFabaoRet, GCActiveFabaoHanedle);
 
         //获取法宝信息
-        this.RegisterHandle(MessageID.MSG_GC_GETFABAOINFORET, GCGetFabaoInfoRetHandle);
+        this.RegisterHandle(MessageID.GCGetFabaoInfoRet, GCGetFabaoInfoRetHandle);
 
         //法宝升级、法宝进化
-        this.RegisterHandle(MessageID.MSG_GC_FABAO_LEVELUP_OR_EVOLUTION_RET, GCFaoLevelUpOrEvolutionRetHandle);
+        this.RegisterHandle(MessageID.GCFabaoLevelUpOrEvolutionRet, GCFaoLevelUpOrEvolutionRetHandle);
 
         //法宝显示消息
-        this.RegisterHandle(MessageID.MSG_GC_FABAOSHOWRET, GCFabaoShowRetHandle);
+        this.RegisterHandle(MessageID.GCFabaoShowRet, GCFabaoShowRetHandle);
 
         // 广播玩家法宝改变
-        this.RegisterHandle(MessageID.MSG_GC_BROADCAST_FABAO, GCBroadcastFabaoHandle);
+        this.RegisterHandle(MessageID.GCBroadcastFabao, GCBroadcastFabaoHandle);
 
         // 法宝技能激活/升级
-        this.RegisterHandle(MessageID.MSG_GC_ACTIVE_OR_LEVEL_UP_FABAOSKILL_RET, GCActiveOrLevelUpFabaoSkillRetHandle);
+        this.RegisterHandle(MessageID.GCActiveOrLevelUpFabaoSkillRet, GCActiveOrLevelUpFabaoSkillRetHandle);
     }
 
 

@@ -19,22 +19,22 @@ public class FashionModelHandle : BaseNetHandlel
     public override void Init()
     {
         //时装列表包―――――――――――――――――
-        this.RegisterHandle(MessageID.MSG_GC_ASK_FASHIONLIST_RET, BackFashionListHandle);
+        this.RegisterHandle(MessageID.GCAskFashionListRet, BackFashionListHandle);
 
         //购买时装―――――――――――――――――
-        this.RegisterHandle(MessageID.MSG_GC_BUY_FASHION_RET, BackBuyFashionHandle);
+        this.RegisterHandle(MessageID.GCBuyFashionRet, BackBuyFashionHandle);
 
         //使用时装―――――――――――――――――
-        this.RegisterHandle(MessageID.MSG_GC_PUT_ON_FASHION_RET, BackPutOnFashionHandle);
+        this.RegisterHandle(MessageID.GCPutOnFashionRet, BackPutOnFashionHandle);
 
         //获得时装-----------------------------
-        this.RegisterHandle(MessageID.MSG_GC_GET_NEW_FASHION, RecvGetNewFashionHandle);
+        this.RegisterHandle(MessageID.GCGetNewFashion, RecvGetNewFashionHandle);
 
         //时装穿戴信息广播---------------------
-        this.RegisterHandle(MessageID.MSG_GC_FASHION_STATE, RecvFashionStateHandle);
+        this.RegisterHandle(MessageID.GCFashionState, RecvFashionStateHandle);
 
         //删除时装----------------------
-        this.RegisterHandle(MessageID.MSG_GC_REMOVE_FASHION, RecvRemoveFashionHandle);
+        this.RegisterHandle(MessageID.GCRemoveFashion, RecvRemoveFashionHandle);
     }
 
 

@@ -22,33 +22,33 @@ public class FriendModelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        this.RegisterHandle(MessageID.ASK_FRIEND_LIST_RET, new Action<Packet>(FriendListRetHandle));
-        this.RegisterHandle(MessageID.ADD_FRIEND_RET, new Action<Packet>(AddFriendRetHandle));
-        this.RegisterHandle(MessageID.FRIEND_APPLY_NOTIFY, new Action<Packet>(GCFriendApplyNotifyHandle));
-        this.RegisterHandle(MessageID.ENEMY_ADD_NOTIFY, new Action<Packet>(GCEnemyAddNotifyHandle));
-        this.RegisterHandle(MessageID.DELETE_FRIEND_RET, new Action<Packet>(DeleteFriendRetHandle));
-        this.RegisterHandle(MessageID.OPER_FRIEND_APPLY_RET, new Action<Packet>(AppFriendHandle));
-        this.RegisterHandle(MessageID.REFRESH_FRIEND_RET, new Action<Packet>(RefreshFriendList));
-        this.RegisterHandle(MessageID.REFRESH_FRIEND_INFO, new Action<Packet>(RefeshFriendInfo));
-        this.RegisterHandle(MessageID.TRACKING_ENEMY_RET, new Action<Packet>(GCTrackingEnemyRetHandle));
-        this.RegisterHandle(MessageID.GIVE_FLOWER_RET, new Action<Packet>(GCGiveFlowerRetHandle));
-        this.RegisterHandle(MessageID.RECEIVE_FLOWER_RET, new Action<Packet>(GCReceiveFlowerRetHandle));
-        this.RegisterHandle(MessageID.ASK_JIE_YI_RET, new Action<Packet>(GCAskJieYiRetHandle));
-        this.RegisterHandle(MessageID.SET_JIE_YI_TEAM_NAME_RET, new Action<Packet>(GCSetJieYiTeamNameRetHandle));
-        this.RegisterHandle(MessageID.QUIT_JIE_YI_RET, new Action<Packet>(GCQuitJieYiRetHandle));
-        this.RegisterHandle(MessageID.GET_JIE_YI_PERSONAL_NAME_RET, new Action<Packet>(GCGetJieYiPersonalNameRetHandle));
-        this.RegisterHandle(MessageID.SET_JIE_YI_PERSONAL_NAME_RET, new Action<Packet>(GCSetJieYiPersonalNameRetHandle));
-        this.RegisterHandle(MessageID.INVATE_JIE_YI, new Action<Packet>(GCInvateJieYiHandle));
-        this.RegisterHandle(MessageID.REPLY_INVATE_JIE_YI_RET, new Action<Packet>(GCReplyInvateJieYiRetHandle));
-        this.RegisterHandle(MessageID.JIE_YI_INFO, new Action<Packet>(GCJieYiInfoHandle));
-        this.RegisterHandle(MessageID.PROPOSE_RET, new Action<Packet>(GCProposeRetHandle));
-        this.RegisterHandle(MessageID.RECV_PROPOSE, new Action<Packet>(GCRecvProposeHandle));
-        this.RegisterHandle(MessageID.REPLY_PROPOSE_RET, new Action<Packet>(GCReplyProposeRetHandle));
-        this.RegisterHandle(MessageID.DIVORCE_RET, new Action<Packet>(GCDivorceRetHandle));
-        this.RegisterHandle(MessageID.RECV_DIVORCE, new Action<Packet>(GCRecvDivorceHandle));
-        this.RegisterHandle(MessageID.REPLY_DIVORCE_RET, new Action<Packet>(GCReplyDivorceRetHandle));
-        this.RegisterHandle(MessageID.MARRIAGE_INFO, new Action<Packet>(GCMarriageInfoHandle));
-        this.RegisterHandle(MessageID.GET_FLOWER_RECOMMEND_LIST_RET, new Action<Packet>(GCGetFlowerRecommendPlayersHandle));
+        this.RegisterHandle(MessageID.GCAskFriendListRet, new Action<Packet>(FriendListRetHandle));
+        this.RegisterHandle(MessageID.GCAddFriendRet, new Action<Packet>(AddFriendRetHandle));
+        this.RegisterHandle(MessageID.GCFriendApplyNotify, new Action<Packet>(GCFriendApplyNotifyHandle));
+        this.RegisterHandle(MessageID.GCEnemyAddNotify, new Action<Packet>(GCEnemyAddNotifyHandle));
+        this.RegisterHandle(MessageID.GCDeleteFriendRet, new Action<Packet>(DeleteFriendRetHandle));
+        this.RegisterHandle(MessageID.GCOperFriendApplyRet, new Action<Packet>(AppFriendHandle));
+        this.RegisterHandle(MessageID.GCRefreshFriendRet, new Action<Packet>(RefreshFriendList));
+        this.RegisterHandle(MessageID.GCRefreshFriendInfo, new Action<Packet>(RefeshFriendInfo));
+        this.RegisterHandle(MessageID.GCTrackingEnemyRet, new Action<Packet>(GCTrackingEnemyRetHandle));
+        this.RegisterHandle(MessageID.GCGiveFlowerRet, new Action<Packet>(GCGiveFlowerRetHandle));
+        this.RegisterHandle(MessageID.GCReceiveFlowerRet, new Action<Packet>(GCReceiveFlowerRetHandle));
+        this.RegisterHandle(MessageID.GCAskJieYiRet, new Action<Packet>(GCAskJieYiRetHandle));
+        this.RegisterHandle(MessageID.GCSetJieYiTeamNameRet, new Action<Packet>(GCSetJieYiTeamNameRetHandle));
+        this.RegisterHandle(MessageID.GCQuitJieYiRet, new Action<Packet>(GCQuitJieYiRetHandle));
+        this.RegisterHandle(MessageID.GCGetJieYiPersonalNameRet, new Action<Packet>(GCGetJieYiPersonalNameRetHandle));
+        this.RegisterHandle(MessageID.GCSetJieYiPersonalNameRet, new Action<Packet>(GCSetJieYiPersonalNameRetHandle));
+        this.RegisterHandle(MessageID.GCInvateJieYi, new Action<Packet>(GCInvateJieYiHandle));
+        this.RegisterHandle(MessageID.GCReplyInvateJieYiRet, new Action<Packet>(GCReplyInvateJieYiRetHandle));
+        this.RegisterHandle(MessageID.GCJieYiInfo, new Action<Packet>(GCJieYiInfoHandle));
+        this.RegisterHandle(MessageID.GCProposeRet, new Action<Packet>(GCProposeRetHandle));
+        this.RegisterHandle(MessageID.GCPropose, new Action<Packet>(GCRecvProposeHandle));
+        this.RegisterHandle(MessageID.GCReplyProposeRet, new Action<Packet>(GCReplyProposeRetHandle));
+        this.RegisterHandle(MessageID.GCDivorceRet, new Action<Packet>(GCDivorceRetHandle));
+        this.RegisterHandle(MessageID.GCDivorce, new Action<Packet>(GCRecvDivorceHandle));
+        this.RegisterHandle(MessageID.GCReplyDivorceRet, new Action<Packet>(GCReplyDivorceRetHandle));
+        this.RegisterHandle(MessageID.GCMarriageInfo, new Action<Packet>(GCMarriageInfoHandle));
+        this.RegisterHandle(MessageID.GCGetFlowerRecommendListRet, new Action<Packet>(GCGetFlowerRecommendPlayersHandle));
     }
 
     /// <summary>

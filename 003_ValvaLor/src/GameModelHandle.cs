@@ -16,23 +16,23 @@ public class GameModelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        RegisterHandle(MessageID.MsgID_GC_InitGameRet, BackInitGameHandle);
-        RegisterHandle(MessageID.MsgID_GC_LogoutOmitToLogin, BackForceLogoutHandle);
-        RegisterHandle(MessageID.MsgID_GC_HeartBeatRet, BackHeartBeatHandle);
-        RegisterHandle(MessageID.MsgID_GC_EnterSceneRet, BackEnterSceneHandle);
-        RegisterHandle(MessageID.MsgID_GC_NotifyChangeScene, BackNotifyChangSceneHandle);
-        RegisterHandle(MessageID.MsgID_GC_NewImpact, BackNewImpactHandle);
-        RegisterHandle(MessageID.MsgID_GC_DelImpact, BackDelImpactHandle);
-        RegisterHandle(MessageID.MsgID_GC_NoticeMsg, BackNoticeMsg);
-        RegisterHandle(MessageID.MsgID_GC_CommonPromptRet, GCCommonPromptRetHandler);
-        RegisterHandle(MessageID.MsgID_GC_ChangeServerSceneRet, BackChangeServerSceneHandle);
-        RegisterHandle(MessageID.MsgID_GC_LogoutSuccess, BackLogoutSuccessHandle);      
-        RegisterHandle(MessageID.MsgID_GC_QuickChangeSceneRet, BackQuickEnterSceneHandle);
-        RegisterHandle(MessageID.MsgID_GC_AskChangeSceneCDRet, BackAskChangeSceneCDHandle);
+        RegisterHandle(MessageID.GCInitGameRet, BackInitGameHandle);
+        RegisterHandle(MessageID.GCForceLogout, BackForceLogoutHandle);
+        RegisterHandle(MessageID.GCHeartBeatRet, BackHeartBeatHandle);
+        RegisterHandle(MessageID.GCEnterSceneRet, BackEnterSceneHandle);
+        RegisterHandle(MessageID.GCNotifyChangeScene, BackNotifyChangSceneHandle);
+        RegisterHandle(MessageID.GCNewImpact, BackNewImpactHandle);
+        RegisterHandle(MessageID.GCDelImpact, BackDelImpactHandle);
+        RegisterHandle(MessageID.GCNoticeMsg, BackNoticeMsg);
+        RegisterHandle(MessageID.GCCommonPromptRet, GCCommonPromptRetHandler);
+        RegisterHandle(MessageID.GCChangeServerScene, BackChangeServerSceneHandle);
+        RegisterHandle(MessageID.GCLogoutSuccess, BackLogoutSuccessHandle);      
+        RegisterHandle(MessageID.GCQuickChangeSceneRet, BackQuickEnterSceneHandle);
+        RegisterHandle(MessageID.GCAskChangeSceneCDRet, BackAskChangeSceneCDHandle);
         
-        RegisterHandle(MessageID.MsgID_GC_RetSublineInfo, BackSublineInfoHandle);
-        RegisterHandle(MessageID.MsgID_GC_ChangeSublineRet, BackChangeSublineHandle);
-        RegisterHandle(MessageID.MsgID_GC_RetNpcDoTalk, BackRetNpcDoTalkHandle);
+        RegisterHandle(MessageID.GCRetSublineInfo, BackSublineInfoHandle);
+        RegisterHandle(MessageID.GCChangeSublineRet, BackChangeSublineHandle);
+        RegisterHandle(MessageID.GCRetNpcDoTalk, BackRetNpcDoTalkHandle);
     }
 
     /// <summary>

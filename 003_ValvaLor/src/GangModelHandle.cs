@@ -19,120 +19,120 @@ public class GangModelHandle : BaseNetHandlel
     /// </summary>
     public override void Init()
     {
-        RegisterHandle(MessageID.MSG_GC_GET_ALL_GANG_INFO, BackAllGangInfoHandle);
-        RegisterHandle(MessageID.MSG_GC_CREATE_GANG, BackCreateGangHandle);
-        RegisterHandle(MessageID.MSG_GC_REFRESH_GANGID, BackRefreshGangIdHandle);
-        RegisterHandle(MessageID.MSG_GC_GET_MY_GANG, BackMyGangInfoHandle);
-        RegisterHandle(MessageID.MSG_GC_GANG_MEMBERS, BackGangMembersHandle);
-        RegisterHandle(MessageID.MSG_GC_GET_APPLYMEMBERS, BackApplyMembersHandle);
-        RegisterHandle(MessageID.MSG_GC_SET_APPLYATK, BackSetApplyAtkHandle);
-        RegisterHandle(MessageID.MSG_GC_APPLY, BackApplyHandle);
-        RegisterHandle(MessageID.MSG_GC_AGREEAPPLY, BackAgreeApplyHandle);
-        RegisterHandle(MessageID.MSG_GC_CHANGE_JOB, BackChangJobHandle);
-        RegisterHandle(MessageID.MSG_GC_CHANGEJOB_NOTIFY, BackChangeJobNotifyHandle);
-        RegisterHandle(MessageID.MSG_GC_KICKOUT, BackKickOutHandle);
-        RegisterHandle(MessageID.MSG_GC_CHANGENOTICE, BackChangeNoticeHandle);
-        RegisterHandle(MessageID.MSG_CG_GANG_SEND_MAIL_RET, BackSendMailHandle);
-        RegisterHandle(MessageID.MSG_GC_OUTGANG, BackOutGangHandle);
-        RegisterHandle(MessageID.MSG_GC_REFRESH_GANG_ACTIVITY, BackRefreshGangActivity);
-        RegisterHandle(MessageID.MSG_GC_FINISH_FIGHT, BackFinishiGangFightHandle);
-        RegisterHandle(MessageID.MSG_GC_REFRESH_BEKILL, BackRefreshBeKilledNum);
-        RegisterHandle(MessageID.MSG_GC_REFRESH_GANGFIGHTSCORE, BackRefreshGangFightScoreHandle);
-        RegisterHandle(MessageID.MSG_GC_DESTROYGANG, BackGangDestroyHandle);
-        RegisterHandle(MessageID.MSG_GC_INVITEASK, BackInviteAskHandle);
-        RegisterHandle(MessageID.MSG_GC_INVITE, BackInviteHandle);
-        RegisterHandle(MessageID.MSG_GC_INVITESELECT, BackInviteSelectHandle);
+        RegisterHandle(MessageID.GCGetAllGangInfo, BackAllGangInfoHandle);
+        RegisterHandle(MessageID.GCCreateGang, BackCreateGangHandle);
+        RegisterHandle(MessageID.GCRefreshGangId, BackRefreshGangIdHandle);
+        RegisterHandle(MessageID.GCGetMyGangDetail, BackMyGangInfoHandle);
+        RegisterHandle(MessageID.GCGetGangMembers, BackGangMembersHandle);
+        RegisterHandle(MessageID.GCGetApplyMembers, BackApplyMembersHandle);
+        RegisterHandle(MessageID.GCSetApplyAtk, BackSetApplyAtkHandle);
+        RegisterHandle(MessageID.GCApplyGang, BackApplyHandle);
+        RegisterHandle(MessageID.GCAgreeApplyGang, BackAgreeApplyHandle);
+        RegisterHandle(MessageID.GCChangeJob, BackChangJobHandle);
+        RegisterHandle(MessageID.GCChangeJobNotify, BackChangeJobNotifyHandle);
+        RegisterHandle(MessageID.GCKickOut, BackKickOutHandle);
+        RegisterHandle(MessageID.GCChangeNotice, BackChangeNoticeHandle);
+        RegisterHandle(MessageID.GCGangSendMailRet, BackSendMailHandle);
+        RegisterHandle(MessageID.GCOutGang, BackOutGangHandle);
+        RegisterHandle(MessageID.GCRefreshGangActivity, BackRefreshGangActivity);
+        RegisterHandle(MessageID.GCFinishGangFight, BackFinishiGangFightHandle);
+        RegisterHandle(MessageID.GCRefreshBeKilledCount, BackRefreshBeKilledNum);
+        RegisterHandle(MessageID.GCRefreshGangFightScore, BackRefreshGangFightScoreHandle);
+        RegisterHandle(MessageID.GCDestoryGang, BackGangDestroyHandle);
+        RegisterHandle(MessageID.GCInviteAsk, BackInviteAskHandle);
+        RegisterHandle(MessageID.GCInvite, BackInviteHandle);
+        RegisterHandle(MessageID.GCInviteSelect, BackInviteSelectHandle);
 
-        RegisterHandle(MessageID.Msg_GC_WEFARE_REWARD_INFO_RET, BackWefareRewardInfoHandle);
-        RegisterHandle(MessageID.Msg_GC_RECEIVE_WEFARE_REWARD_RET, BackGetWefareRewardHandle);
-        RegisterHandle(MessageID.Msg_GC_RECEIVE_GIFT_RET, BackGetGangGiftHandle);
-        RegisterHandle(MessageID.Msg_GC_DISTRIBUTEGIFT_RET, BackDistributeGangGiftHandle);
-        RegisterHandle(MessageID.MSG_GC_GANG_FIGHT_DETAIL, BackGangFightDetailInfoHandle);
-        RegisterHandle(MessageID.MSG_GC_GET_ONE_GANG_DETAIL_RET, BackGetOneGangDetailAndMemberHandle);
+        RegisterHandle(MessageID.GCWefareRewardInfoRet, BackWefareRewardInfoHandle);
+        RegisterHandle(MessageID.GCRetReceiveWefare, BackGetWefareRewardHandle);
+        RegisterHandle(MessageID.GCReceiveGangGiftRet, BackGetGangGiftHandle);
+        RegisterHandle(MessageID.GCDistributeGangGiftRet, BackDistributeGangGiftHandle);
+        RegisterHandle(MessageID.GCGangFightDetail, BackGangFightDetailInfoHandle);
+        RegisterHandle(MessageID.GCGetOneGangDetailRet, BackGetOneGangDetailAndMemberHandle);
 
-        RegisterHandle(MessageID.MSG_GC_GANG_FIGHT_STATUS_NOTIFY, BackGangFightStatusNotifyHandle);
-        RegisterHandle(MessageID.MSG_GC_ENTER_FIGHT_RET, BackEnterFightSceneHandle);
-        RegisterHandle(MessageID.MSG_GC_REFRSH_FIGHT_STATUS, BackRefreshGangFightStatusHandle);
-        RegisterHandle(MessageID.MSG_GC_ASK_ADD_COLLECTION_BUFF_RET, BackAskAddCollectionBuffRetHandle);
-        RegisterHandle(MessageID.MSG_GC_COMMIT_COLLECTION_ITEM_RET, BackCommitCollectionItemRetHandle);
-        RegisterHandle(MessageID.MSG_GC_GANG_FIGHT_SCORE_CHANGED, OnGangFightScoreChangedHandle);
-        RegisterHandle(MessageID.MSG_GC_GANG_FIGHT_SUM_ASSISTANT_RET, BackGCGangFightSumAssistantRetHandle);
-        RegisterHandle(MessageID.MSG_GC_GANG_FIGHT_VIEW_SELF_RET, OnGCGangFightViewSelfRetHandle);
-        RegisterHandle(MessageID.MSG_GC_GANG_FIGHT_SUM_RANK_RET, OnGCGangFightSumRankRetHandle);
-        RegisterHandle(MessageID.MSG_GC_GANG_FIGHT_SUM_SELF_RET, OnGCGangFightSumSelfRetHandle);
-        RegisterHandle(MessageID.MSG_GC_GANG_ACTIVITY_STATUS_RET, BackGCGangActivityStatusRet);
-        RegisterHandle(MessageID.MSG_GC_REFRESH_GANG_WEALTH, BackRefreshGangWealth);
-        RegisterHandle(MessageID.MSG_GC_REFRESHGANG_BUILDPOINT, BackRefreshGangBuildPoint);
-        RegisterHandle(MessageID.MSG_GC_REFRESHGANG_CONTRIBUTION, BackRefreshGangContributionHandle);
-        RegisterHandle(MessageID.MSG_GC_REFRESH_GANG_DONATE, BackGangDonateHandle);
-        RegisterHandle(MessageID.MSG_GC_GIVEMONEY, BackGiveMoneyHandle);
-        RegisterHandle(MessageID.MSG_GC_GANG_LV_UP, BackGangLvUpHandle);
-        RegisterHandle(MessageID.MSG_GC_LEVELUP_GANGBUILDING_RET, BackLevelupGangBuildingHandle);
-        RegisterHandle(MessageID.MSG_GC_STUDY_GANGSKILL_RET, OnGCStudyGangSkillRetHandle);
-        RegisterHandle(MessageID.MSG_GC_LEVELUP_GANGSKILL_RET, OnGCLearnGangSkillRetHandle);
+        RegisterHandle(MessageID.GCGangFightStatusNotify, BackGangFightStatusNotifyHandle);
+        RegisterHandle(MessageID.GCEnterFightRet, BackEnterFightSceneHandle);
+        RegisterHandle(MessageID.GCRefreshGangFightStatus, BackRefreshGangFightStatusHandle);
+        RegisterHandle(MessageID.GCAskAddCollectionBuffRet, BackAskAddCollectionBuffRetHandle);
+        RegisterHandle(MessageID.GCCommitCollectionItemRet, BackCommitCollectionItemRetHandle);
+        RegisterHandle(MessageID.GCGangFightScoreChanged, OnGangFightScoreChangedHandle);
+        RegisterHandle(MessageID.GCGangFightSumAssistantRet, BackGCGangFightSumAssistantRetHandle);
+        RegisterHandle(MessageID.GCGangFightViewSelfRet, OnGCGangFightViewSelfRetHandle);
+        RegisterHandle(MessageID.GCGangFightSumRankRet, OnGCGangFightSumRankRetHandle);
+        RegisterHandle(MessageID.GCGangFightSumSelfRet, OnGCGangFightSumSelfRetHandle);
+        RegisterHandle(MessageID.GCGangActivityStatusRet, BackGCGangActivityStatusRet);
+        RegisterHandle(MessageID.GCRefreshGangWealth, BackRefreshGangWealth);
+        RegisterHandle(MessageID.GCRefreshGangBuildPoint, BackRefreshGangBuildPoint);
+        RegisterHandle(MessageID.GCRefreshGangContribution, BackRefreshGangContributionHandle);
+        RegisterHandle(MessageID.GCRefreshGangDonateRet, BackGangDonateHandle);
+        RegisterHandle(MessageID.GCGiveMoney, BackGiveMoneyHandle);
+        RegisterHandle(MessageID.GCGangLvUp, BackGangLvUpHandle);
+        RegisterHandle(MessageID.GCLevelupGangBuildingRet, BackLevelupGangBuildingHandle);
+        RegisterHandle(MessageID.GCStudyGangSkillRet, OnGCStudyGangSkillRetHandle);
+        RegisterHandle(MessageID.GCLevelUpGangSkillRet, OnGCLearnGangSkillRetHandle);
 
-        RegisterHandle(MessageID.MSG_GC_GANG_DAZUO_OPEN_ASK_RET, BackGCGangDazuoOpenAskRetHandle);
-        RegisterHandle(MessageID.MSG_GC_GATHER_START_NOTIFY, BackGCGatherStartHandle);
-        RegisterHandle(MessageID.MSG_GC_GATHER_CHECK_RET, BackGCGatherCheckRetHandle);
-        RegisterHandle(MessageID.MSG_GC_GATHER_BEGIN_RET, BackGCGatherBeginRetHandle);
-        RegisterHandle(MessageID.MSG_GC_GATHER_STOP_NOTIFY, BackGCGatherStopHandle);
-        RegisterHandle(MessageID.MSG_GC_GATHER_CHANGE_NOTIFY, GCGatherChangeHandle);
+        RegisterHandle(MessageID.GCGangDazuoOpenAskRet, BackGCGangDazuoOpenAskRetHandle);
+        RegisterHandle(MessageID.GCGatherCanGoRet, BackGCGatherStartHandle);
+        RegisterHandle(MessageID.GCGatherCheckRet, BackGCGatherCheckRetHandle);
+        RegisterHandle(MessageID.GCGatherBeginRet, BackGCGatherBeginRetHandle);
+        RegisterHandle(MessageID.GCGatherStop, BackGCGatherStopHandle);
+        RegisterHandle(MessageID.GCGatherChange, GCGatherChangeHandle);
 
-        RegisterHandle(MessageID.MSG_GC_RET_GANG_TRUCK, OnGangRetTruckHandle);
-        RegisterHandle(MessageID.MSG_CG_RET_TRUCK_POS, OnGangRetTruckPosHandle);
-        RegisterHandle(MessageID.MSG_GC_RET_GANG_BEAST_INFO, OnGangRetBeastInfoHandle);
+        RegisterHandle(MessageID.GCRetGangTruck, OnGangRetTruckHandle);
+        RegisterHandle(MessageID.GCSyncGangTruckPositionRet, OnGangRetTruckPosHandle);
+        RegisterHandle(MessageID.GCRetGangBeastInfo, OnGangRetBeastInfoHandle);
 
-        RegisterHandle(MessageID.MSG_GC_ASK_GANG_TREE_RET, BackGCAskGangTreeRetHandle);
-        RegisterHandle(MessageID.MSG_GC_ASK_TRAIN_GANG_TREE_RET, BackGCAskTrainGangTreeRetHandle);
-        RegisterHandle(MessageID.MSG_GC_ASK_PRAY_GANG_TREE_RET, BackGCAskPrayGangTreeRetHandle);
-        RegisterHandle(MessageID.MSG_GC_ASK_START_POUR_GANG_TREE_RET, BackGCAskStartPourGangTreeRetHandle);
-        RegisterHandle(MessageID.MSG_GC_GANG_TREE_BUBBLE_RET, BackGCGangTreeBubbleRetHandle);
-        RegisterHandle(MessageID.MSG_GC_CLICK_GANG_TREE_BUBBLE_RET, BackGCClickGangTreeBubbleRetHandle);
-        RegisterHandle(MessageID.MSG_GC_SEND_GANG_TREE_AWARD_RET, BackGCSendGangTreeAwardRetHandle);
-        RegisterHandle(MessageID.MSG_GC_ASK_GANG_TREE_POINT_INFO_RET, BackGCAskGangTreePointInfoRetHandle);
-        RegisterHandle(MessageID.MSG_GC_ASK_GANG_TREE_FRUIT_RET, BackGCAskGangTreeFruitRetHandle);
-        RegisterHandle(MessageID.MSG_GC_CURRENT_GANG_TREE_POINT, BackGCCurrentGangTreePointHandle);
+        RegisterHandle(MessageID.GCAskGangTreeRet, BackGCAskGangTreeRetHandle);
+        RegisterHandle(MessageID.GCAskTrainGangTreeRet, BackGCAskTrainGangTreeRetHandle);
+        RegisterHandle(MessageID.GCAskPrayGangTreeRet, BackGCAskPrayGangTreeRetHandle);
+        RegisterHandle(MessageID.GCAskStartPourGangTreeRet, BackGCAskStartPourGangTreeRetHandle);
+        RegisterHandle(MessageID.GCGangTreeBubbleRet, BackGCGangTreeBubbleRetHandle);
+        RegisterHandle(MessageID.GCClickGangTreeBubbleRet, BackGCClickGangTreeBubbleRetHandle);
+        RegisterHandle(MessageID.GCSendGangTreeAwardRet, BackGCSendGangTreeAwardRetHandle);
+        RegisterHandle(MessageID.GCAskGangTreePointInfoRet, BackGCAskGangTreePointInfoRetHandle);
+        RegisterHandle(MessageID.GCAskGangTreeFruitRet, BackGCAskGangTreeFruitRetHandle);
+        RegisterHandle(MessageID.GCCurrentGangTreePoint, BackGCCurrentGangTreePointHandle);
 
-        RegisterHandle(MessageID.MSG_GC_GANG_DEFENCE_OPEN_RET, BackGCGangDefenceOpenRetHandle);
-        RegisterHandle(MessageID.MSG_GC_GANG_COPY_ENTER_RET, BackGCGangCopyEnterRetHandle);
-        RegisterHandle(MessageID.MSG_GC_GANG_COPY_NOTICE, BackGCGangCopyNoticeHandle);
+        RegisterHandle(MessageID.GCGangDefenceOpenRet, BackGCGangDefenceOpenRetHandle);
+        RegisterHandle(MessageID.GCGangCopyEnterRet, BackGCGangCopyEnterRetHandle);
+        RegisterHandle(MessageID.GCGangCopyNotice, BackGCGangCopyNoticeHandle);
 
-        RegisterHandle(MessageID.MSG_GC_GANG_MANOR_CLOSE, BackGCGangManorCloseHandle);
+        RegisterHandle(MessageID.GCGangManorClose, BackGCGangManorCloseHandle);
 
-        RegisterHandle(MessageID.MSG_GC_GANG_PRE_FIGHT_RET, BackGCGangPreFightRetHandle);
-        RegisterHandle(MessageID.MSG_GC_GET_BET_INFO_LIST_RET, BackGCGetBetInfoListRetHandle);
-        RegisterHandle(MessageID.MSG_GC_BET_RET, BackGCBetRetHandle);
+        RegisterHandle(MessageID.GCGangPreFightRet, BackGCGangPreFightRetHandle);
+        RegisterHandle(MessageID.GCGetBetInfoListRet, BackGCGetBetInfoListRetHandle);
+        RegisterHandle(MessageID.GCBetRet, BackGCBetRetHandle);
 
-        RegisterHandle(MessageID.MSG_GC_ASK_GANG_FIGHT_WIN_INFO_RET, BackGCAskGangFightWinInfoRetHandle);
+        RegisterHandle(MessageID.GCAskGangFightWinInfoRet, BackGCAskGangFightWinInfoRetHandle);
 
-        RegisterHandle(MessageID.MSG_GC_RET_DAILY_FIGHT_INFO, BackGCRetDailyFightInfoHandle);
-        RegisterHandle(MessageID.MSG_GC_ROB_FIGHT_ALL, BackGCRobFightNoticeAllHandle);
-        RegisterHandle(MessageID.MSG_GC_ROB_FIGHT_COPY_STATE, BackGCRobFightCopyStateHandle);
-        RegisterHandle(MessageID.MSG_GC_ROB_FIGHT_END, BackGCRobFightEndHandle);
-        RegisterHandle(MessageID.MSG_GC_ROB_FIGHT_INTEGRAL_SYNC, BackGCRobFightIntegralSyncHandle);
-        RegisterHandle(MessageID.MSG_GC_PLAYER_DIE, BackGCPlayerDieHandle);
-        RegisterHandle(MessageID.MSG_GC_GATHER_SYNC_RET, BackGCGatherSyncRetHandle);
-        RegisterHandle(MessageID.MSG_GC_GANG_OUT_INFO_RET, BackGCGangOutInfoRetHandle);
+        RegisterHandle(MessageID.GCRetDailyFightInfo, BackGCRetDailyFightInfoHandle);
+        RegisterHandle(MessageID.GCRobFightNoticeAll, BackGCRobFightNoticeAllHandle);
+        RegisterHandle(MessageID.GCRobFightCopyState, BackGCRobFightCopyStateHandle);
+        RegisterHandle(MessageID.GCRobFightEnd, BackGCRobFightEndHandle);
+        RegisterHandle(MessageID.GCRobFightIntegralSync, BackGCRobFightIntegralSyncHandle);
+        RegisterHandle(MessageID.GCPlayerDie, BackGCPlayerDieHandle);
+        RegisterHandle(MessageID.GCGatherSyncRet, BackGCGatherSyncRetHandle);
+        RegisterHandle(MessageID.GCGangOutInfoRet, BackGCGangOutInfoRetHandle);
 
-        RegisterHandle(MessageID.MSG_GC_ASK_REDPACKET_RET, BackGCAskRedpacketRetHandle);
-        RegisterHandle(MessageID.MSG_GC_ROB_REDPACKET_RET, BackGCRobRedpacketRetHandle);
-        RegisterHandle(MessageID.MSG_GC_SEND_REDPACKET_RET, BackGCSendRedpacketRetHandle);
+        RegisterHandle(MessageID.GCAskRedpacketRet, BackGCAskRedpacketRetHandle);
+        RegisterHandle(MessageID.GCRobRedpacketRet, BackGCRobRedpacketRetHandle);
+        RegisterHandle(MessageID.GCSendRedpacketRet, BackGCSendRedpacketRetHandle);
 
-        RegisterHandle(MessageID.MSG_GC_ASK_CONTEND_RET, this.BackGCAskContendRetHandle);
-        RegisterHandle(MessageID.MSG_GC_BID_CONTEND_RET, this.BackGCBidContendRetHandle);
-        RegisterHandle(MessageID.MSG_GC_SUP_CONTEND_RET, this.BackGCSupContendRetHandle);
+        RegisterHandle(MessageID.GCAskContendRet, this.BackGCAskContendRetHandle);
+        RegisterHandle(MessageID.GCBidContendRet, this.BackGCBidContendRetHandle);
+        RegisterHandle(MessageID.GCSupContendRet, this.BackGCSupContendRetHandle);
 
-        RegisterHandle(MessageID.MSG_GC_CONTEND_STATE, this.BackGCContendStateHandle);
-        RegisterHandle(MessageID.MSG_GC_CONTEND_SCORE_SYNC, this.BackGCContendScoreSyncHandle);
-        RegisterHandle(MessageID.MSG_GC_CONTEND_FLAG_SYNC, this.BackGCContendFlagSyncHandle);
-        RegisterHandle(MessageID.MSG_GC_CONTEND_FIGHT_END, this.BackGCContendFightEndHandle);
-        RegisterHandle(MessageID.MSG_GC_CONTEND_PRIZE_RET, this.BackGCContendPrizeRetHandle);
+        RegisterHandle(MessageID.GCContendState, this.BackGCContendStateHandle);
+        RegisterHandle(MessageID.GCContendScoreSync, this.BackGCContendScoreSyncHandle);
+        RegisterHandle(MessageID.GCContendFlagSync, this.BackGCContendFlagSyncHandle);
+        RegisterHandle(MessageID.GCContendFightEnd, this.BackGCContendFightEndHandle);
+        RegisterHandle(MessageID.GCContendPrizeRet, this.BackGCContendPrizeRetHandle);
 
-        RegisterHandle(MessageID.MSG_GC_RET_GANG_HONOR_RANK, this.BackGCRetGangHonorRankHandle);
-        RegisterHandle(MessageID.MSG_GC_RET_GANG_MATCH, this.BackGCRetGangMatchHandle);
-        RegisterHandle(MessageID.MSG_GC_RET_GANG_ACTIVITY_TYPE, this.BackGCRetGangActivityTypeHandle);
+        RegisterHandle(MessageID.GCRetGangHonorRank, this.BackGCRetGangHonorRankHandle);
+        RegisterHandle(MessageID.GCRetGangMatch, this.BackGCRetGangMatchHandle);
+        RegisterHandle(MessageID.GCRetGangActivityType, this.BackGCRetGangActivityTypeHandle);
 
-        RegisterHandle(MessageID.MSG_GC_CLEAR_GANG_CD_RET, this.BackGCClearGangCdRetHandle);
+        RegisterHandle(MessageID.GCClearGangCdRet, this.BackGCClearGangCdRetHandle);
     }
 
     /// <summary>

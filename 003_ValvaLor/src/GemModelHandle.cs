@@ -10,19 +10,19 @@ public class GemModelHandle : BaseNetHandlel
     public override void Init()
     {
         //查询宝石信息返回
-        RegisterHandle(selnero.message.MessageID.ID_GC_ASKGEM_RET, BackGemHandle);
+        RegisterHandle(selnero.message.MessageID.GCAskGemRet, BackGemHandle);
 
         //镶嵌宝石返回
-        RegisterHandle(selnero.message.MessageID.ID_GC_GEMINLAY_RET, BackGemInlayHandle);
+        RegisterHandle(selnero.message.MessageID.GCGemInlayRet, BackGemInlayHandle);
 
         //拆卸宝石返回
-        RegisterHandle(selnero.message.MessageID.ID_GC_GEMREMOVE_RET, BackGemRemoveHandle);
+        RegisterHandle(selnero.message.MessageID.GCGemRemoveRet, BackGemRemoveHandle);
 
         //推荐镶嵌宝石返回
-        RegisterHandle(selnero.message.MessageID.ID_GC_GEMRECOMMENDINLAY_RET, BackGemRecommendInlayHandle);
+        RegisterHandle(selnero.message.MessageID.GCGemRecommendInlayRet, BackGemRecommendInlayHandle);
 
         //宝石合成返回
-        RegisterHandle(selnero.message.MessageID.ID_GC_GEMLEVELUP_RET, BackGemLevelUpHandle);
+        RegisterHandle(selnero.message.MessageID.GCGemLevelUpRet, BackGemLevelUpHandle);
     }
 
     /// <summary>

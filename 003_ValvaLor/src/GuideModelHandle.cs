@@ -13,8 +13,8 @@ public class GuideModelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        RegisterHandle(selnero.message.MessageID.ID_GC_GUID_HISTORY, GCGuideHistoryHandle);
-        RegisterHandle(selnero.message.MessageID.ID_GC_SYNC_GUIDE_STEP_RET, GCSyncGuideStepRetHandle);
+        RegisterHandle(selnero.message.MessageID.GCGuideHistory, GCGuideHistoryHandle);
+        RegisterHandle(selnero.message.MessageID.GCSyncGuideStepRet, GCSyncGuideStepRetHandle);
     }
 
     /// <summary>

@@ -10,10 +10,10 @@ public class IngotShopModelHandle : BaseNetHandlel
     public override void Init()
     {
         //请求刷新物品列表
-        RegisterHandle(selnero.message.MessageID.ID_GC_ASKINGOTSHOPITEM_RET, BackAskIngotShopItemHandle);
+        RegisterHandle(selnero.message.MessageID.GCAskIngotShopItemRet, BackAskIngotShopItemHandle);
 
         //购买物品
-        RegisterHandle(selnero.message.MessageID.ID_GC_BUYINGOTSHOPITEM_RET, BackBuyIngotShopItemHandle);
+        RegisterHandle(selnero.message.MessageID.GCBuyIngotShopItemRet, BackBuyIngotShopItemHandle);
     }
 
     /// <summary>

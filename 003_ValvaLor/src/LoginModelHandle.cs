@@ -10,13 +10,13 @@ public class LoginModelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        RegisterHandle(selnero.message.MessageID.ID_LC_LOGIN_RET, BackLoginHandle);
-        RegisterHandle(selnero.message.MessageID.ID_LC_CREATEROLE_RET, BackCreateRoleHandle);
-        RegisterHandle(selnero.message.MessageID.ID_LC_DELETEROLE_RET, BackDelRoleHandle);
-        RegisterHandle(selnero.message.MessageID.ID_LC_RECOVERROLE_RET, BackRecoverRoleHandle);
-        RegisterHandle(selnero.message.MessageID.ID_LC_BEGIN_GAME_RET, BackBeginGameHandle);
-        RegisterHandle(selnero.message.MessageID.ID_LC_PUSH_WAIT_LOGIN_NUM_RET, BackLCPushWaitLoginNumRetHandle);
-        RegisterHandle(selnero.message.MessageID.ID_LC_CANCEL_WAIT_LOGIN_RET, BackCancelWaitLoginRetHandle);
+        RegisterHandle(selnero.message.MessageID.LCLoginRet, BackLoginHandle);
+        RegisterHandle(selnero.message.MessageID.LCCreateRoleRet, BackCreateRoleHandle);
+        RegisterHandle(selnero.message.MessageID.LCDeleteRoleRet, BackDelRoleHandle);
+        RegisterHandle(selnero.message.MessageID.LCRecoverRoleRet, BackRecoverRoleHandle);
+        RegisterHandle(selnero.message.MessageID.LCBeginGameRet, BackBeginGameHandle);
+        RegisterHandle(selnero.message.MessageID.LCPushWaitLoginNumRet, BackLCPushWaitLoginNumRetHandle);
+        RegisterHandle(selnero.message.MessageID.LCCancelWaitLoginRet, BackCancelWaitLoginRetHandle);
     }
 
     public void BackLoginHandle(Packet packet)

@@ -14,11 +14,11 @@ public class MailModelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        RegisterHandle(selnero.message.MessageID.ID_GC_REQUESTMAILLIST_RET, GetMailListHandle);
-        RegisterHandle(selnero.message.MessageID.ID_GC_SENDMAIL_RET, GCSendMailRetHandle);
-        RegisterHandle(selnero.message.MessageID.ID_GC_NOTIFYMAIL, GCNotifyNewMailHandle);
-        RegisterHandle(selnero.message.MessageID.ID_MC_MAIL_UPDATE, MCMailUpdateHandle);
-        RegisterHandle(selnero.message.MessageID.ID_GC_BATCHTAKEATTACHMENTS_RESULT, GCBatchTakeAttachmentsResultHandle);
+        RegisterHandle(selnero.message.MessageID.GCGetMailsRet, GetMailListHandle);
+        RegisterHandle(selnero.message.MessageID.GCSendMailRet, GCSendMailRetHandle);
+        RegisterHandle(selnero.message.MessageID.GCNotifyNewMail, GCNotifyNewMailHandle);
+        RegisterHandle(selnero.message.MessageID.MCMailUpdate, MCMailUpdateHandle);
+        RegisterHandle(selnero.message.MessageID.GCBatchTakeAttachmentsResult, GCBatchTakeAttachmentsResultHandle);
     }
 
     public void GetMailListHandle(Packet packet)

@@ -31,34 +31,34 @@ public class MissionSystemModeHandle : BaseNetHandlel
     public override void Init()
     {
         //Mission          
-        RegisterHandle((int)MessageID.MISSION_LIST_SC, BackMissionListHandle);
-        RegisterHandle((int)MessageID.MISSION_UPDATE_SC, BackMissionUpdateHandle);
-        RegisterHandle((int)MessageID.MISSION_QUICK_SC, BackMissionQuickHandle);
+        RegisterHandle(MessageID.GCMissionListRet, BackMissionListHandle);
+        RegisterHandle(MessageID.GCMissionUpdateRet, BackMissionUpdateHandle);
+        RegisterHandle(MessageID.GCMissionQuickRet, BackMissionQuickHandle);
         //Daily Mission  
-        RegisterHandle((int)MessageID.MISSION_DAILY_LIST_SC, DailyMissionListHandle);
-        RegisterHandle((int)MessageID.MISSION_DAILY_REFRESH_MISSION_QUALITY, GCDailyRefreshMissionQualityRetHandle);
-        RegisterHandle((int)MessageID.MISSION_DAILY_RECEIVE_ALLREWARD, GCDailyReceiveAllRewardRetHandle);
-        RegisterHandle((int)MessageID.MISSION_DAILY_FINISH_IMMEDIATELY, GCDailyMissionFinishImmediatelyRetHandle);
-        RegisterHandle((int)selnero.message.MessageID.MISSION_STORY_START_SC,BackStoryStartHandle);
+        RegisterHandle(MessageID.GCDailyMissionListRet, DailyMissionListHandle);
+        RegisterHandle(MessageID.GCDailyRefreshMissionQualityRet, GCDailyRefreshMissionQualityRetHandle);
+        RegisterHandle(MessageID.GCDailyReceiveAllRewardRet, GCDailyReceiveAllRewardRetHandle);
+        RegisterHandle(MessageID.GCDailyMissionFinishImmediatelyRet, GCDailyMissionFinishImmediatelyRetHandle);
+        RegisterHandle(selnero.message.MessageID.GCStoryStart,BackStoryStartHandle);
 
-        RegisterHandle((int)MessageID.MISSION_JDQX_INVATE_SC, GCJDQXInvateRetHandle);
-        RegisterHandle((int)MessageID.MISSION_JDQX_ACCEPT_SC, GCJDQXAcceptRetHandle);
-        RegisterHandle((int)MessageID.MISSION_JDQX_INVATE_PUSH, GCJDQXInvateHandle);
-        RegisterHandle((int)MessageID.MISSION_JDQX_BEGIN_PLAYMUSIC_SC, GCJDQXBeginPlayMusicRetHandle);
-        RegisterHandle((int)MessageID.MISSION_JDQX_END_PLAYMUSIC_SC, GCJDQXEndPlayMusicRetHandle);
-        RegisterHandle((int)MessageID.MISSION_JDQX_PERSONAL_CHAT_SC, GCJDQXPersonalChatHandle);
-        RegisterHandle((int)MessageID.MISSION_JDQX_TEAM_ENTER_COPY_SCENE_SC, GCJDQXEnterCopyRetHandle);
-        RegisterHandle((int)MessageID.MISSION_CDYH_TEAM_ENTER_COPY_SCENE_SC, GCChaoDuEnterCopyRetHandle);
-        RegisterHandle((int)MessageID.MISSION_CDYH_USE_ITEM_SC, GCChaoDuUseItemRetHandle);
-        RegisterHandle((int)MessageID.MISSION_CDYH_OUTOF_DATE, GCChaoDuOutOfDateHandle);
-        RegisterHandle((int)MessageID.MISSION_ASK_GANG_CIRCLE_MISSIONID_SC, GCAskGangCircleMissionIdRetHandle);
-        RegisterHandle((int)MessageID.MISSION_WEEKLY_CHECK_MISSIONINFO_SC, GCWeeklyMissionInfoRetHandle);
-        RegisterHandle((int)MessageID.MISSION_WEEKLY_REFRESH_SC, GCWeeklyMissionRefreshRetHandle);
-        RegisterHandle((int)MessageID.MISSION_WEEKLY_FINISH_IMMEDIATLY_SC, GCWeeklyMissionFinishImmediatelyRetHandle);        
-        RegisterHandle((int)selnero.message.MessageID.MISSION_ASK_TODAY_DRAGON_TASKID_SC, GCRetDragonMissionHandle);
-        RegisterHandle((int)selnero.message.MessageID.MISSION_ASK_GANG_ACTIVITY_TASKID_SC, BackGCRetGangActivityTaskHandle);
+        RegisterHandle(MessageID.GCJDQXInvateRet, GCJDQXInvateRetHandle);
+        RegisterHandle(MessageID.GCJDQXAcceptRet, GCJDQXAcceptRetHandle);
+        RegisterHandle(MessageID.GCJDQXInvate, GCJDQXInvateHandle);
+        RegisterHandle(MessageID.GCJDQXBeginPlayMusicRet, GCJDQXBeginPlayMusicRetHandle);
+        RegisterHandle(MessageID.GCJDQXEndPlayMusicRet, GCJDQXEndPlayMusicRetHandle);
+        RegisterHandle(MessageID.GCJDQXPersonalChat, GCJDQXPersonalChatHandle);
+        RegisterHandle(MessageID.GCJDQXEnterCopyRet, GCJDQXEnterCopyRetHandle);
+        RegisterHandle(MessageID.GCChaoDuEnterCopyRet, GCChaoDuEnterCopyRetHandle);
+        RegisterHandle(MessageID.GCChaoDuUseItemRet, GCChaoDuUseItemRetHandle);
+        RegisterHandle(MessageID.GCChaoMissionOutOfDate, GCChaoDuOutOfDateHandle);
+        RegisterHandle(MessageID.GCAskGangCircleMissionIdRet, GCAskGangCircleMissionIdRetHandle);
+        RegisterHandle(MessageID.GCWeeklyMissionInfoRet, GCWeeklyMissionInfoRetHandle);
+        RegisterHandle(MessageID.GCWeeklyMissionRefreshRet, GCWeeklyMissionRefreshRetHandle);
+        RegisterHandle(MessageID.GCWeeklyMissionFinishImmediatelyRet, GCWeeklyMissionFinishImmediatelyRetHandle);        
+        RegisterHandle(selnero.message.MessageID.GCRetDragonMission, GCRetDragonMissionHandle);
+        RegisterHandle(selnero.message.MessageID.GCRetGangActivityTask, BackGCRetGangActivityTaskHandle);
 
-        RegisterHandle((int)selnero.message.MessageID.ITEM_MISSION_GOT_ITEM_MSG, GCItemMsgHandle);
+        RegisterHandle(selnero.message.MessageID.GCItemMsg, GCItemMsgHandle);
     }
 
     #region 任务处理回包

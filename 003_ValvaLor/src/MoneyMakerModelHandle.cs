@@ -16,9 +16,9 @@ public class MoneyMakerModelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        RegisterHandle((int)MessageID.MONEY_MAKER_INFO_SC, GCGetMoneyMakerInfoRetHandle);
-        RegisterHandle((int)MessageID.MONEY_MAKER_SC, GCMoneyMakerRetHandle);
-        RegisterHandle((int)MessageID.MONEY_MAKER_REWARD_SC, GCRewardMoneyMakerRetHandle);
+        RegisterHandle(MessageID.GCGetMoneyMakerInfoRet, GCGetMoneyMakerInfoRetHandle);
+        RegisterHandle(MessageID.GCMoneyMakerRet, GCMoneyMakerRetHandle);
+        RegisterHandle(MessageID.GCRewardMoneyMakerRet, GCRewardMoneyMakerRetHandle);
     }
         
     /// <summary>

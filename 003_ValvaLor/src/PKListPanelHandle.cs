@@ -16,9 +16,9 @@ public class PKListPanelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        RegisterHandle((int)MessageID.ARENA_MATCH_SC, BackOnlineArenaMatchHandle);
-        RegisterHandle((int)MessageID.ARENA_READY_OK, BackArenaReadyOKHandle);
-        RegisterHandle((int)MessageID.ARENA_RANK_LIST_SC, BackRankListHandle);
+        RegisterHandle(MessageID.GCOnlineArenaMatchRet, BackOnlineArenaMatchHandle);
+        RegisterHandle(MessageID.GCArenaReadyOK, BackArenaReadyOKHandle);
+        RegisterHandle(MessageID.GCRankListRet, BackRankListHandle);
     }
 
     /// <summary>

@@ -15,12 +15,12 @@ public class PartnerModelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        RegisterHandle(selnero.message.MessageID.GCALLBEAST_ACTIVERIDE_RET, new System.Action<Packet>(GCActiveRideRetHandle));
-        RegisterHandle(selnero.message.MessageID.GCALLBEAST_DELETERIDE_RET, new System.Action<Packet>(GCDeleteRideRetHandle));
-        RegisterHandle(selnero.message.MessageID.GCALLBEAST_SETRIDEDEF_RET, new System.Action<Packet>(GCSetRideDefRetHandle));
-        RegisterHandle(selnero.message.MessageID.GCALLBEAST_RIDELEVELUP_RET, new System.Action<Packet>(GCRideLevelUpRetHandle));
-        RegisterHandle(selnero.message.MessageID.GCALLBEAST_RETRIDEDATA, new System.Action<Packet>(GCRetRideDataHandle));
-        RegisterHandle(selnero.message.MessageID.GCALLBEAST_BROADCASTRIDE, new System.Action<Packet>(GCBroadcastRideHandle));
+        RegisterHandle(selnero.message.MessageID.GCActiveRideRet, new System.Action<Packet>(GCActiveRideRetHandle));
+        RegisterHandle(selnero.message.MessageID.GCDeleteRideRet, new System.Action<Packet>(GCDeleteRideRetHandle));
+        RegisterHandle(selnero.message.MessageID.GCSetRideDefRet, new System.Action<Packet>(GCSetRideDefRetHandle));
+        RegisterHandle(selnero.message.MessageID.GCRideLevelUpRet, new System.Action<Packet>(GCRideLevelUpRetHandle));
+        RegisterHandle(selnero.message.MessageID.GCRetRideData, new System.Action<Packet>(GCRetRideDataHandle));
+        RegisterHandle(selnero.message.MessageID.GCBroadcastRide, new System.Action<Packet>(GCBroadcastRideHandle));
     }
 
     /// <summary>

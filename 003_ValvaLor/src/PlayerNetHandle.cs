@@ -20,47 +20,47 @@ public class PlayerNetHandle : BaseNetHandlel
 
 	public override void Init()
 	{
-		RegisterHandle(MessageID.MSG_GC_ASKPLAYERLIST_RET, BackAskPlayerListHandle);	
-		RegisterHandle(MessageID.MSG_GC_DEL_PLAYER, BackDelPlayerHandle);	
-		RegisterHandle(MessageID.MSG_GC_APPEAR, BackAddCharHandle);	
-		RegisterHandle(MessageID.MSG_GC_DISAPPEAR, BackDelCharHandle);	
-        RegisterHandle(MessageID.MSG_GC_BCAST_DYNAMIC_TILE, MapFunction.Inst.CreateDynamicItem);
-        RegisterHandle(MessageID.MSG_GC_BCAST_REFRESH_CELL, MapFunction.Inst.AddCellBrickDefine);
-        RegisterHandle(MessageID.MSG_GC_ASKPLAYERDETAIL_RET, BackPlayerDetailHandle);
-        RegisterHandle(MessageID.MSG_GC_ASKROBOTDETAIL_RET, BackRobotDetailHandle);
-		RegisterHandle(MessageID.MSG_GC_ASKPLAYERBASEINFO_RET, BackPlayerBaseInfoHandle);
-		RegisterHandle(MessageID.MSG_GC_ASKOTHERPLAYERINFO_RET, BackOtherPlayerInfoHandle);	
-		RegisterHandle(MessageID.MSG_GC_REFRESHPLAYERBASEINFO, BackSyncBaseInfoHandle);
-		RegisterHandle(MessageID.MSG_GC_UPDATEPLAYERINFO, BackSyncBaseCurInfoHandle);
-		RegisterHandle(MessageID.MSG_GC_SYNCRTCHARINFO, BackSyncRTHandle);
-		RegisterHandle(MessageID.MSG_GC_SYNCPOSITION_RET, BackSyncPositionHandle);
+		RegisterHandle(MessageID.GCAskPlayerListRet, BackAskPlayerListHandle);	
+		RegisterHandle(MessageID.GCDeletePlayer, BackDelPlayerHandle);	
+		RegisterHandle(MessageID.GCNewChar, BackAddCharHandle);	
+		RegisterHandle(MessageID.GCDeleteChar, BackDelCharHandle);	
+        RegisterHandle(MessageID.GCAddCellMesh, MapFunction.Inst.CreateDynamicItem);
+        RegisterHandle(MessageID.GCAddCellBrickDefine, MapFunction.Inst.AddCellBrickDefine);
+        RegisterHandle(MessageID.GCAskPlayerDetailRet, BackPlayerDetailHandle);
+        RegisterHandle(MessageID.GCAskRobotDetailRet, BackRobotDetailHandle);
+		RegisterHandle(MessageID.GCAskPlayerBaseInfoRet, BackPlayerBaseInfoHandle);
+		RegisterHandle(MessageID.GCOtherPlayerInfoRet, BackOtherPlayerInfoHandle);	
+		RegisterHandle(MessageID.GCRefreshPlayerBaseInfo, BackSyncBaseInfoHandle);
+		RegisterHandle(MessageID.GCUpdatePlayerCurInfo, BackSyncBaseCurInfoHandle);
+		RegisterHandle(MessageID.GCSyncRTCharInfo, BackSyncRTHandle);
+		RegisterHandle(MessageID.GCSyncPositionRet, BackSyncPositionHandle);
 
-		RegisterHandle(MessageID.MSG_GC_OTHERPLAYERINFOTOTAL_RET, BackOtherPlayerInfoTotalHandle);
-		RegisterHandle(MessageID.MSG_GC_COMBATPOWER_RET, BackCombatPowerRetHandle);
-		RegisterHandle(MessageID.MSG_GC_BROADCAST_VIP_LEVEL, GCBroadcastVipLevelHandle);
-		RegisterHandle(MessageID.MSG_GC_REFRESH_WING_INFO, GCRefeshWingInfoHandle);
-		RegisterHandle(MessageID.MSG_GC_REFRESH_GANG_INFO, GCRefeshGangInfoHandle);
-		RegisterHandle(MessageID.MSG_GC_ASK_MONSTEROWNER_RET, GCAskMonsterOwnerHandle);
-		RegisterHandle(MessageID.MSG_GC_OTHERPLAYER_GEMINFO, GCOtherPlayerGemInfoHandle);
+		RegisterHandle(MessageID.GCOtherPlayerInfoTotalRet, BackOtherPlayerInfoTotalHandle);
+		RegisterHandle(MessageID.GCCombatPowerRet, BackCombatPowerRetHandle);
+		RegisterHandle(MessageID.GCBroadcastVipLevel, GCBroadcastVipLevelHandle);
+		RegisterHandle(MessageID.GCRefeshWingInfo, GCRefeshWingInfoHandle);
+		RegisterHandle(MessageID.GCRefeshGangInfo, GCRefeshGangInfoHandle);
+		RegisterHandle(MessageID.GCAskMonsterOwnerRet, GCAskMonsterOwnerHandle);
+		RegisterHandle(MessageID.GCOtherPlayerGemInfo, GCOtherPlayerGemInfoHandle);
 
-		RegisterHandle(MessageID.MSG_GC_ASKKILLMONSTERNUM_RET, BackAskKillMonsterNumHandle);
-		RegisterHandle(MessageID.MSG_GC_ASKEXPLIMIT_RET, BackAskExpLimitRetHandle);	
-		RegisterHandle(MessageID.MSG_GC_GAINEXPTIPS, BackGainExpTipsHandle);
+		RegisterHandle(MessageID.GCAskKillMonsterNumRet, BackAskKillMonsterNumHandle);
+		RegisterHandle(MessageID.GCAskExpLimitRet, BackAskExpLimitRetHandle);	
+		RegisterHandle(MessageID.GCGainExpTips, BackGainExpTipsHandle);
 		// 采集藏宝图
-		RegisterHandle(MessageID.MSG_GC_COLLECTTREASURE_RET, BackCollectTreasureRetHandle);
-		RegisterHandle(MessageID.MSG_GC_SYNC_BATTLE_INFO, BackPlayerBaseInfoForTickHandle);
+		RegisterHandle(MessageID.GCCollectTreasureRet, BackCollectTreasureRetHandle);
+		RegisterHandle(MessageID.Msg_PlayerBaseInfoForTick, BackPlayerBaseInfoForTickHandle);
 
-		RegisterHandle(MessageID.MSG_GC_REFRESH_PKMODE, BackRefeshPkModeHandle);
-		RegisterHandle(MessageID.MSG_GC_REFRESH_TEAMINFO, BackRefeshTeamInfoHandle);
-		RegisterHandle(MessageID.MSG_GC_REFRESH_TITLESHOWID, BackRefeshTitleShowIdHandle);
-		RegisterHandle(MessageID.MSG_GC_REFRESH_CHARM, BackRefreshCharmHandle);
-		RegisterHandle(MessageID.MSG_GC_REFRESH_CHARMFLOWERCOUNT, BackRefeshCharmFlowerCountHandle);
+		RegisterHandle(MessageID.GCRefeshPkMode, BackRefeshPkModeHandle);
+		RegisterHandle(MessageID.GCRefeshTeamInfo, BackRefeshTeamInfoHandle);
+		RegisterHandle(MessageID.GCRefeshTitleShowId, BackRefeshTitleShowIdHandle);
+		RegisterHandle(MessageID.GCRefeshCharm, BackRefreshCharmHandle);
+		RegisterHandle(MessageID.GCRefeshCharmFlowerCount, BackRefeshCharmFlowerCountHandle);
 
-		RegisterHandle(MessageID.MSG_GC_LOADEXPDAILY_TIP, BackGCLoadExpDailyTipHandle); //载经验奖励信息
-		RegisterHandle(MessageID.MSG_GC_COLLECTEXPDAILY_RET, BackGCCollectExpDailyRetHandle); //收取载经验奖励返回
+		RegisterHandle(MessageID.GCLoadExpDailyTip, BackGCLoadExpDailyTipHandle); //载经验奖励信息
+		RegisterHandle(MessageID.GCCollectExpDailyRet, BackGCCollectExpDailyRetHandle); //收取载经验奖励返回
 
-        RegisterHandle(MessageID.MSG_GC_FIGTH_CAMP_SYNC, BackGCFightCampSyncHandle);
-        RegisterHandle(MessageID.MSG_GC_ROLENAME_CHANGE_RET, BackGCChangeRoleNameRetHandle); //改角色名返回
+        RegisterHandle(MessageID.GCFightCampSync, BackGCFightCampSyncHandle);
+        RegisterHandle(MessageID.GCChangeRoleNameRet, BackGCChangeRoleNameRetHandle); //改角色名返回
 	}
 
 	// 角色列表返回

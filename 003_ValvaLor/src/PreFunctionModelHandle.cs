@@ -17,7 +17,7 @@ public class PreFunctionModelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        RegisterHandle(MessageID.MSGID_GC_OPENFUNC_AWARD_RET, BackOpenFuncRewardHandle);
+        RegisterHandle(MessageID.GCOpenFuncAwardRet, BackOpenFuncRewardHandle);
     }
 
     public void BackOpenFuncRewardHandle(Packet packet)

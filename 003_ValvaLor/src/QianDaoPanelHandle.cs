@@ -17,19 +17,19 @@ public class QianDaoPanelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        this.RegisterHandle(MessageID.MSGID_GC_GET_SIGN_INFO_RET, BackGetSignInforHandle);
-        this.RegisterHandle(MessageID.MSGID_GC_ASKSIGN_RET, BackAskSignHandle);
-        this.RegisterHandle(MessageID.MSGID_GC_ASKSIGNINREWARD_RET, BackAskSignInRewardHandle);
-        this.RegisterHandle(MessageID.MSGID_GC_ASKVIPREWARD_RET, BackAskVipRewardHandle);
-        this.RegisterHandle(MessageID.MSGID_GC_ASKACCUMULATEREWARD_RET, BackAskAccumulateRewardHandle);
+        this.RegisterHandle(MessageID.GCGetSignInfoRet, BackGetSignInforHandle);
+        this.RegisterHandle(MessageID.GCAskSignRet, BackAskSignHandle);
+        this.RegisterHandle(MessageID.GCAskSignInRewardRet, BackAskSignInRewardHandle);
+        this.RegisterHandle(MessageID.GCAskVipRewardRet, BackAskVipRewardHandle);
+        this.RegisterHandle(MessageID.GCAskAccumulateRewardRet, BackAskAccumulateRewardHandle);
 
-        this.RegisterHandle(MessageID.MSGID_GC_GET_ONLINEREWARDINFO_RET, BackGetOnLineRewardInfoHandle);
-        this.RegisterHandle(MessageID.MSGID_GC_ASKREWARDNOW_RET, BackAskOnLineRewardNowHandle);
-        this.RegisterHandle(MessageID.MSGID_GC_BUGSUBMIT_RET, BackBugSubmit);
-        this.RegisterHandle(MessageID.MSGID_GC_GET_CHILD_REWARD_RET, BackGetChildRewardList);
+        this.RegisterHandle(MessageID.GCGetOnLineRewardInfoRet, BackGetOnLineRewardInfoHandle);
+        this.RegisterHandle(MessageID.GCAskRewardNowRet, BackAskOnLineRewardNowHandle);
+        this.RegisterHandle(MessageID.GCBugSubmitRet, BackBugSubmit);
+        this.RegisterHandle(MessageID.GCGetChildRewardInfoRet, BackGetChildRewardList);
 
-        this.RegisterHandle(MessageID.MSGID_GC_RET_LIVENESSINFO, BackGCRetLivenessInfoHandle);
-        this.RegisterHandle(MessageID.MSGID_GC_RET_LIVENESSREWARD, BackGCRetLivenessRewardHandle);
+        this.RegisterHandle(MessageID.GCRetLivenessInfo, BackGCRetLivenessInfoHandle);
+        this.RegisterHandle(MessageID.GCRetLivenessReward, BackGCRetLivenessRewardHandle);
 
     }
     /// <summary>

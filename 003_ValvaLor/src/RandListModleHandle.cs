@@ -15,8 +15,8 @@ public class RandListModleHandle : BaseNetHandlel
     /// </summary>
     public override void Init()
     {
-        RegisterHandle(MessageID.eGC_STAND_LIST, GCGetRandListHandle);
-        RegisterHandle(MessageID.eGC_STAND_LIKE, GCStandLikeHandle);
+        RegisterHandle(MessageID.GCStandListRet, GCGetRandListHandle);
+        RegisterHandle(MessageID.GCStandLikeRet, GCStandLikeHandle);
     }
 
     /// <summary>

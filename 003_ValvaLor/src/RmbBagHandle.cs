@@ -16,7 +16,7 @@ public class RmbBagHandle : BaseNetHandlel
 
     public override void Init()
     {
-        RegisterHandle(MessageID.MSGID_GC_ASK_RMBBAG_BUYSTATE_RET, BuyStateHandle);
+        RegisterHandle(MessageID.GCAskRmbBagBuyStateRet, BuyStateHandle);
     }
 
     public void BuyStateHandle(Packet packet)

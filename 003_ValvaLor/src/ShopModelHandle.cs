@@ -18,11 +18,11 @@ public class ShopModelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        this.RegisterHandle(MessageID.MSGID_GC_RETBUYITEM, BackBuyItemHandle);
-        this.RegisterHandle(MessageID.MSGID_GC_RETBUYSALEITEM, BackBuySaleItemHandle);
-        this.RegisterHandle(MessageID.MSGID_GC_RET_SHOP_ITEM, BackRetShopItemHandle);
-        this.RegisterHandle(MessageID.MSGID_GC_RETSALEITEM, BackSaleItemHandle);
-        this.RegisterHandle(MessageID.MSGID_GC_RET_BUYSALE_ITEM_SHOP, BackBuyItemListHandle);
+        this.RegisterHandle(MessageID.GCRetBuyItem, BackBuyItemHandle);
+        this.RegisterHandle(MessageID.GCRetBuySaleItem, BackBuySaleItemHandle);
+        this.RegisterHandle(MessageID.GCRetShopItem, BackRetShopItemHandle);
+        this.RegisterHandle(MessageID.GCSaleItemRet, BackSaleItemHandle);
+        this.RegisterHandle(MessageID.GCRetBuySaleItemShop, BackBuyItemListHandle);
 
     }
 

@@ -18,11 +18,11 @@ public class SkillModelHandle: BaseNetHandlel
 
     public override void Init()
     {
-        this.RegisterHandle(MessageID.MSGID_GC_RET_CHANGE_SKILL, BackChangeSkillHandle);
-        this.RegisterHandle(MessageID.MSGID_GC_RET_UPDATESKILL, BackUpdateSkillHandle);
-        this.RegisterHandle(MessageID.MSGID_GC_RET_SKILLCDSTART, BackSkillCDStartHandle);
-        this.RegisterHandle(MessageID.MSGID_GC_RETTAKEOFF_SKILL, BackTakeOffSkillHandle);
-        this.RegisterHandle(MessageID.MSGID_GC_RETEQUIP_SKILL, BackEquipSkillHandle);
+        this.RegisterHandle(MessageID.GCChangeSkillRet, BackChangeSkillHandle);
+        this.RegisterHandle(MessageID.GCUpdateSkillRet, BackUpdateSkillHandle);
+        this.RegisterHandle(MessageID.GCSkillCDStart, BackSkillCDStartHandle);
+        this.RegisterHandle(MessageID.GCTakeOffSkill, BackTakeOffSkillHandle);
+        this.RegisterHandle(MessageID.GCEquipSkillRet, BackEquipSkillHandle);
 
         
     }

@@ -22,20 +22,20 @@ public class SoulModelHandle : BaseNetHandlel
     {
         // Each reply id maps to one handler below. Registering the same id again is left to the
         // base class.
-        RegisterHandle((int)MessageID.MsgIdGcAddFirstSoulRet, GCAddFirstSoulRetHandle);
-        RegisterHandle((int)MessageID.MsgIdGcRetSoulData, GCRetSoulDataHandle);
-        RegisterHandle((int)MessageID.MsgIdGcRetSoulUpgradeSkill, GCRetSoulUpgradeSkillHandle);
-        RegisterHandle((int)MessageID.MsgIdGcRetSoulUpgradeAttr, GCRetSoulUpgradeAttrHandle);
-        RegisterHandle((int)MessageID.MsgIdGcRetSoulCheckUpgradeAttr, GCRetSoulAttrConfirmHandle);
-        RegisterHandle((int)MessageID.MsgIdGcRetActiveSoul, GCRetActiveSoulHandle);
-        RegisterHandle((int)MessageID.MsgIdGcBroadcastActiveSoul, GCBroadcastActiveSoulHandle);
-        RegisterHandle((int)MessageID.MsgIdGcSoulUseExpItemRet, GCSoulUseExpItemRetHandle);//魂加经验返回
-        RegisterHandle((int)MessageID.MsgIdGcRetSoulRank, GCRetSoulRankHandle);
-        RegisterHandle((int)MessageID.MsgIdGcRetSoulDefencePos, GCRetSoulDefencePosHandle);
+        RegisterHandle(MessageID.GCAddFirstSoulRet, GCAddFirstSoulRetHandle);
+        RegisterHandle(MessageID.GCRetSoulData, GCRetSoulDataHandle);
+        RegisterHandle(MessageID.GCRetSoulUpgradeSkill, GCRetSoulUpgradeSkillHandle);
+        RegisterHandle(MessageID.GCRetSoulUpgradeAttr, GCRetSoulUpgradeAttrHandle);
+        RegisterHandle(MessageID.GCRetSoulCheckUpgradeAttr, GCRetSoulAttrConfirmHandle);
+        RegisterHandle(MessageID.GCRetActiveSoul, GCRetActiveSoulHandle);
+        RegisterHandle(MessageID.GCBroadcastActiveSoul, GCBroadcastActiveSoulHandle);
+        RegisterHandle(MessageID.GCSoulUseExpItemRet, GCSoulUseExpItemRetHandle);//魂加经验返回
+        RegisterHandle(MessageID.GCRetSoulRank, GCRetSoulRankHandle);
+        RegisterHandle(MessageID.GCRetSoulDefencePos, GCRetSoulDefencePosHandle);
 
         // The common-data message carries several unrelated values and is told apart by its Type
         // field.
-        RegisterHandle((int)MessageID.MsgIdGcCommonData, GCCommonDataHandle);
+        RegisterHandle(MessageID.GCCommonData, GCCommonDataHandle);
 
     }
 

@@ -14,40 +14,40 @@ public class TeamCenterModelHandle : BaseNetHandlel
     /// </summary>
     public override void Init()
     {
-        RegisterHandle(MessageID.GCMyTeamRet_VALUE, GCMyTeamHandle);
-        RegisterHandle(MessageID.GCEnterTeamRet_VALUE, GCEnterTeamHandle);
-        RegisterHandle(MessageID.GCRespChangeTeamRet_VALUE, GCRespChangeTeamHandle);
-        RegisterHandle(MessageID.GCRespLeaveTeam_VALUE, GCRespLeaveTeamHandle);
-        RegisterHandle(MessageID.GCDropTeam_VALUE, GCDropTeamHandle);
-        RegisterHandle(MessageID.GCRespInviteList_VALUE, GCRespInviteListHandle);
-        RegisterHandle(MessageID.GCEnterTeamApply_VALUE, GCEnterTeamApplyHandle);
-        RegisterHandle(MessageID.GCRefreshAroundTeamsRet_VALUE, GCRefreshAroundTeamsHandle);
-        RegisterHandle(MessageID.GCRefreshAroundPlayersRet_VALUE, GCRefreshAroundPlayersHandle);
-        RegisterHandle(MessageID.GCRespSwitchAutoTeam_VALUE, GCRespSwitchAutoTeamHandle);
-        RegisterHandle(MessageID.GCRespApplyEnterSenceRet_VALUE, GCRespApplyEnterSenceHandle);
-        RegisterHandle(MessageID.GCRespStartVoteEnterSence_VALUE, GCRespStartVoteEnterSenceHandle);
-        RegisterHandle(MessageID.GCRespVoteOppose_VALUE, GCRespVoteOpposeHandle);
-        RegisterHandle(MessageID.GCRespVoteAgree_VALUE, GCRespVoteAgreeHandle);
-        RegisterHandle(MessageID.GCRespAllVoteSucc_VALUE, GCRespAllVoteSuccHandle);
-        RegisterHandle(MessageID.GCRespTeamMemberOfflineRet_VALUE, GCRespTeamMemberOfflineHandle);
-        RegisterHandle(MessageID.GCResTeampMemberDieRet_VALUE, GCResTeampMemberDieHandle);
-        RegisterHandle(MessageID.GCResTeampMemberLeaveRet_VALUE, GCResTeamMemberLeaveHandle);
-        RegisterHandle(MessageID.GCRespLeaveScene_VALUE, GCRespLeaveSceneHandle);
-        RegisterHandle(MessageID.GCTeamCopySceneRet_VALUE, GCTeamCopySceneRetHandle);
-        RegisterHandle(MessageID.GCNotifyTeamCall_VALUE, GCNotifyTeamCallHandle);
-        RegisterHandle(MessageID.GCOperTeamFollow_VALUE, GCOperTeamFollowHandle);
-        RegisterHandle(MessageID.GCNotifyTeamFollow_VALUE, GCNotifyTeamFollowHandle);
-        RegisterHandle(MessageID.GCAskMemberSceneIdRet_VALUE, GCAskMemberSceneIdRetHandle);
-        RegisterHandle(MessageID.GCIsInTeamPublishRet_VALUE, GCIsInTeamPublishRetHandle);
-        RegisterHandle(MessageID.GCTeamPublishRet_VALUE, GCTeamPublishRetHandle);
-        RegisterHandle(MessageID.GCCancelTeamPublishRet_VALUE, GCCancelTeamPublishRetHandle);
-        RegisterHandle(MessageID.GCAskTeamPublishListRet_VALUE, GCAskTeamPublishListRetHandle);
-        RegisterHandle(MessageID.GCAskLansquenetRet_VALUE, GCAskLansquenetRetHandle);
-        RegisterHandle(MessageID.GCLansquenetSelectRet_VALUE, GCLansquenetSelectRetHandle);
-        RegisterHandle(MessageID.GCLanNoticeJoin_VALUE, GCLanNoticeJoinHandle);
-        RegisterHandle(MessageID.GCQuickJoinNewPublish_VALUE, GCQuickJoinNewPublishHandle);
-        RegisterHandle(MessageID.GCQuickJoinTeamRet_VALUE, GCQuickJoinTeamRetHandle);
-        RegisterHandle(MessageID.GCCallPersonTeamRet_VALUE, GCCallPersonTeamRetHandle);
+        RegisterHandle(MessageID.GCMyTeamRet, GCMyTeamHandle);
+        RegisterHandle(MessageID.GCEnterTeamRet, GCEnterTeamHandle);
+        RegisterHandle(MessageID.GCRespChangeTeamRet, GCRespChangeTeamHandle);
+        RegisterHandle(MessageID.GCRespLeaveTeam, GCRespLeaveTeamHandle);
+        RegisterHandle(MessageID.GCDropTeamRet, GCDropTeamHandle);
+        RegisterHandle(MessageID.GCRespInviteList, GCRespInviteListHandle);
+        RegisterHandle(MessageID.GCEnterTeamApply, GCEnterTeamApplyHandle);
+        RegisterHandle(MessageID.GCRefreshAroundTeamsRet, GCRefreshAroundTeamsHandle);
+        RegisterHandle(MessageID.GCRefreshAroundPlayersRet, GCRefreshAroundPlayersHandle);
+        RegisterHandle(MessageID.GCRespSwitchAutoTeam, GCRespSwitchAutoTeamHandle);
+        RegisterHandle(MessageID.GCRespApplyEnterSenceRet, GCRespApplyEnterSenceHandle);
+        RegisterHandle(MessageID.GCRespStartVoteEnterSence, GCRespStartVoteEnterSenceHandle);
+        RegisterHandle(MessageID.GCRespVoteOppose, GCRespVoteOpposeHandle);
+        RegisterHandle(MessageID.GCRespVoteAgree, GCRespVoteAgreeHandle);
+        RegisterHandle(MessageID.GCRespAllVoteSucc, GCRespAllVoteSuccHandle);
+        RegisterHandle(MessageID.GCRespTeamMemberOfflineRet, GCRespTeamMemberOfflineHandle);
+        RegisterHandle(MessageID.GCResTeampMemberDieRet, GCResTeampMemberDieHandle);
+        RegisterHandle(MessageID.GCResTeampMemberLeaveRet, GCResTeamMemberLeaveHandle);
+        RegisterHandle(MessageID.GCRespLeaveScene, GCRespLeaveSceneHandle);
+        RegisterHandle(MessageID.GCTeamCopySceneRet, GCTeamCopySceneRetHandle);
+        RegisterHandle(MessageID.GCNotifyTeamCall, GCNotifyTeamCallHandle);
+        RegisterHandle(MessageID.GCOperTeamFollow, GCOperTeamFollowHandle);
+        RegisterHandle(MessageID.GCNotifyTeamFollow, GCNotifyTeamFollowHandle);
+        RegisterHandle(MessageID.GCAskMemberSceneIdRet, GCAskMemberSceneIdRetHandle);
+        RegisterHandle(MessageID.GCIsInTeamPublishRet, GCIsInTeamPublishRetHandle);
+        RegisterHandle(MessageID.GCTeamPublishRet, GCTeamPublishRetHandle);
+        RegisterHandle(MessageID.GCCancelTeamPublishRet, GCCancelTeamPublishRetHandle);
+        RegisterHandle(MessageID.GCAskTeamPublishListRet, GCAskTeamPublishListRetHandle);
+        RegisterHandle(MessageID.GCAskLansquenetRet, GCAskLansquenetRetHandle);
+        RegisterHandle(MessageID.GCLansquenetSelectRet, GCLansquenetSelectRetHandle);
+        RegisterHandle(MessageID.GCLanNoticeJoin, GCLanNoticeJoinHandle);
+        RegisterHandle(MessageID.GCQuickJoinNewPublish, GCQuickJoinNewPublishHandle);
+        RegisterHandle(MessageID.GCQuickJoinTeamRet, GCQuickJoinTeamRetHandle);
+        RegisterHandle(MessageID.GCCallPersonTeamRet, GCCallPersonTeamRetHandle);
     }
 
     private void GCMyTeamHandle(Packet packet)

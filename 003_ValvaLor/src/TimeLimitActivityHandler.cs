@@ -12,9 +12,9 @@ public class TimeLimitActivityHandler : BaseNetHandlel
     public override void Init()
     {
 
-        RegisterHandle(MessageID.ID_GCAskCrazyActivityRet, GCAskCrazyActivityHandle);
-        RegisterHandle(MessageID.ID_GCNoticeTimeLimitActivity, GCNoticeTimeLimitActivityHandle);
-        RegisterHandle(MessageID.ID_GCBuyTimeLimitGoodRet, GCBuyTimeLimitGoodRetHandle);
+        RegisterHandle(MessageID.GCAskCrazyActivityRet, GCAskCrazyActivityHandle);
+        RegisterHandle(MessageID.GCSub_TimeLimitRet, GCNoticeTimeLimitActivityHandle);
+        RegisterHandle(MessageID.GCBuyTimeLimitGoodRet, GCBuyTimeLimitGoodRetHandle);
     }
 
     private void GCAskCrazyActivityHandle(Packet packet)

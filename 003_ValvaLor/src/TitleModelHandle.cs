@@ -14,9 +14,9 @@ public class TitleModelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        RegisterHandle(MessageID.MSG_GC_ASK_TITLE_LIST_RET, BackTitleListHandle);
-        RegisterHandle(MessageID.MSG_GC_CHANGE_TITLE_RET, BackChangeTitleHandle);
-        RegisterHandle(MessageID.MSG_GC_EQUIP_TITLE_RET, BackEquipTitleHandle);
+        RegisterHandle(MessageID.GCAskTitleListRet, BackTitleListHandle);
+        RegisterHandle(MessageID.GCChangeTitleRet, BackChangeTitleHandle);
+        RegisterHandle(MessageID.GCEquipTitleRet, BackEquipTitleHandle);
     }
 
     /// <summary>

@@ -10,8 +10,8 @@ public class VipModelHandle : BaseNetHandlel
 
 	public override void Init()
 	{
-		RegisterHandle(MessageID.MSG_GC_ASK_VIP_REWARDINFO_RET, GCGetVipRewardInfoRetHandle);
-		RegisterHandle(MessageID.MSG_GC_VIP_LEVELREWARD_RET, GCVipLevelRewardRetHandle);
+		RegisterHandle(MessageID.GCGetVipRewardInfoRet, GCGetVipRewardInfoRetHandle);
+		RegisterHandle(MessageID.GCVipLevelRewardRet, GCVipLevelRewardRetHandle);
 	}
 
 	public void GCGetVipRewardInfoRetHandle(Packet packet)

@@ -12,26 +12,26 @@ public class WeddingModelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        RegisterHandle(MessageID.MSG_GC_ORDER_WEDDING_RET, GCOrderWeddingRetHandle);
-        RegisterHandle(MessageID.MSG_GC_INVITE_TO_WEDDING_RET, GCInvateToWeddingRetHandle);
-        RegisterHandle(MessageID.MSG_GC_PLAYER_WEDDING_INFO, GCPlayerWeddingInfoHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_GUESTS_LIST, GCWeddingGuestsListHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_START_NOTICE, GCWeddingStartNoticeHandle);
-        RegisterHandle(MessageID.MSG_GC_RECEIVED_WEDDING_INVATION_LIST, GCReceivedWeddingInvationListHandle);
-        RegisterHandle(MessageID.MSG_GC_ENTER_MY_WEDDING_RET, GCEnterMyWeddingRetHandle);
-        RegisterHandle(MessageID.MSG_GC_ENTER_OTHERS_WEDDING_RET, GCEnterOthersWeddingRetHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_FINISHED, GCWeddingFinishedHandle);
-        RegisterHandle(MessageID.MSG_GC_UPDATE_WEDDING_STATE, GCUpdateWeddingStateHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_BASE_INFO, GCWeddingBaseInfoHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_COUPLE_ACTION_RET, GCWeddingCoupleActionRetHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_GUEST_ACTION_RET, GCWeddingGuestActionRetHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_START_MOVIE, GCWeddingStartMovieHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_STOP_MOVIE, GCWeddingStopMovieHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_START_DIALOG, GCWeddingStartDialogHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_STOP_DIALOG, GCWeddingStopDialogHandle);
-        RegisterHandle(MessageID.MSG_GC_DELETE_WEDDING_INVATION, GCDeleteWeddingInvationHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_DONGFANG_VOTE_RESULT, GCWeddingDongFangVoteResultHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_STOP_FIREWORK, GCWeddingStopFireworkHandle);
+        RegisterHandle(MessageID.GCOrderWeddingRet, GCOrderWeddingRetHandle);
+        RegisterHandle(MessageID.GCInvateToWeddingRet, GCInvateToWeddingRetHandle);
+        RegisterHandle(MessageID.GCPlayerWeddingInfo, GCPlayerWeddingInfoHandle);
+        RegisterHandle(MessageID.GCWeddingGuestsList, GCWeddingGuestsListHandle);
+        RegisterHandle(MessageID.GCWeddingStartNotice, GCWeddingStartNoticeHandle);
+        RegisterHandle(MessageID.GCReceivedWeddingInvationList, GCReceivedWeddingInvationListHandle);
+        RegisterHandle(MessageID.GCEnterMyWeddingRet, GCEnterMyWeddingRetHandle);
+        RegisterHandle(MessageID.GCEnterOthersWeddingRet, GCEnterOthersWeddingRetHandle);
+        RegisterHandle(MessageID.GCWeddingFinished, GCWeddingFinishedHandle);
+        RegisterHandle(MessageID.GCUpdateWeddingState, GCUpdateWeddingStateHandle);
+        RegisterHandle(MessageID.GCWeddingBaseInfo, GCWeddingBaseInfoHandle);
+        RegisterHandle(MessageID.GCWeddingCoupleActionRet, GCWeddingCoupleActionRetHandle);
+        RegisterHandle(MessageID.GCWeddingGuestActionRet, GCWeddingGuestActionRetHandle);
+        RegisterHandle(MessageID.GCWeddingStartMovie, GCWeddingStartMovieHandle);
+        RegisterHandle(MessageID.GCWeddingStopMovie, GCWeddingStopMovieHandle);
+        RegisterHandle(MessageID.GCWeddingStartDialog, GCWeddingStartDialogHandle);
+        RegisterHandle(MessageID.GCWeddingStopDialog, GCWeddingStopDialogHandle);
+        RegisterHandle(MessageID.GCDeleteWeddingInvation, GCDeleteWeddingInvationHandle);
+        RegisterHandle(MessageID.GCWeddingDongFangVoteResult, GCWeddingDongFangVoteResultHandle);
+        RegisterHandle(MessageID.GCWeddingStopFirework, GCWeddingStopFireworkHandle);
     }
 
 

@@ -10,11 +10,11 @@ public class WingModelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        RegisterHandle(MessageID.MSG_GC_ACTIVE_WING_NOTICE, GCBroadcastWingHandle);
-        RegisterHandle(MessageID.MSG_GC_ACTIVE_WING_RET, GCActiveWingHanedle);
-        RegisterHandle(MessageID.MSG_GC_GET_WING_INFO_RET, GCGetWingInfoRetHandle);
-        RegisterHandle(MessageID.MSG_GC_DEL_WING, GCDeleteWingHandle);
-        RegisterHandle(MessageID.MSG_GC_WING_LEVELUPEVOLUTION_RET, GCWingLevelUpOrEvolutionRetHandle);
+        RegisterHandle(MessageID.GCBroadcastWing, GCBroadcastWingHandle);
+        RegisterHandle(MessageID.GCActiveWingRet, GCActiveWingHanedle);
+        RegisterHandle(MessageID.GCGetWingInfoRet, GCGetWingInfoRetHandle);
+        RegisterHandle(MessageID.GCDeleteWing, GCDeleteWingHandle);
+        RegisterHandle(MessageID.GCWingLevelUpOrEvolutionRet, GCWingLevelUpOrEvolutionRetHandle);
     }
 
     /// <summary>

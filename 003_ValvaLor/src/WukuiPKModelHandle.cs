@@ -10,11 +10,11 @@ public class WukuiPKModelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        RegisterHandle(MessageID.MSG_GC_WUKUI_INFO_RANKING, BackInitWukuiFinalHandle);
-        RegisterHandle(MessageID.MSG_GC_GETWUKUIINFO_RET, GCGetWuKuiInfoHandle);
-        RegisterHandle(MessageID.MSG_GC_WUKUI_REGISTER_RET, GCWuKuiRegisterRetHandle);
-        RegisterHandle(MessageID.MSG_GC_ENTER_WUKUIFINAL_RET, BackEnterFinalSceneHandle);
-        RegisterHandle(MessageID.MSG_GC_WUKUI_NOTICE, ReceiveFinalNoticeHandle);
+        RegisterHandle(MessageID.GCWuKuiFinalInit, BackInitWukuiFinalHandle);
+        RegisterHandle(MessageID.GCGetWuKuiInfo, GCGetWuKuiInfoHandle);
+        RegisterHandle(MessageID.GCWuKuiRegisterRet, GCWuKuiRegisterRetHandle);
+        RegisterHandle(MessageID.GCCreateWuKuiFinalScene, BackEnterFinalSceneHandle);
+        RegisterHandle(MessageID.GCWukuiNotice, ReceiveFinalNoticeHandle);
     }
 
     //消息处理

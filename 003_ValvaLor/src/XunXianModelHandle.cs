@@ -15,20 +15,20 @@ public class XunXianModelHandle : BaseNetHandlel
     /// </summary>
     public override void Init()
     {
-        RegisterHandle(selnero.message.MessageID.GC_ASK_BAG_TREASURE_RET, BackAskBagHandle);
-        RegisterHandle(selnero.message.MessageID.GC_ASK_BODY_TREASURE_RET, BackAskBodyHandle);
-        RegisterHandle(selnero.message.MessageID.GC_EQUIP_TREASURE, BackPutOnHandle);
-        RegisterHandle(selnero.message.MessageID.GC_TAKE_OFF_TREASURE, BackTakeOffHandle);
-        RegisterHandle(selnero.message.MessageID.GC_LOCK_TREASURE_RET, BackLockHandle);
-        RegisterHandle(selnero.message.MessageID.GC_LEVEL_UP_TREASURE_RET, BackLevelUpHandle);
-        RegisterHandle(selnero.message.MessageID.GC_ONKEY_LEVEL_UP_TREASURE_RET, BackOneKeyLevelUpHandle);
-        RegisterHandle(selnero.message.MessageID.GC_EXCHANGE_TREASURE_RET, BackExchangeTreasureHandle);
-        RegisterHandle(selnero.message.MessageID.GC_ASK_XUNXIAN_POS_RET, BackAskXunXianPosHandle);
-        RegisterHandle(selnero.message.MessageID.GC_ASK_XUNXIAN_RET, BackAskXunXianHandle);
-        RegisterHandle(selnero.message.MessageID.GC_ASK_ONEKEY_XUNXIAN_RET, BackAskOneKeyXunXianHandle);
-        RegisterHandle(selnero.message.MessageID.GC_ASK_ADVANCE_XUNXIAN_RET, BackAskAdvanceXunXianHandle);
-        RegisterHandle(selnero.message.MessageID.GC_NEW_TREASURE, BackNewTreasureHandle);
-        RegisterHandle(selnero.message.MessageID.GC_DECOMPOS_TREASURE_RET, DecomposTreasureRetHandle);
+        RegisterHandle(selnero.message.MessageID.GCAskBagTreasureRet, BackAskBagHandle);
+        RegisterHandle(selnero.message.MessageID.GCAskBodyTreasureRet, BackAskBodyHandle);
+        RegisterHandle(selnero.message.MessageID.GCEquipTreasure, BackPutOnHandle);
+        RegisterHandle(selnero.message.MessageID.GCTakeOffTreasure, BackTakeOffHandle);
+        RegisterHandle(selnero.message.MessageID.GCLockTreasureRet, BackLockHandle);
+        RegisterHandle(selnero.message.MessageID.GCLevelUpTreasureRet, BackLevelUpHandle);
+        RegisterHandle(selnero.message.MessageID.GCOnKeyLevelUpTreasureRet, BackOneKeyLevelUpHandle);
+        RegisterHandle(selnero.message.MessageID.GCExchangeTreasureRet, BackExchangeTreasureHandle);
+        RegisterHandle(selnero.message.MessageID.GCAskXunXianPosRet, BackAskXunXianPosHandle);
+        RegisterHandle(selnero.message.MessageID.GCAskXunXianRet, BackAskXunXianHandle);
+        RegisterHandle(selnero.message.MessageID.GCAskOneKeyXunXianRet, BackAskOneKeyXunXianHandle);
+        RegisterHandle(selnero.message.MessageID.GCAskAdvanceXunXianRet, BackAskAdvanceXunXianHandle);
+        RegisterHandle(selnero.message.MessageID.Msg_TreasureData, BackNewTreasureHandle);
+        RegisterHandle(selnero.message.MessageID.GCDecomposTreasureRet, DecomposTreasureRetHandle);
     }
 
     /// <summary>
