@@ -375,7 +375,7 @@ public class ActivityDataModle
                                 int showlev = 0;
                                 for (int i = 0; i < tbl.conditionTypeCount; ++i)
                                 {
-                                    if (tbl.conditionTypeList[i] == Enum_Condition.LEVEL)
+                                    if (tbl.conditionTypeList[i] == Enum_Condition.Condition_Level)
                                     {
                                         showlev = PersonControl.Instance.level;
                                         break;
@@ -390,7 +390,7 @@ public class ActivityDataModle
                                 int reqLev = 0;
                                 for (int i = 0; i < tbl.conditionTypeCount; ++i)
                                 {
-                                    if (tbl.conditionTypeList[i] == Enum_Condition.LEVEL)
+                                    if (tbl.conditionTypeList[i] == Enum_Condition.Condition_Level)
                                     {
                                         reqLev = tbl.conditionTargetList[i];
                                         break;
@@ -441,7 +441,7 @@ public class ActivityDataModle
                                 int showlev = 0;
                                 for (int i = 0; i < tbl.conditionTypeCount; ++i)
                                 {
-                                    if (tbl.conditionTypeList[i] == Enum_Condition.FABAO_LEVEL)
+                                    if (tbl.conditionTypeList[i] == Enum_Condition.Condition_FaBaoLv)
                                     {
                                         // Combined as level * 100 + sub-level: level 3, sub-level
                                         // 5 shows 305.
@@ -457,7 +457,7 @@ public class ActivityDataModle
                                 int reqFabaoLev = 0;
                                 for (int i = 0; i < tbl.conditionTypeCount; ++i)
                                 {
-                                    if (tbl.conditionTypeList[i] == Enum_Condition.FABAO_LEVEL)
+                                    if (tbl.conditionTypeList[i] == Enum_Condition.Condition_FaBaoLv)
                                     {
                                         reqFabaoLev = tbl.conditionTargetList[i];
                                     }
@@ -554,7 +554,7 @@ public class ActivityDataModle
                                 int gemlevel = 0, inlaysumnum = 0;
                                 for (int i = 0; i < tbl.conditionTypeCount; ++i)
                                 {
-                                    if (tbl.conditionTypeList[i] == Enum_Condition.GEM_LEVEL)
+                                    if (tbl.conditionTypeList[i] == Enum_Condition.Condition_GemLevel)
                                     {
                                         gemlevel = 0;
 
@@ -573,7 +573,7 @@ public class ActivityDataModle
                                 int reqgemlevel = 0, reqinlaysum = 0;
                                 for (int i = 0; i < tbl.conditionTypeCount; ++i)
                                 {
-                                    if (tbl.conditionTypeList[i] == Enum_Condition.GEM_LEVEL)
+                                    if (tbl.conditionTypeList[i] == Enum_Condition.Condition_GemLevel)
                                     {
                                         reqgemlevel = tbl.conditionTargetList[i];
                                     }
@@ -594,7 +594,7 @@ public class ActivityDataModle
                                 int itemLevel = 0;
                                 for (int i = 0; i < tbl.conditionTypeCount; ++i)
                                 {
-                                    if (tbl.conditionTypeList[i] == Enum_Condition.GETITEM_NUM)
+                                    if (tbl.conditionTypeList[i] == Enum_Condition.Condition_GetItemNum)
                                     {
                                         itemLevel = 0;
                                         break;
@@ -609,7 +609,7 @@ public class ActivityDataModle
                                 int reqNum = 0;
                                 for (int i = 0; i < tbl.conditionTypeCount; ++i)
                                 {
-                                    if (tbl.conditionTypeList[i] == Enum_Condition.GETITEM_NUM)
+                                    if (tbl.conditionTypeList[i] == Enum_Condition.Condition_GetItemNum)
                                     {
                                         reqNum = tbl.conditionTargetList[i];
                                         break;
@@ -627,7 +627,7 @@ public class ActivityDataModle
                                 int showLev = 0;
                                 for (int i = 0; i < tbl.conditionTypeCount; ++i)
                                 {
-                                    if (tbl.conditionTypeList[i] == Enum_Condition.USEITEM_NUM)
+                                    if (tbl.conditionTypeList[i] == Enum_Condition.Condition_UseItemNum)
                                     {
                                         showLev = 0;
                                         break;
@@ -642,7 +642,7 @@ public class ActivityDataModle
                                 int showNum = 0;
                                 for (int i = 0; i < tbl.conditionTypeCount; ++i)
                                 {
-                                    if (tbl.conditionTypeList[i] == Enum_Condition.USEITEM_NUM)
+                                    if (tbl.conditionTypeList[i] == Enum_Condition.Condition_UseItemNum)
                                     {
                                         showNum = tbl.conditionTargetList[i];
                                         break;

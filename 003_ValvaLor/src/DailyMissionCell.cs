@@ -181,7 +181,7 @@ public class DailyMissionCell : PanelBase {
             Enum_taskState state = (Enum_taskState)CurMissionInfo.TaskState;
             // A quest that has not been accepted keeps the secondsLeft from the previous binding;
             // the countdown is hidden for it, so that value is not shown.
-            if (state != Enum_taskState.TS_NOT_ACCEPT)
+            if (state != Enum_taskState.MS_NOTACCEPT)
             {
                 // The server sends milliseconds; integer division drops the remainder, so 90500 ms
                 // becomes 90 seconds.
@@ -208,13 +208,13 @@ public class DailyMissionCell : PanelBase {
 			qualityBg.color = color;	
             // Exactly one of accept, finish or complete is visible, chosen by state: not accepted,
             // started or completed.
-            NGUITools.SetActive(acceptButton.gameObject, state == Enum_taskState.TS_NOT_ACCEPT);
+            NGUITools.SetActive(acceptButton.gameObject, state == Enum_taskState.MS_NOTACCEPT);
             if (finishButton != null)
             {
                 NGUITools.SetActive(finishButton.gameObject, state == Enum_taskState.TS_START);
             }
 
-            NGUITools.SetActive(completeButton.gameObject, state == Enum_taskState.TS_COMPLETED);
+            NGUITools.SetActive(completeButton.gameObject, state == Enum_taskState.MS_COMPLETE);
             goldRewardFore.color = UIUtility.GetQualityColor(2); ;
             expRewardFore.color = UIUtility.GetQualityColor(2);
             goldRewardQuality.color = UIUtility.GetQualityColor(2);
@@ -281,7 +281,7 @@ public class DailyMissionCell : PanelBase {
 		{
 			// The state the quest is leaving is passed, not the state it is moving to; the same
 			// convention applies to the hand-in button.
-			QuestManager.Instance.UpdateMissionList(curMissionInfo.TaskId, (byte)Enum_taskState.TS_NOT_ACCEPT);
+			QuestManager.Instance.UpdateMissionList(curMissionInfo.TaskId, (byte)Enum_taskState.MS_NOTACCEPT);
 	
 		}
 	}
@@ -336,7 +336,7 @@ public class DailyMissionCell : PanelBase {
 
 			if(curMissionInfo != null)
 			{
-				QuestManager.Instance.UpdateMissionList(curMissionInfo.TaskId, (byte)Enum_taskState.TS_COMPLETED);
+				QuestManager.Instance.UpdateMissionList(curMissionInfo.TaskId, (byte)Enum_taskState.MS_COMPLETE);
 			}
 		}
 		catch(UnityEngine.UnityException e)

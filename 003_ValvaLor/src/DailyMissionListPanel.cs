@@ -427,7 +427,7 @@ public class DailyMissionListPanel : PanelBase {
         for (int i = 0; i < missionList.Count; ++i)
         {
             QuestContainer info = missionList[i];
-            if (info.m_pInfo.TaskState == (int)Enum_taskState.TS_NOT_ACCEPT)
+            if (info.m_pInfo.TaskState == (int)Enum_taskState.MS_NOTACCEPT)
             {
                 ++count;
             }

@@ -84,8 +84,8 @@ public class FriendItem : PanelBase
 
         // The online label shows for every relation except Friend, and the intimacy bar shows only
         // for Friend.
-        bool isOnline = friend.RelationType != (int)Enum_FriendType.Enum_FriendType_Friend;
-        bool isMarried = friend.RelationType == (int)Enum_FriendType.Enum_FriendType_Friend;
+        bool isOnline = friend.RelationType != (int)Enum_FriendType.ft_friend;
+        bool isMarried = friend.RelationType == (int)Enum_FriendType.ft_friend;
 
         NGUITools.SetActive(onlineLabel.gameObject, isOnline);
         NGUITools.SetActive(intimacyLabel.gameObject, isMarried);
@@ -94,7 +94,7 @@ public class FriendItem : PanelBase
         // husband subtypes.
         SetIntimacyFlagInfo(friend.Intimacy);
 
-        if (friend.RelationType == (int)Enum_FriendType.Enum_FriendType_Friend)
+        if (friend.RelationType == (int)Enum_FriendType.ft_friend)
         {
             int flag = 0;
             // flag becomes i+1 at the first i where entry i is at least 0 and entry i+1 is at most

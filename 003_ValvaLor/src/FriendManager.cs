@@ -174,13 +174,13 @@ public class FriendManager
                 case Enum_FriendType.FT_HAVE:
                     tList = FriendList;
                     break;
-                case Enum_FriendType.FT_MASK:
+                case Enum_FriendType.ft_mask:
                     tList = MaskPlayerList;
                     break;
-                case Enum_FriendType.FT_ENEMY:
+                case Enum_FriendType.ft_enemyPlayer:
                     tList = EnemyPlayerList;
                     break;
-                case Enum_FriendType.FT_RECENT:
+                case Enum_FriendType.ft_recentLink:
                     tList = FriendRecList;
                     break;
             }
@@ -214,7 +214,7 @@ public class FriendManager
             return;
         }
         //屏避别人
-        else if (addType == Enum_FriendType.FT_MASK && isFriend(friendGuid))
+        else if (addType == Enum_FriendType.ft_mask && isFriend(friendGuid))
         {
             string strTip = string.Format(Config.GetDictionary(500257)._CN, friendName);
             TipsManager.SetTips(TipsSystemType.ConfirmTips, string.Empty, strTip,
@@ -320,12 +320,12 @@ public class FriendManager
                 ConfirmTipsType.Cancel_Ok_Button,
                 delegate
                 {
-                    FriendManager.Instance.AddFriend(playerGuid, playerName, Enum_FriendType.FT_ENEMY, Enum_FriendSubType.ST_Friend, bTip);
+                    FriendManager.Instance.AddFriend(playerGuid, playerName, Enum_FriendType.ft_enemyPlayer, Enum_FriendSubType.ST_Friend, bTip);
                 }, null);
         }
         else
         {
-            FriendManager.Instance.AddFriend(playerGuid, playerName, Enum_FriendType.FT_ENEMY, Enum_FriendSubType.ST_Friend, bTip);
+            FriendManager.Instance.AddFriend(playerGuid, playerName, Enum_FriendType.ft_enemyPlayer, Enum_FriendSubType.ST_Friend, bTip);
         }
     }
 

@@ -61,7 +61,7 @@ public class FriendModelHandle : BaseNetHandlel
         IList<Msg_FriendInfo> list = data.friendListList;
         switch (type)
         {
-            case Enum_FriendType.FRIEND_FRIEND:
+            case Enum_FriendType.ft_friend:
                 // All three lists are cleared together because JieYiList and MarriageList are
                 // built only from this full friend reply; clearing one alone would leave stale
                 // entries in the others.
@@ -84,21 +84,21 @@ public class FriendModelHandle : BaseNetHandlel
                     }
                 }
                 break;
-            case Enum_FriendType.FRIEND_MASK:
+            case Enum_FriendType.ft_mask:
                 FriendManager.Instance.MaskPlayerList.Clear();
                 foreach (var friendInfo in list)
                 {
                     FriendManager.Instance.MaskPlayerList.Add(friendInfo);
                 }
                 break;
-            case Enum_FriendType.FRIEND_ENEMY:
+            case Enum_FriendType.ft_enemyPlayer:
                 FriendManager.Instance.EnemyPlayerList.Clear();
                 foreach (var friendInfo in list)
                 {
                     FriendManager.Instance.EnemyPlayerList.Add(friendInfo);
                 }
                 break;
-            case Enum_FriendType.FRIEND_RECOMMEND:
+            case Enum_FriendType.ft_recommend:
                 FriendManager.Instance.FriendRecList.Clear();
                 foreach (var friendInfo in list)
                 {
@@ -141,10 +141,10 @@ public class FriendModelHandle : BaseNetHandlel
         {
             switch ((Enum_FriendType)SC.Type)
             {
-                case Enum_FriendType.FRIEND_FRIEND:
+                case Enum_FriendType.ft_friend:
                     // Type FRIEND_FRIEND with a different SubType skips the tip and sound but
                     // still requests a fresh friend list.
-                    if (SC.SubType == (int)Enum_FriendType.FRIEND_FRIEND)
+                    if (SC.SubType == (int)Enum_FriendType.ft_friend)
                     {
                         TipsManager.SetTips(TipsSystemType.FloatWordTips,
                             String.Format(Config.GetDictionary(500258)._CN, SC.FriendName),
@@ -153,14 +153,14 @@ public class FriendModelHandle : BaseNetHandlel
                     }
                     // The whole friend list is requested again instead of adding locally, so the
                     // sworn-brotherhood and marriage lists are rebuilt too.
-                    FriendManager.Instance.AskFriendList((int)Enum_FriendType.FRIEND_FRIEND);
+                    FriendManager.Instance.AskFriendList((int)Enum_FriendType.ft_friend);
                     break;
-                case Enum_FriendType.FRIEND_MASK:
+                case Enum_FriendType.ft_mask:
                     TipsManager.SetTips(TipsSystemType.FloatWordTips,
                         String.Format(Config.GetDictionary(500259)._CN, SC.FriendName),
                         UnityEngine.Color.green);
                     break;
-                case Enum_FriendType.FRIEND_ENEMY:
+                case Enum_FriendType.ft_enemyPlayer:
                     TipsManager.SetTips(TipsSystemType.FloatWordTips,
                         String.Format(Config.GetDictionary(500260)._CN, SC.FriendName),
                         UnityEngine.Color.green);
@@ -247,22 +247,22 @@ public class FriendModelHandle : BaseNetHandlel
         {
             switch ((Enum_FriendType)SC.Type)
             {
-                case Enum_FriendType.FRIEND_FRIEND:
+                case Enum_FriendType.ft_friend:
                     // Same SubType rule as when adding: a friend deletion with another SubType
                     // shows no tip.
-                    if (SC.SubType == (int)Enum_FriendType.FRIEND_FRIEND)
+                    if (SC.SubType == (int)Enum_FriendType.ft_friend)
                     {
                         TipsManager.SetTips(TipsSystemType.FloatWordTips,
                             Config.GetDictionary(500263)._CN,
                             UnityEngine.Color.green);
                     }
                     break;
-                case Enum_FriendType.FRIEND_MASK:
+                case Enum_FriendType.ft_mask:
                     TipsManager.SetTips(TipsSystemType.FloatWordTips,
                         Config.GetDictionary(500264)._CN,
                         UnityEngine.Color.green);
                     break;
-                case Enum_FriendType.FRIEND_ENEMY:
+                case Enum_FriendType.ft_enemyPlayer:
                     TipsManager.SetTips(TipsSystemType.FloatWordTips,
                         Config.GetDictionary(500265)._CN,
                         UnityEngine.Color.green);
@@ -299,17 +299,17 @@ public class FriendModelHandle : BaseNetHandlel
         {
             switch ((Enum_FriendType)friendInfo.RelationType)
             {
-                case Enum_FriendType.FRIEND_FRIEND:
+                case Enum_FriendType.ft_friend:
                     FriendManager.Instance.ModifyInfoListRefresh(data.RefreshType,
                                 friendInfo,
                                 FriendManager.Instance.FriendList, (Enum_FriendType)friendInfo.RelationType);
                     break;
-                case Enum_FriendType.FRIEND_MASK:
+                case Enum_FriendType.ft_mask:
                     FriendManager.Instance.ModifyInfoListRefresh(data.RefreshType,
                                 friendInfo,
                                 FriendManager.Instance.MaskPlayerList, (Enum_FriendType)friendInfo.RelationType);
                     break;
-                case Enum_FriendType.FRIEND_ENEMY:
+                case Enum_FriendType.ft_enemyPlayer:
                     FriendManager.Instance.ModifyInfoListRefresh(data.RefreshType,
                                 friendInfo,
                                 FriendManager.Instance.EnemyPlayerList, (Enum_FriendType)friendInfo.RelationType);

@@ -65,7 +65,7 @@ public class FriendPanel : PanelBase
 	/// Starts as the friend type, so the first friend-tab load destroys nothing. The grid is still
 	/// empty then anyway.
 	/// </summary>
-	private Enum_FriendType lastFriendType = Enum_FriendType.FriendType_Friend;
+	private Enum_FriendType lastFriendType = Enum_FriendType.ft_friend;
 
 	private GameObject intimacyTitleObj;
 	private GameObject onlineTitleObj;
@@ -178,7 +178,7 @@ public class FriendPanel : PanelBase
 		if (UIToggle.current.value == false)
 			return;
 		NGUITools.SetActive(friendListPanelRoot.gameObject, true);
-		DealWithListByType(Enum_FriendType.FriendType_Friend);
+		DealWithListByType(Enum_FriendType.ft_friend);
 	}
 
 	private void OnBloodPlayerListToggleClick()
@@ -197,7 +197,7 @@ public class FriendPanel : PanelBase
 		if (UIToggle.current.value == false)
 			return;
 		NGUITools.SetActive(friendListPanelRoot.gameObject, true);
-		DealWithListByType(Enum_FriendType.FriendType_Mask);
+		DealWithListByType(Enum_FriendType.ft_mask);
 	}
 
 	private void OnEnemyPlayerListToggleClick()
@@ -205,7 +205,7 @@ public class FriendPanel : PanelBase
 		if (UIToggle.current.value == false)
 			return;
 		NGUITools.SetActive(friendListPanelRoot.gameObject, true);
-		DealWithListByType(Enum_FriendType.FriendType_Enemy);
+		DealWithListByType(Enum_FriendType.ft_enemyPlayer);
 	}
 
 	void OnFindFriendToggleClick()
@@ -311,7 +311,7 @@ public class FriendPanel : PanelBase
 		}
 		TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", Config.GetDictionary(500271)._CN, ConfirmTipsType.Cancel_Ok_Button, () =>
 		{
-			FriendManager.Instance.DeleteFriend(curSelectedItem.GetFriendInfo().FriendGuid, Enum_FriendType.FriendType_Mask, Enum_FriendSubType.FriendSubType_AgreeAdd);
+			FriendManager.Instance.DeleteFriend(curSelectedItem.GetFriendInfo().FriendGuid, Enum_FriendType.ft_mask, Enum_FriendSubType.FriendSubType_AgreeAdd);
 		});
 	}
 
@@ -360,7 +360,7 @@ public class FriendPanel : PanelBase
 		}
 		TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", Config.GetDictionary(500272)._CN, ConfirmTipsType.Cancel_Ok_Button, () =>
 		{
-			FriendManager.Instance.DeleteFriend(curSelectedItem.GetFriendInfo().FriendGuid, Enum_FriendType.FriendType_Enemy, Enum_FriendSubType.FriendSubType_AgreeAdd);
+			FriendManager.Instance.DeleteFriend(curSelectedItem.GetFriendInfo().FriendGuid, Enum_FriendType.ft_enemyPlayer, Enum_FriendSubType.FriendSubType_AgreeAdd);
 		});
 	}
 
@@ -399,12 +399,12 @@ public class FriendPanel : PanelBase
 			return;
 		}
 		// Only the RelationType carried by the search result is checked here.
-		if (curSelectedItem.GetFriendInfo().RelationType == (int)Enum_FriendType.FriendType_Friend)
+		if (curSelectedItem.GetFriendInfo().RelationType == (int)Enum_FriendType.ft_friend)
 		{
 			TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(500275)._CN, Color.red, 0);//您已经有了这个好友啦
 			return;
 		}
-		FriendManager.Instance.AddFriend(curSelectedItem.GetFriendInfo().FriendGuid, curSelectedItem.GetFriendInfo().FriendName, Enum_FriendType.FriendType_Friend, Enum_FriendSubType.FriendSubType_AgreeAdd, true);
+		FriendManager.Instance.AddFriend(curSelectedItem.GetFriendInfo().FriendGuid, curSelectedItem.GetFriendInfo().FriendName, Enum_FriendType.ft_friend, Enum_FriendSubType.FriendSubType_AgreeAdd, true);
 	}
 
 	void OnFindAddEnemyButtonClick(GameObject button)
@@ -446,21 +446,21 @@ public class FriendPanel : PanelBase
 
 		// The intimacy column applies only to friends. Blacklist and enemy lists show the online
 		// column instead.
-		NGUITools.SetActive(intimacyTitleObj, listType == Enum_FriendType.FriendType_Friend);
-		NGUITools.SetActive(onlineTitleObj, listType != Enum_FriendType.FriendType_Friend);
+		NGUITools.SetActive(intimacyTitleObj, listType == Enum_FriendType.ft_friend);
+		NGUITools.SetActive(onlineTitleObj, listType != Enum_FriendType.ft_friend);
 
 		tabOperFlag = listType;
 
 		switch (listType)
 		{
-			case Enum_FriendType.FriendType_Friend:
-				AskListOrRefreshList(Enum_FriendType.FriendType_Friend, FriendManager.Instance.FriendList);
+			case Enum_FriendType.ft_friend:
+				AskListOrRefreshList(Enum_FriendType.ft_friend, FriendManager.Instance.FriendList);
 				break;
-			case Enum_FriendType.FriendType_Mask:
-				AskListOrRefreshList(Enum_FriendType.FriendType_Mask, FriendManager.Instance.MaskPlayerList);
+			case Enum_FriendType.ft_mask:
+				AskListOrRefreshList(Enum_FriendType.ft_mask, FriendManager.Instance.MaskPlayerList);
 				break;
-			case Enum_FriendType.FriendType_Enemy:
-				AskListOrRefreshList(Enum_FriendType.FriendType_Enemy, FriendManager.Instance.EnemyPlayerList);
+			case Enum_FriendType.ft_enemyPlayer:
+				AskListOrRefreshList(Enum_FriendType.ft_enemyPlayer, FriendManager.Instance.EnemyPlayerList);
 				break;
 		}
 	}
@@ -486,9 +486,9 @@ public class FriendPanel : PanelBase
 	{
 		switch (ListType)
 		{
-			case Enum_FriendType.FriendType_Friend:	//好友
-			case Enum_FriendType.FriendType_Mask:		//黑名单
-			case Enum_FriendType.FriendType_Enemy:	//仇敌
+			case Enum_FriendType.ft_friend:	//好友
+			case Enum_FriendType.ft_mask:		//黑名单
+			case Enum_FriendType.ft_enemyPlayer:	//仇敌
 				FriendManager.Instance.AskFriendList((int)ListType);
 				break;
 		}
@@ -531,14 +531,14 @@ public class FriendPanel : PanelBase
 		}
 		switch (ListType)
 		{
-			case Enum_FriendType.FriendType_Friend:
+			case Enum_FriendType.ft_friend:
 				// Only the friend tab shows a count. Dictionary entry 500276 is used as a format
 				// string with the count as {0}.
 				friendCountLabel.text = string.Format(Config.GetDictionary(500276)._CN, friendList.Count);
 				this.AddGridList(friendList, friendListGrid.gameObject);
 				break;
-			case Enum_FriendType.FriendType_Mask:
-			case Enum_FriendType.FriendType_Enemy:
+			case Enum_FriendType.ft_mask:
+			case Enum_FriendType.ft_enemyPlayer:
 				this.AddGridList(friendList, friendListGrid.gameObject);
 				break;
 			case Enum_FriendType.FriendType_Find:			//查找
@@ -565,7 +565,7 @@ public class FriendPanel : PanelBase
 
 		    // The status header is overwritten for each row, so the last result's relation decides
 		    // its text. With a single result, the header matches that row.
-		    if (friendInfo.RelationType == (int) Enum_FriendType.FriendType_Friend)
+		    if (friendInfo.RelationType == (int) Enum_FriendType.ft_friend)
 		    {
 		        findFriendTitleStatus.text = Config.GetDictionary(500277)._CN;
                 // Search results are given the intimacy from the cached friend list, so a found

@@ -504,13 +504,13 @@ public class FunctionBtn : MonoBehaviour
                 WorldBossDataModel.Instance.EnterBossScene(2);
                 break;
             case NPCFunctionType.gangKillWard:
-                GangModel.instance.ReqCGActivityTask(Enum_GangMenuType.GM_GANG_KILL_WARD);
+                GangModel.instance.ReqCGActivityTask(Enum_GangMenuType.gangKillWard);
                 break;
             case NPCFunctionType.gangDestoryTree:
                 GangModel.instance.ReqCGActivityTask(Enum_GangMenuType.GM_GANG_DEC_TREE);
                 break;
             case NPCFunctionType.gangSearch:
-                GangModel.instance.ReqCGActivityTask(Enum_GangMenuType.GM_GANG_SEARCH);
+                GangModel.instance.ReqCGActivityTask(Enum_GangMenuType.gangSearch);
                 break;
             case NPCFunctionType.gangKillPlayer:
                 GangModel.instance.ReqCGActivityTask(Enum_GangMenuType.GM_GANG_KILL_ENEMY);

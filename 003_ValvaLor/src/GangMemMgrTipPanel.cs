@@ -155,7 +155,7 @@ public class GangMemMgrTipPanel : PanelBase
     {
         try
         {
-            FriendManager.Instance.AddFriend(PlayerGuid, PlayerName, selnero.message.Enum_FriendType.FRIEND_TYPE_FRIEND, selnero.message.Enum_FriendSubType.FRIEND_SUBTYPE_NORMAL, true);
+            FriendManager.Instance.AddFriend(PlayerGuid, PlayerName, selnero.message.Enum_FriendType.ft_friend, selnero.message.Enum_FriendSubType.fst_normal, true);
             OnCloseClickHandle(null);
         }
         catch (UnityException exception)

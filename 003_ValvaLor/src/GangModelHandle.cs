@@ -1657,7 +1657,7 @@ public class GangModelHandle : BaseNetHandlel
             case Enum_GangCopyNoticeType.Enum_GangCopyNotice_FightRelive:
                 GangManager.Instance.OnGangPreFightUpdate(retMsg.Param);
                 break;
-            case Enum_GangCopyNoticeType.Enum_GangCopyNotice_DefenceWin:
+            case Enum_GangCopyNoticeType.inDefenceWin:
                 GangManager.Instance.OnGangDefenceWin();
                 break;
             case Enum_GangCopyNoticeType.Enum_GangCopyNotice_DefenceLose:

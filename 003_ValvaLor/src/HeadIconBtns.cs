@@ -68,7 +68,7 @@ public class HeadIconBtns : MonoBehaviour {
     private void OnAddFriendButtonClick() {
         // The friend request and the block both go through AddFriend. Only the friend type
         // differs: FT_FRIEND here and FT_BLACKLIST below.
-        FriendManager.Instance.AddFriend(fromPlayerGuid, fromPlayerName, Enum_FriendType.FT_FRIEND, Enum_FriendSubType.FST_COMMON, true);
+        FriendManager.Instance.AddFriend(fromPlayerGuid, fromPlayerName, Enum_FriendType.ft_friend, Enum_FriendSubType.FST_COMMON, true);
         NGUITools.DestroyImmediate(gameObject);
     }
 

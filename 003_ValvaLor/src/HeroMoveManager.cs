@@ -31,13 +31,13 @@ public class HeroMoveManager
         // during the sync already sees Invalid.
         PersonControl.Instance.CurrRunType = GameDefines.RunType.Invalid;
 		
-		SyncPos2Server(Enum_MoveType.Stop);
+		SyncPos2Server(Enum_MoveType.MST_STOP);
     }
     public void SyncPos2Server(Enum_MoveType t)
     {
         // A Stop is always sent at once, even while the cooldown runs or the hero is dead. Any
         // other move type is sent only when the cooldown has run out and the hero is not dead.
-        if (t == Enum_MoveType.Stop || _SyncPos2ServerCD <= 0 && !PersonControl.Instance.IsOnStatus((int)SignType.ISDEATH))
+        if (t == Enum_MoveType.MST_STOP || _SyncPos2ServerCD <= 0 && !PersonControl.Instance.IsOnStatus((int)SignType.ISDEATH))
         {
             if (SHJXCORE.SingletonObject<SceneManager>.Instance.CurrentSceneID ==  11)
             {

@@ -492,7 +492,7 @@ public class MailPanel : PanelBase
                             break;
                         case selnero.message.Enum_MailStatus.MailStatusUnread:
                             break;
-                        case selnero.message.Enum_MailStatus.MailStatusRead:
+                        case selnero.message.Enum_MailStatus.READ:
                             mailItem.RefreashMailStatus((selnero.message.Enum_MailStatus)mailStatus);
                             break;
                         case selnero.message.Enum_MailStatus.MailStatusLimited:
@@ -670,7 +670,7 @@ public class MailPanel : PanelBase
         }
 
         // 如果邮件是系统邮件或自己发送的邮件，不能回复
-        NGUITools.SetActive(replayButton.gameObject, currentSelectMailInfo.MailType != (int)selnero.message.Enum_MailType.MailTypeSystem && currentSelectMailInfo.FromPlayerguId != PersonControl.Instance.guid);
+        NGUITools.SetActive(replayButton.gameObject, currentSelectMailInfo.MailType != (int)selnero.message.Enum_MailType.SYSTEM && currentSelectMailInfo.FromPlayerguId != PersonControl.Instance.guid);
     }
 
     private int GetAttachmentItemTemplateID(string attachment, int index)

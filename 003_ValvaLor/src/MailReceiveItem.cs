@@ -89,7 +89,7 @@ public class MailReceiveItem : PanelBase
         // PostTime is an integer timestamp and is converted to a date before formatting.
         timeLabel.text = TimeUtils.GetFormatDate(TimeUtils.ConvertIntDateTime((double)mailInfo.PostTime), ' ');
 
-        if (mailInfo.MailType == (int)Enum_MailType.MailTypeSystem)
+        if (mailInfo.MailType == (int)Enum_MailType.SYSTEM)
         {
             mailTypeIconSprite.spriteName = "系统";
         }

@@ -452,7 +452,7 @@ public class NameBoard : PanelBase
            || pkMode == selnero.message.Enum_PKModeType.PKMODE_BATTLE
            || (pkMode == selnero.message.Enum_PKModeType.PKMODE_FIGHT && charObj.IsInDiffCamp(PersonControl.Instance.campId))
            || (pkMode == selnero.message.Enum_PKModeType.PKMODE_FIGHT && PersonControl.Instance.fightCamp != charObj.fightCamp)
-           || (pkMode == selnero.message.Enum_PKModeType.PKMODE_TEAM && !TeamModel.IsTeamMate(charObj.playerId)))
+           || (pkMode == selnero.message.Enum_PKModeType.PK_MODE_TEAM && !TeamModel.IsTeamMate(charObj.playerId)))
         {
             colorAssignType = GameDefines.CharType.EnemyPlayer;
         }

@@ -120,7 +120,7 @@ public class PlayerNetHandle : BaseNetHandlel
             // Ids in this model range are grouped with players: a char id already seen in this
             // packet is only counted in playerCountList and not queued again, so each such id
             // spawns once per packet.
-            if (charInfo.ObjType == (int)Enum_ObjType.Objtype_npc && (charInfo.ModelId > 20000000 && charInfo.ModelId < 30000000))
+            if (charInfo.ObjType == (int)Enum_ObjType.OBT_NPC && (charInfo.ModelId > 20000000 && charInfo.ModelId < 30000000))
             {
                 if (playerIdList.Contains(charInfo.CharId))
                 {
@@ -139,7 +139,7 @@ public class PlayerNetHandle : BaseNetHandlel
                     playerList.Add(charInfo);
                 }
             }
-            else if (charInfo.ObjType == (int)Enum_ObjType.Objtype_npc
+            else if (charInfo.ObjType == (int)Enum_ObjType.OBT_NPC
                 && (charInfo.ModelId >= 50000000 && charInfo.ModelId < 60000000))
 {
                 airDoorList.Add(charInfo);
@@ -183,7 +183,7 @@ public class PlayerNetHandle : BaseNetHandlel
 
             switch (charInfo.ObjType)
             {
-                case (int)Enum_ObjType.Objtype_player:
+                case (int)Enum_ObjType.OBT_PLAYER:
                     {
                         // The local player is never spawned from an appear list; `continue` here
                         // also skips the head watch, the temp id removal and the delay for that
@@ -194,12 +194,12 @@ public class PlayerNetHandle : BaseNetHandlel
                         spriteMgr.AddPlayer(ref charInfo);
                         break;
                     }
-                case (int)Enum_ObjType.Objtype_npc:
+                case (int)Enum_ObjType.OBT_NPC:
                     {
                         spriteMgr.AddNpc(ref charInfo);
                         break;
                     }
-                case (int)Enum_ObjType.Objtype_robot:
+                case (int)Enum_ObjType.OBT_ROBOT:
                     {
                         spriteMgr.AddRobot(ref charInfo);
                         break;
@@ -223,12 +223,12 @@ public class PlayerNetHandle : BaseNetHandlel
 			Msg_CharInfo charInfo = gcDeleteChar.GetCharList(i);
 			switch (charInfo.ObjType)
 			{
-				case (int)Enum_ObjType.Objtype_player:
+				case (int)Enum_ObjType.OBT_PLAYER:
 				{
 					SpriteManager.Instance.DeletePlayer(charInfo.CharId);
 					break;
 				}
-				case (int)Enum_ObjType.Objtype_npc:
+				case (int)Enum_ObjType.OBT_NPC:
 				{
                     // Portal models in this range are opened, not removed; the model ranges must
                     // match the ones used on appear in BackAddCharHandle.
@@ -252,7 +252,7 @@ public class PlayerNetHandle : BaseNetHandlel
                     }
 					break;
 				}
-				case (int)Enum_ObjType.Objtype_robot:
+				case (int)Enum_ObjType.OBT_ROBOT:
 				{
 					SpriteManager.Instance.DeleteRobot(charInfo.CharId);
                     break;                   
@@ -274,7 +274,7 @@ public class PlayerNetHandle : BaseNetHandlel
 			return;
 		}
 		GCSyncRTCharInfo charInfo = Msg.BaseInfo;
-        SpritePlayer player = SpriteManager.Instance.GetCharObjControl((int)Enum_ObjType.Objtype_player, charInfo.CharId);
+        SpritePlayer player = SpriteManager.Instance.GetCharObjControl((int)Enum_ObjType.OBT_PLAYER, charInfo.CharId);
 		if(null != player)
 		{
 			player.curHp = charInfo.CurHp;
@@ -539,7 +539,7 @@ public class PlayerNetHandle : BaseNetHandlel
 		GCSyncRTCharInfo Msg = packet.mObject as GCSyncRTCharInfo;
 		switch(Msg.ObjType)
 		{
-			case (int)Enum_ObjType.Objtype_player:
+			case (int)Enum_ObjType.OBT_PLAYER:
 			{
 				SpritePlayer player = null;
 				if (PersonControl.Instance.playerId == Msg.CharId)
@@ -558,7 +558,7 @@ public class PlayerNetHandle : BaseNetHandlel
 				}
 				break;
 			}
-			case (int)Enum_ObjType.Objtype_npc:
+			case (int)Enum_ObjType.OBT_NPC:
 			{
 				NpcEnemy enemy = SpriteManager.Instance.GetNpcEnemy(Msg.CharId);
 				if(enemy != null)

@@ -171,7 +171,7 @@ public class QuickLoginPanel : PanelBase
             LoginManager.Instance.SaveLoginServerId();
 
             //快速注册，使用注册登录
-            loginType = selnero.message.Enum_LoginType.LOGIN_REGIST;
+            loginType = selnero.message.Enum_LoginType.REGISTER;
             LoginManager.Instance.LoginStatus = LoginManager.LoginStat.QuickRegist;
         }
 

@@ -224,7 +224,7 @@ public class RegisterPanel : PanelBase
         passwd = MathUtility.MD5Hash(passwd);
 
         LoginManager.Instance.LoginStatus = LoginManager.LoginStat.Regist;
-        LoginManager.Instance.nLoginType = selnero.message.Enum_LoginType.LOGIN_REGIST;
+        LoginManager.Instance.nLoginType = selnero.message.Enum_LoginType.REGISTER;
 
         LoginManager.uid = name;
         LoginManager.Instance.refUserName = name;

@@ -601,7 +601,7 @@ public class SpriteManager : SHJXCORE.Singleton<SpriteManager>
         {
             switch ((Enum_ObjType)nObjType)
             {
-                case Enum_ObjType.eObjType_Player:
+                case Enum_ObjType.OBT_PLAYER:
                     if (PersonControl.Instance.playerId == nObjId)
                     {
                         return PersonControl.Instance;
@@ -1345,7 +1345,7 @@ public class SpriteManager : SHJXCORE.Singleton<SpriteManager>
             // its map is skipped silently.
             switch ((Enum_ObjType)paopao.ObjType)
             {
-                case Enum_ObjType.eObjType_Player:
+                case Enum_ObjType.OBT_PLAYER:
                     {
                         Dictionary<int, SpriteLogic>.Enumerator iter = GetOtherPlayerEnumerator();
                         while (iter.MoveNext())

@@ -210,24 +210,24 @@ public class WeddingManager : Singleton<WeddingManager>
         Enum_WeddingAction act = (Enum_WeddingAction)actType;
         switch (act)
         {
-            case Enum_WeddingAction.Enum_WedAct_PlayFirework:
+            case Enum_WeddingAction.PlayFirework:
                 OnActionCouplePlayFireworkRet(playerGuid);
                 break;
-            case Enum_WeddingAction.Enum_WedAct_AskBaitang:
+            case Enum_WeddingAction.AskBaiTang:
                 OnActionCoupleAskBaiTangRet(playerGuid, param1);
                 break;
-            case Enum_WeddingAction.Enum_WedAct_ReplyBaitang:
+            case Enum_WeddingAction.ReplyBaiTang:
                 OnActionCoupleReplyBaiTangRet(playerGuid, param1);
                 break;
             case Enum_WeddingAction.Enum_WedAct_Yanyu:
                 break;
-            case Enum_WeddingAction.Enum_WedAct_GiveMoney:
+            case Enum_WeddingAction.GiveMoney:
                 OnActionCoupleGiveMoneyRet(playerGuid, param1, param2);
                 break;
-            case Enum_WeddingAction.Enum_WedAct_VoteDongfang:
+            case Enum_WeddingAction.VoteDongFang:
                 OnActionCoupleVoteDongFangRet(playerGuid, param1, param2, param3);
                 break;
-            case Enum_WeddingAction.Enum_WedAct_VoteGift:
+            case Enum_WeddingAction.VoteGift:
                 OnActionCoupleVoteGiftRet(playerGuid, param1, param2);
                 break;
             default:
@@ -243,15 +243,15 @@ public class WeddingManager : Singleton<WeddingManager>
         Enum_WeddingAction act = (Enum_WeddingAction)actType;
         switch (act)
         {
-            case Enum_WeddingAction.Enum_WedAct_PlayFirework:
+            case Enum_WeddingAction.PlayFirework:
                 Singleton<UIEffectManager>.Instance.showEffect(UI_effect_Type.weddingGuestFirework);
                 break;
-            case Enum_WeddingAction.Enum_WedAct_GiveMoney:
+            case Enum_WeddingAction.GiveMoney:
                 break;
             case Enum_WeddingAction.Enum_WedAct_ReplyFriend:
                 OnOpenHongBaoRet(param1, param2);
                 break;
-            case Enum_WeddingAction.Enum_WedAct_VoteDongfang:
+            case Enum_WeddingAction.VoteDongFang:
                 OnActionGuestVoteDongFangRet(playerGuid, param1);
                 break;
             default:
@@ -340,7 +340,7 @@ public class WeddingManager : Singleton<WeddingManager>
     private void SendReplyBaiTang(bool agree)
     {
         CGWeddingCoupleAction msg = new CGWeddingCoupleAction();
-        msg.ActionType = (int)Enum_WeddingAction.Enum_WedAct_ReplyBaitang;
+        msg.ActionType = (int)Enum_WeddingAction.ReplyBaiTang;
         msg.Param1 = agree ? 1 : 0;
         SingletonObject<NetManager>.Instance.SendToGameServer(msg);
     }
@@ -473,14 +473,14 @@ public class WeddingManager : Singleton<WeddingManager>
     public void StopZuoYi()
     {
         CGWeddingCoupleAction msg = new CGWeddingCoupleAction();
-        msg.ActionType = (int)Enum_WeddingAction.Enum_WedAct_StopZuoYi;
+        msg.ActionType = (int)Enum_WeddingAction.StopZuoYi;
         SingletonObject<NetManager>.Instance.SendToGameServer(msg);
     }
 
     public void StopSaTang()
     {
         CGWeddingCoupleAction msg = new CGWeddingCoupleAction();
-        msg.ActionType = (int)Enum_WeddingAction.Enum_WedAct_StopSaTang;
+        msg.ActionType = (int)Enum_WeddingAction.StopSaTang;
         SingletonObject<NetManager>.Instance.SendToGameServer(msg);
     }
 
