@@ -1,5 +1,6 @@
 using UnityEngine; 
 using selnero.message;
+using SHJXCORE;
 using Sequencer;
 
 

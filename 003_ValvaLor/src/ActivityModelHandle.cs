@@ -428,7 +428,7 @@ public class ActivityModelHandle : BaseNetHandlel
         TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", _content, ConfirmTipsType.Cancel_Ok_Button,
             () =>
             {
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenCarnivalActivityPanel(CarnivalActivityType.MonsterAffence);
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenCarnivalActivityPanel(CarnivalActivityType.MonsterAffence);
             }, null);
     }
 }

@@ -3,6 +3,7 @@ using System.Linq;
 using UnityEngine;
 using System.Collections.Generic;
 using selnero.message;
+using SHJXCORE;
 
 public class ActivityReminManager : Singleton<ActivityReminManager>
 {

@@ -125,7 +125,7 @@ public class ActivityRemindButton : PanelBase
 
 	private void OnBtnQMLWClick(GameObject btn)
 	{
-		SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.PVPActivityPanel, 20);
+		SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.PVPActivityPanel, 20);
 	}
 
 	private void OnBtnBossClick(GameObject btn)
@@ -167,12 +167,12 @@ public class ActivityRemindButton : PanelBase
 
 	private void OnBtnPVPClick(GameObject btn)
 	{
-		SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.WukuiPanel, 9);
+		SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.WukuiPanel, 9);
 	}
 
 	private void OnBtnExamClick(GameObject btn)
 	{
-		SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.Exam, SHJXCORE.Singleton<ExamManager>.Instance.ExamTbl);
+		SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.Exam, SHJXCORE.Singleton<ExamManager>.Instance.ExamTbl);
 	}
 
 	public void RefreshItems()

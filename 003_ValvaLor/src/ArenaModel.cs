@@ -1,5 +1,5 @@
 using UnityEngine;
-using SHJX_CORE;
+using SHJXCORE;
 using selnero;
 /// <summary>
 /// /渲染话观察对象：初始化，更改武器，更换翅膀

@@ -318,7 +318,7 @@ public class AuctionPanel : PanelBase
         // The cached own listings are drawn at once, then fresh ones are requested below.
         RefeshSelfAuctionList();
         //发送请求自己上架物品
-        Shjx.SHJXCORE.Singleton<AuctionManager>.Instance.SendAskPutOnSaleListMsg();
+        SHJXCORE.Singleton<AuctionManager>.Instance.SendAskPutOnSaleListMsg();
     }
 
     void OnBtnAuctionClick(GameObject button)
@@ -618,7 +618,7 @@ public class AuctionPanel : PanelBase
         this.sortType = sortType;
         this.startIndex = startIndex;
 
-        Shjx.SHJXCORE.Singleton<AuctionManager>.Instance.SendAskAuctionSaleListMsg(auctionItemType, auctionItemSubType, quality, sortType, startIndex, pageType);
+        SHJXCORE.Singleton<AuctionManager>.Instance.SendAskAuctionSaleListMsg(auctionItemType, auctionItemSubType, quality, sortType, startIndex, pageType);
 
         // A reset to sortType 0 hides all arrows, since RefeshSortBtns shows none for 0.
         if (this.sortType == 0)
@@ -645,7 +645,7 @@ public class AuctionPanel : PanelBase
         this.qualityType = quality;
         this.sortType = sortType;
         this.startIndex = startIndex;
-        Shjx.SHJXCORE.Singleton<AuctionManager>.Instance.SendSearchAuctionListMsg(name, quality, sortType, startIndex, pageType);
+        SHJXCORE.Singleton<AuctionManager>.Instance.SendSearchAuctionListMsg(name, quality, sortType, startIndex, pageType);
 
         if (this.sortType == 0)
         {

@@ -471,7 +471,7 @@ public partial class BagManager : Singleton<BagManager> {
 			return false;
 		}
 		if (item.type == 6 && item.subType == 14 && item.missionId > 0) {
-			SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.TryOpenMissionDetailPanel(item.missionId, 1);
+			SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.TryOpenMissionDetailPanel(item.missionId, 1);
 			return true;
 		}
 		return false;

@@ -323,7 +323,7 @@ public class BagPanel : PanelBase
     {
         EquipPanel.FromRolePanel = true;
         UnLoad(Panels.RolePanel);
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenEquipOptPanel(EquipSmelterType.Resolve);
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenEquipOptPanel(EquipSmelterType.Resolve);
     }
 
     void OnCompouseBtnClick(GameObject button)

@@ -239,7 +239,7 @@ public class CNpc : SpritePlayer
         switch (type)
         {
             case NpcType.Normal:
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenPanelOnRunIntoNpc(m_nItemID);
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenPanelOnRunIntoNpc(m_nItemID);
                 break;
             case NpcType.Collection:            // 采集
                 if (QuestTool.CheckHasCollectMission(m_nItemID))

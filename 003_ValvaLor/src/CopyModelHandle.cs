@@ -324,7 +324,7 @@ public class CopyModelHandle : BaseNetHandlel
                     }
                     else
                     {
-                        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenSMZTFailedPanel(Enum_ResultPanelType.Enum_SMZT_Fail, 0);
+                        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenSMZTFailedPanel(Enum_ResultPanelType.Enum_SMZT_Fail, 0);
                     }
                 }
                 //马车护送
@@ -335,11 +335,11 @@ public class CopyModelHandle : BaseNetHandlel
                     if (finishCopyScene.IsValid < 0) return;
                     if (bWin)
                     {
-                        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenSMZTFailedPanel(Enum_ResultPanelType.Enum_Truck_Win, finishCopyScene.Gold);
+                        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenSMZTFailedPanel(Enum_ResultPanelType.Enum_Truck_Win, finishCopyScene.Gold);
                     }
                     else
                     {
-                        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenSMZTFailedPanel(Enum_ResultPanelType.Enum_Truck_Fail, finishCopyScene.Gold);
+                        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenSMZTFailedPanel(Enum_ResultPanelType.Enum_Truck_Fail, finishCopyScene.Gold);
                     }
                 }
                 else if (FabaoCopyControl.Instance != null)
@@ -696,7 +696,7 @@ public class CopyModelHandle : BaseNetHandlel
             delegate()
             {
                 UIControl.Instance.PanelManager.HideAllSecendLevelUI(true, Panels.CopyScenePanel);
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew
                 (ActivityPanelNew.OpenPanelType.PVPActivityPanel, 20);
             }
         );

@@ -900,7 +900,7 @@ public class EquipCellTipsPanel  : BagCellTipsPanel
         if (null != UIControl.GetPanel(Panels.BagPanel))
             UIControl.Instance.PanelManager.GetPanel(Panels.BagPanel).UnLoad(Panels.BagPanel);
 
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenEquipOptPanel(EquipSmelterType.Strength);
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenEquipOptPanel(EquipSmelterType.Strength);
     }
 
     /// <summary>
@@ -1083,7 +1083,7 @@ public class EquipCellTipsPanel  : BagCellTipsPanel
         }
             
 
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenEquipOptPanel(EquipSmelterType.Wash);
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenEquipOptPanel(EquipSmelterType.Wash);
     }
 
     

@@ -1022,7 +1022,7 @@ public class EquipDataModle  //装备打造
                         {
                             UIControl.Instance.PanelManager.HideAllSecendLevelUI(true, string.Empty);
 							EquipPanel.isGuidInheritFirst = true;
-							SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenEquipOptPanel(EquipSmelterType.Inherit);
+							SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenEquipOptPanel(EquipSmelterType.Inherit);
                         }
 
                     },

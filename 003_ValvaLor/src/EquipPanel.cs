@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using LANVAFEN_CORE;
+using SHJXCORE;
 
 // equip panel: strengthen, refine, inherit, resolve, wash and gem
 public class EquipPanel : PanelBase

@@ -773,6 +773,6 @@ public class EquipStrengthenPanel : PanelBase
 		// cost item's id comes from urlItemId, set in RefreshMyinfo.
 		ItemData item = new ItemData();
 		item.Init(EquipDataModle.Instance.curEquipStrength);
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenItemGetPanel(urlItemId, button.transform.position, item, null);
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenItemGetPanel(urlItemId, button.transform.position, item, null);
 	}
 }

@@ -387,7 +387,7 @@ public class ExamModelHandle : BaseNetHandlel
             TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", string.Format(Config.GetDictionary(7610)._CN, Singleton<ExamManager>.Instance.GetStringType(Exam_Type.metropolitan)), ConfirmTipsType.Cancel_Ok_Button, () =>
             {
                 UIControl.Instance.PanelManager.HideAllSecendLevelUI(true, Panels.CopyScenePanel);
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.Exam, 23);
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.Exam, 23);
             },
             () => { 
             

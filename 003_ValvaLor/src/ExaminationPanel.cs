@@ -233,7 +233,7 @@ public class ExaminationPanel : PanelBase
             if (FromRolePanel)
             {
                 FromRolePanel = false;
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenRolePanel(RolePanel.RolePanelType.BAG);
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenRolePanel(RolePanel.RolePanelType.BAG);
             }
         }
 	}

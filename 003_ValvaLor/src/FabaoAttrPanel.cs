@@ -639,7 +639,7 @@ public class FabaoAttrPanel : PanelBase
     private void OnCostIconClick(GameObject button)
     {
         //打开道具获取途径UI
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenItemGetPanel(urlItemId, button.transform.position);
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenItemGetPanel(urlItemId, button.transform.position);
     }
 
     /// <summary>

@@ -411,7 +411,7 @@ public class FabaoSkillPanel : PanelBase
         // The skill panel is unloaded before the artifact panel opens.
         skillPanel.UnLoad(Panels.SkillPanel);
 
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenFabaoPanel();
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenFabaoPanel();
     }
 
     /// <summary>

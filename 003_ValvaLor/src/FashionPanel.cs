@@ -65,13 +65,13 @@ public class FashionPanel : PanelBase
     void OnAttrBtnClick(GameObject go)
     {
         OnCloseClick(null);
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenRolePanel(RolePanel.RolePanelType.BAG);
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenRolePanel(RolePanel.RolePanelType.BAG);
     }
 
     void OnBagBtnClick(GameObject go)
     {
         OnCloseClick(null);
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenRolePanel(RolePanel.RolePanelType.ATTR);
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenRolePanel(RolePanel.RolePanelType.ATTR);
     }
 
     void OnhiZhuangBtn(GameObject go)

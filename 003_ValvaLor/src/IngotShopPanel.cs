@@ -678,10 +678,10 @@ public class IngotShopPanel : PanelBase
             switch (uiFuncType)
             {
                 case OpenUIFuncUtil.Enum_UIFuncType.Fabao:
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenFabaoPanel();
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenFabaoPanel();
                     break;
                 case OpenUIFuncUtil.Enum_UIFuncType.EquipStrengthen:
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenEquipOptPanel(EquipSmelterType.Strength);
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenEquipOptPanel(EquipSmelterType.Strength);
                     EquipPanel panel = UIControl.GetPanel(Panels.EquipPanel) as EquipPanel;
                     if (null != panel)
                     {
@@ -689,7 +689,7 @@ public class IngotShopPanel : PanelBase
                     }
                     break;
                 case OpenUIFuncUtil.Enum_UIFuncType.EquipRefine:
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenEquipOptPanel(EquipSmelterType.Refine);
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenEquipOptPanel(EquipSmelterType.Refine);
                     EquipPanel panel1 = UIControl.GetPanel(Panels.EquipPanel) as EquipPanel;
                     if (null != panel1)
                     {
@@ -697,7 +697,7 @@ public class IngotShopPanel : PanelBase
                     }
                     break;
                 case OpenUIFuncUtil.Enum_UIFuncType.EquipWash:
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenEquipOptPanel(EquipSmelterType.Wash);
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenEquipOptPanel(EquipSmelterType.Wash);
                     EquipPanel panel2= UIControl.GetPanel(Panels.EquipPanel) as EquipPanel;
                     if (null != panel2)
                     {
@@ -706,7 +706,7 @@ public class IngotShopPanel : PanelBase
                     break;
                 case OpenUIFuncUtil.Enum_UIFuncType.Ride:
                    
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenPartnerPanel();
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenPartnerPanel();
                     PartnerPanel panel3= UIControl.GetPanel(Panels.PartnerPanel) as PartnerPanel;
                     if (null != panel3)
                     {
@@ -714,10 +714,10 @@ public class IngotShopPanel : PanelBase
                     }
                     break;
                 case OpenUIFuncUtil.Enum_UIFuncType.Wing:
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenWingPanel();
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenWingPanel();
                     break;
                 case OpenUIFuncUtil.Enum_UIFuncType.SoulAttr:
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenSoulPanel(SoulPanel.OpenPanelType.SoulAttr);
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenSoulPanel(SoulPanel.OpenPanelType.SoulAttr);
                     SoulPanel panel4= UIControl.GetPanel(Panels.SoulPanel) as SoulPanel;
                     if (null != panel4)
                     {
@@ -725,7 +725,7 @@ public class IngotShopPanel : PanelBase
                     }
                     break;
                 case OpenUIFuncUtil.Enum_UIFuncType.SoulSkill:
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenSoulPanel(SoulPanel.OpenPanelType.SoulSkill);
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenSoulPanel(SoulPanel.OpenPanelType.SoulSkill);
                     SoulPanel panel5 = UIControl.GetPanel(Panels.SoulPanel) as SoulPanel;
                     if (null != panel5)
                     {
@@ -733,7 +733,7 @@ public class IngotShopPanel : PanelBase
                     }
                     break;
                 case OpenUIFuncUtil.Enum_UIFuncType.SoulElement:
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenSoulPanel(SoulPanel.OpenPanelType.SoulFight);
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenSoulPanel(SoulPanel.OpenPanelType.SoulFight);
                     SoulPanel panel6 = UIControl.GetPanel(Panels.SoulPanel) as SoulPanel;
                     if (null != panel6)
                     {

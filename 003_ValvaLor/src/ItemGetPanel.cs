@@ -102,34 +102,34 @@ public class ItemGetBtn : MonoBehaviour
             switch (id)
             {
                 case 5:
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.DailyCopyPanel, 104);
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.DailyCopyPanel, 104);
                     break;
                 case 6:
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.DailyCopyPanel, 105);
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.DailyCopyPanel, 105);
                     break;
                 case 4:
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.DailyCopyPanel, 106);
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.DailyCopyPanel, 106);
                     break;
                 case 1:
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.DailyCopyPanel, 1);
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.DailyCopyPanel, 1);
                     break;
                 case 8:
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.ArenaPkPanel, 8);
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.ArenaPkPanel, 8);
                     break;
                 case 21:
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.JianDanQinXin, 21);
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.JianDanQinXin, 21);
                     break;
                 case 7:
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenCopyScenePanel(CopyScenePanel.OpenPanelType.Default);
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenCopyScenePanel(CopyScenePanel.OpenPanelType.Default);
                     break;
                 case 16:
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.WorldBoss, 16);
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.WorldBoss, 16);
                     break;
                 case 19:
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.DailyCopyPanel, 107);
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.DailyCopyPanel, 107);
                     break;
                 case 22:
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.ChaoDuYouHun, 22);
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.ChaoDuYouHun, 22);
                     break;
             }
         }

@@ -425,17 +425,17 @@ public class MainFuncPanel : PanelBase
 
 	private void HeChengClick(GameObject go)
 	{
-		SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenRolePanel(RolePanel.RolePanelType.Compouse);
+		SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenRolePanel(RolePanel.RolePanelType.Compouse);
 	}
 
 	private void RoleBtnClick(GameObject button)
 	{
-		SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenRolePanel();
+		SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenRolePanel();
 	}
 
 	private void MissionBtnClick(GameObject button)
 	{
-		SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenMissionPanel(MissionListPanel.OpenType.AcceptedList);
+		SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenMissionPanel(MissionListPanel.OpenType.AcceptedList);
 	}
 
 	private void SocialBtnClick(GameObject button)
@@ -454,7 +454,7 @@ public class MainFuncPanel : PanelBase
 	{
 		if (IsButtonEnable(btn))
 		{
-			SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenPartnerPanel();
+			SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenPartnerPanel();
 			return;
 		}
 		int num = Config.GetConstant("mission_give_ride").constant7[0];
@@ -475,7 +475,7 @@ public class MainFuncPanel : PanelBase
 	{
 		if (IsButtonEnable(btn))
 		{
-			SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenSoulPanel(SoulPanel.OpenPanelType.SoulFight);
+			SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenSoulPanel(SoulPanel.OpenPanelType.SoulFight);
 			return;
 		}
 		PreFunction preFunction = Config.GetPreFunction(2);
@@ -493,19 +493,19 @@ public class MainFuncPanel : PanelBase
 
 	private void FashionBtnClick(GameObject button)
 	{
-		SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenFashionPanel();
+		SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenFashionPanel();
 	}
 
 	private void GangBtnClick(GameObject button)
 	{
-		SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenGangPanel(GangPanel.GangPanelType.Default);
+		SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenGangPanel(GangPanel.GangPanelType.Default);
 	}
 
 	private void FabaoBtnClick(GameObject button)
 	{
 		if (IsButtonEnable(button))
 		{
-			SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenFabaoPanel();
+			SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenFabaoPanel();
 			return;
 		}
 		PreFunction preFunction = Config.GetPreFunction(5);
@@ -524,7 +524,7 @@ public class MainFuncPanel : PanelBase
 
 	private void BuildBtnClick(GameObject button)
 	{
-		SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenEquipOptPanel(EquipDataModle.Instance.GetCurrentEquipTarget());
+		SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenEquipOptPanel(EquipDataModle.Instance.GetCurrentEquipTarget());
 	}
 
 	private void OnGemBtnClick(GameObject button)
@@ -548,7 +548,7 @@ public class MainFuncPanel : PanelBase
 	{
 		if (IsButtonEnable(button))
 		{
-			SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenXunXianPanel(XunXianPanel.OpenPanelType.Default);
+			SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenXunXianPanel(XunXianPanel.OpenPanelType.Default);
 			return;
 		}
 		PreFunction preFunction = Config.GetPreFunction(11);
@@ -560,7 +560,7 @@ public class MainFuncPanel : PanelBase
 
 	private void RankBtnClick(GameObject button)
 	{
-		SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenRankPanel();
+		SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenRankPanel();
 	}
 
 	private void WingBtnClick(GameObject button)
@@ -604,7 +604,7 @@ public class MainFuncPanel : PanelBase
 	{
 		if (IsButtonEnable(button))
 		{
-			SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenCardPanel(cardOpenType.info);
+			SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenCardPanel(cardOpenType.info);
 			return;
 		}
 		Constant constant = Config.GetConstant("card_type");

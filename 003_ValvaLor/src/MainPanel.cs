@@ -1076,7 +1076,7 @@ public class MainPanel : PanelBase {
 
         if (IsShown)
         {
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.TryOpenDelayedPanel();
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.TryOpenDelayedPanel();
         }
         }
         catch (UnityException ex)
@@ -1895,7 +1895,7 @@ public class MainPanel : PanelBase {
             {
                 return;
             }
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenRolePanel();
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenRolePanel();
         }
         catch (UnityException ex)
         {
@@ -1991,7 +1991,7 @@ public class MainPanel : PanelBase {
     //Other:		无
     private void OnActivityBtnClick(GameObject button)
     {
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.Default, 0);
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.Default, 0);
     }
     private void OnJCHDBtnClick()
     {
@@ -2280,7 +2280,7 @@ public class MainPanel : PanelBase {
     {
         try
         {
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenCopyScenePanel(CopyScenePanel.OpenPanelType.Default, 0);
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenCopyScenePanel(CopyScenePanel.OpenPanelType.Default, 0);
         }
         catch (UnityException ex)
         {
@@ -2313,7 +2313,7 @@ public class MainPanel : PanelBase {
     private void OnCarnivalActBtnClick()
     {
         SHJXCORE.Singleton<CarnivalActivityManager>.Instance.IsFirst = false;
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenCarnivalActivityPanel(CarnivalActivityType.LimitGoods);
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenCarnivalActivityPanel(CarnivalActivityType.LimitGoods);
     }
     /// <summary>
     /// isgmOpen is false for the RMB bag and true for the shopping-mall buttons. Both shopping-mall
@@ -2375,7 +2375,7 @@ public class MainPanel : PanelBase {
 
     private void PackageBtnClick(GameObject button)
     {
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenBagPanel();
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenBagPanel();
     }
 
     private void ShopBtnClick(GameObject button)
@@ -2788,7 +2788,7 @@ public class MainPanel : PanelBase {
         }
         else
         {
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.GangFight, 18);
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.GangFight, 18);
         }
     }
 
@@ -3341,7 +3341,7 @@ public class MainPanel : PanelBase {
 
     private void OnGangPreFightBtnClick(GameObject button)
     {
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.GangPreFight, 41);
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.GangPreFight, 41);
     }
 
     /// <summary>
@@ -3352,7 +3352,7 @@ public class MainPanel : PanelBase {
         TipsManager.SetTips(TipsSystemType.ConfirmTips, string.Empty, Config.GetDictionary(6602)._CN,
             ConfirmTipsType.Cancel_Ok_Button, () =>
         {
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.GangDailyFight, 38);
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.GangDailyFight, 38);
         });
     }
 
@@ -3368,7 +3368,7 @@ public class MainPanel : PanelBase {
 
     private void OnGangManorFightBtnClick(GameObject button)
     {
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.GangManorFight, 43);
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.GangManorFight, 43);
     }
 
     private void OnGangSenceActBtnClick(GameObject button)

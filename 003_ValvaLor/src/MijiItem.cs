@@ -109,7 +109,7 @@ public class MiJiItem : MonoBehaviour
 		{
 			mijiPanel.OnBtnCloseClick();
 
-			SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenCopyScenePanel( CopyScenePanel.OpenPanelType.Default , 0);
+			SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenCopyScenePanel( CopyScenePanel.OpenPanelType.Default , 0);
 		}else{
 			TipsManager.SetTips( TipsSystemType.FloatWordTips, Config.GetDictionary(300602)._CN, Color.red);
 		}

@@ -114,7 +114,7 @@ public class MiJiPanel : PanelBase
 		{
 			panel.Show( true);
 		}else{
-			SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenExaminationPanel( ExaminationTool.CateCoryType.beStrong );
+			SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenExaminationPanel( ExaminationTool.CateCoryType.beStrong );
 		}
 	}
 

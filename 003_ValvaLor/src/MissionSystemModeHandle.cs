@@ -627,7 +627,7 @@ public class MissionSystemModeHandle : BaseNetHandlel
 
         if (GCinfo.RetCode == 0)
         {
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.TryOpenMissionDetailPanel(GCinfo.MissionId, 1);
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.TryOpenMissionDetailPanel(GCinfo.MissionId, 1);
         }
         else
         {
@@ -645,7 +645,7 @@ public class MissionSystemModeHandle : BaseNetHandlel
 
         if (GCinfo.RetCode == 0)
         {
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.TryOpenMissionDetailPanel(GCinfo.MissionId, 1);
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.TryOpenMissionDetailPanel(GCinfo.MissionId, 1);
         }
         else
         {
@@ -659,7 +659,7 @@ public class MissionSystemModeHandle : BaseNetHandlel
         GCRetGangActivityTask gcInfo = packet.mObject as GCRetGangActivityTask;
         if (gcInfo.RetCode == 0)
         {
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.TryOpenMissionDetailPanel(gcInfo.MissionId, 1);
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.TryOpenMissionDetailPanel(gcInfo.MissionId, 1);
         }
         else
         {

@@ -395,7 +395,7 @@ public class MissionTracing : MonoBehaviour
 			// An exp quest in the Start state opens the examination panel instead of walking.
 			if( TracingState == (int)E_QUEST_STATE.Start && (E_QUEST_TYPE)mb.taskType == E_QUEST_TYPE.QUEST_TYPE_EXP)
 			{
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenExaminationPanel(ExaminationTool.CateCoryType.exp);
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenExaminationPanel(ExaminationTool.CateCoryType.exp);
 				return;
 			}
 			if( mb.taskType == (int)E_QUEST_TYPE.QUEST_TYPE_GROW_UP_PLAN && TracingState == (int)E_QUEST_STATE.Start)

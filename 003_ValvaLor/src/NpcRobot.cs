@@ -117,7 +117,7 @@ public class NpcRobot : SpritePlayer
     {
         if (_robotType == robotType.sculpture_Npc && null != npcBase)
         {
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenPanelOnRunIntoNpc(npcBase.id, charName); 
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenPanelOnRunIntoNpc(npcBase.id, charName); 
         }
     }
 }

@@ -1,5 +1,5 @@
 using UnityEngine;
-using SHJX_CORE;
+using SHJXCORE;
 using selnero.message;
 /// <summary>
 /// 这里是保存打开UI界面的方法

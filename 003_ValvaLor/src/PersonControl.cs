@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using SHJXCORE;
 using selnero.message;
 using UnityEngine;
-using ValvaLor;
 
 /// <summary>
 /// 玩家类
@@ -1051,7 +1050,7 @@ public class PersonControl : PlayerControl
                 break;
             case SpritePlayer.HandleEventType.AE_EndSkill:
                 bBreakNext = false;
-                ValvaLorTools.DelayInvoke(() =>
+                ValvaLor.ValvaLorTools.DelayInvoke(() =>
                 {
                     Singleton<QuestManager>.Instance.CheckInTracingWaitState();
                 }, 1);

@@ -121,7 +121,7 @@ public class PreFunctionManager : Singleton<PreFunctionManager>
             {
                 // cleanOutTimes packs two counts: hundreds are free sweeps and the remainder is
                 // paid sweeps, e.g. 302 means 3 free and 2 paid.
-                isCanGetReawrd = Singleton<CopySceneManager>.Instance.GetActivityOpenStatus(opentype.id) == true && (copyInfoData.LeftTodaySingleTimes < opentype.singleTimes
+                isCanGetReawrd = CopySceneManager.Instance.GetActivityOpenStatus(opentype.id) == true && (copyInfoData.LeftTodaySingleTimes < opentype.singleTimes
                     || copyInfoData.LeftTodayTeamTimes < opentype.mulTimes
                     || copyInfoData.FreeCleanTowerTimes < opentype.cleanOutTimes / 100
                     || copyInfoData.PayCleanTowerTimes < opentype.cleanOutTimes % 100);

@@ -898,7 +898,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
             // already been cleared, so the dialog gets only the id, not the quest data.
             if (dialogOverArr[2] > 0)
             {
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenDialogPanel(mission_tbl.dialogId[2], mission_tbl.id, 4, 2);
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenDialogPanel(mission_tbl.dialogId[2], mission_tbl.id, 4, 2);
             }
 
             //序列动画处理逻辑
@@ -945,7 +945,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                             int[] dialogOverArr = mission_tbl.dialogTime;
                             if (dialogOverArr[0] > 0)
                             {
-                                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenDialogPanel(mission_tbl.dialogId[0], AcceptMissionList[i].m_pInfo.TaskId, AcceptMissionList[i].m_pInfo.TaskState, 0);
+                                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenDialogPanel(mission_tbl.dialogId[0], AcceptMissionList[i].m_pInfo.TaskId, AcceptMissionList[i].m_pInfo.TaskState, 0);
                             }
                             else
                             {//相关UI依次弹出
@@ -1103,7 +1103,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                         {
                             if (CurrentMissionState != 1)//接取任务后，直接点到任务目标出会有一个杂兵
                             {
-                                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.GuanFuXuanShang, 7);
+                                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.GuanFuXuanShang, 7);
                             }
                         }
 
@@ -1111,12 +1111,12 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                         {
                             if (CurrentMissionState == 3)
                             {
-                                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.ZhouPaoHuan, 37);
+                                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.ZhouPaoHuan, 37);
                             }
                         }
                         else
                         {
-                            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenPanelOnRunIntoNpc(MissionTargetId);
+                            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenPanelOnRunIntoNpc(MissionTargetId);
                         }
 
 
@@ -1164,7 +1164,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                 }
                 else//打开绑定到NPC的面板
                 {
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenPanelOnRunIntoNpc(MissionTargetId);
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenPanelOnRunIntoNpc(MissionTargetId);
                 }
 
                 break;
@@ -1248,37 +1248,37 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                 else
                 {
                     //去进行日常任务副本，直接打开副本参加面板
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.DailyCopyPanel, mb.taskTarget);
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.DailyCopyPanel, mb.taskTarget);
                 }
 
 
                 break;
             case 17:		//竞技场挑战（鼓励挂机中擂台）
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.ArenaPkPanel, mb.taskTarget);
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.ArenaPkPanel, mb.taskTarget);
                 break;
             case 11:			//拥有宠物
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenSoulPanel(SoulPanel.OpenPanelType.SoulAttr);
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenSoulPanel(SoulPanel.OpenPanelType.SoulAttr);
                 break;
             case 12:			//拥有法宝
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenFabaoPanel();
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenFabaoPanel();
                 break;
             case 13:			//拥有坐骑
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenPartnerPanel();
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenPartnerPanel();
                 break;
             case 14:			//拥有宝石
                 UIControl.Instance.Init(UIControl.SecendLevelUIType.GemPanel);
                 UIControl.Instance.PanelManager.GetPanel(Panels.GemPanel).Show(true);
                 break;
             case 15:	    //装备强化（物品、材料）
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenEquipOptPanel(EquipSmelterType.Strength);
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenEquipOptPanel(EquipSmelterType.Strength);
                 break;
             case 16:		//置顶品阶（物品、材料）
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenEquipOptPanel(EquipSmelterType.Refine);
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenEquipOptPanel(EquipSmelterType.Refine);
                 break;
             case 20:	//时空宝箱
                 break;
             case 18:    //参加军务
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.GuanFuXuanShang, 7);
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.GuanFuXuanShang, 7);
                 break;
             case 24:    //首杀世界BOSS
                 {
@@ -1296,7 +1296,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                 }
                 break;
             case 25://参加帮派界面
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenGangPanel(GangPanel.GangPanelType.Default);
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenGangPanel(GangPanel.GangPanelType.Default);
                 break;
             default: break;
         }

@@ -118,7 +118,7 @@ public class QuickLevelUpPanel : PanelBase
                 ExaminationTool.OpenPanel((int)quicklevelUpType.LoopTask);
                 break;
             case 2:
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenMissionPanel(MissionListPanel.OpenType.AcceptableList);
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenMissionPanel(MissionListPanel.OpenType.AcceptableList);
                 break;
         }
     }

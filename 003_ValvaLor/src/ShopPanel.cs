@@ -483,7 +483,7 @@ public class ShopPanel : PanelBase
         if (ShopPanel.FromRolePanel == true)
         {
             ShopPanel.FromRolePanel = false;
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenRolePanel(RolePanel.RolePanelType.BAG);
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenRolePanel(RolePanel.RolePanelType.BAG);
             
         }
     }

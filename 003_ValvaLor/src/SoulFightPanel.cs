@@ -647,7 +647,7 @@ public class SoulFightPanel : PanelBase
         SoulBase soulTbl = Config.GetSoulBase(SoulPanel.SelectedSoulID);
         if (soulTbl.rankItemCost > 0)
         {
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenItemGetPanel(soulTbl.rankItemCost, button.transform.position, SoulPanel.SelectedSoulID, 0);
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenItemGetPanel(soulTbl.rankItemCost, button.transform.position, SoulPanel.SelectedSoulID, 0);
         }
     }
 
@@ -657,7 +657,7 @@ public class SoulFightPanel : PanelBase
         int[] itemCost = soulTbl.summonItemCost;
         if (itemCost[0] > 0)
         {
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenItemGetPanel(itemCost[0], button.transform.position, SoulPanel.SelectedSoulID, 0);
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenItemGetPanel(itemCost[0], button.transform.position, SoulPanel.SelectedSoulID, 0);
         }
     }
 

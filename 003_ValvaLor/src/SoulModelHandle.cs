@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using selnero.message;
-using ValvaLor;
 using SHJXCORE;
 /// <summary>
 /// 魂模块

@@ -274,7 +274,7 @@ public class StorePanel : PanelBase
 		{
 			FromRolePanel = false;
 			// Reopening happens after UnLoad, so the role panel opens with this panel gone.
-			SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenRolePanel(RolePanel.RolePanelType.BAG);
+			SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenRolePanel(RolePanel.RolePanelType.BAG);
 		}
 	}
 

@@ -583,7 +583,7 @@ public class WeddingCopyPanel : MonoBehaviour
     /// </summary>
     private void OnCoupleMoneyClick(GameObject button)
     {
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingFaHongBaoPanel();
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingFaHongBaoPanel();
     }
 
     private void OnCoupleVoteClick(GameObject button)

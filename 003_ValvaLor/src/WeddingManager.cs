@@ -293,7 +293,7 @@ public class WeddingManager : Singleton<WeddingManager>
                 {
                     msg = Config.GetDictionary(500415)._CN;
                 }
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingTipsPanel("提示", msg, ConfirmTipsType.Ok_Button, null, null, null, null);
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingTipsPanel("提示", msg, ConfirmTipsType.Ok_Button, null, null, null, null);
             }
             else // 如果是别的玩家发起的一拜天地
             {
@@ -306,7 +306,7 @@ public class WeddingManager : Singleton<WeddingManager>
                 {
                     msg = Config.GetDictionary(500371)._CN;
                 }
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingTipsPanel("提示", msg, ConfirmTipsType.Cancel_Ok_Button, Config.GetDictionary(500378)._CN,
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingTipsPanel("提示", msg, ConfirmTipsType.Cancel_Ok_Button, Config.GetDictionary(500378)._CN,
                     Config.GetDictionary(500379)._CN, () => SendReplyBaiTang(true), () => SendReplyBaiTang(false));
             }
         }

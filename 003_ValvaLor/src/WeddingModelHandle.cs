@@ -50,7 +50,7 @@ public class WeddingModelHandle : BaseNetHandlel
             if (msg.Checking == 1)
             {
                 UIControl.Instance.PanelManager.HideAllSecendLevelUI(true);
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingOrderPanel();
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingOrderPanel();
             }
             else
             {
@@ -64,7 +64,7 @@ public class WeddingModelHandle : BaseNetHandlel
                 // constant7[1] of the wedding_order constant fills the placeholder in dictionary
                 // text 500355.
                 string message = string.Format(Config.GetDictionary(500355)._CN, constant.constant7[1]);
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingTipsPanel("提示", message, ConfirmTipsType.Cancel_Ok_Button, null, null,
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingTipsPanel("提示", message, ConfirmTipsType.Cancel_Ok_Button, null, null,
                                                                 (delegate
                                                                     {
                                                                         //打开邀请客人界面
@@ -72,7 +72,7 @@ public class WeddingModelHandle : BaseNetHandlel
                                                                         // Choosing OK on the tip goes straight on to the
                                                                         // invite panel, with other second-level panels
                                                                         // hidden first.
-                                                                        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingInvitePanel();
+                                                                        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingInvitePanel();
                                                                         
                                                                     }), null);
             }
@@ -165,7 +165,7 @@ public class WeddingModelHandle : BaseNetHandlel
         if (msg.Self == 1)
         {
             string message = Config.GetDictionary(500356)._CN;
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingTipsPanel("提示", message, ConfirmTipsType.Cancel_Ok_Button,
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingTipsPanel("提示", message, ConfirmTipsType.Cancel_Ok_Button,
                                                             Config.GetDictionary(500400)._CN,
                                                             Config.GetDictionary(500379)._CN,
                                                             (delegate
@@ -179,7 +179,7 @@ public class WeddingModelHandle : BaseNetHandlel
             Msg_WeddingInvationData invationData = msg.InvitationData;
             string message = string.Format(Config.GetDictionary(500357)._CN, invationData.ManName,
                                             invationData.WomanName);
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingTipsPanel("提示", message, ConfirmTipsType.Cancel_Ok_Button,
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingTipsPanel("提示", message, ConfirmTipsType.Cancel_Ok_Button,
                                                             Config.GetDictionary(500400)._CN,
                                                             Config.GetDictionary(500379)._CN,
                                                             (delegate
@@ -369,7 +369,7 @@ public class WeddingModelHandle : BaseNetHandlel
     {
         GCWeddingStartDialog msg = packet.mObject as GCWeddingStartDialog;
         // The -1 arguments and true are passed unchanged to OpenDialogPanel for wedding dialogues.
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenDialogPanel(msg.DialogID, -1, -1, -1, true);
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenDialogPanel(msg.DialogID, -1, -1, -1, true);
     }
 
     /// <summary>

@@ -75,7 +75,7 @@ public class WeddingOrderPanel : PanelBase
             return;
         }
         string content = string.Format(Config.GetDictionary(500353)._CN, constOrder.constant7[0]);
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingTipsPanel("提示", content, ConfirmTipsType.Cancel_Ok_Button, null, null,
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingTipsPanel("提示", content, ConfirmTipsType.Cancel_Ok_Button, null, null,
             () => { Singleton<WeddingManager>.Instance.AskWeddingOrder(false); }, null);
     }
 }

@@ -63,7 +63,7 @@ public class WeddingStatus : MonoBehaviour
     private void OnInviteClick(GameObject button)
     {
         UIControl.Instance.PanelManager.HideAllSecendLevelUI(true, string.Empty);
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingInvitePanel();
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingInvitePanel();
     }
 
     private void RefreshState()

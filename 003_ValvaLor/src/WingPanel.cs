@@ -726,7 +726,7 @@ public class WingPanel : PanelBase
 	{
 		ItemData tItemData = new ItemData();
 		tItemData.templateId = (int)(UIEventListener.Get(btn).parameter);
-		SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenItemGetPanel(tItemData.templateId, btn.transform.position, tItemData, null);
+		SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenItemGetPanel(tItemData.templateId, btn.transform.position, tItemData, null);
 	}
 
 	// 点击背景

@@ -268,7 +268,7 @@ public class WukuiPKManage : Singleton<WukuiPKManage>
             if (null == wukuiPanel)
             {
 
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.WukuiPanel, 9);
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.WukuiPanel, 9);
             }
             else
             {
@@ -277,7 +277,7 @@ public class WukuiPKManage : Singleton<WukuiPKManage>
         }
         else
         {
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.WukuiPanel, 9);
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.WukuiPanel, 9);
         }
     }
 

@@ -1,3 +1,4 @@
+using SHJXCORE;
 namespace Events
 {
 	/// <summary>

@@ -944,7 +944,7 @@ namespace ValvaLor
 
             // The panel is looked up again after opening, in case it was not loaded before this
             // call.
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenDialogPanel(id, -1, -1, -1, false);
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenDialogPanel(id, -1, -1, -1, false);
 
             if (missionDialogPanel == null)
             {
