@@ -57,7 +57,7 @@ public class BuyRmbBagPanel : PanelBase
         }
         catch (UnityException e)
         {
-            Module.Log.LogManager.Log("BuyItemPanel,Init Error:" + e.StackTrace, LogType.Error);
+            LogManager.Log("BuyItemPanel,Init Error:" + e.StackTrace, LogType.Error);
             return;
         }
     }
@@ -89,7 +89,7 @@ public class BuyRmbBagPanel : PanelBase
         }
         catch (UnityException e)
         {
-            Module.Log.LogManager.Log("BuyItemPanel,Start Error:" + e.StackTrace, LogType.Error);
+            LogManager.Log("BuyItemPanel,Start Error:" + e.StackTrace, LogType.Error);
         }
     }
 
@@ -111,7 +111,7 @@ public class BuyRmbBagPanel : PanelBase
         }
         catch (UnityException e)
         {
-            Module.Log.LogManager.Log("BuyItemPanel,InitPanel Error:" + e.StackTrace, LogType.Error);
+            LogManager.Log("BuyItemPanel,InitPanel Error:" + e.StackTrace, LogType.Error);
         }
     }
 
@@ -122,7 +122,7 @@ public class BuyRmbBagPanel : PanelBase
         }
         catch (UnityException e)
         {
-            Module.Log.LogManager.Log("BuyItemPanel,OnBtnYesClick Error:" + e.StackTrace, LogType.Error);
+            LogManager.Log("BuyItemPanel,OnBtnYesClick Error:" + e.StackTrace, LogType.Error);
         }
     }
 

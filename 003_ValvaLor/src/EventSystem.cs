@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using SHJXCORE;
+using Games.GlobeDefine;
 
 /// <summary>
 /// Broadcasts every pushed event to all registered listeners.

@@ -333,8 +333,8 @@ public class FriendModelHandle : BaseNetHandlel
             {
                 // GetSceneBase is used without a null check, so an unknown SceneId throws when
                 // building the prompt.
-                SceneBase sceneBase = ShjxEnum.Config.GetSceneBase(data.SceneId);
-                string str = ShjxEnum.Config.GetDictionary(500256)._CN;
+                SceneBase sceneBase = Config.GetSceneBase(data.SceneId);
+                string str = Config.GetDictionary(500256)._CN;
                 string content = (string.Format(str, sceneBase.mapName));
                 TipsManager.SetTips(TipsSystemType.ConfirmTips,
                 "提示",

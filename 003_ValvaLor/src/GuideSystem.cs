@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using SHJXCORE;
+using Games.GlobeDefine;
 using selnero.message;
 using System.Collections.Generic;
 

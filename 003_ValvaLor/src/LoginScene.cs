@@ -35,7 +35,7 @@ public class LoginScene : MonoBehaviour {
 		}
 
 		// 优化
-		SHJXCORE.ResourceManager.Instance.OnMemoryWarning();
+		ResourceManager.Instance.OnMemoryWarning();
 
     }
 }

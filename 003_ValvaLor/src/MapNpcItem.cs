@@ -50,8 +50,8 @@ public class MapNpcItem : MonoBehaviour
 	{
 		if (plat_tbl != null)
 		{
-			Logic.HeroSkillManager.Instance.StopTrySkill();
-			Logic.HeroSkillManager.Instance.EndAutoAttack();
+			HeroSkillManager.Instance.StopTrySkill();
+			HeroSkillManager.Instance.EndAutoAttack();
 			MainPanel panel = UIControl.GetPanel("MainPanel") as MainPanel;
 			if (null != panel)
 			{

@@ -440,7 +440,7 @@ public class MissionInMain : MonoBehaviour
             // entries; only valid ones are tracked.
             for (int i = 0; i < 10; i++)
             {
-                if (!SHJXCORE.Singleton<ShjxCore.QuestManager>.Instance.AcceptMissionList[i].m_bVaild)
+                if (!SHJXCORE.Singleton<QuestManager>.Instance.AcceptMissionList[i].m_bVaild)
                     continue;
 
                 MissionBase missionInfo = Config.GetMissionBase(QuestManager.Instance.AcceptMissionList[i].m_pInfo.TaskId);

@@ -397,7 +397,7 @@ public class NpcEnemy : SpritePlayer
     public void SetAttackInfo(int id)
     {
         targetPlayerId = id;
-        if (SHJXCORE.SceneManager.Instance.CurCreateSceneType != CreateSceneType.CopySceneInstance &&
+        if (SceneManager.Instance.CurCreateSceneType != CreateSceneType.CopySceneInstance &&
             null != PersonControl.Instance &&
             PersonControl.Instance.playerId == id &&
             (!isBattle))

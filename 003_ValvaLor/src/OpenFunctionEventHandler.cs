@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using Games.GlobeDefine;
 
 /// <summary>
 /// 新功能开启提示系统

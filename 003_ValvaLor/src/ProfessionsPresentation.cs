@@ -638,7 +638,7 @@ public class ProfessionsPresentation : MonoBehaviour
 			}
 		}
 
-		SHJXCORE.AudioManager.Instance.StopSound();
+		AudioManager.Instance.StopSound();
 	}
 
 	//进入动画 结束

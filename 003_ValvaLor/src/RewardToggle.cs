@@ -174,7 +174,7 @@ public class RewardToggle : MonoBehaviour
         }
         catch (UnityException e)
         {
-            GCGame.LogManager.Log(e.ToString(), LogType.Exception);
+            LogManager.Log(e.ToString(), LogType.Exception);
         }
     }
 

@@ -107,7 +107,7 @@ public class RmbBagCell : PanelBase
         }
         catch (UnityException e)
         {
-            Module.Log.LogManager.Log("IngotShopCell,Awake Error:" + e.StackTrace, LogType.Error);
+            LogManager.Log("IngotShopCell,Awake Error:" + e.StackTrace, LogType.Error);
         }
     }
 
@@ -129,7 +129,7 @@ public class RmbBagCell : PanelBase
         }
         catch (UnityException e)
         {
-            Module.Log.LogManager.Log("IngotShopCell,Awake Error:" + e.StackTrace, LogType.Error);
+            LogManager.Log("IngotShopCell,Awake Error:" + e.StackTrace, LogType.Error);
         }
     }
 
@@ -159,7 +159,7 @@ public class RmbBagCell : PanelBase
             // A null bag hides the cell, and the buy click then never reaches a null rmbBag.
             if (rmbBag == null)
             { 
-                Module.Log.LogManager.Log("RmbBagCell, InitCell RmbBag is NULL !!", LogType.Error);  
+                LogManager.Log("RmbBagCell, InitCell RmbBag is NULL !!", LogType.Error);  
                 NGUITools.SetActive(gameObject, false);
                 return;
             }
@@ -176,7 +176,7 @@ public class RmbBagCell : PanelBase
         }
         catch (UnityException e)
         {
-            Module.Log.LogManager.Log("IngotShopCell,InitShopCell Error:" + e.StackTrace, LogType.Error);
+            LogManager.Log("IngotShopCell,InitShopCell Error:" + e.StackTrace, LogType.Error);
             return;
         }
     }

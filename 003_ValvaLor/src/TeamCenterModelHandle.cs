@@ -411,7 +411,7 @@ public class TeamCenterModelHandle : BaseNetHandlel
         if (retMsg.RetCode == 0)
         {
             Singleton<TeamModel>.Instance.isInTeamPublish = retMsg.State > 0;
-            TeamPanel teamPane = SHJXCORE.UIControl.GetPanel(Panels.TeamPanel) as TeamPanel;
+            TeamPanel teamPane = UIControl.GetPanel(Panels.TeamPanel) as TeamPanel;
             if (null != teamPane)
             {
                 teamPane.RefreshTeamPublishBtn();
@@ -436,7 +436,7 @@ public class TeamCenterModelHandle : BaseNetHandlel
             Singleton<TeamModel>.Instance.endLv = retMsg.EndLv;
             TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(7818)._CN, Color.green);
             Singleton<TeamModel>.Instance.isInTeamPublish = true;
-            TeamPanel teamPane = SHJXCORE.UIControl.GetPanel(Panels.TeamPanel) as TeamPanel;
+            TeamPanel teamPane = UIControl.GetPanel(Panels.TeamPanel) as TeamPanel;
             if (null != teamPane)
             {
                 teamPane.RefreshTeamPublishBtn();
@@ -474,7 +474,7 @@ public class TeamCenterModelHandle : BaseNetHandlel
         if (retMsg.RetCode == 0)
         {
             Singleton<TeamModel>.Instance.isInTeamPublish = false;
-            TeamPanel teamPane = SHJXCORE.UIControl.GetPanel(Panels.TeamPanel) as TeamPanel;
+            TeamPanel teamPane = UIControl.GetPanel(Panels.TeamPanel) as TeamPanel;
             if (null != teamPane)
             {
                 teamPane.RefreshTeamPublishBtn();
@@ -495,7 +495,7 @@ public class TeamCenterModelHandle : BaseNetHandlel
         GCAskTeamPublishListRet retMsg = packet.mObject as GCAskTeamPublishListRet;
         if (retMsg.RetCode == 0)
         {
-            TeamPanel teamPane = SHJXCORE.UIControl.GetPanel(Panels.TeamPanel) as TeamPanel;
+            TeamPanel teamPane = UIControl.GetPanel(Panels.TeamPanel) as TeamPanel;
             if (null != teamPane)
             {
                 teamPane.RefreshTeamPublishList(retMsg, retMsg.PageNum);
@@ -526,7 +526,7 @@ public class TeamCenterModelHandle : BaseNetHandlel
             data.lanId = retMsg.lansqueuetList[i].LansquenetId;
             Singleton<TeamModel>.Instance.teamHireList.Add(data);
         }
-        TeamHirePanel hirePanel = SHJXCORE.UIControl.GetPanel(Panels.TeamHirePanel) as TeamHirePanel;
+        TeamHirePanel hirePanel = UIControl.GetPanel(Panels.TeamHirePanel) as TeamHirePanel;
         if (null != hirePanel)
         {
             hirePanel.Show();
@@ -648,13 +648,13 @@ public class TeamCenterModelHandle : BaseNetHandlel
     private void ChangeToTeamPanel(bool showPublish = false)
     {
         // 先关闭活动界面
-        ActivityPanelNew copyscenepanel = SHJXCORE.UIControl.GetPanel(Panels.ActivityPanelNew) as ActivityPanelNew;
+        ActivityPanelNew copyscenepanel = UIControl.GetPanel(Panels.ActivityPanelNew) as ActivityPanelNew;
         if (copyscenepanel != null)
         {
             copyscenepanel.UnLoad(Panels.ActivityPanelNew);
         }
 
-        CopyScenePanel persiscenepanel = SHJXCORE.UIControl.GetPanel(Panels.CopyScenePanel) as CopyScenePanel;
+        CopyScenePanel persiscenepanel = UIControl.GetPanel(Panels.CopyScenePanel) as CopyScenePanel;
         if (persiscenepanel != null)
         {
             // This copy must happen before UnLoad on the next lines, while CopyScenePanel still
@@ -665,13 +665,13 @@ public class TeamCenterModelHandle : BaseNetHandlel
         }
 
         // 打开组队队伍界面
-        TeamPanel teamPane = SHJXCORE.UIControl.GetPanel(Panels.TeamPanel) as TeamPanel;
+        TeamPanel teamPane = UIControl.GetPanel(Panels.TeamPanel) as TeamPanel;
         if (null == teamPane)
         {
             // Init creates the panel only when GetPanel returned null, so an existing party screen
             // is reused and not built twice. The lookup is then repeated to get the new instance.
-            SHJXCORE.UIControl.Instance.Init(UIControl.SecendLevelUIType.TeamPanel);
-            teamPane = SHJXCORE.UIControl.GetPanel(Panels.TeamPanel) as TeamPanel;
+            UIControl.Instance.Init(UIControl.SecendLevelUIType.TeamPanel);
+            teamPane = UIControl.GetPanel(Panels.TeamPanel) as TeamPanel;
 
         }
         teamPane.Show(true);

@@ -181,7 +181,7 @@ public class TeamItemInMain : MonoBehaviour
             {
                 return;
             }
-            if (SHJXCORE.PersonControl.Instance.playerId == PlayerId)
+            if (PersonControl.Instance.playerId == PlayerId)
             {
                 return;
             }

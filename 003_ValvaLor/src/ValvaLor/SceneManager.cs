@@ -234,7 +234,7 @@ public class SceneManager : SingletonObject<SceneManager>
         }
         catch (UnityException ex)
         {
-            SHJXCORE.LogManager.Log(ex.ToString(), SHJXCORE.LogManager.LogType.ERROR);
+            LogManager.Log(ex.ToString(), LogManager.LogType.ERROR);
         }
         return Vector3.zero;
     }
