@@ -234,7 +234,7 @@ public class SceneManager : SingletonObject<SceneManager>
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), LogManager.LogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
         return Vector3.zero;
     }
@@ -681,13 +681,13 @@ public class SceneManager : SingletonObject<SceneManager>
                 if (SHJXCORE.Singleton<ExaminationTool>.Instance.showExaminationAfterFailedInCopy)
                 {
                     SHJXCORE.Singleton<ExaminationTool>.Instance.showExaminationAfterFailedInCopy = false;
-                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenExaminationPanel(ExaminationTool.CateCoryType.beStrong);
+                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenExaminationPanel(ExaminationTool.CateCoryType.beStrong);
                 }
                 //副本中全副武装
                 else if (SHJXCORE.Singleton<ExaminationTool>.Instance.showCardCopyPanel)
                 {
                     SHJXCORE.Singleton<ExaminationTool>.Instance.showCardCopyPanel = false;
-                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.Card, 53);
+                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.Card, 53);
                 }
                 break;
             case 1:
@@ -706,17 +706,17 @@ public class SceneManager : SingletonObject<SceneManager>
                     if (SceneManager.Instance.bWukuiFinal)
                     {
                         SceneManager.Instance.bWukuiFinal = false;
-                        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.ArenaPkPanel,9);
+                        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.ArenaPkPanel,9);
                     }
                     //副本中自动挑战
                     else if (SHJXCORE.Singleton<ExaminationTool>.Instance.showExaminationAfterFailedInCopy)
                     {
                         SHJXCORE.Singleton<ExaminationTool>.Instance.showExaminationAfterFailedInCopy = false;
-                        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenExaminationPanel(ExaminationTool.CateCoryType.beStrong);
+                        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenExaminationPanel(ExaminationTool.CateCoryType.beStrong);
                     }
                     else
                     {
-                        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.ArenaPkPanel,8);
+                        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.ArenaPkPanel,8);
                     }
                     // Cleared only on this branch, so the panels are shown once per Wukui exit.
                     mPKTransData.TransformType = 0;
