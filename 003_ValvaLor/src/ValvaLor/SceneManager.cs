@@ -681,13 +681,13 @@ public class SceneManager : SingletonObject<SceneManager>
                 if (SHJXCORE.Singleton<ExaminationTool>.Instance.showExaminationAfterFailedInCopy)
                 {
                     SHJXCORE.Singleton<ExaminationTool>.Instance.showExaminationAfterFailedInCopy = false;
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenExaminationPanel(ExaminationTool.CateCoryType.beStrong);
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenExaminationPanel(ExaminationTool.CateCoryType.beStrong);
                 }
                 //副本中全副武装
                 else if (SHJXCORE.Singleton<ExaminationTool>.Instance.showCardCopyPanel)
                 {
                     SHJXCORE.Singleton<ExaminationTool>.Instance.showCardCopyPanel = false;
-                    SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.Card, 53);
+                    SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.Card, 53);
                 }
                 break;
             case 1:
@@ -706,17 +706,17 @@ public class SceneManager : SingletonObject<SceneManager>
                     if (SceneManager.Instance.bWukuiFinal)
                     {
                         SceneManager.Instance.bWukuiFinal = false;
-                        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.ArenaPkPanel,9);
+                        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.ArenaPkPanel,9);
                     }
                     //副本中自动挑战
                     else if (SHJXCORE.Singleton<ExaminationTool>.Instance.showExaminationAfterFailedInCopy)
                     {
                         SHJXCORE.Singleton<ExaminationTool>.Instance.showExaminationAfterFailedInCopy = false;
-                        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenExaminationPanel(ExaminationTool.CateCoryType.beStrong);
+                        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenExaminationPanel(ExaminationTool.CateCoryType.beStrong);
                     }
                     else
                     {
-                        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.ArenaPkPanel,8);
+                        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.ArenaPkPanel,8);
                     }
                     // Cleared only on this branch, so the panels are shown once per Wukui exit.
                     mPKTransData.TransformType = 0;
