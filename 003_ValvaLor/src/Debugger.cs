@@ -189,9 +189,9 @@ public class Debugger : MonoBehaviour
     /// Only LogType.Error is captured; warnings, asserts and exceptions are ignored. Message and
     /// stack trace go in as two separate entries.
     /// </summary>
-    void HandleLog(string logString, string stackTrace, LogType type)
+    void HandleLog(string logString, string stackTrace, UnityEngine.LogType type)
     {
-        if (LogType.Error == type)
+        if (UnityEngine.LogType.Error == type)
         {
             AddLog(E_LOG_TYPE.LogError, logString);
 

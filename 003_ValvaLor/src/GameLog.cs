@@ -149,6 +149,7 @@ public enum E_LOG_TYPE
     LoadScene = 10006, // 场景加载
     sceneObjs = 10007, // 查看场景对象
     hotUpdate = 10008, // 资源更新
+    LogicConnected, // ids from here up are shown by number
     
 }
 

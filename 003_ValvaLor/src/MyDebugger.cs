@@ -183,10 +183,10 @@ public class MyDebugger : MonoBehaviour
             return m_pWhite;
         } 
     }
-    void HandleLog(string logString, string stackTrace, LogType type)
+    void HandleLog(string logString, string stackTrace, UnityEngine.LogType type)
     {
       
-        if (LogType.Error == type)
+        if (UnityEngine.LogType.Error == type)
         {
             AddLog(E_LOG_TYPE.LogError, logString);
 
