@@ -221,7 +221,7 @@ public class RegisterPanel : PanelBase
 
         // From here on only the MD5 hash is used: it is sent in ext, kept in refPassword and saved
         // to PlayerPrefs.
-        passwd = MathUtility.MD5Hash(passwd);
+        passwd = SercurityUtils.MD5.HashString(passwd);
 
         LoginManager.Instance.LoginStatus = LoginManager.LoginStat.Regist;
         LoginManager.Instance.nLoginType = selnero.message.Enum_LoginType.LOGIN_REGIST;
