@@ -408,7 +408,7 @@ public class ActivityDataModle
                                 int showCombat = 0;
                                 for (int i = 0; i < tbl.conditionTypeCount; ++i)
                                 {
-                                    if (tbl.conditionTypeList[i] == Enum_Condition.FIGHT)
+                                    if (tbl.conditionTypeList[i] == Enum_Condition.Condition_Power)
                                     {
                                         showCombat = PersonControl.Instance.combatPower;
                                         break;
@@ -423,7 +423,7 @@ public class ActivityDataModle
                                 int reqCombat = 0;
                                 for (int i = 0; i < tbl.conditionTypeCount; ++i)
                                 {
-                                    if (tbl.conditionTypeList[i] == Enum_Condition.FIGHT)
+                                    if (tbl.conditionTypeList[i] == Enum_Condition.Condition_Power)
                                     {
                                         reqCombat = tbl.conditionTargetList[i];
                                         break;
@@ -474,7 +474,7 @@ public class ActivityDataModle
                                 int showSoul = 0;
                                 for (int i = 0; i < tbl.conditionTypeCount; ++i)
                                 {
-                                    if (tbl.conditionTypeList[i] == Enum_Condition.YUANSHEN_LEVEL)
+                                    if (tbl.conditionTypeList[i] == Enum_Condition.Condition_SoulPoint)
                                     {
                                         // Shows the highest value in soulCultivate, not a sum.
                                         for (int j = 0; j < SoulManager.Instance.soulCultivate.Count; j++)
@@ -496,7 +496,7 @@ public class ActivityDataModle
                                 int reqSoul = 0;
                                 for (int i = 0; i < tbl.conditionTypeCount; ++i)
                                 {
-                                    if (tbl.conditionTypeList[i] == Enum_Condition.YUANSHEN_LEVEL)
+                                    if (tbl.conditionTypeList[i] == Enum_Condition.Condition_SoulPoint)
                                     {
                                         reqSoul = tbl.conditionTargetList[i];
                                         break;
@@ -514,7 +514,7 @@ public class ActivityDataModle
                                 int showcombat = 0;
                                 for (int i = 0; i < tbl.conditionTypeCount; ++i)
                                 {
-                                    if (tbl.conditionTypeList[i] == Enum_Condition.ZUOQI_LEVEL)
+                                    if (tbl.conditionTypeList[i] == Enum_Condition.Condition_RideLv)
                                     {
                                         // Each ride with a known base overwrites the value, so the
                                         // last one in the list wins, not the highest.
@@ -536,7 +536,7 @@ public class ActivityDataModle
                                 int reqcombat = 0;
                                 for (int i = 0; i < tbl.conditionTypeCount; ++i)
                                 {
-                                    if (tbl.conditionTypeList[i] == Enum_Condition.ZUOQI_LEVEL)
+                                    if (tbl.conditionTypeList[i] == Enum_Condition.Condition_RideLv)
                                     {
                                         reqcombat = tbl.conditionTargetList[i];
                                         break;
@@ -559,7 +559,7 @@ public class ActivityDataModle
                                         gemlevel = 0;
 
                                     }
-                                    else if (tbl.conditionTypeList[i] == Enum_Condition.GEM_INLAYSUM_NUM)
+                                    else if (tbl.conditionTypeList[i] == Enum_Condition.Condition_GemNum)
                                     {
                                         inlaysumnum = 0;
                                     }
@@ -577,7 +577,7 @@ public class ActivityDataModle
                                     {
                                         reqgemlevel = tbl.conditionTargetList[i];
                                     }
-                                    else if (tbl.conditionTypeList[i] == Enum_Condition.GEM_INLAYSUM_NUM)
+                                    else if (tbl.conditionTypeList[i] == Enum_Condition.Condition_GemNum)
                                     {
                                         reqinlaysum = tbl.conditionTargetList[i];
                                     }
@@ -672,11 +672,11 @@ public class ActivityDataModle
                                 int showNum = 0;
                                 for (int i = 0; i < tbl.conditionTypeCount; ++i)
                                 {
-                                    if (tbl.conditionTypeList[i] == Enum_Condition.TREASURE_LEVEL)
+                                    if (tbl.conditionTypeList[i] == Enum_Condition.Condition_XXLevel)
                                     {
                                         showLev = 0;
                                     }
-                                    else if (tbl.conditionTypeList[i] == Enum_Condition.TREASURE_PUSH_NUM)
+                                    else if (tbl.conditionTypeList[i] == Enum_Condition.Condition_XXNum)
                                     {
                                         showNum = 0;
                                     }
@@ -694,11 +694,11 @@ public class ActivityDataModle
                                 int reqNum = 0;
                                 for (int i = 0; i < tbl.conditionTypeCount; ++i)
                                 {
-                                    if (tbl.conditionTypeList[i] == Enum_Condition.TREASURE_LEVEL)
+                                    if (tbl.conditionTypeList[i] == Enum_Condition.Condition_XXLevel)
                                     {
                                         reqLev = tbl.conditionTargetList[i];
                                     }
-                                    else if (tbl.conditionTypeList[i] == Enum_Condition.TREASURE_PUSH_NUM)
+                                    else if (tbl.conditionTypeList[i] == Enum_Condition.Condition_XXNum)
                                     {
                                         reqNum = tbl.conditionTargetList[i];
                                     }

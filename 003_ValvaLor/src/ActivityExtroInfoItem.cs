@@ -199,19 +199,19 @@ public class ActivityExtroInfoItem : MonoBehaviour
         {
             switch (subAct.conditionTypeList[i])
             {
-                case Enum_Condition.Enum_Condition_PlayerLevel:
+                case Enum_Condition.Condition_Level:
                     {
                         value = PersonControl.Instance.level;
                         target = subAct.conditionTargetList[i];
                     }
                     break;
-                case Enum_Condition.Enum_Condition_CombatPower: // 战力
+                case Enum_Condition.Condition_Power: // 战力
                     {
                         value = PersonControl.Instance.combatPower;
                         target = subAct.conditionTargetList[i];
                     }
                     break;
-                case Enum_Condition.Enum_Condition_Bao_JieDun:
+                case Enum_Condition.Condition_FaBaoLv:
                     {
                         var fabao = Config.GetFabaoBase(PersonControl.Instance.fabaoId);
                         if (null != fabao)
@@ -223,7 +223,7 @@ public class ActivityExtroInfoItem : MonoBehaviour
                         target = subAct.conditionTargetList[i];
                     }
                     break;
-                case Enum_Condition.Enum_Condition_DouDati_ZuiGaoJieshu:    // 斗大厅最高阶数
+                case Enum_Condition.Condition_SoulPoint:    // 斗大厅最高阶数
                     {
                         int subLevel = 0;
                         for (int index = 0; index < SoulManager.Instance.soulCultivate.Count; index++ )
@@ -237,7 +237,7 @@ public class ActivityExtroInfoItem : MonoBehaviour
                         target = subAct.conditionTargetList[i];
                     }
                     break;
-                case Enum_Condition.Enum_Condition_Qibing_ZuiGaoJieji: // 麒兵最高阶级
+                case Enum_Condition.Condition_RideLv: // 麒兵最高阶级
                     {
                         int level = 0;
                         for (int index = 0; index < PersonControl.Instance.BeastsObtained.Count;  index++)
@@ -253,7 +253,7 @@ public class ActivityExtroInfoItem : MonoBehaviour
                         target = subAct.conditionTargetList[i];
                     }
                     break;
-                case Enum_Condition.Enum_Condition_Entry_ZuiDi_ChuangChuansLv:
+                case Enum_Condition.Condition_GemLevel:
                     {
                         // This sets no target. It only stores a threshold in value, which a later
                         // condition in the same list reads as its minimum level. So this entry
@@ -261,7 +261,7 @@ public class ActivityExtroInfoItem : MonoBehaviour
                         value = subAct.conditionTargetList[i];
                     }
                     break;
-                case Enum_Condition.Enum_Condition_Entry_CHuanChuansLv: // 传传传 xxx级以上等魂珠 的数量
+                case Enum_Condition.Condition_GemNum: // 传传传 xxx级以上等魂珠 的数量
                     {
                         int nCount = 0;
                         for (int index = 0; index < GemManager.Instance.BodyGemList.Length; index++)
@@ -278,12 +278,12 @@ public class ActivityExtroInfoItem : MonoBehaviour
                         target = subAct.conditionTargetList[i];
                     }
                     break;
-                case Enum_Condition.Enum_Condition_Entry_YongYouQiYi: // 拥有xxx数量的qiyi
+                case Enum_Condition.Condition_XXLevel: // 拥有xxx数量的qiyi
                     {
                         value = subAct.conditionTargetList[i];
                     }
                     break;
-                case Enum_Condition.Enum_Condition_Entry_PinZhiDaYu:  // 品质大于多少xxxQiYi
+                case Enum_Condition.Condition_XXNum:  // 品质大于多少xxxQiYi
                     {
                         int nCount = 0;
                         for (int index = 0; index < XunXianManager.Instance.TreasureList.Length; index++)
@@ -306,7 +306,7 @@ public class ActivityExtroInfoItem : MonoBehaviour
                     }
                     break;
                 case Enum_Condition.Enum_Condition_ActiveProgress:  // 活跃度
-                case Enum_Condition.Enum_Condition_TokenCost: // 消费金额
+                case Enum_Condition.Condition_Ingot_Total: // 消费金额
                 case Enum_Condition.Enum_Condition_CompleteDragonChallenges:
                 case Enum_Condition.Enum_Condition_JewelryEnchant:      // 宝物附魔
                 case Enum_Condition.Enum_Condition_CoinToJewelry:

@@ -155,7 +155,7 @@ public class DailyMissionCell : PanelBase {
         // not make the countdown drift.
         if (timePassed > 1)
         {
-            if (CurMissionInfo.TaskState == (int)Enum_taskState.TS_START)
+            if (CurMissionInfo.TaskState == (int)Enum_taskState.MS_CONTINUE)
             {
                 // secondsLeft is clamped at zero so the label never shows a negative value.
                 secondsLeft -= timePassed;
@@ -211,7 +211,7 @@ public class DailyMissionCell : PanelBase {
             NGUITools.SetActive(acceptButton.gameObject, state == Enum_taskState.MS_NOTACCEPT);
             if (finishButton != null)
             {
-                NGUITools.SetActive(finishButton.gameObject, state == Enum_taskState.TS_START);
+                NGUITools.SetActive(finishButton.gameObject, state == Enum_taskState.MS_CONTINUE);
             }
 
             NGUITools.SetActive(completeButton.gameObject, state == Enum_taskState.MS_COMPLETE);
@@ -232,7 +232,7 @@ public class DailyMissionCell : PanelBase {
             goldRewardLabel.text = goldReward.ToString();
             expRewardLabel.text = expReward.ToString();
 
-            NGUITools.SetActive(countDownLabel.gameObject, state == Enum_taskState.TS_START);
+            NGUITools.SetActive(countDownLabel.gameObject, state == Enum_taskState.MS_CONTINUE);
             RefreshCountDown();
         }
         catch (UnityEngine.UnityException e)
@@ -251,7 +251,7 @@ public class DailyMissionCell : PanelBase {
     /// </summary>
     void RefreshCountDown()
     {
-        if (CurMissionInfo.TaskState == (int)Enum_taskState.TS_START && null != dailyMissionConstTbl)
+        if (CurMissionInfo.TaskState == (int)Enum_taskState.MS_CONTINUE && null != dailyMissionConstTbl)
         {
             // secondsLeft is divided by 60 and then incremented, so day is always at least 1 and
             // the else branch is never taken for non-negative values. For example, 150 seconds
@@ -348,7 +348,7 @@ public class DailyMissionCell : PanelBase {
     void OnMissionClick(GameObject button)
     {
         try {
-            if (CurMissionInfo.TaskState == (int)Enum_taskState.TS_START)
+            if (CurMissionInfo.TaskState == (int)Enum_taskState.MS_CONTINUE)
             {
                 // Auto-tracing is blocked in activity scenes, with a separate message for the gang
                 // home scene.

@@ -54,7 +54,7 @@ public class FlowerRecommendTipsPanel : PanelBase
         {
             return;
         }
-        FriendManager.Instance.AddFriend(guid, name, Enum_FriendType.ft_friend,Enum_FriendSubType.Enum_FriendSubType_Collect, true);
+        FriendManager.Instance.AddFriend(guid, name, Enum_FriendType.ft_friend,Enum_FriendSubType.fst_normal, true);
         UnLoad(Panels.FlowerRecommendTipsPanel);
     }
     void OnBtnCancelClick(GameObject button)

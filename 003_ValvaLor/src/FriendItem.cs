@@ -109,13 +109,13 @@ public class FriendItem : PanelBase
                 }
             }
 
-            if (friend.RelationSubType == (int)Enum_FriendSubType.Enum_FriendSubType_Wife)
+            if (friend.RelationSubType == (int)Enum_FriendSubType.fst_marriage)
             {
                 intimacyTipLabel.text = string.Format("{0}：{1}",
                     FriendManager.Instance.IntimacyTitleArray[flag],
                     friendInfo.Intimacy);
             }
-            else if (friend.RelationSubType == (int)Enum_FriendSubType.Enum_FriendSubType_Husband)
+            else if (friend.RelationSubType == (int)Enum_FriendSubType.fst_marriage)
             {
                 intimacyTipLabel.text = string.Format("{0}：{1}",
                     FriendManager.Instance.IntimacyTitleArray[flag],

@@ -171,7 +171,7 @@ public class FriendManager
             // Types other than these four leave tList null, so no panel is loaded.
             switch (type)
             {
-                case Enum_FriendType.FT_HAVE:
+                case Enum_FriendType.ft_friend:
                     tList = FriendList;
                     break;
                 case Enum_FriendType.ft_mask:
@@ -180,7 +180,7 @@ public class FriendManager
                 case Enum_FriendType.ft_enemyPlayer:
                     tList = EnemyPlayerList;
                     break;
-                case Enum_FriendType.ft_recentLink:
+                case Enum_FriendType.ft_recommend:
                     tList = FriendRecList;
                     break;
             }
@@ -204,10 +204,10 @@ public class FriendManager
      * bTip: 添加好友操作返回的时候如果要进行提示则为true
      *       其他情况为false
      */
-    public void AddFriend(long friendGuid, string friendName, Enum_FriendType addType = Enum_FriendType.FT_HAVE, Enum_FriendSubType subType = Enum_FriendSubType.ST_Friend, bool bTip = true)
+    public void AddFriend(long friendGuid, string friendName, Enum_FriendType addType = Enum_FriendType.ft_friend, Enum_FriendSubType subType = Enum_FriendSubType.fst_normal, bool bTip = true)
     {
         //添加好友
-        if (addType == Enum_FriendType.FT_HAVE && isFriend(friendGuid))
+        if (addType == Enum_FriendType.ft_friend && isFriend(friendGuid))
         {
             string guiStr = string.Format(NetModuleError.Instance.GetErrorInfo(500205, NetModuleError.ErrorType.GameError), friendName);
             TipsManager.SetTips(TipsSystemType.FloatWordTips, guiStr, Color.green);
@@ -268,7 +268,7 @@ public class FriendManager
                     UIControl.GetPanel("TipsPanel").CancelInvoke("AutoHideTipPanel");
                     // bTip is false, so accepting a request does not also show the "request sent"
                     // float tip.
-                    AddFriend(targetId, targetName, Enum_FriendType.FT_HAVE, Enum_FriendSubType.ST_Friend, false);
+                    AddFriend(targetId, targetName, Enum_FriendType.ft_friend, Enum_FriendSubType.fst_normal, false);
                 },
                 delegate
                 {
@@ -289,7 +289,7 @@ public class FriendManager
         }
     }
 
-    public void DeleteFriend(long friendId, Enum_FriendType delType = Enum_FriendType.FT_HAVE, Enum_FriendSubType subType = Enum_FriendSubType.ST_Friend)
+    public void DeleteFriend(long friendId, Enum_FriendType delType = Enum_FriendType.ft_friend, Enum_FriendSubType subType = Enum_FriendSubType.fst_normal)
     {
         CGDeleteFriend delMsg = new CGDeleteFriend();
         delMsg.FriendGuid = friendId;
@@ -320,12 +320,12 @@ public class FriendManager
                 ConfirmTipsType.Cancel_Ok_Button,
                 delegate
                 {
-                    FriendManager.Instance.AddFriend(playerGuid, playerName, Enum_FriendType.ft_enemyPlayer, Enum_FriendSubType.ST_Friend, bTip);
+                    FriendManager.Instance.AddFriend(playerGuid, playerName, Enum_FriendType.ft_enemyPlayer, Enum_FriendSubType.fst_normal, bTip);
                 }, null);
         }
         else
         {
-            FriendManager.Instance.AddFriend(playerGuid, playerName, Enum_FriendType.ft_enemyPlayer, Enum_FriendSubType.ST_Friend, bTip);
+            FriendManager.Instance.AddFriend(playerGuid, playerName, Enum_FriendType.ft_enemyPlayer, Enum_FriendSubType.fst_normal, bTip);
         }
     }
 
@@ -424,7 +424,7 @@ public class FriendManager
             // above.
             if (flag == (int)Enum_FriendOpt.FO_DEL && isExist)
             {
-                if (curFriendInfo.RelationType == (int)Enum_FriendType.FT_HAVE &&
+                if (curFriendInfo.RelationType == (int)Enum_FriendType.ft_friend &&
                     curFriendInfo.RelationSubType != 1)
                 {
                     curFriendInfo.RelationSubType = friendInfo.RelationSubType;
@@ -462,7 +462,7 @@ public class FriendManager
             // The whole entry is replaced by the new object. A guid not in FriendList is ignored
             // and nothing is refreshed.
             FriendManager.Instance.FriendList[index] = friendInfo;
-            UpdateFriendList(Enum_FriendType.FT_HAVE);
+            UpdateFriendList(Enum_FriendType.ft_friend);
         }
     }
 
@@ -530,7 +530,7 @@ public class FriendManager
             TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", strTip, ConfirmTipsType.Cancel_Ok_Button,
                 delegate
                 {
-                    FriendManager.Instance.AddFriend(playerGuid, playerName, Enum_FriendType.FT_HAVE, Enum_FriendSubType.ST_Friend);
+                    FriendManager.Instance.AddFriend(playerGuid, playerName, Enum_FriendType.ft_friend, Enum_FriendSubType.fst_normal);
                     // The gift is not sent now. It is cached and sent from DelCacheFlowerInfo once
                     // the server's add comes back through ModifyInfoListRefresh. Only one pending
                     // gift is kept per player.
@@ -908,7 +908,7 @@ public class FriendManager
         Msg_FriendInfo friendInfo = FriendManager.Instance.GetFriendInfo(playerGuid);
         if (friendInfo == null)
         {
-            instance.AddFriend(playerGuid, friendName, Enum_FriendType.FT_HAVE, Enum_FriendSubType.ST_Friend, false);
+            instance.AddFriend(playerGuid, friendName, Enum_FriendType.ft_friend, Enum_FriendSubType.fst_normal, false);
         }
     }
     //显示花朵tips

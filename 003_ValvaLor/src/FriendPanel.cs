@@ -215,7 +215,7 @@ public class FriendPanel : PanelBase
 		NGUITools.SetActive(friendListPanelRoot.gameObject, false);
 		// Find does not update lastFriendType. Returning to that same list tab skips
 		// DestroyFriends, but friendItemDic is empty by then, so every row is created again.
-		tabOperFlag = Enum_FriendType.FriendType_Find;
+		tabOperFlag = Enum_FriendType.ft_recommend;
 		curSelectedItem = null;
 		IniFindPartUI();
 		DestroyFriends();
@@ -281,7 +281,7 @@ public class FriendPanel : PanelBase
 		TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", Config.GetDictionary(500270)._CN, ConfirmTipsType.Cancel_Ok_Button, () =>
 		{
 			// Uses the row's own RelationType rather than a fixed friend type.
-			FriendManager.Instance.DeleteFriend(curSelectedItem.GetFriendInfo().FriendGuid, (Enum_FriendType)curSelectedItem.GetFriendInfo().RelationType, Enum_FriendSubType.FriendSubType_AgreeAdd);//删除好友
+			FriendManager.Instance.DeleteFriend(curSelectedItem.GetFriendInfo().FriendGuid, (Enum_FriendType)curSelectedItem.GetFriendInfo().RelationType, Enum_FriendSubType.fst_normal);//删除好友
 		});
 	}
 
@@ -311,7 +311,7 @@ public class FriendPanel : PanelBase
 		}
 		TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", Config.GetDictionary(500271)._CN, ConfirmTipsType.Cancel_Ok_Button, () =>
 		{
-			FriendManager.Instance.DeleteFriend(curSelectedItem.GetFriendInfo().FriendGuid, Enum_FriendType.ft_mask, Enum_FriendSubType.FriendSubType_AgreeAdd);
+			FriendManager.Instance.DeleteFriend(curSelectedItem.GetFriendInfo().FriendGuid, Enum_FriendType.ft_mask, Enum_FriendSubType.fst_normal);
 		});
 	}
 
@@ -360,7 +360,7 @@ public class FriendPanel : PanelBase
 		}
 		TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", Config.GetDictionary(500272)._CN, ConfirmTipsType.Cancel_Ok_Button, () =>
 		{
-			FriendManager.Instance.DeleteFriend(curSelectedItem.GetFriendInfo().FriendGuid, Enum_FriendType.ft_enemyPlayer, Enum_FriendSubType.FriendSubType_AgreeAdd);
+			FriendManager.Instance.DeleteFriend(curSelectedItem.GetFriendInfo().FriendGuid, Enum_FriendType.ft_enemyPlayer, Enum_FriendSubType.fst_normal);
 		});
 	}
 
@@ -404,7 +404,7 @@ public class FriendPanel : PanelBase
 			TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(500275)._CN, Color.red, 0);//您已经有了这个好友啦
 			return;
 		}
-		FriendManager.Instance.AddFriend(curSelectedItem.GetFriendInfo().FriendGuid, curSelectedItem.GetFriendInfo().FriendName, Enum_FriendType.ft_friend, Enum_FriendSubType.FriendSubType_AgreeAdd, true);
+		FriendManager.Instance.AddFriend(curSelectedItem.GetFriendInfo().FriendGuid, curSelectedItem.GetFriendInfo().FriendName, Enum_FriendType.ft_friend, Enum_FriendSubType.fst_normal, true);
 	}
 
 	void OnFindAddEnemyButtonClick(GameObject button)
@@ -541,7 +541,7 @@ public class FriendPanel : PanelBase
 			case Enum_FriendType.ft_enemyPlayer:
 				this.AddGridList(friendList, friendListGrid.gameObject);
 				break;
-			case Enum_FriendType.FriendType_Find:			//查找
+			case Enum_FriendType.ft_recommend:			//查找
 				// An empty result shows the not-found tip. Any result shows the list instead.
 				NGUITools.SetActive(noFindTipTrans.gameObject, (friendList.Count == 0));
 				NGUITools.SetActive(findResultPlayerListTrans.gameObject, (friendList.Count > 0));

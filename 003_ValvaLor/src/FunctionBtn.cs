@@ -507,13 +507,13 @@ public class FunctionBtn : MonoBehaviour
                 GangModel.instance.ReqCGActivityTask(Enum_GangMenuType.gangKillWard);
                 break;
             case NPCFunctionType.gangDestoryTree:
-                GangModel.instance.ReqCGActivityTask(Enum_GangMenuType.GM_GANG_DEC_TREE);
+                GangModel.instance.ReqCGActivityTask(Enum_GangMenuType.gangDestoryTree);
                 break;
             case NPCFunctionType.gangSearch:
                 GangModel.instance.ReqCGActivityTask(Enum_GangMenuType.gangSearch);
                 break;
             case NPCFunctionType.gangKillPlayer:
-                GangModel.instance.ReqCGActivityTask(Enum_GangMenuType.GM_GANG_KILL_ENEMY);
+                GangModel.instance.ReqCGActivityTask(Enum_GangMenuType.gangKillPlayer);
                 break;
             case NPCFunctionType.gangMatch:
                 // Stop any running route first, so the old route does not keep steering the

@@ -361,7 +361,7 @@ public class GameManager : SingletonObject<GameManager>
         lastTick += Time.deltaTime;
         if ( lastTick > time )
         {
-            LoginManager.Instance.nLoginType = Enum_LoginType.LT_ReSelectRole;
+            LoginManager.Instance.nLoginType = Enum_LoginType.RESUME;
             LoginManager.ConnectLoginServer( false );
             LogManager.Log( "OnBackLogout_SelectRoleState" );
             gameState = Enum_GameState.GS_Waiting;

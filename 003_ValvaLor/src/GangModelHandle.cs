@@ -1645,22 +1645,22 @@ public class GangModelHandle : BaseNetHandlel
             case Enum_GangCopyNoticeType.Enum_GangCopyNotice_FightRemind:
                 GangManager.Instance.OnGangPreFightRemind(retMsg.Param);
                 break;
-            case Enum_GangCopyNoticeType.Enum_GangCopyNotice_FightNotice:
+            case Enum_GangCopyNoticeType.inNotice:
                 GangManager.Instance.OnGangPreFightNotice();
                 break;
-            case Enum_GangCopyNoticeType.Enum_GangCopyNotice_FightStart:
+            case Enum_GangCopyNoticeType.inRun:
                 GangManager.Instance.OnGangPreFightStart(retMsg.Param);
                 break;
-            case Enum_GangCopyNoticeType.Enum_GangCopyNotice_FightClose:
+            case Enum_GangCopyNoticeType.inEnd:
                 GangManager.Instance.OnGangPreFightEnd(retMsg.Param);
                 break;
-            case Enum_GangCopyNoticeType.Enum_GangCopyNotice_FightRelive:
+            case Enum_GangCopyNoticeType.inUpdate:
                 GangManager.Instance.OnGangPreFightUpdate(retMsg.Param);
                 break;
             case Enum_GangCopyNoticeType.inDefenceWin:
                 GangManager.Instance.OnGangDefenceWin();
                 break;
-            case Enum_GangCopyNoticeType.Enum_GangCopyNotice_DefenceLose:
+            case Enum_GangCopyNoticeType.inDefenceFail:
                 GangManager.Instance.OnGangDefenceFail();
                 break;
             case Enum_GangCopyNoticeType.Enum_GangCopyNotice_BonfireCloseTime:

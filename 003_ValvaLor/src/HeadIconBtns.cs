@@ -68,12 +68,12 @@ public class HeadIconBtns : MonoBehaviour {
     private void OnAddFriendButtonClick() {
         // The friend request and the block both go through AddFriend. Only the friend type
         // differs: FT_FRIEND here and FT_BLACKLIST below.
-        FriendManager.Instance.AddFriend(fromPlayerGuid, fromPlayerName, Enum_FriendType.ft_friend, Enum_FriendSubType.FST_COMMON, true);
+        FriendManager.Instance.AddFriend(fromPlayerGuid, fromPlayerName, Enum_FriendType.ft_friend, Enum_FriendSubType.fst_normal, true);
         NGUITools.DestroyImmediate(gameObject);
     }
 
     private void OnMaskFriendButtonClick() {
-        FriendManager.Instance.AddFriend(fromPlayerGuid, fromPlayerName, Enum_FriendType.FT_BLACKLIST, Enum_FriendSubType.FST_COMMON, true);
+        FriendManager.Instance.AddFriend(fromPlayerGuid, fromPlayerName, Enum_FriendType.ft_mask, Enum_FriendSubType.fst_normal, true);
         NGUITools.DestroyImmediate(gameObject);
     }
 

@@ -134,7 +134,7 @@ public class LeaderMenuPanel : MonoBehaviour
     private void OnLeaderFriendBtnClick(GameObject button)
     {
         DestorySelf();
-        FriendManager.Instance.AddFriend(PlayerGuid, PlayerName, Enum_FriendType.ft_friend, Enum_FriendSubType.FriendSubType_Personal, true);
+        FriendManager.Instance.AddFriend(PlayerGuid, PlayerName, Enum_FriendType.ft_friend, Enum_FriendSubType.fst_normal, true);
     }
     private void OnLeaderSetLeaderBtnClick(GameObject button)
     {

@@ -186,7 +186,7 @@ public class MailManager
     {
         // A null or empty Attachments string counts as no attachment. Otherwise the attachment is
         // pending until the status becomes MailStatusAttached.
-        return mailInfo.MailStatus != (int)selnero.message.Enum_MailStatus.MailStatusAttached && !string.IsNullOrEmpty(mailInfo.Attachments);
+        return mailInfo.MailStatus != (int)selnero.message.Enum_MailStatus.SUCC_TAKE_ATTACHMENTS && !string.IsNullOrEmpty(mailInfo.Attachments);
     }
 
     #endregion
@@ -227,8 +227,8 @@ public class MailManager
         int isHasAttachY = IsMailHasNoReceivedAttachItem(y) ? 1 : 0;
         if (isHasAttachX == isHasAttachY)
         {
-            int mailStatusX = x.MailStatus == (int)selnero.message.Enum_MailStatus.MailStatusUnread ? 1 : 0;
-            int mailStatusY = y.MailStatus == (int)selnero.message.Enum_MailStatus.MailStatusUnread ? 1 : 0;
+            int mailStatusX = x.MailStatus == (int)selnero.message.Enum_MailStatus.NO_READ ? 1 : 0;
+            int mailStatusY = y.MailStatus == (int)selnero.message.Enum_MailStatus.NO_READ ? 1 : 0;
             if (mailStatusX == mailStatusY)
             {
                 // A larger PostTime sorts first. Equal times return 0, and List.Sort is not

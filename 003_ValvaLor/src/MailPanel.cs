@@ -448,7 +448,7 @@ public class MailPanel : PanelBase
                 attachItemCellList[i].SetItem(attachItemID, attachItemCount, false, true);
                 // The received mark covers the whole mail: every cell shows it once the mail is
                 // MailStatusAttached.
-                NGUITools.SetActive(receivedMarkList[i], mailInfo.MailStatus == (int)selnero.message.Enum_MailStatus.MailStatusAttached);
+                NGUITools.SetActive(receivedMarkList[i], mailInfo.MailStatus == (int)selnero.message.Enum_MailStatus.SUCC_TAKE_ATTACHMENTS);
             }
         }
         // Repositions immediately because cells were just shown or hidden.
@@ -477,7 +477,7 @@ public class MailPanel : PanelBase
                     {
                         // Unset is treated as a deletion. The pending counter drops only if this
                         // mail still had unclaimed attachments.
-                        case selnero.message.Enum_MailStatus.MailStatusUnset:
+                        case selnero.message.Enum_MailStatus.STATUS_DELETE:
                             // 刷新邮件UI和内存数据
                             bMailStatusDeleted = true;
                             if (MailManager.Instance.IsMailHasNoReceivedAttachItem(mailItem.CurrentMailInfo))
@@ -490,14 +490,14 @@ public class MailPanel : PanelBase
                             currentMailList.Remove(tempMailID);
                             Destroy(mailItem.gameObject);
                             break;
-                        case selnero.message.Enum_MailStatus.MailStatusUnread:
+                        case selnero.message.Enum_MailStatus.NO_READ:
                             break;
                         case selnero.message.Enum_MailStatus.READ:
                             mailItem.RefreashMailStatus((selnero.message.Enum_MailStatus)mailStatus);
                             break;
-                        case selnero.message.Enum_MailStatus.MailStatusLimited:
+                        case selnero.message.Enum_MailStatus.PRE_TAKE_ATTACHMENTS:
                             break;
-                        case selnero.message.Enum_MailStatus.MailStatusAttached:
+                        case selnero.message.Enum_MailStatus.SUCC_TAKE_ATTACHMENTS:
                             mailItem.RefreashMailStatus((selnero.message.Enum_MailStatus)mailStatus);
                             // Decremented once per shown mail in the notification. The result
                             // enables or disables the claim-all button.
@@ -631,7 +631,7 @@ public class MailPanel : PanelBase
     {
         currentSelectMailInfo = mailItem.CurrentMailInfo;
         // 点击当前邮箱里的选项默认为阅读邮件，修改当前选项邮件状态
-        if (currentSelectMailInfo.MailStatus == (int)selnero.message.Enum_MailStatus.MailStatusUnread)
+        if (currentSelectMailInfo.MailStatus == (int)selnero.message.Enum_MailStatus.NO_READ)
             MailManager.Instance.SendReadMailMsg(currentSelectMailInfo.Guid);
 
         receiveMailSenderNameLabel.text = currentSelectMailInfo.FromName;

@@ -93,7 +93,7 @@ public class MailReceiveItem : PanelBase
         {
             mailTypeIconSprite.spriteName = "系统";
         }
-        else if (mailInfo.MailType == (int)Enum_MailType.MailTypePlayer)
+        else if (mailInfo.MailType == (int)Enum_MailType.PRIVATE)
         {
             mailTypeIconSprite.spriteName = "玩家";
         }
@@ -126,10 +126,10 @@ public class MailReceiveItem : PanelBase
     /// </summary>
     public void RefreashMailStatus(Enum_MailStatus status)
     {
-        readMarkSprite.spriteName = (status == Enum_MailStatus.MailStatusUnread ? "信封" : "打开信封");
+        readMarkSprite.spriteName = (status == Enum_MailStatus.NO_READ ? "信封" : "打开信封");
         // The attachment icon uses the same rule as IsMailHasNoReceivedAttachItem: attachments
         // present and status not MailStatusAttached.
-        NGUITools.SetActive(attachItemTrans.gameObject, !string.IsNullOrEmpty(CurrentMailInfo.Attachments) && !(status == Enum_MailStatus.MailStatusAttached));
+        NGUITools.SetActive(attachItemTrans.gameObject, !string.IsNullOrEmpty(CurrentMailInfo.Attachments) && !(status == Enum_MailStatus.SUCC_TAKE_ATTACHMENTS));
     }
 
     /// <summary>

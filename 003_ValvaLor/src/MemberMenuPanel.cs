@@ -112,7 +112,7 @@ public class MemberMenuPanel : MonoBehaviour
     private void OnMemberFriendBtnClick(GameObject button)
     {
         DestorySelf();
-        FriendManager.Instance.AddFriend(PlayerGuid, PlayerName, Enum_FriendType.ft_friend, Enum_FriendSubType.FriendSubType_Personal, true);
+        FriendManager.Instance.AddFriend(PlayerGuid, PlayerName, Enum_FriendType.ft_friend, Enum_FriendSubType.fst_normal, true);
     }
     private void OnMemberDetailBtnClick(GameObject button)
     {

@@ -447,11 +447,11 @@ public class NameBoard : PanelBase
             colorAssignType = GameDefines.CharType.FriendPlayer;
         }
 
-        if ((pkMode == selnero.message.Enum_PKModeType.PKMODE_ENTERPRISE && !GangCtrl.IsGangDummyMate(charObj.playerId, charObj))
-           || (pkMode == selnero.message.Enum_PKModeType.PKMODE_EVIL && PersonControl.Instance.IsEvilKiller())
-           || pkMode == selnero.message.Enum_PKModeType.PKMODE_BATTLE
-           || (pkMode == selnero.message.Enum_PKModeType.PKMODE_FIGHT && charObj.IsInDiffCamp(PersonControl.Instance.campId))
-           || (pkMode == selnero.message.Enum_PKModeType.PKMODE_FIGHT && PersonControl.Instance.fightCamp != charObj.fightCamp)
+        if ((pkMode == selnero.message.Enum_PKModeType.PK_MODE_GANG && !GangCtrl.IsGangDummyMate(charObj.playerId, charObj))
+           || (pkMode == selnero.message.Enum_PKModeType.PK_MODE_GOODANDEVIL && PersonControl.Instance.IsEvilKiller())
+           || pkMode == selnero.message.Enum_PKModeType.PK_MODE_KILL
+           || (pkMode == selnero.message.Enum_PKModeType.PK_MODE_CAMP && charObj.IsInDiffCamp(PersonControl.Instance.campId))
+           || (pkMode == selnero.message.Enum_PKModeType.PK_MODE_CAMP && PersonControl.Instance.fightCamp != charObj.fightCamp)
            || (pkMode == selnero.message.Enum_PKModeType.PK_MODE_TEAM && !TeamModel.IsTeamMate(charObj.playerId)))
         {
             colorAssignType = GameDefines.CharType.EnemyPlayer;

@@ -429,13 +429,13 @@ public class OtherHeadInMain : MonoBehaviour
 	
 	void OnAddFriendButtonClick()
 	{
-		FriendManager.Instance.AddFriend(bc.guid, bc.GetCharName(), selnero.message.Enum_FriendType.EM_ADDFREIND_BLACKLIST, selnero.message.Enum_FriendSubType.EM_TODIR_FRIIEND, true);
+		FriendManager.Instance.AddFriend(bc.guid, bc.GetCharName(), selnero.message.Enum_FriendType.ft_friend, selnero.message.Enum_FriendSubType.fst_normal, true);
 		iconToggle.value = false;
 	}
 	
 	void OnMaskFriendButtonClick()
 	{
-		FriendManager.Instance.AddFriend(bc.guid, bc.GetCharName(), selnero.message.Enum_FriendType.EM_DELETEFRIEND_BLACKLIST, selnero.message.Enum_FriendSubType.EM_TODIR_FRIIEND, true);
+		FriendManager.Instance.AddFriend(bc.guid, bc.GetCharName(), selnero.message.Enum_FriendType.ft_mask, selnero.message.Enum_FriendSubType.fst_normal, true);
 		iconToggle.value = false;
 	}
 

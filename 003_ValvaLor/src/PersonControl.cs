@@ -731,7 +731,7 @@ public class PersonControl : PlayerControl
         //提前将MoveManager里的值进行SendToServer，保证每次move的第一个包是准确的
         if (CurrRunType != GameDefines.RunType.JoyStick)
         {
-            HeroManager.Inst.m_pMoveManager.SyncPos2Server(Enum_MoveType.MoveType_Free);
+            HeroManager.Inst.m_pMoveManager.SyncPos2Server(Enum_MoveType.MST_SYNC);
         }
 
         Singleton<TeamModel>.Instance.MoveToLeader();

@@ -364,7 +364,7 @@ public class PlayerAttrPanel : PanelBase
     private void OnAddFriendButtonClick(GameObject button)
     {
         // Sends the request immediately; no confirmation is asked before sending.
-        FriendManager.Instance.AddFriend(playerInfo.guid, playerInfo.GetCharName(), selnero.message.Enum_FriendType.FT_RABIT, selnero.message.Enum_FriendSubType.FST_HELP, true);
+        FriendManager.Instance.AddFriend(playerInfo.guid, playerInfo.GetCharName(), selnero.message.Enum_FriendType.ft_friend, selnero.message.Enum_FriendSubType.fst_normal, true);
     }
 
     private void OnInviteTeamButtonClick(GameObject button)

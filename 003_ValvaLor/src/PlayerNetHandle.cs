@@ -851,9 +851,9 @@ public class PlayerNetHandle : BaseNetHandlel
                 remotePlayer.pkMode = recMsg.PkMode;
                 // Protect mode is shown as all mode for other players, both in the stored value
                 // and in the name color.
-                if (remotePlayer.pkMode == (int)Enum_PKModeType.Pkmode_Protect)
+                if (remotePlayer.pkMode == (int)Enum_PKModeType.PK_MODE_PEACE)
                 {
-                    remotePlayer.pkMode = (int)Enum_PKModeType.Pkmode_All;
+                    remotePlayer.pkMode = (int)Enum_PKModeType.PK_MODE_FREEPK;
                 }
                 remotePlayer.SetOtherPlayerNameColor((Enum_PKModeType)remotePlayer.pkMode);
 			}

@@ -147,7 +147,7 @@ public class QuickLoginPanel : PanelBase
         string strPasswd = string.Empty;
 
         //快速登录通过注册去连接登录服务器
-        selnero.message.Enum_LoginType loginType = selnero.message.Enum_LoginType.LOGIN_LOCKIN;
+        selnero.message.Enum_LoginType loginType = selnero.message.Enum_LoginType.QUICK_LOGIN;
         //如果有注册账号登录的，使用注册账号登录
         if (PlayerPrefs.HasKey(GameDefines.UserName) && PlayerPrefs.HasKey(GameDefines.Password))
         {

@@ -464,7 +464,7 @@ public class RankExoItem : PanelBase
             return;
         }
 
-        FriendManager.Instance.AddFriend(myData.Guid, myData.Name, Enum_FriendType.ft_friend, Enum_FriendSubType.FriendSubType_Good, true);
+        FriendManager.Instance.AddFriend(myData.Guid, myData.Name, Enum_FriendType.ft_friend, Enum_FriendSubType.fst_normal, true);
     }
 
     /// <summary>

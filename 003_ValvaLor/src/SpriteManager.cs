@@ -611,13 +611,13 @@ public class SpriteManager : SHJXCORE.Singleton<SpriteManager>
                         return GetOtherPlayer(nObjId);
                     }
                     break;
-                case Enum_ObjType.eObjType_Monster:
+                case Enum_ObjType.OBT_NPC:
                     if (HasNpcEnemy(nObjId))
                     {
                         return GetNpcEnemy(nObjId);
                     }
                     break;
-                case Enum_ObjType.eObjType_Phantom:
+                case Enum_ObjType.OBT_ROBOT:
                     if (HasRobot(nObjId))
                     {
                         return GetRobot(nObjId);
@@ -872,7 +872,7 @@ public class SpriteManager : SHJXCORE.Singleton<SpriteManager>
                 QuestManager.Instance.AskMissionList(PersonControl.Instance.playerId);
                 QuestManager.Instance.AskWeeklyMissionInfo();
 
-                MailManager.Instance.GetMailList( Enum_MailType.eMailType_Normal );
+                MailManager.Instance.GetMailList( Enum_MailType.ALL );
 
                 GemManager.Instance.SendAskGemMsg();
 	
@@ -1367,7 +1367,7 @@ public class SpriteManager : SHJXCORE.Singleton<SpriteManager>
                         }
                     }
                     break;
-                case Enum_ObjType.eObjType_Monster:
+                case Enum_ObjType.OBT_NPC:
                     {
                         Dictionary<int, NpcEnemy>.Enumerator iter = GetNpcEnumerator();
                         while (iter.MoveNext())
@@ -1387,7 +1387,7 @@ public class SpriteManager : SHJXCORE.Singleton<SpriteManager>
                         }
                     }
                     break;
-                case Enum_ObjType.eObjType_Phantom:
+                case Enum_ObjType.OBT_ROBOT:
                     break;
                 default:
                     break;

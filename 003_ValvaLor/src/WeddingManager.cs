@@ -248,7 +248,7 @@ public class WeddingManager : Singleton<WeddingManager>
                 break;
             case Enum_WeddingAction.GiveMoney:
                 break;
-            case Enum_WeddingAction.Enum_WedAct_ReplyFriend:
+            case Enum_WeddingAction.OpenHongBao:
                 OnOpenHongBaoRet(param1, param2);
                 break;
             case Enum_WeddingAction.VoteDongFang:
@@ -440,7 +440,7 @@ public class WeddingManager : Singleton<WeddingManager>
             return;
         }
         CGWeddingCoupleAction msg = new CGWeddingCoupleAction();
-        msg.ActionType = (int)Enum_WeddingAction.Enum_WedAct_CloseDialog;
+        msg.ActionType = (int)Enum_WeddingAction.DialogDone;
         msg.Param1 = dialogID;
         SingletonObject<NetManager>.Instance.SendToGameServer(msg);
     }
@@ -452,7 +452,7 @@ public class WeddingManager : Singleton<WeddingManager>
             return;
         }
         CGWeddingCoupleAction msg = new CGWeddingCoupleAction();
-        msg.ActionType = (int)Enum_WeddingAction.Enum_WedAct_CloseTV;
+        msg.ActionType = (int)Enum_WeddingAction.MovieDone;
         msg.Param1 = tvID;
         SingletonObject<NetManager>.Instance.SendToGameServer(msg);
     }

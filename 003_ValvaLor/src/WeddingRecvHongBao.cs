@@ -72,7 +72,7 @@ public class WeddingRecvHongBao : PanelBase
     private void OnHongBaoClick(GameObject button)
     {
         CGWeddingGuestAction msg = new CGWeddingGuestAction();
-        msg.ActionType = (int)Enum_WeddingAction.Enum_WedAct_ReplyFriend;
+        msg.ActionType = (int)Enum_WeddingAction.OpenHongBao;
         msg.Param1 = hongBaoID;
         SingletonObject<NetManager>.Instance.SendToGameServer(msg);
     }

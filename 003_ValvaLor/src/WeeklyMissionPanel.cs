@@ -290,11 +290,11 @@ public class WeeklyMissionPanel : PanelBase
 
         // Exactly one set of actions matches each state: accept or re-roll, go or instant finish,
         // or commit. In any other state, all five buttons are hidden.
-        NGUITools.SetActive(acceptButton.gameObject, state == Enum_taskState.taskState_canAccept);
-        NGUITools.SetActive(goButton.gameObject, state == Enum_taskState.taskState_accepted);
-        NGUITools.SetActive(onekeyFinishButton.gameObject, state == Enum_taskState.taskState_accepted);
-        NGUITools.SetActive(refreshButton.gameObject, state == Enum_taskState.taskState_canAccept);
-        NGUITools.SetActive(commitButton.gameObject, state == Enum_taskState.taskState_finished);
+        NGUITools.SetActive(acceptButton.gameObject, state == Enum_taskState.MS_NOTACCEPT);
+        NGUITools.SetActive(goButton.gameObject, state == Enum_taskState.MS_CONTINUE);
+        NGUITools.SetActive(onekeyFinishButton.gameObject, state == Enum_taskState.MS_CONTINUE);
+        NGUITools.SetActive(refreshButton.gameObject, state == Enum_taskState.MS_NOTACCEPT);
+        NGUITools.SetActive(commitButton.gameObject, state == Enum_taskState.MS_COMPLETE);
 
         goldRewardFore.color = UIUtility.GetQualityColor(2);
         expRewardFore.color = UIUtility.GetQualityColor(2);
@@ -358,7 +358,7 @@ public class WeeklyMissionPanel : PanelBase
         if (null != CurMissionInfo)
         {
             Enum_taskState state = (Enum_taskState)CurMissionInfo.TaskState;
-            if (state == Enum_taskState.taskState_canAccept)
+            if (state == Enum_taskState.MS_NOTACCEPT)
             {
                 Exp tmpExp = Config.GetExp(PersonControl.Instance.level);
                 // The re-roll cost is a per-mille share of the level's base gold. For example, 50
@@ -373,7 +373,7 @@ public class WeeklyMissionPanel : PanelBase
                 // gold arrives.
                 refreshButton.isEnabled = PersonControl.Instance.gold >= cost;
             }
-            else if (state == Enum_taskState.taskState_accepted)
+            else if (state == Enum_taskState.MS_CONTINUE)
             {
                 // Instant completion costs a fixed count of one item. The item id is in entry 4
                 // and the count is in entry 3; the cost does not depend on level.
@@ -452,7 +452,7 @@ public class WeeklyMissionPanel : PanelBase
     {
         try
         {
-            if (CurMissionInfo.TaskState == (int)Enum_taskState.taskState_accepted)
+            if (CurMissionInfo.TaskState == (int)Enum_taskState.MS_CONTINUE)
             {
                 // Travel is refused inside activity scenes. The gang home scene gets its own
                 // message.
