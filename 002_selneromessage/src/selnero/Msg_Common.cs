@@ -12,6 +12,7 @@ public enum Enum_LoginType
 	REGISTER = 1,
 	QUICK_LOGIN = 2,
 	RESUME = 3,
+	U8_SDK = 4,
 }
 
 /// <summary>
@@ -134,6 +135,9 @@ public enum Enum_InvateType
 	Invate_Marriage =1,
 	Invate_JieYi =2,
 	Invate_YiXing =3,
+	JSJY_BRING_A_PET =4,
+	JSJY_PET_ROLLCALL =5,
+	JSJY_PET_PARTY =6,
 }
 
 public enum Enum_JieYiConditionType
@@ -177,6 +181,7 @@ public enum Enum_TeamOperType
 public enum Enum_InviteType
 {
 	JOIN_SENCE_TEAM = 1,
+	Type_LoverTeam = 2,
 }
 
 public enum Enum_TeamStatus
@@ -285,6 +290,8 @@ public enum Enum_GangCopyNoticeType
 	inDefenceFail = 6,	//插入一条防守完成结束消息(防守失败)
 	inDefence = 7,		//置为防守模式
 	inGangFight = 8,	//副本内开启帮派战
+	Enum_GangCopyNotice_FightRemind = 9,
+	Enum_GangCopyNotice_BonfireCloseTime = 10,
 }
 
 public enum Enum_GMPlayerType
@@ -344,6 +351,7 @@ public enum Enum_WeddingAction
 	MovieDone   		= 13,	//旁白完成
 	StopZuoYi 			= 14,	//取消坐宴调用
 	StopSaTang  		= 15,	//取消撒糖调用
+	Enum_WedAct_Yanyu = 16,
 }
 
 public enum Enum_ReCharge_Type
@@ -488,6 +496,16 @@ public enum Enum_taskState
 		/// </summary>
 		Condition_aim_vip_num = 45,		//目标VIP人数
 		Condition_my_vip = 46, 		//自己的VIP
+		Enum_Condition_ActiveProgress = 47,		//活跃度
+		Enum_Condition_CompleteDragonChallenges = 48,
+		Enum_Condition_JewelryEnchant = 49,		//宝物附魔
+		Enum_Condition_CoinToJewelry = 50,
+		Enum_Condition_JewelryDecompose = 51,
+		Enum_Condition_YBDAILY = 52,
+		CONDITION_DAILYONLINEONETIME = 53,
+		CONDITION_ONLINEONETIME = 54,
+		CONDITION_DAILYONLINEACCTIME = 55,
+		CONDITION_ONLINEACCTIME = 56,
 };
 
 
