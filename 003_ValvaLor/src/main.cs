@@ -14,7 +14,7 @@ public class main : MonoBehaviour {
 	}
 
 	private void Update() {
-		TimeDriver.Update();
+		TimeTool.Inst.Tick();
 		Singleton<WildBossMgr>.Instance.Update();
 		HeroManager.Inst.Update();
 	}
