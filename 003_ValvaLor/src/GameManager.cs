@@ -383,8 +383,8 @@ public class GameManager : SingletonObject<GameManager>
 
     private void onBackLogoutState()
     {
-        SHJXCORE.NetManager.Instance.Disconnect( true );
-        SHJXCORE.NetManager.Instance.mServerType = serverType.none;
+        NetManager.Instance.Disconnect( true );
+        NetManager.Instance.mServerType = serverType.none;
         SingletonObject<SceneManager>.Instance.CurrentSceneID = 0;
 
         //防止未领取的奖励错发到下个账号

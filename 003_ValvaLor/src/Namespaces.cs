@@ -22,7 +22,6 @@ namespace ShjxPacket { }
 namespace ShjxResLoader { }
 namespace SHJXNC { }
 namespace SHJX.Action { }
-namespace LANVAFEN_CORE { }
 namespace LanvafenCore { }
 namespace LanvafenCore.Utils { }
 namespace Lanvafen.Network { }
