@@ -387,7 +387,7 @@ public class MissionInMain : MonoBehaviour
                 NGUITools.SetActive(joinTeamBtn.gameObject, false);
                 // Immediate destroy so the old entries are gone before the new ones are laid out
                 // in the same frame.
-                Utility.DestroyChildrenObjsImmediate(teamGrid.transform);
+                Utility.DeleteObjsChildrenImmediate(teamGrid.transform);
                 GameObject newTeamMember = Resources.Load("UI/Main/Misc/TeamItemInMain") as GameObject;
                 for (int i = 0; i < TeamModel.Instance.TeamInfo.teamMemberListCount; i++)
                 {

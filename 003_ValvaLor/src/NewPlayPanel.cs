@@ -144,7 +144,7 @@ public class NewPlayPanel : PanelBase
 
 		if(null != curShowingEffectObj)
 		{
-			Utility.DestroyChildrenObjsImmediate(curShowingEffectObj.transform);
+			Utility.DeleteObjsChildrenImmediate(curShowingEffectObj.transform);
 		}
 
 		SHJXCORE.SingletonObject<ResourceManager>.Instance.CreateGameObjectAsync(1399, OnEffect2Load, null, null);

@@ -436,7 +436,7 @@ public class SoulFightPanel : PanelBase
                     // switching spirits never leaves two models under the camera; the camera
                     // transform is read before this null check, so the check cannot catch a
                     // missing camera object.
-                    Utility.DestroyChildrenObjsImmediate(camTransform);
+                    Utility.DeleteObjsChildrenImmediate(camTransform);
                     if (camTransform != null)
                     {
                         GameObject goBody = obj as GameObject;
