@@ -13,9 +13,7 @@ namespace SHJX_CORE.net.utils { }
 namespace SHJX_CORE.util { }
 namespace SHJX_CORE.sound { }
 namespace SHJX_CORE.core { }
-namespace ShjxCore { }
 namespace ShjxCore.TimeStamp { }
-namespace shjxCore { }
 namespace Shjx { }
 namespace ShjxEnum { }
 namespace ShjxPacket { }
@@ -24,10 +22,8 @@ namespace SHJXNC { }
 namespace SHJX.Action { }
 namespace LanvafenCore { }
 namespace LanvafenCore.Utils { }
-namespace Lanvafen.Network { }
 namespace LANVAFENLogic { }
 namespace LanvafenUnityEngine.Util { }
-namespace NET { }
 namespace GCGame { }
 namespace GCGame.Table { }
 namespace GameData { }
@@ -44,9 +40,5 @@ namespace NS_SLQJ.Sprite { }
 namespace NS_SLQJ.Resource { }
 namespace NS_SLQJ.Quest { }
 namespace CFoundation { }
-namespace com.u3d.bases.debug { }
-namespace com.u3d.bases.consts { }
-namespace com.game { }
-namespace com.game.utils { }
-namespace com.game.module.test { }
 namespace Engine.Utility { }
+namespace com.Consts { }
