@@ -32,7 +32,6 @@ namespace Module.Log { }
 namespace Module.ObjProperty { }
 namespace Log { }
 namespace Logic { }
-namespace Shared { }
 namespace Shared.Table { }
 namespace NS_SLQJ { }
 namespace NS_SLQJ.UI { }
