@@ -1,4 +1,5 @@
 using System.Text;
+using SHJXCORE;
 using UnityEngine;
 
 /// <summary>
