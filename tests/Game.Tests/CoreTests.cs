@@ -1,5 +1,7 @@
 using System;
+using System.Reflection;
 using SHJXCORE;
+using UnityEngine;
 using Xunit;
 
 public class CoreTests
@@ -54,5 +56,41 @@ public class CoreTests
         // A long second count times 1000 (GangPreFightPanel: OpenServer * 1000L) converts the same way.
         long openServer = (long)(ms / 1000);
         Assert.Equal(local, TimeUtils.ConvertIntDateTime(openServer * 1000L));
+    }
+
+    // A new run of the game reads the stand-in's PlayerPrefs file again: dropping its loaded copy
+    // stands for that.
+    static void RestartPlayerPrefs()
+    {
+        typeof(PlayerPrefs).GetField("s_Values", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+    }
+
+    [Fact]
+    public void AccountAndServerAreKeptAcrossARestart()
+    {
+        string userKey = "CoreTests.UserName";
+        string serverKey = "CoreTests.ServerId";
+        DataStorage.GetInstance.SetPlayerInfo(userKey, "hero01", false);
+        DataStorage.GetInstance.SetPlayerInfo(serverKey, 3);
+
+        RestartPlayerPrefs();
+
+        // QuickLoginPanel asks PlayerPrefs for the key, then reads it through DataStorage.
+        Assert.True(PlayerPrefs.HasKey(userKey));
+        string user = null;
+        int server = 0;
+        Assert.True(DataStorage.GetInstance.GetPlayerInfo(userKey, ref user));
+        Assert.True(DataStorage.GetInstance.GetPlayerInfo(serverKey, ref server));
+        Assert.Equal("hero01", user);
+        Assert.Equal(3, server);
+
+        DataStorage.GetInstance.DeletePlayerInfo(userKey);
+        DataStorage.GetInstance.DeletePlayerInfo(serverKey);
+        RestartPlayerPrefs();
+
+        int kept = 42;
+        Assert.False(DataStorage.GetInstance.IsHaveKey(userKey));
+        Assert.False(DataStorage.GetInstance.GetPlayerInfo(serverKey, ref kept));
+        Assert.Equal(42, kept);
     }
 }
