@@ -38,6 +38,5 @@ namespace NS_SLQJ.UI { }
 namespace NS_SLQJ.Sprite { }
 namespace NS_SLQJ.Resource { }
 namespace NS_SLQJ.Quest { }
-namespace CFoundation { }
 namespace Engine.Utility { }
 namespace com.Consts { }
