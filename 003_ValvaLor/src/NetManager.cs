@@ -456,6 +456,10 @@ public class NetManager : SingletonObject<NetManager>
         SetNetState(ConnectStatus.Disconnect);
     }
 
+    /// <summary>
+    /// Connect, ConnectTimeOut and a lost connection are noticed once per change; Connecting and a
+    /// deliberate Disconnect set the state without a notice.
+    /// </summary>
     private void SetNetState(ConnectStatus state)
     {
         if (mNetState == state)
