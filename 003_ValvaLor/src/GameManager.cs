@@ -361,7 +361,7 @@ public class GameManager : SingletonObject<GameManager>
         lastTick += Time.deltaTime;
         if ( lastTick > time )
         {
-            LoginManager.Instance.nLoginType = Enum_LoginType.LT_ReSelectRole;
+            LoginManager.Instance.nLoginType = Enum_LoginType.RESUME;
             LoginManager.ConnectLoginServer( false );
             LogManager.Log( "OnBackLogout_SelectRoleState" );
             gameState = Enum_GameState.GS_Waiting;
@@ -383,8 +383,8 @@ public class GameManager : SingletonObject<GameManager>
 
     private void onBackLogoutState()
     {
-        SHJXCORE.NetManager.Instance.Disconnect( true );
-        SHJXCORE.NetManager.Instance.mServerType = serverType.none;
+        NetManager.Instance.Disconnect( true );
+        NetManager.Instance.mServerType = serverType.none;
         SingletonObject<SceneManager>.Instance.CurrentSceneID = 0;
 
         //防止未领取的奖励错发到下个账号

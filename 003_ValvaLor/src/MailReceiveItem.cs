@@ -89,11 +89,11 @@ public class MailReceiveItem : PanelBase
         // PostTime is an integer timestamp and is converted to a date before formatting.
         timeLabel.text = TimeUtils.GetFormatDate(TimeUtils.ConvertIntDateTime((double)mailInfo.PostTime), ' ');
 
-        if (mailInfo.MailType == (int)Enum_MailType.MailTypeSystem)
+        if (mailInfo.MailType == (int)Enum_MailType.SYSTEM)
         {
             mailTypeIconSprite.spriteName = "系统";
         }
-        else if (mailInfo.MailType == (int)Enum_MailType.MailTypePlayer)
+        else if (mailInfo.MailType == (int)Enum_MailType.PRIVATE)
         {
             mailTypeIconSprite.spriteName = "玩家";
         }
@@ -126,10 +126,10 @@ public class MailReceiveItem : PanelBase
     /// </summary>
     public void RefreashMailStatus(Enum_MailStatus status)
     {
-        readMarkSprite.spriteName = (status == Enum_MailStatus.MailStatusUnread ? "信封" : "打开信封");
+        readMarkSprite.spriteName = (status == Enum_MailStatus.NO_READ ? "信封" : "打开信封");
         // The attachment icon uses the same rule as IsMailHasNoReceivedAttachItem: attachments
         // present and status not MailStatusAttached.
-        NGUITools.SetActive(attachItemTrans.gameObject, !string.IsNullOrEmpty(CurrentMailInfo.Attachments) && !(status == Enum_MailStatus.MailStatusAttached));
+        NGUITools.SetActive(attachItemTrans.gameObject, !string.IsNullOrEmpty(CurrentMailInfo.Attachments) && !(status == Enum_MailStatus.SUCC_TAKE_ATTACHMENTS));
     }
 
     /// <summary>

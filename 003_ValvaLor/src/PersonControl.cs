@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using SHJXCORE;
 using selnero.message;
 using UnityEngine;
-using ValvaLor;
 
 /// <summary>
 /// 玩家类
@@ -732,7 +731,7 @@ public class PersonControl : PlayerControl
         //提前将MoveManager里的值进行SendToServer，保证每次move的第一个包是准确的
         if (CurrRunType != GameDefines.RunType.JoyStick)
         {
-            HeroManager.Inst.m_pMoveManager.SyncPos2Server(Enum_MoveType.MoveType_Free);
+            HeroManager.Inst.m_pMoveManager.SyncPos2Server(Enum_MoveType.MST_SYNC);
         }
 
         Singleton<TeamModel>.Instance.MoveToLeader();
@@ -1051,7 +1050,7 @@ public class PersonControl : PlayerControl
                 break;
             case SpritePlayer.HandleEventType.AE_EndSkill:
                 bBreakNext = false;
-                ValvaLorTools.DelayInvoke(() =>
+                ValvaLor.ValvaLorTools.DelayInvoke(() =>
                 {
                     Singleton<QuestManager>.Instance.CheckInTracingWaitState();
                 }, 1);

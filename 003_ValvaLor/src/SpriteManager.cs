@@ -601,7 +601,7 @@ public class SpriteManager : SHJXCORE.Singleton<SpriteManager>
         {
             switch ((Enum_ObjType)nObjType)
             {
-                case Enum_ObjType.eObjType_Player:
+                case Enum_ObjType.OBT_PLAYER:
                     if (PersonControl.Instance.playerId == nObjId)
                     {
                         return PersonControl.Instance;
@@ -611,13 +611,13 @@ public class SpriteManager : SHJXCORE.Singleton<SpriteManager>
                         return GetOtherPlayer(nObjId);
                     }
                     break;
-                case Enum_ObjType.eObjType_Monster:
+                case Enum_ObjType.OBT_NPC:
                     if (HasNpcEnemy(nObjId))
                     {
                         return GetNpcEnemy(nObjId);
                     }
                     break;
-                case Enum_ObjType.eObjType_Phantom:
+                case Enum_ObjType.OBT_ROBOT:
                     if (HasRobot(nObjId))
                     {
                         return GetRobot(nObjId);
@@ -872,7 +872,7 @@ public class SpriteManager : SHJXCORE.Singleton<SpriteManager>
                 QuestManager.Instance.AskMissionList(PersonControl.Instance.playerId);
                 QuestManager.Instance.AskWeeklyMissionInfo();
 
-                MailManager.Instance.GetMailList( Enum_MailType.eMailType_Normal );
+                MailManager.Instance.GetMailList( Enum_MailType.ALL );
 
                 GemManager.Instance.SendAskGemMsg();
 	
@@ -1345,7 +1345,7 @@ public class SpriteManager : SHJXCORE.Singleton<SpriteManager>
             // its map is skipped silently.
             switch ((Enum_ObjType)paopao.ObjType)
             {
-                case Enum_ObjType.eObjType_Player:
+                case Enum_ObjType.OBT_PLAYER:
                     {
                         Dictionary<int, SpriteLogic>.Enumerator iter = GetOtherPlayerEnumerator();
                         while (iter.MoveNext())
@@ -1367,7 +1367,7 @@ public class SpriteManager : SHJXCORE.Singleton<SpriteManager>
                         }
                     }
                     break;
-                case Enum_ObjType.eObjType_Monster:
+                case Enum_ObjType.OBT_NPC:
                     {
                         Dictionary<int, NpcEnemy>.Enumerator iter = GetNpcEnumerator();
                         while (iter.MoveNext())
@@ -1387,7 +1387,7 @@ public class SpriteManager : SHJXCORE.Singleton<SpriteManager>
                         }
                     }
                     break;
-                case Enum_ObjType.eObjType_Phantom:
+                case Enum_ObjType.OBT_ROBOT:
                     break;
                 default:
                     break;
