@@ -1,0 +1,148 @@
+// Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
+// the small player state it keeps in memory, accounts and their roles, shared by the login server and
+// the game server. Nothing is written to disk; a restart forgets every account.
+using System;
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class Role
+    {
+        public long AccountId;
+        public int PlayerId;
+        public long Guid;
+        public int RoleIndex;
+        public string Name;
+        public int CareerId;
+        public int SexId;
+        public int Level;
+        public long CreateTime;     // ms since 1970, as the client converts it
+        public int LastLoginTime;   // s since 1970; 0 until the role first enters the game
+        public int SceneId;
+        public int SceneServerId;
+        public int PosX, PosY, PosZ; // cm
+        public int Hp, MaxHp, Mp, MaxMp;
+        public int MoveSpeed;       // cm/s
+        public string Ticket;
+    }
+
+    public class Account
+    {
+        public long AccountId;
+        public string Uid;
+        public List<Role> Roles = new List<Role>();
+    }
+
+    /// <summary>Where a new role starts: a scene of the config and its spawn point.</summary>
+    public class StartPoint
+    {
+        public int SceneId;
+        public int SceneServerId;
+        public int X, Y, Z;
+    }
+
+    public class Players
+    {
+        readonly object m_lock = new object();
+        readonly List<Account> m_accounts = new List<Account>();
+        readonly Dictionary<int, Role> m_roles = new Dictionary<int, Role>();
+        long m_nextAccountId = 1;
+        int m_nextPlayerId = 10001;
+
+        public StartPoint Start = new StartPoint();
+
+        /// <summary>
+        /// The account named by its id, else by the sign-in user id; a new one when neither is
+        /// known. CLLogin carries no password, so the request is taken on its face.
+        /// </summary>
+        public Account Login(long accountId, string uid, out bool created)
+        {
+            lock (m_lock)
+            {
+                created = false;
+                foreach (Account a in m_accounts)
+                {
+                    if ((accountId != 0 && a.AccountId == accountId) || (!string.IsNullOrEmpty(uid) && a.Uid == uid))
+                        return a;
+                }
+                Account account = new Account();
+                account.AccountId = m_nextAccountId++;
+                account.Uid = uid;
+                m_accounts.Add(account);
+                created = true;
+                return account;
+            }
+        }
+
+        public Role CreateRole(Account account, int roleIndex, string name, int careerId, int sexId)
+        {
+            lock (m_lock)
+            {
+                Role role = new Role();
+                role.AccountId = account.AccountId;
+                role.PlayerId = m_nextPlayerId++;
+                role.Guid = role.PlayerId;
+                role.RoleIndex = roleIndex;
+                role.Name = name;
+                role.CareerId = careerId;
+                role.SexId = sexId;
+                role.CreateTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                role.SceneId = Start.SceneId;
+                role.SceneServerId = Start.SceneServerId;
+                role.PosX = Start.X;
+                role.PosY = Start.Y;
+                role.PosZ = Start.Z;
+                // The stand-in's own values for a level 1 role.
+                role.Level = 1;
+                role.MaxHp = role.Hp = 1000;
+                role.MaxMp = role.Mp = 100;
+                role.MoveSpeed = 600;
+                account.Roles.Add(role);
+                m_roles[role.PlayerId] = role;
+                return role;
+            }
+        }
+
+        public void DeleteRole(Account account, int playerId)
+        {
+            lock (m_lock)
+            {
+                Role role = FindRole(account, playerId);
+                if (role != null)
+                {
+                    account.Roles.Remove(role);
+                    m_roles.Remove(playerId);
+                }
+            }
+        }
+
+        public Role FindRole(Account account, int playerId)
+        {
+            lock (m_lock)
+            {
+                return account.Roles.Find(r => r.PlayerId == playerId);
+            }
+        }
+
+        public string IssueTicket(Role role)
+        {
+            lock (m_lock)
+            {
+                role.Ticket = System.Guid.NewGuid().ToString("N");
+                return role.Ticket;
+            }
+        }
+
+        /// <summary>The role whose ticket this is, or null.</summary>
+        public Role CheckTicket(int playerId, string ticket)
+        {
+            lock (m_lock)
+            {
+                Role role;
+                if (m_roles.TryGetValue(playerId, out role) && !string.IsNullOrEmpty(ticket) && role.Ticket == ticket)
+                    return role;
+                return null;
+            }
+        }
+    }
+}

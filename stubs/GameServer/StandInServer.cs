@@ -1,0 +1,177 @@
+// Plain stand-in for the game's servers on this machine; the game's servers are not rebuilt. It runs
+// an HTTP server for the files the launch reads (HttpFiles), a login server (LoginServer) and a game
+// server (GameWorldServer) speaking the packet frame, over a small player state in memory (Players).
+// Each request a job sends is answered with the reply its handler reads, filled from the request and
+// that state; nothing else. This class is the entry a test starts in-process: Start, then Stop.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using Microsoft.Data.Sqlite;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using SharpCompress.Compressors.LZMA;
+
+namespace GameServer
+{
+    /// <summary>Addresses and ports (0 picks a free port) and the config SQL to serve.</summary>
+    public class Settings
+    {
+        public string Host = "127.0.0.1";
+        public int HttpPort = 9880;
+        public int LoginPort = 9881;
+        public int GamePort = 9882;
+        public string ConfigSql;
+
+        /// <summary>
+        /// GAMESERVER_HOST, GAMESERVER_HTTP_PORT, GAMESERVER_LOGIN_PORT, GAMESERVER_GAME_PORT and
+        /// GAMESERVER_CONFIG_SQL; the SQL defaults to data/config.sql in this or a parent folder.
+        /// </summary>
+        public static Settings FromEnvironment()
+        {
+            Settings s = new Settings();
+            s.Host = Environment.GetEnvironmentVariable("GAMESERVER_HOST") ?? s.Host;
+            s.HttpPort = Port("GAMESERVER_HTTP_PORT", s.HttpPort);
+            s.LoginPort = Port("GAMESERVER_LOGIN_PORT", s.LoginPort);
+            s.GamePort = Port("GAMESERVER_GAME_PORT", s.GamePort);
+            s.ConfigSql = Environment.GetEnvironmentVariable("GAMESERVER_CONFIG_SQL") ?? FindConfigSql(Directory.GetCurrentDirectory());
+            return s;
+        }
+
+        static int Port(string name, int port)
+        {
+            string value = Environment.GetEnvironmentVariable(name);
+            return string.IsNullOrEmpty(value) ? port : int.Parse(value);
+        }
+
+        public static string FindConfigSql(string dir)
+        {
+            for (DirectoryInfo d = new DirectoryInfo(dir); d != null; d = d.Parent)
+            {
+                string path = Path.Combine(d.FullName, "data", "config.sql");
+                if (File.Exists(path))
+                    return path;
+            }
+            return null;
+        }
+    }
+
+    public class StandInServer
+    {
+        // The one world of the server list; LCBeginGameRet names it as the game server's id.
+        const int WorldId = 1;
+
+        readonly Settings m_settings;
+        readonly Players m_players = new Players();
+        readonly HttpFiles m_http = new HttpFiles();
+        GameWorldServer m_game;
+        LoginServer m_login;
+
+        public StandInServer(Settings settings)
+        {
+            m_settings = settings;
+        }
+
+        public int HttpPort { get { return m_http.Port; } }
+        public int LoginPort { get { return m_login.Port; } }
+        public int GamePort { get { return m_game.Port; } }
+
+        /// <summary>This server's base URL, which UrlCfg's serverIp names and the URL map points at.</summary>
+        public string HttpBase { get { return "http://" + m_settings.Host + ":" + HttpPort; } }
+
+        public void Start()
+        {
+            if (m_settings.ConfigSql == null || !File.Exists(m_settings.ConfigSql))
+                throw new FileNotFoundException("config SQL not found (GAMESERVER_CONFIG_SQL)", m_settings.ConfigSql);
+            IPAddress address = IPAddress.Parse(m_settings.Host);
+            m_http.Start(address, m_settings.HttpPort);
+            m_game = new GameWorldServer(m_players);
+            m_game.Start(address, m_settings.GamePort);
+            m_login = new LoginServer(m_players, WorldId, m_settings.Host, GamePort);
+            m_login.Start(address, m_settings.LoginPort);
+
+            Dictionary<string, byte[]> bundles = new Dictionary<string, byte[]>();
+            JObject urlCfg = new JObject();
+            urlCfg["version"] = HttpFiles.GameVersion;
+            urlCfg["serverIp"] = HttpBase;
+            bundles["UrlCfg.assetbundle"] = Encoding.UTF8.GetBytes(urlCfg.ToString(Formatting.None));
+            // No debug switches: every one keeps the client's default.
+            bundles["DebugInfo.assetbundle"] = Encoding.UTF8.GetBytes("{}");
+            LoadConfig(bundles);
+            m_http.Publish(HttpBase, WorldId, m_settings.Host, LoginPort, bundles);
+        }
+
+        public void Stop()
+        {
+            m_http.Stop();
+            m_login.Stop();
+            m_game.Stop();
+        }
+
+        /// <summary>
+        /// Builds config.db from the SQL with the game's ConfigDb, adds it LZMA-coded as config.7z
+        /// (5 property bytes, the 8-byte length, the data; as InitConfig decodes it) and a scene
+        /// bundle for each SceneBase row, and takes the first city scene as the roles' start.
+        /// </summary>
+        void LoadConfig(Dictionary<string, byte[]> bundles)
+        {
+            string db = Path.Combine(Path.GetTempPath(), "gameserver-" + Guid.NewGuid().ToString("N") + ".db");
+            try
+            {
+                ConfigDb.Build(m_settings.ConfigSql, db);
+                bundles["config.7z"] = Lzma(File.ReadAllBytes(db));
+                SqliteConnectionStringBuilder builder = new SqliteConnectionStringBuilder();
+                builder.DataSource = db;
+                builder.Pooling = false;
+                using (SqliteConnection conn = new SqliteConnection(builder.ToString()))
+                {
+                    conn.Open();
+                    SqliteCommand cmd = conn.CreateCommand();
+                    cmd.CommandText = "SELECT id, serverId, sceneId, resPoint, ruleId FROM SceneBase ORDER BY id";
+                    StartPoint start = null;
+                    using (SqliteDataReader r = cmd.ExecuteReader())
+                    {
+                        while (r.Read())
+                        {
+                            // The loading scene fetches "<sceneId>.unity3d"; its bytes are not read.
+                            bundles[r.GetString(2) + ".unity3d"] = Encoding.UTF8.GetBytes(r.GetString(2));
+                            if (start == null && r.GetInt32(4) == 1)
+                            {
+                                start = new StartPoint();
+                                start.SceneId = r.GetInt32(0);
+                                start.SceneServerId = r.GetInt32(1);
+                                string[] p = r.GetString(3).Split(',');
+                                if (p.Length == 3)
+                                {
+                                    start.X = int.Parse(p[0]);
+                                    start.Y = int.Parse(p[1]);
+                                    start.Z = int.Parse(p[2]);
+                                }
+                            }
+                        }
+                    }
+                    if (start == null)
+                        throw new InvalidDataException("config SQL has no city scene (SceneBase ruleId 1) for new roles");
+                    m_players.Start = start;
+                }
+            }
+            finally
+            {
+                File.Delete(db);
+            }
+        }
+
+        static byte[] Lzma(byte[] data)
+        {
+            MemoryStream output = new MemoryStream();
+            LzmaEncoderProperties props = new LzmaEncoderProperties(false, 1 << 22, 32);
+            output.Write(LzmaStream.Create(props, false, Stream.Null).Properties, 0, 5);
+            output.Write(BitConverter.GetBytes((long)data.Length), 0, 8);
+            LzmaStream lzma = LzmaStream.Create(props, false, output);
+            lzma.Write(data, 0, data.Length);
+            lzma.Dispose();
+            return output.ToArray();
+        }
+    }
+}
