@@ -19,7 +19,6 @@ namespace UnityEngine
         static readonly List<KeyValuePair<Object, float>> s_PendingDestroy = new List<KeyValuePair<Object, float>>();
         static readonly Dictionary<(Type, string, int), MethodInfo> s_Methods = new Dictionary<(Type, string, int), MethodInfo>();
         static readonly Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
-        internal static readonly object s_Lock = new object();
 
         sealed class InvokeEntry
         {
@@ -289,8 +288,8 @@ namespace UnityEngine
             if (y is WaitForEndOfFrame) return false;
             if (y is WaitForSeconds) return Time.s_Time >= co.m_WaitUntil && Time.s_FrameCount > co.m_WaitFrame;
             if (y is Coroutine) return ((Coroutine)y).m_Done && Time.s_FrameCount > co.m_WaitFrame;
-            if (y is WWW) return ((WWW)y).isDone;
-            if (y is AsyncOperation) return ((AsyncOperation)y).m_IsDone;
+            if (y is WWW) return ((WWW)y).isDone && Time.s_FrameCount > co.m_WaitFrame;
+            if (y is AsyncOperation) return ((AsyncOperation)y).m_IsDone && Time.s_FrameCount > co.m_WaitFrame;
             return Time.s_FrameCount > co.m_WaitFrame;
         }
 
