@@ -99,15 +99,15 @@ public class AIControl : MonoBehaviour
         {
             if (null != target && !target.IsOnStatus((int)Config.PlayerStatus.Hiding))
             {
-                if (target.RoleType == (uint)Config.PERSON_TYPE.PERSON_TYPE_ROBOT && PersonControl.Instance.judgeCamp(target, -1))
+                if (target.RoleType == (uint)Enum_ObjType.OBT_ROBOT && PersonControl.Instance.judgeCamp(target, -1))
                 {
                     return CanRobotBehit(target);
                 }
-                if (target.RoleType == (uint)Config.PERSON_TYPE.PERSON_TYPE_ENEMY && target is NpcEnemy && PersonControl.Instance.judgeCamp(target, -1))
+                if (target.RoleType == (uint)Enum_ObjType.OBT_NPC && target is NpcEnemy && PersonControl.Instance.judgeCamp(target, -1))
                 {
                     return true;
                 }
-                if (target.RoleType == (uint)Config.PERSON_TYPE.PERSON_TYPE_HOST)
+                if (target.RoleType == (uint)Enum_ObjType.OBT_PLAYER)
                 {
                     return CanPlayerBeHit(target);
                 }
@@ -180,11 +180,11 @@ public class AIControl : MonoBehaviour
                             return true;
                         }
                     }
-                    if (PersonControl.Instance.pkMode == (uint)Config.PLAYER_PKMODE.SLAUGHTER_MODE)
+                    if (PersonControl.Instance.pkMode == (uint)Enum_PKModeType.PK_MODE_KILL)
                     {
                         return true;
                     }
-                    else if (PersonControl.Instance.pkMode == (uint)Config.PLAYER_PKMODE.PEACE_MODE)
+                    else if (PersonControl.Instance.pkMode == (uint)Enum_PKModeType.PK_MODE_PEACE)
                     {
                         // Peace mode allows only targets whose killPoint reaches
                         // AGGRESSIVENESS_VALUE.
@@ -197,7 +197,7 @@ public class AIControl : MonoBehaviour
                             return false;
                         }
                     }
-                    else if (PersonControl.Instance.pkMode == (uint)Config.PLAYER_PKMODE.TEAM_MODE)
+                    else if (PersonControl.Instance.pkMode == (uint)Enum_PKModeType.PK_MODE_TEAM)
                     {
                         // Team mode allows everyone except teammates. Without a team, everyone is
                         // allowed.
@@ -208,7 +208,7 @@ public class AIControl : MonoBehaviour
                         }
                         return true;
                     }
-                    else if (PersonControl.Instance.pkMode == (uint)Config.PLAYER_PKMODE.GANG_MODE)
+                    else if (PersonControl.Instance.pkMode == (uint)Enum_PKModeType.PK_MODE_GANG)
                     {
                         // Gang mode: a player whose gangId is 0 can hit no one. Otherwise only
                         // members of other gangs can be hit.
@@ -221,7 +221,7 @@ public class AIControl : MonoBehaviour
                             return false;
                         }
                     }
-                    else if (PersonControl.Instance.pkMode == (uint)Config.PLAYER_PKMODE.KF_MODE)
+                    else if (PersonControl.Instance.pkMode == (uint)Enum_PKModeType.PK_MODE_CAMP)
                     {
                           // KF mode: a different fightCamp is enough. With the same fightCamp,
                           // both campIds must be nonzero and differ.
@@ -450,7 +450,7 @@ public class AIControl : MonoBehaviour
         {
             return false;
         }
-        if (objType == (uint)Config.OBJ_TYPE.PLAYER)
+        if (objType == (uint)Enum_ObjType.OBT_PLAYER)
         {
             if (HitBackList == null)
             {

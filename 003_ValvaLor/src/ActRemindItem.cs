@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 using selnero.message;
-using GameDefines;
+using static GameDefines;
 
 public class ActRemindItem : MonoBehaviour
 {

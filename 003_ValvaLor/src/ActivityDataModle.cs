@@ -3,7 +3,7 @@ using System.Collections;
 using selnero.message;
 using System.Collections.Generic;
 using System;
-using GameDefines;
+using static GameDefines;
 using SHJXCORE;
 using System.Linq;
 

@@ -42,11 +42,11 @@ public class AsyncObjControl : SingletonObject<AsyncObjControl>
     }
 
     /// <summary>
-    /// Reading consumes the entry. A second call for the same id returns Status_Normal.
+    /// Reading consumes the entry. A second call for the same id returns Invalid.
     /// </summary>
     public int GetAsyncObjStatus(int playerId)
     {
-        int status = (int)Enum_AsyncObjStatus.Status_Normal;
+        int status = (int)Enum_AsyncObjStatus.Invalid;
         if (AsyncObjStatusList.ContainsKey(playerId))
         {
             status = AsyncObjStatusList[playerId];

@@ -444,7 +444,7 @@ public class BagCell : MonoBehaviour {
 
 		// Currency always shows its count through the currency formatter, which replaces the text
 		// set above.
-		if(tbl.type == (int)ItemDef.ItemType.Currency){
+		if(tbl.type == (int)ItemDef.ItemType.VIRTUAL){
 			countLabel.text = GameUtility.GetNumberString(data.stackCount);
 		}
 
@@ -494,7 +494,7 @@ public class BagCell : MonoBehaviour {
 
         #region Authen
 		// 展示认证标识
-        if (spriteAuthen != null && item_tbl.type == (int)ItemDef.ItemType.Equip)
+        if (spriteAuthen != null && item_tbl.type == (int)ItemDef.ItemType.EQUIP)
         {
             Equip equip = Config.GetEquip(item_tbl.id);
             if (equip != null)
@@ -1152,7 +1152,7 @@ public class BagCell : MonoBehaviour {
             return;
 
         // 是否是装备对比
-        if (tabelData.type != ((int)ItemDef.ItemType.Equip))
+        if (tabelData.type != ((int)ItemDef.ItemType.EQUIP))
             return;
 
         // 遍历已经穿戴的装备
@@ -1165,7 +1165,7 @@ public class BagCell : MonoBehaviour {
                 continue;
 
             // 是装备
-            if (tableData.type != ((int)ItemDef.ItemType.Equip))
+            if (tableData.type != ((int)ItemDef.ItemType.EQUIP))
                 continue;
 
             // 比较是否属于同一部位

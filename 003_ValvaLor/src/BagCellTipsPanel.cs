@@ -195,12 +195,12 @@ public class BagCellTipsPanel : PanelBase
 
     private void OnChatBtnClick(GameObject button)
     {
-        SetChatData((int)EChannelType.GENERAL);
+        SetChatData((int)selnero.message.Enum_ChatChannelType.WORLD);
     }
 
     private void OnSpeakerBtnClick(GameObject button)
     {
-        SetChatData((int)EChannelType.BROADCAST);
+        SetChatData((int)selnero.message.Enum_ChatChannelType.SPEAKER);
     }
 
     /// <summary>
@@ -219,7 +219,7 @@ public class BagCellTipsPanel : PanelBase
             url.urLGuid = data.itemId;
             url.urlId = data.templateId;
             url.urLStartIndex = 0;
-            url.urLType = (int)URLType.ItemUrl;
+            url.urLType = (int)selnero.message.Enum_ChatUrlType.URLITEM;
         }
 
         if (null != UIControl.GetPanel(Panels.BagPanel))

@@ -5,7 +5,7 @@ using System.Linq;
 using System;
 using ValvaLor;
 using SHJXCORE;
-using GameDefines;
+using static GameDefines;
 
 /// <summary>
 /// Receives battle, status and world-boss messages and routes each one to the sprite, data model or

@@ -1,7 +1,7 @@
 using UnityEngine;
 using selnero.message;
 using selnero.drop;
-using GameDefines;
+using static GameDefines;
 using SHJXCORE;
 using SHJX_CORE;
 using SqlConfig;

@@ -7,6 +7,18 @@ using UnityEngine;
 /// </summary>
 public class ChatCell : PanelBase
 {
+    /// <summary>
+    /// How Init shows a message: 1 own chat, 2 another player's chat, 3 a speaker message, 4 a
+    /// system message with a popup link (the cases of Init). Speaker is a guess for 3.
+    /// </summary>
+    public enum ChatMsgType
+    {
+        Self = 1,
+        Other = 2,
+        Speaker = 3,
+        System = 4
+    }
+
     #region 面板名
 
     const string mHeadIcon = "HeadIconBtn/HeadIcon";//头像

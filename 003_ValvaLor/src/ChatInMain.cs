@@ -253,7 +253,7 @@ public class ChatInMain : PanelBase {
             string channel = "[" + Config.GetDictionary(chatDicStartIndex + chatData.channelType)._CN + "]";
             // Speaker broadcasts carry no player prefix. All other channels show the VIP tag and
             // the sender's name.
-            string player = chatData.channelType == (int)ChatType.CT_SPEAKER ? string.Empty : Singleton<IChatManager>.Instance.GetVipLevelChatStr(chatData.fromPlayerVipLevel) + "【" + chatData.fromPlayerName + "】：";
+            string player = chatData.channelType == (int)selnero.message.Enum_ChatChannelType.SPEAKER ? string.Empty : Singleton<IChatManager>.Instance.GetVipLevelChatStr(chatData.fromPlayerVipLevel) + "【" + chatData.fromPlayerName + "】：";
             chatInMain.text = Singleton<IChatManager>.Instance.FillingChatCell(ref chatData, channel, player, chatData.chatContent, chatLabel[0].spacingX, chatLabel[0].fontSize, maxPixelPerLine, font, out lineMaxCount);
             // This timestamp is what ClearChatMsgInMain compares against for the 10-minute expiry.
             chatInMain.tickCount = System.Environment.TickCount;
@@ -514,7 +514,7 @@ public class ChatInMain : PanelBase {
                 // acting on the link from the strip.
                 if (_chatDataList[index] != null
                     && _chatDataList[index].urlData != null
-                    && _chatDataList[index].urlData[0] != null && _chatDataList[index].urlData[0].urLType == (int)URL_TYPE.S_EQUIP_URL)
+                    && _chatDataList[index].urlData[0] != null && _chatDataList[index].urlData[0].urLType == (int)selnero.message.Enum_ChatUrlType.URLEQUIP)
                 {
                     ChatPanel chatPanel = Singleton<IChatManager>.Instance.InitChatPanel();
                     chatPanel.Show(true);
@@ -596,7 +596,7 @@ public class ChatInMain : PanelBase {
                 // shown value is the remaining cooldown in whole seconds, found from the cooldown
                 // length minus the time elapsed since the channel's tick. The press is refused, so
                 // the record flag never appears.
-                if (Singleton<IChatManager>.Instance.chatInternalData[(int)ChatType.CT_WORLD].tickCount > 0)
+                if (Singleton<IChatManager>.Instance.chatInternalData[(int)selnero.message.Enum_ChatChannelType.WORLD].tickCount > 0)
                 {
                     TipsManager.SetTips(TipsSystemType.FloatWordTips, string.Format(Config.GetDictionary(8922)._CN, Mathf.Abs(Singleton<IChatManager>.Instance.GlobalChatCd - System.Environment.TickCount + Singleton<IChatManager>.Instance.chatInternalData[1].tickCount) / 1000), Color.red);
                     return;

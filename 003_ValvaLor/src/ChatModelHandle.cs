@@ -2,7 +2,7 @@ using UnityEngine;
 
 using selnero.message;
 using SHJXCORE;
-using GameDefines;
+using static GameDefines;
 
 public class ChatModelHandle : BaseNetHandlel
 {

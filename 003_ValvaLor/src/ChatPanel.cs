@@ -5,6 +5,7 @@ using System;
 using SHJXCORE;
 using SHJXNC;
 using System.Text;
+using selnero.message;
 
 public class ChatPanel : PanelBase
 {
@@ -288,7 +289,7 @@ public class ChatPanel : PanelBase
     {
         // Speaker (horn) messages keep their own data apart from the normal input, so a link can
         // be waiting in each at once.
-        if (channelType == (int)ChatChannelType.Speaker)
+        if (channelType == (int)Enum_ChatChannelType.SPEAKER)
         {
             speakerChatData = new ChatData();
             speakerChatData.Init();
@@ -470,7 +471,7 @@ public class ChatPanel : PanelBase
             // OnPersonalState before Start, is kept but not rebuilt here.
             if (currentChannelType == -1)
             {
-                currentChannelType = (int)ChatChannelType.World;
+                currentChannelType = (int)Enum_ChatChannelType.WORLD;
                 OnChannelBtnClick(FindSubObject<UIButton>(mGlobalBtn).gameObject, true);
             }
 
@@ -550,18 +551,18 @@ public class ChatPanel : PanelBase
 
     public void OnGlobalChatBtnClick(GameObject button)
     {
-        if (currentChannelType != (int)ChatChannelType.World)
+        if (currentChannelType != (int)Enum_ChatChannelType.WORLD)
         {
-            currentChannelType = (int)ChatChannelType.World;
+            currentChannelType = (int)Enum_ChatChannelType.WORLD;
             OnChannelBtnClick(button, true);
         }
     }
 
     public void OnPersonalChatBtnClick(GameObject button)
     {
-        if (currentChannelType != (int)ChatChannelType.Personal)
+        if (currentChannelType != (int)Enum_ChatChannelType.PERSON)
         {
-            currentChannelType = (int)ChatChannelType.Personal;
+            currentChannelType = (int)Enum_ChatChannelType.PERSON;
             Singleton<IChatManager>.Instance.bHasNotReadingPersonalMsg = false;
             OnChannelBtnClick(button, true);
         }
@@ -569,18 +570,18 @@ public class ChatPanel : PanelBase
 
     public void OnAroundChatBtnClick(GameObject button)
     {
-        if (currentChannelType != (int)ChatChannelType.Nearby)
+        if (currentChannelType != (int)Enum_ChatChannelType.AROUND)
         {
-            currentChannelType = (int)ChatChannelType.Nearby;
+            currentChannelType = (int)Enum_ChatChannelType.AROUND;
             OnChannelBtnClick(button, true);
         }
     }
 
     public void OnTeamChatBtnClick(GameObject button)
     {
-        if (currentChannelType != (int)ChatChannelType.Team)
+        if (currentChannelType != (int)Enum_ChatChannelType.TEAM)
         {
-            currentChannelType = (int)ChatChannelType.Team;
+            currentChannelType = (int)Enum_ChatChannelType.TEAM;
             Singleton<IChatManager>.Instance.bHasNotReadingTeamMsg = false;
             OnChannelBtnClick(button, true);
         }
@@ -588,9 +589,9 @@ public class ChatPanel : PanelBase
 
     public void OnGangChatBtnClick(GameObject button)
     {
-        if (currentChannelType != (int)ChatChannelType.Gang)
+        if (currentChannelType != (int)Enum_ChatChannelType.GANG)
         {
-            currentChannelType = (int)ChatChannelType.Gang;
+            currentChannelType = (int)Enum_ChatChannelType.GANG;
             Singleton<IChatManager>.Instance.bHasNotReadingGangMsg = false;
             OnChannelBtnClick(button, true);
         }
@@ -598,27 +599,27 @@ public class ChatPanel : PanelBase
 
     public void OnCampChatBtnClick(GameObject button)
     {
-        if (currentChannelType != (int)ChatChannelType.Camp)
+        if (currentChannelType != (int)Enum_ChatChannelType.CAMP)
         {
-            currentChannelType = (int)ChatChannelType.Camp;
+            currentChannelType = (int)Enum_ChatChannelType.CAMP;
             OnChannelBtnClick(button, true);
         }
     }
 
     public void OnRecruitChatBtnClick(GameObject button)
     {
-        if (currentChannelType != (int)ChatChannelType.FindTeam)
+        if (currentChannelType != (int)Enum_ChatChannelType.RECRUIT)
         {
-            currentChannelType = (int)ChatChannelType.FindTeam;
+            currentChannelType = (int)Enum_ChatChannelType.RECRUIT;
             OnChannelBtnClick(button, true);
         }
     }
 
     public void OnSystemChatBtnClick(GameObject button)
     {
-        if (currentChannelType != (int)ChatChannelType.System)
+        if (currentChannelType != (int)Enum_ChatChannelType.SYSTEM)
         {
-            currentChannelType = (int)ChatChannelType.System;
+            currentChannelType = (int)Enum_ChatChannelType.SYSTEM;
             OnChannelBtnClick(button, true);
         }
     }
@@ -628,17 +629,17 @@ public class ChatPanel : PanelBase
         OnChannelBtnClick(button, false);
         switch (currentChannelType)
         {
-            case (int)ChatChannelType.Personal:
+            case (int)Enum_ChatChannelType.PERSON:
                 {
                     Singleton<IChatManager>.Instance.bHasNotReadingPersonalMsg = false;
                 }
                 break;
-            case (int)ChatChannelType.Team:
+            case (int)Enum_ChatChannelType.TEAM:
                 {
                     Singleton<IChatManager>.Instance.bHasNotReadingTeamMsg = false;
                 }
                 break;
-            case (int)ChatChannelType.Gang:
+            case (int)Enum_ChatChannelType.GANG:
                 {
                     Singleton<IChatManager>.Instance.bHasNotReadingGangMsg = false;
                 }
@@ -682,8 +683,8 @@ public class ChatPanel : PanelBase
             }
             NGUITools.SetActive(notReadingBtn.gameObject, false);
 
-            if (currentChannelType == (int)ChatChannelType.FindTeam ||
-                currentChannelType == (int)ChatChannelType.System)//招募频道和系统频道
+            if (currentChannelType == (int)Enum_ChatChannelType.RECRUIT ||
+                currentChannelType == (int)Enum_ChatChannelType.SYSTEM)//招募频道和系统频道
             {
                 NGUITools.SetActive(inputTrans.gameObject, false);
                 NGUITools.SetActive(FindSubObject<UIImageButton>(mSendBtn).gameObject, false);
@@ -716,7 +717,7 @@ public class ChatPanel : PanelBase
             }
             InitChatMsgPanel();
 
-            if (currentChannelType == (int)ChatChannelType.Personal)
+            if (currentChannelType == (int)Enum_ChatChannelType.PERSON)
             {
                 // Returning to private chat restores the last target and its "/name " prefix.
                 if (lastToPlayerGuid > 0)
@@ -764,10 +765,10 @@ public class ChatPanel : PanelBase
         {
             // Voice is allowed only on guild, private, team and world channels. Other channels
             // show a tip instead.
-            if (currentChannelType == (int)ChatChannelType.Gang
-                || currentChannelType == (int)ChatChannelType.Personal
-                || currentChannelType == (int)ChatChannelType.Team
-                || currentChannelType == (int)ChatChannelType.World)
+            if (currentChannelType == (int)Enum_ChatChannelType.GANG
+                || currentChannelType == (int)Enum_ChatChannelType.PERSON
+                || currentChannelType == (int)Enum_ChatChannelType.TEAM
+                || currentChannelType == (int)Enum_ChatChannelType.WORLD)
             {
                 Debug.Log("OnRecordBtnPress" + isPressed);
                 if (isPressed)
@@ -776,7 +777,7 @@ public class ChatPanel : PanelBase
                     if (Singleton<IChatManager>.Instance.chatInternalData[currentChannelType].tickCount > 0)
                     {
                         //世界频道的提示
-                        if (currentChannelType == (int)ChatChannelType.World)//世界
+                        if (currentChannelType == (int)Enum_ChatChannelType.WORLD)//世界
                         {
                             TipsManager.SetTips(TipsSystemType.FloatWordTips,
                                     string.Format(Config.GetDictionary(8922)._CN,
@@ -784,7 +785,7 @@ public class ChatPanel : PanelBase
                         }
                         return;
                     }
-                    else if (!Singleton<IChatManager>.Instance.IsGlobalChatOpen() && currentChannelType == (int)ChatChannelType.World)//世界
+                    else if (!Singleton<IChatManager>.Instance.IsGlobalChatOpen() && currentChannelType == (int)Enum_ChatChannelType.WORLD)//世界
                     {
                         TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(8915)._CN, Color.red);
                         return;
@@ -887,7 +888,7 @@ public class ChatPanel : PanelBase
             else
             {
                 // Recruitment is read-only. The finally block below still clears the input.
-                if (currentChannelType == (int)ChatChannelType.FindTeam)
+                if (currentChannelType == (int)Enum_ChatChannelType.RECRUIT)
                 {
                     return;
                 }
@@ -907,7 +908,7 @@ public class ChatPanel : PanelBase
                 {
                     // VipLevel 11 is the threshold the message text calls the first top VIP tier.
                     // This check runs only in the normal build, and only on the world channel.
-                    if (PersonControl.Instance.VipLevel < 11 && currentChannelType == (int)ChatChannelType.World)
+                    if (PersonControl.Instance.VipLevel < 11 && currentChannelType == (int)Enum_ChatChannelType.WORLD)
                     {
                         TipsManager.SetTips(TipsSystemType.FloatWordTips, "世界聊天需要至尊VIP1开启", Color.red);
                         return;
@@ -933,7 +934,7 @@ public class ChatPanel : PanelBase
                 if (Singleton<IChatManager>.Instance.chatInternalData[currentChannelType].tickCount > 0)
                 {
                     //世界频道的提示
-                    if (currentChannelType == (int)ChatChannelType.World)//世界
+                    if (currentChannelType == (int)Enum_ChatChannelType.WORLD)//世界
                     {
                         TipsManager.SetTips(TipsSystemType.FloatWordTips,
                                 string.Format(Config.GetDictionary(8922)._CN,
@@ -944,7 +945,7 @@ public class ChatPanel : PanelBase
 
                     return;
                 }
-                else if (!Singleton<IChatManager>.Instance.IsGlobalChatOpen() && currentChannelType == (int)ChatChannelType.World)//世界
+                else if (!Singleton<IChatManager>.Instance.IsGlobalChatOpen() && currentChannelType == (int)Enum_ChatChannelType.WORLD)//世界
                 {
                     TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(8915)._CN, Color.red);
                     return;
@@ -955,10 +956,10 @@ public class ChatPanel : PanelBase
                 chatData.channelType = this.currentChannelType;
                 // Private chat with no target falls back to the nearby channel, so the nearby
                 // cooldown is checked instead.
-                if (currentChannelType == (int)ChatChannelType.Personal && toPlayerGuid == 0)
+                if (currentChannelType == (int)Enum_ChatChannelType.PERSON && toPlayerGuid == 0)
                 {
-                    chatData.channelType = (int)ChatChannelType.Nearby;
-                    if (Singleton<IChatManager>.Instance.chatInternalData[(int)ChatChannelType.Nearby].tickCount > 0)
+                    chatData.channelType = (int)Enum_ChatChannelType.AROUND;
+                    if (Singleton<IChatManager>.Instance.chatInternalData[(int)Enum_ChatChannelType.AROUND].tickCount > 0)
                     {
                         TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(8913)._CN, Color.red);
                         return;
@@ -997,7 +998,7 @@ public class ChatPanel : PanelBase
         {
             // Runs on every path, including early returns. Private chat keeps the target prefix
             // ready for the next line, while other channels clear the input and the target.
-            if (currentChannelType == (int)ChatChannelType.Personal)
+            if (currentChannelType == (int)Enum_ChatChannelType.PERSON)
             {
                 inputLabel.value = toPlayerNameStr;
             }
@@ -1144,15 +1145,15 @@ public class ChatPanel : PanelBase
             ChatData chatData = Singleton<IChatManager>.Instance.AlreadyReadingMsg[channelData.startIndex + channelData.alreadyReadingMsgIndex];
             if (chatData.bVaild)
             {
-                if(chatData.channelType == (int)ChatChannelType.Personal)
+                if(chatData.channelType == (int)Enum_ChatChannelType.PERSON)
                 {
                     Singleton<IChatManager>.Instance.bHasNotReadingPersonalMsg = false;
                 }
-                if(chatData.channelType == (int)ChatChannelType.Team)
+                if(chatData.channelType == (int)Enum_ChatChannelType.TEAM)
                 {
                     Singleton<IChatManager>.Instance.bHasNotReadingTeamMsg = false;
                 }
-                if (chatData.channelType == (int)ChatChannelType.Gang)
+                if (chatData.channelType == (int)Enum_ChatChannelType.GANG)
                 {
                     Singleton<IChatManager>.Instance.bHasNotReadingGangMsg = false;
                 }
@@ -1189,7 +1190,7 @@ public class ChatPanel : PanelBase
                                 GameObject systemChatPerfabObj)
     {
         GameObject detailRect = null;
-        if (chatData.channelType == (int)ChatChannelType.System)
+        if (chatData.channelType == (int)Enum_ChatChannelType.SYSTEM)
         {
             detailRect = NGUITools.AddChild(grid.gameObject, systemChatPerfabObj);
         }
@@ -1205,7 +1206,7 @@ public class ChatPanel : PanelBase
             // monotonically within one list.
             detailRect.name = MaxChatID + string.Empty;
             MaxChatID++;
-            if (chatData.channelType != (int)ChatChannelType.System)
+            if (chatData.channelType != (int)Enum_ChatChannelType.SYSTEM)
             {
                 // Own messages are shifted by selfChatMsgPos so they sit apart from other players'
                 // messages. System messages are never shifted.
@@ -1214,7 +1215,7 @@ public class ChatPanel : PanelBase
             ChatCell chatCell = detailRect.GetComponent<ChatCell>();
             if (null != chatCell)
             {
-                if (chatData.channelType == (int)ChatChannelType.System)
+                if (chatData.channelType == (int)Enum_ChatChannelType.SYSTEM)
                 {
                     chatCell.Init(chatData, (int)ChatCell.ChatMsgType.System);
                 }
@@ -1568,7 +1569,7 @@ public class ChatPanel : PanelBase
             if (speakerChatData == null) speakerChatData = new ChatData();
             speakerChatData.toPlayerGuid = this.toPlayerGuid;
             speakerChatData.toPlayerName = this.toPlayerName;
-            speakerChatData.channelType = (int)ChatChannelType.Speaker;
+            speakerChatData.channelType = (int)Enum_ChatChannelType.SPEAKER;
             speakerChatData.chatContent = speakerInputLabel.value;
             Singleton<IChatManager>.Instance.SendChatMessage(speakerChatData);
 
@@ -1594,7 +1595,7 @@ public class ChatPanel : PanelBase
             }
             else
             {
-                currentChannelType = (int)ChatChannelType.Personal;
+                currentChannelType = (int)Enum_ChatChannelType.PERSON;
             }
 
             this.toPlayerGuid = toPlayerGuid;
@@ -1634,7 +1635,7 @@ public class ChatPanel : PanelBase
         // The remaining world chat count is shown only on the world channel, when world chat is
         // open and not free.
         bool isShow = Singleton<IChatManager>.Instance.IsGlobalChatOpen() && !Singleton<IChatManager>.Instance.IsGlobalChatFree()
-            && currentChannelType == (int)ChatChannelType.World;
+            && currentChannelType == (int)Enum_ChatChannelType.WORLD;
         NGUITools.SetActive(FindSubObject<UILabel>(mGlobalTimesLabel).gameObject, isShow);
         FindSubObject<UILabel>(mGlobalTimesLabel).text = string.Format(Config.GetDictionary(8923)._CN, PersonControl.Instance.LeftWorldChatTimes);
     }

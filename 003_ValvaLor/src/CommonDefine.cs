@@ -9,7 +9,13 @@ public enum versionType
     jintu,
     jianwan,
     pelvotro,
-    Qiquest
+    Qiquest,
+    /// <summary>
+    /// No value implied by the code for the two below; numbered after Qiquest in the order of
+    /// first use.
+    /// </summary>
+    normal,
+    telbebex
 }
 
 public struct ArenaModelInfo
@@ -22,15 +28,9 @@ public struct ArenaModelInfo
 }
 
 /// <summary>
-/// Starts at 1, so default(ArenaOpenType) is 0 and matches no name. The same holds for the next
-/// three enums.
+/// Starts at 1, so default(CopySceneType) is 0 and matches no name. The same holds for the next
+/// two enums.
 /// </summary>
-public enum ArenaOpenType
-{
-    players = 1,
-    rank = 2,
-}
-
 public enum CopySceneType
 {
     Single_Type = 1,
@@ -59,6 +59,10 @@ public enum CreateSceneType
     CopySceneInstance = 1,
     PKSceneInstance = 2,
     GANGPKSceneInstance = 3,
+    /// <summary>
+    /// No value implied by the code; numbered after the last.
+    /// </summary>
+    MainCity = 4,
 }
 
 public enum Enum_AsyncObjState
@@ -198,6 +202,10 @@ public enum Enum_ManorState
     Enum_SignUp = 0,
     Enum_Sprite = 1,
     Enum_Fight = 2,
+    /// <summary>
+    /// No value implied by the code; numbered after the last.
+    /// </summary>
+    Enum_Open = 3,
 }
 
 public enum Enum_ResultPanelType
@@ -222,12 +230,6 @@ public enum Enum_TeamNotifyType
 {
     TeamCall = 0,
     TeamFollow = 1,
-}
-
-public enum Exam_Type
-{
-    metropolitan = 1,
-    final_imperial = 2,
 }
 
 public struct LocalVersionInfo

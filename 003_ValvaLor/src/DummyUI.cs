@@ -2,7 +2,7 @@ using UnityEngine;
 using selnero.message;
 using UnityEngine.UI;
 using SHJXCORE;
-using GameDefines;
+using static GameDefines;
 using System.Timers;
 
 public class DummyUI : DummyPlayer

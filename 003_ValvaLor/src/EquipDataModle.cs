@@ -5,6 +5,14 @@ using selnero.message;
 
 public class EquipDataModle  //装备打造
 {
+	/// <summary>
+	/// Where an equipment is (inBagOrWareOn), as ItemDef.ItemPosType numbers it: 1 worn.
+	/// </summary>
+	public enum InBagOrWareOn
+	{
+		Ware = (int)ItemDef.ItemPosType.Wear_Type
+	}
+
 	private int strengthOpenLv;
 	private int refineOpenLv;
 	public int washOpenLv;

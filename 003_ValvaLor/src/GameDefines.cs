@@ -114,6 +114,11 @@ public class GameDefines
     /// </summary>
     public static string[] ProfessionName = new string[5] { null, "弈剑", "翎羽", "虎豹骑", "云麓" };
     /// <summary>
+    /// Array bounds for [profession, sex] tables: ProfessionType.Total and SexType.Total.
+    /// </summary>
+    public const int MaxProfessionNum = (int)ProfessionType.Total;
+    public const int MaxSexNum = (int)SexType.Total;
+    /// <summary>
     /// Uses the same [profession, sex] indexing as the arrays below it, with row 0 left null for
     /// the Default profession. It needs five rows because profession values run up to 4.
     /// </summary>
@@ -220,6 +225,14 @@ public class GameDefines
     public const int FIGHT_CAMP_KUNLUN = 2;
     public const int FIGHT_CAMP_DEFAULT = 3;
     public const int FIGHT_CAMP_ROBOT = 5;
+    /// <summary>
+    /// Values of a sprite's RoleType, which follow the server object types (Enum_ObjType): 4 NPC or
+    /// monster, 6 player. The hero's own RoleType is 6 as well (SequenceManager tells it apart by
+    /// playerId), so RoleType_SelfPlayer equals RoleType_Player.
+    /// </summary>
+    public const int RoleType_Enemy = 4;
+    public const int RoleType_Player = 6;
+    public const int RoleType_SelfPlayer = 6;
     /// <summary>
     /// These are signed relation values: -1 for hostile, 0 for neutral, 1 for friendly. A sign
     /// check therefore separates hostile from friendly.
@@ -465,7 +478,11 @@ public class GameDefines
         /// </summary>
         AS_INVALID = -1,
         AS_IDLE = 0,
-        AS_ATTACK = 1
+        AS_ATTACK = 1,
+        /// <summary>
+        /// No value implied by the code; numbered after the last.
+        /// </summary>
+        AS_NORMAL = 2
     }
 
     public enum AllActivityType
@@ -612,7 +629,12 @@ public class GameDefines
         Warrior = 1,
         Archer = 2,
         PoJun = 3,
-        Mage = 4
+        Mage = 4,
+        /// <summary>
+        /// The number of professions, Warrior to Mage: per-profession reward arrays hold MAX
+        /// entries indexed by profession - 1.
+        /// </summary>
+        MAX = 4
     }
 
     /// <summary>
@@ -648,7 +670,19 @@ public class GameDefines
         Mission = 4,
         Map = 5,
         CNpc = 6,
-        NpcCollection = 7
+        NpcCollection = 7,
+        /// <summary>
+        /// No value implied by the code; numbered after the last.
+        /// </summary>
+        Touch = 8,
+        /// <summary>
+        /// Compared with the server's move type (GCSyncPositionRet.MoveType, an Enum_MoveType):
+        /// MST_SYNC 3, MST_STOP 4 and MST_FORCE 5 are the moves that place the char at the server
+        /// position.
+        /// </summary>
+        AutoMove = 3,
+        NoMove = 4,
+        JumpTo = 5
     }
 
     /// <summary>
@@ -665,7 +699,11 @@ public class GameDefines
         ST_ONLINEARENA = 6,
         ST_PRISON = 7,
         ST_LOGIN = 8,
-        ST_LOADING = 9
+        ST_LOADING = 9,
+        /// <summary>
+        /// No value implied by the code; numbered after the last.
+        /// </summary>
+        ST_BOSSPK = 10
     }
 
     /// <summary>
@@ -718,6 +756,152 @@ public class GameDefines
         None = -1,
         Self = 0,
         Single = 1,
-        AOE = 2
+        AOE = 2,
+        /// <summary>
+        /// No value implied by the code; numbered after the last.
+        /// </summary>
+        GangSkillType = 3
+    }
+
+    /// <summary>
+    /// A sprite's RoleType for the hero, the player object type (Enum_ObjType.OBT_PLAYER).
+    /// </summary>
+    public enum Category
+    {
+        CAT_ROLE = 6
+    }
+
+    /// <summary>
+    /// Value 0 is male, as in SexType.
+    /// </summary>
+    public enum CharSex
+    {
+        CharSex_Male = 0
+    }
+
+    /// <summary>
+    /// Activity table ids (Config.GetActivity). No value implied by the code; numbered from 1 in
+    /// the order of first use.
+    /// </summary>
+    public enum CommonActivityType
+    {
+        CAT_BOSS = 1,
+        CAT_PVP
+    }
+
+    /// <summary>
+    /// Copy activity ids, compared with copyActivityBaseId. No value implied by the code; numbered
+    /// from 1 in the order of first use.
+    /// </summary>
+    public enum CopyActivityType
+    {
+        CAT_DRAW_AWARD = 1,
+        CAT_MONEY,
+        CAT_SOUL,
+        CAT_PVE,
+        CAT_PVP,
+        CAT_COMMON
+    }
+
+    /// <summary>
+    /// Skill button slots of the equipped skills, the same indexes as SkillDef.SkillSlotIndex:
+    /// SkillAndXp2 to SkillAndXp4 are Skill01 to Skill03, and the last button (MaxSkillIconCount -
+    /// 1) holds the XP skill.
+    /// </summary>
+    public enum EquipSkillType
+    {
+        SkillAndXp2 = 1,
+        SkillAndXp4 = 3,
+        MaxSkillIconCount = 5
+    }
+
+    /// <summary>
+    /// Item table types (Item.type); IT_EQUIP is ItemDef.ItemType.EQUIP. IT_EXP has no value
+    /// implied by the code; numbered after the ItemDef.ItemType values.
+    /// </summary>
+    public enum ItemType
+    {
+        IT_EQUIP = 2,
+        IT_EXP = 11
+    }
+
+    /// <summary>
+    /// Server attribute types of GCFightCampSync.Type. No value implied by the code; numbered
+    /// from 1.
+    /// </summary>
+    public enum PlayerStateAttrType
+    {
+        eAttFightCamp = 1
+    }
+
+    /// <summary>
+    /// A sprite's RoleType for partners (Enum_ObjType.OBT_FELLOW) and for robots shown as NPCs
+    /// (Enum_ObjType.OBT_ROBOT).
+    /// </summary>
+    public enum RoleType
+    {
+        Partner = 5,
+        GhostNpc = 7
+    }
+
+    /// <summary>
+    /// Scene rule ids (SceneBase.ruleId). No value implied by the code; numbered from 1.
+    /// </summary>
+    public enum RULE_AREA
+    {
+        FREEPK_AREA = 1
+    }
+
+    /// <summary>
+    /// Scene ids. No value implied by the code; numbered from 1.
+    /// </summary>
+    public enum SceneId
+    {
+        SCENE_GANGMANOR = 1
+    }
+
+    /// <summary>
+    /// Skill target kinds (SkillBase.target). No value implied by the code; numbered from 0.
+    /// </summary>
+    public enum SkillTargetType
+    {
+        Unit
+    }
+
+    /// <summary>
+    /// The dummy's skill state that PersonControl and AE_Host test as the literal 10.
+    /// </summary>
+    public enum BasicState
+    {
+        UseSkill = 10
+    }
+
+    /// <summary>
+    /// Status bits of IsOnStatus (the ROLE_STATUS_POS_* bits). INVISIBLE has no bit of its own
+    /// there; it takes the next free bit.
+    /// </summary>
+    public static class HeroStatus
+    {
+        public const int INVISIBLE = 0x20000;
+    }
+
+    /// <summary>
+    /// Status bits of IsOnStatus: a statue (ROLE_STATUS_POS_STONE, 2048, "cannot act") cannot
+    /// attack.
+    /// </summary>
+    public static class SpriteStatus
+    {
+        public const int SS_UNABLE_ATTACK = ROLE_STATUS_POS_STONE;
+    }
+
+    public class gameDefine
+    {
+        /// <summary>
+        /// Mission table ids. No value implied by the code; numbered from 1.
+        /// </summary>
+        public enum missionID
+        {
+            MONEYMAKER = 1
+        }
     }
 }

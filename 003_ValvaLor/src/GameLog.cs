@@ -149,6 +149,10 @@ public enum E_LOG_TYPE
     LoadScene = 10006, // 场景加载
     sceneObjs = 10007, // 查看场景对象
     hotUpdate = 10008, // 资源更新
+    /// <summary>
+    /// No value implied by the code; numbered after the last. Debugger names the ids below it.
+    /// </summary>
+    LogicConnected = 10009,
     
 }
 
@@ -185,6 +189,23 @@ public enum IEventType
     GuideIgnored = 1001,   //引导忽略
 
     /// <summary>
+    /// The names below come from the second copy of this enum (EventTypes.cs), which numbered
+    /// every member in declaration order; no caller uses them. They take the free values after
+    /// NewFunctionAnimationOver in that order.
+    /// </summary>
+    GetTalisman = 17,
+    UpgradeTitle = 18,
+    UpgradeScore = 19,
+    PlayerLevelup = 20,
+    PlayerReincarnation = 21,
+    PlayerEnhance = 22,
+    MainCharacterAddSkill = 23,
+    BuyItem = 24,
+    UseItem = 25,
+    CharacterChanged = 26,
+    ChatSent = 27,
+
+    /// <summary>
     /// Count follows GuideIgnored, so it is 1002, not the number of events.
     /// </summary>
     Count
@@ -195,6 +216,16 @@ public enum FunctionType
     Ride            = 2,
     Soul            = 3,
     NewPlayerReward = 11,
+    /// <summary>
+    /// The names below come from the second copy of this enum (EventTypes.cs); no caller uses
+    /// them. They take the free values 1 and 4 on, in that copy's order.
+    /// </summary>
+    Guaji = 1,
+    DailyLottery = 4,
+    FriendChat = 5,
+    WorldChat = 6,
+    WishingTree = 7,
+    Daily = 8,
     /// <summary>
     /// Max is fixed at 20, not derived from the entries.
     /// </summary>
@@ -230,6 +261,15 @@ public enum E_QUEST_TYPE
     QUEST_TYPE_KILL_PLAYER	 = 26,	//杀死玩家
     QUEST_TYPE_COLLECT_BETTER = 27,//采集奇石
     /// <summary>
+    /// No value implied by the code for the five below; numbered after COLLECT_BETTER in the
+    /// order of first use (MissionTracing).
+    /// </summary>
+    QUEST_TYPE_DAILY_COPY_SUCCESS_TONGQUEDAI = 28,
+    QUEST_TYPE_EXP = 29,
+    QUEST_TYPE_GROW_UP_PLAN = 30,
+    QUEST_TYPE_DROPITEMS_PROTECT = 31,
+    QUEST_TYPE_PROTECT = 32,
+    /// <summary>
     /// Values jump from 27 to 99.
     /// </summary>
     QUEST_TYPE_SCRIPT = 99,					//脚本？
@@ -252,4 +292,9 @@ public enum E_QUEST_CLASS
     /// Count is 11, one past Chain.
     /// </summary>
     Count = 11,
+    /// <summary>
+    /// Hidden (easter egg) missions, traced like the trunk. No value implied by the code;
+    /// numbered after Count.
+    /// </summary>
+    Easter = 12,
 }

@@ -213,13 +213,13 @@ public class GameUtility
 
             //如果是在跨服帮会战斗中。帮会成员不被看作仇人。
             if (null != GangCtrl.Instance && CopySceneManager.Instance.IsGangTeamCopyScene()
-                && PersonControl.Instance.pkMode == (int)PkModeEnum.GangMode
+                && PersonControl.Instance.pkMode == (int)Enum_PKModeType.PK_MODE_GANG
                 && GangCtrl.Instance.myGangPosType == GangCtrl.Instance.GetGangPosType(friend.m_nOid))
             {
                 continue;
             }
 
-            if (PersonControl.Instance.pkMode == (int)PkModeEnum.CampMode)
+            if (PersonControl.Instance.pkMode == (int)Enum_PKModeType.PK_MODE_CAMP)
             {
             }
 
@@ -424,15 +424,15 @@ public class GameUtility
     {
         textType = HUDTextManager.TextType.NORMAL;
 
-        if ((nSkillFalg & (int)ObServerStatusEnum.ESKF_PARRY) == (int)ObServerStatusEnum.ESKF_PARRY)
+        if ((nSkillFalg & (int)GameDefines.SkillFlag.SKILL_PARRY) == (int)GameDefines.SkillFlag.SKILL_PARRY)
             textType = HUDTextManager.TextType.PARRY;
-        else if ((nSkillFalg & (int)ObServerStatusEnum.ESKF_MISS) == (int)ObServerStatusEnum.ESKF_MISS)
+        else if ((nSkillFalg & (int)GameDefines.SkillFlag.SKILL_MISS) == (int)GameDefines.SkillFlag.SKILL_MISS)
             textType = HUDTextManager.TextType.MISS;
-        else if ((nSkillFalg & (int)ObServerStatusEnum.ESKF_CRITICAL) == (int)ObServerStatusEnum.ESKF_CRITICAL)
+        else if ((nSkillFalg & (int)GameDefines.SkillFlag.SKILL_CRITICAL) == (int)GameDefines.SkillFlag.SKILL_CRITICAL)
             textType = HUDTextManager.TextType.CRITICAL;
-        else if ((nSkillFalg & (int)ObServerStatusEnum.ESKF_CRITIHIT) == (int)ObServerStatusEnum.ESKF_CRITIHIT)
+        else if ((nSkillFalg & (int)GameDefines.SkillFlag.SKILL_CRITIHIT) == (int)GameDefines.SkillFlag.SKILL_CRITIHIT)
             textType = HUDTextManager.TextType.CRITIHIT;
-        else if ((nSkillFalg & (int)ObServerStatusEnum.EKSF_IMMUNITY) == (int)ObServerStatusEnum.EKSF_IMMUNITY)
+        else if ((nSkillFalg & (int)GameDefines.SkillFlag.SKILL_INVINCIBLE) == (int)GameDefines.SkillFlag.SKILL_INVINCIBLE)
             textType = HUDTextManager.TextType.INVINCIBLE;
         else if (nSkillFalg <= 0)
             textType = HUDTextManager.TextType.NORMAL;

@@ -8,6 +8,18 @@ using selnero.message;
 
 public class GangManager
 {
+	/// <summary>
+	/// Result of a gang daily fight group (info.result): win and lost as Enum_BattleResult numbers
+	/// them; End has no value implied by the code and is numbered after them.
+	/// </summary>
+	public enum GangResultType
+	{
+		Invalid = 0,
+		Win = 1,
+		Lost = 2,
+		End = 3
+	}
+
 	public const int GANG_HOME_SCENE_ID =43;
 	public const int GANG_PRE_FIGHT_SCENE_ID = 49;
 	public const int GANG_FIGHT_COPY_ID = 140;
@@ -796,7 +808,7 @@ public class GangManager
 		}
 		// True only for the master of the winning gang. A player without a gang never counts.
 		return PersonControl.Instance.gangId == winGangId
-						 && Instance.GangMyselfInfo.MemberJob == (int)GANG_MEMBER_TYPE.MASTER;
+						 && Instance.GangMyselfInfo.MemberJob == (int)Enum_GangJobType.GANG_JOB_MASTER;
 	}
 
 	public long winGangId;
@@ -2173,7 +2185,7 @@ public class GangManager
 		{
 			// Only roles numbered below MEMBER see applications. A pending count from the detail
 			// is enough even when the local list is empty.
-			if(GangMyselfInfo.MemberJob < (int)GANG_MANGER_TYPE.MEMBER)
+			if(GangMyselfInfo.MemberJob < (int)Enum_GangJobType.GANG_JOB_COMMON)
 			{
 				if((MyGangDetail != null && MyGangDetail.GangApplyCount > 0) || MyGangApplyList.Count > 0)
 				{
@@ -2481,7 +2493,7 @@ public class GangManager
 		bCanLevelupGangHome = false;
 		// Only roles numbered at or below vice master can upgrade, since a lower number is a
 		// higher rank.
-		if(Instance.GangMyselfInfo.MemberJob > (int)GANG_MANGER_TYPE.VICE_MASTER)
+		if(Instance.GangMyselfInfo.MemberJob > (int)Enum_GangJobType.GANG_JOB_SUB_MASTER)
 		{
 			return;
 		}
@@ -2516,7 +2528,7 @@ public class GangManager
 	public void bShowLevelUpGangShopTips()
 	{
 		bCanLevelupGangShop = false;
-		if(Instance.GangMyselfInfo.MemberJob > (int)GANG_MANGER_TYPE.VICE_MASTER)
+		if(Instance.GangMyselfInfo.MemberJob > (int)Enum_GangJobType.GANG_JOB_SUB_MASTER)
 		{
 			return;
 		}
@@ -2550,7 +2562,7 @@ public class GangManager
 	public void bShowLevelUpGangStudyTips()
 	{
 		bCanLevelupGangStudy = false;
-		if(Instance.GangMyselfInfo.MemberJob > (int)GANG_MANGER_TYPE.VICE_MASTER)
+		if(Instance.GangMyselfInfo.MemberJob > (int)Enum_GangJobType.GANG_JOB_SUB_MASTER)
 		{
 			return;
 		}

@@ -198,7 +198,7 @@ public class GangManorCell : PanelBase
 
             // Which panel opens depends on the global contest phase. In sign-up it opens bidding,
             // in contest it opens the contest view, and otherwise it shows a tip.
-            if (GangManager.Instance.CurManorState == Enum_ManorState.Enum_Sign)
+            if (GangManager.Instance.CurManorState == Enum_ManorState.Enum_SignUp)
             {
                 if (null == signUpPanel)
                 {

@@ -119,7 +119,7 @@ public class GangManorSignUpPanel : PanelBase
                 return;
             }
 
-            if (GangManager.Instance.CurManorState != Enum_ManorState.Enum_Sign)
+            if (GangManager.Instance.CurManorState != Enum_ManorState.Enum_SignUp)
             {
                 TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(6657)._CN, Color.red, 0f);
                 return;

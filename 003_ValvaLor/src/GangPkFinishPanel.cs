@@ -624,7 +624,7 @@ public class GangPkFinishPanel : PanelBase
     private void OnAwardToggleBtnClick()
     {
         // Only the first press opens a tab (kill); later presses leave the current tab alone.
-        if (curType == Enum_GangPkRankType.None)
+        if (curType == Enum_GangPkRankType.Invaild)
         {
             OnKillRankButtonClick();
         }

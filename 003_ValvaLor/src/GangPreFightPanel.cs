@@ -111,7 +111,7 @@ public class GangPreFightPanel : CopyInfoBase
 	{
 		// The Boss tab is the default only on the first show; after that, the last chosen tab is
 		// kept across refreshes.
-		if (curRankType == Enum_GangPreFightRankType.None)
+		if (curRankType == Enum_GangPreFightRankType.Invaild)
 		{
 			curRankType = Enum_GangPreFightRankType.Boss;
 		}

@@ -19,9 +19,9 @@ public class HeroPkManager
     public static void ChangePkMode(int mode)
     {
         // 屏蔽队伍模式
-        if (mode == (int)Enum_PKAttackMode.AMT_TEAM)
+        if (mode == (int)Enum_PKModeType.PK_MODE_TEAM)
         {
-            mode = (int)Enum_PKAttackMode.AMT_NORMAL;
+            mode = (int)Enum_PKModeType.PK_MODE_PEACE;
         }
 
         PersonControl.Instance.pkMode = mode;

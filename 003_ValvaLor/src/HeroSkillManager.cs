@@ -130,7 +130,7 @@ public class HeroSkillManager : Singleton<HeroSkillManager>
                 SkillCount++;
             }
 
-			if (pSkillConfig.skillType == GameDefines.SkillType.GangSkillType)
+			if (pSkillConfig.skillType == (int)GameDefines.SkillType.GangSkillType)
 			{
 				// Gang skill ids are offset by gangSkillStartIndex; subtracting it gives the union
 				// skill table key.

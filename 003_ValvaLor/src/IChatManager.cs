@@ -702,8 +702,8 @@ public class IChatManager : SHJXCORE.Singleton<IChatManager>
                         isContainUrl = true;
                         switch (chatData.urlData[i].urLType)
                         {
-                            case (int)chatUrlType.chatUrlItem:
-                            case (int)chatUrlType.chatUrlEquipment:
+                            case (int)Enum_ChatUrlType.URLITEM:
+                            case (int)Enum_ChatUrlType.URLEQUIP:
                                 {
                                     Item item = Config.GetItem(chatData.urlData[i].urlId);
                                     if (item != null)
@@ -714,16 +714,16 @@ public class IChatManager : SHJXCORE.Singleton<IChatManager>
                                     }
                                 }
                                 break;
-                            case (int)chatUrlType.chatUrlApplyTeam:
+                            case (int)Enum_ChatUrlType.URLTEAM:
                                 urlStr[i] = applyEncodeColor;
                                 break;
-                            case (int)chatUrlType.chatUrlPlayer:
+                            case (int)Enum_ChatUrlType.URLPLAYER:
                                 urlStr[i] = playerEncodeColor;
                                 break;
-                            case (int)chatUrlType.chatUrlApplyGang:
+                            case (int)Enum_ChatUrlType.URLGANGAPPLY:
                                 urlStr[i] = applyEncodeColor;
                                 break;
-                            case (int)chatUrlType.chatUrlOldTreasure:
+                            case (int)Enum_ChatUrlType.URLTREASURE:
                                 {
                                     Treasure treasure = Config.GetTreasure(chatData.urlData[i].urlId);
                                     if (treasure != null)
@@ -732,7 +732,7 @@ public class IChatManager : SHJXCORE.Singleton<IChatManager>
                                     }
                                 }
                                 break;
-                            case (int)chatUrlType.chatRedpacket:
+                            case (int)Enum_ChatUrlType.URLREDPACKET:
                                 urlStr[i] = applyEncodeColor;
                                 break;
                             default:
@@ -952,17 +952,17 @@ public class IChatManager : SHJXCORE.Singleton<IChatManager>
                    {
                        switch (chatData.urlData[i].urLType)
                        {
-                           case (int)chatUrlType.chatUrlItem:
+                           case (int)Enum_ChatUrlType.URLITEM:
                                {
                                    IChatManager.Instance.SendChatUrl(chatData.fromPlayerGuid, chatData.urlData[i].urLType, chatData.urlData[i].urlId, chatData.urlData[i].urLGuid);
                                }
                                return true;
-                           case (int)chatUrlType.chatUrlEquipment:
+                           case (int)Enum_ChatUrlType.URLEQUIP:
                                {
                                    IChatManager.Instance.SendChatUrl(chatData.fromPlayerGuid, chatData.urlData[i].urLType, chatData.urlData[i].urlId, chatData.urlData[i].urLGuid);
                                }
                                return true;
-                           case (int)chatUrlType.chatUrlApplyTeam:
+                           case (int)Enum_ChatUrlType.URLTEAM:
                                {
                                    if (TeamModel.Instance.IsInTeam)
                                    {
@@ -1000,7 +1000,7 @@ public class IChatManager : SHJXCORE.Singleton<IChatManager>
                                     }
                                }
                                return true;
-                           case (int)chatUrlType.chatUrlPlayer:
+                           case (int)Enum_ChatUrlType.URLPLAYER:
                                {
                                    // Clicking your own name does nothing, but the click is still
                                    // reported as handled.
@@ -1010,21 +1010,21 @@ public class IChatManager : SHJXCORE.Singleton<IChatManager>
                                    }
                                }
                                return true;
-                           case (int)chatUrlType.chatUrlApplyGang:
+                           case (int)Enum_ChatUrlType.URLGANGAPPLY:
                                {
                                    GangModel.instance.ReqJoinGang(chatData.urlData[i].urLGuid, chatData.urlData[i].extraParam);
                                }
                                return true;
-                           case (int)chatUrlType.chatUrlOldTreasure:
+                           case (int)Enum_ChatUrlType.URLTREASURE:
                                {
                                    IChatManager.Instance.SendChatUrl(chatData.fromPlayerGuid, chatData.urlData[i].urLType, chatData.urlData[i].urlId, chatData.urlData[i].urLGuid);
                                }
                                return true;
-                           case (int)chatUrlType.chatUrlFloatDay:
+                           case (int)Enum_ChatUrlType.URLRECORD:
                                return true;
                             default:
                                break;
-                           case (int)chatUrlType.chatRedpacket:
+                           case (int)Enum_ChatUrlType.URLREDPACKET:
                                {
                                    // 抢红包  0 ，1 
                                    if (chatData.urlData[i].extraParam.Equals("1"))
@@ -1073,7 +1073,7 @@ public class IChatManager : SHJXCORE.Singleton<IChatManager>
         // The link is placed at the end of the content, so the link text must come last in the
         // 8916 format string.
         urlData.urLStartIndex = chatData.chatContent.Length - urlData.urLContent.Length;
-        urlData.urLType = (int)chatUrlType.chatUrlApplyTeam;
+        urlData.urLType = (int)Enum_ChatUrlType.URLTEAM;
 
         chatData.SetUrlData(urlData, 0);
 

@@ -416,7 +416,7 @@ public class IngotShopManager : SHJXCORE.Singleton<IngotShopManager>
         }
     }
 
-    public void OpenIngotShopByItem(int shopId, OpenUIFuncUtil.Enum_UIFuncType uiFuncType = OpenUIFuncUtil.Enum_UIFuncType.NONE, System.Object param1 = null, System.Object param2 = null)
+    public void OpenIngotShopByItem(int shopId, OpenUIFuncUtil.Enum_UIFuncType uiFuncType = OpenUIFuncUtil.Enum_UIFuncType.Invaild, System.Object param1 = null, System.Object param2 = null)
     {
         // Setting isgmOpen here makes the refashSHopData call below use the initgm rules.
         MainPanel.isgmOpen = true;

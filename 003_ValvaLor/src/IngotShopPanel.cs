@@ -673,7 +673,7 @@ public class IngotShopPanel : PanelBase
         // On close, the panel the shop was opened from is reopened, and the saved param1 and
         // param2 are passed back to select the same target.
         UnLoad(Panels.IngotShopPanel);
-        if (uiFuncType != OpenUIFuncUtil.Enum_UIFuncType.None)
+        if (uiFuncType != OpenUIFuncUtil.Enum_UIFuncType.Invaild)
         {
             switch (uiFuncType)
             {

@@ -265,16 +265,16 @@ public class ItemCellTipsBtn : MonoBehaviour
             TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(4030)._CN, Color.red, 0);
             return;
         }
-        if (item.type != (int)Item.Item_Type.ITEM_TYPE_EQUIPMENT_NORMAL
-             && item.type != (int)Item.Item_Type.ITEM_TYPE_EQUIPMENT_STONE)
+        if (item.type != (int)ItemDef.ItemType.COMPOSE
+             && item.type != (int)ItemDef.ItemType.GEM)
         {
             return;
         }
 
         // At this point the type is always one of the two, so only the composeId > 0 test can stop
         // here.
-        if ((item.type == (int)Item.Item_Type.ITEM_TYPE_EQUIPMENT_NORMAL
-            || item.type == (int)Item.Item_Type.ITEM_TYPE_EQUIPMENT_STONE) && item.composeId <= 0)
+        if ((item.type == (int)ItemDef.ItemType.COMPOSE
+            || item.type == (int)ItemDef.ItemType.GEM) && item.composeId <= 0)
         {
             return;
         }

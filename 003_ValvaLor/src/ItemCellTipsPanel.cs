@@ -101,7 +101,7 @@ public class ItemCellTipsPanel : BagCellTipsPanel
             }
             switch (item.type)
             {
-                case (int)Item.Item_Type.ITEM_TYPE_EQUIPMENT_STONE: //3宝石类	
+                case (int)ItemDef.ItemType.GEM: //3宝石类	
                     if (item.composeId > 0) //-- 合成宝石
                     {
                         OnTypeIsGEMCanCompose();
@@ -111,22 +111,22 @@ public class ItemCellTipsPanel : BagCellTipsPanel
                         OnTypeIsGEM();
                     }
                     break;
-                case (int)Item.Item_Type.ITEM_TYPE_OTHERS: //7其他	
+                case (int)ItemDef.ItemType.NOMAL: //7其他	
                     OnTypeIsNOMAL();
                     break;
-                case (int)Item.Item_Type.ITEM_TYPE_DRUGS: //5药剂
+                case (int)ItemDef.ItemType.DRUGS: //5药剂
                     OnTypeIsDRUGS();
                     break;
-                case (int)Item.Item_Type.ITEM_TYPE_USEABLE: //6消耗品
+                case (int)ItemDef.ItemType.USEABLE: //6消耗品
                     OnTypeIsUSEABLE(item.isBatchUse);
                     break;
-                case (int)Item.Item_Type.ITEM_TYPE_EQUIPMENT_NORMAL: //4合成材料	
+                case (int)ItemDef.ItemType.COMPOSE: //4合成材料	
                     OnTypeIsCOMPOSE();
                     break;
-                case (int)Item.Item_Type.ITEM_TYPE_EQUIPMENT_MAKE: //10合成工具	
+                case (int)ItemDef.ItemType.USEABLE_COMPOSE: //10合成工具	
                     OnTypeIsUseable_Compose();
                     break;
-                case (int)Item.Item_Type.ITEM_TYPE_MISSION: //9任务
+                case (int)ItemDef.ItemType.MISSION: //9任务
                     OnTypeIsMission(item.subType);
                     break;
                 default:

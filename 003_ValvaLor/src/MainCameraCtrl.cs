@@ -61,7 +61,7 @@ public class MainCameraCtrl : MonoBehaviour
     {
         SingletonObject<SceneManager>.Instance.InitializeRootNode();
         SingletonObject<SceneManager>.Instance.InitializeObjMap();
-        if (SingletonObject<SceneManager>.Instance.CurCreateSceneType != CreateSceneType.Normal)
+        if (SingletonObject<SceneManager>.Instance.CurCreateSceneType != CreateSceneType.NormalScene)
         {
             MinPathFinding.Instance.pfType = PathFindingType.Other;
         }

@@ -120,19 +120,19 @@ public class MissionListCell : MonoBehaviour
             SetLabelColor();
             // Default icon for states the switch does not handle.
             stateIcon.spriteName = MissionStateIcons[0];
-            switch ((TASK_STATUS)this.missionState)
+            switch ((Enum_taskState)this.missionState)
             {
-                case TASK_STATUS.TASK_ACTIVE:
+                case Enum_taskState.MS_NOTACCEPT:
                 {
                     stateIcon.spriteName = MissionStateIcons[0];
                     break;
                 }
-                case TASK_STATUS.TASK_ACCEPT:
+                case Enum_taskState.MS_CONTINUE:
                 {
                     stateIcon.spriteName = MissionStateIcons[1];
                     break;
                 }
-                case TASK_STATUS.TASK_COMPLETE:
+                case Enum_taskState.MS_COMPLETE:
                 {
                     stateIcon.spriteName = MissionStateIcons[2];
                     break;

@@ -625,7 +625,7 @@ public class MissionListPanel : PanelBase
             bool bShow = ((mMission.taskClassify == (int)MissionClassification.MIS_CLS_BRANCH) ||      // 支线任务
                 ((mMission.taskClassify == (int)MissionClassification.MIS_CLS_DAILY &&               // 一环日常
                 (mMission.taskType == 20 || mMission.taskType == 24)))) &&                           // 说书和占卜
-                (CurrentMissionState > (int)TASK_STATUS.TASK_ACTIVE);                                // 已接未提交状态
+                (CurrentMissionState > (int)Enum_taskState.MS_NOTACCEPT);                                // 已接未提交状态
             
             NGUITools.SetActive(FindSubObject<UIImageButton>(mBtnQuit).gameObject, bShow);
             NGUITools.SetActive(FindSubObject<UIImageButton>(mBtnTracing).gameObject, true);

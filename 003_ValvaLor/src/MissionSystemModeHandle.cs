@@ -152,13 +152,13 @@ public class MissionSystemModeHandle : BaseNetHandlel
     /// </summary>
     private bool CheckMissionEvent(Msg_MissionInfo missionInfo)
     {
-        if (missionInfo.TaskState == (int)TaskState.Task_Accept)
+        if (missionInfo.TaskState == (int)Enum_taskState.MS_CONTINUE)
         {
             EventAcceptMission accept = Singleton<EventFactory>.Instance.CreateEventAcceptMission(missionInfo.TaskId);
             Singleton<EventSystem> .Instance.PushEvent(accept);
             return true;
         }
-        else if (missionInfo.TaskState == (int)TaskState.Task_Commit)
+        else if (missionInfo.TaskState == (int)Enum_taskState.MS_COMPLETE)
         {
             EventCompleteMission complete = Singleton<EventFactory>.Instance.CreateEventCompleteMission(missionInfo.TaskId);
             Singleton<EventSystem>.Instance.PushEvent(complete);

@@ -355,7 +355,7 @@ public class MissionTitlePanel : PanelBase
                     continue;
                 }
 
-                if (mission.completeNpc == npcId && container.m_pInfo.TaskState == (short)MissionContainer.TaskState.MS_COMPLETE)
+                if (mission.completeNpc == npcId && container.m_pInfo.TaskState == (short)selnero.message.Enum_taskState.MS_COMPLETE)
                 {
                     break;
                 }
@@ -814,7 +814,7 @@ public class MissionTitlePanel : PanelBase
                  case NPCFunctionType.gangKillWard:
                     // Gang task buttons get an extra suffix string when that task is already
                     // accepted.
-                    if(GangModel.instance.HasAcceptMission((int)GangMissionType.MissionKillWard))
+                    if(GangModel.instance.HasAcceptMission((int)selnero.message.Enum_GangMenuType.gangKillWard))
                     {
                         string killWardStr = string.Format("{0}{1}", Config.GetDictionary(7710)._CN, Config.GetDictionary(7714)._CN); 
                         onClick.SetLabel(killWardStr, (NPCFunctionType)id);
@@ -825,7 +825,7 @@ public class MissionTitlePanel : PanelBase
                      }
                      break;
                  case NPCFunctionType.gangDestoryTree:
-                     if (GangModel.instance.HasAcceptMission((int)GangMissionType.MissionDestoryTree))
+                     if (GangModel.instance.HasAcceptMission((int)selnero.message.Enum_GangMenuType.gangDestoryTree))
                      {
                          string destoryTreeStr = string.Format("{0}{1}", Config.GetDictionary(7711)._CN, Config.GetDictionary(7714)._CN);
                          onClick.SetLabel(destoryTreeStr, (NPCFunctionType)id);
@@ -836,7 +836,7 @@ public class MissionTitlePanel : PanelBase
                      }
                      break;
                  case NPCFunctionType.gangSearch:
-                     if (GangModel.instance.HasAcceptMission((int)GangMissionType.MissionResearch))
+                     if (GangModel.instance.HasAcceptMission((int)selnero.message.Enum_GangMenuType.gangSearch))
                      {
                          string searchStr = string.Format("{0}{1}", Config.GetDictionary(7712)._CN, Config.GetDictionary(7714)._CN);
                          onClick.SetLabel(searchStr, (NPCFunctionType)id);
@@ -847,7 +847,7 @@ public class MissionTitlePanel : PanelBase
                      }
                      break;
                  case NPCFunctionType.gangKillPlayer:
-                     if (GangModel.instance.HasAcceptMission((int)GangMissionType.MissionKillPlayer ))
+                     if (GangModel.instance.HasAcceptMission((int)selnero.message.Enum_GangMenuType.gangKillPlayer ))
                      {
                          string killPlayerStr = string.Format("{0}{1}", Config.GetDictionary(7713)._CN, Config.GetDictionary(7714)._CN);
                          onClick.SetLabel(killPlayerStr, (NPCFunctionType)id);

@@ -5,6 +5,7 @@ using DataTable;
 using FXNetwork;
 using SHJXCORE;
 using UroborosEvent;using ValvaLor;
+using selnero.message;
 using SysType = ET_MISSIONTRI_SYSTYPE;
 
 ///
@@ -63,7 +64,7 @@ public class MissionTracing : MonoBehaviour
 		try{
 		    mb = Config.GetMissionBase(id);
 		    int classIndex = 0;
-		    if (mb.taskClassify != (int)E_QUEST_CLASS.Main)
+		    if (mb.taskClassify != (int)E_QUEST_CLASS.Trunk)
 		    {
 		        // Non-main quests get a name built from state and sort index, e.g. state 2 and
 		        // sortIndex 5 give 100000 - 20000 + 5 = 80005, so a higher state gives a lower
@@ -165,7 +166,7 @@ public class MissionTracing : MonoBehaviour
 		        continue;
 		    }
 			
-		    if (mb.taskClassify != (int)E_QUEST_CLASS.Main)
+		    if (mb.taskClassify != (int)E_QUEST_CLASS.Trunk)
 		    {
 		   		continue;
 		    }
@@ -254,7 +255,7 @@ public class MissionTracing : MonoBehaviour
 			
             // Entered for every non-main, non-Easter quest in any state, and for any quest in the
             // Start state.
-            if ( ( mb.taskClassify != (int)E_QUEST_CLASS.Main && mb.taskClassify != (int)E_QUEST_CLASS.Easter) || TracingState == (int)E_QUEST_STATE.Start)
+            if ( ( mb.taskClassify != (int)E_QUEST_CLASS.Trunk && mb.taskClassify != (int)E_QUEST_CLASS.Easter) || TracingState == (int)Enum_taskState.MS_CONTINUE)
             {
                 switch ((E_QUEST_TYPE)mb.taskType)
                 {
@@ -295,7 +296,7 @@ public class MissionTracing : MonoBehaviour
                     case E_QUEST_TYPE.QUEST_TYPE_SMZT:			//蓬莱之伤
                         // For these types the target is set and arrival is handled at once,
                         // without walking. A main quest inside an activity scene is skipped.
-                        if ((mb.taskClassify == (int)E_QUEST_CLASS.Main) && GameUtility.IsActivityTypeScene())
+                        if ((mb.taskClassify == (int)E_QUEST_CLASS.Trunk) && GameUtility.IsActivityTypeScene())
                         {
                             return;
                         }
@@ -305,7 +306,7 @@ public class MissionTracing : MonoBehaviour
 						return;
 						
                     case E_QUEST_TYPE.QUEST_TYPE_JDQX_COPY:		//24除暴副本
-                        if (TracingState == (int)E_QUEST_STATE.Start)
+                        if (TracingState == (int)Enum_taskState.MS_CONTINUE)
                         {
                             QuestManager.Instance.SetupMissionTarget(mb.taskTarget);
                             QuestManager.Instance.ArriveAtTargetHandle(false);
@@ -313,14 +314,14 @@ public class MissionTracing : MonoBehaviour
                         }
                         break;
                     case E_QUEST_TYPE.QUEST_TYPE_CHAODU:
-                        if (TracingState == (int)E_QUEST_STATE.Start)
+                        if (TracingState == (int)Enum_taskState.MS_CONTINUE)
                         {
                             ChaoDuYouHunManager.Instance.GoToEntranceNpc();
                             return;
                         }
                         break;
                     case E_QUEST_TYPE.QUEST_TYPE_JOIN_GANG:
-                        if(TracingState == (int)E_QUEST_STATE.Start)
+                        if(TracingState == (int)Enum_taskState.MS_CONTINUE)
                         {
                             QuestManager.Instance.SetupMissionTarget(mb.taskTarget);
                             QuestManager.Instance.ArriveAtTargetHandle(false);
@@ -335,13 +336,13 @@ public class MissionTracing : MonoBehaviour
 
 			// Secondary and daily quests in the End state are handed in in place with target 0,
 			// not by walking to an NPC.
-			if(mb.taskClassify == (int)E_QUEST_CLASS.Secondary && TracingState == (int)E_QUEST_STATE.End)
+			if(mb.taskClassify == (int)E_QUEST_CLASS.Branch && TracingState == (int)Enum_taskState.MS_COMPLETE)
 			{
 	            QuestManager.Instance.SetupMissionTarget(0);
                 QuestManager.Instance.ArriveAtTargetHandle(false);
                 return;
 			}
-			if(mb.taskClassify == (int)E_QUEST_CLASS.Daily && TracingState == (int)E_QUEST_STATE.End)
+			if(mb.taskClassify == (int)E_QUEST_CLASS.Daily && TracingState == (int)Enum_taskState.MS_COMPLETE)
 			{
 	            QuestManager.Instance.SetupMissionTarget(0);
                 QuestManager.Instance.ArriveAtTargetHandle(false);
@@ -393,18 +394,18 @@ public class MissionTracing : MonoBehaviour
 				}
 			}
 			// An exp quest in the Start state opens the examination panel instead of walking.
-			if( TracingState == (int)E_QUEST_STATE.Start && (E_QUEST_TYPE)mb.taskType == E_QUEST_TYPE.QUEST_TYPE_EXP)
+			if( TracingState == (int)Enum_taskState.MS_CONTINUE && (E_QUEST_TYPE)mb.taskType == E_QUEST_TYPE.QUEST_TYPE_EXP)
 			{
                 SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenExaminationPanel(ExaminationTool.CateCoryType.exp);
 				return;
 			}
-			if( mb.taskType == (int)E_QUEST_TYPE.QUEST_TYPE_GROW_UP_PLAN && TracingState == (int)E_QUEST_STATE.Start)
+			if( mb.taskType == (int)E_QUEST_TYPE.QUEST_TYPE_GROW_UP_PLAN && TracingState == (int)Enum_taskState.MS_CONTINUE)
 			{
 				return;
 			}
 			
             // 帮派晚会追踪
-            if (mb.taskClassify == (int)E_QUEST_CLASS.Gang)
+            if (mb.taskClassify == (int)E_QUEST_CLASS.GangCircle)
             {
                 // A negative remaining count for the gang scene activity stops tracing with a tip.
                 if(GangManager.Instance.GangSenceActivityRemainTimes < 0)
@@ -417,7 +418,7 @@ public class MissionTracing : MonoBehaviour
                 {
                     // In the gang home scene, the fixed route id depends on the quest state and on
                     // the isEnemy(0) result. Other combinations fall through to normal tracing.
-                    if (TracingState == (int)E_QUEST_STATE.Start)
+                    if (TracingState == (int)Enum_taskState.MS_CONTINUE)
                     {
                         if (!PersonControl.Instance.isEnemy(0))
                         {
@@ -426,7 +427,7 @@ public class MissionTracing : MonoBehaviour
                             return;
                         }
                     }
-                    else if (TracingState == (int)E_QUEST_STATE.End)
+                    else if (TracingState == (int)Enum_taskState.MS_COMPLETE)
                     {
                         if (PersonControl.Instance.isEnemy(0))
                         {
@@ -448,7 +449,7 @@ public class MissionTracing : MonoBehaviour
             if(GameUtility.IsActivityTypeScene() && !bAutoMissiontracing)
             {
                 bool bNoTip = false;
-                if(mb.taskClassify == (int)E_QUEST_CLASS.Gang)//帮派本不提示，紫色任务不做任何操作
+                if(mb.taskClassify == (int)E_QUEST_CLASS.GangCircle)//帮派本不提示，紫色任务不做任何操作
                 {
                     if(GameUtility.IsGangHomeScene(SceneManager.Instance.CurrentSceneID))
                     {
@@ -484,7 +485,7 @@ public class MissionTracing : MonoBehaviour
             {
                 // Auto status is stopped in the main city, and in activity scenes other than the
                 // story activity copy.
-                if( SceneManager.Instance.CurCreateSceneType == GameDefines.SceneType.ST_MAIN_CITY ||
+                if( SceneManager.Instance.CurCreateSceneType == CreateSceneType.MainCity ||
                     (GameUtility.IsActivityTypeScene() && copyType != (int)E_COPY_SCENE_TYPE.COPY_STORY_ACTIVITY))
                 {
                     mainPanel.StopAutoStatus();
@@ -527,22 +528,22 @@ public class MissionTracing : MonoBehaviour
 			// started, the hand-in NPC when ended. Complete does nothing.
 			switch(TracingState)
 			{
-				case (int)E_QUEST_STATE.Unaccept:
+				case (int)Enum_taskState.MS_NOTACCEPT:
 	                MinPathFinding.Instance.FindWay(SceneManager.Instance.CurrentSceneID, 
                         DConfig.GetNpcMap(mb.receiveNPC), PathFindingType.Mission, mqt);
 					break;
 					
-				case (int)E_QUEST_STATE.Start:
+				case (int)Enum_taskState.MS_CONTINUE:
 	                MinPathFinding.Instance.FindWay(SceneManager.Instance.CurrentSceneID, 
                         DConfig.GetNpcMap(mb.taskTarget), PathFindingType.Mission, mqt);
 					break;
 				
-				case (int)E_QUEST_STATE.End:
+				case (int)Enum_taskState.MS_COMPLETE:
 	                MinPathFinding.Instance.FindWay(SceneManager.Instance.CurrentSceneID, 
                         DConfig.GetNpcMap(mb.completeNpc), PathFindingType.Mission, mqt);
 					break;
 				
-				case (int)E_QUEST_STATE.Complete:
+				case (int)Enum_taskState.MS_COMMITED:
 				default:
 					break;
 			}
@@ -564,14 +565,14 @@ public class MissionTracing : MonoBehaviour
         {
             switch(QuestManager.Instance.CurrentMissionState)
             {
-                case (int)E_QUEST_STATE.Unaccept:
+                case (int)Enum_taskState.MS_NOTACCEPT:
                     strState = "未接取 获取接任务NPC";
                     npcId = mi.receiveNPC;
                     targetPos = DConfig.GetNpcPos(mi.receiveNPC);
                     QuestManager.Instance.SetupMissionTarget(mi.receiveNPC);
                     break;
 
-                case (int)E_QUEST_STATE.Start:
+                case (int)Enum_taskState.MS_CONTINUE:
                     strState = "进行中 获取任务目标ID";
                     npcId = mi.taskTarget;
 
@@ -590,7 +591,7 @@ public class MissionTracing : MonoBehaviour
                     QuestManager.Instance.SetupMissionTarget(mi.taskTarget);
                     break;
 
-                case (int)E_QUEST_STATE.End:
+                case (int)Enum_taskState.MS_COMPLETE:
                     strState = "已完成 获取交任务NPC";
                     npcId = mi.completeNpc;
 
@@ -598,7 +599,7 @@ public class MissionTracing : MonoBehaviour
                     QuestManager.Instance.SetupMissionTarget(mi.completeNpc);
                     break;
 
-                case (int)E_QUEST_STATE.Complete:
+                case (int)Enum_taskState.MS_COMMITED:
                 default:
                     break;
             }
@@ -750,7 +751,7 @@ public class MissionTracingItem : MonoBehaviour
 		    string strColorEnd = string.Empty;
 		    // Only the End state gets the highlight sprite and the colour wrapper around the
 		    // tracking text.
-		    if(mState == (int)E_QUEST_STATE.End)
+		    if(mState == (int)Enum_taskState.MS_COMPLETE)
 		    {
 		        strColor = LabelColor;
 		        strColorEnd = "[-]";
@@ -826,11 +827,11 @@ public class MissionTracingItem : MonoBehaviour
 
         // Clicking a main quest turns global auto-tracing on. Clicking a secondary quest that is
         // not ended stops any auto-tracing.
-        if (mb.taskClassify == (int)E_QUEST_CLASS.Main)
+        if (mb.taskClassify == (int)E_QUEST_CLASS.Trunk)
         {
             QuestManager.Instance.IsAutoMissionTracingFlag = true;
         }
-        else if (mb.taskClassify == (int)E_QUEST_CLASS.Secondary && missionState != (int)E_QUEST_STATE.End)
+        else if (mb.taskClassify == (int)E_QUEST_CLASS.Branch && missionState != (int)Enum_taskState.MS_COMPLETE)
         {
             QuestManager.Instance.BreakAutoMissionTracing();
         }
@@ -1029,7 +1030,7 @@ public class MissionTrigger : MonoBehaviour
                 else
                 {
                     //非掉落道具来刷新任务
-                    QuestManager.Instance.UpdateMissionList(missionId, (int)E_QUEST_STATE.Start);
+                    QuestManager.Instance.UpdateMissionList(missionId, (int)Enum_taskState.MS_CONTINUE);
                 }
             }
             else if (itemId > 0 && !IsInvoking("SendMissionUpdate") && !bInMissionDone &&
@@ -1077,7 +1078,7 @@ public class MissionTrigger : MonoBehaviour
             if (s.m_pInfo.TaskId == missionId)
             {
                 //护送任务在第一阶段就触发护送任务
-                if (s.m_pInfo.TaskState == (int)E_QUEST_STATE.Start || mission_tbl.taskType == (int)E_QUEST_TYPE.QUEST_TYPE_PROTECT)
+                if (s.m_pInfo.TaskState == (int)Enum_taskState.MS_CONTINUE || mission_tbl.taskType == (int)E_QUEST_TYPE.QUEST_TYPE_PROTECT)
                 {
                     return true;
                 }
@@ -1097,7 +1098,7 @@ public class MissionTrigger : MonoBehaviour
 
     private void SendMissionUpdate()
     {
-        QuestManager.Instance.UpdateMissionList(missionId, (int)E_QUEST_STATE.Start);
+        QuestManager.Instance.UpdateMissionList(missionId, (int)Enum_taskState.MS_CONTINUE);
 
         Destroy(effectObj);
     }

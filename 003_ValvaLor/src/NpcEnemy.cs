@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using SHJXCORE;
 using UnityEngine;
-using GameDefines;
+using static GameDefines;
 using selnero.message;
 using AchievementDefines;
 using SqlConfig;

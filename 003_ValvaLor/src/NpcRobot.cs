@@ -1,5 +1,5 @@
 using System;
-using GameDefines;
+using static GameDefines;
 using SHJXCORE;
 using SqlConfig;
 using UnityEngine;

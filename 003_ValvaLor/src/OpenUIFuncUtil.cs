@@ -100,7 +100,7 @@ public class OpenUIFuncUtil : Singleton<OpenUIFuncUtil>
     /// <summary>
     /// 异种五禽
     /// </summary>
-    public bool OpenSoulPanel(SoulPanel.OpenPanelType openType = SoulPanel.OpenPanelType.Attribute)
+    public bool OpenSoulPanel(SoulPanel.OpenPanelType openType = SoulPanel.OpenPanelType.SoulAttr)
     {
         // With no soul entries there is nothing to display. A red float tip is shown instead and
         // the caller gets false.

@@ -14,6 +14,10 @@ public class ProgressBar : PanelBase
         Collect,    //野外采集进度条
         Treasure,   //夺宝采集进度条
         DaZuo,      //大厂打坐进度条
+        /// <summary>
+        /// No value implied by the code; numbered after the last.
+        /// </summary>
+        LinearProgress,
     }
 
     private UISlider uiSlider;

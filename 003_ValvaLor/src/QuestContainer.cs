@@ -32,7 +32,7 @@ public class QuestContainer
             return;
         }
         // The collect effect is shown only for accepted missions of task type 5.
-        if (m_pInfo.TaskState == (int)MsgMissionState.MissionStat_Accept && m_pQuestConfig.taskType == 5)
+        if (m_pInfo.TaskState == (int)selnero.message.Enum_taskState.MS_CONTINUE && m_pQuestConfig.taskType == 5)
         {
             SpriteManager.m_pCollectManager.ShowCollectEffect(m_pQuestConfig.taskTarget, m_pQuestConfig.id);
         }

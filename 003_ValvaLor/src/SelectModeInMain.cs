@@ -132,7 +132,7 @@ public class SelectModeInMain : PanelBase
             // mode at 0, which is ignored.
             int.TryParse(UIButton.current.name, out mode);
             bool changePKModeState = true;
-            if (mode == (int)PKMode.Camp && PersonControl.Instance.campId == 0)//阵营PK特殊处理
+            if (mode == (int)Enum_PKModeType.PK_MODE_CAMP && PersonControl.Instance.campId == 0)//阵营PK特殊处理
             {
                 TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(7043)._CN, Color.red);
                 changePKModeState = false;

@@ -2,7 +2,7 @@
 //快捷施法条管理类
 //******************************************
 using System;
-using GameDefines;
+using static GameDefines;
 using LuaInterface;
 using SHJXCORE;
 using UnityEngine;

@@ -209,7 +209,7 @@ public class SoulAttrPanel : PanelBase
         {
             // The dot shows only when this soul has an entry in SoulRedDots and the
             // attribute-upgrade bit is set in its mask.
-            redDot.gameObject.SetActive(SoulManager.Instance.SoulRedDots.ContainsKey(SoulPanel.SelectedSoulID) && (SoulManager.Instance.SoulRedDots[SoulPanel.SelectedSoulID] & (int)SoulManager.RedDotType.ATTR_UPGRADE_BIT) > 0);
+            redDot.gameObject.SetActive(SoulManager.Instance.SoulRedDots.ContainsKey(SoulPanel.SelectedSoulID) && (SoulManager.Instance.SoulRedDots[SoulPanel.SelectedSoulID] & (int)SoulManager.SoulRedDotPos.RaiseBtn) > 0);
         }
     }
 

@@ -1017,6 +1017,18 @@ public class SoulManager : Singleton< SoulManager >
         SkillIcon5 = 0x200,
         SkillIcon6 = 0x400
     }
+
+    /// <summary>
+    /// Crit level of a soul attribute raise. No value implied by the code; numbered from 0 in the
+    /// order of first use.
+    /// </summary>
+    public enum CrticalType
+    {
+        ORDINARY,
+        CRTICAL_ONE,
+        CRTICAL_TWO,
+        CRTICAL_THREE
+    }
     public Dictionary<int, int> SoulRedDots = new Dictionary<int, int>();
     /// <summary>
     /// 计算红点（通过前端）

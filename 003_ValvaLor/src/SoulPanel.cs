@@ -341,7 +341,7 @@ public class SoulPanel : PanelBase
                         {
                             // The button's red dot reflects only the CanRank bit. The tab dots use
                             // the attribute and skill bits instead.
-                            bool hasRedTip = SHJXCORE.Singleton<SoulManager>.Instance.SoulRedDots.ContainsKey(iSoulId) && (SHJXCORE.Singleton<SoulManager>.Instance.SoulRedDots[iSoulId] & (int)SoulManager.RedDotSource.CanRank) > 0;
+                            bool hasRedTip = SHJXCORE.Singleton<SoulManager>.Instance.SoulRedDots.ContainsKey(iSoulId) && (SHJXCORE.Singleton<SoulManager>.Instance.SoulRedDots[iSoulId] & (int)SoulManager.SoulRedDotPos.SoulList) > 0;
                             pSoulItem.SetSoulBtnInfo(SHJXCORE.Singleton<SoulManager>.Instance.SoulsInfo[i], pSoulTbl, hasRedTip);
                             break;
                         }
@@ -399,7 +399,7 @@ public class SoulPanel : PanelBase
                 continue;
             }
             int soulId = SoulManager.Instance.SoulsInfo[i].SoulId;
-            if (SoulManager.Instance.SoulRedDots.ContainsKey(soulId) && (SoulManager.Instance.SoulRedDots[soulId] & (int)SoulManager.RedDotSource.CanRaise) > 0)
+            if (SoulManager.Instance.SoulRedDots.ContainsKey(soulId) && (SoulManager.Instance.SoulRedDots[soulId] & (int)SoulManager.SoulRedDotPos.RaiseBtn) > 0)
             {
                 // This simulates a click on the first soul with the CanRaise bit, then stops.
                 // DontRequireReceiver keeps the call silent if nothing handles OnClick.
@@ -420,7 +420,7 @@ public class SoulPanel : PanelBase
                 {
                     if (SHJXCORE.Singleton<SoulManager>.Instance.SoulsInfo[i].SoulId == soulId)
                     {
-                        bool hasRedTip = SHJXCORE.Singleton<SoulManager>.Instance.SoulRedDots.ContainsKey(soulId) && (SHJXCORE.Singleton<SoulManager>.Instance.SoulRedDots[soulId] & (int)SoulManager.RedDotSource.CanRank) > 0;
+                        bool hasRedTip = SHJXCORE.Singleton<SoulManager>.Instance.SoulRedDots.ContainsKey(soulId) && (SHJXCORE.Singleton<SoulManager>.Instance.SoulRedDots[soulId] & (int)SoulManager.SoulRedDotPos.SoulList) > 0;
                         SoulBtnItem soulItem = soulbtnItems[soulId];
                         soulItem.SetSoulBtnInfo(SHJXCORE.Singleton<SoulManager>.Instance.SoulsInfo[i], soulItem.soulBaseTbl, hasRedTip);
                         break;
@@ -446,7 +446,7 @@ public class SoulPanel : PanelBase
             SoulData pSoulInfo = SHJXCORE.Singleton<SoulManager>.Instance.SoulsInfo[soulIndex];
             SoulBase pSoulTbl = Config.GetSoulBase(pSoulInfo.SoulId);
             SoulBtnItem pSoulItem = soulbtnItems[pSoulInfo.SoulId];
-            bool hasRedTip = SHJXCORE.Singleton<SoulManager>.Instance.SoulRedDots.ContainsKey(pSoulInfo.SoulId) && (SHJXCORE.Singleton<SoulManager>.Instance.SoulRedDots[pSoulInfo.SoulId] & (int)SoulManager.RedDotSource.CanRank) > 0;
+            bool hasRedTip = SHJXCORE.Singleton<SoulManager>.Instance.SoulRedDots.ContainsKey(pSoulInfo.SoulId) && (SHJXCORE.Singleton<SoulManager>.Instance.SoulRedDots[pSoulInfo.SoulId] & (int)SoulManager.SoulRedDotPos.SoulList) > 0;
 
             pSoulItem.SetSoulBtnInfo(pSoulInfo, pSoulTbl,hasRedTip);
         }
@@ -498,14 +498,14 @@ public class SoulPanel : PanelBase
         {
             NGUITools.SetActive(attrToggle.transform.FindChild("RedDot").gameObject, 
                     SoulManager.Instance.SoulRedDots.ContainsKey(SelectedSoulID) 
-                    && (SoulManager.Instance.SoulRedDots[SelectedSoulID] & (int)SoulManager.RedDotSource.CanAttributeUp) > 0);
+                    && (SoulManager.Instance.SoulRedDots[SelectedSoulID] & (int)SoulManager.SoulRedDotPos.RaiseTab) > 0);
         }
 
         if (skillToggle != null)
         {
             NGUITools.SetActive(skillToggle.transform.FindChild("RedDot").gameObject, 
                 SoulManager.Instance.SoulRedDots.ContainsKey(SelectedSoulID) 
-                && (SoulManager.Instance.SoulRedDots[SelectedSoulID] &  (int)SoulManager.RedDotSource.CanSkillUp) > 0);
+                && (SoulManager.Instance.SoulRedDots[SelectedSoulID] &  (int)SoulManager.SoulRedDotPos.SkillTab) > 0);
         }
     }
 
@@ -737,7 +737,7 @@ public class SoulPanel : PanelBase
             panel.fightPanel.InitAttribute();
             SoulBtnItem pSoulItem = panel.soulbtnItems[soulData.SoulId];
             SoulBase pSoulTbl = Config.GetSoulBase(soulData.SoulId);
-            bool hasRedTip = SHJXCORE.Singleton<SoulManager>.Instance.SoulRedDots.ContainsKey(soulData.SoulId) && (SHJXCORE.Singleton<SoulManager>.Instance.SoulRedDots[soulData.SoulId] & (int)SoulManager.RedDotSource.CanRank) > 0;
+            bool hasRedTip = SHJXCORE.Singleton<SoulManager>.Instance.SoulRedDots.ContainsKey(soulData.SoulId) && (SHJXCORE.Singleton<SoulManager>.Instance.SoulRedDots[soulData.SoulId] & (int)SoulManager.SoulRedDotPos.SoulList) > 0;
             pSoulItem.SetSoulBtnInfo(soulData, pSoulTbl, hasRedTip);
         }
     }

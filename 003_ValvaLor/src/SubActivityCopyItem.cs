@@ -5,7 +5,7 @@ using Log;
 using SHJXCORE;
 using Module.Log;
 using selnero.ui;
-using GameDefines;
+using static GameDefines;
 
 public class SubActivityCopyItem : PanelBase
 {

@@ -379,7 +379,7 @@ public class XunXianCellManager : Singleton<XunXianCellManager>
 	/// </param>
 	public void OnCellClick(TreasureData data, ItemDef.XunXianCellClickShowType showType)
 	{
-		if(showType == ItemDef.XunXianCellClickShowType.Default || showType == ItemDef.XunXianCellClickShowType.Chat)
+		if(showType == ItemDef.XunXianCellClickShowType.Deafult || showType == ItemDef.XunXianCellClickShowType.Chat)
 		{
 			BagTipsManager.Instance.OnTreasureTipsShow(data, showType);
 		}

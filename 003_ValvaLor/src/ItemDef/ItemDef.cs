@@ -31,6 +31,10 @@ namespace  ItemDef
 	{
 		 Inlay = 0, 
 		 Bag, 
+		 /// <summary>
+		 /// No value implied by the code; numbered after the last.
+		 /// </summary>
+		 None, 
 	}
 	public enum ItemCountSelectPanelType
 	{
@@ -78,6 +82,23 @@ namespace  ItemDef
 		 OnLineReward, 
 		 Store, 
 		 Compose, 
+		 /// <summary>
+		 /// The members below have no value implied by the code; numbered after Compose in the
+		 /// order of first use.
+		 /// </summary>
+		 TipsWear, 
+		 TipsWear4Cultivation, 
+		 TipsUnload, 
+		 TipsUnload4Cultivation, 
+		 PickUp, 
+		 MOpenUp, 
+		 GetReword, 
+		 Tips, 
+		 MailAttachMent, 
+		 Boon, 
+		 Wash, 
+		 OtherType, 
+		 InheritHasNo, 
 	}
 	public enum XunXianCellClickShowType
 	{
@@ -194,6 +215,15 @@ namespace  ItemDef
 		 BETINTEGRAL, 
 		 SOULESSENCE, 
 		 CARDESSENCE, 
+		 /// <summary>
+		 /// Sub types of the function (USEABLE) items that ItemHelper compares with Item.subType:
+		 /// they are the UseableType values ROLENAME, SPEAKER and MUSIC. ZHANKEJIAO has none there
+		 /// and is numbered after UseableType's last.
+		 /// </summary>
+		 CHANGE_NAME_TOKEN = (int)UseableType.ROLENAME, 
+		 HORN = (int)UseableType.SPEAKER, 
+		 MUSICAL_INSTRUMENT = (int)UseableType.MUSIC, 
+		 ZHANKEJIAO = (int)UseableType.LEVELUP + 1, 
 	}
 	public enum GemType
 	{
@@ -262,5 +292,64 @@ namespace  ItemDef
 		 /// and Orange (5) share numbers. Total aliases Orange.
 		 /// </summary>
 		 Total = Orange, 
+	}
+	public enum BindType
+	{
+		 /// <summary>
+		 /// Not bound, ItemBindType.UnBind_Type.
+		 /// </summary>
+		 Normal = (int)ItemBindType.UnBind_Type, 
+	}
+	public enum Medicine
+	{
+		 /// <summary>
+		 /// Drug sub types, as DrugsType numbers them: 1 red (HP), 2 blue (MP).
+		 /// </summary>
+		 LITTLE_HP = (int)DrugsType.RED, 
+		 LITTLE_MP = (int)DrugsType.BLUE, 
+	}
+	public enum Quest
+	{
+		 /// <summary>
+		 /// Sub types of quest items. No value implied by the code; numbered after MissionType's
+		 /// last in the order of first use.
+		 /// </summary>
+		 FINALPOINT_QUEST = (int)MissionType.Reusable + 1, 
+		 SWORDCOMPOSE_QUEST, 
+		 TURNPOINT_QUEST, 
+		 BETTERMISSIONPOINT_QUEST, 
+	}
+	public enum SelfQianDaoItemStateMark
+	{
+		 /// <summary>
+		 /// The sign-in cell states QianDaoPanel passes: 0 the day to sign, 1 signed and claimed,
+		 /// 2 signed and not claimed, 3 a day not yet reached.
+		 /// </summary>
+		 Sign = 0, 
+		 Collected = 1, 
+		 Could_collct = 2, 
+		 NoSigned = 3, 
+	}
+	public enum State
+	{
+		 /// <summary>
+		 /// Bit slots of an item's state bitfield, as ItemState numbers them: the body (bag
+		 /// position) slot and the bind slot.
+		 /// </summary>
+		 POS = (int)ItemState.ITEM_STATE_BODY, 
+		 BIND = (int)ItemState.ITEM_STATE_BIND, 
+	}
+	public enum Type
+	{
+		 /// <summary>
+		 /// Item table types (Item.type), as ItemType numbers them: function items are USEABLE,
+		 /// quest items MISSION and medicine DRUGS.
+		 /// </summary>
+		 VIRTUAL = (int)ItemType.VIRTUAL, 
+		 GEM = (int)ItemType.GEM, 
+		 CARD = (int)ItemType.CARD, 
+		 QUEST = (int)ItemType.MISSION, 
+		 FUNCTION = (int)ItemType.USEABLE, 
+		 MEDICINE = (int)ItemType.DRUGS, 
 	}
 }

@@ -1,0 +1,8 @@
+/// <summary>
+/// No value implied by the code; numbered from 0 in the order of first use.
+/// </summary>
+public enum FlowerTargetType
+{
+    NO_WOMEN_PEOPLE,
+    ALL_PEOPLE
+}

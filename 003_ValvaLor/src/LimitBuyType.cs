@@ -1,0 +1,7 @@
+/// <summary>
+/// No value implied by the code; numbered from 1.
+/// </summary>
+public enum LimitBuyType
+{
+    FirstLimit = 1
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// No value implied by the code; numbered from 0.
+/// </summary>
+public enum PackType
+{
+    BagType
+}

@@ -1,0 +1,4 @@
+public enum ProtoCode_Result
+{
+    True = 1
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// No value implied by the code; numbered from 0 in the order of first use.
+/// </summary>
+public enum RefineType
+{
+    Atk,
+    Def,
+    Hp,
+    Exc,
+    Init,
+    Block
+}

@@ -1,0 +1,16 @@
+namespace ShopDef
+{
+    /// <summary>
+    /// Shop types, passed as ints to ShopPanel.ShowPanel, which switches on emNPCFunctionType: the
+    /// drug shop is emNPCFunctionType.store and the stone shop emNPCFunctionType.storeWuXing. The
+    /// XunXian shops LING_BAO and YI_BAO have no value implied by the code and are numbered after
+    /// emNPCFunctionType in the order of first use.
+    /// </summary>
+    public enum ShopType
+    {
+        DRUG_SHOP = (int)emNPCFunctionType.store,
+        STONE_SHOP = (int)emNPCFunctionType.storeWuXing,
+        LING_BAO = 201,
+        YI_BAO
+    }
+}

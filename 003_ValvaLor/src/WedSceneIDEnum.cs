@@ -1,0 +1,7 @@
+/// <summary>
+/// The wedding copy scene, GameDefines.weddingCopySceneID.
+/// </summary>
+public enum WedSceneIDEnum
+{
+    WedSceneID = (int)GameDefines.weddingCopySceneID
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// The page VipPanel opens on. No value implied by the code; numbered from 0 in the order of first
+/// use.
+/// </summary>
+public enum vipType
+{
+    charge,
+    privilege
+}
