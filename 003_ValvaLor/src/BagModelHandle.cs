@@ -180,7 +180,7 @@ public class BagModelHandle : BaseNetHandlel
     public void BackRefreshWearedList(Packet packet)
     {
         GCRefreshWearedList ret = packet.mObject as GCRefreshWearedList;
-        SpritePlayer spritePlayer = SpriteManager.Instance.GetCharObjControl((int)ESpriteType.Player, ret.PlayerId);
+        SpritePlayer spritePlayer = SpriteManager.Instance.GetCharObjControl((int)Enum_ObjType.OBT_PLAYER, ret.PlayerId);
         // A refresh for a player with no matching sprite is dropped without storing anything.
         if (null != spritePlayer)
         {

@@ -1,9 +1,10 @@
 /// <summary>
-/// Buff table ids. No value implied by the code; numbered from 1 in the order of first use.
+/// Status bits of IsOnStatus set by buffs. None has a bit among the GameDefines.ROLE_STATUS_POS_*
+/// bits; they take free bits after the other status names in the order of first use.
 /// </summary>
 public enum BuffID
 {
-    BUFF_DISABLE_ITEM = 1,
-    BUFF_PERSON_TRANSING,
-    BUFF_DISABLE_TRANS
+    BUFF_DISABLE_ITEM = 0x1000000,
+    BUFF_PERSON_TRANSING = 0x2000000,
+    BUFF_DISABLE_TRANS = 0x4000000
 }

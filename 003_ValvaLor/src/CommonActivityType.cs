@@ -1,9 +1,10 @@
 /// <summary>
-/// Activity table ids. No value implied by the code except Exam, ExamManager's exam table id 23;
-/// Arena is numbered from 1.
+/// Copy activity ids (CopyActivityBase.id). Exam is 23, the row id ExamManager uses for the exam
+/// (ExamTbl, a CommonActivityReference row), taken to be the same id; Arena has no value implied by
+/// the code and is numbered after CopySceneDefine.Activity.
 /// </summary>
 public enum CommonActivityType
 {
-    Arena = 1,
+    Arena = 9,
     Exam = 23
 }

@@ -275,7 +275,7 @@ public class CompouseCell : MonoBehaviour
     {
         if (obj != null)
         {
-            BagCellManager.Instance.OnBagCellClickHandle(data,(int)CellPlayer.CELLPLAYER_SELF);
+            BagCellManager.Instance.OnBagCellClickHandle(data,(int)ShowItemTipsType.Bag);
         }             
     }
     void ShowQuality(int quality)

@@ -1,10 +1,11 @@
 public static class CopySceneDefine
 {
     /// <summary>
-    /// Copy activity ids (CopyActivityBase.id). No value implied by the code; numbered from 1.
+    /// Copy activity ids (CopyActivityBase.id). No value implied by the code; numbered after
+    /// copyActivityType.
     /// </summary>
     public enum Activity
     {
-        ESFZGongcheng = 1
+        ESFZGongcheng = 8
     }
 }

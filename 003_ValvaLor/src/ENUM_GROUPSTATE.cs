@@ -1,7 +1,7 @@
 /// <summary>
-/// No value implied by the code; numbered from 1.
+/// Status bit of IsOnStatus: riding (GameDefines.ROLE_STATUS_POS_RIDE).
 /// </summary>
 public enum ENUM_GROUPSTATE
 {
-    ENUM_STATE_STEELHORSE = 1
+    ENUM_STATE_STEELHORSE = GameDefines.ROLE_STATUS_POS_RIDE
 }

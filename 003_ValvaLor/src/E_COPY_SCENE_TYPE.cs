@@ -1,7 +1,8 @@
 /// <summary>
-/// Copy scene types. No value implied by the code; numbered from 1.
+/// Copy activity ids (copyActivityBaseId). No value implied by the code; numbered after
+/// CommonActivityType.Arena.
 /// </summary>
 public enum E_COPY_SCENE_TYPE
 {
-    COPY_STORY_ACTIVITY = 1
+    COPY_STORY_ACTIVITY = 10
 }

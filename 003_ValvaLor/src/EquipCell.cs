@@ -321,7 +321,7 @@ public class EquipCell : MonoBehaviour
             {
                 return;
             }
-            EquipCellManager.Instance.OnEquipCellClickHandle(equipCellId, itemData,(int)BagItemShowType.ItemShowType_Equip_Role);
+            EquipCellManager.Instance.OnEquipCellClickHandle(equipCellId, itemData,(int)ShowItemTipsType.Player);
         }
     }
 

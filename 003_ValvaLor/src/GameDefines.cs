@@ -845,19 +845,20 @@ public class GameDefines
     }
 
     /// <summary>
-    /// Scene rule ids (SceneBase.ruleId). No value implied by the code; numbered from 1.
+    /// Scene rule ids (SceneBase.ruleId), the numbering of SceneType. No value implied by the code;
+    /// numbered after SceneType and SceneTypeEnum.
     /// </summary>
     public enum RULE_AREA
     {
-        FREEPK_AREA = 1
+        FREEPK_AREA = 15
     }
 
     /// <summary>
-    /// Scene ids. No value implied by the code; numbered from 1.
+    /// Scene ids: the gang manor is GangManager.GANG_MANOR_SCENE_ID.
     /// </summary>
     public enum SceneId
     {
-        SCENE_GANGMANOR = 1
+        SCENE_GANGMANOR = 52
     }
 
     /// <summary>

@@ -109,7 +109,7 @@ public class GangDistributePanelItem : PanelBase{
                     // everyone else white. Offline members get grey.
                     color = new Color(80f / 255f, 245f / 255f, 1f);
                 }
-                else if (info.MemberJob < (int)GangPositionType.Ordinary) {
+                else if (info.MemberJob < (int)Enum_GangJobType.GANG_JOB_COMMON) {
                     color = Color.yellow;
                 }
             }

@@ -2340,7 +2340,7 @@ public class GangManager
 		CanJonGangFightInfo = null;
 		IsActivityOpened = msg.CurStatus != 0;
 
-		if(PersonControl.Instance.gangId > 0 && msg.CurStatus == (int)GANG_ACTIVITY_STATUS.START)
+		if(PersonControl.Instance.gangId > 0 && msg.CurStatus == (int)IActivityStatusType.STATUS_DOING)
 		{
 			Msg_GangFightInfo temp = null;
 			for(int i = 0; i < GangFightDetailInfo.Count; i++)

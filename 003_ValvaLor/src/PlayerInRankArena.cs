@@ -55,7 +55,7 @@ public class PlayerInRankArena : MonoBehaviour
         // ranks show the number, green for the local player and white for everyone else.
         if (RankInfo.Rank == 1)
         {
-            colorSymbol = UIUtility.GetEncodeColor((int)ColorTag.orange);
+            colorSymbol = UIUtility.GetEncodeColor((int)Common.Quality.Orange);
             rank.text = string.Empty;
             NGUITools.SetActive(tag.gameObject, true);
             NGUITools.SetActive(tags[0].gameObject, true);
@@ -64,7 +64,7 @@ public class PlayerInRankArena : MonoBehaviour
         }
         else if (RankInfo.Rank == 2)
         {
-            colorSymbol = UIUtility.GetEncodeColor((int)ColorTag.blue);
+            colorSymbol = UIUtility.GetEncodeColor((int)Common.Quality.Blue);
             rank.text = string.Empty;
             NGUITools.SetActive(tag.gameObject, true);
             NGUITools.SetActive(tags[1].gameObject, true);
@@ -73,7 +73,7 @@ public class PlayerInRankArena : MonoBehaviour
         }
         else if (RankInfo.Rank == 3)
         {
-            colorSymbol = UIUtility.GetEncodeColor((int)ColorTag.green);
+            colorSymbol = UIUtility.GetEncodeColor((int)Common.Quality.Green);
             rank.text = string.Empty;
             NGUITools.SetActive(tag.gameObject, true);
             NGUITools.SetActive(tags[2].gameObject, true);

@@ -1,8 +1,9 @@
 /// <summary>
-/// Money kind. No value implied by the code; numbered from 1 in the order of first use.
+/// Ingot kinds of the rotate table (RandIngotType, OpenIngotType), as ItemDef.VirtualType numbers
+/// them: Gold is paid from bankMoney (INGOT), Bind_Gold from the bound balance too (BINDINGOT).
 /// </summary>
 public enum ResourceManagerType
 {
-    Bind_Gold = 1,
-    Gold
+    Bind_Gold = (int)ItemDef.VirtualType.BINDINGOT,
+    Gold = (int)ItemDef.VirtualType.INGOT
 }

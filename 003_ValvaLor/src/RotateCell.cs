@@ -50,7 +50,7 @@ public class RotateCell : MonoBehaviour {
 	
 	void OnClick() {
 		if(data != null) {
-			BagCellManager.Instance.OnBagCellClickHandle(data,PackType.BagType);
+			BagCellManager.Instance.OnBagCellClickHandle(data,(int)ShowItemTipsType.Bag);
 		}
 	}
 }

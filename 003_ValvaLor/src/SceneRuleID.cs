@@ -1,7 +1,8 @@
 /// <summary>
-/// Scene rule ids (SceneBase.ruleId). No value implied by the code; numbered after SceneRule.
+/// Scene rule ids (SceneBase.ruleId). No value implied by the code; numbered after the other rule
+/// ids (SceneRule).
 /// </summary>
 public enum SceneRuleID
 {
-    SCENE_RULE_SOUL = 5
+    SCENE_RULE_SOUL = 20
 }

@@ -1,6 +1,7 @@
 /// <summary>
-/// Scene types of GameUtility.GetCurrentSceneType. No value implied by the code; numbered after
-/// GameDefines.SceneType in the order of first use.
+/// Scene rule ids (SceneBase.ruleId, which GameUtility.GetCurrentSceneType returns), in the
+/// numbering of GameDefines.SceneType: the prison is ST_PRISON. The others have no value implied by
+/// the code and are numbered after GameDefines.SceneType in the order of first use.
 /// </summary>
 public enum SceneTypeEnum
 {
@@ -8,5 +9,5 @@ public enum SceneTypeEnum
     SE_Place,
     SE_MUCheng,
     SE_NationWar,
-    SE_Prison
+    SE_Prison = (int)GameDefines.SceneType.ST_PRISON
 }

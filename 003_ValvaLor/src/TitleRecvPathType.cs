@@ -1,9 +1,8 @@
 /// <summary>
-/// Title list pages, cast from the page index. No value implied by the code; numbered from 0 in the
-/// order of first use.
+/// The title list tabs, cast from the tab index: TitlePanel makes seven tabs, 0 the overall one and
+/// 1 to 6 the title types.
 /// </summary>
 public enum TitleRecvPathType
 {
-    OverAll,
-    ALL
+    OverAll = 0
 }

@@ -35,7 +35,7 @@ public class TitleTypePanel : PanelBase
     {
         titleType = type;
         // ALL shows only its dictionary name, with no owned/total count.
-        if (type == TitleRecvPathType.ALL)
+        if (type == TitleRecvPathType.OverAll)
         {
             typeNameLabel.text = Config.GetDictionary(3140)._CN;
             clickHandle = handle;

@@ -552,28 +552,28 @@ public class WeddingCopyPanel : MonoBehaviour
     private void OnSkillClick(GameObject button)
     {
         selnero.message.CGWeddingCoupleAction msg = new selnero.message.CGWeddingCoupleAction();
-        msg.ActionType = (short)WeddingCoupleActionType.ColdFood;
+        msg.ActionType = (short)selnero.message.Enum_WeddingAction.UseSkill;
         SHJXCORE.SingletonObject<NetManager>.Instance.SendToGameServer(msg);
     }
 
     private void OnCoupleFireworkClick(GameObject button)
     {
         selnero.message.CGWeddingCoupleAction msg = new selnero.message.CGWeddingCoupleAction();
-        msg.ActionType = (short)WeddingCoupleActionType.Firework;
+        msg.ActionType = (short)selnero.message.Enum_WeddingAction.PlayFirework;
         SHJXCORE.SingletonObject<NetManager>.Instance.SendToGameServer(msg);
     }
 
     private void OnCoupleBaiTangClick(GameObject button)
     {
         selnero.message.CGWeddingCoupleAction msg = new selnero.message.CGWeddingCoupleAction();
-        msg.ActionType = (short)WeddingCoupleActionType.BaiTang;
+        msg.ActionType = (short)selnero.message.Enum_WeddingAction.AskBaiTang;
         SHJXCORE.SingletonObject<NetManager>.Instance.SendToGameServer(msg);
     }
 
     private void OnCoupleCandyClick(GameObject button)
     {
         selnero.message.CGWeddingCoupleAction msg = new selnero.message.CGWeddingCoupleAction();
-        msg.ActionType = (short)WeddingCoupleActionType.Candy;
+        msg.ActionType = (short)selnero.message.Enum_WeddingAction.GiveCandy;
         SHJXCORE.SingletonObject<NetManager>.Instance.SendToGameServer(msg);
     }
 
@@ -589,42 +589,42 @@ public class WeddingCopyPanel : MonoBehaviour
     private void OnCoupleVoteClick(GameObject button)
     {
         selnero.message.CGWeddingCoupleAction msg = new selnero.message.CGWeddingCoupleAction();
-        msg.ActionType = (short)WeddingCoupleActionType.Vote;
+        msg.ActionType = (short)selnero.message.Enum_WeddingAction.VoteDongFang;
         SHJXCORE.SingletonObject<NetManager>.Instance.SendToGameServer(msg);
     }
 
     private void OnVoteGiftClick(GameObject button)
     {
         selnero.message.CGWeddingCoupleAction msg = new selnero.message.CGWeddingCoupleAction();
-        msg.ActionType = (short)WeddingCoupleActionType.VoteGift;
+        msg.ActionType = (short)selnero.message.Enum_WeddingAction.VoteGift;
         SHJXCORE.SingletonObject<NetManager>.Instance.SendToGameServer(msg);
     }
 
     private void OnGuestZhuFuClick(GameObject button)
     {
         selnero.message.CGWeddingGuestAction msg = new selnero.message.CGWeddingGuestAction();
-        msg.ActionType = (short)WeddingGuestActionType.ZhuFu;
+        msg.ActionType = (short)selnero.message.Enum_WeddingAction.UseSkill;
         SHJXCORE.SingletonObject<NetManager>.Instance.SendToGameServer(msg);
     }
 
     private void OnGuestFireworkClick(GameObject button)
     {
         selnero.message.CGWeddingGuestAction msg = new selnero.message.CGWeddingGuestAction();
-        msg.ActionType = (short)WeddingGuestActionType.Firework;
+        msg.ActionType = (short)selnero.message.Enum_WeddingAction.PlayFirework;
         SHJXCORE.SingletonObject<NetManager>.Instance.SendToGameServer(msg);
     }
 
     private void OnGuestAskCandyClick(GameObject button)
     {
         selnero.message.CGWeddingGuestAction msg = new selnero.message.CGWeddingGuestAction();
-        msg.ActionType = (short)WeddingGuestActionType.AskForCandy;
+        msg.ActionType = (short)selnero.message.Enum_WeddingAction.AskCandy;
         SHJXCORE.SingletonObject<NetManager>.Instance.SendToGameServer(msg);
     }
 
     private void OnGuestAskMoneyClick(GameObject button)
     {
         selnero.message.CGWeddingGuestAction msg = new selnero.message.CGWeddingGuestAction();
-        msg.ActionType = (short)WeddingGuestActionType.AskForMoney;
+        msg.ActionType = (short)selnero.message.Enum_WeddingAction.AskMoney;
         SHJXCORE.SingletonObject<NetManager>.Instance.SendToGameServer(msg);
     }
 }

@@ -66,7 +66,7 @@ public class WeddingFaHongBaoPanel : PanelBase
         // works.
         OnCloseClick(null);
         selnero.message.CGWeddingCoupleAction msg = new selnero.message.CGWeddingCoupleAction();
-        msg.ActionType = (short)WeddingCoupleActionType.SendHongbao;
+        msg.ActionType = (short)selnero.message.Enum_WeddingAction.GiveMoney;
         msg.Param1 = selectIndex;
         SHJXCORE.SingletonObject<NetManager>.Instance.SendToGameServer(msg);
     }

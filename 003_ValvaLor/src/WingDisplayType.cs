@@ -1,7 +1,7 @@
 /// <summary>
-/// No value implied by the code; numbered from 0.
+/// WingShow.isShow, a flag column: 1 shows the wing in the list.
 /// </summary>
 public enum WingDisplayType
 {
-    eNormal
+    eNormal = 1
 }

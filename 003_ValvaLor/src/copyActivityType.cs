@@ -1,7 +1,8 @@
 /// <summary>
-/// Copy activity ids. No value implied by the code; numbered from 1.
+/// Copy activity ids (copyActivityBaseId). No value implied by the code; numbered after
+/// GameDefines.CopyActivityType.
 /// </summary>
 public enum copyActivityType
 {
-    enGangBoss = 1
+    enGangBoss = 7
 }

@@ -1,7 +1,8 @@
 /// <summary>
-/// No value implied by the code; numbered from 1.
+/// A friend's relation sub type (Msg_FriendInfo.RelationSubType, an Enum_FriendSubType). The
+/// blacklist has no value there; it is numbered after fst_max.
 /// </summary>
 public enum emRelationSubType
 {
-    emRelationSubTypeBlackList = 1
+    emRelationSubTypeBlackList = 6
 }

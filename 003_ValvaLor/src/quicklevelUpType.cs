@@ -1,8 +1,10 @@
 /// <summary>
-/// No value implied by the code; numbered from 0 in the order of first use.
+/// Targets of the quick level-up panel, passed to ExaminationTool.OpenPanel, which switches on
+/// ExaminationTool.SolutionType: the loop task is PaoHuanGang (the gang cycle). SandTable has no
+/// value implied by the code and is numbered after SolutionType's last.
 /// </summary>
 public enum quicklevelUpType
 {
-    SandTable,
-    LoopTask
+    SandTable = 53,
+    LoopTask = (int)ExaminationTool.SolutionType.PaoHuanGang
 }

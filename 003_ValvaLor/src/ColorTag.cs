@@ -1,9 +1,0 @@
-/// <summary>
-/// No value implied by the code; numbered from 0 in the order of first use.
-/// </summary>
-public enum ColorTag
-{
-    orange,
-    blue,
-    green
-}
