@@ -10,7 +10,10 @@ public static class RealTime
 	/// <summary>Real seconds since the start.</summary>
 	public static float time { get { return Time.realtimeSinceStartup; } }
 
-	/// <summary>Real seconds between the previous frame and this one.</summary>
+	/// <summary>
+	/// This frame's length without the time scale: the frame's time divided by the scale, or, while time
+	/// stands still (scale 0), the real seconds since the previous frame.
+	/// </summary>
 	public static float deltaTime
 	{
 		get
@@ -19,7 +22,9 @@ public static class RealTime
 			if (frame != mFrame)
 			{
 				float now = Time.realtimeSinceStartup;
-				mDelta = mFrame < 0 ? 0f : Mathf.Max(0f, now - mLast);
+				float scale = Time.timeScale;
+				if (scale > 0f) mDelta = Time.deltaTime / scale;
+				else mDelta = mFrame < 0 ? 0f : Mathf.Max(0f, now - mLast);
 				mLast = now;
 				mFrame = frame;
 			}
