@@ -186,7 +186,10 @@ namespace UnityEngine
                 string assetName = name;
                 int clone = assetName.IndexOf("(Clone)", StringComparison.Ordinal);
                 if (clone >= 0) assetName = assetName.Substring(0, clone);
-                concrete = EngineRuntime.FindType(assetName.Trim(), type);
+                assetName = assetName.Trim();
+                concrete = EngineRuntime.FindType(assetName, type);
+                if (concrete == null && assetName.EndsWith("Prefab", StringComparison.Ordinal))
+                    concrete = EngineRuntime.FindType(assetName.Substring(0, assetName.Length - 6), type);
                 if (concrete == null) return null;
             }
             return AddComponent(concrete);
@@ -231,6 +234,14 @@ namespace UnityEngine
             }
         }
 
+        public T[] GetComponents<T>()
+        {
+            List<T> result = new List<T>();
+            foreach (Component c in m_Components)
+                if (!c.m_Destroyed && c is T) result.Add((T)(object)c);
+            return result.ToArray();
+        }
+
         public T GetComponentInChildren<T>()
         {
             List<Component> found = new List<Component>();
@@ -245,7 +256,7 @@ namespace UnityEngine
 
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 
-        internal T[] GetComponentsInChildren<T>(bool includeInactive)
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             List<Component> found = new List<Component>();
             CollectInChildren(typeof(T), includeInactive, found, false);
@@ -268,7 +279,11 @@ namespace UnityEngine
             return p is T ? (T)(object)p : default(T);
         }
 
-        public void SendMessage(string methodName, SendMessageOptions options)
+        public void SendMessage(string methodName, SendMessageOptions options) { Send(methodName, null, false, options); }
+
+        public void SendMessage(string methodName, object value, SendMessageOptions options) { Send(methodName, value, true, options); }
+
+        void Send(string methodName, object value, bool hasValue, SendMessageOptions options)
         {
             if (!activeInHierarchy || m_Destroyed) return;
             bool received = false;
@@ -276,7 +291,7 @@ namespace UnityEngine
             {
                 MonoBehaviour mb = c as MonoBehaviour;
                 if (mb == null || mb.m_Destroyed) continue;
-                if (EngineRuntime.SendMessage(mb, methodName, null, false))
+                if (EngineRuntime.SendMessage(mb, methodName, value, hasValue))
                     received = true;
             }
             if (!received && options == SendMessageOptions.RequireReceiver)

@@ -19,7 +19,6 @@ namespace UnityEngine
         static readonly List<KeyValuePair<Object, float>> s_PendingDestroy = new List<KeyValuePair<Object, float>>();
         static readonly Dictionary<(Type, string, int), MethodInfo> s_Methods = new Dictionary<(Type, string, int), MethodInfo>();
         static readonly Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
-        internal static readonly object s_Lock = new object();
 
         sealed class InvokeEntry
         {
@@ -159,7 +158,7 @@ namespace UnityEngine
         internal static void ComponentAdded(MonoBehaviour mb)
         {
             GameObject go = mb.m_GameObject;
-            if (go.InScene && go.activeInHierarchy)
+            if (go.InScene && go.activeInHierarchy && !s_BuildingScene)
                 Awaken(mb);
         }
 
@@ -176,6 +175,8 @@ namespace UnityEngine
         {
             GameObject go = mb.m_GameObject;
             bool active = !mb.m_Destroyed && go != null && go.InScene && go.activeInHierarchy;
+            if (!mb.m_Awoken && s_BuildingScene)
+                return;
             if (active && !mb.m_Awoken)
             {
                 Awaken(mb);
@@ -287,8 +288,8 @@ namespace UnityEngine
             if (y is WaitForEndOfFrame) return false;
             if (y is WaitForSeconds) return Time.s_Time >= co.m_WaitUntil && Time.s_FrameCount > co.m_WaitFrame;
             if (y is Coroutine) return ((Coroutine)y).m_Done && Time.s_FrameCount > co.m_WaitFrame;
-            if (y is WWW) return ((WWW)y).isDone;
-            if (y is AsyncOperation) return ((AsyncOperation)y).m_IsDone;
+            if (y is WWW) return ((WWW)y).isDone && Time.s_FrameCount > co.m_WaitFrame;
+            if (y is AsyncOperation) return ((AsyncOperation)y).m_IsDone && Time.s_FrameCount > co.m_WaitFrame;
             return Time.s_FrameCount > co.m_WaitFrame;
         }
 
@@ -590,6 +591,7 @@ namespace UnityEngine
 
         static readonly List<Scene> s_Scenes = new List<Scene>();
         static Scene s_PendingScene;
+        static bool s_BuildingScene;
         static AsyncOperation s_PendingOp;
         internal static int s_LoadedLevel = -1;
         internal static string s_LoadedLevelName = string.Empty;
@@ -626,7 +628,9 @@ namespace UnityEngine
             s_PendingOp = op;
         }
 
-        internal static void LoadNow(Scene scene)
+        // As in a scene file, the objects the host builds for a scene get their Awake and OnEnable only
+        // once all of them exist (and the fields the host set are in place).
+        internal static void LoadNow(Scene scene, bool sendLoaded)
         {
             foreach (GameObject root in RootObjects())
                 if (!root.m_KeepOnLoad)
@@ -635,7 +639,20 @@ namespace UnityEngine
             s_LoadedLevelName = scene.Name;
             Time.s_LevelLoadTime = Time.s_Time;
             if (scene.Build != null)
-                scene.Build();
+            {
+                s_BuildingScene = true;
+                try
+                {
+                    scene.Build();
+                }
+                finally
+                {
+                    s_BuildingScene = false;
+                }
+                foreach (GameObject root in RootObjects())
+                    UpdateActiveState(root);
+            }
+            if (!sendLoaded) return;
             foreach (MonoBehaviour mb in s_Behaviours.ToArray())
                 if (!mb.m_Destroyed && mb.m_GameObject.activeInHierarchy)
                     SendMessage(mb, "OnLevelWasLoaded", scene.Index, true);
@@ -653,7 +670,7 @@ namespace UnityEngine
             AsyncOperation op = s_PendingOp;
             s_PendingScene = null;
             s_PendingOp = null;
-            LoadNow(scene);
+            LoadNow(scene, true);
             if (op != null)
             {
                 op.m_Progress = 1f;
@@ -733,8 +750,8 @@ namespace UnityEngine
         /// <summary>Registers scene <paramref name="index"/> named <paramref name="name"/>: <paramref name="build"/> creates its root objects when it is loaded.</summary>
         public static void AddScene(int index, string name, Action build) { EngineRuntime.AddScene(index, name, build); }
 
-        /// <summary>Loads a scene at once (the first scene), as the player does at start-up.</summary>
-        public static void LoadScene(string name) { EngineRuntime.LoadNow(EngineRuntime.SceneNamed(name)); }
+        /// <summary>Loads the first scene at once, as the player does at start-up (no OnLevelWasLoaded for it).</summary>
+        public static void LoadScene(string name) { EngineRuntime.LoadNow(EngineRuntime.SceneNamed(name), false); }
 
         /// <summary>Runs one frame of <paramref name="deltaTime"/> seconds (scaled by Time.timeScale).</summary>
         public static void Step(float deltaTime) { EngineRuntime.Step(deltaTime); }
