@@ -92,12 +92,7 @@ public static class NGUITools
 	/// <summary>The nearest T at t or above it, or null.</summary>
 	public static T FindInParents<T>(Transform t) where T : Component
 	{
-		for (; t != null; t = t.parent)
-		{
-			T comp = t.GetComponent<T>();
-			if (comp != null) return comp;
-		}
-		return null;
+		return t != null ? t.GetComponentInParent<T>() : null;
 	}
 
 	/// <summary>Tells the widgets at and under the object that their parent changed.</summary>

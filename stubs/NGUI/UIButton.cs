@@ -32,9 +32,10 @@ public class UIButton : UIButtonColor
 
 	protected void OnClick()
 	{
-		if (current != null || !isEnabled) return;
+		if (!isEnabled) return;
+		UIButton previous = current;
 		current = this;
 		try { EventDelegate.Execute(onClick); }
-		finally { current = null; }
+		finally { current = previous; }
 	}
 }
