@@ -7,9 +7,6 @@ public class SpringPosition : MonoBehaviour
 {
 	public delegate void OnFinished();
 
-	/// <summary>The spring whose onFinished is running.</summary>
-	public static SpringPosition current;
-
 	public Vector3 target = Vector3.zero;
 	public float strength = 10f;
 	public bool worldSpace = false;
@@ -23,10 +20,6 @@ public class SpringPosition : MonoBehaviour
 		if (worldSpace) transform.position = target;
 		else transform.localPosition = target;
 		enabled = false;
-		if (onFinished == null) return;
-		SpringPosition previous = current;
-		current = this;
-		try { onFinished(); }
-		finally { current = previous; }
+		if (onFinished != null) onFinished();
 	}
 }

@@ -1,5 +1,5 @@
-// Replaces NGUI's UIButtonColor (the NGUI plug-in is not in this build): it tints the button's widget by
-// state (normal, hovered, pressed). Nothing is drawn; the widget keeps the colour of its state.
+// Replaces NGUI's UIButtonColor (the NGUI plug-in is not in this build): it tints the button's widget
+// by state. Nothing is drawn; the widget takes the colour of the normal (or disabled) state.
 using UnityEngine;
 
 public class UIButtonColor : MonoBehaviour
@@ -10,19 +10,15 @@ public class UIButtonColor : MonoBehaviour
 
 	Color mDefaultColor = Color.white;
 	bool mDefaultSet = false;
-	protected bool mPressed = false;
-	protected bool mHovered = false;
 
-	UIWidget target { get { return GetComponent<UIWidget>(); } }
-
-	/// <summary>The colour of the normal state; setting it shows it unless the button is pressed or hovered.</summary>
+	/// <summary>The colour of the normal state: the widget's own until set; setting it shows it.</summary>
 	public Color defaultColor
 	{
 		get
 		{
 			if (!mDefaultSet)
 			{
-				UIWidget w = target;
+				UIWidget w = GetComponent<UIWidget>();
 				if (w != null) mDefaultColor = w.color;
 				mDefaultSet = true;
 			}
@@ -32,27 +28,13 @@ public class UIButtonColor : MonoBehaviour
 		{
 			mDefaultColor = value;
 			mDefaultSet = true;
-			if (!mPressed && !mHovered) ShowColor(value);
+			ShowColor(value);
 		}
 	}
 
 	protected void ShowColor(Color c)
 	{
-		UIWidget w = target;
+		UIWidget w = GetComponent<UIWidget>();
 		if (w != null) w.color = c;
-	}
-
-	protected virtual void OnHover(bool isOver)
-	{
-		Color normal = defaultColor;
-		mHovered = isOver;
-		if (!mPressed) ShowColor(isOver ? hoverColor : normal);
-	}
-
-	protected virtual void OnPress(bool isPressed)
-	{
-		Color normal = defaultColor;
-		mPressed = isPressed;
-		ShowColor(isPressed ? pressedColor : (mHovered ? hoverColor : normal));
 	}
 }

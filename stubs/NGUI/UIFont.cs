@@ -8,6 +8,4 @@ public class UIFont
 	public static readonly UIFont blank = new UIFont();
 
 	public BMFont bmFont { get { return mFont; } }
-
-	public int defaultSize { get { return mFont.charSize; } }
 }

@@ -1,7 +1,7 @@
 // Replaces NGUI's UIInput (the NGUI plug-in is not in this build): an input field. It holds the typed
 // text (value) and shows it in its label (the default text when empty, stars for a password); a change
-// runs onChange, Submit runs onSubmit, both while UIInput.current is itself. Typed characters go
-// through onValidate (or Validate) and characterLimit. Validate is public, as this game's copy had it.
+// runs onChange, Submit runs onSubmit. Typed characters go through onValidate (or Validate) and
+// characterLimit. Validate is public, as this game's copy had it.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -16,11 +16,8 @@ public class UIInput : MonoBehaviour
 		Password,
 	}
 
-	/// <summary>The input whose onChange or onSubmit delegates are running.</summary>
-	public static UIInput current;
-
 	/// <summary>The input that has the focus.</summary>
-	public static UIInput selection;
+	static UIInput selection;
 
 	InputType mInputType = InputType.Standard;
 
@@ -66,7 +63,7 @@ public class UIInput : MonoBehaviour
 			if (text == mValue) return;
 			mValue = text;
 			UpdateLabel();
-			ExecuteOnChange();
+			EventDelegate.Execute(onChange);
 		}
 	}
 
@@ -104,18 +101,7 @@ public class UIInput : MonoBehaviour
 	/// <summary>Runs onSubmit.</summary>
 	public void Submit()
 	{
-		UIInput previous = current;
-		current = this;
-		try { EventDelegate.Execute(onSubmit); }
-		finally { current = previous; }
-	}
-
-	void ExecuteOnChange()
-	{
-		UIInput previous = current;
-		current = this;
-		try { EventDelegate.Execute(onChange); }
-		finally { current = previous; }
+		EventDelegate.Execute(onSubmit);
 	}
 
 	void UpdateLabel()

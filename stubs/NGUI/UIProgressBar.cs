@@ -1,13 +1,10 @@
 // Replaces NGUI's UIProgressBar (the NGUI plug-in is not in this build): a value from 0 to 1, in steps
-// when numberOfSteps is set; a change runs onChange while UIProgressBar.current is itself.
+// when numberOfSteps is set; a change runs onChange.
 using System.Collections.Generic;
 using UnityEngine;
 
 public class UIProgressBar : MonoBehaviour
 {
-	/// <summary>The bar whose onChange delegates are running.</summary>
-	public static UIProgressBar current;
-
 	/// <summary>The number of values the bar can take (0 or 1: any value).</summary>
 	public int numberOfSteps = 0;
 
@@ -32,9 +29,6 @@ public class UIProgressBar : MonoBehaviour
 
 	protected void OnValueChanged()
 	{
-		UIProgressBar previous = current;
-		current = this;
-		try { EventDelegate.Execute(onChange); }
-		finally { current = previous; }
+		EventDelegate.Execute(onChange);
 	}
 }

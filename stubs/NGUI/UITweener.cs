@@ -1,7 +1,7 @@
 // Replaces NGUI's UITweener (the NGUI plug-in is not in this build): the base of the tweens. Nothing is
 // animated frame by frame: a playing tween shows its start value, and once its delay and the rest of
-// its duration have passed it jumps to its end value and runs onFinished (while UITweener.current is
-// itself). Looping and ping-pong tweens never finish.
+// its duration have passed it jumps to its end value and runs onFinished. Looping and ping-pong tweens
+// never finish.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -13,9 +13,6 @@ public abstract class UITweener : MonoBehaviour
 		Loop,
 		PingPong,
 	}
-
-	/// <summary>The tween whose onFinished delegates are running.</summary>
-	public static UITweener current;
 
 	public Style style = Style.Once;
 	public float delay = 0f;
@@ -49,10 +46,7 @@ public abstract class UITweener : MonoBehaviour
 		mFactor = mForward ? 1f : 0f;
 		Sample(mFactor, true);
 		enabled = false;
-		UITweener previous = current;
-		current = this;
-		try { EventDelegate.Execute(onFinished); }
-		finally { current = previous; }
+		EventDelegate.Execute(onFinished);
 	}
 
 	/// <summary>Shows the tween at the factor.</summary>
