@@ -291,17 +291,17 @@ public class ExamModelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        RegisterHandle(selnero.message.MessageID.MSG_GCAAJOINRET, GCAAJoinRetHandle);
-        RegisterHandle(selnero.message.MessageID.MSG_GCAARESULTRET, GCAAResultRetHandle);
-        RegisterHandle(selnero.message.MessageID.MSG_GCAASYNCH, GCAASynchHandle);
-        RegisterHandle(selnero.message.MessageID.MSG_GCAAREMOVERET, GCAARemoveRetHandle);
-        RegisterHandle(selnero.message.MessageID.MSG_GCAAFINDOUTRET, GCAAFindOutRetHandle);
+        RegisterHandle(selnero.message.MessageID.GCAAJoinRet, GCAAJoinRetHandle);
+        RegisterHandle(selnero.message.MessageID.GCAAResultRet, GCAAResultRetHandle);
+        RegisterHandle(selnero.message.MessageID.GCAASynch, GCAASynchHandle);
+        RegisterHandle(selnero.message.MessageID.GCAARemoveRet, GCAARemoveRetHandle);
+        RegisterHandle(selnero.message.MessageID.GCAAFindOutRet, GCAAFindOutRetHandle);
 
-        RegisterHandle(selnero.message.MessageID.MSG_GCAAOVERTIME, GCAAOverTimeHandle);
+        RegisterHandle(selnero.message.MessageID.GCAAOverTime, GCAAOverTimeHandle);
 
-        RegisterHandle(selnero.message.MessageID.MSG_GCEXAMFIRSTPROMPT, GCExamFirstPromptHandle);
+        RegisterHandle(selnero.message.MessageID.GCExamFirstPrompt, GCExamFirstPromptHandle);
 
-        RegisterHandle(selnero.message.MessageID.MSG_GCASKEXAMSTATUSRET, GCAskExamStatusRetHandle);
+        RegisterHandle(selnero.message.MessageID.GCAskExamStatusRet, GCAskExamStatusRetHandle);
 
     }
 
@@ -387,7 +387,7 @@ public class ExamModelHandle : BaseNetHandlel
             TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", string.Format(Config.GetDictionary(7610)._CN, Singleton<ExamManager>.Instance.GetStringType(Exam_Type.metropolitan)), ConfirmTipsType.Cancel_Ok_Button, () =>
             {
                 UIControl.Instance.PanelManager.HideAllSecendLevelUI(true, Panels.CopyScenePanel);
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.Exam, 23);
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.Exam, 23);
             },
             () => { 
             

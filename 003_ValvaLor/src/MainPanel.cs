@@ -595,7 +595,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -902,7 +902,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.WARN);
+            LogManager.Log(ex.ToString(), LogType.WARN);
         }
     }
 
@@ -919,7 +919,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.WARN);
+            LogManager.Log(ex.ToString(), LogType.WARN);
         }
     }
 
@@ -959,7 +959,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -993,7 +993,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1006,7 +1006,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1027,7 +1027,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
         return showLevel;
     }
@@ -1057,7 +1057,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
         return showLevel;
     }
@@ -1076,12 +1076,12 @@ public class MainPanel : PanelBase {
 
         if (IsShown)
         {
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.TryOpenDelayedPanel();
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.TryOpenDelayedPanel();
         }
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.WARN);
+            LogManager.Log(ex.ToString(), LogType.WARN);
         }
     }
 
@@ -1108,7 +1108,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.WARN);
+            LogManager.Log(ex.ToString(), LogType.WARN);
         }
     }
 
@@ -1160,7 +1160,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1425,7 +1425,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1466,7 +1466,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log("MainPanel,refreshAttrInfo Error: " + ex.StackTrace, ShjxLogType.WARN);
+            LogManager.Log("MainPanel,refreshAttrInfo Error: " + ex.StackTrace, LogType.WARN);
         }
         finally
         {
@@ -1504,7 +1504,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1533,7 +1533,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1561,7 +1561,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1589,7 +1589,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1748,7 +1748,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1836,7 +1836,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1861,7 +1861,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1879,7 +1879,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1895,11 +1895,11 @@ public class MainPanel : PanelBase {
             {
                 return;
             }
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenRolePanel();
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenRolePanel();
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1925,7 +1925,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
 
     }
@@ -1959,7 +1959,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1981,7 +1981,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -1991,7 +1991,7 @@ public class MainPanel : PanelBase {
     //Other:		无
     private void OnActivityBtnClick(GameObject button)
     {
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.Default, 0);
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.Default, 0);
     }
     private void OnJCHDBtnClick()
     {
@@ -2092,7 +2092,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2116,7 +2116,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2153,7 +2153,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2173,7 +2173,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
     // 签到按钮
@@ -2196,7 +2196,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2216,7 +2216,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2272,7 +2272,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2280,11 +2280,11 @@ public class MainPanel : PanelBase {
     {
         try
         {
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenCopyScenePanel(CopyScenePanel.OpenPanelType.Default, 0);
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenCopyScenePanel(CopyScenePanel.OpenPanelType.Default, 0);
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2301,7 +2301,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
     
@@ -2313,7 +2313,7 @@ public class MainPanel : PanelBase {
     private void OnCarnivalActBtnClick()
     {
         SHJXCORE.Singleton<CarnivalActivityManager>.Instance.IsFirst = false;
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenCarnivalActivityPanel(CarnivalActivityType.LimitGoods);
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenCarnivalActivityPanel(CarnivalActivityType.LimitGoods);
     }
     /// <summary>
     /// isgmOpen is false for the RMB bag and true for the shopping-mall buttons. Both shopping-mall
@@ -2329,7 +2329,7 @@ public class MainPanel : PanelBase {
         }
         catch(UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.WARN);
+            LogManager.Log(ex.ToString(), LogType.WARN);
         }
     }
 
@@ -2343,7 +2343,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.WARN);
+            LogManager.Log(ex.ToString(), LogType.WARN);
         }
     }
 
@@ -2357,7 +2357,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.WARN);
+            LogManager.Log(ex.ToString(), LogType.WARN);
         }
     }
     private void OnNewPlayerButtonClick()
@@ -2369,13 +2369,13 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.WARN);
+            LogManager.Log(ex.ToString(), LogType.WARN);
         }
     }
 
     private void PackageBtnClick(GameObject button)
     {
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenBagPanel();
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenBagPanel();
     }
 
     private void ShopBtnClick(GameObject button)
@@ -2393,7 +2393,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2484,7 +2484,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2578,7 +2578,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2766,7 +2766,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2788,7 +2788,7 @@ public class MainPanel : PanelBase {
         }
         else
         {
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.GangFight, 18);
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.GangFight, 18);
         }
     }
 
@@ -2822,7 +2822,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2885,7 +2885,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
     }
 
@@ -2928,7 +2928,7 @@ public class MainPanel : PanelBase {
         }
         catch (UnityException ex)
         {
-            LogManager.Log(ex.ToString(), ShjxLogType.ERROR);
+            LogManager.Log(ex.ToString(), LogType.ERROR);
         }
 
     }
@@ -3341,7 +3341,7 @@ public class MainPanel : PanelBase {
 
     private void OnGangPreFightBtnClick(GameObject button)
     {
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.GangPreFight, 41);
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.GangPreFight, 41);
     }
 
     /// <summary>
@@ -3352,7 +3352,7 @@ public class MainPanel : PanelBase {
         TipsManager.SetTips(TipsSystemType.ConfirmTips, string.Empty, Config.GetDictionary(6602)._CN,
             ConfirmTipsType.Cancel_Ok_Button, () =>
         {
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.GangDailyFight, 38);
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.GangDailyFight, 38);
         });
     }
 
@@ -3368,7 +3368,7 @@ public class MainPanel : PanelBase {
 
     private void OnGangManorFightBtnClick(GameObject button)
     {
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.GangManorFight, 43);
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.GangManorFight, 43);
     }
 
     private void OnGangSenceActBtnClick(GameObject button)

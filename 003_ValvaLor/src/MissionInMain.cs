@@ -387,7 +387,7 @@ public class MissionInMain : MonoBehaviour
                 NGUITools.SetActive(joinTeamBtn.gameObject, false);
                 // Immediate destroy so the old entries are gone before the new ones are laid out
                 // in the same frame.
-                Utility.DestroyChildrenObjsImmediate(teamGrid.transform);
+                Utility.DeleteObjsChildrenImmediate(teamGrid.transform);
                 GameObject newTeamMember = Resources.Load("UI/Main/Misc/TeamItemInMain") as GameObject;
                 for (int i = 0; i < TeamModel.Instance.TeamInfo.teamMemberListCount; i++)
                 {
@@ -440,7 +440,7 @@ public class MissionInMain : MonoBehaviour
             // entries; only valid ones are tracked.
             for (int i = 0; i < 10; i++)
             {
-                if (!SHJXCORE.Singleton<ShjxCore.QuestManager>.Instance.AcceptMissionList[i].m_bVaild)
+                if (!SHJXCORE.Singleton<QuestManager>.Instance.AcceptMissionList[i].m_bVaild)
                     continue;
 
                 MissionBase missionInfo = Config.GetMissionBase(QuestManager.Instance.AcceptMissionList[i].m_pInfo.TaskId);

@@ -436,7 +436,7 @@ public class SoulFightPanel : PanelBase
                     // switching spirits never leaves two models under the camera; the camera
                     // transform is read before this null check, so the check cannot catch a
                     // missing camera object.
-                    Utility.DestroyChildrenObjsImmediate(camTransform);
+                    Utility.DeleteObjsChildrenImmediate(camTransform);
                     if (camTransform != null)
                     {
                         GameObject goBody = obj as GameObject;
@@ -647,7 +647,7 @@ public class SoulFightPanel : PanelBase
         SoulBase soulTbl = Config.GetSoulBase(SoulPanel.SelectedSoulID);
         if (soulTbl.rankItemCost > 0)
         {
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenItemGetPanel(soulTbl.rankItemCost, button.transform.position, SoulPanel.SelectedSoulID, 0);
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenItemGetPanel(soulTbl.rankItemCost, button.transform.position, SoulPanel.SelectedSoulID, 0);
         }
     }
 
@@ -657,7 +657,7 @@ public class SoulFightPanel : PanelBase
         int[] itemCost = soulTbl.summonItemCost;
         if (itemCost[0] > 0)
         {
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenItemGetPanel(itemCost[0], button.transform.position, SoulPanel.SelectedSoulID, 0);
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenItemGetPanel(itemCost[0], button.transform.position, SoulPanel.SelectedSoulID, 0);
         }
     }
 

@@ -12,26 +12,26 @@ public class WeddingModelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        RegisterHandle(MessageID.MSG_GC_ORDER_WEDDING_RET, GCOrderWeddingRetHandle);
-        RegisterHandle(MessageID.MSG_GC_INVITE_TO_WEDDING_RET, GCInvateToWeddingRetHandle);
-        RegisterHandle(MessageID.MSG_GC_PLAYER_WEDDING_INFO, GCPlayerWeddingInfoHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_GUESTS_LIST, GCWeddingGuestsListHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_START_NOTICE, GCWeddingStartNoticeHandle);
-        RegisterHandle(MessageID.MSG_GC_RECEIVED_WEDDING_INVATION_LIST, GCReceivedWeddingInvationListHandle);
-        RegisterHandle(MessageID.MSG_GC_ENTER_MY_WEDDING_RET, GCEnterMyWeddingRetHandle);
-        RegisterHandle(MessageID.MSG_GC_ENTER_OTHERS_WEDDING_RET, GCEnterOthersWeddingRetHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_FINISHED, GCWeddingFinishedHandle);
-        RegisterHandle(MessageID.MSG_GC_UPDATE_WEDDING_STATE, GCUpdateWeddingStateHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_BASE_INFO, GCWeddingBaseInfoHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_COUPLE_ACTION_RET, GCWeddingCoupleActionRetHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_GUEST_ACTION_RET, GCWeddingGuestActionRetHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_START_MOVIE, GCWeddingStartMovieHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_STOP_MOVIE, GCWeddingStopMovieHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_START_DIALOG, GCWeddingStartDialogHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_STOP_DIALOG, GCWeddingStopDialogHandle);
-        RegisterHandle(MessageID.MSG_GC_DELETE_WEDDING_INVATION, GCDeleteWeddingInvationHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_DONGFANG_VOTE_RESULT, GCWeddingDongFangVoteResultHandle);
-        RegisterHandle(MessageID.MSG_GC_WEDDING_STOP_FIREWORK, GCWeddingStopFireworkHandle);
+        RegisterHandle(MessageID.GCOrderWeddingRet, GCOrderWeddingRetHandle);
+        RegisterHandle(MessageID.GCInvateToWeddingRet, GCInvateToWeddingRetHandle);
+        RegisterHandle(MessageID.GCPlayerWeddingInfo, GCPlayerWeddingInfoHandle);
+        RegisterHandle(MessageID.GCWeddingGuestsList, GCWeddingGuestsListHandle);
+        RegisterHandle(MessageID.GCWeddingStartNotice, GCWeddingStartNoticeHandle);
+        RegisterHandle(MessageID.GCReceivedWeddingInvationList, GCReceivedWeddingInvationListHandle);
+        RegisterHandle(MessageID.GCEnterMyWeddingRet, GCEnterMyWeddingRetHandle);
+        RegisterHandle(MessageID.GCEnterOthersWeddingRet, GCEnterOthersWeddingRetHandle);
+        RegisterHandle(MessageID.GCWeddingFinished, GCWeddingFinishedHandle);
+        RegisterHandle(MessageID.GCUpdateWeddingState, GCUpdateWeddingStateHandle);
+        RegisterHandle(MessageID.GCWeddingBaseInfo, GCWeddingBaseInfoHandle);
+        RegisterHandle(MessageID.GCWeddingCoupleActionRet, GCWeddingCoupleActionRetHandle);
+        RegisterHandle(MessageID.GCWeddingGuestActionRet, GCWeddingGuestActionRetHandle);
+        RegisterHandle(MessageID.GCWeddingStartMovie, GCWeddingStartMovieHandle);
+        RegisterHandle(MessageID.GCWeddingStopMovie, GCWeddingStopMovieHandle);
+        RegisterHandle(MessageID.GCWeddingStartDialog, GCWeddingStartDialogHandle);
+        RegisterHandle(MessageID.GCWeddingStopDialog, GCWeddingStopDialogHandle);
+        RegisterHandle(MessageID.GCDeleteWeddingInvation, GCDeleteWeddingInvationHandle);
+        RegisterHandle(MessageID.GCWeddingDongFangVoteResult, GCWeddingDongFangVoteResultHandle);
+        RegisterHandle(MessageID.GCWeddingStopFirework, GCWeddingStopFireworkHandle);
     }
 
 
@@ -50,7 +50,7 @@ public class WeddingModelHandle : BaseNetHandlel
             if (msg.Checking == 1)
             {
                 UIControl.Instance.PanelManager.HideAllSecendLevelUI(true);
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingOrderPanel();
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingOrderPanel();
             }
             else
             {
@@ -64,7 +64,7 @@ public class WeddingModelHandle : BaseNetHandlel
                 // constant7[1] of the wedding_order constant fills the placeholder in dictionary
                 // text 500355.
                 string message = string.Format(Config.GetDictionary(500355)._CN, constant.constant7[1]);
-                SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingTipsPanel("提示", message, ConfirmTipsType.Cancel_Ok_Button, null, null,
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingTipsPanel("提示", message, ConfirmTipsType.Cancel_Ok_Button, null, null,
                                                                 (delegate
                                                                     {
                                                                         //打开邀请客人界面
@@ -72,7 +72,7 @@ public class WeddingModelHandle : BaseNetHandlel
                                                                         // Choosing OK on the tip goes straight on to the
                                                                         // invite panel, with other second-level panels
                                                                         // hidden first.
-                                                                        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingInvitePanel();
+                                                                        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingInvitePanel();
                                                                         
                                                                     }), null);
             }
@@ -165,7 +165,7 @@ public class WeddingModelHandle : BaseNetHandlel
         if (msg.Self == 1)
         {
             string message = Config.GetDictionary(500356)._CN;
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingTipsPanel("提示", message, ConfirmTipsType.Cancel_Ok_Button,
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingTipsPanel("提示", message, ConfirmTipsType.Cancel_Ok_Button,
                                                             Config.GetDictionary(500400)._CN,
                                                             Config.GetDictionary(500379)._CN,
                                                             (delegate
@@ -179,7 +179,7 @@ public class WeddingModelHandle : BaseNetHandlel
             Msg_WeddingInvationData invationData = msg.InvitationData;
             string message = string.Format(Config.GetDictionary(500357)._CN, invationData.ManName,
                                             invationData.WomanName);
-            SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingTipsPanel("提示", message, ConfirmTipsType.Cancel_Ok_Button,
+            SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenWeddingTipsPanel("提示", message, ConfirmTipsType.Cancel_Ok_Button,
                                                             Config.GetDictionary(500400)._CN,
                                                             Config.GetDictionary(500379)._CN,
                                                             (delegate
@@ -369,7 +369,7 @@ public class WeddingModelHandle : BaseNetHandlel
     {
         GCWeddingStartDialog msg = packet.mObject as GCWeddingStartDialog;
         // The -1 arguments and true are passed unchanged to OpenDialogPanel for wedding dialogues.
-        SHJX_CORE.Singleton<OpenUIFuncUtil>.Instance.OpenDialogPanel(msg.DialogID, -1, -1, -1, true);
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenDialogPanel(msg.DialogID, -1, -1, -1, true);
     }
 
     /// <summary>
