@@ -79,14 +79,14 @@ public partial class BagManager : Singleton<BagManager> {
 		// Panels are filled only once the UI reports ready; before that the finished flag alone
 		// records that data has arrived.
 		if (this.BInitUIFinished) {
-			BasePanel panel = UIControl.GetPanel(Panels.RolePanel);
+			PanelBase panel = UIControl.GetPanel(Panels.RolePanel);
 			RolePanel rolePanel = panel as RolePanel;
 			if (null != rolePanel && null != rolePanel.roleBag) {
 				rolePanel.roleBag.InitBagInfo();
 			}
 		}
 		if (this.BInitUIFinished) {
-			BasePanel panel = UIControl.GetPanel(Panels.StorePanel);
+			PanelBase panel = UIControl.GetPanel(Panels.StorePanel);
 			StorePanel storePanel = panel as StorePanel;
 			if (null != storePanel) {
 				storePanel.InitBagInfo();
@@ -96,7 +96,7 @@ public partial class BagManager : Singleton<BagManager> {
 
 	public void ResetBagList() {
 		if (null != UIControl.Instance.PanelManager.GetPanel(Panels.ModelPanel)) {
-			BasePanel panel = UIControl.Instance.PanelManager.GetPanel(Panels.ModelPanel);
+			PanelBase panel = UIControl.Instance.PanelManager.GetPanel(Panels.ModelPanel);
 			ModelPanel modelPanel = panel as ModelPanel;
 			modelPanel.UnLoad(Panels.ModelPanel);
 		}
@@ -185,7 +185,7 @@ public partial class BagManager : Singleton<BagManager> {
 	public void OnAskBodyRetHandle() {
 		this.BInitBodyMsgFinished = true;
 		if (this.BInitUIFinished) {
-			BasePanel panel = UIControl.GetPanel(Panels.RolePanel);
+			PanelBase panel = UIControl.GetPanel(Panels.RolePanel);
 			RolePanel rolePanel = panel as RolePanel;
 			if (null != rolePanel && null != rolePanel.roleBag) {
 				rolePanel.roleBag.InitBodyInfo();
@@ -354,7 +354,7 @@ public partial class BagManager : Singleton<BagManager> {
 		TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(9554)._CN, Color.green, 0f);
 		PersonControl.Instance.bagNum = bagNum;
 		Singleton<BagCellManager>.Instance.InitBagCellList();
-		BasePanel panel = UIControl.GetPanel(Panels.RolePanel);
+		PanelBase panel = UIControl.GetPanel(Panels.RolePanel);
 		RolePanel rolePanel = panel as RolePanel;
 		if (null != rolePanel && null != rolePanel.roleBag) {
 			rolePanel.roleBag.RefeshMoneyInfo();
@@ -727,7 +727,7 @@ public partial class BagManager : Singleton<BagManager> {
 			LogManager.Log("RefeshEquip Failed, PlayerObj is NULL!?", LogType.Warning);
 			return;
 		}
-		BasePanel panel = UIControl.GetPanel(Panels.ModelPanel);
+		PanelBase panel = UIControl.GetPanel(Panels.ModelPanel);
 		ModelPanel modelPanel = panel as ModelPanel;
 		if (playerObj.playerId == PersonControl.Instance.playerId) {
 			if (null != modelPanel && !modelPanel.gameObject.activeSelf) {
@@ -809,7 +809,7 @@ public partial class BagManager : Singleton<BagManager> {
 		if (!realDp.music && !realDp.dazuo) {
 			Utility.EquipWeapon(PersonControl.Instance.careerId, PersonControl.Instance.sexId, equipId, realDp.transform, false, PersonControl.Instance.weaponStarLevel, true);
 		}
-		BasePanel panel = UIControl.GetPanel(Panels.ModelPanel);
+		PanelBase panel = UIControl.GetPanel(Panels.ModelPanel);
 		ModelPanel modelPanel = panel as ModelPanel;
 		if (null != modelPanel) {
 			modelPanel.ChangeWeapon((GameDefines.ProfessionType)PersonControl.Instance.careerId, PersonControl.Instance.sexId, equipId, PersonControl.Instance.weaponStarLevel);

@@ -112,6 +112,9 @@ public abstract class BaseUI<T> : PanelBase, IBaseUI
 }
 public interface IBaseUI
 {
+    /// <summary>
+    /// Data is untyped, so each implementer must check the type it receives.
+    /// </summary>
     void SetData(object data);
     void bind(GameObject source = null);
     void CheckEnable();

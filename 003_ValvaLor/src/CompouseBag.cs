@@ -259,6 +259,19 @@ public class CompouseBag : PanelBase{
 		}
 	}
 
+	/// <summary>
+	/// Marks the picked material among the compose cells (an item marked cannot be picked again);
+	/// null leaves the list the manager has just cleared.
+	/// </summary>
+	public void SetMaterial(ItemData data)
+	{
+		if (null != data && !SHJXCORE.Singleton<BagCellManager>.Instance.curNeedIdList.Contains(data.itemId))
+		{
+			SHJXCORE.Singleton<BagCellManager>.Instance.curNeedIdList.Add(data.itemId);
+		}
+		SHJXCORE.Singleton<BagCellManager>.Instance.OnCurRefresh();
+	}
+
 	public void HideRoleBag(bool active)
 	{
 		// true hides the panel and disables the scroll view's UIPanel; false shows both again.

@@ -417,7 +417,7 @@ public class CopySceneManager
             GameTimer.GetMe().DelTimer(new OnTimeTick(CountDownBeforStartTime));
             if (IsSingleCopyScene() || IsTeamCopyScene())
             {
-                TipsManager.SetTips(TipsSystemType.BigWordTips, Config.GetDictionary(7019)._CN, Color.red, 0);
+                TipsManager.SetTips(TipsSystemType.BigWord, Config.GetDictionary(7019)._CN, Color.red, 0);
             }
         }
         // The value is lowered after it is shown, so the figure shown is always the one from

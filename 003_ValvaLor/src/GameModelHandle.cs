@@ -363,11 +363,11 @@ public class GameModelHandle : BaseNetHandlel
             case 4:
                 if (!string.IsNullOrEmpty(roleMsg))
                 {
-                    TipsManager.SetTips(TipsSystemType.BigWordTips, roleMsg, Color.white);
+                    TipsManager.SetTips(TipsSystemType.BigWord, roleMsg, Color.white);
                 }
                 else
                 {
-                    TipsManager.SetTips(TipsSystemType.BigWordTips, mGCNoticeMsg.Content, Color.white);
+                    TipsManager.SetTips(TipsSystemType.BigWord, mGCNoticeMsg.Content, Color.white);
                 }
                 break;
             case 5:
@@ -435,7 +435,7 @@ public class GameModelHandle : BaseNetHandlel
                             TipsManager.SetTips(TipsSystemType.FloatWordTips, text, Color.yellow, 0f);
                             break;
                         case 103:
-                            TipsManager.SetTips(TipsSystemType.BigWordTips, text, Color.red, 0f);
+                            TipsManager.SetTips(TipsSystemType.BigWord, text, Color.red, 0f);
                             break;
                         case 104:
                             TipsManager.SetTips(TipsSystemType.FloatWordTips, text, Color.red, 0f);

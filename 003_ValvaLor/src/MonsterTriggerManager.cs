@@ -97,7 +97,7 @@ public class MonsterTriggerManager
         {
             case TRIGGER_TYPE_BIG_WORD:	//大字
                 paraInfo = Config.GetDictionary(info_ID)._CN;
-                TipsManager.SetTips(TipsSystemType.BigWordTips, paraInfo, Color.red);
+                TipsManager.SetTips(TipsSystemType.BigWord, paraInfo, Color.red);
                 break;
 
             case TRIGGER_TYPE_DIALOG:	//弹对话框

@@ -416,4 +416,19 @@ public class Panels
     //狂欢庆典面板
     public static readonly string CarnivalActivityPanel = "UI/Main/CarnivalActivity/CarnivalActivityPanel";
     #endregion
+
+	#region 各阶段的固定界面
+	/// <summary>
+	/// Names the stage managers register their panels under, not resource paths.
+	/// </summary>
+	public static readonly string LaunchPanel = "LaunchPanel";
+	public static readonly string TipPanel = "TipsPanel";
+	public static readonly string LoadingPanel = "LoadingPanel";
+	public static readonly string MainPanel = "MainPanel";
+	public static readonly string WaitLoadingPanel = "WaitLoadingPanel";
+	public static readonly string QuickLoginPanel = "QuickLoginPanel";
+	public static readonly string RegisterPanel = "RegisterPanel";
+	public static readonly string SelectRolePanel = "SelectRolePanel";
+	public static readonly string CreateRolePanel = "CreateRolePanel";
+	#endregion
 }

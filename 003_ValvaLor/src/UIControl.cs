@@ -237,6 +237,7 @@ public class UIControl
         if (panelManger != null)
         {
             panelManger.Init(SecendLevelUIType.None);
+            panelManger.EndStageInit();
         }
     }
 
