@@ -23,15 +23,11 @@ public class UIToggle : MonoBehaviour
 	bool mIsActive = false;
 	bool mStarted = false;
 
-	/// <summary>Before Start this is the starting value; after it, setting it runs Set.</summary>
+	/// <summary>The state (before Start, the starting value); setting it runs Set.</summary>
 	public bool value
 	{
 		get { return mStarted ? mIsActive : startsActive; }
-		set
-		{
-			if (!mStarted) startsActive = value;
-			else Set(value);
-		}
+		set { Set(value); }
 	}
 
 	protected void OnEnable() { if (!mList.Contains(this)) mList.Add(this); }
@@ -54,16 +50,12 @@ public class UIToggle : MonoBehaviour
 		value = !value;
 	}
 
-	/// <summary>Changes the state; on a change, switches the rest of the group off and runs onChange.</summary>
+	/// <summary>
+	/// Changes the state: switching on switches the rest of the group off; a change runs onChange. Before
+	/// Start it only sets the starting value.
+	/// </summary>
 	public void Set(bool state)
 	{
-		if (!mStarted)
-		{
-			startsActive = state;
-			return;
-		}
-		if (mIsActive == state) return;
-
 		if (state && group != 0)
 		{
 			UIToggle[] others = mList.ToArray();
@@ -73,6 +65,13 @@ public class UIToggle : MonoBehaviour
 				if (t != this && t != null && t.group == group) t.Set(false);
 			}
 		}
+
+		if (!mStarted)
+		{
+			startsActive = state;
+			return;
+		}
+		if (mIsActive == state) return;
 
 		mIsActive = state;
 		UIToggle previous = current;
