@@ -1,3 +1,4 @@
+using UnityEngine;
 public class HUDTextManager : SHJXCORE.Singleton<HUDTextManager>
 {
 	public enum TextType

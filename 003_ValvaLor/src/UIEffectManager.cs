@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine;
 using SHJXCORE;
 
 public enum UI_effect_Type
