@@ -1268,21 +1268,4 @@ public class Config
     {
         return YuanbaoShop.GetData(nID);
     }
-
-    /// <summary>
-    /// Status bit of IsOnStatus for a hidden player: GameDefines.HeroStatus.INVISIBLE.
-    /// </summary>
-    public enum PlayerStatus
-    {
-        Hiding = GameDefines.HeroStatus.INVISIBLE
-    }
-
-    /// <summary>
-    /// The kill points from which a player counts as a killer (red name), GameDefines'
-    /// KILLER_KILLPOINT_NUM.
-    /// </summary>
-    public enum PKState
-    {
-        AGGRESSIVENESS_VALUE = GameDefines.KILLER_KILLPOINT_NUM
-    }
 }

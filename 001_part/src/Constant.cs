@@ -262,12 +262,4 @@ public class Constant
     /// Shared by all callers and filled only by ReadData; nothing shown ever clears it.
     /// </summary>
     public static Dictionary<string, Constant> m_dicValues = new Dictionary<string, Constant>();
-
-    /// <summary>
-    /// Status bit of IsOnStatus for a dead object: GameDefines.ROLE_STATUS_POS_DEAD.
-    /// </summary>
-    public enum ObjectStatus
-    {
-        Status_Dead = GameDefines.ROLE_STATUS_POS_DEAD
-    }
 }

@@ -58,7 +58,7 @@ public class AIControl : MonoBehaviour
             SpritePlayer player = SpriteManager.Instance.GetOtherPlayer(hitbackTemp.playerId);
             if (null != player)
             {
-                if (player.IsOnStatus((int)Config.PlayerStatus.Hiding))
+                if (player.IsOnStatus(GameDefines.HeroStatus.INVISIBLE))
                 {
                     removeList.Add(hitbackTemp.playerId);
                     continue;
@@ -97,7 +97,7 @@ public class AIControl : MonoBehaviour
     {
         try
         {
-            if (null != target && !target.IsOnStatus((int)Config.PlayerStatus.Hiding))
+            if (null != target && !target.IsOnStatus(GameDefines.HeroStatus.INVISIBLE))
             {
                 if (target.RoleType == (uint)Enum_ObjType.OBT_ROBOT && PersonControl.Instance.judgeCamp(target, -1))
                 {
@@ -171,7 +171,7 @@ public class AIControl : MonoBehaviour
                     return true;
                 }
                 // In a PK scene instance the method has already returned before this hiding check.
-                if (!target.IsOnStatus((int)Config.PlayerStatus.Hiding))
+                if (!target.IsOnStatus(GameDefines.HeroStatus.INVISIBLE))
                 {
                     for (int i = 0; i < HitBackList.Count; i++)
                     {
@@ -188,7 +188,7 @@ public class AIControl : MonoBehaviour
                     {
                         // Peace mode allows only targets whose killPoint reaches
                         // AGGRESSIVENESS_VALUE.
-                        if (target.killPoint >= (uint)Config.PKState.AGGRESSIVENESS_VALUE)
+                        if (target.killPoint >= (uint)GameDefines.KILLER_KILLPOINT_NUM)
                         {
                             return true;
                         }

@@ -64,7 +64,7 @@ public class ArrowControl : BaseObj
             mSelf = PersonControl.Instance.transform;
 
         // 不在战斗状态
-        bool inCombat = PersonControl.Instance.IsOnStatus(CharacterStatus.PS_INCOMBAT);
+        bool inCombat = PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_FIGHT);
         if (!inCombat)
         {
             OutScreen(true);

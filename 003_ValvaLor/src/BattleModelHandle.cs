@@ -224,7 +224,7 @@ public class BattleModelHandle : BaseNetHandlel
 				// dizzy sprite skips the cast.
 				ValvaLorTools.DelayInvoke(delegate()
 				{
-                    if (sprite != null && sprite.IsOnStatus((int)PlayerStateDef.STATE_FLAG.SF_DIZZY)
+                    if (sprite != null && sprite.IsOnStatus(GameDefines.ROLE_STATUS_POS_DIZZ)
                         || sprite == null)
                     {
                         return;

@@ -821,7 +821,7 @@ public class CopySceneManager
             return false;
         }
 
-        if (null != PersonControl.Instance && PersonControl.Instance.IsOnStatus(PersonStatus.PST_DEATH))
+        if (null != PersonControl.Instance && PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_DEAD))
         {
             return false;
         }

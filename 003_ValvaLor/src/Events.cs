@@ -103,7 +103,7 @@ public class EventEnterMissionTrigger : IEvent
 
 public class EventGuideButtonClicked : IEvent
 {
-	public GuideData guideData;
+	public GuideSystem.GuideData guideData;
 	public int guideStepIndex;
 	
 	public EventGuideButtonClicked() : base(IEventType.GuideButtonClicked)
@@ -124,7 +124,7 @@ public class EventGuideButtonClicked : IEvent
 
 public class EventGuideIgnored : IEvent
 {
-	public GuideData guideData;
+	public GuideSystem.GuideData guideData;
 	public int guideStepIndex;
 	
 	public EventGuideIgnored() : base(IEventType.GuideIgnored)

@@ -887,7 +887,7 @@ public class FriendManager
                 // scene.
                 if (RuntimeSettings.GetGlobalQualityLevel >= 2)//不是很好的清晰度不播放此效果
                     return;
-                if (PersonControl.Instance.IsOnStatus((int)ENUM_GROUPSTATE.ENUM_STATE_STEELHORSE))//骑马不播特效
+                if (PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_RIDE))//骑马不播特效
                     return;
                 // A player below level 20 sees this effect only as sender or target. For example,
                 // a level-15 bystander sees nothing, while a level-15 receiver does.

@@ -821,7 +821,7 @@ public class GameDefines
     /// </summary>
     public enum ItemType
     {
-        IT_EQUIP = 2,
+        IT_EQUIP = (int)ItemDef.ItemType.EQUIP,
         IT_EXP = 11
     }
 
@@ -878,8 +878,9 @@ public class GameDefines
     }
 
     /// <summary>
-    /// Status bits of IsOnStatus (the ROLE_STATUS_POS_* bits). INVISIBLE has no bit of its own
-    /// there; it takes the next free bit.
+    /// Status bits of IsOnStatus (the ROLE_STATUS_POS_* bits): an invisible (hiding) sprite, which
+    /// gets no head bar and which the AI does not target. It has no bit among the ROLE_STATUS_POS_*
+    /// bits; it takes the next free bit.
     /// </summary>
     public static class HeroStatus
     {
@@ -887,12 +888,11 @@ public class GameDefines
     }
 
     /// <summary>
-    /// Status bits of IsOnStatus: a statue (ROLE_STATUS_POS_STONE, 2048, "cannot act") cannot
-    /// attack.
+    /// Status bits of IsOnStatus: ProgressBar names bit 32 "無法攻擊" (cannot attack).
     /// </summary>
     public static class SpriteStatus
     {
-        public const int SS_UNABLE_ATTACK = ROLE_STATUS_POS_STONE;
+        public const int SS_UNABLE_ATTACK = 0x20;
     }
 
     public class gameDefine

@@ -521,7 +521,7 @@ public class GameManager : SingletonObject<GameManager>
             }
             // Playing music is a status that must end before reconnecting, along with its progress
             // bar.
-            if ( null != PersonControl.Instance && PersonControl.Instance.IsOnStatus( _OBJECT_STATUS.STATUS_MUSIC ) )
+            if ( null != PersonControl.Instance && PersonControl.Instance.IsOnStatus( GameDefines.ROLE_STATUS_POS_MUSIC ) )
             {
                 ProgressBar pgbBar = UIControl.GetPanel( Panels.ProgressBar ) as ProgressBar;
                 if ( null != pgbBar )

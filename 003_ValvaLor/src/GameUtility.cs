@@ -201,7 +201,7 @@ public class GameUtility
         while (rit.MoveNext())
         {
             NpcEnemy friend = rit.Current.Value;
-            if (friend.IsOnStatus((int)EnStatusEnum.DeadStatus) || !friend.canTouch())
+            if (friend.IsOnStatus(GameDefines.ROLE_STATUS_POS_DEAD) || !friend.canTouch())
                 continue;
 
             //如果组队中。队友不被看作仇人。
@@ -251,7 +251,7 @@ public class GameUtility
         while (rit.MoveNext())
         {
             SpritePlayer friend = rit.Current.Value.gSpritePlayer;
-            if (friend.IsOnStatus((int)EnStatusEnum.DeadStatus) || !(friend.dummyPlayer.canTouch()))
+            if (friend.IsOnStatus(GameDefines.ROLE_STATUS_POS_DEAD) || !(friend.dummyPlayer.canTouch()))
                 continue;
             float tmpdis = MathUtility.CalcSqrDistance2D(PersonControl.Instance.GetPosition(), friend.GetPosition());
             if (tmpdis < curdis)
@@ -265,7 +265,7 @@ public class GameUtility
         while (Robot_it.MoveNext())
         {
             SpritePlayer friend = Robot_it.Current.Value;
-            if (friend.IsOnStatus((int)EnStatusEnum.DeadStatus) || !friend.dummyPlayer.canTouch())
+            if (friend.IsOnStatus(GameDefines.ROLE_STATUS_POS_DEAD) || !friend.dummyPlayer.canTouch())
                 continue;
             float tmpdis = MathUtility.CalcSqrDistance2D(PersonControl.Instance.GetPosition(), friend.GetPosition());
             if (tmpdis < curdis)

@@ -119,7 +119,7 @@ public class GangDailyFightDeadPanel : PanelBase
     {
         // Revive is sent only while the player is still dead, so a late confirm after auto-revive
         // is dropped.
-        if (PersonControl.Instance.IsOnStatus(SelneRo.Logic.StateType.Dead))
+        if (PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_DEAD))
         {
             SceneManager.Instance.SendResurgenceMsg(t);
         }

@@ -168,7 +168,7 @@ public class GangFightDeadPanel : PanelBase
     {
         // The request is skipped if the player is no longer dead, for example when a revive
         // already happened while the confirm box was open.
-        if (PersonControl.Instance.IsOnStatus((int)Constant.ObjectStatus.Status_Dead))
+        if (PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_DEAD))
         {
             SceneManager.Instance.SendResurgenceMsg(t);
         }

@@ -117,7 +117,7 @@ public class GangManager
 			}
 			return;
 		}
-		if(PersonControl.Instance.IsOnStatus((int)E_STATUS.STATUS_DEAD))
+		if(PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_DEAD))
 		{
 			if(IsInGangDaZuoRegion)
 			{
@@ -395,7 +395,7 @@ public class GangManager
 			return;
 		}
 		
-		if (PersonControl.Instance.IsOnStatus((int)E_STATUS.STATUS_DEAD))
+		if (PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_DEAD))
 		{
 			if (IsInGangDailyFightRegion)
 			{
@@ -2616,7 +2616,7 @@ public class GangManager
 			--ManorRemainSec;
 		}
 		// 死亡的时候也要销毁
-		if (PersonControl.Instance.IsOnStatus((int)E_STATUS.STATUS_DEAD))
+		if (PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_DEAD))
 		{
 			if (IsInGangFlagRegion)
 			{

@@ -45,7 +45,7 @@ public class GuideTipsPanel : PanelBase
 	private Transform mTrans = null;
 	private Collider mTipCollider = null;
 	private Vector3 fingerOriPos = new Vector3(40.0f, -31.0f, 0.0f);
-	public static GuideData CurrentGuideData = null;
+	public static GuideSystem.GuideData CurrentGuideData = null;
 
 	private bool bShowFinger
 	{

@@ -37,7 +37,7 @@ public class HeroMoveManager
     {
         // A Stop is always sent at once, even while the cooldown runs or the hero is dead. Any
         // other move type is sent only when the cooldown has run out and the hero is not dead.
-        if (t == Enum_MoveType.Stop || _SyncPos2ServerCD <= 0 && !PersonControl.Instance.IsOnStatus((int)SignType.ISDEATH))
+        if (t == Enum_MoveType.Stop || _SyncPos2ServerCD <= 0 && !PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_DEAD))
         {
             if (SHJXCORE.SingletonObject<SceneManager>.Instance.CurrentSceneID ==  11)
             {

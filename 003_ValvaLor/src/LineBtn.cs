@@ -39,7 +39,7 @@ public class LineBtn : MonoBehaviour
         }
 
         // A player on an ArcTask may not switch lines; the tip is shown and nothing changes.
-        if (PersonControl.Instance.IsOnStatus((int)PersonAction.StatusType.ArcTask))
+        if (PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_MISSION))
         {
             TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(300114)._CN, Color.red);
             return;

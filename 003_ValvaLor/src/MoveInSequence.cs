@@ -23,12 +23,12 @@ public class MoveInSequence : MonoBehaviour
             // 2nd, 4th... stop all actions and start it.
             if (!bEnableMove)
             {
-                PersonControl.Instance.EndStatus(USER_STATUS.SEQUENCE_MOVEIN);
+                PersonControl.Instance.EndStatus(GameDefines.ROLE_STATUS_POS_OPERA);
             }
             else
             {
                 PersonControl.Instance.StopAllAction();
-                PersonControl.Instance.OnStatus(USER_STATUS.SEQUENCE_MOVEIN);
+                PersonControl.Instance.OnStatus(GameDefines.ROLE_STATUS_POS_OPERA);
             }
 
             // Skipped while PersonControl.Instance is null, so those enables don't advance the

@@ -47,7 +47,7 @@ public class PlayerNetFunction
         if (null != PersonControl.Instance.TargetObject)
         {
             selnero.message.Msg_TargetInfo target = new selnero.message.Msg_TargetInfo();
-            if (!PersonControl.Instance.TargetObject.IsOnStatus((int)ActorStatus.DEAD))
+            if (!PersonControl.Instance.TargetObject.IsOnStatus(GameDefines.ROLE_STATUS_POS_DEAD))
             {
                 target.ToType = PersonControl.Instance.TargetObject.RoleType;
                 target.ToId = PersonControl.Instance.TargetObject.m_nOid;

@@ -489,11 +489,11 @@ public class WeddingManager : Singleton<WeddingManager>
     /// </summary>
     public void CheckBreakSpecialAction()
     {
-        if (PersonControl.Instance.IsOnStatus((int)BeingStateDef.Eating))
+        if (PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_ZUOYI))
         {
             StopZuoYi();
         }
-        if (PersonControl.Instance.IsOnStatus((int)BeingStateDef.Carrying))
+        if (PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_SATANG))
         {
             StopSaTang();
         }

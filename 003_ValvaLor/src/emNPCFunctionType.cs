@@ -1,16 +1,16 @@
 /// <summary>
-/// NPC function ids, which ShopPanel and ShopManager also use as shop types. store and
-/// storeWuYinShi are the NPCFunctionType values STORE and storeWuYinShi; the others have no value
-/// implied by the code and are numbered from 101 in the order of first use.
+/// Shop types of ShopPanel (its tabs) and of the shop table lists. The drug shop is 1: MainPanel
+/// opens ShowPanel(1) when the hero runs out of potions. The others have no value implied by the
+/// code and follow in the order of ShopPanel's tabs.
 /// </summary>
 public enum emNPCFunctionType
 {
-    store = (int)NPCFunctionType.STORE,
-    storeWuXing = 101,
+    store = 1,
+    storeWuXing,
     honer,
     gem,
     Horse,
     Wing,
     StorePoshi,
-    storeWuYinShi = (int)NPCFunctionType.storeWuYinShi
+    storeWuYinShi
 }

@@ -1,9 +1,10 @@
 namespace AttributeDef
 {
     /// <summary>
-    /// Attribute types of the server attribute messages and of the attribute columns of the tables
-    /// (equipment attributes, skill buffs). The code fixes only that they run from 1 to CUR_MAX - 1;
-    /// numbered from 1 in the order of first use (the order of AttrUtility's attribute switch).
+    /// Attribute types of the server attribute messages and of the attribute columns of the
+    /// tables (equipment attributes, skill buffs). The code fixes only that they run from 1 to
+    /// CUR_MAX - 1; numbered from 1 in the order of first use (the order of AttrUtility's
+    /// attribute switch).
     /// </summary>
     public enum AttrType
     {

@@ -256,7 +256,7 @@ namespace Events
 				{
 					// Damage is applied only while the sender is still found and not dead; an
 					// impact is applied even when the sender lookup gives null.
-					if( null != rMe && null != rChar && !rChar.IsOnStatus( Status.STATUS_DEATH ) )
+					if( null != rMe && null != rChar && !rChar.IsOnStatus( GameDefines.ROLE_STATUS_POS_DEAD ) )
 						rMe.Hit( mEvent.CurrentHp, mEvent.ModifyHp, mEvent.SkillFlag, rChar, mEvent.SkillId );
 					break;
 				}

@@ -10,7 +10,7 @@ namespace ShopDef
     {
         DRUG_SHOP = (int)emNPCFunctionType.store,
         STONE_SHOP = (int)emNPCFunctionType.storeWuXing,
-        LING_BAO = 201,
+        LING_BAO = (int)emNPCFunctionType.storeWuYinShi + 1,
         YI_BAO
     }
 }

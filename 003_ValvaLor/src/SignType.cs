@@ -1,7 +1,0 @@
-/// <summary>
-/// Status bit of IsOnStatus: dead (GameDefines.ROLE_STATUS_POS_DEAD).
-/// </summary>
-public enum SignType
-{
-    ISDEATH = GameDefines.ROLE_STATUS_POS_DEAD
-}

@@ -1,7 +1,0 @@
-/// <summary>
-/// Status bit of IsOnStatus: playing music (GameDefines.ROLE_STATUS_POS_MUSIC).
-/// </summary>
-public static class _OBJECT_STATUS
-{
-    public const int STATUS_MUSIC = GameDefines.ROLE_STATUS_POS_MUSIC;
-}
