@@ -59,10 +59,6 @@ public enum CreateSceneType
     CopySceneInstance = 1,
     PKSceneInstance = 2,
     GANGPKSceneInstance = 3,
-    /// <summary>
-    /// No value implied by the code; numbered after the last.
-    /// </summary>
-    MainCity = 4,
 }
 
 public enum Enum_AsyncObjState
@@ -202,10 +198,6 @@ public enum Enum_ManorState
     Enum_SignUp = 0,
     Enum_Sprite = 1,
     Enum_Fight = 2,
-    /// <summary>
-    /// No value implied by the code; numbered after the last.
-    /// </summary>
-    Enum_Open = 3,
 }
 
 public enum Enum_ResultPanelType

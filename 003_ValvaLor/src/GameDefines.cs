@@ -478,11 +478,7 @@ public class GameDefines
         /// </summary>
         AS_INVALID = -1,
         AS_IDLE = 0,
-        AS_ATTACK = 1,
-        /// <summary>
-        /// No value implied by the code; numbered after the last.
-        /// </summary>
-        AS_NORMAL = 2
+        AS_ATTACK = 1
     }
 
     public enum AllActivityType

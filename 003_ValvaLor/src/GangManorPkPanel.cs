@@ -121,7 +121,7 @@ public class GangManorPkPanel : TextureInfoPanel
             {
                 enterSceneOpenStatus.SetActive(false);
                 enterSceneCloseStatus.SetActive(true);
-                if (GangManager.Instance.CurManorState == Enum_ManorState.Enum_Open)
+                if (GangManager.Instance.CurManorState == Enum_ManorState.Enum_SignUp)
                 {
                     BtnLabel.text = Config.GetDictionary(6686)._CN;
                 }

@@ -485,7 +485,7 @@ public class MissionTracing : MonoBehaviour
             {
                 // Auto status is stopped in the main city, and in activity scenes other than the
                 // story activity copy.
-                if( SceneManager.Instance.CurCreateSceneType == CreateSceneType.MainCity ||
+                if( SceneManager.Instance.CurCreateSceneType == CreateSceneType.NormalScene ||
                     (GameUtility.IsActivityTypeScene() && copyType != (int)E_COPY_SCENE_TYPE.COPY_STORY_ACTIVITY))
                 {
                     mainPanel.StopAutoStatus();

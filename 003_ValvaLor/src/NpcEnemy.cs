@@ -341,7 +341,7 @@ public class NpcEnemy : SpritePlayer
         }
         else
         {
-            if (agent.GetRemainingDistance(selfTransform) > 0.1 && dummyPlayer.getAiStatus() == AiStatus.AS_NORMAL)
+            if (agent.GetRemainingDistance(selfTransform) > 0.1 && dummyPlayer.getAiStatus() == AiStatus.AS_IDLE)
             {
                 dummyPlayer.Run = true;
             }

@@ -23,7 +23,7 @@ public class TransformControl : MonoBehaviour
 
     private void SetPlayerPosition()
     {
-        if (SingletonObject<SceneManager>.Instance.CurCreateSceneType != CreateSceneType.MainCity)
+        if (SingletonObject<SceneManager>.Instance.CurCreateSceneType != CreateSceneType.NormalScene)
         {
             return;
         }
