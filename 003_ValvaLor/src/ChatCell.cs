@@ -8,8 +8,9 @@ using UnityEngine;
 public class ChatCell : PanelBase
 {
     /// <summary>
-    /// How Init shows a message: 1 own chat, 2 another player's chat, 3 a speaker message, 4 a
-    /// system message with a popup link (the cases of Init). Speaker is a guess for 3.
+    /// How Init shows a message (the cases of Init): 1 own chat, 2 another player's chat, 3 the
+    /// popup line with channel and name that the speaker message uses, 4 a system message with a
+    /// popup link.
     /// </summary>
     public enum ChatMsgType
     {

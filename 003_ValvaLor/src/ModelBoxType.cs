@@ -1,7 +1,8 @@
 /// <summary>
-/// No value implied by the code; numbered from 0.
+/// Show table ids (com.talneria.ShowBase.Create). No value implied by the code; numbered after
+/// AnimType.
 /// </summary>
 public enum ModelBoxType
 {
-    CHENGGONG
+    CHENGGONG = 1
 }

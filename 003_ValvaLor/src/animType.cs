@@ -7,3 +7,13 @@ public enum animType
     Refine,
     gem
 }
+
+/// <summary>
+/// Show table ids (com.talneria.ShowBase.Create). No value implied by the code; numbered from 0.
+/// It stands in this file because its name differs from animType only in case, which
+/// case-insensitive file systems cannot hold as two files.
+/// </summary>
+public enum AnimType
+{
+    RESET_NIGHT
+}

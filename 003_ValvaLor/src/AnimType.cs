@@ -1,7 +1,0 @@
-/// <summary>
-/// No value implied by the code; numbered from 0.
-/// </summary>
-public enum AnimType
-{
-    RESET_NIGHT
-}
