@@ -1046,7 +1046,7 @@ public class AttrUtility
                     {
                         continue;
                     }
-                    if (AttrValueType == (int)Data.BaseAttributeDef.PropertyType.PER)
+                    if (AttrValueType == (int)GameDefines.RefixType.VT_PERCENT)
                     {
                         // Percentage buffs scale the player's current stat. For example, a base of
                         // 1000 and value 15 gives 150, which is cut to an int before weighting.
@@ -1054,7 +1054,7 @@ public class AttrUtility
                         float value0 = GetBaseInfo<float>(AttrType) * AttrValue / 100.0f;                      
                         combatPower += CalAttrValue(professId, (AttributeDef.AttrType)AttrType, (int)value0);
                     }
-                    else if (AttrValueType == (int)Data.BaseAttributeDef.PropertyType.VAL)
+                    else if (AttrValueType == (int)GameDefines.RefixType.VT_VALUE)
                     {
                         combatPower += CalAttrValue(professId, (AttributeDef.AttrType)AttrType, AttrValue);
                     }

@@ -34,7 +34,7 @@ public class AutoEquipResolver
             Item itemTypeTable = Config.GetItem(itemData.templateId);
             if (itemTypeTable != null)
             {
-                if (itemTypeTable.type == (int)ItemEquipType.WEAPON_WEAPON && itemData.bindState != 0)
+                if (itemTypeTable.type == (int)ItemDef.ItemType.EQUIP && itemData.bindState != 0)
                 {
                     //强化等级 升星数 精炼等级等 >0 的都不炼化
                     if (itemData.starLevel > 0 || itemData.strengthCurExp > 0

@@ -30,7 +30,7 @@ public class AutoMedicineUser
         // No potions are used inside PK scene instances.
         if (PersonControl.Instance.curHp <= PersonControl.Instance.maxhp * UseRedPrecent && SHJXCORE.SingletonObject<SceneManager>.Instance.CurCreateSceneType != CreateSceneType.PKSceneInstance)
         {
-            if (UseDrug((int)ItemSubType.ITEM_SUB_RED_DRUG) == (int)ItemDef.CostItemState.OK)
+            if (UseDrug((int)ItemDef.DrugsType.RED) == (int)ItemDef.CostItemState.OK)
             {
                 MainPanel panelScript = UIControl.GetPanel("MainPanel") as MainPanel;
                 if (null != panelScript)
@@ -41,7 +41,7 @@ public class AutoMedicineUser
         UseRedPrecent = RuntimeSettings.AutoBluePrecent*0.01f;
         if (PersonControl.Instance.curMp <= PersonControl.Instance.maxmp * UseRedPrecent && SHJXCORE.SingletonObject<SceneManager>.Instance.CurCreateSceneType != CreateSceneType.PKSceneInstance)
         {
-            if (UseDrug((int)ItemSubType.ITEM_SUB_BLUE_DRUG) == (int)ItemDef.CostItemState.OK)
+            if (UseDrug((int)ItemDef.DrugsType.BLUE) == (int)ItemDef.CostItemState.OK)
             {
                 MainPanel panelScript = UIControl.GetPanel("MainPanel") as MainPanel;
                 if (null != panelScript)
@@ -86,7 +86,7 @@ public class AutoMedicineUser
             if (table != null)
             {
                 
-                if (table.type == (int)ItemEquipType.ITEMTYPE && table.subType == itemSubType)
+                if (table.type == (int)ItemDef.ItemType.DRUGS && table.subType == itemSubType)
                 {
                     if (table.level > PersonControl.Instance.level)
                     {
@@ -129,10 +129,10 @@ public class AutoMedicineUser
         if (null != panelScript)
         {
             float value=0f;
-            ItemDef.CostItemState state=GetDrugCD((int)ItemSubType.ITEM_SUB_RED_DRUG, CostCount, out value);
+            ItemDef.CostItemState state=GetDrugCD((int)ItemDef.DrugsType.RED, CostCount, out value);
             panelScript.RefeshHpDrugCD(value);
 
-            state = GetDrugCD((int)ItemSubType.ITEM_SUB_BLUE_DRUG, CostCount, out value);
+            state = GetDrugCD((int)ItemDef.DrugsType.BLUE, CostCount, out value);
             panelScript.RefeshMpDrugCD(value);
         }
     }
@@ -155,7 +155,7 @@ public class AutoMedicineUser
             Item table = Config.GetItem(itemData.templateId);
             if (table != null)
             {
-                if (table.type == (int)ItemEquipType.ITEMTYPE && table.subType == itemSubType)
+                if (table.type == (int)ItemDef.ItemType.DRUGS && table.subType == itemSubType)
                 {
                     if (table.level > PersonControl.Instance.level)
                     {

@@ -189,7 +189,7 @@ public class CompouseCell : MonoBehaviour
         countLabel.text = Utility.GetShortNumOne(data.stackCount).ToString();
         // Money items use the game's number formatting instead of the short stack-count text set
         // just above.
-        if (item.type == (int)ItemType.Type_Money)
+        if (item.type == (int)ItemDef.ItemType.VIRTUAL)
         {
             countLabel.text = GameUtility.GetNumberString(data.stackCount);
         }

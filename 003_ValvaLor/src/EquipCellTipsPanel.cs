@@ -921,7 +921,7 @@ public class EquipCellTipsPanel  : BagCellTipsPanel
             {
                 // Confirmations are checked in a fixed order and only the first matching warning
                 // shows; an item with none of these salvages without asking.
-                if(data.bindState == (int)ItemDef.BindType.Normal)
+                if(data.bindState == (int)ItemDef.ItemBindType.UnBind_Type)
                 {
                     TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", Config.GetDictionary(6839)._CN,
                       ConfirmTipsType.Cancel_Ok_Button, () =>
@@ -997,7 +997,7 @@ public class EquipCellTipsPanel  : BagCellTipsPanel
         string costTipText = System.String.Format(Config.GetDictionary(522302)._CN, 1, itemName, equipName, item.name, haveCount);
         // Bound items see only the cost dialog; normal items get a first warning, then the cost
         // dialog.
-        if (data.bindState != (int)ItemDef.BindType.Normal)
+        if (data.bindState != (int)ItemDef.ItemBindType.UnBind_Type)
         {
             TipsManager.SetTips(TipsSystemType.ConfirmTips, string.Empty, costTipText,
             ConfirmTipsType.Cancel_Ok_Button,

@@ -97,7 +97,7 @@ public class GameUtility
 
     public static bool IsWeddingScene(int sceneId)
     {
-        return sceneId == (int)WedSceneIDEnum.WedSceneID;
+        return sceneId == GameDefines.weddingCopySceneID;
     }
 
     /// <summary>

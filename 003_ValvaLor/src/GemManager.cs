@@ -171,7 +171,7 @@ public class GemManager : Singleton<GemManager>
                 continue;
             }
 
-            if (item_conf.type == (int)Type_Item.EType_Item_Gem)
+            if (item_conf.type == (int)ItemDef.ItemType.GEM)
             {
                 Gem gem_conf = Config.GetGem(item.templateId);
                 if (gem_conf == null)
@@ -213,7 +213,7 @@ public class GemManager : Singleton<GemManager>
                 continue;
             }
 
-            if (item_conf.type == (int)Type_Item.EType_Item_Gem)
+            if (item_conf.type == (int)ItemDef.ItemType.GEM)
             {
                 Gem gem_conf = Config.GetGem(item.templateId);
                 if (gem_conf == null)
@@ -475,7 +475,7 @@ public class GemManager : Singleton<GemManager>
                                     continue;
                                 }
 
-                                if (item_conf.type == (int)Type_Item.EType_Item_Gem)
+                                if (item_conf.type == (int)ItemDef.ItemType.GEM)
                                 {
                                     Gem gem_conf = Config.GetGem(item.templateId);
                                     if (gem_conf != null)

@@ -52,8 +52,9 @@ public class ItemHelper
     //获取装备在哪个包里
     public static int GetItemPos(int state)
     {
-        // The bag position is packed into the state bitfield at the ItemDef.State.POS slot.
-        return MathUtility.GetIntegerBit(state, (int)ItemDef.State.POS);
+        // The bag position is packed into the state bitfield at the ItemDef.ItemState.ITEM_STATE_BODY
+        // slot.
+        return MathUtility.GetIntegerBit(state, (int)ItemDef.ItemState.ITEM_STATE_BODY);
     }
 
     //获取装备是以怎样的级绑定规则绑定的
@@ -62,7 +63,7 @@ public class ItemHelper
     //2：装备绑定规则
     public static int GetItemBind(int state)
     {
-        return MathUtility.GetIntegerBit(state, (int)ItemDef.State.BIND);
+        return MathUtility.GetIntegerBit(state, (int)ItemDef.ItemState.ITEM_STATE_BIND);
     }
 
     /// <summary>
@@ -113,7 +114,7 @@ public class ItemHelper
             Item item = Config.GetItem(item_tbl_id);
             if (item != null)
 			{
-                if (item.type == (int)ItemDef.Type.VIRTUAL)
+                if (item.type == (int)ItemDef.ItemType.VIRTUAL)
                 {
 					switch (item.subType)
                     {
@@ -479,7 +480,7 @@ public class ItemHelper
                 continue;
             }
             int dropModelID = -1;
-            if (item_tbl.type == (int)ItemDef.Type.VIRTUAL)
+            if (item_tbl.type == (int)ItemDef.ItemType.VIRTUAL)
             {
                 // Virtual items and ordinary items use two different ground models.
                 dropModelID = 1258;
@@ -806,10 +807,10 @@ public class ItemHelper
 			
             switch (item_tbl.type)
             {
-                case (int)ItemDef.Type.GEM:
+                case (int)ItemDef.ItemType.GEM:
                     t2d = Resources.Load<Texture2D>("Textures/ItemIcon/Gem/" + item_tbl.icon);
                     break;
-                case (int)ItemDef.Type.CARD:
+                case (int)ItemDef.ItemType.CARD:
                     t2d = Resources.Load<Texture2D>("Textures/ItemIcon/Card/" + item_tbl.icon);
                     break;
                 default:
@@ -835,7 +836,7 @@ public class ItemHelper
     public static void UseItem(ItemData data, bool useProgressbar)
     {
         Item item_tbl = Config.GetItem(data.templateId);
-        if (item_tbl != null && item_tbl.type == (int)ItemDef.Type.QUEST)
+        if (item_tbl != null && item_tbl.type == (int)ItemDef.ItemType.MISSION)
         {
             // These quest items work only inside their mission trigger area; elsewhere a tip is
             // shown and nothing is sent.
@@ -891,15 +892,15 @@ public class ItemHelper
             }
 
         }
-        else if (item_tbl != null && item_tbl.type == (int)ItemDef.Type.FUNCTION
-                && item_tbl.subType == (int)ItemDef.VirtualType.CHANGE_NAME_TOKEN)
+        else if (item_tbl != null && item_tbl.type == (int)ItemDef.ItemType.USEABLE
+                && item_tbl.subType == (int)ItemDef.UseableType.ROLENAME)
         {
             UIControl.Instance.Init(UIControl.SecendLevelUIType.ChangeRoleNamePanel);
             BagTipsManager.Instance.OnDestoryTipsObj();
             return;
         }
-        else if (item_tbl != null && item_tbl.type == (int)ItemDef.Type.FUNCTION
-                && item_tbl.subType == (int)ItemDef.VirtualType.HORN)
+        else if (item_tbl != null && item_tbl.type == (int)ItemDef.ItemType.USEABLE
+                && item_tbl.subType == (int)ItemDef.UseableType.SPEAKER)
         {//使用喇叭
             if (null != UIControl.GetPanel(Panels.RolePanel))
             {
@@ -915,8 +916,8 @@ public class ItemHelper
             BagTipsManager.Instance.OnDestoryTipsObj();
             return;
         }
-        else if (item_tbl != null && item_tbl.type == (int)ItemDef.Type.FUNCTION
-                && item_tbl.subType == (int)ItemDef.VirtualType.MUSICAL_INSTRUMENT)
+        else if (item_tbl != null && item_tbl.type == (int)ItemDef.ItemType.USEABLE
+                && item_tbl.subType == (int)ItemDef.UseableType.MUSIC)
         {
             if (!IsMusicMatchSex(item_tbl))
             {
@@ -937,8 +938,8 @@ public class ItemHelper
             }
 
         }
-        else if (item_tbl != null && item_tbl.type == (int)ItemDef.Type.FUNCTION
-                && item_tbl.subType == (int)ItemDef.VirtualType.ZHANKEJIAO)
+        else if (item_tbl != null && item_tbl.type == (int)ItemDef.ItemType.USEABLE
+                && item_tbl.subType == (int)ItemDef.UseableType.ZHANKEJIAO)
         {
             // This item needs a positive killPoint.
             if (PersonControl.Instance.killPoint <= 0)
@@ -960,9 +961,9 @@ public class ItemHelper
         {
             return;
         }
-        if (item.type == (int)ItemDef.Type.MEDICINE)//药品
+        if (item.type == (int)ItemDef.ItemType.DRUGS)//药品
         {
-            if (item.subType == (int)ItemDef.Medicine.LITTLE_HP || item.subType == (int)ItemDef.Medicine.LITTLE_MP)//小药品
+            if (item.subType == (int)ItemDef.DrugsType.RED || item.subType == (int)ItemDef.DrugsType.BLUE)//小药品
             {
                 AudioManager.Instance.PlaySound(30239);
             }

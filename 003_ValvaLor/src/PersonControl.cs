@@ -1407,7 +1407,7 @@ public class PersonControl : PlayerControl
             return retSame;
         }
         bool bNullTask = (null == baseTemp);
-        bool bNotGangType = !(baseTemp.taskClassify == (int)QuestType.ActivityTask);
+        bool bNotGangType = !(baseTemp.taskClassify == (int)E_QUEST_CLASS.Activity);
         bool bNotDefense = !CopySceneManager.Instance.IsGangHomeScene();
         // Only activity tasks in the gang home scene can force a scene switch. In every other case
         // the plain scene-id comparison stands.

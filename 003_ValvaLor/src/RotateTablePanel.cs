@@ -125,7 +125,7 @@ public class RotateTablePanel : PanelBase {
 			NGUITools.SetActive(rewardPage.gameObject,true);
 			NGUITools.SetActive(openIcon.gameObject,true);
 			openIngot.text = RotateTableManager.Instance.myInfo.RandIngotCount + string.Empty;
-			if(RotateTableManager.Instance.myInfo.RandIngotType == (int)ResourceManagerType.Bind_Gold) {
+			if(RotateTableManager.Instance.myInfo.RandIngotType == (int)ItemDef.VirtualType.BINDINGOT) {
 				openIcon.spriteName = "ingot1";
 			}
 			else {
@@ -134,7 +134,7 @@ public class RotateTablePanel : PanelBase {
 			RefreshRewards();
 		}
 		else {
-			if(RotateTableManager.Instance.myInfo.OpenIngotType == (int)ResourceManagerType.Bind_Gold) {
+			if(RotateTableManager.Instance.myInfo.OpenIngotType == (int)ItemDef.VirtualType.BINDINGOT) {
 				openIcon.spriteName = "ingot1";
 			}
 			else {
@@ -182,7 +182,7 @@ public class RotateTablePanel : PanelBase {
 		}
 		rewards.repositionNow = true;
 		rewards.Reposition();
-		if(RotateTableManager.Instance.myInfo.OpenIngotType == (int)ResourceManagerType.Bind_Gold) {
+		if(RotateTableManager.Instance.myInfo.OpenIngotType == (int)ItemDef.VirtualType.BINDINGOT) {
 			refreshIcon.spriteName = "ingot1";
 		}
 		else {
@@ -269,7 +269,7 @@ public class RotateTablePanel : PanelBase {
 		// A non-zero OpemTime means opening costs currency, so a confirmation is asked first;
 		// otherwise the request is sent directly.
 		if(RotateTableManager.Instance.myInfo.OpemTime > 0) {
-			string des = RotateTableManager.Instance.myInfo.OpenIngotType == (int)ResourceManagerType.Bind_Gold ? Config.GetDictionary(1145)._CN : Config.GetDictionary(1146)._CN;
+			string des = RotateTableManager.Instance.myInfo.OpenIngotType == (int)ItemDef.VirtualType.BINDINGOT ? Config.GetDictionary(1145)._CN : Config.GetDictionary(1146)._CN;
 			TipsManager.SetTips(TipsSystemType.ConfirmTips,"提示",string.Format(Config.GetDictionary(4021)._CN,RotateTableManager.Instance.myInfo.OpenIngotCount,des),ConfirmTipsType.Cancel_Ok_Button,delegate{RotateTableManager.Instance.AskOpenRotateTable();},null);
 			return;
 		}
@@ -286,14 +286,14 @@ public class RotateTablePanel : PanelBase {
 		}
 		// Bound-gold cost can be paid from both balances together; gold cost only from the unbound
 		// balance. Any other type is not checked here.
-		if(RotateTableManager.Instance.myInfo.RandIngotType == (int)ResourceManagerType.Bind_Gold) {
+		if(RotateTableManager.Instance.myInfo.RandIngotType == (int)ItemDef.VirtualType.BINDINGOT) {
 			int num = PersonControl.Instance.bankMoney + PersonControl.Instance.bindBankMoney;
 			if(num < RotateTableManager.Instance.myInfo.RandIngotCount) {
 				TipsManager.SetTips(TipsSystemType.FloatWordTips,Config.GetDictionary(300608)._CN,Color.red, 0f);
 				return;
 			}
 		}
-		else if(RotateTableManager.Instance.myInfo.RandIngotType == (int)ResourceManagerType.Gold) {
+		else if(RotateTableManager.Instance.myInfo.RandIngotType == (int)ItemDef.VirtualType.INGOT) {
 			int num = PersonControl.Instance.bankMoney;
 			if(num < RotateTableManager.Instance.myInfo.RandIngotCount) {
 				TipsManager.SetTips(TipsSystemType.FloatWordTips,Config.GetDictionary(300649)._CN,Color.red, 0f);
@@ -308,7 +308,7 @@ public class RotateTablePanel : PanelBase {
 			TipsManager.SetTips(TipsSystemType.FloatWordTips,Config.GetDictionary(9558)._CN,Color.red, 0f);
 			return;
 		}
-		string des = RotateTableManager.Instance.myInfo.OpenIngotType == (int)ResourceManagerType.Bind_Gold ? Config.GetDictionary(1145)._CN : Config.GetDictionary(1146)._CN;
+		string des = RotateTableManager.Instance.myInfo.OpenIngotType == (int)ItemDef.VirtualType.BINDINGOT ? Config.GetDictionary(1145)._CN : Config.GetDictionary(1146)._CN;
 		TipsManager.SetTips(TipsSystemType.ConfirmTips,"提示",string.Format(Config.GetDictionary(4021)._CN,RotateTableManager.Instance.myInfo.OpenIngotCount,des),ConfirmTipsType.Cancel_Ok_Button,delegate{RotateTableManager.Instance.AskRefrshRotateTable();},null);
 	}
 	

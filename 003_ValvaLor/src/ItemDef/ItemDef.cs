@@ -194,6 +194,11 @@ namespace  ItemDef
 		 FASHION, 
 		 ROLENAME, 
 		 LEVELUP, 
+		 /// <summary>
+		 /// The function item ItemHelper checks after the change-name token, horn and musical
+		 /// instrument. No value implied by the code; numbered after LEVELUP.
+		 /// </summary>
+		 ZHANKEJIAO, 
 	}
 	public enum VirtualType
 	{
@@ -215,15 +220,6 @@ namespace  ItemDef
 		 BETINTEGRAL, 
 		 SOULESSENCE, 
 		 CARDESSENCE, 
-		 /// <summary>
-		 /// Sub types of the function (USEABLE) items that ItemHelper compares with Item.subType:
-		 /// they are the UseableType values ROLENAME, SPEAKER and MUSIC. ZHANKEJIAO has none there
-		 /// and is numbered after UseableType's last.
-		 /// </summary>
-		 CHANGE_NAME_TOKEN = (int)UseableType.ROLENAME, 
-		 HORN = (int)UseableType.SPEAKER, 
-		 MUSICAL_INSTRUMENT = (int)UseableType.MUSIC, 
-		 ZHANKEJIAO = (int)UseableType.LEVELUP + 1, 
 	}
 	public enum GemType
 	{
@@ -293,21 +289,6 @@ namespace  ItemDef
 		 /// </summary>
 		 Total = Orange, 
 	}
-	public enum BindType
-	{
-		 /// <summary>
-		 /// Not bound, ItemBindType.UnBind_Type.
-		 /// </summary>
-		 Normal = (int)ItemBindType.UnBind_Type, 
-	}
-	public enum Medicine
-	{
-		 /// <summary>
-		 /// Drug sub types, as DrugsType numbers them: 1 red (HP), 2 blue (MP).
-		 /// </summary>
-		 LITTLE_HP = (int)DrugsType.RED, 
-		 LITTLE_MP = (int)DrugsType.BLUE, 
-	}
 	public enum Quest
 	{
 		 /// <summary>
@@ -329,27 +310,5 @@ namespace  ItemDef
 		 Collected = 1, 
 		 Could_collct = 2, 
 		 NoSigned = 3, 
-	}
-	public enum State
-	{
-		 /// <summary>
-		 /// Bit slots of an item's state bitfield, as ItemState numbers them: the body (bag
-		 /// position) slot and the bind slot.
-		 /// </summary>
-		 POS = (int)ItemState.ITEM_STATE_BODY, 
-		 BIND = (int)ItemState.ITEM_STATE_BIND, 
-	}
-	public enum Type
-	{
-		 /// <summary>
-		 /// Item table types (Item.type), as ItemType numbers them: function items are USEABLE,
-		 /// quest items MISSION and medicine DRUGS.
-		 /// </summary>
-		 VIRTUAL = (int)ItemType.VIRTUAL, 
-		 GEM = (int)ItemType.GEM, 
-		 CARD = (int)ItemType.CARD, 
-		 QUEST = (int)ItemType.MISSION, 
-		 FUNCTION = (int)ItemType.USEABLE, 
-		 MEDICINE = (int)ItemType.DRUGS, 
 	}
 }
