@@ -1,9 +1,12 @@
 /// <summary>
-/// Arena shop types. No value implied by the code; numbered from 1 in the order of first use.
+/// Arena shop types, in the shop type numbering of ShopManager (emNPCFunctionType,
+/// ShopDef.ShopType). Arena_1 to Arena_5 are the five arena sub-shops, a run of five values. No
+/// value implied by the code; numbered after ShopDef.ShopType.YI_BAO, with Arena_Common after the
+/// run.
 /// </summary>
 public enum eShopType
 {
-    Arena_1 = 1,
-    Arena_5,
-    Arena_Common
+    Arena_1 = 11,
+    Arena_5 = 15,
+    Arena_Common = 16
 }
