@@ -5,7 +5,7 @@ using System.Linq;
 using System;
 using ValvaLor;
 using SHJXCORE;
-using GameDefines;
+using static GameDefines;
 
 /// <summary>
 /// Receives battle, status and world-boss messages and routes each one to the sprite, data model or
@@ -224,7 +224,7 @@ public class BattleModelHandle : BaseNetHandlel
 				// dizzy sprite skips the cast.
 				ValvaLorTools.DelayInvoke(delegate()
 				{
-                    if (sprite != null && sprite.IsOnStatus((int)PlayerStateDef.STATE_FLAG.SF_DIZZY)
+                    if (sprite != null && sprite.IsOnStatus(GameDefines.ROLE_STATUS_POS_DIZZ)
                         || sprite == null)
                     {
                         return;

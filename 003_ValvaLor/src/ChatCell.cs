@@ -7,6 +7,19 @@ using UnityEngine;
 /// </summary>
 public class ChatCell : PanelBase
 {
+    /// <summary>
+    /// How Init shows a message (the cases of Init): 1 own chat, 2 another player's chat, 3 the
+    /// popup line with channel and name that the speaker message uses, 4 a system message with a
+    /// popup link.
+    /// </summary>
+    public enum ChatMsgType
+    {
+        Self = 1,
+        Other = 2,
+        Speaker = 3,
+        System = 4
+    }
+
     #region 面板名
 
     const string mHeadIcon = "HeadIconBtn/HeadIcon";//头像

@@ -9,7 +9,13 @@ public enum versionType
     jintu,
     jianwan,
     pelvotro,
-    Qiquest
+    Qiquest,
+    /// <summary>
+    /// No value implied by the code for the two below; numbered after Qiquest in the order of
+    /// first use.
+    /// </summary>
+    normal,
+    telbebex
 }
 
 public struct ArenaModelInfo
@@ -22,15 +28,9 @@ public struct ArenaModelInfo
 }
 
 /// <summary>
-/// Starts at 1, so default(ArenaOpenType) is 0 and matches no name. The same holds for the next
-/// three enums.
+/// Starts at 1, so default(CopySceneType) is 0 and matches no name. The same holds for the next
+/// two enums.
 /// </summary>
-public enum ArenaOpenType
-{
-    players = 1,
-    rank = 2,
-}
-
 public enum CopySceneType
 {
     Single_Type = 1,
@@ -222,12 +222,6 @@ public enum Enum_TeamNotifyType
 {
     TeamCall = 0,
     TeamFollow = 1,
-}
-
-public enum Exam_Type
-{
-    metropolitan = 1,
-    final_imperial = 2,
 }
 
 public struct LocalVersionInfo

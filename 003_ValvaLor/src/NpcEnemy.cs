@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using SHJXCORE;
 using UnityEngine;
-using GameDefines;
+using static GameDefines;
 using selnero.message;
 using AchievementDefines;
 using SqlConfig;
@@ -341,7 +341,7 @@ public class NpcEnemy : SpritePlayer
         }
         else
         {
-            if (agent.GetRemainingDistance(selfTransform) > 0.1 && dummyPlayer.getAiStatus() == AiStatus.AS_NORMAL)
+            if (agent.GetRemainingDistance(selfTransform) > 0.1 && dummyPlayer.getAiStatus() == AiStatus.AS_IDLE)
             {
                 dummyPlayer.Run = true;
             }

@@ -31,6 +31,10 @@ namespace  ItemDef
 	{
 		 Inlay = 0, 
 		 Bag, 
+		 /// <summary>
+		 /// No value implied by the code; numbered after the last.
+		 /// </summary>
+		 None, 
 	}
 	public enum ItemCountSelectPanelType
 	{
@@ -78,6 +82,23 @@ namespace  ItemDef
 		 OnLineReward, 
 		 Store, 
 		 Compose, 
+		 /// <summary>
+		 /// The members below have no value implied by the code; numbered after Compose in the
+		 /// order of first use.
+		 /// </summary>
+		 TipsWear, 
+		 TipsWear4Cultivation, 
+		 TipsUnload, 
+		 TipsUnload4Cultivation, 
+		 PickUp, 
+		 MOpenUp, 
+		 GetReword, 
+		 Tips, 
+		 MailAttachMent, 
+		 Boon, 
+		 Wash, 
+		 OtherType, 
+		 InheritHasNo, 
 	}
 	public enum XunXianCellClickShowType
 	{
@@ -173,6 +194,11 @@ namespace  ItemDef
 		 FASHION, 
 		 ROLENAME, 
 		 LEVELUP, 
+		 /// <summary>
+		 /// The function item ItemHelper checks after the change-name token, horn and musical
+		 /// instrument. No value implied by the code; numbered after LEVELUP.
+		 /// </summary>
+		 ZHANKEJIAO, 
 	}
 	public enum VirtualType
 	{
@@ -262,5 +288,27 @@ namespace  ItemDef
 		 /// and Orange (5) share numbers. Total aliases Orange.
 		 /// </summary>
 		 Total = Orange, 
+	}
+	public enum Quest
+	{
+		 /// <summary>
+		 /// Sub types of quest items. No value implied by the code; numbered after MissionType's
+		 /// last in the order of first use.
+		 /// </summary>
+		 FINALPOINT_QUEST = (int)MissionType.Reusable + 1, 
+		 SWORDCOMPOSE_QUEST, 
+		 TURNPOINT_QUEST, 
+		 BETTERMISSIONPOINT_QUEST, 
+	}
+	public enum SelfQianDaoItemStateMark
+	{
+		 /// <summary>
+		 /// The sign-in cell states QianDaoPanel passes: 0 the day to sign, 1 signed and claimed,
+		 /// 2 signed and not claimed, 3 a day not yet reached.
+		 /// </summary>
+		 Sign = 0, 
+		 Collected = 1, 
+		 Could_collct = 2, 
+		 NoSigned = 3, 
 	}
 }
