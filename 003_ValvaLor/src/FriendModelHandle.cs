@@ -22,33 +22,33 @@ public class FriendModelHandle : BaseNetHandlel
 
     public override void Init()
     {
-        this.RegisterHandle(MessageID.ASK_FRIEND_LIST_RET, new Action<Packet>(FriendListRetHandle));
-        this.RegisterHandle(MessageID.ADD_FRIEND_RET, new Action<Packet>(AddFriendRetHandle));
-        this.RegisterHandle(MessageID.FRIEND_APPLY_NOTIFY, new Action<Packet>(GCFriendApplyNotifyHandle));
-        this.RegisterHandle(MessageID.ENEMY_ADD_NOTIFY, new Action<Packet>(GCEnemyAddNotifyHandle));
-        this.RegisterHandle(MessageID.DELETE_FRIEND_RET, new Action<Packet>(DeleteFriendRetHandle));
-        this.RegisterHandle(MessageID.OPER_FRIEND_APPLY_RET, new Action<Packet>(AppFriendHandle));
-        this.RegisterHandle(MessageID.REFRESH_FRIEND_RET, new Action<Packet>(RefreshFriendList));
-        this.RegisterHandle(MessageID.REFRESH_FRIEND_INFO, new Action<Packet>(RefeshFriendInfo));
-        this.RegisterHandle(MessageID.TRACKING_ENEMY_RET, new Action<Packet>(GCTrackingEnemyRetHandle));
-        this.RegisterHandle(MessageID.GIVE_FLOWER_RET, new Action<Packet>(GCGiveFlowerRetHandle));
-        this.RegisterHandle(MessageID.RECEIVE_FLOWER_RET, new Action<Packet>(GCReceiveFlowerRetHandle));
-        this.RegisterHandle(MessageID.ASK_JIE_YI_RET, new Action<Packet>(GCAskJieYiRetHandle));
-        this.RegisterHandle(MessageID.SET_JIE_YI_TEAM_NAME_RET, new Action<Packet>(GCSetJieYiTeamNameRetHandle));
-        this.RegisterHandle(MessageID.QUIT_JIE_YI_RET, new Action<Packet>(GCQuitJieYiRetHandle));
-        this.RegisterHandle(MessageID.GET_JIE_YI_PERSONAL_NAME_RET, new Action<Packet>(GCGetJieYiPersonalNameRetHandle));
-        this.RegisterHandle(MessageID.SET_JIE_YI_PERSONAL_NAME_RET, new Action<Packet>(GCSetJieYiPersonalNameRetHandle));
-        this.RegisterHandle(MessageID.INVATE_JIE_YI, new Action<Packet>(GCInvateJieYiHandle));
-        this.RegisterHandle(MessageID.REPLY_INVATE_JIE_YI_RET, new Action<Packet>(GCReplyInvateJieYiRetHandle));
-        this.RegisterHandle(MessageID.JIE_YI_INFO, new Action<Packet>(GCJieYiInfoHandle));
-        this.RegisterHandle(MessageID.PROPOSE_RET, new Action<Packet>(GCProposeRetHandle));
-        this.RegisterHandle(MessageID.RECV_PROPOSE, new Action<Packet>(GCRecvProposeHandle));
-        this.RegisterHandle(MessageID.REPLY_PROPOSE_RET, new Action<Packet>(GCReplyProposeRetHandle));
-        this.RegisterHandle(MessageID.DIVORCE_RET, new Action<Packet>(GCDivorceRetHandle));
-        this.RegisterHandle(MessageID.RECV_DIVORCE, new Action<Packet>(GCRecvDivorceHandle));
-        this.RegisterHandle(MessageID.REPLY_DIVORCE_RET, new Action<Packet>(GCReplyDivorceRetHandle));
-        this.RegisterHandle(MessageID.MARRIAGE_INFO, new Action<Packet>(GCMarriageInfoHandle));
-        this.RegisterHandle(MessageID.GET_FLOWER_RECOMMEND_LIST_RET, new Action<Packet>(GCGetFlowerRecommendPlayersHandle));
+        this.RegisterHandle(MessageID.GCAskFriendListRet, new Action<Packet>(FriendListRetHandle));
+        this.RegisterHandle(MessageID.GCAddFriendRet, new Action<Packet>(AddFriendRetHandle));
+        this.RegisterHandle(MessageID.GCFriendApplyNotify, new Action<Packet>(GCFriendApplyNotifyHandle));
+        this.RegisterHandle(MessageID.GCEnemyAddNotify, new Action<Packet>(GCEnemyAddNotifyHandle));
+        this.RegisterHandle(MessageID.GCDeleteFriendRet, new Action<Packet>(DeleteFriendRetHandle));
+        this.RegisterHandle(MessageID.GCOperFriendApplyRet, new Action<Packet>(AppFriendHandle));
+        this.RegisterHandle(MessageID.GCRefreshFriendRet, new Action<Packet>(RefreshFriendList));
+        this.RegisterHandle(MessageID.GCRefreshFriendInfo, new Action<Packet>(RefeshFriendInfo));
+        this.RegisterHandle(MessageID.GCTrackingEnemyRet, new Action<Packet>(GCTrackingEnemyRetHandle));
+        this.RegisterHandle(MessageID.GCGiveFlowerRet, new Action<Packet>(GCGiveFlowerRetHandle));
+        this.RegisterHandle(MessageID.GCReceiveFlowerRet, new Action<Packet>(GCReceiveFlowerRetHandle));
+        this.RegisterHandle(MessageID.GCAskJieYiRet, new Action<Packet>(GCAskJieYiRetHandle));
+        this.RegisterHandle(MessageID.GCSetJieYiTeamNameRet, new Action<Packet>(GCSetJieYiTeamNameRetHandle));
+        this.RegisterHandle(MessageID.GCQuitJieYiRet, new Action<Packet>(GCQuitJieYiRetHandle));
+        this.RegisterHandle(MessageID.GCGetJieYiPersonalNameRet, new Action<Packet>(GCGetJieYiPersonalNameRetHandle));
+        this.RegisterHandle(MessageID.GCSetJieYiPersonalNameRet, new Action<Packet>(GCSetJieYiPersonalNameRetHandle));
+        this.RegisterHandle(MessageID.GCInvateJieYi, new Action<Packet>(GCInvateJieYiHandle));
+        this.RegisterHandle(MessageID.GCReplyInvateJieYiRet, new Action<Packet>(GCReplyInvateJieYiRetHandle));
+        this.RegisterHandle(MessageID.GCJieYiInfo, new Action<Packet>(GCJieYiInfoHandle));
+        this.RegisterHandle(MessageID.GCProposeRet, new Action<Packet>(GCProposeRetHandle));
+        this.RegisterHandle(MessageID.GCPropose, new Action<Packet>(GCRecvProposeHandle));
+        this.RegisterHandle(MessageID.GCReplyProposeRet, new Action<Packet>(GCReplyProposeRetHandle));
+        this.RegisterHandle(MessageID.GCDivorceRet, new Action<Packet>(GCDivorceRetHandle));
+        this.RegisterHandle(MessageID.GCDivorce, new Action<Packet>(GCRecvDivorceHandle));
+        this.RegisterHandle(MessageID.GCReplyDivorceRet, new Action<Packet>(GCReplyDivorceRetHandle));
+        this.RegisterHandle(MessageID.GCMarriageInfo, new Action<Packet>(GCMarriageInfoHandle));
+        this.RegisterHandle(MessageID.GCGetFlowerRecommendListRet, new Action<Packet>(GCGetFlowerRecommendPlayersHandle));
     }
 
     /// <summary>
@@ -61,7 +61,7 @@ public class FriendModelHandle : BaseNetHandlel
         IList<Msg_FriendInfo> list = data.friendListList;
         switch (type)
         {
-            case Enum_FriendType.FRIEND_FRIEND:
+            case Enum_FriendType.ft_friend:
                 // All three lists are cleared together because JieYiList and MarriageList are
                 // built only from this full friend reply; clearing one alone would leave stale
                 // entries in the others.
@@ -84,21 +84,21 @@ public class FriendModelHandle : BaseNetHandlel
                     }
                 }
                 break;
-            case Enum_FriendType.FRIEND_MASK:
+            case Enum_FriendType.ft_mask:
                 FriendManager.Instance.MaskPlayerList.Clear();
                 foreach (var friendInfo in list)
                 {
                     FriendManager.Instance.MaskPlayerList.Add(friendInfo);
                 }
                 break;
-            case Enum_FriendType.FRIEND_ENEMY:
+            case Enum_FriendType.ft_enemyPlayer:
                 FriendManager.Instance.EnemyPlayerList.Clear();
                 foreach (var friendInfo in list)
                 {
                     FriendManager.Instance.EnemyPlayerList.Add(friendInfo);
                 }
                 break;
-            case Enum_FriendType.FRIEND_RECOMMEND:
+            case Enum_FriendType.ft_recommend:
                 FriendManager.Instance.FriendRecList.Clear();
                 foreach (var friendInfo in list)
                 {
@@ -141,10 +141,10 @@ public class FriendModelHandle : BaseNetHandlel
         {
             switch ((Enum_FriendType)SC.Type)
             {
-                case Enum_FriendType.FRIEND_FRIEND:
+                case Enum_FriendType.ft_friend:
                     // Type FRIEND_FRIEND with a different SubType skips the tip and sound but
                     // still requests a fresh friend list.
-                    if (SC.SubType == (int)Enum_FriendType.FRIEND_FRIEND)
+                    if (SC.SubType == (int)Enum_FriendType.ft_friend)
                     {
                         TipsManager.SetTips(TipsSystemType.FloatWordTips,
                             String.Format(Config.GetDictionary(500258)._CN, SC.FriendName),
@@ -153,14 +153,14 @@ public class FriendModelHandle : BaseNetHandlel
                     }
                     // The whole friend list is requested again instead of adding locally, so the
                     // sworn-brotherhood and marriage lists are rebuilt too.
-                    FriendManager.Instance.AskFriendList((int)Enum_FriendType.FRIEND_FRIEND);
+                    FriendManager.Instance.AskFriendList((int)Enum_FriendType.ft_friend);
                     break;
-                case Enum_FriendType.FRIEND_MASK:
+                case Enum_FriendType.ft_mask:
                     TipsManager.SetTips(TipsSystemType.FloatWordTips,
                         String.Format(Config.GetDictionary(500259)._CN, SC.FriendName),
                         UnityEngine.Color.green);
                     break;
-                case Enum_FriendType.FRIEND_ENEMY:
+                case Enum_FriendType.ft_enemyPlayer:
                     TipsManager.SetTips(TipsSystemType.FloatWordTips,
                         String.Format(Config.GetDictionary(500260)._CN, SC.FriendName),
                         UnityEngine.Color.green);
@@ -247,22 +247,22 @@ public class FriendModelHandle : BaseNetHandlel
         {
             switch ((Enum_FriendType)SC.Type)
             {
-                case Enum_FriendType.FRIEND_FRIEND:
+                case Enum_FriendType.ft_friend:
                     // Same SubType rule as when adding: a friend deletion with another SubType
                     // shows no tip.
-                    if (SC.SubType == (int)Enum_FriendType.FRIEND_FRIEND)
+                    if (SC.SubType == (int)Enum_FriendType.ft_friend)
                     {
                         TipsManager.SetTips(TipsSystemType.FloatWordTips,
                             Config.GetDictionary(500263)._CN,
                             UnityEngine.Color.green);
                     }
                     break;
-                case Enum_FriendType.FRIEND_MASK:
+                case Enum_FriendType.ft_mask:
                     TipsManager.SetTips(TipsSystemType.FloatWordTips,
                         Config.GetDictionary(500264)._CN,
                         UnityEngine.Color.green);
                     break;
-                case Enum_FriendType.FRIEND_ENEMY:
+                case Enum_FriendType.ft_enemyPlayer:
                     TipsManager.SetTips(TipsSystemType.FloatWordTips,
                         Config.GetDictionary(500265)._CN,
                         UnityEngine.Color.green);
@@ -299,17 +299,17 @@ public class FriendModelHandle : BaseNetHandlel
         {
             switch ((Enum_FriendType)friendInfo.RelationType)
             {
-                case Enum_FriendType.FRIEND_FRIEND:
+                case Enum_FriendType.ft_friend:
                     FriendManager.Instance.ModifyInfoListRefresh(data.RefreshType,
                                 friendInfo,
                                 FriendManager.Instance.FriendList, (Enum_FriendType)friendInfo.RelationType);
                     break;
-                case Enum_FriendType.FRIEND_MASK:
+                case Enum_FriendType.ft_mask:
                     FriendManager.Instance.ModifyInfoListRefresh(data.RefreshType,
                                 friendInfo,
                                 FriendManager.Instance.MaskPlayerList, (Enum_FriendType)friendInfo.RelationType);
                     break;
-                case Enum_FriendType.FRIEND_ENEMY:
+                case Enum_FriendType.ft_enemyPlayer:
                     FriendManager.Instance.ModifyInfoListRefresh(data.RefreshType,
                                 friendInfo,
                                 FriendManager.Instance.EnemyPlayerList, (Enum_FriendType)friendInfo.RelationType);
