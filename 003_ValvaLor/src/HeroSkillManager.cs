@@ -795,7 +795,7 @@ public class HeroSkillManager : Singleton<HeroSkillManager>
 		m_pAutoUseSkillControler.EndAutoAttack();
 	}
 
-    public bool CanBreakSkill(int skillId)
+    public bool CanBreakSkill(int skillId = 0)
     {
         try
         {

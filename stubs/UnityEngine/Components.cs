@@ -302,6 +302,12 @@ namespace UnityEngine
         public float radius { get { return m_Radius; } set { m_Radius = value; } }
         public float slopeLimit { get { return m_SlopeLimit; } set { m_SlopeLimit = value; } }
         public float stepOffset { get { return m_StepOffset; } set { m_StepOffset = value; } }
+
+        // Nothing collides headless: the motion is applied in full.
+        public void Move(Vector3 motion)
+        {
+            transform.position = transform.position + motion;
+        }
     }
 
     public sealed class Rigidbody : Component
@@ -391,7 +397,9 @@ namespace UnityEngine
         bool m_UpdateRotation = true;
         float m_AngularSpeed = 120f;
         float m_Speed = 3.5f;
+        float m_Radius = 0.5f;
         Vector3 m_Destination;
+        bool m_HasPath;
         bool m_Stopped;
 
         NavMeshAgent() { }
@@ -400,10 +408,16 @@ namespace UnityEngine
         public bool updateRotation { get { return m_UpdateRotation; } set { m_UpdateRotation = value; } }
         public float angularSpeed { get { return m_AngularSpeed; } set { m_AngularSpeed = value; } }
         public float speed { get { return m_Speed; } set { m_Speed = value; } }
+        public float radius { get { return m_Radius; } set { m_Radius = value; } }
+        public Vector3 destination { get { return m_Destination; } set { SetDestination(value); } }
+
+        // The ground is open, so a path, once set, is complete.
+        public NavMeshPathStatus pathStatus { get { return m_HasPath ? NavMeshPathStatus.PathComplete : NavMeshPathStatus.PathInvalid; } }
 
         public bool SetDestination(Vector3 target)
         {
             m_Destination = target;
+            m_HasPath = true;
             m_Stopped = false;
             return true;
         }

@@ -1,0 +1,13 @@
+namespace com.talneria
+{
+    /// <summary>
+    /// Switches DPself's own shadow on or off for a skill.
+    /// </summary>
+    public class Show_SelfShadow : ShowBase
+    {
+        public static void Play(DummyPlayer DPself, bool bShow)
+        {
+            DPself.ShowShadowEffect(bShow);
+        }
+    }
+}
