@@ -690,6 +690,14 @@ public class SpriteManager : SHJXCORE.Singleton<SpriteManager>
                     AskOtherPlayerInfo(charInfo.PlayerGuid);
 
                     player.careerId = charInfo.ModelId;
+                    player.guid = charInfo.PlayerGuid;
+                    player.playerId = charInfo.CharId;
+                    player.charName = charInfo.Name;
+                    player.sexId = charInfo.SexId;
+                    player.level = charInfo.Lv;
+                    player.maxhp = charInfo.MaxHP;
+                    player.curHp = charInfo.HP;
+                    player.gangId = charInfo.GangId;
                     player.SetStatus(charInfo.Status, charInfo.Status, charInfo.statusParamList.ToArray());
 
                     // 发送角色信息完成消息
