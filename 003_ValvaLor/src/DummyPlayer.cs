@@ -38,6 +38,7 @@ public class DummyPlayer : NpcAnimationController
     private int mSkillStartFrame = -1;
     private float mSkillEndTime = 0f;
     private float mSkillBreakTime = 0f;
+    private bool mBreakSent = false;
 
     public DummyPlayer()
     {
@@ -82,6 +83,15 @@ public class DummyPlayer : NpcAnimationController
         if (null != mEffectControl)
         {
             mEffectControl.Update();
+        }
+
+        if (mSkill > 0 && !mBreakSent && Time.time >= mSkillBreakTime)
+        {
+            mBreakSent = true;
+            if (null != PlayerObj)
+            {
+                PlayerObj.HandleEvent(SpritePlayer.HandleEventType.AE_CanBreakSkill);
+            }
         }
 
         if (mSkill > 0 && Time.time >= mSkillEndTime)
@@ -259,10 +269,12 @@ public class DummyPlayer : NpcAnimationController
         mSkillStartFrame = Time.frameCount;
         mSkillEndTime = Time.time + DefaultSkillTime;
         mSkillBreakTime = Time.time + DefaultSkillTime * 0.5f;
+        mBreakSent = false;
         Skill = skillBase.aniID > 0 ? skillBase.aniID : (int)GameDefines.BasicState.UseSkill;
         if (null != PlayerObj)
         {
             PlayerObj.HandleEvent(SpritePlayer.HandleEventType.AE_AnimStart);
+            PlayerObj.HandleEvent(SpritePlayer.HandleEventType.AE_CanNotBreakSkill);
             PlayerObj.HandleEvent(SpritePlayer.HandleEventType.AE_UseSkill);
         }
         return true;

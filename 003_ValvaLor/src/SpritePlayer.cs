@@ -117,6 +117,8 @@ public class SpritePlayer : BaseObj
     public GameObject nameBoardObj;
     public NameBoard nameBoard;
     public bool isOnRandShoutOut = false;
+    /// <summary>Seconds a speech bubble stays.</summary>
+    public const float ShoutOutTime = 5f;
 
     //移动
     public float mStopRange = 1.0f;
@@ -134,9 +136,7 @@ public class SpritePlayer : BaseObj
     private int m_nStatus = 0;
     private Events.EventManager m_EventMgr = new Events.EventManager();
     private SpriteLogic m_pLogic;
-    private float mShoutOutTime = 0f;
     private float mCountDownEnd = 0f;
-    private bool mSelected = false;
 
     public bool IsPureClientObject
     {
@@ -178,14 +178,6 @@ public class SpritePlayer : BaseObj
         if (null != agent && agent.enabled)
         {
             agent.Refresh();
-        }
-    }
-
-    protected override void SelfUpdate()
-    {
-        if (isOnRandShoutOut && Time.time >= mShoutOutTime)
-        {
-            StopCurShout_Out();
         }
     }
 
@@ -459,9 +451,28 @@ public class SpritePlayer : BaseObj
         }
     }
 
+    /// <summary>
+    /// A countdown over the sprite: its whole seconds left show in the speech bubble, once a second.
+    /// </summary>
     public void SetTimeCountDown(int ms)
     {
         mCountDownEnd = Time.time + ms * 0.001f;
+        CancelInvoke("TickTimeCountDown");
+        InvokeRepeating("TickTimeCountDown", 0f, 1f);
+    }
+
+    void TickTimeCountDown()
+    {
+        int left = Mathf.CeilToInt(mCountDownEnd - Time.time);
+        if (left > 0)
+        {
+            Shout_Out(left.ToString());
+        }
+        else
+        {
+            CancelInvoke("TickTimeCountDown");
+            StopCurShout_Out();
+        }
     }
     #endregion
 
@@ -567,7 +578,7 @@ public class SpritePlayer : BaseObj
     }
 
     /// <summary>
-    /// Shows a speech bubble over the name board for five seconds.
+    /// Shows a speech bubble over the name board for ShoutOutTime seconds.
     /// </summary>
     public void Shout_Out(string text, int index = 0, int type = 0)
     {
@@ -576,11 +587,13 @@ public class SpritePlayer : BaseObj
         nameBoard.setShoutOutInfo(this, text);
         nameBoard.showInfo(true);
         isOnRandShoutOut = true;
-        mShoutOutTime = Time.time + 5f;
+        CancelInvoke("StopCurShout_Out");
+        Invoke("StopCurShout_Out", ShoutOutTime);
     }
 
     public void StopCurShout_Out()
     {
+        CancelInvoke("StopCurShout_Out");
         isOnRandShoutOut = false;
         if (null != nameBoard)
             nameBoard.showInfo(false);
@@ -588,7 +601,6 @@ public class SpritePlayer : BaseObj
 
     public void SetTarget(bool selected, bool showEffect)
     {
-        mSelected = selected;
         if (showEffect && null != dummyPlayer && selected)
         {
             dummyPlayer.HighlightConstantOn(Color.white, 0.5f);
