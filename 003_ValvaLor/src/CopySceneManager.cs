@@ -417,7 +417,7 @@ public class CopySceneManager
             GameTimer.GetMe().DelTimer(new OnTimeTick(CountDownBeforStartTime));
             if (IsSingleCopyScene() || IsTeamCopyScene())
             {
-                TipsManager.SetTips(TipsSystemType.BigWordTips, Config.GetDictionary(7019)._CN, Color.red, 0);
+                TipsManager.SetTips(TipsSystemType.BigWord, Config.GetDictionary(7019)._CN, Color.red, 0);
             }
         }
         // The value is lowered after it is shown, so the figure shown is always the one from
@@ -821,7 +821,7 @@ public class CopySceneManager
             return false;
         }
 
-        if (null != PersonControl.Instance && PersonControl.Instance.IsOnStatus(PersonStatus.PST_DEATH))
+        if (null != PersonControl.Instance && PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_DEAD))
         {
             return false;
         }

@@ -1065,7 +1065,7 @@ public class PersonControl : PlayerControl
 
                 break;
             case SpritePlayer.HandleEventType.AE_DummyDestroy:
-                ValvaLorTools.DelayInvoke(() =>
+                ValvaLor.ValvaLorTools.DelayInvoke(() =>
                 {
                     Singleton<QuestManager>.Instance.CheckInTracingWaitState();
                 }, 1);
@@ -1406,7 +1406,7 @@ public class PersonControl : PlayerControl
             return retSame;
         }
         bool bNullTask = (null == baseTemp);
-        bool bNotGangType = !(baseTemp.taskClassify == (int)QuestType.ActivityTask);
+        bool bNotGangType = !(baseTemp.taskClassify == (int)E_QUEST_CLASS.Activity);
         bool bNotDefense = !CopySceneManager.Instance.IsGangHomeScene();
         // Only activity tasks in the gang home scene can force a scene switch. In every other case
         // the plain scene-id comparison stands.
