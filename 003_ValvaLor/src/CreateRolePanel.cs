@@ -142,7 +142,7 @@ public class CreateRolePanel : PanelBase
         }
     }
 
-    public override void Show(bool enable)
+    public override void Show(bool enable = true)
     {
         try
         {

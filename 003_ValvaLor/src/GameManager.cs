@@ -104,7 +104,7 @@ public class GameManager : SingletonObject<GameManager>
             // finally block is empty.
             try
             {
-                int serverIndex = LoginManager.Instance.GetServerListId( (uint)LoginManager.Instance.serverId );
+                int serverIndex = LoginManager.Instance.GetServerListId( LoginManager.Instance.serverId );
                 string serverName = DataManager.Instance.Serverlist[serverIndex].name;
                 hySdk.instance.UExit( PersonControl.Instance.guid.ToString(), PersonControl.Instance.charName, LoginManager.Instance.serverId.ToString(), serverName );
             }

@@ -103,7 +103,7 @@ public class LoginModelHandle : BaseNetHandlel
                        }
 
                    }
-                   );
+                   , null);
                 }
                 break;
             case (int)EErrorID.EEC_BlackListBan://黑名单限制

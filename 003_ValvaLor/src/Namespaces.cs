@@ -39,3 +39,6 @@ namespace NS_SLQJ.Resource { }
 namespace NS_SLQJ.Quest { }
 namespace Engine.Utility { }
 namespace com.Consts { }
+namespace selnero.runtime.config { }
+namespace Fighting { }
+namespace xworld_t { }

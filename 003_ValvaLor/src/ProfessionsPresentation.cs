@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections;
 using System;
 using SHJXCORE;
-using Com.Game.Utils;
-using Com.Game;
+using com.game.utils;
+using com.game;
 
 //创建角色界面_职业模型表现
 public class ProfessionsPresentation : MonoBehaviour

@@ -90,7 +90,7 @@ public class QuickLoginPanel : PanelBase
 
         }
     }
-    public override void Show(bool active)
+    public override void Show(bool active = true)
     {
         // All other panels are hidden first, so only this panel and the LoginBg panel shown below
         // are visible.

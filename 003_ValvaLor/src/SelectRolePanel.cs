@@ -70,7 +70,7 @@ public class SelectRolePanel : PanelBase
         }
     }
 
-    public override void Show(bool enable)
+    public override void Show(bool enable = true)
     {
         try
         {

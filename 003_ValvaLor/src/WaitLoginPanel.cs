@@ -37,7 +37,7 @@ public class WaitLoginPanel : PanelBase {
                                                       + "[-]" + Config.GetDictionary(3029)._CN;
     }
 
-    public override void Show(bool active) {
+    public override void Show(bool active = true) {
         base.Show(active);
     }
 
@@ -46,7 +46,7 @@ public class WaitLoginPanel : PanelBase {
     /// hide会自动调用
     /// </summary>
     /// <param name="disable"></param>
-    public override void Hide(bool disable) {
+    public override void Hide(bool disable = true) {
         base.Hide(disable);
     }
 

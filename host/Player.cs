@@ -1,0 +1,170 @@
+// The Unity player's part for the headless game: it loads the first scene, steps the frames at the
+// game's frame rate, and stands in for the screen and the touch input with the commands
+//   click PATH      sends OnClick to the GameObject at PATH, as NGUI's UICamera does on a tap
+//   type PATH TEXT  sets the UIInput at PATH and submits it
+//   screen          prints the active UI: each active panel, its labels' text, toggles and sprites
+//   wait SECONDS    lets the game run
+//   quit
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+
+namespace Host
+{
+    public class Player
+    {
+        readonly TextWriter m_out;
+
+        public Player(TextWriter output)
+        {
+            m_out = output;
+        }
+
+        /// <summary>One frame's time at the game's frame rate (GameManager sets it; 30 until then).</summary>
+        public float FrameTime
+        {
+            get { return Application.targetFrameRate > 0 ? 1f / Application.targetFrameRate : 1f / 30f; }
+        }
+
+        public void Start()
+        {
+            Scenes.Register();
+            EngineHost.LoadScene(Scenes.Launch);
+        }
+
+        /// <summary>Runs one frame, then sleeps out the rest of its time, so downloads and sockets keep pace.</summary>
+        public void Frame()
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            float dt = FrameTime;
+            EngineHost.Step(dt);
+            int rest = (int)(dt * 1000f) - (int)watch.ElapsedMilliseconds;
+            if (rest > 0)
+                Thread.Sleep(rest);
+        }
+
+        public void Run(float seconds)
+        {
+            for (float t = 0f; t < seconds && !EngineHost.QuitRequested; t += FrameTime)
+                Frame();
+        }
+
+        /// <summary>Runs frames until <paramref name="done"/> holds; false if it does not within <paramref name="seconds"/>.</summary>
+        public bool RunUntil(Func<bool> done, float seconds)
+        {
+            for (float t = 0f; t < seconds && !EngineHost.QuitRequested; t += FrameTime)
+            {
+                if (done())
+                    return true;
+                Frame();
+            }
+            return done();
+        }
+
+        /// <summary>
+        /// Runs one command line; false once the player should stop. PATH may hold spaces ("/UI Root/..."):
+        /// click takes the rest of the line, type the rest up to its last space (TEXT is one word).
+        /// </summary>
+        public bool Command(string line)
+        {
+            line = line.Trim();
+            int space = line.IndexOf(' ');
+            string name = space < 0 ? line : line.Substring(0, space);
+            string rest = space < 0 ? string.Empty : line.Substring(space + 1).Trim();
+            switch (name)
+            {
+                case "":
+                    return true;
+                case "click":
+                    {
+                        GameObject go = At(rest);
+                        if (go != null)
+                            UICamera.Notify(go, "OnClick", null);
+                        return true;
+                    }
+                case "type":
+                    {
+                        int last = rest.LastIndexOf(' ');
+                        GameObject go = last < 0 ? null : At(rest.Substring(0, last));
+                        UIInput input = go != null ? go.GetComponent<UIInput>() : null;
+                        if (last < 0)
+                            m_out.WriteLine("usage: type PATH TEXT");
+                        else if (go != null && input == null)
+                            m_out.WriteLine("no input at " + rest.Substring(0, last));
+                        if (input != null)
+                        {
+                            input.value = rest.Substring(last + 1);
+                            input.Submit();
+                        }
+                        return true;
+                    }
+                case "screen":
+                    Screen();
+                    return true;
+                case "wait":
+                    float seconds;
+                    if (float.TryParse(rest, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds))
+                        Run(seconds);
+                    else
+                        m_out.WriteLine("usage: wait SECONDS");
+                    return !EngineHost.QuitRequested;
+                case "quit":
+                    return false;
+                default:
+                    if (!name.StartsWith("#"))
+                        m_out.WriteLine("unknown command: " + name);
+                    return true;
+            }
+        }
+
+        GameObject At(string path)
+        {
+            GameObject go = path.Length > 0 ? GameObject.Find(path) : null;
+            if (go == null)
+                m_out.WriteLine("nothing active at " + path);
+            return go;
+        }
+
+        /// <summary>Prints each active panel with its active labels, toggles and sprites.</summary>
+        public void Screen()
+        {
+            foreach (GameObject root in EngineHost.RootObjects())
+            {
+                if (!root.activeInHierarchy)
+                    continue;
+                foreach (MonoBehaviour panel in root.GetComponentsInChildren<MonoBehaviour>(false))
+                {
+                    if (!IsPanel(panel.GetType()))
+                        continue;
+                    m_out.WriteLine("panel " + PathOf(panel.transform, null));
+                    foreach (UILabel label in panel.GetComponentsInChildren<UILabel>(false))
+                        m_out.WriteLine("  label " + PathOf(label.transform, panel.transform) + ": " + label.text);
+                    foreach (UIToggle toggle in panel.GetComponentsInChildren<UIToggle>(false))
+                        m_out.WriteLine("  toggle " + PathOf(toggle.transform, panel.transform) + ": " + (toggle.value ? "on" : "off"));
+                    foreach (UISprite sprite in panel.GetComponentsInChildren<UISprite>(false))
+                        m_out.WriteLine("  sprite " + PathOf(sprite.transform, panel.transform) + ": " + sprite.spriteName);
+                }
+            }
+            m_out.Flush();
+        }
+
+        // The game's panels derive from its PanelBase, named as a scene names scripts.
+        static bool IsPanel(Type type)
+        {
+            for (Type t = type; t != null; t = t.BaseType)
+                if (t.Name == "PanelBase")
+                    return true;
+            return false;
+        }
+
+        static string PathOf(Transform t, Transform under)
+        {
+            string path = t.name;
+            for (Transform p = t.parent; p != null && p != under; p = p.parent)
+                path = p.name + "/" + path;
+            return under == null ? "/" + path : path;
+        }
+    }
+}

@@ -1,0 +1,59 @@
+// The scenes of the player's build, as the Unity player holds them: build indices 0-2 (LaunchScene,
+// GJ_Scene_login, LoadingScene; GameManager.OnLevelWasLoaded counts only a level above 2 as a game
+// scene) and the objects each places. Scripts are named as a scene file names them. The game scenes
+// are loaded by name from their bundles; their art is missing, so they come in empty.
+using System.Reflection;
+using UnityEngine;
+
+namespace Host
+{
+    public static class Scenes
+    {
+        public const string Launch = "LaunchScene";
+        public const string Login = "GJ_Scene_login";
+        public const string Loading = "LoadingScene";
+
+        /// <summary>Registers the three scenes; the game's scripts are looked up by name in its assembly.</summary>
+        public static void Register()
+        {
+            Assembly.Load("Game");
+            EngineHost.AddScene(0, Launch, BuildLaunch);
+            EngineHost.AddScene(1, Login, BuildLogin);
+            EngineHost.AddScene(2, Loading, BuildLoading);
+        }
+
+        static void BuildLaunch()
+        {
+            Place("main", "main");
+            Place("LaunchMng", "LaunchMng");
+            Place("QuickEventHandle", "quicksdk.QuickEventHandle");
+            Place("pelvotroSdk", "pelvotroSdk");
+            Place("hySdk", "hySdk");
+            Place("DataSdk", "DataSdk");
+            // The launch tips line before LaunchPanel exists: a UGUI Text.
+            Place("msg_init", "UnityEngine.UI.Text", "msg_init");
+        }
+
+        static void BuildLogin()
+        {
+            // The role model stage CreateRolePanel shows.
+            Place("ProfessionsPresentation", "ProfessionsPresentation");
+        }
+
+        static void BuildLoading()
+        {
+            Place("LoadingScene", "LoadingScene");
+            GameObject root = Place("_UI Root");
+            GameObject panel = Place("LoadingPanel", "LoadingPanel");
+            panel.transform.parent = root.transform;
+        }
+
+        static GameObject Place(string name, params string[] scripts)
+        {
+            GameObject go = new GameObject(name);
+            foreach (string script in scripts)
+                go.AddComponent(script);
+            return go;
+        }
+    }
+}
