@@ -93,4 +93,39 @@ public class CoreTests
         Assert.False(DataStorage.GetInstance.GetPlayerInfo(serverKey, ref kept));
         Assert.Equal(42, kept);
     }
+
+    static long ServerMs(DateTime local)
+    {
+        return (long)(local.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
+    }
+
+    [Fact]
+    public void ActivityWindowsFollowTheServerClock()
+    {
+        // A Wednesday, 20:10 on the server's clock.
+        DateTime now = new DateTime(2016, 5, 4, 20, 10, 0, DateTimeKind.Local);
+        TimeStamp.GetMe().SyncServerNowTimeStamp(ServerMs(now));
+
+        Assert.True(DateUtils.CheckCopyValidTime("3,5", "20:00:00", "21:00:00"));
+        Assert.False(DateUtils.CheckCopyValidTime("1,2", "20:00:00", "21:00:00"));
+        Assert.False(DateUtils.CheckCopyValidTime("-1", "20:30:00", "21:00:00", 0));
+        // CopySceneManager opens the boss window early by the first bcTime field, in minutes.
+        Assert.True(DateUtils.CheckCopyValidTime("-1", "20:30:00", "21:00:00", 30));
+        Assert.True(DateUtils.CurrentInWeeks(new int[] { 1, 3 }));
+    }
+
+    [Fact]
+    public void WeekdaysCountFromMonday()
+    {
+        Assert.Equal(7, DateUtils.GetWeekDayIndex(DayOfWeek.Sunday));
+        Assert.Equal(1, DateUtils.GetWeekDayIndex(DayOfWeek.Monday));
+        // GangPkPanel lists three fight days with weekDay++, past Sunday into Monday.
+        Assert.Equal(DateUtils.getWeekTip(1), DateUtils.getWeekTip(8));
+        Assert.True(DateUtils.IsSameWeek(new DateTime(2016, 5, 2), new DateTime(2016, 5, 8, 23, 0, 0)));
+        Assert.False(DateUtils.IsSameWeek(new DateTime(2016, 5, 8), new DateTime(2016, 5, 9)));
+        // GangPKGroupPanel skips matches that start on another day than the server's today.
+        DateTime evening = new DateTime(2016, 5, 4, 23, 50, 0, DateTimeKind.Local);
+        Assert.False(DateUtils.CheckIfDiffDay(ServerMs(evening), ServerMs(evening.AddMinutes(5))));
+        Assert.True(DateUtils.CheckIfDiffDay(ServerMs(evening), ServerMs(evening.AddMinutes(15))));
+    }
 }
