@@ -24,6 +24,9 @@ namespace LanvafenCore { }
 namespace LanvafenCore.Utils { }
 namespace LANVAFENLogic { }
 namespace LanvafenUnityEngine.Util { }
+namespace Fighting { }
+namespace xworld_t { }
+namespace managers { }
 namespace GCGame { }
 namespace GCGame.Table { }
 namespace GameData { }
