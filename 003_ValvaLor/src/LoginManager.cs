@@ -341,7 +341,7 @@ public class LoginManager : Singleton<LoginManager>
 		FloatWordTipPanel p = UIControl.Instance.PanelManager.GetPanel("FloatWordTipPanel") as FloatWordTipPanel;
 		if(null != p)
 		{
-			p.Show();
+			p.Show(true);
 		}
 		TipsManager.SetTips(TipsSystemType.FloatWordTips, str, color);
 	}
@@ -673,13 +673,13 @@ public class LoginManager : Singleton<LoginManager>
 		LoadingWaitPanel loadingWaitPanel = UIControl.GetPanel<LoadingWaitPanel>("WaitLoadingPanel");
 		if (null != loadingWaitPanel && loadingWaitPanel.IsShown)
 		{
-			loadingWaitPanel.Hide();
+			loadingWaitPanel.Hide(true);
 		}
 
 		WaitLoginPanel panel = UIControl.GetPanel(Panels.WaitLoginPanel) as WaitLoginPanel;
 		if (null != panel)
 		{
-			panel.Show();
+			panel.Show(true);
 			panel.RefreshInfo(num);
 		}
 	}
@@ -689,13 +689,13 @@ public class LoginManager : Singleton<LoginManager>
 		LoadingWaitPanel loadingWaitPanel = UIControl.GetPanel<LoadingWaitPanel>("WaitLoadingPanel");
 		if (null != loadingWaitPanel && loadingWaitPanel.IsShown)
 		{
-			loadingWaitPanel.Hide();
+			loadingWaitPanel.Hide(true);
 		}
 
 		WaitLoginPanel panel = UIControl.GetPanel(Panels.WaitLoginPanel) as WaitLoginPanel;
 		if (null != panel)
 		{
-			panel.Hide();
+			panel.Hide(true);
 		}
 	}
 

@@ -168,7 +168,7 @@ public class LoginModelHandle : BaseNetHandlel
         {
             QuickLoginPanel sp = UIControl.GetPanel<QuickLoginPanel>(Panels.QuickLoginPanel);
             UIControl.Instance.PanelManager.HideAllPanel(true);
-            sp.Show();
+            sp.Show(true);
         }
         catch (Exception ex)
         {
@@ -357,12 +357,12 @@ public class LoginModelHandle : BaseNetHandlel
             if (!created)
             {
                 SelectRolePanel sp = UIControl.GetPanel(Panels.SelectRolePanel) as SelectRolePanel;
-                sp.Show();
+                sp.Show(true);
             }
             else
             {
                 CreateRolePanel sp = UIControl.GetPanel(Panels.CreateRolePanel) as CreateRolePanel;
-                sp.Show();
+                sp.Show(true);
 
                 // With no roles left, this server is dropped from the history list.
                 LoginManager.Instance.DelHistoryServer(LoginManager.Instance.serverId);
@@ -412,7 +412,7 @@ public class LoginModelHandle : BaseNetHandlel
             LoginManager.Instance.mRoleInfoList[LoginManager.Instance.CurRoleIndex].DeleteRoleTime = 0L;
             LoginManager.Instance.mRoleDeleteTime[LoginManager.Instance.CurRoleIndex] = 0f;
             SelectRolePanel sp = UIControl.GetPanel(Panels.SelectRolePanel) as SelectRolePanel;
-            sp.Show();
+            sp.Show(true);
             LoginManager.Instance.SetFloatTips(Config.GetDictionary(8307)._CN, Color.green);
         }
         else

@@ -73,6 +73,14 @@ public class TipsManager
 
 
 
+    /// <summary>
+    /// Without a colour the tip is red, the colour the code gives its refusals and warnings.
+    /// </summary>
+    public static PanelBase SetTips(TipsSystemType tipsType, string content)
+    {
+        return SetTips(tipsType, content, Color.red);
+    }
+
     public static PanelBase SetTips(TipsSystemType tipsType, int content, Color color, float time = 0)
     {
         // content is a dictionary id, and its _CN text is what gets shown.
