@@ -260,12 +260,13 @@ public class CompouseBag : PanelBase{
 	}
 
 	/// <summary>
-	/// Marks the picked material among the compose cells (an item marked cannot be picked again);
-	/// null leaves the list the manager has just cleared.
+	/// Marks the picked material, the one current material, among the compose cells (a marked item
+	/// cannot be picked again); null leaves no mark.
 	/// </summary>
 	public void SetMaterial(ItemData data)
 	{
-		if (null != data && !SHJXCORE.Singleton<BagCellManager>.Instance.curNeedIdList.Contains(data.itemId))
+		SHJXCORE.Singleton<BagCellManager>.Instance.curNeedIdList.Clear();
+		if (null != data)
 		{
 			SHJXCORE.Singleton<BagCellManager>.Instance.curNeedIdList.Add(data.itemId);
 		}
