@@ -259,6 +259,20 @@ public class CompouseBag : PanelBase{
 		}
 	}
 
+	/// <summary>
+	/// Marks the picked material, the one current material, among the compose cells (a marked item
+	/// cannot be picked again); null leaves no mark.
+	/// </summary>
+	public void SetMaterial(ItemData data)
+	{
+		SHJXCORE.Singleton<BagCellManager>.Instance.curNeedIdList.Clear();
+		if (null != data)
+		{
+			SHJXCORE.Singleton<BagCellManager>.Instance.curNeedIdList.Add(data.itemId);
+		}
+		SHJXCORE.Singleton<BagCellManager>.Instance.OnCurRefresh();
+	}
+
 	public void HideRoleBag(bool active)
 	{
 		// true hides the panel and disables the scroll view's UIPanel; false shows both again.
