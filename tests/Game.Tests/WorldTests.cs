@@ -3,11 +3,20 @@ using selnero.message;
 using UnityEngine;
 using Xunit;
 
+// Runs alone: it adds rows to the config tables that ConfigTests clears and reloads.
+[CollectionDefinition("World", DisableParallelization = true)]
+public class WorldCollection { }
+
+[Collection("World")]
 public class WorldTests
 {
     [Fact]
     public void PlayerBaseInfoFillsTheHero()
     {
+        // LoginManager's fields read the server state texts 1100..1106 of the Dictionary table.
+        for (int id = 1100; id <= 1106; id++)
+            if (null == Config.GetDictionary(id))
+                Dictionary.m_dicValues[id] = new Dictionary();
         PersonControl hero = new GameObject("hero").AddComponent<PersonControl>();
         PersonControl.Instance = hero;
         Singleton<LoginManager>.Instance.PlayerID = 1001;
@@ -46,7 +55,7 @@ public class WorldTests
 
         // GCStatusChanged: the whole mask and the bits it changed.
         sprite.SetStatus(both, both, new int[0]);
-        Assert.True(sprite.IsOnStatus((int)EnStatusEnum.DeadStatus));
+        Assert.True(sprite.IsOnStatus(GameDefines.ROLE_STATUS_POS_DEAD));
         Assert.True(sprite.IsOnStatus(StatusNdx.Attacking));
         Assert.False(sprite.IsOnStatus(GameDefines.ROLE_STATUS_POS_RIDE));
 
