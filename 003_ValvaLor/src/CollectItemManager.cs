@@ -77,7 +77,7 @@ public class CollectItemManager
 	}
 	
 	//根据ModelId 以及 索引 获取CollectionMap中的数据
-	public CNpc FindCollection(int ModelId,int nIdx)
+	public CNpc FindCollection(int ModelId,int nIdx = 0)
 	{
 		// Returns the nIdx-th (zero-based) NPC whose data id is ModelId, in dictionary enumeration
 		// order, or null.
