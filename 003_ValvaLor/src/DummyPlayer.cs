@@ -280,9 +280,13 @@ public class DummyPlayer : NpcAnimationController
         return true;
     }
 
+    /// <summary>
+    /// Stops the running cast: any cast for 0 (GCSkillStart before a new cast), else only that
+    /// skill's.
+    /// </summary>
     public void ForceStopSkill(int skillId)
     {
-        if (mSkillID == skillId)
+        if (skillId <= 0 || mSkillID == skillId)
         {
             StopSkillAction();
         }
