@@ -478,11 +478,7 @@ public class GameDefines
         /// </summary>
         AS_INVALID = -1,
         AS_IDLE = 0,
-        AS_ATTACK = 1,
-        /// <summary>
-        /// No value implied by the code; numbered after the last.
-        /// </summary>
-        AS_NORMAL = 2
+        AS_ATTACK = 1
     }
 
     public enum AllActivityType
@@ -821,7 +817,7 @@ public class GameDefines
     /// </summary>
     public enum ItemType
     {
-        IT_EQUIP = 2,
+        IT_EQUIP = (int)ItemDef.ItemType.EQUIP,
         IT_EXP = 11
     }
 
@@ -845,19 +841,20 @@ public class GameDefines
     }
 
     /// <summary>
-    /// Scene rule ids (SceneBase.ruleId). No value implied by the code; numbered from 1.
+    /// Scene rule ids (SceneBase.ruleId), the numbering of SceneType. No value implied by the code;
+    /// numbered after SceneType and SceneTypeEnum.
     /// </summary>
     public enum RULE_AREA
     {
-        FREEPK_AREA = 1
+        FREEPK_AREA = 15
     }
 
     /// <summary>
-    /// Scene ids. No value implied by the code; numbered from 1.
+    /// Scene ids: the gang manor is GangManager.GANG_MANOR_SCENE_ID.
     /// </summary>
     public enum SceneId
     {
-        SCENE_GANGMANOR = 1
+        SCENE_GANGMANOR = 52
     }
 
     /// <summary>
@@ -877,8 +874,9 @@ public class GameDefines
     }
 
     /// <summary>
-    /// Status bits of IsOnStatus (the ROLE_STATUS_POS_* bits). INVISIBLE has no bit of its own
-    /// there; it takes the next free bit.
+    /// Status bits of IsOnStatus (the ROLE_STATUS_POS_* bits): an invisible (hiding) sprite, which
+    /// gets no head bar and which the AI does not target. It has no bit among the ROLE_STATUS_POS_*
+    /// bits; it takes the next free bit.
     /// </summary>
     public static class HeroStatus
     {
@@ -886,12 +884,11 @@ public class GameDefines
     }
 
     /// <summary>
-    /// Status bits of IsOnStatus: a statue (ROLE_STATUS_POS_STONE, 2048, "cannot act") cannot
-    /// attack.
+    /// Status bits of IsOnStatus: ProgressBar names bit 32 "無法攻擊" (cannot attack).
     /// </summary>
     public static class SpriteStatus
     {
-        public const int SS_UNABLE_ATTACK = ROLE_STATUS_POS_STONE;
+        public const int SS_UNABLE_ATTACK = 0x20;
     }
 
     public class gameDefine
