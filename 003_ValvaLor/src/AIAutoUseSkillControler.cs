@@ -50,7 +50,7 @@ public class AIAutoUseSkillControler
 
         if (null == PersonControl.Instance.TargetObject && null != PersonControl.Instance.aiControl)
         {
-            GameObject target = PersonControl.Instance.aiControl.FindEnemyTarget();
+            SpritePlayer target = PersonControl.Instance.aiControl.FindEnemyTarget();
             PersonControl.Instance.TargetObject = target;
         }
 

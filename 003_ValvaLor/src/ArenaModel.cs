@@ -68,7 +68,7 @@ public class ArenaModel : MonoBehaviour {
                         if (null != obj)
                         {
                             GameObject curFabaoObj = obj as GameObject;
-                            Transform bone = modelTrans.FindBone(GameUtility.enBone.Bone_Head);
+                            Transform bone = Utility.FindBone(modelTrans, GameUtility.enBone.Bone_Head);
                             if (bone != null)
                             {
                                 FollowTargetInWorld fw = curFabaoObj.AddComponentEx<FollowTargetInWorld>();

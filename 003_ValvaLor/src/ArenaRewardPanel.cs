@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using selnero.message;
 public class ArenaRewardPanel : PanelBase
 {
     private const string mLabelGrid = "Rewards/Grid";

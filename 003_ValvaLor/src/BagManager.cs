@@ -800,6 +800,41 @@ public partial class BagManager : Singleton<BagManager> {
 		}
 	}
 
+	/// <summary>
+	/// Dresses the player in the clothes of slot 3, the career and sex default when it is empty. An
+	/// active fashion overrides clothes, so the in-world model keeps it; the preview decides alone.
+	/// </summary>
+	private void RefreshClothes(int careerId, int sexId, SpritePlayer player, ItemData newEquip, ItemData oldEquip, ModelPanel modelPanel) {
+		try {
+			int num = 0;
+			if (newEquip != null && newEquip.itemId > 0L) {
+				// Re-equipping the same item id is a no-op, as for the weapon.
+				if (oldEquip != null && oldEquip.itemId > 0L && newEquip.itemId == oldEquip.itemId) {
+					return;
+				}
+				num = newEquip.templateId;
+			}
+			if (player.fashionId <= 0) {
+				Utility.ChangeCloth(num, player, sexId);
+			}
+			if (null != modelPanel) {
+				int texId = 0;
+				int meshId = 0;
+				Equip configEquip = num > 0 ? ItemHelper.GetConfigEquip(num) : null;
+				if (configEquip != null) {
+					int[] resIds = DConfig.GetIntArray2(configEquip.resid);
+					int[] meshResIds = DConfig.GetIntArray2(configEquip.meshResId);
+					texId = resIds != null && sexId < resIds.Length ? resIds[sexId] : 0;
+					meshId = configEquip.clothesResourceMode == 1 && meshResIds != null && sexId < meshResIds.Length ? meshResIds[sexId] : 0;
+				}
+				modelPanel.ChangeClothesMesh((GameDefines.ProfessionType)careerId, sexId, texId, meshId, player.playerId);
+			}
+		}
+		catch (UnityException ex) {
+			LogManager.Log("RefreshClothes Failed " + ex.StackTrace, LogType.Warning);
+		}
+	}
+
 	public void RefeshWeaponEffect(int equipId) {
 		DummyPlayer realDp = this.GetRealDp(PersonControl.Instance);
 		if (null == realDp) {

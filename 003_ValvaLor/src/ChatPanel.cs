@@ -293,13 +293,13 @@ public class ChatPanel : PanelBase
         {
             speakerChatData = new ChatData();
             speakerChatData.Init();
-            speakerChatData.SetUrlData(urlData);
+            speakerChatData.SetUrlData(urlData, 0);
         }
         else
         {
             chatData = new ChatData();
             chatData.Init();
-            chatData.SetUrlData(urlData);
+            chatData.SetUrlData(urlData, 0);
         }
     }
 

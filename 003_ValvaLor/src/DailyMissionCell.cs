@@ -318,7 +318,7 @@ public class DailyMissionCell : PanelBase {
                  CGDailyMissionFinishImmediately msgImmediately = new CGDailyMissionFinishImmediately();
                  msgImmediately.MissionIndex = index;
                  NetManager.Instance.SendToGameServer(msgImmediately); 
-             });
+             }, null);
          
          });
     }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using SHJXCORE;
-using GuideSystem;
+using static GuideSystem;
 /// <summary>
 /// Pools reusable event objects, one list per event type, so that pushing an event does not
 /// allocate a new object each time.

@@ -1,4 +1,4 @@
-using GuideSystem;
+using static GuideSystem;
 
 /// <summary>
 /// Each event constructor calls Reset so that a fresh event starts in the same cleared, unused
