@@ -136,7 +136,7 @@ public class BattleModelHandle : BaseNetHandlel
         if(msg.HpCurrentHp > 0)
         {
             recvSprite.PushEventToList((int)ACTION_EVENT_TYPE.DAMAGE, msg.SendId, msg.SendType, 
-                                            msg.SkillId, packet.mHeader.mStamp, msg.HpCurrentHp, msg.HpModification, msg.SkilFlag, 0);
+                                            msg.SkillId, (uint)packet.mHeader.mStamp, msg.HpCurrentHp, msg.HpModification, msg.SkilFlag, 0);
         }
         else
         {

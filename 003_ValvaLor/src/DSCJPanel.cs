@@ -117,7 +117,7 @@ public class DSCJPanel : PanelBase
                 // branches.
                 if (GetUsedTotalTimes() == GetMoneyMakerDailyLimit())
                 {
-                    TipsPanel tip = TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", Config.GetDictionary(6871)._CN, ConfirmTipsType.Cancel_Ok_Button, () =>
+                    TipsPanel tip = (TipsPanel)TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", Config.GetDictionary(6871)._CN, ConfirmTipsType.Cancel_Ok_Button, () =>
                     {
                     }, () =>
                     {
@@ -138,7 +138,7 @@ public class DSCJPanel : PanelBase
                     // free gives table row 5 + 1 - 3 = 3.
                     timeTbl = Config.GetTimeDefine(GetUsedTotalTimes() + 1 - GetMoneyMakerFreeTimes());
                     string info = string.Format(Config.GetDictionary(6874)._CN, timeTbl.moneyMakerCost);
-                    TipsPanel tip = TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", info, ConfirmTipsType.Cancel_Ok_Button, () =>
+                    TipsPanel tip = (TipsPanel)TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", info, ConfirmTipsType.Cancel_Ok_Button, () =>
                     {
                         // yuanbao is read when Check runs, not when the player confirms.
                         if (yuanbao >= timeTbl.moneyMakerCost)
