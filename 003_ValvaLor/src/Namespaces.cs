@@ -39,3 +39,16 @@ namespace NS_SLQJ.Resource { }
 namespace NS_SLQJ.Quest { }
 namespace Engine.Utility { }
 namespace com.Consts { }
+namespace Game.UI { }
+namespace GemUi { }
+namespace Com.Game.Utils { }
+namespace UI_framework { }
+namespace CommonData { }
+namespace SysTable { }
+namespace SystemFunction.Manager.Util { }
+namespace Global { }
+namespace selnero.resource { }
+namespace selnero.ui { }
+namespace Network { }
+namespace sg.net { }
+namespace SqlCommand { }

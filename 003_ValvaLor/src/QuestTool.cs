@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using SHJXCORE;
-using GuideSystem;
+using static GuideSystem;
 
 public class QuestTool
 {

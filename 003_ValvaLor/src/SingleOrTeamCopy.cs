@@ -405,7 +405,7 @@ public class SingleOrTeamCopy : CopyInfoBase
 
         if (currentMode == Enum_CurMode.SingleMode)
         {
-            SetChallengeTime(mCopyInfo.LeftTodaySingleTimes);
+            SetChallengeTime(mCopyInfo.LeftTodaySingleTimes, false);
         }
     }
 
@@ -427,7 +427,7 @@ public class SingleOrTeamCopy : CopyInfoBase
 
         if(currentMode == Enum_CurMode.SingleMode)
         {
-            SetChallengeTime(mCopyInfo.LeftTodaySingleTimes);
+            SetChallengeTime(mCopyInfo.LeftTodaySingleTimes, false);
             // The tip dot stays visible while any attempt remains. For example, 0 daily and 1
             // bought still shows it.
             NGUITools.SetActive(singleTipObj, mCopyInfo.LeftTodaySingleTimes + mCopyInfo.LeftVipBuySingleTimes == 0 ? false : true);

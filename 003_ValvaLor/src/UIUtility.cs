@@ -39,7 +39,7 @@ class UIUtility
         dic.Add(name, cahceObj);
     }
 
-    public static void SwitchUI(bool showMain, bool showMainFunc)
+    public static void SwitchUI(bool showMain, bool showMainFunc = false)
     {
         try
         {

@@ -129,7 +129,7 @@ public class VipPanel : PanelBase
             {
                 tmpCell = AddSubObject<BagCell>(vipItemRewardPath + i);
                 tmpCell.Init(ItemDef.EquipCellClickShowType.EquipShow);
-                tmpCell.InitCell();
+                tmpCell.InitCell(0);
                 cellItemsList.Add(tmpCell);
                 hadReceivedObjList.Add(AddSubObject<Transform>(vipItemRewardPath + i + "/HadReceived").gameObject);
             }

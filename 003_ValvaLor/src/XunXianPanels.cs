@@ -259,7 +259,7 @@ public class XianYuanShopPanel : PanelBase
 			// surplus cells from a longer earlier list are neither hidden nor cleared.
 			if(item.childCount <= count)
 			{
-				GameObject nGo = grid.gameObject.AddChild(cellPrefab);
+				GameObject nGo = NGUITools.AddChild(grid.gameObject, cellPrefab);
 				XianYuanShopCell nBorder = nGo.GetComponent<XianYuanShopCell>();
 				nBorder.Init(tbl);
 				shopCellList.Add(nBorder);
