@@ -52,3 +52,10 @@ namespace selnero.ui { }
 namespace Network { }
 namespace sg.net { }
 namespace SqlCommand { }
+namespace selnero.item { }
+namespace selnero.mission { }
+namespace selnero.player { }
+namespace selnero.shop { }
+namespace selnero.temple { }
+namespace selnero.copy { }
+namespace AchievementDefines { }

@@ -1065,7 +1065,7 @@ public class PersonControl : PlayerControl
 
                 break;
             case SpritePlayer.HandleEventType.AE_DummyDestroy:
-                ValvaLorTools.DelayInvoke(() =>
+                ValvaLor.ValvaLorTools.DelayInvoke(() =>
                 {
                     Singleton<QuestManager>.Instance.CheckInTracingWaitState();
                 }, 1);

@@ -260,7 +260,7 @@ public class WildBossResultPanel : PanelBase
         if (myReward != null)
         {
             FindSubObject<UITexture>(mRewardIcon).mainTexture = ItemHelper.GetIconTexture(myReward);
-            FindSubObject<UISprite>(mRewardQulity).color = UIUtility.GetQualityColor((ItemDef.QualityType)myReward.quality);
+            FindSubObject<UISprite>(mRewardQulity).color = UIUtility.GetQualityColor(myReward.quality);
 
             FindSubObject<UILabel>(mRewardCount).text = 1 + String.Empty;
         }
@@ -285,7 +285,7 @@ public class WildBossResultPanel : PanelBase
                 if (item != null)
                 {
                     FindSubObject<UITexture>(mRewardIcon).mainTexture = ItemHelper.GetIconTexture(item);
-                    FindSubObject<UISprite>(mRewardQulity).color = UIUtility.GetQualityColor((ItemDef.QualityType)item.quality);
+                    FindSubObject<UISprite>(mRewardQulity).color = UIUtility.GetQualityColor(item.quality);
 
                     FindSubObject<UILabel>(mRewardCount).text = 1 + String.Empty;
 
