@@ -170,7 +170,7 @@ public class WeddingManager : Singleton<WeddingManager>
             UIControl.Instance.Init(UIControl.SecendLevelUIType.ProgressBar);
         }
         UIControl.GetPanel(Panels.ProgressBar).GetComponent<ProgressBar>().StartLoading(2f,
-            OnProgressFinishMine, null, ProgressBar.ProgressType.LinearProgress, Config.GetDictionary(7605)._CN);
+            OnProgressFinishMine, null, (int)ProgressBar.ProgressType.LinearProgress, Config.GetDictionary(7605)._CN);
     }
 
     public void OnProgressFinishMine()
@@ -192,7 +192,7 @@ public class WeddingManager : Singleton<WeddingManager>
             UIControl.Instance.Init(UIControl.SecendLevelUIType.ProgressBar);
         }
         UIControl.GetPanel(Panels.ProgressBar).GetComponent<ProgressBar>().StartLoading(2f,
-            OnProgressFinishOthers, null, ProgressBar.ProgressType.LinearProgress, Config.GetDictionary(7605)._CN);
+            OnProgressFinishOthers, null, (int)ProgressBar.ProgressType.LinearProgress, Config.GetDictionary(7605)._CN);
     }
 
     public void OnProgressFinishOthers()

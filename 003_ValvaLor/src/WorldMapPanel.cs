@@ -238,7 +238,7 @@ public class WorldMapPanel : PanelBase
                         {
                             panel.StopAutoStatus();
                         }
-                        PersonControl.Instance.MoveTo(new Vector3(x, height, y));
+                        PersonControl.Instance.MoveTo(new Vector3(x, height, y), GameDefines.RunType.Map);
                     }
                 }
             }
