@@ -416,7 +416,7 @@ public class TitleManager : SHJXCORE.Singleton<TitleManager>
 
 	// 设置称号显示风格
 	public static void SetTitleNameStyle(SpritePlayer bc, int careerID, int titleID, bool owned, 
-		UILabel label, UITexture texture)
+		UILabel label, UITexture texture = null)
 	{
         int mCorlorType = 0;
         int mTitleColor = 0;

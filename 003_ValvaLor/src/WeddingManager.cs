@@ -285,7 +285,7 @@ public class WeddingManager : Singleton<WeddingManager>
             if (playerGuid == PersonControl.Instance.guid)
             {
                 string msg;
-                if (PersonControl.Instance.sexId == ESexID.MALE)
+                if (PersonControl.Instance.sexId == (int)ESexID.MALE)
                 {
                     msg = Config.GetDictionary(500416)._CN;
                 }
@@ -298,7 +298,7 @@ public class WeddingManager : Singleton<WeddingManager>
             else // 如果是别的玩家发起的一拜天地
             {
                 string msg;
-                if (PersonControl.Instance.sexId == ESexID.MALE)
+                if (PersonControl.Instance.sexId == (int)ESexID.MALE)
                 {
                     msg = Config.GetDictionary(500372)._CN;
                 }
