@@ -5,7 +5,7 @@ using UnityEngine;
 using GridNavPath;
 using SHJX_CORE;
 using SHJXCORE;
-using GameUtility;
+using static GameUtility;
 using SHJX.Action;
 using selnero;
 using selnero.message;
