@@ -1,9 +1,9 @@
 /// <summary>
-/// The server the client's connection is open to.
+/// The server a connection goes to.
 /// </summary>
 public enum serverType
 {
-    none,
-    login,
-    game,
+    none = 0,
+    login = 1,
+    game = 2
 }
