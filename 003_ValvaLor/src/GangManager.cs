@@ -117,7 +117,7 @@ public class GangManager
 			}
 			return;
 		}
-		if(PersonControl.Instance.IsOnStatus((int)E_STATUS.STATUS_DEAD))
+		if(PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_DEAD))
 		{
 			if(IsInGangDaZuoRegion)
 			{
@@ -395,7 +395,7 @@ public class GangManager
 			return;
 		}
 		
-		if (PersonControl.Instance.IsOnStatus((int)E_STATUS.STATUS_DEAD))
+		if (PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_DEAD))
 		{
 			if (IsInGangDailyFightRegion)
 			{
@@ -2340,7 +2340,7 @@ public class GangManager
 		CanJonGangFightInfo = null;
 		IsActivityOpened = msg.CurStatus != 0;
 
-		if(PersonControl.Instance.gangId > 0 && msg.CurStatus == (int)GANG_ACTIVITY_STATUS.START)
+		if(PersonControl.Instance.gangId > 0 && msg.CurStatus == (int)IActivityStatusType.STATUS_DOING)
 		{
 			Msg_GangFightInfo temp = null;
 			for(int i = 0; i < GangFightDetailInfo.Count; i++)
@@ -2616,7 +2616,7 @@ public class GangManager
 			--ManorRemainSec;
 		}
 		// 死亡的时候也要销毁
-		if (PersonControl.Instance.IsOnStatus((int)E_STATUS.STATUS_DEAD))
+		if (PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_DEAD))
 		{
 			if (IsInGangFlagRegion)
 			{
