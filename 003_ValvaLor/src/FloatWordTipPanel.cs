@@ -64,9 +64,9 @@ public class FloatWordTipPanel : PanelBase
         if (floatWordTextQueue.Count == tipsCount)
         {
             tipObj = floatWordTextQueue.Dequeue() as GameObject;
-            FloatWordTipText floatWordTipText = tipObj.GetComponent<FloatWordTipText>();
+            FloatWordTipText oldTipText = tipObj.GetComponent<FloatWordTipText>();
 
-            floatWordTipText.SetDelayHide(yStartPos, 114, flyTime);
+            oldTipText.SetDelayHide(yStartPos, 114, flyTime);
         }
 
         for (int i = floatWordTextQueue.Count; i > 0; i--)

@@ -250,7 +250,7 @@ public class FriendPanel : PanelBase
 		}
 		SocialPanel socialPanel = (SocialPanel)UIControl.Instance.PanelManager.GetPanel(Panels.SocialPanel);
 		socialPanel.UnLoad(Panels.SocialPanel);
-		ChatManager.ShowPersonChatChannel(curSelectedItem.GetFriendInfo().FriendGuid, curSelectedItem.GetFriendInfo().FriendName);
+		IChatManager.ShowPersonChatChannel(curSelectedItem.GetFriendInfo().FriendGuid, curSelectedItem.GetFriendInfo().FriendName);
 	}
 
 	/// <summary>

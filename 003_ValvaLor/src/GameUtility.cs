@@ -457,7 +457,7 @@ public class GameUtility
     /// and no callback runs. If bound money alone falls short, a confirm dialog takes actOK and
     /// actCancel. Otherwise actOK runs at once. Nothing is deducted here.
     /// </summary>
-    public static void CheckCostBankMoneyTip(int cost , Action actOK, Action actCancel)
+    public static void CheckCostBankMoneyTip(int cost , Action actOK, Action actCancel = null)
     {
         if(PersonControl.Instance.bindBankMoney + PersonControl.Instance.bankMoney < cost)
         {

@@ -130,7 +130,7 @@ public class GangFightBetPanel : PanelBase
         if (GangManager.Instance.GangScoreLeftTime > 0)
         {
             leftTimeLabel.text = string.Format(Config.GetDictionary(522711)._CN,
-                TimeStamp.GetFormatStrTime(GangManager.Instance.GangScoreLeftTime, 1));
+                TimeStamp.GetFormatStrTime((float)GangManager.Instance.GangScoreLeftTime, 1));
         }
     }
 

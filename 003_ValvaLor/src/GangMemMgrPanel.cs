@@ -150,14 +150,14 @@ public class GangMemMgrPanel : PanelBase
         {
             if (GangManager.Instance.GangMyselfInfo.MemberJob != 1 && GangManager.Instance.GangMyselfInfo.MemberJob != 2)
             {
-                TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(500037, null)._CN, Color.red, 0f);
+                TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(500037)._CN, Color.red, 0f);
                 return false;
             }
             // With no member selected, this check is skipped and true is returned. Callers must
             // test for null themselves.
             if (GangManager.Instance.GangMyselfInfo.MemberJob != 1 && this.CurrentSelectMemberItem != null && this.CurrentSelectMemberItem.MemberJob <= 2)
             {
-                TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(500038, null)._CN, Color.red, 0f);
+                TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(500038)._CN, Color.red, 0f);
                 return false;
             }
         }
@@ -186,13 +186,13 @@ public class GangMemMgrPanel : PanelBase
         {
             if (this.CurrentSelectMemberItem == null)
             {
-                TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(522732, null)._CN, Color.red, 0f);
+                TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(522732)._CN, Color.red, 0f);
                 return;
             }
             // A player may not change their own job.
             if (this.CurrentSelectMemberItem.MemberGuid == PersonControl.Instance.guid)
             {
-                TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(522733, null)._CN, Color.red, 0f);
+                TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(522733)._CN, Color.red, 0f);
                 return;
             }
             if (this.CheckJobPower())
@@ -223,11 +223,11 @@ public class GangMemMgrPanel : PanelBase
             {
                 if (this.CurrentSelectMemberItem.MemberGuid == PersonControl.Instance.guid)
                 {
-                    TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(522733, null)._CN, Color.red, 0f);
+                    TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(522733)._CN, Color.red, 0f);
                 }
                 else if (this.CurrentSelectMemberItem.MemberJob < 5)
                 {
-                    string msg = string.Format(Config.GetDictionary(7006u, null)._CN, GangManager.Instance.GetGangJobName(this.CurrentSelectMemberItem.MemberJob));
+                    string msg = string.Format(Config.GetDictionary(7006)._CN, GangManager.Instance.GetGangJobName(this.CurrentSelectMemberItem.MemberJob));
                     TipsManager.SetTips(TipsSystemType.FloatWordTips, msg, Color.red, 0f);
                 }
                 else
@@ -240,11 +240,11 @@ public class GangMemMgrPanel : PanelBase
                     // different confirmation text; both paths then expel the same way.
                     if (num - this.CurrentSelectMemberItem.InGangTime < 604800L && this.CurrentSelectMemberItem.WeekActivity > 0)
                     {
-                        msg2 = string.Format(Config.GetDictionary(7044u, null)._CN, this.CurrentSelectMemberItem.MemberName);
+                        msg2 = string.Format(Config.GetDictionary(7044)._CN, this.CurrentSelectMemberItem.MemberName);
                     }
                     else
                     {
-                        msg2 = string.Format(Config.GetDictionary(7005u, null)._CN, this.CurrentSelectMemberItem.MemberName);
+                        msg2 = string.Format(Config.GetDictionary(7005)._CN, this.CurrentSelectMemberItem.MemberName);
                     }
                     TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", msg2, ConfirmTipsType.Cancel_Ok_Button, delegate
                     {

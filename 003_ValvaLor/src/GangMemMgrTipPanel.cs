@@ -188,7 +188,7 @@ public class GangMemMgrTipPanel : PanelBase
             // The guild panel is hidden before the private chat channel opens.
             GangManager.Instance.GetGangPanel().Hide(true);
             OnCloseClickHandle(null);
-            ChatManager.ShowPersonChatChannel(PlayerGuid, PlayerName);
+            IChatManager.ShowPersonChatChannel(PlayerGuid, PlayerName);
         }
         catch (UnityException exception)
         {

@@ -724,7 +724,7 @@ public class GangModel
     /// <summary>
     /// 请求灵树信息
     /// </summary>
-    public void ReqCGAskGangTree( int askType )
+    public void ReqCGAskGangTree( int askType = 0 )
     {
         CGAskGangTree reqMsg = new CGAskGangTree();
         reqMsg.AskType    = askType;

@@ -96,7 +96,7 @@ public class GangPreFightRankPart : PanelBase
             if (null != nextTimeLabel)
             {
                 nextTimeLabel.text = string.Format(
-                    Config.GetDictionary(6692)._CN, TimeStamp.GetFormatStrTime(time, 1));
+                    Config.GetDictionary(6692)._CN, TimeStamp.GetFormatStrTime((float)time, 1));
             }
 
             --time;

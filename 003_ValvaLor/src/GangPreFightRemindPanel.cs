@@ -48,7 +48,7 @@ public class GangPreFightRemindPanel : PanelBase
         // The label changes only while seconds remain. At zero it keeps the last text it showed.
         if (GangManager.Instance.GangPreFightLeftSec > 0)
         {
-            timeLabel.text = string.Format(Config.GetDictionary(522777)._CN, TimeStamp.GetFormatStrTime(GangManager.Instance.GangPreFightLeftSec, 1));
+            timeLabel.text = string.Format(Config.GetDictionary(522777)._CN, TimeStamp.GetFormatStrTime((float)GangManager.Instance.GangPreFightLeftSec, 1));
         }
     }
 

@@ -51,7 +51,7 @@ public class GangPreFightRemindPart : PanelBase {
         && GangManager.Instance.GangPreFightLeftSec > 0)
         {
             timeLabel.text = string.Format(Config.GetDictionary(522702)._CN,
-                TimeStamp.GetFormatStrTime(GangManager.Instance.GangPreFightLeftSec, 1));
+                TimeStamp.GetFormatStrTime((float)GangManager.Instance.GangPreFightLeftSec, 1));
         }
         
         // 隐藏进入区域帮战的按钮

@@ -156,7 +156,7 @@ public class GangTabMemItem : PanelBase
             long num = TimeStamp.ServerNowTimeStamp / 1000L;
             if (info.IsLogin == 1)
             {
-                this.memLastLogoutTimeLabel.text = Config.GetDictionary(3107u, null)._CN;
+                this.memLastLogoutTimeLabel.text = Config.GetDictionary(3107)._CN;
             }
             else
             {
@@ -282,11 +282,11 @@ public class GangTabMemItem : PanelBase
             // A job-1 member cannot leave while others remain. When alone, they may leave.
             if (GangManager.Instance.GangMyselfInfo.MemberJob == 1 && GangManager.Instance.MyGangMemberList.Count > 1)
             {
-                TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(6614u, null)._CN, Color.red, 0f);
+                TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(6614)._CN, Color.red, 0f);
             }
             else
             {
-                string msg = string.Format(Config.GetDictionary(7008u, null)._CN, GangManager.Instance.GangOutCD(PersonControl.Instance.OutGangTimes), GangManager.Instance.MyGangDetail.GangName);
+                string msg = string.Format(Config.GetDictionary(7008)._CN, GangManager.Instance.GangOutCD(PersonControl.Instance.OutGangTimes), GangManager.Instance.MyGangDetail.GangName);
                 TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", msg, ConfirmTipsType.Cancel_Ok_Button, delegate
                 {
                     GangModel.instance.ReqCGOutGang();

@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using GameSystem;
-using GuideSystem;
+using static GuideSystem;
 using SHJXCORE;
 
 /// <summary>

@@ -795,6 +795,12 @@ public class HeroSkillManager : Singleton<HeroSkillManager>
 		m_pAutoUseSkillControler.EndAutoAttack();
 	}
 
+    // With no new skill to cast, only the running one decides: a cast that allows it may be broken.
+    public bool CanBreakSkill()
+    {
+        return null != PersonControl.Instance.dummyPlayer && PersonControl.Instance.dummyPlayer.Skill == (int)GameDefines.BasicState.UseSkill && PersonControl.Instance.dummyPlayer.CanBreak;
+    }
+
     public bool CanBreakSkill(int skillId)
     {
         try

@@ -1179,6 +1179,19 @@ public class IChatManager : SHJXCORE.Singleton<IChatManager>
     }
 
     /// <summary>
+    /// Opens the chat panel on the private channel, with the given player as the target.
+    /// </summary>
+    public static void ShowPersonChatChannel(long playerGuid, string playerName)
+    {
+        ChatPanel chatPanel = Instance.InitChatPanel();
+        if (null != chatPanel)
+        {
+            chatPanel.Show(true);
+            chatPanel.OnPersonalState(playerGuid, -1, playerName, true);
+        }
+    }
+
+    /// <summary>
     /// 世界发言是否开放
     /// </summary>
     /// <returns></returns>

@@ -507,7 +507,7 @@ public class ItemHelper
                     dropItem.SetParent(Utility.GetEffectRoot());
                     // The upward velocity makes the drop pop up before it settles on the ground.
                     rigidbody.velocity = new Vector3(0f, 11f, 0f);
-                    com.talneria.ShowBase.Create(false, (uint)AnimType.RESET_NIGHT);
+                    com.talneria.ShowBase.Create(false, (int)AnimType.RESET_NIGHT);
                     DropData dropData = new DropData();
                     dropData.itemData = itemData;
                     Item itemData1 = Config.GetItem(itemData.TemplateId);

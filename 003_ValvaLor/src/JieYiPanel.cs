@@ -165,7 +165,7 @@ public class JieYiPanel : PanelBase
             SocialPanel socialPanel = (SocialPanel)UIControl.GetPanel(Panels.SocialPanel);
             socialPanel.UnLoad(Panels.SocialPanel);
 
-            ChatManager.ShowPersonChatChannel(currentSelectFriendInfo.FriendGuid, currentSelectFriendInfo.FriendName);
+            IChatManager.ShowPersonChatChannel(currentSelectFriendInfo.FriendGuid, currentSelectFriendInfo.FriendName);
         }
     }
 

@@ -128,7 +128,7 @@ public class LeaderMenuPanel : MonoBehaviour
         if (null != UIControl.Instance.PanelManager.GetPanel(Panels.MainFuncPanel))
             UIControl.GetPanel(Panels.MainFuncPanel).UnLoad(Panels.MainFuncPanel);
 
-        ChatManager.ShowPersonChatChannel(PlayerGuid, PlayerName);
+        IChatManager.ShowPersonChatChannel(PlayerGuid, PlayerName);
         
     }
     private void OnLeaderFriendBtnClick(GameObject button)

@@ -106,7 +106,7 @@ public class LoadingPanel : PanelBase
 		
 		// Every destination except login gets the leave-instance flag and has triggers turned off
 		// during loading.
-		if(SceneManager.Instance.CurCreateSceneType!= GameDefines.SceneType.ST_LOGIN)
+		if(SceneManager.Instance.mSceneType!= GameDefines.SceneType.ST_LOGIN)
 		{
 			SceneManager.Instance.bInstanceCanOut = true;
 			

@@ -192,7 +192,7 @@ public class MainSubCtrl
 			}
 			
 			// Only monster-type NpcEnemy targets trigger an owner query to the server.
-			if(playerControl.RoleType == selnero.EnumObjType.Monster && playerControl is NpcEnemy)
+			if(playerControl.RoleType == (int)selnero.message.Enum_ObjType.OBT_NPC && playerControl is NpcEnemy)
 			    PlayerNetFunction.SendAskMonsterOwnerMsg(playerControl.m_nOid);
 		}
         
@@ -387,7 +387,7 @@ public class MainSubCtrl
 				return ;
 			
 			SpritePlayer player = null;
-			if(charInfo.ObjType == selnero.EnumObjType.Role)
+			if(charInfo.ObjType == (int)selnero.message.Enum_ObjType.OBT_PLAYER)
 			{
 				if(SpriteManager.Instance.HasOtherPlayer(charInfo.CharId))
 					player = SpriteManager.Instance.GetOtherPlayer(charInfo.CharId);

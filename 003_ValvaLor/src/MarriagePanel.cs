@@ -202,7 +202,7 @@ public class MarriagePanel : PanelBase
             SocialPanel socialPanel = (SocialPanel)UIControl.GetPanel(Panels.SocialPanel);
             socialPanel.UnLoad(Panels.SocialPanel);
 
-            ChatManager.ShowPersonChatChannel(this.marriageFriendInfo.FriendGuid, this.marriageFriendInfo.FriendName);
+            IChatManager.ShowPersonChatChannel(this.marriageFriendInfo.FriendGuid, this.marriageFriendInfo.FriendName);
         }
     }
 

@@ -107,7 +107,7 @@ public class MemberMenuPanel : MonoBehaviour
         if (null != UIControl.Instance.PanelManager.GetPanel(Panels.MainFuncPanel))
             UIControl.GetPanel(Panels.MainFuncPanel).UnLoad(Panels.MainFuncPanel);
 
-        ChatManager.ShowPersonChatChannel(PlayerGuid, PlayerName);
+        IChatManager.ShowPersonChatChannel(PlayerGuid, PlayerName);
     }
     private void OnMemberFriendBtnClick(GameObject button)
     {

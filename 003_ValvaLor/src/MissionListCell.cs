@@ -67,7 +67,7 @@ public class MissionListCell : MonoBehaviour
             // 任务分类功能
             for (int i = 302216; i < 302227; i++)
             {
-                Dictionary_Tbl RefStr = Config.GetDictionary(i);
+                Dictionary RefStr = Config.GetDictionary(i);
                 MissionClassifyInfo.Add(RefStr._CN);
             }
         }
