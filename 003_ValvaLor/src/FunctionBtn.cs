@@ -215,7 +215,7 @@ public class FunctionBtn : MonoBehaviour
                 break;
 
             case NPCFunctionType.OrderWedding:
-                WeddingManager.Instance.AskWeddingOrder();
+                WeddingManager.Instance.AskWeddingOrder(true);
                 break;
 
             case NPCFunctionType.WeddingGuestEntrance:
@@ -231,7 +231,7 @@ public class FunctionBtn : MonoBehaviour
                     UIControl.GetPanel(Panels.MissionTitlePanel).UnLoad(Panels.MissionTitlePanel);
 
                 Constant constLibSett = Config.GetConstant("marriage");
-                OpenUIFuncUtil.Instance.OpenDialogPanel(constLibSett.constant7[6]);
+                OpenUIFuncUtil.Instance.OpenDialogPanel(constLibSett.constant7[6], -1, -1, -1);
                 break;
 
             case NPCFunctionType.GePaoDuanYi:

@@ -595,7 +595,7 @@ public class GangActivityCellPanel : PanelBase
                         CommonActivityReference subTbl = Config.GetCommonActivityReference(35); // 守护棉花塔
                         if (subTbl != null)
                         {
-                            CNpc npc = SpriteManager.m_pCollectManager.FindCollection(33000001);     //帮派领地地图（叶莎的树苗33000001）
+                            CNpc npc = SpriteManager.m_pCollectManager.FindCollection(33000001, 0);     //帮派领地地图（叶莎的树苗33000001）
                             // Both conditions must hold: the collection object has to be present
                             // in the scene, and activity 35's time window has to be open. If
                             // either fails, a tip is shown instead.

@@ -92,7 +92,7 @@ public class ItemGetBtn : MonoBehaviour
             ShopPanel panel = UIControl.GetPanel(Panels.ShopPanel) as ShopPanel;
             if (null != panel)
             {
-                panel.Show();
+                panel.Show(true);
                 panel.ShowPanel(2);
             }
         }

@@ -909,7 +909,7 @@ public class ItemHelper
             ChatPanel chatPanel = Singleton<IChatManager>.Instance.InitChatPanel();
             if (null != chatPanel)
             {
-                chatPanel.Show();
+                chatPanel.Show(true);
                 chatPanel.OnSpeakerPanelShow();
             }
 

@@ -725,7 +725,7 @@ public class MainCameraCtrl : MonoBehaviour
             Texture2D texture = Resources.Load<Texture2D>("Textures/PostEffect/binsi");
             // The effect is created disabled so that the first call is applied by the comparison
             // below.
-            _ScreenOverlay_SplatBlood = ValvaLorTools.Overlay(Camera.main, enable, ScreenOverlay.OverlayBlendMode.AlphaBlend, texture);
+            _ScreenOverlay_SplatBlood = ValvaLorTools.Overlay(Camera.main, enable, ScreenOverlay.OverlayBlendMode.AlphaBlend, texture, 1f);
             if (_ScreenOverlay_SplatBlood != null)
                 _ScreenOverlay_SplatBlood.enabled = false;
         }

@@ -3062,7 +3062,7 @@ public class MainPanel : PanelBase {
         if (commonActivity != null)
         {
             int tblID = 33000001;
-            CNpc npc = SpriteManager.m_pCollectManager.FindCollection(tblID);
+            CNpc npc = SpriteManager.m_pCollectManager.FindCollection(tblID, 0);
             //采集物未找到		
             if (!npc)
             {

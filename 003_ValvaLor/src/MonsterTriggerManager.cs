@@ -101,7 +101,7 @@ public class MonsterTriggerManager
                 break;
 
             case TRIGGER_TYPE_DIALOG:	//弹对话框
-                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenDialogPanel(info_ID);
+                SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenDialogPanel(info_ID, -1, -1, -1);
                 break;
             case TRIGGER_TYPE_FLOAT_TIP:	//飘字
                 paraInfo = Config.GetDictionary(info_ID)._CN;
