@@ -41,7 +41,7 @@ public class FloatWordTipPanel : PanelBase
         tipsRoot = AddSubObject<Transform>(mTipsRoot);
     }
 
-    public override void Show(bool active)
+    public override void Show(bool active = true)
     {
         base.Show(active);
     }

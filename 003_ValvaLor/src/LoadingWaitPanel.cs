@@ -48,7 +48,7 @@ public class LoadingWaitPanel : PanelBase
         label.text = text;
     }
 
-    public override void Hide(bool disable)
+    public override void Hide(bool disable = true)
     {
         base.Hide(disable);
         isStartCheck = false;
