@@ -441,7 +441,7 @@ public class OtherHeadInMain : MonoBehaviour
 
     void OnChatButtonClick()
     {
-        ChatManager.ShowPersonChatChannel(bc.guid, bc.charName);
+        IChatManager.ShowPersonChatChannel(bc.guid, bc.charName);
         iconToggle.value = false;
     }
 

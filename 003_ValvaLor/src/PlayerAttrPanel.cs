@@ -382,7 +382,7 @@ public class PlayerAttrPanel : PanelBase
             playerPanel.UnLoadLastPanel();
             playerPanel.UnLoad(Panels.PlayerPanel);
         }
-        ChatManager.ShowPersonChatChannel(playerInfo.guid, playerInfo.charName);
+        IChatManager.ShowPersonChatChannel(playerInfo.guid, playerInfo.charName);
     }
 
     /// <summary>

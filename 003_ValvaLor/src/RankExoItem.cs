@@ -430,7 +430,7 @@ public class RankExoItem : PanelBase
         {
             panle.UnLoad(Panels.RankListPanel);
         }
-        ChatManager.ShowPersonChatChannel(myData.Guid, myData.Name);
+        IChatManager.ShowPersonChatChannel(myData.Guid, myData.Name);
     }
 
     void OnSendFlowerClick()
