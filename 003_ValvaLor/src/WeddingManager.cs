@@ -170,7 +170,7 @@ public class WeddingManager : Singleton<WeddingManager>
             UIControl.Instance.Init(UIControl.SecendLevelUIType.ProgressBar);
         }
         UIControl.GetPanel(Panels.ProgressBar).GetComponent<ProgressBar>().StartLoading(2f,
-            OnProgressFinishMine, null, ProgressBar.ProgressType.LinearProgress, Config.GetDictionary(7605)._CN);
+            OnProgressFinishMine, null, (int)ProgressBar.ProgressType.LinearProgress, Config.GetDictionary(7605)._CN);
     }
 
     public void OnProgressFinishMine()
@@ -192,7 +192,7 @@ public class WeddingManager : Singleton<WeddingManager>
             UIControl.Instance.Init(UIControl.SecendLevelUIType.ProgressBar);
         }
         UIControl.GetPanel(Panels.ProgressBar).GetComponent<ProgressBar>().StartLoading(2f,
-            OnProgressFinishOthers, null, ProgressBar.ProgressType.LinearProgress, Config.GetDictionary(7605)._CN);
+            OnProgressFinishOthers, null, (int)ProgressBar.ProgressType.LinearProgress, Config.GetDictionary(7605)._CN);
     }
 
     public void OnProgressFinishOthers()
@@ -285,7 +285,7 @@ public class WeddingManager : Singleton<WeddingManager>
             if (playerGuid == PersonControl.Instance.guid)
             {
                 string msg;
-                if (PersonControl.Instance.sexId == ESexID.MALE)
+                if (PersonControl.Instance.sexId == (int)ESexID.MALE)
                 {
                     msg = Config.GetDictionary(500416)._CN;
                 }
@@ -298,7 +298,7 @@ public class WeddingManager : Singleton<WeddingManager>
             else // 如果是别的玩家发起的一拜天地
             {
                 string msg;
-                if (PersonControl.Instance.sexId == ESexID.MALE)
+                if (PersonControl.Instance.sexId == (int)ESexID.MALE)
                 {
                     msg = Config.GetDictionary(500372)._CN;
                 }
