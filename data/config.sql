@@ -2301,6 +2301,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1104, 'server state 4', 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1105, 'server state 5', '推荐', 'Recommended');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1106, 'server state 6', '关闭', 'Closed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1120, 'server opens at', '服务器将于{0}年{1}月{2}日{3}:{4}:{5}开放', 'The server opens on {0}-{1}-{2} {3}:{4}:{5}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3030, 'area button suffix', '区', ' Area');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3031, 'tip title', '提示', 'Notice');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7914, 'ask logout', '确定要退出游戏吗？', 'Leave the game?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8300, 'name empty', '请输入角色名', 'Enter a role name');

@@ -6,7 +6,7 @@
 //   wait SECONDS    lets the game run
 //   quit
 using System;
-using System.Diagnostics;
+using Stopwatch = System.Diagnostics.Stopwatch;
 using System.IO;
 using System.Threading;
 using UnityEngine;
@@ -81,7 +81,7 @@ namespace Host
                     {
                         GameObject go = At(rest);
                         if (go != null)
-                            UICamera.Notify(go, "OnClick", null);
+                            Send(() => UICamera.Notify(go, "OnClick", null));
                         return true;
                     }
                 case "type":
@@ -95,8 +95,11 @@ namespace Host
                             m_out.WriteLine("no input at " + rest.Substring(0, last));
                         if (input != null)
                         {
-                            input.value = rest.Substring(last + 1);
-                            input.Submit();
+                            Send(() =>
+                            {
+                                input.value = rest.Substring(last + 1);
+                                input.Submit();
+                            });
                         }
                         return true;
                     }
@@ -116,6 +119,20 @@ namespace Host
                     if (!name.StartsWith("#"))
                         m_out.WriteLine("unknown command: " + name);
                     return true;
+            }
+        }
+
+        // As in the player, a script's exception on input is logged and the game goes on.
+        static void Send(Action input)
+        {
+            try
+            {
+                input();
+            }
+            catch (Exception e)
+            {
+                Exception inner = e is System.Reflection.TargetInvocationException && e.InnerException != null ? e.InnerException : e;
+                Debug.LogError("Exception: " + inner);
             }
         }
 

@@ -94,7 +94,10 @@ namespace UnityEngine
                     if (type.IsInstanceOfType(c) && !c.m_Destroyed)
                         found.Add(c);
             }
-            return found.ToArray();
+            // The array's element type is the type asked for, as in the engine (callers cast it to T[]).
+            Object[] result = typeof(Object).IsAssignableFrom(type) ? (Object[])Array.CreateInstance(type, found.Count) : new Object[found.Count];
+            found.CopyTo(result);
+            return result;
         }
 
         public static Object Instantiate(Object original)

@@ -33,7 +33,8 @@ public class StartTests
             player.Command("click " + QuickButton);
             Assert.True(player.RunUntil(() => GameObject.Find(CreateButton) != null, 30f), "CreateRolePanel not shown");
 
-            // No name: the game's own tip, and no role.
+            // The name cleared: the game's own tip, and no role.
+            GameObject.Find(NameInput).GetComponent<UIInput>().value = string.Empty;
             player.Command("click " + CreateButton);
             string noName = Config.GetDictionary(8300)._CN;
             Assert.True(player.RunUntil(() => Shows(noName), 5f), "no tip for an empty name");
