@@ -8,13 +8,6 @@ using Xunit;
 // The config tables: data/config.sql built into config.db and loaded by DConfig.LoadConfig.
 public class ConfigTests
 {
-    static ConfigTests()
-    {
-        // The engine stand-in's persistent data folder, where DConfig looks for AssetBundle/config.db.
-        Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",
-            Path.Combine(Path.GetTempPath(), "config-tests-" + Environment.ProcessId));
-    }
-
     static string SqlPath()
     {
         DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
@@ -27,7 +20,13 @@ public class ConfigTests
     {
         string db = UnityEngine.Application.persistentDataPath + "/AssetBundle/config.db";
         ConfigDb.Build(SqlPath(), db);
-        // The tables keep what they read in static dictionaries; a second load must start empty.
+        ClearTables();
+        return db;
+    }
+
+    // The tables keep what they read in static dictionaries; a second load must start empty.
+    internal static void ClearTables()
+    {
         Type[] types;
         try { types = typeof(Config).Assembly.GetTypes(); }
         catch (ReflectionTypeLoadException e) { types = e.Types; } // DataEncrypter.TokenKey does not load here
@@ -38,7 +37,6 @@ public class ConfigTests
             if (f != null && f.GetValue(null) is IDictionary d)
                 d.Clear();
         }
-        return db;
     }
 
     [Fact]

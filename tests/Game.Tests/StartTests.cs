@@ -25,7 +25,11 @@ public class StartTests
         try
         {
             Environment.SetEnvironmentVariable("UNITY_URL_MAP", "https://update.example:9879=" + server.HttpBase);
-            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N")));
+            // DConfig keeps the path it first read: the launch downloads config.db anew and loads it into empty tables.
+            string db = Application.persistentDataPath + "/AssetBundle/config.db";
+            if (File.Exists(db))
+                File.Delete(db);
+            ConfigTests.ClearTables();
             Player player = new Player(TextWriter.Null);
             player.Start();
 
