@@ -2308,6 +2308,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8300, 'name empty', '请
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8305, 'role deleted', '角色已删除', 'Role deleted');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8306, 'role will be deleted', '角色将在48小时后删除', 'The role will be deleted in 48 hours');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8307, 'role recovered', '角色已恢复', 'Role recovered');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (96000, 'version label', '版本：{0}', 'Version {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100211, 'name not allowed', '角色名不可用', 'This name cannot be used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100220, 'enter activation code', '请输入激活码', 'Enter the activation code');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100221, 'login failed', '登录失败：{0}', 'Login failed: {0}');
@@ -2321,6 +2322,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100228, 'recover role fa
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100301, 'loading tip 1', '组队挑战副本可以获得更多奖励', 'Team up in copies for more rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100302, 'loading tip 2', '每日签到可以领取奖励', 'Sign in every day for a reward');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100303, 'loading tip 3', '强化装备可以提升战斗力', 'Strengthen your equipment to raise your power');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (101016, 'please wait', '请稍候…', 'Please wait...');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);

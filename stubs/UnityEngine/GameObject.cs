@@ -190,9 +190,42 @@ namespace UnityEngine
                 concrete = EngineRuntime.FindType(assetName, type);
                 if (concrete == null && assetName.EndsWith("Prefab", StringComparison.Ordinal))
                     concrete = EngineRuntime.FindType(assetName.Substring(0, assetName.Length - 6), type);
+                if (concrete == null)
+                    concrete = SameWords(assetName, type);
                 if (concrete == null) return null;
             }
             return AddComponent(concrete);
+        }
+
+        // The subclass whose name has the asset name's words in another order (the asset
+        // WaitLoadingPanel carries LoadingWaitPanel).
+        static Type SameWords(string assetName, Type type)
+        {
+            string key = Words(assetName);
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type[] types;
+                try { types = a.GetTypes(); }
+                catch (ReflectionTypeLoadException e) { types = e.Types; }
+                foreach (Type t in types)
+                    if (t != null && !t.IsAbstract && type.IsAssignableFrom(t) && Words(t.Name) == key)
+                        return t;
+            }
+            return null;
+        }
+
+        static string Words(string name)
+        {
+            List<string> words = new List<string>();
+            int start = 0;
+            for (int i = 1; i <= name.Length; i++)
+                if (i == name.Length || char.IsUpper(name[i]))
+                {
+                    words.Add(name.Substring(start, i - start));
+                    start = i;
+                }
+            words.Sort(StringComparer.Ordinal);
+            return string.Join(" ", words);
         }
 
         public Component GetComponent(Type type)
