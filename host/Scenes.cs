@@ -38,14 +38,40 @@ namespace Host
         {
             // The role model stage CreateRolePanel shows.
             Place("ProfessionsPresentation", "ProfessionsPresentation");
+            // The background ProfessionsPresentation scales to the screen.
+            Place("BG");
         }
 
         static void BuildLoading()
         {
             Place("LoadingScene", "LoadingScene");
             GameObject root = Place("_UI Root");
-            GameObject panel = Place("LoadingPanel", "LoadingPanel");
+            GameObject panel = Place("LoadingPanel");
             panel.transform.parent = root.transform;
+            // The widgets LoadingPanel looks up, in place before its script wakes.
+            Child(panel, "Root/Background", "UITexture");
+            Child(panel, "ProgressBar", "UIProgressBar");
+            Child(panel, "PercentPanel/PercentLabel", "UILabel");
+            Child(panel, "Tips", "UILabel");
+            panel.AddComponent("LoadingPanel");
+        }
+
+        static GameObject Child(GameObject parent, string path, params string[] scripts)
+        {
+            Transform at = parent.transform;
+            foreach (string name in path.Split('/'))
+            {
+                Transform next = at.Find(name);
+                if (next == null)
+                {
+                    next = new GameObject(name).transform;
+                    next.parent = at;
+                }
+                at = next;
+            }
+            foreach (string script in scripts)
+                at.gameObject.AddComponent(script);
+            return at.gameObject;
         }
 
         static GameObject Place(string name, params string[] scripts)
