@@ -10,14 +10,19 @@ public class LoadLoginScene : MonoBehaviour
 {
     void Start()
     {
-        LaunchPanel.SetLaunchTips(StringConst.LoadLoginSceneIngStr);
+        // The launch's tips line is there only during the launch.
+        bool launching = LaunchMng.CurSection == LaunchMng.LaunchSection.LoadingLoginScene;
+        if (launching)
+        {
+            LaunchPanel.SetLaunchTips(StringConst.LoadLoginSceneIngStr);
+        }
         if (null == SingletonObject<SceneManager>.Instance.GetComponent<LoginScene>())
         {
             SingletonObject<SceneManager>.Instance.gameObject.AddComponent<LoginScene>();
         }
         Application.LoadLevel(GameDefines.LoginSceneName);
 
-        if (LaunchMng.CurSection == LaunchMng.LaunchSection.LoadingLoginScene)
+        if (launching)
         {
             LaunchMng.NextSection(this);
         }
