@@ -806,9 +806,9 @@ public class GameDefines
     /// </summary>
     public enum EquipSkillType
     {
-        SkillAndXp2 = 1,
-        SkillAndXp4 = 3,
-        MaxSkillIconCount = 5
+        SkillAndXp2 = 2,
+        SkillAndXp4 = 4,
+        MaxSkillIconCount = 7
     }
 
     /// <summary>

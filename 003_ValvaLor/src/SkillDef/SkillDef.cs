@@ -1,18 +1,20 @@
 namespace SkillDef
 {
     /// <summary>
-    /// Skill button index of the main panel (SkillBtnInMain.btnCtrlArr, HeroSkillManager's slots),
-    /// 0-based; SkillMax is one past the last button, INVALID no button.
+    /// Skill button index of the main panel (SkillBtnInMain.btnCtrlArr of 7, HeroSkillManager's slots):
+    /// SkillBtnInMain gives the skills the cooldown slots 2 to 4, the soul skill slot 5 and the XP
+    /// skill slot 6; Attack is taken as the slot before the skills. SkillMax is one past the last
+    /// button, INVALID no button.
     /// </summary>
     public enum SkillSlotIndex
     {
         INVALID = -1,
-        Attack = 0,
-        Skill01 = 1,
-        Skill02 = 2,
-        Skill03 = 3,
-        SOUL = 4,
-        SkillMax = 5
+        Attack = 1,
+        Skill01 = 2,
+        Skill02 = 3,
+        Skill03 = 4,
+        SOUL = 5,
+        SkillMax = 7
     }
 
     /// <summary>
