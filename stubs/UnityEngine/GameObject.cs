@@ -1,6 +1,9 @@
 // Stand-in for the Unity engine (UnityEngine.dll): GameObject, Component and Behaviour: the component
 // lists, activity, lookups by type and name, and SendMessage/BroadcastMessage by method name.
-// Missing art: a placeholder GameObject (an asset the build lacks) hands out the script asked for.
+// Missing art: a placeholder GameObject (an asset the build lacks) hands out the script asked for, its
+// inspector references set as the prefab had them: a GameObject/Transform field is a blank child named
+// after the field, a component field that child's component (itself a placeholder), an array or list
+// of them empty.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -139,14 +142,18 @@ namespace UnityEngine
         }
 
 
-        public Component AddComponent(Type componentType)
+        public Component AddComponent(Type componentType) { return AddComponent(componentType, false); }
+
+        Component AddComponent(Type componentType, bool fromArt)
         {
             if (componentType == typeof(Transform))
                 return m_Transform;
             foreach (RequireComponent rc in componentType.GetCustomAttributes(typeof(RequireComponent), true))
                 if (rc.m_Type0 != null && GetComponent(rc.m_Type0) == null)
-                    AddComponent(rc.m_Type0);
+                    AddComponent(rc.m_Type0, fromArt);
             Component c = CreateComponent(componentType);
+            if (fromArt)
+                SetArtReferences(c);
             MonoBehaviour mb = c as MonoBehaviour;
             if (mb != null)
                 EngineRuntime.ComponentAdded(mb);
@@ -194,7 +201,39 @@ namespace UnityEngine
                     concrete = SameWords(assetName, type);
                 if (concrete == null) return null;
             }
-            return AddComponent(concrete);
+            return AddComponent(concrete, true);
+        }
+
+        [ThreadStatic] static HashSet<Type> s_SettingReferences;
+
+        // The inspector references of a script on missing art, set before its Awake (public or
+        // [SerializeField], not [HideInInspector]). A script whose type is already being set further up
+        // keeps its own references null, so that a type that refers to itself ends.
+        void SetArtReferences(Component c)
+        {
+            if (s_SettingReferences == null) s_SettingReferences = new HashSet<Type>();
+            if (!s_SettingReferences.Add(c.GetType())) return;
+            try
+            {
+                for (Type t = c.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        if (!EngineRuntime.Serialized(f) || f.IsDefined(typeof(HideInInspector), false) || f.GetValue(c) != null) continue;
+                        Type ft = f.FieldType;
+                        Type element = ft.IsArray ? ft.GetElementType()
+                            : ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;
+                        if (element != null && (element == typeof(GameObject) || typeof(Component).IsAssignableFrom(element)))
+                            f.SetValue(c, ft.IsArray ? Array.CreateInstance(element, 0) : Activator.CreateInstance(ft));
+                        else if (ft == typeof(GameObject))
+                            f.SetValue(c, m_Transform.Find(f.Name).m_GameObject);
+                        else if (typeof(Component).IsAssignableFrom(ft))
+                            f.SetValue(c, m_Transform.Find(f.Name).m_GameObject.GetComponent(ft));
+                    }
+            }
+            finally
+            {
+                s_SettingReferences.Remove(c.GetType());
+            }
         }
 
         // The subclass whose name has the asset name's words in another order (the asset

@@ -514,7 +514,7 @@ namespace UnityEngine
             }
         }
 
-        static bool Serialized(FieldInfo f)
+        internal static bool Serialized(FieldInfo f)
         {
             if (f.IsInitOnly || f.IsLiteral || f.IsNotSerialized) return false;
             return f.IsPublic || f.IsDefined(typeof(SerializeField), false);
