@@ -76,7 +76,9 @@ public abstract class PanelBase : MonoBehaviour
                 return comp;
             }
         }
-        return null;
+        // A path added under another type: the T on the same object (MainPanel's AutoBtn is added as
+        // a UIToggle and found as its UIButton).
+        return list.Count > 0 ? list[0].GetComponent<T>() : null;
     }
 
     public virtual void Init()
