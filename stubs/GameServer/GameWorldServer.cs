@@ -111,6 +111,12 @@ namespace GameServer
             b.Exp = 0;
             b.AttrInfo = attr;
             b.MoveSpeed = role.MoveSpeed;
+            Msg_PlayerSkillInfo skills = new Msg_PlayerSkillInfo();
+            foreach (int id in role.Skills)
+                skills.AddSkillList(id);
+            foreach (int id in role.EquipSkills)
+                skills.AddEquipSkillList(id);
+            b.SkillInfoList = skills;
             return b;
         }
     }

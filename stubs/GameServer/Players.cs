@@ -24,6 +24,10 @@ namespace GameServer
         public int Hp, MaxHp, Mp, MaxMp;
         public int MoveSpeed;       // cm/s
         public string Ticket;
+        // The SkillBase ids the role has, one per skill (its current level), and those in the equip
+        // slots that Msg_PlayerSkillInfo's equipSkillList names (0 for an empty slot).
+        public List<int> Skills = new List<int>();
+        public int[] EquipSkills = new int[Players.EquipSkillSlots];
     }
 
     public class Account
@@ -41,6 +45,14 @@ namespace GameServer
         public int X, Y, Z;
     }
 
+    /// <summary>A skill of a career in the config: the first level of its SkillBase chain.</summary>
+    public class CareerSkill
+    {
+        public int SkillId;
+        public int Level;           // the role level that opens it; -1 never
+        public bool DragAble;       // it may go into an equip slot
+    }
+
     public class Players
     {
         readonly object m_lock = new object();
@@ -49,7 +61,12 @@ namespace GameServer
         long m_nextAccountId = 1;
         int m_nextPlayerId = 10001;
 
+        // The equip slots the client fills from equipSkillList (SkillAndXp2 to SkillAndXp4).
+        public const int EquipSkillSlots = 3;
+
         public StartPoint Start = new StartPoint();
+        /// <summary>Each career's skills by careerId, in the order of their idx.</summary>
+        public Dictionary<int, List<CareerSkill>> CareerSkills = new Dictionary<int, List<CareerSkill>>();
 
         /// <summary>
         /// The account named by its id, else by the sign-in user id; a new one when neither is
@@ -97,6 +114,19 @@ namespace GameServer
                 role.MaxHp = role.Hp = 1000;
                 role.MaxMp = role.Mp = 100;
                 role.MoveSpeed = 600;
+                // Every skill of the career, each at its first level; those the level opens go
+                // into the equip slots in turn.
+                List<CareerSkill> skills;
+                if (CareerSkills.TryGetValue(careerId, out skills))
+                {
+                    int slot = 0;
+                    foreach (CareerSkill skill in skills)
+                    {
+                        role.Skills.Add(skill.SkillId);
+                        if (skill.DragAble && skill.Level >= 0 && skill.Level <= role.Level && slot < EquipSkillSlots)
+                            role.EquipSkills[slot++] = skill.SkillId;
+                    }
+                }
                 account.Roles.Add(role);
                 m_roles[role.PlayerId] = role;
                 return role;

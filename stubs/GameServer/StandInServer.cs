@@ -112,7 +112,8 @@ namespace GameServer
         /// <summary>
         /// Builds config.db from the SQL with the game's ConfigDb, adds it LZMA-coded as config.7z
         /// (5 property bytes, the 8-byte length, the data; as InitConfig decodes it) and a scene
-        /// bundle for each SceneBase row, and takes the first city scene as the roles' start.
+        /// bundle for each SceneBase row, takes the first city scene as the roles' start and each
+        /// career's skills from SkillBase.
         /// </summary>
         void LoadConfig(Dictionary<string, byte[]> bundles)
         {
@@ -154,6 +155,27 @@ namespace GameServer
                     if (start == null)
                         throw new InvalidDataException("config SQL has no city scene (SceneBase ruleId 1) for new roles");
                     m_players.Start = start;
+
+                    // A career's skills: the SkillBase rows of its careerId that begin a chain (no
+                    // preSkill), as the skill panel lists them.
+                    cmd.CommandText = "SELECT id, careerId, level, isDragAble FROM SkillBase WHERE careerId > 0 AND preSkill = 0 ORDER BY careerId, idx, id";
+                    using (SqliteDataReader r = cmd.ExecuteReader())
+                    {
+                        while (r.Read())
+                        {
+                            List<CareerSkill> skills;
+                            if (!m_players.CareerSkills.TryGetValue(r.GetInt32(1), out skills))
+                            {
+                                skills = new List<CareerSkill>();
+                                m_players.CareerSkills[r.GetInt32(1)] = skills;
+                            }
+                            CareerSkill skill = new CareerSkill();
+                            skill.SkillId = r.GetInt32(0);
+                            skill.Level = r.GetInt32(2);
+                            skill.DragAble = r.GetInt32(3) == 1;
+                            skills.Add(skill);
+                        }
+                    }
                 }
             }
             finally
