@@ -675,6 +675,10 @@ namespace UnityEngine
             {
                 op.m_Progress = 1f;
                 op.m_IsDone = true;
+                // As in the engine, a coroutine that waits for the load goes on in the frame the level loaded.
+                foreach (Coroutine co in s_Coroutines.ToArray())
+                    if (!co.m_Done && co.m_Wait == (object)op && !co.m_Owner.m_Destroyed && co.m_Owner.m_GameObject.activeInHierarchy)
+                        Advance(co);
             }
         }
 
