@@ -2309,6 +2309,11 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8305, 'role deleted', '�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8306, 'role will be deleted', '角色将在48小时后删除', 'The role will be deleted in 48 hours');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8307, 'role recovered', '角色已恢复', 'Role recovered');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (96000, 'version label', '版本：{0}', 'Version {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97000, 'chat system tip 1', '小提示：组队挑战副本可以获得更多奖励', 'Tip: team up in copies for more rewards');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97001, 'chat system tip 2', '小提示：每日签到可以领取奖励', 'Tip: sign in every day for a reward');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97002, 'chat system tip 3', '小提示：强化装备可以提升战斗力', 'Tip: strengthen your equipment to raise your power');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97003, 'chat system tip 4', '小提示：完成任务可以获得经验和奖励', 'Tip: finish missions for experience and rewards');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97004, 'chat system tip 5', '小提示：在聊天设置中可以屏蔽主界面的频道', 'Tip: channels can be hidden from the main screen in the chat settings');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100211, 'name not allowed', '角色名不可用', 'This name cannot be used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100220, 'enter activation code', '请输入激活码', 'Enter the activation code');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100221, 'login failed', '登录失败：{0}', 'Login failed: {0}');

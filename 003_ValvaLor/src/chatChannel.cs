@@ -1,6 +1,7 @@
 /// <summary>
 /// Chat channels as the server numbers them (Enum_ChatChannelType, 1 to 9), with chatChannelInvaild
-/// 0 below them and chatChannelMax one past the last, which sizes the per-channel arrays.
+/// 0 below them. chatChannelMax sizes the per-channel arrays, which hold Invaild to System (IChatManager's
+/// nine-entry tables): a broadcast is stored as a global message, so Speaker has no slot of its own.
 /// </summary>
 public enum chatChannel
 {
@@ -14,5 +15,5 @@ public enum chatChannel
     chatChannelRecruit = 7,
     chatChannelSystem = 8,
     chatChannelSpeaker = 9,
-    chatChannelMax = 10
+    chatChannelMax = 9
 }
