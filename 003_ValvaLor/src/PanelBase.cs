@@ -59,7 +59,8 @@ public abstract class PanelBase : MonoBehaviour
     }
 
     /// <summary>
-    /// Only finds what AddSubObject registered under the path; null otherwise.
+    /// Only finds what AddSubObject registered under the path, or another component on its object;
+    /// null otherwise.
     /// </summary>
     public T FindSubObject<T>(string path) where T : Component
     {
@@ -76,7 +77,9 @@ public abstract class PanelBase : MonoBehaviour
                 return comp;
             }
         }
-        return null;
+        // Another component on a registered widget is got from its object (MainPanel registers
+        // AutoBtn as UIToggle and finds its UIButton).
+        return list.Count > 0 ? list[0].GetComponent<T>() : null;
     }
 
     public virtual void Init()
