@@ -2308,6 +2308,15 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8300, 'name empty', '请
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8305, 'role deleted', '角色已删除', 'Role deleted');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8306, 'role will be deleted', '角色将在48小时后删除', 'The role will be deleted in 48 hours');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8307, 'role recovered', '角色已恢复', 'Role recovered');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8901, 'chat channel 1 name', '世界', 'World');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8902, 'chat channel 2 name', '私聊', 'Personal');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8903, 'chat channel 3 name', '附近', 'Nearby');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8904, 'chat channel 4 name', '队伍', 'Team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8905, 'chat channel 5 name', '帮派', 'Gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8906, 'chat channel 6 name', '阵营', 'Camp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8907, 'chat channel 7 name', '招募', 'Recruit');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8908, 'chat channel 8 name', '系统', 'System');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8909, 'chat channel 9 name', '喇叭', 'Speaker');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (96000, 'version label', '版本：{0}', 'Version {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97000, 'chat system tip 1', '小提示：组队挑战副本可以获得更多奖励', 'Tip: team up in copies for more rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97001, 'chat system tip 2', '小提示：每日签到可以领取奖励', 'Tip: sign in every day for a reward');
