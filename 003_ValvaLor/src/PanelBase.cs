@@ -59,8 +59,7 @@ public abstract class PanelBase : MonoBehaviour
     }
 
     /// <summary>
-    /// Only finds what AddSubObject registered under the path, or another component on its object;
-    /// null otherwise.
+    /// Only finds what AddSubObject registered under the path; null otherwise.
     /// </summary>
     public T FindSubObject<T>(string path) where T : Component
     {
@@ -77,8 +76,8 @@ public abstract class PanelBase : MonoBehaviour
                 return comp;
             }
         }
-        // Another component on a registered widget is got from its object (MainPanel registers
-        // AutoBtn as UIToggle and finds its UIButton).
+        // A path added under another type: the T on the same object (MainPanel's AutoBtn is added as
+        // a UIToggle and found as its UIButton).
         return list.Count > 0 ? list[0].GetComponent<T>() : null;
     }
 
