@@ -2282,6 +2282,12 @@ CREATE TABLE YuanbaoShop (
 
 -- Rows. Columns left out of an INSERT take their default (0 or '').
 
+-- CommonActivityReference: the challenge-copy categories (GameDefines.copy_category_ids) that
+-- MainPanel and LittleMarkManager read, with no sub-activities yet; openLevel 21 is the cap
+-- MainPanel's show levels start from.
+INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (11, 'copy category 11', '挑战副本', 21);
+INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
+
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('background_open', 'background handling', 'system', 0, '', 0, '0,1,600000,30000');
