@@ -2282,6 +2282,12 @@ CREATE TABLE YuanbaoShop (
 
 -- Rows. Columns left out of an INSERT take their default (0 or '').
 
+-- CommonActivityReference: the challenge-copy categories (GameDefines.copy_category_ids) that
+-- MainPanel and LittleMarkManager read, with no sub-activities yet; openLevel 21 is the cap
+-- MainPanel's show levels start from.
+INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (11, 'copy category 11', '挑战副本', 21);
+INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
+
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('background_open', 'background handling', 'system', 0, '', 0, '0,1,600000,30000');
@@ -2308,7 +2314,21 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8300, 'name empty', '请
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8305, 'role deleted', '角色已删除', 'Role deleted');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8306, 'role will be deleted', '角色将在48小时后删除', 'The role will be deleted in 48 hours');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8307, 'role recovered', '角色已恢复', 'Role recovered');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8901, 'chat channel 1 name', '世界', 'World');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8902, 'chat channel 2 name', '私聊', 'Personal');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8903, 'chat channel 3 name', '附近', 'Nearby');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8904, 'chat channel 4 name', '队伍', 'Team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8905, 'chat channel 5 name', '帮派', 'Gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8906, 'chat channel 6 name', '阵营', 'Camp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8907, 'chat channel 7 name', '招募', 'Recruit');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8908, 'chat channel 8 name', '系统', 'System');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8909, 'chat channel 9 name', '喇叭', 'Speaker');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (96000, 'version label', '版本：{0}', 'Version {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97000, 'chat system tip 1', '小提示：组队挑战副本可以获得更多奖励', 'Tip: team up in copies for more rewards');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97001, 'chat system tip 2', '小提示：每日签到可以领取奖励', 'Tip: sign in every day for a reward');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97002, 'chat system tip 3', '小提示：强化装备可以提升战斗力', 'Tip: strengthen your equipment to raise your power');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97003, 'chat system tip 4', '小提示：完成任务可以获得经验和奖励', 'Tip: finish missions for experience and rewards');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97004, 'chat system tip 5', '小提示：在聊天设置中可以屏蔽主界面的频道', 'Tip: channels can be hidden from the main screen in the chat settings');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100211, 'name not allowed', '角色名不可用', 'This name cannot be used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100220, 'enter activation code', '请输入激活码', 'Enter the activation code');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100221, 'login failed', '登录失败：{0}', 'Login failed: {0}');
