@@ -2,8 +2,8 @@
 // lists, activity, lookups by type and name, and SendMessage/BroadcastMessage by method name.
 // Missing art: a placeholder GameObject (an asset the build lacks) hands out the script asked for, its
 // inspector references set as the prefab had them: a GameObject/Transform field is a blank child named
-// after the field, a component field that child's component (itself a placeholder), an array or list
-// of them empty.
+// after the field, an engine component field that child's component (itself a placeholder), an array or
+// list of them empty. A field of a script type stays null (it wires the prefab to other scripts).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -226,7 +226,7 @@ namespace UnityEngine
                             f.SetValue(c, ft.IsArray ? Array.CreateInstance(element, 0) : Activator.CreateInstance(ft));
                         else if (ft == typeof(GameObject))
                             f.SetValue(c, m_Transform.Find(f.Name).m_GameObject);
-                        else if (typeof(Component).IsAssignableFrom(ft))
+                        else if (typeof(Component).IsAssignableFrom(ft) && ft.Assembly == typeof(Object).Assembly)
                             f.SetValue(c, m_Transform.Find(f.Name).m_GameObject.GetComponent(ft));
                     }
             }
