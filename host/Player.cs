@@ -87,6 +87,8 @@ namespace Host
                 case "type":
                     {
                         int last = rest.LastIndexOf(' ');
+                        if (GameObject.Find(rest) != null)
+                            last = rest.Length; // "type PATH" alone: an empty text
                         GameObject go = last < 0 ? null : At(rest.Substring(0, last));
                         UIInput input = go != null ? go.GetComponent<UIInput>() : null;
                         if (last < 0)
@@ -97,7 +99,7 @@ namespace Host
                         {
                             Send(() =>
                             {
-                                input.value = rest.Substring(last + 1);
+                                input.value = last < rest.Length ? rest.Substring(last + 1) : string.Empty;
                                 input.Submit();
                             });
                         }
