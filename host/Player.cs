@@ -87,7 +87,7 @@ namespace Host
                 case "type":
                     {
                         int last = rest.LastIndexOf(' ');
-                        if (GameObject.Find(rest) != null)
+                        if (last < 0 || GameObject.Find(rest.Substring(0, last)) == null)
                             last = rest.Length; // "type PATH" alone: an empty text
                         GameObject go = last < 0 ? null : At(rest.Substring(0, last));
                         UIInput input = go != null ? go.GetComponent<UIInput>() : null;
