@@ -2,7 +2,7 @@
 // game's frame rate, and stands in for the screen and the touch input with the commands
 //   click PATH      sends OnClick to the GameObject at PATH, as NGUI's UICamera does on a tap
 //   type PATH TEXT  sets the UIInput at PATH and submits it
-//   screen          prints the active UI: each active panel, its labels' text, toggles and sprites
+//   screen          prints the active UI: each active panel, its labels' text, toggles, sprites and buttons
 //   wait SECONDS    lets the game run
 //   quit
 using System;
@@ -146,7 +146,7 @@ namespace Host
             return go;
         }
 
-        /// <summary>Prints each active panel with its active labels, toggles and sprites.</summary>
+        /// <summary>Prints each active panel with its active labels, toggles, sprites and buttons.</summary>
         public void Screen()
         {
             foreach (GameObject root in EngineHost.RootObjects())
@@ -164,6 +164,13 @@ namespace Host
                         m_out.WriteLine("  toggle " + PathOf(toggle.transform, panel.transform) + ": " + (toggle.value ? "on" : "off"));
                     foreach (UISprite sprite in panel.GetComponentsInChildren<UISprite>(false))
                         m_out.WriteLine("  sprite " + PathOf(sprite.transform, panel.transform) + ": " + sprite.spriteName);
+                    // What a player can tap: buttons, and objects that listen for a click.
+                    foreach (MonoBehaviour b in panel.GetComponentsInChildren<MonoBehaviour>(false))
+                    {
+                        UIEventListener listener = b as UIEventListener;
+                        if ((b is UIButton && ((UIButton)b).isEnabled) || (listener != null && listener.onClick != null && b.GetComponent<UIButton>() == null))
+                            m_out.WriteLine("  button " + PathOf(b.transform, panel.transform));
+                    }
                 }
             }
             m_out.Flush();

@@ -1,7 +1,8 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // a TCP server speaking the game's packet frame, 8-byte big-endian PacketHeader (body length, message
 // id, stamp) and the protobuf body. Reading and writing go through the game's own Packet,
-// PacketHeader and PacketDistributed; each request gets at most one reply.
+// PacketHeader and PacketDistributed. A request is answered through its session, which may also carry
+// pushes, to itself or to another session of the same server.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -18,6 +19,29 @@ namespace GameServer
     {
         public Account Account;
         public Role Role;
+
+        internal Stream Stream;
+        internal string ServerName;
+
+        /// <summary>Sends a reply or a push on this connection; false once it is closed.</summary>
+        public bool Send(PacketDistributed msg)
+        {
+            lock (this)
+            {
+                if (Stream == null)
+                    return false;
+                try
+                {
+                    FrameServer.Write(Stream, msg);
+                }
+                catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is SocketException)
+                {
+                    return false;
+                }
+            }
+            Console.WriteLine("[{0}]   <- {1}", ServerName, msg.GetType().Name);
+            return true;
+        }
     }
 
     public abstract class FrameServer
@@ -28,6 +52,7 @@ namespace GameServer
         readonly string m_name;
         TcpListener m_listener;
         readonly List<TcpClient> m_clients = new List<TcpClient>();
+        readonly List<Session> m_sessions = new List<Session>();
 
         protected FrameServer(string name)
         {
@@ -46,7 +71,7 @@ namespace GameServer
             Task.Run(AcceptLoop);
         }
 
-        public void Stop()
+        public virtual void Stop()
         {
             m_listener.Stop();
             lock (m_clients)
@@ -57,8 +82,21 @@ namespace GameServer
             }
         }
 
-        /// <summary>The reply to one request, or null when this server does not answer it.</summary>
-        protected abstract PacketDistributed Answer(Session session, PacketDistributed request);
+        /// <summary>
+        /// Answers one request through session.Send (the reply and any pushes); false when this
+        /// server does not answer it.
+        /// </summary>
+        protected abstract bool Answer(Session session, PacketDistributed request);
+
+        /// <summary>The open sessions, as a copy.</summary>
+        public List<Session> Sessions
+        {
+            get
+            {
+                lock (m_sessions)
+                    return new List<Session>(m_sessions);
+            }
+        }
 
         async Task AcceptLoop()
         {
@@ -82,29 +120,39 @@ namespace GameServer
         void Serve(TcpClient client)
         {
             Session session = new Session();
+            session.ServerName = m_name;
             try
             {
                 NetworkStream stream = client.GetStream();
-                byte[] head = new byte[PacketHeader.gStructLength];
-                while (ReadAll(stream, head))
+                session.Stream = stream;
+                lock (m_sessions)
+                    m_sessions.Add(session);
+                while (true)
                 {
-                    Packet packet = new Packet(true);
-                    packet.Decode(head, null, 0);
-                    byte[] body = new byte[packet.mHeader.mLen];
-                    if (!ReadAll(stream, body))
+                    PacketDistributed request;
+                    int id;
+                    if (!Read(stream, out request, out id))
                         break;
-                    packet.Decode(null, body, body.Length);
-                    packet.ParseBytes();
-                    PacketDistributed request = packet.mObject as PacketDistributed;
                     if (request == null)
                     {
-                        Console.WriteLine("[{0}] message {1} not understood", m_name, packet.mHeader.mPacketID);
+                        Console.WriteLine("[{0}] message {1} not understood", m_name, id);
                         continue;
                     }
-                    PacketDistributed reply = Answer(session, request);
-                    Console.WriteLine("[{0}] {1} -> {2}", m_name, request.GetType().Name, reply == null ? "(not answered here)" : reply.GetType().Name);
-                    if (reply != null)
-                        Send(stream, reply);
+                    Console.WriteLine("[{0}] {1}", m_name, request.GetType().Name);
+                    bool answered = true;
+                    lock (this)
+                    {
+                        try
+                        {
+                            answered = Answer(session, request);
+                        }
+                        catch (Exception e) when (!(e is IOException || e is SocketException))
+                        {
+                            Console.WriteLine("[{0}]   failed: {1}", m_name, e);
+                        }
+                    }
+                    if (!answered)
+                        Console.WriteLine("[{0}]   (not answered here)", m_name);
                 }
             }
             catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is SocketException)
@@ -112,10 +160,37 @@ namespace GameServer
             }
             finally
             {
+                lock (m_sessions)
+                    m_sessions.Remove(session);
+                lock (session)
+                    session.Stream = null;
                 lock (m_clients)
                     m_clients.Remove(client);
                 client.Close();
             }
+        }
+
+        /// <summary>
+        /// Reads one frame: the message (null when the id names no message class) and its id;
+        /// false at the end of the stream.
+        /// </summary>
+        public static bool Read(Stream stream, out PacketDistributed msg, out int id)
+        {
+            msg = null;
+            id = 0;
+            byte[] head = new byte[PacketHeader.gStructLength];
+            if (!ReadAll(stream, head))
+                return false;
+            Packet packet = new Packet(true);
+            packet.Decode(head, null, 0);
+            id = packet.mHeader.mPacketID;
+            byte[] body = new byte[packet.mHeader.mLen];
+            if (!ReadAll(stream, body))
+                return false;
+            packet.Decode(null, body, body.Length);
+            packet.ParseBytes();
+            msg = packet.mObject as PacketDistributed;
+            return true;
         }
 
         static bool ReadAll(Stream stream, byte[] buffer)
@@ -131,7 +206,8 @@ namespace GameServer
             return true;
         }
 
-        static void Send(Stream stream, PacketDistributed msg)
+        /// <summary>Writes one frame: the header, then the message's body.</summary>
+        public static void Write(Stream stream, PacketDistributed msg)
         {
             byte[] body = msg.ToByteArray();
             // A message made with new carries no id; the enum member has the class's name.

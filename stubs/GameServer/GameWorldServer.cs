@@ -1,8 +1,10 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // the game server. It answers CGInitGame, CGEnterScene, CGAskPlayerBaseInfo, CGHeartBeat and CGLogout
 // with the replies GameModelHandle and PlayerNetHandle read, filled from the request and the role in
-// Players. The feature requests that follow the first base info are the jobs' and go unanswered here.
+// Players. The feature requests that follow are asked of each Area in turn (one file an area).
 using System;
+using System.Collections.Generic;
+using System.Threading;
 using selnero.message;
 
 namespace GameServer
@@ -15,44 +17,127 @@ namespace GameServer
         const int LineId = 1;
 
         readonly Players m_players;
+        readonly List<Area> m_areas = new List<Area>();
+        Timer m_ticks;
 
         public GameWorldServer(Players players) : base("game")
         {
             m_players = players;
+            // Every area of this program, in the order of their names.
+            List<Type> types = new List<Type>();
+            foreach (Type t in typeof(Area).Assembly.GetTypes())
+                if (t.IsSubclassOf(typeof(Area)) && !t.IsAbstract)
+                    types.Add(t);
+            types.Sort((a, b) => string.CompareOrdinal(a.Name, b.Name));
+            foreach (Type t in types)
+            {
+                Area area = (Area)Activator.CreateInstance(t);
+                area.Server = this;
+                m_areas.Add(area);
+            }
+            m_ticks = new Timer(_ => Tick(), null, 1000, 1000);
         }
 
-        protected override PacketDistributed Answer(Session session, PacketDistributed request)
+        public Players Players
+        {
+            get { return m_players; }
+        }
+
+        /// <summary>The area of type T.</summary>
+        public T Area<T>() where T : Area
+        {
+            foreach (Area a in m_areas)
+                if (a is T)
+                    return (T)a;
+            return null;
+        }
+
+        /// <summary>The sessions whose role is in the game.</summary>
+        public List<Session> InGame
+        {
+            get { return Sessions.FindAll(s => s.Role != null); }
+        }
+
+        /// <summary>The session of the role with this id while it is in the game, else null.</summary>
+        public Session SessionOf(int playerId)
+        {
+            return Sessions.Find(s => s.Role != null && s.Role.PlayerId == playerId);
+        }
+
+        /// <summary>
+        /// Carries out a GM chat line ("@@name args") through the area that knows the command;
+        /// false when none does.
+        /// </summary>
+        public bool Gm(Session session, string line)
+        {
+            string[] words = line.Substring(2).Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0)
+                return false;
+            string[] args = new string[words.Length - 1];
+            Array.Copy(words, 1, args, 0, args.Length);
+            foreach (Area area in m_areas)
+                if (area.Gm(session, words[0], args))
+                    return true;
+            return false;
+        }
+
+        public override void Stop()
+        {
+            m_ticks.Dispose();
+            base.Stop();
+        }
+
+        void Tick()
+        {
+            lock (this)
+            {
+                foreach (Session session in InGame)
+                    foreach (Area area in m_areas)
+                        area.Tick(session);
+            }
+        }
+
+        protected override bool Answer(Session session, PacketDistributed request)
         {
             switch (request)
             {
                 case CGInitGame m:
-                    return InitGame(session, m);
+                    session.Send(InitGame(session, m));
+                    return true;
                 case CGEnterScene m when session.Role != null:
                     session.Role.SceneId = m.SceneId;
                     GCEnterSceneRet enter = new GCEnterSceneRet();
                     enter.ServerTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
                     enter.LineId = LineId;
                     enter.ExtParam = 0;
-                    return enter;
+                    session.Send(enter);
+                    return true;
                 case CGAskPlayerBaseInfo m when session.Role != null && m.PlayerGuid == session.Role.Guid && m.IsReqTotal == 0:
                     GCAskPlayerBaseInfoRet info = new GCAskPlayerBaseInfoRet();
                     info.RetCode = 0;
                     info.BaseInfo = BaseInfo(session.Role);
-                    return info;
+                    session.Send(info);
+                    return true;
                 case CGHeartBeat m when session.Role != null:
                     GCHeartBeatRet beat = new GCHeartBeatRet();
                     beat.RetCode = 0;
                     beat.TimeStamp = (int)Clock.ElapsedMilliseconds;
-                    return beat;
+                    session.Send(beat);
+                    return true;
                 case CGLogout m when session.Role != null:
                     GCLogoutSuccess logout = new GCLogoutSuccess();
                     logout.PlayerId = session.Role.PlayerId;
                     logout.Result = 0; // back to login or role select, as the client chose
                     session.Role = null;
-                    return logout;
-                default:
-                    return null;
+                    session.Send(logout);
+                    return true;
             }
+            if (session.Role == null)
+                return false;
+            foreach (Area area in m_areas)
+                if (area.Answer(session, request))
+                    return true;
+            return false;
         }
 
         PacketDistributed InitGame(Session session, CGInitGame m)
@@ -94,7 +179,8 @@ namespace GameServer
             return c;
         }
 
-        static Msg_PlayerBaseInfo BaseInfo(Role role)
+        /// <summary>The role's base info: the core fields here, each area's own fields from that area.</summary>
+        public Msg_PlayerBaseInfo BaseInfo(Role role)
         {
             Msg_HumanBaseInfo attr = new Msg_HumanBaseInfo();
             attr.MaxHp = role.MaxHp;
@@ -117,6 +203,8 @@ namespace GameServer
             foreach (int id in role.EquipSkills)
                 skills.AddEquipSkillList(id);
             b.SkillInfoList = skills;
+            foreach (Area area in m_areas)
+                area.FillBaseInfo(role, b);
             return b;
         }
     }

@@ -23,24 +23,31 @@ namespace GameServer
             m_gamePort = gamePort;
         }
 
-        protected override PacketDistributed Answer(Session session, PacketDistributed request)
+        protected override bool Answer(Session session, PacketDistributed request)
         {
+            PacketDistributed reply;
             switch (request)
             {
                 case CLLogin m:
-                    return Login(session, m);
+                    reply = Login(session, m);
+                    break;
                 case CLCreateRole m when session.Account != null:
-                    return CreateRole(session, m);
+                    reply = CreateRole(session, m);
+                    break;
                 case CLDeleteRole m when session.Account != null:
                     m_players.DeleteRole(session.Account, m.PlayerId);
                     LCDeleteRoleRet del = new LCDeleteRoleRet();
                     del.RetCode = 0;
-                    return del;
+                    reply = del;
+                    break;
                 case CLBeginGame m when session.Account != null:
-                    return BeginGame(session, m);
+                    reply = BeginGame(session, m);
+                    break;
                 default:
-                    return null;
+                    return false;
             }
+            session.Send(reply);
+            return true;
         }
 
         PacketDistributed Login(Session session, CLLogin m)

@@ -6,7 +6,8 @@ using System.Collections.Generic;
 
 namespace GameServer
 {
-    public class Role
+    /// <summary>A role; each area (Area) keeps its own part of the role's state in its own file.</summary>
+    public partial class Role
     {
         public long AccountId;
         public int PlayerId;

@@ -113,7 +113,7 @@ namespace GameServer
         /// Builds config.db from the SQL with the game's ConfigDb, adds it LZMA-coded as config.7z
         /// (5 property bytes, the 8-byte length, the data; as InitConfig decodes it) and a scene
         /// bundle for each SceneBase row, takes the first city scene as the roles' start and each
-        /// career's skills from SkillBase.
+        /// career's skills from SkillBase; loads the config tables that the areas read.
         /// </summary>
         void LoadConfig(Dictionary<string, byte[]> bundles)
         {
@@ -122,6 +122,14 @@ namespace GameServer
             {
                 ConfigDb.Build(m_settings.ConfigSql, db);
                 bundles["config.7z"] = Lzma(File.ReadAllBytes(db));
+                // The areas read the config through the game's own tables, as the client does; a
+                // client in this same process (a test) reads the same rows into them.
+                if (SceneBase.m_dicValues.Count == 0)
+                {
+                    DBManager.Instance.LoadDb(0, db);
+                    Config.LoadTabels();
+                    DBManager.Instance.OnClose();
+                }
                 SqliteConnectionStringBuilder builder = new SqliteConnectionStringBuilder();
                 builder.DataSource = db;
                 builder.Pooling = false;
