@@ -76,6 +76,7 @@ namespace GameServer
         public int HttpPort { get { return m_http.Port; } }
         public int LoginPort { get { return m_login.Port; } }
         public int GamePort { get { return m_game.Port; } }
+        public GameWorldServer Game { get { return m_game; } }
 
         /// <summary>This server's base URL, which UrlCfg's serverIp names and the URL map points at.</summary>
         public string HttpBase { get { return "http://" + m_settings.Host + ":" + HttpPort; } }
