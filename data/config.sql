@@ -2323,12 +2323,20 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8906, 'chat channel 6 na
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8907, 'chat channel 7 name', '招募', 'Recruit');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8908, 'chat channel 8 name', '系统', 'System');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8909, 'chat channel 9 name', '喇叭', 'Speaker');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9001, 'quality 1 colour', '[FFFFFF]', '[FFFFFF]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9002, 'quality 2 colour', '[0072FF]', '[0072FF]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9003, 'quality 3 colour', '[FF33D1]', '[FF33D1]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9004, 'quality 4 colour', '[FBE200]', '[FBE200]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9005, 'quality 5 colour', '[FF8F04]', '[FF8F04]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9011, 'gained prefix', '获得', 'Gained ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9711, 'preview opens at level', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (96000, 'version label', '版本：{0}', 'Version {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97000, 'chat system tip 1', '小提示：组队挑战副本可以获得更多奖励', 'Tip: team up in copies for more rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97001, 'chat system tip 2', '小提示：每日签到可以领取奖励', 'Tip: sign in every day for a reward');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97002, 'chat system tip 3', '小提示：强化装备可以提升战斗力', 'Tip: strengthen your equipment to raise your power');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97003, 'chat system tip 4', '小提示：完成任务可以获得经验和奖励', 'Tip: finish missions for experience and rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97004, 'chat system tip 5', '小提示：在聊天设置中可以屏蔽主界面的频道', 'Tip: channels can be hidden from the main screen in the chat settings');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99000, 'item gained', '获得{0}{1}[-] x{2}', 'Gained {0}{1}[-] x{2}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100211, 'name not allowed', '角色名不可用', 'This name cannot be used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100220, 'enter activation code', '请输入激活码', 'Enter the activation code');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100221, 'login failed', '登录失败：{0}', 'Login failed: {0}');
@@ -2401,3 +2409,25 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40501, '火球术', '火球术', 5, '火球术', 4, 1, 1, 0, 1, 'skill_40501', 1, 1000, 10, 6000, 1, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40601, '冰锥术', '冰锥术', 6, '冰锥术', 4, 1, 1, 0, 1, 'skill_40601', 1, 1000, 15, 10000, 5, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40701, '雷霆万钧', '雷霆万钧', 7, '雷霆万钧', 4, 1, 1, 0, 1, 'skill_40701', 1, 1000, 20, 15000, 10, '1,1');
+
+-- GameConfig: the bag's cells (BagCellManager): open at first, and at most.
+INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.defaultnum', 'bag cells at first', 1, 30);
+INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.maxnum', 'bag cells at most', 1, 100);
+
+-- Item: the three currencies (type 1 virtual; subType 1 gold coins, 2 ingots, 3 bound ingots) and
+-- two bag items: the chat's speaker horn (type 6, subType 7) and a material (type 7).
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100001, 'gold coins', '金币', '游戏中通用的货币', 1, 1, 1, 'icon_gold', 1);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100002, 'ingots', '元宝', '充值获得的货币', 4, 1, 2, 'icon_ingot', 1);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 1, 1, 99);
+
+-- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1 and 10: the exp a level needs and
+-- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
+INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1001, 'career 1 level 1', 1, 1, 100, 10, 12, 8, 9, 1000, 100, 50, 30, 20, 15, 95, 5, 5, 5);
+INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1010, 'career 1 level 10', 1, 10, 2000, 40, 48, 32, 36, 3000, 400, 200, 120, 80, 60, 110, 10, 12, 12);
+
+-- PreFunction: two previews of functions to come (MainPanel's preview button) that "@@openallfunc"
+-- opens at once.
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (1, 'preview 1', '坐骑', 15, 'prefunc_name_ride', 'prefunc_ride', '15级开启坐骑', '605000', '1');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (2, 'preview 2', '法宝', 25, 'prefunc_name_fabao', 'prefunc_fabao', '25级开启法宝', '602001', '5');

@@ -74,6 +74,7 @@ namespace UnityEngine
         internal bool m_KeepOnLoad;
         internal bool m_Placeholder;   // stands for art the build lacks
         internal bool m_IsAsset;       // a loaded prefab: not in the scene, gets no messages
+        internal bool m_ActiveWhenMade; // a clone of missing art, active when instantiated: the art's scripts woke then
         int m_Layer;
         string m_Tag = "Untagged";
 
@@ -156,7 +157,7 @@ namespace UnityEngine
                 SetArtReferences(c);
             MonoBehaviour mb = c as MonoBehaviour;
             if (mb != null)
-                EngineRuntime.ComponentAdded(mb);
+                EngineRuntime.ComponentAdded(mb, fromArt);
             return c;
         }
 

@@ -155,10 +155,10 @@ namespace UnityEngine
 
         // ---- life cycle ----
 
-        internal static void ComponentAdded(MonoBehaviour mb)
+        internal static void ComponentAdded(MonoBehaviour mb, bool fromArt)
         {
             GameObject go = mb.m_GameObject;
-            if (go.InScene && go.activeInHierarchy && !s_BuildingScene)
+            if (go.InScene && (go.activeInHierarchy || fromArt && go.m_ActiveWhenMade) && !s_BuildingScene)
                 Awaken(mb);
         }
 
@@ -441,6 +441,11 @@ namespace UnityEngine
                 Register(g);
             }
             UpdateActiveState(clone);
+            foreach (Object o in map.Values)
+            {
+                GameObject g = o as GameObject;
+                if (g != null) g.m_ActiveWhenMade = g.m_Placeholder && g.activeInHierarchy;
+            }
             return comp != null ? map[comp] : clone;
         }
 

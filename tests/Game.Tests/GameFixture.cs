@@ -86,6 +86,7 @@ public class GameFixture : IDisposable
     public void Gm(string line)
     {
         ChatData data = new ChatData();
+        data.Init();
         data.channelType = (int)selnero.message.Enum_ChatChannelType.WORLD;
         data.chatContent = "@@" + line;
         SHJXCORE.Singleton<IChatManager>.Instance.SendChatMessage(data);
