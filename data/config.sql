@@ -2287,6 +2287,7 @@ CREATE TABLE YuanbaoShop (
 -- MainPanel's show levels start from.
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (11, 'copy category 11', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
+INSERT INTO CommonActivityReference (id, title, name, openLevel, singleTimes, mulTimes) VALUES (1, 'trial copy', '试炼副本', 21, 2, 1);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -2309,6 +2310,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1106, 'server state 6', 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1120, 'server opens at', '服务器将于{0}年{1}月{2}日{3}:{4}:{5}开放', 'The server opens on {0}-{1}-{2} {3}:{4}:{5}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3030, 'area button suffix', '区', ' Area');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3031, 'tip title', '提示', 'Notice');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7055, 'fabao activated', '成功激活法宝：{0}', 'Fabao activated: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7914, 'ask logout', '确定要退出游戏吗？', 'Leave the game?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8300, 'name empty', '请输入角色名', 'Enter a role name');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8305, 'role deleted', '角色已删除', 'Role deleted');
@@ -2381,6 +2383,7 @@ INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (5, 'P
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (6, 'Player_CiKe_M', 'Model/Player', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (7, 'Player_ZhanNv_F', 'Model/Player', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (8, 'Player_ZhanFa_M', 'Model/Player', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (101, 'Fabao_ShanHeYin', 'Model/Fabao', '.assetbundle', 1, 0, 0);
 
 -- ServerMessage: prompts the game server sends by id (GCCommonPromptRet type 0). type 1 is a
 -- confirm box; {0}... take the message's parameters.
@@ -2431,3 +2434,7 @@ INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, stren
 -- opens at once.
 INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (1, 'preview 1', '坐骑', 15, 'prefunc_name_ride', 'prefunc_ride', '15级开启坐骑', '605000', '1');
 INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (2, 'preview 2', '法宝', 25, 'prefunc_name_fabao', 'prefunc_fabao', '25级开启法宝', '602001', '5');
+
+-- FabaoBase: the first fabao, which "@@activefabao" gives, and the level it grows into.
+INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (1, 'fabao level 1', '山河印', 2, 1, 0, 2, '镇压山河的宝印', 'fabao_shanheyin', 101, 100);
+INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (2, 'fabao level 2', '山河印', 2, 2, 0, -1, '镇压山河的宝印', 'fabao_shanheyin', 101, 0);

@@ -1,3 +1,4 @@
+using selnero.message;
 using UnityEngine;
 using Xunit;
 
@@ -62,5 +63,41 @@ public class ChatTests
         Assert.Equal("15级开启", Label("FuncModule/StayDisplay/PreFunction/Cannot/Label"));
         m_game.Gm("openallfunc");
         Assert.Null(Label("FuncModule/StayDisplay/PreFunction/Cannot/Label"));
+    }
+
+    [Fact]
+    public void GmActiveFabaoClearActivityTimesAndSoulPower()
+    {
+        m_game.Gm("activefabao");
+        Assert.Equal(1, PersonControl.Instance.FabaoInfo.FabaoId);
+
+        // Trial copy (CommonActivityReference 1): 2 times alone and 1 in a team a day, all used.
+        GameServer.Role role = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role;
+        role.ActivitySingleTimes[1] = 2;
+        role.ActivityTeamTimes[1] = 1;
+        CopySceneManager.Instance.ReqCopySceneData();
+        m_game.Player.Run(1f);
+        Assert.Equal(0, CommonActivityManager.GetLeftTimes(1));
+        m_game.Gm("clearactivitytimes");
+        Assert.Equal(3, CommonActivityManager.GetLeftTimes(1));
+
+        // The soul power goes to the client's SoulManager, which keeps it for a fighting soul.
+        using (OtherPlayer other = new OtherPlayer(m_game.Server, "Soul01"))
+        {
+            other.Send(ChatLine("@@soulpower 50"));
+            Assert.Equal("50", other.Receive<GCCommonData>().StringParam0);
+        }
+    }
+
+    static CGChatMessage ChatLine(string text, int channel = (int)Enum_ChatChannelType.WORLD, long to = 0)
+    {
+        Msg_ChatMessage msg = new Msg_ChatMessage();
+        msg.ToPlayerGuid = to;
+        msg.ToPlayerName = string.Empty;
+        msg.ChannelType = channel;
+        msg.ChatContent = text;
+        CGChatMessage chat = new CGChatMessage();
+        chat.Msg = msg;
+        return chat;
     }
 }
