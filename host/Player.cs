@@ -65,7 +65,7 @@ namespace Host
 
         /// <summary>
         /// Runs one command line; false once the player should stop. PATH may hold spaces ("/UI Root/..."):
-        /// click takes the rest of the line, type the rest up to its last space (TEXT is one word).
+        /// click takes the rest of the line, type the rest up to the space after it (TEXT may hold spaces).
         /// </summary>
         public bool Command(string line)
         {
@@ -86,8 +86,11 @@ namespace Host
                     }
                 case "type":
                     {
-                        int last = rest.LastIndexOf(' ');
-                        if (last < 0 || GameObject.Find(rest.Substring(0, last)) == null)
+                        // PATH is the shortest part before a space that names an object; TEXT is the rest.
+                        int last = rest.IndexOf(' ');
+                        while (last >= 0 && GameObject.Find(rest.Substring(0, last)) == null)
+                            last = rest.IndexOf(' ', last + 1);
+                        if (last < 0)
                             last = rest.Length; // "type PATH" alone: an empty text
                         GameObject go = last < 0 ? null : At(rest.Substring(0, last));
                         UIInput input = go != null ? go.GetComponent<UIInput>() : null;
