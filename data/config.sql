@@ -2297,6 +2297,14 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('All
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('init_speed', 'player speed (1/100)', 'player', 1, 500);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('music_during_time', 'music time', 'player', 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('max_level', 'max level', 'player', 1, 100);
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('daily_mission_quality_ratio', 'daily mission reward by quality (1/1000)', 'mission', 0, '1000,1200,1500,2000,3000');
+INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('daily_mission_subtype_ratio', 'daily mission reward by kind (1/1000)', 'mission', 0, '1000,1000,1000');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_apply_limit', 'gang join: level, gangs applied to', 'gang', 0, '20,3');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('rankList_open_level', 'rankings open at level', 'rank', 1, 10);
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('xing_yun', 'treasure hunt opens at level', 'xunxian', 0, '35');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gem', 'gems open at level', 'gem', 0, '25');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('card_type', 'book of cards opens at level', 'card', 1, 45);
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('fashion', 'fashion opens at level', 'fashion', 0, '30');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state 0', '新服', 'New');
@@ -2314,6 +2322,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8300, 'name empty', '请
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8305, 'role deleted', '角色已删除', 'Role deleted');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8306, 'role will be deleted', '角色将在48小时后删除', 'The role will be deleted in 48 hours');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8307, 'role recovered', '角色已恢复', 'Role recovered');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8513, 'line suffix after the scene name', '线', ' line');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8901, 'chat channel 1 name', '世界', 'World');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8902, 'chat channel 2 name', '私聊', 'Personal');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8903, 'chat channel 3 name', '附近', 'Nearby');
@@ -2361,7 +2370,7 @@ INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VAL
 
 -- SceneBase: the first game scene, a city (ruleId 1) loaded by the name in sceneId. resPoint is
 -- x,z,y in centimetres.
-INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 1, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,12800,0', 1, 1, 1, 1, 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 1, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,12800,0', '0,0', '256,256', 1, 1, 1, 1, 1);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.

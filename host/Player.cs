@@ -1,8 +1,10 @@
 // The Unity player's part for the headless game: it loads the first scene, steps the frames at the
 // game's frame rate, and stands in for the screen and the touch input with the commands
-//   click PATH      sends OnClick to the GameObject at PATH, as NGUI's UICamera does on a tap
+//   click PATH      sends OnClick to the GameObject at PATH, as NGUI's UICamera does on a tap (none
+//                   to a disabled button)
 //   type PATH TEXT  sets the UIInput at PATH and submits it
-//   screen          prints the active UI: each active panel, its labels' text, toggles, sprites and buttons
+//   screen          prints the active UI: each active panel (and the widgets outside any panel),
+//                   its labels' text, toggles, sprites and buttons
 //   wait SECONDS    lets the game run
 //   quit
 using System;
@@ -80,7 +82,11 @@ namespace Host
                 case "click":
                     {
                         GameObject go = At(rest);
-                        if (go != null)
+                        // A disabled button's collider is off: the tap reaches nothing.
+                        UIButton[] buttons = go != null ? go.GetComponents<UIButton>() : new UIButton[0];
+                        if (buttons.Length > 0 && !buttons[0].isEnabled)
+                            m_out.WriteLine("disabled: " + rest);
+                        else if (go != null)
                             Send(() => UICamera.Notify(go, "OnClick", null));
                         return true;
                     }
@@ -146,34 +152,75 @@ namespace Host
             return go;
         }
 
-        /// <summary>Prints each active panel with its active labels, toggles, sprites and buttons.</summary>
+        /// <summary>
+        /// Prints each active panel with its active labels, toggles, sprites and buttons, then the
+        /// widgets outside any panel (MiniMapInMain moves its module under the UI camera), each group
+        /// headed by the object right under the camera that holds it.
+        /// </summary>
         public void Screen()
         {
+            System.Collections.Generic.List<Transform> groups = new System.Collections.Generic.List<Transform>();
             foreach (GameObject root in EngineHost.RootObjects())
             {
                 if (!root.activeInHierarchy)
                     continue;
-                foreach (MonoBehaviour panel in root.GetComponentsInChildren<MonoBehaviour>(false))
+                foreach (MonoBehaviour b in root.GetComponentsInChildren<MonoBehaviour>(false))
                 {
-                    if (!IsPanel(panel.GetType()))
-                        continue;
-                    m_out.WriteLine("panel " + PathOf(panel.transform, null));
-                    foreach (UILabel label in panel.GetComponentsInChildren<UILabel>(false))
-                        m_out.WriteLine("  label " + PathOf(label.transform, panel.transform) + ": " + label.text);
-                    foreach (UIToggle toggle in panel.GetComponentsInChildren<UIToggle>(false))
-                        m_out.WriteLine("  toggle " + PathOf(toggle.transform, panel.transform) + ": " + (toggle.value ? "on" : "off"));
-                    foreach (UISprite sprite in panel.GetComponentsInChildren<UISprite>(false))
-                        m_out.WriteLine("  sprite " + PathOf(sprite.transform, panel.transform) + ": " + sprite.spriteName);
-                    // What a player can tap: buttons, and objects that listen for a click.
-                    foreach (MonoBehaviour b in panel.GetComponentsInChildren<MonoBehaviour>(false))
+                    if (IsPanel(b.GetType()))
+                        Print("panel ", b.transform);
+                    else if (IsWidget(b) && !UnderPanel(b.transform))
                     {
-                        UIEventListener listener = b as UIEventListener;
-                        if ((b is UIButton && ((UIButton)b).isEnabled) || (listener != null && listener.onClick != null && b.GetComponent<UIButton>() == null))
-                            m_out.WriteLine("  button " + PathOf(b.transform, panel.transform));
+                        Transform group = b.transform;
+                        while (group.parent != null && group.parent.gameObject.GetComponents<Camera>().Length == 0)
+                            group = group.parent;
+                        if (!groups.Contains(group))
+                            groups.Add(group);
                     }
                 }
             }
+            foreach (Transform group in groups)
+                Print("ui ", group);
             m_out.Flush();
+        }
+
+        void Print(string kind, Transform holder)
+        {
+            m_out.WriteLine(kind + PathOf(holder, null));
+            bool panel = kind == "panel ";
+            MonoBehaviour[] all = holder.GetComponentsInChildren<MonoBehaviour>(false);
+            foreach (MonoBehaviour b in all)
+                if (b is UILabel && (panel || !UnderPanel(b.transform)))
+                    m_out.WriteLine("  label " + PathOf(b.transform, holder) + ": " + ((UILabel)b).text);
+            foreach (MonoBehaviour b in all)
+                if (b is UIToggle && (panel || !UnderPanel(b.transform)))
+                    m_out.WriteLine("  toggle " + PathOf(b.transform, holder) + ": " + (((UIToggle)b).value ? "on" : "off"));
+            foreach (MonoBehaviour b in all)
+                if (b is UISprite && (panel || !UnderPanel(b.transform)))
+                    m_out.WriteLine("  sprite " + PathOf(b.transform, holder) + ": " + ((UISprite)b).spriteName);
+            foreach (MonoBehaviour b in all)
+                if (Clickable(b) && (panel || !UnderPanel(b.transform)))
+                    m_out.WriteLine("  button " + PathOf(b.transform, holder));
+        }
+
+        // What a player can tap: buttons, and objects that listen for a click.
+        static bool Clickable(MonoBehaviour b)
+        {
+            UIEventListener listener = b as UIEventListener;
+            return (b is UIButton && ((UIButton)b).isEnabled) || (listener != null && listener.onClick != null && b.GetComponent<UIButton>() == null);
+        }
+
+        static bool IsWidget(MonoBehaviour b)
+        {
+            return b is UILabel || b is UIToggle || b is UISprite || Clickable(b);
+        }
+
+        static bool UnderPanel(Transform t)
+        {
+            for (; t != null; t = t.parent)
+                foreach (MonoBehaviour b in t.gameObject.GetComponents<MonoBehaviour>())
+                    if (IsPanel(b.GetType()))
+                        return true;
+            return false;
         }
 
         // The game's panels derive from its PanelBase, named as a scene names scripts.

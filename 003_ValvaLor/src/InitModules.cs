@@ -45,6 +45,9 @@ public class InitModules : UnityEngine.MonoBehaviour
 		yield return waitForSeconds;
 
         SHJXCORE.Singleton<ConstValue>.Instance.Init();
+        SHJXCORE.Singleton<QuestManager>.Instance.Init();
+        SHJXCORE.Singleton<OpenFunctionManager>.Instance.Init();
+        GangManager.Instance.InitBaseInfo();
 		yield return waitForSeconds;
 
         SequenceManager.Instance.Init();

@@ -195,10 +195,13 @@ namespace UnityEngine
                 if (clone >= 0) assetName = assetName.Substring(0, clone);
                 assetName = assetName.Trim();
                 concrete = EngineRuntime.FindType(assetName, type);
-                if (concrete == null && assetName.EndsWith("Prefab", StringComparison.Ordinal))
-                    concrete = EngineRuntime.FindType(assetName.Substring(0, assetName.Length - 6), type);
+                foreach (string suffix in new string[] { "Prefab", "Panel" })
+                    if (concrete == null && assetName.EndsWith(suffix, StringComparison.Ordinal))
+                        concrete = EngineRuntime.FindType(assetName.Substring(0, assetName.Length - suffix.Length), type);
                 if (concrete == null)
                     concrete = SameWords(assetName, type);
+                if (concrete == null)
+                    concrete = OneLetterOff(assetName, type);
                 if (concrete == null) return null;
             }
             return AddComponent(concrete, true);
@@ -251,6 +254,34 @@ namespace UnityEngine
                         return t;
             }
             return null;
+        }
+
+        // The one subclass whose name is the asset name with one letter changed (the asset
+        // BonfirePartyPanel carries BonfilePartyPanel); null when none or several are.
+        static Type OneLetterOff(string assetName, Type type)
+        {
+            Type found = null;
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type[] types;
+                try { types = a.GetTypes(); }
+                catch (ReflectionTypeLoadException e) { types = e.Types; }
+                foreach (Type t in types)
+                {
+                    if (t == null || t.IsAbstract || !type.IsAssignableFrom(t) || t.Name.Length != assetName.Length)
+                        continue;
+                    int differ = 0;
+                    for (int i = 0; i < assetName.Length; i++)
+                        if (t.Name[i] != assetName[i])
+                            differ++;
+                    if (differ == 1)
+                    {
+                        if (found != null) return null;
+                        found = t;
+                    }
+                }
+            }
+            return found;
         }
 
         static string Words(string name)
