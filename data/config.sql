@@ -2297,6 +2297,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('All
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('init_speed', 'player speed (1/100)', 'player', 1, 500);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('music_during_time', 'music time', 'player', 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('max_level', 'max level', 'player', 1, 100);
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('friend_intimacy_info', 'intimacy titles and their upper bounds', 'friend', 0, '初识,好友,知己', '100,500,1000');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state 0', '新服', 'New');
@@ -2309,6 +2310,12 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1106, 'server state 6', 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1120, 'server opens at', '服务器将于{0}年{1}月{2}日{3}:{4}:{5}开放', 'The server opens on {0}-{1}-{2} {3}:{4}:{5}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3030, 'area button suffix', '区', ' Area');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3031, 'tip title', '提示', 'Notice');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3107, 'online', '在线', 'Online');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3108, 'offline', '离线', 'Offline');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4042, 'friend request sent', '好友申请已发送', 'Friend request sent');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4043, 'mail being sent', '邮件正在发送', 'Sending the mail');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7026, 'friend request received', '{0}想加你为好友，是否同意？', '{0} wants to be your friend. Accept?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7027, 'taking attachments', '正在领取附件', 'Taking the attachments');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7914, 'ask logout', '确定要退出游戏吗？', 'Leave the game?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8300, 'name empty', '请输入角色名', 'Enter a role name');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8305, 'role deleted', '角色已删除', 'Role deleted');
@@ -2343,6 +2350,43 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100301, 'loading tip 1',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100302, 'loading tip 2', '每日签到可以领取奖励', 'Sign in every day for a reward');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100303, 'loading tip 3', '强化装备可以提升战斗力', 'Strengthen your equipment to raise your power');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (101016, 'please wait', '请稍候…', 'Please wait...');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300904, 'mail sent', '邮件发送成功', 'The mail was sent');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301056, 'attachments taken', '附件已放入背包', 'The attachments are in your bag');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500205, 'already a friend', '{0}已经是你的好友了', '{0} is already your friend');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500206, 'named player offline', '{0}不在线', '{0} is not online');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500207, 'not on the list', '该玩家不在列表中', 'That player is not on the list');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500208, 'player offline', '对方不在线', 'That player is not online');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500218, 'add yourself', '不能加自己为好友', 'You cannot add yourself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500256, 'enemy in another scene', '仇人在{0}，是否前往？', 'Your enemy is in {0}. Go there?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500257, 'blacklist a friend', '{0}是你的好友，加入黑名单将解除好友关系，是否继续？', '{0} is your friend. Blacklisting ends the friendship. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500258, 'friend added', '你和{0}成为了好友', 'You and {0} are now friends');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500259, 'blacklisted', '已将{0}加入黑名单', '{0} is on your blacklist');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500260, 'enemy added', '已将{0}加入仇人列表', '{0} is on your enemy list');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500261, 'added you as a friend', '加你为好友', ' added you as a friend');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500262, 'marked you as an enemy', '将你列为了仇人', ' marked you as an enemy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500263, 'friend removed', '已删除好友', 'Friend removed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500264, 'blacklist removed', '已移出黑名单', 'Taken off the blacklist');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500265, 'enemy removed', '已删除仇人', 'Enemy removed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500266, 'mark a friend as enemy', '{0}是你的好友，确定加为仇人吗？', '{0} is your friend. Mark as an enemy?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500267, 'search input', '角色名', 'Role name');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500268, 'choose a friend', '请选择好友', 'Choose a friend first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500269, 'choose a player', '请选择玩家', 'Choose a player first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500270, 'ask remove friend', '确定删除该好友吗？', 'Remove this friend?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500271, 'ask remove from blacklist', '确定将该玩家移出黑名单吗？', 'Take this player off the blacklist?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500272, 'ask remove enemy', '确定删除该仇人吗？', 'Remove this enemy?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500273, 'search yourself', '不能查找自己', 'You cannot search for yourself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500274, 'search input prefix', '角色名', 'Role name');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500275, 'already friends', '你们已经是好友了', 'You are already friends');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500276, 'friend count', '好友：{0}', 'Friends: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500277, 'found: friend', '好友', 'Friend');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500278, 'found: stranger', '陌生人', 'Stranger');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522900, 'mail input', '请输入邮件内容', 'Write your mail here');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522901, 'choose a mail', '请先选择一封邮件', 'Choose a mail first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522902, 'ask delete mail', '确定删除这封邮件吗？', 'Delete this mail?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522903, 'ask delete attachments', '邮件中还有未领取的附件，确定删除吗？', 'Some attachments are not taken yet. Delete anyway?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522904, 'ask delete all mail', '确定删除全部邮件吗？', 'Delete all mail?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522905, 'choose a receiver', '请选择收件人', 'Choose who gets the mail');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522906, 'mail empty', '邮件内容不能为空', 'The mail is empty');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);

@@ -20,7 +20,7 @@ public class FriendManager
             if (instance == null)
             {
                 // The first access builds the manager, and the constructor hooks the sequence
-                // playback events.
+                // playback events and reads the intimacy titles.
                 instance = new FriendManager();
             }
             return instance;
@@ -53,6 +53,7 @@ public class FriendManager
     {
         ValvaLor.Singleton<ValvaLor.SequenceManager>.Instance.OnTvStart += new ValvaLor.SequenceManager.PlaybackStart(Instance_OnTvStart);
         ValvaLor.Singleton<ValvaLor.SequenceManager>.Instance.OnTvStop += new ValvaLor.SequenceManager.PlaybackStop(Instance_OnTvStop);
+        InitIntimacyInfo();
     }
 
     void Instance_OnTvStart(int seqId)

@@ -1,0 +1,217 @@
+using GameServer;
+using selnero.message;
+using UnityEngine;
+using Xunit;
+
+// What players do with each other (issue 25): friends, flowers, mail, sworn brothers, marriage and
+// the wedding, with other players on the same stand-in server.
+[Collection("Game")]
+public class SocialTests
+{
+    const string Social = "/UI Root/Camera/StretchObj/SocialPanel(Clone)/";
+    const string Friends = Social + "FriendPanel/";
+    const string Find = Friends + "RightPanel/FriendFindPanel/";
+    const string FriendList = Friends + "RightPanel/FriendListPanel/";
+    const string Confirm = "/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton";
+
+    readonly GameFixture game;
+
+    public SocialTests(GameFixture game)
+    {
+        this.game = game;
+    }
+
+    // MainPanel's function button, then MainFuncPanel's social button.
+    void OpenSocial()
+    {
+        game.Command("click /UI Root/Camera/MainPanel(Clone)/SkillModule/LotButtonShowBtn");
+        game.Command("click /UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position/Grid2/SocialBtn");
+        game.Player.Run(1f);
+    }
+
+    void CloseSocial()
+    {
+        game.Command("click " + Social + "BackBtn");
+        game.Player.Run(0.5f);
+    }
+
+    // Chooses a tab: the stand-in's toggles have no group, so one still on is clicked off first.
+    void Tab(string path)
+    {
+        if (GameObject.Find(path).GetComponent<UIToggle>().value)
+            game.Command("click " + path);
+        game.Command("click " + path);
+        game.Player.Run(1f);
+    }
+
+    static string Text(string path)
+    {
+        return GameObject.Find(path).GetComponent<UILabel>().text;
+    }
+
+    static int Rows(string grid)
+    {
+        return GameObject.Find(grid).GetComponentsInChildren<FriendItem>().Length;
+    }
+
+    // The other player asks the hero to be friends and the hero says yes in the game's box.
+    void BeFriends(OtherPlayer other)
+    {
+        CGAddFriend ask = new CGAddFriend();
+        ask.FriendGuid = PersonControl.Instance.guid;
+        ask.Type = (int)Enum_FriendType.ft_friend;
+        ask.SubType = (int)Enum_FriendSubType.fst_normal;
+        ask.PlayerName = GameFixture.RoleName;
+        other.Send(ask);
+        Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(7026)._CN, other.Name))));
+        Yes();
+        Assert.NotNull(other.Receive<GCAddFriendRet>());
+        game.Player.Run(1f);
+    }
+
+    // OK in the game's confirm box, once its buttons are bound (its Start, the frame after it shows).
+    void Yes()
+    {
+        game.Player.Run(0.2f);
+        game.Command("click " + Confirm);
+    }
+
+    static void Ask(OtherPlayer from, long guid, Enum_FriendType type)
+    {
+        CGAddFriend ask = new CGAddFriend();
+        ask.FriendGuid = guid;
+        ask.Type = (int)type;
+        ask.SubType = (int)Enum_FriendSubType.fst_normal;
+        from.Send(ask);
+    }
+
+    [Fact]
+    public void FriendIsFoundAskedAndListed()
+    {
+        using (OtherPlayer pal = new OtherPlayer(game.Server, "Pal81"))
+        using (OtherPlayer mate = new OtherPlayer(game.Server, "Mate81"))
+        {
+            OpenSocial();
+            Tab(Friends + "Options/SearchToggle");
+            game.Command("type " + Find + "SearchPart/FriendInput Pal81");
+            game.Command("click " + Find + "SearchPart/FindButton");
+            string row = Find + "ListPart/ScrollView/ScrollGrid/FriendItem(Clone)";
+            Assert.True(game.RunUntil(() => GameObject.Find(row) != null));
+            Assert.Equal("Pal81", Text(row + "/Labels/2_NameLabel"));
+            Assert.Equal(Config.GetDictionary(500278)._CN, Text(Find + "ListPart/TitleLabels/StatusTitle"));
+
+            // The request goes to the other player, whose own request back makes them friends.
+            game.Command("click " + row);
+            game.Command("click " + Find + "Buttons/1_AddFriendButton");
+            GCFriendApplyNotify asked = pal.Receive<GCFriendApplyNotify>();
+            Assert.Equal(GameFixture.RoleName, asked.PlayerName);
+            Ask(pal, asked.FriendGuid, Enum_FriendType.ft_friend);
+            Assert.Equal(GameFixture.RoleName, pal.Receive<GCAddFriendRet>().FriendName);
+            BeFriends(mate);
+
+            Tab(Friends + "Options/FriendListToggle");
+            Assert.True(game.RunUntil(() => FriendManager.Instance.isFriend(pal.Guid) && FriendManager.Instance.isFriend(mate.Guid)));
+            int count = FriendManager.Instance.FriendList.Count;
+            Assert.Equal(string.Format(Config.GetDictionary(500276)._CN, count), Text(FriendList + "FriendCount"));
+            Assert.Equal(count, Rows(FriendList + "ScrollView/ScrollGrid"));
+            Assert.Contains("Mate81", game.Screen());
+            CloseSocial();
+        }
+    }
+
+    [Fact]
+    public void SearchingForYourselfShowsTheTipAndSendsNothing()
+    {
+        OpenSocial();
+        Tab(Friends + "Options/SearchToggle");
+        game.Command("type " + Find + "SearchPart/FriendInput " + GameFixture.RoleName);
+        game.Command("click " + Find + "SearchPart/FindButton");
+        Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500273)._CN)));
+        Assert.Null(GameObject.Find(Find + "ListPart/ScrollView/ScrollGrid/FriendItem(Clone)"));
+        Yes();
+        CloseSocial();
+    }
+
+    // Two other players become friends: one asks, the other asks back.
+    static void Befriend(OtherPlayer a, OtherPlayer b)
+    {
+        Ask(a, b.Guid, Enum_FriendType.ft_friend);
+        Assert.Equal(a.Name, b.Receive<GCFriendApplyNotify>().PlayerName);
+        Ask(b, a.Guid, Enum_FriendType.ft_friend);
+        Assert.Equal(0, a.Receive<GCAddFriendRet>().RetCode);
+        Assert.Equal(0, b.Receive<GCAddFriendRet>().RetCode);
+    }
+
+    static GCAskFriendListRet List(OtherPlayer p, Enum_FriendType type)
+    {
+        CGAskFriendList ask = new CGAskFriendList();
+        ask.Type = (int)type;
+        p.Send(ask);
+        return p.Receive<GCAskFriendListRet>();
+    }
+
+    [Fact]
+    public void FriendsAreKeptOnBothSidesUntilDeletedOrBlacklisted()
+    {
+        using (OtherPlayer a = new OtherPlayer(game.Server, "Ann81"))
+        using (OtherPlayer b = new OtherPlayer(game.Server, "Ben81"))
+        using (OtherPlayer c = new OtherPlayer(game.Server, "Cid81"))
+        {
+            Befriend(a, b);
+            Befriend(a, c);
+            Ask(a, b.Guid, Enum_FriendType.ft_friend);
+            Assert.Equal(500205, a.Receive<GCAddFriendRet>().RetCode);
+            Assert.Equal("Ann81", List(b, Enum_FriendType.ft_friend).GetFriendList(0).FriendName);
+
+            CGDeleteFriend delete = new CGDeleteFriend();
+            delete.FriendGuid = b.Guid;
+            delete.Type = (int)Enum_FriendType.ft_friend;
+            delete.SubType = (int)Enum_FriendSubType.fst_normal;
+            a.Send(delete);
+            Assert.Equal("Ben81", a.Receive<GCDeleteFriendRet>().PlayerName);
+            Assert.Equal(0, List(b, Enum_FriendType.ft_friend).friendListList.Count);
+            a.Send(delete);
+            Assert.Equal(500207, a.Receive<GCDeleteFriendRet>().RetCode);
+
+            // The blacklist ends a friendship on both sides.
+            Ask(a, c.Guid, Enum_FriendType.ft_mask);
+            Assert.Equal((int)Enum_FriendType.ft_mask, a.Receive<GCAddFriendRet>().Type);
+            Assert.Equal(0, List(a, Enum_FriendType.ft_friend).friendListList.Count);
+            Assert.Equal("Cid81", List(a, Enum_FriendType.ft_mask).GetFriendList(0).FriendName);
+            Assert.Equal(0, List(c, Enum_FriendType.ft_friend).friendListList.Count);
+        }
+    }
+
+    [Fact]
+    public void TrackingAnEnemyElsewhereAsksFirstThenGivesItsPlace()
+    {
+        using (OtherPlayer a = new OtherPlayer(game.Server, "Ada81"))
+        using (OtherPlayer b = new OtherPlayer(game.Server, "Bob81"))
+        {
+            Ask(a, b.Guid, Enum_FriendType.ft_enemyPlayer);
+            Assert.Equal("Ada81", b.Receive<GCEnemyAddNotify>().EnemyName);
+            CGEnterScene away = new CGEnterScene();
+            away.SceneId = 12;
+            b.Send(away);
+            b.Receive<GCEnterSceneRet>();
+
+            CGTrackingEnemy track = new CGTrackingEnemy();
+            track.EnemyGuid = b.Guid;
+            track.NeedConfirm = 1;
+            a.Send(track);
+            GCTrackingEnemyRet asked = a.Receive<GCTrackingEnemyRet>();
+            Assert.Equal(1, asked.Confirm);
+            Assert.Equal(12, asked.SceneId);
+            track.NeedConfirm = 0;
+            a.Send(track);
+            GCTrackingEnemyRet place = a.Receive<GCTrackingEnemyRet>();
+            Assert.Equal(0, place.Confirm);
+            Assert.Equal(game.Server.Game.SessionOf(b.PlayerId).Role.PosX, place.PosX);
+
+            b.Dispose();
+            Assert.True(game.RunUntil(() => game.Server.Game.SessionOf(b.PlayerId) == null));
+            a.Send(track);
+            Assert.Equal(500208, a.Receive<GCTrackingEnemyRet>().RetCode);
+        }
+    }
+}
