@@ -156,7 +156,7 @@ namespace UnityEngine
                 SetArtReferences(c);
             MonoBehaviour mb = c as MonoBehaviour;
             if (mb != null)
-                EngineRuntime.ComponentAdded(mb);
+                EngineRuntime.ComponentAdded(mb, fromArt);
             return c;
         }
 

@@ -155,10 +155,12 @@ namespace UnityEngine
 
         // ---- life cycle ----
 
-        internal static void ComponentAdded(MonoBehaviour mb)
+        // A script on missing art awakes as the prefab's own did when its object was made, at the
+        // root: its object's own active flag counts (a tip made under a hidden panel).
+        internal static void ComponentAdded(MonoBehaviour mb, bool fromArt = false)
         {
             GameObject go = mb.m_GameObject;
-            if (go.InScene && go.activeInHierarchy && !s_BuildingScene)
+            if (go.InScene && (go.activeInHierarchy || fromArt && go.activeSelf) && !s_BuildingScene)
                 Awaken(mb);
         }
 

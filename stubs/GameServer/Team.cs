@@ -1,0 +1,473 @@
+// Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
+// teams. The server keeps each team (its members, leader first, and their follow state) and sends
+// every member the pushes TeamCenterModelHandle reads; invites and applications go to the role they
+// name. A refusal is the game's own text (a TeamTips id of the Dictionary) in GCCommonPromptRet.
+using System.Collections.Generic;
+using selnero.message;
+
+namespace GameServer
+{
+    public partial class Role
+    {
+        // The role's team, null when it has none; the invites it holds (invite id -> inviter's id).
+        public Team.Party Party;
+        public Dictionary<int, int> TeamInvites = new Dictionary<int, int>();
+    }
+
+    public class Team : Area
+    {
+        public class Party
+        {
+            public int Id;
+            public List<Role> Members = new List<Role>(); // the leader first
+            public int IsAutoTeam;
+            public List<int> Applicants = new List<int>();
+            public bool Follow;
+            public List<int> Followers = new List<int>();
+
+            public Role Leader
+            {
+                get { return Members[0]; }
+            }
+        }
+
+        // TeamModel.MaxTeamMember.
+        public const int MaxMembers = 4;
+        // The TeamTips texts (Dictionary) that refusals show.
+        const int OnlyTeamLeaderCanDo = 302520, TeamIsFull = 302522, WhoAlreadyInTeam = 302526, AlreadyInTeam = 302531;
+        // Leave types of GCRespLeaveTeam and change types of GCRespChangeTeamRet.
+        const int LeftSelf = 1, Kicked = 2;
+        const int Joined = 1, Left = 2, KickedOut = 3, NewLeader = 4;
+
+        readonly List<Party> m_parties = new List<Party>();
+        int m_nextTeamId = 1, m_nextInviteId = 1;
+
+        /// <summary>The members of the role's team, leader first (empty when it has none): for team chat, copies and others.</summary>
+        public List<Role> Members(Role role)
+        {
+            return role.Party == null ? new List<Role>() : new List<Role>(role.Party.Members);
+        }
+
+        public override bool Answer(Session session, PacketDistributed request)
+        {
+            Role role = session.Role;
+            Party party = role.Party;
+            switch (request)
+            {
+                case CGMyTeam m:
+                    GCMyTeamRet mine = new GCMyTeamRet();
+                    mine.TeamInfo = Info(party);
+                    session.Send(mine);
+                    return true;
+                case CGCreateTeam m:
+                    if (party != null)
+                        Tip(session, AlreadyInTeam);
+                    else
+                        Create(role);
+                    return true;
+                case CGSendInvite m:
+                    Invite(session, Online(m.ToPlayerGuId));
+                    return true;
+                case CGMakeTeamWithPlayer m:
+                    Session other = Online(m.PlayerGuId);
+                    if (party == null && other != null && other.Role.Party != null)
+                        Apply(session, other.Role.Party);
+                    else
+                        Invite(session, other);
+                    return true;
+                case CGSendOperInvite m:
+                    foreach (int id in m.inviteIdList)
+                        AnswerInvite(session, id, m.OperType == (int)Enum_InviteOperType.OPER_YES);
+                    return true;
+                case CGApplyJoinSenceTeam m:
+                    Party wanted = m_parties.Find(p => p.Id == m.TeamId);
+                    if (wanted != null)
+                        Apply(session, wanted);
+                    return true;
+                case CGCheckEnterTeamApply m:
+                    if (party == null || !party.Applicants.Remove(m.PlayerId))
+                        return true;
+                    if (party.Leader != role)
+                        Tip(session, OnlyTeamLeaderCanDo);
+                    else if (m.Agree == 1)
+                        Admit(session, party, Server.SessionOf(m.PlayerId));
+                    return true;
+                case CGQuiteTeam m:
+                    if (party != null)
+                        Leave(role, LeftSelf);
+                    return true;
+                case CGChangeTeamLeader m:
+                    Role leader = party == null ? null : party.Members.Find(r => r.PlayerId == m.NewLeader);
+                    if (leader == null)
+                        return true;
+                    if (party.Leader != role)
+                    {
+                        Tip(session, OnlyTeamLeaderCanDo);
+                        return true;
+                    }
+                    party.Members.Remove(leader);
+                    party.Members.Insert(0, leader);
+                    Changed(party, NewLeader, leader);
+                    return true;
+                case CGDeleteTeamMember m:
+                    Role kicked = party == null ? null : party.Members.Find(r => r.PlayerId == m.PlayerId && r != role);
+                    if (kicked == null)
+                        return true;
+                    if (party.Leader != role)
+                        Tip(session, OnlyTeamLeaderCanDo);
+                    else
+                        Leave(kicked, Kicked);
+                    return true;
+                case CGRefreshAroundPlayers m:
+                    GCRefreshAroundPlayersRet players = new GCRefreshAroundPlayersRet();
+                    foreach (Session s in Server.InGame)
+                        if (s.Role != role && s.Role.Party == null && s.Role.SceneId == role.SceneId)
+                            players.AddRefreshPlayers(Member(s.Role, false));
+                    session.Send(players);
+                    return true;
+                case CGRefreshAroundTeams m:
+                    GCRefreshAroundTeamsRet teams = new GCRefreshAroundTeamsRet();
+                    foreach (Party p in m_parties)
+                        if (p != party && p.Leader.SceneId == role.SceneId)
+                            teams.AddWaitTeamList(Waiting(p));
+                    session.Send(teams);
+                    return true;
+                case CGOperTeamFollow m:
+                    if (party != null)
+                        OperFollow(party, role, m.Follow == 1);
+                    return true;
+                case CGAgreeTeamFollow m:
+                    if (party != null && party.Follow && m.Agree == 1 && role != party.Leader && !party.Followers.Contains(role.PlayerId))
+                    {
+                        party.Followers.Add(role.PlayerId);
+                        SendFollow(party);
+                    }
+                    return true;
+                case CGBeginTeamCall m:
+                    if (party == null || party.Leader != role)
+                        return true;
+                    foreach (Role member in party.Members)
+                    {
+                        if (member == role)
+                            continue;
+                        GCNotifyTeamCall call = new GCNotifyTeamCall();
+                        call.LeaderName = role.Name;
+                        call.SceneId = role.SceneId;
+                        Msg_Pos pos = new Msg_Pos();
+                        pos.PosX = role.PosX;
+                        pos.PosY = role.PosY;
+                        pos.PosZ = role.PosZ;
+                        call.ToPos = pos;
+                        Send(member, call);
+                    }
+                    return true;
+                case CGAgreeTeamCall m:
+                    // Agree and Trans 1: the member is carried to the leader's scene and place.
+                    if (party != null && m.Agree == 1 && m.Trans == 1 && role != party.Leader)
+                    {
+                        Role to = party.Leader;
+                        role.PosX = to.PosX;
+                        role.PosY = to.PosY;
+                        role.PosZ = to.PosZ;
+                        GCNotifyChangeScene change = new GCNotifyChangeScene();
+                        change.BaseSceneId = to.SceneId;
+                        change.SceneId = to.SceneServerId;
+                        change.LineId = 1;
+                        Msg_Pos at = new Msg_Pos();
+                        at.PosX = to.PosX;
+                        at.PosY = to.PosY;
+                        at.PosZ = to.PosZ;
+                        change.Position = at;
+                        session.Send(change);
+                    }
+                    return true;
+                case CGAskMemberSceneId m:
+                    Role asked = party == null ? null : party.Members.Find(r => r.PlayerId == m.PlayerId);
+                    if (asked != null)
+                    {
+                        GCAskMemberSceneIdRet where = new GCAskMemberSceneIdRet();
+                        where.SceneId = asked.SceneId;
+                        where.LineId = 1;
+                        session.Send(where);
+                    }
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>A member whose role left the game drops out of its team.</summary>
+        public override void Tick(Session session)
+        {
+            foreach (Party party in m_parties.ToArray())
+                foreach (Role member in party.Members.ToArray())
+                    if (Server.SessionOf(member.PlayerId) == null)
+                        Leave(member, LeftSelf);
+        }
+
+        Party Create(Role role)
+        {
+            Party party = new Party();
+            party.Id = m_nextTeamId++;
+            party.Members.Add(role);
+            m_parties.Add(party);
+            role.Party = party;
+            GCEnterTeamRet created = new GCEnterTeamRet();
+            created.Type = 1;
+            created.TeamInfo = Info(party);
+            Send(role, created);
+            return party;
+        }
+
+        // The invite of the session's role to the role of another session (the team is made when it is taken).
+        void Invite(Session session, Session to)
+        {
+            Role role = session.Role;
+            Party party = role.Party;
+            if (to == null || to.Role == role)
+                return;
+            if (party != null && party.Leader != role)
+                Tip(session, OnlyTeamLeaderCanDo);
+            else if (party != null && party.Members.Count >= MaxMembers)
+                Tip(session, TeamIsFull);
+            else if (to.Role.Party != null)
+                Tip(session, WhoAlreadyInTeam, to.Role.Name);
+            else
+            {
+                Msg_InviteInfo info = new Msg_InviteInfo();
+                info.InviteId = m_nextInviteId++;
+                info.FromPlayerId = role.PlayerId;
+                info.FromPlayerName = role.Name;
+                info.FromPlayerLevel = role.Level;
+                info.FromPlayerCareerId = role.CareerId;
+                info.MemberSize = party == null ? 1 : party.Members.Count;
+                info.MaxMemberSize = MaxMembers;
+                info.InviteType = (int)Enum_InviteType.Type_LoverTeam;
+                to.Role.TeamInvites[info.InviteId] = role.PlayerId;
+                GCRespInviteList list = new GCRespInviteList();
+                list.AddInviteInfo(info);
+                to.Send(list);
+            }
+        }
+
+        void AnswerInvite(Session session, int inviteId, bool yes)
+        {
+            Role role = session.Role;
+            int from;
+            if (!role.TeamInvites.TryGetValue(inviteId, out from))
+                return;
+            role.TeamInvites.Remove(inviteId);
+            Session inviter = Server.SessionOf(from);
+            if (!yes || inviter == null)
+                return;
+            if (role.Party != null)
+                Tip(session, AlreadyInTeam);
+            else
+                Admit(session, inviter.Role.Party ?? Create(inviter.Role), session);
+        }
+
+        void Apply(Session session, Party party)
+        {
+            Role role = session.Role;
+            if (role.Party != null)
+                Tip(session, AlreadyInTeam);
+            else if (party.Members.Count >= MaxMembers)
+                Tip(session, TeamIsFull);
+            else
+            {
+                if (!party.Applicants.Contains(role.PlayerId))
+                    party.Applicants.Add(role.PlayerId);
+                GCEnterTeamApply apply = new GCEnterTeamApply();
+                apply.PlayerId = role.PlayerId;
+                apply.PlayerGuId = role.Guid;
+                apply.PlayerName = role.Name;
+                apply.RoleLevel = role.Level;
+                apply.CareerId = role.CareerId;
+                Send(party.Leader, apply);
+            }
+        }
+
+        // The role of joiner comes into the team; told refuses to the session that let it in.
+        void Admit(Session told, Party party, Session joiner)
+        {
+            if (joiner == null)
+                return;
+            Role role = joiner.Role;
+            if (role.Party != null)
+                Tip(told, WhoAlreadyInTeam, role.Name);
+            else if (party.Members.Count >= MaxMembers)
+                Tip(told, TeamIsFull);
+            else
+            {
+                foreach (Party p in m_parties)
+                    p.Applicants.Remove(role.PlayerId);
+                role.TeamInvites.Clear();
+                party.Members.Add(role);
+                role.Party = party;
+                GCEnterTeamRet entered = new GCEnterTeamRet();
+                entered.Type = 2;
+                entered.TeamInfo = Info(party);
+                joiner.Send(entered);
+                Changed(party, Joined, role, role);
+            }
+        }
+
+        void Leave(Role role, int type)
+        {
+            Party party = role.Party;
+            bool wasLeader = party.Leader == role;
+            party.Members.Remove(role);
+            party.Followers.Remove(role.PlayerId);
+            role.Party = null;
+            GCRespLeaveTeam left = new GCRespLeaveTeam();
+            left.Type = type;
+            Send(role, left);
+            if (party.Members.Count == 0)
+            {
+                m_parties.Remove(party);
+                return;
+            }
+            Changed(party, type == Kicked ? KickedOut : Left, role);
+            if (wasLeader)
+            {
+                if (party.Follow)
+                    OperFollow(party, party.Leader, false);
+                Changed(party, NewLeader, party.Leader);
+            }
+        }
+
+        // Tells every member (but the one left out) of a change of the team, with its new state.
+        void Changed(Party party, int type, Role who, Role leftOut = null)
+        {
+            foreach (Role member in party.Members)
+            {
+                if (member == leftOut)
+                    continue;
+                GCRespChangeTeamRet change = new GCRespChangeTeamRet();
+                change.Type = type;
+                change.PlayerId = who.PlayerId;
+                change.PlayerName = who.Name;
+                change.TeamInfo = Info(party);
+                Send(member, change);
+            }
+        }
+
+        void OperFollow(Party party, Role role, bool follow)
+        {
+            if (role != party.Leader)
+            {
+                // A member stops following.
+                if (!follow && party.Followers.Remove(role.PlayerId))
+                {
+                    GCOperTeamFollow stop = new GCOperTeamFollow();
+                    stop.Follow = 0;
+                    Send(role, stop);
+                    SendFollow(party);
+                }
+                return;
+            }
+            if (!follow)
+            {
+                party.Follow = false;
+                foreach (Role member in party.Members)
+                    if (member == role || party.Followers.Contains(member.PlayerId))
+                    {
+                        GCOperTeamFollow stop = new GCOperTeamFollow();
+                        stop.Follow = 0;
+                        Send(member, stop);
+                    }
+                party.Followers.Clear();
+                return;
+            }
+            if (party.Members.Count < 2)
+                return;
+            party.Follow = true;
+            party.Followers.Clear();
+            SendFollow(party);
+            foreach (Role member in party.Members)
+                if (member != role)
+                {
+                    GCNotifyTeamFollow notify = new GCNotifyTeamFollow();
+                    notify.LeaderName = role.Name;
+                    Send(member, notify);
+                }
+        }
+
+        // The follow state to the leader and those who follow.
+        void SendFollow(Party party)
+        {
+            foreach (Role member in party.Members)
+                if (member == party.Leader || party.Followers.Contains(member.PlayerId))
+                {
+                    GCOperTeamFollow follow = new GCOperTeamFollow();
+                    follow.Follow = 1;
+                    foreach (int id in party.Followers)
+                        follow.AddMemberId(id);
+                    Send(member, follow);
+                }
+        }
+
+        Session Online(long guid)
+        {
+            return Server.InGame.Find(s => s.Role.Guid == guid);
+        }
+
+        void Send(Role role, PacketDistributed msg)
+        {
+            Session session = Server.SessionOf(role.PlayerId);
+            if (session != null)
+                session.Send(msg);
+        }
+
+        static void Tip(Session session, int dictionaryId, params string[] args)
+        {
+            GCCommonPromptRet tip = new GCCommonPromptRet();
+            tip.MessageId = dictionaryId;
+            tip.Type = 1; // TipsSystemType.FloatWordTips
+            foreach (string arg in args)
+                tip.AddParams(arg);
+            session.Send(tip);
+        }
+
+        static Msg_TeamInfo Info(Party party)
+        {
+            Msg_TeamInfo info = new Msg_TeamInfo();
+            if (party == null)
+                return info;
+            info.TeamId = party.Id;
+            info.TeamStatus = (int)Enum_TeamStatus.WAIT;
+            info.IsAutoTeam = party.IsAutoTeam;
+            foreach (Role member in party.Members)
+                info.AddTeamMemberList(Member(member, member == party.Leader));
+            return info;
+        }
+
+        static Msg_TeamMemberInfo Member(Role role, bool leader)
+        {
+            Msg_TeamMemberInfo m = new Msg_TeamMemberInfo();
+            m.PlayerId = role.PlayerId;
+            m.PlayerGuid = role.Guid;
+            m.PlayerName = role.Name;
+            m.RoleLevel = role.Level;
+            m.CareerId = role.CareerId;
+            m.SexId = role.SexId;
+            m.MaxHp = role.MaxHp;
+            m.IsLeader = leader ? 1 : 0;
+            return m;
+        }
+
+        static Msg_WaitTeamInfo Waiting(Party party)
+        {
+            Msg_WaitTeamInfo w = new Msg_WaitTeamInfo();
+            w.TeamId = party.Id;
+            w.IsAutoTeam = party.IsAutoTeam;
+            w.TeamStatus = (int)Enum_TeamStatus.WAIT;
+            w.LeaderId = party.Leader.PlayerId;
+            w.LeaderName = party.Leader.Name;
+            w.LeaderLevel = party.Leader.Level;
+            w.LeaderCareerId = party.Leader.CareerId;
+            w.MemberSize = party.Members.Count;
+            w.MaxMemberSize = MaxMembers;
+            return w;
+        }
+    }
+}

@@ -1,0 +1,286 @@
+using System.Linq;
+using GameServer;
+using selnero.message;
+using UnityEngine;
+using Xunit;
+
+// Teams (jobs 88 to 91): the hero (the shared game) and other players (plain frame clients) on the
+// same stand-in server. Each test leaves the hero out of any team with its panels closed.
+[Collection("Game")]
+public class TeamTests : System.IDisposable
+{
+    const string Mission = "/UI Root/Camera/MainPanel(Clone)/MissionModule/Anim";
+    const string Panel = "/UI Root/Camera/StretchObj/TeamPanel(Clone)";
+    const string Grid = Panel + "/ListInfo/ScrollView/ScrollGrid";
+    readonly GameFixture m_game;
+
+    public TeamTests(GameFixture game)
+    {
+        m_game = game;
+    }
+
+    static TeamModel Model
+    {
+        get { return TeamModel.Instance; }
+    }
+
+    Session Hero
+    {
+        get { return m_game.Server.Game.SessionOf(PersonControl.Instance.playerId); }
+    }
+
+    // MissionInMain's team tab, then its join button (or the tab again, in a team) opens TeamPanel.
+    void OpenTeamPanel()
+    {
+        m_game.Command("click " + Mission + "/TeamBtn");
+        if (GameObject.Find(Panel) == null)
+            m_game.Command("click " + Mission + (Model.IsInTeam ? "/TeamBtn" : "/TeamList/JoinTeamBtn"));
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Panel) != null && Model.TeamInfo != null, 5f));
+    }
+
+    void Click(string path)
+    {
+        m_game.Command("click " + path);
+    }
+
+    // A click on this object (list items share their names), as the host's click sends it.
+    void Click(Transform button)
+    {
+        UICamera.Notify(button.gameObject, "OnClick", null);
+        m_game.Player.Frame();
+    }
+
+    // A tab of TeamPanel's list. Its toggle (on missing art) changes after the click's listener
+    // has read it, so the second click is the one that fills the list.
+    void Tab(string name)
+    {
+        Click(Panel + "/ListInfo/" + name);
+        Click(Panel + "/ListInfo/" + name);
+    }
+
+    // Waits for the list item showing this name, and for its Start.
+    Transform WaitItem(string name)
+    {
+        Assert.True(m_game.RunUntil(() => Item(name) != null, 5f));
+        m_game.Player.Run(0.1f);
+        return Item(name);
+    }
+
+    // The item of TeamPanel's list that shows this name.
+    static Transform Item(string name)
+    {
+        GameObject grid = GameObject.Find(Grid);
+        return grid == null ? null : grid.GetComponentsInChildren<UILabel>(false)
+            .Where(l => l.name == "txt_name" && l.text == name).Select(l => l.transform.parent).FirstOrDefault();
+    }
+
+    // The OK button of the confirm box the game shows (TipsPanel).
+    void Confirm()
+    {
+        Assert.True(m_game.RunUntil(() => UIControl.GetPanel("TipsPanel").IsShown, 3f));
+        Click(UIControl.GetPanel("TipsPanel").transform.Find("Anchor_Bottom/0_OKButton"));
+    }
+
+    // The hero leaves its team and closes TeamPanel after each test.
+    public void Dispose()
+    {
+        if (Model.IsInTeam)
+        {
+            Model.SendAskQuitTeamMsg();
+            m_game.RunUntil(() => !Model.IsInTeam, 3f);
+        }
+        if (GameObject.Find(Panel) != null)
+            Click(Panel + "/2_BtnClose");
+        m_game.Player.Run(0.5f);
+    }
+
+    static OtherPlayer Leader(GameFixture game, string name)
+    {
+        OtherPlayer other = new OtherPlayer(game.Server, name);
+        other.Send(new CGCreateTeam());
+        Assert.Equal(1, other.Receive<GCEnterTeamRet>().Type);
+        return other;
+    }
+
+    [Fact]
+    public void AnInviteTakenInTeamPanelJoinsTheTeamAndLeavingEndsIt()
+    {
+        using (OtherPlayer other = Leader(m_game, "Mate88a"))
+        {
+            CGSendInvite invite = new CGSendInvite();
+            invite.InviteType = Enum_InviteType.Type_LoverTeam;
+            invite.ToPlayerGuId = PersonControl.Instance.guid;
+            other.Send(invite);
+            OpenTeamPanel();
+            Assert.Equal(TeamTips.CreateTeam, GameObject.Find(Panel + "/btn_CreateOrQuitTeam/label_CreateOrQuitTeam").GetComponent<UILabel>().text);
+
+            Tab("btn_Accept");
+            Transform item = WaitItem("Mate88a");
+            Assert.Equal("1/4", item.Find("txt_num").GetComponent<UILabel>().text);
+            Click(item.Find("btn_AcceptOrSend"));
+
+            Assert.True(m_game.RunUntil(() => Model.IsInTeam, 5f));
+            Assert.Equal(1, other.Receive<GCRespChangeTeamRet>().Type);
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(TeamTips.JoinInTeam), 3f));
+            Assert.Equal("Mate88a", GameObject.Find(Panel + "/TeamMemberItem/0/MemberInfo/txt_name").GetComponent<UILabel>().text);
+            Assert.Equal(GameFixture.RoleName, GameObject.Find(Panel + "/TeamMemberItem/1/MemberInfo/txt_name").GetComponent<UILabel>().text);
+            Assert.Equal(TeamTips.LeaveTeam, GameObject.Find(Panel + "/btn_CreateOrQuitTeam/label_CreateOrQuitTeam").GetComponent<UILabel>().text);
+
+            // leaving: the game's confirm box, then out of the team; the leader is told
+            Click(Panel + "/btn_CreateOrQuitTeam");
+            Confirm();
+            Assert.True(m_game.RunUntil(() => !Model.IsInTeam, 5f));
+            Assert.Equal(2, other.Receive<GCRespChangeTeamRet>().Type);
+            Assert.Null(Hero.Role.Party);
+            Assert.Equal(TeamTips.CreateTeam, GameObject.Find(Panel + "/btn_CreateOrQuitTeam/label_CreateOrQuitTeam").GetComponent<UILabel>().text);
+        }
+    }
+
+    [Fact]
+    public void CreatingNeedsSupremeVipOneAndTheTeamShowsOnTheMainPanel()
+    {
+        OpenTeamPanel();
+        Click(Panel + "/btn_CreateOrQuitTeam");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("组队功能需要至少至尊VIP1才能开启"), 3f));
+        m_game.Player.Run(1f);
+        Assert.False(Model.IsInTeam);
+        Assert.Null(Hero.Role.Party);
+
+        // VIP comes only from payment: the test's own push sets it
+        GCBroadcastVipLevel vip = new GCBroadcastVipLevel();
+        vip.PlayerId = PersonControl.Instance.playerId;
+        vip.VipLevel = 11;
+        Hero.Send(vip);
+        try
+        {
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.VipLevel == 11, 3f));
+            Click(Panel + "/btn_CreateOrQuitTeam");
+            Assert.True(m_game.RunUntil(() => Model.IsInTeam && Model.isLeader, 5f));
+            Assert.True(GameFixture.Shows(TeamTips.CreateTeamSuccess));
+            Assert.Equal(GameFixture.RoleName, GameObject.Find(Panel + "/TeamMemberItem/0/MemberInfo/txt_name").GetComponent<UILabel>().text);
+
+            // a second player joins by the leader's invite; MainPanel's team list shows the mate
+            using (OtherPlayer other = new OtherPlayer(m_game.Server, "Mate88b"))
+            {
+                Tab("btn_Around");
+                Click(WaitItem("Mate88b").Find("btn_AcceptOrSend"));
+                GCRespInviteList invited = other.Receive<GCRespInviteList>();
+                Assert.Equal(GameFixture.RoleName, invited.GetInviteInfo(0).FromPlayerName);
+                CGSendOperInvite take = new CGSendOperInvite();
+                take.OperType = (int)Enum_InviteOperType.OPER_YES;
+                take.AddInviteId(invited.GetInviteInfo(0).InviteId);
+                other.Send(take);
+                Assert.Equal(2, other.Receive<GCEnterTeamRet>().Type);
+                Assert.True(m_game.RunUntil(() => Model.TeamInfo.teamMemberListCount == 2, 5f));
+                Assert.True(GameFixture.Shows(string.Format(TeamTips.WhoJoinInTeam, "Mate88b")));
+
+                Click(Panel + "/2_BtnClose");
+                string mainItem = Mission + "/TeamList/TeamGrid/TeamItemInMain(Clone)";
+                Assert.True(m_game.RunUntil(() => GameObject.Find(mainItem + "/NameLabel") != null, 3f));
+                Assert.Equal("Mate88b", GameObject.Find(mainItem + "/NameLabel").GetComponent<UILabel>().text);
+            }
+        }
+        finally
+        {
+            Hero.Send(new GCBroadcastVipLevel { PlayerId = vip.PlayerId, VipLevel = 0 });
+        }
+    }
+
+    [Fact]
+    public void AnApplicantLetInCanLeadAndKickWhileAMemberCannot()
+    {
+        using (OtherPlayer other = Leader(m_game, "Mate88c"))
+        using (OtherPlayer third = new OtherPlayer(m_game.Server, "Mate88d"))
+        {
+            // the hero applies from the nearby teams; the leader lets it in
+            OpenTeamPanel();
+            Tab("btn_Around");
+            Click(WaitItem("Mate88c").Find("btn_AcceptOrSend"));
+            GCEnterTeamApply apply = other.Receive<GCEnterTeamApply>();
+            Assert.Equal(GameFixture.RoleName, apply.PlayerName);
+            other.Send(new CGCheckEnterTeamApply { Agree = 1, PlayerId = apply.PlayerId });
+            Assert.True(m_game.RunUntil(() => Model.IsInTeam && !Model.isLeader, 5f));
+
+            // a member may not kick: the game's own tip; the leader hands over the lead
+            Click(Panel + "/2_BtnClose");
+            CGSendInvite invite = new CGSendInvite { InviteType = Enum_InviteType.Type_LoverTeam, ToPlayerGuId = third.Guid };
+            other.Send(invite);
+            GCRespInviteList invited = third.Receive<GCRespInviteList>();
+            CGSendOperInvite take = new CGSendOperInvite { OperType = (int)Enum_InviteOperType.OPER_YES };
+            take.AddInviteId(invited.GetInviteInfo(0).InviteId);
+            third.Send(take);
+            Assert.True(m_game.RunUntil(() => Model.TeamInfo.teamMemberListCount == 3, 5f));
+            third.Send(new CGDeleteTeamMember { PlayerId = other.PlayerId });
+            Assert.Equal(302520, third.Receive<GCCommonPromptRet>().MessageId);
+            third.Send(new CGQuiteTeam());
+            Assert.Equal(1, third.Receive<GCRespLeaveTeam>().Type);
+            other.Send(new CGChangeTeamLeader { NewLeader = PersonControl.Instance.playerId });
+            Assert.True(m_game.RunUntil(() => Model.isLeader && Model.TeamInfo.teamMemberListCount == 2, 5f));
+            m_game.Player.Run(0.1f);
+            Assert.True(GameFixture.Shows(string.Format(TeamTips.WhoBecomeLeaderTeam, GameFixture.RoleName)));
+
+            // the leader's menu on a mate of MainPanel's team list: where it is, then the kick
+            Transform mate = GameObject.Find(Mission + "/TeamList/TeamGrid").GetComponentsInChildren<TeamItemInMain>(false)
+                .Select(i => i.transform).First(t => t.Find("NameLabel").GetComponent<UILabel>().text == "Mate88c");
+            Click(mate);
+            UILabel where = mate.Find("LeaderMenuPanel/Label").GetComponent<UILabel>();
+            Assert.True(m_game.RunUntil(() => where.gameObject.activeInHierarchy && where.text == "主城 1线", 5f));
+            Click(mate.Find("LeaderMenuPanel/Btn_Kick"));
+            Confirm();
+            Assert.Equal(2, other.Receive<GCRespLeaveTeam>().Type);
+            Assert.True(m_game.RunUntil(() => Model.TeamInfo.teamMemberListCount == 1, 5f));
+            Assert.True(GameFixture.Shows(string.Format(TeamTips.WhoKickByTeam, "Mate88c")));
+        }
+    }
+
+    [Fact]
+    public void TheLeaderIsFollowedAndCallsItsMatesWhoMayRefuse()
+    {
+        using (OtherPlayer other = Leader(m_game, "Mate88e"))
+        {
+            other.Send(new CGSendInvite { InviteType = Enum_InviteType.Type_LoverTeam, ToPlayerGuId = PersonControl.Instance.guid });
+            Assert.True(m_game.RunUntil(() => Model.InviteList.Count > 0, 5f));
+            Model.SendAcceptInviteMsg(1, Model.InviteList[0].id);
+            Assert.True(m_game.RunUntil(() => Model.IsInTeam, 5f));
+
+            // asked to follow, the hero refuses with the notice's button
+            other.Send(new CGOperTeamFollow { Follow = 1 });
+            Assert.True(m_game.RunUntil(() => Notice() != null, 5f));
+            Assert.Equal(string.Format(Config.GetDictionary(7807)._CN, "Mate88e"), Notice().Find("Anchor_Center/txt_message").GetComponent<UILabel>().text);
+            Click(Notice().Find("btn_no"));
+            Assert.True(m_game.RunUntil(() => Notice() == null, 3f));
+            Assert.False(Model.IsFollow);
+
+            // made leader on the team tab, the hero starts following from MissionInMain's button
+            if (!GameObject.Find(Mission + "/TeamBtn").GetComponent<UIToggle>().value)
+                Click(Mission + "/TeamBtn");
+            other.Send(new CGChangeTeamLeader { NewLeader = PersonControl.Instance.playerId });
+            Assert.True(m_game.RunUntil(() => Model.isLeader && GameObject.Find(Mission + "/TeamFollowBtn") != null, 5f));
+            Click(Mission + "/TeamFollowBtn");
+            Assert.Equal(GameFixture.RoleName, other.Receive<GCNotifyTeamFollow>().LeaderName);
+            other.Send(new CGAgreeTeamFollow { Agree = 1 });
+            Assert.True(m_game.RunUntil(() => Model.IsTeamLeaderFollowState() && Model.TeamFollowList.Contains(other.PlayerId), 5f));
+            Assert.Equal("zhujiemian02_gensuizhong_01", GameObject.Find(Mission + "/TeamFollowBtn/Bg").GetComponent<UISprite>().spriteName);
+            Click(Mission + "/TeamFollowBtn");
+            Assert.True(m_game.RunUntil(() => !Model.IsFollow, 5f));
+
+            // the call: the mate who takes it with the transfer is carried to the leader's scene
+            Click(Mission + "/TeamCallBtn");
+            GCNotifyTeamCall call = other.Receive<GCNotifyTeamCall>();
+            Assert.Equal(GameFixture.RoleName, call.LeaderName);
+            Assert.Equal(Hero.Role.SceneId, call.SceneId);
+            other.Send(new CGAgreeTeamCall { Agree = 1, Trans = 1 });
+            Assert.Equal(Hero.Role.SceneId, other.Receive<GCNotifyChangeScene>().BaseSceneId);
+        }
+    }
+
+    // The notice of a call or a follow (TeamNotifyPanel), once started.
+    Transform Notice()
+    {
+        TeamNotifyPanel notice = GameObject.FindObjectOfType(typeof(TeamNotifyPanel)) as TeamNotifyPanel;
+        if (notice == null)
+            return null;
+        m_game.Player.Frame();
+        return notice.transform;
+    }
+}
