@@ -2369,8 +2369,8 @@ INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VAL
 INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VALUES (8, 'name 8', '叶', '星辰', '无忌');
 
 -- SceneBase: the first game scene, a city (ruleId 1) loaded by the name in sceneId. resPoint is
--- x,z,y in centimetres.
-INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 1, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,12800,0', '0,0', '256,256', 1, 1, 1, 1, 1);
+-- x,y,z in centimetres (y the height).
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 1, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,0,12800', '0,0', '256,256', 1, 1, 1, 1, 1);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.

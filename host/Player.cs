@@ -5,6 +5,11 @@
 //   type PATH TEXT  sets the UIInput at PATH and submits it
 //   screen          prints the active UI: each active panel (and the widgets outside any panel),
 //                   its labels' text, toggles, sprites and buttons
+//   touch PATH      a touch on the world object at PATH (an NPC, a monster, a drop), as the engine
+//                   delivers it: Input's touch where the main camera shows it, Physics.Raycast hitting
+//                   its collider
+//   touch X Z       a touch on the ground at that point of the world (metres)
+//   pause / resume  OnApplicationPause(true / false), as the player losing or regaining focus sends
 //   wait SECONDS    lets the game run
 //   quit
 using System;
@@ -111,6 +116,15 @@ namespace Host
                         }
                         return true;
                     }
+                case "touch":
+                    Touch(rest);
+                    return true;
+                case "pause":
+                    EngineHost.Pause(true);
+                    return true;
+                case "resume":
+                    EngineHost.Pause(false);
+                    return true;
                 case "screen":
                     Screen();
                     return true;
@@ -142,6 +156,31 @@ namespace Host
                 Exception inner = e is System.Reflection.TargetInvocationException && e.InnerException != null ? e.InnerException : e;
                 Debug.LogError("Exception: " + inner);
             }
+        }
+
+        // A touch where the main camera shows the point: on the object at PATH (its collider's
+        // centre), or with "X Z" on the ground at that point of the world (metres).
+        void Touch(string target)
+        {
+            Vector3 point;
+            string[] xz = target.Split(' ');
+            float x, z;
+            System.Globalization.CultureInfo invariant = System.Globalization.CultureInfo.InvariantCulture;
+            if (xz.Length == 2 && float.TryParse(xz[0], System.Globalization.NumberStyles.Float, invariant, out x)
+                && float.TryParse(xz[1], System.Globalization.NumberStyles.Float, invariant, out z))
+                point = new Vector3(x, 0f, z);
+            else
+            {
+                GameObject go = At(target);
+                Collider[] colliders = go != null ? go.GetComponentsInChildren<Collider>() : new Collider[0];
+                if (go != null && colliders.Length == 0)
+                    m_out.WriteLine("nothing to touch at " + target);
+                if (colliders.Length == 0)
+                    return;
+                point = colliders[0].bounds.center;
+            }
+            Vector3 screen = Camera.main.WorldToScreenPoint(point);
+            EngineHost.Touch(new Vector2(screen.x, screen.y));
         }
 
         GameObject At(string path)
@@ -180,6 +219,14 @@ namespace Host
             }
             foreach (Transform group in groups)
                 Print("ui ", group);
+            // What a player sees in the world and may touch: the objects with a collider.
+            foreach (GameObject root in EngineHost.RootObjects())
+                foreach (Collider c in root.GetComponentsInChildren<Collider>(false))
+                    if (c.enabled && !(c is TerrainCollider) && !InUi(c.transform))
+                    {
+                        Vector3 p = c.transform.position;
+                        m_out.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "object {0} at {1:0.#} {2:0.#}", PathOf(c.transform, null), p.x, p.z));
+                    }
             m_out.Flush();
         }
 
@@ -212,6 +259,14 @@ namespace Host
         static bool IsWidget(MonoBehaviour b)
         {
             return b is UILabel || b is UIToggle || b is UISprite || Clickable(b);
+        }
+
+        static bool InUi(Transform t)
+        {
+            for (; t != null; t = t.parent)
+                if (t.gameObject.GetComponents<UIPanel>().Length > 0)
+                    return true;
+            return false;
         }
 
         static bool UnderPanel(Transform t)

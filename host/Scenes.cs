@@ -1,7 +1,9 @@
 // The scenes of the player's build, as the Unity player holds them: build indices 0-2 (LaunchScene,
 // GJ_Scene_login, LoadingScene; GameManager.OnLevelWasLoaded counts only a level above 2 as a game
 // scene) and the objects each places. Scripts are named as a scene file names them. The game scenes
-// are loaded by name from their bundles; their art is missing, so they come in empty.
+// are loaded by name from their bundles; their art is missing, so they hold only their ground. The
+// prefabs registered here are those that carry scripts beyond what their name tells (the camera rig) or
+// children that code counts (the name board).
 using System.Reflection;
 using UnityEngine;
 
@@ -20,6 +22,36 @@ namespace Host
             EngineHost.AddScene(0, Launch, BuildLaunch);
             EngineHost.AddScene(1, Login, BuildLogin);
             EngineHost.AddScene(2, Loading, BuildLoading);
+            EngineHost.AddOtherScenes(BuildGameScene);
+            EngineHost.AddPrefab("Scene/CameraRoot", FillCameraRoot);
+            EngineHost.AddPrefab("Scene/CameraRoot_City", FillCameraRoot);
+            EngineHost.AddPrefab("UI/Main/NameBoard/NameBoardPanel", FillNameBoard);
+        }
+
+        // The name board's three icons for the better items to collect, which NameBoard counts.
+        static void FillNameBoard(GameObject board)
+        {
+            for (int i = 0; i < 3; i++)
+                board.transform.Find("ForFollowTarget/CollectBetterIcon/" + i + "_CollectBetterChildIcon");
+        }
+
+        // A game scene's ground: its terrain takes touches and rays on the Terrain layer.
+        static void BuildGameScene(string name)
+        {
+            GameObject terrain = Place("Terrain");
+            terrain.layer = LayerMask.NameToLayer("Terrain");
+            terrain.AddComponent<TerrainCollider>();
+        }
+
+        // The camera rig MainScene places in a game scene: the main camera, whose script follows the
+        // hero and turns touches into moves (MainCameraCtrl), and the joystick under it.
+        static void FillCameraRoot(GameObject root)
+        {
+            GameObject camera = root.transform.Find("Main Camera").gameObject;
+            camera.tag = "MainCamera";
+            camera.AddComponent<Camera>();
+            camera.AddComponent("MainCameraCtrl");
+            camera.transform.Find("MoveStick");
         }
 
         static void BuildLaunch()

@@ -218,19 +218,49 @@ namespace UnityEngine
         public Vector2 position { get { return m_Position; } set { m_Position = value; } }
     }
 
-    // No keyboard, mouse or touch headless: nothing is ever pressed.
+    // No keyboard or mouse headless: nothing is pressed. A touch is one the host delivers
+    // (EngineHost.Touch): it begins in the next frame and ends in the frame after.
     public static class Input
     {
+        static Vector2? s_Pending;
+        static Touch[] s_Touches = new Touch[0];
+
         public static bool GetKey(KeyCode key) { return false; }
         public static bool GetKeyDown(KeyCode key) { return false; }
         public static bool GetMouseButton(int button) { return false; }
         public static bool GetMouseButtonDown(int button) { return false; }
         public static bool GetMouseButtonUp(int button) { return false; }
         public static float GetAxis(string axisName) { return 0f; }
-        public static Vector3 mousePosition { get { return Vector3.zero; } }
-        public static int touchCount { get { return 0; } }
+        public static Vector3 mousePosition { get { return s_Touches.Length > 0 ? (Vector3)s_Touches[0].position : Vector3.zero; } }
+        public static int touchCount { get { return s_Touches.Length; } }
 
-        public static Touch GetTouch(int index) { throw new UnityException("Index out of bounds."); }
+        public static Touch GetTouch(int index)
+        {
+            if (index < 0 || index >= s_Touches.Length) throw new UnityException("Index out of bounds.");
+            return s_Touches[index];
+        }
+
+        internal static void Deliver(Vector2 position) { s_Pending = position; }
+
+        internal static void BeginFrame()
+        {
+            Touch touch = new Touch();
+            if (s_Pending.HasValue)
+            {
+                touch.position = s_Pending.Value;
+                touch.phase = TouchPhase.Began;
+                s_Touches = new Touch[] { touch };
+                s_Pending = null;
+            }
+            else if (s_Touches.Length > 0 && s_Touches[0].phase == TouchPhase.Began)
+            {
+                touch.position = s_Touches[0].position;
+                touch.phase = TouchPhase.Ended;
+                s_Touches = new Touch[] { touch };
+            }
+            else
+                s_Touches = new Touch[0];
+        }
     }
 
     // Kept in a file in the persistent data folder (PlayerPrefs.txt: one "key<TAB>type<TAB>value" a

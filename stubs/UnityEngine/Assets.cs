@@ -134,8 +134,14 @@ namespace UnityEngine
                     if (File.Exists(basePath + ext))
                         return new TextAsset(assetName, File.ReadAllBytes(basePath + ext));
             }
-            return Placeholder(assetName, type);
+            Object placeholder = Placeholder(assetName, type);
+            Action<GameObject> fill;
+            if (placeholder is GameObject && s_Prefabs.TryGetValue(path, out fill))
+                fill((GameObject)placeholder);
+            return placeholder;
         }
+
+        internal static readonly Dictionary<string, Action<GameObject>> s_Prefabs = new Dictionary<string, Action<GameObject>>();
 
         // Missing art: a blank asset of the type asked for, named after it.
         internal static Object Placeholder(string assetName, Type type)

@@ -254,9 +254,36 @@ namespace UnityEngine
         public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
         public bool isTrigger { get { return m_IsTrigger; } set { m_IsTrigger = value; } }
 
-        public Bounds bounds { get { return new Bounds(transform.position, Vector3.Scale(transform.lossyScale, LocalSize)); } }
+        public Bounds bounds { get { return new Bounds(transform.position + transform.rotation * Vector3.Scale(transform.lossyScale, LocalCenter), Vector3.Scale(transform.lossyScale, LocalSize)); } }
 
         internal virtual Vector3 LocalSize { get { return Vector3.zero; } }
+        internal virtual Vector3 LocalCenter { get { return Vector3.zero; } }
+
+        // Where the ray enters the collider's bounds (a box), as the distance along it.
+        internal virtual bool Hit(Ray ray, out float distance)
+        {
+            Bounds b = bounds;
+            float near = float.NegativeInfinity, far = float.PositiveInfinity;
+            distance = 0f;
+            for (int axis = 0; axis < 3; axis++)
+            {
+                float o = Axis(ray.m_Origin, axis), d = Axis(ray.m_Direction, axis);
+                float min = Axis(b.center, axis) - Axis(b.extents, axis), max = Axis(b.center, axis) + Axis(b.extents, axis);
+                if (Mathf.Abs(d) < 1e-6f)
+                {
+                    if (o < min || o > max) return false;
+                    continue;
+                }
+                float t1 = (min - o) / d, t2 = (max - o) / d;
+                near = Mathf.Max(near, Mathf.Min(t1, t2));
+                far = Mathf.Min(far, Mathf.Max(t1, t2));
+            }
+            if (far < Mathf.Max(near, 0f)) return false;
+            distance = Mathf.Max(near, 0f);
+            return true;
+        }
+
+        static float Axis(Vector3 v, int axis) { return axis == 0 ? v.x : axis == 1 ? v.y : v.z; }
     }
 
     public sealed class BoxCollider : Collider
@@ -270,6 +297,7 @@ namespace UnityEngine
         public Vector3 size { get { return m_Size; } set { m_Size = value; } }
 
         internal override Vector3 LocalSize { get { return m_Size; } }
+        internal override Vector3 LocalCenter { get { return m_Center; } }
     }
 
     public sealed class CapsuleCollider : Collider
@@ -285,6 +313,9 @@ namespace UnityEngine
         public float height { get { return m_Height; } set { m_Height = value; } }
         public float radius { get { return m_Radius; } set { m_Radius = value; } }
         public int direction { get { return m_Direction; } set { m_Direction = value; } }
+
+        internal override Vector3 LocalSize { get { return new Vector3(2f * m_Radius, m_Height, 2f * m_Radius); } }
+        internal override Vector3 LocalCenter { get { return m_Center; } }
     }
 
     public class CharacterController : Collider
@@ -302,6 +333,9 @@ namespace UnityEngine
         public float radius { get { return m_Radius; } set { m_Radius = value; } }
         public float slopeLimit { get { return m_SlopeLimit; } set { m_SlopeLimit = value; } }
         public float stepOffset { get { return m_StepOffset; } set { m_StepOffset = value; } }
+
+        internal override Vector3 LocalSize { get { return new Vector3(2f * m_Radius, m_Height, 2f * m_Radius); } }
+        internal override Vector3 LocalCenter { get { return m_Center; } }
 
         // Nothing collides headless: the motion is applied in full.
         public void Move(Vector3 motion)
@@ -322,18 +356,35 @@ namespace UnityEngine
         public void AddForce(Vector3 force) { }
     }
 
+    // Rays meet the active colliders of the scene: each a box (its bounds), a terrain the plane at
+    // its height.
     public static class Physics
     {
+        const int DefaultRaycastLayers = ~(1 << 2);
+
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
         {
-            hitInfo = new RaycastHit();
-            return false;
+            return Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers);
         }
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = new RaycastHit();
-            return false;
+            float best = maxDistance;
+            foreach (GameObject go in EngineRuntime.SceneObjects())
+            {
+                if (!go.activeInHierarchy || (layerMask & (1 << go.layer)) == 0) continue;
+                foreach (Component c in go.m_Components)
+                {
+                    Collider collider = c as Collider;
+                    float distance;
+                    if (collider == null || collider.m_Destroyed || !collider.enabled || !collider.Hit(ray, out distance) || distance > best) continue;
+                    best = distance;
+                    hitInfo.m_Point = ray.m_Origin + ray.m_Direction * distance;
+                    hitInfo.m_Collider = collider;
+                }
+            }
+            return hitInfo.m_Collider != null;
         }
     }
 
@@ -402,7 +453,31 @@ namespace UnityEngine
         bool m_HasPath;
         bool m_Stopped;
 
-        NavMeshAgent() { }
+        static readonly List<NavMeshAgent> s_Agents = new List<NavMeshAgent>();
+
+        NavMeshAgent() { s_Agents.Add(this); }
+
+        // Each frame an agent on a path walks its transform straight towards the destination at its
+        // speed (the ground is open), facing the way it goes; at the destination its path ends.
+        internal static void Walk(float dt)
+        {
+            s_Agents.RemoveAll(a => a.m_Destroyed);
+            foreach (NavMeshAgent a in s_Agents.ToArray())
+            {
+                if (!a.m_HasPath || a.m_Stopped || !a.enabled || !a.gameObject.activeInHierarchy || !a.m_UpdatePosition) continue;
+                Vector3 to = a.m_Destination - a.transform.position;
+                float step = a.m_Speed * dt;
+                if (to.magnitude <= step)
+                {
+                    a.transform.position = a.m_Destination;
+                    a.m_HasPath = false;
+                    continue;
+                }
+                a.transform.position = a.transform.position + to.normalized * step;
+                if (a.m_UpdateRotation && (to.x != 0f || to.z != 0f))
+                    a.transform.rotation = Quaternion.LookRotation(new Vector3(to.x, 0f, to.z));
+            }
+        }
 
         public bool updatePosition { get { return m_UpdatePosition; } set { m_UpdatePosition = value; } }
         public bool updateRotation { get { return m_UpdateRotation; } set { m_UpdateRotation = value; } }
@@ -472,6 +547,14 @@ namespace UnityEngine
         TerrainCollider() { }
 
         public TerrainData terrainData { get { return m_TerrainData; } set { m_TerrainData = value; } }
+
+        internal override bool Hit(Ray ray, out float distance)
+        {
+            distance = 0f;
+            if (Mathf.Abs(ray.m_Direction.y) < 1e-6f) return false;
+            distance = (transform.position.y - ray.m_Origin.y) / ray.m_Direction.y;
+            return distance >= 0f;
+        }
     }
 
     // Immediate-mode GUI: there is no screen, so no button is ever pressed; fields keep their text.

@@ -606,7 +606,10 @@ namespace UnityEngine
             s_Scenes.Add(scene);
         }
 
-        // A scene the host did not register is an empty one (its art is missing).
+        // A scene the host did not register holds what its AddOtherScenes build places, else nothing
+        // (its art is missing).
+        internal static Action<string> s_OtherScenes;
+
         internal static Scene SceneNamed(string name)
         {
             Scene scene = s_Scenes.Find(s => s.Name == name);
@@ -614,7 +617,8 @@ namespace UnityEngine
             {
                 int index = 0;
                 foreach (Scene s in s_Scenes) index = Math.Max(index, s.Index + 1);
-                AddScene(index, name, null);
+                Action<string> other = s_OtherScenes;
+                AddScene(index, name, other == null ? (Action)null : () => other(name));
                 scene = s_Scenes.Find(s => s.Name == name);
             }
             return scene;
@@ -694,6 +698,7 @@ namespace UnityEngine
         internal static void Step(float dt)
         {
             Time.BeginFrame(dt);
+            Input.BeginFrame();
             for (int pass = 0; pass < 8; pass++)
             {
                 bool any = false;
@@ -709,6 +714,7 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in s_Behaviours.ToArray())
                 if (mb.m_Started && mb.m_EnabledCalled && !mb.m_Destroyed)
                     Message(mb, "Update");
+            NavMeshAgent.Walk(Time.deltaTime);
             foreach (InvokeEntry e in s_Invokes.ToArray())
             {
                 if (e.Due > Time.s_Time || !s_Invokes.Contains(e)) continue;
@@ -768,5 +774,21 @@ namespace UnityEngine
 
         /// <summary>True once Application.Quit has been called.</summary>
         public static bool QuitRequested { get { return Application.s_QuitRequested; } }
+
+        /// <summary>
+        /// Sets <paramref name="build"/> to create the root objects of every scene the host did not
+        /// register (the game scenes, loaded by name); it gets the scene's name.
+        /// </summary>
+        public static void AddOtherScenes(Action<string> build) { EngineRuntime.s_OtherScenes = build; }
+
+        /// <summary>
+        /// Registers what the build's prefab at Resources path <paramref name="path"/> holds beyond
+        /// missing art: <paramref name="fill"/> gets the blank placeholder and adds its scripts and
+        /// children.
+        /// </summary>
+        public static void AddPrefab(string path, Action<GameObject> fill) { Resources.s_Prefabs[path] = fill; }
+
+        /// <summary>A touch at the screen position, as the player reads it from the screen: it begins in the next frame.</summary>
+        public static void Touch(Vector2 screenPosition) { Input.Deliver(screenPosition); }
     }
 }

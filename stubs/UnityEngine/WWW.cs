@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine.dll): WWW, which really reads: http(s) through HttpClient,
 // file:// URLs and plain paths from disk. A bundle's main asset is a TextAsset of its bytes (or, for an
-// engine-built bundle, which cannot be read here, a blank placeholder prefab named after it).
+// engine-built bundle, which cannot be read here, or one of the art's bundles missing from disk, a blank
+// placeholder prefab named after it).
 // Setting UNITY_URL_MAP (environment variable): "from=to;from=to" URL prefixes, so that a fixed host
 // (e.g. https://update.example:9879=http://127.0.0.1:9879) goes to a local server instead.
 using System;
@@ -93,6 +94,12 @@ namespace UnityEngine
                     path = url.Substring(7);
                     if (path.Length > 2 && path[0] == '/' && path[2] == ':') path = path.Substring(1);
                     if (!File.Exists(path)) path = Uri.UnescapeDataString(path);
+                }
+                // A bundle of the player's art that is not on disk is missing art: a blank engine bundle.
+                if (!File.Exists(path) && path.EndsWith(".assetbundle", StringComparison.OrdinalIgnoreCase))
+                {
+                    m_Bytes = Encoding.ASCII.GetBytes("UnityFS\0");
+                    return;
                 }
                 if (!File.Exists(path))
                 {
