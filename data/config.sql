@@ -2298,6 +2298,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('All
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('init_speed', 'player speed (1/100)', 'player', 1, 500);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('music_during_time', 'music time', 'player', 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('max_level', 'max level', 'player', 1, 100);
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('chat_cfg', 'chat: the 8 quick phrases; world chat open level, open vip, lines a day until free, free level, free vip, -, cooldown s', 'chat', 0, '大家好！&求组队&一起打副本吗？&谢谢！&稍等一下&马上来&收到&再见！', '25,1,5,40,3,0,20');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('daily_mission_quality_ratio', 'daily mission reward by quality (1/1000)', 'mission', 0, '1000,1200,1500,2000,3000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('daily_mission_subtype_ratio', 'daily mission reward by kind (1/1000)', 'mission', 0, '1000,1000,1000');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_apply_limit', 'gang join: level, gangs applied to', 'gang', 0, '20,3');
@@ -2316,9 +2317,23 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1104, 'server state 4', 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1105, 'server state 5', '推荐', 'Recommended');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1106, 'server state 6', '关闭', 'Closed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1120, 'server opens at', '服务器将于{0}年{1}月{2}日{3}:{4}:{5}开放', 'The server opens on {0}-{1}-{2} {3}:{4}:{5}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1170, 'item tips button 0', '无', 'None');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1171, 'item tips button 1', '镶嵌', 'Inlay');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1172, 'item tips button 2', '出售', 'Sell');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1173, 'item tips button 3', '展示', 'Show');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1174, 'item tips button 4', '使用', 'Use');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1175, 'item tips button 5', '批量使用', 'Use some');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1176, 'item tips button 6', '全部使用', 'Use all');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1177, 'item tips button 7', '升级', 'Level up');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1178, 'item tips button 8', '合成', 'Compose');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1179, 'item tips button 9', '购买', 'Buy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3030, 'area button suffix', '区', ' Area');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3031, 'tip title', '提示', 'Notice');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3062, 'sell price', '售价：', 'Sells for:');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4020, 'char not in font', '含有无法显示的字符', 'It holds a character that cannot be shown');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4033, 'voice channel', '该频道不能发送语音', 'No voice in this channel');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7055, 'fabao activated', '成功激活法宝：{0}', 'Fabao activated: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7811, 'recruit join ask', '{0}（{1}级）招募队友挑战{2}，是否申请加入？', '{0} (level {1}) recruits for {2}. Ask to join?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7914, 'ask logout', '确定要退出游戏吗？', 'Leave the game?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8300, 'name empty', '请输入角色名', 'Enter a role name');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8305, 'role deleted', '角色已删除', 'Role deleted');
@@ -2334,13 +2349,36 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8906, 'chat channel 6 na
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8907, 'chat channel 7 name', '招募', 'Recruit');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8908, 'chat channel 8 name', '系统', 'System');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8909, 'chat channel 9 name', '喇叭', 'Speaker');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8910, 'private line to', '对{0}说', 'To {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8911, 'speaker length', '最多{0}字，已输入{1}字', 'Up to {0} characters, {1} typed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8912, 'chat line empty', '发送内容不能为空', 'Type something to send');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8913, 'chat too fast', '发言太快了，请稍后再说', 'You are speaking too fast');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8914, 'unread lines', '{0}条新消息', '{0} new lines');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8915, 'world chat closed', '25级或VIP1可在世界频道发言', 'World chat opens at level 25 or VIP 1');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8916, 'recruit line', '{0}招募{1}级队友挑战{2}，{3}', '{0} recruits level {1} for {2}, {3}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8917, 'recruit link', '[申请加入]', '[Ask to join]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8918, 'recruit already in team', '你已经在队伍中了', 'You are in a team already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8919, 'recruit level too low', '等级不足，无法加入', 'Your level is too low to join');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8921, 'recruit posted', '已发布{0}的招募信息', 'Recruiting for {0} posted');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8922, 'world chat cooldown', '世界频道{0}秒后可再次发言', 'World chat again in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8923, 'world chat lines left', '今日世界发言剩余{0}次', '{0} world lines left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8924, 'world chat lines used up', '今日世界发言次数已用完', 'No world lines left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8925, 'player not in game', '对方不在线', 'That player is not in the game');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8926, 'not in a team', '你还没有队伍', 'You are not in a team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8927, 'not in a gang', '你还没有帮派', 'You are not in a gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8928, 'no speaker horn', '没有传音喇叭', 'You have no speaker horn');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9001, 'quality 1 colour', '[FFFFFF]', '[FFFFFF]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9002, 'quality 2 colour', '[0072FF]', '[0072FF]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9003, 'quality 3 colour', '[FF33D1]', '[FF33D1]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9004, 'quality 4 colour', '[FBE200]', '[FBE200]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9005, 'quality 5 colour', '[FF8F04]', '[FF8F04]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9011, 'gained prefix', '获得', 'Gained ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9308, 'bind: none', '不绑定', 'Not bound');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9309, 'bind: bound', '已绑定', 'Bound');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9310, 'bind: on pickup', '拾取后绑定', 'Binds when picked up');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9311, 'bind: on use', '使用后绑定', 'Binds when used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9711, 'preview opens at level', '{0}级开启', 'Opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9715, 'cannot be sold', '不可出售', 'Cannot be sold');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (96000, 'version label', '版本：{0}', 'Version {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97000, 'chat system tip 1', '小提示：组队挑战副本可以获得更多奖励', 'Tip: team up in copies for more rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97001, 'chat system tip 2', '小提示：每日签到可以领取奖励', 'Tip: sign in every day for a reward');
@@ -2431,8 +2469,8 @@ INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.ba
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100001, 'gold coins', '金币', '游戏中通用的货币', 1, 1, 1, 'icon_gold', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100002, 'ingots', '元宝', '充值获得的货币', 4, 1, 2, 'icon_ingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
-INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', 1, 1, 999);
-INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 100001, 100, 1, 1, 99);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1 and 10: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -2447,3 +2485,6 @@ INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, re
 -- FabaoBase: the first fabao, which "@@activefabao" gives, and the level it grows into.
 INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (1, 'fabao level 1', '山河印', 2, 1, 0, 2, '镇压山河的宝印', 'fabao_shanheyin', 101, 100);
 INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (2, 'fabao level 2', '山河印', 2, 2, 0, -1, '镇压山河的宝印', 'fabao_shanheyin', 101, 0);
+
+-- Treasure: a treasure a chat line can link (CGChatUrl, GCChatTreasureUrl).
+INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip) VALUES (1, 'treasure level 1', '玄天珠', 1, 0, 3, '蕴含玄天之力的宝珠', 'treasure_xuantian', 1, 100, 1);

@@ -1,11 +1,16 @@
+using System.Collections.Generic;
 using selnero.message;
 using UnityEngine;
 using Xunit;
 
-// Chat and the GM chat commands, through the shared game (GameFixture).
+// Chat, its links and the GM chat commands, through the shared game (GameFixture): the hero types in
+// ChatPanel (opened from ChatInMain), other players are plain clients (OtherPlayer).
 [Collection("Game")]
 public class ChatTests
 {
+    const string Main = "/UI Root/Camera/MainPanel(Clone)";
+    const string Panel = "/UI Root/Camera/StretchObj/ChatPanel(Clone)";
+    const string Cells = Panel + "/9_ChatContentPanel/ScrollView/UIGrid";
     readonly GameFixture m_game;
 
     public ChatTests(GameFixture game)
@@ -17,6 +22,236 @@ public class ChatTests
     {
         Transform t = UIControl.GetPanel("MainPanel").transform.Find(path);
         return t != null && t.gameObject.activeInHierarchy ? t.GetComponent<UILabel>().text : null;
+    }
+
+    static string Text(int dictionary, params object[] args)
+    {
+        return string.Format(Config.GetDictionary(dictionary)._CN, args);
+    }
+
+    void Click(string path, float seconds = 0.5f)
+    {
+        m_game.Command("click " + path);
+        m_game.Player.Run(seconds);
+    }
+
+    void OpenChat()
+    {
+        Click(Main + "/ChatModule/Anim/ChatMsgBtn/1_ChatBtn");
+    }
+
+    /// <summary>Types the line in ChatPanel's input and clicks send.</summary>
+    void Say(string line, float seconds = 0.5f)
+    {
+        m_game.Command("type " + Panel + "/8_SendPanel/InputLabel " + line);
+        Click(Panel + "/6_SendBtn", seconds);
+    }
+
+    /// <summary>The chat cell whose texts hold this text, or null.</summary>
+    static Transform Cell(string text)
+    {
+        foreach (Transform cell in GameObject.Find(Cells).transform)
+            foreach (UILabel label in cell.GetComponentsInChildren<UILabel>(false))
+                if (label.text.Contains(text))
+                    return cell;
+        return null;
+    }
+
+    static CGChatMessage Line(string text, int channel, Msg_ChatUrlMessage url = null)
+    {
+        Msg_ChatMessage msg = new Msg_ChatMessage();
+        msg.ToPlayerName = string.Empty;
+        msg.ChannelType = channel;
+        msg.ChatContent = text;
+        if (url != null)
+            msg.AddUrlMsg(url);
+        CGChatMessage chat = new CGChatMessage();
+        chat.Msg = msg;
+        return chat;
+    }
+
+    [Fact]
+    public void WorldLineReachesEveryPlayerOnceWorldChatOpens()
+    {
+        using (OtherPlayer other = new OtherPlayer(m_game.Server, "World01"))
+        {
+            m_game.Gm("levelup 1");
+            OpenChat();
+            Click(Panel + "/3_ChannelBtn/1_GlobalBtn");
+            // An empty line, and a world line below level 25: the game's tips, nothing sent.
+            Say(string.Empty);
+            Assert.True(GameFixture.Shows(Text(8912)));
+            Say("hello");
+            Assert.True(GameFixture.Shows(Text(8915)));
+            Assert.Null(other.Receive<GCChatMessage>(0.5));
+
+            // The GM command typed in chat opens world chat (level 25: 5 lines a day until 40).
+            Say("@@levelup 25");
+            Assert.Equal(25, PersonControl.Instance.level);
+            Say("hello everyone", 1f);
+            GCChatMessage got = other.Receive<GCChatMessage>();
+            Assert.Equal((int)Enum_ChatChannelType.WORLD, got.Msg.ChannelType);
+            Assert.Equal(GameFixture.RoleName, got.Msg.FromPlayerName);
+            Assert.Equal("hello everyone", got.Msg.ChatContent);
+            Assert.NotNull(Cell("hello everyone"));
+            Assert.True(GameFixture.Shows(Text(8923, 4)));
+
+            other.Send(Line("hi from World01", (int)Enum_ChatChannelType.WORLD));
+            m_game.Player.Run(1f);
+            Assert.Contains("World01", Cell("hi from World01").Find("TitleLabel/ChannelAndNameLabel").GetComponent<UILabel>().text);
+            Click(Panel + "/2_CloseBtn");
+        }
+    }
+
+    [Fact]
+    public void PrivateLineReachesOnlyThePlayerNamedAndLocalGmCommandsStayLocal()
+    {
+        using (OtherPlayer other = new OtherPlayer(m_game.Server, "Friend02"))
+        using (OtherPlayer third = new OtherPlayer(m_game.Server, "Third02"))
+        {
+            OpenChat();
+            Click(Panel + "/3_ChannelBtn/1_GlobalBtn");
+            other.Send(Line("whisper to me", (int)Enum_ChatChannelType.WORLD));
+            m_game.Player.Run(1f);
+            other.Receive<GCChatMessage>();
+            third.Receive<GCChatMessage>();
+            // The sender's head in ChatPanel, then its chat button: the private channel to it.
+            string cell = Cells + "/" + Cell("whisper to me").name;
+            Click(cell + "/HeadIconBtn");
+            Click(cell + "/HeadIconBtns(Clone)/Chat");
+
+            Say("/Friend02 a secret", 1.2f);
+            GCChatMessage got = other.Receive<GCChatMessage>();
+            Assert.Equal((int)Enum_ChatChannelType.PERSON, got.Msg.ChannelType);
+            Assert.Equal("a secret", got.Msg.ChatContent);
+            Assert.Null(third.Receive<GCChatMessage>(0.5));
+
+            // In the private channel ChatPanel runs its own "@@" commands (rss saves the settings).
+            Say("/Friend02 @@rss");
+            Assert.Null(other.Receive<GCChatMessage>(0.5));
+
+            other.Dispose();
+            m_game.Player.Run(0.5f);
+            Say("/Friend02 are you there");
+            Assert.True(GameFixture.Shows(Text(8925)));
+            Click(Panel + "/2_CloseBtn");
+        }
+    }
+
+    [Fact]
+    public void ItemShownInNearbyChatSpeakerHornAndNoGang()
+    {
+        const string Tips = "/UI Root/Camera/StretchObj/ItemCellTipsPanel(Clone)";
+        using (OtherPlayer other = new OtherPlayer(m_game.Server, "Near03"))
+        {
+            m_game.Gm("giveitem 605000 2");
+            int horns = ItemHelper.GetItemCount(605000);
+            // A bag cell's click: the item's tips, its show button, then chat.
+            SHJXCORE.Singleton<BagCellManager>.Instance.OnBagCellClickHandle(
+                System.Array.Find(SHJXCORE.Singleton<BagManager>.Instance.BagList, i => i.templateId == 605000), 0);
+            m_game.Player.Run(0.2f);
+            Click(Tips + "/FunctionBtnRoot/Btn3");
+            Click(Tips + "/ShowSelectBtn/BtnChat");
+            Click(Panel + "/3_ChannelBtn/5_AroundBtn");
+            Click(Panel + "/6_SendBtn");
+            GCChatMessage got = other.Receive<GCChatMessage>();
+            Assert.Equal((int)Enum_ChatChannelType.AROUND, got.Msg.ChannelType);
+            Msg_ChatUrlMessage url = got.Msg.urlMsgList[0];
+            Assert.Equal(605000, url.UrlId);
+            // The link in the item's quality colour (quality 2).
+            Assert.NotNull(Cell(Text(9002) + "[传音喇叭][-]"));
+
+            // The other player clicks the link: the linked bag cell.
+            Msg_ChatUrlInfo info = new Msg_ChatUrlInfo();
+            info.PlayerGuid = got.Msg.FromPlayerGuid;
+            info.UrlType = url.UrlType;
+            info.UrlId = url.UrlId;
+            info.UrlGuid = url.UrlGuid;
+            CGChatUrl click = new CGChatUrl();
+            click.CharurlInfo = info;
+            other.Send(click);
+            Assert.Equal(horns, other.Receive<GCChatItemUrl>().ItemData.StackCount);
+
+            // The speaker horn: one horn used, the line to everyone.
+            Click(Panel + "/5_SpeakerBtn");
+            m_game.Command("type " + Panel + "/10_SpeakerPanel/4_InputLabel big news");
+            Click(Panel + "/10_SpeakerPanel/6_SendBtn");
+            got = other.Receive<GCChatMessage>();
+            Assert.Equal((int)Enum_ChatChannelType.SPEAKER, got.Msg.ChannelType);
+            Assert.Equal("big news", got.Msg.ChatContent);
+            Assert.Equal(horns - 1, ItemHelper.GetItemCount(605000));
+
+            // Gang chat without a gang: the game's tip, nothing sent.
+            Click(Panel + "/3_ChannelBtn/4_GangBtn");
+            Say("anyone here");
+            Assert.True(GameFixture.Shows(Text(8927)));
+            Assert.Null(other.Receive<GCChatMessage>(0.5));
+            Click(Panel + "/2_CloseBtn");
+        }
+    }
+
+    [Fact]
+    public void LinksOfAnotherPlayersLineOpenTheItemAndTheTreasure()
+    {
+        using (OtherPlayer other = new OtherPlayer(m_game.Server, "Link04"))
+        {
+            other.Send(Line("@@giveitem 602001 5", (int)Enum_ChatChannelType.WORLD));
+            Msg_ItemData stone = other.Receive<Msg_ItemData>();
+            Msg_ChatUrlMessage url = new Msg_ChatUrlMessage();
+            url.UrlType = (int)Enum_ChatUrlType.URLITEM;
+            url.UrlContent = "[精炼石]";
+            url.UrlStartIndex = 5;
+            url.UrlGuid = stone.ItemId;
+            url.UrlId = stone.TemplateId;
+            url.ExtraParam = string.Empty;
+            other.Send(Line("look [精炼石]", (int)Enum_ChatChannelType.WORLD, url));
+            m_game.Player.Run(1f);
+
+            // The hero touches the link in the main panel's chat lines: the item's tips.
+            UILabel line = GameObject.Find(Main + "/ChatModule/Anim/ChatMsgBtn/3_ChatLabel/0_Label").GetComponent<UILabel>();
+            Touch(line, "[精炼石]");
+            Click(Main + "/ChatModule/Anim/ChatMsgBtn/3_ChatLabel/0_Label");
+            Assert.True(GameFixture.Shows("精炼石"));
+            Click("/UI Root/Camera/StretchObj/ItemCellTipsPanel(Clone)/BtnClose");
+
+            // A treasure link: the Treasure row it names.
+            Msg_ChatUrlInfo info = new Msg_ChatUrlInfo();
+            info.PlayerGuid = other.Guid;
+            info.UrlType = (int)Enum_ChatUrlType.URLTREASURE;
+            info.UrlId = 1;
+            info.UrlGuid = 77;
+            CGChatUrl click = new CGChatUrl();
+            click.CharurlInfo = info;
+            other.Send(click);
+            Assert.Equal(1, other.Receive<GCChatTreasureUrl>().TreasureData.TemplateId);
+        }
+    }
+
+    /// <summary>Where a touch on the first printed character of text in the label lands (UICamera.lastHit).</summary>
+    static void Touch(UILabel label, string text)
+    {
+        int at = label.text.IndexOf(text);
+        List<NGUIText.Glyph> glyphs = new List<NGUIText.Glyph>();
+        float width;
+        NGUIText.Layout(label.text, label.spacingX, label.fontSize, label.bitmapFont, label.width, glyphs, out width);
+        NGUIText.Glyph g = glyphs.Find(x => x.index >= at);
+        Vector3 min, max;
+        label.GetLocalCorners(out min, out max);
+        float line = label.fontSize + label.spacingY;
+        Vector3 local = new Vector3(min.x + g.x + g.width / 2, max.y - (g.line + 0.5f) * line, 0f);
+        Vector3 scale = label.transform.lossyScale;
+        UICamera.lastHit.point = label.transform.position + new Vector3(scale.x * local.x, scale.y * local.y, 0f);
+    }
+
+    [Fact]
+    public void NamesAndLinesAreCheckedByLength()
+    {
+        Assert.Equal(InputContentCheck.CheckRetCode.EmptyError, InputContentCheck.CheckInputContent(string.Empty, InputContentCheck.CheckSourceType.Game));
+        Assert.Equal(InputContentCheck.CheckRetCode.NameLengthError, InputContentCheck.CheckInputContent("abc", InputContentCheck.CheckSourceType.Game));
+        // A CJK character counts two.
+        Assert.Equal(InputContentCheck.CheckRetCode.Succsess, InputContentCheck.CheckInputContent("英雄ab", InputContentCheck.CheckSourceType.Game));
+        Assert.Equal(InputContentCheck.CheckRetCode.NameLengthError, InputContentCheck.CheckInputContent("英雄英雄英雄a", InputContentCheck.CheckSourceType.Game));
+        Assert.Equal(InputContentCheck.CheckRetCode.ChatLengthError, InputContentCheck.CheckInputContent(new string('话', 101), InputContentCheck.CheckSourceType.Chat));
     }
 
     [Fact]
@@ -56,11 +291,12 @@ public class ChatTests
     {
         m_game.Gm("hp 99999");
         m_game.Gm("magic 5555");
+        // MainPanel redraws its bars a second after a change.
+        Assert.True(m_game.RunUntil(() => Label("HeadModule/HeadBtn/MPBar/CurMpLabel") == "5555", 3f));
         Assert.Equal("99999", Label("HeadModule/HeadBtn/HPBar/MaxHpLabel"));
-        Assert.Equal("5555", Label("HeadModule/HeadBtn/MPBar/CurMpLabel"));
 
         // Every PreFunction opened: no preview of a function to come is left.
-        Assert.Equal("15级开启", Label("FuncModule/StayDisplay/PreFunction/Cannot/Label"));
+        Assert.Equal(Text(9711, 15), Label("FuncModule/StayDisplay/PreFunction/Cannot/Label"));
         m_game.Gm("openallfunc");
         Assert.Null(Label("FuncModule/StayDisplay/PreFunction/Cannot/Label"));
     }
@@ -84,20 +320,8 @@ public class ChatTests
         // The soul power goes to the client's SoulManager, which keeps it for a fighting soul.
         using (OtherPlayer other = new OtherPlayer(m_game.Server, "Soul01"))
         {
-            other.Send(ChatLine("@@soulpower 50"));
+            other.Send(Line("@@soulpower 50", (int)Enum_ChatChannelType.WORLD));
             Assert.Equal("50", other.Receive<GCCommonData>().StringParam0);
         }
-    }
-
-    static CGChatMessage ChatLine(string text, int channel = (int)Enum_ChatChannelType.WORLD, long to = 0)
-    {
-        Msg_ChatMessage msg = new Msg_ChatMessage();
-        msg.ToPlayerGuid = to;
-        msg.ToPlayerName = string.Empty;
-        msg.ChannelType = channel;
-        msg.ChatContent = text;
-        CGChatMessage chat = new CGChatMessage();
-        chat.Msg = msg;
-        return chat;
     }
 }
