@@ -1,7 +1,8 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // chat. A CGChatMessage line goes, as GCChatMessage, to the players its channel names: everyone in
 // the game (world, the speaker, recruiting), the one player named (private), those in the same scene
-// (nearby), the role's gang (the base info's GangId); the sender gets it back too. A line that begins
+// (nearby), the role's team (Team.Members), the role's gang (the base info's GangId); the sender gets
+// it back too. A line that begins
 // with "@@" is a GM command, carried out by the area that knows it (GameWorldServer.Gm). It answers
 // CGWorldChatTimes and the links of a line (CGChatUrl: the item of the linking role's bag, the
 // treasure the link names).
@@ -20,11 +21,12 @@ namespace GameServer
     public class Chat : Area
     {
         // Refusals, texts of the Dictionary (GCChatMessage's RetCode): an empty line (ChatPanel's own
-        // tip), no world chat lines left today, the player spoken to is not in the game, no gang, no
-        // speaker horn in the bag.
+        // tip), no world chat lines left today, the player spoken to is not in the game, no team, no
+        // gang, no speaker horn in the bag.
         const int EmptyLine = 8912;
         const int NoWorldTimes = 8924;
         const int NotInGame = 8925;
+        const int NoTeam = 8926;
         const int NoGang = 8927;
         const int NoHorn = 8928;
 
@@ -73,6 +75,15 @@ namespace GameServer
                     break;
                 case Enum_ChatChannelType.AROUND:
                     to = Server.InGame.FindAll(s => s.Role.SceneId == role.SceneId);
+                    break;
+                case Enum_ChatChannelType.TEAM:
+                    List<Role> team = Server.Area<Team>().Members(role);
+                    if (team.Count == 0)
+                    {
+                        Refuse(session, chat, NoTeam);
+                        return;
+                    }
+                    to = Server.InGame.FindAll(s => team.Contains(s.Role));
                     break;
                 case Enum_ChatChannelType.GANG:
                     if (from.GangId == 0)

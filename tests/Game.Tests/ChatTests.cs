@@ -191,6 +191,35 @@ public class ChatTests
     }
 
     [Fact]
+    public void TeamLineReachesOnlyTheTeam()
+    {
+        using (OtherPlayer leader = new OtherPlayer(m_game.Server, "Lead05"))
+        using (OtherPlayer mate = new OtherPlayer(m_game.Server, "Mate05"))
+        {
+            leader.Send(new CGCreateTeam());
+            CGSendInvite invite = new CGSendInvite();
+            invite.InviteType = Enum_InviteType.Type_LoverTeam;
+            invite.ToPlayerGuId = mate.Guid;
+            leader.Send(invite);
+            CGSendOperInvite take = new CGSendOperInvite();
+            take.OperType = (int)Enum_InviteOperType.OPER_YES;
+            take.AddInviteId(mate.Receive<GCRespInviteList>().GetInviteInfo(0).InviteId);
+            mate.Send(take);
+            mate.Receive<GCEnterTeamRet>();
+
+            leader.Send(Line("to my team", (int)Enum_ChatChannelType.TEAM));
+            Assert.Equal("to my team", mate.Receive<GCChatMessage>().Msg.ChatContent);
+            // The hero is in no team: the line is refused with the game's tip.
+            OpenChat();
+            Click(Panel + "/3_ChannelBtn/3_TeamBtn");
+            Say("anyone in my team");
+            Assert.True(GameFixture.Shows(Text(8926)));
+            Assert.Null(mate.Receive<GCChatMessage>(0.5));
+            Click(Panel + "/2_CloseBtn");
+        }
+    }
+
+    [Fact]
     public void LinksOfAnotherPlayersLineOpenTheItemAndTheTreasure()
     {
         using (OtherPlayer other = new OtherPlayer(m_game.Server, "Link04"))
