@@ -2406,6 +2406,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522903, 'ask delete atta
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522904, 'ask delete all mail', '确定删除全部邮件吗？', 'Delete all mail?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522905, 'choose a receiver', '请选择收件人', 'Choose who gets the mail');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522906, 'mail empty', '邮件内容不能为空', 'The mail is empty');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522907, 'bag full for attachments', '背包空间不足，附件留在邮件中', 'The bag is full; the attachments stay in the mail');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);

@@ -49,9 +49,23 @@ public class SocialTests
         return GameObject.Find(path).GetComponent<UILabel>().text;
     }
 
-    static int Rows(string grid)
+    // Sends OnClick to the row of the grid whose labels show text, as a tap would (rows share one name).
+    void ClickRow(string grid, string text)
     {
-        return GameObject.Find(grid).GetComponentsInChildren<FriendItem>().Length;
+        foreach (Transform row in GameObject.Find(grid).transform)
+            foreach (UILabel label in row.GetComponentsInChildren<UILabel>())
+                if (label.text == text)
+                {
+                    UICamera.Notify(row.gameObject, "OnClick", null);
+                    game.Player.Run(0.5f);
+                    return;
+                }
+        Assert.Fail("no row shows " + text);
+    }
+
+    static int Rows<T>(string grid) where T : Component
+    {
+        return GameObject.Find(grid).GetComponentsInChildren<T>().Length;
     }
 
     // The other player asks the hero to be friends and the hero says yes in the game's box.
@@ -113,7 +127,7 @@ public class SocialTests
             Assert.True(game.RunUntil(() => FriendManager.Instance.isFriend(pal.Guid) && FriendManager.Instance.isFriend(mate.Guid)));
             int count = FriendManager.Instance.FriendList.Count;
             Assert.Equal(string.Format(Config.GetDictionary(500276)._CN, count), Text(FriendList + "FriendCount"));
-            Assert.Equal(count, Rows(FriendList + "ScrollView/ScrollGrid"));
+            Assert.Equal(count, Rows<FriendItem>(FriendList + "ScrollView/ScrollGrid"));
             Assert.Contains("Mate81", game.Screen());
             CloseSocial();
         }
@@ -212,6 +226,76 @@ public class SocialTests
             Assert.True(game.RunUntil(() => game.Server.Game.SessionOf(b.PlayerId) == null));
             a.Send(track);
             Assert.Equal(500208, a.Receive<GCTrackingEnemyRet>().RetCode);
+        }
+    }
+
+    [Fact]
+    public void MailIsReadItsItemsTakenIntoTheBagAndAnswered()
+    {
+        const string Mail = Social + "EmailPanel/RightPanel/";
+        using (OtherPlayer pal = new OtherPlayer(game.Server, "Pal83"))
+        {
+            BeFriends(pal);
+            Role hero = game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role;
+            int stones = Bag.Count(hero, 602001);
+            game.Server.Game.Area<Mail>().SendSystemMail(hero, "系统", "奖励83", new int[] { 602001, 605000 }, new int[] { 2, 1 });
+            CGSendPrivateMail letter = new CGSendPrivateMail();
+            letter.ToPlayerguId = PersonControl.Instance.guid;
+            letter.Title = string.Empty;
+            letter.Content = "Hello83";
+            pal.Send(letter);
+            Assert.Equal(0, pal.Receive<GCSendMailRet>().RetCode);
+
+            // The mail with items not yet taken comes first, chosen.
+            OpenSocial();
+            Tab(Social + "TabMenu/EmailButton");
+            Assert.True(game.RunUntil(() => GameFixture.Shows("奖励83")));
+            Assert.True(Rows<MailReceiveItem>(Mail + "ReceivePanel/LeftPart/ScrollView/ScrollGrid") >= 2);
+            game.Command("click " + Mail + "ReceivePanel/RightPart/Buttons/2_ExtractButton");
+            Assert.True(game.RunUntil(() => Bag.Count(hero, 602001) == stones + 2));
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(301056)._CN)));
+
+            // The other player's mail, answered; an empty answer is refused before it is sent.
+            ClickRow(Mail + "ReceivePanel/LeftPart/ScrollView/ScrollGrid", "Pal83");
+            Assert.Equal("Pal83", Text(Mail + "ReceivePanel/RightPart/MailSender"));
+            game.Command("click " + Mail + "ReceivePanel/RightPart/MailContentPart/3_ReplyButton");
+            game.Player.Run(0.5f);
+            Assert.Equal("Pal83", Text(Mail + "SendPanel/RightPart/MailReceiver"));
+            game.Command("click " + Mail + "SendPanel/RightPart/Buttons/1_SendButton");
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(522906)._CN)));
+            Assert.Null(pal.Receive<GCNotifyNewMail>(1));
+            game.Command("type " + Mail + "SendPanel/RightPart/MailContent Thanks83");
+            game.Command("click " + Mail + "SendPanel/RightPart/Buttons/1_SendButton");
+            Assert.Equal("Thanks83", pal.Receive<GCNotifyNewMail>().MailInfo.Content);
+            CloseSocial();
+        }
+    }
+
+    [Fact]
+    public void AttachmentsStayInTheMailWhileTheBagIsFullAndMailIsDeleted()
+    {
+        using (OtherPlayer p = new OtherPlayer(game.Server, "Bea83"))
+        {
+            Role role = game.Server.Game.SessionOf(p.PlayerId).Role;
+            game.Server.Game.Area<Mail>().SendSystemMail(role, "系统", "Full83", new int[] { 602001 }, new int[] { 3 });
+            long guid = p.Receive<GCNotifyNewMail>().MailInfo.Guid;
+            CGTakeAllAttachment take = new CGTakeAllAttachment();
+            role.BagNum = role.Bag.Count;
+            p.Send(take);
+            Assert.Equal(522907, p.Receive<GCBatchTakeAttachmentsResult>().GetResults(0).TakeResult);
+            Assert.Equal(0, Bag.Count(role, 602001));
+
+            role.BagNum = -1;
+            p.Send(take);
+            Assert.Equal(0, p.Receive<GCBatchTakeAttachmentsResult>().GetResults(0).TakeResult);
+            Assert.Equal(3, Bag.Count(role, 602001));
+            Assert.Equal((int)Enum_MailStatus.SUCC_TAKE_ATTACHMENTS, p.Receive<MCMailUpdate>().MailStatus);
+
+            p.Send(new CGDeleteAllMail());
+            MCMailUpdate deleted = p.Receive<MCMailUpdate>();
+            Assert.Equal((int)Enum_MailStatus.STATUS_DELETE, deleted.MailStatus);
+            Assert.Contains(guid, deleted.guidList);
+            Assert.Empty(role.Mails);
         }
     }
 }
