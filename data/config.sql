@@ -2444,6 +2444,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522903, 'ask delete atta
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522904, 'ask delete all mail', '确定删除全部邮件吗？', 'Delete all mail?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522905, 'choose a receiver', '请选择收件人', 'Choose who gets the mail');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522906, 'mail empty', '邮件内容不能为空', 'The mail is empty');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522907, 'bag full for attachments', '背包空间不足，附件留在邮件中', 'The bag is full; the attachments stay in the mail');
 -- Dictionary: the team texts (TeamTips 302518-302575 and the team panels' own ids).
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1161, 'unknown map', '未知地图', 'Unknown map');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7606, 'waiting for the other side', '等待对方…', 'Waiting for the other side...');
