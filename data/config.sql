@@ -2297,6 +2297,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('All
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('init_speed', 'player speed (1/100)', 'player', 1, 500);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('music_during_time', 'music time', 'player', 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('max_level', 'max level', 'player', 1, 100);
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('team_publish', 'level that recruiting for the wild opens', 'team', 1, 1);
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state 0', '新服', 'New');
@@ -2416,6 +2417,20 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302572, 'title level ran
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302573, 'publish filter button', '筛选', 'Filter');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302574, 'publish button', '发布招募', 'Recruit');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302575, 'cancel publish button', '取消招募', 'Stop recruiting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1162, 'target the wild', '野外挂机', 'Fighting in the wild');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1168, 'target kind copy', '副本', 'Copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1169, 'target kind activity', '活动', 'Activity');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3082, 'level range', '{0}级', 'Levels {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3137, 'a copy', '副本', 'copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3138, 'an activity', '活动', 'activity');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7815, 'choose a target', '请选择招募目标', 'Choose what to recruit for');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7816, 'choose levels', '请选择等级范围', 'Choose the levels');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7817, 'last page', '已经是最后一页', 'This is the last page');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7818, 'recruiting', '发布招募成功', 'Recruiting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7820, 'level too low for target', '等级不足，不能选择此{0}', 'Your level is too low for this {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8916, 'recruit message', '{0}招募队友，等级{1}，目标：{2}，{3}', '{0} recruits, levels {1}, for {2}: {3}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8917, 'recruit link', '申请入队', 'Apply');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9558, 'too often', '操作太频繁，请稍后再试', 'Too often; try again later');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2474,3 +2489,7 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40501, '火球术', '火球术', 5, '火球术', 4, 1, 1, 0, 1, 'skill_40501', 1, 1000, 10, 6000, 1, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40601, '冰锥术', '冰锥术', 6, '冰锥术', 4, 1, 1, 0, 1, 'skill_40601', 1, 1000, 15, 10000, 5, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40701, '雷霆万钧', '雷霆万钧', 7, '雷霆万钧', 4, 1, 1, 0, 1, 'skill_40701', 1, 1000, 20, 15000, 10, '1,1');
+
+-- TeamMatch: the targets TeamPublishPanel offers (matchType 2, an activity: the challenge copies).
+INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (1, 'challenge copy', 2, '挑战副本', 11);
+INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (2, 'challenge copy, hard', 2, '挑战副本（困难）', 13);

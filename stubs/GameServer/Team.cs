@@ -24,6 +24,9 @@ namespace GameServer
             public List<int> Applicants = new List<int>();
             public bool Follow;
             public List<int> Followers = new List<int>();
+            // The recruiting notice: its copy (CommonActivityReference id, -1 the wild) and levels.
+            public bool Published;
+            public int CopyId, StartLevel, EndLevel;
 
             public Role Leader
             {
@@ -34,7 +37,9 @@ namespace GameServer
         // TeamModel.MaxTeamMember.
         public const int MaxMembers = 4;
         // The TeamTips texts (Dictionary) that refusals show.
-        const int OnlyTeamLeaderCanDo = 302520, TeamIsFull = 302522, WhoAlreadyInTeam = 302526, AlreadyInTeam = 302531;
+        const int OnlyTeamLeaderCanDo = 302520, TeamIsFull = 302522, HasNoTeam = 302523, WhoAlreadyInTeam = 302526, AlreadyInTeam = 302531;
+        // TeamPanel's notices a page.
+        const int NoticesPerPage = 4;
         // Leave types of GCRespLeaveTeam and change types of GCRespChangeTeamRet.
         const int LeftSelf = 1, Kicked = 2;
         const int Joined = 1, Left = 2, KickedOut = 3, NewLeader = 4;
@@ -191,6 +196,70 @@ namespace GameServer
                         session.Send(where);
                     }
                     return true;
+                case CGSwitchAutoTeam m:
+                    if (party == null)
+                        return true;
+                    if (party.Leader != role)
+                    {
+                        Tip(session, OnlyTeamLeaderCanDo);
+                        return true;
+                    }
+                    party.IsAutoTeam = m.IsAutoTeam;
+                    foreach (Role member in party.Members)
+                        Send(member, new GCRespSwitchAutoTeam { IsAutoTeam = party.IsAutoTeam });
+                    return true;
+                case CGIsInTeamPublish m:
+                    session.Send(new GCIsInTeamPublishRet { RetCode = 0, State = party != null && party.Published ? 1 : 0 });
+                    return true;
+                case CGTeamPublish m:
+                    GCTeamPublishRet published = new GCTeamPublishRet();
+                    published.RetCode = LeaderRefusal(role);
+                    if (published.RetCode == 0)
+                    {
+                        party.Published = true;
+                        published.CopyId = party.CopyId = m.CopyId;
+                        published.StartLv = party.StartLevel = m.StartLevel;
+                        published.EndLv = party.EndLevel = m.EndLevel;
+                    }
+                    session.Send(published);
+                    return true;
+                case CGCancelTeamPublish m:
+                    GCCancelTeamPublishRet cancelled = new GCCancelTeamPublishRet();
+                    cancelled.RetCode = LeaderRefusal(role);
+                    if (cancelled.RetCode == 0)
+                        party.Published = false;
+                    session.Send(cancelled);
+                    return true;
+                case CGAskTeamPublishList m:
+                    List<Party> found = Notices(m.CopyId, m.StartLevel, m.EndLevel);
+                    GCAskTeamPublishListRet list = new GCAskTeamPublishListRet();
+                    list.RetCode = 0;
+                    list.PageNum = m.PageNum;
+                    list.MaxCount = found.Count;
+                    for (int i = (m.PageNum - 1) * NoticesPerPage; i >= 0 && i < found.Count && i < m.PageNum * NoticesPerPage; i++)
+                    {
+                        Party p = found[i];
+                        list.AddTeamPublishList(new Msg_TeamPublishInfo { TeamId = p.Id, CopyId = p.CopyId, StartLevel = p.StartLevel, EndLevel = p.EndLevel, Name = p.Leader.Name, Count = p.Members.Count });
+                    }
+                    session.Send(list);
+                    return true;
+                case CGQuickJoinTeam m:
+                    // Into the first noticed team for that copy whose levels take the role's; else
+                    // code 2: TeamPanel shows the notices for the copy.
+                    Party open = party != null ? null : Notices(m.CopyId, role.Level, role.Level).Find(p => p.Members.Count < MaxMembers);
+                    if (party != null)
+                        Tip(session, AlreadyInTeam);
+                    else if (open != null)
+                    {
+                        Admit(session, open, session);
+                        session.Send(new GCQuickJoinTeamRet { RetCode = 0, CopyId = m.CopyId, StartLv = m.StartLv, EndLv = m.EndLv });
+                    }
+                    else
+                        session.Send(new GCQuickJoinTeamRet { RetCode = 2, CopyId = m.CopyId, StartLv = m.StartLv, EndLv = m.EndLv });
+                    return true;
+                case CGCallPersonTeam m:
+                    session.Send(new GCCallPersonTeamRet { RetCode = LeaderRefusal(role), CopyId = m.CopyId, StartLv = m.StartLv, EndLv = m.EndLv });
+                    return true;
             }
             return false;
         }
@@ -202,6 +271,21 @@ namespace GameServer
                 foreach (Role member in party.Members.ToArray())
                     if (Server.SessionOf(member.PlayerId) == null)
                         Leave(member, LeftSelf);
+        }
+
+        // The refusal of what only a team's leader does (0 for the leader).
+        static int LeaderRefusal(Role role)
+        {
+            if (role.Party == null)
+                return HasNoTeam;
+            return role.Party.Leader == role ? 0 : OnlyTeamLeaderCanDo;
+        }
+
+        // The noticed teams for a copy (0: any) whose levels meet the range asked.
+        List<Party> Notices(int copyId, int startLevel, int endLevel)
+        {
+            return m_parties.FindAll(p => p.Published && (copyId == 0 || p.CopyId == copyId)
+                && p.StartLevel <= endLevel && startLevel <= p.EndLevel);
         }
 
         Party Create(Role role)

@@ -144,6 +144,11 @@ namespace UnityEngine
             {
                 GameObject go = new GameObject(assetName, true);
                 go.m_Placeholder = true;
+                // A prefab named after a script of the game carries it, asked for or not (TeamPanel
+                // instantiates TeamPublishPanel and never asks).
+                Type script = EngineRuntime.FindType(assetName, typeof(MonoBehaviour));
+                if (script != null && !script.IsAbstract)
+                    go.GetComponent(script);
                 if (typeof(Component).IsAssignableFrom(type))
                     return go.GetComponent(type);
                 return go;

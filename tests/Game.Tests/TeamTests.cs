@@ -66,12 +66,12 @@ public class TeamTests : System.IDisposable
         return Item(name);
     }
 
-    // The item of TeamPanel's list that shows this name.
+    // The item of TeamPanel's list that shows this text.
     static Transform Item(string name)
     {
         GameObject grid = GameObject.Find(Grid);
         return grid == null ? null : grid.GetComponentsInChildren<UILabel>(false)
-            .Where(l => l.name == "txt_name" && l.text == name).Select(l => l.transform.parent).FirstOrDefault();
+            .Where(l => l.text == name).Select(l => l.transform.parent).FirstOrDefault();
     }
 
     // The OK button of the confirm box the game shows (TipsPanel).
@@ -92,6 +92,23 @@ public class TeamTests : System.IDisposable
         if (GameObject.Find(Panel) != null)
             Click(Panel + "/2_BtnClose");
         m_game.Player.Run(0.5f);
+    }
+
+    // The hero joins the team of another player by its invite, taken through the model.
+    void Join(OtherPlayer other)
+    {
+        other.Send(new CGSendInvite { InviteType = Enum_InviteType.Type_LoverTeam, ToPlayerGuId = PersonControl.Instance.guid });
+        Assert.True(m_game.RunUntil(() => Model.InviteList.Any(i => i.msg.FromPlayerId == other.PlayerId), 5f));
+        Model.SendAcceptInviteMsg(1, Model.InviteList.First(i => i.msg.FromPlayerId == other.PlayerId).id);
+        Assert.True(m_game.RunUntil(() => Model.IsInTeam, 5f));
+    }
+
+    // ... and is made its leader.
+    void JoinAndLead(OtherPlayer other)
+    {
+        Join(other);
+        other.Send(new CGChangeTeamLeader { NewLeader = PersonControl.Instance.playerId });
+        Assert.True(m_game.RunUntil(() => Model.isLeader, 5f));
     }
 
     static OtherPlayer Leader(GameFixture game, string name)
@@ -238,10 +255,7 @@ public class TeamTests : System.IDisposable
     {
         using (OtherPlayer other = Leader(m_game, "Mate88e"))
         {
-            other.Send(new CGSendInvite { InviteType = Enum_InviteType.Type_LoverTeam, ToPlayerGuId = PersonControl.Instance.guid });
-            Assert.True(m_game.RunUntil(() => Model.InviteList.Count > 0, 5f));
-            Model.SendAcceptInviteMsg(1, Model.InviteList[0].id);
-            Assert.True(m_game.RunUntil(() => Model.IsInTeam, 5f));
+            Join(other);
 
             // asked to follow, the hero refuses with the notice's button
             other.Send(new CGOperTeamFollow { Follow = 1 });
@@ -282,5 +296,90 @@ public class TeamTests : System.IDisposable
             return null;
         m_game.Player.Frame();
         return notice.transform;
+    }
+
+    [Fact]
+    public void ALeaderRecruitsFromTeamPanelAndTheNoticesAreListed()
+    {
+        using (OtherPlayer other = Leader(m_game, "Mate89a"))
+        using (OtherPlayer third = Leader(m_game, "Mate89b"))
+        {
+            third.Send(new CGTeamPublish { CopyId = -1, StartLevel = 1, EndLevel = 9 });
+            Assert.Equal(0, third.Receive<GCTeamPublishRet>().RetCode);
+            JoinAndLead(other);
+            OpenTeamPanel();
+            Tab("btn_Publish");
+            Assert.NotNull(WaitItem("野外挂机"));
+            Assert.Equal(TeamTips.TeamPublishLabel2, GameObject.Find(Panel + "/ListInfo/btn_TeamPublish/Label").GetComponent<UILabel>().text);
+
+            // the targets of TeamMatch; one whose level the hero lacks is refused with the game's tip
+            Click(Panel + "/ListInfo/btn_TeamPublish");
+            string publish = Panel + "/TeamPublishPanel(Clone)";
+            Assert.True(m_game.RunUntil(() => GameObject.Find(publish + "/CopyId/CheckToggle3") != null, 3f));
+            m_game.Player.Run(0.1f);
+            Click(publish + "/CopyId/CheckToggle3");
+            UILabel[] targets = GameObject.Find(publish + "/TeamMatchPanel(Clone)/ScrollView/ScrollGrid").GetComponentsInChildren<UILabel>();
+            Assert.Equal(new[] { "挑战副本", "挑战副本（困难）" }, targets.Select(l => l.text).ToArray());
+            m_game.Player.Run(0.1f);
+            Click(targets[0].transform.parent);
+            Assert.True(GameFixture.Shows(string.Format(Config.GetDictionary(7820)._CN, Config.GetDictionary(3138)._CN)));
+
+            // the wild at the hero's levels: published, and listed with the other notice
+            Click(publish + "/CopyId/CheckToggle4");
+            Assert.Equal("0-9", GameObject.Find(publish + "/Level/CheckToggle2/Label").GetComponent<UILabel>().text);
+            Click(publish + "/Level/CheckToggle2");
+            Click(publish + "/2_BtnYes");
+            Transform mine = WaitItem(GameFixture.RoleName);
+            Assert.True(Model.IsInTeamPublish());
+            Assert.True(GameFixture.Shows(Config.GetDictionary(7818)._CN));
+            Assert.Equal("2/4", mine.Find("txt_num").GetComponent<UILabel>().text);
+            Assert.Equal(string.Format(Config.GetDictionary(3082)._CN, "0-9"), mine.Find("txt_level").GetComponent<UILabel>().text);
+            Assert.NotNull(Item("Mate89b"));
+            Assert.Equal("0-9", Hero.Role.Party.StartLevel + "-" + Hero.Role.Party.EndLevel);
+
+            // the leader's notice taken back
+            Assert.Equal(TeamTips.TeamPublishLabel3, GameObject.Find(Panel + "/ListInfo/btn_TeamPublish/Label").GetComponent<UILabel>().text);
+            Click(Panel + "/ListInfo/btn_TeamPublish");
+            Assert.True(m_game.RunUntil(() => !Model.IsInTeamPublish(), 5f));
+            Assert.False(Hero.Role.Party.Published);
+        }
+    }
+
+    [Fact]
+    public void AutoTeamQuickJoinAndCallsKeepToTheLeaderAndTheNotices()
+    {
+        using (OtherPlayer other = Leader(m_game, "Mate89c"))
+        using (OtherPlayer loner = new OtherPlayer(m_game.Server, "Mate89d"))
+        {
+            JoinAndLead(other);
+            OpenTeamPanel();
+            Tab("btn_Accept");
+            Click(Panel + "/ListInfo/AutoReceive");
+            Assert.True(m_game.RunUntil(() => Model.getIsAutoTeam(), 5f));
+            Assert.True(GameObject.Find(Panel + "/ListInfo/AutoReceive/Check").activeSelf);
+            Assert.Equal(1, other.Receive<GCRespSwitchAutoTeam>().IsAutoTeam);
+            // at once again: the game's own wait
+            Click(Panel + "/ListInfo/AutoReceive");
+            Assert.True(GameFixture.Shows(Config.GetDictionary(9558)._CN));
+            Assert.True(Model.getIsAutoTeam());
+
+            // a member may neither switch nor call; a player alone has no team to call for
+            other.Send(new CGSwitchAutoTeam { IsAutoTeam = 0 });
+            Assert.Equal(302520, other.Receive<GCCommonPromptRet>().MessageId);
+            other.Send(new CGCallPersonTeam { CopyId = 11, StartLv = 1, EndLv = 9 });
+            Assert.Equal(302520, other.Receive<GCCallPersonTeamRet>().RetCode);
+            loner.Send(new CGCallPersonTeam { CopyId = 11, StartLv = 1, EndLv = 9 });
+            Assert.Equal(302523, loner.Receive<GCCallPersonTeamRet>().RetCode);
+
+            // quick join: none noticed for the copy, then into the leader's notice
+            loner.Send(new CGQuickJoinTeam { CopyId = 11, StartLv = 1, EndLv = 9 });
+            Assert.Equal(2, loner.Receive<GCQuickJoinTeamRet>().RetCode);
+            Model.SendTeamPublishMsg(11, 1, 9);
+            Assert.True(m_game.RunUntil(() => Model.IsInTeamPublish(), 5f));
+            loner.Send(new CGQuickJoinTeam { CopyId = 11, StartLv = 1, EndLv = 9 });
+            Assert.Equal(2, loner.Receive<GCEnterTeamRet>().Type);
+            Assert.Equal(0, loner.Receive<GCQuickJoinTeamRet>().RetCode);
+            Assert.True(m_game.RunUntil(() => Model.TeamInfo.teamMemberListCount == 3, 5f));
+        }
     }
 }
