@@ -2287,6 +2287,7 @@ CREATE TABLE YuanbaoShop (
 -- MainPanel's show levels start from.
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (11, 'copy category 11', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
+INSERT INTO CommonActivityReference (id, title, name, openLevel, singleTimes, mulTimes) VALUES (1, 'trial copy', '试炼副本', 21, 2, 1);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -2298,6 +2299,15 @@ INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('ini
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('music_during_time', 'music time', 'player', 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('max_level', 'max level', 'player', 1, 100);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('team_publish', 'level that recruiting for the wild opens', 'team', 1, 1);
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('friend_intimacy_info', 'intimacy titles and their upper bounds', 'friend', 0, '初识,好友,知己', '100,500,1000');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('daily_mission_quality_ratio', 'daily mission reward by quality (1/1000)', 'mission', 0, '1000,1200,1500,2000,3000');
+INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('daily_mission_subtype_ratio', 'daily mission reward by kind (1/1000)', 'mission', 0, '1000,1000,1000');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_apply_limit', 'gang join: level, gangs applied to', 'gang', 0, '20,3');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('rankList_open_level', 'rankings open at level', 'rank', 1, 10);
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('xing_yun', 'treasure hunt opens at level', 'xunxian', 0, '35');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gem', 'gems open at level', 'gem', 0, '25');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('card_type', 'book of cards opens at level', 'card', 1, 45);
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('fashion', 'fashion opens at level', 'fashion', 0, '30');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state 0', '新服', 'New');
@@ -2310,11 +2320,19 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1106, 'server state 6', 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1120, 'server opens at', '服务器将于{0}年{1}月{2}日{3}:{4}:{5}开放', 'The server opens on {0}-{1}-{2} {3}:{4}:{5}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3030, 'area button suffix', '区', ' Area');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3031, 'tip title', '提示', 'Notice');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3107, 'online', '在线', 'Online');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3108, 'offline', '离线', 'Offline');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4042, 'friend request sent', '好友申请已发送', 'Friend request sent');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4043, 'mail being sent', '邮件正在发送', 'Sending the mail');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7026, 'friend request received', '{0}想加你为好友，是否同意？', '{0} wants to be your friend. Accept?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7027, 'taking attachments', '正在领取附件', 'Taking the attachments');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7055, 'fabao activated', '成功激活法宝：{0}', 'Fabao activated: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7914, 'ask logout', '确定要退出游戏吗？', 'Leave the game?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8300, 'name empty', '请输入角色名', 'Enter a role name');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8305, 'role deleted', '角色已删除', 'Role deleted');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8306, 'role will be deleted', '角色将在48小时后删除', 'The role will be deleted in 48 hours');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8307, 'role recovered', '角色已恢复', 'Role recovered');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8513, 'line suffix after the scene name', '线', ' line');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8901, 'chat channel 1 name', '世界', 'World');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8902, 'chat channel 2 name', '私聊', 'Personal');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8903, 'chat channel 3 name', '附近', 'Nearby');
@@ -2324,12 +2342,20 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8906, 'chat channel 6 na
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8907, 'chat channel 7 name', '招募', 'Recruit');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8908, 'chat channel 8 name', '系统', 'System');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8909, 'chat channel 9 name', '喇叭', 'Speaker');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9001, 'quality 1 colour', '[FFFFFF]', '[FFFFFF]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9002, 'quality 2 colour', '[0072FF]', '[0072FF]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9003, 'quality 3 colour', '[FF33D1]', '[FF33D1]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9004, 'quality 4 colour', '[FBE200]', '[FBE200]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9005, 'quality 5 colour', '[FF8F04]', '[FF8F04]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9011, 'gained prefix', '获得', 'Gained ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9711, 'preview opens at level', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (96000, 'version label', '版本：{0}', 'Version {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97000, 'chat system tip 1', '小提示：组队挑战副本可以获得更多奖励', 'Tip: team up in copies for more rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97001, 'chat system tip 2', '小提示：每日签到可以领取奖励', 'Tip: sign in every day for a reward');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97002, 'chat system tip 3', '小提示：强化装备可以提升战斗力', 'Tip: strengthen your equipment to raise your power');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97003, 'chat system tip 4', '小提示：完成任务可以获得经验和奖励', 'Tip: finish missions for experience and rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97004, 'chat system tip 5', '小提示：在聊天设置中可以屏蔽主界面的频道', 'Tip: channels can be hidden from the main screen in the chat settings');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99000, 'item gained', '获得{0}{1}[-] x{2}', 'Gained {0}{1}[-] x{2}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100211, 'name not allowed', '角色名不可用', 'This name cannot be used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100220, 'enter activation code', '请输入激活码', 'Enter the activation code');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100221, 'login failed', '登录失败：{0}', 'Login failed: {0}');
@@ -2344,6 +2370,43 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100301, 'loading tip 1',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100302, 'loading tip 2', '每日签到可以领取奖励', 'Sign in every day for a reward');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100303, 'loading tip 3', '强化装备可以提升战斗力', 'Strengthen your equipment to raise your power');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (101016, 'please wait', '请稍候…', 'Please wait...');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300904, 'mail sent', '邮件发送成功', 'The mail was sent');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301056, 'attachments taken', '附件已放入背包', 'The attachments are in your bag');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500205, 'already a friend', '{0}已经是你的好友了', '{0} is already your friend');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500206, 'named player offline', '{0}不在线', '{0} is not online');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500207, 'not on the list', '该玩家不在列表中', 'That player is not on the list');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500208, 'player offline', '对方不在线', 'That player is not online');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500218, 'add yourself', '不能加自己为好友', 'You cannot add yourself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500256, 'enemy in another scene', '仇人在{0}，是否前往？', 'Your enemy is in {0}. Go there?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500257, 'blacklist a friend', '{0}是你的好友，加入黑名单将解除好友关系，是否继续？', '{0} is your friend. Blacklisting ends the friendship. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500258, 'friend added', '你和{0}成为了好友', 'You and {0} are now friends');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500259, 'blacklisted', '已将{0}加入黑名单', '{0} is on your blacklist');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500260, 'enemy added', '已将{0}加入仇人列表', '{0} is on your enemy list');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500261, 'added you as a friend', '加你为好友', ' added you as a friend');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500262, 'marked you as an enemy', '将你列为了仇人', ' marked you as an enemy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500263, 'friend removed', '已删除好友', 'Friend removed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500264, 'blacklist removed', '已移出黑名单', 'Taken off the blacklist');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500265, 'enemy removed', '已删除仇人', 'Enemy removed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500266, 'mark a friend as enemy', '{0}是你的好友，确定加为仇人吗？', '{0} is your friend. Mark as an enemy?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500267, 'search input', '角色名', 'Role name');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500268, 'choose a friend', '请选择好友', 'Choose a friend first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500269, 'choose a player', '请选择玩家', 'Choose a player first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500270, 'ask remove friend', '确定删除该好友吗？', 'Remove this friend?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500271, 'ask remove from blacklist', '确定将该玩家移出黑名单吗？', 'Take this player off the blacklist?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500272, 'ask remove enemy', '确定删除该仇人吗？', 'Remove this enemy?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500273, 'search yourself', '不能查找自己', 'You cannot search for yourself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500274, 'search input prefix', '角色名', 'Role name');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500275, 'already friends', '你们已经是好友了', 'You are already friends');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500276, 'friend count', '好友：{0}', 'Friends: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500277, 'found: friend', '好友', 'Friend');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500278, 'found: stranger', '陌生人', 'Stranger');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522900, 'mail input', '请输入邮件内容', 'Write your mail here');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522901, 'choose a mail', '请先选择一封邮件', 'Choose a mail first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522902, 'ask delete mail', '确定删除这封邮件吗？', 'Delete this mail?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522903, 'ask delete attachments', '邮件中还有未领取的附件，确定删除吗？', 'Some attachments are not taken yet. Delete anyway?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522904, 'ask delete all mail', '确定删除全部邮件吗？', 'Delete all mail?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522905, 'choose a receiver', '请选择收件人', 'Choose who gets the mail');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522906, 'mail empty', '邮件内容不能为空', 'The mail is empty');
 -- Dictionary: the team texts (TeamTips 302518-302575 and the team panels' own ids).
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1161, 'unknown map', '未知地图', 'Unknown map');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7606, 'waiting for the other side', '等待对方…', 'Waiting for the other side...');
@@ -2353,7 +2416,6 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7806, 'call alone', '队
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7807, 'team follow asked', '队长{0}邀请你跟随', 'Your leader {0} asks you to follow');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7809, 'follow alone', '队伍中没有其他队员，无法跟随', 'No other member to follow you');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7814, 'follow asked', '已邀请队员跟随', 'The members are asked to follow');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8513, 'line suffix', '线', ' line');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302512, 'vote waiting', '等待中', 'Waiting');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302513, 'invite sent', '邀请已发送', 'Invite sent');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302514, 'apply sent', '申请已发送', 'Application sent');
@@ -2449,7 +2511,7 @@ INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VAL
 
 -- SceneBase: the first game scene, a city (ruleId 1) loaded by the name in sceneId. resPoint is
 -- x,z,y in centimetres.
-INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 1, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,12800,0', 1, 1, 1, 1, 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 1, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,12800,0', '0,0', '256,256', 1, 1, 1, 1, 1);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.
@@ -2461,6 +2523,7 @@ INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (5, 'P
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (6, 'Player_CiKe_M', 'Model/Player', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (7, 'Player_ZhanNv_F', 'Model/Player', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (8, 'Player_ZhanFa_M', 'Model/Player', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (101, 'Fabao_ShanHeYin', 'Model/Fabao', '.assetbundle', 1, 0, 0);
 
 -- ServerMessage: prompts the game server sends by id (GCCommonPromptRet type 0). type 1 is a
 -- confirm box; {0}... take the message's parameters.
@@ -2493,3 +2556,28 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 -- TeamMatch: the targets TeamPublishPanel offers (matchType 2, an activity: the challenge copies).
 INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (1, 'challenge copy', 2, '挑战副本', 11);
 INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (2, 'challenge copy, hard', 2, '挑战副本（困难）', 13);
+-- GameConfig: the bag's cells (BagCellManager): open at first, and at most.
+INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.defaultnum', 'bag cells at first', 1, 30);
+INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.maxnum', 'bag cells at most', 1, 100);
+
+-- Item: the three currencies (type 1 virtual; subType 1 gold coins, 2 ingots, 3 bound ingots) and
+-- two bag items: the chat's speaker horn (type 6, subType 7) and a material (type 7).
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100001, 'gold coins', '金币', '游戏中通用的货币', 1, 1, 1, 'icon_gold', 1);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100002, 'ingots', '元宝', '充值获得的货币', 4, 1, 2, 'icon_ingot', 1);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 1, 1, 99);
+
+-- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1 and 10: the exp a level needs and
+-- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
+INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1001, 'career 1 level 1', 1, 1, 100, 10, 12, 8, 9, 1000, 100, 50, 30, 20, 15, 95, 5, 5, 5);
+INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1010, 'career 1 level 10', 1, 10, 2000, 40, 48, 32, 36, 3000, 400, 200, 120, 80, 60, 110, 10, 12, 12);
+
+-- PreFunction: two previews of functions to come (MainPanel's preview button) that "@@openallfunc"
+-- opens at once.
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (1, 'preview 1', '坐骑', 15, 'prefunc_name_ride', 'prefunc_ride', '15级开启坐骑', '605000', '1');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (2, 'preview 2', '法宝', 25, 'prefunc_name_fabao', 'prefunc_fabao', '25级开启法宝', '602001', '5');
+
+-- FabaoBase: the first fabao, which "@@activefabao" gives, and the level it grows into.
+INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (1, 'fabao level 1', '山河印', 2, 1, 0, 2, '镇压山河的宝印', 'fabao_shanheyin', 101, 100);
+INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (2, 'fabao level 2', '山河印', 2, 2, 0, -1, '镇压山河的宝印', 'fabao_shanheyin', 101, 0);

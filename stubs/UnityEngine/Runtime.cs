@@ -155,12 +155,10 @@ namespace UnityEngine
 
         // ---- life cycle ----
 
-        // A script on missing art awakes as the prefab's own did when its object was made, at the
-        // root: its object's own active flag counts (a tip made under a hidden panel).
-        internal static void ComponentAdded(MonoBehaviour mb, bool fromArt = false)
+        internal static void ComponentAdded(MonoBehaviour mb, bool fromArt)
         {
             GameObject go = mb.m_GameObject;
-            if (go.InScene && (go.activeInHierarchy || fromArt && go.activeSelf) && !s_BuildingScene)
+            if (go.InScene && (go.activeInHierarchy || fromArt && go.m_ActiveWhenMade) && !s_BuildingScene)
                 Awaken(mb);
         }
 
@@ -443,6 +441,11 @@ namespace UnityEngine
                 Register(g);
             }
             UpdateActiveState(clone);
+            foreach (Object o in map.Values)
+            {
+                GameObject g = o as GameObject;
+                if (g != null) g.m_ActiveWhenMade = g.m_Placeholder && g.activeInHierarchy;
+            }
             return comp != null ? map[comp] : clone;
         }
 
