@@ -2299,21 +2299,29 @@ INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('mus
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('max_level', 'max level', 'player', 1, 100);
 
 -- Dictionary: the texts that the login and loading screens show.
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state 0', '新服', 'New');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1101, 'server state 1', '流畅', 'Smooth');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1102, 'server state 2', '繁忙', 'Busy');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1103, 'server state 3', '爆满', 'Full');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1104, 'server state 4', '维护', 'Maintenance');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1105, 'server state 5', '推荐', 'Recommended');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1106, 'server state 6', '关闭', 'Closed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1101, 'server state 0 full', '爆满', 'Full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1102, 'server state 1 crowded', '繁忙', 'Busy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1103, 'server state 2 good', '流畅', 'Smooth');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1104, 'server state 3 free', '空闲', 'Free');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1105, 'server state 4 maintenance', '维护', 'Maintenance');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1106, 'server state 5 closed', '关闭', 'Closed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1120, 'server opens at', '服务器将于{0}年{1}月{2}日{3}:{4}:{5}开放', 'The server opens on {0}-{1}-{2} {3}:{4}:{5}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3030, 'area button suffix', '区', ' Area');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3028, 'wait hours', '小时', 'h');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3029, 'wait minutes', '分钟', 'min');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3031, 'tip title', '提示', 'Notice');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7914, 'ask logout', '确定要退出游戏吗？', 'Leave the game?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8300, 'name empty', '请输入角色名', 'Enter a role name');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8305, 'role deleted', '角色已删除', 'Role deleted');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8306, 'role will be deleted', '角色将在48小时后删除', 'The role will be deleted in 48 hours');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8307, 'role recovered', '角色已恢复', 'Role recovered');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8302, 'role pending deletion', '该角色正在删除中，请先恢复', 'This role is being deleted; recover it first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8303, 'delete role confirm', '确定删除角色{0}（{1}级 {2}）吗？', 'Delete {0} (level {1} {2})?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8304, 'delete role rule', '20级以上的角色将在48小时后删除，期间可以恢复', 'A role of level 20 or more is deleted after 48 hours and may be recovered until then');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8308, 'delete role title', '删除角色', 'Delete role');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8309, 'no role selected', '请先选择角色', 'Select a role first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8310, 'deleted in', '删除倒计时', 'Deleted in');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8901, 'chat channel 1 name', '世界', 'World');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8902, 'chat channel 2 name', '私聊', 'Personal');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8903, 'chat channel 3 name', '附近', 'Nearby');
@@ -2335,7 +2343,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100221, 'login failed', 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100222, 'login failed', '登录失败：{0}', 'Login failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100223, 'login failed', '登录失败：{0}', 'Login failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100224, 'login failed', '登录失败：{0}', 'Login failed: {0}');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100225, 'account banned', '账号已被封禁', 'This account is banned');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100225, 'no game server', '无法进入游戏服务器', 'The game server cannot be entered');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100226, 'create role failed', '创建角色失败：{0}', 'Role creation failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100227, 'delete role failed', '删除角色失败：{0}', 'Role deletion failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100228, 'recover role failed', '恢复角色失败：{0}', 'Role recovery failed: {0}');

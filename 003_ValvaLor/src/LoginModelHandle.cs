@@ -283,8 +283,10 @@ public class LoginModelHandle : BaseNetHandlel
             // The server list id found for serverId indexes Serverlist directly.
             string serverName = DataManager.Instance.Serverlist[serverlistId].name;
 
-            DataSdk.instance.USetGameRoleInfo(LoginManager.Instance.serverId.ToString(), serverName, cRet.RoleName, "1", guidPlayer, "0", "0", "无帮派", timestampLogRoleCreate, true, false, PersonControl.Instance.careerId);
-            pelvotroSdk.instance.USetGameRoleInfo(LoginManager.Instance.serverId.ToString(), serverName, cRet.RoleName, "1", guidPlayer, "0", "0", "无帮派", timestampLogRoleCreate, true, false, PersonControl.Instance.careerId);
+            // The new role's career: the hero (PersonControl) is not in the game yet.
+            int careerId = LoginManager.Instance.mRoleInfoList[LoginManager.Instance.CurRoleIndex].CareerId;
+            DataSdk.instance.USetGameRoleInfo(LoginManager.Instance.serverId.ToString(), serverName, cRet.RoleName, "1", guidPlayer, "0", "0", "无帮派", timestampLogRoleCreate, true, false, careerId);
+            pelvotroSdk.instance.USetGameRoleInfo(LoginManager.Instance.serverId.ToString(), serverName, cRet.RoleName, "1", guidPlayer, "0", "0", "无帮派", timestampLogRoleCreate, true, false, careerId);
 
             DataSdk.HaveSubmitLoginGame = true;
         }

@@ -1,7 +1,8 @@
 /// <summary>
 /// 登录界面UI管理器
-/// Loads the panels the login code looks up by name, then shows the quick-login home screen. The
-/// prefab paths under UI/Login are named after the panels' classes.
+/// Loads the panels the login code looks up by name, then shows the quick-login home screen (or,
+/// back from the game, the role panels). The prefab paths under UI/Login are named after the panels'
+/// classes.
 /// </summary>
 public class LoginPanelMng : PanelManager
 {
@@ -26,8 +27,13 @@ public class LoginPanelMng : PanelManager
 		LoadPanel ("UI/Main/Notice/FloatWordTipPanel", "FloatWordTipPanel");
 
 		// Everything is hidden first; the quick-login panel then shows itself and the background.
+		// Back from the game to role selection, LoginModelHandle reloads this scene after the login
+		// reply: its roles are shown instead, as BackLoginHandle shows them.
 		HideAllPanel (true);
-		GetPanel (Panels.QuickLoginPanel).Show (true);
+		if (GameManager.Instance.logoutState == GameManager.Enum_BackLogoutState.BackLogout_SelectRole && LoginManager.Instance.mLoginRet != null)
+			GetPanel (LoginManager.Instance.CheckHasRole () ? Panels.SelectRolePanel : Panels.CreateRolePanel).Show (true);
+		else
+			GetPanel (Panels.QuickLoginPanel).Show (true);
 		GetPanel ("FloatWordTipPanel").Show (true);
 	}
 }

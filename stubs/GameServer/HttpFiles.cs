@@ -1,8 +1,8 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // a small HTTP server (GET only, one request per connection) for the files the launch reads:
 // TCheckResVersion's version answer and bundle list (.mdb), the bundles by md5 (UrlCfg, DebugInfo,
-// config.7z, the scenes), FetchChannelInfo's channel file, FetchServerlist's server list and
-// FetchNotice's two notice lists.
+// config.7z, the scenes), FetchChannelInfo's channel file, CheckUpdate's files of a newer version,
+// FetchServerlist's server list and FetchNotice's two notice lists.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,12 +16,22 @@ using Newtonsoft.Json.Linq;
 
 namespace GameServer
 {
+    /// <summary>One world of the server list: its login server's port, and when it opens (ms since 1970; 0 open).</summary>
+    public class World
+    {
+        public int Id;
+        public int Port;
+        public long OpenTime;
+    }
+
     public class HttpFiles
     {
         // The highest app version TCheckResVersion.getAppVersion accepts without a new package.
         const int AppVersion = 38;
-        // The game version of UrlCfg and of the channel file: equal, so CheckVersion passes.
+        // The game version of UrlCfg and, unless an update is served, of the channel file: equal,
+        // so CheckVersion passes.
         public const string GameVersion = "1.0.0.0";
+        const string ResPath = "res";
         const string ServerListName = "serverlist.txt";
         const string SysNoticeName = "system.txt";
         const string GameNoticeName = "game.txt";
@@ -49,9 +59,12 @@ namespace GameServer
 
         /// <summary>
         /// Makes the files: httpBase is this server's base URL (no trailing slash); the server list
-        /// names the login server; bundles maps a bundle's name in the list to its bytes.
+        /// names the worlds' login servers; bundles maps a bundle's name in the list to its bytes.
+        /// An update version (its first four characters those of GameVersion, as CheckVersion
+        /// compares) goes in the channel file, and CheckUpdate's files of that version are served:
+        /// UrlCfg naming it, DebugInfo, and the tables.
         /// </summary>
-        public void Publish(string httpBase, int worldId, string loginHost, int loginPort, IDictionary<string, byte[]> bundles)
+        public void Publish(string httpBase, string loginHost, IList<World> worlds, IDictionary<string, byte[]> bundles, string updateVersion, byte[] tables)
         {
             Dictionary<string, byte[]> files = new Dictionary<string, byte[]>();
             // The bundle list: a dir record, then one record per bundle; the last element is "\r\n".
@@ -75,25 +88,42 @@ namespace GameServer
             ver["ver_app"] = AppVersion;
             files["/service"] = Json(new JObject(new JProperty("data", new JArray(ver))));
 
+            string version = updateVersion ?? GameVersion;
             JObject channel = new JObject();
             channel["serverList"] = ServerListName;
             channel["systemNotice"] = SysNoticeName;
             channel["gameNotice"] = GameNoticeName;
-            channel["version"] = GameVersion;
-            channel["resPath"] = "res";
+            channel["version"] = version;
+            channel["resPath"] = ResPath;
             channel["payAddress"] = string.Empty;
             m_channel = Json(new JObject(new JProperty(GameVersion.Substring(0, 7), channel)));
+            if (updateVersion != null)
+            {
+                JObject urlCfg = JObject.Parse(Encoding.UTF8.GetString(bundles["UrlCfg.assetbundle"]));
+                urlCfg["version"] = updateVersion;
+                files["/" + ResPath + "/UrlCfg.assetbundle_" + version] = Json(urlCfg);
+                files["/" + ResPath + "/DebugInfo.assetbundle_" + version] = bundles["DebugInfo.assetbundle"];
+                files["/" + ResPath + "/table.assetbundle_" + version] = tables;
+            }
 
-            JObject server = new JObject();
-            server["worldId"] = worldId;
-            server["areaId"] = 1;
-            server["serverDesc"] = "stand-in server";
-            server["serverIp"] = loginHost;
-            server["serverName"] = "Local " + worldId;
-            server["serverPort"] = loginPort;
-            server["state"] = 2;  // open (4 is maintenance)
-            server["type"] = 1;   // recommended
-            files["/serverlist/" + ServerListName] = Json(new JObject(new JProperty(worldId.ToString(), server)));
+            JObject list = new JObject();
+            foreach (World w in worlds)
+            {
+                JObject server = new JObject();
+                server["worldId"] = w.Id;
+                server["areaId"] = 1;
+                server["serverDesc"] = "stand-in server " + w.Id;
+                server["serverIp"] = loginHost;
+                server["serverName"] = "Local " + w.Id;
+                server["serverPort"] = w.Port;
+                // Open and smooth (SERVERSTATUS.GOOD); a world not yet open is new (-1).
+                server["state"] = w.OpenTime > 0 ? -1 : 2;
+                server["type"] = 1;   // recommended
+                server["sort"] = w.Id;
+                server["openTime"] = w.OpenTime;
+                list[w.Id.ToString()] = server;
+            }
+            files["/serverlist/" + ServerListName] = Json(list);
 
             files["/sysNotice/" + SysNoticeName] = Json(Notices("System notice"));
             files["/gameNotice/" + GameNoticeName] = Json(Notices("Game notice"));
@@ -102,12 +132,22 @@ namespace GameServer
 
         static JArray Notices(string title)
         {
-            JObject n = new JObject();
-            n["id"] = 1;
-            n["title"] = title;
-            n["tag"] = "notice";
-            n["content"] = "This is the local stand-in server; the game's servers are not rebuilt.";
-            return new JArray(n);
+            JArray notices = new JArray();
+            string[] contents =
+            {
+                "This is the local stand-in server; the game's servers are not rebuilt.",
+                "Roles and accounts are kept in memory until the stand-in server stops.",
+            };
+            for (int i = 0; i < contents.Length; i++)
+            {
+                JObject n = new JObject();
+                n["id"] = i + 1;
+                n["title"] = title + " " + (i + 1);
+                n["tag"] = "notice";
+                n["content"] = contents[i];
+                notices.Add(n);
+            }
+            return notices;
         }
 
         static byte[] Json(JToken token)

@@ -10,6 +10,7 @@ namespace GameServer
     public partial class Role
     {
         public long AccountId;
+        public int WorldId;         // the server list's world the role belongs to
         public int PlayerId;
         public long Guid;
         public int RoleIndex;
@@ -18,6 +19,7 @@ namespace GameServer
         public int SexId;
         public int Level;
         public long CreateTime;     // ms since 1970, as the client converts it
+        public long DeleteTime;     // ms since 1970 when a role pending deletion goes; 0 none
         public int LastLoginTime;   // s since 1970; 0 until the role first enters the game
         public int SceneId;
         public int SceneServerId;
@@ -92,12 +94,37 @@ namespace GameServer
             }
         }
 
-        public Role CreateRole(Account account, int roleIndex, string name, int careerId, int sexId)
+        /// <summary>The account's roles in a world; those whose deletion time has come are gone.</summary>
+        public List<Role> RolesOf(Account account, int worldId)
+        {
+            lock (m_lock)
+            {
+                long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                foreach (Role r in account.Roles.FindAll(r => r.DeleteTime > 0 && r.DeleteTime <= now))
+                    Remove(account, r);
+                return account.Roles.FindAll(r => r.WorldId == worldId);
+            }
+        }
+
+        /// <summary>Whether a role of any account has this name.</summary>
+        public bool NameTaken(string name)
+        {
+            lock (m_lock)
+            {
+                foreach (Role r in m_roles.Values)
+                    if (r.Name == name)
+                        return true;
+                return false;
+            }
+        }
+
+        public Role CreateRole(Account account, int roleIndex, string name, int careerId, int sexId, int worldId = 1)
         {
             lock (m_lock)
             {
                 Role role = new Role();
                 role.AccountId = account.AccountId;
+                role.WorldId = worldId;
                 role.PlayerId = m_nextPlayerId++;
                 role.Guid = role.PlayerId;
                 role.RoleIndex = roleIndex;
@@ -134,16 +161,51 @@ namespace GameServer
             }
         }
 
-        public void DeleteRole(Account account, int playerId)
+        /// <summary>
+        /// Deletes the account's role as the client's rule says (LoginManager): below
+        /// DELETEROLE_KEEP_LEVEL at once, else after DELETEROLE_KEEP_TIME hours; false when the
+        /// account has no such role.
+        /// </summary>
+        public bool DeleteRole(Account account, int playerId)
         {
             lock (m_lock)
             {
                 Role role = FindRole(account, playerId);
-                if (role != null)
-                {
-                    account.Roles.Remove(role);
-                    m_roles.Remove(playerId);
-                }
+                if (role == null)
+                    return false;
+                if (role.Level < LoginManager.DELETEROLE_KEEP_LEVEL)
+                    Remove(account, role);
+                else if (role.DeleteTime == 0)
+                    role.DeleteTime = DateTimeOffset.UtcNow.AddHours(LoginManager.DELETEROLE_KEEP_TIME).ToUnixTimeMilliseconds();
+                return true;
+            }
+        }
+
+        /// <summary>Keeps a role pending deletion; false when the account has no such role.</summary>
+        public bool RecoverRole(Account account, int playerId)
+        {
+            lock (m_lock)
+            {
+                Role role = FindRole(account, playerId);
+                if (role == null)
+                    return false;
+                role.DeleteTime = 0;
+                return true;
+            }
+        }
+
+        void Remove(Account account, Role role)
+        {
+            account.Roles.Remove(role);
+            m_roles.Remove(role.PlayerId);
+        }
+
+        /// <summary>The account with this id, or null.</summary>
+        public Account AccountOf(long accountId)
+        {
+            lock (m_lock)
+            {
+                return m_accounts.Find(a => a.AccountId == accountId);
             }
         }
 

@@ -23,10 +23,16 @@ namespace GameServer
         public int LoginPort = 9881;
         public int GamePort = 9882;
         public string ConfigSql;
+        // The launch's settings: a newer version for CheckUpdate (null: none), the DebugInfo
+        // switches (JSON), the roles a world lets into the game at once (0: no limit).
+        public string UpdateVersion;
+        public string DebugInfo = "{}";
+        public int WorldCapacity;
 
         /// <summary>
         /// GAMESERVER_HOST, GAMESERVER_HTTP_PORT, GAMESERVER_LOGIN_PORT, GAMESERVER_GAME_PORT and
         /// GAMESERVER_CONFIG_SQL; the SQL defaults to data/config.sql in this or a parent folder.
+        /// GAMESERVER_UPDATE_VERSION, GAMESERVER_DEBUG_INFO and GAMESERVER_WORLD_CAPACITY.
         /// </summary>
         public static Settings FromEnvironment()
         {
@@ -36,6 +42,9 @@ namespace GameServer
             s.LoginPort = Port("GAMESERVER_LOGIN_PORT", s.LoginPort);
             s.GamePort = Port("GAMESERVER_GAME_PORT", s.GamePort);
             s.ConfigSql = Environment.GetEnvironmentVariable("GAMESERVER_CONFIG_SQL") ?? FindConfigSql(Directory.GetCurrentDirectory());
+            s.UpdateVersion = Environment.GetEnvironmentVariable("GAMESERVER_UPDATE_VERSION");
+            s.DebugInfo = Environment.GetEnvironmentVariable("GAMESERVER_DEBUG_INFO") ?? s.DebugInfo;
+            s.WorldCapacity = int.Parse(Environment.GetEnvironmentVariable("GAMESERVER_WORLD_CAPACITY") ?? "0");
             return s;
         }
 
@@ -59,14 +68,15 @@ namespace GameServer
 
     public class StandInServer
     {
-        // The one world of the server list; LCBeginGameRet names it as the game server's id.
-        const int WorldId = 1;
+        // The worlds of the server list, each with its login server (the first on LoginPort, the
+        // others on free ports) and one game server for all; the last opens a day after the start.
+        const int Worlds = 3;
 
         readonly Settings m_settings;
         readonly Players m_players = new Players();
         readonly HttpFiles m_http = new HttpFiles();
         GameWorldServer m_game;
-        LoginServer m_login;
+        readonly List<LoginServer> m_logins = new List<LoginServer>();
 
         public StandInServer(Settings settings)
         {
@@ -74,9 +84,11 @@ namespace GameServer
         }
 
         public int HttpPort { get { return m_http.Port; } }
-        public int LoginPort { get { return m_login.Port; } }
+        public int LoginPort { get { return m_logins[0].Port; } }
         public int GamePort { get { return m_game.Port; } }
         public GameWorldServer Game { get { return m_game; } }
+        /// <summary>The login servers of the server list's worlds, world 1 first.</summary>
+        public List<LoginServer> Logins { get { return m_logins; } }
 
         /// <summary>This server's base URL, which UrlCfg's serverIp names and the URL map points at.</summary>
         public string HttpBase { get { return "http://" + m_settings.Host + ":" + HttpPort; } }
@@ -89,24 +101,36 @@ namespace GameServer
             m_http.Start(address, m_settings.HttpPort);
             m_game = new GameWorldServer(m_players);
             m_game.Start(address, m_settings.GamePort);
-            m_login = new LoginServer(m_players, WorldId, m_settings.Host, GamePort);
-            m_login.Start(address, m_settings.LoginPort);
+            List<World> worlds = new List<World>();
+            for (int id = 1; id <= Worlds; id++)
+            {
+                LoginServer login = new LoginServer(m_players, id, m_settings.Host, m_game);
+                login.Capacity = m_settings.WorldCapacity;
+                login.Start(address, id == 1 ? m_settings.LoginPort : 0);
+                m_logins.Add(login);
+                World world = new World();
+                world.Id = id;
+                world.Port = login.Port;
+                world.OpenTime = id == Worlds ? DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeMilliseconds() : 0;
+                worlds.Add(world);
+            }
 
             Dictionary<string, byte[]> bundles = new Dictionary<string, byte[]>();
             JObject urlCfg = new JObject();
             urlCfg["version"] = HttpFiles.GameVersion;
             urlCfg["serverIp"] = HttpBase;
             bundles["UrlCfg.assetbundle"] = Encoding.UTF8.GetBytes(urlCfg.ToString(Formatting.None));
-            // No debug switches: every one keeps the client's default.
-            bundles["DebugInfo.assetbundle"] = Encoding.UTF8.GetBytes("{}");
-            LoadConfig(bundles);
-            m_http.Publish(HttpBase, WorldId, m_settings.Host, LoginPort, bundles);
+            // The debug switches; "{}" keeps each one's client default.
+            bundles["DebugInfo.assetbundle"] = Encoding.UTF8.GetBytes(m_settings.DebugInfo);
+            byte[] tables = LoadConfig(bundles);
+            m_http.Publish(HttpBase, m_settings.Host, worlds, bundles, m_settings.UpdateVersion, tables);
         }
 
         public void Stop()
         {
             m_http.Stop();
-            m_login.Stop();
+            foreach (LoginServer login in m_logins)
+                login.Stop();
             m_game.Stop();
         }
 
@@ -114,15 +138,17 @@ namespace GameServer
         /// Builds config.db from the SQL with the game's ConfigDb, adds it LZMA-coded as config.7z
         /// (5 property bytes, the 8-byte length, the data; as InitConfig decodes it) and a scene
         /// bundle for each SceneBase row, takes the first city scene as the roles' start and each
-        /// career's skills from SkillBase; loads the config tables that the areas read.
+        /// career's skills from SkillBase; loads the config tables that the areas read. Returns
+        /// config.db's bytes.
         /// </summary>
-        void LoadConfig(Dictionary<string, byte[]> bundles)
+        byte[] LoadConfig(Dictionary<string, byte[]> bundles)
         {
             string db = Path.Combine(Path.GetTempPath(), "gameserver-" + Guid.NewGuid().ToString("N") + ".db");
             try
             {
                 ConfigDb.Build(m_settings.ConfigSql, db);
-                bundles["config.7z"] = Lzma(File.ReadAllBytes(db));
+                byte[] tables = File.ReadAllBytes(db);
+                bundles["config.7z"] = Lzma(tables);
                 // The areas read the config through the game's own tables, as the client does; a
                 // client in this same process (a test) reads the same rows into them.
                 if (SceneBase.m_dicValues.Count == 0)
@@ -186,6 +212,7 @@ namespace GameServer
                         }
                     }
                 }
+                return tables;
             }
             finally
             {

@@ -74,6 +74,7 @@ namespace UnityEngine
         internal bool m_KeepOnLoad;
         internal bool m_Placeholder;   // stands for art the build lacks
         internal bool m_IsAsset;       // a loaded prefab: not in the scene, gets no messages
+        internal bool m_WasActive;     // has been active in the scene: a prefab's scripts on it woke then
         int m_Layer;
         string m_Tag = "Untagged";
 
@@ -182,11 +183,18 @@ namespace UnityEngine
         }
 
         // A placeholder carries whatever script the code asks of it: a new one of that type, or for an
-        // abstract type the subclass named like the asset.
+        // abstract type the subclass named like the asset. A tween (NGUI's UITweener) moves the
+        // children with its object, so a prefab's child under a tween carries none of that kind
+        // (CreateRolePanel's RoleInfo/ReturnBtn).
         Component PlaceholderComponent(Type type)
         {
             if (!m_Placeholder || !typeof(Component).IsAssignableFrom(type))
                 return null;
+            for (Type t = type; t != null; t = t.BaseType)
+                if (t.Name == "UITweener")
+                    for (Transform p = m_Transform.m_Parent; p != null; p = p.m_Parent)
+                        if (p.m_GameObject.Find(type) != null)
+                            return null;
             Type concrete = type;
             if (type.IsAbstract)
             {
@@ -201,7 +209,12 @@ namespace UnityEngine
                     concrete = SameWords(assetName, type);
                 if (concrete == null) return null;
             }
-            return AddComponent(concrete, true);
+            Component c = AddComponent(concrete, true);
+            // The prefab's script would have woken while its object was active (at Instantiate),
+            // though the object is inactive now.
+            if (c is MonoBehaviour && m_WasActive && !activeInHierarchy)
+                EngineRuntime.Awaken((MonoBehaviour)c);
+            return c;
         }
 
         [ThreadStatic] static HashSet<Type> s_SettingReferences;

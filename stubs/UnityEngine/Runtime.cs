@@ -162,7 +162,7 @@ namespace UnityEngine
                 Awaken(mb);
         }
 
-        static void Awaken(MonoBehaviour mb)
+        internal static void Awaken(MonoBehaviour mb)
         {
             if (mb.m_Awoken || mb.m_Destroyed) return;
             mb.m_Awoken = true;
@@ -201,6 +201,8 @@ namespace UnityEngine
         internal static void UpdateActiveState(GameObject go)
         {
             if (go == null || !go.InScene) return;
+            if (go.activeInHierarchy)
+                go.m_WasActive = true;
             foreach (Component c in go.m_Components.ToArray())
             {
                 MonoBehaviour mb = c as MonoBehaviour;

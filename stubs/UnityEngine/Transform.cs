@@ -119,6 +119,7 @@ namespace UnityEngine
         {
             GameObject go = new GameObject(childName, m_GameObject.m_IsAsset);
             go.m_Placeholder = true;
+            go.m_WasActive = m_GameObject.m_WasActive;
             go.layer = m_GameObject.layer;
             go.m_Transform.m_Parent = this;
             m_Children.Add(go.m_Transform);

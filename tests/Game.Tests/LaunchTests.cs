@@ -1,0 +1,221 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Sockets;
+using GameServer;
+using Newtonsoft.Json.Linq;
+using selnero.message;
+using UnityEngine;
+using Xunit;
+
+// Launch and login beyond the quick path: the login screen's server list, notices and SDK login, and
+// a second login's role select, delete and recover. Each trip leaves the game the way a player
+// switches role (as PlayerSettingPanel asks GameManager) and comes back into it with the fixture's role.
+[Collection("Game")]
+public class LaunchTests
+{
+    const string Login = "/UI Root/Camera/QuickLoginPanel(Clone)/LoginRegion/";
+    const string Servers = "/UI Root/Camera/SelectServerPanel(Clone)/ServerRegion/";
+    const string SelectRole = "/UI Root/Camera/SelectRolePanel(Clone)/";
+    const string TipOk = "/UI Root/Camera/TipsPanel(Clone)/Anchor_Bottom/0_OKButton";
+
+    readonly GameFixture m_game;
+
+    public LaunchTests(GameFixture game)
+    {
+        m_game = game;
+    }
+
+    static string Text(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        return go != null ? go.GetComponent<UILabel>().text : null;
+    }
+
+    static string Dictionary(int id)
+    {
+        return Config.GetDictionary(id)._CN;
+    }
+
+    void SwitchRole()
+    {
+        GameManager.Instance.logoutState = GameManager.Enum_BackLogoutState.BackLogout_SelectRole;
+        GameManager.Instance.GameState = Enum_GameState.GS_AskForLogout;
+        Assert.True(m_game.RunUntil(() => GameObject.Find(SelectRole + "EnterGameBtn") != null, 30f), "SelectRolePanel not shown");
+        m_game.Player.Run(0.5f);
+    }
+
+    void EnterWithFixtureRole()
+    {
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + SelectRole + "RoleList/RoleBtn0/SelectBtn");
+        Assert.Equal(1, LoginManager.Instance.CurRoleIndex);
+        m_game.Command("click " + SelectRole + "EnterGameBtn");
+        Assert.True(m_game.RunUntil(() => Application.loadedLevel > 2 && PersonControl.Instance != null
+            && PersonControl.Instance.charName == GameFixture.RoleName && UIControl.GetPanel("MainPanel") != null, 60f));
+        m_game.Player.Run(2f);
+    }
+
+    void ChooseServer(int worldId)
+    {
+        m_game.Command("click " + Login + "SelectServerBtn");
+        m_game.Command("click " + Servers + "3_Area/1_AdviseAreaBtn");
+        m_game.Command("click " + Servers + "4_Server/1_ServerGrid/" + (10000 + worldId));
+        Assert.Equal("Local " + worldId, Text(Login + "SelectServerBtn/ServerName"));
+    }
+
+    [Fact]
+    public void LoginScreenListsServersAndNoticesAndSignsInThroughTheSdk()
+    {
+        SwitchRole();
+        m_game.Command("click " + SelectRole + "RoleInfo/ReturnBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Login + "LoginButton") != null, 5f));
+
+        m_game.Command("click " + Login + "NoticeButton");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("System notice 2"), 5f), "the launch's notices not listed");
+        m_game.Command("click /UI Root/Camera/NoticePanel(Clone)/2_BtnClose");
+
+        // Three worlds; the third opens tomorrow: the game's own tip, and no login.
+        m_game.Command("click " + Login + "SelectServerBtn");
+        m_game.Command("click " + Servers + "3_Area/1_AdviseAreaBtn");
+        for (int id = 1; id <= 3; id++)
+            Assert.Equal("Local " + id, Text(Servers + "4_Server/1_ServerGrid/" + (10000 + id) + "/NameLabel"));
+        m_game.Command("click " + Servers + "4_Server/1_ServerGrid/10003");
+        m_game.Command("click " + Login + "LoginButton");
+        m_game.Player.Run(1f);
+        string tip = Text("/UI Root/Camera/TipsPanel(Clone)/Anchor_Center/ContentLabel");
+        Assert.StartsWith(Dictionary(1120).Substring(0, 4), tip);
+        Assert.Null(GameObject.Find(SelectRole + "EnterGameBtn"));
+        m_game.Command("click " + TipOk);
+
+        // The chosen world is used: world 2 holds no role of this account.
+        ChooseServer(2);
+        m_game.Command("click " + Login + "LoginButton");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(GameFixture.CreateButton) != null, 10f), "world 2 did not offer a new role");
+        m_game.Command("click /UI Root/Camera/CreateRolePanel(Clone)/RoleInfo/ReturnBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Login + "LoginButton") != null, 5f));
+
+        ChooseServer(1);
+        m_game.Command("click " + Login + "LoginButton");
+        Assert.True(m_game.RunUntil(() => Text(SelectRole + "RoleList/RoleBtn0/SelectBtn/Name") == GameFixture.RoleName, 10f));
+        EnterWithFixtureRole();
+    }
+
+    [Fact]
+    public void SecondLoginSelectsDeletesAndRecoversARole()
+    {
+        // A second role of level 20 on the fixture's account, set up as only playing would make it.
+        Players players = m_game.Server.Game.Players;
+        Account account = players.AccountOf(LoginManager.Instance.accountId);
+        Role second = players.RolesOf(account, 1).Exists(r => r.RoleIndex == 2) ? players.RolesOf(account, 1).Find(r => r.RoleIndex == 2)
+            : players.CreateRole(account, 2, "Keeper" + account.AccountId, 2, 1);
+        second.Level = LoginManager.DELETEROLE_KEEP_LEVEL;
+        string time = SelectRole + "RoleList/RoleBtn1/SelectBtn/Time";
+
+        SwitchRole();
+        Assert.Equal(second.Name, Text(SelectRole + "RoleList/RoleBtn1/SelectBtn/Name"));
+        m_game.Command("click " + SelectRole + "RoleList/RoleBtn1/SelectBtn");
+        Assert.Equal(2, LoginManager.Instance.CurRoleIndex);
+        m_game.Command("click " + SelectRole + "DeleteBtn");
+        m_game.Command("click " + TipOk);
+        Assert.True(m_game.RunUntil(() => (Text(time) ?? string.Empty).StartsWith(Dictionary(8310)), 5f), "no countdown");
+        Assert.True(second.DeleteTime > 0);
+        Assert.Contains(second, players.RolesOf(account, 1));
+
+        // A role pending deletion does not enter the game: the game's tip, and nothing else.
+        m_game.Command("click " + SelectRole + "EnterGameBtn");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Dictionary(8302)), 3f));
+        Assert.NotNull(GameObject.Find(SelectRole + "EnterGameBtn"));
+
+        m_game.Command("click " + SelectRole + "DeleteBtn");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Dictionary(8307)), 5f), "not recovered");
+        Assert.Equal(0, second.DeleteTime);
+        Assert.Equal(string.Empty, Text(time));
+        EnterWithFixtureRole();
+    }
+
+    // Another account on a login server, as the client speaks to it; replies are read in turn.
+    sealed class LoginClient : IDisposable
+    {
+        readonly TcpClient m_socket;
+        public readonly LCLoginRet Ret;
+
+        public LoginClient(int port, string uid)
+        {
+            m_socket = new TcpClient("127.0.0.1", port);
+            CLLogin login = new CLLogin();
+            login.ChannelJson = new JObject { ["quick_uid"] = uid }.ToString();
+            Ret = Ask<LCLoginRet>(login);
+        }
+
+        public T Ask<T>(PacketDistributed request) where T : PacketDistributed
+        {
+            FrameServer.Write(m_socket.GetStream(), request);
+            return Receive<T>();
+        }
+
+        public T Receive<T>() where T : PacketDistributed
+        {
+            m_socket.GetStream().ReadTimeout = 5000;
+            PacketDistributed msg;
+            int id;
+            while (FrameServer.Read(m_socket.GetStream(), out msg, out id))
+                if (msg is T)
+                    return (T)msg;
+            return null;
+        }
+
+        public void Dispose()
+        {
+            m_socket.Close();
+        }
+    }
+
+    static CLCreateRole Create(string name)
+    {
+        CLCreateRole create = new CLCreateRole();
+        create.RoleIndex = 1;
+        create.RoleName = name;
+        create.CareerId = 1;
+        return create;
+    }
+
+    static CLDeleteRole Delete(int playerId)
+    {
+        CLDeleteRole delete = new CLDeleteRole();
+        delete.PlayerId = playerId;
+        return delete;
+    }
+
+    [Fact]
+    public void LoginServerKeepsRolesPerWorldRefusesTakenNamesAndQueuesPastCapacity()
+    {
+        List<LoginServer> logins = m_game.Server.Logins;
+        using (LoginClient first = new LoginClient(logins[0].Port, "launch-tests"))
+        {
+            Assert.Equal(100211, first.Ask<LCCreateRoleRet>(Create(GameFixture.RoleName)).RetCode);
+            int playerId = first.Ask<LCCreateRoleRet>(Create("Launcher")).PlayerId;
+
+            // Below level 20 a role goes at once; an unknown one is refused.
+            Assert.Equal(0, first.Ask<LCDeleteRoleRet>(Delete(playerId)).RetCode);
+            Assert.Equal(8309, first.Ask<LCDeleteRoleRet>(Delete(playerId)).RetCode);
+        }
+        using (LoginClient other = new LoginClient(logins[1].Port, GameFixture.RoleName))
+            Assert.Equal(0, other.Ret.roleInfoCount);
+
+        // The fixture's role fills world 1 at capacity 1: the next login waits, first in line.
+        logins[0].Capacity = 1;
+        try
+        {
+            using (LoginClient waiting = new LoginClient(logins[0].Port, "launch-tests"))
+            {
+                Assert.Equal(1, waiting.Ret.Num);
+                logins[0].Capacity = 2;
+                Assert.Equal(0, waiting.Receive<LCPushWaitLoginNumRet>().Num);
+            }
+        }
+        finally
+        {
+            logins[0].Capacity = 0;
+        }
+    }
+}
