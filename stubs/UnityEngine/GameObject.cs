@@ -3,7 +3,8 @@
 // Missing art: a placeholder GameObject (an asset the build lacks) hands out the script asked for, its
 // inspector references set as the prefab had them: a GameObject/Transform field is a blank child named
 // after the field, an engine component field that child's component (itself a placeholder), an array or
-// list of them empty. A field of a script type stays null (it wires the prefab to other scripts).
+// list of them empty, a field of a [Serializable] plain class a new one with its defaults (as the engine
+// reads it). A field of a script type stays null (it wires the prefab to other scripts).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -241,6 +242,9 @@ namespace UnityEngine
                             f.SetValue(c, m_Transform.Find(f.Name).m_GameObject);
                         else if (typeof(Component).IsAssignableFrom(ft) && ft.Assembly == typeof(Object).Assembly)
                             f.SetValue(c, m_Transform.Find(f.Name).m_GameObject.GetComponent(ft));
+                        else if (ft.IsClass && !ft.IsAbstract && ft != typeof(string) && !typeof(Object).IsAssignableFrom(ft)
+                            && ft.IsDefined(typeof(SerializableAttribute), false) && ft.GetConstructor(Type.EmptyTypes) != null)
+                            f.SetValue(c, Activator.CreateInstance(ft));
                     }
             }
             finally

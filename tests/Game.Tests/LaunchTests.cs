@@ -218,4 +218,26 @@ public class LaunchTests
             logins[0].Capacity = 0;
         }
     }
+
+    [Fact]
+    public void ActivityRemindersFollowTheServersClockAndItsPushes()
+    {
+        const string grid = "/UI Root/Camera/MainPanel(Clone)/FuncModule/ActivityRemindPanel/SortActivitys/";
+        SHJXCORE.Singleton<ActivityReminManager>.Instance.GetActCurInfo();
+        m_game.Player.Run(1f);
+        foreach (int id in new[] { 5, 6, 7, 8, 9 })
+            Assert.Equal(ActivityRemind.Info(Config.GetActivity(id), DateTime.Now).IsOpen == 1, GameObject.Find(grid + id) != null);
+        // Open all day: counting down to 23:59:59.
+        string before = Text(grid + "5/Label");
+        m_game.Player.Run(2f);
+        Assert.True(string.CompareOrdinal(Text(grid + "5/Label"), before) < 0, "the countdown stands still");
+
+        // The reminder closes on the client; the server, which last sent it closed, pushes it open.
+        Msg_CurActInfo five = SHJXCORE.Singleton<ActivityReminManager>.Instance.actRemindList.Find(a => a.Id == 5);
+        five.IsOpen = 0;
+        ((MainPanel)UIControl.GetPanel(Panels.MainPanel)).GetRemindGrid().SyncInfo(5);
+        Assert.Null(GameObject.Find(grid + "5"));
+        m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.ActivityOpenSent[5] = false;
+        Assert.True(m_game.RunUntil(() => GameObject.Find(grid + "5") != null, 3f), "no GCSyncActInfo");
+    }
 }
