@@ -240,4 +240,57 @@ public class LaunchTests
         m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.ActivityOpenSent[5] = false;
         Assert.True(m_game.RunUntil(() => GameObject.Find(grid + "5") != null, 3f), "no GCSyncActInfo");
     }
+
+    // The launch's version steps, run again in the shared game against a stand-in server that serves
+    // a newer version (GAMESERVER_UPDATE_VERSION); the launch's state is put back afterwards.
+    [Fact]
+    public void CheckVersionSendsAMinorUpdateToCheckUpdateWhichFetchesItsFilesAndStopsForANewPackage()
+    {
+        const string newer = "1.0.1.0";
+        Settings settings = Settings.FromEnvironment();
+        settings.HttpPort = settings.LoginPort = settings.GamePort = 0;
+        settings.UpdateVersion = newer;
+        StandInServer update = new StandInServer(settings);
+        update.Start();
+        LaunchMng.LaunchSection section = LaunchMng.CurSection;
+        string version = LoginManager.GameVersion, channelVersion = LaunchMng.GameVersion, resUrl = LaunchMng.ResUrl;
+        GameObject launch = new GameObject("LaunchTests");
+        try
+        {
+            // The channel file's version and resource path, as FetchChannelInfo reads them.
+            LaunchMng.GameVersion = newer;
+            LaunchMng.ResUrl = update.HttpBase + "/res";
+            LoginManager.GameVersion = HttpFiles.GameVersion;
+            LaunchMng.CurSection = LaunchMng.LaunchSection.CheckingVersion;
+            launch.AddComponent<CheckVersion>();
+            Assert.True(m_game.RunUntil(() => LaunchMng.CurSection == LaunchMng.LaunchSection.CheckUpdate, 2f));
+            Assert.False(CheckUpdate.Inited);
+
+            LaunchMng.CurSection = LaunchMng.LaunchSection.Updating;
+            launch.AddComponent<CheckUpdate>();
+            Assert.True(m_game.RunUntil(() => LaunchMng.CurSection == LaunchMng.LaunchSection.FetchServerlist, 10f), "CheckUpdate did not finish");
+            Assert.Equal(newer, LoginManager.GameVersion);
+            string urlCfg = System.IO.File.ReadAllText(ResourceManager.BundleFilePath + "Data/UrlCfg.assetbundle");
+            Assert.Equal(newer, (string)JObject.Parse(urlCfg)["version"]);
+            Assert.True(System.IO.File.Exists(ResourceManager.BundleFilePath + "Data/table.assetbundle"));
+
+            // Past the first four characters a new package is needed: the game's tip, and the launch waits.
+            LaunchMng.GameVersion = "2.0.0.0";
+            LaunchMng.CurSection = LaunchMng.LaunchSection.CheckingVersion;
+            launch.AddComponent<CheckVersion>();
+            m_game.Player.Run(0.5f);
+            Assert.True(GameFixture.Shows("您需要更新版本才能继续游戏。\n点击确定下载新版本游戏"));
+            Assert.Equal(LaunchMng.LaunchSection.CheckingVersion, LaunchMng.CurSection);
+            m_game.Command("click " + TipOk);
+        }
+        finally
+        {
+            UnityEngine.Object.Destroy(launch);
+            LaunchMng.CurSection = section;
+            LoginManager.GameVersion = version;
+            LaunchMng.GameVersion = channelVersion;
+            LaunchMng.ResUrl = resUrl;
+            update.Stop();
+        }
+    }
 }
