@@ -158,7 +158,7 @@ namespace UnityEngine
         internal static void ComponentAdded(MonoBehaviour mb, bool fromArt)
         {
             GameObject go = mb.m_GameObject;
-            if (go.InScene && (go.activeInHierarchy || fromArt && go.m_ActiveWhenMade) && !s_BuildingScene)
+            if (go.InScene && (go.activeInHierarchy || fromArt && go.m_WasActive) && !s_BuildingScene)
                 Awaken(mb);
         }
 
@@ -201,6 +201,8 @@ namespace UnityEngine
         internal static void UpdateActiveState(GameObject go)
         {
             if (go == null || !go.InScene) return;
+            if (go.activeInHierarchy)
+                go.m_WasActive = true;
             foreach (Component c in go.m_Components.ToArray())
             {
                 MonoBehaviour mb = c as MonoBehaviour;
@@ -444,7 +446,7 @@ namespace UnityEngine
             foreach (Object o in map.Values)
             {
                 GameObject g = o as GameObject;
-                if (g != null) g.m_ActiveWhenMade = g.m_Placeholder && g.activeInHierarchy;
+                if (g != null && g.m_Placeholder && g.activeInHierarchy) g.m_WasActive = true;
             }
             return comp != null ? map[comp] : clone;
         }
