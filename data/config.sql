@@ -2334,6 +2334,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3028, 'wait hours', '小
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3029, 'wait minutes', '分钟', 'min');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3031, 'tip title', '提示', 'Notice');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3062, 'sell price', '售价：', 'Sells for:');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3118, 'element damage taken more', '额外增加', 'more');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3119, 'element damage taken less', '伤害降低', 'less');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4020, 'char not in font', '含有无法显示的字符', 'It holds a character that cannot be shown');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4033, 'voice channel', '该频道不能发送语音', 'No voice in this channel');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3107, 'online', '在线', 'Online');
@@ -2349,6 +2351,9 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8300, 'name empty', '请
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8305, 'role deleted', '角色已删除', 'Role deleted');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8306, 'role will be deleted', '角色将在48小时后删除', 'The role will be deleted in 48 hours');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8307, 'role recovered', '角色已恢复', 'Role recovered');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8400, 'camp 0 name', '无阵营', 'No camp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8401, 'camp 1 name', '天阵营', 'Sky camp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8402, 'camp 2 name', '地阵营', 'Earth camp');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8513, 'line suffix after the scene name', '线', ' line');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8302, 'role pending deletion', '该角色正在删除中，请先恢复', 'This role is being deleted; recover it first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8303, 'delete role confirm', '确定删除角色{0}（{1}级 {2}）吗？', 'Delete {0} (level {1} {2})?');
@@ -2400,6 +2405,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97002, 'chat system tip 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97003, 'chat system tip 4', '小提示：完成任务可以获得经验和奖励', 'Tip: finish missions for experience and rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97004, 'chat system tip 5', '小提示：在聊天设置中可以屏蔽主界面的频道', 'Tip: channels can be hidden from the main screen in the chat settings');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99000, 'item gained', '获得{0}{1}[-] x{2}', 'Gained {0}{1}[-] x{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100015, 'player not online', '该玩家不在线', 'The player is not online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100211, 'name not allowed', '角色名不可用', 'This name cannot be used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100220, 'enter activation code', '请输入激活码', 'Enter the activation code');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100221, 'login failed', '登录失败：{0}', 'Login failed: {0}');

@@ -20,6 +20,11 @@ namespace GameServer
             return false;
         }
 
+        /// <summary>After the role's client entered its scene (GCEnterSceneRet sent).</summary>
+        public virtual void EnterScene(Session session)
+        {
+        }
+
         /// <summary>Fills this area's fields of a role's base info.</summary>
         public virtual void FillBaseInfo(Role role, Msg_PlayerBaseInfo info)
         {

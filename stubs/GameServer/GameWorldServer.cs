@@ -13,8 +13,6 @@ namespace GameServer
     {
         // The code NetModuleError names QUICK_LOGIN_VERIFY_FAILED: the ticket is not the one issued.
         const int TicketRefused = 100018;
-        // Every scene has one line here.
-        const int LineId = 1;
 
         readonly Players m_players;
         readonly List<Area> m_areas = new List<Area>();
@@ -108,9 +106,11 @@ namespace GameServer
                     session.Role.SceneId = m.SceneId;
                     GCEnterSceneRet enter = new GCEnterSceneRet();
                     enter.ServerTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
-                    enter.LineId = LineId;
+                    enter.LineId = session.Role.Line;
                     enter.ExtParam = 0;
                     session.Send(enter);
+                    foreach (Area area in m_areas)
+                        area.EnterScene(session);
                     return true;
                 case CGAskPlayerBaseInfo m when session.Role != null && m.PlayerGuid == session.Role.Guid && m.IsReqTotal == 0:
                     GCAskPlayerBaseInfoRet info = new GCAskPlayerBaseInfoRet();
@@ -154,7 +154,7 @@ namespace GameServer
             ret.RetCode = 0;
             ret.SceneId = role.SceneId;
             ret.SceneServerId = role.SceneServerId;
-            ret.LineId = LineId;
+            ret.LineId = role.Line;
             ret.Player = CharInfo(role);
             return ret;
         }
