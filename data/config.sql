@@ -2303,7 +2303,9 @@ INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('tea
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('friend_intimacy_info', 'intimacy titles and their upper bounds', 'friend', 0, '初识,好友,知己', '100,500,1000');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('daily_mission_quality_ratio', 'daily mission reward by quality (1/1000)', 'mission', 0, '1000,1200,1500,2000,3000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('daily_mission_subtype_ratio', 'daily mission reward by kind (1/1000)', 'mission', 0, '1000,1000,1000');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('init_mission', 'first trunk mission', 'mission', 1, 1001);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_apply_limit', 'gang join: level, gangs applied to', 'gang', 0, '20,3');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_collection_baseid_range', 'gang fight treasures (NpcBase ids)', 'gang', 0, '32048001,32048004');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('rankList_open_level', 'rankings open at level', 'rank', 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('xing_yun', 'treasure hunt opens at level', 'xunxian', 0, '35');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gem', 'gems open at level', 'gem', 0, '25');
@@ -2345,6 +2347,11 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4043, 'mail being sent',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7026, 'friend request received', '{0}想加你为好友，是否同意？', '{0} wants to be your friend. Accept?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7027, 'taking attachments', '正在领取附件', 'Taking the attachments');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7055, 'fabao activated', '成功激活法宝：{0}', 'Fabao activated: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7062, 'world map tip: travel ready', '点击地图上的城镇即可前往', 'Tap a town on the map to travel there');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7063, 'world map tip: travel cooling', '传送冷却结束后才能再次前往', 'Travel again when the cooldown ends');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7603, 'progress text: changing line', '正在切换线路……', 'Changing line...');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7604, 'progress text: travelling', '正在前往……', 'Travelling...');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7607, 'treasure collected', '采集藏宝成功', 'Treasure collected');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7811, 'recruit join ask', '{0}（{1}级）招募队友挑战{2}，是否申请加入？', '{0} (level {1}) recruits for {2}. Ask to join?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7914, 'ask logout', '确定要退出游戏吗？', 'Leave the game?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8300, 'name empty', '请输入角色名', 'Enter a role name');
@@ -2354,6 +2361,14 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8307, 'role recovered', 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8400, 'camp 0 name', '无阵营', 'No camp');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8401, 'camp 1 name', '天阵营', 'Sky camp');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8402, 'camp 2 name', '地阵营', 'Earth camp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8502, 'world map travel cooling', '传送冷却中，请稍后再试', 'Travel is cooling down');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8503, 'world map travel ready', '可以传送', 'Travel ready');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8504, 'world map travel cooling, time left', '传送冷却：{0}', 'Travel in {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8505, 'scene closed to travel', '该地图无法传送', 'No travel to this map');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8506, 'already in this scene', '你已经在该地图中', 'You are on this map');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8510, 'world map travel level', '20级以后才能使用世界地图传送', 'World map travel opens at level 20');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8511, 'travel confirm', '确定要前往{0}吗？', 'Travel to {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8512, 'scene has no lines', '当前地图不能换线', 'This map has no lines');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8513, 'line suffix after the scene name', '线', ' line');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8302, 'role pending deletion', '该角色正在删除中，请先恢复', 'This role is being deleted; recover it first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8303, 'delete role confirm', '确定删除角色{0}（{1}级 {2}）吗？', 'Delete {0} (level {1} {2})?');
@@ -2398,6 +2413,9 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9310, 'bind: on pickup',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9311, 'bind: on use', '使用后绑定', 'Binds when used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9711, 'preview opens at level', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9715, 'cannot be sold', '不可出售', 'Cannot be sold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9723, 'healer button', '疗伤', 'Heal');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9724, 'healer cost confirm', '补满气血和法力需要{0}铜钱，确定吗？', 'Mending costs {0} coins. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9725, 'hp and mp full', '气血和法力都是满的', 'HP and MP are full');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (96000, 'version label', '版本：{0}', 'Version {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97000, 'chat system tip 1', '小提示：组队挑战副本可以获得更多奖励', 'Tip: team up in copies for more rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97001, 'chat system tip 2', '小提示：每日签到可以领取奖励', 'Tip: sign in every day for a reward');
@@ -2405,6 +2423,9 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97002, 'chat system tip 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97003, 'chat system tip 4', '小提示：完成任务可以获得经验和奖励', 'Tip: finish missions for experience and rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97004, 'chat system tip 5', '小提示：在聊天设置中可以屏蔽主界面的频道', 'Tip: channels can be hidden from the main screen in the chat settings');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99000, 'item gained', '获得{0}{1}[-] x{2}', 'Gained {0}{1}[-] x{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99001, 'line changed', '换线成功', 'Line changed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99002, 'on this line already', '你已经在该线路', 'You are on this line');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99004, 'line list loading', '正在获取线路信息', 'Getting the lines');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100015, 'player not online', '该玩家不在线', 'The player is not online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100211, 'name not allowed', '角色名不可用', 'This name cannot be used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100220, 'enter activation code', '请输入激活码', 'Enter the activation code');
@@ -2562,7 +2583,8 @@ INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VAL
 
 -- SceneBase: the first game scene, a city (ruleId 1) loaded by the name in sceneId. resPoint is
 -- x,y,z in centimetres (y the height).
-INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 1, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,0,12800', '0,0', '256,256', 1, 1, 1, 1, 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 2, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,0,12800', '0,0', '256,256', 1, 1, 1, 1, 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (12, '郊外', 2, 1, 500, 2, '1', '128,128', 1, 'GJ_Scene_wild', '6400,0,6400', '0,0', '128,128', 1, 1, 1, 1, 1);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.
@@ -2640,3 +2662,27 @@ INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, act
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (8, '世界首领', 1, '全天开放的首领挑战', 1, '-1', '00:00:00', '23:59:59', 0);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (7, '科举答题', 1, '每周六晚上答题', 1, '6', '19:00:00', '19:30:00', 0);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (9, '帮派首领', 1, '每周日晚上帮派首领', 1, '7', '21:00:00', '21:30:00', 0);
+
+-- The scenes' NPCs (issue 16): SceneNpcInfo places a NpcBase in a scene at para1 (x,y,z in cm); the
+-- city has a healer (NPC function 5, HP and MP for coins), an elder with a dialog menu
+-- (NpcDialogMenu: a second page, and a way to the wild) and a treasure chest to collect (NpcBase
+-- npcType 5: para2 the item and count it gives, back brushTime seconds later); Plat lists the healer and the elder on the world map's city page; their models are
+-- bundles of the art.
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2001, 'Npc_YaoShi', 'Model/Npc', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2002, 'Npc_LaoZhe', 'Model/Npc', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2003, 'Npc_BaoXiang', 'Model/Npc', '.assetbundle', 1, 0, 0);
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000001, '药师', 11, '13000,0,13200', '疗伤', 2, 2001, 1, 1, '5', '', '受了伤吗？花些铜钱，我替你把气血和法力补满。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000002, '老者', 11, '12400,0,13400', '城中长者', 2, 2002, 1, 1, '', '1', '年轻人，有什么想问的？');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (31000001, '藏宝箱', 11, '12600,0,12700', '', 5, 2003, 1, 1, '', '正在打开宝箱……');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1101, 11000001, '药师', 2, 11, 180, '13000,0,13200');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1102, 11000002, '老者', 2, 11, 180, '12400,0,13400');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, brushTime, npcOri, para1, para2) VALUES (1103, 31000001, '藏宝箱', 5, 11, 60, 0, '12600,0,12700', '602001,2');
+INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, menuparam1, menuname2, memulogic2, menuparam2) VALUES (1, 'elder', '城外郊野常有宝箱，你想去看看吗？', 2, '城外是什么地方', 1, '2', '送我去郊外', 2, '12,6400,0,6400');
+INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, menuparam1) VALUES (2, 'elder, about the wild', '郊外草木茂盛，二十级以后可以从世界地图前往，城东的传送点十级就能走。', 1, '知道了', 1, '1');
+INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, npcDescribe, iconName) VALUES (1, 'healer', 11000001, 0, 11, '药师', '13000,0,13200', 1, '疗伤', 'npc_icon');
+INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, npcDescribe, iconName) VALUES (2, 'elder', 11000002, 0, 11, '老者', '12400,0,13400', 1, '城中长者', 'npc_icon');
+
+-- TransferPoint: the city's east gate to the wild (level 10) and the way back.
+INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, openSwitch, targetSceneId, targetPosX, targetPosY, targetPosZ, levelLimit, transferType) VALUES (1, '主城', 11, 14000, 0, 12800, '前往郊外', 1, 12, 6400, 0, 6400, 10, 0);
+INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, openSwitch, targetSceneId, targetPosX, targetPosY, targetPosZ, levelLimit, transferType) VALUES (2, '郊外', 12, 6000, 0, 6000, '返回主城', 1, 11, 13800, 0, 12800, 1, 0);
+

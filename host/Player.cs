@@ -9,6 +9,7 @@
 //                   delivers it: Input's touch where the main camera shows it, Physics.Raycast hitting
 //                   its collider
 //   touch X Z       a touch on the ground at that point of the world (metres)
+//   stick X Z SECONDS  the joystick held towards X Z of the ground (east, north) for SECONDS
 //   pause / resume  OnApplicationPause(true / false), as the player losing or regaining focus sends
 //   wait SECONDS    lets the game run
 //   quit
@@ -99,7 +100,7 @@ namespace Host
                     {
                         // PATH is the shortest part before a space that names an object; TEXT is the rest.
                         int last = rest.IndexOf(' ');
-                        while (last >= 0 && GameObject.Find(rest.Substring(0, last)) == null)
+                        while (last >= 0 && Find(rest.Substring(0, last)) == null)
                             last = rest.IndexOf(' ', last + 1);
                         if (last < 0)
                             last = rest.Length; // "type PATH" alone: an empty text
@@ -121,6 +122,9 @@ namespace Host
                     }
                 case "touch":
                     Touch(rest);
+                    return true;
+                case "stick":
+                    Stick(rest);
                     return true;
                 case "pause":
                     EngineHost.Pause(true);
@@ -183,15 +187,62 @@ namespace Host
                 point = colliders[0].bounds.center;
             }
             Vector3 screen = Camera.main.WorldToScreenPoint(point);
-            EngineHost.Touch(new Vector2(screen.x, screen.y));
+            if (screen.z < Camera.main.nearClipPlane)
+                m_out.WriteLine("not in view: " + target);
+            else
+                EngineHost.Touch(new Vector2(screen.x, screen.y), 0f);
+        }
+
+        // The joystick pushed to its rim towards X Z of the ground (east, north) for SECONDS.
+        void Stick(string args)
+        {
+            string[] a = args.Split(' ');
+            float x = 0f, z = 0f, seconds = 0f;
+            System.Globalization.CultureInfo invariant = System.Globalization.CultureInfo.InvariantCulture;
+            EasyJoystick stick = MainCameraCtrl.G_MoveStick != null ? MainCameraCtrl.G_MoveStick.GetComponent<EasyJoystick>() : null;
+            if (a.Length != 3 || !float.TryParse(a[0], System.Globalization.NumberStyles.Float, invariant, out x)
+                || !float.TryParse(a[1], System.Globalization.NumberStyles.Float, invariant, out z)
+                || !float.TryParse(a[2], System.Globalization.NumberStyles.Float, invariant, out seconds))
+                m_out.WriteLine("usage: stick X Z SECONDS");
+            else if (stick == null || !stick.gameObject.activeInHierarchy)
+                m_out.WriteLine("no joystick");
+            else
+                EngineHost.Touch(stick.joystickPosition + new Vector2(x, z).normalized * (0.9f * stick.zoneRadius), seconds);
         }
 
         GameObject At(string path)
         {
-            GameObject go = path.Length > 0 ? GameObject.Find(path) : null;
+            GameObject go = Find(path);
             if (go == null)
                 m_out.WriteLine("nothing active at " + path);
             return go;
+        }
+
+        // The active object at the path, matched name by name from the roots: a name may hold a
+        // slash (MissionTitlePanel's "90000 /FunctionBtn"), and nothing is made on the way (a
+        // placeholder makes the children it is asked for).
+        static GameObject Find(string path)
+        {
+            GameObject go = null;
+            foreach (GameObject root in EngineHost.RootObjects())
+                if (go == null && path.StartsWith("/"))
+                    go = Under(root.transform, path.Substring(1));
+            return go;
+        }
+
+        static GameObject Under(Transform t, string path)
+        {
+            string name = Named(t);
+            if (!t.gameObject.activeInHierarchy || !path.StartsWith(name))
+                return null;
+            if (path == name)
+                return t.gameObject;
+            if (path[name.Length] != '/')
+                return null;
+            GameObject found = null;
+            for (int i = 0; i < t.childCount && found == null; i++)
+                found = Under(t.GetChild(i), path.Substring(name.Length + 1));
+            return found;
         }
 
         /// <summary>
@@ -256,7 +307,7 @@ namespace Host
         static bool Clickable(MonoBehaviour b)
         {
             UIEventListener listener = b as UIEventListener;
-            return (b is UIButton && ((UIButton)b).isEnabled) || (listener != null && listener.onClick != null && b.GetComponent<UIButton>() == null);
+            return (b is UIButton && ((UIButton)b).isEnabled) || (listener != null && listener.onClick != null && b.gameObject.GetComponents<UIButton>().Length == 0);
         }
 
         static bool IsWidget(MonoBehaviour b)
@@ -290,12 +341,22 @@ namespace Host
             return false;
         }
 
+        // A name that an earlier sibling has too gets its place among them: "LineBtn(Clone)#2".
         static string PathOf(Transform t, Transform under)
         {
-            string path = t.name;
+            string path = Named(t);
             for (Transform p = t.parent; p != null && p != under; p = p.parent)
-                path = p.name + "/" + path;
+                path = Named(p) + "/" + path;
             return under == null ? "/" + path : path;
+        }
+
+        static string Named(Transform t)
+        {
+            int n = 1;
+            for (int i = 0; t.parent != null && t.parent.GetChild(i) != t; i++)
+                if (t.parent.GetChild(i).name == t.name)
+                    n++;
+            return n == 1 ? t.name : t.name + "#" + n;
         }
     }
 }

@@ -2,8 +2,8 @@
 // GJ_Scene_login, LoadingScene; GameManager.OnLevelWasLoaded counts only a level above 2 as a game
 // scene) and the objects each places. Scripts are named as a scene file names them. The game scenes
 // are loaded by name from their bundles; their art is missing, so they hold only their ground. The
-// prefabs registered here are those that carry scripts beyond what their name tells (the camera rig) or
-// children that code counts (the name board).
+// prefabs registered here are those that carry scripts beyond what their name tells (the camera rig, the
+// world map's town icons, a transfer point's trigger) or children that code counts (the name board).
 using System.Reflection;
 using UnityEngine;
 
@@ -26,6 +26,26 @@ namespace Host
             EngineHost.AddPrefab("Scene/CameraRoot", FillCameraRoot);
             EngineHost.AddPrefab("Scene/CameraRoot_City", FillCameraRoot);
             EngineHost.AddPrefab("UI/Main/NameBoard/NameBoardPanel", FillNameBoard);
+            EngineHost.AddPrefab("UI/Main/Map/WorldMapPanel", FillWorldMap);
+            EngineHost.AddPrefab("TransformPointPrefab/TransformPoint", FillTransferPoint);
+        }
+
+        // A transfer point takes the hero who walks into it (SceneTrigger): a trigger around it.
+        static void FillTransferPoint(GameObject point)
+        {
+            point.AddComponent("SceneTrigger");
+            BoxCollider trigger = point.AddComponent<BoxCollider>();
+            trigger.isTrigger = true;
+            trigger.size = new Vector3(2f, 2f, 2f);
+            trigger.center = Vector3.up;
+        }
+
+        // The world map's towns: an icon named after each scene the map shows (SceneBase ifMap).
+        static void FillWorldMap(GameObject panel)
+        {
+            foreach (SceneBase scene in SceneBase.m_dicValues.Values)
+                if (scene.ifMap > 0)
+                    Child(panel, "6_World/Texture/" + scene.id, "WorldTransferIcon");
         }
 
         // The name board's three icons for the better items to collect, which NameBoard counts.

@@ -229,7 +229,7 @@ public class MissionTitlePanel : PanelBase
             for (int i = 0; i < npc.function.Length; ++i)
             {
 
-                if (npc.function[i] > 0 && npc.function[i] < (int)NPCFunctionType.INVAILD && CanCreatefunctionButton(npc.function[i]))
+                if (npc.function[i] > 0 && npc.function[i] < (int)NPCFunctionType.LENGTH && CanCreatefunctionButton(npc.function[i]))
                 {
                     CreateFunctionButton(npcId, npc.function[i], i);
                 }
@@ -455,7 +455,7 @@ public class MissionTitlePanel : PanelBase
 
                 for (int i = 0; i < npc.function.Length; ++i)
                 {
-                    if (npc.function[i] > 0 && npc.function[i] < (int)NPCFunctionType.INVAILD && CanCreatefunctionButton(npc.function[i]))
+                    if (npc.function[i] > 0 && npc.function[i] < (int)NPCFunctionType.LENGTH && CanCreatefunctionButton(npc.function[i]))
                     {
                         CreateFunctionButton(npcId, npc.function[i], i);
                     }
@@ -527,7 +527,7 @@ public class MissionTitlePanel : PanelBase
         {
             for (int i = 0; i < funcid.Length; ++i)
             {
-                if (funcid[i] > 0 && funcid[i] < (int)NPCFunctionType.INVAILD && CanCreatefunctionButton(funcid[i]))
+                if (funcid[i] > 0 && funcid[i] < (int)NPCFunctionType.LENGTH && CanCreatefunctionButton(funcid[i]))
                 {
                     CreateFunctionButton(npcId, funcid[i], i);
                 }

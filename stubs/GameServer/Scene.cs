@@ -6,6 +6,8 @@
 // (GCNotifyChangeScene); the scene's NPCs talk, show their menus and give what is collected.
 using System;
 using System.Collections.Generic;
+using AttributeDef;
+using ItemDef;
 using selnero.message;
 
 namespace GameServer
@@ -15,6 +17,8 @@ namespace GameServer
         public int Line = 1;                // the line of its scene the role is on
         public int Direction;               // degrees
         public long ChangeSceneAt;          // ms since 1970 of the last world-map scene change
+        // The treasures the role collected (SceneNpcInfo id), and when (ms since 1970).
+        public Dictionary<int, long> Collected = new Dictionary<int, long>();
     }
 
     public class Scene : Area
@@ -31,6 +35,12 @@ namespace GameServer
         const int TravelLevel = 20;
         const int ChangeSceneCd = 300000;       // ms
         const int EquipSlots = 10;              // BagManager.InitBodyList's
+        const int NotEnoughMoneyMessage = 1;    // ServerMessage
+        const int BagFull = 522907;
+        const int TreasureType = 5;             // NpcBase.npcType of a treasure (NpcType.CollectTreasure)
+        // NpcDialogMenu's logic of a menu line: another page of the dialog (param its id), or a way
+        // to a scene (param "sceneId,x,y,z").
+        const int MenuPage = 1, MenuTravel = 2;
 
         // What each client in a scene has been shown: its scene and line, and the other players.
         class Shown
@@ -50,10 +60,15 @@ namespace GameServer
             m_shown[session] = shown;
             GCNewChar chars = new GCNewChar();
             foreach (SceneNpcInfo npc in SceneNpcInfo.m_dicValues.Values)
-                if (npc.sceneId == role.SceneId)
+                if (npc.sceneId == role.SceneId && !Gone(role, npc))
                     chars.AddCharList(NpcInfo(npc, role));
             if (chars.charListCount > 0)
                 session.Send(chars);
+            // The change of scene is done: the client takes its transfer points again.
+            GCQuickChangeSceneRet done = new GCQuickChangeSceneRet();
+            done.RetCode = 0;
+            done.ScendId = role.SceneId;
+            session.Send(done);
             Tick(session);
         }
 
@@ -189,8 +204,10 @@ namespace GameServer
                             ret.RetCode = SceneChangeCooling;
                         else
                             ret.RetCode = 0;
-                        session.Send(ret);
-                        if (ret.RetCode == 0)
+                        // Done is told once the client entered the scene (EnterScene).
+                        if (ret.RetCode != 0)
+                            session.Send(ret);
+                        else
                         {
                             role.ChangeSceneAt = Now();
                             int[] p = DConfig.GetIntArray3(target.resPoint);
@@ -239,8 +256,109 @@ namespace GameServer
                             MoveTo(session, scene, m.LineId, role.PosX, role.PosY, role.PosZ);
                         return true;
                     }
+                case CGMissionList m:
+                    // No missions here (the mission area keeps them): the empty list the client
+                    // waits for before an NPC talks (CNpc.CanTalk).
+                    session.Send(new GCMissionListRet());
+                    return true;
+                case CGAskNpcDoTalk m:
+                    {
+                        SceneNpcInfo npc = NpcHere(role, m.NpcId);
+                        NpcBase npcBase = npc == null ? null : Config.GetNpcBase(npc.npcId);
+                        if (npcBase != null && npcBase.menuItemId.Length > 0)
+                            Talk(session, npcBase.id, npcBase.menuItemId[0]);
+                        return true;
+                    }
+                case CGAskNpcMenu m:
+                    {
+                        SceneNpcInfo npc = NpcHere(role, m.NpcId);
+                        NpcDialogMenu menu;
+                        if (npc == null || !NpcDialogMenu.m_dicValues.TryGetValue(m.MenuId, out menu) || m.MenuInt < 1 || m.MenuInt > menu.menuNum)
+                            return true;
+                        int logic = (int)typeof(NpcDialogMenu).GetField("memulogic" + m.MenuInt).GetValue(menu);
+                        string param = (string)typeof(NpcDialogMenu).GetField("menuparam" + m.MenuInt).GetValue(menu);
+                        int[] p = DConfig.GetIntArray(param);
+                        SceneBase target = p != null && p.Length == 4 ? Config.GetSceneBase(p[0]) : null;
+                        if (logic == MenuPage && p != null)
+                            Talk(session, npc.npcId, p[0]);
+                        else if (logic == MenuTravel && target != null)
+                            MoveTo(session, target, 1, p[1], p[2], p[3]);
+                        return true;
+                    }
+                case CGRecoverRedAndBlue m:
+                    {
+                        // The healer's price as FunctionBtn tells it: 0.2 a missing hp, 0.5 a
+                        // missing mp, rounded up, 1 to 100000.
+                        int hp = role.MaxHp - role.Hp, mp = role.MaxMp - role.Mp;
+                        if (hp <= 0 && mp <= 0)
+                            return true;
+                        int cost = Math.Min(100000, Math.Max(1, (int)Math.Ceiling(hp * 0.2 + mp * 0.5)));
+                        if (!Server.Area<Bag>().TakeMoney(session, VirtualType.COIN, cost))
+                        {
+                            Prompt(session, NotEnoughMoneyMessage);
+                            return true;
+                        }
+                        role.Hp = role.MaxHp;
+                        role.Mp = role.MaxMp;
+                        GCUpdatePlayerCurInfo cur = new GCUpdatePlayerCurInfo();
+                        cur.AddNewInfo(GmCommands.Attr((int)AttrCurFlag.CURHP, role.Hp));
+                        cur.AddNewInfo(GmCommands.Attr((int)AttrCurFlag.CURMP, role.Mp));
+                        session.Send(cur);
+                        return true;
+                    }
+                case CGCollectTreasure m:
+                    {
+                        // A treasure of the scene gives the item its para2 names, then is gone for
+                        // the role until its brushTime has passed.
+                        SceneNpcInfo npc = NpcHere(role, m.CharId);
+                        NpcBase npcBase = npc == null ? null : Config.GetNpcBase(npc.npcId);
+                        if (npcBase == null || npcBase.npcType != TreasureType || Gone(role, npc))
+                            return true;
+                        int[] item = DConfig.GetIntArray(npc.para2);
+                        GCCollectTreasureRet ret = new GCCollectTreasureRet();
+                        ret.RetCode = Server.Area<Bag>().GiveItem(session, item[0], item[1]) ? 0 : BagFull;
+                        session.Send(ret);
+                        if (ret.RetCode != 0)
+                            return true;
+                        role.Collected[npc.id] = Now();
+                        GCDeleteChar gone = new GCDeleteChar();
+                        gone.AddCharList(NpcInfo(npc, role));
+                        session.Send(gone);
+                        return true;
+                    }
             }
             return false;
+        }
+
+        // The NPC (its SceneNpcInfo id) in the role's scene, else null.
+        static SceneNpcInfo NpcHere(Role role, int id)
+        {
+            SceneNpcInfo npc;
+            return SceneNpcInfo.m_dicValues.TryGetValue(id, out npc) && npc.sceneId == role.SceneId ? npc : null;
+        }
+
+        static bool Gone(Role role, SceneNpcInfo npc)
+        {
+            long at;
+            return role.Collected.TryGetValue(npc.id, out at) && Now() < at + npc.brushTime * 1000L;
+        }
+
+        // The NPC's dialog page: its words and its menu lines (GCRetNpcDoTalk).
+        static void Talk(Session session, int npcBaseId, int menuId)
+        {
+            NpcDialogMenu menu;
+            if (!NpcDialogMenu.m_dicValues.TryGetValue(menuId, out menu))
+                return;
+            GCRetNpcDoTalk talk = new GCRetNpcDoTalk();
+            talk.NpcId = npcBaseId;
+            talk.NpcTalk = menu.npcTalk;
+            for (int i = 1; i <= menu.menuNum; i++)
+            {
+                talk.AddMenuName((string)typeof(NpcDialogMenu).GetField("menuname" + i).GetValue(menu));
+                talk.AddMenuId(menu.id);
+                talk.AddMenuInt(i);
+            }
+            session.Send(talk);
         }
 
         /// <summary>

@@ -219,10 +219,11 @@ namespace UnityEngine
     }
 
     // No keyboard or mouse headless: nothing is pressed. A touch is one the host delivers
-    // (EngineHost.Touch): it begins in the next frame and ends in the frame after.
+    // (EngineHost.Touch): it begins in the next frame, is held the seconds given, and ends.
     public static class Input
     {
         static Vector2? s_Pending;
+        static float s_HoldFor, s_HeldUntil;
         static Touch[] s_Touches = new Touch[0];
 
         public static bool GetKey(KeyCode key) { return false; }
@@ -240,7 +241,11 @@ namespace UnityEngine
             return s_Touches[index];
         }
 
-        internal static void Deliver(Vector2 position) { s_Pending = position; }
+        internal static void Deliver(Vector2 position, float seconds)
+        {
+            s_Pending = position;
+            s_HoldFor = seconds;
+        }
 
         internal static void BeginFrame()
         {
@@ -251,11 +256,12 @@ namespace UnityEngine
                 touch.phase = TouchPhase.Began;
                 s_Touches = new Touch[] { touch };
                 s_Pending = null;
+                s_HeldUntil = Time.time + s_HoldFor;
             }
-            else if (s_Touches.Length > 0 && s_Touches[0].phase == TouchPhase.Began)
+            else if (s_Touches.Length > 0 && s_Touches[0].phase != TouchPhase.Ended)
             {
                 touch.position = s_Touches[0].position;
-                touch.phase = TouchPhase.Ended;
+                touch.phase = Time.time < s_HeldUntil ? TouchPhase.Stationary : TouchPhase.Ended;
                 s_Touches = new Touch[] { touch };
             }
             else

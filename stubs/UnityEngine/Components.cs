@@ -357,10 +357,53 @@ namespace UnityEngine
     }
 
     // Rays meet the active colliders of the scene: each a box (its bounds), a terrain the plane at
-    // its height.
+    // its height; triggers meet character controllers.
     public static class Physics
     {
         const int DefaultRaycastLayers = ~(1 << 2);
+
+        static HashSet<KeyValuePair<Collider, Collider>> s_Touching = new HashSet<KeyValuePair<Collider, Collider>>();
+
+        // The physics step's trigger messages: a character controller whose bounds come to meet a
+        // trigger's, or leave them, and the trigger get OnTriggerEnter / OnTriggerExit.
+        internal static void Triggers()
+        {
+            List<Collider> triggers = new List<Collider>(), movers = new List<Collider>();
+            foreach (GameObject go in EngineRuntime.SceneObjects())
+                if (go.activeInHierarchy)
+                    foreach (Component c in go.m_Components)
+                    {
+                        Collider collider = c as Collider;
+                        if (collider == null || collider.m_Destroyed || !collider.enabled) continue;
+                        if (collider.isTrigger) triggers.Add(collider);
+                        else if (collider is CharacterController) movers.Add(collider);
+                    }
+            HashSet<KeyValuePair<Collider, Collider>> now = new HashSet<KeyValuePair<Collider, Collider>>();
+            foreach (Collider t in triggers)
+                foreach (Collider m in movers)
+                    if (t.gameObject != m.gameObject && Meet(t.bounds, m.bounds))
+                        now.Add(new KeyValuePair<Collider, Collider>(t, m));
+            foreach (KeyValuePair<Collider, Collider> p in now)
+                if (!s_Touching.Contains(p))
+                    Tell(p, "OnTriggerEnter");
+            foreach (KeyValuePair<Collider, Collider> p in s_Touching)
+                if (!now.Contains(p) && p.Key != null && p.Value != null)
+                    Tell(p, "OnTriggerExit");
+            s_Touching = now;
+        }
+
+        static void Tell(KeyValuePair<Collider, Collider> p, string message)
+        {
+            p.Key.gameObject.SendMessage(message, p.Value, SendMessageOptions.DontRequireReceiver);
+            if (p.Value != null)
+                p.Value.gameObject.SendMessage(message, p.Key, SendMessageOptions.DontRequireReceiver);
+        }
+
+        static bool Meet(Bounds a, Bounds b)
+        {
+            Vector3 d = a.center - b.center, e = a.extents + b.extents;
+            return Mathf.Abs(d.x) <= e.x && Mathf.Abs(d.y) <= e.y && Mathf.Abs(d.z) <= e.z;
+        }
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
         {

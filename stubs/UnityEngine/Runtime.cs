@@ -722,6 +722,7 @@ namespace UnityEngine
                 if (mb.m_Started && mb.m_EnabledCalled && !mb.m_Destroyed)
                     Message(mb, "Update");
             NavMeshAgent.Walk(Time.deltaTime);
+            Physics.Triggers();
             foreach (InvokeEntry e in s_Invokes.ToArray())
             {
                 if (e.Due > Time.s_Time || !s_Invokes.Contains(e)) continue;
@@ -795,7 +796,7 @@ namespace UnityEngine
         /// </summary>
         public static void AddPrefab(string path, Action<GameObject> fill) { Resources.s_Prefabs[path] = fill; }
 
-        /// <summary>A touch at the screen position, as the player reads it from the screen: it begins in the next frame.</summary>
-        public static void Touch(Vector2 screenPosition) { Input.Deliver(screenPosition); }
+        /// <summary>A touch at the screen position, held for the seconds given: it begins in the next frame.</summary>
+        public static void Touch(Vector2 screenPosition, float seconds) { Input.Deliver(screenPosition, seconds); }
     }
 }

@@ -95,4 +95,126 @@ public class HudTests
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(100015)._CN)));
         Assert.Null(GameObject.Find(profile));
     }
+
+    const string Map = "/UI Root/Camera/StretchObj/WorldMapPanel(Clone)";
+    const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
+
+    string SceneName()
+    {
+        foreach (string line in m_game.Screen().Split('\n'))
+            if (line.StartsWith("  label NameLabel: "))
+                return line.Substring("  label NameLabel: ".Length);
+        return null;
+    }
+
+    // Walks (the joystick south, then a touch on the ground) to a few metres south of the object,
+    // in the camera's view and within the hero's reach of a target, then touches it: the hero walks
+    // there and, at an NPC, talks.
+    void Approach(string path)
+    {
+        Vector3 at = GameObject.Find(path).transform.position;
+        for (int i = 0; i < 10 && at.z < PersonControl.Instance.transform.position.z + 3f; i++)
+        {
+            m_game.Command("stick 0 -1 0.5");
+            m_game.Player.Run(0.7f);
+        }
+        m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", at.x, at.z - 3f));
+        m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f);
+        m_game.Command("touch " + path);
+    }
+
+    // Job 7: the world map lists the scene's NPCs, changes the line (not to the one the hero is on)
+    // and, from level 20, carries the hero to another scene, whose transfer point leads back.
+    [Fact]
+    public void WorldMapChangesLineAndSceneAndTransferPointsLeadBack()
+    {
+        m_game.Command("click /UI Root/Camera/MapModule/MapBtn");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("5_Current/3_ScrollView/Grid/MapNpcItem(Clone)/Name: 药师")));
+        m_game.Command("click " + Map + "/5_Current/1_BtnChangeLine");
+        string lines = "/UI Root/Camera/StretchObj/ChangeLinePanel(Clone)/5_ScrollView/Grid/LineBtn(Clone)";
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button 5_ScrollView/Grid/LineBtn(Clone)#2")));
+        string other = lines + (SceneManager.Instance.CurrentLineId == 1 ? "#2" : "");
+        m_game.Command("click " + lines + (SceneManager.Instance.CurrentLineId == 1 ? "" : "#2"));
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(99002)._CN)));
+        int line = 3 - SceneManager.Instance.CurrentLineId;
+        m_game.Command("click " + other);
+        Assert.True(m_game.RunUntil(() => SceneName() == "主城" + line + "线", 20f));
+
+        m_game.Command("click /UI Root/Camera/MapModule/MapBtn");
+        m_game.Command("click " + Map + "/5_Current/5_BtnWorld");
+        int level = PersonControl.Instance.level;
+        if (level < 20)
+        {
+            m_game.Command("click " + Map + "/6_World/Texture/12");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(8510)._CN)));
+            m_game.Gm("levelup 20");
+        }
+        m_game.Command("click " + Map + "/6_World/Texture/12");
+        m_game.Command("click /UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton");
+        Assert.True(m_game.RunUntil(() => SceneName() == "郊外1线", 20f));
+        Assert.Equal(64f, PersonControl.Instance.transform.position.x, 1);
+
+        m_game.Command("stick -1 -1 1");
+        Assert.True(m_game.RunUntil(() => SceneName() == "主城1线", 20f));
+        Assert.Equal(138f, PersonControl.Instance.transform.position.x, 1);
+        if (level < 20)
+            m_game.Gm("levelup " + level);
+    }
+
+    // Job 8: an NPC the hero walks to talks (NpcBase), its dialog menu pages (NpcDialogMenu,
+    // CGAskNpcMenu), and the healer mends hp and mp for coins, which the full-hp hero is refused.
+    [Fact]
+    public void NpcsTalkShowTheirMenusAndTheHealerMends()
+    {
+        Approach("/_6_NPC/NPC_Friend/老者");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label DetailInfo: 城外郊野常有宝箱，你想去看看吗？")), m_game.Screen());
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button Grid/1_2")));
+        Assert.Contains("label Grid/1_2/Label: 送我去郊外", m_game.Screen());
+        m_game.Command("click " + Title + "/Grid/1_1");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/2_1/Label: 知道了")));
+        m_game.Command("click " + Title + "/BtnClose");
+
+        Approach("/_6_NPC/NPC_Friend/药师");
+        string heal = Title + "/Grid/90000 /FunctionBtn";
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button Grid/90000 /FunctionBtn")));
+        m_game.Command("click " + heal);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(9725)._CN)));
+
+        GameServer.Role role = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role;
+        role.Hp = role.MaxHp - 500;
+        PersonControl.Instance.curHp = role.Hp;
+        m_game.Gm("money 1000");
+        int gold = role.Gold;
+        m_game.Command("click " + heal);
+        m_game.Command("click /UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton");
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.curHp == PersonControl.Instance.maxhp));
+        Assert.Equal(gold - 100, role.Gold);
+        m_game.Command("click " + Title + "/BtnClose");
+    }
+
+    // Job 9: the treasure chest (NpcBase npcType 5) opens after its progress bar and gives its
+    // item, then is gone; with the bag full it stays and the game says so.
+    [Fact]
+    public void TheTreasureChestGivesItsItemAndIsGone()
+    {
+        const string chest = "/_6_NPC/NPC_Friend/藏宝箱";
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("object " + chest + " at"), 70f));
+        GameServer.Session session = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId);
+        GameServer.Role role = session.Role;
+        // A bag with no free cell and none of the chest's item to stack onto.
+        int cells = GameServer.Bag.BagNum(role), held = GameServer.Bag.Count(role, 602001);
+        m_game.Server.Game.Area<GameServer.Bag>().TakeItem(session, 602001, held);
+        role.BagNum = role.Bag.Count;
+        Approach(chest);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(522907)._CN)), m_game.Screen());
+        Assert.Contains("object " + chest + " at", m_game.Screen());
+
+        role.BagNum = cells;
+        m_game.Command("stick 0 -1 0.5");
+        m_game.Player.Run(1f);
+        Approach(chest);
+        Assert.True(m_game.RunUntil(() => !m_game.Screen().Contains("object " + chest + " at")));
+        Assert.Equal(2, GameServer.Bag.Count(role, 602001));
+        m_game.Server.Game.Area<GameServer.Bag>().GiveItem(session, 602001, held);
+    }
 }
