@@ -2306,6 +2306,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('xin
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gem', 'gems open at level', 'gem', 0, '25');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('card_type', 'book of cards opens at level', 'card', 1, 45);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('fashion', 'fashion opens at level', 'fashion', 0, '30');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('bag_expand', 'bag cells past the first: price of each block of five', 'bag', 0, '5000,10000,20000,40000');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state 0', '新服', 'New');
@@ -2316,8 +2317,27 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1104, 'server state 4', 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1105, 'server state 5', '推荐', 'Recommended');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1106, 'server state 6', '关闭', 'Closed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1120, 'server opens at', '服务器将于{0}年{1}月{2}日{3}:{4}:{5}开放', 'The server opens on {0}-{1}-{2} {3}:{4}:{5}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1170, 'item tip button', '', '');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1171, 'item tip button', '镶嵌', 'Inlay');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1172, 'item tip button', '出售', 'Sell');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1173, 'item tip button', '展示', 'Show');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1174, 'item tip button', '使用', 'Use');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1175, 'item tip button', '批量使用', 'Use some');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1176, 'item tip button', '全部使用', 'Use all');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1177, 'item tip button', '升级', 'Level up');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1178, 'item tip button', '合成', 'Compose');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1179, 'item tip button', '购买', 'Buy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3030, 'area button suffix', '区', ' Area');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3031, 'tip title', '提示', 'Notice');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3050, 'take off', '取下', 'Take off');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3051, 'put on', '装上', 'Put on');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3052, 'not authenticated', '[ccc15a]未鉴定[-]', '[ccc15a]Not authenticated[-]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3053, 'random attributes', '[ccc15a]随机属性[-]', '[ccc15a]Random attributes[-]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3054, 'strengthen level', '强化等级：{0}', 'Strengthen level: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3062, 'sell price', '出售价格', 'Sells for');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4026, 'dress binds', '穿戴后装备将绑定，确定穿戴吗？', 'The equipment binds once worn. Wear it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4029, 'item cooling', '物品冷却中', 'The item is cooling down');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4030, 'level too low', '等级不足', 'Your level is too low');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7055, 'fabao activated', '成功激活法宝：{0}', 'Fabao activated: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7914, 'ask logout', '确定要退出游戏吗？', 'Leave the game?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8300, 'name empty', '请输入角色名', 'Enter a role name');
@@ -2340,7 +2360,18 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9003, 'quality 3 colour'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9004, 'quality 4 colour', '[FBE200]', '[FBE200]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9005, 'quality 5 colour', '[FF8F04]', '[FF8F04]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9011, 'gained prefix', '获得', 'Gained ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9207, 'attribute 7', '物理攻击', 'Physical attack');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9209, 'attribute 9', '物理防御', 'Physical defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9308, 'not bound', '未绑定', 'Not bound');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9309, 'bound', '已绑定', 'Bound');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9310, 'binds on pickup', '拾取后绑定', 'Binds when picked up');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9311, 'binds when worn', '装备后绑定', 'Binds when worn');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9552, 'expand bag', '花费{0}金币开启{1}个格子？', 'Open {1} cells for {0} gold?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9554, 'bag expanded', '背包格子已开启', 'Bag cells opened');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9556, 'gold short', '金币不足', 'Not enough gold');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9711, 'preview opens at level', '{0}级开启', 'Opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9715, 'cannot be sold', '不可出售', 'Cannot be sold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9732, 'bag full', '背包已满', 'The bag is full');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (96000, 'version label', '版本：{0}', 'Version {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97000, 'chat system tip 1', '小提示：组队挑战副本可以获得更多奖励', 'Tip: team up in copies for more rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97001, 'chat system tip 2', '小提示：每日签到可以领取奖励', 'Tip: sign in every day for a reward');
@@ -2348,6 +2379,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97002, 'chat system tip 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97003, 'chat system tip 4', '小提示：完成任务可以获得经验和奖励', 'Tip: finish missions for experience and rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97004, 'chat system tip 5', '小提示：在聊天设置中可以屏蔽主界面的频道', 'Tip: channels can be hidden from the main screen in the chat settings');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99000, 'item gained', '获得{0}{1}[-] x{2}', 'Gained {0}{1}[-] x{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99010, 'renamed', '改名成功', 'Name changed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99011, 'rename', '请输入新的角色名', 'Enter the new role name');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100211, 'name not allowed', '角色名不可用', 'This name cannot be used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100220, 'enter activation code', '请输入激活码', 'Enter the activation code');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100221, 'login failed', '登录失败：{0}', 'Login failed: {0}');
@@ -2362,6 +2395,10 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100301, 'loading tip 1',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100302, 'loading tip 2', '每日签到可以领取奖励', 'Sign in every day for a reward');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100303, 'loading tip 3', '强化装备可以提升战斗力', 'Strengthen your equipment to raise your power');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (101016, 'please wait', '请稍候…', 'Please wait...');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522816, 'quick dress title', '穿戴', 'Wear');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522817, 'quick dress button', '装备', 'Equip');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522818, 'quick use title', '使用', 'Use');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522819, 'quick use button', '使用', 'Use');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2427,12 +2464,32 @@ INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.ba
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.maxnum', 'bag cells at most', 1, 100);
 
 -- Item: the three currencies (type 1 virtual; subType 1 gold coins, 2 ingots, 3 bound ingots) and
--- two bag items: the chat's speaker horn (type 6, subType 7) and a material (type 7).
+-- two bag items: the chat's speaker horn (type 6, subType 7) and a material (type 7). The bag's
+-- items: equipment (type 2; subType the body slot, 0 weapon, 3 clothes; bound 2 binds when worn),
+-- two drugs (type 5, subType 1 hp, 2 mp; useResult the SkillBuff whose first parameter they
+-- restore; cooling in ms; composition above 0 shows the stack's count) and the rename card (type 6,
+-- subType 16).
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100001, 'gold coins', '金币', '游戏中通用的货币', 1, 1, 1, 'icon_gold', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100002, 'ingots', '元宝', '充值获得的货币', 4, 1, 2, 'icon_ingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201001, 'weapon', '青锋剑', '一把锋利的长剑', 2, 2, 1, '武器', 2, 0, 0, 'icon_sword', 100001, 100, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201010, 'weapon', '玄铁剑', '玄铁铸成的重剑', 3, 2, 90, '武器', 2, 0, 0, 'icon_sword', 100001, 500, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (203001, 'clothes', '布甲', '一件结实的布衣', 2, 2, 1, '衣服', 2, 3, 0, 'icon_cloth', 100001, 100, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, coolGroup, cooling, useResult, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (501001, 'red drug', '小还丹', '恢复300点生命', 1, 1, '药品', 5, 1, 99, 'icon_red', 1, 5000, 5001, 100001, 10, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, coolGroup, cooling, useResult, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (501002, 'blue drug', '小回气丹', '恢复100点法力', 1, 1, '药品', 5, 2, 99, 'icon_blue', 2, 5000, 5002, 100001, 10, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606001, 'rename card', '改名卡', '使用后可以修改角色名', 3, 1, '道具', 6, 16, 99, 'icon_rename', -1, 0, 1, 1, 99);
+
+-- Equip: the bag's equipment (id the Item's). resid 0: no model of its own (the class's default
+-- look). property1 is attribute type, flag, value (7 physical attack, 9 physical defence).
+INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201001, 'weapon', 0, 0, '0', '7,1,50', '物理攻击');
+INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201010, 'weapon', 0, 0, '0', '7,1,120', '物理攻击');
+INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (203001, 'clothes', 0, 3, '0', '9,1,30', '物理防御');
+
+-- SkillBuff: what the drugs restore (typePar1's first value).
+INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5001, 1, '300');
+INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5002, 1, '100');
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1 and 10: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).

@@ -35,6 +35,7 @@ public class BagPanel : PanelBase
 	const string mDisassemblyBtn = "1_Bag/BtnDisassembly";
     const string mChargeBtn = "1_Bag/BtnCharge";
     const string mScrollBar = "1_Bag/ScrollBar";
+    const string mModelShowPanel = "ModelShowPanel";
     #endregion
     
     string[] mTabIndexForeArray = {"1_Bag/TabIndexs/TabIndex1/Fore", "1_Bag/TabIndexs/TabIndex2/Fore",
@@ -86,6 +87,7 @@ public class BagPanel : PanelBase
 		AddSubObject<UIButton> (mDisassemblyBtn);
 		UIImageButton mCharge =  AddSubObject<UIImageButton>(mChargeBtn);
         AddSubObject<UIScrollBar>(mScrollBar);
+        modelShowPanel = AddSubObject<ModelShowPanel>(mModelShowPanel);
 
         for (int i = 0; i < 5; i++)
         {

@@ -1,8 +1,10 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
-// the role's bag and money. It answers CGAskBag and CGAskBody (nothing worn yet) from the role's
-// items, carries out "@@giveitem ID COUNT" and "@@money N" (gold coins: VirtualType COIN, item 100001),
-// and offers the other areas (equipment, shops, rewards, mail, drops) their public methods to give and
-// take items and money with the pushes the client reads (Msg_ItemData, GCUpdatePlayerCurInfo).
+// the role's bag, the equipment it wears and its money. It answers the bag's requests from the role's
+// items (ask the bag and the body, dress and take off equipment, use an item, open more cells, the
+// rename card), carries out "@@giveitem ID COUNT" and "@@money N" (gold coins: VirtualType COIN, item
+// 100001), and offers the other areas (equipment, shops, rewards, mail, drops) their public methods
+// to give and take items and money with the pushes the client reads (Msg_ItemData,
+// GCUpdatePlayerCurInfo).
 using System;
 using System.Collections.Generic;
 using AttributeDef;
@@ -18,6 +20,8 @@ namespace GameServer
         public int TemplateId;
         public int Count;
         public bool Bound;
+        // Equipment only.
+        public int StrengthLevel, StrengthExp, StarLevel, Lucky, WashTimes;
     }
 
     public partial class Role
@@ -27,10 +31,19 @@ namespace GameServer
         public int Gold;               // gold coins (COIN), the money "@@money" gives
         public int BankMoney;          // ingots (INGOT): bought with real money, only payment gives them
         public int BindBankMoney;      // bound ingots (BINDINGOT)
+        // The equipment worn, by its Item subType (the body slot the client fills).
+        public Dictionary<int, BagItem> Worn = new Dictionary<int, BagItem>();
     }
 
     public class Bag : Area
     {
+        // The Dictionary texts the client shows for a refused request's retCode.
+        public const int BagFull = 9732;
+        public const int GoldShort = 9556;
+        public const int LevelShort = 4030;
+        const int NameRefused = 100211;
+        const int RenameCard = (int)UseableType.ROLENAME;
+
         long m_nextItemId = 1;
 
         public override bool Answer(Session session, PacketDistributed request)
@@ -48,10 +61,193 @@ namespace GameServer
                 case CGAskBody m:
                     GCAskBodyRet body = new GCAskBodyRet();
                     body.BodyData = new Msg_BodyData();
+                    foreach (BagItem item in session.Role.Worn.Values)
+                        body.BodyData.AddItems(EquipData(item, true));
                     session.Send(body);
+                    return true;
+                case CGDressEquip m:
+                    Reply(session, Dress(session.Role, m.ItemId));
+                    return true;
+                case CGTakeOffEquip m:
+                    Reply(session, TakeOff(session.Role, m.ItemId));
+                    return true;
+                case CGUseItem m:
+                    Use(session, m.ItemId, m.Count);
+                    return true;
+                case CGExpandBag m:
+                    GCExpandBagRet expand = new GCExpandBagRet();
+                    expand.RetCode = Expand(session, m.OpenBag);
+                    expand.BagNum = BagNum(session.Role);
+                    session.Send(expand);
+                    return true;
+                case CGChangeRoleName m:
+                    GCChangeRoleNameRet rename = new GCChangeRoleNameRet();
+                    rename.RetCode = Rename(session, m.RoleName);
+                    session.Send(rename);
+                    if (rename.RetCode == 0)
+                    {
+                        GCAskPlayerBaseInfoRet info = new GCAskPlayerBaseInfoRet();
+                        info.RetCode = 0;
+                        info.BaseInfo = Server.BaseInfo(session.Role);
+                        session.Send(info);
+                    }
                     return true;
             }
             return false;
+        }
+
+        /// <summary>Sends the reply, if the request had one: one naming no item of the role has none.</summary>
+        public static void Reply(Session session, PacketDistributed reply)
+        {
+            if (reply != null)
+                session.Send(reply);
+        }
+
+        /// <summary>
+        /// Puts the bag's equipment on its slot (an item with the equip-bind rule binds), the one worn
+        /// there back into its cell: GCExchangeItem, which the client applies to its lists itself.
+        /// </summary>
+        static GCExchangeItem Dress(Role role, long itemId)
+        {
+            GCExchangeItem ret = new GCExchangeItem();
+            BagItem item = Find(role, itemId);
+            Item row = item != null ? Config.GetItem(item.TemplateId) : null;
+            if (row == null || row.type != (int)ItemType.EQUIP || (row.profession != 0 && row.profession != role.CareerId))
+                return null;
+            if (row.level > role.Level)
+            {
+                ret.RetCode = LevelShort;
+                return ret;
+            }
+            BagItem old;
+            int cell = role.Bag.IndexOf(item);
+            if (role.Worn.TryGetValue(row.subType, out old))
+                role.Bag[cell] = old;
+            else
+                role.Bag.RemoveAt(cell);
+            if (row.bound == (int)ItemBindType.UseBind_Type)
+                item.Bound = true;
+            role.Worn[row.subType] = item;
+            ret.RetCode = 0;
+            ret.ItemIdBag = itemId;
+            ret.ItemIdEquip = old != null ? old.ItemId : 0;
+            return ret;
+        }
+
+        /// <summary>Moves worn equipment back into the bag (GCMoveItem); the bag's full tip when no cell is free.</summary>
+        static GCMoveItem TakeOff(Role role, long itemId)
+        {
+            GCMoveItem ret = new GCMoveItem();
+            ret.ItemId = itemId;
+            foreach (KeyValuePair<int, BagItem> worn in role.Worn)
+            {
+                if (worn.Value.ItemId != itemId)
+                    continue;
+                if (role.Bag.Count >= BagNum(role))
+                {
+                    ret.RetCode = BagFull;
+                    return ret;
+                }
+                role.Worn.Remove(worn.Key);
+                role.Bag.Add(worn.Value);
+                ret.RetCode = 0;
+                ret.ItemDir = (int)ItemPosType.InBag_Type;
+                return ret;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Uses count of a bag item and applies its effect: a drug restores the hp (red) or mp (blue)
+        /// of its SkillBuff's first parameter. GCUseItemRet carries the count the client takes from
+        /// the cell and the item's cooling; a refusal the game's tip.
+        /// </summary>
+        void Use(Session session, long itemId, int count)
+        {
+            Role role = session.Role;
+            GCUseItemRet ret = new GCUseItemRet();
+            BagItem item = Find(role, itemId);
+            Item row = item != null ? Config.GetItem(item.TemplateId) : null;
+            SkillBuff buff = row != null ? Config.GetSkillBuff(row.useResult) : null;
+            if (row == null || row.type != (int)ItemType.DRUGS || buff == null || count <= 0 || count > item.Count)
+                return;
+            if (row.level > role.Level)
+            {
+                ret.RetCode = LevelShort;
+                session.Send(ret);
+                return;
+            }
+            int amount = buff.typePar1[0] * count;
+            GCUpdatePlayerCurInfo cur = new GCUpdatePlayerCurInfo();
+            if (row.subType == (int)DrugsType.RED)
+            {
+                role.Hp = Math.Min(role.MaxHp, role.Hp + amount);
+                cur.AddNewInfo(GmCommands.Attr((int)AttrCurFlag.CURHP, role.Hp));
+            }
+            else
+            {
+                role.Mp = Math.Min(role.MaxMp, role.Mp + amount);
+                cur.AddNewInfo(GmCommands.Attr((int)AttrCurFlag.CURMP, role.Mp));
+            }
+            item.Count -= count;
+            if (item.Count == 0)
+                role.Bag.Remove(item);
+            ret.RetCode = 0;
+            ret.ItemId = itemId;
+            ret.Count = count;
+            if (row.cooling > 0)
+            {
+                GCUseItemCDVO cd = new GCUseItemCDVO();
+                cd.ItemId = itemId;
+                cd.ItemCD = row.cooling / 1000;
+                ret.AddUseItemCDVO(cd);
+            }
+            session.Send(ret);
+            session.Send(cur);
+        }
+
+        /// <summary>
+        /// Opens the bag's cells up to cellId (1-based), paid in gold and then bound ingots at the
+        /// price Constant bag_expand gives each block of five cells past the first ones.
+        /// </summary>
+        int Expand(Session session, int cellId)
+        {
+            Role role = session.Role;
+            int open = BagNum(role), first = Config.GetGameConfig("player.bag.defaultnum").getIntValue();
+            int[] prices = Config.GetConstant("bag_expand").constant7;
+            if (cellId <= open || cellId > Config.GetGameConfig("player.bag.maxnum").getIntValue())
+                return GoldShort;
+            int cost = 0;
+            for (int i = open; i < cellId; i++)
+            {
+                int block = (i - first) / 5;
+                cost += block < prices.Length ? prices[block] / 5 : 0;
+            }
+            if (role.Gold + role.BindBankMoney < cost)
+                return GoldShort;
+            int gold = Math.Min(cost, role.Gold);
+            TakeMoney(session, VirtualType.COIN, gold);
+            TakeMoney(session, VirtualType.BINDINGOT, cost - gold);
+            role.BagNum = cellId;
+            return 0;
+        }
+
+        /// <summary>Renames the role for one rename card; a name a role in the game holds is refused.</summary>
+        int Rename(Session session, string name)
+        {
+            if (string.IsNullOrEmpty(name) || Server.InGame.Exists(s => s.Role.Name == name))
+                return NameRefused;
+            foreach (BagItem item in session.Role.Bag)
+            {
+                Item row = Config.GetItem(item.TemplateId);
+                if (row != null && row.type == (int)ItemType.USEABLE && row.subType == RenameCard)
+                {
+                    TakeItem(session, item.ItemId, 1);
+                    session.Role.Name = name;
+                    return 0;
+                }
+            }
+            return NameRefused;
         }
 
         public override void FillBaseInfo(Role role, Msg_PlayerBaseInfo info)
@@ -225,7 +421,36 @@ namespace GameServer
             data.SetTemplateId(item.TemplateId);
             data.SetState(item.Bound ? 10 : 0);
             data.SetStackCount(item.Count);
+            data.SetStrengthLevel(item.StrengthLevel);
+            data.SetStrengthCurExp(item.StrengthExp);
+            data.SetStarLevel(item.StarLevel);
+            data.SetCurrentLucky(item.Lucky);
+            data.SetWashTimes(item.WashTimes);
             return data;
+        }
+
+        /// <summary>Equipment as the client reads it, worn (position digit 1) or in the bag.</summary>
+        public static Msg_EquipData EquipData(BagItem item, bool worn)
+        {
+            Msg_EquipData data = new Msg_EquipData();
+            data.SetItemId(item.ItemId);
+            data.SetTemplateId(item.TemplateId);
+            data.SetState((item.Bound ? 10 : 0) + (worn ? (int)ItemPosType.Wear_Type : 0));
+            data.SetStrengthLevel(item.StrengthLevel);
+            data.SetStrengthCurExp(item.StrengthExp);
+            data.SetStarLevel(item.StarLevel);
+            data.SetCurrentLucky(item.Lucky);
+            data.SetWashTimes(item.WashTimes);
+            return data;
+        }
+
+        /// <summary>The equipment with this id, worn or in the bag, or null.</summary>
+        public static BagItem FindEquip(Role role, long itemId)
+        {
+            foreach (BagItem item in role.Worn.Values)
+                if (item.ItemId == itemId)
+                    return item;
+            return Find(role, itemId);
         }
     }
 }

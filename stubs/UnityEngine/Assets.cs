@@ -144,6 +144,7 @@ namespace UnityEngine
             {
                 GameObject go = new GameObject(assetName, true);
                 go.m_Placeholder = true;
+                go.m_ArtName = assetName;
                 if (typeof(Component).IsAssignableFrom(type))
                     return go.GetComponent(type);
                 return go;

@@ -73,6 +73,7 @@ namespace UnityEngine
         internal bool m_ActiveSelf = true;
         internal bool m_KeepOnLoad;
         internal bool m_Placeholder;   // stands for art the build lacks
+        internal string m_ArtName;     // the asset a placeholder's root object stands for
         internal bool m_IsAsset;       // a loaded prefab: not in the scene, gets no messages
         internal bool m_ActiveWhenMade; // a clone of missing art, active when instantiated: the art's scripts woke then
         int m_Layer;

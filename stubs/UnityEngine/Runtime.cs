@@ -454,6 +454,7 @@ namespace UnityEngine
             GameObject dst = new GameObject(src.name, true);
             dst.m_ActiveSelf = src.m_ActiveSelf;
             dst.m_Placeholder = src.m_Placeholder;
+            dst.m_ArtName = src.m_ArtName;
             dst.layer = src.layer;
             dst.tag = src.tag;
             map[src] = dst;

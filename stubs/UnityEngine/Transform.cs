@@ -16,6 +16,7 @@ namespace UnityEngine
     {
         internal Transform m_Parent;
         internal readonly List<Transform> m_Children = new List<Transform>();
+        bool m_ArtCellsAdded;
         Vector3 m_LocalPosition = Vector3.zero;
         Quaternion m_LocalRotation = Quaternion.identity;
         Vector3 m_LocalScale = Vector3.one;
@@ -103,7 +104,23 @@ namespace UnityEngine
             }
         }
 
-        public int childCount { get { return m_Children.Count; } }
+        public int childCount { get { AddArtCells(); return m_Children.Count; } }
+
+        // Missing art that held a row of cells under this object (ArtCells): the placeholder has them,
+        // blank and named by their index, from the first time the code counts its children.
+        void AddArtCells()
+        {
+            if (!m_GameObject.m_Placeholder || m_ArtCellsAdded) return;
+            m_ArtCellsAdded = true;
+            string below = "";
+            Transform t = this;
+            for (; t != null && t.m_GameObject.m_Placeholder && t.m_GameObject.m_ArtName == null; t = t.m_Parent)
+                below = "/" + t.name + below;
+            int count;
+            if (t != null && t.m_GameObject.m_ArtName != null && ArtCells.Counts.TryGetValue(t.m_GameObject.m_ArtName + below, out count))
+                while (m_Children.Count < count)
+                    NewPlaceholderChild(m_Children.Count.ToString());
+        }
 
         public Transform GetChild(int index)
         {
@@ -179,7 +196,7 @@ namespace UnityEngine
                 rotation = Quaternion.LookRotation(dir);
         }
 
-        public IEnumerator GetEnumerator() { return new Enumerator(this); }
+        public IEnumerator GetEnumerator() { AddArtCells(); return new Enumerator(this); }
 
         sealed class Enumerator : IEnumerator
         {
