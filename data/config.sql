@@ -2306,6 +2306,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('xin
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gem', 'gems open at level', 'gem', 0, '25');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('card_type', 'book of cards opens at level', 'card', 1, 45);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('fashion', 'fashion opens at level', 'fashion', 0, '30');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('store_expand', 'warehouse: price of each opening of cells', 'bag', 0, '2000,4000,8000,16000,32000,64000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('bag_expand', 'bag cells past the first: price of each block of five', 'bag', 0, '5000,10000,20000,40000');
 
 -- Dictionary: the texts that the login and loading screens show.
@@ -2367,8 +2368,13 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9309, 'bound', '已绑�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9310, 'binds on pickup', '拾取后绑定', 'Binds when picked up');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9311, 'binds when worn', '装备后绑定', 'Binds when worn');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9552, 'expand bag', '花费{0}金币开启{1}个格子？', 'Open {1} cells for {0} gold?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9553, 'warehouse gold short', '金币不足，无法开启仓库格子', 'Not enough gold to open warehouse cells');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9554, 'bag expanded', '背包格子已开启', 'Bag cells opened');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9555, 'open warehouse cells', '花费{0}金币开启{1}个仓库格子？', 'Open {1} warehouse cells for {0} gold?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9556, 'gold short', '金币不足', 'Not enough gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9590, 'moved to warehouse', '已放入仓库', 'Put in the warehouse');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9591, 'moved to bag', '已取回背包', 'Taken back to the bag');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9592, 'warehouse full', '仓库已满', 'The warehouse is full');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9711, 'preview opens at level', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9715, 'cannot be sold', '不可出售', 'Cannot be sold');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9732, 'bag full', '背包已满', 'The bag is full');
@@ -2459,9 +2465,13 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40601, '冰锥术', '冰锥术', 6, '冰锥术', 4, 1, 1, 0, 1, 'skill_40601', 1, 1000, 15, 10000, 5, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40701, '雷霆万钧', '雷霆万钧', 7, '雷霆万钧', 4, 1, 1, 0, 1, 'skill_40701', 1, 1000, 20, 15000, 10, '1,1');
 
--- GameConfig: the bag's cells (BagCellManager): open at first, and at most.
+-- GameConfig: the bag's cells (BagCellManager) and the warehouse's (StoreManager): open at first,
+-- and at most.
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.defaultnum', 'bag cells at first', 1, 30);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.maxnum', 'bag cells at most', 1, 100);
+INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bank.defaultnum', 'warehouse cells at first', 1, 25);
+INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bank.maxnum', 'warehouse cells at most', 1, 125);
+INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bank.expand_num', 'warehouse cells opened at a time', 1, 5);
 
 -- Item: the three currencies (type 1 virtual; subType 1 gold coins, 2 ingots, 3 bound ingots) and
 -- two bag items: the chat's speaker horn (type 6, subType 7) and a material (type 7). The bag's

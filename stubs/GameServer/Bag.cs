@@ -1,7 +1,7 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // the role's bag, the equipment it wears and its money. It answers the bag's requests from the role's
 // items (ask the bag and the body, dress and take off equipment, use an item, open more cells, the
-// rename card), carries out "@@giveitem ID COUNT" and "@@money N" (gold coins: VirtualType COIN, item
+// rename card; the warehouse: ask it, move items in and out, open more cells), carries out "@@giveitem ID COUNT" and "@@money N" (gold coins: VirtualType COIN, item
 // 100001), and offers the other areas (equipment, shops, rewards, mail, drops) their public methods
 // to give and take items and money with the pushes the client reads (Msg_ItemData,
 // GCUpdatePlayerCurInfo).
@@ -33,6 +33,9 @@ namespace GameServer
         public int BindBankMoney;      // bound ingots (BINDINGOT)
         // The equipment worn, by its Item subType (the body slot the client fills).
         public Dictionary<int, BagItem> Worn = new Dictionary<int, BagItem>();
+        // The warehouse's items and open cells (GameConfig player.bank.defaultnum until set).
+        public List<BagItem> Store = new List<BagItem>();
+        public int StoreNum = -1;
     }
 
     public class Bag : Area
@@ -41,6 +44,8 @@ namespace GameServer
         public const int BagFull = 9732;
         public const int GoldShort = 9556;
         public const int LevelShort = 4030;
+        const int StoreFull = 9592;
+        const int StoreGoldShort = 9553;
         const int NameRefused = 100211;
         const int RenameCard = (int)UseableType.ROLENAME;
 
@@ -79,6 +84,29 @@ namespace GameServer
                     expand.RetCode = Expand(session, m.OpenBag);
                     expand.BagNum = BagNum(session.Role);
                     session.Send(expand);
+                    return true;
+                case CGAskStoreData m:
+                    GCAskStoreDataRet store = new GCAskStoreDataRet();
+                    store.RetCode = 0;
+                    foreach (BagItem item in session.Role.Store)
+                        store.AddStoreList(StoreItem(item));
+                    session.Send(store);
+                    return true;
+                case CGMoveToStore m:
+                    GCMoveToStoreRet toStore = new GCMoveToStoreRet();
+                    toStore.RetCode = Move(session, session.Role.Bag, session.Role.Store, StoreNum(session.Role), m.Guid, StoreFull);
+                    session.Send(toStore);
+                    return true;
+                case CGMoveToBag m:
+                    GCMoveToBagRet toBag = new GCMoveToBagRet();
+                    toBag.RetCode = Move(session, session.Role.Store, session.Role.Bag, BagNum(session.Role), m.Guid, BagFull);
+                    session.Send(toBag);
+                    return true;
+                case CGExpandStore m:
+                    GCExpandStoreRet expandStore = new GCExpandStoreRet();
+                    expandStore.RetCode = ExpandStore(session);
+                    expandStore.BagNum = StoreNum(session.Role);
+                    session.Send(expandStore);
                     return true;
                 case CGChangeRoleName m:
                     GCChangeRoleNameRet rename = new GCChangeRoleNameRet();
@@ -232,6 +260,45 @@ namespace GameServer
             return 0;
         }
 
+        /// <summary>
+        /// Moves a cell between the bag and the warehouse (an Item the warehouse takes, isInHouse) and
+        /// pushes both sides: the cell gone from one (count 0), in the other.
+        /// </summary>
+        static int Move(Session session, List<BagItem> from, List<BagItem> to, int cells, long itemId, int full)
+        {
+            BagItem item = from.Find(i => i.ItemId == itemId);
+            Item row = item != null ? Config.GetItem(item.TemplateId) : null;
+            if (row == null || row.isInHouse == 0)
+                return full;
+            if (to.Count >= cells)
+                return full;
+            from.Remove(item);
+            to.Add(item);
+            bool toStore = to == session.Role.Store;
+            int count = item.Count;
+            item.Count = 0;
+            session.Send(toStore ? (PacketDistributed)ItemData(item) : StoreItem(item));
+            item.Count = count;
+            session.Send(toStore ? (PacketDistributed)StoreItem(item) : ItemData(item));
+            return 0;
+        }
+
+        /// <summary>Opens GameConfig player.bank.expand_num more warehouse cells for the price Constant store_expand gives this step.</summary>
+        int ExpandStore(Session session)
+        {
+            Role role = session.Role;
+            int step = Config.GetGameConfig("player.bank.expand_num").getIntValue();
+            int index = (StoreNum(role) - Config.GetGameConfig("player.bank.defaultnum").getIntValue()) / step;
+            int cost = Config.GetConstant("store_expand").constant7[index];
+            if (StoreNum(role) + step > Config.GetGameConfig("player.bank.maxnum").getIntValue() || role.Gold + role.BindBankMoney < cost)
+                return StoreGoldShort;
+            int gold = Math.Min(cost, role.Gold);
+            TakeMoney(session, VirtualType.COIN, gold);
+            TakeMoney(session, VirtualType.BINDINGOT, cost - gold);
+            role.StoreNum += step;
+            return 0;
+        }
+
         /// <summary>Renames the role for one rename card; a name a role in the game holds is refused.</summary>
         int Rename(Session session, string name)
         {
@@ -253,6 +320,7 @@ namespace GameServer
         public override void FillBaseInfo(Role role, Msg_PlayerBaseInfo info)
         {
             info.BagNum = BagNum(role);
+            info.StoreNum = StoreNum(role);
             info.Gold = role.Gold;
             info.BankMoney = role.BankMoney;
             info.BindBankMoney = role.BindBankMoney;
@@ -281,6 +349,14 @@ namespace GameServer
             if (role.BagNum < 0)
                 role.BagNum = Config.GetGameConfig("player.bag.defaultnum").getIntValue();
             return role.BagNum;
+        }
+
+        /// <summary>The role's open warehouse cells.</summary>
+        public static int StoreNum(Role role)
+        {
+            if (role.StoreNum < 0)
+                role.StoreNum = Config.GetGameConfig("player.bank.defaultnum").getIntValue();
+            return role.StoreNum;
         }
 
         /// <summary>How many of the item the role's bag holds.</summary>
@@ -426,6 +502,17 @@ namespace GameServer
             data.SetStarLevel(item.StarLevel);
             data.SetCurrentLucky(item.Lucky);
             data.SetWashTimes(item.WashTimes);
+            return data;
+        }
+
+        /// <summary>A warehouse cell as the client reads it.</summary>
+        static Msg_StoreItemInfo StoreItem(BagItem item)
+        {
+            Msg_StoreItemInfo data = new Msg_StoreItemInfo();
+            data.SetItemGuid(item.ItemId);
+            data.SetItemId(item.TemplateId);
+            data.SetState(item.Bound ? 10 : 0);
+            data.SetStackCount(item.Count);
             return data;
         }
 

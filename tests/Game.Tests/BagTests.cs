@@ -15,6 +15,7 @@ public class BagTests : IDisposable
     const string ItemTip = "/UI Root/Camera/StretchObj/ItemCellTipsPanel(Clone)";
     const string Confirm = "/UI Root/Camera/StretchObj/TipsPanel(Clone)";
     const string RenamePanel = "/UI Root/Camera/StretchObj/ChangeRoleNamePanel(Clone)";
+    const string Store = "/UI Root/Camera/StretchObj/StorePanel(Clone)";
     const int Sword = 201001, HeavySword = 201010, RedDrug = 501001, RenameCard = 606001;
 
     readonly GameFixture m_game;
@@ -28,6 +29,8 @@ public class BagTests : IDisposable
     {
         BagTipsManager.Instance.OnDestoryTipsObj();
         Answer(false);
+        if (GameObject.Find(Store) != null)
+            m_game.Command("click " + Store + "/2_BtnClose");
         if (UIControl.GetPanel(Panels.RolePanel) != null)
             UIControl.GetPanel(Panels.RolePanel).UnLoad(Panels.RolePanel);
         m_game.Player.Run(0.5f);
@@ -242,9 +245,7 @@ public class BagTests : IDisposable
                 m_game.Gm("money " + (cost - PersonControl.Instance.GetPlayerGold(true)));
             else if (PersonControl.Instance.GetPlayerGold(true) >= cost)
                 continue;
-            Camera camera = UICamera.currentCamera;
-            UICamera.currentTouch.pos = camera.WorldToScreenPoint(GameObject.Find(page).transform.position);
-            m_game.Command("click " + page);
+            Tap(page);
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(string.Format(Tip("9552"), cost, cell - open))));
             Answer(true);
             if (!paid)
@@ -256,6 +257,75 @@ public class BagTests : IDisposable
         Assert.True(m_game.RunUntil(() => PersonControl.Instance.bagNum == cell && GameFixture.Shows(Tip("9554"))));
         Assert.Equal(cell, Bag.BagNum(Hero));
         Assert.Equal(0, PersonControl.Instance.GetPlayerGold(true));
+    }
+
+    // Job 17: the warehouse, opened from the bag: the bag's first item tapped goes into it, tapped
+    // there it comes back.
+    [Fact]
+    public void TheWarehouseTakesItemsAndGivesThemBack()
+    {
+        Give(RedDrug);
+        OpenWarehouse();
+        // A copy: the cell shows the bag list's entry, which the move overwrites.
+        ItemData first = new ItemData();
+        first.Init(BagCellManager.Instance.BagCellList[0].m_data);
+        int count = first.stackCount;
+        Tap(Store + "/4_Bag/2_ScrollView/Grid/1");
+        Assert.True(m_game.RunUntil(() => StoreManager.Instance.FindStoreItem(first.itemId) != null && GameFixture.Shows(Tip("9590"))));
+        Assert.Null(BagManager.Instance.FindBagItem(first.itemId));
+        Assert.Contains(Hero.Store, i => i.ItemId == first.itemId);
+        Assert.Contains("label 3_Store/StoreNum/CellNumLabel: " + Hero.Store.Count + "/" + Bag.StoreNum(Hero), m_game.Screen());
+
+        string cell = Store + "/3_Store/0_GridPanel/" + Array.FindIndex(StoreManager.Instance.StoreList, d => d.itemId == first.itemId);
+        m_game.Command("click " + cell);
+        Assert.True(m_game.RunUntil(() => BagManager.Instance.FindBagItem(first.itemId) != null && GameFixture.Shows(Tip("9591"))));
+        Assert.Equal(count, BagManager.Instance.FindBagItem(first.itemId).stackCount);
+        Assert.Null(StoreManager.Instance.FindStoreItem(first.itemId));
+        Assert.DoesNotContain(Hero.Store, i => i.ItemId == first.itemId);
+    }
+
+    // The warehouse opens five more cells for gold: short of it, the game's tip and nothing opens.
+    [Fact]
+    public void TheWarehouseOpensMoreCellsForGold()
+    {
+        OpenWarehouse();
+        int open = PersonControl.Instance.storeNum;
+        int cost = Config.GetConstant("store_expand").constant7[(open - StoreManager.DefaultCellNum) / StoreManager.OpenCellNumPreTime];
+        foreach (bool paid in new[] { false, true })
+        {
+            if (paid)
+                m_game.Gm("money " + (cost - PersonControl.Instance.GetPlayerGold(true)));
+            else if (PersonControl.Instance.GetPlayerGold(true) >= cost)
+                continue;
+            m_game.Command("click " + Store + "/3_Store/BtnExpandStore");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(string.Format(Tip("9555"), cost, StoreManager.OpenCellNumPreTime))));
+            Answer(true);
+            if (!paid)
+            {
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("9553"))));
+                Assert.Equal(open, Bag.StoreNum(Hero));
+            }
+        }
+        int opened = open + StoreManager.OpenCellNumPreTime;
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.storeNum == opened));
+        Assert.Equal(opened, Bag.StoreNum(Hero));
+        Assert.Contains("label 3_Store/StoreNum/CellNumLabel: " + Hero.Store.Count + "/" + opened, m_game.Screen());
+    }
+
+    void OpenWarehouse()
+    {
+        OpenBag();
+        m_game.Command("click " + Cells + "/1_Bag/BtnExpand");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Store) != null && BagManager.Instance.BInitUIFinished
+            && BagManager.Instance.BInitBagMsgFinished && GameObject.Find(Store + "/4_Bag/2_ScrollView/Grid/5") != null));
+        m_game.Player.Run(0.5f);
+    }
+
+    // Taps a page of bag cells where its first cell is (the page finds the cell under the touch).
+    void Tap(string page)
+    {
+        UICamera.currentTouch.pos = UICamera.currentCamera.WorldToScreenPoint(GameObject.Find(page).transform.position);
+        m_game.Command("click " + page);
     }
 
     static bool Shows(string panel, string text)
