@@ -2,10 +2,9 @@
 // chat. A CGChatMessage line goes, as GCChatMessage, to the players its channel names: everyone in
 // the game (world, the speaker, recruiting), the one player named (private), those in the same scene
 // (nearby), the role's team (Team.Members), the role's gang (the base info's GangId); the sender gets
-// it back too. A line that begins
-// with "@@" is a GM command, carried out by the area that knows it (GameWorldServer.Gm). It answers
-// CGWorldChatTimes and the links of a line (CGChatUrl: the item of the linking role's bag, the
-// treasure the link names).
+// it back too. A line that begins with "@@" is a GM command, carried out by the area that knows it
+// (GameWorldServer.Gm). It answers CGWorldChatTimes and the links of a line (CGChatUrl: the item of
+// the linking role's bag, the treasure the link names).
 using System.Collections.Generic;
 using ItemDef;
 using selnero.message;
@@ -136,7 +135,7 @@ namespace GameServer
             full.ToPlayerGuid = msg.ToPlayerGuid;
             full.ToPlayerName = msg.ToPlayerName ?? string.Empty;
             full.ChannelType = msg.ChannelType;
-            full.ChatContent = msg.ChatContent;
+            full.ChatContent = msg.ChatContent ?? string.Empty;
             foreach (Msg_ChatUrlMessage url in msg.urlMsgList)
                 full.AddUrlMsg(url);
             return full;
