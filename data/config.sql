@@ -2299,6 +2299,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('ini
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('music_during_time', 'music time', 'player', 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('max_level', 'max level', 'player', 1, 100);
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('chat_cfg', 'chat: the 8 quick phrases; world chat open level, open vip, lines a day until free, free level, free vip, -, cooldown s', 'chat', 0, '大家好！&求组队&一起打副本吗？&谢谢！&稍等一下&马上来&收到&再见！', '25,1,5,40,3,0,20');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('team_publish', 'level that recruiting for the wild opens', 'team', 1, 1);
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('friend_intimacy_info', 'intimacy titles and their upper bounds', 'friend', 0, '初识,好友,知己', '100,500,1000');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('daily_mission_quality_ratio', 'daily mission reward by quality (1/1000)', 'mission', 0, '1000,1200,1500,2000,3000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('daily_mission_subtype_ratio', 'daily mission reward by kind (1/1000)', 'mission', 0, '1000,1000,1000');
@@ -2310,13 +2311,13 @@ INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('car
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('fashion', 'fashion opens at level', 'fashion', 0, '30');
 
 -- Dictionary: the texts that the login and loading screens show.
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state 0', '新服', 'New');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1101, 'server state 1', '流畅', 'Smooth');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1102, 'server state 2', '繁忙', 'Busy');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1103, 'server state 3', '爆满', 'Full');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1104, 'server state 4', '维护', 'Maintenance');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1105, 'server state 5', '推荐', 'Recommended');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1106, 'server state 6', '关闭', 'Closed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1101, 'server state 0 full', '爆满', 'Full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1102, 'server state 1 crowded', '繁忙', 'Busy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1103, 'server state 2 good', '流畅', 'Smooth');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1104, 'server state 3 free', '空闲', 'Free');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1105, 'server state 4 maintenance', '维护', 'Maintenance');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1106, 'server state 5 closed', '关闭', 'Closed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1120, 'server opens at', '服务器将于{0}年{1}月{2}日{3}:{4}:{5}开放', 'The server opens on {0}-{1}-{2} {3}:{4}:{5}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1170, 'item tips button 0', '无', 'None');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1171, 'item tips button 1', '镶嵌', 'Inlay');
@@ -2329,6 +2330,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1177, 'item tips button 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1178, 'item tips button 8', '合成', 'Compose');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1179, 'item tips button 9', '购买', 'Buy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3030, 'area button suffix', '区', ' Area');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3028, 'wait hours', '小时', 'h');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3029, 'wait minutes', '分钟', 'min');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3031, 'tip title', '提示', 'Notice');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3062, 'sell price', '售价：', 'Sells for:');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4020, 'char not in font', '含有无法显示的字符', 'It holds a character that cannot be shown');
@@ -2347,6 +2350,12 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8305, 'role deleted', '�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8306, 'role will be deleted', '角色将在48小时后删除', 'The role will be deleted in 48 hours');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8307, 'role recovered', '角色已恢复', 'Role recovered');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8513, 'line suffix after the scene name', '线', ' line');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8302, 'role pending deletion', '该角色正在删除中，请先恢复', 'This role is being deleted; recover it first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8303, 'delete role confirm', '确定删除角色{0}（{1}级 {2}）吗？', 'Delete {0} (level {1} {2})?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8304, 'delete role rule', '20级以上的角色将在48小时后删除，期间可以恢复', 'A role of level 20 or more is deleted after 48 hours and may be recovered until then');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8308, 'delete role title', '删除角色', 'Delete role');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8309, 'no role selected', '请先选择角色', 'Select a role first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8310, 'deleted in', '删除倒计时', 'Deleted in');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8901, 'chat channel 1 name', '世界', 'World');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8902, 'chat channel 2 name', '私聊', 'Personal');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8903, 'chat channel 3 name', '附近', 'Nearby');
@@ -2362,8 +2371,6 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8912, 'chat line empty',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8913, 'chat too fast', '发言太快了，请稍后再说', 'You are speaking too fast');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8914, 'unread lines', '{0}条新消息', '{0} new lines');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8915, 'world chat closed', '25级或VIP1可在世界频道发言', 'World chat opens at level 25 or VIP 1');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8916, 'recruit line', '{0}招募{1}级队友挑战{2}，{3}', '{0} recruits level {1} for {2}, {3}');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8917, 'recruit link', '[申请加入]', '[Ask to join]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8918, 'recruit already in team', '你已经在队伍中了', 'You are in a team already');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8919, 'recruit level too low', '等级不足，无法加入', 'Your level is too low to join');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8921, 'recruit posted', '已发布{0}的招募信息', 'Recruiting for {0} posted');
@@ -2399,7 +2406,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100221, 'login failed', 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100222, 'login failed', '登录失败：{0}', 'Login failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100223, 'login failed', '登录失败：{0}', 'Login failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100224, 'login failed', '登录失败：{0}', 'Login failed: {0}');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100225, 'account banned', '账号已被封禁', 'This account is banned');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100225, 'no game server', '无法进入游戏服务器', 'The game server cannot be entered');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100226, 'create role failed', '创建角色失败：{0}', 'Role creation failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100227, 'delete role failed', '删除角色失败：{0}', 'Role deletion failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100228, 'recover role failed', '恢复角色失败：{0}', 'Role recovery failed: {0}');
@@ -2444,6 +2451,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522903, 'ask delete atta
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522904, 'ask delete all mail', '确定删除全部邮件吗？', 'Delete all mail?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522905, 'choose a receiver', '请选择收件人', 'Choose who gets the mail');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522906, 'mail empty', '邮件内容不能为空', 'The mail is empty');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522907, 'bag full for attachments', '背包空间不足，附件留在邮件中', 'The bag is full; the attachments stay in the mail');
 -- Dictionary: the team texts (TeamTips 302518-302575 and the team panels' own ids).
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1161, 'unknown map', '未知地图', 'Unknown map');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7606, 'waiting for the other side', '等待对方…', 'Waiting for the other side...');
@@ -2516,6 +2524,20 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302572, 'title level ran
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302573, 'publish filter button', '筛选', 'Filter');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302574, 'publish button', '发布招募', 'Recruit');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302575, 'cancel publish button', '取消招募', 'Stop recruiting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1162, 'target the wild', '野外挂机', 'Fighting in the wild');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1168, 'target kind copy', '副本', 'Copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1169, 'target kind activity', '活动', 'Activity');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3082, 'level range', '{0}级', 'Levels {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3137, 'a copy', '副本', 'copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3138, 'an activity', '活动', 'activity');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7815, 'choose a target', '请选择招募目标', 'Choose what to recruit for');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7816, 'choose levels', '请选择等级范围', 'Choose the levels');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7817, 'last page', '已经是最后一页', 'This is the last page');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7818, 'recruiting', '发布招募成功', 'Recruiting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7820, 'level too low for target', '等级不足，不能选择此{0}', 'Your level is too low for this {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8916, 'recruit message', '{0}招募队友，等级{1}，目标：{2}，{3}', '{0} recruits, levels {1}, for {2}: {3}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8917, 'recruit link', '申请入队', 'Apply');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9558, 'too often', '操作太频繁，请稍后再试', 'Too often; try again later');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2533,8 +2555,8 @@ INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VAL
 INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VALUES (8, 'name 8', '叶', '星辰', '无忌');
 
 -- SceneBase: the first game scene, a city (ruleId 1) loaded by the name in sceneId. resPoint is
--- x,z,y in centimetres.
-INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 1, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,12800,0', '0,0', '256,256', 1, 1, 1, 1, 1);
+-- x,y,z in centimetres (y the height).
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 1, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,0,12800', '0,0', '256,256', 1, 1, 1, 1, 1);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.
@@ -2576,6 +2598,9 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40601, '冰锥术', '冰锥术', 6, '冰锥术', 4, 1, 1, 0, 1, 'skill_40601', 1, 1000, 15, 10000, 5, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40701, '雷霆万钧', '雷霆万钧', 7, '雷霆万钧', 4, 1, 1, 0, 1, 'skill_40701', 1, 1000, 20, 15000, 10, '1,1');
 
+-- TeamMatch: the targets TeamPublishPanel offers (matchType 2, an activity: the challenge copies).
+INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (1, 'challenge copy', 2, '挑战副本', 11);
+INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (2, 'challenge copy, hard', 2, '挑战副本（困难）', 13);
 -- GameConfig: the bag's cells (BagCellManager): open at first, and at most.
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.defaultnum', 'bag cells at first', 1, 30);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.maxnum', 'bag cells at most', 1, 100);
@@ -2604,3 +2629,8 @@ INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubL
 
 -- Treasure: a treasure a chat line can link (CGChatUrl, GCChatTreasureUrl).
 INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip) VALUES (1, 'treasure level 1', '玄天珠', 1, 0, 3, '蕴含玄天之力的宝珠', 'treasure_xuantian', 1, 100, 1);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (5, '五魁比武', 1, '全天开放的比武', 1, '-1', '00:00:00', '23:59:59', 9);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (6, '全民乱武', 1, '每晚八点开放一小时', 1, '-1', '20:00:00', '21:00:00', 20);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (8, '世界首领', 1, '全天开放的首领挑战', 1, '-1', '00:00:00', '23:59:59', 0);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (7, '科举答题', 1, '每周六晚上答题', 1, '6', '19:00:00', '19:30:00', 0);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (9, '帮派首领', 1, '每周日晚上帮派首领', 1, '7', '21:00:00', '21:30:00', 0);
