@@ -14,7 +14,7 @@ namespace GameServer
         public Dictionary<int, int> ActivityTeamTimes = new Dictionary<int, int>();
     }
 
-    public class Activity : Area
+    public class ActivityCounts : Area
     {
         public override bool Answer(Session session, PacketDistributed request)
         {
