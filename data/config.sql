@@ -2493,6 +2493,16 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7820, 'level too low for
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8916, 'recruit message', '{0}招募队友，等级{1}，目标：{2}，{3}', '{0} recruits, levels {1}, for {2}: {3}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8917, 'recruit link', '申请入队', 'Apply');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9558, 'too often', '操作太频繁，请稍后再试', 'Too often; try again later');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7798, 'vote agreed', '已同意', 'Agreed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7799, 'vote refused', '已拒绝', 'Refused');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7800, 'vote to enter', '{0}邀请你进入{1}（队伍{2}/{3}人），是否同意？', '{0} asks you into {1} (team {2}/{3}). Agree?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7801, 'waiting for the votes', '等待其他队员确认（{0}秒）', 'Waiting for the others ({0} s)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7802, 'agreed by itself in', '{0}秒后自动同意', 'Agreed by itself in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7812, 'votes seconds left', '{0}秒', '{0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7841, 'a member refused', '{0}拒绝进入副本', '{0} refused to enter');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7842, 'all agreed', '全员同意，进入场景', 'All agreed, into scene ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7018, 'copy starts in', '{0}秒后开始挑战', 'The fight starts in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7019, 'copy starts', '挑战开始！', 'Fight!');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2512,6 +2522,7 @@ INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VAL
 -- SceneBase: the first game scene, a city (ruleId 1) loaded by the name in sceneId. resPoint is
 -- x,z,y in centimetres.
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 1, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,12800,0', '0,0', '256,256', 1, 1, 1, 1, 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, ifMap) VALUES (1001, '试炼之地', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,3200,0', 1);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.
@@ -2581,3 +2592,6 @@ INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, re
 -- FabaoBase: the first fabao, which "@@activefabao" gives, and the level it grows into.
 INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (1, 'fabao level 1', '山河印', 2, 1, 0, 2, '镇压山河的宝印', 'fabao_shanheyin', 101, 100);
 INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (2, 'fabao level 2', '山河印', 2, 2, 0, -1, '镇压山河的宝印', 'fabao_shanheyin', 101, 0);
+
+-- CopyScene: the trial copy (CommonActivityReference 1) a team votes to enter; its scene is SceneBase 1001.
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime) VALUES (1001, 'trial copy', 1, 1001, '试炼副本', 21, 4, 3, 600);

@@ -27,6 +27,9 @@ namespace GameServer
             // The recruiting notice: its copy (CommonActivityReference id, -1 the wild) and levels.
             public bool Published;
             public int CopyId, StartLevel, EndLevel;
+            // The vote to enter a copy (CopyScene id) and the members who agreed; null when none is open.
+            public CopyScene VoteCopy;
+            public List<int> Agreed = new List<int>();
 
             public Role Leader
             {
@@ -260,8 +263,67 @@ namespace GameServer
                 case CGCallPersonTeam m:
                     session.Send(new GCCallPersonTeamRet { RetCode = LeaderRefusal(role), CopyId = m.CopyId, StartLv = m.StartLv, EndLv = m.EndLv });
                     return true;
+                case CGApplyEnterSence m:
+                    // The leader's wish to enter a copy: every other member votes.
+                    CopyScene copy = Config.GetCopyScene(m.CopySceneId);
+                    int refusal = LeaderRefusal(role);
+                    if (refusal != 0)
+                        Tip(session, refusal);
+                    if (refusal != 0 || copy == null)
+                        return true;
+                    party.VoteCopy = copy;
+                    party.Agreed.Clear();
+                    party.Agreed.Add(role.PlayerId);
+                    session.Send(new GCRespApplyEnterSenceRet { RetCode = 1 });
+                    foreach (Role member in party.Members)
+                        if (member != role)
+                            Send(member, new GCRespStartVoteEnterSence { CopySceneId = copy.id, PlayerName = role.Name, MemberSize = party.Members.Count, MaxMemberSize = MaxMembers });
+                    EnterWhenAgreed(party);
+                    return true;
+                case CGVoteEnterSence m:
+                    if (party == null || party.VoteCopy == null || party.Agreed.Contains(role.PlayerId))
+                        return true;
+                    foreach (Role member in party.Members)
+                        if (m.IsEnterSence == 1)
+                            Send(member, new GCRespVoteAgree { PlayerId = role.PlayerId });
+                        else
+                            Send(member, new GCRespVoteOppose { PlayerId = role.PlayerId, PlayerName = role.Name });
+                    if (m.IsEnterSence == 1)
+                    {
+                        party.Agreed.Add(role.PlayerId);
+                        EnterWhenAgreed(party);
+                    }
+                    else
+                        party.VoteCopy = null;
+                    return true;
             }
             return false;
+        }
+
+        // Once every member agreed, the team enters the copy: each member's copy is made and the
+        // member carried to its scene.
+        void EnterWhenAgreed(Party party)
+        {
+            if (party.Agreed.Count < party.Members.Count)
+                return;
+            CopyScene copy = party.VoteCopy;
+            party.VoteCopy = null;
+            SceneBase scene = Config.GetSceneBase(copy.senceId);
+            string[] at = scene.resPoint.Split(',');
+            foreach (Role member in party.Members)
+            {
+                Send(member, new GCRespAllVoteSucc { SceneId = copy.senceId });
+                Send(member, new GCCreateCopySceneRet { RetCode = 0, SceneId = copy.id, ReadyTime = copy.readyTime });
+                member.PosX = int.Parse(at[0]);
+                member.PosY = int.Parse(at[1]);
+                member.PosZ = int.Parse(at[2]);
+                GCNotifyChangeScene change = new GCNotifyChangeScene();
+                change.BaseSceneId = scene.id;
+                change.SceneId = scene.serverId;
+                change.LineId = 1;
+                change.Position = new Msg_Pos { PosX = member.PosX, PosY = member.PosY, PosZ = member.PosZ };
+                Send(member, change);
+            }
         }
 
         /// <summary>A member whose role left the game drops out of its team.</summary>

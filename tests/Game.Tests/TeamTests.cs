@@ -382,4 +382,106 @@ public class TeamTests : System.IDisposable
             Assert.True(m_game.RunUntil(() => Model.TeamInfo.teamMemberListCount == 3, 5f));
         }
     }
+
+    // The leader's wish to enter the trial copy (CopyScene 1001), as SingleOrTeamCopy sends it.
+    static CGApplyEnterSence Enter()
+    {
+        return new CGApplyEnterSence { CopySceneId = 1001, DifficultType = 0 };
+    }
+
+    // Another player joins the team the other leads, by its invite.
+    static void Admit(OtherPlayer leader, OtherPlayer joiner)
+    {
+        leader.Send(new CGSendInvite { InviteType = Enum_InviteType.Type_LoverTeam, ToPlayerGuId = joiner.Guid });
+        CGSendOperInvite take = new CGSendOperInvite { OperType = (int)Enum_InviteOperType.OPER_YES };
+        take.AddInviteId(joiner.Receive<GCRespInviteList>().GetInviteInfo(0).InviteId);
+        joiner.Send(take);
+        Assert.Equal(2, joiner.Receive<GCEnterTeamRet>().Type);
+    }
+
+    [Fact]
+    public void AVoteToEnterACopyAsksEachMemberAndOneRefusalEndsIt()
+    {
+        using (OtherPlayer other = Leader(m_game, "Mate90a"))
+        using (OtherPlayer third = new OtherPlayer(m_game.Server, "Mate90b"))
+        {
+            Join(other);
+            Admit(other, third);
+            Assert.True(m_game.RunUntil(() => Model.TeamInfo.teamMemberListCount == 3, 5f));
+
+            // the leader's wish opens TeamConfirmPanel; the hero agrees and waits for the others
+            other.Send(Enter());
+            Assert.Equal(1, other.Receive<GCRespApplyEnterSenceRet>().RetCode);
+            string confirm = "/UI Root/Camera/StretchObj/TeamConfirmPanel(Clone)";
+            Assert.True(m_game.RunUntil(() => GameObject.Find(confirm) != null, 5f));
+            Assert.Equal(string.Format(Config.GetDictionary(7800)._CN, "Mate90a", "试炼副本", 3, 4),
+                GameObject.Find(confirm + "/Anchor_Center/txt_message").GetComponent<UILabel>().text);
+            m_game.Player.Run(0.1f);
+            Click(confirm + "/btn_ok");
+            Assert.Equal(PersonControl.Instance.playerId, other.Receive<GCRespVoteAgree>().PlayerId);
+            Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.TeamConfirmWaitPanel) != null
+                && UIControl.GetPanel(Panels.TeamConfirmWaitPanel).IsShown, 3f));
+
+            // the third refuses: the vote ends for all, no one enters
+            third.Receive<GCRespStartVoteEnterSence>();
+            third.Send(new CGVoteEnterSence { IsEnterSence = 0 });
+            Assert.Equal("Mate90b", other.Receive<GCRespVoteOppose>().PlayerName);
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(7841)._CN, "Mate90b")), 3f));
+            Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.TeamConfirmWaitPanel) == null, 3f));
+            Assert.Null(other.Receive<GCRespAllVoteSucc>(0.5));
+            Assert.Equal(11, Hero.Role.SceneId);
+
+            // asked again, the hero refuses with the panel's other button
+            other.Send(Enter());
+            Assert.True(m_game.RunUntil(() => GameObject.Find(confirm) != null, 5f));
+            m_game.Player.Run(0.1f);
+            Click(confirm + "/btn_no");
+            Assert.Equal(GameFixture.RoleName, other.Receive<GCRespVoteOppose>().PlayerName);
+        }
+    }
+
+    [Fact]
+    public void TheLeaderSeesTheVotesAndAllAgreeingCarriesTheTeamIntoTheCopy()
+    {
+        using (OtherPlayer other = Leader(m_game, "Mate90c"))
+        using (OtherPlayer third = new OtherPlayer(m_game.Server, "Mate90d"))
+        using (OtherPlayer fourth = new OtherPlayer(m_game.Server, "Mate90e"))
+        {
+            // a team of two others: the member's agreement takes both into the copy's scene
+            Admit(other, third);
+            third.Send(Enter());
+            Assert.Equal(302520, third.Receive<GCCommonPromptRet>().MessageId);
+            other.Send(Enter());
+            third.Receive<GCRespStartVoteEnterSence>();
+            third.Send(new CGVoteEnterSence { IsEnterSence = 1 });
+            foreach (OtherPlayer member in new[] { other, third })
+            {
+                Assert.Equal(1001, member.Receive<GCRespAllVoteSucc>().SceneId);
+                Assert.Equal(0, member.Receive<GCCreateCopySceneRet>().RetCode);
+                GCNotifyChangeScene change = member.Receive<GCNotifyChangeScene>();
+                Assert.Equal(1001, change.BaseSceneId);
+                Assert.Equal(3200, change.Position.PosX);
+            }
+            third.Send(new CGQuiteTeam());
+            third.Receive<GCRespLeaveTeam>();
+
+            // the hero leads: TeamConfirmInfoPanel shows each member's vote
+            Admit(other, fourth);
+            JoinAndLead(other);
+            Assert.True(m_game.RunUntil(() => Model.TeamInfo.teamMemberListCount == 3, 5f));
+            NetManager.Instance.SendToGameServer(Enter());
+            Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.TeamConfirmInfoPanel) != null, 5f));
+            MemberConfirmInfo[] votes = UIControl.GetPanel(Panels.TeamConfirmInfoPanel).GetComponentsInChildren<MemberConfirmInfo>(false);
+            Assert.Equal(new[] { "Mate90c", "Mate90e" }, votes.Select(v => v.transform.Find("Name").GetComponent<UILabel>().text).ToArray());
+            Assert.All(votes, v => Assert.Equal(Config.GetDictionary(302512)._CN, v.transform.Find("State").GetComponent<UILabel>().text));
+            other.Receive<GCRespStartVoteEnterSence>();
+            other.Send(new CGVoteEnterSence { IsEnterSence = 1 });
+            Assert.True(m_game.RunUntil(() => votes[0].transform.Find("State").GetComponent<UILabel>().text == Config.GetDictionary(7798)._CN, 3f));
+            fourth.Receive<GCRespStartVoteEnterSence>();
+            fourth.Send(new CGVoteEnterSence { IsEnterSence = 0 });
+            Assert.True(m_game.RunUntil(() => votes[1].transform.Find("State").GetComponent<UILabel>().text == Config.GetDictionary(7799)._CN, 3f));
+            Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.TeamConfirmInfoPanel) == null, 3f));
+            Assert.Equal(11, Hero.Role.SceneId);
+        }
+    }
 }
