@@ -2308,6 +2308,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('xin
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gem', 'gems open at level', 'gem', 0, '25');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('card_type', 'book of cards opens at level', 'card', 1, 45);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('fashion', 'fashion opens at level', 'fashion', 0, '30');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state 0', '新服', 'New');
@@ -2503,6 +2504,12 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7841, 'a member refused'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7842, 'all agreed', '全员同意，进入场景', 'All agreed, into scene ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7018, 'copy starts in', '{0}秒后开始挑战', 'The fight starts in {0} s');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7019, 'copy starts', '挑战开始！', 'Fight!');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7836, 'hire info', '选择要雇佣的佣兵，雇佣花费金币', 'Choose the mercenaries to hire; they cost gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7837, 'hires left', '还可雇佣{0}人', '{0} more can be hired');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7839, 'hired', '雇佣成功', 'Hired');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7843, 'no hire in a copy', '副本中不能雇佣', 'No hiring inside a copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7844, 'copy without hire', '此副本不能雇佣佣兵', 'This copy takes no mercenaries');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300605, 'not enough gold', '金币不足', 'Not enough gold');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);

@@ -3,6 +3,7 @@
 // every member the pushes TeamCenterModelHandle reads; invites and applications go to the role they
 // name. A refusal is the game's own text (a TeamTips id of the Dictionary) in GCCommonPromptRet.
 using System.Collections.Generic;
+using ItemDef;
 using selnero.message;
 
 namespace GameServer
@@ -30,16 +31,25 @@ namespace GameServer
             // The vote to enter a copy (CopyScene id) and the members who agreed; null when none is open.
             public CopyScene VoteCopy;
             public List<int> Agreed = new List<int>();
+            // The mercenaries hired: copies of other roles, in the team after its members.
+            public List<Role> Hired = new List<Role>();
 
             public Role Leader
             {
                 get { return Members[0]; }
+            }
+
+            public int Size
+            {
+                get { return Members.Count + Hired.Count; }
             }
         }
 
         // TeamModel.MaxTeamMember.
         public const int MaxMembers = 4;
         // The TeamTips texts (Dictionary) that refusals show.
+        // The Dictionary's text for too few gold coins.
+        const int NotEnoughGold = 300605;
         const int OnlyTeamLeaderCanDo = 302520, TeamIsFull = 302522, HasNoTeam = 302523, WhoAlreadyInTeam = 302526, AlreadyInTeam = 302531;
         // TeamPanel's notices a page.
         const int NoticesPerPage = 4;
@@ -119,12 +129,18 @@ namespace GameServer
                     return true;
                 case CGDeleteTeamMember m:
                     Role kicked = party == null ? null : party.Members.Find(r => r.PlayerId == m.PlayerId && r != role);
-                    if (kicked == null)
+                    Role mercenary = party == null ? null : party.Hired.Find(r => r.PlayerId == m.PlayerId);
+                    if (kicked == null && mercenary == null)
                         return true;
                     if (party.Leader != role)
                         Tip(session, OnlyTeamLeaderCanDo);
-                    else
+                    else if (kicked != null)
                         Leave(kicked, Kicked);
+                    else
+                    {
+                        party.Hired.Remove(mercenary);
+                        Changed(party, KickedOut, mercenary);
+                    }
                     return true;
                 case CGRefreshAroundPlayers m:
                     GCRefreshAroundPlayersRet players = new GCRefreshAroundPlayersRet();
@@ -242,14 +258,14 @@ namespace GameServer
                     for (int i = (m.PageNum - 1) * NoticesPerPage; i >= 0 && i < found.Count && i < m.PageNum * NoticesPerPage; i++)
                     {
                         Party p = found[i];
-                        list.AddTeamPublishList(new Msg_TeamPublishInfo { TeamId = p.Id, CopyId = p.CopyId, StartLevel = p.StartLevel, EndLevel = p.EndLevel, Name = p.Leader.Name, Count = p.Members.Count });
+                        list.AddTeamPublishList(new Msg_TeamPublishInfo { TeamId = p.Id, CopyId = p.CopyId, StartLevel = p.StartLevel, EndLevel = p.EndLevel, Name = p.Leader.Name, Count = p.Size });
                     }
                     session.Send(list);
                     return true;
                 case CGQuickJoinTeam m:
                     // Into the first noticed team for that copy whose levels take the role's; else
                     // code 2: TeamPanel shows the notices for the copy.
-                    Party open = party != null ? null : Notices(m.CopyId, role.Level, role.Level).Find(p => p.Members.Count < MaxMembers);
+                    Party open = party != null ? null : Notices(m.CopyId, role.Level, role.Level).Find(p => p.Size < MaxMembers);
                     if (party != null)
                         Tip(session, AlreadyInTeam);
                     else if (open != null)
@@ -277,7 +293,7 @@ namespace GameServer
                     session.Send(new GCRespApplyEnterSenceRet { RetCode = 1 });
                     foreach (Role member in party.Members)
                         if (member != role)
-                            Send(member, new GCRespStartVoteEnterSence { CopySceneId = copy.id, PlayerName = role.Name, MemberSize = party.Members.Count, MaxMemberSize = MaxMembers });
+                            Send(member, new GCRespStartVoteEnterSence { CopySceneId = copy.id, PlayerName = role.Name, MemberSize = party.Size, MaxMemberSize = MaxMembers });
                     EnterWhenAgreed(party);
                     return true;
                 case CGVoteEnterSence m:
@@ -296,8 +312,50 @@ namespace GameServer
                     else
                         party.VoteCopy = null;
                     return true;
+                case CGAskLansquenetInfo m:
+                    // The mercenaries offered: the other roles in the game that are in no team.
+                    GCAskLansquenetRet offer = new GCAskLansquenetRet();
+                    offer.Hirnum = MaxMembers - (party == null ? 1 : party.Size);
+                    foreach (Role r in Mercenaries(role))
+                        offer.AddLansqueuet(new Msg_LansqueneInfo { Name = r.Name, CareerId = r.CareerId, Power = 0, Cost = Cost(r), LansquenetId = r.PlayerId });
+                    session.Send(offer);
+                    return true;
+                case CGLansquenetSelect m:
+                    List<Role> hired = Mercenaries(role).FindAll(r => m.lansquenetIdList.Contains(r.PlayerId));
+                    int cost = 0;
+                    foreach (Role r in hired)
+                        cost += Cost(r);
+                    GCLansquenetSelectRet select = new GCLansquenetSelectRet();
+                    select.RetCode = LeaderRefusal(role);
+                    if (select.RetCode == 0 && party.Size + hired.Count > MaxMembers)
+                        select.RetCode = TeamIsFull;
+                    else if (select.RetCode == 0 && !Server.Area<Bag>().TakeMoney(session, VirtualType.COIN, cost))
+                        select.RetCode = NotEnoughGold;
+                    session.Send(select);
+                    if (select.RetCode != 0 || hired.Count == 0)
+                        return true;
+                    party.Hired.AddRange(hired);
+                    foreach (Role member in party.Members)
+                        Send(member, new GCLanNoticeJoin { TeamInfo = Info(party) });
+                    return true;
             }
             return false;
+        }
+
+        // The roles in the game a role may hire: in no team and not hired by its own.
+        List<Role> Mercenaries(Role role)
+        {
+            List<Role> found = new List<Role>();
+            foreach (Session s in Server.InGame)
+                if (s.Role != role && s.Role.Party == null && (role.Party == null || !role.Party.Hired.Contains(s.Role)))
+                    found.Add(s.Role);
+            return found;
+        }
+
+        // A mercenary's price: Constant lan_ratio's coins a level.
+        static int Cost(Role mercenary)
+        {
+            return mercenary.Level * Config.GetConstant("lan_ratio").constant2;
         }
 
         // Once every member agreed, the team enters the copy: each member's copy is made and the
@@ -373,7 +431,7 @@ namespace GameServer
                 return;
             if (party != null && party.Leader != role)
                 Tip(session, OnlyTeamLeaderCanDo);
-            else if (party != null && party.Members.Count >= MaxMembers)
+            else if (party != null && party.Size >= MaxMembers)
                 Tip(session, TeamIsFull);
             else if (to.Role.Party != null)
                 Tip(session, WhoAlreadyInTeam, to.Role.Name);
@@ -385,7 +443,7 @@ namespace GameServer
                 info.FromPlayerName = role.Name;
                 info.FromPlayerLevel = role.Level;
                 info.FromPlayerCareerId = role.CareerId;
-                info.MemberSize = party == null ? 1 : party.Members.Count;
+                info.MemberSize = party == null ? 1 : party.Size;
                 info.MaxMemberSize = MaxMembers;
                 info.InviteType = (int)Enum_InviteType.Type_LoverTeam;
                 to.Role.TeamInvites[info.InviteId] = role.PlayerId;
@@ -416,7 +474,7 @@ namespace GameServer
             Role role = session.Role;
             if (role.Party != null)
                 Tip(session, AlreadyInTeam);
-            else if (party.Members.Count >= MaxMembers)
+            else if (party.Size >= MaxMembers)
                 Tip(session, TeamIsFull);
             else
             {
@@ -440,7 +498,7 @@ namespace GameServer
             Role role = joiner.Role;
             if (role.Party != null)
                 Tip(told, WhoAlreadyInTeam, role.Name);
-            else if (party.Members.Count >= MaxMembers)
+            else if (party.Size >= MaxMembers)
                 Tip(told, TeamIsFull);
             else
             {
@@ -584,6 +642,12 @@ namespace GameServer
             info.IsAutoTeam = party.IsAutoTeam;
             foreach (Role member in party.Members)
                 info.AddTeamMemberList(Member(member, member == party.Leader));
+            foreach (Role mercenary in party.Hired)
+            {
+                Msg_TeamMemberInfo hired = Member(mercenary, false);
+                hired.IsLansquenet = 1;
+                info.AddTeamMemberList(hired);
+            }
             return info;
         }
 
@@ -611,7 +675,7 @@ namespace GameServer
             w.LeaderName = party.Leader.Name;
             w.LeaderLevel = party.Leader.Level;
             w.LeaderCareerId = party.Leader.CareerId;
-            w.MemberSize = party.Members.Count;
+            w.MemberSize = party.Size;
             w.MaxMemberSize = MaxMembers;
             return w;
         }

@@ -484,4 +484,64 @@ public class TeamTests : System.IDisposable
             Assert.Equal(11, Hero.Role.SceneId);
         }
     }
+
+    // The hire panel as SingleOrTeamCopy's hire button opens it for the trial copy (CopyScene 1001).
+    TeamHirePanel OpenHire()
+    {
+        Model.SendAskLansquenetInfoMsg(1001);
+        if (UIControl.GetPanel(Panels.TeamHirePanel) == null)
+            UIControl.Instance.Init(UIControl.SecendLevelUIType.TeamHirePanel);
+        TeamHirePanel panel = UIControl.GetPanel(Panels.TeamHirePanel) as TeamHirePanel;
+        panel.Hide();
+        panel.InitHirePanel(1001);
+        Assert.True(m_game.RunUntil(() => panel.IsShown && panel.GetComponentsInChildren<TeamHireCellPanel>().Length == 2, 5f));
+        m_game.Player.Run(0.1f);
+        return panel;
+    }
+
+    [Fact]
+    public void ALeaderHiresMercenariesForGoldAndMayDismissThem()
+    {
+        using (OtherPlayer other = Leader(m_game, "Mate91a"))
+        using (OtherPlayer first = new OtherPlayer(m_game.Server, "Mate91b"))
+        using (OtherPlayer second = new OtherPlayer(m_game.Server, "Mate91c"))
+        {
+            JoinAndLead(other);
+            TeamHirePanel panel = OpenHire();
+            TeamHireCellPanel[] cells = panel.GetComponentsInChildren<TeamHireCellPanel>();
+            Assert.Equal(new[] { "Mate91b", "Mate91c" }, cells.Select(c => c.transform.Find("0_NameLabel").GetComponent<UILabel>().text).ToArray());
+            Assert.Equal("弈剑", cells[0].transform.Find("1_CareerLabel").GetComponent<UILabel>().text);
+            Assert.Equal("100", cells[0].transform.Find("3_MoneyLabel").GetComponent<UILabel>().text);
+            Assert.Equal(string.Format(Config.GetDictionary(7837)._CN, 2), panel.transform.Find("6_TimesLabel").GetComponent<UILabel>().text);
+
+            // without the gold (what earlier tests gave taken back): the game's tip, no one hired
+            m_game.Server.Game.Area<Bag>().TakeMoney(Hero, ItemDef.VirtualType.COIN, Hero.Role.Gold);
+            Click(cells[0].transform.Find("4_Toggle"));
+            Click(panel.transform.Find("4_HireBtn"));
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(300605)._CN), 3f));
+            Assert.Equal(2, Model.TeamInfo.teamMemberListCount);
+            m_game.Gm("money 300");
+            panel = OpenHire();
+            Click(panel.GetComponentsInChildren<TeamHireCellPanel>()[0].transform.Find("4_Toggle"));
+            Click(panel.transform.Find("4_HireBtn"));
+
+            // hired: the team shows the mercenary, the gold is taken
+            Assert.True(m_game.RunUntil(() => Model.TeamInfo.teamMemberListCount == 3, 5f));
+            Assert.True(GameFixture.Shows(Config.GetDictionary(7839)._CN));
+            Msg_TeamMemberInfo hired = Model.TeamInfo.teamMemberListList.First(m => m.PlayerName == "Mate91b");
+            Assert.True(Model.IsHiredMember(hired.PlayerId));
+            Assert.Equal(200, Hero.Role.Gold);
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.gold == Hero.Role.Gold, 3f));
+
+            // dismissed from its menu on MainPanel's team list
+            Transform item = GameObject.Find(Mission + "/TeamList/TeamGrid").GetComponentsInChildren<TeamItemInMain>(false)
+                .Select(i => i.transform).First(t => t.Find("NameLabel").GetComponent<UILabel>().text == "Mate91b");
+            m_game.Player.Run(0.1f);
+            Assert.Equal("[FFF68C]??", item.Find("HeadIcon/Lv").GetComponent<UILabel>().text);
+            Click(item);
+            Click(item.Find("LeaderHireMenuPanel/Btn_Kick"));
+            Confirm();
+            Assert.True(m_game.RunUntil(() => Model.TeamInfo.teamMemberListCount == 2, 5f));
+        }
+    }
 }
