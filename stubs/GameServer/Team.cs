@@ -28,7 +28,7 @@ namespace GameServer
             // The recruiting notice: its copy (CommonActivityReference id, -1 the wild) and levels.
             public bool Published;
             public int CopyId, StartLevel, EndLevel;
-            // The vote to enter a copy (CopyScene id) and the members who agreed; null when none is open.
+            // The copy a vote is open for (null when none) and the members who agreed.
             public CopyScene VoteCopy;
             public List<int> Agreed = new List<int>();
             // The mercenaries hired: copies of other roles, in the team after its members.
@@ -47,8 +47,7 @@ namespace GameServer
 
         // TeamModel.MaxTeamMember.
         public const int MaxMembers = 4;
-        // The TeamTips texts (Dictionary) that refusals show.
-        // The Dictionary's text for too few gold coins.
+        // The Dictionary's texts that refusals show: too few gold coins, and the TeamTips ones.
         const int NotEnoughGold = 300605;
         const int OnlyTeamLeaderCanDo = 302520, TeamIsFull = 302522, HasNoTeam = 302523, WhoAlreadyInTeam = 302526, AlreadyInTeam = 302531;
         // TeamPanel's notices a page.
@@ -60,7 +59,7 @@ namespace GameServer
         readonly List<Party> m_parties = new List<Party>();
         int m_nextTeamId = 1, m_nextInviteId = 1;
 
-        /// <summary>The members of the role's team, leader first (empty when it has none): for team chat, copies and others.</summary>
+        /// <summary>The members of the role's team, leader first, hired mercenaries not among them (empty when it has none): for team chat, copies and others.</summary>
         public List<Role> Members(Role role)
         {
             return role.Party == null ? new List<Role>() : new List<Role>(role.Party.Members);
@@ -103,11 +102,9 @@ namespace GameServer
                         Apply(session, wanted);
                     return true;
                 case CGCheckEnterTeamApply m:
-                    if (party == null || !party.Applicants.Remove(m.PlayerId))
-                        return true;
-                    if (party.Leader != role)
+                    if (party != null && party.Leader != role)
                         Tip(session, OnlyTeamLeaderCanDo);
-                    else if (m.Agree == 1)
+                    else if (party != null && party.Applicants.Remove(m.PlayerId) && m.Agree == 1)
                         Admit(session, party, Server.SessionOf(m.PlayerId));
                     return true;
                 case CGQuiteTeam m:
