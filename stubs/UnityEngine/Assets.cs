@@ -1,8 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine.dll): assets. Resources.Load reads a text asset from
 // <dataPath>/Resources/<path>.txt (or .bytes, .json, .xml, .csv) when the file is there; any other asset
 // is missing art and comes back as a blank placeholder: a prefab is a blank GameObject named after the
-// asset (it carries whatever script is asked of it, see GameObject.cs), a texture, clip or material a
-// blank one.
+// asset (it carries the script named like it and whatever script is asked of it, see GameObject.cs), a
+// texture, clip or material a blank one.
 using System;
 using System.Collections.Generic;
 using System.IO;
