@@ -2309,6 +2309,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('xin
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gem', 'gems open at level', 'gem', 0, '25');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('card_type', 'book of cards opens at level', 'card', 1, 45);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('fashion', 'fashion opens at level', 'fashion', 0, '30');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
@@ -2538,6 +2539,22 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7820, 'level too low for
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8916, 'recruit message', '{0}招募队友，等级{1}，目标：{2}，{3}', '{0} recruits, levels {1}, for {2}: {3}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8917, 'recruit link', '申请入队', 'Apply');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9558, 'too often', '操作太频繁，请稍后再试', 'Too often; try again later');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7798, 'vote agreed', '已同意', 'Agreed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7799, 'vote refused', '已拒绝', 'Refused');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7800, 'vote to enter', '{0}邀请你进入{1}（队伍{2}/{3}人），是否同意？', '{0} asks you into {1} (team {2}/{3}). Agree?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7801, 'waiting for the votes', '等待其他队员确认（{0}秒）', 'Waiting for the others ({0} s)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7802, 'agreed by itself in', '{0}秒后自动同意', 'Agreed by itself in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7812, 'votes seconds left', '{0}秒', '{0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7841, 'a member refused', '{0}拒绝进入副本', '{0} refused to enter');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7842, 'all agreed', '全员同意，进入场景', 'All agreed, into scene ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7018, 'copy starts in', '{0}秒后开始挑战', 'The fight starts in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7019, 'copy starts', '挑战开始！', 'Fight!');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7836, 'hire info', '选择要雇佣的佣兵，雇佣花费金币', 'Choose the mercenaries to hire; they cost gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7837, 'hires left', '还可雇佣{0}人', '{0} more can be hired');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7839, 'hired', '雇佣成功', 'Hired');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7843, 'no hire in a copy', '副本中不能雇佣', 'No hiring inside a copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7844, 'copy without hire', '此副本不能雇佣佣兵', 'This copy takes no mercenaries');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300605, 'not enough gold', '金币不足', 'Not enough gold');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2557,6 +2574,9 @@ INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VAL
 -- SceneBase: the first game scene, a city (ruleId 1) loaded by the name in sceneId. resPoint is
 -- x,y,z in centimetres (y the height).
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 1, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,0,12800', '0,0', '256,256', 1, 1, 1, 1, 1);
+-- x,z,y in centimetres.
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 1, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,12800,0', '0,0', '256,256', 1, 1, 1, 1, 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, ifMap) VALUES (1001, '试炼之地', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,3200,0', 1);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.
@@ -2634,3 +2654,5 @@ INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, act
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (8, '世界首领', 1, '全天开放的首领挑战', 1, '-1', '00:00:00', '23:59:59', 0);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (7, '科举答题', 1, '每周六晚上答题', 1, '6', '19:00:00', '19:30:00', 0);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (9, '帮派首领', 1, '每周日晚上帮派首领', 1, '7', '21:00:00', '21:30:00', 0);
+-- CopyScene: the trial copy (CommonActivityReference 1) a team votes to enter; its scene is SceneBase 1001.
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime) VALUES (1001, 'trial copy', 1, 1001, '试炼副本', 21, 4, 3, 600);
