@@ -2298,6 +2298,9 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('All
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('init_speed', 'player speed (1/100)', 'player', 1, 500);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('music_during_time', 'music time', 'player', 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('max_level', 'max level', 'player', 1, 100);
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('chat_cfg', 'chat: the 8 quick phrases; world chat open level, open vip, lines a day until free, free level, free vip, -, cooldown s', 'chat', 0, '大家好！&求组队&一起打副本吗？&谢谢！&稍等一下&马上来&收到&再见！', '25,1,5,40,3,0,20');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('team_publish', 'level that recruiting for the wild opens', 'team', 1, 1);
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('friend_intimacy_info', 'intimacy titles and their upper bounds', 'friend', 0, '初识,好友,知己', '100,500,1000');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('daily_mission_quality_ratio', 'daily mission reward by quality (1/1000)', 'mission', 0, '1000,1200,1500,2000,3000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('daily_mission_subtype_ratio', 'daily mission reward by kind (1/1000)', 'mission', 0, '1000,1000,1000');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_apply_limit', 'gang join: level, gangs applied to', 'gang', 0, '20,3');
@@ -2308,44 +2311,67 @@ INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('car
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('fashion', 'fashion opens at level', 'fashion', 0, '30');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('store_expand', 'warehouse: price of each opening of cells', 'bag', 0, '2000,4000,8000,16000,32000,64000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('bag_expand', 'bag cells past the first: price of each block of five', 'bag', 0, '5000,10000,20000,40000');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001');
 
 -- Dictionary: the texts that the login and loading screens show.
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state 0', '新服', 'New');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1101, 'server state 1', '流畅', 'Smooth');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1102, 'server state 2', '繁忙', 'Busy');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1103, 'server state 3', '爆满', 'Full');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1104, 'server state 4', '维护', 'Maintenance');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1105, 'server state 5', '推荐', 'Recommended');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1106, 'server state 6', '关闭', 'Closed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1101, 'server state 0 full', '爆满', 'Full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1102, 'server state 1 crowded', '繁忙', 'Busy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1103, 'server state 2 good', '流畅', 'Smooth');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1104, 'server state 3 free', '空闲', 'Free');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1105, 'server state 4 maintenance', '维护', 'Maintenance');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1106, 'server state 5 closed', '关闭', 'Closed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1120, 'server opens at', '服务器将于{0}年{1}月{2}日{3}:{4}:{5}开放', 'The server opens on {0}-{1}-{2} {3}:{4}:{5}');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1170, 'item tip button', '', '');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1171, 'item tip button', '镶嵌', 'Inlay');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1172, 'item tip button', '出售', 'Sell');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1173, 'item tip button', '展示', 'Show');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1174, 'item tip button', '使用', 'Use');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1175, 'item tip button', '批量使用', 'Use some');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1176, 'item tip button', '全部使用', 'Use all');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1177, 'item tip button', '升级', 'Level up');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1178, 'item tip button', '合成', 'Compose');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1179, 'item tip button', '购买', 'Buy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1170, 'item tips button 0', '无', 'None');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1171, 'item tips button 1', '镶嵌', 'Inlay');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1172, 'item tips button 2', '出售', 'Sell');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1173, 'item tips button 3', '展示', 'Show');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1174, 'item tips button 4', '使用', 'Use');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1175, 'item tips button 5', '批量使用', 'Use some');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1176, 'item tips button 6', '全部使用', 'Use all');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1177, 'item tips button 7', '升级', 'Level up');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1178, 'item tips button 8', '合成', 'Compose');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1179, 'item tips button 9', '购买', 'Buy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3030, 'area button suffix', '区', ' Area');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3028, 'wait hours', '小时', 'h');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3029, 'wait minutes', '分钟', 'min');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3031, 'tip title', '提示', 'Notice');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3050, 'take off', '取下', 'Take off');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3051, 'put on', '装上', 'Put on');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3052, 'not authenticated', '[ccc15a]未鉴定[-]', '[ccc15a]Not authenticated[-]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3053, 'random attributes', '[ccc15a]随机属性[-]', '[ccc15a]Random attributes[-]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3054, 'strengthen level', '强化等级：{0}', 'Strengthen level: {0}');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3062, 'sell price', '出售价格', 'Sells for');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4026, 'dress binds', '穿戴后装备将绑定，确定穿戴吗？', 'The equipment binds once worn. Wear it?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4029, 'item cooling', '物品冷却中', 'The item is cooling down');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4030, 'level too low', '等级不足', 'Your level is too low');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3062, 'sell price', '售价：', 'Sells for:');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3118, 'element damage taken more', '额外增加', 'more');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3119, 'element damage taken less', '伤害降低', 'less');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4020, 'char not in font', '含有无法显示的字符', 'It holds a character that cannot be shown');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4033, 'voice channel', '该频道不能发送语音', 'No voice in this channel');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3107, 'online', '在线', 'Online');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3108, 'offline', '离线', 'Offline');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4042, 'friend request sent', '好友申请已发送', 'Friend request sent');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4043, 'mail being sent', '邮件正在发送', 'Sending the mail');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7026, 'friend request received', '{0}想加你为好友，是否同意？', '{0} wants to be your friend. Accept?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7027, 'taking attachments', '正在领取附件', 'Taking the attachments');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7055, 'fabao activated', '成功激活法宝：{0}', 'Fabao activated: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7811, 'recruit join ask', '{0}（{1}级）招募队友挑战{2}，是否申请加入？', '{0} (level {1}) recruits for {2}. Ask to join?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7914, 'ask logout', '确定要退出游戏吗？', 'Leave the game?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8300, 'name empty', '请输入角色名', 'Enter a role name');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8305, 'role deleted', '角色已删除', 'Role deleted');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8306, 'role will be deleted', '角色将在48小时后删除', 'The role will be deleted in 48 hours');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8307, 'role recovered', '角色已恢复', 'Role recovered');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8400, 'camp 0 name', '无阵营', 'No camp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8401, 'camp 1 name', '天阵营', 'Sky camp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8402, 'camp 2 name', '地阵营', 'Earth camp');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8513, 'line suffix after the scene name', '线', ' line');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8302, 'role pending deletion', '该角色正在删除中，请先恢复', 'This role is being deleted; recover it first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8303, 'delete role confirm', '确定删除角色{0}（{1}级 {2}）吗？', 'Delete {0} (level {1} {2})?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8304, 'delete role rule', '20级以上的角色将在48小时后删除，期间可以恢复', 'A role of level 20 or more is deleted after 48 hours and may be recovered until then');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8308, 'delete role title', '删除角色', 'Delete role');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8309, 'no role selected', '请先选择角色', 'Select a role first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8310, 'deleted in', '删除倒计时', 'Deleted in');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8901, 'chat channel 1 name', '世界', 'World');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8902, 'chat channel 2 name', '私聊', 'Personal');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8903, 'chat channel 3 name', '附近', 'Nearby');
@@ -2355,6 +2381,22 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8906, 'chat channel 6 na
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8907, 'chat channel 7 name', '招募', 'Recruit');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8908, 'chat channel 8 name', '系统', 'System');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8909, 'chat channel 9 name', '喇叭', 'Speaker');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8910, 'private line to', '对{0}说', 'To {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8911, 'speaker length', '最多{0}字，已输入{1}字', 'Up to {0} characters, {1} typed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8912, 'chat line empty', '发送内容不能为空', 'Type something to send');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8913, 'chat too fast', '发言太快了，请稍后再说', 'You are speaking too fast');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8914, 'unread lines', '{0}条新消息', '{0} new lines');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8915, 'world chat closed', '25级或VIP1可在世界频道发言', 'World chat opens at level 25 or VIP 1');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8918, 'recruit already in team', '你已经在队伍中了', 'You are in a team already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8919, 'recruit level too low', '等级不足，无法加入', 'Your level is too low to join');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8921, 'recruit posted', '已发布{0}的招募信息', 'Recruiting for {0} posted');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8922, 'world chat cooldown', '世界频道{0}秒后可再次发言', 'World chat again in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8923, 'world chat lines left', '今日世界发言剩余{0}次', '{0} world lines left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8924, 'world chat lines used up', '今日世界发言次数已用完', 'No world lines left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8925, 'player not in game', '对方不在线', 'That player is not in the game');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8926, 'not in a team', '你还没有队伍', 'You are not in a team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8927, 'not in a gang', '你还没有帮派', 'You are not in a gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8928, 'no speaker horn', '没有传音喇叭', 'You have no speaker horn');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9001, 'quality 1 colour', '[FFFFFF]', '[FFFFFF]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9002, 'quality 2 colour', '[0072FF]', '[0072FF]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9003, 'quality 3 colour', '[FF33D1]', '[FF33D1]');
@@ -2363,10 +2405,6 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9005, 'quality 5 colour'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9011, 'gained prefix', '获得', 'Gained ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9207, 'attribute 7', '物理攻击', 'Physical attack');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9209, 'attribute 9', '物理防御', 'Physical defence');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9308, 'not bound', '未绑定', 'Not bound');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9309, 'bound', '已绑定', 'Bound');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9310, 'binds on pickup', '拾取后绑定', 'Binds when picked up');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9311, 'binds when worn', '装备后绑定', 'Binds when worn');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9552, 'expand bag', '花费{0}金币开启{1}个格子？', 'Open {1} cells for {0} gold?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9553, 'warehouse gold short', '金币不足，无法开启仓库格子', 'Not enough gold to open warehouse cells');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9554, 'bag expanded', '背包格子已开启', 'Bag cells opened');
@@ -2375,9 +2413,13 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9556, 'gold short', '金
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9590, 'moved to warehouse', '已放入仓库', 'Put in the warehouse');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9591, 'moved to bag', '已取回背包', 'Taken back to the bag');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9592, 'warehouse full', '仓库已满', 'The warehouse is full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9732, 'bag full', '背包已满', 'The bag is full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9308, 'bind: none', '不绑定', 'Not bound');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9309, 'bind: bound', '已绑定', 'Bound');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9310, 'bind: on pickup', '拾取后绑定', 'Binds when picked up');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9311, 'bind: on use', '使用后绑定', 'Binds when used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9711, 'preview opens at level', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9715, 'cannot be sold', '不可出售', 'Cannot be sold');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9732, 'bag full', '背包已满', 'The bag is full');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (96000, 'version label', '版本：{0}', 'Version {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97000, 'chat system tip 1', '小提示：组队挑战副本可以获得更多奖励', 'Tip: team up in copies for more rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97001, 'chat system tip 2', '小提示：每日签到可以领取奖励', 'Tip: sign in every day for a reward');
@@ -2387,13 +2429,14 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97004, 'chat system tip 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99000, 'item gained', '获得{0}{1}[-] x{2}', 'Gained {0}{1}[-] x{2}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99010, 'renamed', '改名成功', 'Name changed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99011, 'rename', '请输入新的角色名', 'Enter the new role name');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100015, 'player not online', '该玩家不在线', 'The player is not online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100211, 'name not allowed', '角色名不可用', 'This name cannot be used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100220, 'enter activation code', '请输入激活码', 'Enter the activation code');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100221, 'login failed', '登录失败：{0}', 'Login failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100222, 'login failed', '登录失败：{0}', 'Login failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100223, 'login failed', '登录失败：{0}', 'Login failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100224, 'login failed', '登录失败：{0}', 'Login failed: {0}');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100225, 'account banned', '账号已被封禁', 'This account is banned');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100225, 'no game server', '无法进入游戏服务器', 'The game server cannot be entered');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100226, 'create role failed', '创建角色失败：{0}', 'Role creation failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100227, 'delete role failed', '删除角色失败：{0}', 'Role deletion failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100228, 'recover role failed', '恢复角色失败：{0}', 'Role recovery failed: {0}');
@@ -2405,6 +2448,146 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522816, 'quick dress tit
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522817, 'quick dress button', '装备', 'Equip');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522818, 'quick use title', '使用', 'Use');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522819, 'quick use button', '使用', 'Use');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300904, 'mail sent', '邮件发送成功', 'The mail was sent');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301056, 'attachments taken', '附件已放入背包', 'The attachments are in your bag');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500205, 'already a friend', '{0}已经是你的好友了', '{0} is already your friend');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500206, 'named player offline', '{0}不在线', '{0} is not online');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500207, 'not on the list', '该玩家不在列表中', 'That player is not on the list');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500208, 'player offline', '对方不在线', 'That player is not online');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500218, 'add yourself', '不能加自己为好友', 'You cannot add yourself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500256, 'enemy in another scene', '仇人在{0}，是否前往？', 'Your enemy is in {0}. Go there?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500257, 'blacklist a friend', '{0}是你的好友，加入黑名单将解除好友关系，是否继续？', '{0} is your friend. Blacklisting ends the friendship. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500258, 'friend added', '你和{0}成为了好友', 'You and {0} are now friends');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500259, 'blacklisted', '已将{0}加入黑名单', '{0} is on your blacklist');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500260, 'enemy added', '已将{0}加入仇人列表', '{0} is on your enemy list');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500261, 'added you as a friend', '加你为好友', ' added you as a friend');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500262, 'marked you as an enemy', '将你列为了仇人', ' marked you as an enemy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500263, 'friend removed', '已删除好友', 'Friend removed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500264, 'blacklist removed', '已移出黑名单', 'Taken off the blacklist');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500265, 'enemy removed', '已删除仇人', 'Enemy removed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500266, 'mark a friend as enemy', '{0}是你的好友，确定加为仇人吗？', '{0} is your friend. Mark as an enemy?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500267, 'search input', '角色名', 'Role name');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500268, 'choose a friend', '请选择好友', 'Choose a friend first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500269, 'choose a player', '请选择玩家', 'Choose a player first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500270, 'ask remove friend', '确定删除该好友吗？', 'Remove this friend?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500271, 'ask remove from blacklist', '确定将该玩家移出黑名单吗？', 'Take this player off the blacklist?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500272, 'ask remove enemy', '确定删除该仇人吗？', 'Remove this enemy?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500273, 'search yourself', '不能查找自己', 'You cannot search for yourself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500274, 'search input prefix', '角色名', 'Role name');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500275, 'already friends', '你们已经是好友了', 'You are already friends');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500276, 'friend count', '好友：{0}', 'Friends: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500277, 'found: friend', '好友', 'Friend');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500278, 'found: stranger', '陌生人', 'Stranger');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522900, 'mail input', '请输入邮件内容', 'Write your mail here');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522901, 'choose a mail', '请先选择一封邮件', 'Choose a mail first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522902, 'ask delete mail', '确定删除这封邮件吗？', 'Delete this mail?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522903, 'ask delete attachments', '邮件中还有未领取的附件，确定删除吗？', 'Some attachments are not taken yet. Delete anyway?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522904, 'ask delete all mail', '确定删除全部邮件吗？', 'Delete all mail?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522905, 'choose a receiver', '请选择收件人', 'Choose who gets the mail');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522906, 'mail empty', '邮件内容不能为空', 'The mail is empty');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522907, 'bag full for attachments', '背包空间不足，附件留在邮件中', 'The bag is full; the attachments stay in the mail');
+-- Dictionary: the team texts (TeamTips 302518-302575 and the team panels' own ids).
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1161, 'unknown map', '未知地图', 'Unknown map');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7606, 'waiting for the other side', '等待对方…', 'Waiting for the other side...');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7803, 'team call asked', '队长{0}召集你前往集合', 'Your leader {0} calls you to gather');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7804, 'notify seconds left', '{0}秒后自动拒绝', 'Refused by itself in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7806, 'call alone', '队伍中没有其他队员，无法召集', 'No other member to call');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7807, 'team follow asked', '队长{0}邀请你跟随', 'Your leader {0} asks you to follow');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7809, 'follow alone', '队伍中没有其他队员，无法跟随', 'No other member to follow you');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7814, 'follow asked', '已邀请队员跟随', 'The members are asked to follow');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302512, 'vote waiting', '等待中', 'Waiting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302513, 'invite sent', '邀请已发送', 'Invite sent');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302514, 'apply sent', '申请已发送', 'Application sent');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302515, 'make team sent', '组队请求已发送', 'Team request sent');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302517, 'no gang', '你还没有加入帮派', 'You are in no gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302518, 'team created', '创建队伍成功', 'Team created');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302519, 'joined a team', '你加入了队伍', 'You joined the team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302520, 'only the leader', '只有队长才能这样做', 'Only the leader can do this');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302521, 'only the leader or a player alone', '只有队长或没有队伍的玩家才能这样做', 'Only a leader or a player without a team can do this');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302522, 'team full', '队伍已满', 'The team is full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302523, 'no team', '你还没有队伍', 'You have no team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302524, 'ask leave', '确定要离开队伍吗？', 'Leave the team?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302525, 'ask change leader', '确定要把队长交给他吗？', 'Make this member the leader?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302526, 'already in a team', '{0}已经在队伍中', '{0} is in a team already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302527, 'member joined', '{0}加入了队伍', '{0} joined the team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302528, 'member left', '{0}离开了队伍', '{0} left the team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302529, 'member kicked', '{0}被请出了队伍', '{0} was asked to leave the team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302530, 'new leader', '{0}成为了队长', '{0} is the leader now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302531, 'in a team already', '你已经在队伍中', 'You are in a team already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302532, 'left the team', '你离开了队伍', 'You left the team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302533, 'ask kick', '确定要把{0}请出队伍吗？', 'Ask {0} to leave the team?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302534, 'kicked', '你被队长请出了队伍', 'The leader asked you to leave the team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302535, 'team ended', '队伍已解散', 'The team is over');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302536, 'function closed', '功能尚未开放', 'Not open yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302537, 'invite button', '邀请', 'Invite');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302538, 'invited button', '已邀请', 'Invited');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302539, 'accept apply button', '同意', 'Accept');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302540, 'apply button', '申请', 'Apply');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302541, 'applied button', '已申请', 'Applied');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302542, 'accept invite button', '接受', 'Accept');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302543, 'member leave match', '取消匹配', 'Stop matching');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302544, 'member join match', '加入匹配', 'Match');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302545, 'leader leave match', '取消招募', 'Stop recruiting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302546, 'leader join match', '开始招募', 'Recruit');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302547, 'create team button', '创建队伍', 'Create team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302548, 'leave team button', '离开队伍', 'Leave team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302549, 'nearby players tab', '附近玩家', 'Players nearby');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302550, 'nearby teams tab', '附近队伍', 'Teams nearby');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302551, 'applications tab', '申请列表', 'Applications');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302552, 'invites tab', '邀请列表', 'Invites');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302553, 'leaders waiting', '等待中的队长：{0}', 'Leaders waiting: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302554, 'members waiting', '等待中的队员：{0}', 'Members waiting: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302555, 'matching', '正在匹配…', 'Matching...');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302556, 'choose a match', '请选择匹配目标', 'Choose what to match');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302557, 'leader needs a target', '队长不能选择任意目标', 'A leader must choose a target');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302558, 'match joined', '已加入匹配', 'Matching');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302559, 'match left', '已退出匹配', 'Not matching');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302560, 'matching already', '已在匹配中', 'Matching already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302561, 'not matching', '已不在匹配中', 'Not matching already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302562, 'full team no match', '队伍已满，不能匹配', 'A full team cannot match');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302563, 'match later', '请稍后再加入匹配', 'Match again later');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302564, 'leader match only', '只有队长才能加入队长匹配', 'Only a leader can match as a leader');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302565, 'title player', '玩家', 'Player');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302566, 'title leader', '队长', 'Leader');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302567, 'title power', '战斗力', 'Power');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302568, 'title members', '人数', 'Members');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302569, 'title level', '等级', 'Level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302570, 'title career', '职业', 'Career');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302571, 'title target', '目标', 'Target');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302572, 'title level range', '等级范围', 'Levels');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302573, 'publish filter button', '筛选', 'Filter');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302574, 'publish button', '发布招募', 'Recruit');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302575, 'cancel publish button', '取消招募', 'Stop recruiting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1162, 'target the wild', '野外挂机', 'Fighting in the wild');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1168, 'target kind copy', '副本', 'Copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1169, 'target kind activity', '活动', 'Activity');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3082, 'level range', '{0}级', 'Levels {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3137, 'a copy', '副本', 'copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3138, 'an activity', '活动', 'activity');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7815, 'choose a target', '请选择招募目标', 'Choose what to recruit for');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7816, 'choose levels', '请选择等级范围', 'Choose the levels');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7817, 'last page', '已经是最后一页', 'This is the last page');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7818, 'recruiting', '发布招募成功', 'Recruiting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7820, 'level too low for target', '等级不足，不能选择此{0}', 'Your level is too low for this {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8916, 'recruit message', '{0}招募队友，等级{1}，目标：{2}，{3}', '{0} recruits, levels {1}, for {2}: {3}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8917, 'recruit link', '申请入队', 'Apply');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9558, 'too often', '操作太频繁，请稍后再试', 'Too often; try again later');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7798, 'vote agreed', '已同意', 'Agreed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7799, 'vote refused', '已拒绝', 'Refused');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7800, 'vote to enter', '{0}邀请你进入{1}（队伍{2}/{3}人），是否同意？', '{0} asks you into {1} (team {2}/{3}). Agree?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7801, 'waiting for the votes', '等待其他队员确认（{0}秒）', 'Waiting for the others ({0} s)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7802, 'agreed by itself in', '{0}秒后自动同意', 'Agreed by itself in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7812, 'votes seconds left', '{0}秒', '{0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7841, 'a member refused', '{0}拒绝进入副本', '{0} refused to enter');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7842, 'all agreed', '全员同意，进入场景', 'All agreed, into scene ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7018, 'copy starts in', '{0}秒后开始挑战', 'The fight starts in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7019, 'copy starts', '挑战开始！', 'Fight!');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7836, 'hire info', '选择要雇佣的佣兵，雇佣花费金币', 'Choose the mercenaries to hire; they cost gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7837, 'hires left', '还可雇佣{0}人', '{0} more can be hired');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7839, 'hired', '雇佣成功', 'Hired');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7843, 'no hire in a copy', '副本中不能雇佣', 'No hiring inside a copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7844, 'copy without hire', '此副本不能雇佣佣兵', 'This copy takes no mercenaries');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300605, 'not enough gold', '金币不足', 'Not enough gold');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2422,8 +2605,9 @@ INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VAL
 INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VALUES (8, 'name 8', '叶', '星辰', '无忌');
 
 -- SceneBase: the first game scene, a city (ruleId 1) loaded by the name in sceneId. resPoint is
--- x,z,y in centimetres.
-INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 1, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,12800,0', '0,0', '256,256', 1, 1, 1, 1, 1);
+-- x,y,z in centimetres (y the height).
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 1, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,0,12800', '0,0', '256,256', 1, 1, 1, 1, 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, ifMap) VALUES (1001, '试炼之地', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,3200,0', 1);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.
@@ -2467,6 +2651,10 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 
 -- GameConfig: the bag's cells (BagCellManager) and the warehouse's (StoreManager): open at first,
 -- and at most.
+-- TeamMatch: the targets TeamPublishPanel offers (matchType 2, an activity: the challenge copies).
+INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (1, 'challenge copy', 2, '挑战副本', 11);
+INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (2, 'challenge copy, hard', 2, '挑战副本（困难）', 13);
+-- GameConfig: the bag's cells (BagCellManager): open at first, and at most.
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.defaultnum', 'bag cells at first', 1, 30);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.maxnum', 'bag cells at most', 1, 100);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bank.defaultnum', 'warehouse cells at first', 1, 25);
@@ -2482,8 +2670,6 @@ INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.ba
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100001, 'gold coins', '金币', '游戏中通用的货币', 1, 1, 1, 'icon_gold', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100002, 'ingots', '元宝', '充值获得的货币', 4, 1, 2, 'icon_ingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
-INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', 1, 1, 999);
-INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 1, 1, 99);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201001, 'weapon', '青锋剑', '一把锋利的长剑', 2, 2, 1, '武器', 2, 0, 0, 'icon_sword', 100001, 100, 1, 1, '通用');
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201010, 'weapon', '玄铁剑', '玄铁铸成的重剑', 3, 2, 90, '武器', 2, 0, 0, 'icon_sword', 100001, 500, 1, 1, '通用');
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (203001, 'clothes', '布甲', '一件结实的布衣', 2, 2, 1, '衣服', 2, 3, 0, 'icon_cloth', 100001, 100, 1, 1, '通用');
@@ -2500,6 +2686,8 @@ INSERT INTO Equip (id, describe, profession, postion, resid, property1, property
 -- SkillBuff: what the drugs restore (typePar1's first value).
 INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5001, 1, '300');
 INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5002, 1, '100');
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 100001, 100, 1, 1, 99);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1 and 10: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -2514,3 +2702,13 @@ INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, re
 -- FabaoBase: the first fabao, which "@@activefabao" gives, and the level it grows into.
 INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (1, 'fabao level 1', '山河印', 2, 1, 0, 2, '镇压山河的宝印', 'fabao_shanheyin', 101, 100);
 INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (2, 'fabao level 2', '山河印', 2, 2, 0, -1, '镇压山河的宝印', 'fabao_shanheyin', 101, 0);
+
+-- Treasure: a treasure a chat line can link (CGChatUrl, GCChatTreasureUrl).
+INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip) VALUES (1, 'treasure level 1', '玄天珠', 1, 0, 3, '蕴含玄天之力的宝珠', 'treasure_xuantian', 1, 100, 1);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (5, '五魁比武', 1, '全天开放的比武', 1, '-1', '00:00:00', '23:59:59', 9);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (6, '全民乱武', 1, '每晚八点开放一小时', 1, '-1', '20:00:00', '21:00:00', 20);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (8, '世界首领', 1, '全天开放的首领挑战', 1, '-1', '00:00:00', '23:59:59', 0);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (7, '科举答题', 1, '每周六晚上答题', 1, '6', '19:00:00', '19:30:00', 0);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (9, '帮派首领', 1, '每周日晚上帮派首领', 1, '7', '21:00:00', '21:30:00', 0);
+-- CopyScene: the trial copy (CommonActivityReference 1) a team votes to enter; its scene is SceneBase 1001.
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime) VALUES (1001, 'trial copy', 1, 1001, '试炼副本', 21, 4, 3, 600);
