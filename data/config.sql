@@ -2654,7 +2654,6 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 -- TeamMatch: the targets TeamPublishPanel offers (matchType 2, an activity: the challenge copies).
 INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (1, 'challenge copy', 2, '挑战副本', 11);
 INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (2, 'challenge copy, hard', 2, '挑战副本（困难）', 13);
--- GameConfig: the bag's cells (BagCellManager): open at first, and at most.
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.defaultnum', 'bag cells at first', 1, 30);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.maxnum', 'bag cells at most', 1, 100);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bank.defaultnum', 'warehouse cells at first', 1, 25);
