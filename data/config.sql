@@ -2307,6 +2307,14 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('xin
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gem', 'gems open at level', 'gem', 0, '25');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('card_type', 'book of cards opens at level', 'card', 1, 45);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('fashion', 'fashion opens at level', 'fashion', 0, '30');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('reward_open_level', 'reward levels: new-player, level-up, sign-in, money maker, liveness', 'reward', 0, '1,1,1,5,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('moneymaker_default_times', 'money maker: free uses, uses a day', 'reward', 0, '2,3');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant4) VALUES ('load_exp_daily', 'stored exp: ingots for the most, exp rates paid in coins and in ingots', 'reward', 2, 20, 1.5, 2);
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('liveness_reward', 'liveness tiers and their gifts', 'reward', 0, '10,30', '602001,605000');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('dice_event', 'dice: level, ingot type (1 bound, 2 ingots), ingots a throw, days', 'welfare', 0, '每消费100元宝获得一次掷骰子机会，走过的格子奖励归你', '10,2,100,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('rotate_table', 'lucky wheel: open type, open cost, turn type, turn cost (3 bound ingots), turns an opening gives, days', 'welfare', 0, '3,10,3,5,3,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('carnival_days', 'carnival days', 'welfare', 0, '7');
+INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('carnival_limit_goods', '限时抢购', 'welfare', 0, '605000,100001,2000,50,100,2;602001,100003,20,80,50,1');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state 0', '新服', 'New');
@@ -2478,6 +2486,67 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302572, 'title level ran
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302573, 'publish filter button', '筛选', 'Filter');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302574, 'publish button', '发布招募', 'Recruit');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302575, 'cancel publish button', '取消招募', 'Stop recruiting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3034, 'days', '天', ' days');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3082, 'level-up gift level', '{0}级', 'Level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3091, 'free', '免费', 'Free');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3099, 'cancel', '取消', 'Cancel');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3100, 'confirm', '确定', 'OK');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3122, 'signed in for', '累计签到', 'Signed in for ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3127, 'stored exp', '储存经验：', 'Stored exp: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3128, 'vip bonus', 'VIP加成', 'VIP bonus ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3129, 'exp', '经验', ' exp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3130, 'online gifts go on', '在线越久奖励越多', 'Stay online for more gifts');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6832, 'cost in coins', '消耗金币：', 'Costs coins: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6833, 'cost in ingots', '消耗元宝：', 'Costs ingots: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6850, 'taken', '已领取', 'Taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6851, 'take', '领取', 'Take');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6852, 'can be taken', '可领取', 'Ready');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6853, 'vip gift needs vip', 'VIP才能领取', 'Only VIPs take this gift');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6854, 'vip gift taken', '今日VIP奖励已领取', 'Today''s VIP gift is taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6858, 'days signed', '本月累计签到：', 'Signed this month: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6859, 'make-up signs left', '今日可补签{0}次', 'Make-up signs left today: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6860, 'online gifts all taken', '在线奖励已全部领取', 'All online gifts taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6861, 'time online', '在线时长 {0}:{1}', 'Online {0}:{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6862, 'login day', '登录第{0}天', 'Day {0} of logging in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6863, 'gifts all taken', '奖励已全部领取', 'All gifts taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6864, 'next gift at level', '达到{0}级可领取下一份奖励', 'Next gift at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6865, 'level gifts reached', '所有等级奖励均可领取', 'Every level gift is reached');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6866, 'not reached', '未达成', 'Not reached');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6867, 'minutes', '分钟', ' min');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6868, 'liveness points', '活跃度：{0}', 'Liveness: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6871, 'money maker used up', '今日点金次数已用完', 'No money maker uses left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6873, 'raise vip', '提升VIP', 'Raise VIP');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6874, 'money maker cost', '点金一次消耗{0}元宝', 'One use costs {0} ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6875, 'free uses', '免费次数', 'Free uses');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6876, 'uses today', '今日次数', 'Uses today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6877, 'uses', '次数', 'uses');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8012, 'too few coins', '金币不足', 'Not enough coins');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300608, 'too few ingots', '元宝不足', 'Not enough ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300620, 'bag full', '背包空间不足', 'The bag is full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302101, 'vip needed', 'VIP等级不足', 'Your VIP level is too low');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302102, 'gift taken', '礼包已领取', 'This gift is taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (303004, 'make-up sign needs vip', 'VIP才能补签', 'Only VIPs make up a missed day');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3041, 'event over', '活动已结束', 'The event is over');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3042, 'open free', '免费开启', 'Open for free');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3043, 'turns left', '剩余次数：{0}', 'Turns left: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3046, 'event day', '第{0}天', 'Day {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3125, 'find back', '资源找回', 'Find back');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3126, 'opens at level', '{0}级开启', 'Opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4055, 'buy for', '是否花费{0}{1}购买？', 'Buy for {0} {1}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4056, 'sold out', '已被抢购一空', 'Sold out');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4057, 'your limit reached', '已达到个人限购次数', 'You have bought all you may');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7336, 'wheel opened', '转盘已开启', 'The wheel is open');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7342, 'wheel gift', '恭喜获得{0} x{1}', 'You won {0} x{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7360, 'dice lap done', '恭喜走完一圈', 'A lap is done');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7361, 'no throws left', '没有掷骰子次数了', 'No throws left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9558, 'wait', '操作太频繁，请稍候', 'Please wait');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300010, 'event not started', '活动未开始', 'The event has not started');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300602, 'level too low', '角色等级不符合要求', 'Your level is too low');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301052, 'wheel refreshed', '转盘已刷新', 'The wheel is refreshed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523306, 'no carnival', '暂无狂欢活动', 'No carnival now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523405, 'monster invasion started', '怪物入侵开始了，是否前往？', 'Monsters invade: go there?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3123, 'days signed of 30', '本月累计签到天数：', 'Days signed this month: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4048, 'cumulative gift not reached', '累计签到天数不足', 'Not enough days signed');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2563,3 +2632,80 @@ INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, re
 -- FabaoBase: the first fabao, which "@@activefabao" gives, and the level it grows into.
 INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (1, 'fabao level 1', '山河印', 2, 1, 0, 2, '镇压山河的宝印', 'fabao_shanheyin', 101, 100);
 INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (2, 'fabao level 2', '山河印', 2, 2, 0, -1, '镇压山河的宝印', 'fabao_shanheyin', 101, 0);
+
+-- Exp: levels 1, 5 and 10: the money maker's coins, the exp stored a day away and the coins that
+-- double it, the exp the level needs.
+INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
+INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
+INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (10, 'level 10', 3000, 600, 1500, 2000);
+
+-- TimeDefine: the ingots a money maker use costs once the free uses are spent (id: the paid use).
+INSERT INTO TimeDefine (id, title, moneyMakerCost) VALUES (1, 'paid use 1', 10);
+INSERT INTO TimeDefine (id, title, moneyMakerCost) VALUES (2, 'paid use 2', 20);
+
+-- SignIn: the gift of each day signed this month (item, count), the gifts for days signed in all
+-- (pairs of item and count) and the VIP 1 gift.
+INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (1, 'day 1', '602001,2', '100001,1000', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (2, 'day 2', '100001,500', '602001,3', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (3, 'day 3', '605000,1', '100001,2000', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (4, 'day 4', '602001,3', '602001,5', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (5, 'day 5', '100001,1000', '605000,2,100003,10', '602001,5,605000,1');
+
+-- TimeReward: rewardType 1 online gifts (conditionParam: seconds online), 2 seven-day gifts (days
+-- logged in), 3 new-player gifts (seconds online), 4 level-up gifts (level); itemIdN and countN
+-- hold one value a career.
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (101, 'online 10 seconds', 1, 10, '602001,602001,602001,602001', '2,2,2,2');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (102, 'online 10 minutes', 1, 600, '605000,605000,605000,605000', '1,1,1,1');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (201, 'seven-day 1', 2, 1, '602001,602001,602001,602001', '3,3,3,3', '100001,100001,100001,100001', '1000,1000,1000,1000');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (202, 'seven-day 2', 2, 2, '605000,605000,605000,605000', '2,2,2,2');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (301, 'new player 1 minute', 3, 60, '602001,602001,602001,602001', '1,1,1,1');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (302, 'new player 30 minutes', 3, 1800, '605000,605000,605000,605000', '1,1,1,1');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (401, 'level 5', 4, 5, '602001,602001,602001,602001', '5,5,5,5', '100003,100003,100003,100003', '20,20,20,20');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (402, 'level 10', 4, 10, '605000,605000,605000,605000', '3,3,3,3');
+
+-- GiftCard: the gift codes (name) and the item each gives; a role takes one gift of each type.
+INSERT INTO GiftCard (id, title, type, name, itemid) VALUES (1, 'starter code', 'starter', 'NEWHERO', 605000);
+INSERT INTO GiftCard (id, title, type, name, itemid) VALUES (2, 'festival code', 'festival', 'FESTIVAL', 602001);
+
+-- Liveness: the points an activity done today gives (the trial copy: 10 a time, twice).
+INSERT INTO Liveness (id, title, name, commonActivityId, livenessValue, isRepeate, maxRepeateCount) VALUES (1, 'trial copy', '试炼副本', 1, 10, 1, 2);
+
+-- Activity: the monster invasion's daily time (GWGC 60).
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime) VALUES (60, '怪物入侵', 2, '每晚八点怪物入侵主城，击退它们获得奖励', 1, '-1', '20:00:00', '21:00:00');
+
+-- DiceReward: the dice board's 18 squares in order and the reward each gives when passed.
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (1, 'square 1', 602001, 1);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (2, 'square 2', 100001, 500);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (3, 'square 3', 602001, 2);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (4, 'square 4', 605000, 1);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (5, 'square 5', 100001, 800);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (6, 'square 6', 602001, 3);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (7, 'square 7', 100003, 5);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (8, 'square 8', 602001, 1);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (9, 'square 9', 100001, 1000);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (10, 'square 10', 605000, 1);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (11, 'square 11', 602001, 2);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (12, 'square 12', 100001, 1200);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (13, 'square 13', 100003, 8);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (14, 'square 14', 602001, 3);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (15, 'square 15', 605000, 2);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (16, 'square 16', 100001, 1500);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (17, 'square 17', 602001, 5);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (18, 'square 18', 100003, 20);
+
+-- RotateTableReward: the lucky wheel's positions, each drawing one of its items by weight.
+INSERT INTO RotateTableReward (id, title, itemId1, count1, weight1, itemId2, count2, weight2) VALUES (1, '幸运转盘', '602001,605000', '2,1', '70,30', '100001,100003', '1000,10', '60,40');
+
+-- Resource: the activity times a day that can be found back the next day, and the package each
+-- finds back with coins (moneyPackage, costMoney) or ingots (goldPackage, costGold).
+INSERT INTO Resource (id, title, sumNum, moneyPackage, goldPackage, costGold, costMoney, commonActivityId) VALUES (1, 'trial copy', 2, 602001, 605000, 10, 1000, 1);
+INSERT INTO Resource (id, title, sumNum, moneyPackage, goldPackage, costGold, costMoney, commonActivityId) VALUES (2, 'challenge copy', 1, 602001, 605000, 10, 800, 11);
+
+-- SevenDayActivity: the seven-day goals of each day (conditionType 2: the level), their gifts (an
+-- item a career, the count) and a limited good (item, count; old price, price in ingots, limit).
+INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, condition1, rewardId1, rewardICount1, limiltGood1, limiltGoodInfo1) VALUES (1, 'day 1 goal 1', 1, 1, '等级达到{0}级', 2, 5, '602001,602001,602001,602001', '2,2,2,2', '605000,5', '100,50,2');
+INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, condition1, rewardId1, rewardICount1) VALUES (2, 'day 1 goal 2', 2, 1, '等级达到{0}级', 2, 10, '605000,605000,605000,605000', '1,1,1,1');
+INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, condition1, rewardId1, rewardICount1) VALUES (3, 'day 2 goal 1', 1, 2, '等级达到{0}级', 2, 15, '100003,100003,100003,100003', '10,10,10,10');
+
+-- GWGC: the monster invasion (its time: the Activity row of the same id), its copy scene and boss.
+INSERT INTO GWGC (id, title, copySceneId, bossId) VALUES (60, 'monster invasion', 220, 1);

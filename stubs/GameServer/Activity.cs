@@ -28,6 +28,7 @@ namespace GameServer
         {
             if (name != "clearactivitytimes")
                 return false;
+            Server.Area<Welfare>().NewDay(session);
             session.Role.ActivitySingleTimes.Clear();
             session.Role.ActivityTeamTimes.Clear();
             SendCopyList(session);

@@ -3,7 +3,8 @@
 // Missing art: a placeholder GameObject (an asset the build lacks) hands out the script asked for, its
 // inspector references set as the prefab had them: a GameObject/Transform field is a blank child named
 // after the field, an engine component field that child's component (itself a placeholder), an array or
-// list of them empty. A field of a script type stays null (it wires the prefab to other scripts).
+// list of them empty, an enum the member its name tells. A field of a script type stays null (it wires
+// the prefab to other scripts).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -222,8 +223,14 @@ namespace UnityEngine
                 for (Type t = c.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        if (!EngineRuntime.Serialized(f) || f.IsDefined(typeof(HideInInspector), false) || f.GetValue(c) != null) continue;
+                        if (!EngineRuntime.Serialized(f) || f.IsDefined(typeof(HideInInspector), false)) continue;
                         Type ft = f.FieldType;
+                        if (ft.IsEnum && Convert.ToInt64(f.GetValue(c)) == 0)
+                        {
+                            object member = NamedMember(ft, m_Transform);
+                            if (member != null) f.SetValue(c, member);
+                        }
+                        if (f.GetValue(c) != null) continue;
                         Type element = ft.IsArray ? ft.GetElementType()
                             : ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;
                         if (element != null && (element == typeof(GameObject) || typeof(Component).IsAssignableFrom(element)))
@@ -238,6 +245,33 @@ namespace UnityEngine
             {
                 s_SettingReferences.Remove(c.GetType());
             }
+        }
+
+        // An enum set in the inspector: the member that ends the object's name (ToggleSevenDay: SevenDay);
+        // where its siblings' names end with other members, one named by none takes, in sibling order,
+        // the members (other than 0) that none of them names, in order (ToggleQianDao: Sign).
+        static object NamedMember(Type enumType, Transform t)
+        {
+            string[] names = Enum.GetNames(enumType);
+            Func<Transform, string> named = o => Array.Find(names, n => o.name.EndsWith(n, StringComparison.OrdinalIgnoreCase));
+            if (named(t) != null)
+                return Enum.Parse(enumType, named(t));
+            if (t.m_Parent == null)
+                return null;
+            List<string> left = new List<string>();
+            foreach (string n in names)
+                if (Convert.ToInt64(Enum.Parse(enumType, n)) != 0)
+                    left.Add(n);
+            List<Transform> unnamed = new List<Transform>();
+            foreach (Transform sibling in t.m_Parent.m_Children)
+                if (named(sibling) == null)
+                    unnamed.Add(sibling);
+                else
+                    left.Remove(named(sibling));
+            int index = unnamed.IndexOf(t);
+            if (unnamed.Count == t.m_Parent.m_Children.Count || index >= left.Count)
+                return null;
+            return Enum.Parse(enumType, left[index]);
         }
 
         // The subclass whose name has the asset name's words in another order (the asset

@@ -1,8 +1,10 @@
 // Stand-in for the Unity engine (UnityEngine.dll): Transform, the object tree with local and world
-// position, rotation and scale. Find/FindChild under a placeholder (missing art) makes a blank child.
+// position, rotation and scale. Find/FindChild under a placeholder (missing art) makes a blank child;
+// counting a placeholder's children makes those that the scripts above it name by path.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -103,7 +105,34 @@ namespace UnityEngine
             }
         }
 
-        public int childCount { get { return m_Children.Count; } }
+        public int childCount
+        {
+            get
+            {
+                if (m_Children.Count == 0 && m_GameObject.m_Placeholder)
+                    MakeNamedChildren();
+                return m_Children.Count;
+            }
+        }
+
+        // Missing art holds the children that the scripts on its placeholders above name by path
+        // under it (their constant strings, "Toggles/ToggleOnLine/Tip"), in the order they name them.
+        void MakeNamedChildren()
+        {
+            string below = name + "/";
+            for (Transform t = m_Parent; t != null && t.m_GameObject.m_Placeholder; below = t.name + "/" + below, t = t.m_Parent)
+                foreach (Component c in t.m_GameObject.m_Components.ToArray())
+                    for (Type type = c.GetType(); c is MonoBehaviour && type.Assembly != typeof(Object).Assembly; type = type.BaseType)
+                        foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        {
+                            string path = f.IsLiteral ? f.GetRawConstantValue() as string : null;
+                            if (path == null || !path.StartsWith(below, StringComparison.Ordinal) || path.Length == below.Length)
+                                continue;
+                            string part = path.Substring(below.Length).Split('/')[0];
+                            if (part.Length > 0 && !m_Children.Exists(child => child.name == part))
+                                NewPlaceholderChild(part);
+                        }
+        }
 
         public Transform GetChild(int index)
         {
