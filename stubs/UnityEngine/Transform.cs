@@ -1,8 +1,10 @@
 // Stand-in for the Unity engine (UnityEngine.dll): Transform, the object tree with local and world
-// position, rotation and scale. Find/FindChild under a placeholder (missing art) makes a blank child.
+// position, rotation and scale. Find/FindChild under a placeholder (missing art) makes a blank child;
+// counting a placeholder's children makes those that the scripts above it name by path.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -104,7 +106,16 @@ namespace UnityEngine
             }
         }
 
-        public int childCount { get { AddArtCells(); return m_Children.Count; } }
+        public int childCount
+        {
+            get
+            {
+                AddArtCells();
+                if (m_Children.Count == 0 && m_GameObject.m_Placeholder)
+                    MakeNamedChildren();
+                return m_Children.Count;
+            }
+        }
 
         // Missing art that held a row of cells under this object (ArtCells): the placeholder has them,
         // blank and named by their index, from the first time the code counts its children.
@@ -120,6 +131,25 @@ namespace UnityEngine
             if (t != null && t.m_GameObject.m_ArtName != null && ArtCells.Counts.TryGetValue(t.m_GameObject.m_ArtName + below, out count))
                 while (m_Children.Count < count)
                     NewPlaceholderChild(m_Children.Count.ToString());
+        }
+
+        // Missing art holds the children that the scripts on its placeholders above name by path
+        // under it (their constant strings, "Toggles/ToggleOnLine/Tip"), in the order they name them.
+        void MakeNamedChildren()
+        {
+            string below = name + "/";
+            for (Transform t = m_Parent; t != null && t.m_GameObject.m_Placeholder; below = t.name + "/" + below, t = t.m_Parent)
+                foreach (Component c in t.m_GameObject.m_Components.ToArray())
+                    for (Type type = c.GetType(); c is MonoBehaviour && type.Assembly != typeof(Object).Assembly; type = type.BaseType)
+                        foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        {
+                            string path = f.IsLiteral ? f.GetRawConstantValue() as string : null;
+                            if (path == null || !path.StartsWith(below, StringComparison.Ordinal) || path.Length == below.Length)
+                                continue;
+                            string part = path.Substring(below.Length).Split('/')[0];
+                            if (part.Length > 0 && !m_Children.Exists(child => child.name == part))
+                                NewPlaceholderChild(part);
+                        }
         }
 
         public Transform GetChild(int index)
