@@ -2321,10 +2321,16 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3030, 'area button suffi
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3031, 'tip title', '提示', 'Notice');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3107, 'online', '在线', 'Online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3108, 'offline', '离线', 'Offline');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3134, 'flowers owned', '拥有：{0}', 'You have {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4042, 'friend request sent', '好友申请已发送', 'Friend request sent');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4043, 'mail being sent', '邮件正在发送', 'Sending the mail');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7026, 'friend request received', '{0}想加你为好友，是否同意？', '{0} wants to be your friend. Accept?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7027, 'taking attachments', '正在领取附件', 'Taking the attachments');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7036, 'flower from a stranger', '{0}送给你{1}，加为好友吗？', '{0} gave you {1}. Add them as a friend?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7037, 'flower needs a friend', '{0}还不是你的好友，{1}只能送给好友，是否先加为好友？', '{0} is not your friend and {1} only goes to friends. Ask them first?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7039, 'flower from a friend', '{0}送给你{1}，魅力+{2}', '{0} gave you {1}: charm +{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7040, 'intimacy grew', '与{0}的亲密度+{1}', 'Intimacy with {0} +{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7042, 'flower received', '收到了{0}的心意', '{0} is thinking of you');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7055, 'fabao activated', '成功激活法宝：{0}', 'Fabao activated: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7914, 'ask logout', '确定要退出游戏吗？', 'Leave the game?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8300, 'name empty', '请输入角色名', 'Enter a role name');
@@ -2375,7 +2381,11 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500205, 'already a frien
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500206, 'named player offline', '{0}不在线', '{0} is not online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500207, 'not on the list', '该玩家不在列表中', 'That player is not on the list');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500208, 'player offline', '对方不在线', 'That player is not online');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500214, 'not enough flowers', '鲜花数量不足', 'Not enough flowers');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500215, 'flower for friends', '{0}只能送给好友', '{0} only goes to a friend');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500216, 'flower for the other sex', '{0}只能送给异性', '{0} only goes to the other sex');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500218, 'add yourself', '不能加自己为好友', 'You cannot add yourself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500219, 'flower to yourself', '不能给自己送花', 'You cannot give yourself flowers');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500256, 'enemy in another scene', '仇人在{0}，是否前往？', 'Your enemy is in {0}. Go there?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500257, 'blacklist a friend', '{0}是你的好友，加入黑名单将解除好友关系，是否继续？', '{0} is your friend. Blacklisting ends the friendship. Go on?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500258, 'friend added', '你和{0}成为了好友', 'You and {0} are now friends');
@@ -2550,6 +2560,8 @@ INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710001, 'flower', '鲜花', '送给其他玩家，增加对方的魅力', 2, 1, 7, 1, 'icon_flower', 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710002, 'rose', '玫瑰', '送给异性好友，增加魅力和亲密度', 3, 1, 7, 1, 'icon_rose', 1, 1, 999);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1 and 10: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -2564,3 +2576,8 @@ INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, re
 -- FabaoBase: the first fabao, which "@@activefabao" gives, and the level it grows into.
 INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (1, 'fabao level 1', '山河印', 2, 1, 0, 2, '镇压山河的宝印', 'fabao_shanheyin', 101, 100);
 INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (2, 'fabao level 2', '山河印', 2, 2, 0, -1, '镇压山河的宝印', 'fabao_shanheyin', 101, 0);
+
+-- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
+-- itemId is the bag item given away, charmValue and intimacy what each one adds.
+INSERT INTO FlowerItem (id, title, name, targetType, intimacy, charmValue, itemId, ingotShopId, flowerCount) VALUES (1, 'flower, to anyone', '鲜花', 1, 1, 1, 710001, 0, 1);
+INSERT INTO FlowerItem (id, title, name, targetType, intimacy, charmValue, itemId, ingotShopId, flowerCount) VALUES (2, 'rose, to a friend of the other sex', '玫瑰', 0, 5, 5, 710002, 0, 1);

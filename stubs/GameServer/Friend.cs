@@ -33,6 +33,10 @@ namespace GameServer
         const int NotOnlineNamed = 500206;
         const int NotOnList = 500207;
         const int NotOnline = 500208;
+        const int FewFlowers = 500214;
+        const int FlowerForFriends = 500215;
+        const int FlowerForOtherSex = 500216;
+        const int FlowerMyself = 500219;
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -61,6 +65,25 @@ namespace GameServer
                     return true;
                 case CGTrackingEnemy m:
                     session.Send(Track(me, m));
+                    return true;
+                case CGGiveFlower m:
+                    session.Send(GiveFlower(session, m));
+                    return true;
+                case CGGetFlowerRecommendList m:
+                    GCGetFlowerRecommendListRet recommend = new GCGetFlowerRecommendListRet();
+                    recommend.RetCode = 0;
+                    foreach (Session s in Server.InGame)
+                        if (s.Role != me && Find(me, s.Role.Guid, (int)Enum_FriendType.ft_friend) == null)
+                        {
+                            Msg_RankItemInfo player = new Msg_RankItemInfo();
+                            player.Playerid = s.Role.Guid;
+                            player.Name = s.Role.Name;
+                            player.Lv = s.Role.Level;
+                            player.CareerId = s.Role.CareerId;
+                            player.SexId = s.Role.SexId;
+                            recommend.AddPlayerList(player);
+                        }
+                    session.Send(recommend);
                     return true;
             }
             return false;
@@ -250,6 +273,70 @@ namespace GameServer
                 Remove(r.Other, me);
             ret.RetCode = 0;
             session.Send(ret);
+        }
+
+        // The flowers leave the giver's bag; the receiver's charm and flower count grow, and a
+        // friendship's intimacy on both sides.
+        GCGiveFlowerRet GiveFlower(Session session, CGGiveFlower m)
+        {
+            Role me = session.Role;
+            GCGiveFlowerRet ret = new GCGiveFlowerRet();
+            ret.PlayerGuid = m.PlayerGuid;
+            ret.FlowerId = m.FlowerId;
+            ret.GiveCount = m.GiveCount;
+            ret.IsNewPlayerGuide = m.IsNewPlayerGuide;
+            FlowerItem flower = Config.GetFlowerItem(m.FlowerId);
+            Role to = Online(m.PlayerGuid);
+            Relation friend = Find(me, m.PlayerGuid, (int)Enum_FriendType.ft_friend);
+            if (to == me)
+                ret.RetCode = FlowerMyself;
+            else if (to == null || flower == null)
+                ret.RetCode = NotOnline;
+            else if (flower.targetType != (int)FlowerTargetType.ALL_PEOPLE && friend == null)
+                ret.RetCode = FlowerForFriends;
+            else if (flower.targetType == (int)FlowerTargetType.NO_WOMEN_PEOPLE && to.SexId == me.SexId)
+                ret.RetCode = FlowerForOtherSex;
+            else if (m.GiveCount <= 0 || !Server.Area<Bag>().TakeItem(session, flower.itemId, m.GiveCount))
+                ret.RetCode = FewFlowers;
+            if (ret.RetCode != 0)
+                return ret;
+            ret.PlayerName = to.Name;
+            to.WeekCharm += flower.charmValue * m.GiveCount;
+            to.FlowerCount += m.GiveCount;
+            if (friend != null)
+            {
+                ret.IncIntimacy = flower.intimacy * m.GiveCount;
+                friend.Intimacy += ret.IncIntimacy;
+                Find(to, me.Guid, (int)Enum_FriendType.ft_friend).Intimacy = friend.Intimacy;
+            }
+            GCReceiveFlowerRet received = new GCReceiveFlowerRet();
+            received.PlayerGuid = me.Guid;
+            received.PlayerName = me.Name;
+            received.FlowerId = m.FlowerId;
+            received.GiveCount = m.GiveCount;
+            received.IncIntimacy = ret.IncIntimacy;
+            received.TargetPlayerGuid = to.Guid;
+            Session theirs = Server.SessionOf(to.PlayerId);
+            theirs.Send(received);
+            GCRefeshCharm charm = new GCRefeshCharm();
+            charm.PlayerId = to.PlayerId;
+            charm.WeekCharm = to.WeekCharm;
+            GCRefeshCharmFlowerCount count = new GCRefeshCharmFlowerCount();
+            count.PlayerId = to.PlayerId;
+            count.FlowerCount = to.FlowerCount;
+            foreach (Session s in new Session[] { session, theirs })
+            {
+                s.Send(charm);
+                s.Send(count);
+                Role other = s == session ? to : me;
+                if (friend != null)
+                {
+                    GCRefreshFriendInfo info = new GCRefreshFriendInfo();
+                    info.Friend = Info(other, Find(s.Role, other.Guid, (int)Enum_FriendType.ft_friend));
+                    s.Send(info);
+                }
+            }
+            return ret;
         }
 
         GCTrackingEnemyRet Track(Role me, CGTrackingEnemy m)

@@ -49,13 +49,17 @@ public class SocialTests
         return GameObject.Find(path).GetComponent<UILabel>().text;
     }
 
-    // Sends OnClick to the row of the grid whose labels show text, as a tap would (rows share one name).
+    // Sends OnClick to the row of the grid whose labels show text, as a tap would (rows share one
+    // name); a row's toggle still on is clicked off first, as Tab does.
     void ClickRow(string grid, string text)
     {
         foreach (Transform row in GameObject.Find(grid).transform)
             foreach (UILabel label in row.GetComponentsInChildren<UILabel>())
                 if (label.text == text)
                 {
+                    UIToggle[] toggle = row.gameObject.GetComponents<UIToggle>();
+                    if (toggle.Length > 0 && toggle[0].value)
+                        UICamera.Notify(row.gameObject, "OnClick", null);
                     UICamera.Notify(row.gameObject, "OnClick", null);
                     game.Player.Run(0.5f);
                     return;
@@ -296,6 +300,74 @@ public class SocialTests
             Assert.Equal((int)Enum_MailStatus.STATUS_DELETE, deleted.MailStatus);
             Assert.Contains(guid, deleted.guidList);
             Assert.Empty(role.Mails);
+        }
+    }
+
+    [Fact]
+    public void FlowersGivenToAFriendRaiseCharmAndIntimacy()
+    {
+        const string Give = "/UI Root/Camera/StretchObj/GiveFlowerPanel(Clone)";
+        using (OtherPlayer pal = new OtherPlayer(game.Server, "Pal82"))
+        {
+            BeFriends(pal);
+            game.Gm("giveitem 710001 3");
+            int flowers = ItemHelper.GetItemCount(710001);
+            OpenSocial();
+            ClickRow(FriendList + "ScrollView/ScrollGrid", "Pal82");
+            game.Command("click " + FriendList + "FriendPanelButtons/5_FlowerButton");
+            Assert.True(game.RunUntil(() => GameObject.Find(Give) != null));
+            Assert.Equal(2, Rows<FlowerItemPanel>(Give + "/1_ScrollView/ScrollGrid"));
+            Assert.Equal(string.Format(Config.GetDictionary(3134)._CN, flowers), Text(Give + "/2_PageButtons/4_OwnCountLabel"));
+
+            // No roses: the game's tip, and nothing is sent.
+            ClickRow(Give + "/1_ScrollView/ScrollGrid", "玫瑰");
+            game.Command("click " + Give + "/3_Bottoms/0_GiveButton");
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500214)._CN)));
+            Assert.Null(pal.Receive<GCReceiveFlowerRet>(1));
+
+            ClickRow(Give + "/1_ScrollView/ScrollGrid", "鲜花");
+            game.Command("click " + Give + "/2_PageButtons/3_Right");
+            Assert.Equal("2", Text(Give + "/2_PageButtons/2_CountLabel"));
+            game.Command("click " + Give + "/3_Bottoms/0_GiveButton");
+            GCReceiveFlowerRet got = pal.Receive<GCReceiveFlowerRet>();
+            Assert.Equal(2, got.GiveCount);
+            Assert.True(game.RunUntil(() => GameObject.Find(Give) == null && FriendManager.Instance.GetFriendInfo(pal.Guid).Intimacy == 2));
+            Assert.Equal(flowers - 2, ItemHelper.GetItemCount(710001));
+            Assert.Equal(2, game.Server.Game.SessionOf(pal.PlayerId).Role.WeekCharm);
+            Assert.Equal(2, pal.Receive<GCRefeshCharm>().WeekCharm);
+            CloseSocial();
+        }
+    }
+
+    [Fact]
+    public void FlowersNeedTheItemsAndARoseNeedsAFriendOfTheOtherSex()
+    {
+        using (OtherPlayer a = new OtherPlayer(game.Server, "Amy82"))
+        using (OtherPlayer b = new OtherPlayer(game.Server, "Bo82"))
+        {
+            Bag bag = game.Server.Game.Area<Bag>();
+            bag.GiveItem(game.Server.Game.SessionOf(a.PlayerId), 710002, 2);
+            CGGiveFlower give = new CGGiveFlower();
+            give.PlayerGuid = b.Guid;
+            give.FlowerId = 2;
+            give.GiveCount = 1;
+            a.Send(give);
+            Assert.Equal(500215, a.Receive<GCGiveFlowerRet>().RetCode);
+            a.Send(new CGGetFlowerRecommendList());
+            Assert.Contains(a.Receive<GCGetFlowerRecommendListRet>().playerListList, p => p.Name == "Bo82");
+            Befriend(a, b);
+            a.Send(new CGGetFlowerRecommendList());
+            Assert.DoesNotContain(a.Receive<GCGetFlowerRecommendListRet>().playerListList, p => p.Name == "Bo82");
+            a.Send(give);
+            Assert.Equal(500216, a.Receive<GCGiveFlowerRet>().RetCode);
+            give.FlowerId = 1;
+            a.Send(give);
+            Assert.Equal(500214, a.Receive<GCGiveFlowerRet>().RetCode);
+            give.PlayerGuid = a.Guid;
+            a.Send(give);
+            Assert.Equal(500219, a.Receive<GCGiveFlowerRet>().RetCode);
+            Assert.Equal(2, Bag.Count(game.Server.Game.SessionOf(a.PlayerId).Role, 710002));
+            Assert.Null(b.Receive<GCReceiveFlowerRet>(0.5));
         }
     }
 }
