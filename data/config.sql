@@ -2298,7 +2298,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('All
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('init_speed', 'player speed (1/100)', 'player', 1, 500);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('music_during_time', 'music time', 'player', 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('max_level', 'max level', 'player', 1, 100);
-INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('friend_intimacy_info', 'intimacy titles and their upper bounds', 'friend', 0, '初识,好友,知己', '100,500,1000');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('friend_intimacy_info', 'intimacy titles and their upper bounds (the last title a spouse''s)', 'friend', 0, '初识,好友,知己,伴侣', '100,500,1000');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('daily_mission_quality_ratio', 'daily mission reward by quality (1/1000)', 'mission', 0, '1000,1200,1500,2000,3000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('daily_mission_subtype_ratio', 'daily mission reward by kind (1/1000)', 'mission', 0, '1000,1000,1000');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_apply_limit', 'gang join: level, gangs applied to', 'gang', 0, '20,3');
@@ -2307,6 +2307,8 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('xin
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gem', 'gems open at level', 'gem', 0, '25');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('card_type', 'book of cards opens at level', 'card', 1, 45);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('fashion', 'fashion opens at level', 'fashion', 0, '30');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jie_yi', 'sworn brotherhood: level, NPC, gold, intimacy, title', 'friend', 0, '10,0,10000,10,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('marriage', 'marriage: level, ingots without a ring, NPC, intimacy, -, forced divorce ingots, rules dialog, ring item, rings', 'friend', 0, '10,520,0,10,0,1314,0,710003,1');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state 0', '新服', 'New');
@@ -2420,11 +2422,15 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522907, 'bag full for at
 -- Dictionary: the team texts (TeamTips 302518-302575 and the team panels' own ids).
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1161, 'unknown map', '未知地图', 'Unknown map');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7606, 'waiting for the other side', '等待对方…', 'Waiting for the other side...');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7798, 'member agreed', '已同意', 'Agreed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7799, 'member refused', '已拒绝', 'Refused');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7802, 'answer countdown', '{0}秒后自动拒绝', 'Refused in {0}s');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7803, 'team call asked', '队长{0}召集你前往集合', 'Your leader {0} calls you to gather');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7804, 'notify seconds left', '{0}秒后自动拒绝', 'Refused by itself in {0} s');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7806, 'call alone', '队伍中没有其他队员，无法召集', 'No other member to call');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7807, 'team follow asked', '队长{0}邀请你跟随', 'Your leader {0} asks you to follow');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7809, 'follow alone', '队伍中没有其他队员，无法跟随', 'No other member to follow you');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7812, 'wait countdown', '{0}秒', '{0}s');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7814, 'follow asked', '已邀请队员跟随', 'The members are asked to follow');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302512, 'vote waiting', '等待中', 'Waiting');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302513, 'invite sent', '邀请已发送', 'Invite sent');
@@ -2489,6 +2495,59 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302572, 'title level ran
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302573, 'publish filter button', '筛选', 'Filter');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302574, 'publish button', '发布招募', 'Recruit');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302575, 'cancel publish button', '取消招募', 'Stop recruiting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500220, 'NPC: swear brotherhood', '义结金兰', 'Swear brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500221, 'NPC: end brotherhood', '割袍断义', 'End the brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500222, 'NPC: personal title', '领取结义称号', 'Take your sworn title');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500223, 'asked to swear', '{0}邀请你义结金兰，是否同意？', '{0} ask you to swear brotherhood. Agree?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500224, 'sworn level', '结义需要等级{0}', 'Swearing brotherhood needs level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500225, 'lead a team', '需要由队长带领两人以上的队伍前来', 'The leader of a team of two or more must ask');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500230, 'sworn name set', '结义名称已设定，等待队友同意', 'The name is set; waiting for the others');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500231, 'you agreed to swear', '你同意了结义', 'You agreed to swear brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500232, 'you refused to swear', '你拒绝了结义', 'You refused to swear brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500235, 'personal title set', '结义称号设定成功', 'Your sworn title is set');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500236, 'not sworn', '你还没有结义', 'You are not sworn to anyone');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500237, 'ask end brotherhood', '确定要割袍断义吗？', 'End the brotherhood?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500240, 'bad sworn name', '名称不符合要求，请输入汉字', 'That name will not do; type Chinese characters');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500241, 'sworn answers', '结义确认', 'Sworn brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500250, 'condition met', '满足', 'Met');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500251, 'condition not met', '不满足', 'Not met');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500254, 'remind brother', '快去找{0}领取结义称号吧', 'Go and see {0} for your sworn title');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500279, 'since date', '{0}年{1}月{2}日', '{0}-{1}-{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500280, 'sworn members', '人结义', ' swear brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500301, 'NPC: propose', '求婚', 'Propose');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500302, 'NPC: divorce', '离婚', 'Divorce');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500304, 'marriage level', '结婚需要等级{0}', 'Marriage needs level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500305, 'already married', '你已经结婚了', 'You are married already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500306, 'propose in a team', '请和对方组队后再来', 'Come in a team with your love');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500307, 'leader proposes', '需要由队长求婚', 'The team leader proposes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500308, 'two in the team', '队伍中只能有你们两人', 'Only the two of you may be in the team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500309, 'same sex', '只能向异性求婚', 'You can only propose to the other sex');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500310, 'partner level', '对方需要达到等级{0}', 'Your love needs level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500311, 'partner married', '对方已经结婚或不是你的好友', 'Your love is married or not your friend');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500312, 'not friends', '你们还不是好友', 'You are not friends yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500314, 'intimacy needed', '亲密度需要达到{0}', 'Intimacy must reach {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500315, 'plain friends only', '结义的好友不能结婚', 'Sworn friends cannot marry');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500316, 'no ring', '需要{0}个{1}，或{2}元宝代替{3}', 'You need {0} {1}, or {2} ingots instead of the {3}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500318, 'proposal sent', '求婚已发出，等待对方答复', 'Proposal sent; waiting for the answer');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500319, 'proposal answer', '求婚', 'Proposal');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500320, 'proposal received', '{0}向你求婚，是否答应？', '{0} proposes to you. Say yes?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500321, 'you said yes', '你答应了求婚', 'You said yes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500322, 'you said no', '你拒绝了求婚', 'You said no');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500326, 'not married', '你还没有结婚', 'You are not married');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500331, 'divorce asked', '离婚请求已发出，等待对方答复', 'Divorce asked; waiting for the answer');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500332, 'divorce answer', '离婚', 'Divorce');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500333, 'divorce received', '{0}想和你离婚，是否同意？', '{0} asks for a divorce. Agree?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500334, 'you agreed to divorce', '你同意了离婚', 'You agreed to the divorce');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500335, 'you refused divorce', '你拒绝了离婚', 'You refused the divorce');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500336, 'forced divorce', '强制离婚无需对方同意', 'A forced divorce needs no answer');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500337, 'forced divorce price', '需要花费{0}元宝，是否继续？', 'It costs {0} ingots. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500338, 'few ingots', '元宝不足', 'Not enough ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500339, 'husband of', '的夫君', '''s husband');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500340, 'wife of', '的娘子', '''s wife');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500344, 'divorce refused', '对方拒绝了离婚', 'Your mate refused the divorce');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500345, 'divorced', '你们已经离婚', 'You are divorced');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500346, 'proposal refused', '对方拒绝了你的求婚', 'Your love said no');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500418, 'no ring, pay instead', '没有{0}，是否花费{1}元宝求婚？', 'No {0}: propose for {1} ingots instead?');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2562,6 +2621,7 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subTyp
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 1, 1, 99);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710001, 'flower', '鲜花', '送给其他玩家，增加对方的魅力', 2, 1, 7, 1, 'icon_flower', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710002, 'rose', '玫瑰', '送给异性好友，增加魅力和亲密度', 3, 1, 7, 1, 'icon_rose', 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710003, 'ring', '同心戒', '求婚时需要的戒指', 4, 1, 7, 1, 'icon_ring', 1, 1, 99);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1 and 10: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).

@@ -127,6 +127,7 @@ namespace GameServer
             i.RelationType = relation.Type;
             i.RelationSubType = relation.SubType;
             i.WeekCharm = other.WeekCharm;
+            i.JieYiSubName = other.JieYiSubName;
             return i;
         }
 

@@ -6,7 +6,7 @@ using Xunit;
 // What players do with each other (issue 25): friends, flowers, mail, sworn brothers, marriage and
 // the wedding, with other players on the same stand-in server.
 [Collection("Game")]
-public class SocialTests
+public class SocialTests : System.IDisposable
 {
     const string Social = "/UI Root/Camera/StretchObj/SocialPanel(Clone)/";
     const string Friends = Social + "FriendPanel/";
@@ -19,6 +19,54 @@ public class SocialTests
     public SocialTests(GameFixture game)
     {
         this.game = game;
+    }
+
+    // The hero leaves any team after each test.
+    public void Dispose()
+    {
+        if (TeamModel.Instance.IsInTeam)
+        {
+            TeamModel.Instance.SendAskQuitTeamMsg();
+            game.RunUntil(() => !TeamModel.Instance.IsInTeam, 3f);
+        }
+    }
+
+    // A GM chat line ("@@name args") of another player, as a tester types it.
+    static void Gm(OtherPlayer p, string line)
+    {
+        Msg_ChatMessage msg = new Msg_ChatMessage();
+        msg.ChannelType = (int)Enum_ChatChannelType.WORLD;
+        msg.ChatContent = "@@" + line;
+        CGChatMessage chat = new CGChatMessage();
+        chat.Msg = msg;
+        p.Send(chat);
+    }
+
+    // The friend gives the hero flowers (from "@@giveitem"): their intimacy grows by the count.
+    static void GiveFlowers(OtherPlayer friend, long to, int count)
+    {
+        Gm(friend, "giveitem 710001 " + count);
+        Assert.NotNull(friend.Receive<Msg_ItemData>());
+        CGGiveFlower give = new CGGiveFlower();
+        give.PlayerGuid = to;
+        give.FlowerId = 1;
+        give.GiveCount = count;
+        friend.Send(give);
+        Assert.Equal(0, friend.Receive<GCGiveFlowerRet>().RetCode);
+    }
+
+    // The hero asks the friend into a team from FriendPanel (the hero leads); the friend says yes.
+    void TeamUp(OtherPlayer friend)
+    {
+        OpenSocial();
+        ClickRow(FriendList + "ScrollView/ScrollGrid", friend.Name);
+        game.Command("click " + FriendList + "FriendPanelButtons/3_TeamButton");
+        CGSendOperInvite yes = new CGSendOperInvite();
+        yes.OperType = (int)Enum_InviteOperType.OPER_YES;
+        yes.AddInviteId(friend.Receive<GCRespInviteList>().GetInviteInfo(0).InviteId);
+        friend.Send(yes);
+        Assert.True(game.RunUntil(() => TeamModel.Instance.IsInTeam && TeamModel.Instance.TeamInfo.teamMemberListCount == 2));
+        CloseSocial();
     }
 
     // MainPanel's function button, then MainFuncPanel's social button.
@@ -368,6 +416,187 @@ public class SocialTests
             Assert.Equal(500219, a.Receive<GCGiveFlowerRet>().RetCode);
             Assert.Equal(2, Bag.Count(game.Server.Game.SessionOf(a.PlayerId).Role, 710002));
             Assert.Null(b.Receive<GCReceiveFlowerRet>(0.5));
+        }
+    }
+
+    // The NPC functions wait for the scene's NPCs: the test calls what FunctionBtn calls.
+    [Fact]
+    public void SwornBrothersAreAskedNamedAndBound()
+    {
+        const string Terms = "/UI Root/Camera/StretchObj/JieYiConditionPanel(Clone)/";
+        const string Name = "/UI Root/Camera/StretchObj/SetJieYiNamePanel(Clone)/";
+        using (OtherPlayer pal = new OtherPlayer(game.Server, "Pal84"))
+        {
+            game.Gm("levelup 10");
+            game.Gm("money 10000");
+            Gm(pal, "levelup 10");
+            BeFriends(pal);
+            GiveFlowers(pal, PersonControl.Instance.guid, 10);
+
+            // Alone: the game's tip.
+            FriendManager.Instance.SendAskYiJieJinLan();
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500225)._CN)));
+            Assert.Null(GameObject.Find(Terms));
+
+            TeamUp(pal);
+            int gold = PersonControl.Instance.gold;
+            FriendManager.Instance.SendAskYiJieJinLan();
+            Assert.True(game.RunUntil(() => GameObject.Find(Terms) != null));
+            foreach (string row in new string[] { "Money", "Friend", "Level", "Already", "Marriage" })
+                Assert.Equal(Config.GetDictionary(500250)._CN, Text(Terms + "Anchor_Center/" + row + "/Result"));
+            game.Player.Run(0.2f);
+            game.Command("click " + Terms + "Anchor_Bottom/0_OKButton");
+            Assert.True(game.RunUntil(() => GameObject.Find(Name) != null));
+            game.Player.Run(0.2f);
+            game.Command("type " + Name + "ContentSet/Input1 桃园");
+            game.Command("type " + Name + "ContentSet/Input2 义");
+            game.Command("click " + Name + "OKButton");
+
+            Assert.NotNull(pal.Receive<GCInvateJieYi>());
+            CGReplyInvateJieYi agree = new CGReplyInvateJieYi();
+            agree.Accepted = 1;
+            pal.Send(agree);
+            Assert.Equal("桃园二义", pal.Receive<GCJieYiInfo>().Name);
+            Assert.True(game.RunUntil(() => PersonControl.Instance.jieYiName == "桃园二义"
+                && FriendManager.Instance.GetFriendInfo(pal.Guid).RelationSubType == (int)Enum_FriendSubType.fst_jieYi));
+            Assert.Equal(gold - 10000, PersonControl.Instance.gold);
+        }
+    }
+
+    // The proposal comes from the other player here: the hero's own (FriendManager.SendPropose)
+    // asks for the partner shown in the scene, which waits for the scene's other players.
+    [Fact]
+    public void AProposalSaidYesMarriesAndADivorceAgreedEndsIt()
+    {
+        const string Answer = "/UI Root/Camera/StretchObj/TeamConfirmPanel(Clone)/";
+        const string Marriage = Friends + "RightPanel/RelationshipPanel/Marriage/Info/";
+        using (OtherPlayer mate = new OtherPlayer(game.Server, "Mate85"))
+        {
+            game.Gm("levelup 10");
+            Gm(mate, "levelup 10");
+            Gm(mate, "giveitem 710003 1");
+            Assert.NotNull(mate.Receive<Msg_ItemData>());
+            BeFriends(mate);
+            GiveFlowers(mate, PersonControl.Instance.guid, 10);
+            TeamUp(mate);
+            TeamModel.Instance.SendChangeLeaderMsg(mate.PlayerId);
+            Assert.True(game.RunUntil(() => !TeamModel.Instance.isLeader));
+
+            mate.Send(new CGPropose());
+            Assert.Equal(0, mate.Receive<GCProposeRet>().RetCode);
+            Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(500320)._CN, "Mate85"))));
+            game.Player.Run(0.2f);
+            game.Command("click " + Answer + "btn_ok");
+            Assert.Equal(1, mate.Receive<GCReplyProposeRet>().Accepted);
+            Assert.True(game.RunUntil(() => PersonControl.Instance.marriageTime > 0 && PersonControl.Instance.mateName == "Mate85"));
+            Assert.Equal(0, Bag.Count(game.Server.Game.SessionOf(mate.PlayerId).Role, 710003));
+
+            // The couple's tab shows the mate.
+            OpenSocial();
+            Tab(Friends + "Options/BloodToggle");
+            Assert.Equal("Mate85", Text(Marriage + "Detail/Name/Label"));
+            Assert.Equal("10", Text(Marriage + "Detail/HaoGan/Label"));
+            CloseSocial();
+
+            // The NPC's divorce: its panel, the free divorce, the mate agrees.
+            UIControl.Instance.Init(UIControl.SecendLevelUIType.DivorceTypePanel);
+            UIControl.GetPanel(Panels.DivorceTypePanel).Show();
+            game.Player.Run(0.2f);
+            game.Command("click /UI Root/Camera/StretchObj/DivorceTypePanel(Clone)/Button1");
+            Assert.NotNull(mate.Receive<GCDivorce>());
+            CGReplyDivorce agree = new CGReplyDivorce();
+            agree.Accepted = 1;
+            mate.Send(agree);
+            Assert.True(game.RunUntil(() => PersonControl.Instance.marriageTime == 0));
+            Assert.Equal((int)Enum_FriendSubType.fst_normal, FriendManager.Instance.GetFriendInfo(mate.Guid).RelationSubType);
+        }
+    }
+
+    // Two other players in a team, the first its leader.
+    static void Team(OtherPlayer leader, OtherPlayer member)
+    {
+        leader.Send(new CGCreateTeam());
+        Assert.NotNull(leader.Receive<GCEnterTeamRet>());
+        CGSendInvite invite = new CGSendInvite();
+        invite.InviteType = Enum_InviteType.Type_LoverTeam;
+        invite.ToPlayerGuId = member.Guid;
+        leader.Send(invite);
+        CGSendOperInvite yes = new CGSendOperInvite();
+        yes.OperType = (int)Enum_InviteOperType.OPER_YES;
+        yes.AddInviteId(member.Receive<GCRespInviteList>().GetInviteInfo(0).InviteId);
+        member.Send(yes);
+        Assert.NotNull(member.Receive<GCEnterTeamRet>());
+    }
+
+    [Fact]
+    public void SwornConditionsAreCheckedAndABrotherMayQuit()
+    {
+        using (OtherPlayer a = new OtherPlayer(game.Server, "Ann84"))
+        using (OtherPlayer b = new OtherPlayer(game.Server, "Ben84"))
+        {
+            Team(a, b);
+            a.Send(new CGAskJieYi());
+            Assert.Equal(new int[] { 1, 2, 3 }, a.Receive<GCAskJieYiRet>().conditionRetList);
+            b.Send(new CGAskJieYi());
+            Assert.Equal(500225, b.Receive<GCAskJieYiRet>().RetCode);
+
+            Gm(a, "money 10000");
+            Gm(a, "levelup 10");
+            Gm(b, "levelup 10");
+            Befriend(a, b);
+            GiveFlowers(b, a.Guid, 10);
+            Assert.Equal(10, a.Receive<GCRefreshFriendInfo>().Friend.Intimacy);
+            a.Send(new CGAskJieYi());
+            Assert.Empty(a.Receive<GCAskJieYiRet>().conditionRetList);
+            CGSetJieYiTeamName name = new CGSetJieYiTeamName();
+            name.Name = "竹林二贤";
+            a.Send(name);
+            Assert.Equal(0, a.Receive<GCSetJieYiTeamNameRet>().RetCode);
+            Assert.NotNull(b.Receive<GCInvateJieYi>());
+            CGReplyInvateJieYi agree = new CGReplyInvateJieYi();
+            agree.Accepted = 1;
+            b.Send(agree);
+            Assert.Equal(2, a.Receive<GCReplyInvateJieYiRet>().TeamState);
+            Assert.Equal("竹林二贤", b.Receive<GCJieYiInfo>().Name);
+
+            CGSetJieYiPersonalName own = new CGSetJieYiPersonalName();
+            own.Name = "阿弟贤";
+            b.Send(own);
+            Assert.Equal("阿弟贤", b.Receive<GCSetJieYiPersonalNameRet>().Name);
+            Assert.Equal("阿弟贤", b.Receive<GCJieYiInfo>().SubName);
+            Assert.Equal("阿弟贤", a.Receive<GCRefreshFriendInfo>().Friend.JieYiSubName);
+
+            // The last two: one quits, and the group is gone.
+            a.Send(new CGQuitJieYi());
+            Assert.Equal(0, a.Receive<GCQuitJieYiRet>().RetCode);
+            Assert.Equal(string.Empty, b.Receive<GCJieYiInfo>().Name);
+            b.Send(new CGQuitJieYi());
+            Assert.Equal(500236, b.Receive<GCQuitJieYiRet>().RetCode);
+        }
+    }
+
+    [Fact]
+    public void AProposalNeedsTheLeaderOfTwoOfBothSexesAndARing()
+    {
+        using (OtherPlayer a = new OtherPlayer(game.Server, "Amy85"))
+        using (OtherPlayer b = new OtherPlayer(game.Server, "Bea85"))
+        {
+            Gm(a, "levelup 10");
+            Gm(b, "levelup 10");
+            a.Send(new CGPropose());
+            Assert.Equal(500306, a.Receive<GCProposeRet>().RetCode);
+            Team(a, b);
+            Befriend(a, b);
+            GiveFlowers(b, a.Guid, 10);
+            a.Send(new CGPropose());
+            Assert.Equal(500309, a.Receive<GCProposeRet>().RetCode);
+            // Every other player is made a woman; this one a man, as a role made so would be.
+            game.Server.Game.SessionOf(b.PlayerId).Role.SexId = 0;
+            a.Send(new CGPropose());
+            Assert.Equal(500316, a.Receive<GCProposeRet>().RetCode);
+            b.Send(new CGPropose());
+            Assert.Equal(500307, b.Receive<GCProposeRet>().RetCode);
+            Assert.Null(b.Receive<GCPropose>(0.5));
         }
     }
 }

@@ -1,0 +1,414 @@
+// Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
+// sworn brotherhood and marriage, asked by a team's leader of its members, and the wedding.
+// FriendModelHandle and WeddingModelHandle read the replies; the rules are the "jie_yi" and
+// "marriage" Constant rows (constant7) that the client checks too.
+using System;
+using System.Collections.Generic;
+using ItemDef;
+using selnero.message;
+
+namespace GameServer
+{
+    public partial class Role
+    {
+        public string JieYiName = string.Empty, JieYiSubName = string.Empty;
+        public long JieYiTime;              // ms since 1970, 0: not sworn
+        public List<Role> Sworn;            // the group, this role too
+        public Role Mate;
+        public long MarriageTime;           // ms since 1970, 0: not married
+    }
+
+    public class Marriage : Area
+    {
+        // JieYiConditionPanel's rows: money, friends, level, already sworn, married.
+        const int PoorCondition = 1, FriendCondition = 2, LevelCondition = 3, SwornCondition = 4, MarriedCondition = 5;
+        // Dictionary texts of the refusals.
+        const int LeadATeam = 500225, NotSworn = 500236, BadName = 500240;
+        const int TooLow = 500304, Married = 500305, NoTeam = 500306, NotLeader = 500307, TwoInTeam = 500308,
+            SameSex = 500309, MateTooLow = 500310, MateMarried = 500311, NotFriends = 500312, LowIntimacy = 500314,
+            NotPlainFriends = 500315, NoRing = 500316, NotMarried = 500326, FewIngots = 500338;
+
+        // A team's pending oath: its name and who said yes; a pending proposal or divorce: who asked.
+        class Oath
+        {
+            public List<Role> Members;
+            public string Name;
+            public HashSet<Role> Yes = new HashSet<Role>();
+        }
+        readonly Dictionary<Role, Oath> m_oaths = new Dictionary<Role, Oath>();
+        readonly Dictionary<Role, Role> m_proposals = new Dictionary<Role, Role>();
+        readonly Dictionary<Role, Role> m_divorces = new Dictionary<Role, Role>();
+
+        public override bool Answer(Session session, PacketDistributed request)
+        {
+            Role me = session.Role;
+            switch (request)
+            {
+                case CGAskJieYi m:
+                    GCAskJieYiRet ask = new GCAskJieYiRet();
+                    List<Role> team = Team(me);
+                    ask.RetCode = team == null ? LeadATeam : 0;
+                    if (team != null)
+                        foreach (int failed in Conditions(me, team))
+                            ask.AddConditionRet(failed);
+                    session.Send(ask);
+                    return true;
+                case CGSetJieYiTeamName m:
+                    SetTeamName(session, m.Name);
+                    return true;
+                case CGReplyInvateJieYi m:
+                    ReplyOath(me, m.Accepted == 1);
+                    return true;
+                case CGQuitJieYi m:
+                    GCQuitJieYiRet quit = new GCQuitJieYiRet();
+                    quit.RetCode = me.Sworn == null ? NotSworn : 0;
+                    if (me.Sworn != null)
+                        Quit(me);
+                    session.Send(quit);
+                    return true;
+                case CGGetJieYiPersonalName m:
+                    GCGetJieYiPersonalNameRet get = new GCGetJieYiPersonalNameRet();
+                    get.RetCode = me.Sworn == null ? NotSworn : 0;
+                    session.Send(get);
+                    return true;
+                case CGSetJieYiPersonalName m:
+                    GCSetJieYiPersonalNameRet named = new GCSetJieYiPersonalNameRet();
+                    named.RetCode = me.Sworn == null ? NotSworn : string.IsNullOrEmpty(m.Name) || m.Name.Length != 3 ? BadName : 0;
+                    if (named.RetCode == 0)
+                    {
+                        me.JieYiSubName = m.Name;
+                        named.Name = m.Name;
+                        SendJieYiInfo(me);
+                        foreach (Role brother in me.Sworn)
+                            if (brother != me)
+                                RefreshFriend(brother, me);
+                    }
+                    session.Send(named);
+                    return true;
+                case CGPropose m:
+                    Propose(session);
+                    return true;
+                case CGReplyPropose m:
+                    ReplyPropose(me, m.Accepted == 1);
+                    return true;
+                case CGDivorce m:
+                    Divorce(session, m.DivorceType);
+                    return true;
+                case CGReplyDivorce m:
+                    ReplyDivorce(me, m.Accepted == 1);
+                    return true;
+            }
+            return false;
+        }
+
+        public override void FillBaseInfo(Role role, Msg_PlayerBaseInfo info)
+        {
+            info.JieYiName = role.JieYiName;
+            info.JieYiSubName = role.JieYiSubName;
+            info.JieYiTime = role.JieYiTime;
+            info.MateName = role.Mate != null ? role.Mate.Name : string.Empty;
+            info.MateCareer = role.Mate != null ? role.Mate.CareerId : 0;
+            info.MarriageTime = role.MarriageTime;
+        }
+
+        static int[] Rule(string id)
+        {
+            return Config.GetConstant(id).constant7;
+        }
+
+        static long Now
+        {
+            get { return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(); }
+        }
+
+        Friend Friends
+        {
+            get { return Server.Area<Friend>(); }
+        }
+
+        Session Of(Role role)
+        {
+            return Server.SessionOf(role.PlayerId);
+        }
+
+        /// <summary>The members of the role's team when it leads one of two or more, else null.</summary>
+        List<Role> Team(Role role)
+        {
+            List<Role> members = Server.Area<Team>().Members(role);
+            return members.Count >= 2 && members[0] == role ? members : null;
+        }
+
+        /// <summary>The conditions of jie_yi that the team fails (JieYiConditionPanel's rows).</summary>
+        List<int> Conditions(Role leader, List<Role> team)
+        {
+            int[] rule = Rule("jie_yi");
+            List<int> failed = new List<int>();
+            if (leader.Gold < rule[2])
+                failed.Add(PoorCondition);
+            foreach (Role a in team)
+                foreach (Role b in team)
+                {
+                    Relation r = Friend.Find(a, b.Guid, (int)Enum_FriendType.ft_friend);
+                    if (a != b && (r == null || r.Intimacy < rule[3]) && !failed.Contains(FriendCondition))
+                        failed.Add(FriendCondition);
+                    if (a != b && a.Mate == b && !failed.Contains(MarriedCondition))
+                        failed.Add(MarriedCondition);
+                }
+            if (team.Exists(r => r.Level < rule[0]))
+                failed.Add(LevelCondition);
+            if (team.Exists(r => r.Sworn != null))
+                failed.Add(SwornCondition);
+            return failed;
+        }
+
+        // The leader names the group; each other member is asked.
+        void SetTeamName(Session session, string name)
+        {
+            Role me = session.Role;
+            List<Role> team = Team(me);
+            GCSetJieYiTeamNameRet ret = new GCSetJieYiTeamNameRet();
+            ret.RetCode = team == null ? LeadATeam : Conditions(me, team).Count > 0 ? LeadATeam
+                : string.IsNullOrEmpty(name) || name.Length != 4 ? BadName : 0;
+            session.Send(ret);
+            if (ret.RetCode != 0)
+                return;
+            Oath oath = new Oath { Members = team, Name = name };
+            oath.Yes.Add(me);
+            m_oaths[me] = oath;
+            foreach (Role member in team)
+                if (member != me && Of(member) != null)
+                    Of(member).Send(new GCInvateJieYi());
+        }
+
+        void ReplyOath(Role me, bool yes)
+        {
+            Oath oath = null;
+            foreach (Oath o in m_oaths.Values)
+                if (o.Members.Contains(me) && !o.Yes.Contains(me))
+                    oath = o;
+            if (oath == null)
+                return;
+            if (yes)
+                oath.Yes.Add(me);
+            bool done = oath.Yes.Count == oath.Members.Count;
+            GCReplyInvateJieYiRet ret = new GCReplyInvateJieYiRet();
+            ret.RetCode = 0;
+            ret.Accepted = yes ? 1 : 0;
+            ret.InvateePlayerId = me.PlayerId;
+            ret.TeamState = done ? 2 : 1;
+            foreach (Role member in oath.Members)
+                if (Of(member) != null)
+                    Of(member).Send(ret);
+            if (!yes || done)
+                m_oaths.Remove(oath.Members[0]);
+            if (!done)
+                return;
+            // The group is sworn: the leader pays, each gets the name, and each friendship becomes a bond.
+            Role leader = oath.Members[0];
+            if (Of(leader) != null)
+                Server.Area<Bag>().TakeMoney(Of(leader), VirtualType.COIN, Rule("jie_yi")[2]);
+            foreach (Role member in oath.Members)
+            {
+                member.Sworn = oath.Members;
+                member.JieYiName = oath.Name;
+                member.JieYiSubName = string.Empty;
+                member.JieYiTime = Now;
+                SendJieYiInfo(member);
+            }
+            foreach (Role a in oath.Members)
+                foreach (Role b in oath.Members)
+                    if (a != b)
+                        Bond(a, b, Enum_FriendSubType.fst_jieYi);
+        }
+
+        void Quit(Role me)
+        {
+            List<Role> group = me.Sworn;
+            group.Remove(me);
+            foreach (Role left in group.Count == 1 ? new List<Role> { me, group[0] } : new List<Role> { me })
+            {
+                left.Sworn = null;
+                left.JieYiName = left.JieYiSubName = string.Empty;
+                left.JieYiTime = 0;
+                SendJieYiInfo(left);
+            }
+            foreach (Role brother in group)
+            {
+                Bond(me, brother, Enum_FriendSubType.fst_normal);
+                Bond(brother, me, Enum_FriendSubType.fst_normal);
+            }
+        }
+
+        void SendJieYiInfo(Role role)
+        {
+            if (Of(role) == null)
+                return;
+            GCJieYiInfo info = new GCJieYiInfo();
+            info.Name = role.JieYiName;
+            info.SubName = role.JieYiSubName;
+            info.Time = role.JieYiTime;
+            info.JieYiCount = role.Sworn != null ? role.Sworn.Count : 0;
+            Of(role).Send(info);
+        }
+
+        /// <summary>The owner's friendship with other takes the sub type (sworn, married, plain), pushed.</summary>
+        void Bond(Role owner, Role other, Enum_FriendSubType subType)
+        {
+            Relation r = Friend.Find(owner, other.Guid, (int)Enum_FriendType.ft_friend);
+            if (r == null)
+                return;
+            r.SubType = (int)subType;
+            Friends.Refresh(owner, subType == Enum_FriendSubType.fst_normal ? Enum_FriendOpt.FO_DEL : Enum_FriendOpt.FO_ADD, other, r);
+        }
+
+        void RefreshFriend(Role owner, Role other)
+        {
+            Relation r = Friend.Find(owner, other.Guid, (int)Enum_FriendType.ft_friend);
+            if (r == null || Of(owner) == null)
+                return;
+            GCRefreshFriendInfo info = new GCRefreshFriendInfo();
+            info.Friend = Friends.Info(other, r);
+            Of(owner).Send(info);
+        }
+
+        // The leader of a team of two proposes to the other member; the ring (or its price in
+        // ingots) is taken when the answer is yes.
+        void Propose(Session session)
+        {
+            Role me = session.Role;
+            GCProposeRet ret = new GCProposeRet();
+            ret.RetCode = ProposeRefusal(me);
+            session.Send(ret);
+            if (ret.RetCode != 0)
+                return;
+            Role mate = Team(me)[1];
+            m_proposals[mate] = me;
+            if (Of(mate) != null)
+                Of(mate).Send(new GCPropose());
+        }
+
+        int ProposeRefusal(Role me)
+        {
+            int[] rule = Rule("marriage");
+            List<Role> team = Server.Area<Team>().Members(me);
+            if (me.Level < rule[0])
+                return TooLow;
+            if (me.Mate != null)
+                return Married;
+            if (team.Count == 0)
+                return NoTeam;
+            if (team[0] != me)
+                return NotLeader;
+            if (team.Count != 2)
+                return TwoInTeam;
+            Role mate = team[1];
+            Relation r = Friend.Find(me, mate.Guid, (int)Enum_FriendType.ft_friend);
+            if (mate.SexId == me.SexId)
+                return SameSex;
+            if (mate.Level < rule[0])
+                return MateTooLow;
+            if (mate.Mate != null)
+                return MateMarried;
+            if (r == null)
+                return NotFriends;
+            if (r.Intimacy < rule[3])
+                return LowIntimacy;
+            if (r.SubType != (int)Enum_FriendSubType.fst_normal)
+                return NotPlainFriends;
+            if (Bag.Count(me, rule[7]) < rule[8] && me.BankMoney < rule[1])
+                return NoRing;
+            return 0;
+        }
+
+        void ReplyPropose(Role mate, bool yes)
+        {
+            Role me;
+            if (!m_proposals.TryGetValue(mate, out me))
+                return;
+            m_proposals.Remove(mate);
+            int[] rule = Rule("marriage");
+            Session mine = Of(me);
+            if (mine == null || (yes && ProposeRefusal(me) != 0))
+                return;
+            GCReplyProposeRet ret = new GCReplyProposeRet();
+            ret.RetCode = 0;
+            ret.Accepted = yes ? 1 : 0;
+            ret.InvateePlayerId = mate.PlayerId;
+            mine.Send(ret);
+            if (Of(mate) != null)
+                Of(mate).Send(ret);
+            if (!yes)
+                return;
+            if (!Server.Area<Bag>().TakeItem(mine, rule[7], rule[8]))
+                Server.Area<Bag>().TakeMoney(mine, VirtualType.INGOT, rule[1]);
+            Marry(me, mate, Now);
+            Marry(mate, me, me.MarriageTime);
+        }
+
+        void Marry(Role role, Role mate, long time)
+        {
+            role.Mate = mate;
+            role.MarriageTime = time;
+            GCMarriageInfo info = new GCMarriageInfo();
+            info.PlayerId = role.PlayerId;
+            info.MateName = mate != null ? mate.Name : string.Empty;
+            info.MateCareer = mate != null ? mate.CareerId : 0;
+            info.Time = time;
+            if (Of(role) != null)
+                Of(role).Send(info);
+            if (mate != null)
+                Bond(role, mate, Enum_FriendSubType.fst_marriage);
+        }
+
+        void Unmarry(Role role)
+        {
+            Role mate = role.Mate;
+            Marry(role, null, 0);
+            Marry(mate, null, 0);
+            Bond(role, mate, Enum_FriendSubType.fst_normal);
+            Bond(mate, role, Enum_FriendSubType.fst_normal);
+        }
+
+        // Type 0 asks the mate, in the same team; type 1 pays its price in ingots and ends it at once.
+        void Divorce(Session session, int type)
+        {
+            Role me = session.Role;
+            GCDivorceRet ret = new GCDivorceRet();
+            ret.DivorceType = type;
+            List<Role> team = Server.Area<Team>().Members(me);
+            if (me.Mate == null)
+                ret.RetCode = NotMarried;
+            else if (type == 1 && !Server.Area<Bag>().TakeMoney(session, VirtualType.INGOT, Rule("marriage")[5]))
+                ret.RetCode = FewIngots;
+            else if (type == 0 && (team.Count != 2 || !team.Contains(me.Mate) || Of(me.Mate) == null))
+                ret.RetCode = TwoInTeam;
+            session.Send(ret);
+            if (ret.RetCode != 0)
+                return;
+            if (type == 1)
+                Unmarry(me);
+            else
+            {
+                m_divorces[me.Mate] = me;
+                Of(me.Mate).Send(new GCDivorce());
+            }
+        }
+
+        void ReplyDivorce(Role mate, bool yes)
+        {
+            Role me;
+            if (!m_divorces.TryGetValue(mate, out me))
+                return;
+            m_divorces.Remove(mate);
+            GCReplyDivorceRet ret = new GCReplyDivorceRet();
+            ret.RetCode = 0;
+            ret.Accepted = yes ? 1 : 0;
+            ret.InvateePlayerId = mate.PlayerId;
+            foreach (Role r in new Role[] { me, mate })
+                if (Of(r) != null)
+                    Of(r).Send(ret);
+            if (yes && me.Mate == mate)
+                Unmarry(me);
+        }
+    }
+}
