@@ -2309,6 +2309,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('car
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('fashion', 'fashion opens at level', 'fashion', 0, '30');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jie_yi', 'sworn brotherhood: level, NPC, gold, intimacy, title', 'friend', 0, '10,0,10000,10,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('marriage', 'marriage: level, ingots without a ring, NPC, intimacy, -, forced divorce ingots, rules dialog, ring item, rings', 'friend', 0, '10,520,0,10,0,1314,0,710003,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_order', 'wedding: gold to order, minutes until it begins, its copy scene', 'friend', 0, '5000,30,213');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state 0', '新服', 'New');
@@ -2421,6 +2422,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522906, 'mail empty', '�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522907, 'bag full for attachments', '背包空间不足，附件留在邮件中', 'The bag is full; the attachments stay in the mail');
 -- Dictionary: the team texts (TeamTips 302518-302575 and the team panels' own ids).
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1161, 'unknown map', '未知地图', 'Unknown map');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7605, 'entering the wedding', '正在前往婚礼…', 'On the way to the wedding...');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7606, 'waiting for the other side', '等待对方…', 'Waiting for the other side...');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7798, 'member agreed', '已同意', 'Agreed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7799, 'member refused', '已拒绝', 'Refused');
@@ -2547,6 +2549,24 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500340, 'wife of', '的�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500344, 'divorce refused', '对方拒绝了离婚', 'Your mate refused the divorce');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500345, 'divorced', '你们已经离婚', 'You are divorced');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500346, 'proposal refused', '对方拒绝了你的求婚', 'Your love said no');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500347, 'wedding order', '预订一场婚礼，邀请好友前来见证', 'Book a wedding and invite your friends to it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500348, 'wedding rule', '婚礼在预订{0}分钟后开始', 'The wedding begins {0} minutes after booking');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500349, 'wedding already ordered', '你们已经预订了婚礼', 'Your wedding is booked already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500350, 'wedding gold short', '金币不足，无法预订婚礼', 'Not enough gold to book the wedding');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500351, 'guest not a friend', '只能邀请好友参加婚礼', 'Only friends can be invited');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500352, 'wedding not begun', '婚礼还没有开始', 'The wedding has not begun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500353, 'ask order wedding', '预订婚礼需要{0}金币，是否预订？', 'Booking the wedding costs {0} gold. Book it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500355, 'wedding booked', '婚礼预订成功，将在{0}分钟后开始，现在邀请宾客吗？', 'Booked: it begins in {0} minutes. Invite guests now?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500356, 'your wedding begins', '你们的婚礼开始了，现在进入吗？', 'Your wedding has begun. Go in now?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500357, 'a wedding begins', '{0}和{1}的婚礼开始了，前去参加吗？', 'The wedding of {0} and {1} has begun. Go?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500364, 'NPC: order wedding', '预订婚礼', 'Book a wedding');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500369, 'NPC: attend wedding', '参加婚礼', 'Attend a wedding');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500379, 'later', '稍后', 'Later');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500399, 'wedding price', '{0}金币预订', 'Book for {0} gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500400, 'go in', '进入', 'Go in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500401, 'enter', '进入婚礼', 'Enter');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500402, 'not yet', '还未开始', 'Not yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500412, 'invite yourself', '不能邀请自己参加婚礼', 'You cannot invite yourself');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500418, 'no ring, pay instead', '没有{0}，是否花费{1}元宝求婚？', 'No {0}: propose for {1} ingots instead?');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).

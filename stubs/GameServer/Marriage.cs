@@ -16,17 +16,29 @@ namespace GameServer
         public List<Role> Sworn;            // the group, this role too
         public Role Mate;
         public long MarriageTime;           // ms since 1970, 0: not married
+        public Marriage.Wedding Wedding;    // the couple's, ordered; null none
     }
 
     public class Marriage : Area
     {
+        /// <summary>A couple's ordered wedding (WeddingState 1 ordered, 2 begun) and its guests' guids.</summary>
+        public class Wedding
+        {
+            public Role Man, Woman;
+            public long OrderTime;
+            public int State = Ordered;
+            public List<long> Guests = new List<long>();
+        }
+        const int Ordered = 1, Begun = 2;
+
         // JieYiConditionPanel's rows: money, friends, level, already sworn, married.
         const int PoorCondition = 1, FriendCondition = 2, LevelCondition = 3, SwornCondition = 4, MarriedCondition = 5;
         // Dictionary texts of the refusals.
         const int LeadATeam = 500225, NotSworn = 500236, BadName = 500240;
         const int TooLow = 500304, Married = 500305, NoTeam = 500306, NotLeader = 500307, TwoInTeam = 500308,
             SameSex = 500309, MateTooLow = 500310, MateMarried = 500311, NotFriends = 500312, LowIntimacy = 500314,
-            NotPlainFriends = 500315, NoRing = 500316, NotMarried = 500326, FewIngots = 500338;
+            NotPlainFriends = 500315, NoRing = 500316, NotMarried = 500326, FewIngots = 500338,
+            AlreadyOrdered = 500349, FewGold = 500350, GuestNotFriend = 500351, NotBegun = 500352, InviteSelf = 500412;
 
         // A team's pending oath: its name and who said yes; a pending proposal or divorce: who asked.
         class Oath
@@ -97,8 +109,124 @@ namespace GameServer
                 case CGReplyDivorce m:
                     ReplyDivorce(me, m.Accepted == 1);
                     return true;
+                case CGOrderWedding m:
+                    session.Send(OrderWedding(session, m.Checking == 1));
+                    return true;
+                case CGInvateToWedding m:
+                    GCInvateToWeddingRet invited = new GCInvateToWeddingRet();
+                    invited.PlayerGuid = m.PlayerGuid;
+                    invited.RetCode = me.Wedding == null ? NotMarried : m.PlayerGuid == me.Guid ? InviteSelf
+                        : Friend.Find(me, m.PlayerGuid, (int)Enum_FriendType.ft_friend) == null ? GuestNotFriend : 0;
+                    if (invited.RetCode == 0 && !me.Wedding.Guests.Contains(m.PlayerGuid))
+                        me.Wedding.Guests.Add(m.PlayerGuid);
+                    session.Send(invited);
+                    return true;
+                case CGAskWeddingGuestsList m:
+                    GCWeddingGuestsList guests = new GCWeddingGuestsList();
+                    if (me.Wedding != null)
+                        foreach (long guid in me.Wedding.Guests)
+                            guests.AddGuids(guid);
+                    session.Send(guests);
+                    return true;
+                case CGAskReceivedWeddingInvationList m:
+                    GCReceivedWeddingInvationList list = new GCReceivedWeddingInvationList();
+                    foreach (Wedding w in Weddings())
+                        if (w.Guests.Contains(me.Guid))
+                            list.AddInvitation(Invitation(w));
+                    session.Send(list);
+                    return true;
+                case CGEnterMyWedding m when me.Wedding == null || me.Wedding.State != Begun:
+                    GCEnterMyWeddingRet mine = new GCEnterMyWeddingRet();
+                    mine.RetCode = me.Wedding == null ? NotMarried : NotBegun;
+                    session.Send(mine);
+                    return true;
+                case CGEnterOthersWedding m when !Weddings().Exists(w => w.Man.Guid == m.ManGuid && w.State == Begun && w.Guests.Contains(me.Guid)):
+                    GCEnterOthersWeddingRet others = new GCEnterOthersWeddingRet();
+                    others.RetCode = NotBegun;
+                    session.Send(others);
+                    return true;
             }
             return false;
+        }
+
+        // An ordered wedding begins wedding_order's minutes after its order: the couple and the
+        // guests online are told.
+        public override void Tick(Session session)
+        {
+            Wedding w = session.Role.Wedding;
+            if (w == null || w.State != Ordered || Now < w.OrderTime + Rule("wedding_order")[1] * 60000L)
+                return;
+            w.State = Begun;
+            foreach (Role r in new Role[] { w.Man, w.Woman })
+                SendWeddingInfo(r);
+            foreach (Session s in Server.InGame)
+            {
+                bool couple = s.Role == w.Man || s.Role == w.Woman;
+                if (!couple && !w.Guests.Contains(s.Role.Guid))
+                    continue;
+                GCWeddingStartNotice notice = new GCWeddingStartNotice();
+                notice.Self = couple ? 1 : 0;
+                notice.InvitationData = Invitation(w);
+                s.Send(notice);
+            }
+        }
+
+        List<Wedding> Weddings()
+        {
+            List<Wedding> all = new List<Wedding>();
+            foreach (Session s in Server.InGame)
+                if (s.Role.Wedding != null && !all.Contains(s.Role.Wedding))
+                    all.Add(s.Role.Wedding);
+            return all;
+        }
+
+        static Msg_WeddingInvationData Invitation(Wedding w)
+        {
+            Msg_WeddingInvationData data = new Msg_WeddingInvationData();
+            data.ManGuid = w.Man.Guid;
+            data.ManName = w.Man.Name;
+            data.ManCareer = w.Man.CareerId;
+            data.WomanGuid = w.Woman.Guid;
+            data.WomanName = w.Woman.Name;
+            data.WomanCareer = w.Woman.CareerId;
+            data.OrderTime = w.OrderTime;
+            return data;
+        }
+
+        // Checking only asks whether the couple may order (the panel opens); ordering pays
+        // wedding_order's gold for both.
+        GCOrderWeddingRet OrderWedding(Session session, bool checking)
+        {
+            Role me = session.Role;
+            GCOrderWeddingRet ret = new GCOrderWeddingRet();
+            ret.Checking = checking ? 1 : 0;
+            int price = Rule("wedding_order")[0];
+            if (me.Mate == null)
+                ret.RetCode = NotMarried;
+            else if (me.Wedding != null)
+                ret.RetCode = AlreadyOrdered;
+            else if (me.Gold < price || (!checking && !Server.Area<Bag>().TakeMoney(session, VirtualType.COIN, price)))
+                ret.RetCode = FewGold;
+            if (ret.RetCode != 0 || checking)
+                return ret;
+            Wedding w = new Wedding { OrderTime = Now };
+            w.Man = me.SexId == 0 ? me : me.Mate;
+            w.Woman = w.Man == me ? me.Mate : me;
+            me.Wedding = me.Mate.Wedding = w;
+            SendWeddingInfo(me.Mate);
+            ret.WeddingState = w.State;
+            ret.OrderTime = w.OrderTime;
+            return ret;
+        }
+
+        void SendWeddingInfo(Role role)
+        {
+            if (Of(role) == null)
+                return;
+            GCPlayerWeddingInfo info = new GCPlayerWeddingInfo();
+            info.WeddingState = role.Wedding != null ? role.Wedding.State : 0;
+            info.OrderTime = role.Wedding != null ? role.Wedding.OrderTime : 0;
+            Of(role).Send(info);
         }
 
         public override void FillBaseInfo(Role role, Msg_PlayerBaseInfo info)
@@ -109,6 +237,8 @@ namespace GameServer
             info.MateName = role.Mate != null ? role.Mate.Name : string.Empty;
             info.MateCareer = role.Mate != null ? role.Mate.CareerId : 0;
             info.MarriageTime = role.MarriageTime;
+            info.WeddingState = role.Wedding != null ? role.Wedding.State : 0;
+            info.WeddingOrderTime = role.Wedding != null ? role.Wedding.OrderTime : 0;
         }
 
         static int[] Rule(string id)
@@ -363,6 +493,9 @@ namespace GameServer
         void Unmarry(Role role)
         {
             Role mate = role.Mate;
+            role.Wedding = mate.Wedding = null;
+            SendWeddingInfo(role);
+            SendWeddingInfo(mate);
             Marry(role, null, 0);
             Marry(mate, null, 0);
             Bond(role, mate, Enum_FriendSubType.fst_normal);

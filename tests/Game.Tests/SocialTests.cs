@@ -463,32 +463,50 @@ public class SocialTests : System.IDisposable
         }
     }
 
-    // The proposal comes from the other player here: the hero's own (FriendManager.SendPropose)
-    // asks for the partner shown in the scene, which waits for the scene's other players.
+    // The other player, a friend in the hero's team, proposes with a ring and the hero says yes in
+    // the game's answer box. (The hero's own proposal, FriendManager.SendPropose, asks for the
+    // partner shown in the scene, which waits for the scene's other players.)
+    void Marry(OtherPlayer mate)
+    {
+        game.Gm("levelup 10");
+        Gm(mate, "levelup 10");
+        Gm(mate, "giveitem 710003 1");
+        Assert.NotNull(mate.Receive<Msg_ItemData>());
+        BeFriends(mate);
+        GiveFlowers(mate, PersonControl.Instance.guid, 10);
+        TeamUp(mate);
+        TeamModel.Instance.SendChangeLeaderMsg(mate.PlayerId);
+        Assert.True(game.RunUntil(() => !TeamModel.Instance.isLeader));
+        mate.Send(new CGPropose());
+        Assert.Equal(0, mate.Receive<GCProposeRet>().RetCode);
+        Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(500320)._CN, mate.Name))));
+        game.Player.Run(0.2f);
+        game.Command("click /UI Root/Camera/StretchObj/TeamConfirmPanel(Clone)/btn_ok");
+        Assert.Equal(1, mate.Receive<GCReplyProposeRet>().Accepted);
+        Assert.True(game.RunUntil(() => PersonControl.Instance.marriageTime > 0 && PersonControl.Instance.mateName == mate.Name));
+    }
+
+    // The NPC's divorce (FunctionBtn opens DivorceTypePanel): the free divorce, the mate agrees.
+    void Divorce(OtherPlayer mate)
+    {
+        UIControl.Instance.Init(UIControl.SecendLevelUIType.DivorceTypePanel);
+        UIControl.GetPanel(Panels.DivorceTypePanel).Show();
+        game.Player.Run(0.2f);
+        game.Command("click /UI Root/Camera/StretchObj/DivorceTypePanel(Clone)/Button1");
+        Assert.NotNull(mate.Receive<GCDivorce>());
+        CGReplyDivorce agree = new CGReplyDivorce();
+        agree.Accepted = 1;
+        mate.Send(agree);
+        Assert.True(game.RunUntil(() => PersonControl.Instance.marriageTime == 0));
+    }
+
     [Fact]
     public void AProposalSaidYesMarriesAndADivorceAgreedEndsIt()
     {
-        const string Answer = "/UI Root/Camera/StretchObj/TeamConfirmPanel(Clone)/";
         const string Marriage = Friends + "RightPanel/RelationshipPanel/Marriage/Info/";
         using (OtherPlayer mate = new OtherPlayer(game.Server, "Mate85"))
         {
-            game.Gm("levelup 10");
-            Gm(mate, "levelup 10");
-            Gm(mate, "giveitem 710003 1");
-            Assert.NotNull(mate.Receive<Msg_ItemData>());
-            BeFriends(mate);
-            GiveFlowers(mate, PersonControl.Instance.guid, 10);
-            TeamUp(mate);
-            TeamModel.Instance.SendChangeLeaderMsg(mate.PlayerId);
-            Assert.True(game.RunUntil(() => !TeamModel.Instance.isLeader));
-
-            mate.Send(new CGPropose());
-            Assert.Equal(0, mate.Receive<GCProposeRet>().RetCode);
-            Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(500320)._CN, "Mate85"))));
-            game.Player.Run(0.2f);
-            game.Command("click " + Answer + "btn_ok");
-            Assert.Equal(1, mate.Receive<GCReplyProposeRet>().Accepted);
-            Assert.True(game.RunUntil(() => PersonControl.Instance.marriageTime > 0 && PersonControl.Instance.mateName == "Mate85"));
+            Marry(mate);
             Assert.Equal(0, Bag.Count(game.Server.Game.SessionOf(mate.PlayerId).Role, 710003));
 
             // The couple's tab shows the mate.
@@ -498,16 +516,7 @@ public class SocialTests : System.IDisposable
             Assert.Equal("10", Text(Marriage + "Detail/HaoGan/Label"));
             CloseSocial();
 
-            // The NPC's divorce: its panel, the free divorce, the mate agrees.
-            UIControl.Instance.Init(UIControl.SecendLevelUIType.DivorceTypePanel);
-            UIControl.GetPanel(Panels.DivorceTypePanel).Show();
-            game.Player.Run(0.2f);
-            game.Command("click /UI Root/Camera/StretchObj/DivorceTypePanel(Clone)/Button1");
-            Assert.NotNull(mate.Receive<GCDivorce>());
-            CGReplyDivorce agree = new CGReplyDivorce();
-            agree.Accepted = 1;
-            mate.Send(agree);
-            Assert.True(game.RunUntil(() => PersonControl.Instance.marriageTime == 0));
+            Divorce(mate);
             Assert.Equal((int)Enum_FriendSubType.fst_normal, FriendManager.Instance.GetFriendInfo(mate.Guid).RelationSubType);
         }
     }
@@ -597,6 +606,109 @@ public class SocialTests : System.IDisposable
             b.Send(new CGPropose());
             Assert.Equal(500307, b.Receive<GCProposeRet>().RetCode);
             Assert.Null(b.Receive<GCPropose>(0.5));
+        }
+    }
+
+    // The NPC function OrderWedding calls WeddingManager.AskWeddingOrder(true).
+    [Fact]
+    public void AWeddingIsOrderedItsGuestsInvitedAndItBegins()
+    {
+        const string Order = "/UI Root/Camera/StretchObj/WeddingOrderPanel(Clone)/";
+        const string Tips = "/UI Root/Camera/StretchObj/WeddingTipsPanel(Clone)/Anchor_Bottom/0_OKButton";
+        const string Invite = "/UI Root/Camera/StretchObj/WeddingInvitePanel(Clone)/FriendList/FriendScrollView/ScrollGrid";
+        using (OtherPlayer mate = new OtherPlayer(game.Server, "Mate86"))
+        using (OtherPlayer guest = new OtherPlayer(game.Server, "Guest86"))
+        {
+            Marry(mate);
+            BeFriends(guest);
+            game.Gm("money 5000");
+            int gold = PersonControl.Instance.gold;
+            WeddingManager.Instance.AskWeddingOrder(true);
+            Assert.True(game.RunUntil(() => GameObject.Find(Order) != null));
+            Assert.Equal(string.Format(Config.GetDictionary(500348)._CN, 30), Text(Order + "TipLabel"));
+            Assert.Equal(string.Format(Config.GetDictionary(500399)._CN, 5000), Text(Order + "OKButton/Label"));
+            game.Player.Run(0.2f);
+            game.Command("click " + Order + "OKButton");
+            Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(500353)._CN, 5000))));
+            game.Player.Run(0.2f);
+            game.Command("click " + Tips);
+            Assert.True(game.RunUntil(() => PersonControl.Instance.weddingState == 1 && PersonControl.Instance.gold == gold - 5000));
+            Assert.Equal(1, mate.Receive<GCPlayerWeddingInfo>().WeddingState);
+
+            // Booked: the invitations, from the friends' list.
+            Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(500355)._CN, 30))));
+            game.Player.Run(0.2f);
+            game.Command("click " + Tips);
+            Assert.True(game.RunUntil(() => GameObject.Find(Invite) != null));
+            Assert.True(Rows<WeddingFriendItem>(Invite) >= 2);
+            foreach (WeddingFriendItem row in GameObject.Find(Invite).GetComponentsInChildren<WeddingFriendItem>())
+                if (row.GetFriendInfo().FriendGuid == guest.Guid)
+                    UICamera.Notify(row.transform.Find("InvateButton").gameObject, "OnClick", null);
+            Assert.True(game.RunUntil(() => WeddingManager.Instance.IsAlreadyInvited(guest.Guid)));
+            guest.Send(new CGAskReceivedWeddingInvationList());
+            Assert.Equal(GameFixture.RoleName, guest.Receive<GCReceivedWeddingInvationList>().invitationList[0].ManName);
+            game.Command("click /UI Root/Camera/StretchObj/WeddingInvitePanel(Clone)/CloseBtn");
+
+            // Ordering again: the game's tip, nothing else changes.
+            WeddingManager.Instance.AskWeddingOrder(true);
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500349)._CN)));
+            Assert.Equal(gold - 5000, PersonControl.Instance.gold);
+
+            // Its half hour passed: the couple and the guest are told.
+            game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.Wedding.OrderTime -= 30 * 60000;
+            Assert.Equal(0, guest.Receive<GCWeddingStartNotice>().Self);
+            Assert.True(game.RunUntil(() => PersonControl.Instance.weddingState == 2 && GameFixture.Shows(Config.GetDictionary(500356)._CN)));
+            game.Command("click /UI Root/Camera/StretchObj/WeddingTipsPanel(Clone)/Anchor_Bottom/1_CancelButton");
+            Divorce(mate);
+            Assert.Equal(0, PersonControl.Instance.weddingState);
+        }
+    }
+
+    // The NPC function WeddingGuestEntrance opens the guests' panel (OpenUIFuncUtil).
+    [Fact]
+    public void AGuestSeesTheInvitationAndWaitsForTheWeddingToBegin()
+    {
+        const string Entrance = "/UI Root/Camera/StretchObj/WeddingGuestEntrancePanel(Clone)/";
+        using (OtherPlayer groom = new OtherPlayer(game.Server, "Groom86"))
+        using (OtherPlayer bride = new OtherPlayer(game.Server, "Bride86"))
+        {
+            // Every other player is made a woman; the groom a man, as a role made so would be.
+            game.Server.Game.SessionOf(groom.PlayerId).Role.SexId = 0;
+            Gm(groom, "levelup 10");
+            Gm(bride, "levelup 10");
+            Gm(groom, "giveitem 710003 1");
+            Assert.NotNull(groom.Receive<Msg_ItemData>());
+            Gm(groom, "money 5000");
+            Team(groom, bride);
+            Befriend(groom, bride);
+            GiveFlowers(bride, groom.Guid, 10);
+            groom.Send(new CGPropose());
+            Assert.Equal(0, groom.Receive<GCProposeRet>().RetCode);
+            Assert.NotNull(bride.Receive<GCPropose>());
+            CGReplyPropose yes = new CGReplyPropose();
+            yes.Accepted = 1;
+            bride.Send(yes);
+            Assert.Equal("Bride86", groom.Receive<GCMarriageInfo>().MateName);
+            CGOrderWedding order = new CGOrderWedding();
+            order.Checking = 0;
+            groom.Send(order);
+            Assert.Equal(0, groom.Receive<GCOrderWeddingRet>().RetCode);
+
+            BeFriends(groom);
+            CGInvateToWedding invite = new CGInvateToWedding();
+            invite.PlayerGuid = PersonControl.Instance.guid;
+            invite.IsFriend = 1;
+            groom.Send(invite);
+            Assert.Equal(0, groom.Receive<GCInvateToWeddingRet>().RetCode);
+            invite.PlayerGuid = groom.Guid;
+            groom.Send(invite);
+            Assert.Equal(500412, groom.Receive<GCInvateToWeddingRet>().RetCode);
+
+            OpenUIFuncUtil.Instance.OpenWeddingGuestEntrancePanel();
+            Assert.True(game.RunUntil(() => GameFixture.Shows("Groom86Bride86")));
+            Assert.Equal("1/1", Text(Entrance + "Info/Count/Label"));
+            Assert.Equal(Config.GetDictionary(500402)._CN, Text(Entrance + "EnterButton/Label"));
+            game.Command("click " + Entrance + "CloseBtn");
         }
     }
 }
