@@ -2299,6 +2299,9 @@ INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('ini
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('music_during_time', 'music time', 'player', 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('max_level', 'max level', 'player', 1, 100);
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('friend_intimacy_info', 'intimacy titles and their upper bounds (the last title a spouse''s)', 'friend', 0, '初识,好友,知己,伴侣', '100,500,1000');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('chat_cfg', 'chat: the 8 quick phrases; world chat open level, open vip, lines a day until free, free level, free vip, -, cooldown s', 'chat', 0, '大家好！&求组队&一起打副本吗？&谢谢！&稍等一下&马上来&收到&再见！', '25,1,5,40,3,0,20');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('team_publish', 'level that recruiting for the wild opens', 'team', 1, 1);
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('friend_intimacy_info', 'intimacy titles and their upper bounds', 'friend', 0, '初识,好友,知己', '100,500,1000');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('daily_mission_quality_ratio', 'daily mission reward by quality (1/1000)', 'mission', 0, '1000,1200,1500,2000,3000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('daily_mission_subtype_ratio', 'daily mission reward by kind (1/1000)', 'mission', 0, '1000,1000,1000');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_apply_limit', 'gang join: level, gangs applied to', 'gang', 0, '20,3');
@@ -2310,18 +2313,36 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('fas
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jie_yi', 'sworn brotherhood: level, NPC, gold, intimacy, title', 'friend', 0, '10,0,10000,10,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('marriage', 'marriage: level, ingots without a ring, NPC, intimacy, -, forced divorce ingots, rules dialog, ring item, rings', 'friend', 0, '10,520,0,10,0,1314,0,710003,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_order', 'wedding: gold to order, minutes until it begins, its copy scene', 'friend', 0, '5000,30,213');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001');
 
 -- Dictionary: the texts that the login and loading screens show.
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state 0', '新服', 'New');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1101, 'server state 1', '流畅', 'Smooth');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1102, 'server state 2', '繁忙', 'Busy');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1103, 'server state 3', '爆满', 'Full');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1104, 'server state 4', '维护', 'Maintenance');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1105, 'server state 5', '推荐', 'Recommended');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1106, 'server state 6', '关闭', 'Closed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1101, 'server state 0 full', '爆满', 'Full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1102, 'server state 1 crowded', '繁忙', 'Busy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1103, 'server state 2 good', '流畅', 'Smooth');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1104, 'server state 3 free', '空闲', 'Free');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1105, 'server state 4 maintenance', '维护', 'Maintenance');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1106, 'server state 5 closed', '关闭', 'Closed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1120, 'server opens at', '服务器将于{0}年{1}月{2}日{3}:{4}:{5}开放', 'The server opens on {0}-{1}-{2} {3}:{4}:{5}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1170, 'item tips button 0', '无', 'None');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1171, 'item tips button 1', '镶嵌', 'Inlay');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1172, 'item tips button 2', '出售', 'Sell');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1173, 'item tips button 3', '展示', 'Show');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1174, 'item tips button 4', '使用', 'Use');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1175, 'item tips button 5', '批量使用', 'Use some');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1176, 'item tips button 6', '全部使用', 'Use all');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1177, 'item tips button 7', '升级', 'Level up');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1178, 'item tips button 8', '合成', 'Compose');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1179, 'item tips button 9', '购买', 'Buy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3030, 'area button suffix', '区', ' Area');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3028, 'wait hours', '小时', 'h');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3029, 'wait minutes', '分钟', 'min');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3031, 'tip title', '提示', 'Notice');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3062, 'sell price', '售价：', 'Sells for:');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3118, 'element damage taken more', '额外增加', 'more');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3119, 'element damage taken less', '伤害降低', 'less');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4020, 'char not in font', '含有无法显示的字符', 'It holds a character that cannot be shown');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4033, 'voice channel', '该频道不能发送语音', 'No voice in this channel');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3107, 'online', '在线', 'Online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3108, 'offline', '离线', 'Offline');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3134, 'flowers owned', '拥有：{0}', 'You have {0}');
@@ -2335,12 +2356,22 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7039, 'flower from a fri
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7040, 'intimacy grew', '与{0}的亲密度+{1}', 'Intimacy with {0} +{1}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7042, 'flower received', '收到了{0}的心意', '{0} is thinking of you');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7055, 'fabao activated', '成功激活法宝：{0}', 'Fabao activated: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7811, 'recruit join ask', '{0}（{1}级）招募队友挑战{2}，是否申请加入？', '{0} (level {1}) recruits for {2}. Ask to join?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7914, 'ask logout', '确定要退出游戏吗？', 'Leave the game?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8300, 'name empty', '请输入角色名', 'Enter a role name');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8305, 'role deleted', '角色已删除', 'Role deleted');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8306, 'role will be deleted', '角色将在48小时后删除', 'The role will be deleted in 48 hours');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8307, 'role recovered', '角色已恢复', 'Role recovered');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8400, 'camp 0 name', '无阵营', 'No camp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8401, 'camp 1 name', '天阵营', 'Sky camp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8402, 'camp 2 name', '地阵营', 'Earth camp');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8513, 'line suffix after the scene name', '线', ' line');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8302, 'role pending deletion', '该角色正在删除中，请先恢复', 'This role is being deleted; recover it first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8303, 'delete role confirm', '确定删除角色{0}（{1}级 {2}）吗？', 'Delete {0} (level {1} {2})?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8304, 'delete role rule', '20级以上的角色将在48小时后删除，期间可以恢复', 'A role of level 20 or more is deleted after 48 hours and may be recovered until then');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8308, 'delete role title', '删除角色', 'Delete role');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8309, 'no role selected', '请先选择角色', 'Select a role first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8310, 'deleted in', '删除倒计时', 'Deleted in');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8901, 'chat channel 1 name', '世界', 'World');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8902, 'chat channel 2 name', '私聊', 'Personal');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8903, 'chat channel 3 name', '附近', 'Nearby');
@@ -2350,13 +2381,34 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8906, 'chat channel 6 na
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8907, 'chat channel 7 name', '招募', 'Recruit');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8908, 'chat channel 8 name', '系统', 'System');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8909, 'chat channel 9 name', '喇叭', 'Speaker');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8910, 'private line to', '对{0}说', 'To {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8911, 'speaker length', '最多{0}字，已输入{1}字', 'Up to {0} characters, {1} typed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8912, 'chat line empty', '发送内容不能为空', 'Type something to send');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8913, 'chat too fast', '发言太快了，请稍后再说', 'You are speaking too fast');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8914, 'unread lines', '{0}条新消息', '{0} new lines');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8915, 'world chat closed', '25级或VIP1可在世界频道发言', 'World chat opens at level 25 or VIP 1');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8918, 'recruit already in team', '你已经在队伍中了', 'You are in a team already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8919, 'recruit level too low', '等级不足，无法加入', 'Your level is too low to join');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8921, 'recruit posted', '已发布{0}的招募信息', 'Recruiting for {0} posted');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8922, 'world chat cooldown', '世界频道{0}秒后可再次发言', 'World chat again in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8923, 'world chat lines left', '今日世界发言剩余{0}次', '{0} world lines left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8924, 'world chat lines used up', '今日世界发言次数已用完', 'No world lines left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8925, 'player not in game', '对方不在线', 'That player is not in the game');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8926, 'not in a team', '你还没有队伍', 'You are not in a team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8927, 'not in a gang', '你还没有帮派', 'You are not in a gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8928, 'no speaker horn', '没有传音喇叭', 'You have no speaker horn');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9001, 'quality 1 colour', '[FFFFFF]', '[FFFFFF]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9002, 'quality 2 colour', '[0072FF]', '[0072FF]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9003, 'quality 3 colour', '[FF33D1]', '[FF33D1]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9004, 'quality 4 colour', '[FBE200]', '[FBE200]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9005, 'quality 5 colour', '[FF8F04]', '[FF8F04]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9011, 'gained prefix', '获得', 'Gained ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9308, 'bind: none', '不绑定', 'Not bound');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9309, 'bind: bound', '已绑定', 'Bound');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9310, 'bind: on pickup', '拾取后绑定', 'Binds when picked up');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9311, 'bind: on use', '使用后绑定', 'Binds when used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9711, 'preview opens at level', '{0}级开启', 'Opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9715, 'cannot be sold', '不可出售', 'Cannot be sold');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (96000, 'version label', '版本：{0}', 'Version {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97000, 'chat system tip 1', '小提示：组队挑战副本可以获得更多奖励', 'Tip: team up in copies for more rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97001, 'chat system tip 2', '小提示：每日签到可以领取奖励', 'Tip: sign in every day for a reward');
@@ -2364,13 +2416,14 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97002, 'chat system tip 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97003, 'chat system tip 4', '小提示：完成任务可以获得经验和奖励', 'Tip: finish missions for experience and rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97004, 'chat system tip 5', '小提示：在聊天设置中可以屏蔽主界面的频道', 'Tip: channels can be hidden from the main screen in the chat settings');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99000, 'item gained', '获得{0}{1}[-] x{2}', 'Gained {0}{1}[-] x{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100015, 'player not online', '该玩家不在线', 'The player is not online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100211, 'name not allowed', '角色名不可用', 'This name cannot be used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100220, 'enter activation code', '请输入激活码', 'Enter the activation code');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100221, 'login failed', '登录失败：{0}', 'Login failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100222, 'login failed', '登录失败：{0}', 'Login failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100223, 'login failed', '登录失败：{0}', 'Login failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100224, 'login failed', '登录失败：{0}', 'Login failed: {0}');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100225, 'account banned', '账号已被封禁', 'This account is banned');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100225, 'no game server', '无法进入游戏服务器', 'The game server cannot be entered');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100226, 'create role failed', '创建角色失败：{0}', 'Role creation failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100227, 'delete role failed', '删除角色失败：{0}', 'Role deletion failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100228, 'recover role failed', '恢复角色失败：{0}', 'Role recovery failed: {0}');
@@ -2568,6 +2621,36 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500401, 'enter', '进入
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500402, 'not yet', '还未开始', 'Not yet');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500412, 'invite yourself', '不能邀请自己参加婚礼', 'You cannot invite yourself');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500418, 'no ring, pay instead', '没有{0}，是否花费{1}元宝求婚？', 'No {0}: propose for {1} ingots instead?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1162, 'target the wild', '野外挂机', 'Fighting in the wild');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1168, 'target kind copy', '副本', 'Copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1169, 'target kind activity', '活动', 'Activity');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3082, 'level range', '{0}级', 'Levels {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3137, 'a copy', '副本', 'copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3138, 'an activity', '活动', 'activity');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7815, 'choose a target', '请选择招募目标', 'Choose what to recruit for');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7816, 'choose levels', '请选择等级范围', 'Choose the levels');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7817, 'last page', '已经是最后一页', 'This is the last page');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7818, 'recruiting', '发布招募成功', 'Recruiting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7820, 'level too low for target', '等级不足，不能选择此{0}', 'Your level is too low for this {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8916, 'recruit message', '{0}招募队友，等级{1}，目标：{2}，{3}', '{0} recruits, levels {1}, for {2}: {3}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8917, 'recruit link', '申请入队', 'Apply');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9558, 'too often', '操作太频繁，请稍后再试', 'Too often; try again later');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7798, 'vote agreed', '已同意', 'Agreed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7799, 'vote refused', '已拒绝', 'Refused');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7800, 'vote to enter', '{0}邀请你进入{1}（队伍{2}/{3}人），是否同意？', '{0} asks you into {1} (team {2}/{3}). Agree?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7801, 'waiting for the votes', '等待其他队员确认（{0}秒）', 'Waiting for the others ({0} s)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7802, 'agreed by itself in', '{0}秒后自动同意', 'Agreed by itself in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7812, 'votes seconds left', '{0}秒', '{0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7841, 'a member refused', '{0}拒绝进入副本', '{0} refused to enter');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7842, 'all agreed', '全员同意，进入场景', 'All agreed, into scene ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7018, 'copy starts in', '{0}秒后开始挑战', 'The fight starts in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7019, 'copy starts', '挑战开始！', 'Fight!');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7836, 'hire info', '选择要雇佣的佣兵，雇佣花费金币', 'Choose the mercenaries to hire; they cost gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7837, 'hires left', '还可雇佣{0}人', '{0} more can be hired');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7839, 'hired', '雇佣成功', 'Hired');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7843, 'no hire in a copy', '副本中不能雇佣', 'No hiring inside a copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7844, 'copy without hire', '此副本不能雇佣佣兵', 'This copy takes no mercenaries');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300605, 'not enough gold', '金币不足', 'Not enough gold');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2585,8 +2668,9 @@ INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VAL
 INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VALUES (8, 'name 8', '叶', '星辰', '无忌');
 
 -- SceneBase: the first game scene, a city (ruleId 1) loaded by the name in sceneId. resPoint is
--- x,z,y in centimetres.
-INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 1, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,12800,0', '0,0', '256,256', 1, 1, 1, 1, 1);
+-- x,y,z in centimetres (y the height).
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 1, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,0,12800', '0,0', '256,256', 1, 1, 1, 1, 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, ifMap) VALUES (1001, '试炼之地', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,3200,0', 1);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.
@@ -2628,6 +2712,9 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40601, '冰锥术', '冰锥术', 6, '冰锥术', 4, 1, 1, 0, 1, 'skill_40601', 1, 1000, 15, 10000, 5, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40701, '雷霆万钧', '雷霆万钧', 7, '雷霆万钧', 4, 1, 1, 0, 1, 'skill_40701', 1, 1000, 20, 15000, 10, '1,1');
 
+-- TeamMatch: the targets TeamPublishPanel offers (matchType 2, an activity: the challenge copies).
+INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (1, 'challenge copy', 2, '挑战副本', 11);
+INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (2, 'challenge copy, hard', 2, '挑战副本（困难）', 13);
 -- GameConfig: the bag's cells (BagCellManager): open at first, and at most.
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.defaultnum', 'bag cells at first', 1, 30);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.maxnum', 'bag cells at most', 1, 100);
@@ -2642,6 +2729,8 @@ INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710001, 'flower', '鲜花', '送给其他玩家，增加对方的魅力', 2, 1, 7, 1, 'icon_flower', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710002, 'rose', '玫瑰', '送给异性好友，增加魅力和亲密度', 3, 1, 7, 1, 'icon_rose', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710003, 'ring', '同心戒', '求婚时需要的戒指', 4, 1, 7, 1, 'icon_ring', 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 100001, 100, 1, 1, 99);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1 and 10: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -2661,3 +2750,12 @@ INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubL
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
 INSERT INTO FlowerItem (id, title, name, targetType, intimacy, charmValue, itemId, ingotShopId, flowerCount) VALUES (1, 'flower, to anyone', '鲜花', 1, 1, 1, 710001, 0, 1);
 INSERT INTO FlowerItem (id, title, name, targetType, intimacy, charmValue, itemId, ingotShopId, flowerCount) VALUES (2, 'rose, to a friend of the other sex', '玫瑰', 0, 5, 5, 710002, 0, 1);
+-- Treasure: a treasure a chat line can link (CGChatUrl, GCChatTreasureUrl).
+INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip) VALUES (1, 'treasure level 1', '玄天珠', 1, 0, 3, '蕴含玄天之力的宝珠', 'treasure_xuantian', 1, 100, 1);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (5, '五魁比武', 1, '全天开放的比武', 1, '-1', '00:00:00', '23:59:59', 9);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (6, '全民乱武', 1, '每晚八点开放一小时', 1, '-1', '20:00:00', '21:00:00', 20);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (8, '世界首领', 1, '全天开放的首领挑战', 1, '-1', '00:00:00', '23:59:59', 0);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (7, '科举答题', 1, '每周六晚上答题', 1, '6', '19:00:00', '19:30:00', 0);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (9, '帮派首领', 1, '每周日晚上帮派首领', 1, '7', '21:00:00', '21:30:00', 0);
+-- CopyScene: the trial copy (CommonActivityReference 1) a team votes to enter; its scene is SceneBase 1001.
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime) VALUES (1001, 'trial copy', 1, 1001, '试炼副本', 21, 4, 3, 600);

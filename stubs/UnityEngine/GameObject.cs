@@ -3,7 +3,8 @@
 // Missing art: a placeholder GameObject (an asset the build lacks) hands out the script asked for, its
 // inspector references set as the prefab had them: a GameObject/Transform field is a blank child named
 // after the field, an engine component field that child's component (itself a placeholder), an array or
-// list of them empty. A field of a script type stays null (it wires the prefab to other scripts).
+// list of them empty, a field of a [Serializable] plain class a new one with its defaults (as the engine
+// reads it). A field of a script type stays null (it wires the prefab to other scripts).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -74,7 +75,7 @@ namespace UnityEngine
         internal bool m_KeepOnLoad;
         internal bool m_Placeholder;   // stands for art the build lacks
         internal bool m_IsAsset;       // a loaded prefab: not in the scene, gets no messages
-        internal bool m_ActiveWhenMade; // a clone of missing art, active when instantiated: the art's scripts woke then
+        internal bool m_WasActive;     // has been active in the scene: a prefab's scripts on it woke then
         int m_Layer;
         string m_Tag = "Untagged";
 
@@ -183,11 +184,18 @@ namespace UnityEngine
         }
 
         // A placeholder carries whatever script the code asks of it: a new one of that type, or for an
-        // abstract type the subclass named like the asset.
+        // abstract type the subclass named like the asset. A tween (NGUI's UITweener) moves the
+        // children with its object, so a prefab's child under a tween carries none of that kind
+        // (CreateRolePanel's RoleInfo/ReturnBtn).
         Component PlaceholderComponent(Type type)
         {
             if (!m_Placeholder || !typeof(Component).IsAssignableFrom(type))
                 return null;
+            for (Type t = type; t != null; t = t.BaseType)
+                if (t.Name == "UITweener")
+                    for (Transform p = m_Transform.m_Parent; p != null; p = p.m_Parent)
+                        if (p.m_GameObject.Find(type) != null)
+                            return null;
             Type concrete = type;
             if (type.IsAbstract)
             {
@@ -232,6 +240,9 @@ namespace UnityEngine
                             f.SetValue(c, m_Transform.Find(f.Name).m_GameObject);
                         else if (typeof(Component).IsAssignableFrom(ft) && ft.Assembly == typeof(Object).Assembly)
                             f.SetValue(c, m_Transform.Find(f.Name).m_GameObject.GetComponent(ft));
+                        else if (ft.IsClass && !ft.IsAbstract && ft != typeof(string) && !typeof(Object).IsAssignableFrom(ft)
+                            && ft.IsDefined(typeof(SerializableAttribute), false) && ft.GetConstructor(Type.EmptyTypes) != null)
+                            f.SetValue(c, Activator.CreateInstance(ft));
                     }
             }
             finally
