@@ -2301,7 +2301,6 @@ INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('max
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('friend_intimacy_info', 'intimacy titles and their upper bounds (the last title a spouse''s)', 'friend', 0, '初识,好友,知己,伴侣', '100,500,1000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('chat_cfg', 'chat: the 8 quick phrases; world chat open level, open vip, lines a day until free, free level, free vip, -, cooldown s', 'chat', 0, '大家好！&求组队&一起打副本吗？&谢谢！&稍等一下&马上来&收到&再见！', '25,1,5,40,3,0,20');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('team_publish', 'level that recruiting for the wild opens', 'team', 1, 1);
-INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('friend_intimacy_info', 'intimacy titles and their upper bounds', 'friend', 0, '初识,好友,知己', '100,500,1000');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('daily_mission_quality_ratio', 'daily mission reward by quality (1/1000)', 'mission', 0, '1000,1200,1500,2000,3000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('daily_mission_subtype_ratio', 'daily mission reward by kind (1/1000)', 'mission', 0, '1000,1000,1000');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_apply_limit', 'gang join: level, gangs applied to', 'gang', 0, '20,3');
@@ -2477,15 +2476,11 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522907, 'bag full for at
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1161, 'unknown map', '未知地图', 'Unknown map');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7605, 'entering the wedding', '正在前往婚礼…', 'On the way to the wedding...');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7606, 'waiting for the other side', '等待对方…', 'Waiting for the other side...');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7798, 'member agreed', '已同意', 'Agreed');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7799, 'member refused', '已拒绝', 'Refused');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7802, 'answer countdown', '{0}秒后自动拒绝', 'Refused in {0}s');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7803, 'team call asked', '队长{0}召集你前往集合', 'Your leader {0} calls you to gather');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7804, 'notify seconds left', '{0}秒后自动拒绝', 'Refused by itself in {0} s');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7806, 'call alone', '队伍中没有其他队员，无法召集', 'No other member to call');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7807, 'team follow asked', '队长{0}邀请你跟随', 'Your leader {0} asks you to follow');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7809, 'follow alone', '队伍中没有其他队员，无法跟随', 'No other member to follow you');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7812, 'wait countdown', '{0}秒', '{0}s');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7814, 'follow asked', '已邀请队员跟随', 'The members are asked to follow');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302512, 'vote waiting', '等待中', 'Waiting');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302513, 'invite sent', '邀请已发送', 'Invite sent');
@@ -2724,13 +2719,11 @@ INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.ba
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100001, 'gold coins', '金币', '游戏中通用的货币', 1, 1, 1, 'icon_gold', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100002, 'ingots', '元宝', '充值获得的货币', 4, 1, 2, 'icon_ingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
-INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', 1, 1, 999);
-INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 100001, 100, 1, 1, 99);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710001, 'flower', '鲜花', '送给其他玩家，增加对方的魅力', 2, 1, 7, 1, 'icon_flower', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710002, 'rose', '玫瑰', '送给异性好友，增加魅力和亲密度', 3, 1, 7, 1, 'icon_rose', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710003, 'ring', '同心戒', '求婚时需要的戒指', 4, 1, 7, 1, 'icon_ring', 1, 1, 99);
-INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
-INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 100001, 100, 1, 1, 99);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1 and 10: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
