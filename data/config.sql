@@ -2400,6 +2400,9 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97002, 'chat system tip 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97003, 'chat system tip 4', '小提示：完成任务可以获得经验和奖励', 'Tip: finish missions for experience and rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97004, 'chat system tip 5', '小提示：在聊天设置中可以屏蔽主界面的频道', 'Tip: channels can be hidden from the main screen in the chat settings');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99000, 'item gained', '获得{0}{1}[-] x{2}', 'Gained {0}{1}[-] x{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100009, 'user not active', '账号尚未激活', 'The account is not active');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100013, 'logged in elsewhere', '账号已在别处登录', 'The account logged in elsewhere');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100018, 'login check failed', '登录验证失败，请重新登录', 'The login check failed; log in again');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100211, 'name not allowed', '角色名不可用', 'This name cannot be used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100220, 'enter activation code', '请输入激活码', 'Enter the activation code');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100221, 'login failed', '登录失败：{0}', 'Login failed: {0}');
@@ -2538,6 +2541,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7820, 'level too low for
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8916, 'recruit message', '{0}招募队友，等级{1}，目标：{2}，{3}', '{0} recruits, levels {1}, for {2}: {3}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8917, 'recruit link', '申请入队', 'Apply');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9558, 'too often', '操作太频繁，请稍后再试', 'Too often; try again later');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300206, 'wait for the server', '正在等待连接服务器', 'Waiting for the server');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);

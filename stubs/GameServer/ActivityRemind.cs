@@ -23,7 +23,7 @@ namespace GameServer
                 return false;
             GCGetCurActInfo ret = new GCGetCurActInfo();
             DateTime now = DateTime.Now;
-            foreach (Activity act in Activity.m_dicValues.Values)
+            foreach (global::Activity act in global::Activity.m_dicValues.Values)
             {
                 Msg_CurActInfo info = Info(act, now);
                 session.Role.ActivityOpenSent[act.id] = info.IsOpen == 1;
@@ -36,7 +36,7 @@ namespace GameServer
         public override void Tick(Session session)
         {
             DateTime now = DateTime.Now;
-            foreach (Activity act in Activity.m_dicValues.Values)
+            foreach (global::Activity act in global::Activity.m_dicValues.Values)
             {
                 bool sent;
                 if (!session.Role.ActivityOpenSent.TryGetValue(act.id, out sent))
@@ -52,7 +52,7 @@ namespace GameServer
         }
 
         /// <summary>An activity's reminder at a time: open in today's window, its seconds left and the window (ms since 1970).</summary>
-        public static Msg_CurActInfo Info(Activity act, DateTime now)
+        public static Msg_CurActInfo Info(global::Activity act, DateTime now)
         {
             Msg_CurActInfo info = new Msg_CurActInfo();
             info.Id = act.id;

@@ -138,6 +138,7 @@ namespace UnityEngine
     public static class Debug
     {
         static readonly object s_Lock = new object();
+        [ThreadStatic] static bool s_InCallback;
 
         public static bool isDebugBuild { get { return false; } }
 
@@ -160,11 +161,14 @@ namespace UnityEngine
                 TextWriter w = type == LogType.Log ? Console.Out : Console.Error;
                 w.WriteLine(type == LogType.Log ? text : type + ": " + text);
                 if (type == LogType.Exception && stackTrace.Length > 0) w.WriteLine(stackTrace);
+                // As the engine does, a message logged by the callback itself is not handed to it again.
                 Application.LogCallback cb = Application.s_LogCallback;
-                if (cb != null)
+                if (cb != null && !s_InCallback)
                 {
+                    s_InCallback = true;
                     try { cb(text, stackTrace, type); }
                     catch (Exception e) { Console.Error.WriteLine("log callback failed: " + e); }
+                    finally { s_InCallback = false; }
                 }
             }
         }

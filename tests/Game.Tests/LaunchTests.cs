@@ -36,6 +36,14 @@ public class LaunchTests
         return Config.GetDictionary(id)._CN;
     }
 
+    // The confirm tip's OK button, wherever the scene's UI holds the tips panel.
+    void ClickTipOk()
+    {
+        m_game.Player.Run(0.2f);
+        GameObject ok = UIControl.GetPanel("TipsPanel").transform.Find("Anchor_Bottom/0_OKButton").gameObject;
+        m_game.Command("click " + global::DebugTool.GetGameObjectPath(ok));
+    }
+
     void SwitchRole()
     {
         GameManager.Instance.logoutState = GameManager.Enum_BackLogoutState.BackLogout_SelectRole;
@@ -281,7 +289,7 @@ public class LaunchTests
             m_game.Player.Run(0.5f);
             Assert.True(GameFixture.Shows("您需要更新版本才能继续游戏。\n点击确定下载新版本游戏"));
             Assert.Equal(LaunchMng.LaunchSection.CheckingVersion, LaunchMng.CurSection);
-            m_game.Command("click " + TipOk);
+            ClickTipOk();
         }
         finally
         {
@@ -292,5 +300,57 @@ public class LaunchTests
             LaunchMng.ResUrl = resUrl;
             update.Stop();
         }
+    }
+
+    // The program's logs: LogManager's file under the persistent path, the on-screen debugger's
+    // caches; and dev behaviours placed on an object as their test scenes place them.
+    [Fact]
+    public void LogsGoToTheLogFileAndTheOnScreenDebuggerAndDevBehavioursRunWhenPlaced()
+    {
+        GameObject tools = new GameObject("LaunchTestsTools");
+        try
+        {
+            tools.AddComponent<testTime>();
+            UnityEngine.UI.Text text = tools.AddComponent<UnityEngine.UI.Text>();
+            tools.AddComponent<version_tip>();
+            global::Debugger debugger = tools.AddComponent<global::Debugger>();
+            m_game.Player.Run(0.1f);
+
+            Assert.Equal("ver:" + TCheckResVersion.getAppVersion(), text.text);
+            string log;
+            using (System.IO.FileStream f = new System.IO.FileStream(Application.persistentDataPath + "/log/yijian.log",
+                System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
+                log = new System.IO.StreamReader(f).ReadToEnd();
+            Assert.Contains("Elapsed from the beginning of the century", log);
+
+            // An engine error goes to the debugger's error cache (message and stack), once.
+            Debug.LogError("LaunchTests error");
+            string errors = global::Debugger.m_dicLogCache[(int)E_LOG_TYPE.LogError].GetAllLog();
+            Assert.Contains("LaunchTests error", errors);
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(tools);
+        }
+    }
+
+    // The game server's end of the connection drops: NetModuleObject offers the reconnect, which
+    // sends CGInitGame with the ticket again and enters the game anew. The error texts come from
+    // the Dictionary by code.
+    [Fact]
+    public void LostConnectionOffersAReconnectThatEntersTheGameAgain()
+    {
+        Assert.Equal(Dictionary(100018), NetModuleError.Instance.GetErrorInfo(NetModuleError.QUICK_LOGIN_VERIFY_FAILED, NetModuleError.ErrorType.GameError));
+
+        Session session = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId);
+        System.IO.Stream stream = (System.IO.Stream)typeof(Session).GetField("Stream",
+            System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(session);
+        ((System.Net.Sockets.NetworkStream)stream).Socket.Shutdown(System.Net.Sockets.SocketShutdown.Both);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("已断开链接，是否重新链接？"), 10f), "no reconnect offered");
+        Assert.Null(PersonControl.Instance);
+        ClickTipOk();
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance != null && PersonControl.Instance.charName == GameFixture.RoleName
+            && UIControl.GetPanel("MainPanel") != null && m_game.Server.Game.SessionOf(PersonControl.Instance.playerId) != null, 60f), "not back in the game");
+        m_game.Player.Run(2f);
     }
 }
