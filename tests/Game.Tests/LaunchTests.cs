@@ -353,4 +353,56 @@ public class LaunchTests
             && UIControl.GetPanel("MainPanel") != null && m_game.Server.Game.SessionOf(PersonControl.Instance.playerId) != null, 60f), "not back in the game");
         m_game.Player.Run(2f);
     }
+
+    // TCheckResVersion run again in the shared game against a stand-in server whose bundles differ
+    // (its DebugInfo switches): the new bundle list is fetched, the cached bundles whose md5 changed
+    // are moved aside, and their loads go to the new md5's address. The launch's lists, version file
+    // and bundles are put back afterwards (the step runs once a launch).
+    [Fact]
+    public void ANewResourceVersionMovesStaleBundlesAsideAndLoadsTheNewOnes()
+    {
+        Settings settings = Settings.FromEnvironment();
+        settings.HttpPort = settings.LoginPort = settings.GamePort = 0;
+        settings.DebugInfo = "{\"ShowFPS\":false}";
+        StandInServer other = new StandInServer(settings);
+        other.Start();
+        string map = Environment.GetEnvironmentVariable("UNITY_URL_MAP");
+        string cached = ResourceManager.BundleFilePath + "DebugInfo.assetbundle";
+        string verFile = Application.persistentDataPath + "/ver.txt";
+        string ver = System.IO.File.ReadAllText(verFile);
+        JObject verServer = TCheckResVersion.ver_server;
+        Dictionary<System.Reflection.FieldInfo, object> lists = new Dictionary<System.Reflection.FieldInfo, object>();
+        foreach (System.Reflection.FieldInfo f in typeof(TCheckResVersion).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic))
+            if (f.GetValue(null) is System.Collections.IDictionary d)
+                lists[f] = Activator.CreateInstance(d.GetType(), d);
+        Assert.True(System.IO.File.Exists(cached));
+        LaunchMng.LaunchSection section = LaunchMng.CurSection;
+        GameObject launch = new GameObject("LaunchTestsVersion");
+        try
+        {
+            Environment.SetEnvironmentVariable("UNITY_URL_MAP", "https://update.example:9879=" + other.HttpBase);
+            LaunchMng.CurSection = LaunchMng.LaunchSection.TCheckResVersion;
+            launch.AddComponent<TCheckResVersion>();
+            Assert.True(m_game.RunUntil(() => LaunchMng.CurSection != LaunchMng.LaunchSection.TCheckResVersion, 10f), "TCheckResVersion did not finish");
+            Assert.NotEqual(ver, System.IO.File.ReadAllText(verFile));
+            Assert.False(System.IO.File.Exists(cached));
+            Assert.True(System.IO.File.Exists(cached + ".tobedeleate"));
+            Assert.StartsWith(other.HttpBase + "/MD5Files/", TCheckResVersion.getServerPath("DebugInfo"));
+            Assert.Equal(string.Empty, TCheckResVersion.getServerPath("NoSuchBundle"));
+        }
+        finally
+        {
+            UnityEngine.Object.Destroy(launch);
+            LaunchMng.CurSection = section;
+            Environment.SetEnvironmentVariable("UNITY_URL_MAP", map);
+            TCheckResVersion.ver_server = verServer;
+            foreach (KeyValuePair<System.Reflection.FieldInfo, object> l in lists)
+                l.Key.SetValue(null, l.Value);
+            System.IO.File.WriteAllText(verFile, ver);
+            foreach (string moved in System.IO.Directory.GetFiles(ResourceManager.BundleFilePath, "*.tobedeleate"))
+                System.IO.File.Move(moved, moved.Substring(0, moved.Length - ".tobedeleate".Length), true);
+            other.Stop();
+        }
+        Assert.StartsWith(m_game.Server.HttpBase + "/MD5Files/", TCheckResVersion.getServerPath("DebugInfo"));
+    }
 }
