@@ -2446,6 +2446,9 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97004, 'chat system tip 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99000, 'item gained', '获得{0}{1}[-] x{2}', 'Gained {0}{1}[-] x{2}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99010, 'renamed', '改名成功', 'Name changed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99011, 'rename', '请输入新的角色名', 'Enter the new role name');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100009, 'user not active', '账号尚未激活', 'The account is not active');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100013, 'logged in elsewhere', '账号已在别处登录', 'The account logged in elsewhere');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100018, 'login check failed', '登录验证失败，请重新登录', 'The login check failed; log in again');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100015, 'player not online', '该玩家不在线', 'The player is not online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100211, 'name not allowed', '角色名不可用', 'This name cannot be used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100220, 'enter activation code', '请输入激活码', 'Enter the activation code');
@@ -2665,6 +2668,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7820, 'level too low for
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8916, 'recruit message', '{0}招募队友，等级{1}，目标：{2}，{3}', '{0} recruits, levels {1}, for {2}: {3}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8917, 'recruit link', '申请入队', 'Apply');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9558, 'too often', '操作太频繁，请稍后再试', 'Too often; try again later');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300206, 'wait for the server', '正在等待连接服务器', 'Waiting for the server');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7798, 'vote agreed', '已同意', 'Agreed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7799, 'vote refused', '已拒绝', 'Refused');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7800, 'vote to enter', '{0}邀请你进入{1}（队伍{2}/{3}人），是否同意？', '{0} asks you into {1} (team {2}/{3}). Agree?');
