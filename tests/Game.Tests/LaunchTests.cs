@@ -314,7 +314,17 @@ public class LaunchTests
             UnityEngine.UI.Text text = tools.AddComponent<UnityEngine.UI.Text>();
             tools.AddComponent<version_tip>();
             global::Debugger debugger = tools.AddComponent<global::Debugger>();
-            m_game.Player.Run(0.1f);
+            // The updater's test behaviour: no resource address is set anywhere, so it reports the
+            // server's version file missing.
+            tools.AddComponent<UpdateTest>();
+            // The orbit camera of the animation test scene, with its target set there.
+            GameObject orbit = new GameObject("LaunchTestsOrbit");
+            orbit.transform.parent = tools.transform;
+            LegacyAnimTest anim = orbit.AddComponent<LegacyAnimTest>();
+            anim.TargetObj = tools.transform;
+            anim.height = 1f;
+            tools.transform.position = new Vector3(1f, 0f, 0f);
+            m_game.Player.Run(0.5f);
 
             Assert.Equal("ver:" + TCheckResVersion.getAppVersion(), text.text);
             string log;
@@ -322,6 +332,9 @@ public class LaunchTests
                 System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
                 log = new System.IO.StreamReader(f).ReadToEnd();
             Assert.Contains("Elapsed from the beginning of the century", log);
+            Assert.Contains("GET Server Verfile fail", log);
+            // Height 1 and the least distance 2 from the target, at the angles the main camera gave.
+            Assert.Equal(Mathf.Sqrt(5f), (orbit.transform.position - tools.transform.position).magnitude, 3);
 
             // An engine error goes to the debugger's error cache (message and stack), once.
             Debug.LogError("LaunchTests error");
@@ -330,6 +343,9 @@ public class LaunchTests
         }
         finally
         {
+            // As its "go" button ends it: the updater's work thread stops.
+            ((Iupdate)typeof(UpdateTest).GetField("_Updater", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .GetValue(tools.GetComponent<UpdateTest>())).Dispose();
             UnityEngine.Object.DestroyImmediate(tools);
         }
     }
