@@ -2538,6 +2538,16 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7820, 'level too low for
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8916, 'recruit message', '{0}招募队友，等级{1}，目标：{2}，{3}', '{0} recruits, levels {1}, for {2}: {3}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8917, 'recruit link', '申请入队', 'Apply');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9558, 'too often', '操作太频繁，请稍后再试', 'Too often; try again later');
+-- Dictionary: the shops' tips (ShopModelHandle, ItemCountSelectPanel, BuyBackCell, ItemCellTipsBtn).
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4028, 'sell confirm', '确定出售{0}吗？', 'Sell {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9553, 'ingots short', '元宝不足', 'Not enough ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9556, 'gold short', '金币不足', 'Not enough gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9731, 'bought back', '回购成功', 'Bought back');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9733, 'buy back: money short', '回购需要{0}', 'Buying back needs {0} ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9734, 'buy: money short', '购买需要{0}', 'Buying needs {0} ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9735, 'exchange item short', '兑换物品不足：', 'Not enough to exchange: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9736, 'more than may be bought', '超出可购买的数量', 'More than you may buy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9743, 'buy: item short', '购买需要{0}个', 'Buying needs {0} ');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2634,3 +2644,8 @@ INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, act
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (8, '世界首领', 1, '全天开放的首领挑战', 1, '-1', '00:00:00', '23:59:59', 0);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (7, '科举答题', 1, '每周六晚上答题', 1, '6', '19:00:00', '19:30:00', 0);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (9, '帮派首领', 1, '每周日晚上帮派首领', 1, '7', '21:00:00', '21:30:00', 0);
+
+-- Shop: the general store (shopType 1, ShopPanel's first tab): a horn for gold, and a material for
+-- gold that may be bought five times a day (limitCount 4: daily).
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1001, 'store: horn', 1, 100001, '605000,605000,605000,605000', 200, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1002, 'store: material, 5 a day', 1, 100001, '602001,602001,602001,602001', 500, '4,5', '-1,0', 1, 2);

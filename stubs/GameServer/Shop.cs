@@ -1,0 +1,245 @@
+// Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
+// the shops. It answers the NPC, exchange and score shops from the config's Shop rows (CGAskShopItem:
+// what is left of each limited row; CGBuyItem: the price in the row's money, and its exchange item,
+// for the row's item), selling a bag cell for its Item row's price (CGSaleItem) and buying it back
+// (CGBuySaleItem, GCRetBuySaleItemShop the list).
+using System;
+using System.Collections.Generic;
+using ItemDef;
+using selnero.message;
+
+namespace GameServer
+{
+    public partial class Role
+    {
+        // What the role bought of each limited Shop row, by its id: the limit's period and the count.
+        public Dictionary<int, KeyValuePair<string, int>> ShopBought = new Dictionary<int, KeyValuePair<string, int>>();
+        // The cells the role sold, the oldest first, ShopManager.BuyBackItemCount at most.
+        public List<BagItem> BuyBack = new List<BagItem>();
+    }
+
+    public class Shops : Area
+    {
+        // Dictionary texts of the refusals, those the client shows for the same faults.
+        const int BagFull = 9732;
+        const int OverLimit = 9736;
+        const int CannotSell = 9715;
+        const int IngotShort = 9553;
+        const int GoldShort = 9556;
+        const int ItemShort = 9735;
+
+        public override bool Answer(Session session, PacketDistributed request)
+        {
+            switch (request)
+            {
+                case CGAskShopItem m:
+                    session.Send(Limits(session.Role));
+                    session.Send(BuyBackList(session.Role));
+                    return true;
+                case CGBuyItem m:
+                    GCRetBuyItem buy = new GCRetBuyItem();
+                    buy.RetCode = Buy(session, Config.GetShop(m.BuyItem.ShopIndex), m.BuyItem.ItemCount);
+                    session.Send(buy);
+                    if (buy.RetCode == 0)
+                        session.Send(Limits(session.Role));
+                    return true;
+                case CGSaleItem m:
+                    GCSaleItemRet sale = new GCSaleItemRet();
+                    sale.RetCode = Sell(session, Bag.Find(session.Role, m.ItemId));
+                    session.Send(sale);
+                    if (sale.RetCode == 0)
+                        session.Send(BuyBackList(session.Role));
+                    return true;
+                case CGBuySaleItem m:
+                    GCRetBuySaleItem back = new GCRetBuySaleItem();
+                    back.RetCode = BuyBack(session, m.Index);
+                    session.Send(back);
+                    if (back.RetCode == 0)
+                        session.Send(BuyBackList(session.Role));
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>How much of the money or item the role has: COIN, INGOT and BINDINGOT are money, the rest bag items.</summary>
+        public static int Have(Role role, int itemId)
+        {
+            Item row = Config.GetItem(itemId);
+            if (row == null)
+                return 0;
+            if (row.type == (int)ItemType.VIRTUAL)
+                return Bag.Money(role, (VirtualType)row.subType);
+            return Bag.Count(role, itemId);
+        }
+
+        /// <summary>0 when the role has count of the item or money and its preferred one together, else the refusal's code.</summary>
+        public static int Lacks(Role role, int itemId, int preferId, int count)
+        {
+            if (Have(role, itemId) + (preferId > 0 ? Have(role, preferId) : 0) >= count)
+                return 0;
+            Item row = Config.GetItem(itemId);
+            if (row == null || row.type != (int)ItemType.VIRTUAL)
+                return ItemShort;
+            return row.subType == (int)VirtualType.COIN ? GoldShort : IngotShort;
+        }
+
+        /// <summary>
+        /// Takes count of the item or money, from the preferred one first (bound ingots before
+        /// ingots, as the client pools them); 0, else the refusal's code and nothing taken.
+        /// </summary>
+        public int Pay(Session session, int itemId, int preferId, int count)
+        {
+            int code = Lacks(session.Role, itemId, preferId, count);
+            if (code != 0)
+                return code;
+            int preferred = preferId > 0 ? Math.Min(Have(session.Role, preferId), count) : 0;
+            Take(session, preferId, preferred);
+            Take(session, itemId, count - preferred);
+            return 0;
+        }
+
+        void Take(Session session, int itemId, int count)
+        {
+            if (count <= 0)
+                return;
+            Item row = Config.GetItem(itemId);
+            if (row.type == (int)ItemType.VIRTUAL)
+                Server.Area<Bag>().TakeMoney(session, (VirtualType)row.subType, count);
+            else
+                Server.Area<Bag>().TakeItem(session, itemId, count);
+        }
+
+        // The period a limited row's count runs in (LimitBuyType 1 for ever, 2 a month, 3 a week, 4 a day).
+        static string Period(int limitType)
+        {
+            DateTime today = DateTime.Today;
+            switch (limitType)
+            {
+                case 2: return today.ToString("yyyy-MM");
+                case 3: return today.AddDays(-(((int)today.DayOfWeek + 6) % 7)).ToString("yyyy-MM-dd");
+                case 4: return today.ToString("yyyy-MM-dd");
+            }
+            return string.Empty;
+        }
+
+        static bool Limited(Shop row)
+        {
+            return row.limitCount[0] > 0 && row.limitCount[0] < 5;
+        }
+
+        // What the role may still buy of a limited row in its period.
+        static int Left(Role role, Shop row)
+        {
+            KeyValuePair<string, int> bought;
+            if (role.ShopBought.TryGetValue(row.id, out bought) && bought.Key == Period(row.limitCount[0]))
+                return row.limitCount[1] - bought.Value;
+            return row.limitCount[1];
+        }
+
+        // What is left of each limited row; a row limited for ever and bought out is left out (the client drops it).
+        static GCRetShopItem Limits(Role role)
+        {
+            GCRetShopItem ret = new GCRetShopItem();
+            foreach (Shop row in Shop.m_dicValues.Values)
+            {
+                if (!row.isVaild || !Limited(row))
+                    continue;
+                int left = Left(role, row);
+                if (left <= 0 && row.limitCount[0] == (int)LimitBuyType.FirstLimit)
+                    continue;
+                Msg_BuyItem item = new Msg_BuyItem();
+                item.ShopIndex = row.id;
+                item.ItemCount = left;
+                ret.AddLimitItem(item);
+            }
+            return ret;
+        }
+
+        /// <summary>Buys count of a Shop row's item for its price (and its exchange item); 0, else the refusal's code.</summary>
+        public int Buy(Session session, Shop row, int count)
+        {
+            Role role = session.Role;
+            if (row == null || !row.isVaild || count <= 0)
+                return OverLimit;
+            if (row.levelLimit[0] >= 0 && (role.Level < row.levelLimit[0] || role.Level > row.levelLimit[1]))
+                return NetModuleError.PLAYER_LEVEL_ERROR;
+            if (Limited(row) && count > Left(role, row))
+                return OverLimit;
+            int itemId = row.saleItem[role.CareerId - 1];
+            Item item = Config.GetItem(itemId);
+            int cells = item == null ? 1 : item.type == (int)ItemType.EQUIP ? count : Bag.Count(role, itemId) > 0 ? 0 : 1;
+            if (role.Bag.Count + cells > Bag.BagNum(role))
+                return BagFull;
+            int cost = row.salePrice * count, exchange = row.exchangeCount * count;
+            int code = Lacks(role, row.moneyType, row.moneyPrefer, cost);
+            if (code == 0 && row.exchangeItemId > 0)
+                code = Lacks(role, row.exchangeItemId, row.exchangeItemPrefer, exchange);
+            if (code != 0)
+                return code;
+            if (!Server.Area<Bag>().GiveItem(session, itemId, count))
+                return BagFull;
+            Pay(session, row.moneyType, row.moneyPrefer, cost);
+            if (row.exchangeItemId > 0)
+                Pay(session, row.exchangeItemId, row.exchangeItemPrefer, exchange);
+            if (Limited(row))
+                role.ShopBought[row.id] = new KeyValuePair<string, int>(Period(row.limitCount[0]), row.limitCount[1] - Left(role, row) + count);
+            return 0;
+        }
+
+        // Sells a whole bag cell for its Item row's price (soldItemCount of soldItem each); the cell goes to the buy-back list.
+        int Sell(Session session, BagItem cell)
+        {
+            Item row = cell == null ? null : Config.GetItem(cell.TemplateId);
+            if (row == null || row.soldItem <= 0 || Config.GetItem(row.soldItem) == null)
+                return CannotSell;
+            Server.Area<Bag>().TakeItem(session, cell.ItemId, cell.Count);
+            Give(session, row.soldItem, row.soldItemCount * cell.Count);
+            List<BagItem> back = session.Role.BuyBack;
+            back.Add(cell);
+            if (back.Count > ShopManager.BuyBackItemCount)
+                back.RemoveAt(0);
+            return 0;
+        }
+
+        void Give(Session session, int itemId, int count)
+        {
+            Item row = Config.GetItem(itemId);
+            if (row.type == (int)ItemType.VIRTUAL)
+                Server.Area<Bag>().GiveMoney(session, (VirtualType)row.subType, count);
+            else
+                Server.Area<Bag>().GiveItem(session, itemId, count);
+        }
+
+        // Buys back the sold cell at this index of the list for what it was sold for.
+        int BuyBack(Session session, int index)
+        {
+            List<BagItem> back = session.Role.BuyBack;
+            if (index < 0 || index >= back.Count)
+                return CannotSell;
+            BagItem cell = back[index];
+            Item row = Config.GetItem(cell.TemplateId);
+            int cells = row.type == (int)ItemType.EQUIP ? cell.Count : Bag.Count(session.Role, cell.TemplateId) > 0 ? 0 : 1;
+            if (session.Role.Bag.Count + cells > Bag.BagNum(session.Role))
+                return BagFull;
+            int code = Pay(session, row.soldItem, 0, row.soldItemCount * cell.Count);
+            if (code != 0)
+                return code;
+            Server.Area<Bag>().GiveItem(session, cell.TemplateId, cell.Count);
+            back.RemoveAt(index);
+            return 0;
+        }
+
+        static GCRetBuySaleItemShop BuyBackList(Role role)
+        {
+            GCRetBuySaleItemShop ret = new GCRetBuySaleItemShop();
+            foreach (BagItem cell in role.BuyBack)
+            {
+                Msg_BuyItem item = new Msg_BuyItem();
+                item.ShopIndex = cell.TemplateId;
+                item.ItemCount = cell.Count;
+                ret.AddBuyItem(item);
+            }
+            return ret;
+        }
+    }
+}
