@@ -2744,6 +2744,16 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523306, 'no carnival', '
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523405, 'monster invasion started', '怪物入侵开始了，是否前往？', 'Monsters invade: go there?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3123, 'days signed of 30', '本月累计签到天数：', 'Days signed this month: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4048, 'cumulative gift not reached', '累计签到天数不足', 'Not enough days signed');
+-- Dictionary: the shops' tips (ShopModelHandle, ItemCountSelectPanel, BuyBackCell, ItemCellTipsBtn).
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4028, 'sell confirm', '确定出售{0}吗？', 'Sell {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9553, 'ingots short', '元宝不足', 'Not enough ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9556, 'gold short', '金币不足', 'Not enough gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9731, 'bought back', '回购成功', 'Bought back');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9733, 'buy back: money short', '回购需要{0}', 'Buying back needs {0} ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9734, 'buy: money short', '购买需要{0}', 'Buying needs {0} ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9735, 'exchange item short', '兑换物品不足：', 'Not enough to exchange: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9736, 'more than may be bought', '超出可购买的数量', 'More than you may buy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9743, 'buy: item short', '购买需要{0}个', 'Buying needs {0} ');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2950,3 +2960,8 @@ INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, co
 
 -- GWGC: the monster invasion (its time: the Activity row of the same id), its copy scene and boss.
 INSERT INTO GWGC (id, title, copySceneId, bossId) VALUES (60, 'monster invasion', 220, 1);
+
+-- Shop: the general store (shopType 1, ShopPanel's first tab): a horn for gold, and a material for
+-- gold that may be bought five times a day (limitCount 4: daily).
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1001, 'store: horn', 1, 100001, '605000,605000,605000,605000', 200, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1002, 'store: material, 5 a day', 1, 100001, '602001,602001,602001,602001', 500, '4,5', '-1,0', 1, 2);
