@@ -2646,6 +2646,17 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7839, 'hired', '雇佣�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7843, 'no hire in a copy', '副本中不能雇佣', 'No hiring inside a copy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7844, 'copy without hire', '此副本不能雇佣佣兵', 'This copy takes no mercenaries');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300605, 'not enough gold', '金币不足', 'Not enough gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302228, 'NPC: join ShuShan', '加入蜀山', 'Join ShuShan');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302229, 'NPC: join KunLun', '加入昆仑', 'Join KunLun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302230, 'NPC: leave ShuShan', '离开蜀山', 'Leave ShuShan');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302231, 'NPC: leave KunLun', '离开昆仑', 'Leave KunLun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401101, 'camp level', '加入阵营需要达到40级', 'Joining a camp needs level 40');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401102, 'in this camp', '你已经是{0}的一员了', 'You are in {0} already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401103, 'in another camp', '你已经加入了其他阵营', 'You are in another camp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401111, 'camp 1', '蜀山', 'ShuShan');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401112, 'camp 2', '昆仑', 'KunLun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401113, 'camp 3', '朱雀', 'ZhuQue');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401114, 'not in the camp', '你不是{0}的一员', 'You are not in {0}');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);

@@ -711,4 +711,15 @@ public class SocialTests : System.IDisposable
             game.Command("click " + Entrance + "CloseBtn");
         }
     }
+
+    // Job 87: CampManager's sends are empty and CampModelHandle registers nothing, so the NPC
+    // functions' checks (what FunctionBtn calls) are all a player meets.
+    [Fact]
+    public void CampsRefuseTooLowALevelAndLeavingAnotherCamp()
+    {
+        Assert.False(CampManager.Instance.CheckCanJoinInCamp(1));
+        Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(401101)._CN)));
+        Assert.False(CampManager.Instance.CheckCanLeaveCamp(2));
+        Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(401114)._CN, Config.GetDictionary(401112)._CN))));
+    }
 }
