@@ -2309,10 +2309,20 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('xin
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gem', 'gems open at level', 'gem', 0, '25');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('card_type', 'book of cards opens at level', 'card', 1, 45);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('fashion', 'fashion opens at level', 'fashion', 0, '30');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('store_expand', 'warehouse: price of each opening of cells', 'bag', 0, '2000,4000,8000,16000,32000,64000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('bag_expand', 'bag cells past the first: price of each block of five', 'bag', 0, '5000,10000,20000,40000');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jie_yi', 'sworn brotherhood: level, NPC, gold, intimacy, title', 'friend', 0, '10,0,10000,10,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('marriage', 'marriage: level, ingots without a ring, NPC, intimacy, -, forced divorce ingots, rules dialog, ring item, rings', 'friend', 0, '10,520,0,10,0,1314,0,710003,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_order', 'wedding: gold to order, minutes until it begins, its copy scene', 'friend', 0, '5000,30,213');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('reward_open_level', 'reward levels: new-player, level-up, sign-in, money maker, liveness', 'reward', 0, '1,1,1,5,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('moneymaker_default_times', 'money maker: free uses, uses a day', 'reward', 0, '2,3');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant4) VALUES ('load_exp_daily', 'stored exp: ingots for the most, exp rates paid in coins and in ingots', 'reward', 2, 20, 1.5, 2);
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('liveness_reward', 'liveness tiers and their gifts', 'reward', 0, '10,30', '602001,605000');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('dice_event', 'dice: level, ingot type (1 bound, 2 ingots), ingots a throw, days', 'welfare', 0, '每消费100元宝获得一次掷骰子机会，走过的格子奖励归你', '10,2,100,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('rotate_table', 'lucky wheel: open type, open cost, turn type, turn cost (3 bound ingots), turns an opening gives, days', 'welfare', 0, '3,10,3,5,3,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('carnival_days', 'carnival days', 'welfare', 0, '7');
+INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('carnival_limit_goods', '限时抢购', 'welfare', 0, '605000,100001,2000,50,100,2;602001,100003,20,80,50,1');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
@@ -2337,6 +2347,14 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3030, 'area button suffi
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3028, 'wait hours', '小时', 'h');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3029, 'wait minutes', '分钟', 'min');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3031, 'tip title', '提示', 'Notice');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3050, 'take off', '取下', 'Take off');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3051, 'put on', '装上', 'Put on');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3052, 'not authenticated', '[ccc15a]未鉴定[-]', '[ccc15a]Not authenticated[-]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3053, 'random attributes', '[ccc15a]随机属性[-]', '[ccc15a]Random attributes[-]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3054, 'strengthen level', '强化等级：{0}', 'Strengthen level: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4026, 'dress binds', '穿戴后装备将绑定，确定穿戴吗？', 'The equipment binds once worn. Wear it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4029, 'item cooling', '物品冷却中', 'The item is cooling down');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4030, 'level too low', '等级不足', 'Your level is too low');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3062, 'sell price', '售价：', 'Sells for:');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3118, 'element damage taken more', '额外增加', 'more');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3119, 'element damage taken less', '伤害降低', 'less');
@@ -2402,6 +2420,17 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9003, 'quality 3 colour'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9004, 'quality 4 colour', '[FBE200]', '[FBE200]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9005, 'quality 5 colour', '[FF8F04]', '[FF8F04]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9011, 'gained prefix', '获得', 'Gained ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9207, 'attribute 7', '物理攻击', 'Physical attack');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9209, 'attribute 9', '物理防御', 'Physical defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9552, 'expand bag', '花费{0}金币开启{1}个格子？', 'Open {1} cells for {0} gold?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9553, 'warehouse gold short', '金币不足，无法开启仓库格子', 'Not enough gold to open warehouse cells');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9554, 'bag expanded', '背包格子已开启', 'Bag cells opened');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9555, 'open warehouse cells', '花费{0}金币开启{1}个仓库格子？', 'Open {1} warehouse cells for {0} gold?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9556, 'gold short', '金币不足', 'Not enough gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9590, 'moved to warehouse', '已放入仓库', 'Put in the warehouse');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9591, 'moved to bag', '已取回背包', 'Taken back to the bag');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9592, 'warehouse full', '仓库已满', 'The warehouse is full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9732, 'bag full', '背包已满', 'The bag is full');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9308, 'bind: none', '不绑定', 'Not bound');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9309, 'bind: bound', '已绑定', 'Bound');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9310, 'bind: on pickup', '拾取后绑定', 'Binds when picked up');
@@ -2415,6 +2444,11 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97002, 'chat system tip 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97003, 'chat system tip 4', '小提示：完成任务可以获得经验和奖励', 'Tip: finish missions for experience and rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97004, 'chat system tip 5', '小提示：在聊天设置中可以屏蔽主界面的频道', 'Tip: channels can be hidden from the main screen in the chat settings');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99000, 'item gained', '获得{0}{1}[-] x{2}', 'Gained {0}{1}[-] x{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99010, 'renamed', '改名成功', 'Name changed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99011, 'rename', '请输入新的角色名', 'Enter the new role name');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100009, 'user not active', '账号尚未激活', 'The account is not active');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100013, 'logged in elsewhere', '账号已在别处登录', 'The account logged in elsewhere');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100018, 'login check failed', '登录验证失败，请重新登录', 'The login check failed; log in again');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100015, 'player not online', '该玩家不在线', 'The player is not online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100211, 'name not allowed', '角色名不可用', 'This name cannot be used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100220, 'enter activation code', '请输入激活码', 'Enter the activation code');
@@ -2430,6 +2464,10 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100301, 'loading tip 1',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100302, 'loading tip 2', '每日签到可以领取奖励', 'Sign in every day for a reward');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100303, 'loading tip 3', '强化装备可以提升战斗力', 'Strengthen your equipment to raise your power');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (101016, 'please wait', '请稍候…', 'Please wait...');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522816, 'quick dress title', '穿戴', 'Wear');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522817, 'quick dress button', '装备', 'Equip');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522818, 'quick use title', '使用', 'Use');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522819, 'quick use button', '使用', 'Use');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300904, 'mail sent', '邮件发送成功', 'The mail was sent');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301056, 'attachments taken', '附件已放入背包', 'The attachments are in your bag');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500205, 'already a friend', '{0}已经是你的好友了', '{0} is already your friend');
@@ -2630,6 +2668,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7820, 'level too low for
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8916, 'recruit message', '{0}招募队友，等级{1}，目标：{2}，{3}', '{0} recruits, levels {1}, for {2}: {3}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8917, 'recruit link', '申请入队', 'Apply');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9558, 'too often', '操作太频繁，请稍后再试', 'Too often; try again later');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300206, 'wait for the server', '正在等待连接服务器', 'Waiting for the server');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7798, 'vote agreed', '已同意', 'Agreed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7799, 'vote refused', '已拒绝', 'Refused');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7800, 'vote to enter', '{0}邀请你进入{1}（队伍{2}/{3}人），是否同意？', '{0} asks you into {1} (team {2}/{3}). Agree?');
@@ -2657,6 +2696,65 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401111, 'camp 1', '蜀�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401112, 'camp 2', '昆仑', 'KunLun');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401113, 'camp 3', '朱雀', 'ZhuQue');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401114, 'not in the camp', '你不是{0}的一员', 'You are not in {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3034, 'days', '天', ' days');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3091, 'free', '免费', 'Free');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3099, 'cancel', '取消', 'Cancel');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3100, 'confirm', '确定', 'OK');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3122, 'signed in for', '累计签到', 'Signed in for ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3127, 'stored exp', '储存经验：', 'Stored exp: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3128, 'vip bonus', 'VIP加成', 'VIP bonus ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3129, 'exp', '经验', ' exp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3130, 'online gifts go on', '在线越久奖励越多', 'Stay online for more gifts');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6832, 'cost in coins', '消耗金币：', 'Costs coins: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6833, 'cost in ingots', '消耗元宝：', 'Costs ingots: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6850, 'taken', '已领取', 'Taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6851, 'take', '领取', 'Take');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6852, 'can be taken', '可领取', 'Ready');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6853, 'vip gift needs vip', 'VIP才能领取', 'Only VIPs take this gift');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6854, 'vip gift taken', '今日VIP奖励已领取', 'Today''s VIP gift is taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6858, 'days signed', '本月累计签到：', 'Signed this month: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6859, 'make-up signs left', '今日可补签{0}次', 'Make-up signs left today: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6860, 'online gifts all taken', '在线奖励已全部领取', 'All online gifts taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6861, 'time online', '在线时长 {0}:{1}', 'Online {0}:{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6862, 'login day', '登录第{0}天', 'Day {0} of logging in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6863, 'gifts all taken', '奖励已全部领取', 'All gifts taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6864, 'next gift at level', '达到{0}级可领取下一份奖励', 'Next gift at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6865, 'level gifts reached', '所有等级奖励均可领取', 'Every level gift is reached');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6866, 'not reached', '未达成', 'Not reached');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6867, 'minutes', '分钟', ' min');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6868, 'liveness points', '活跃度：{0}', 'Liveness: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6871, 'money maker used up', '今日点金次数已用完', 'No money maker uses left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6873, 'raise vip', '提升VIP', 'Raise VIP');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6874, 'money maker cost', '点金一次消耗{0}元宝', 'One use costs {0} ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6875, 'free uses', '免费次数', 'Free uses');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6876, 'uses today', '今日次数', 'Uses today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6877, 'uses', '次数', 'uses');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8012, 'too few coins', '金币不足', 'Not enough coins');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300608, 'too few ingots', '元宝不足', 'Not enough ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300620, 'bag full', '背包空间不足', 'The bag is full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302101, 'vip needed', 'VIP等级不足', 'Your VIP level is too low');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302102, 'gift taken', '礼包已领取', 'This gift is taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (303004, 'make-up sign needs vip', 'VIP才能补签', 'Only VIPs make up a missed day');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3041, 'event over', '活动已结束', 'The event is over');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3042, 'open free', '免费开启', 'Open for free');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3043, 'turns left', '剩余次数：{0}', 'Turns left: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3046, 'event day', '第{0}天', 'Day {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3125, 'find back', '资源找回', 'Find back');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3126, 'opens at level', '{0}级开启', 'Opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4055, 'buy for', '是否花费{0}{1}购买？', 'Buy for {0} {1}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4056, 'sold out', '已被抢购一空', 'Sold out');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4057, 'your limit reached', '已达到个人限购次数', 'You have bought all you may');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7336, 'wheel opened', '转盘已开启', 'The wheel is open');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7342, 'wheel gift', '恭喜获得{0} x{1}', 'You won {0} x{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7360, 'dice lap done', '恭喜走完一圈', 'A lap is done');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7361, 'no throws left', '没有掷骰子次数了', 'No throws left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300010, 'event not started', '活动未开始', 'The event has not started');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300602, 'level too low', '角色等级不符合要求', 'Your level is too low');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301052, 'wheel refreshed', '转盘已刷新', 'The wheel is refreshed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523306, 'no carnival', '暂无狂欢活动', 'No carnival now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523405, 'monster invasion started', '怪物入侵开始了，是否前往？', 'Monsters invade: go there?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3123, 'days signed of 30', '本月累计签到天数：', 'Days signed this month: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4048, 'cumulative gift not reached', '累计签到天数不足', 'Not enough days signed');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2718,18 +2816,42 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40601, '冰锥术', '冰锥术', 6, '冰锥术', 4, 1, 1, 0, 1, 'skill_40601', 1, 1000, 15, 10000, 5, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40701, '雷霆万钧', '雷霆万钧', 7, '雷霆万钧', 4, 1, 1, 0, 1, 'skill_40701', 1, 1000, 20, 15000, 10, '1,1');
 
+-- GameConfig: the bag's cells (BagCellManager) and the warehouse's (StoreManager): open at first,
+-- and at most.
 -- TeamMatch: the targets TeamPublishPanel offers (matchType 2, an activity: the challenge copies).
 INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (1, 'challenge copy', 2, '挑战副本', 11);
 INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (2, 'challenge copy, hard', 2, '挑战副本（困难）', 13);
--- GameConfig: the bag's cells (BagCellManager): open at first, and at most.
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.defaultnum', 'bag cells at first', 1, 30);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.maxnum', 'bag cells at most', 1, 100);
+INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bank.defaultnum', 'warehouse cells at first', 1, 25);
+INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bank.maxnum', 'warehouse cells at most', 1, 125);
+INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bank.expand_num', 'warehouse cells opened at a time', 1, 5);
 
 -- Item: the three currencies (type 1 virtual; subType 1 gold coins, 2 ingots, 3 bound ingots) and
--- two bag items: the chat's speaker horn (type 6, subType 7) and a material (type 7).
+-- two bag items: the chat's speaker horn (type 6, subType 7) and a material (type 7). The bag's
+-- items: equipment (type 2; subType the body slot, 0 weapon, 3 clothes; bound 2 binds when worn),
+-- two drugs (type 5, subType 1 hp, 2 mp; useResult the SkillBuff whose first parameter they
+-- restore; cooling in ms; composition above 0 shows the stack's count) and the rename card (type 6,
+-- subType 16).
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100001, 'gold coins', '金币', '游戏中通用的货币', 1, 1, 1, 'icon_gold', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100002, 'ingots', '元宝', '充值获得的货币', 4, 1, 2, 'icon_ingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201001, 'weapon', '青锋剑', '一把锋利的长剑', 2, 2, 1, '武器', 2, 0, 0, 'icon_sword', 100001, 100, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201010, 'weapon', '玄铁剑', '玄铁铸成的重剑', 3, 2, 90, '武器', 2, 0, 0, 'icon_sword', 100001, 500, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (203001, 'clothes', '布甲', '一件结实的布衣', 2, 2, 1, '衣服', 2, 3, 0, 'icon_cloth', 100001, 100, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, coolGroup, cooling, useResult, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (501001, 'red drug', '小还丹', '恢复300点生命', 1, 1, '药品', 5, 1, 99, 'icon_red', 1, 5000, 5001, 100001, 10, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, coolGroup, cooling, useResult, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (501002, 'blue drug', '小回气丹', '恢复100点法力', 1, 1, '药品', 5, 2, 99, 'icon_blue', 2, 5000, 5002, 100001, 10, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606001, 'rename card', '改名卡', '使用后可以修改角色名', 3, 1, '道具', 6, 16, 99, 'icon_rename', -1, 0, 1, 1, 99);
+
+-- Equip: the bag's equipment (id the Item's). resid 0: no model of its own (the class's default
+-- look). property1 is attribute type, flag, value (7 physical attack, 9 physical defence).
+INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201001, 'weapon', 0, 0, '0', '7,1,50', '物理攻击');
+INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201010, 'weapon', 0, 0, '0', '7,1,120', '物理攻击');
+INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (203001, 'clothes', 0, 3, '0', '9,1,30', '物理防御');
+
+-- SkillBuff: what the drugs restore (typePar1's first value).
+INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5001, 1, '300');
+INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5002, 1, '100');
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 100001, 100, 1, 1, 99);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710001, 'flower', '鲜花', '送给其他玩家，增加对方的魅力', 2, 1, 7, 1, 'icon_flower', 1, 1, 999);
@@ -2763,3 +2885,79 @@ INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, act
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (9, '帮派首领', 1, '每周日晚上帮派首领', 1, '7', '21:00:00', '21:30:00', 0);
 -- CopyScene: the trial copy (CommonActivityReference 1) a team votes to enter; its scene is SceneBase 1001.
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime) VALUES (1001, 'trial copy', 1, 1001, '试炼副本', 21, 4, 3, 600);
+-- Exp: levels 1, 5 and 10: the money maker's coins, the exp stored a day away and the coins that
+-- double it, the exp the level needs.
+INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
+INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
+INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (10, 'level 10', 3000, 600, 1500, 2000);
+
+-- TimeDefine: the ingots a money maker use costs once the free uses are spent (id: the paid use).
+INSERT INTO TimeDefine (id, title, moneyMakerCost) VALUES (1, 'paid use 1', 10);
+INSERT INTO TimeDefine (id, title, moneyMakerCost) VALUES (2, 'paid use 2', 20);
+
+-- SignIn: the gift of each day signed this month (item, count), the gifts for days signed in all
+-- (pairs of item and count) and the VIP 1 gift.
+INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (1, 'day 1', '602001,2', '100001,1000', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (2, 'day 2', '100001,500', '602001,3', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (3, 'day 3', '605000,1', '100001,2000', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (4, 'day 4', '602001,3', '602001,5', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (5, 'day 5', '100001,1000', '605000,2,100003,10', '602001,5,605000,1');
+
+-- TimeReward: rewardType 1 online gifts (conditionParam: seconds online), 2 seven-day gifts (days
+-- logged in), 3 new-player gifts (seconds online), 4 level-up gifts (level); itemIdN and countN
+-- hold one value a career.
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (101, 'online 10 seconds', 1, 10, '602001,602001,602001,602001', '2,2,2,2');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (102, 'online 10 minutes', 1, 600, '605000,605000,605000,605000', '1,1,1,1');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (201, 'seven-day 1', 2, 1, '602001,602001,602001,602001', '3,3,3,3', '100001,100001,100001,100001', '1000,1000,1000,1000');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (202, 'seven-day 2', 2, 2, '605000,605000,605000,605000', '2,2,2,2');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (301, 'new player 1 minute', 3, 60, '602001,602001,602001,602001', '1,1,1,1');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (302, 'new player 30 minutes', 3, 1800, '605000,605000,605000,605000', '1,1,1,1');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (401, 'level 5', 4, 5, '602001,602001,602001,602001', '5,5,5,5', '100003,100003,100003,100003', '20,20,20,20');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (402, 'level 10', 4, 10, '605000,605000,605000,605000', '3,3,3,3');
+
+-- GiftCard: the gift codes (name) and the item each gives; a role takes one gift of each type.
+INSERT INTO GiftCard (id, title, type, name, itemid) VALUES (1, 'starter code', 'starter', 'NEWHERO', 605000);
+INSERT INTO GiftCard (id, title, type, name, itemid) VALUES (2, 'festival code', 'festival', 'FESTIVAL', 602001);
+
+-- Liveness: the points an activity done today gives (the trial copy: 10 a time, twice).
+INSERT INTO Liveness (id, title, name, commonActivityId, livenessValue, isRepeate, maxRepeateCount) VALUES (1, 'trial copy', '试炼副本', 1, 10, 1, 2);
+
+-- Activity: the monster invasion's daily time (GWGC 60).
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime) VALUES (60, '怪物入侵', 2, '每晚八点怪物入侵主城，击退它们获得奖励', 1, '-1', '20:00:00', '21:00:00');
+
+-- DiceReward: the dice board's 18 squares in order and the reward each gives when passed.
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (1, 'square 1', 602001, 1);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (2, 'square 2', 100001, 500);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (3, 'square 3', 602001, 2);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (4, 'square 4', 605000, 1);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (5, 'square 5', 100001, 800);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (6, 'square 6', 602001, 3);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (7, 'square 7', 100003, 5);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (8, 'square 8', 602001, 1);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (9, 'square 9', 100001, 1000);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (10, 'square 10', 605000, 1);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (11, 'square 11', 602001, 2);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (12, 'square 12', 100001, 1200);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (13, 'square 13', 100003, 8);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (14, 'square 14', 602001, 3);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (15, 'square 15', 605000, 2);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (16, 'square 16', 100001, 1500);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (17, 'square 17', 602001, 5);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (18, 'square 18', 100003, 20);
+
+-- RotateTableReward: the lucky wheel's positions, each drawing one of its items by weight.
+INSERT INTO RotateTableReward (id, title, itemId1, count1, weight1, itemId2, count2, weight2) VALUES (1, '幸运转盘', '602001,605000', '2,1', '70,30', '100001,100003', '1000,10', '60,40');
+
+-- Resource: the activity times a day that can be found back the next day, and the package each
+-- finds back with coins (moneyPackage, costMoney) or ingots (goldPackage, costGold).
+INSERT INTO Resource (id, title, sumNum, moneyPackage, goldPackage, costGold, costMoney, commonActivityId) VALUES (1, 'trial copy', 2, 602001, 605000, 10, 1000, 1);
+INSERT INTO Resource (id, title, sumNum, moneyPackage, goldPackage, costGold, costMoney, commonActivityId) VALUES (2, 'challenge copy', 1, 602001, 605000, 10, 800, 11);
+
+-- SevenDayActivity: the seven-day goals of each day (conditionType 2: the level), their gifts (an
+-- item a career, the count) and a limited good (item, count; old price, price in ingots, limit).
+INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, condition1, rewardId1, rewardICount1, limiltGood1, limiltGoodInfo1) VALUES (1, 'day 1 goal 1', 1, 1, '等级达到{0}级', 2, 5, '602001,602001,602001,602001', '2,2,2,2', '605000,5', '100,50,2');
+INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, condition1, rewardId1, rewardICount1) VALUES (2, 'day 1 goal 2', 2, 1, '等级达到{0}级', 2, 10, '605000,605000,605000,605000', '1,1,1,1');
+INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, condition1, rewardId1, rewardICount1) VALUES (3, 'day 2 goal 1', 1, 2, '等级达到{0}级', 2, 15, '100003,100003,100003,100003', '10,10,10,10');
+
+-- GWGC: the monster invasion (its time: the Activity row of the same id), its copy scene and boss.
+INSERT INTO GWGC (id, title, copySceneId, bossId) VALUES (60, 'monster invasion', 220, 1);

@@ -150,6 +150,7 @@ namespace UnityEngine
             {
                 GameObject go = new GameObject(assetName, true);
                 go.m_Placeholder = true;
+                go.m_ArtName = assetName;
                 // A prefab named after a script of the game carries it, asked for or not (TeamPanel
                 // instantiates TeamPublishPanel and never asks).
                 Type script = EngineRuntime.FindType(assetName, typeof(MonoBehaviour));
