@@ -14,6 +14,7 @@ namespace UnityEngine
             { "BagGridPanel", 25 },     // a page of the bag (BagGridPanel.MaxCount)
             { "RolePanel/BagPanel/ModelShowPanel/EquipCells", 10 },    // the body's slots 0-9, named by their slot (EquipCell)
             { "StorePanel/3_Store/0_GridPanel", 25 },       // a page of the warehouse (StorePanel.StoreCellNumPrePage)
+            { "SocialPanel/FriendPanel/RightPanel/RelationshipPanel/JieYi/Info/ScrollView/Grid", 3 },    // a sworn group's brothers (JieYiPanel.MaxJieYiItem)
         };
     }
 }

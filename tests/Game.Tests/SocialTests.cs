@@ -460,6 +460,14 @@ public class SocialTests : System.IDisposable
             Assert.True(game.RunUntil(() => PersonControl.Instance.jieYiName == "桃园二义"
                 && FriendManager.Instance.GetFriendInfo(pal.Guid).RelationSubType == (int)Enum_FriendSubType.fst_jieYi));
             Assert.Equal(gold - 10000, PersonControl.Instance.gold);
+
+            // The sworn tab: the brother and the group's name.
+            const string Brother = Friends + "RightPanel/RelationshipPanel/JieYi/Info/ScrollView/Grid/0/Detail/";
+            OpenSocial();
+            Tab(Friends + "Options/BloodToggle");
+            Assert.Equal("Pal84", Text(Brother + "Name/Label"));
+            Assert.Equal("桃园二义", Text(Brother + "Title/Label"));
+            CloseSocial();
         }
     }
 
