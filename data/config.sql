@@ -2423,7 +2423,6 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9011, 'gained prefix', '
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9207, 'attribute 7', '物理攻击', 'Physical attack');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9209, 'attribute 9', '物理防御', 'Physical defence');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9552, 'expand bag', '花费{0}金币开启{1}个格子？', 'Open {1} cells for {0} gold?');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9553, 'warehouse gold short', '金币不足，无法开启仓库格子', 'Not enough gold to open warehouse cells');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9554, 'bag expanded', '背包格子已开启', 'Bag cells opened');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9555, 'open warehouse cells', '花费{0}金币开启{1}个仓库格子？', 'Open {1} warehouse cells for {0} gold?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9556, 'gold short', '金币不足', 'Not enough gold');
@@ -2758,7 +2757,6 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4048, 'cumulative gift n
 -- Dictionary: the shops' tips (ShopModelHandle, ItemCountSelectPanel, BuyBackCell, ItemCellTipsBtn).
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4028, 'sell confirm', '确定出售{0}吗？', 'Sell {0}?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9553, 'ingots short', '元宝不足', 'Not enough ingots');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9556, 'gold short', '金币不足', 'Not enough gold');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9731, 'bought back', '回购成功', 'Bought back');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9733, 'buy back: money short', '回购需要{0}', 'Buying back needs {0} ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9734, 'buy: money short', '购买需要{0}', 'Buying needs {0} ');
