@@ -2298,9 +2298,9 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('All
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('init_speed', 'player speed (1/100)', 'player', 1, 500);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('music_during_time', 'music time', 'player', 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('max_level', 'max level', 'player', 1, 100);
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('friend_intimacy_info', 'intimacy titles and their upper bounds (the last title a spouse''s)', 'friend', 0, '初识,好友,知己,伴侣', '100,500,1000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('chat_cfg', 'chat: the 8 quick phrases; world chat open level, open vip, lines a day until free, free level, free vip, -, cooldown s', 'chat', 0, '大家好！&求组队&一起打副本吗？&谢谢！&稍等一下&马上来&收到&再见！', '25,1,5,40,3,0,20');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('team_publish', 'level that recruiting for the wild opens', 'team', 1, 1);
-INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('friend_intimacy_info', 'intimacy titles and their upper bounds', 'friend', 0, '初识,好友,知己', '100,500,1000');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('daily_mission_quality_ratio', 'daily mission reward by quality (1/1000)', 'mission', 0, '1000,1200,1500,2000,3000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('daily_mission_subtype_ratio', 'daily mission reward by kind (1/1000)', 'mission', 0, '1000,1000,1000');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('init_mission', 'first trunk mission', 'mission', 1, 1001);
@@ -2311,6 +2311,20 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('xin
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gem', 'gems open at level', 'gem', 0, '25');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('card_type', 'book of cards opens at level', 'card', 1, 45);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('fashion', 'fashion opens at level', 'fashion', 0, '30');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('store_expand', 'warehouse: price of each opening of cells', 'bag', 0, '2000,4000,8000,16000,32000,64000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('bag_expand', 'bag cells past the first: price of each block of five', 'bag', 0, '5000,10000,20000,40000');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jie_yi', 'sworn brotherhood: level, NPC, gold, intimacy, title', 'friend', 0, '10,0,10000,10,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('marriage', 'marriage: level, ingots without a ring, NPC, intimacy, -, forced divorce ingots, rules dialog, ring item, rings', 'friend', 0, '10,520,0,10,0,1314,0,710003,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_order', 'wedding: gold to order, minutes until it begins, its copy scene', 'friend', 0, '5000,30,213');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('reward_open_level', 'reward levels: new-player, level-up, sign-in, money maker, liveness', 'reward', 0, '1,1,1,5,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('moneymaker_default_times', 'money maker: free uses, uses a day', 'reward', 0, '2,3');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant4) VALUES ('load_exp_daily', 'stored exp: ingots for the most, exp rates paid in coins and in ingots', 'reward', 2, 20, 1.5, 2);
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('liveness_reward', 'liveness tiers and their gifts', 'reward', 0, '10,30', '602001,605000');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('dice_event', 'dice: level, ingot type (1 bound, 2 ingots), ingots a throw, days', 'welfare', 0, '每消费100元宝获得一次掷骰子机会，走过的格子奖励归你', '10,2,100,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('rotate_table', 'lucky wheel: open type, open cost, turn type, turn cost (3 bound ingots), turns an opening gives, days', 'welfare', 0, '3,10,3,5,3,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('carnival_days', 'carnival days', 'welfare', 0, '7');
+INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('carnival_limit_goods', '限时抢购', 'welfare', 0, '605000,100001,2000,50,100,2;602001,100003,20,80,50,1');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
@@ -2335,6 +2349,14 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3030, 'area button suffi
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3028, 'wait hours', '小时', 'h');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3029, 'wait minutes', '分钟', 'min');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3031, 'tip title', '提示', 'Notice');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3050, 'take off', '取下', 'Take off');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3051, 'put on', '装上', 'Put on');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3052, 'not authenticated', '[ccc15a]未鉴定[-]', '[ccc15a]Not authenticated[-]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3053, 'random attributes', '[ccc15a]随机属性[-]', '[ccc15a]Random attributes[-]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3054, 'strengthen level', '强化等级：{0}', 'Strengthen level: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4026, 'dress binds', '穿戴后装备将绑定，确定穿戴吗？', 'The equipment binds once worn. Wear it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4029, 'item cooling', '物品冷却中', 'The item is cooling down');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4030, 'level too low', '等级不足', 'Your level is too low');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3062, 'sell price', '售价：', 'Sells for:');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3118, 'element damage taken more', '额外增加', 'more');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3119, 'element damage taken less', '伤害降低', 'less');
@@ -2342,10 +2364,16 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4020, 'char not in font'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4033, 'voice channel', '该频道不能发送语音', 'No voice in this channel');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3107, 'online', '在线', 'Online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3108, 'offline', '离线', 'Offline');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3134, 'flowers owned', '拥有：{0}', 'You have {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4042, 'friend request sent', '好友申请已发送', 'Friend request sent');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4043, 'mail being sent', '邮件正在发送', 'Sending the mail');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7026, 'friend request received', '{0}想加你为好友，是否同意？', '{0} wants to be your friend. Accept?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7027, 'taking attachments', '正在领取附件', 'Taking the attachments');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7036, 'flower from a stranger', '{0}送给你{1}，加为好友吗？', '{0} gave you {1}. Add them as a friend?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7037, 'flower needs a friend', '{0}还不是你的好友，{1}只能送给好友，是否先加为好友？', '{0} is not your friend and {1} only goes to friends. Ask them first?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7039, 'flower from a friend', '{0}送给你{1}，魅力+{2}', '{0} gave you {1}: charm +{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7040, 'intimacy grew', '与{0}的亲密度+{1}', 'Intimacy with {0} +{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7042, 'flower received', '收到了{0}的心意', '{0} is thinking of you');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7055, 'fabao activated', '成功激活法宝：{0}', 'Fabao activated: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7062, 'world map tip: travel ready', '点击地图上的城镇即可前往', 'Tap a town on the map to travel there');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7063, 'world map tip: travel cooling', '传送冷却结束后才能再次前往', 'Travel again when the cooldown ends');
@@ -2407,6 +2435,16 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9003, 'quality 3 colour'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9004, 'quality 4 colour', '[FBE200]', '[FBE200]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9005, 'quality 5 colour', '[FF8F04]', '[FF8F04]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9011, 'gained prefix', '获得', 'Gained ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9207, 'attribute 7', '物理攻击', 'Physical attack');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9209, 'attribute 9', '物理防御', 'Physical defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9552, 'expand bag', '花费{0}金币开启{1}个格子？', 'Open {1} cells for {0} gold?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9554, 'bag expanded', '背包格子已开启', 'Bag cells opened');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9555, 'open warehouse cells', '花费{0}金币开启{1}个仓库格子？', 'Open {1} warehouse cells for {0} gold?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9556, 'gold short', '金币不足', 'Not enough gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9590, 'moved to warehouse', '已放入仓库', 'Put in the warehouse');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9591, 'moved to bag', '已取回背包', 'Taken back to the bag');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9592, 'warehouse full', '仓库已满', 'The warehouse is full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9732, 'bag full', '背包已满', 'The bag is full');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9308, 'bind: none', '不绑定', 'Not bound');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9309, 'bind: bound', '已绑定', 'Bound');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9310, 'bind: on pickup', '拾取后绑定', 'Binds when picked up');
@@ -2426,6 +2464,11 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99000, 'item gained', '�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99001, 'line changed', '换线成功', 'Line changed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99002, 'on this line already', '你已经在该线路', 'You are on this line');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99004, 'line list loading', '正在获取线路信息', 'Getting the lines');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99010, 'renamed', '改名成功', 'Name changed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99011, 'rename', '请输入新的角色名', 'Enter the new role name');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100009, 'user not active', '账号尚未激活', 'The account is not active');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100013, 'logged in elsewhere', '账号已在别处登录', 'The account logged in elsewhere');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100018, 'login check failed', '登录验证失败，请重新登录', 'The login check failed; log in again');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100015, 'player not online', '该玩家不在线', 'The player is not online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100211, 'name not allowed', '角色名不可用', 'This name cannot be used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100220, 'enter activation code', '请输入激活码', 'Enter the activation code');
@@ -2441,13 +2484,21 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100301, 'loading tip 1',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100302, 'loading tip 2', '每日签到可以领取奖励', 'Sign in every day for a reward');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100303, 'loading tip 3', '强化装备可以提升战斗力', 'Strengthen your equipment to raise your power');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (101016, 'please wait', '请稍候…', 'Please wait...');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522816, 'quick dress title', '穿戴', 'Wear');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522817, 'quick dress button', '装备', 'Equip');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522818, 'quick use title', '使用', 'Use');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522819, 'quick use button', '使用', 'Use');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300904, 'mail sent', '邮件发送成功', 'The mail was sent');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301056, 'attachments taken', '附件已放入背包', 'The attachments are in your bag');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500205, 'already a friend', '{0}已经是你的好友了', '{0} is already your friend');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500206, 'named player offline', '{0}不在线', '{0} is not online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500207, 'not on the list', '该玩家不在列表中', 'That player is not on the list');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500208, 'player offline', '对方不在线', 'That player is not online');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500214, 'not enough flowers', '鲜花数量不足', 'Not enough flowers');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500215, 'flower for friends', '{0}只能送给好友', '{0} only goes to a friend');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500216, 'flower for the other sex', '{0}只能送给异性', '{0} only goes to the other sex');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500218, 'add yourself', '不能加自己为好友', 'You cannot add yourself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500219, 'flower to yourself', '不能给自己送花', 'You cannot give yourself flowers');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500256, 'enemy in another scene', '仇人在{0}，是否前往？', 'Your enemy is in {0}. Go there?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500257, 'blacklist a friend', '{0}是你的好友，加入黑名单将解除好友关系，是否继续？', '{0} is your friend. Blacklisting ends the friendship. Go on?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500258, 'friend added', '你和{0}成为了好友', 'You and {0} are now friends');
@@ -2481,6 +2532,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522906, 'mail empty', '�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522907, 'bag full for attachments', '背包空间不足，附件留在邮件中', 'The bag is full; the attachments stay in the mail');
 -- Dictionary: the team texts (TeamTips 302518-302575 and the team panels' own ids).
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1161, 'unknown map', '未知地图', 'Unknown map');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7605, 'entering the wedding', '正在前往婚礼…', 'On the way to the wedding...');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7606, 'waiting for the other side', '等待对方…', 'Waiting for the other side...');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7803, 'team call asked', '队长{0}召集你前往集合', 'Your leader {0} calls you to gather');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7804, 'notify seconds left', '{0}秒后自动拒绝', 'Refused by itself in {0} s');
@@ -2551,6 +2603,77 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302572, 'title level ran
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302573, 'publish filter button', '筛选', 'Filter');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302574, 'publish button', '发布招募', 'Recruit');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302575, 'cancel publish button', '取消招募', 'Stop recruiting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500220, 'NPC: swear brotherhood', '义结金兰', 'Swear brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500221, 'NPC: end brotherhood', '割袍断义', 'End the brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500222, 'NPC: personal title', '领取结义称号', 'Take your sworn title');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500223, 'asked to swear', '{0}邀请你义结金兰，是否同意？', '{0} ask you to swear brotherhood. Agree?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500224, 'sworn level', '结义需要等级{0}', 'Swearing brotherhood needs level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500225, 'lead a team', '需要由队长带领两人以上的队伍前来', 'The leader of a team of two or more must ask');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500230, 'sworn name set', '结义名称已设定，等待队友同意', 'The name is set; waiting for the others');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500231, 'you agreed to swear', '你同意了结义', 'You agreed to swear brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500232, 'you refused to swear', '你拒绝了结义', 'You refused to swear brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500235, 'personal title set', '结义称号设定成功', 'Your sworn title is set');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500236, 'not sworn', '你还没有结义', 'You are not sworn to anyone');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500237, 'ask end brotherhood', '确定要割袍断义吗？', 'End the brotherhood?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500240, 'bad sworn name', '名称不符合要求，请输入汉字', 'That name will not do; type Chinese characters');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500241, 'sworn answers', '结义确认', 'Sworn brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500250, 'condition met', '满足', 'Met');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500251, 'condition not met', '不满足', 'Not met');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500254, 'remind brother', '快去找{0}领取结义称号吧', 'Go and see {0} for your sworn title');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500279, 'since date', '{0}年{1}月{2}日', '{0}-{1}-{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500280, 'sworn members', '人结义', ' swear brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500301, 'NPC: propose', '求婚', 'Propose');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500302, 'NPC: divorce', '离婚', 'Divorce');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500304, 'marriage level', '结婚需要等级{0}', 'Marriage needs level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500305, 'already married', '你已经结婚了', 'You are married already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500306, 'propose in a team', '请和对方组队后再来', 'Come in a team with your love');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500307, 'leader proposes', '需要由队长求婚', 'The team leader proposes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500308, 'two in the team', '队伍中只能有你们两人', 'Only the two of you may be in the team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500309, 'same sex', '只能向异性求婚', 'You can only propose to the other sex');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500310, 'partner level', '对方需要达到等级{0}', 'Your love needs level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500311, 'partner married', '对方已经结婚或不是你的好友', 'Your love is married or not your friend');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500312, 'not friends', '你们还不是好友', 'You are not friends yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500314, 'intimacy needed', '亲密度需要达到{0}', 'Intimacy must reach {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500315, 'plain friends only', '结义的好友不能结婚', 'Sworn friends cannot marry');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500316, 'no ring', '需要{0}个{1}，或{2}元宝代替{3}', 'You need {0} {1}, or {2} ingots instead of the {3}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500318, 'proposal sent', '求婚已发出，等待对方答复', 'Proposal sent; waiting for the answer');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500319, 'proposal answer', '求婚', 'Proposal');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500320, 'proposal received', '{0}向你求婚，是否答应？', '{0} proposes to you. Say yes?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500321, 'you said yes', '你答应了求婚', 'You said yes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500322, 'you said no', '你拒绝了求婚', 'You said no');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500326, 'not married', '你还没有结婚', 'You are not married');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500331, 'divorce asked', '离婚请求已发出，等待对方答复', 'Divorce asked; waiting for the answer');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500332, 'divorce answer', '离婚', 'Divorce');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500333, 'divorce received', '{0}想和你离婚，是否同意？', '{0} asks for a divorce. Agree?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500334, 'you agreed to divorce', '你同意了离婚', 'You agreed to the divorce');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500335, 'you refused divorce', '你拒绝了离婚', 'You refused the divorce');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500336, 'forced divorce', '强制离婚无需对方同意', 'A forced divorce needs no answer');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500337, 'forced divorce price', '需要花费{0}元宝，是否继续？', 'It costs {0} ingots. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500338, 'few ingots', '元宝不足', 'Not enough ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500339, 'husband of', '的夫君', '''s husband');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500340, 'wife of', '的娘子', '''s wife');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500344, 'divorce refused', '对方拒绝了离婚', 'Your mate refused the divorce');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500345, 'divorced', '你们已经离婚', 'You are divorced');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500346, 'proposal refused', '对方拒绝了你的求婚', 'Your love said no');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500347, 'wedding order', '预订一场婚礼，邀请好友前来见证', 'Book a wedding and invite your friends to it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500348, 'wedding rule', '婚礼在预订{0}分钟后开始', 'The wedding begins {0} minutes after booking');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500349, 'wedding already ordered', '你们已经预订了婚礼', 'Your wedding is booked already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500350, 'wedding gold short', '金币不足，无法预订婚礼', 'Not enough gold to book the wedding');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500351, 'guest not a friend', '只能邀请好友参加婚礼', 'Only friends can be invited');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500352, 'wedding not begun', '婚礼还没有开始', 'The wedding has not begun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500353, 'ask order wedding', '预订婚礼需要{0}金币，是否预订？', 'Booking the wedding costs {0} gold. Book it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500355, 'wedding booked', '婚礼预订成功，将在{0}分钟后开始，现在邀请宾客吗？', 'Booked: it begins in {0} minutes. Invite guests now?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500356, 'your wedding begins', '你们的婚礼开始了，现在进入吗？', 'Your wedding has begun. Go in now?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500357, 'a wedding begins', '{0}和{1}的婚礼开始了，前去参加吗？', 'The wedding of {0} and {1} has begun. Go?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500364, 'NPC: order wedding', '预订婚礼', 'Book a wedding');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500369, 'NPC: attend wedding', '参加婚礼', 'Attend a wedding');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500379, 'later', '稍后', 'Later');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500399, 'wedding price', '{0}金币预订', 'Book for {0} gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500400, 'go in', '进入', 'Go in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500401, 'enter', '进入婚礼', 'Enter');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500402, 'not yet', '还未开始', 'Not yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500412, 'invite yourself', '不能邀请自己参加婚礼', 'You cannot invite yourself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500418, 'no ring, pay instead', '没有{0}，是否花费{1}元宝求婚？', 'No {0}: propose for {1} ingots instead?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1162, 'target the wild', '野外挂机', 'Fighting in the wild');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1168, 'target kind copy', '副本', 'Copy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1169, 'target kind activity', '活动', 'Activity');
@@ -2565,6 +2688,102 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7820, 'level too low for
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8916, 'recruit message', '{0}招募队友，等级{1}，目标：{2}，{3}', '{0} recruits, levels {1}, for {2}: {3}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8917, 'recruit link', '申请入队', 'Apply');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9558, 'too often', '操作太频繁，请稍后再试', 'Too often; try again later');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300206, 'wait for the server', '正在等待连接服务器', 'Waiting for the server');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7798, 'vote agreed', '已同意', 'Agreed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7799, 'vote refused', '已拒绝', 'Refused');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7800, 'vote to enter', '{0}邀请你进入{1}（队伍{2}/{3}人），是否同意？', '{0} asks you into {1} (team {2}/{3}). Agree?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7801, 'waiting for the votes', '等待其他队员确认（{0}秒）', 'Waiting for the others ({0} s)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7802, 'agreed by itself in', '{0}秒后自动同意', 'Agreed by itself in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7812, 'votes seconds left', '{0}秒', '{0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7841, 'a member refused', '{0}拒绝进入副本', '{0} refused to enter');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7842, 'all agreed', '全员同意，进入场景', 'All agreed, into scene ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7018, 'copy starts in', '{0}秒后开始挑战', 'The fight starts in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7019, 'copy starts', '挑战开始！', 'Fight!');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7836, 'hire info', '选择要雇佣的佣兵，雇佣花费金币', 'Choose the mercenaries to hire; they cost gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7837, 'hires left', '还可雇佣{0}人', '{0} more can be hired');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7839, 'hired', '雇佣成功', 'Hired');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7843, 'no hire in a copy', '副本中不能雇佣', 'No hiring inside a copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7844, 'copy without hire', '此副本不能雇佣佣兵', 'This copy takes no mercenaries');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300605, 'not enough gold', '金币不足', 'Not enough gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302228, 'NPC: join ShuShan', '加入蜀山', 'Join ShuShan');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302229, 'NPC: join KunLun', '加入昆仑', 'Join KunLun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302230, 'NPC: leave ShuShan', '离开蜀山', 'Leave ShuShan');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302231, 'NPC: leave KunLun', '离开昆仑', 'Leave KunLun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401101, 'camp level', '加入阵营需要达到40级', 'Joining a camp needs level 40');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401102, 'in this camp', '你已经是{0}的一员了', 'You are in {0} already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401103, 'in another camp', '你已经加入了其他阵营', 'You are in another camp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401111, 'camp 1', '蜀山', 'ShuShan');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401112, 'camp 2', '昆仑', 'KunLun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401113, 'camp 3', '朱雀', 'ZhuQue');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401114, 'not in the camp', '你不是{0}的一员', 'You are not in {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3034, 'days', '天', ' days');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3091, 'free', '免费', 'Free');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3099, 'cancel', '取消', 'Cancel');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3100, 'confirm', '确定', 'OK');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3122, 'signed in for', '累计签到', 'Signed in for ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3127, 'stored exp', '储存经验：', 'Stored exp: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3128, 'vip bonus', 'VIP加成', 'VIP bonus ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3129, 'exp', '经验', ' exp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3130, 'online gifts go on', '在线越久奖励越多', 'Stay online for more gifts');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6832, 'cost in coins', '消耗金币：', 'Costs coins: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6833, 'cost in ingots', '消耗元宝：', 'Costs ingots: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6850, 'taken', '已领取', 'Taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6851, 'take', '领取', 'Take');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6852, 'can be taken', '可领取', 'Ready');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6853, 'vip gift needs vip', 'VIP才能领取', 'Only VIPs take this gift');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6854, 'vip gift taken', '今日VIP奖励已领取', 'Today''s VIP gift is taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6858, 'days signed', '本月累计签到：', 'Signed this month: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6859, 'make-up signs left', '今日可补签{0}次', 'Make-up signs left today: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6860, 'online gifts all taken', '在线奖励已全部领取', 'All online gifts taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6861, 'time online', '在线时长 {0}:{1}', 'Online {0}:{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6862, 'login day', '登录第{0}天', 'Day {0} of logging in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6863, 'gifts all taken', '奖励已全部领取', 'All gifts taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6864, 'next gift at level', '达到{0}级可领取下一份奖励', 'Next gift at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6865, 'level gifts reached', '所有等级奖励均可领取', 'Every level gift is reached');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6866, 'not reached', '未达成', 'Not reached');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6867, 'minutes', '分钟', ' min');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6868, 'liveness points', '活跃度：{0}', 'Liveness: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6871, 'money maker used up', '今日点金次数已用完', 'No money maker uses left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6873, 'raise vip', '提升VIP', 'Raise VIP');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6874, 'money maker cost', '点金一次消耗{0}元宝', 'One use costs {0} ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6875, 'free uses', '免费次数', 'Free uses');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6876, 'uses today', '今日次数', 'Uses today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6877, 'uses', '次数', 'uses');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8012, 'too few coins', '金币不足', 'Not enough coins');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300608, 'too few ingots', '元宝不足', 'Not enough ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300620, 'bag full', '背包空间不足', 'The bag is full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302101, 'vip needed', 'VIP等级不足', 'Your VIP level is too low');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302102, 'gift taken', '礼包已领取', 'This gift is taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (303004, 'make-up sign needs vip', 'VIP才能补签', 'Only VIPs make up a missed day');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3041, 'event over', '活动已结束', 'The event is over');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3042, 'open free', '免费开启', 'Open for free');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3043, 'turns left', '剩余次数：{0}', 'Turns left: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3046, 'event day', '第{0}天', 'Day {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3125, 'find back', '资源找回', 'Find back');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3126, 'opens at level', '{0}级开启', 'Opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4055, 'buy for', '是否花费{0}{1}购买？', 'Buy for {0} {1}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4056, 'sold out', '已被抢购一空', 'Sold out');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4057, 'your limit reached', '已达到个人限购次数', 'You have bought all you may');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7336, 'wheel opened', '转盘已开启', 'The wheel is open');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7342, 'wheel gift', '恭喜获得{0} x{1}', 'You won {0} x{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7360, 'dice lap done', '恭喜走完一圈', 'A lap is done');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7361, 'no throws left', '没有掷骰子次数了', 'No throws left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300010, 'event not started', '活动未开始', 'The event has not started');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300602, 'level too low', '角色等级不符合要求', 'Your level is too low');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301052, 'wheel refreshed', '转盘已刷新', 'The wheel is refreshed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523306, 'no carnival', '暂无狂欢活动', 'No carnival now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523405, 'monster invasion started', '怪物入侵开始了，是否前往？', 'Monsters invade: go there?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3123, 'days signed of 30', '本月累计签到天数：', 'Days signed this month: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4048, 'cumulative gift not reached', '累计签到天数不足', 'Not enough days signed');
+-- Dictionary: the shops' tips (ShopModelHandle, ItemCountSelectPanel, BuyBackCell, ItemCellTipsBtn).
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4028, 'sell confirm', '确定出售{0}吗？', 'Sell {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9553, 'ingots short', '元宝不足', 'Not enough ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9731, 'bought back', '回购成功', 'Bought back');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9733, 'buy back: money short', '回购需要{0}', 'Buying back needs {0} ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9734, 'buy: money short', '购买需要{0}', 'Buying needs {0} ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9735, 'exchange item short', '兑换物品不足：', 'Not enough to exchange: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9736, 'more than may be bought', '超出可购买的数量', 'More than you may buy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9743, 'buy: item short', '购买需要{0}个', 'Buying needs {0} ');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2585,6 +2804,8 @@ INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VAL
 -- x,y,z in centimetres (y the height).
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 2, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,0,12800', '0,0', '256,256', 1, 1, 1, 1, 1);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (12, '郊外', 2, 1, 500, 2, '1', '128,128', 1, 'GJ_Scene_wild', '6400,0,6400', '0,0', '128,128', 1, 1, 1, 1, 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 1, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,0,12800', '0,0', '256,256', 1, 1, 1, 1, 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, ifMap) VALUES (1001, '试炼之地', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,3200,0', 1);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.
@@ -2626,20 +2847,47 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40601, '冰锥术', '冰锥术', 6, '冰锥术', 4, 1, 1, 0, 1, 'skill_40601', 1, 1000, 15, 10000, 5, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40701, '雷霆万钧', '雷霆万钧', 7, '雷霆万钧', 4, 1, 1, 0, 1, 'skill_40701', 1, 1000, 20, 15000, 10, '1,1');
 
+-- GameConfig: the bag's cells (BagCellManager) and the warehouse's (StoreManager): open at first,
+-- and at most.
 -- TeamMatch: the targets TeamPublishPanel offers (matchType 2, an activity: the challenge copies).
 INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (1, 'challenge copy', 2, '挑战副本', 11);
 INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (2, 'challenge copy, hard', 2, '挑战副本（困难）', 13);
--- GameConfig: the bag's cells (BagCellManager): open at first, and at most.
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.defaultnum', 'bag cells at first', 1, 30);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.maxnum', 'bag cells at most', 1, 100);
+INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bank.defaultnum', 'warehouse cells at first', 1, 25);
+INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bank.maxnum', 'warehouse cells at most', 1, 125);
+INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bank.expand_num', 'warehouse cells opened at a time', 1, 5);
 
 -- Item: the three currencies (type 1 virtual; subType 1 gold coins, 2 ingots, 3 bound ingots) and
--- two bag items: the chat's speaker horn (type 6, subType 7) and a material (type 7).
+-- two bag items: the chat's speaker horn (type 6, subType 7) and a material (type 7). The bag's
+-- items: equipment (type 2; subType the body slot, 0 weapon, 3 clothes; bound 2 binds when worn),
+-- two drugs (type 5, subType 1 hp, 2 mp; useResult the SkillBuff whose first parameter they
+-- restore; cooling in ms; composition above 0 shows the stack's count) and the rename card (type 6,
+-- subType 16).
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100001, 'gold coins', '金币', '游戏中通用的货币', 1, 1, 1, 'icon_gold', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100002, 'ingots', '元宝', '充值获得的货币', 4, 1, 2, 'icon_ingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201001, 'weapon', '青锋剑', '一把锋利的长剑', 2, 2, 1, '武器', 2, 0, 0, 'icon_sword', 100001, 100, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201010, 'weapon', '玄铁剑', '玄铁铸成的重剑', 3, 2, 90, '武器', 2, 0, 0, 'icon_sword', 100001, 500, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (203001, 'clothes', '布甲', '一件结实的布衣', 2, 2, 1, '衣服', 2, 3, 0, 'icon_cloth', 100001, 100, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, coolGroup, cooling, useResult, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (501001, 'red drug', '小还丹', '恢复300点生命', 1, 1, '药品', 5, 1, 99, 'icon_red', 1, 5000, 5001, 100001, 10, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, coolGroup, cooling, useResult, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (501002, 'blue drug', '小回气丹', '恢复100点法力', 1, 1, '药品', 5, 2, 99, 'icon_blue', 2, 5000, 5002, 100001, 10, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606001, 'rename card', '改名卡', '使用后可以修改角色名', 3, 1, '道具', 6, 16, 99, 'icon_rename', -1, 0, 1, 1, 99);
+
+-- Equip: the bag's equipment (id the Item's). resid 0: no model of its own (the class's default
+-- look). property1 is attribute type, flag, value (7 physical attack, 9 physical defence).
+INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201001, 'weapon', 0, 0, '0', '7,1,50', '物理攻击');
+INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201010, 'weapon', 0, 0, '0', '7,1,120', '物理攻击');
+INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (203001, 'clothes', 0, 3, '0', '9,1,30', '物理防御');
+
+-- SkillBuff: what the drugs restore (typePar1's first value).
+INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5001, 1, '300');
+INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5002, 1, '100');
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 100001, 100, 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710001, 'flower', '鲜花', '送给其他玩家，增加对方的魅力', 2, 1, 7, 1, 'icon_flower', 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710002, 'rose', '玫瑰', '送给异性好友，增加魅力和亲密度', 3, 1, 7, 1, 'icon_rose', 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710003, 'ring', '同心戒', '求婚时需要的戒指', 4, 1, 7, 1, 'icon_ring', 1, 1, 99);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1 and 10: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -2655,6 +2903,10 @@ INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, re
 INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (1, 'fabao level 1', '山河印', 2, 1, 0, 2, '镇压山河的宝印', 'fabao_shanheyin', 101, 100);
 INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (2, 'fabao level 2', '山河印', 2, 2, 0, -1, '镇压山河的宝印', 'fabao_shanheyin', 101, 0);
 
+-- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
+-- itemId is the bag item given away, charmValue and intimacy what each one adds.
+INSERT INTO FlowerItem (id, title, name, targetType, intimacy, charmValue, itemId, ingotShopId, flowerCount) VALUES (1, 'flower, to anyone', '鲜花', 1, 1, 1, 710001, 0, 1);
+INSERT INTO FlowerItem (id, title, name, targetType, intimacy, charmValue, itemId, ingotShopId, flowerCount) VALUES (2, 'rose, to a friend of the other sex', '玫瑰', 0, 5, 5, 710002, 0, 1);
 -- Treasure: a treasure a chat line can link (CGChatUrl, GCChatTreasureUrl).
 INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip) VALUES (1, 'treasure level 1', '玄天珠', 1, 0, 3, '蕴含玄天之力的宝珠', 'treasure_xuantian', 1, 100, 1);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (5, '五魁比武', 1, '全天开放的比武', 1, '-1', '00:00:00', '23:59:59', 9);
@@ -2686,3 +2938,86 @@ INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, np
 INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, openSwitch, targetSceneId, targetPosX, targetPosY, targetPosZ, levelLimit, transferType) VALUES (1, '主城', 11, 14000, 0, 12800, '前往郊外', 1, 12, 6400, 0, 6400, 10, 0);
 INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, openSwitch, targetSceneId, targetPosX, targetPosY, targetPosZ, levelLimit, transferType) VALUES (2, '郊外', 12, 6000, 0, 6000, '返回主城', 1, 11, 13800, 0, 12800, 1, 0);
 
+-- CopyScene: the trial copy (CommonActivityReference 1) a team votes to enter; its scene is SceneBase 1001.
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime) VALUES (1001, 'trial copy', 1, 1001, '试炼副本', 21, 4, 3, 600);
+-- Exp: levels 1, 5 and 10: the money maker's coins, the exp stored a day away and the coins that
+-- double it, the exp the level needs.
+INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
+INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
+INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (10, 'level 10', 3000, 600, 1500, 2000);
+
+-- TimeDefine: the ingots a money maker use costs once the free uses are spent (id: the paid use).
+INSERT INTO TimeDefine (id, title, moneyMakerCost) VALUES (1, 'paid use 1', 10);
+INSERT INTO TimeDefine (id, title, moneyMakerCost) VALUES (2, 'paid use 2', 20);
+
+-- SignIn: the gift of each day signed this month (item, count), the gifts for days signed in all
+-- (pairs of item and count) and the VIP 1 gift.
+INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (1, 'day 1', '602001,2', '100001,1000', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (2, 'day 2', '100001,500', '602001,3', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (3, 'day 3', '605000,1', '100001,2000', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (4, 'day 4', '602001,3', '602001,5', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (5, 'day 5', '100001,1000', '605000,2,100003,10', '602001,5,605000,1');
+
+-- TimeReward: rewardType 1 online gifts (conditionParam: seconds online), 2 seven-day gifts (days
+-- logged in), 3 new-player gifts (seconds online), 4 level-up gifts (level); itemIdN and countN
+-- hold one value a career.
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (101, 'online 10 seconds', 1, 10, '602001,602001,602001,602001', '2,2,2,2');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (102, 'online 10 minutes', 1, 600, '605000,605000,605000,605000', '1,1,1,1');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (201, 'seven-day 1', 2, 1, '602001,602001,602001,602001', '3,3,3,3', '100001,100001,100001,100001', '1000,1000,1000,1000');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (202, 'seven-day 2', 2, 2, '605000,605000,605000,605000', '2,2,2,2');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (301, 'new player 1 minute', 3, 60, '602001,602001,602001,602001', '1,1,1,1');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (302, 'new player 30 minutes', 3, 1800, '605000,605000,605000,605000', '1,1,1,1');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (401, 'level 5', 4, 5, '602001,602001,602001,602001', '5,5,5,5', '100003,100003,100003,100003', '20,20,20,20');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (402, 'level 10', 4, 10, '605000,605000,605000,605000', '3,3,3,3');
+
+-- GiftCard: the gift codes (name) and the item each gives; a role takes one gift of each type.
+INSERT INTO GiftCard (id, title, type, name, itemid) VALUES (1, 'starter code', 'starter', 'NEWHERO', 605000);
+INSERT INTO GiftCard (id, title, type, name, itemid) VALUES (2, 'festival code', 'festival', 'FESTIVAL', 602001);
+
+-- Liveness: the points an activity done today gives (the trial copy: 10 a time, twice).
+INSERT INTO Liveness (id, title, name, commonActivityId, livenessValue, isRepeate, maxRepeateCount) VALUES (1, 'trial copy', '试炼副本', 1, 10, 1, 2);
+
+-- Activity: the monster invasion's daily time (GWGC 60).
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime) VALUES (60, '怪物入侵', 2, '每晚八点怪物入侵主城，击退它们获得奖励', 1, '-1', '20:00:00', '21:00:00');
+
+-- DiceReward: the dice board's 18 squares in order and the reward each gives when passed.
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (1, 'square 1', 602001, 1);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (2, 'square 2', 100001, 500);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (3, 'square 3', 602001, 2);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (4, 'square 4', 605000, 1);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (5, 'square 5', 100001, 800);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (6, 'square 6', 602001, 3);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (7, 'square 7', 100003, 5);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (8, 'square 8', 602001, 1);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (9, 'square 9', 100001, 1000);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (10, 'square 10', 605000, 1);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (11, 'square 11', 602001, 2);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (12, 'square 12', 100001, 1200);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (13, 'square 13', 100003, 8);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (14, 'square 14', 602001, 3);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (15, 'square 15', 605000, 2);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (16, 'square 16', 100001, 1500);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (17, 'square 17', 602001, 5);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (18, 'square 18', 100003, 20);
+
+-- RotateTableReward: the lucky wheel's positions, each drawing one of its items by weight.
+INSERT INTO RotateTableReward (id, title, itemId1, count1, weight1, itemId2, count2, weight2) VALUES (1, '幸运转盘', '602001,605000', '2,1', '70,30', '100001,100003', '1000,10', '60,40');
+
+-- Resource: the activity times a day that can be found back the next day, and the package each
+-- finds back with coins (moneyPackage, costMoney) or ingots (goldPackage, costGold).
+INSERT INTO Resource (id, title, sumNum, moneyPackage, goldPackage, costGold, costMoney, commonActivityId) VALUES (1, 'trial copy', 2, 602001, 605000, 10, 1000, 1);
+INSERT INTO Resource (id, title, sumNum, moneyPackage, goldPackage, costGold, costMoney, commonActivityId) VALUES (2, 'challenge copy', 1, 602001, 605000, 10, 800, 11);
+
+-- SevenDayActivity: the seven-day goals of each day (conditionType 2: the level), their gifts (an
+-- item a career, the count) and a limited good (item, count; old price, price in ingots, limit).
+INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, condition1, rewardId1, rewardICount1, limiltGood1, limiltGoodInfo1) VALUES (1, 'day 1 goal 1', 1, 1, '等级达到{0}级', 2, 5, '602001,602001,602001,602001', '2,2,2,2', '605000,5', '100,50,2');
+INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, condition1, rewardId1, rewardICount1) VALUES (2, 'day 1 goal 2', 2, 1, '等级达到{0}级', 2, 10, '605000,605000,605000,605000', '1,1,1,1');
+INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, condition1, rewardId1, rewardICount1) VALUES (3, 'day 2 goal 1', 1, 2, '等级达到{0}级', 2, 15, '100003,100003,100003,100003', '10,10,10,10');
+
+-- GWGC: the monster invasion (its time: the Activity row of the same id), its copy scene and boss.
+INSERT INTO GWGC (id, title, copySceneId, bossId) VALUES (60, 'monster invasion', 220, 1);
+
+-- Shop: the general store (shopType 1, ShopPanel's first tab): a horn for gold, and a material for
+-- gold that may be bought five times a day (limitCount 4: daily).
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1001, 'store: horn', 1, 100001, '605000,605000,605000,605000', 200, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1002, 'store: material, 5 a day', 1, 100001, '602001,602001,602001,602001', 500, '4,5', '-1,0', 1, 2);

@@ -14,7 +14,7 @@ namespace GameServer
         public Dictionary<int, int> ActivityTeamTimes = new Dictionary<int, int>();
     }
 
-    public class Activity : Area
+    public class ActivityCounts : Area
     {
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -28,6 +28,7 @@ namespace GameServer
         {
             if (name != "clearactivitytimes")
                 return false;
+            Server.Area<Welfare>().NewDay(session);
             session.Role.ActivitySingleTimes.Clear();
             session.Role.ActivityTeamTimes.Clear();
             SendCopyList(session);
