@@ -2291,7 +2291,7 @@ INSERT INTO CommonActivityReference (id, title, name, openLevel, singleTimes, mu
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
-INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('background_open', 'background handling', 'system', 0, '', 0, '0,1,600000,30000');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('background_open', 'background handling', 'system', 0, '', 0, '1,1,600000,2000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('is_jintu_ver', 'build flavour', 'system', 0, '0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('is_gm_version', 'gm build', 'system', 0, '0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('AllowForPreload', 'bundles preloaded at start', 'system', 0, '1,2,3,4,5,6,7,8');
@@ -2354,6 +2354,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3051, 'put on', '装上'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3052, 'not authenticated', '[ccc15a]未鉴定[-]', '[ccc15a]Not authenticated[-]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3053, 'random attributes', '[ccc15a]随机属性[-]', '[ccc15a]Random attributes[-]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3054, 'strengthen level', '强化等级：{0}', 'Strengthen level: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4016, 'bug report sent', '提交成功，感谢你的反馈', 'Sent. Thank you for the report');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4017, 'bug report refused', '提交失败，请稍后再试', 'Not sent. Try again later');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4026, 'dress binds', '穿戴后装备将绑定，确定穿戴吗？', 'The equipment binds once worn. Wear it?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4029, 'item cooling', '物品冷却中', 'The item is cooling down');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4030, 'level too low', '等级不足', 'Your level is too low');
@@ -2361,6 +2363,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3062, 'sell price', '售
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3118, 'element damage taken more', '额外增加', 'more');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3119, 'element damage taken less', '伤害降低', 'less');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4020, 'char not in font', '含有无法显示的字符', 'It holds a character that cannot be shown');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4031, 'bug report: time and kind needed', '请选择BUG时间和BUG类型', 'Choose when the bug came and its kind');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4032, 'bug report: title and text needed', 'BUG标题和BUG描述不能为空', 'The bug needs a title and a description');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4033, 'voice channel', '该频道不能发送语音', 'No voice in this channel');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3107, 'online', '在线', 'Online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3108, 'offline', '离线', 'Offline');
@@ -2381,7 +2385,26 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7603, 'progress text: ch
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7604, 'progress text: travelling', '正在前往……', 'Travelling...');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7607, 'treasure collected', '采集藏宝成功', 'Treasure collected');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7811, 'recruit join ask', '{0}（{1}级）招募队友挑战{2}，是否申请加入？', '{0} (level {1}) recruits for {2}. Ask to join?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7900, 'auto hp drug below', '气血低于', 'HP below');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7901, 'auto mp drug below', '法力低于', 'MP below');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7902, 'auto drug: then drink', '时自动吃药', 'drinks a drug');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7903, 'auto fight settings tip', '挂机时按以下设置自动战斗', 'Auto fight follows these settings');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7904, 'auto accept team invites', '自动接受组队邀请', 'Accept team invites');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7905, 'auto accept team requests', '自动同意入队申请', 'Accept team requests');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7906, 'soul by hand', '手动附身', 'Soul by hand');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7907, 'auto dismiss needs level 20 and vip 2', '自动分解需要20级且VIP2', 'Auto dismantling needs level 20 and VIP 2');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7908, 'dismiss white', '白色装备', 'White gear');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7909, 'dismiss blue', '蓝色装备', 'Blue gear');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7910, 'dismiss purple', '紫色装备', 'Purple gear');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7911, 'dismiss tip', '拾取时自动分解', 'dismantled when picked up');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7912, 'soul setting', '附身设置', 'Soul');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7913, 'stuck: back to a safe place?', '卡住了吗？确定回到安全的地方吗？', 'Stuck? Go back to a safe place?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7914, 'ask logout', '确定要退出游戏吗？', 'Leave the game?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7915, 'switch role?', '确定要返回角色选择吗？', 'Back to the role list?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7916, 'dismiss purple gear?', '确定自动分解紫色装备吗？', 'Dismantle purple gear on pickup?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7917, 'soul automatically', '自动附身', 'Soul by itself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7918, 'auto soul in fights', '战斗时自动附身', 'Soul in fights');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7919, 'auto skills', '自动释放技能', 'Skills by themselves');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8300, 'name empty', '请输入角色名', 'Enter a role name');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8305, 'role deleted', '角色已删除', 'Role deleted');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8306, 'role will be deleted', '角色将在48小时后删除', 'The role will be deleted in 48 hours');
@@ -2823,6 +2846,7 @@ INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (101, 
 INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (1, 'not enough money', 0, '银两不足', 'not enough money');
 INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (2, 'level too low', 0, '需要等级{0}', 'level {0} needed');
 INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (3, 'bag full', 1, '背包已满', 'the bag is full');
+INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (4, 'entering the wild', 102, '你来到了郊外，这里常有宝箱出没', 'you came to the wild, where treasure chests are found');
 
 -- SkillBase: each career's skills (careerId 1 to 4), the first level of each (no preSkill or
 -- aftSkill, skillLevel 1 of 1): the normal attack (idx 1, not draggable, fix_slot 0: the client's
@@ -3020,3 +3044,21 @@ INSERT INTO GWGC (id, title, copySceneId, bossId) VALUES (60, 'monster invasion'
 -- gold that may be bought five times a day (limitCount 4: daily).
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1001, 'store: horn', 1, 100001, '605000,605000,605000,605000', 200, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1002, 'store: material, 5 a day', 1, 100001, '602001,602001,602001,602001', 500, '4,5', '-1,0', 1, 2);
+
+-- PushInfo: the local notifications PushManager sets when the game goes to the background (as the
+-- settings panel's reminders choose), each at its time of day.
+INSERT INTO PushInfo (id, name, content, time) VALUES (1, '世界首领', '世界首领即将出现，快上线迎战！', '12:00:00');
+INSERT INTO PushInfo (id, name, content, time) VALUES (2, '世界首领', '世界首领已经出现！', '12:30:00');
+INSERT INTO PushInfo (id, name, content, time) VALUES (3, '世界首领', '世界首领再次出现！', '20:30:00');
+INSERT INTO PushInfo (id, name, content, time) VALUES (4, '攻城战', '攻城战即将开始！', '19:30:00');
+INSERT INTO PushInfo (id, name, content, time) VALUES (5, '攻城战', '攻城战即将结束！', '20:00:00');
+INSERT INTO PushInfo (id, name, content, time) VALUES (6, '帮派守卫', '帮派守卫开始了，快来保卫帮派！', '21:00:00');
+INSERT INTO PushInfo (id, name, content, time) VALUES (7, '帮派战', '帮派战开始了！', '21:30:00');
+INSERT INTO PushInfo (id, name, content, time) VALUES (8, '庄园争夺', '庄园争夺开始了！', '22:00:00');
+
+-- ScrollMsg: the marquee the stand-in sends at startTime (HH:MM) each day (weekDay 0), to the roles
+-- of levelLimit and above (type 1, scrolling text). SceneNotice: whoever enters the scene param1 is
+-- told the prompt tipsId (type 0, a ServerMessage).
+INSERT INTO ScrollMsg (id, title, chatContent, levelLimit, type, weekDay, startTime) VALUES (1, 'noon boss', '世界首领将在半小时后出现，各位少侠做好准备！', 1, 1, 0, '12:00');
+INSERT INTO ScrollMsg (id, title, chatContent, levelLimit, type, weekDay, startTime) VALUES (2, 'evening siege', '攻城战即将开始，十级以上的少侠速来主城集合！', 10, 1, 0, '19:30');
+INSERT INTO SceneNotice (id, title, type, param1, tipsId) VALUES (1, 'the wild', 0, 12, 4);

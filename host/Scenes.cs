@@ -3,7 +3,7 @@
 // scene) and the objects each places. Scripts are named as a scene file names them. The game scenes
 // are loaded by name from their bundles; their art is missing, so they hold only their ground. The
 // prefabs registered here are those that carry scripts beyond what their name tells (the camera rig, the
-// world map's town icons, a transfer point's trigger) or children that code counts (the name board).
+// world map's town icons, a transfer point's trigger, MainPanel's clock) or children that code counts (the name board).
 using System.Reflection;
 using UnityEngine;
 
@@ -28,6 +28,7 @@ namespace Host
             EngineHost.AddPrefab("UI/Main/NameBoard/NameBoardPanel", FillNameBoard);
             EngineHost.AddPrefab("UI/Main/Map/WorldMapPanel", FillWorldMap);
             EngineHost.AddPrefab("TransformPointPrefab/TransformPoint", FillTransferPoint);
+            EngineHost.AddPrefab("UI/Main/MainPanel", main => Child(main, "AnchorTop/MiscModule/TimeLabel", "UILabel", "CheckCurrentTime"));
         }
 
         // A transfer point takes the hero who walks into it (SceneTrigger): a trigger around it.

@@ -30,6 +30,7 @@ namespace GameServer
         const int SceneChangeCooling = 8502;
         const int SameLine = 99002;
         const int PlayerOffline = 100015;
+        const int LoggedInElsewhere = 100013;   // NetModuleError.ACCOUNT_EXIST_ONLINE
         const int LevelNeededMessage = 2;       // ServerMessage: "level {0} needed"
         // The world map's own rule (WorldTransferIcon) and MapManager.ChangeSceneCD.
         const int TravelLevel = 20;
@@ -54,6 +55,15 @@ namespace GameServer
         public override void EnterScene(Session session)
         {
             Role role = session.Role;
+            // The role logged in again elsewhere: its former client is put out (GCForceLogout).
+            foreach (Session other in Server.InGame)
+                if (other != session && other.Role == role)
+                {
+                    GCForceLogout kick = new GCForceLogout();
+                    kick.LogoutReason = LoggedInElsewhere;
+                    other.Send(kick);
+                    other.Role = null;
+                }
             Shown shown = new Shown();
             shown.SceneId = role.SceneId;
             shown.Line = role.Line;

@@ -664,9 +664,13 @@ namespace UnityEngine
 
     // The Android bridge: there is no Java VM on the desktop. Calls do nothing; a call that returns an
     // object gives an empty bridge object, any other value its default.
+    // Nothing runs on Android here: a call that returns nothing (a local notification set or
+    // cancelled) is logged with its class and arguments.
     public class AndroidJavaObject : IDisposable
     {
-        public AndroidJavaObject(string className, params object[] args) { }
+        internal string m_ClassName;
+
+        public AndroidJavaObject(string className, params object[] args) { m_ClassName = className; }
 
         internal AndroidJavaObject() { }
 
@@ -678,7 +682,10 @@ namespace UnityEngine
 
         public void Call(string methodName, params object[] args) { }
         public ReturnType Call<ReturnType>(string methodName, params object[] args) { return Nothing<ReturnType>(); }
-        public void CallStatic(string methodName, params object[] args) { }
+        public void CallStatic(string methodName, params object[] args)
+        {
+            Debug.Log("Android " + m_ClassName + "." + methodName + "(" + string.Join(", ", args) + ")");
+        }
         public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { return Nothing<ReturnType>(); }
         public FieldType GetStatic<FieldType>(string fieldName) { return Nothing<FieldType>(); }
 
@@ -687,7 +694,7 @@ namespace UnityEngine
 
     public class AndroidJavaClass : AndroidJavaObject
     {
-        public AndroidJavaClass(string className) { }
+        public AndroidJavaClass(string className) { m_ClassName = className; }
     }
 }
 

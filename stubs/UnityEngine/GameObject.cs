@@ -186,9 +186,9 @@ namespace UnityEngine
         }
 
         // A placeholder carries whatever script the code asks of it: a new one of that type, or for an
-        // abstract type the subclass named like the asset. A tween (NGUI's UITweener) moves the
-        // children with its object, so a prefab's child under a tween carries none of that kind
-        // (CreateRolePanel's RoleInfo/ReturnBtn).
+        // abstract type the subclass named like the asset (or with Prefab or Panel off it, or Panel
+        // after it). A tween (NGUI's UITweener) moves the children with its object, so a prefab's
+        // child under a tween carries none of that kind (CreateRolePanel's RoleInfo/ReturnBtn).
         Component PlaceholderComponent(Type type)
         {
             if (!m_Placeholder || !typeof(Component).IsAssignableFrom(type))
@@ -209,6 +209,8 @@ namespace UnityEngine
                 foreach (string suffix in new string[] { "Prefab", "Panel" })
                     if (concrete == null && assetName.EndsWith(suffix, StringComparison.Ordinal))
                         concrete = EngineRuntime.FindType(assetName.Substring(0, assetName.Length - suffix.Length), type);
+                if (concrete == null)
+                    concrete = EngineRuntime.FindType(assetName + "Panel", type);
                 if (concrete == null)
                     concrete = SameWords(assetName, type);
                 if (concrete == null)

@@ -1,3 +1,7 @@
+using System;
+using System.IO;
+using System.Net.Sockets;
+using GameServer;
 using selnero.message;
 using UnityEngine;
 using Xunit;
@@ -99,6 +103,14 @@ public class HudTests
     const string Map = "/UI Root/Camera/StretchObj/WorldMapPanel(Clone)";
     const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
 
+    // The OK of the game's confirm tip, once it takes clicks (a frame after it shows).
+    void Confirm()
+    {
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button Anchor_Bottom/0_OKButton")));
+        m_game.Player.Frame();
+        m_game.Command("click /UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton");
+    }
+
     string SceneName()
     {
         foreach (string line in m_game.Screen().Split('\n'))
@@ -150,8 +162,9 @@ public class HudTests
             m_game.Gm("levelup 20");
         }
         m_game.Command("click " + Map + "/6_World/Texture/12");
-        m_game.Command("click /UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton");
+        Confirm();
         Assert.True(m_game.RunUntil(() => SceneName() == "郊外1线", 20f));
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetServerMessage(4).text)));
         Assert.Equal(64f, PersonControl.Instance.transform.position.x, 1);
 
         m_game.Command("stick -1 -1 1");
@@ -180,13 +193,13 @@ public class HudTests
         m_game.Command("click " + heal);
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(9725)._CN)));
 
-        GameServer.Role role = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role;
+        Role role = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role;
         role.Hp = role.MaxHp - 500;
         PersonControl.Instance.curHp = role.Hp;
         m_game.Gm("money 1000");
         int gold = role.Gold;
         m_game.Command("click " + heal);
-        m_game.Command("click /UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton");
+        Confirm();
         Assert.True(m_game.RunUntil(() => PersonControl.Instance.curHp == PersonControl.Instance.maxhp));
         Assert.Equal(gold - 100, role.Gold);
         m_game.Command("click " + Title + "/BtnClose");
@@ -199,11 +212,11 @@ public class HudTests
     {
         const string chest = "/_6_NPC/NPC_Friend/藏宝箱";
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("object " + chest + " at"), 70f));
-        GameServer.Session session = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId);
-        GameServer.Role role = session.Role;
+        Session session = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId);
+        Role role = session.Role;
         // A bag with no free cell and none of the chest's item to stack onto.
-        int cells = GameServer.Bag.BagNum(role), held = GameServer.Bag.Count(role, 602001);
-        m_game.Server.Game.Area<GameServer.Bag>().TakeItem(session, 602001, held);
+        int cells = Bag.BagNum(role), held = Bag.Count(role, 602001);
+        m_game.Server.Game.Area<Bag>().TakeItem(session, 602001, held);
         role.BagNum = role.Bag.Count;
         Approach(chest);
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(522907)._CN)), m_game.Screen());
@@ -214,7 +227,200 @@ public class HudTests
         m_game.Player.Run(1f);
         Approach(chest);
         Assert.True(m_game.RunUntil(() => !m_game.Screen().Contains("object " + chest + " at")));
-        Assert.Equal(2, GameServer.Bag.Count(role, 602001));
-        m_game.Server.Game.Area<GameServer.Bag>().GiveItem(session, 602001, held);
+        Assert.Equal(2, Bag.Count(role, 602001));
+        m_game.Server.Game.Area<Bag>().GiveItem(session, 602001, held);
+    }
+
+    const string Settings = "/UI Root/Camera/StretchObj/PlayerSettingPanel(Clone)";
+
+    void OpenSettings()
+    {
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button SkillModule/LotButtonShowBtn")));
+        m_game.Player.Frame();
+        m_game.Command("click " + Main + "/SkillModule/LotButtonShowBtn");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button tween position/Grid3/SettingBtn")));
+        m_game.Command("click " + Func + "/Grid3/SettingBtn");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("panel " + Settings)));
+    }
+
+    // Jobs 3 and 112: the settings' switch role logs out (CGLogout) to the role list, whose
+    // Enter Game takes the role back into its scene.
+    [Fact]
+    public void SwitchingRoleGoesToTheRoleListAndBackIn()
+    {
+        OpenSettings();
+        m_game.Command("click " + Settings + "/5_GameSetting/Buttons/BtnChangeRole");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(7915)._CN)));
+        Confirm();
+        EnterAsTheHero();
+    }
+
+    // Job 3: the role logging in again elsewhere puts this client out (GCForceLogout, the game's
+    // tip) to the login; the quick login and the role list lead back into the scene.
+    [Fact]
+    public void LoggingInElsewhereKicksToTheLogin()
+    {
+        Role role = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role;
+        using (TcpClient login = new TcpClient("127.0.0.1", m_game.Server.LoginPort))
+        {
+            CLLogin account = new CLLogin();
+            account.AccountId = role.AccountId;
+            FrameServer.Write(login.GetStream(), account);
+            CLBeginGame begin = new CLBeginGame();
+            begin.PlayerId = role.PlayerId;
+            FrameServer.Write(login.GetStream(), begin);
+            LCBeginGameRet ticket = Next<LCBeginGameRet>(login);
+            using (TcpClient game = new TcpClient("127.0.0.1", m_game.Server.GamePort))
+            {
+                CGInitGame init = new CGInitGame();
+                init.PlayerId = role.PlayerId;
+                init.Ticket = ticket.Ticket;
+                FrameServer.Write(game.GetStream(), init);
+                CGEnterScene enter = new CGEnterScene();
+                enter.SceneId = Next<GCInitGameRet>(game).SceneId;
+                FrameServer.Write(game.GetStream(), enter);
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(100013)._CN)));
+            }
+        }
+        Confirm();
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button LoginRegion/QuickButton") || m_game.Screen().Contains("button EnterGameBtn"), 30f));
+        if (m_game.Screen().Contains("button LoginRegion/QuickButton"))
+            m_game.Command("click " + GameFixture.QuickButton);
+        EnterAsTheHero();
+    }
+
+    // On the role list: the hero's role chosen, then Enter Game, back into the city.
+    void EnterAsTheHero()
+    {
+        string hero = null;
+        Assert.True(m_game.RunUntil(() => (hero = HeroOnTheList()) != null, 30f));
+        m_game.Player.Frame();
+        m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/RoleList/" + hero + "/SelectBtn");
+        m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/EnterGameBtn");
+        Assert.True(m_game.RunUntil(() => SceneName() == "主城1线" && m_game.Screen().Contains("label HeadModule/HeadBtn/NameLabel: " + GameFixture.RoleName), 30f));
+    }
+
+    string HeroOnTheList()
+    {
+        foreach (string line in m_game.Screen().Split('\n'))
+            if (line.StartsWith("  label RoleList/") && line.EndsWith("/SelectBtn/Name: " + GameFixture.RoleName))
+                return line.Substring("  label RoleList/".Length).Split('/')[0];
+        return null;
+    }
+
+    static T Next<T>(TcpClient client) where T : PacketDistributed
+    {
+        PacketDistributed msg;
+        int id;
+        while (FrameServer.Read(client.GetStream(), out msg, out id))
+            if (msg is T)
+                return (T)msg;
+        return null;
+    }
+
+    // Job 136: the music and quality settings take effect and are kept in the settings file.
+    [Fact]
+    public void SettingsAreKeptInTheSettingsFile()
+    {
+        OpenSettings();
+        bool music = RuntimeSettings.ShowSceneBGM;
+        int quality = RuntimeSettings.GetGlobalQualityLevel;
+        m_game.Command("click " + Settings + "/5_GameSetting/Music/1_Music");
+        m_game.Command("click " + Settings + "/7_ShowSetting/Quality/3_Low");
+        Assert.Equal(!music, RuntimeSettings.ShowSceneBGM);
+        int[] saved = Newtonsoft.Json.JsonConvert.DeserializeObject<int[]>(File.ReadAllText(Application.persistentDataPath + "/systemSetting.txt"));
+        Assert.Equal(music ? 1 : 0, saved[(int)RuntimeSettings.SettingID.Setting_SceneBGM]);
+        Assert.Equal((int)RuntimeSettings.GlobalQualityLevel.GQL_Low, saved[(int)RuntimeSettings.SettingID.Setting_GlobalQualityLevel]);
+
+        m_game.Command("click " + Settings + "/5_GameSetting/Music/1_Music");
+        RuntimeSettings.ModifySingleSetting(RuntimeSettings.SettingID.Setting_GlobalQualityLevel, quality);
+        m_game.Command("click " + Settings + "/2_BtnClose");
+        Assert.True(m_game.RunUntil(() => !m_game.Screen().Contains("panel " + Settings)));
+    }
+
+    // Job 113: a bug report needs its time, kind, title and text; sent, the server keeps it.
+    [Fact]
+    public void ABugReportIsSentAndKept()
+    {
+        const string bug = "/UI Root/Camera/StretchObj/BugSubmit(Clone)";
+        OpenSettings();
+        m_game.Command("click " + Settings + "/5_GameSetting/Buttons/BtnBugreport");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("panel " + bug)));
+        m_game.Command("click " + bug + "/Btn/BtnOK");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(4031)._CN)));
+
+        Notice notices = m_game.Server.Game.Area<Notice>();
+        int reports = notices.BugReports.Count;
+        m_game.Command("click " + bug + "/Infor/TimeToggles/Today");
+        m_game.Command("click " + bug + "/Infor/TypeToggles/Scene");
+        m_game.Command("type " + bug + "/Infor/Title NPC stands in a wall");
+        m_game.Command("type " + bug + "/Infor/Content The healer stands half in the east wall.");
+        m_game.Command("click " + bug + "/Btn/BtnOK");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(4016)._CN)));
+        Assert.Equal(reports + 1, notices.BugReports.Count);
+        Assert.Equal("NPC stands in a wall", notices.BugReports[reports].Title);
+        m_game.Command("click " + bug + "/BgAndTiTle/CloseBtn");
+        Assert.True(m_game.RunUntil(() => !m_game.Screen().Contains("panel " + bug)));
+    }
+
+    // Job 114: the notice board shows the launch's notices, one at a time.
+    [Fact]
+    public void TheNoticeBoardShowsTheLaunchsNotices()
+    {
+        const string board = "/UI Root/Camera/StretchObj/NoticePanel(Clone)";
+        OpenSettings();
+        m_game.Command("click " + Settings + "/5_GameSetting/Buttons/BtnNotice");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button 3_ScrollView/Grid/NoticeBtn(Clone)#2")));
+        m_game.Player.Frame();
+        string first = Label("4_ScrollView/Label");
+        m_game.Command("click " + board + "/3_ScrollView/Grid/NoticeBtn(Clone)#2");
+        Assert.True(m_game.RunUntil(() => Label("4_ScrollView/Label") != first));
+        m_game.Command("click " + board + "/2_BtnClose");
+        Assert.True(m_game.RunUntil(() => !m_game.Screen().Contains("panel " + board)));
+    }
+
+    string Label(string path)
+    {
+        foreach (string line in m_game.Screen().Split('\n'))
+            if (line.StartsWith("  label " + path + ": "))
+                return line.Substring(("  label " + path + ": ").Length);
+        return null;
+    }
+
+    // Job 122: the heartbeat keeps the server's time (GCHeartBeatRet), and the HUD's clock shows it.
+    [Fact]
+    public void TheHeartbeatSyncsTheServersTime()
+    {
+        int stamp = TimeStamp.ServerContinuousStamp;
+        Assert.True(m_game.RunUntil(() => TimeStamp.ServerContinuousStamp != stamp, 12f));
+        Assert.True(m_game.RunUntil(() => Label("AnchorTop/MiscModule/TimeLabel") == DateTime.Now.ToString("HH:mm")));
+    }
+
+    // Job 123: in the background the game sets the reminders the settings chose (PushInfo) as
+    // local notifications, and back in front it asks for the role's base info again.
+    [Fact]
+    public void TheBackgroundSetsRemindersAndTheFrontAsksAgain()
+    {
+        OpenSettings();
+        if (!RuntimeSettings.WorldBoss)
+            m_game.Command("click " + Settings + "/9_ShowSetting/1_WorldBoss");
+        m_game.Command("click " + Settings + "/2_BtnClose");
+        TextWriter console = Console.Out;
+        StringWriter log = new StringWriter();
+        Console.SetOut(log);
+        try
+        {
+            m_game.Command("pause");
+            m_game.Player.Run(2.5f);
+            m_game.Command("resume");
+            m_game.Player.Run(1f);
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        Assert.Contains("SetRepeatingNotification(1, ", log.ToString());
+        Assert.Contains(Config.GetPushInfo(1).content, log.ToString());
+        Assert.Contains("ComeInFront: SendAskPlayerBaseInfoMsg", log.ToString());
     }
 }
