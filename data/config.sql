@@ -2323,6 +2323,15 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) V
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('rotate_table', 'lucky wheel: open type, open cost, turn type, turn cost (3 bound ingots), turns an opening gives, days', 'welfare', 0, '3,10,3,5,3,7');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('carnival_days', 'carnival days', 'welfare', 0, '7');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('carnival_limit_goods', '限时抢购', 'welfare', 0, '605000,100001,2000,50,100,2;602001,100003,20,80,50,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('skill_open_level', 'skill: the levels that open the three equip slots', 'skill', 0, '1,5,10');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Jianke_SortSkillIndex', 'skill panel order of career 1 (SkillBase idx)', 'skill', 0, '1,5,6,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Gongshou_SortSkillIndex', 'skill panel order of career 2 (SkillBase idx)', 'skill', 0, '1,5,6,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Qingke_SortSkillIndex', 'skill panel order of career 3 (SkillBase idx)', 'skill', 0, '1,5,6,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Fashi_SortSkillIndex', 'skill panel order of career 4 (SkillBase idx)', 'skill', 0, '1,5,6,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Jianke_OnhookSkillIndex', 'auto-fight: the skills career 1 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Gongshou_OnhookSkillIndex', 'auto-fight: the skills career 2 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Qingke_OnhookSkillIndex', 'auto-fight: the skills career 3 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Fashi_OnhookSkillIndex', 'auto-fight: the skills career 4 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
@@ -2744,6 +2753,21 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523306, 'no carnival', '
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523405, 'monster invasion started', '怪物入侵开始了，是否前往？', 'Monsters invade: go there?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3123, 'days signed of 30', '本月累计签到天数：', 'Days signed this month: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4048, 'cumulative gift not reached', '累计签到天数不足', 'Not enough days signed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9601, 'skill at full level', '技能已达到最高等级', 'The skill is at its highest level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9602, 'skill level needs role level', '角色达到{0}级才能升级', 'Level {0} needed to raise it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9603, 'not enough money for skill', '金币不足，无法升级技能', 'Not enough gold to raise the skill');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9604, 'not enough spirit for skill', '灵力不足，无法升级技能', 'Not enough spirit to raise the skill');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9605, 'not enough items for skill', '道具不足，需要{0}个', '{0} items needed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9606, 'skill cost', '消耗{0}', '{0} needed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9607, 'owned', '拥有{0}', '{0} owned');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9608, 'spent', '消耗{0}', 'Spent {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9611, 'skill slot opens at level', '{0}级开启该技能栏', 'This slot opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3036, 'seconds', '秒', 's');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3044, 'skill not learnt', '尚未习得', 'Not learnt yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3059, 'level to learn', '级才能学习', ' is the level to learn it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3133, 'learn', '学习', 'Learn');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7025, 'skill opens at level', '{0}级开启', 'Opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9614, 'skill not open', '未开启', 'Not open');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2783,13 +2807,13 @@ INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (1, 'not enou
 INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (2, 'level too low', 0, '需要等级{0}', 'level {0} needed');
 INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (3, 'bag full', 1, '背包已满', 'the bag is full');
 
--- SkillBase: each career's skills (careerId 1 to 4), the first level of each (no preSkill or
--- aftSkill, skillLevel 1 of 1): the normal attack (idx 1, not draggable, fix_slot 0: the client's
+-- SkillBase: each career's skills (careerId 1 to 4), the first level of each (no preSkill;
+-- skillLevel 1 of 1, or of 2 where aftSkill names the next): the normal attack (idx 1, not draggable, fix_slot 0: the client's
 -- default attack) and three active skills (skillClassify 1) that open at levels 1, 5 and 10.
 -- skillType 1 is a player skill; level is the role level that opens it; CD in ms; castDistance in
 -- hundredths of a unit; target 1 needs a target. id is careerId * 10000 + idx * 100 + level.
-INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (10101, '普通攻击', '普通攻击', 1, '普通攻击', 1, 1, 1, 0, 0, 'skill_10101', 1, 300, 0, 1000, 1, '1,1');
-INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (10501, '裂地斩', '裂地斩', 5, '裂地斩', 1, 1, 1, 0, 1, 'skill_10501', 1, 300, 10, 6000, 1, '1,1');
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel, aftSkill, costMoney, moneyCount) VALUES (10101, '普通攻击', '普通攻击', 1, '普通攻击', 1, 1, 1, 0, 0, 'skill_10101', 1, 300, 0, 1000, 1, '1,2', 10102, 100001, 100);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel, aftSkill, costMoney, moneyCount, costItem, itemCount) VALUES (10501, '裂地斩', '裂地斩', 5, '裂地斩', 1, 1, 1, 0, 1, 'skill_10501', 1, 300, 10, 6000, 1, '1,2', 10502, 100001, 300, 602001, 1);
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (10601, '旋风斩', '旋风斩', 6, '旋风斩', 1, 1, 1, 0, 1, 'skill_10601', 1, 300, 15, 10000, 5, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (10701, '破军击', '破军击', 7, '破军击', 1, 1, 1, 0, 1, 'skill_10701', 1, 300, 20, 15000, 10, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (20101, '普通射击', '普通攻击', 1, '普通攻击', 2, 1, 1, 0, 0, 'skill_20101', 1, 1000, 0, 1000, 1, '1,1');
@@ -2804,6 +2828,11 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40501, '火球术', '火球术', 5, '火球术', 4, 1, 1, 0, 1, 'skill_40501', 1, 1000, 10, 6000, 1, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40601, '冰锥术', '冰锥术', 6, '冰锥术', 4, 1, 1, 0, 1, 'skill_40601', 1, 1000, 15, 10000, 5, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40701, '雷霆万钧', '雷霆万钧', 7, '雷霆万钧', 4, 1, 1, 0, 1, 'skill_40701', 1, 1000, 20, 15000, 10, '1,1');
+-- SkillBase: the second level of career 1's normal attack and its first skill (preSkill the first
+-- level, whose aftSkill names it and whose costMoney/moneyCount and costItem/itemCount the raise
+-- takes); combatPower adds to the damage.
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, combatPower, level, skillLevel, preSkill) VALUES (10102, '普通攻击', '普通攻击', 1, '普通攻击，伤害提高', 1, 1, 1, 0, 0, 'skill_10101', 1, 300, 0, 1000, 10, 1, '2,2', 10101);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, combatPower, level, skillLevel, preSkill) VALUES (10502, '裂地斩', '裂地斩', 5, '裂地斩，伤害提高', 1, 1, 1, 0, 1, 'skill_10501', 1, 300, 12, 6000, 30, 2, '2,2', 10501);
 
 -- GameConfig: the bag's cells (BagCellManager) and the warehouse's (StoreManager): open at first,
 -- and at most.

@@ -883,9 +883,13 @@ public class HeroSkillManager : Singleton<HeroSkillManager>
         return string.Empty;
     }
 
+	/// <summary>
+	/// nSlot is an equip slot of the skill panel, 0 to 2; the skill library keeps them from
+	/// SkillAndXp2 on.
+	/// </summary>
 	public int GetHerokillID(int nSlot)
     {
-        return m_pHeroSkillLib.GetSkillIDOfSlot(nSlot);
+        return m_pHeroSkillLib.GetSkillIDOfSlot(nSlot + (int)GameDefines.EquipSkillType.SkillAndXp2);
     }
 
 	/// <summary>

@@ -108,7 +108,9 @@ public class SkillSlotPanel : PanelBase
             FindSubObject<UILabel>(mLevelLabel).color = oriLevelColor;
         }
 
-        _skillSlot.RefeshSlotInfo(skillType, skillBaseId, index, bActive);
+        // A cell of the list is no equip slot (SkillSlot's UnEquipedSlot, -1), so that a drag from it
+        // puts its skill into a slot; past the fifth it stays locked, as SkillSlot locks an index above 4.
+        _skillSlot.RefeshSlotInfo(skillType, skillBaseId, index > 4 ? index : -1, bActive);
         // This method only ever disables the scale effect. It does not turn it back on for
         // draggable skills.
         if (skillDesc.isDragAble == 0)
