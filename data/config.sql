@@ -2432,7 +2432,6 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9011, 'gained prefix', '
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9207, 'attribute 7', '物理攻击', 'Physical attack');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9209, 'attribute 9', '物理防御', 'Physical defence');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9552, 'expand bag', '花费{0}金币开启{1}个格子？', 'Open {1} cells for {0} gold?');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9553, 'warehouse gold short', '金币不足，无法开启仓库格子', 'Not enough gold to open warehouse cells');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9554, 'bag expanded', '背包格子已开启', 'Bag cells opened');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9555, 'open warehouse cells', '花费{0}金币开启{1}个仓库格子？', 'Open {1} warehouse cells for {0} gold?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9556, 'gold short', '金币不足', 'Not enough gold');
@@ -2694,6 +2693,17 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7839, 'hired', '雇佣�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7843, 'no hire in a copy', '副本中不能雇佣', 'No hiring inside a copy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7844, 'copy without hire', '此副本不能雇佣佣兵', 'This copy takes no mercenaries');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300605, 'not enough gold', '金币不足', 'Not enough gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302228, 'NPC: join ShuShan', '加入蜀山', 'Join ShuShan');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302229, 'NPC: join KunLun', '加入昆仑', 'Join KunLun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302230, 'NPC: leave ShuShan', '离开蜀山', 'Leave ShuShan');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302231, 'NPC: leave KunLun', '离开昆仑', 'Leave KunLun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401101, 'camp level', '加入阵营需要达到40级', 'Joining a camp needs level 40');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401102, 'in this camp', '你已经是{0}的一员了', 'You are in {0} already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401103, 'in another camp', '你已经加入了其他阵营', 'You are in another camp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401111, 'camp 1', '蜀山', 'ShuShan');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401112, 'camp 2', '昆仑', 'KunLun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401113, 'camp 3', '朱雀', 'ZhuQue');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401114, 'not in the camp', '你不是{0}的一员', 'You are not in {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3034, 'days', '天', ' days');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3091, 'free', '免费', 'Free');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3099, 'cancel', '取消', 'Cancel');
@@ -2768,6 +2778,15 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3059, 'level to learn', 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3133, 'learn', '学习', 'Learn');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7025, 'skill opens at level', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9614, 'skill not open', '未开启', 'Not open');
+-- Dictionary: the shops' tips (ShopModelHandle, ItemCountSelectPanel, BuyBackCell, ItemCellTipsBtn).
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4028, 'sell confirm', '确定出售{0}吗？', 'Sell {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9553, 'ingots short', '元宝不足', 'Not enough ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9731, 'bought back', '回购成功', 'Bought back');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9733, 'buy back: money short', '回购需要{0}', 'Buying back needs {0} ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9734, 'buy: money short', '购买需要{0}', 'Buying needs {0} ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9735, 'exchange item short', '兑换物品不足：', 'Not enough to exchange: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9736, 'more than may be bought', '超出可购买的数量', 'More than you may buy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9743, 'buy: item short', '购买需要{0}个', 'Buying needs {0} ');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2979,3 +2998,8 @@ INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, co
 
 -- GWGC: the monster invasion (its time: the Activity row of the same id), its copy scene and boss.
 INSERT INTO GWGC (id, title, copySceneId, bossId) VALUES (60, 'monster invasion', 220, 1);
+
+-- Shop: the general store (shopType 1, ShopPanel's first tab): a horn for gold, and a material for
+-- gold that may be bought five times a day (limitCount 4: daily).
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1001, 'store: horn', 1, 100001, '605000,605000,605000,605000', 200, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1002, 'store: material, 5 a day', 1, 100001, '602001,602001,602001,602001', 500, '4,5', '-1,0', 1, 2);
