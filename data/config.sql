@@ -2310,6 +2310,8 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gem
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('card_type', 'book of cards opens at level', 'card', 1, 45);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('fashion', 'fashion opens at level', 'fashion', 0, '30');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('store_expand', 'warehouse: price of each opening of cells', 'bag', 0, '2000,4000,8000,16000,32000,64000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('strength_10_vip_level', 'strengthen ten times from VIP level', 'equip', 1, 3);
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('equip_func_openLv', 'strengthen, refine and wash open at levels', 'equip', 0, '10,15,20');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('bag_expand', 'bag cells past the first: price of each block of five', 'bag', 0, '5000,10000,20000,40000');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001');
 
@@ -2341,6 +2343,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3051, 'put on', '装上'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3052, 'not authenticated', '[ccc15a]未鉴定[-]', '[ccc15a]Not authenticated[-]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3053, 'random attributes', '[ccc15a]随机属性[-]', '[ccc15a]Random attributes[-]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3054, 'strengthen level', '强化等级：{0}', 'Strengthen level: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3101, 'star level', '{0}星', '{0} stars');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4026, 'dress binds', '穿戴后装备将绑定，确定穿戴吗？', 'The equipment binds once worn. Wear it?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4029, 'item cooling', '物品冷却中', 'The item is cooling down');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4030, 'level too low', '等级不足', 'Your level is too low');
@@ -2353,6 +2356,44 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3107, 'online', '在线'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3108, 'offline', '离线', 'Offline');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4042, 'friend request sent', '好友申请已发送', 'Friend request sent');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4043, 'mail being sent', '邮件正在发送', 'Sending the mail');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6800, 'no equipment chosen', '请先穿戴装备', 'Wear a piece of equipment first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6801, 'at most', '已满级', 'At the top');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6802, 'strengthened', '强化成功', 'Strengthened');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6805, 'ten strengthens', '强化完成，获得{0}点强化经验', 'Strengthened: {0} exp gained');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6806, 'ten strengthens stopped', '材料不足，强化停止，获得{0}点强化经验', 'Out of materials: {0} exp gained');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6808, 'strengthen full', '强化已满级', 'Strengthened to the top');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6809, 'refine full', '已精炼到最高星级', 'Refined to the top star');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6810, 'no equipment to refine', '请先穿戴装备', 'Wear a piece of equipment first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6811, 'refine binds', '精炼后装备将绑定，确定精炼吗？', 'The equipment binds once refined. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6812, 'refine top', '已满星', 'Top star');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6813, 'refine star', '当前{0}星', 'Now {0} stars');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6814, 'refine open', '精炼开启', 'Opens with refining');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6815, 'refine opens at', '{0}星开启', 'Opens at {0} stars');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6816, 'at the top', '(满)', '(top)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6817, 'luck', '幸运值', 'Luck');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6818, 'cannot refine', '该装备不可精炼', 'This equipment cannot be refined');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6819, 'refine top tip', '装备已精炼到最高星级', 'The equipment is refined to the top star');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6820, 'refine tip', '精炼失败可能降低星级', 'A failed refine may lower the stars');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6821, 'nothing to inherit', '该装备没有可传承的强化', 'This equipment has nothing to pass on');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6822, 'cannot inherit into', '该装备不能接受传承', 'This equipment cannot take an inheritance');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6823, 'inherit normal', '普通传承：保留80%强化经验', 'Normal: keeps 80% of the strengthening');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6824, 'inherit perfect', '完美传承：保留全部强化经验', 'Perfect: keeps all of the strengthening');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6825, 'inherit choose', '请选择传承和被传承的装备', 'Choose both pieces of equipment');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6826, 'inherit type', '请选择传承方式', 'Choose a way to inherit');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6827, 'resolve confirm', '确定熔炼所选装备吗？', 'Resolve the chosen equipment?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6828, 'resolve none', '请放入要熔炼的装备', 'Put in equipment to resolve');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6829, 'resolve strengthened', '该装备已强化，确定放入吗？', 'This equipment is strengthened. Put it in?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6830, 'resolve refined', '该装备已精炼，确定放入吗？', 'This equipment is refined. Put it in?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6831, 'resolve better', '该装备比身上的好，确定放入吗？', 'This equipment is better than what you wear. Put it in?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6834, 'resolve full', '熔炼栏已满', 'The resolve slots are full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6835, 'resolve good', '该装备品质较高，确定放入吗？', 'This equipment is of high quality. Put it in?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6836, 'resolve washed', '该装备已洗练，确定放入吗？', 'This equipment is washed. Put it in?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6837, 'disassemble good', '该装备品质较高，确定拆解吗？', 'This equipment is of high quality. Take it apart?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6838, 'disassemble better', '该装备比身上的好，确定拆解吗？', 'This equipment is better than what you wear. Take it apart?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6839, 'disassemble unbound', '确定拆解该装备吗？', 'Take this equipment apart?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6840, 'disassemble refined', '该装备已精炼，确定拆解吗？', 'This equipment is refined. Take it apart?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6841, 'disassemble strengthened', '该装备已强化，确定拆解吗？', 'This equipment is strengthened. Take it apart?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6843, 'function not open', '功能尚未开启', 'This function is not open yet');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7026, 'friend request received', '{0}想加你为好友，是否同意？', '{0} wants to be your friend. Accept?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7027, 'taking attachments', '正在领取附件', 'Taking the attachments');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7055, 'fabao activated', '成功激活法宝：{0}', 'Fabao activated: {0}');
@@ -2405,11 +2446,19 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9005, 'quality 5 colour'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9011, 'gained prefix', '获得', 'Gained ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9207, 'attribute 7', '物理攻击', 'Physical attack');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9209, 'attribute 9', '物理防御', 'Physical defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9211, 'attribute 11', '命中', 'Hit');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9212, 'attribute 12', '闪避', 'Dodge');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9552, 'expand bag', '花费{0}金币开启{1}个格子？', 'Open {1} cells for {0} gold?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9553, 'warehouse gold short', '金币不足，无法开启仓库格子', 'Not enough gold to open warehouse cells');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9554, 'bag expanded', '背包格子已开启', 'Bag cells opened');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9555, 'open warehouse cells', '花费{0}金币开启{1}个仓库格子？', 'Open {1} warehouse cells for {0} gold?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9556, 'gold short', '金币不足', 'Not enough gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9561, 'worn not resolved', '身上的装备不能拆解', 'Worn equipment cannot be taken apart');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9562, 'resolved', '装备熔炼成功', 'Equipment resolved');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9584, 'inherit origin', '选择传承装备', 'Choose the equipment to pass on');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9585, 'inherit target', '选择被传承装备', 'Choose the equipment to take it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9587, 'inherit binds', '传承后装备将绑定，确定传承吗？', 'The equipment binds once inherited. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9588, 'strengthen binds', '强化后装备将绑定，确定强化吗？', 'The equipment binds once strengthened. Go on?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9590, 'moved to warehouse', '已放入仓库', 'Put in the warehouse');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9591, 'moved to bag', '已取回背包', 'Taken back to the bag');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9592, 'warehouse full', '仓库已满', 'The warehouse is full');
@@ -2444,6 +2493,38 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100301, 'loading tip 1',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100302, 'loading tip 2', '每日签到可以领取奖励', 'Sign in every day for a reward');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100303, 'loading tip 3', '强化装备可以提升战斗力', 'Strengthen your equipment to raise your power');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (101016, 'please wait', '请稍候…', 'Please wait...');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300112, 'gold short', '金币不足', 'Not enough gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300608, 'ingots short', '绑定元宝不足', 'Not enough bound ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300627, 'strengthen full', '已达满级', 'Already at the top level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300644, 'material short', '材料不足', 'Not enough materials');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300645, 'refine material short', '精炼材料不足', 'Not enough refining material');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300648, 'vip too low', 'VIP等级不足', 'Your VIP level is too low');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522301, 'authen confirm', '鉴定后装备将绑定，确定鉴定吗？', 'The equipment binds once authenticated. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522302, 'authen cost', '消耗{0}个{1}鉴定{2}？（拥有{3}：{4}）', 'Use {0} {1} on {2}? (You have {4} {3})');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522303, 'authenticated', '鉴定完毕，装备已绑定', 'Authenticated; the equipment is bound');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522304, 'scroll short', '鉴定符不足', 'Not enough identify scrolls');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522305, 'authen worn', '该装备无需鉴定', 'This equipment needs no authentication');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522306, 'random attributes', '随机属性', 'Random attributes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522307, 'wash stone short', '洗练石不足', 'Not enough wash stones');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522308, 'wash save worse', '新属性不如原属性，确定保存吗？', 'The new attributes are weaker. Keep them?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522309, 'wash not saved', '洗练结果尚未保存，确定离开吗？', 'The wash is not kept yet. Leave?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522310, 'wash lock all', '至少保留一条属性不锁定', 'Leave at least one attribute unlocked');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522311, 'lock stone short', '锁定石不足', 'Not enough lock stones');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522312, 'not authenticated', '未鉴定', 'Not authenticated');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522313, 'wash drop better', '新属性更好，确定放弃吗？', 'The new attributes are better. Drop them?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522801, 'inherit origin first', '请先选择传承装备', 'Choose the equipment to pass on first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522802, 'inherit same', '不能传承给自己', 'It cannot pass on to itself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522803, 'never strengthened', '未强化', 'Not strengthened');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522804, 'strengthened', '强化', 'Strengthened');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522805, 'cannot refine', '不可精炼', 'Cannot be refined');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522806, 'never refined', '未精炼', 'Not refined');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522807, 'refined', '精炼', 'Refined');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522808, 'in the bag', '背包', 'In the bag');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522809, 'worn', '已穿戴', 'Worn');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522810, 'washable', '可洗练', 'Can be washed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522811, 'not authenticated yet', '未鉴定', 'Not authenticated');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522812, 'no random attributes', '无随机属性', 'No random attributes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522813, 'wash power', '战斗力：', 'Power:');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522816, 'quick dress title', '穿戴', 'Wear');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522817, 'quick dress button', '装备', 'Equip');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522818, 'quick use title', '使用', 'Use');
@@ -2663,31 +2744,92 @@ INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.ba
 
 -- Item: the three currencies (type 1 virtual; subType 1 gold coins, 2 ingots, 3 bound ingots) and
 -- two bag items: the chat's speaker horn (type 6, subType 7) and a material (type 7). The bag's
--- items: equipment (type 2; subType the body slot, 0 weapon, 3 clothes; bound 2 binds when worn),
+-- items: equipment (type 2; subType the body slot, 0 weapon, 3 clothes; bound 2 binds when worn, 1
+-- when picked up: the forge's one click puts bound equipment below quality 3 in to resolve),
 -- two drugs (type 5, subType 1 hp, 2 mp; useResult the SkillBuff whose first parameter they
 -- restore; cooling in ms; composition above 0 shows the stack's count) and the rename card (type 6,
--- subType 16).
+-- subType 16); equipment sells (and resolves) for essence (100008: type 1, subType 8); the materials
+-- (type 7) of strengthening, authenticating and washing.
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100001, 'gold coins', '金币', '游戏中通用的货币', 1, 1, 1, 'icon_gold', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100002, 'ingots', '元宝', '充值获得的货币', 4, 1, 2, 'icon_ingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
-INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201001, 'weapon', '青锋剑', '一把锋利的长剑', 2, 2, 1, '武器', 2, 0, 0, 'icon_sword', 100001, 100, 1, 1, '通用');
-INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201010, 'weapon', '玄铁剑', '玄铁铸成的重剑', 3, 2, 90, '武器', 2, 0, 0, 'icon_sword', 100001, 500, 1, 1, '通用');
-INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (203001, 'clothes', '布甲', '一件结实的布衣', 2, 2, 1, '衣服', 2, 3, 0, 'icon_cloth', 100001, 100, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100008, 'equipment essence', '装备精华', '熔炼装备获得的精华', 3, 1, 8, 'icon_essence', 1);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 100001, 100, 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201001, 'weapon', '青锋剑', '一把锋利的长剑', 2, 2, 1, '武器', 2, 0, 0, 'icon_sword', 100008, 10, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201010, 'weapon', '玄铁剑', '玄铁铸成的重剑', 2, 1, 90, '武器', 2, 0, 0, 'icon_sword', 100008, 50, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (203001, 'clothes', '布甲', '一件结实的布衣', 2, 2, 1, '衣服', 2, 3, 0, 'icon_cloth', 100008, 10, 1, 1, '通用');
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, coolGroup, cooling, useResult, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (501001, 'red drug', '小还丹', '恢复300点生命', 1, 1, '药品', 5, 1, 99, 'icon_red', 1, 5000, 5001, 100001, 10, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, coolGroup, cooling, useResult, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (501002, 'blue drug', '小回气丹', '恢复100点法力', 1, 1, '药品', 5, 2, 99, 'icon_blue', 2, 5000, 5002, 100001, 10, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606001, 'rename card', '改名卡', '使用后可以修改角色名', 3, 1, '道具', 6, 16, 99, 'icon_rename', -1, 0, 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602002, 'strengthen stone', '强化石', '强化装备用的材料', 2, 1, 1, '材料', 7, 1, 999, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702004, 'identify scroll', '鉴定符', '鉴定装备的随机属性', 2, 1, 1, '材料', 7, 1, 999, 'icon_scroll', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702005, 'wash stone', '洗练石', '重洗装备的随机属性', 2, 1, 1, '材料', 7, 1, 999, 'icon_wash', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702006, 'lock stone', '锁定石', '洗练时锁定一条属性', 3, 1, 1, '材料', 7, 1, 999, 'icon_lock', -1, 0, 1, 1, 999);
 
 -- Equip: the bag's equipment (id the Item's). resid 0: no model of its own (the class's default
--- look). property1 is attribute type, flag, value (7 physical attack, 9 physical defence).
+-- look). property1 is attribute type, flag, value (7 physical attack, 9 physical defence). The
+-- clothes' random attributes are authenticated (randPropertyGenType 3): randPropertyCount of them,
+-- each randPropertyN "type,min,max" (11 hit, 12 dodge).
 INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201001, 'weapon', 0, 0, '0', '7,1,50', '物理攻击');
 INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201010, 'weapon', 0, 0, '0', '7,1,120', '物理攻击');
-INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (203001, 'clothes', 0, 3, '0', '9,1,30', '物理防御');
+INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1, randPropertyGenType, randPropertyCount, randProperty1, randProperty2) VALUES (203001, 'clothes', 0, 3, '0', '9,1,30', '物理防御', 3, 2, '11,10,50', '12,10,50');
+
+-- EquipPlay: the equipment's strengthening (strengthExpRate scales a step's exp, per mille) and
+-- refining (refineMax stars; refineProperty1: the star it opens at, attribute type, flag, value).
+INSERT INTO EquipPlay (id, title, strengthExpRate, refineMax, refineProperty1) VALUES (201001, 'weapon', 1000, 5, '1,7,1,20');
+INSERT INTO EquipPlay (id, title, strengthExpRate, refineMax, refineProperty1) VALUES (203001, 'clothes', 1000, 5, '1,9,1,15');
+
+-- EquipStar: the refine to star id (starLevel): its success (successRate per mille; each percent
+-- point more for luckyExchange luck, addLucky luck a failure), the fall on a failure
+-- (fallRate to fall2StarLevel), the material (itemCondition: item, price, count) and the refined
+-- attributes' rise (attrIncRate1, per mille).
+INSERT INTO EquipStar (id, title, starLevel, successRate, fall2StarLevel, fallRate, itemCondition, attrIncRate1, winProb, addLucky, luckyThreshold, luckyExchange) VALUES (1, 'star 1', 1, 1000, 0, 0, '602001,100,1', 0, 1000, 10, 0, 5);
+INSERT INTO EquipStar (id, title, starLevel, successRate, fall2StarLevel, fallRate, itemCondition, attrIncRate1, winProb, addLucky, luckyThreshold, luckyExchange) VALUES (2, 'star 2', 2, 800, 1, 0, '602001,100,1', 100, 800, 10, 0, 5);
+INSERT INTO EquipStar (id, title, starLevel, successRate, fall2StarLevel, fallRate, itemCondition, attrIncRate1, winProb, addLucky, luckyThreshold, luckyExchange) VALUES (3, 'star 3', 3, 600, 2, 200, '602001,100,2', 200, 600, 10, 0, 5);
+INSERT INTO EquipStar (id, title, starLevel, successRate, fall2StarLevel, fallRate, itemCondition, attrIncRate1, winProb, addLucky, luckyThreshold, luckyExchange) VALUES (4, 'star 4', 4, 500, 3, 300, '602001,100,2', 300, 500, 10, 0, 5);
+INSERT INTO EquipStar (id, title, starLevel, successRate, fall2StarLevel, fallRate, itemCondition, attrIncRate1, winProb, addLucky, luckyThreshold, luckyExchange) VALUES (5, 'star 5', 5, 400, 4, 300, '602001,100,3', 400, 400, 10, 0, 5);
+INSERT INTO EquipStar (id, title, starLevel, successRate, fall2StarLevel, fallRate, itemCondition, attrIncRate1, winProb, addLucky, luckyThreshold, luckyExchange) VALUES (6, 'star 5 reached', 6, 0, 5, 0, '602001,100,3', 500, 0, 0, 0, 5);
+
+-- StrengthenLevel: the step from level strengthLevel (id - 1) to the next, up to the game's 30 (the
+-- last row, baseExp -1, is the top): the exp it needs (baseExp), what a try costs (needMoney gold;
+-- needItem material, its price, count) and gives (addExp), and the attributes' rise at that level
+-- (attrIncRate, per mille).
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (1, 'from level 0', 0, 20, 20, '602002,100,1', 10, 0, 1000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (2, 'from level 1', 1, 30, 50, '602002,100,1', 10, 50, 2000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (3, 'from level 2', 2, 40, 90, '602002,100,1', 10, 100, 3000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (4, 'from level 3', 3, 50, 140, '602002,100,1', 10, 150, 4000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (5, 'from level 4', 4, 60, 200, '602002,100,1', 10, 200, 5000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (6, 'from level 5', 5, 70, 270, '602002,100,1', 10, 250, 6000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (7, 'from level 6', 6, 80, 350, '602002,100,1', 10, 300, 7000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (8, 'from level 7', 7, 90, 440, '602002,100,1', 10, 350, 8000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (9, 'from level 8', 8, 100, 540, '602002,100,1', 10, 400, 9000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (10, 'from level 9', 9, 110, 650, '602002,100,1', 10, 450, 10000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (11, 'from level 10', 10, 120, 770, '602002,100,2', 10, 500, 11000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (12, 'from level 11', 11, 130, 900, '602002,100,2', 10, 550, 12000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (13, 'from level 12', 12, 140, 1040, '602002,100,2', 10, 600, 13000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (14, 'from level 13', 13, 150, 1190, '602002,100,2', 10, 650, 14000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (15, 'from level 14', 14, 160, 1350, '602002,100,2', 10, 700, 15000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (16, 'from level 15', 15, 170, 1520, '602002,100,2', 10, 750, 16000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (17, 'from level 16', 16, 180, 1700, '602002,100,2', 10, 800, 17000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (18, 'from level 17', 17, 190, 1890, '602002,100,2', 10, 850, 18000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (19, 'from level 18', 18, 200, 2090, '602002,100,2', 10, 900, 19000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (20, 'from level 19', 19, 210, 2300, '602002,100,2', 10, 950, 20000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (21, 'from level 20', 20, 220, 2520, '602002,100,2', 10, 1000, 21000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (22, 'from level 21', 21, 230, 2750, '602002,100,2', 10, 1050, 22000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (23, 'from level 22', 22, 240, 2990, '602002,100,2', 10, 1100, 23000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (24, 'from level 23', 23, 250, 3240, '602002,100,2', 10, 1150, 24000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (25, 'from level 24', 24, 260, 3500, '602002,100,2', 10, 1200, 25000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (26, 'from level 25', 25, 270, 3770, '602002,100,2', 10, 1250, 26000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (27, 'from level 26', 26, 280, 4050, '602002,100,2', 10, 1300, 27000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (28, 'from level 27', 27, 290, 4340, '602002,100,2', 10, 1350, 28000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (29, 'from level 28', 28, 300, 4640, '602002,100,2', 10, 1400, 29000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (30, 'from level 29', 29, 310, 4950, '602002,100,2', 10, 1450, 30000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (31, 'from level 30', 30, -1, 4950, '602002,100,2', 10, 1500, 0);
 
 -- SkillBuff: what the drugs restore (typePar1's first value).
 INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5001, 1, '300');
 INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5002, 1, '100');
-INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
-INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 100001, 100, 1, 1, 99);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1 and 10: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).

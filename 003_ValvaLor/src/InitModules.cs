@@ -45,6 +45,7 @@ public class InitModules : UnityEngine.MonoBehaviour
 		yield return waitForSeconds;
 
         SHJXCORE.Singleton<ConstValue>.Instance.Init();
+        VipManager.Instance.Init();
         SHJXCORE.Singleton<QuestManager>.Instance.Init();
         SHJXCORE.Singleton<OpenFunctionManager>.Instance.Init();
         GangManager.Instance.InitBaseInfo();

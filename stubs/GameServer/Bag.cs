@@ -20,8 +20,9 @@ namespace GameServer
         public int TemplateId;
         public int Count;
         public bool Bound;
-        // Equipment only.
+        // Equipment only. A random attribute is its type, cal, value and quality.
         public int StrengthLevel, StrengthExp, StarLevel, Lucky, WashTimes;
+        public List<int[]> RandAttrs = new List<int[]>();
     }
 
     public partial class Role
@@ -31,6 +32,7 @@ namespace GameServer
         public int Gold;               // gold coins (COIN), the money "@@money" gives
         public int BankMoney;          // ingots (INGOT): bought with real money, only payment gives them
         public int BindBankMoney;      // bound ingots (BINDINGOT)
+        public int EquipEssence;       // equipment essence (EQUIPESSENCE), what resolving gives
         // The equipment worn, by its Item subType (the body slot the client fills).
         public Dictionary<int, BagItem> Worn = new Dictionary<int, BagItem>();
         // The warehouse's items and open cells (GameConfig player.bank.defaultnum until set).
@@ -324,6 +326,7 @@ namespace GameServer
             info.Gold = role.Gold;
             info.BankMoney = role.BankMoney;
             info.BindBankMoney = role.BindBankMoney;
+            info.EquipEssence = role.EquipEssence;
         }
 
         public override bool Gm(Session session, string name, string[] args)
@@ -446,7 +449,7 @@ namespace GameServer
             session.Send(ItemData(item));
         }
 
-        /// <summary>The role's money of this currency (COIN, INGOT or BINDINGOT).</summary>
+        /// <summary>The role's money of this currency (COIN, INGOT, BINDINGOT or EQUIPESSENCE).</summary>
         public static int Money(Role role, VirtualType type)
         {
             switch (type)
@@ -454,6 +457,7 @@ namespace GameServer
                 case VirtualType.COIN: return role.Gold;
                 case VirtualType.INGOT: return role.BankMoney;
                 case VirtualType.BINDINGOT: return role.BindBankMoney;
+                case VirtualType.EQUIPESSENCE: return role.EquipEssence;
             }
             throw new ArgumentException("no money of type " + type);
         }
@@ -482,6 +486,7 @@ namespace GameServer
             {
                 case VirtualType.COIN: role.Gold = value; flag = AttrCurFlag.CURGOLD; break;
                 case VirtualType.INGOT: role.BankMoney = value; flag = AttrCurFlag.CURMONEY; break;
+                case VirtualType.EQUIPESSENCE: role.EquipEssence = value; flag = AttrCurFlag.CUREQUIPESSENCE; break;
                 default: role.BindBankMoney = value; flag = AttrCurFlag.CURBINDMONEY; break;
             }
             GCUpdatePlayerCurInfo cur = new GCUpdatePlayerCurInfo();
@@ -502,6 +507,14 @@ namespace GameServer
             data.SetStarLevel(item.StarLevel);
             data.SetCurrentLucky(item.Lucky);
             data.SetWashTimes(item.WashTimes);
+            data.SetRandAttrCount(item.RandAttrs.Count);
+            foreach (int[] a in item.RandAttrs)
+            {
+                data.AddRandAttrType(a[0]);
+                data.AddRandAttrCal(a[1]);
+                data.AddRandAttrValue(a[2]);
+                data.AddRandAttrQuality(a[3]);
+            }
             return data;
         }
 
@@ -513,6 +526,7 @@ namespace GameServer
             data.SetItemId(item.TemplateId);
             data.SetState(item.Bound ? 10 : 0);
             data.SetStackCount(item.Count);
+            data.SetRandAttrCount(item.RandAttrs.Count);
             return data;
         }
 
@@ -528,6 +542,14 @@ namespace GameServer
             data.SetStarLevel(item.StarLevel);
             data.SetCurrentLucky(item.Lucky);
             data.SetWashTimes(item.WashTimes);
+            data.SetRandAttrCount(item.RandAttrs.Count);
+            foreach (int[] a in item.RandAttrs)
+            {
+                data.AddRandAttrType(a[0]);
+                data.AddRandAttrCal(a[1]);
+                data.AddRandAttrValue(a[2]);
+                data.AddRandAttrQuality(a[3]);
+            }
             return data;
         }
 

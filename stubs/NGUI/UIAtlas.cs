@@ -1,11 +1,11 @@
 // Replaces NGUI's UIAtlas (the NGUI plug-in is not in this build): a sprite sheet's list of sprites. The
-// atlas art is not in this build: an atlas here knows the sprites that were shown from it, in the
-// order they were first shown.
+// atlas art is not in this build: an atlas here knows its first sprite (blank, unnamed) and the sprites
+// that were shown from it, in the order they were first shown.
 using System.Collections.Generic;
 
 public class UIAtlas
 {
-	List<UISpriteData> mSprites = new List<UISpriteData>();
+	List<UISpriteData> mSprites = new List<UISpriteData> { new UISpriteData { name = "" } };
 
 	public List<UISpriteData> spriteList { get { return mSprites; } }
 

@@ -14,6 +14,9 @@ namespace UnityEngine
             { "BagGridPanel", 25 },     // a page of the bag (BagGridPanel.MaxCount)
             { "RolePanel/BagPanel/ModelShowPanel/EquipCells", 10 },    // the body's slots 0-9, named by their slot (EquipCell)
             { "StorePanel/3_Store/0_GridPanel", 25 },       // a page of the warehouse (StorePanel.StoreCellNumPrePage)
+            { "ResolveGrid/ResolveBag", 12 },               // a page of bag equipment to resolve (EquipPanel.bagCellCountForResolve)
+            { "EquipResolvePanel/Infor/ResolveBefore", 12 },    // the equipment put in to resolve, 12 at most
+            { "EquipResolvePanel/Infor/ResolveAfter", 12 },     // what they resolve into, one cell each
         };
     }
 }

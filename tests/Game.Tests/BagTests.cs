@@ -9,6 +9,7 @@ using Xunit;
 public class BagTests : IDisposable
 {
     const string BagButton = "/UI Root/Camera/MainPanel(Clone)/ChatModule/BagBtn";
+    const string Func = "/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position";
     const string Cells = "/UI Root/Camera/StretchObj/RolePanel(Clone)/BagPanel";
     const string Body = Cells + "/ModelShowPanel/EquipCells/";
     const string EquipTip = "/UI Root/Camera/StretchObj/EquipCellTipsPanel(Clone)";
@@ -16,7 +17,9 @@ public class BagTests : IDisposable
     const string Confirm = "/UI Root/Camera/StretchObj/TipsPanel(Clone)";
     const string RenamePanel = "/UI Root/Camera/StretchObj/ChangeRoleNamePanel(Clone)";
     const string Store = "/UI Root/Camera/StretchObj/StorePanel(Clone)";
-    const int Sword = 201001, HeavySword = 201010, RedDrug = 501001, RenameCard = 606001;
+    const string Forge = "/UI Root/Camera/StretchObj/EquipPanel(Clone)";
+    const int Sword = 201001, HeavySword = 201010, Clothes = 203001, RedDrug = 501001, RenameCard = 606001;
+    const int RefineStone = 602001, StrengthenStone = 602002, IdentifyScroll = 702004, WashStone = 702005;
 
     readonly GameFixture m_game;
 
@@ -29,11 +32,17 @@ public class BagTests : IDisposable
     {
         BagTipsManager.Instance.OnDestoryTipsObj();
         Answer(false);
+        if (GameObject.Find(Forge) != null)
+            m_game.Command("click " + Forge + "/BgAndTiTle/CloseBtn");
+        Answer(true);
         if (GameObject.Find(Store) != null)
             m_game.Command("click " + Store + "/2_BtnClose");
         if (UIControl.GetPanel(Panels.RolePanel) != null)
             UIControl.GetPanel(Panels.RolePanel).UnLoad(Panels.RolePanel);
         m_game.Player.Run(0.5f);
+        if (GameObject.Find(Func + "/PutAwayBtn") != null)
+            m_game.Command("click " + Func + "/PutAwayBtn");
+        m_game.RunUntil(() => GameObject.Find(BagButton) != null, 3f);
     }
 
     Role Hero
@@ -65,6 +74,12 @@ public class BagTests : IDisposable
         Assert.True(m_game.RunUntil(() => BagManager.Instance.BInitUIFinished && BagManager.Instance.BInitBagMsgFinished
             && GameObject.Find(Body + "0") != null));
         m_game.Player.Run(0.5f);
+    }
+
+    // What the first bag cell that shows the item holds.
+    static ItemData CellData(int templateId)
+    {
+        return BagCellManager.Instance.BagCellList.Find(c => c.m_data != null && c.m_data.templateId == templateId).m_data;
     }
 
     // The bag cell that shows the item (the first cell of the page is the page's own position).
@@ -107,11 +122,14 @@ public class BagTests : IDisposable
         Assert.Contains(Label(CellOf(RedDrug)) + "/CountLabel: " + ItemHelper.GetItemCount(RedDrug), screen);
         Assert.NotNull(CellOf(Sword));
 
-        long sword = ItemHelper.GetItemGuid(Sword);
+        ItemData cell = CellData(Sword);
+        long sword = cell.itemId;
+        bool unbound = cell.bindState == 0;
         OpenTip(Sword, EquipTip);
         m_game.Command("click " + EquipTip + "/FunctionBtnRoot/BtnEquipOnOrOff");
-        // It binds once worn: the game asks first.
-        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("4026"))));
+        // Not bound yet, it binds once worn: the game asks first.
+        if (unbound)
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("4026"))));
         Answer(true);
         Assert.True(m_game.RunUntil(() => BagManager.Instance.Wear_EquipList[0].itemId == sword));
         Assert.Null(BagManager.Instance.FindBagItem(sword));
@@ -238,11 +256,14 @@ public class BagTests : IDisposable
         const int cell = 51;
         string page = Cells + "/0_ScrollView/ScrollGrid/3)BagGridPanel";
         int cost = BagCostTool.Inst.GetCurrentExpandCost(cell);
-        int open = PersonControl.Instance.bagNum;
+        int open = PersonControl.Instance.bagNum, gold = 0;
         foreach (bool paid in new[] { false, true })
         {
             if (paid)
-                m_game.Gm("money " + (cost - PersonControl.Instance.GetPlayerGold(true)));
+            {
+                m_game.Gm("money " + Math.Max(1, cost - PersonControl.Instance.GetPlayerGold(true)));
+                gold = PersonControl.Instance.GetPlayerGold(true);
+            }
             else if (PersonControl.Instance.GetPlayerGold(true) >= cost)
                 continue;
             Tap(page);
@@ -256,7 +277,7 @@ public class BagTests : IDisposable
         }
         Assert.True(m_game.RunUntil(() => PersonControl.Instance.bagNum == cell && GameFixture.Shows(Tip("9554"))));
         Assert.Equal(cell, Bag.BagNum(Hero));
-        Assert.Equal(0, PersonControl.Instance.GetPlayerGold(true));
+        Assert.Equal(gold - cost, PersonControl.Instance.GetPlayerGold(true));
     }
 
     // Job 17: the warehouse, opened from the bag: the bag's first item tapped goes into it, tapped
@@ -326,6 +347,207 @@ public class BagTests : IDisposable
     {
         UICamera.currentTouch.pos = UICamera.currentCamera.WorldToScreenPoint(GameObject.Find(page).transform.position);
         m_game.Command("click " + page);
+    }
+
+    Session Session
+    {
+        get { return m_game.Server.Game.SessionOf(PersonControl.Instance.playerId); }
+    }
+
+    // Puts on the equipment from the bag (given first) unless one of its kind is worn.
+    BagItem Wear(int templateId)
+    {
+        int slot = Config.GetItem(templateId).subType;
+        BagItem worn;
+        if (!Hero.Worn.TryGetValue(slot, out worn) || worn.TemplateId != templateId)
+        {
+            Give(templateId);
+            OpenBag();
+            OpenTip(templateId, EquipTip);
+            m_game.Command("click " + EquipTip + "/FunctionBtnRoot/BtnEquipOnOrOff");
+            Answer(true);
+            Assert.True(m_game.RunUntil(() => Hero.Worn.ContainsKey(slot) && Hero.Worn[slot].TemplateId == templateId
+                && BagManager.Instance.Wear_EquipList[slot].templateId == templateId));
+            Dispose();
+        }
+        return Hero.Worn[slot];
+    }
+
+    // Opens the forge from MainFuncPanel's build button, on the tab (its first worn item chosen).
+    void OpenForge(string tab)
+    {
+        if (PersonControl.Instance.level < 20)
+            m_game.Gm("levelup 20");
+        m_game.Gm("openallfunc");
+        m_game.Command("click /UI Root/Camera/MainPanel(Clone)/SkillModule/LotButtonShowBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Func + "/Grid1/BuildBtn") != null));
+        m_game.Command("click " + Func + "/Grid1/BuildBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Forge + "/TitleBtns/" + tab) != null));
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + Forge + "/TitleBtns/" + tab);
+        m_game.Player.Run(0.5f);
+    }
+
+    // Job 18: the forge strengthens the worn sword for gold and a stone; ten at a time wants a VIP
+    // level (the game's tip, nothing sent).
+    [Fact]
+    public void StrengtheningTheWornSwordTakesGoldAndAStone()
+    {
+        BagItem sword = Wear(Sword);
+        m_game.Gm("giveitem " + StrengthenStone + " 2");
+        StrengthenLevel step = Config.GetStrengthenLevel(sword.StrengthLevel + 1);
+        m_game.Gm("money " + step.needMoney);
+        int level = sword.StrengthLevel, exp = sword.StrengthExp, gold = Hero.Gold, stones = Bag.Count(Hero, StrengthenStone);
+        OpenForge("EquipStrengthen");
+        string panel = Forge + "/EquipStrengthenPanel(Clone)";
+        Assert.Contains("label EquipStrengthenPanel(Clone)/Other/Bottom/ExpBar/Progress: " + exp + "/" + step.baseExp, m_game.Screen());
+
+        m_game.Command("click " + panel + "/Other/Btns/StrengthenTen");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("300648"))));
+        Assert.Equal(stones, Bag.Count(Hero, StrengthenStone));
+
+        m_game.Command("click " + panel + "/Other/Btns/StrengthenOne");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("6802"))));
+        Assert.Equal(level * 1000 + exp + step.addExp, sword.StrengthLevel * 1000 + sword.StrengthExp + (sword.StrengthLevel > level ? step.baseExp : 0));
+        Assert.Equal(gold - step.needMoney, Hero.Gold);
+        Assert.Equal(stones - step.needItem[2], Bag.Count(Hero, StrengthenStone));
+        Assert.Contains("ExpBar/Progress: " + sword.StrengthExp + "/", m_game.Screen());
+    }
+
+    // Job 19: the forge refines the worn sword a star (the first is certain) for refine stones; out
+    // of stones, the game's tip and nothing sent.
+    [Fact]
+    public void RefiningTheWornSwordRaisesAStar()
+    {
+        BagItem sword = Wear(Sword);
+        EquipStar star = Config.GetEquipStar(sword.StarLevel + 1);
+        // The hero holds just the stones one refine takes.
+        int have = Bag.Count(Hero, RefineStone), need = star.itemCondition[2];
+        if (have > need)
+            m_game.Server.Game.Area<Bag>().TakeItem(Session, RefineStone, have - need);
+        else
+            m_game.Gm("giveitem " + RefineStone + " " + (need - have));
+        int stars = sword.StarLevel, lucky = sword.Lucky;
+        OpenForge("EquipRefine");
+        string panel = Forge + "/EquipRefinePanel(Clone)";
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(string.Format(Tip("6813"), stars))));
+
+        m_game.Command("click " + panel + "/Other/Btns/Refine");
+        Answer(true);
+        Assert.True(m_game.RunUntil(() => sword.StarLevel != stars || sword.Lucky != lucky));
+        if (star.successRate == 1000)
+            Assert.Equal(stars + 1, sword.StarLevel);
+        Assert.Equal(0, Bag.Count(Hero, RefineStone));
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(string.Format(Tip("6813"), sword.StarLevel))));
+
+        m_game.Command("click " + panel + "/Other/Btns/Refine");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("300645"))));
+    }
+
+    // Job 20: the forge passes the worn sword's strengthening and stars to a sword in the bag for
+    // gold; with no target chosen, the game's tip.
+    [Fact]
+    public void InheritingMovesTheStrengtheningIntoAnotherSword()
+    {
+        BagItem origin = Wear(Sword);
+        m_game.Gm("money 200000");
+        if (origin.StrengthLevel == 0 && origin.StrengthExp == 0 && origin.StarLevel == 0)
+        {
+            m_game.Gm("giveitem " + StrengthenStone + " 1");
+            OpenForge("EquipStrengthen");
+            m_game.Command("click " + Forge + "/EquipStrengthenPanel(Clone)/Other/Btns/StrengthenOne");
+            Assert.True(m_game.RunUntil(() => origin.StrengthExp > 0 || origin.StrengthLevel > 0));
+            Dispose();
+        }
+        Give(Sword);
+        BagItem target = Hero.Bag.FindLast(i => i.TemplateId == Sword);
+        int level = origin.StrengthLevel, stars = origin.StarLevel;
+        OpenForge("EquipInherit");
+        string panel = Forge + "/EquipInheritPanel(Clone)/ExtroInfo";
+        Assert.True(m_game.RunUntil(() => EquipDataModle.Instance.curOriginItemdata != null
+            && EquipDataModle.Instance.curOriginItemdata.itemId == origin.ItemId));
+        m_game.Command("click " + panel + "/Btns/BtnInherit");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("6825"))));
+
+        m_game.Command("click " + panel + "/InheritBefore/After");
+        InheritCell cell = null;
+        Assert.True(m_game.RunUntil(() => (cell = Array.Find(GameObject.Find(panel).GetComponentsInChildren<InheritCell>(), c => c.Data != null && c.Data.itemId == target.ItemId)) != null));
+        m_game.Player.Run(0.2f);
+        UICamera.Notify(cell.transform.Find("Btn").gameObject, "OnClick", null);
+        m_game.Command("click " + panel + "/Toggles/Normal");
+        Assert.Contains("label EquipInheritPanel(Clone)/ExtroInfo/InheritBefore/AfterName: ", m_game.Screen());
+        m_game.Command("click " + panel + "/Btns/BtnInherit");
+        Answer(true);
+        Assert.True(m_game.RunUntil(() => origin.StrengthLevel == 0 && origin.StrengthExp == 0 && target.StrengthExp + target.StrengthLevel > 0));
+        Assert.Equal(0, origin.StarLevel);
+        Assert.Equal(stars, target.StarLevel);
+        Assert.True(target.StrengthLevel <= level);
+        Assert.True(m_game.RunUntil(() => BagManager.Instance.Wear_EquipList[0].strengthLevel == 0 && BagManager.Instance.Wear_EquipList[0].starLevel == 0));
+    }
+
+    // Job 21: the forge resolves the bag's bound equipment, put in at one click, into essence; with
+    // none put in, the game's tip.
+    [Fact]
+    public void ResolvingTheBagsEquipmentGivesEssence()
+    {
+        Give(HeavySword, HeavySword);
+        OpenForge("EquipResolve");
+        string panel = Forge + "/EquipResolvePanel(Clone)";
+        m_game.Command("click " + panel + "/Btns/Resolve");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("6828"))));
+
+        m_game.Command("click " + panel + "/Btns/YijianFangRu");
+        Assert.True(m_game.RunUntil(() => EquipDataModle.Instance.curResolveList.Count > 0));
+        int essence = Hero.EquipEssence, gain = 0;
+        var resolved = new System.Collections.Generic.List<long>();
+        foreach (ItemData data in EquipDataModle.Instance.curResolveList)
+        {
+            resolved.Add(data.itemId);
+            gain += Config.GetItem(data.templateId).soldItemCount;
+        }
+        m_game.Command("click " + panel + "/Btns/Resolve");
+        Assert.True(m_game.RunUntil(() => Hero.EquipEssence == essence + gain && PersonControl.Instance.equipEssence == essence + gain));
+        Assert.DoesNotContain(Hero.Bag, i => resolved.Contains(i.ItemId));
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label EquipResolvePanel(Clone)/Infor/MyEssence: " + (essence + gain))));
+    }
+
+    // Job 22: clothes authenticated from their tip for an identify scroll get their random
+    // attributes, washed anew for a wash stone and the wash kept; out of wash stones, the game's tip.
+    [Fact]
+    public void AuthenticatedClothesAreWashedAndTheWashKept()
+    {
+        Give(Clothes);
+        m_game.Gm("giveitem " + IdentifyScroll + " 1");
+        m_game.Gm("giveitem " + WashStone + " 1");
+        if (PersonControl.Instance.level < 20)
+            m_game.Gm("levelup 20");
+        BagItem clothes = Hero.Bag.FindLast(i => i.TemplateId == Clothes);
+        OpenBag();
+        OpenTip(Clothes, EquipTip);
+        m_game.Command("click " + EquipTip + "/FunctionBtnRoot/BtnAuthen");
+        Answer(true);
+        Answer(true);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("522303"))));
+        Assert.Equal(Config.GetEquip(Clothes).randPropertyCount, clothes.RandAttrs.Count);
+        Assert.Equal(clothes.RandAttrs.Count, BagManager.Instance.FindBagItem(clothes.ItemId).randAttrCount);
+
+        OpenTip(Clothes, EquipTip);
+        m_game.Command("click " + EquipTip + "/FunctionBtnRoot/BtnWash");
+        string panel = Forge + "/EquipWashPanel(Clone)/Other";
+        Assert.True(m_game.RunUntil(() => GameObject.Find(panel + "/Btns/Wash") != null));
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + panel + "/Btns/Wash");
+        Assert.True(m_game.RunUntil(() => Hero.Washed != null));
+        var washed = Hero.Washed;
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + panel + "/Btns/Save");
+        Answer(true);
+        Assert.True(m_game.RunUntil(() => clothes.RandAttrs == washed && Hero.Washed == null));
+        Assert.Equal(1, clothes.WashTimes);
+
+        m_game.Command("click " + panel + "/Btns/Wash");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("522307"))));
+        Assert.Null(Hero.Washed);
     }
 
     static bool Shows(string panel, string text)
