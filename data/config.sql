@@ -2548,6 +2548,25 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9734, 'buy: money short'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9735, 'exchange item short', '兑换物品不足：', 'Not enough to exchange: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9736, 'more than may be bought', '超出可购买的数量', 'More than you may buy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9743, 'buy: item short', '购买需要{0}个', 'Buying needs {0} ');
+-- Dictionary: the ingot mall's labels and tips (IngotShopCell, BuyItemPanel, IngotShopModelHandle).
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1142, 'ingots changed (money report)', '元宝', ' ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7500, 'mall VIP tab closed', '至尊VIP1才能进入此页', 'Supreme VIP 1 opens this page');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7503, 'mall: VIP needed', '{0}才能购买', '{0} is needed to buy this');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7504, 'mall: ingots short', '元宝不足', 'Not enough ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7505, 'mall: ingots and bound ingots short', '元宝和绑定元宝不足', 'Not enough ingots and bound ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7506, 'mall: bound ingots short', '绑定元宝不足，是否花费{0}元宝补足？', 'Not enough bound ingots: pay {0} ingots for the rest?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7507, 'mall: bought', '成功购买{0}', 'Bought {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7509, 'mall: no count', '请输入购买数量', 'Enter how many to buy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7510, 'limit for ever', '终身', 'Ever');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7511, 'limit a month', '每月', 'Monthly');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7512, 'limit a week', '每周', 'Weekly');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7513, 'limit a day', '每日', 'Daily');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7514, 'price', '价格：', 'Price: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7515, 'old price', '原价：', 'Was: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7516, 'limit', '限购：', 'limit: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7517, 'VIP only', 'VIP专享', 'VIP only');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7518, 'off sale in', '下架倒计时：', 'Off sale in ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7519, 'discount ends in', '折扣倒计时：', 'Discount ends in ');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2649,3 +2668,15 @@ INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, act
 -- gold that may be bought five times a day (limitCount 4: daily).
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1001, 'store: horn', 1, 100001, '605000,605000,605000,605000', 200, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1002, 'store: material, 5 a day', 1, 100001, '602001,602001,602001,602001', 500, '4,5', '-1,0', 1, 2);
+
+-- YuanbaoShop: the ingot mall (MainPanel's mall button; shopType 1 its daily page, recommend the
+-- order on its first page): a horn for ingots, and a material for bound ingots first (moneyType 1),
+-- five a day (limitCount 4: daily).
+INSERT INTO YuanbaoShop (id, orderIndex, recommend, shopType, status, moneyType, mark, saleItem, oldPrice, vipNeed, limitCount) VALUES (1, 1, 1, 1, 1, 2, 1, 605000, 20, '0,0', '0,0');
+INSERT INTO YuanbaoShop (id, orderIndex, recommend, shopType, status, moneyType, mark, saleItem, oldPrice, vipNeed, limitCount) VALUES (2, 2, 2, 1, 1, 1, 2, 602001, 10, '0,0', '4,5');
+
+-- RmbBag: gift bags bought with real money (MainPanel's RMB bag button): two mount bags, shown one
+-- after the other as each is paid for, and a wing bag; the item each career gets.
+INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (1, 1, '坐骑礼包·初', 'rmbbag_ride_1', 6, 605000, 605000, 605000, 605000);
+INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (2, 1, '坐骑礼包·中', 'rmbbag_ride_2', 30, 602001, 602001, 602001, 602001);
+INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (3, 2, '翅膀礼包·初', 'rmbbag_wing_1', 6, 602001, 602001, 602001, 602001);

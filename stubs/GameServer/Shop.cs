@@ -2,7 +2,10 @@
 // the shops. It answers the NPC, exchange and score shops from the config's Shop rows (CGAskShopItem:
 // what is left of each limited row; CGBuyItem: the price in the row's money, and its exchange item,
 // for the row's item), selling a bag cell for its Item row's price (CGSaleItem) and buying it back
-// (CGBuySaleItem, GCRetBuySaleItemShop the list).
+// (CGBuySaleItem, GCRetBuySaleItemShop the list); and the ingot mall from the YuanbaoShop rows
+// (CGAskIngotShopItem: what was bought of each limited row; CGBuyIngotShopItem: the row's price in
+// ingots, or bound ingots first); the RMB bags' state (CGAskRmbBagBuyState), which only payment
+// changes.
 using System;
 using System.Collections.Generic;
 using ItemDef;
@@ -12,8 +15,12 @@ namespace GameServer
 {
     public partial class Role
     {
-        // What the role bought of each limited Shop row, by its id: the limit's period and the count.
+        // What the role bought of each limited Shop row, and of each limited YuanbaoShop row, by its
+        // id: the limit's period and the count.
         public Dictionary<int, KeyValuePair<string, int>> ShopBought = new Dictionary<int, KeyValuePair<string, int>>();
+        public Dictionary<int, KeyValuePair<string, int>> IngotBought = new Dictionary<int, KeyValuePair<string, int>>();
+        // The RMB bags paid for: bit i for the i-th RmbBag id in their order (RmbBagManager reads it so).
+        public int RmbBagsBought;
         // The cells the role sold, the oldest first, ShopManager.BuyBackItemCount at most.
         public List<BagItem> BuyBack = new List<BagItem>();
     }
@@ -27,6 +34,12 @@ namespace GameServer
         const int IngotShort = 9553;
         const int GoldShort = 9556;
         const int ItemShort = 9735;
+        const int VipShort = NetModuleError.VIP_REWARD_LEVEL_ERROR;
+        const int IngotsOnlyShort = 7504;
+        const int BothIngotsShort = 7505;
+        // The config's items of ingots and bound ingots; a YuanbaoShop row's moneyType 1 takes bound ingots first.
+        public const int Ingots = 100002, BoundIngots = 100003;
+        const int BoundFirst = 1;
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -49,6 +62,24 @@ namespace GameServer
                     session.Send(sale);
                     if (sale.RetCode == 0)
                         session.Send(BuyBackList(session.Role));
+                    return true;
+                case CGAskIngotShopItem m:
+                    session.Send(IngotLimits(session.Role));
+                    return true;
+                case CGBuyIngotShopItem m:
+                    YuanbaoShop row = Config.GetYuanbaoShop(m.BuyItem.ShopIndex);
+                    GCBuyIngotShopItemRet ingot = new GCBuyIngotShopItemRet();
+                    ingot.RetCode = BuyIngot(session, row, m.BuyItem.ItemCount);
+                    if (ingot.RetCode == 0)
+                        ingot.ItemId = row.saleItem;
+                    session.Send(ingot);
+                    if (ingot.RetCode == 0)
+                        session.Send(IngotLimits(session.Role));
+                    return true;
+                case CGAskRmbBagBuyState m:
+                    GCAskRmbBagBuyStateRet state = new GCAskRmbBagBuyStateRet();
+                    state.State = session.Role.RmbBagsBought;
+                    session.Send(state);
                     return true;
                 case CGBuySaleItem m:
                     GCRetBuySaleItem back = new GCRetBuySaleItem();
@@ -127,13 +158,22 @@ namespace GameServer
             return row.limitCount[0] > 0 && row.limitCount[0] < 5;
         }
 
+        // What was bought of a limited row (limitCount: its LimitBuyType and cap) in its period.
+        static int Bought(Dictionary<int, KeyValuePair<string, int>> bought, int id, int[] limitCount)
+        {
+            KeyValuePair<string, int> got;
+            return bought.TryGetValue(id, out got) && got.Key == Period(limitCount[0]) ? got.Value : 0;
+        }
+
+        static void AddBought(Dictionary<int, KeyValuePair<string, int>> bought, int id, int[] limitCount, int count)
+        {
+            bought[id] = new KeyValuePair<string, int>(Period(limitCount[0]), Bought(bought, id, limitCount) + count);
+        }
+
         // What the role may still buy of a limited row in its period.
         static int Left(Role role, Shop row)
         {
-            KeyValuePair<string, int> bought;
-            if (role.ShopBought.TryGetValue(row.id, out bought) && bought.Key == Period(row.limitCount[0]))
-                return row.limitCount[1] - bought.Value;
-            return row.limitCount[1];
+            return row.limitCount[1] - Bought(role.ShopBought, row.id, row.limitCount);
         }
 
         // What is left of each limited row; a row limited for ever and bought out is left out (the client drops it).
@@ -165,24 +205,85 @@ namespace GameServer
                 return NetModuleError.PLAYER_LEVEL_ERROR;
             if (Limited(row) && count > Left(role, row))
                 return OverLimit;
-            int itemId = row.saleItem[role.CareerId - 1];
-            Item item = Config.GetItem(itemId);
-            int cells = item == null ? 1 : item.type == (int)ItemType.EQUIP ? count : Bag.Count(role, itemId) > 0 ? 0 : 1;
-            if (role.Bag.Count + cells > Bag.BagNum(role))
-                return BagFull;
             int cost = row.salePrice * count, exchange = row.exchangeCount * count;
             int code = Lacks(role, row.moneyType, row.moneyPrefer, cost);
             if (code == 0 && row.exchangeItemId > 0)
                 code = Lacks(role, row.exchangeItemId, row.exchangeItemPrefer, exchange);
             if (code != 0)
                 return code;
-            if (!Server.Area<Bag>().GiveItem(session, itemId, count))
+            if (!Server.Area<Bag>().GiveItem(session, row.saleItem[role.CareerId - 1], count))
                 return BagFull;
             Pay(session, row.moneyType, row.moneyPrefer, cost);
             if (row.exchangeItemId > 0)
                 Pay(session, row.exchangeItemId, row.exchangeItemPrefer, exchange);
             if (Limited(row))
-                role.ShopBought[row.id] = new KeyValuePair<string, int>(Period(row.limitCount[0]), row.limitCount[1] - Left(role, row) + count);
+                AddBought(role.ShopBought, row.id, row.limitCount, count);
+            return 0;
+        }
+
+        // What was bought of each limited mall row; one limited for ever and bought out is left out (the client drops it).
+        static GCAskIngotShopItemRet IngotLimits(Role role)
+        {
+            GCAskIngotShopItemRet ret = new GCAskIngotShopItemRet();
+            foreach (YuanbaoShop row in YuanbaoShop.m_dicValues.Values)
+            {
+                if (row.status <= 0 || row.limitCount[0] <= 0)
+                    continue;
+                int bought = Bought(role.IngotBought, row.id, row.limitCount);
+                if (bought >= row.limitCount[1] && row.limitCount[0] == (int)LimitBuyType.FirstLimit)
+                    continue;
+                Msg_IngotShopItem item = new Msg_IngotShopItem();
+                item.ShopIndex = row.id;
+                item.ItemCount = bought;
+                ret.AddLimitItem(item);
+            }
+            ret.ServerTickCount = Now();
+            return ret;
+        }
+
+        // The client's clock for the mall's times: ms since 1970 of the local time.
+        static long Now()
+        {
+            return (DateTime.Now.Ticks - new DateTime(1970, 1, 1).Ticks) / TimeSpan.TicksPerMillisecond;
+        }
+
+        // Whether now lies in the window from on to off (texts as the client parses them; none set: always).
+        static bool Within(string on, string off)
+        {
+            DateTime now = DateTime.Now, at;
+            if (DateTime.TryParse(on, out at) && now < at)
+                return false;
+            return !DateTime.TryParse(off, out at) || now <= at;
+        }
+
+        /// <summary>A mall row's price now, as IngotShopManager.GetItemCurrentPrice gives it: the discount in its window, else the new price, else the old.</summary>
+        public static int IngotPrice(YuanbaoShop row)
+        {
+            DateTime on, off;
+            if (DateTime.TryParse(row.discountOn, out on) && DateTime.TryParse(row.discountOff, out off) && DateTime.Now > on && DateTime.Now < off)
+                return row.discountPrice;
+            return row.newPrice > 0 ? row.newPrice : row.oldPrice;
+        }
+
+        /// <summary>Buys count of a mall row's item for ingots (moneyType 1: bound ingots first); 0, else the refusal's code.</summary>
+        public int BuyIngot(Session session, YuanbaoShop row, int count)
+        {
+            Role role = session.Role;
+            if (row == null || row.status <= 0 || count <= 0 || !Within(row.saleOn, row.saleOff))
+                return OverLimit;
+            if (row.vipNeed[0] > role.VipLevel)
+                return VipShort;
+            if (row.limitCount[0] > 0 && Bought(role.IngotBought, row.id, row.limitCount) + count > row.limitCount[1])
+                return OverLimit;
+            int prefer = row.moneyType == BoundFirst ? BoundIngots : 0;
+            int cost = IngotPrice(row) * count;
+            if (Lacks(role, Ingots, prefer, cost) != 0)
+                return prefer > 0 ? BothIngotsShort : IngotsOnlyShort;
+            if (!Server.Area<Bag>().GiveItem(session, row.saleItem, count))
+                return BagFull;
+            Pay(session, Ingots, prefer, cost);
+            if (row.limitCount[0] > 0)
+                AddBought(role.IngotBought, row.id, row.limitCount, count);
             return 0;
         }
 
@@ -218,13 +319,12 @@ namespace GameServer
                 return CannotSell;
             BagItem cell = back[index];
             Item row = Config.GetItem(cell.TemplateId);
-            int cells = row.type == (int)ItemType.EQUIP ? cell.Count : Bag.Count(session.Role, cell.TemplateId) > 0 ? 0 : 1;
-            if (session.Role.Bag.Count + cells > Bag.BagNum(session.Role))
-                return BagFull;
-            int code = Pay(session, row.soldItem, 0, row.soldItemCount * cell.Count);
+            int code = Lacks(session.Role, row.soldItem, 0, row.soldItemCount * cell.Count);
             if (code != 0)
                 return code;
-            Server.Area<Bag>().GiveItem(session, cell.TemplateId, cell.Count);
+            if (!Server.Area<Bag>().GiveItem(session, cell.TemplateId, cell.Count))
+                return BagFull;
+            Pay(session, row.soldItem, 0, row.soldItemCount * cell.Count);
             back.RemoveAt(index);
             return 0;
         }

@@ -14,7 +14,14 @@ public class ShopTests : IDisposable
     const string Shop = "/UI Root/Camera/StretchObj/ShopPanel(Clone)";
     const string ShopCells = Shop + "/6_ShopCellPanel/0_ShopCellList/";
     const string Count = "/UI Root/Camera/StretchObj/ItemCountSelectPanel(Clone)";
-    const int Material = 602001;
+    const string Buttons = Main + "/FuncModule/ButtonsPanel/SortButtons/";
+    const string Mall = "/UI Root/Camera/StretchObj/IngotShopPanel(Clone)";
+    const string MallCells = Mall + "/9_ShopCellPanel/1_ScrollView/Grid/100/";
+    const string BuyPanel = "/UI Root/Camera/StretchObj/BuyItemPanel(Clone)";
+    const string RmbBags = "/UI Root/Camera/StretchObj/RmbBagPanel(Clone)";
+    const string RmbBagCell = RmbBags + "/9_RmbBagCellPanel/1_ScrollView/Grid/100/1/";
+    const string Confirm = "/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton";
+    const int Material = 602001, Horn = 605000;
 
     readonly GameFixture m_game;
 
@@ -25,9 +32,12 @@ public class ShopTests : IDisposable
 
     public void Dispose()
     {
-        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose" })
+        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose" })
             if (GameObject.Find(panel) != null)
                 Click(panel);
+        // The paid state a test set goes back to none.
+        if (Hero.Role.BankMoney > 0 || Hero.Role.BindBankMoney > 0)
+            IngotsTo(0, 0);
     }
 
     Session Hero
@@ -46,6 +56,11 @@ public class ShopTests : IDisposable
         return GameObject.Find(path).GetComponent<UILabel>().text;
     }
 
+    static string Dictionary(int id, params object[] args)
+    {
+        return string.Format(Config.GetDictionary(id)._CN, args);
+    }
+
     // Takes the hero's gold down to this much (the server pushes it), as spending would.
     void GoldTo(int gold)
     {
@@ -53,6 +68,29 @@ public class ShopTests : IDisposable
             m_game.Gm("money " + (gold - Hero.Role.Gold));
         m_game.Server.Game.Area<Bag>().TakeMoney(Hero, VirtualType.COIN, Hero.Role.Gold - gold);
         m_game.Player.Run(0.5f);
+    }
+
+    // Ingots and bound ingots come only from payment or rewards: the test's own call sets them (pushed).
+    void IngotsTo(int ingots, int bound)
+    {
+        Bag bag = m_game.Server.Game.Area<Bag>();
+        lock (m_game.Server.Game)
+        {
+            bag.TakeMoney(Hero, VirtualType.INGOT, Hero.Role.BankMoney);
+            bag.TakeMoney(Hero, VirtualType.BINDINGOT, Hero.Role.BindBankMoney);
+            bag.GiveMoney(Hero, VirtualType.INGOT, ingots);
+            bag.GiveMoney(Hero, VirtualType.BINDINGOT, bound);
+        }
+        m_game.Player.Run(0.5f);
+    }
+
+    // A button of MainPanel's function grid, the grid opened out first when it is folded.
+    void ClickFunction(string button)
+    {
+        MainPanelShown();
+        if (GameObject.Find(Buttons + button) == null)
+            Click(Buttons + "DirectionBtn", 1f);
+        Click(Buttons + button);
     }
 
     // MainFuncPanel, when another test left it open, covers MainPanel's modules: put it away.
@@ -127,5 +165,81 @@ public class ShopTests : IDisposable
         GoldTo(100);
         lock (m_game.Server.Game)
             Assert.Equal(9556, shops.Buy(Hero, Config.GetShop(1001), 1));
+    }
+
+    void OpenMall()
+    {
+        ClickFunction("d_ShoppingMallBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(MallCells + "2/2_NameLabel") != null));
+    }
+
+    // MainPanel's mall button: the goods and their prices; a good bought takes its ingots (bound
+    // ingots first where its row says so, the rest after the game's question) and puts it in the bag.
+    [Fact]
+    public void MallSellsGoodsForIngots()
+    {
+        IngotsTo(100, 5);
+        int horns = Bag.Count(Hero.Role, Horn), stones = Bag.Count(Hero.Role, Material);
+        int bought;
+        lock (m_game.Server.Game)
+            bought = Hero.Role.IngotBought.ContainsKey(2) ? Hero.Role.IngotBought[2].Value : 0;
+        OpenMall();
+        Assert.Equal(Config.GetItem(Horn).name, Text(MallCells + "1/2_NameLabel"));
+        Assert.Equal("[sys元宝sys]20", Text(MallCells + "1/7_BtnBuy/Label"));
+        Assert.Equal("100", Text(Mall + "/10_InfoPanel/1_IngotInfo"));
+
+        Click(MallCells + "1/7_BtnBuy");
+        Click(BuyPanel + "/7_BtnYes", 1f);
+        Assert.True(GameFixture.Shows(Dictionary(7507, Config.GetItem(Horn).name)));
+        Assert.Equal(horns + 1, Bag.Count(Hero.Role, Horn));
+        Assert.Equal("80", Text(Mall + "/10_InfoPanel/1_IngotInfo"));
+
+        Click(MallCells + "2/7_BtnBuy");
+        Click(BuyPanel + "/7_BtnYes");
+        Assert.True(GameFixture.Shows(Dictionary(7506, 5)));
+        Click(Confirm, 1f);
+        Assert.Equal(stones + 1, Bag.Count(Hero.Role, Material));
+        Assert.Equal(75, Hero.Role.BankMoney);
+        Assert.Equal(0, Hero.Role.BindBankMoney);
+        Assert.True(m_game.RunUntil(() => Text(MallCells + "2/4_LimitLabel") == "每日限购：" + (bought + 1) + "/5"));
+    }
+
+    // Without ingots the mall shows the game's tip and sends nothing.
+    [Fact]
+    public void MallRefusesWithoutIngots()
+    {
+        IngotsTo(0, 0);
+        int horns = Bag.Count(Hero.Role, Horn);
+        OpenMall();
+        Click(MallCells + "1/7_BtnBuy");
+        Click(BuyPanel + "/7_BtnYes");
+        Assert.True(GameFixture.Shows(Dictionary(7504)));
+        Assert.Equal(horns, Bag.Count(Hero.Role, Horn));
+    }
+
+    // MainPanel's RMB bag button: each kind's next bag; paying goes to the billing stand-in, which
+    // answers unpaid, so nothing changes. A bag paid for (the test's own call) shows the next one.
+    [Fact]
+    public void RmbBagsArePaidOnlyThroughPayment()
+    {
+        ClickFunction("e1_RmbBag");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(RmbBagCell + "2_NameLabel") != null));
+        Assert.Equal(Config.GetRmbBag(1).bagName, Text(RmbBagCell + "2_NameLabel"));
+        Assert.Equal("[FF0000]" + Dictionary(7514) + "6[-]", Text(RmbBagCell + "3_PriceLabel"));
+        Click(RmbBagCell + "7_BtnBuy", 1f);
+        Assert.Equal(0, Hero.Role.RmbBagsBought);
+        Click(RmbBags + "/2_BtnClose");
+
+        Hero.Role.RmbBagsBought = 1;
+        try
+        {
+            ClickFunction("e1_RmbBag");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(RmbBagCell + "2_NameLabel") != null
+                && Text(RmbBagCell + "2_NameLabel") == Config.GetRmbBag(2).bagName));
+        }
+        finally
+        {
+            Hero.Role.RmbBagsBought = 0;
+        }
     }
 }
