@@ -2288,6 +2288,15 @@ CREATE TABLE YuanbaoShop (
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (11, 'copy category 11', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, name, openLevel, singleTimes, mulTimes) VALUES (1, 'trial copy', '试炼副本', 21, 2, 1);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2', '日常活动', 21, 4);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26', '限时活动', 21, 3);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
+INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleTimes, mulTimes, sort) VALUES (2, 'experience copy', 101, '经验副本', '全天', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', 2, 1, 20);
+INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, iconName, introduce, sort) VALUES (26, 'build the gang', '建设帮会', '全天', '帮会', 21, 'gang_build', '为帮会贡献资源，提升帮会等级。', 5);
+INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (8, 'arena', '校场切磋', '全天', '单人', 30, 'UI/Main/CopyScene/ArenaPanel', 'arena', '挑战其他侠客的分身，提升排名获得奖励。', 10);
+INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (9, 'hero tournament', '五魁比武', '全天', '单人', 1, 'UI/Main/CopyScene/WuKuiPanel', 'wukui', '报名参加比武，争夺五魁之位。', 9);
+INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (16, 'world boss', '世界首领', '每天10:00', '多人', 30, 'UI/Main/CopyScene/WorldBossPanel', 'world_boss', '与众侠客一同讨伐世界首领。', 8);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -2323,6 +2332,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) V
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('rotate_table', 'lucky wheel: open type, open cost, turn type, turn cost (3 bound ingots), turns an opening gives, days', 'welfare', 0, '3,10,3,5,3,7');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('carnival_days', 'carnival days', 'welfare', 0, '7');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('carnival_limit_goods', '限时抢购', 'welfare', 0, '605000,100001,2000,50,100,2;602001,100003,20,80,50,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('world_boss_time', 'world boss start and end times, three a day', 'boss', 0, '10:00:00,10:30:00,14:00:00,14:30:00,20:00:00,20:30:00');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
@@ -2744,6 +2754,16 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523306, 'no carnival', '
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523405, 'monster invasion started', '怪物入侵开始了，是否前往？', 'Monsters invade: go there?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3123, 'days signed of 30', '本月累计签到天数：', 'Days signed this month: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4048, 'cumulative gift not reached', '累计签到天数不足', 'Not enough days signed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3077, 'activity gives no liveness', '活跃度：无', 'Liveness: none');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3078, 'activity liveness', '活跃度：', 'Liveness: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3079, 'activity times', '次数：', 'Times: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3080, 'activity times unlimited', '次数不限', 'Unlimited');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3081, 'activity done', '已完成', 'Done');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3083, 'tip no liveness', '无', 'None');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3084, 'tip times unlimited', '不限', 'Unlimited');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3044, 'activity not in its time', '未到开放时间', 'Not open now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7025, 'activity opens at level', '{0}级开启', 'Opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6633, 'join a gang first', '请先加入一个帮会', 'Join a gang first');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2910,6 +2930,7 @@ INSERT INTO GiftCard (id, title, type, name, itemid) VALUES (2, 'festival code',
 
 -- Liveness: the points an activity done today gives (the trial copy: 10 a time, twice).
 INSERT INTO Liveness (id, title, name, commonActivityId, livenessValue, isRepeate, maxRepeateCount) VALUES (1, 'trial copy', '试炼副本', 1, 10, 1, 2);
+INSERT INTO Liveness (id, title, name, commonActivityId, livenessValue, isRepeate, maxRepeateCount) VALUES (2, 'experience copy', '经验副本', 2, 10, 1, 3);
 
 -- Activity: the monster invasion's daily time (GWGC 60).
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime) VALUES (60, '怪物入侵', 2, '每晚八点怪物入侵主城，击退它们获得奖励', 1, '-1', '20:00:00', '21:00:00');
@@ -2950,3 +2971,9 @@ INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, co
 
 -- GWGC: the monster invasion (its time: the Activity row of the same id), its copy scene and boss.
 INSERT INTO GWGC (id, title, copySceneId, bossId) VALUES (60, 'monster invasion', 220, 1);
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (1, 'calendar 10:00', '10:00', '世界首领', '世界首领', '世界首领', '世界首领', '世界首领', '世界首领', '世界首领');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (2, 'calendar 12:00', '12:00', '行酒令', '', '行酒令', '', '行酒令', '', '行酒令');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (3, 'calendar 14:00', '14:00', '', '', '', '', '', '', '');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (4, 'calendar 18:00', '18:00', '', '', '', '', '', '', '');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (5, 'calendar 19:00', '19:00', '', '', '', '', '', '科举答题', '');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (6, 'calendar 20:00', '20:00', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武');

@@ -776,12 +776,12 @@ public class GameDefines
     }
 
     /// <summary>
-    /// Activity table ids (Config.GetActivity). No value implied by the code; numbered from 1 in
-    /// the order of first use.
+    /// Activity table ids (Config.GetActivity): the rows of the hero tournament's and the melee's
+    /// times (CopySceneManager.GetWukuiOpenTimeStatus, GetPVPActivityTimeStatus).
     /// </summary>
     public enum CommonActivityType
     {
-        CAT_BOSS = 1,
+        CAT_BOSS = 5,
         CAT_PVP
     }
 

@@ -1,0 +1,112 @@
+using GameServer;
+using selnero.message;
+using UnityEngine;
+using Xunit;
+
+// Activities, copies, bosses, PvP and ranks (issue 23), played in the shared game (GameFixture): the
+// activity hall from MainPanel's activity button, each activity's panel from its entry. Each test
+// sets the hero's level and closes what it opened.
+[Collection("Game")]
+public class ActivityTests
+{
+    const string Main = "/UI Root/Camera/MainPanel(Clone)";
+    const string Buttons = Main + "/FuncModule/ButtonsPanel/SortButtons";
+    const string Hall = "/UI Root/Camera/StretchObj/ActivityPanelNew(Clone)";
+    const string Categories = Hall + "/CopySelect/ScrollView/ScrollGrid";
+    const string Entries = Hall + "/CopySelect/ScrollView_Right/ScrollGrid";
+    readonly GameFixture m_game;
+
+    public ActivityTests(GameFixture game)
+    {
+        m_game = game;
+    }
+
+    Session Hero
+    {
+        get { return m_game.Server.Game.SessionOf(PersonControl.Instance.playerId); }
+    }
+
+    static string Text(int dictionary, params object[] args)
+    {
+        return string.Format(Config.GetDictionary(dictionary)._CN, args);
+    }
+
+    static string Label(string path)
+    {
+        GameObject label = GameObject.Find(path);
+        return label == null ? null : label.GetComponent<UILabel>().text;
+    }
+
+    void Click(string path, float seconds = 0.3f)
+    {
+        m_game.Command("click " + path);
+        m_game.Player.Run(seconds);
+    }
+
+    // MainPanel's activity button opens the hall; its first category shows its entries.
+    void OpenHall()
+    {
+        Click(Buttons + "/a_ActivityBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Entries + "/1") != null, 10f));
+        m_game.Player.Run(0.5f);
+    }
+
+    void CloseHall()
+    {
+        Click(Hall + "/BG/CloseBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Hall) == null, 3f));
+    }
+
+    // Job 57: the hall lists the CommonActivityReference categories and their activities, with the
+    // counts of the copy list; an entry's tip, the calendar, and an entry the role may not go to.
+    [Fact]
+    public void TheActivityHallListsTheCategoriesTheirActivitiesAndTheirCounts()
+    {
+        m_game.Gm("levelup 40");
+        m_game.Gm("clearactivitytimes");
+        OpenHall();
+        string screen = m_game.Screen();
+        Assert.Contains("label CopySelect/ScrollView/ScrollGrid/44/Label: 日常活动", screen);
+        Assert.Contains("label CopySelect/ScrollView/ScrollGrid/46/Label: 竞技活动", screen);
+        Assert.Contains("label CopySelect/ScrollView_Right/ScrollGrid/2/1_CopyName: 经验副本", screen);
+        Assert.Contains("label CopySelect/ScrollView_Right/ScrollGrid/2/4_times: " + Text(3079) + "3/3", screen);
+        Assert.Contains("label CopySelect/ScrollView_Right/ScrollGrid/2/3_act: " + Text(3078) + "10", screen);
+
+        // a used time shows once the copy list comes again
+        Hero.Role.ActivitySingleTimes[2] = 1;
+        CopySceneManager.Instance.ReqCopySceneData();
+        Assert.True(m_game.RunUntil(() => Label(Entries + "/2/4_times") == Text(3079) + "2/3", 5f));
+
+        // an entry's tip
+        Click(Entries + "/2");
+        const string tip = "/UI Root/Camera/StretchObj/ActivityTipPanel(Clone)";
+        Assert.Equal("经验副本", Label(tip + "/BaseInfo/NameLabel"));
+        Assert.Equal(Text(3082, 25), Label(tip + "/BaseInfo/Level/Label"));
+        Assert.Equal("2/3", Label(tip + "/BaseInfo/Times/Label"));
+        Assert.Equal("单人或组队", Label(tip + "/BaseInfo/Mode/Label"));
+        Click(tip + "/blank");
+        Assert.Null(GameObject.Find(tip));
+
+        // a gang's activity while the hero is in no gang: the game's tip
+        Click(Categories + "/45");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Entries + "/26") != null, 3f));
+        Assert.Equal("世界首领", Label(Entries + "/16/1_CopyName"));
+        Click(Entries + "/26/5_go");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(6633)), 3f));
+
+        // the calendar
+        Click(Hall + "/CalendarBtn");
+        const string calendar = "/UI Root/Camera/StretchObj/ActivityCalendarPanel(Clone)";
+        Assert.Equal("10:00", Label(calendar + "/Table/Time/1"));
+        Assert.Equal("全民乱武", Label(calendar + "/Table/Grid/16/Name"));
+        Click(calendar + "/Title/CloseBtn");
+        CloseHall();
+
+        // below an activity's level: the not-open category shows it with its level
+        m_game.Gm("levelup 28");
+        OpenHall();
+        Click(Categories + "/47");
+        Assert.True(m_game.RunUntil(() => Label(Entries + "/8/8_status") == Text(7025, 30), 3f));
+        CloseHall();
+    }
+}
