@@ -2303,6 +2303,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('tea
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('friend_intimacy_info', 'intimacy titles and their upper bounds', 'friend', 0, '初识,好友,知己', '100,500,1000');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('daily_mission_quality_ratio', 'daily mission reward by quality (1/1000)', 'mission', 0, '1000,1200,1500,2000,3000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('daily_mission_subtype_ratio', 'daily mission reward by kind (1/1000)', 'mission', 0, '1000,1000,1000');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('init_mission', 'first trunk mission', 'mission', 1, 1001);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_apply_limit', 'gang join: level, gangs applied to', 'gang', 0, '20,3');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('rankList_open_level', 'rankings open at level', 'rank', 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('xing_yun', 'treasure hunt opens at level', 'xunxian', 0, '35');
@@ -2398,6 +2399,27 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9309, 'bind: bound', '�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9310, 'bind: on pickup', '拾取后绑定', 'Binds when picked up');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9311, 'bind: on use', '使用后绑定', 'Binds when used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9711, 'preview opens at level', '{0}级开启', 'Opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9701, 'mission class: main', '主线', 'Main');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9702, 'mission class: branch', '支线', 'Branch');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9707, 'mission above the level', '等级不足，无法进行该任务', 'Your level is too low for this mission');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9709, 'mission button: accept', '接受任务', 'Accept');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9710, 'mission button: finish', '完成任务', 'Finish');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9713, 'give up mission confirm', '确定放弃任务{0}吗？', 'Give up {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302216, 'mission class 0 prefix: none', '', '');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302217, 'mission class 1 prefix: main', '[主线]', '[Main]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302218, 'mission class 2 prefix: branch', '[支线]', '[Branch]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302219, 'mission class 3 prefix: daily', '[日常]', '[Daily]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302220, 'mission class 4 prefix: weekly', '[周常]', '[Weekly]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302221, 'mission class 5 prefix: activity', '[活动]', '[Event]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302222, 'mission class 6 prefix: camp daily', '[门派]', '[Sect]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302223, 'mission class 7 prefix: gang circle', '[帮派]', '[Gang]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302224, 'mission class 8 prefix: dragon', '[龙门]', '[Dragon]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302225, 'mission class 9 prefix: other', '[其他]', '[Other]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302226, 'mission class 10 prefix: chain', '[连环]', '[Chain]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302257, 'mission tracing: hand in to', '交付给', 'Hand in to ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302258, 'mission tracing: one gathered', '（已采集）', ' (gathered)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302259, 'mission reward does not fit the bag', '背包放不下任务奖励，请先整理背包', 'The bag cannot take the reward; make room first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300602, 'level too low', '角色等级不符合要求', 'Your level does not meet the need');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9715, 'cannot be sold', '不可出售', 'Cannot be sold');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (96000, 'version label', '版本：{0}', 'Version {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97000, 'chat system tip 1', '小提示：组队挑战副本可以获得更多奖励', 'Tip: team up in copies for more rewards');
@@ -2593,6 +2615,8 @@ INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (6, 'P
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (7, 'Player_ZhanNv_F', 'Model/Player', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (8, 'Player_ZhanFa_M', 'Model/Player', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (101, 'Fabao_ShanHeYin', 'Model/Fabao', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2101, 'Npc_CunZhang', 'Model/Npc', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2102, 'Npc_TieJiang', 'Model/Npc', '.assetbundle', 1, 0, 0);
 
 -- ServerMessage: prompts the game server sends by id (GCCommonPromptRet type 0). type 1 is a
 -- confirm box; {0}... take the message's parameters.
@@ -2636,6 +2660,7 @@ INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 100001, 100, 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100005, 'experience', '经验', '积累经验可以提升等级', 1, 11, 0, 'icon_exp', 1);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1 and 10: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -2660,3 +2685,17 @@ INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, act
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (9, '帮派首领', 1, '每周日晚上帮派首领', 1, '7', '21:00:00', '21:30:00', 0);
 -- CopyScene: the trial copy (CommonActivityReference 1) a team votes to enter; its scene is SceneBase 1001.
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime) VALUES (1001, 'trial copy', 1, 1001, '试炼副本', 21, 4, 3, 600);
+
+-- Missions (issue 24): the village head and the smith of the city, their SceneNpcInfo rows under
+-- the NpcBase ids (the tracing text names the NPC a mission is handed to by that id). MissionBase:
+-- the main line (taskClassify 1) from init_mission: a visit (taskType 1: accepted, it is done; hand
+-- it in to the smith), stones owned (taskType 2: taskTarget the item, targetNum the count, taken at
+-- the hand-in); a branch (2) reaching a level (8). idx numbers the done bits; beforeTaskID -1 none.
+-- Rewards per career (4 entries): 100001 gold, 100005 exp, else an item.
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, chat) VALUES (11000101, '村长', 11, '13400,0,12400', '城中村长', 2, 2101, 1, 1, '城里城外的事，都可以来问我。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, chat) VALUES (11000102, '铁匠', 11, '12200,0,12300', '铁匠铺', 2, 2102, 1, 1, '好铁要千锤百炼，人也一样。');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000101, 11000101, '村长', 2, 11, 180, '13400,0,12400');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000102, 11000102, '铁匠', 2, 11, 180, '12200,0,12300');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1001, 1, '初入江湖', '铁匠托我带话，说有东西要交给你，去城西找他吧。', '你就是村长说的那位？这些是给你的见面礼，收好。', '村长说城西的铁匠有东西要交给你，去铁匠铺走一趟。', '拜访铁匠', 1, 1, 1, 1, -1, 1002, 1, 11000101, 11000102, 11000102, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '500,500,500,500', '100005,100005,100005,100005', '200,200,200,200', '605000,605000,605000,605000', '1,1,1,1', '0,0,0,0', '0,0,0,0');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1002, 2, '铁匠的请托', '打铁缺两块精炼石，你能帮我找来交给村长吗？', '精炼石带来了？铁匠的活总算能接着干了。', '找到两块精炼石，交给村长。', '收集精炼石', 1, 2, 1, 2, 1001, 0, 0, 11000102, 11000101, 602001, 2, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1101, 101, '村长的嘱托', '多历练历练，到了五级再来找我。', '五级了？果然长进不少。', '历练到五级，再去见村长。', '提升到五级', 2, 8, 1, 101, 1001, 0, 0, 11000101, 11000101, 0, 5, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');

@@ -592,7 +592,7 @@ public class MissionListPanel : PanelBase
                 int[] mItemId4 = DConfig.GetIntArray(mMission.rewardType4);
                 int[] mItemCount4 = DConfig.GetIntArray(mMission.rewardCount4);
                 int[] mItemId5 = DConfig.GetIntArray(mMission.rewardType5);
-                int[] mItemCount5 = DConfig.GetIntArray(mMission.rewardType5);
+                int[] mItemCount5 = DConfig.GetIntArray(mMission.rewardCount5);
 
                 // Each reward array holds one entry per career, indexed by careerId - 1; a zero id
                 // hides the slot.

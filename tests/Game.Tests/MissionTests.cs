@@ -1,0 +1,143 @@
+using System.Linq;
+using GameServer;
+using selnero.message;
+using UnityEngine;
+using Xunit;
+
+// Missions, the guide and the cutscenes (issue 24), played in the shared game (GameFixture). The
+// main line runs in one test, in its order; the other tests leave it alone.
+[Collection("Game")]
+public class MissionTests
+{
+    const string Main = "/UI Root/Camera/MainPanel(Clone)";
+    const string Tracker = Main + "/MissionModule/Anim/MissionList/MissGrid";
+    const string Detail = "/UI Root/Camera/StrechObj2/MissionDetailPanel(Clone)";
+    const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
+    const string Func = "/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position";
+    const string List = "/UI Root/Camera/StretchObj/MissionListPanel(Clone)";
+    const int Horn = 605000, Stone = 602001;
+
+    readonly GameFixture m_game;
+
+    public MissionTests(GameFixture game)
+    {
+        m_game = game;
+    }
+
+    Session Hero
+    {
+        get { return m_game.Server.Game.SessionOf(PersonControl.Instance.playerId); }
+    }
+
+    // The active object at the path, found name by name without making any (GameObject.Find
+    // makes the children asked for under a placeholder).
+    static GameObject Find(string path)
+    {
+        string[] names = path.Substring(1).Split('/');
+        Transform at = EngineHost.RootObjects().Select(r => r.transform).FirstOrDefault(r => r.name == names[0] && r.gameObject.activeInHierarchy);
+        for (int i = 1; at != null && i < names.Length; i++)
+            at = at.Cast<Transform>().FirstOrDefault(c => c.name == names[i] && c.gameObject.activeInHierarchy);
+        return at == null ? null : at.gameObject;
+    }
+
+    static string Text(string path)
+    {
+        GameObject go = Find(path);
+        return go == null ? null : go.GetComponent<UILabel>().text;
+    }
+
+    // The tracker's item of the mission: its name is the row's sortIndex.
+    static string Tracked(MissionBase row)
+    {
+        return Tracker + "/" + row.sortIndex;
+    }
+
+    // MainPanel's MissionInMain on its mission tab (MainFuncPanel, which another test may leave
+    // open, put away; the team tests leave the team tab on).
+    void MissionTab()
+    {
+        if (Find(Func) != null)
+            m_game.Command("click " + Func + "/PutAwayBtn");
+        m_game.RunUntil(() => Find(Func) == null, 2f);
+        if (!MainSubCtrl.Instance.missionInMain.missGrid.gameObject.activeInHierarchy)
+            m_game.Command("click " + Main + "/MissionModule/Anim/MissionBtn");
+    }
+
+    // A click on the tracker's item walks the hero to the NPC the mission waits at; the detail
+    // panel opens there and clicks its own button after 3 seconds.
+    void Go(MissionBase row, int button)
+    {
+        string item = Tracked(row);
+        Assert.True(m_game.RunUntil(() => Find(item + "/Btn") != null, 5f));
+        m_game.Command("click " + item + "/Btn");
+        Assert.True(m_game.RunUntil(() => Find(Detail) != null, 15f));
+        Assert.Equal(row.taskName, Text(Detail + "/Title/Label"));
+        Assert.Equal(Config.GetDictionary(button)._CN, Text(Detail + "/MissionInfo/MissionButton/Label"));
+        Assert.True(m_game.RunUntil(() => Find(Detail) == null, 5f));
+    }
+
+    // Job 73: the new role's first main mission on the tracker, handed in to the smith for its
+    // reward (refused while the bag cannot take it); the next one accepted at the smith, its
+    // stones counted as the bag gets them, handed in to the village head; the mission panel lists
+    // what is held and the branch missions that opened.
+    [Fact]
+    public void TheMainLineIsTrackedAcceptedAtNpcsAndHandedIn()
+    {
+        MissionBase first = Config.GetMissionBase(Config.GetConstant("init_mission").constant2);
+        MissionBase second = Config.GetMissionBase(first.afterTaskID);
+        Role role = Hero.Role;
+        MissionTab();
+        // A visit is done once accepted: the tracker sends the hero to the smith.
+        Assert.True(m_game.RunUntil(() => Text(Tracked(first) + "/TrackingLabel") != null
+            && Text(Tracked(first) + "/TrackingLabel").Contains(Config.GetDictionary(302257)._CN + "[u]铁匠")));
+        Assert.Equal("【主线】" + first.taskName + "[-]", Text(Tracked(first) + "/NameLabel"));
+
+        // The bag cannot take the reward's horn: the game's tip, the mission still held.
+        int horns = Bag.Count(role, Horn), gold = role.Gold;
+        Item horn = Config.GetItem(Horn);
+        m_game.Gm("giveitem " + Horn + " " + (horn.maxOwnNum - horns));
+        Go(first, 9710);
+        string refused = Config.GetDictionary(302259)._CN;
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(refused), 3f));
+        Assert.Equal(gold, role.Gold);
+        Assert.NotNull(Find(Tracked(first)));
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Bag>().TakeItem(Hero, Horn, horn.maxOwnNum - horns);
+
+        Go(first, 9710);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.gold == gold + 500 && Find(Tracked(first)) == null));
+        Assert.Equal(horns + 1, Bag.Count(role, Horn));
+
+        // The smith offers the next one.
+        m_game.Command("touch /_6_NPC/NPC_Friend/铁匠");
+        string offered = Title + "/Grid/" + second.id;
+        Assert.True(m_game.RunUntil(() => Find(offered) != null, 5f));
+        m_game.Player.Run(0.1f); // the button's Start joins its click
+        Assert.Equal("[fedc1e][主线][-] " + second.taskName, Text(offered + "/Label"));
+        m_game.Command("click " + offered);
+        Assert.True(m_game.RunUntil(() => Find(Detail) != null, 3f));
+        Assert.Equal(Config.GetDictionary(9709)._CN, Text(Detail + "/MissionInfo/MissionButton/Label"));
+        Assert.True(m_game.RunUntil(() => Text(Tracked(second) + "/TrackingLabel") == "[FFFFFF][-][url=1]" + second.tracingTips + "[/url] (0/2)", 6f));
+
+        // The mission panel lists it, and the branch mission its hand-in opened.
+        m_game.Command("click " + Main + "/SkillModule/LotButtonShowBtn");
+        m_game.Command("click " + Func + "/Grid3/MissionBtn");
+        Assert.True(m_game.RunUntil(() => Text(List + "/6_DetailPanel/1_Describe/2_Label") == "      " + second.taskDetail, 3f));
+        Assert.Contains("label 5_ScrollView/Grid/", m_game.Screen());
+        m_game.Command("click " + List + "/4_BtnCanAccept");
+        MissionBase branch = Config.GetMissionBase(1101);
+        Assert.True(m_game.RunUntil(() => Text(List + "/6_DetailPanel/1_Describe/2_Label") == "      " + branch.taskDetail, 3f));
+        m_game.Command("click " + List + "/2_BtnClose");
+        m_game.Command("click " + Func + "/PutAwayBtn");
+
+        // The stones counted as the bag gets them; handed in to the village head, who takes them.
+        int stones = Bag.Count(role, Stone);
+        m_game.Gm("giveitem " + Stone + " 2");
+        Assert.True(m_game.RunUntil(() => Text(Tracked(second) + "/TrackingLabel") != null
+            && Text(Tracked(second) + "/TrackingLabel").Contains("[u]村长"), 3f));
+        Go(second, 9710);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.gold == gold + 1300 && Find(Tracked(second)) == null));
+        Assert.Equal(stones, Bag.Count(role, Stone));
+        Assert.Contains(second.id, role.DoneMissions);
+    }
+}
