@@ -2518,6 +2518,27 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9309, 'bind: bound', '�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9310, 'bind: on pickup', '拾取后绑定', 'Binds when picked up');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9311, 'bind: on use', '使用后绑定', 'Binds when used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9711, 'preview opens at level', '{0}级开启', 'Opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9701, 'mission class: main', '主线', 'Main');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9702, 'mission class: branch', '支线', 'Branch');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9707, 'mission above the level', '等级不足，无法进行该任务', 'Your level is too low for this mission');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9709, 'mission button: accept', '接受任务', 'Accept');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9710, 'mission button: finish', '完成任务', 'Finish');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9713, 'give up mission confirm', '确定放弃任务{0}吗？', 'Give up {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302216, 'mission class 0 prefix: none', '', '');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302217, 'mission class 1 prefix: main', '[主线]', '[Main]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302218, 'mission class 2 prefix: branch', '[支线]', '[Branch]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302219, 'mission class 3 prefix: daily', '[日常]', '[Daily]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302220, 'mission class 4 prefix: weekly', '[周常]', '[Weekly]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302221, 'mission class 5 prefix: activity', '[活动]', '[Event]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302222, 'mission class 6 prefix: camp daily', '[门派]', '[Sect]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302223, 'mission class 7 prefix: gang circle', '[帮派]', '[Gang]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302224, 'mission class 8 prefix: dragon', '[龙门]', '[Dragon]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302225, 'mission class 9 prefix: other', '[其他]', '[Other]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302226, 'mission class 10 prefix: chain', '[连环]', '[Chain]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302257, 'mission tracing: hand in to', '交付给', 'Hand in to ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302258, 'mission tracing: one gathered', '（已采集）', ' (gathered)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302259, 'mission reward does not fit the bag', '背包放不下任务奖励，请先整理背包', 'The bag cannot take the reward; make room first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300602, 'level too low', '角色等级不符合要求', 'Your level does not meet the need');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9715, 'cannot be sold', '不可出售', 'Cannot be sold');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9723, 'healer button', '疗伤', 'Heal');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9724, 'healer cost confirm', '补满气血和法力需要{0}铜钱，确定吗？', 'Mending costs {0} coins. Go on?');
@@ -2960,6 +2981,8 @@ INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (6, 'P
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (7, 'Player_ZhanNv_F', 'Model/Player', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (8, 'Player_ZhanFa_M', 'Model/Player', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (101, 'Fabao_ShanHeYin', 'Model/Fabao', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2101, 'Npc_CunZhang', 'Model/Npc', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2102, 'Npc_TieJiang', 'Model/Npc', '.assetbundle', 1, 0, 0);
 
 -- ServerMessage: prompts the game server sends by id (GCCommonPromptRet type 0). type 1 is a
 -- confirm box; {0}... take the message's parameters.
@@ -3096,6 +3119,7 @@ INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5002, 1, '100');
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710001, 'flower', '鲜花', '送给其他玩家，增加对方的魅力', 2, 1, 7, 1, 'icon_flower', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710002, 'rose', '玫瑰', '送给异性好友，增加魅力和亲密度', 3, 1, 7, 1, 'icon_rose', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710003, 'ring', '同心戒', '求婚时需要的戒指', 4, 1, 7, 1, 'icon_ring', 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100005, 'experience', '经验', '积累经验可以提升等级', 1, 11, 0, 'icon_exp', 1);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1 and 10: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -3248,3 +3272,17 @@ INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, 
 INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (4, 'calendar 18:00', '18:00', '', '', '', '', '', '', '');
 INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (5, 'calendar 19:00', '19:00', '', '', '', '', '', '科举答题', '');
 INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (6, 'calendar 20:00', '20:00', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武');
+
+-- Missions (issue 24): the village head and the smith of the city, their SceneNpcInfo rows under
+-- the NpcBase ids (the tracing text names the NPC a mission is handed to by that id). MissionBase:
+-- the main line (taskClassify 1) from init_mission: a visit (taskType 1: accepted, it is done; hand
+-- it in to the smith), stones owned (taskType 2: taskTarget the item, targetNum the count, taken at
+-- the hand-in); a branch (2) reaching a level (8). idx numbers the done bits; beforeTaskID -1 none.
+-- Rewards per career (4 entries): 100001 gold, 100005 exp, else an item.
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, chat) VALUES (11000101, '村长', 11, '13400,0,12400', '城中村长', 2, 2101, 1, 1, '城里城外的事，都可以来问我。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, chat) VALUES (11000102, '铁匠', 11, '12200,0,12300', '铁匠铺', 2, 2102, 1, 1, '好铁要千锤百炼，人也一样。');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000101, 11000101, '村长', 2, 11, 180, '13400,0,12400');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000102, 11000102, '铁匠', 2, 11, 180, '12200,0,12300');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1001, 1, '初入江湖', '铁匠托我带话，说有东西要交给你，去城西找他吧。', '你就是村长说的那位？这些是给你的见面礼，收好。', '村长说城西的铁匠有东西要交给你，去铁匠铺走一趟。', '拜访铁匠', 1, 1, 1, 1, -1, 1002, 1, 11000101, 11000102, 11000102, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '500,500,500,500', '100005,100005,100005,100005', '200,200,200,200', '605000,605000,605000,605000', '1,1,1,1', '0,0,0,0', '0,0,0,0');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1002, 2, '铁匠的请托', '打铁缺两块精炼石，你能帮我找来交给村长吗？', '精炼石带来了？铁匠的活总算能接着干了。', '找到两块精炼石，交给村长。', '收集精炼石', 1, 2, 1, 2, 1001, 0, 0, 11000102, 11000101, 602001, 2, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1101, 101, '村长的嘱托', '多历练历练，到了五级再来找我。', '五级了？果然长进不少。', '历练到五级，再去见村长。', '提升到五级', 2, 8, 1, 101, 1001, 0, 0, 11000101, 11000101, 0, 5, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
