@@ -2889,7 +2889,6 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7342, 'wheel gift', '恭
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7360, 'dice lap done', '恭喜走完一圈', 'A lap is done');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7361, 'no throws left', '没有掷骰子次数了', 'No throws left');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300010, 'event not started', '活动未开始', 'The event has not started');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300602, 'level too low', '角色等级不符合要求', 'Your level is too low');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301052, 'wheel refreshed', '转盘已刷新', 'The wheel is refreshed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523306, 'no carnival', '暂无狂欢活动', 'No carnival now');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523405, 'monster invasion started', '怪物入侵开始了，是否前往？', 'Monsters invade: go there?');
@@ -2905,7 +2904,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9607, 'owned', '拥有{0
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9608, 'spent', '消耗{0}', 'Spent {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9611, 'skill slot opens at level', '{0}级开启该技能栏', 'This slot opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3036, 'seconds', '秒', 's');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3044, 'skill not learnt', '尚未习得', 'Not learnt yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3044, 'not open yet', '未开启', 'Not open yet');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3059, 'level to learn', '级才能学习', ' is the level to learn it');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3133, 'learn', '学习', 'Learn');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7025, 'skill opens at level', '{0}级开启', 'Opens at level {0}');
@@ -2945,8 +2944,6 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3080, 'activity times un
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3081, 'activity done', '已完成', 'Done');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3083, 'tip no liveness', '无', 'None');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3084, 'tip times unlimited', '不限', 'Unlimited');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3044, 'activity not in its time', '未到开放时间', 'Not open now');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7025, 'activity opens at level', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6633, 'join a gang first', '请先加入一个帮会', 'Join a gang first');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
