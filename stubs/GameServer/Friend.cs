@@ -27,7 +27,7 @@ namespace GameServer
 
     public class Friend : Area
     {
-        // Dictionary texts the refusals show (NetModuleError names the first two).
+        // Dictionary texts the refusals show (NetModuleError names 500205 and 500214 to 500219).
         const int AlreadyFriend = 500205;
         const int FriendMyself = 500218;
         const int NotOnlineNamed = 500206;
