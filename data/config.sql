@@ -2394,6 +2394,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6839, 'disassemble unbou
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6840, 'disassemble refined', '该装备已精炼，确定拆解吗？', 'This equipment is refined. Take it apart?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6841, 'disassemble strengthened', '该装备已强化，确定拆解吗？', 'This equipment is strengthened. Take it apart?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6843, 'function not open', '功能尚未开启', 'This function is not open yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7025, 'slot opens at', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7026, 'friend request received', '{0}想加你为好友，是否同意？', '{0} wants to be your friend. Accept?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7027, 'taking attachments', '正在领取附件', 'Taking the attachments');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7055, 'fabao activated', '成功激活法宝：{0}', 'Fabao activated: {0}');
@@ -2413,6 +2414,26 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8304, 'delete role rule'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8308, 'delete role title', '删除角色', 'Delete role');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8309, 'no role selected', '请先选择角色', 'Select a role first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8310, 'deleted in', '删除倒计时', 'Deleted in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8801, 'gem kind 1', '攻击', 'Attack');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8802, 'gem kind 2', '法攻', 'Magic attack');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8803, 'gem kind 3', '防御', 'Defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8804, 'gem kind 4', '法防', 'Magic defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8805, 'gem kind 5', '生命', 'Life');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8806, 'gem kind 6', '命中', 'Hit');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8807, 'gem kind 7', '闪避', 'Dodge');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8808, 'gem kind 8', '暴击', 'Critical');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8820, 'gem kind inlaid', '该部位已镶嵌{0}宝石', 'A {0} gem is already inlaid here');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8821, 'gem not here', '该宝石不能镶嵌在此部位', 'This gem cannot be inlaid here');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8822, 'gem inlaid', '宝石镶嵌成功', 'Gem inlaid');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8826, 'gem top', '宝石已达最高等级', 'The gem is at its top level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8827, 'gem level up', '将{0}宝石从{1}级升到{2}级，需要再消耗{3}个{4}宝石，确定吗？', 'Raise the {0} gem from level {1} to {2} for {3} more {4} gems?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8828, 'gem short', '升级{0}级{1}宝石的材料不足', 'Not enough gems to raise a level {0} {1} gem');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8829, 'gem short cost', '已有{0}宝石价值{1}，还需{2}金币', 'Your {0} gems are worth {1}; {2} gold more');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8832, 'gem removed', '宝石已卸下', 'Gem taken off');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8833, 'gem recommended', '一键镶嵌成功', 'Gems inlaid');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8836, 'gem choose', '请选择要镶嵌的宝石', 'Choose a gem to inlay');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8840, 'gem slot empty', '可镶嵌', 'Can inlay');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8841, 'gem slot opens', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8901, 'chat channel 1 name', '世界', 'World');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8902, 'chat channel 2 name', '私聊', 'Personal');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8903, 'chat channel 3 name', '附近', 'Nearby');
@@ -2525,6 +2546,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522810, 'washable', '可
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522811, 'not authenticated yet', '未鉴定', 'Not authenticated');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522812, 'no random attributes', '无随机属性', 'No random attributes');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522813, 'wash power', '战斗力：', 'Power:');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522814, 'gem position full', '该部位宝石孔已满', 'This position''s slots are full');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522816, 'quick dress title', '穿戴', 'Wear');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522817, 'quick dress button', '装备', 'Equip');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522818, 'quick use title', '使用', 'Use');
@@ -2749,7 +2771,7 @@ INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.ba
 -- two drugs (type 5, subType 1 hp, 2 mp; useResult the SkillBuff whose first parameter they
 -- restore; cooling in ms; composition above 0 shows the stack's count) and the rename card (type 6,
 -- subType 16); equipment sells (and resolves) for essence (100008: type 1, subType 8); the materials
--- (type 7) of strengthening, authenticating and washing.
+-- (type 7) of strengthening, authenticating and washing; gems (type 3, subType their GemType).
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100001, 'gold coins', '金币', '游戏中通用的货币', 1, 1, 1, 'icon_gold', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100002, 'ingots', '元宝', '充值获得的货币', 4, 1, 2, 'icon_ingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
@@ -2759,6 +2781,9 @@ INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201001, 'weapon', '青锋剑', '一把锋利的长剑', 2, 2, 1, '武器', 2, 0, 0, 'icon_sword', 100008, 10, 1, 1, '通用');
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201010, 'weapon', '玄铁剑', '玄铁铸成的重剑', 2, 1, 90, '武器', 2, 0, 0, 'icon_sword', 100008, 50, 1, 1, '通用');
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (203001, 'clothes', '布甲', '一件结实的布衣', 2, 2, 1, '衣服', 2, 3, 0, 'icon_cloth', 100008, 10, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (301001, 'attack gem 1', '攻击宝石1级', '镶嵌后提升物理攻击', 2, 0, 1, '宝石', 3, 1, 999, 'icon_gem_atk', 100001, 100, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (301002, 'attack gem 2', '攻击宝石2级', '镶嵌后提升物理攻击', 3, 0, 1, '宝石', 3, 1, 999, 'icon_gem_atk', 100001, 300, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (303001, 'defence gem 1', '防御宝石1级', '镶嵌后提升物理防御', 2, 0, 1, '宝石', 3, 3, 999, 'icon_gem_def', 100001, 100, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, coolGroup, cooling, useResult, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (501001, 'red drug', '小还丹', '恢复300点生命', 1, 1, '药品', 5, 1, 99, 'icon_red', 1, 5000, 5001, 100001, 10, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, coolGroup, cooling, useResult, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (501002, 'blue drug', '小回气丹', '恢复100点法力', 1, 1, '药品', 5, 2, 99, 'icon_blue', 2, 5000, 5002, 100001, 10, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606001, 'rename card', '改名卡', '使用后可以修改角色名', 3, 1, '道具', 6, 16, 99, 'icon_rename', -1, 0, 1, 1, 99);
@@ -2826,6 +2851,25 @@ INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needIt
 INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (29, 'from level 28', 28, 300, 4640, '602002,100,2', 10, 1400, 29000);
 INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (30, 'from level 29', 29, 310, 4950, '602002,100,2', 10, 1450, 30000);
 INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (31, 'from level 30', 30, -1, 4950, '602002,100,2', 10, 1500, 0);
+
+-- Gem: the gems (id the Item's): kind (gemType), level, attribute (gemPara1: type, value), price in
+-- gold, level-up cost (gemLevelUpCost: gem, count) and the next level's gem (-1 the top).
+INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (301001, 'attack gem 1', '攻击宝石', 1, 1, '7,20', 1000, '301001,3', 301002);
+INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (301002, 'attack gem 2', '攻击宝石', 1, 2, '7,50', 3000, '301002,3', -1);
+INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (303001, 'defence gem 1', '防御宝石', 3, 1, '9,15', 1000, '303001,3', -1);
+
+-- GemInlay: career 1's ten equipment positions (posId): the gem kinds each takes (inlayList) and
+-- the level each of its five slots opens at (inlayOpenLevel).
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (100, 'career 1 position 0', 1, 0, '1,2,6,8', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (101, 'career 1 position 1', 1, 1, '3,4,5,7', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (102, 'career 1 position 2', 1, 2, '3,4,5,7', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (103, 'career 1 position 3', 1, 3, '3,4,5,7', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (104, 'career 1 position 4', 1, 4, '3,4,5,7', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (105, 'career 1 position 5', 1, 5, '3,4,5,7', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (106, 'career 1 position 6', 1, 6, '1,2,6,8', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (107, 'career 1 position 7', 1, 7, '1,2,6,8', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (108, 'career 1 position 8', 1, 8, '1,2,6,8', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (109, 'career 1 position 9', 1, 9, '1,2,6,8', '25,30,35,40,45');
 
 -- SkillBuff: what the drugs restore (typePar1's first value).
 INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5001, 1, '300');

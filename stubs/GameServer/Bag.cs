@@ -354,6 +354,12 @@ namespace GameServer
             return role.BagNum;
         }
 
+        /// <summary>A new item id, for an item the bag's cells do not hold (a gem inlaid from a stack).</summary>
+        public long NewItemId()
+        {
+            return m_nextItemId++;
+        }
+
         /// <summary>The role's open warehouse cells.</summary>
         public static int StoreNum(Role role)
         {

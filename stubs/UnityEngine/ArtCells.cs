@@ -2,7 +2,7 @@
 // the build lacks is a blank placeholder (Assets.cs); where the game's code counts the cells that the
 // prefab held under one of its objects, the placeholder has that many blank children (Transform.cs),
 // each carrying the script asked of it and named by its index. Keyed by the asset's name and the object's path under it; the
-// counts are those the code states.
+// counts are those the code states; a * in a path stands for any one object's name.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -17,6 +17,24 @@ namespace UnityEngine
             { "ResolveGrid/ResolveBag", 12 },               // a page of bag equipment to resolve (EquipPanel.bagCellCountForResolve)
             { "EquipResolvePanel/Infor/ResolveBefore", 12 },    // the equipment put in to resolve, 12 at most
             { "EquipResolvePanel/Infor/ResolveAfter", 12 },     // what they resolve into, one cell each
+            { "GemPanel/Gem/Gems/GemGrid", 10 },            // the ten equipment positions' gems, named by position (GemToggle)
+            { "GemPanel/InlayReady/ScrollView/List", 5 },   // a position's five slots (GemPanel.inlayCellList)
+            { "GemPanel/Gem/Gems/GemGrid/*/Gems", 6 },      // a position's gem icons (GemToggle.gems)
         };
+
+        /// <summary>The cells the art held under the object at this path (asset name first), 0 for none.</summary>
+        internal static int Count(string path)
+        {
+            string[] parts = path.Split('/');
+            foreach (KeyValuePair<string, int> cells in Counts)
+            {
+                string[] key = cells.Key.Split('/');
+                if (key.Length != parts.Length) continue;
+                int i = 0;
+                while (i < key.Length && (key[i] == "*" || key[i] == parts[i])) i++;
+                if (i == key.Length) return cells.Value;
+            }
+            return 0;
+        }
     }
 }

@@ -116,10 +116,9 @@ namespace UnityEngine
             Transform t = this;
             for (; t != null && t.m_GameObject.m_Placeholder && t.m_GameObject.m_ArtName == null; t = t.m_Parent)
                 below = "/" + t.name + below;
-            int count;
-            if (t != null && t.m_GameObject.m_ArtName != null && ArtCells.Counts.TryGetValue(t.m_GameObject.m_ArtName + below, out count))
-                while (m_Children.Count < count)
-                    NewPlaceholderChild(m_Children.Count.ToString());
+            int count = t != null && t.m_GameObject.m_ArtName != null ? ArtCells.Count(t.m_GameObject.m_ArtName + below) : 0;
+            while (m_Children.Count < count)
+                NewPlaceholderChild(m_Children.Count.ToString());
         }
 
         public Transform GetChild(int index)

@@ -19,6 +19,7 @@ public class BagTests : IDisposable
     const string Store = "/UI Root/Camera/StretchObj/StorePanel(Clone)";
     const string Forge = "/UI Root/Camera/StretchObj/EquipPanel(Clone)";
     const int Sword = 201001, HeavySword = 201010, Clothes = 203001, RedDrug = 501001, RenameCard = 606001;
+    const int AttackGem = 301001, AttackGem2 = 301002;
     const int RefineStone = 602001, StrengthenStone = 602002, IdentifyScroll = 702004, WashStone = 702005;
 
     readonly GameFixture m_game;
@@ -548,6 +549,67 @@ public class BagTests : IDisposable
         m_game.Command("click " + panel + "/Btns/Wash");
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("522307"))));
         Assert.Null(Hero.Washed);
+    }
+
+    // Job 23: the forge's gem tab inlays a bag gem in the worn sword, levels it up for two more and
+    // takes it off; a second gem of its kind there is the game's tip.
+    [Fact]
+    public void GemsAreInlaidLevelledUpAndTakenOff()
+    {
+        int level = PersonControl.Instance.level;
+        Wear(Sword);
+        m_game.Gm("levelup 25");
+        m_game.Gm("giveitem " + AttackGem + " 4");
+        try
+        {
+            OpenForge("EquipGem");
+            string panel = Forge + "/GemPanel(Clone)";
+            string bagGem = panel + "/InlayCan/ScrollView/List/GemItem(Clone)", inlaid = panel + "/InlayReady/ScrollView/List/0";
+            Assert.True(m_game.RunUntil(() => GameObject.Find(bagGem) != null));
+            m_game.Player.Run(0.5f);
+            int gems = Bag.Count(Hero, AttackGem);
+            Assert.Contains("label InlayCan/ScrollView/List/GemItem(Clone)/BagCell/StackCount: " + gems, m_game.Screen());
+
+            Select(bagGem);
+            m_game.Command("click " + panel + "/Btns/Inlay");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("8822"))));
+            Assert.Equal(AttackGem, Hero.Gems[1].TemplateId);
+            Assert.Equal(gems - 1, Bag.Count(Hero, AttackGem));
+            Assert.True(m_game.RunUntil(() => GemManager.Instance.BodyGemList[1].templateId == AttackGem));
+
+            // One of a kind a position: the game's tip, nothing sent.
+            m_game.Player.Run(0.5f);
+            Select(bagGem);
+            m_game.Command("click " + panel + "/Btns/Inlay");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(string.Format(Tip("8820"), Tip("8801")))));
+            Assert.Equal(gems - 1, Bag.Count(Hero, AttackGem));
+
+            Select(inlaid);
+            m_game.Command("click " + panel + "/Btns/LevelUp");
+            Answer(true);
+            Assert.True(m_game.RunUntil(() => Hero.Gems[1].TemplateId == AttackGem2 && GemManager.Instance.BodyGemList[1].templateId == AttackGem2));
+            Assert.Equal(gems - 3, Bag.Count(Hero, AttackGem));
+
+            m_game.Player.Run(0.5f);
+            Select(inlaid);
+            m_game.Command("click " + panel + "/Btns/PickOff");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("8832"))));
+            Assert.False(Hero.Gems.ContainsKey(1));
+            Assert.Equal(1, Bag.Count(Hero, AttackGem2));
+        }
+        finally
+        {
+            m_game.Gm("levelup " + level);
+        }
+    }
+
+    // Taps a gem cell to choose it. Its radio group (the art's) is missing: a cell left on from an
+    // earlier choice is tapped off first.
+    void Select(string cell)
+    {
+        if (GameObject.Find(cell).GetComponent<UIToggle>().value)
+            m_game.Command("click " + cell);
+        m_game.Command("click " + cell);
     }
 
     static bool Shows(string panel, string text)
