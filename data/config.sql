@@ -2658,7 +2658,7 @@ INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) 
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (102, 'online 10 minutes', 1, 600, '605000,605000,605000,605000', '1,1,1,1');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (201, 'seven-day 1', 2, 1, '602001,602001,602001,602001', '3,3,3,3', '100001,100001,100001,100001', '1000,1000,1000,1000');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (202, 'seven-day 2', 2, 2, '605000,605000,605000,605000', '2,2,2,2');
-INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (301, 'new player 1 minute', 3, 60, '602001,602001,602001,602001', '1,1,1,1');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (301, 'new player 20 seconds', 3, 20, '602001,602001,602001,602001', '1,1,1,1');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (302, 'new player 30 minutes', 3, 1800, '605000,605000,605000,605000', '1,1,1,1');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (401, 'level 5', 4, 5, '602001,602001,602001,602001', '5,5,5,5', '100003,100003,100003,100003', '20,20,20,20');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (402, 'level 10', 4, 10, '605000,605000,605000,605000', '3,3,3,3');

@@ -32,12 +32,12 @@ public class MonsterAffencePanel : ChargeBasePanel
         // curInfo must be set through setInfo before Init runs. Its times are Unix seconds,
         // converted to local time for display.
         System.DateTime startTime = new System.DateTime(1970, 1, 1);
-        startTime = startTime.AddMilliseconds(curInfo.StartTime * 1000);
+        startTime = startTime.AddMilliseconds(curInfo.StartTime * 1000L);
         System.DateTime newDTstart = System.TimeZone.CurrentTimeZone.ToLocalTime(startTime);
         string mStartStr = newDTstart.ToString("yyyy-MM-dd HH:mm");
 
         System.DateTime endTime = new System.DateTime(1970, 1, 1);
-        endTime = endTime.AddMilliseconds(curInfo.EndTime * 1000);
+        endTime = endTime.AddMilliseconds(curInfo.EndTime * 1000L);
         System.DateTime newDTend = System.TimeZone.CurrentTimeZone.ToLocalTime(endTime);
         string mEndStr = newDTend.ToString("yyyy-MM-dd HH:mm");
 

@@ -183,20 +183,24 @@ namespace UnityEngine
             return null;
         }
 
-        // A placeholder carries whatever script the code asks of it: a new one of that type, or for an
-        // abstract type the subclass named like the asset.
+        // A placeholder carries whatever script the code asks of it: a new one of that type, or its
+        // subclass named like the asset (LimitGoodsPanel asked for as ChargeBasePanel), or for an
+        // abstract type the subclass named nearly like the asset.
         Component PlaceholderComponent(Type type)
         {
             if (!m_Placeholder || !typeof(Component).IsAssignableFrom(type))
                 return null;
             Type concrete = type;
-            if (type.IsAbstract)
+            string assetName = name;
+            int clone = assetName.IndexOf("(Clone)", StringComparison.Ordinal);
+            if (clone >= 0) assetName = assetName.Substring(0, clone);
+            assetName = assetName.Trim();
+            Type named = type.IsAbstract || Extended.Value.Contains(type) ? EngineRuntime.FindType(assetName, type) : null;
+            if (named != null && !named.IsAbstract)
+                concrete = named;
+            else if (type.IsAbstract)
             {
-                string assetName = name;
-                int clone = assetName.IndexOf("(Clone)", StringComparison.Ordinal);
-                if (clone >= 0) assetName = assetName.Substring(0, clone);
-                assetName = assetName.Trim();
-                concrete = EngineRuntime.FindType(assetName, type);
+                concrete = named;
                 foreach (string suffix in new string[] { "Prefab", "Panel" })
                     if (concrete == null && assetName.EndsWith(suffix, StringComparison.Ordinal))
                         concrete = EngineRuntime.FindType(assetName.Substring(0, assetName.Length - suffix.Length), type);
@@ -208,6 +212,22 @@ namespace UnityEngine
             }
             return AddComponent(concrete, true);
         }
+
+        // The script types that other scripts derive from.
+        static readonly Lazy<HashSet<Type>> Extended = new Lazy<HashSet<Type>>(() =>
+        {
+            HashSet<Type> bases = new HashSet<Type>();
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type[] types;
+                try { types = a.GetTypes(); }
+                catch (ReflectionTypeLoadException e) { types = e.Types; }
+                foreach (Type t in types)
+                    if (t != null && t.BaseType != null && typeof(Component).IsAssignableFrom(t))
+                        bases.Add(t.BaseType);
+            }
+            return bases;
+        });
 
         [ThreadStatic] static HashSet<Type> s_SettingReferences;
 

@@ -31,20 +31,42 @@ public class RewardTests
         return ItemHelper.GetItemCount(templateId, false);
     }
 
+    /// <summary>The active object at the path, or null; unlike GameObject.Find it makes no blank child under missing art.</summary>
+    static GameObject At(string path)
+    {
+        string[] names = path.Trim('/').Split('/');
+        GameObject root = GameObject.Find("/" + names[0]);
+        Transform at = root == null ? null : root.transform;
+        for (int i = 1; i < names.Length && at != null; i++)
+        {
+            Transform next = null;
+            foreach (Transform child in at)
+                if (next == null && child.name == names[i] && child.gameObject.activeInHierarchy)
+                    next = child;
+            at = next;
+        }
+        return at == null ? null : at.gameObject;
+    }
+
     static string Label(string path)
     {
-        GameObject go = GameObject.Find(path);
+        GameObject go = At(path);
         return go == null ? null : go.GetComponent<UILabel>().text;
     }
 
     /// <summary>Puts MainFuncPanel away if it is out, so that MainPanel's function grid shows.</summary>
     void Main()
     {
+        // A panel a failed test left open is unloaded, as its close button does.
+        foreach (string name in new[] { global::Panels.RewardPanel, global::Panels.DSCJPanel, global::Panels.DicePanel, global::Panels.RotateTablePanel,
+            global::Panels.ResourceFindPanel, global::Panels.SevenDayActPanel, global::Panels.CarnivalActivityPanel, global::Panels.LoadExpPanel })
+            if (UIControl.GetPanel(name) != null)
+                UIControl.GetPanel(name).UnLoad(name);
         string putAway = "/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position/PutAwayBtn";
-        if (GameObject.Find(putAway) != null)
+        if (At(putAway) != null)
         {
             m_game.Command("click " + putAway);
-            m_game.RunUntil(() => GameObject.Find(putAway) == null);
+            m_game.RunUntil(() => At(putAway) == null);
         }
     }
 
@@ -52,10 +74,13 @@ public class RewardTests
     void Open(string button, string panel)
     {
         Main();
-        if (GameObject.Find(Buttons + button) == null)
+        if (At(Buttons + button) == null)
+        {
             m_game.Command("click " + Buttons + "DirectionBtn");
+            m_game.RunUntil(() => At(Buttons + button) != null, 3f);
+        }
         m_game.Command("click " + Buttons + button);
-        Assert.True(m_game.RunUntil(() => GameObject.Find(Panels + panel) != null, 5f), panel);
+        Assert.True(m_game.RunUntil(() => At(Panels + panel) != null, 5f), panel + "\n" + m_game.Screen());
         m_game.Player.Run(1f);
     }
 
@@ -104,7 +129,7 @@ public class RewardTests
             Gained(Coins, coins, 1000);
         }
         Assert.Equal("本月累计签到天数：1/30", Label(accumulate + "MyAccuDays"));
-        Assert.True(m_game.RunUntil(() => GameObject.Find(accumulate + "ScrollView/Info/0/Btn") == null));
+        Assert.True(m_game.RunUntil(() => At(accumulate + "ScrollView/Info/0/Btn") == null));
 
         // Day 1's gift asked for again: the stand-in refuses it with the game's tip.
         materials = Count(Material);
@@ -135,7 +160,7 @@ public class RewardTests
             Gained(Material, materials, 5);
             Gained(100003, bound, 20);
         }
-        Assert.Null(GameObject.Find(rows + "0/Btn"));
+        Assert.Null(At(rows + "0/Btn"));
         Assert.Equal("达到10级可领取下一份奖励", Label(Reward + "Panels/LevelUpPanel(Clone)/Info"));
 
         // The online tab's gift slots are art the build lacks: the stage is chosen as its toggle does.
@@ -149,7 +174,7 @@ public class RewardTests
             materials += 2;
         }
         QianDaoManager.Instance.AskRewardNow();
-        Assert.True(m_game.RunUntil(() => GameFixture.Shows("礼包已领取")));
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("礼包已领取")), QianDaoManager.Instance.isAsking + " " + RewardDataManager.Instance.curOnLineChose + m_game.Screen());
         Assert.Equal(materials, Count(Material));
         Close(Reward + "Other/CloseBtn");
     }
@@ -174,5 +199,173 @@ public class RewardTests
         Assert.Equal(horns + (first ? 1 : 0), Count(Horn));
         Assert.Contains("starter", Role.GiftCodeTypes);
         Close(Reward + "Other/CloseBtn");
+    }
+
+    const string Tips = Panels + "TipsPanel(Clone)/Anchor_Bottom/";
+
+    // Job 43: the dice's throws come from ingots spent (payment); none left shows the game's tip,
+    // one earned moves the marker and gives the squares passed.
+    [Fact]
+    public void DiceThrowMovesTheMarker()
+    {
+        m_game.Gm("levelup 10");
+        Role.IngotsSpent = Role.DiceThrowsUsed * 100;
+        Open("m_DiceBtn", "DicePanel(Clone)");
+        Assert.Equal("10", Label(Panels + "DicePanel(Clone)/Lv"));
+        m_game.Command("click " + Panels + "DicePanel(Clone)/Throw");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("没有掷骰子次数了")));
+
+        Role.IngotsSpent += 100; // the ingots of a throw spent, which payment gives
+        ChargeDataModel.Instance.GetDiceInfo();
+        Assert.True(m_game.RunUntil(() => ChargeDataModel.Instance.diceInfo.RemainTime == 1));
+        int from = Role.DicePosition, taken = Role.DiceSquaresTaken.Count;
+        m_game.Command("click " + Panels + "DicePanel(Clone)/Throw");
+        Assert.True(m_game.RunUntil(() => ChargeDataModel.Instance.diceNum > 0 && ChargeDataModel.Instance.diceInfo.RemainTime == 0));
+        Assert.Equal(Math.Min(from + ChargeDataModel.Instance.diceNum, 17), ChargeDataModel.Instance.diceInfo.Position);
+        Assert.Equal(taken + ChargeDataModel.Instance.diceInfo.Position - from, Role.DiceSquaresTaken.Count);
+        Close(Panels + "DicePanel(Clone)/Bgs/Close");
+    }
+
+    // Job 44: the wheel opens free the first time and shows its items; a turn costs bound ingots:
+    // without them the game's tip, with them a drawn item.
+    [Fact]
+    public void LuckyWheelOpensAndTurns()
+    {
+        Open("k_RotateBtn", "RotateTablePanel(Clone)");
+        string wheel = Panels + "RotateTablePanel(Clone)/Table/";
+        if (Role.WheelTimesLeft == 0)
+        {
+            Assert.Equal(0, Role.WheelOpened);
+            m_game.Command("click " + wheel + "Btns/BtnOpen");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows("转盘已开启")));
+        }
+        Assert.Equal("剩余次数：3", Label(wheel + "RolatePage/RemainTimes"));
+        Assert.Contains("RotateCell_1(Clone)/Quality", m_game.Screen());
+        // A role without ingots (the bound ones other gifts gave are put aside).
+        Session session = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId);
+        int aside = Role.BindBankMoney;
+        m_game.Server.Game.Area<Bag>().TakeMoney(session, ItemDef.VirtualType.BINDINGOT, aside);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.bindBankMoney + PersonControl.Instance.bankMoney == 0));
+        m_game.Command("click " + wheel + "RolatePage/BtnRotate");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("元宝不足")));
+
+        Close(Panels + "RotateTablePanel(Clone)/0_TotalPart/1_BackBtn");
+
+        // Bound ingots, as the level-up gift gives them. The panel's turning highlight runs over its
+        // highlight cells, art the build lacks (none: it would turn for ever), so the turn is asked
+        // for with the panel closed, as its button asks.
+        m_game.Server.Game.Area<Bag>().GiveMoney(session, ItemDef.VirtualType.BINDINGOT, 5);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.bindBankMoney == 5));
+        RotateTableManager.Instance.AskRotateTable(0);
+        Assert.True(m_game.RunUntil(() => RotateTableManager.Instance.forceShowRewardId != 0));
+        Assert.Contains(RotateTableManager.Instance.forceShowRewardId, RotateTableManager.Instance.rewardIds);
+        Assert.Equal(2, RotateTableManager.Instance.myInfo.RemainTimes);
+        // The turn's 5 bound ingots taken; the item drawn may be bound ingots.
+        RotateTableManager manager = RotateTableManager.Instance;
+        Assert.Equal(manager.forceShowRewardId == 100003 ? manager.forceShowRewardCount : 0, Role.BindBankMoney);
+        Open("k_RotateBtn", "RotateTablePanel(Clone)");
+        Assert.Equal("剩余次数：2", Label(wheel + "RolatePage/RemainTimes"));
+        Close(Panels + "RotateTablePanel(Clone)/0_TotalPart/1_BackBtn");
+        Assert.False(RotateTableManager.Instance.isRotating);
+        m_game.Server.Game.Area<Bag>().GiveMoney(session, ItemDef.VirtualType.BINDINGOT, aside);
+    }
+
+    // Jobs 52 and 55: a new day ("@@clearactivitytimes") offers the times missed the day before and
+    // starts the monster invasion; the times are found back with coins (not with ingots, which the
+    // role lacks); the invasion's notice opens its carnival tab, whose go button is refused outside
+    // its time.
+    [Fact]
+    public void NewDayFindsBackMissedTimesAndStartsTheInvasion()
+    {
+        m_game.Gm("levelup 21");
+        Role.ActivitySingleTimes[1] = 1; // one of the trial copy's two times done today
+        m_game.Gm("clearactivitytimes");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("怪物入侵开始了，是否前往？")));
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + Tips + "1_CancelButton");
+
+        Open("j_ResoureFindBtn", "ResourceFindPanel(Clone)");
+        string find = Panels + "ResourceFindPanel(Clone)/";
+        string screen = m_game.Screen();
+        Assert.Contains("label Acts/Grid/a/Name: 试炼副本", screen);
+        Assert.Contains("label Acts/Grid/a/Name: 挑战副本", screen);
+        Assert.Equal("1800", Label(find + "Btns/Btn1/Label"));
+        m_game.Command("click " + find + "Btns/Btn2");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("元宝不足")));
+        m_game.Gm("money 1800");
+        int materials = Count(Material), coins = Count(Coins);
+        m_game.Command("click " + find + "Btns/Btn1");
+        Gained(Material, materials, 2);
+        Gained(Coins, coins, -1800);
+        Assert.Equal("0", Label(find + "Btns/Btn1/Label"));
+        Close(find + "0_TotalPart/1_BackBtn");
+
+        m_game.Gm("clearactivitytimes");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("怪物入侵开始了，是否前往？")));
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + Tips + "0_OKButton");
+        string invasion = Panels + "CarnivalActivityPanel(Clone)/MonsterAffencePanel(Clone)/";
+        Assert.True(m_game.RunUntil(() => At(invasion + "Desc") != null), m_game.Screen());
+        Assert.Equal("每晚八点怪物入侵主城，击退它们获得奖励", Label(invasion + "Desc"));
+        Assert.EndsWith("20:00 - " + DateTime.Today.ToString("yyyy-MM-dd") + " 21:00", Label(invasion + "Time"));
+        if (DateTime.Now.Hour != 20)
+        {
+            m_game.Command("click " + invasion + "BtnGO");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows("活动未开始")));
+        }
+        Close(Panels + "CarnivalActivityPanel(Clone)/0_Bg/CloseBtn");
+    }
+
+    // Job 53: the seven-day activity lists the goals of each day; a goal reached is taken (its
+    // gift given) and its limited good asks for ingots the role lacks.
+    [Fact]
+    public void SevenDayGoalsAreTaken()
+    {
+        m_game.Gm("levelup 10");
+        Open("l_SevenDayActBtn", "SevenDayActPanel(Clone)");
+        string seven = Panels + "SevenDayActPanel(Clone)/";
+        Assert.Equal("第1天", Label(seven + "ActSelect/ScrollView/ScrollGrid/1/Label"));
+        Assert.Equal("第2天", Label(seven + "ActSelect/ScrollView/ScrollGrid/2/Label"));
+        string screen = m_game.Screen();
+        Assert.Contains("Info/Title: 等级达到5级 (5/5)", screen);
+        Assert.Contains("Info/Title: 等级达到10级 (10/10)", screen);
+        int materials = Count(Material);
+        m_game.Command("click " + seven + "SevenDaySubPanel(Clone)/Acts/ScrollView/ScrollGrid/0 /Btn");
+        Gained(Material, materials, 2);
+        Assert.Contains(1, Role.SevenDayTaken);
+
+        ActivityDataModle.Instance.AskLimitGood(1, 11);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("元宝不足")));
+        Assert.False(Role.LimitGoodsBought.ContainsKey(11));
+        Close(seven + "0_Bg/CloseBtn");
+    }
+
+    // Job 54: the carnival's time-limited goods are bought with coins at their discount up to the
+    // role's limit; past it the game's tip.
+    [Fact]
+    public void CarnivalGoodsAreBoughtUpToTheLimit()
+    {
+        Open("q_CarnivalActBtn", "CarnivalActivityPanel(Clone)");
+        string carnival = Panels + "CarnivalActivityPanel(Clone)/";
+        Assert.Equal("限时抢购", Label(carnival + "BtnSelect/ScrollView/ScrollGrid/1/Label"));
+        Assert.Equal("怪物入侵", Label(carnival + "BtnSelect/ScrollView/ScrollGrid/2/Label"));
+        string good = carnival + "LimitGoodsPanel(Clone)/Scroll View/Grid/LimitGoodsItem(Clone)/";
+        Assert.True(m_game.RunUntil(() => At(good + "BtnBuy") != null));
+        Assert.Equal("2000", Label(good + "Original-price/Label"));
+        Assert.Equal("1000", Label(good + "Current-price/Label"));
+        m_game.Gm("money 2000");
+        int horns = Count(Horn);
+        for (int bought = Role.CarnivalBought.ContainsKey(Horn) ? Role.CarnivalBought[Horn] : 0; bought < 2; bought++)
+        {
+            m_game.Command("click " + good + "BtnBuy");
+            m_game.Command("click " + Tips + "0_OKButton");
+            Gained(Horn, horns, 1);
+            horns++;
+            Assert.True(m_game.RunUntil(() => Label(good + "LimitCnt") == (1 - bought).ToString()));
+        }
+        m_game.Command("click " + good + "BtnBuy");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("已达到个人限购次数")));
+        Assert.Equal(horns, Count(Horn));
+        Close(carnival + "0_Bg/CloseBtn");
     }
 }
