@@ -2285,14 +2285,14 @@ CREATE TABLE YuanbaoShop (
 -- CommonActivityReference: the challenge-copy categories (GameDefines.copy_category_ids) that
 -- MainPanel and LittleMarkManager read, with no sub-activities yet; openLevel 21 is the cap
 -- MainPanel's show levels start from.
-INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (11, 'copy category 11', '挑战副本', 21);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel) VALUES (11, 'copy category 11', '1,2', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, name, openLevel, singleTimes, mulTimes) VALUES (1, 'trial copy', '试炼副本', 21, 2, 1);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2', '日常活动', 21, 4);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
-INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleTimes, mulTimes, sort) VALUES (2, 'experience copy', 101, '经验副本', '全天', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', 2, 1, 20);
+INSERT INTO CommonActivityReference (id, title, copyID, name, resultInfo, starCount, timedes, discribe, subItemDescribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, difficultyFlag, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, singleDropShow, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, mulDropShow, resetTime, sort) VALUES (2, 'experience copy', 101, '经验副本', '经验', '3,2', '全天', '试炼之地中妖物横行，击败它们。', '击败妖物获得大量经验', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', '25,50,80', 2, '-1', '00:00:00', '23:59:59', '全天开放', '602001,605000', 1, '-1', '00:00:00', '23:59:59', '全天开放', '602001', '-1,-1,-1,-1', 20);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, iconName, introduce, sort) VALUES (26, 'build the gang', '建设帮会', '全天', '帮会', 21, 'gang_build', '为帮会贡献资源，提升帮会等级。', 5);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (8, 'arena', '校场切磋', '全天', '单人', 30, 'UI/Main/CopyScene/ArenaPanel', 'arena', '挑战其他侠客的分身，提升排名获得奖励。', 10);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (9, 'hero tournament', '五魁比武', '全天', '单人', 1, 'UI/Main/CopyScene/WuKuiPanel', 'wukui', '报名参加比武，争夺五魁之位。', 9);
@@ -2764,6 +2764,24 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3084, 'tip times unlimit
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3044, 'activity not in its time', '未到开放时间', 'Not open now');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7025, 'activity opens at level', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6633, 'join a gang first', '请先加入一个帮会', 'Join a gang first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1166, 'enter copy confirm', '确定进入{0}吗？', 'Enter {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1167, 'copy difficulty levels', '{0}{1}-{2}级', '{0}Levels {1}-{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300701, 'copy level too low', '等级不够，无法进入副本', 'Your level is too low for this copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300705, 'copy not open now', '副本不在开放时间', 'The copy is not open now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7016, 'copy times used up', '今日次数已用完', 'No times left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7017, 'copy times used up, reset later today', '次数已用完，稍后重置', 'No times left; they come back later today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99006, 'leave copy confirm', '确定离开副本吗？', 'Leave the copy?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4036, 'copy closes in', '{0}秒后离开副本', 'Leaving the copy in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1163, 'cards flip in', '{0}秒后自动翻牌', 'Cards flip in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1164, 'no card left to flip', '没有翻牌次数了', 'No card left to flip');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1165, 'leave the cards confirm', '确定离开吗？', 'Leave?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1160, 'copy word', '副本', 'copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3035, 'minutes', '分', 'min');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3036, 'seconds', '秒', 's');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4034, 'card shows no item', '奖励物品不存在', 'No such reward item');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523100, 'choose a difficulty', '请先选择难度', 'Choose a difficulty first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6629, 'gang tree progress', '神树进度：{0}%', 'Gang tree: {0}%');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99005, 'leave an unfinished copy confirm', '副本尚未完成，确定离开吗？', 'The copy is not done. Leave it?');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2783,7 +2801,7 @@ INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VAL
 -- SceneBase: the first game scene, a city (ruleId 1) loaded by the name in sceneId. resPoint is
 -- x,y,z in centimetres (y the height).
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 1, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,0,12800', '0,0', '256,256', 1, 1, 1, 1, 1);
-INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, ifMap) VALUES (1001, '试炼之地', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,3200,0', 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (1001, '试炼之地', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,0,3200', '0,0', '64,64', 1);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.
@@ -2894,6 +2912,7 @@ INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, act
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (9, '帮派首领', 1, '每周日晚上帮派首领', 1, '7', '21:00:00', '21:30:00', 0);
 -- CopyScene: the trial copy (CommonActivityReference 1) a team votes to enter; its scene is SceneBase 1001.
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime) VALUES (1001, 'trial copy', 1, 1001, '试炼副本', 21, 4, 3, 600);
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, recommendedForce, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (101, 'experience copy', 2, 1001, '经验副本', 500, 25, 4, 3, 300, '3200,0,5600');
 -- Exp: levels 1, 5 and 10: the money maker's coins, the exp stored a day away and the coins that
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
@@ -2977,3 +2996,4 @@ INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, 
 INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (4, 'calendar 18:00', '18:00', '', '', '', '', '', '', '');
 INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (5, 'calendar 19:00', '19:00', '', '', '', '', '', '科举答题', '');
 INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (6, 'calendar 20:00', '20:00', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武');
+INSERT INTO CopyScenereward (id, title, singleAwards, mulAwards) VALUES (101, 'experience copy cards', '602001,605000', '602001');

@@ -35,7 +35,19 @@ namespace GameServer
             return true;
         }
 
-        static void SendCopyList(Session session)
+        /// <summary>Uses one of today's single times of the activity; false when none is left.</summary>
+        public static bool UseSingleTime(Role role, int activityId)
+        {
+            CommonActivityReference row = Config.GetCommonActivityReference(activityId);
+            int used;
+            role.ActivitySingleTimes.TryGetValue(activityId, out used);
+            if (row == null || used >= row.singleTimes)
+                return false;
+            role.ActivitySingleTimes[activityId] = used + 1;
+            return true;
+        }
+
+        public static void SendCopyList(Session session)
         {
             Role role = session.Role;
             GCGetCopyListRet ret = new GCGetCopyListRet();

@@ -109,4 +109,114 @@ public class ActivityTests
         Assert.True(m_game.RunUntil(() => Label(Entries + "/8/8_status") == Text(7025, 30), 3f));
         CloseHall();
     }
+
+    const string CopyPanel = "/UI Root/Camera/StretchObj/CopyScenePanel(Clone)";
+    const string Daily = CopyPanel + "/SingleOrTeamCopy(Clone)";
+    const int City = 11, TrialScene = 1001, ExperienceCopy = 101;
+
+    // The OK button of the confirm box the game shows (TipsPanel).
+    void Confirm()
+    {
+        Assert.True(m_game.RunUntil(() => UIControl.GetPanel("TipsPanel") != null && UIControl.GetPanel("TipsPanel").IsShown, 3f));
+        Click("/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton");
+    }
+
+    // MainPanel's copy button (its buttons spread out first) opens CopyScenePanel; its first copy
+    // category lists its copies, and the experience copy's panel opens from its entry.
+    void OpenExperienceCopy()
+    {
+        if (GameObject.Find(Buttons + "/g_CopyButton") == null)
+            Click(Buttons + "/DirectionBtn");
+        Click(Buttons + "/g_CopyButton");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(CopyPanel + "/CopySelect/ScrollView_Right/ScrollGrid/2") != null, 10f));
+        m_game.Player.Run(0.3f);
+        Click(CopyPanel + "/CopySelect/ScrollView_Right/ScrollGrid/2");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Daily) != null, 3f));
+        m_game.Player.Run(0.3f);
+    }
+
+    bool InScene(int sceneId)
+    {
+        return SceneManager.Instance.CurrentSceneID == sceneId && Application.loadedLevelName != "LoadingScene"
+            && UIControl.GetPanel("MainPanel") != null && UIControl.GetPanel("MainPanel").IsShown && Hero.Role.SceneId == sceneId;
+    }
+
+    // Job 58: a copy entered from the copy panel (a time used), its scene loaded, its time shown on
+    // MainPanel's exit button, and left by that button back to where the hero was.
+    [Fact]
+    public void ACopyIsEnteredFromTheCopyPanelAndLeftByMainPanelsExitButton()
+    {
+        m_game.Gm("levelup 30");
+        m_game.Gm("clearactivitytimes");
+        OpenExperienceCopy();
+        string screen = m_game.Screen();
+        Assert.Contains("label CopySelect/ScrollView_Right/ScrollGrid/1/1_CopyName: 试炼副本", screen);
+        Assert.Contains("label CopySelect/ScrollView_Right/ScrollGrid/2/1_CopyName: 经验副本", screen);
+        Assert.Equal("2/2", Label(Daily + "/BaseInfo/Labels/TimesValueLabel"));
+        Click(Daily + "/ExtroInfo/Buttons/BottomButtons/SingleEnterBtn");
+        Confirm();
+
+        Assert.True(m_game.RunUntil(() => InScene(TrialScene), 30f));
+        Assert.Equal(1, Hero.Role.ActivitySingleTimes[2]);
+        const string exit = Main + "/FuncModule/StayDisplay/ExitBtn";
+        Assert.True(m_game.RunUntil(() => Label(exit + "/Label") != null && Label(exit + "/Label").StartsWith("4:"), 5f));
+        Assert.Equal("经验副本", Label("/UI Root/Camera/MapModule/NameLabel"));
+
+        Click(exit);
+        Assert.True(GameFixture.Shows(Text(99005)));
+        Confirm();
+        Assert.True(m_game.RunUntil(() => InScene(City), 30f));
+        Assert.Null(Hero.Role.Copy);
+    }
+
+    // Job 58: a copy whose time is up is lost, and the hero carried out of it; entering is refused
+    // without a time left or below the copy's level.
+    [Fact]
+    public void ACopyEndsWhenItsTimeIsUpAndIsRefusedWithoutTimesOrLevel()
+    {
+        m_game.Gm("levelup 30");
+        m_game.Gm("clearactivitytimes");
+        CopySceneManager.Instance.EnterCopyScene(ExperienceCopy, CopySceneType.Single_Type, 2, 0);
+        Assert.True(m_game.RunUntil(() => InScene(TrialScene), 30f));
+        Hero.Role.Copy.StartAt -= 300 * 1000L;
+        Assert.True(m_game.RunUntil(() => InScene(City), 30f));
+
+        // no time left: the panel's own tip, and the server's refusal
+        Hero.Role.ActivitySingleTimes[2] = 2;
+        OpenExperienceCopy();
+        Click(Daily + "/ExtroInfo/Buttons/BottomButtons/SingleEnterBtn");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(7016)), 3f));
+        Click(CopyPanel + "/Title/CloseBtn");
+        Click(CopyPanel + "/Title/CloseBtn");
+        Assert.Null(GameObject.Find(CopyPanel));
+
+        m_game.Gm("levelup 20");
+        m_game.Gm("clearactivitytimes");
+        CopySceneManager.Instance.EnterCopyScene(ExperienceCopy, CopySceneType.Single_Type, 2, 0);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300701)), 3f));
+        Assert.False(Hero.Role.ActivitySingleTimes.ContainsKey(2));
+        Assert.Equal(City, Hero.Role.SceneId);
+    }
+
+    // Job 58: a won copy's card is flipped for one of its CopyScenereward items, which goes into
+    // the bag, and the hero leaves the copy after it.
+    [Fact]
+    public void AWonCopysCardGivesItsRewardAndTheHeroLeaves()
+    {
+        m_game.Gm("levelup 30");
+        m_game.Gm("clearactivitytimes");
+        CopySceneManager.Instance.EnterCopyScene(ExperienceCopy, CopySceneType.Single_Type, 2, 0);
+        Assert.True(m_game.RunUntil(() => InScene(TrialScene), 30f));
+        int stones = Bag.Count(Hero.Role, 602001), before = stones + Bag.Count(Hero.Role, 605000);
+        m_game.Server.Game.Area<Copy>().Finish(Hero, true);
+        const string flop = "/UI Root/Camera/StretchObj/CopyRewardFlipPanel(Clone)";
+        Assert.True(m_game.RunUntil(() => GameObject.Find(flop) != null, 5f));
+        Assert.Equal("经验副本", Label(flop + "/CopyName"));
+        m_game.Player.Run(2f);
+        Click(flop + "/Info/Cards/Cards_0");
+        Assert.True(m_game.RunUntil(() => Bag.Count(Hero.Role, 602001) + Bag.Count(Hero.Role, 605000) == before + 1, 5f));
+        int won = Bag.Count(Hero.Role, 602001) > stones ? 602001 : 605000;
+        Assert.Equal(Config.GetItem(won).name + "×1", Label(flop + "/Info/Cards/Cards_0/Label"));
+        Assert.True(m_game.RunUntil(() => InScene(City), 40f));
+    }
 }
