@@ -288,7 +288,7 @@ public class RewardTests
         string find = Panels + "ResourceFindPanel(Clone)/";
         string screen = m_game.Screen();
         Assert.Contains("label Acts/Grid/a/Name: 试炼副本", screen);
-        Assert.Contains("label Acts/Grid/a/Name: 挑战副本", screen);
+        Assert.Contains("label Acts/Grid/a#2/Name: 挑战副本", screen);
         Assert.Equal("1800", Label(find + "Btns/Btn1/Label"));
         m_game.Command("click " + find + "Btns/Btn2");
         Assert.True(m_game.RunUntil(() => GameFixture.Shows("元宝不足")));
