@@ -2466,7 +2466,9 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9004, 'quality 4 colour'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9005, 'quality 5 colour', '[FF8F04]', '[FF8F04]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9011, 'gained prefix', '获得', 'Gained ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9207, 'attribute 7', '物理攻击', 'Physical attack');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9208, 'attribute 8', '法术攻击', 'Magic attack');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9209, 'attribute 9', '物理防御', 'Physical defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9210, 'attribute 10', '法术防御', 'Magic defence');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9211, 'attribute 11', '命中', 'Hit');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9212, 'attribute 12', '闪避', 'Dodge');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9552, 'expand bag', '花费{0}金币开启{1}个格子？', 'Open {1} cells for {0} gold?');
@@ -2490,6 +2492,10 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9310, 'bind: on pickup',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9311, 'bind: on use', '使用后绑定', 'Binds when used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9711, 'preview opens at level', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9715, 'cannot be sold', '不可出售', 'Cannot be sold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9745, 'ingot shop way', '元宝商城', 'Ingot shop');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9746, 'shop way', '商店购买', 'Buy in the shop');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9747, 'way not open', '等级不足，尚未开启', 'Your level is too low for this yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9748, 'where to get', '的获取途径', ': where to get it');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (96000, 'version label', '版本：{0}', 'Version {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97000, 'chat system tip 1', '小提示：组队挑战副本可以获得更多奖励', 'Tip: team up in copies for more rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97001, 'chat system tip 2', '小提示：每日签到可以领取奖励', 'Tip: sign in every day for a reward');
@@ -2581,6 +2587,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500275, 'already friends
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500276, 'friend count', '好友：{0}', 'Friends: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500277, 'found: friend', '好友', 'Friend');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500278, 'found: stranger', '陌生人', 'Stranger');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522820, 'compose chosen', '该材料已选择', 'This material is chosen already');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522900, 'mail input', '请输入邮件内容', 'Write your mail here');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522901, 'choose a mail', '请先选择一封邮件', 'Choose a mail first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522902, 'ask delete mail', '确定删除这封邮件吗？', 'Delete this mail?');
@@ -2691,6 +2698,12 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7839, 'hired', '雇佣�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7843, 'no hire in a copy', '副本中不能雇佣', 'No hiring inside a copy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7844, 'copy without hire', '此副本不能雇佣佣兵', 'This copy takes no mercenaries');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300605, 'not enough gold', '金币不足', 'Not enough gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523200, 'fashion cost short', '购买时装的金币不足', 'Not enough gold for this costume');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523201, 'fashion buy', '花费{0}{1}购买这件时装吗？', 'Buy this costume for {0} {1}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523202, 'fashion got', '获得时装：{0}', 'Costume got: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523203, 'fashion expired', '时装已过期：{0}', 'Costume expired: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523206, 'fashion days left', '剩余{0}天', '{0} days left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523210, 'fashion worn', '时装更换成功', 'Costume changed');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2771,7 +2784,8 @@ INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.ba
 -- two drugs (type 5, subType 1 hp, 2 mp; useResult the SkillBuff whose first parameter they
 -- restore; cooling in ms; composition above 0 shows the stack's count) and the rename card (type 6,
 -- subType 16); equipment sells (and resolves) for essence (100008: type 1, subType 8); the materials
--- (type 7) of strengthening, authenticating and washing; gems (type 3, subType their GemType).
+-- (type 7) of strengthening, authenticating and washing; gems (type 3, subType their GemType;
+-- composeId their ItemSynthesis).
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100001, 'gold coins', '金币', '游戏中通用的货币', 1, 1, 1, 'icon_gold', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100002, 'ingots', '元宝', '充值获得的货币', 4, 1, 2, 'icon_ingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
@@ -2781,9 +2795,10 @@ INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201001, 'weapon', '青锋剑', '一把锋利的长剑', 2, 2, 1, '武器', 2, 0, 0, 'icon_sword', 100008, 10, 1, 1, '通用');
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201010, 'weapon', '玄铁剑', '玄铁铸成的重剑', 2, 1, 90, '武器', 2, 0, 0, 'icon_sword', 100008, 50, 1, 1, '通用');
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (203001, 'clothes', '布甲', '一件结实的布衣', 2, 2, 1, '衣服', 2, 3, 0, 'icon_cloth', 100008, 10, 1, 1, '通用');
-INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (301001, 'attack gem 1', '攻击宝石1级', '镶嵌后提升物理攻击', 2, 0, 1, '宝石', 3, 1, 999, 'icon_gem_atk', 100001, 100, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum, composeId) VALUES (301001, 'attack gem 1', '攻击宝石1级', '镶嵌后提升物理攻击', 2, 0, 1, '宝石', 3, 1, 999, 'icon_gem_atk', 100001, 100, 1, 1, 999, 1);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (301002, 'attack gem 2', '攻击宝石2级', '镶嵌后提升物理攻击', 3, 0, 1, '宝石', 3, 1, 999, 'icon_gem_atk', 100001, 300, 1, 1, 999);
-INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (303001, 'defence gem 1', '防御宝石1级', '镶嵌后提升物理防御', 2, 0, 1, '宝石', 3, 3, 999, 'icon_gem_def', 100001, 100, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum, composeId) VALUES (303001, 'defence gem 1', '防御宝石1级', '镶嵌后提升物理防御', 2, 0, 1, '宝石', 3, 3, 999, 'icon_gem_def', 100001, 100, 1, 1, 999, 2);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (303002, 'defence gem 2', '防御宝石2级', '镶嵌后提升物理防御', 3, 0, 1, '宝石', 3, 3, 999, 'icon_gem_def', 100001, 300, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, coolGroup, cooling, useResult, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (501001, 'red drug', '小还丹', '恢复300点生命', 1, 1, '药品', 5, 1, 99, 'icon_red', 1, 5000, 5001, 100001, 10, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, coolGroup, cooling, useResult, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (501002, 'blue drug', '小回气丹', '恢复100点法力', 1, 1, '药品', 5, 2, 99, 'icon_blue', 2, 5000, 5002, 100001, 10, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606001, 'rename card', '改名卡', '使用后可以修改角色名', 3, 1, '道具', 6, 16, 99, 'icon_rename', -1, 0, 1, 1, 99);
@@ -2856,7 +2871,8 @@ INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needIt
 -- gold, level-up cost (gemLevelUpCost: gem, count) and the next level's gem (-1 the top).
 INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (301001, 'attack gem 1', '攻击宝石', 1, 1, '7,20', 1000, '301001,3', 301002);
 INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (301002, 'attack gem 2', '攻击宝石', 1, 2, '7,50', 3000, '301002,3', -1);
-INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (303001, 'defence gem 1', '防御宝石', 3, 1, '9,15', 1000, '303001,3', -1);
+INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (303001, 'defence gem 1', '防御宝石', 3, 1, '9,15', 1000, '303001,3', 303002);
+INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (303002, 'defence gem 2', '防御宝石', 3, 2, '9,40', 3000, '303002,3', -1);
 
 -- GemInlay: career 1's ten equipment positions (posId): the gem kinds each takes (inlayList) and
 -- the level each of its five slots opens at (inlayOpenLevel).
@@ -2871,14 +2887,32 @@ INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VAL
 INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (108, 'career 1 position 8', 1, 8, '1,2,6,8', '25,30,35,40,45');
 INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (109, 'career 1 position 9', 1, 9, '1,2,6,8', '25,30,35,40,45');
 
+-- Fashion: the costume panel's category (fashionType 0, id 1: its first) and three costumes in it
+-- (fashionType the category): their level (minLevel), cost (item, count: gold coins), models (0:
+-- none of their own) and the attribute each career gets (type, flag, value).
+INSERT INTO Fashion (id, title, fashionType, name, quality, minLevel, fashionDesc, icon, maleModelId, femaleModelId, textureId, uiBundleId, cost) VALUES (1, 'category 1', 0, '时装', 1, 1, '全部时装', 'fashion_cat', '0', '0', '0', '0', '');
+INSERT INTO Fashion (id, title, fashionType, name, quality, minLevel, fashionDesc, icon, maleModelId, femaleModelId, textureId, uiBundleId, cost, jiankeAttr1, gongshouAttr1, qiangkeAttr1, fashiAttr1) VALUES (101, 'costume 1', 1, '青衫', 2, 30, '一身青色的长衫', 'fashion_101', '0', '0', '0', '0', '100001,50000', '7,1,20', '7,1,20', '7,1,20', '8,1,20');
+INSERT INTO Fashion (id, title, fashionType, name, quality, minLevel, fashionDesc, icon, maleModelId, femaleModelId, textureId, uiBundleId, cost, jiankeAttr1, gongshouAttr1, qiangkeAttr1, fashiAttr1) VALUES (103, 'costume 3', 1, '金甲', 4, 60, '一身金色的铠甲', 'fashion_103', '0', '0', '0', '0', '100001,100000', '9,1,50', '9,1,50', '9,1,50', '10,1,50');
+INSERT INTO Fashion (id, title, fashionType, name, quality, minLevel, fashionDesc, icon, maleModelId, femaleModelId, textureId, uiBundleId, cost, jiankeAttr1, gongshouAttr1, qiangkeAttr1, fashiAttr1) VALUES (102, 'costume 2', 1, '白袍', 3, 30, '一件雪白的长袍', 'fashion_102', '0', '0', '0', '0', '100001,80000', '9,1,20', '9,1,20', '9,1,20', '10,1,20');
+
+-- ItemSynthesis: the gems composed one level up from three of the level below (composeItem and
+-- composeMaterial1: item, count), for gold coins (cost: item, count).
+INSERT INTO ItemSynthesis (id, title, composeItem, describe, composeMaterial1, cost) VALUES (1, 'attack gem 2', '301002,1', '三颗攻击宝石1级合成一颗2级', '301001,3', '100001,1000');
+INSERT INTO ItemSynthesis (id, title, composeItem, describe, composeMaterial1, cost) VALUES (2, 'defence gem 2', '303002,1', '三颗防御宝石1级合成一颗2级', '303001,3', '100001,1000');
+
+-- ItemGet: where the strengthen stone is got (id the Item's): the trial copy (copyId1, a
+-- CommonActivityReference) and the shop (shopId); no ingot shop (ingotShopId's first field 0).
+INSERT INTO ItemGet (id, describe, name, ingotShopId, copyId1, shopId) VALUES (602002, 'strengthen stone', '强化石', '0,0', 1, 1);
+
 -- SkillBuff: what the drugs restore (typePar1's first value).
 INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5001, 1, '300');
 INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5002, 1, '100');
 
--- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1 and 10: the exp a level needs and
+-- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
 INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1001, 'career 1 level 1', 1, 1, 100, 10, 12, 8, 9, 1000, 100, 50, 30, 20, 15, 95, 5, 5, 5);
 INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1010, 'career 1 level 10', 1, 10, 2000, 40, 48, 32, 36, 3000, 400, 200, 120, 80, 60, 110, 10, 12, 12);
+INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1030, 'career 1 level 30', 1, 30, 20000, 120, 144, 96, 108, 9000, 1200, 600, 360, 240, 180, 140, 20, 30, 30);
 
 -- PreFunction: two previews of functions to come (MainPanel's preview button) that "@@openallfunc"
 -- opens at once.

@@ -1,7 +1,8 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // the role's bag, the equipment it wears and its money. It answers the bag's requests from the role's
 // items (ask the bag and the body, dress and take off equipment, use an item, open more cells, the
-// rename card; the warehouse: ask it, move items in and out, open more cells), carries out "@@giveitem ID COUNT" and "@@money N" (gold coins: VirtualType COIN, item
+// rename card; the warehouse: ask it, move items in and out, open more cells; composing items by
+// ItemSynthesis), carries out "@@giveitem ID COUNT" and "@@money N" (gold coins: VirtualType COIN, item
 // 100001), and offers the other areas (equipment, shops, rewards, mail, drops) their public methods
 // to give and take items and money with the pushes the client reads (Msg_ItemData,
 // GCUpdatePlayerCurInfo).
@@ -49,6 +50,7 @@ namespace GameServer
         const int StoreFull = 9592;
         const int StoreGoldShort = 9553;
         const int NameRefused = 100211;
+        const int MaterialShort = 300644;
         const int RenameCard = (int)UseableType.ROLENAME;
 
         long m_nextItemId = 1;
@@ -109,6 +111,11 @@ namespace GameServer
                     expandStore.RetCode = ExpandStore(session);
                     expandStore.BagNum = StoreNum(session.Role);
                     session.Send(expandStore);
+                    return true;
+                case CGComposeItem m:
+                    GCComposeItemRet compose = new GCComposeItemRet();
+                    compose.RetCode = Compose(session, m.ItemId, m.IsAll != 0);
+                    session.Send(compose);
                     return true;
                 case CGChangeRoleName m:
                     GCChangeRoleNameRet rename = new GCChangeRoleNameRet();
@@ -299,6 +306,47 @@ namespace GameServer
             TakeMoney(session, VirtualType.BINDINGOT, cost - gold);
             role.StoreNum += step;
             return 0;
+        }
+
+        /// <summary>
+        /// Composes the bag item's ItemSynthesis product (composeItem: item, count) from its
+        /// materials (composeMaterialN: item, count; replaceMaterialN counted with it) and its cost
+        /// in money, once or as many times as they last.
+        /// </summary>
+        int Compose(Session session, long itemId, bool all)
+        {
+            Role role = session.Role;
+            BagItem item = Find(role, itemId);
+            Item row = item != null ? Config.GetItem(item.TemplateId) : null;
+            ItemSynthesis synthesis = row != null ? Config.GetItemSynthesis(row.composeId) : null;
+            if (synthesis == null)
+                return MaterialShort;
+            int[][] materials = { synthesis.composeMaterial1, synthesis.composeMaterial2, synthesis.composeMaterial3 };
+            int[] replaces = { synthesis.replaceMaterial1, synthesis.replaceMaterial2, synthesis.replaceMaterial3 };
+            Item price = Config.GetItem(synthesis.cost[0]);
+            int times = 0;
+            while (times == 0 || all)
+            {
+                bool enough = price == null || synthesis.cost[1] <= 0 || Money(role, (VirtualType)price.subType) >= synthesis.cost[1];
+                for (int i = 0; i < materials.Length; i++)
+                    if (materials[i][0] != 0 && Count(role, materials[i][0]) + Count(role, replaces[i]) < materials[i][1])
+                        enough = false;
+                if (!enough)
+                    break;
+                for (int i = 0; i < materials.Length; i++)
+                {
+                    if (materials[i][0] == 0)
+                        continue;
+                    int own = Math.Min(materials[i][1], Count(role, materials[i][0]));
+                    TakeItem(session, materials[i][0], own);
+                    TakeItem(session, replaces[i], materials[i][1] - own);
+                }
+                if (price != null && synthesis.cost[1] > 0)
+                    TakeMoney(session, (VirtualType)price.subType, synthesis.cost[1]);
+                GiveItem(session, synthesis.composeItem[0], Math.Max(1, synthesis.composeItem[1]));
+                times++;
+            }
+            return times > 0 ? 0 : MaterialShort;
         }
 
         /// <summary>Renames the role for one rename card; a name a role in the game holds is refused.</summary>

@@ -12,6 +12,7 @@ namespace UnityEngine
         internal static readonly Dictionary<string, int> Counts = new Dictionary<string, int>
         {
             { "BagGridPanel", 25 },     // a page of the bag (BagGridPanel.MaxCount)
+            { "ComposeGridPanel", 25 }, // a page of the compose bag (ComposeGridPanel.MaxCount)
             { "RolePanel/BagPanel/ModelShowPanel/EquipCells", 10 },    // the body's slots 0-9, named by their slot (EquipCell)
             { "StorePanel/3_Store/0_GridPanel", 25 },       // a page of the warehouse (StorePanel.StoreCellNumPrePage)
             { "ResolveGrid/ResolveBag", 12 },               // a page of bag equipment to resolve (EquipPanel.bagCellCountForResolve)

@@ -18,8 +18,9 @@ public class BagTests : IDisposable
     const string RenamePanel = "/UI Root/Camera/StretchObj/ChangeRoleNamePanel(Clone)";
     const string Store = "/UI Root/Camera/StretchObj/StorePanel(Clone)";
     const string Forge = "/UI Root/Camera/StretchObj/EquipPanel(Clone)";
+    const string Costume = "/UI Root/Camera/StretchObj/FashionPanel(Clone)";
     const int Sword = 201001, HeavySword = 201010, Clothes = 203001, RedDrug = 501001, RenameCard = 606001;
-    const int AttackGem = 301001, AttackGem2 = 301002;
+    const int AttackGem = 301001, AttackGem2 = 301002, DefenceGem = 303001, DefenceGem2 = 303002;
     const int RefineStone = 602001, StrengthenStone = 602002, IdentifyScroll = 702004, WashStone = 702005;
 
     readonly GameFixture m_game;
@@ -596,6 +597,154 @@ public class BagTests : IDisposable
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("8832"))));
             Assert.False(Hero.Gems.ContainsKey(1));
             Assert.Equal(1, Bag.Count(Hero, AttackGem2));
+        }
+        finally
+        {
+            m_game.Gm("levelup " + level);
+        }
+    }
+
+    // Opens the costume panel from MainFuncPanel at level 30 (the "fashion" constant's).
+    void OpenFashion()
+    {
+        m_game.Gm("levelup 30");
+        m_game.Gm("openallfunc");
+        m_game.Command("click /UI Root/Camera/MainPanel(Clone)/SkillModule/LotButtonShowBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Func + "/Grid3/FashionBtn") != null));
+        m_game.Command("click " + Func + "/Grid3/FashionBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Costume + "/FashionGrid/ScrollView/Grid/FashionItem(Clone)") != null));
+        m_game.Player.Run(0.5f);
+    }
+
+    // Job 24: a costume bought for gold from the costume panel is put on; one above the hero's level
+    // is refused with the game's tip.
+    [Fact]
+    public void ACostumeIsBoughtAndPutOn()
+    {
+        int level = PersonControl.Instance.level;
+        try
+        {
+            OpenFashion();
+            foreach (int costume in new[] { 103, 101 })
+            {
+                Fashion row = Config.GetFashion(costume);
+                m_game.Gm("money " + row.cost[1]);
+                int gold = Hero.Gold;
+                FashionItem item = Array.Find(GameObject.Find(Costume).GetComponentsInChildren<FashionItem>(), i => i.cfg.id == costume);
+                UICamera.Notify(item.gameObject, "OnClick", null);
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(row.name)));
+                Assert.Contains("label FashionGrid/PriceLabel: " + row.cost[1], m_game.Screen());
+                m_game.Command("click " + Costume + "/FashionGrid/BtnBuy");
+                Answer(true);
+                if (row.minLevel > PersonControl.Instance.level)
+                {
+                    Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("4030"))));
+                    Assert.Equal(gold, Hero.Gold);
+                    Assert.False(Hero.Fashions.ContainsKey(costume));
+                    continue;
+                }
+                Assert.True(m_game.RunUntil(() => FashionManager.Instance.GetFashionData(costume) != null && GameFixture.Shows(string.Format(Tip("523202"), row.name))));
+                Assert.Equal(gold - row.cost[1], Hero.Gold);
+                m_game.Player.Run(0.2f);
+                m_game.Command("click " + Costume + "/Model/BtnPutOn");
+                Assert.True(m_game.RunUntil(() => PersonControl.Instance.fashionId == costume && GameFixture.Shows(Tip("523210"))));
+                Assert.Equal(costume, Hero.FashionId);
+                Assert.Contains("sprite Model/BtnPutOn/check", m_game.Screen());
+            }
+        }
+        finally
+        {
+            if (GameObject.Find(Costume) != null)
+                m_game.Command("click " + Costume + "/BtnClose");
+            m_game.Gm("levelup " + level);
+        }
+    }
+
+    // Job 15: the costume panel's attribute button opens the role panel's attributes: the level's
+    // AttrFactor values as the hero has them.
+    [Fact]
+    public void TheAttributePageShowsTheHerosAttributes()
+    {
+        int level = PersonControl.Instance.level;
+        try
+        {
+            OpenFashion();
+            m_game.Command("click " + Costume + "/Category/BtnAttr");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Cells.Replace("BagPanel", "RoleAttr") + "/ScrollView/Grid/BaseAttrInfo/1") != null));
+            m_game.Player.Run(0.5f);
+            AttrFactor factor = Config.GetAttrFactor(PersonControl.Instance.careerId * 1000 + PersonControl.Instance.level);
+            string screen = m_game.Screen();
+            Assert.Contains("RoleAttr/ScrollView/Grid/BaseAttrInfo/ExpBar/MaxExpLabel: " + factor.experience, screen);
+            Assert.Contains(": " + factor.health, screen);
+            Assert.Equal(factor.pattack, PersonControl.Instance.pAtk);
+        }
+        finally
+        {
+            m_game.Gm("levelup " + level);
+        }
+    }
+
+    // Job 16: the compose page (MainFuncPanel's compose button) lists the bag's composable gems; the
+    // first tapped is the chosen material, tapped again the game's tip. Its compose (the request the
+    // soul panel's obtain button sends, the page has none) makes the next level's gems, three and
+    // gold each; short of them, the game's tip.
+    [Fact]
+    public void TheComposePageChoosesAGemThatComposesUp()
+    {
+        m_game.Gm("giveitem " + DefenceGem + " 3");
+        m_game.Gm("money 10000");
+        m_game.Gm("openallfunc");
+        m_game.Command("click /UI Root/Camera/MainPanel(Clone)/SkillModule/LotButtonShowBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Func + "/Grid2/HeChengBtn") != null));
+        m_game.Command("click " + Func + "/Grid2/HeChengBtn");
+        // The page lists the bag's gems and materials that compose, in the bag's order.
+        ItemData first = Array.Find(BagManager.Instance.BagList, d => d != null && Config.GetItem(d.templateId) != null
+            && Config.GetItem(d.templateId).composeId > 0);
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("ComposeGridPanel(Clone)/0/CountLabel: " + first.stackCount)));
+
+        string page = Cells.Replace("BagPanel", "CompouseBag") + "/0_ScrollView/ScrollGrid/ComposeGridPanel(Clone)";
+        Tap(page);
+        Assert.True(m_game.RunUntil(() => BagCellManager.Instance.CurMaterialData == first));
+        Tap(page);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("522820"))));
+
+        long gem = Hero.Bag.Find(i => i.TemplateId == DefenceGem).ItemId;
+        int gems = Bag.Count(Hero, DefenceGem), next = Bag.Count(Hero, DefenceGem2), gold = Hero.Gold;
+        BagManager.Instance.SendItemComposeMsg(gem, Config.GetItem(DefenceGem).composeId, 1);
+        Assert.True(m_game.RunUntil(() => Bag.Count(Hero, DefenceGem2) == next + gems / 3));
+        Assert.Equal(gems % 3, Bag.Count(Hero, DefenceGem));
+        Assert.Equal(gold - gems / 3 * 1000, Hero.Gold);
+        BagManager.Instance.SendItemComposeMsg(gem, Config.GetItem(DefenceGem).composeId, 0);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("300644"))));
+    }
+
+    // Job 25: the strengthen stone's icon in the forge opens where to get it (its ItemGet row): the
+    // trial copy above the hero's level is the game's tip; the shop opens the shop.
+    [Fact]
+    public void TheStonesSourcesOpenWhereToGetIt()
+    {
+        int level = PersonControl.Instance.level;
+        Wear(Sword);
+        m_game.Gm("levelup 20");
+        try
+        {
+            OpenForge("EquipStrengthen");
+            m_game.Command("click " + Forge + "/EquipStrengthenPanel(Clone)/Other/Bottom/Needed/EquipCell/Icon");
+            string panel = "/UI Root/Camera/StretchObj/ItemGetPanel(Clone)";
+            Assert.True(m_game.RunUntil(() => GameObject.Find(panel) != null));
+            m_game.Player.Run(0.5f);
+            CommonActivityReference copy = Config.GetCommonActivityReference(Config.GetItemGet(StrengthenStone).copyId1);
+            string screen = m_game.Screen();
+            Assert.Contains("【" + Config.GetItem(StrengthenStone).name + "】[-]" + Tip("9748"), screen);
+            Assert.Contains("label 3_Scroll View/Grid/2/1_Label: " + copy.name + string.Format(Tip("7025"), copy.openLevel), screen);
+            Assert.Contains("label 3_Scroll View/Grid/6/1_Label: " + Tip("9746"), screen);
+
+            m_game.Command("click " + panel + "/3_Scroll View/Grid/2/0_Bg");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("9747"))));
+            Assert.NotNull(GameObject.Find(panel));
+            m_game.Command("click " + panel + "/3_Scroll View/Grid/6/0_Bg");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(panel) == null && UIControl.GetPanel(Panels.ShopPanel) != null));
+            UIControl.GetPanel(Panels.ShopPanel).UnLoad(Panels.ShopPanel);
         }
         finally
         {
