@@ -2285,9 +2285,18 @@ CREATE TABLE YuanbaoShop (
 -- CommonActivityReference: the challenge-copy categories (GameDefines.copy_category_ids) that
 -- MainPanel and LittleMarkManager read, with no sub-activities yet; openLevel 21 is the cap
 -- MainPanel's show levels start from.
-INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (11, 'copy category 11', '挑战副本', 21);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel) VALUES (11, 'copy category 11', '1,2', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, name, openLevel, singleTimes, mulTimes) VALUES (1, 'trial copy', '试炼副本', 21, 2, 1);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2', '日常活动', 21, 4);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26', '限时活动', 21, 3);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
+INSERT INTO CommonActivityReference (id, title, copyID, name, resultInfo, starCount, timedes, discribe, subItemDescribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, difficultyFlag, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, singleDropShow, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, mulDropShow, resetTime, sort) VALUES (2, 'experience copy', 101, '经验副本', '经验', '3,2', '全天', '试炼之地中妖物横行，击败它们。', '击败妖物获得大量经验', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', '25,50,80', 2, '-1', '00:00:00', '23:59:59', '全天开放', '602001,605000', 1, '-1', '00:00:00', '23:59:59', '全天开放', '602001', '-1,-1,-1,-1', 20);
+INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, iconName, introduce, sort) VALUES (26, 'build the gang', '建设帮会', '全天', '帮会', 21, 'gang_build', '为帮会贡献资源，提升帮会等级。', 5);
+INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (8, 'arena', '校场切磋', '全天', '单人', 30, 'UI/Main/CopyScene/ArenaPanel', 'arena', '挑战其他侠客的分身，提升排名获得奖励。', 10);
+INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (9, 'hero tournament', '五魁比武', '全天', '单人', 1, 'UI/Main/CopyScene/WuKuiPanel', 'wukui', '报名参加比武，争夺五魁之位。', 9);
+INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (16, 'world boss', '世界首领', '每天10:00', '多人', 30, 'UI/Main/CopyScene/WorldBossPanel', 'world_boss', '与众侠客一同讨伐世界首领。', 8);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -2298,12 +2307,14 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('All
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('init_speed', 'player speed (1/100)', 'player', 1, 500);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('music_during_time', 'music time', 'player', 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('max_level', 'max level', 'player', 1, 100);
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('friend_intimacy_info', 'intimacy titles and their upper bounds (the last title a spouse''s)', 'friend', 0, '初识,好友,知己,伴侣', '100,500,1000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('chat_cfg', 'chat: the 8 quick phrases; world chat open level, open vip, lines a day until free, free level, free vip, -, cooldown s', 'chat', 0, '大家好！&求组队&一起打副本吗？&谢谢！&稍等一下&马上来&收到&再见！', '25,1,5,40,3,0,20');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('team_publish', 'level that recruiting for the wild opens', 'team', 1, 1);
-INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('friend_intimacy_info', 'intimacy titles and their upper bounds', 'friend', 0, '初识,好友,知己', '100,500,1000');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('daily_mission_quality_ratio', 'daily mission reward by quality (1/1000)', 'mission', 0, '1000,1200,1500,2000,3000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('daily_mission_subtype_ratio', 'daily mission reward by kind (1/1000)', 'mission', 0, '1000,1000,1000');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('init_mission', 'first trunk mission', 'mission', 1, 1001);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_apply_limit', 'gang join: level, gangs applied to', 'gang', 0, '20,3');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_collection_baseid_range', 'gang fight treasures (NpcBase ids)', 'gang', 0, '32048001,32048004');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('rankList_open_level', 'rankings open at level', 'rank', 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('xing_yun', 'treasure hunt opens at level', 'xunxian', 0, '35');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gem', 'gems open at level', 'gem', 0, '25');
@@ -2313,7 +2324,28 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('sto
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('strength_10_vip_level', 'strengthen ten times from VIP level', 'equip', 1, 3);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('equip_func_openLv', 'strengthen, refine and wash open at levels', 'equip', 0, '10,15,20');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('bag_expand', 'bag cells past the first: price of each block of five', 'bag', 0, '5000,10000,20000,40000');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jie_yi', 'sworn brotherhood: level, NPC, gold, intimacy, title', 'friend', 0, '10,0,10000,10,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('marriage', 'marriage: level, ingots without a ring, NPC, intimacy, -, forced divorce ingots, rules dialog, ring item, rings', 'friend', 0, '10,520,0,10,0,1314,0,710003,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_order', 'wedding: gold to order, minutes until it begins, its copy scene', 'friend', 0, '5000,30,213');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('reward_open_level', 'reward levels: new-player, level-up, sign-in, money maker, liveness', 'reward', 0, '1,1,1,5,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('moneymaker_default_times', 'money maker: free uses, uses a day', 'reward', 0, '2,3');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant4) VALUES ('load_exp_daily', 'stored exp: ingots for the most, exp rates paid in coins and in ingots', 'reward', 2, 20, 1.5, 2);
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('liveness_reward', 'liveness tiers and their gifts', 'reward', 0, '10,30', '602001,605000');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('dice_event', 'dice: level, ingot type (1 bound, 2 ingots), ingots a throw, days', 'welfare', 0, '每消费100元宝获得一次掷骰子机会，走过的格子奖励归你', '10,2,100,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('rotate_table', 'lucky wheel: open type, open cost, turn type, turn cost (3 bound ingots), turns an opening gives, days', 'welfare', 0, '3,10,3,5,3,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('carnival_days', 'carnival days', 'welfare', 0, '7');
+INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('carnival_limit_goods', '限时抢购', 'welfare', 0, '605000,100001,2000,50,100,2;602001,100003,20,80,50,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('skill_open_level', 'skill: the levels that open the three equip slots', 'skill', 0, '1,5,10');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Jianke_SortSkillIndex', 'skill panel order of career 1 (SkillBase idx)', 'skill', 0, '1,5,6,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Gongshou_SortSkillIndex', 'skill panel order of career 2 (SkillBase idx)', 'skill', 0, '1,5,6,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Qingke_SortSkillIndex', 'skill panel order of career 3 (SkillBase idx)', 'skill', 0, '1,5,6,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Fashi_SortSkillIndex', 'skill panel order of career 4 (SkillBase idx)', 'skill', 0, '1,5,6,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Jianke_OnhookSkillIndex', 'auto-fight: the skills career 1 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Gongshou_OnhookSkillIndex', 'auto-fight: the skills career 2 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Qingke_OnhookSkillIndex', 'auto-fight: the skills career 3 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Fashi_OnhookSkillIndex', 'auto-fight: the skills career 4 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('world_boss_time', 'world boss start and end times, three a day', 'boss', 0, '10:00:00,10:30:00,14:00:00,14:30:00,20:00:00,20:30:00');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
@@ -2354,6 +2386,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4020, 'char not in font'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4033, 'voice channel', '该频道不能发送语音', 'No voice in this channel');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3107, 'online', '在线', 'Online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3108, 'offline', '离线', 'Offline');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3134, 'flowers owned', '拥有：{0}', 'You have {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4042, 'friend request sent', '好友申请已发送', 'Friend request sent');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4043, 'mail being sent', '邮件正在发送', 'Sending the mail');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6800, 'no equipment chosen', '请先穿戴装备', 'Wear a piece of equipment first');
@@ -2397,7 +2430,17 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6843, 'function not open
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7025, 'slot opens at', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7026, 'friend request received', '{0}想加你为好友，是否同意？', '{0} wants to be your friend. Accept?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7027, 'taking attachments', '正在领取附件', 'Taking the attachments');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7036, 'flower from a stranger', '{0}送给你{1}，加为好友吗？', '{0} gave you {1}. Add them as a friend?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7037, 'flower needs a friend', '{0}还不是你的好友，{1}只能送给好友，是否先加为好友？', '{0} is not your friend and {1} only goes to friends. Ask them first?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7039, 'flower from a friend', '{0}送给你{1}，魅力+{2}', '{0} gave you {1}: charm +{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7040, 'intimacy grew', '与{0}的亲密度+{1}', 'Intimacy with {0} +{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7042, 'flower received', '收到了{0}的心意', '{0} is thinking of you');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7055, 'fabao activated', '成功激活法宝：{0}', 'Fabao activated: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7062, 'world map tip: travel ready', '点击地图上的城镇即可前往', 'Tap a town on the map to travel there');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7063, 'world map tip: travel cooling', '传送冷却结束后才能再次前往', 'Travel again when the cooldown ends');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7603, 'progress text: changing line', '正在切换线路……', 'Changing line...');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7604, 'progress text: travelling', '正在前往……', 'Travelling...');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7607, 'treasure collected', '采集藏宝成功', 'Treasure collected');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7811, 'recruit join ask', '{0}（{1}级）招募队友挑战{2}，是否申请加入？', '{0} (level {1}) recruits for {2}. Ask to join?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7914, 'ask logout', '确定要退出游戏吗？', 'Leave the game?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8300, 'name empty', '请输入角色名', 'Enter a role name');
@@ -2407,6 +2450,14 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8307, 'role recovered', 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8400, 'camp 0 name', '无阵营', 'No camp');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8401, 'camp 1 name', '天阵营', 'Sky camp');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8402, 'camp 2 name', '地阵营', 'Earth camp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8502, 'world map travel cooling', '传送冷却中，请稍后再试', 'Travel is cooling down');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8503, 'world map travel ready', '可以传送', 'Travel ready');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8504, 'world map travel cooling, time left', '传送冷却：{0}', 'Travel in {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8505, 'scene closed to travel', '该地图无法传送', 'No travel to this map');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8506, 'already in this scene', '你已经在该地图中', 'You are on this map');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8510, 'world map travel level', '20级以后才能使用世界地图传送', 'World map travel opens at level 20');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8511, 'travel confirm', '确定要前往{0}吗？', 'Travel to {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8512, 'scene has no lines', '当前地图不能换线', 'This map has no lines');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8513, 'line suffix after the scene name', '线', ' line');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8302, 'role pending deletion', '该角色正在删除中，请先恢复', 'This role is being deleted; recover it first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8303, 'delete role confirm', '确定删除角色{0}（{1}级 {2}）吗？', 'Delete {0} (level {1} {2})?');
@@ -2472,7 +2523,6 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9210, 'attribute 10', '�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9211, 'attribute 11', '命中', 'Hit');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9212, 'attribute 12', '闪避', 'Dodge');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9552, 'expand bag', '花费{0}金币开启{1}个格子？', 'Open {1} cells for {0} gold?');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9553, 'warehouse gold short', '金币不足，无法开启仓库格子', 'Not enough gold to open warehouse cells');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9554, 'bag expanded', '背包格子已开启', 'Bag cells opened');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9555, 'open warehouse cells', '花费{0}金币开启{1}个仓库格子？', 'Open {1} warehouse cells for {0} gold?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9556, 'gold short', '金币不足', 'Not enough gold');
@@ -2491,11 +2541,35 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9309, 'bind: bound', '�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9310, 'bind: on pickup', '拾取后绑定', 'Binds when picked up');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9311, 'bind: on use', '使用后绑定', 'Binds when used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9711, 'preview opens at level', '{0}级开启', 'Opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9701, 'mission class: main', '主线', 'Main');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9702, 'mission class: branch', '支线', 'Branch');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9707, 'mission above the level', '等级不足，无法进行该任务', 'Your level is too low for this mission');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9709, 'mission button: accept', '接受任务', 'Accept');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9710, 'mission button: finish', '完成任务', 'Finish');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9713, 'give up mission confirm', '确定放弃任务{0}吗？', 'Give up {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302216, 'mission class 0 prefix: none', '', '');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302217, 'mission class 1 prefix: main', '[主线]', '[Main]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302218, 'mission class 2 prefix: branch', '[支线]', '[Branch]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302219, 'mission class 3 prefix: daily', '[日常]', '[Daily]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302220, 'mission class 4 prefix: weekly', '[周常]', '[Weekly]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302221, 'mission class 5 prefix: activity', '[活动]', '[Event]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302222, 'mission class 6 prefix: camp daily', '[门派]', '[Sect]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302223, 'mission class 7 prefix: gang circle', '[帮派]', '[Gang]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302224, 'mission class 8 prefix: dragon', '[龙门]', '[Dragon]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302225, 'mission class 9 prefix: other', '[其他]', '[Other]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302226, 'mission class 10 prefix: chain', '[连环]', '[Chain]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302257, 'mission tracing: hand in to', '交付给', 'Hand in to ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302258, 'mission tracing: one gathered', '（已采集）', ' (gathered)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302259, 'mission reward does not fit the bag', '背包放不下任务奖励，请先整理背包', 'The bag cannot take the reward; make room first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300602, 'level too low', '角色等级不符合要求', 'Your level does not meet the need');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9715, 'cannot be sold', '不可出售', 'Cannot be sold');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9745, 'ingot shop way', '元宝商城', 'Ingot shop');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9746, 'shop way', '商店购买', 'Buy in the shop');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9747, 'way not open', '等级不足，尚未开启', 'Your level is too low for this yet');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9748, 'where to get', '的获取途径', ': where to get it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9723, 'healer button', '疗伤', 'Heal');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9724, 'healer cost confirm', '补满气血和法力需要{0}铜钱，确定吗？', 'Mending costs {0} coins. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9725, 'hp and mp full', '气血和法力都是满的', 'HP and MP are full');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (96000, 'version label', '版本：{0}', 'Version {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97000, 'chat system tip 1', '小提示：组队挑战副本可以获得更多奖励', 'Tip: team up in copies for more rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97001, 'chat system tip 2', '小提示：每日签到可以领取奖励', 'Tip: sign in every day for a reward');
@@ -2503,8 +2577,14 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97002, 'chat system tip 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97003, 'chat system tip 4', '小提示：完成任务可以获得经验和奖励', 'Tip: finish missions for experience and rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97004, 'chat system tip 5', '小提示：在聊天设置中可以屏蔽主界面的频道', 'Tip: channels can be hidden from the main screen in the chat settings');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99000, 'item gained', '获得{0}{1}[-] x{2}', 'Gained {0}{1}[-] x{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99001, 'line changed', '换线成功', 'Line changed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99002, 'on this line already', '你已经在该线路', 'You are on this line');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99004, 'line list loading', '正在获取线路信息', 'Getting the lines');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99010, 'renamed', '改名成功', 'Name changed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99011, 'rename', '请输入新的角色名', 'Enter the new role name');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100009, 'user not active', '账号尚未激活', 'The account is not active');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100013, 'logged in elsewhere', '账号已在别处登录', 'The account logged in elsewhere');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100018, 'login check failed', '登录验证失败，请重新登录', 'The login check failed; log in again');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100015, 'player not online', '该玩家不在线', 'The player is not online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100211, 'name not allowed', '角色名不可用', 'This name cannot be used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100220, 'enter activation code', '请输入激活码', 'Enter the activation code');
@@ -2521,7 +2601,6 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100302, 'loading tip 2',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100303, 'loading tip 3', '强化装备可以提升战斗力', 'Strengthen your equipment to raise your power');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (101016, 'please wait', '请稍候…', 'Please wait...');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300112, 'gold short', '金币不足', 'Not enough gold');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300608, 'ingots short', '绑定元宝不足', 'Not enough bound ingots');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300627, 'strengthen full', '已达满级', 'Already at the top level');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300644, 'material short', '材料不足', 'Not enough materials');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300645, 'refine material short', '精炼材料不足', 'Not enough refining material');
@@ -2563,7 +2642,11 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500205, 'already a frien
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500206, 'named player offline', '{0}不在线', '{0} is not online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500207, 'not on the list', '该玩家不在列表中', 'That player is not on the list');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500208, 'player offline', '对方不在线', 'That player is not online');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500214, 'not enough flowers', '鲜花数量不足', 'Not enough flowers');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500215, 'flower for friends', '{0}只能送给好友', '{0} only goes to a friend');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500216, 'flower for the other sex', '{0}只能送给异性', '{0} only goes to the other sex');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500218, 'add yourself', '不能加自己为好友', 'You cannot add yourself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500219, 'flower to yourself', '不能给自己送花', 'You cannot give yourself flowers');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500256, 'enemy in another scene', '仇人在{0}，是否前往？', 'Your enemy is in {0}. Go there?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500257, 'blacklist a friend', '{0}是你的好友，加入黑名单将解除好友关系，是否继续？', '{0} is your friend. Blacklisting ends the friendship. Go on?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500258, 'friend added', '你和{0}成为了好友', 'You and {0} are now friends');
@@ -2598,6 +2681,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522906, 'mail empty', '�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522907, 'bag full for attachments', '背包空间不足，附件留在邮件中', 'The bag is full; the attachments stay in the mail');
 -- Dictionary: the team texts (TeamTips 302518-302575 and the team panels' own ids).
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1161, 'unknown map', '未知地图', 'Unknown map');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7605, 'entering the wedding', '正在前往婚礼…', 'On the way to the wedding...');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7606, 'waiting for the other side', '等待对方…', 'Waiting for the other side...');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7803, 'team call asked', '队长{0}召集你前往集合', 'Your leader {0} calls you to gather');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7804, 'notify seconds left', '{0}秒后自动拒绝', 'Refused by itself in {0} s');
@@ -2668,6 +2752,77 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302572, 'title level ran
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302573, 'publish filter button', '筛选', 'Filter');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302574, 'publish button', '发布招募', 'Recruit');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302575, 'cancel publish button', '取消招募', 'Stop recruiting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500220, 'NPC: swear brotherhood', '义结金兰', 'Swear brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500221, 'NPC: end brotherhood', '割袍断义', 'End the brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500222, 'NPC: personal title', '领取结义称号', 'Take your sworn title');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500223, 'asked to swear', '{0}邀请你义结金兰，是否同意？', '{0} ask you to swear brotherhood. Agree?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500224, 'sworn level', '结义需要等级{0}', 'Swearing brotherhood needs level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500225, 'lead a team', '需要由队长带领两人以上的队伍前来', 'The leader of a team of two or more must ask');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500230, 'sworn name set', '结义名称已设定，等待队友同意', 'The name is set; waiting for the others');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500231, 'you agreed to swear', '你同意了结义', 'You agreed to swear brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500232, 'you refused to swear', '你拒绝了结义', 'You refused to swear brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500235, 'personal title set', '结义称号设定成功', 'Your sworn title is set');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500236, 'not sworn', '你还没有结义', 'You are not sworn to anyone');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500237, 'ask end brotherhood', '确定要割袍断义吗？', 'End the brotherhood?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500240, 'bad sworn name', '名称不符合要求，请输入汉字', 'That name will not do; type Chinese characters');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500241, 'sworn answers', '结义确认', 'Sworn brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500250, 'condition met', '满足', 'Met');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500251, 'condition not met', '不满足', 'Not met');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500254, 'remind brother', '快去找{0}领取结义称号吧', 'Go and see {0} for your sworn title');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500279, 'since date', '{0}年{1}月{2}日', '{0}-{1}-{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500280, 'sworn members', '人结义', ' swear brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500301, 'NPC: propose', '求婚', 'Propose');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500302, 'NPC: divorce', '离婚', 'Divorce');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500304, 'marriage level', '结婚需要等级{0}', 'Marriage needs level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500305, 'already married', '你已经结婚了', 'You are married already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500306, 'propose in a team', '请和对方组队后再来', 'Come in a team with your love');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500307, 'leader proposes', '需要由队长求婚', 'The team leader proposes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500308, 'two in the team', '队伍中只能有你们两人', 'Only the two of you may be in the team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500309, 'same sex', '只能向异性求婚', 'You can only propose to the other sex');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500310, 'partner level', '对方需要达到等级{0}', 'Your love needs level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500311, 'partner married', '对方已经结婚或不是你的好友', 'Your love is married or not your friend');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500312, 'not friends', '你们还不是好友', 'You are not friends yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500314, 'intimacy needed', '亲密度需要达到{0}', 'Intimacy must reach {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500315, 'plain friends only', '结义的好友不能结婚', 'Sworn friends cannot marry');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500316, 'no ring', '需要{0}个{1}，或{2}元宝代替{3}', 'You need {0} {1}, or {2} ingots instead of the {3}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500318, 'proposal sent', '求婚已发出，等待对方答复', 'Proposal sent; waiting for the answer');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500319, 'proposal answer', '求婚', 'Proposal');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500320, 'proposal received', '{0}向你求婚，是否答应？', '{0} proposes to you. Say yes?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500321, 'you said yes', '你答应了求婚', 'You said yes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500322, 'you said no', '你拒绝了求婚', 'You said no');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500326, 'not married', '你还没有结婚', 'You are not married');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500331, 'divorce asked', '离婚请求已发出，等待对方答复', 'Divorce asked; waiting for the answer');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500332, 'divorce answer', '离婚', 'Divorce');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500333, 'divorce received', '{0}想和你离婚，是否同意？', '{0} asks for a divorce. Agree?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500334, 'you agreed to divorce', '你同意了离婚', 'You agreed to the divorce');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500335, 'you refused divorce', '你拒绝了离婚', 'You refused the divorce');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500336, 'forced divorce', '强制离婚无需对方同意', 'A forced divorce needs no answer');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500337, 'forced divorce price', '需要花费{0}元宝，是否继续？', 'It costs {0} ingots. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500338, 'few ingots', '元宝不足', 'Not enough ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500339, 'husband of', '的夫君', '''s husband');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500340, 'wife of', '的娘子', '''s wife');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500344, 'divorce refused', '对方拒绝了离婚', 'Your mate refused the divorce');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500345, 'divorced', '你们已经离婚', 'You are divorced');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500346, 'proposal refused', '对方拒绝了你的求婚', 'Your love said no');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500347, 'wedding order', '预订一场婚礼，邀请好友前来见证', 'Book a wedding and invite your friends to it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500348, 'wedding rule', '婚礼在预订{0}分钟后开始', 'The wedding begins {0} minutes after booking');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500349, 'wedding already ordered', '你们已经预订了婚礼', 'Your wedding is booked already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500350, 'wedding gold short', '金币不足，无法预订婚礼', 'Not enough gold to book the wedding');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500351, 'guest not a friend', '只能邀请好友参加婚礼', 'Only friends can be invited');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500352, 'wedding not begun', '婚礼还没有开始', 'The wedding has not begun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500353, 'ask order wedding', '预订婚礼需要{0}金币，是否预订？', 'Booking the wedding costs {0} gold. Book it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500355, 'wedding booked', '婚礼预订成功，将在{0}分钟后开始，现在邀请宾客吗？', 'Booked: it begins in {0} minutes. Invite guests now?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500356, 'your wedding begins', '你们的婚礼开始了，现在进入吗？', 'Your wedding has begun. Go in now?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500357, 'a wedding begins', '{0}和{1}的婚礼开始了，前去参加吗？', 'The wedding of {0} and {1} has begun. Go?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500364, 'NPC: order wedding', '预订婚礼', 'Book a wedding');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500369, 'NPC: attend wedding', '参加婚礼', 'Attend a wedding');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500379, 'later', '稍后', 'Later');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500399, 'wedding price', '{0}金币预订', 'Book for {0} gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500400, 'go in', '进入', 'Go in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500401, 'enter', '进入婚礼', 'Enter');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500402, 'not yet', '还未开始', 'Not yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500412, 'invite yourself', '不能邀请自己参加婚礼', 'You cannot invite yourself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500418, 'no ring, pay instead', '没有{0}，是否花费{1}元宝求婚？', 'No {0}: propose for {1} ingots instead?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1162, 'target the wild', '野外挂机', 'Fighting in the wild');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1168, 'target kind copy', '副本', 'Copy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1169, 'target kind activity', '活动', 'Activity');
@@ -2682,6 +2837,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7820, 'level too low for
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8916, 'recruit message', '{0}招募队友，等级{1}，目标：{2}，{3}', '{0} recruits, levels {1}, for {2}: {3}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8917, 'recruit link', '申请入队', 'Apply');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9558, 'too often', '操作太频繁，请稍后再试', 'Too often; try again later');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300206, 'wait for the server', '正在等待连接服务器', 'Waiting for the server');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7798, 'vote agreed', '已同意', 'Agreed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7799, 'vote refused', '已拒绝', 'Refused');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7800, 'vote to enter', '{0}邀请你进入{1}（队伍{2}/{3}人），是否同意？', '{0} asks you into {1} (team {2}/{3}). Agree?');
@@ -2704,6 +2860,143 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523202, 'fashion got', '
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523203, 'fashion expired', '时装已过期：{0}', 'Costume expired: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523206, 'fashion days left', '剩余{0}天', '{0} days left');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523210, 'fashion worn', '时装更换成功', 'Costume changed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302228, 'NPC: join ShuShan', '加入蜀山', 'Join ShuShan');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302229, 'NPC: join KunLun', '加入昆仑', 'Join KunLun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302230, 'NPC: leave ShuShan', '离开蜀山', 'Leave ShuShan');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302231, 'NPC: leave KunLun', '离开昆仑', 'Leave KunLun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401101, 'camp level', '加入阵营需要达到40级', 'Joining a camp needs level 40');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401102, 'in this camp', '你已经是{0}的一员了', 'You are in {0} already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401103, 'in another camp', '你已经加入了其他阵营', 'You are in another camp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401111, 'camp 1', '蜀山', 'ShuShan');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401112, 'camp 2', '昆仑', 'KunLun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401113, 'camp 3', '朱雀', 'ZhuQue');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401114, 'not in the camp', '你不是{0}的一员', 'You are not in {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3034, 'days', '天', ' days');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3091, 'free', '免费', 'Free');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3099, 'cancel', '取消', 'Cancel');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3100, 'confirm', '确定', 'OK');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3122, 'signed in for', '累计签到', 'Signed in for ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3127, 'stored exp', '储存经验：', 'Stored exp: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3128, 'vip bonus', 'VIP加成', 'VIP bonus ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3129, 'exp', '经验', ' exp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3130, 'online gifts go on', '在线越久奖励越多', 'Stay online for more gifts');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6832, 'cost in coins', '消耗金币：', 'Costs coins: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6833, 'cost in ingots', '消耗元宝：', 'Costs ingots: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6850, 'taken', '已领取', 'Taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6851, 'take', '领取', 'Take');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6852, 'can be taken', '可领取', 'Ready');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6853, 'vip gift needs vip', 'VIP才能领取', 'Only VIPs take this gift');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6854, 'vip gift taken', '今日VIP奖励已领取', 'Today''s VIP gift is taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6858, 'days signed', '本月累计签到：', 'Signed this month: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6859, 'make-up signs left', '今日可补签{0}次', 'Make-up signs left today: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6860, 'online gifts all taken', '在线奖励已全部领取', 'All online gifts taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6861, 'time online', '在线时长 {0}:{1}', 'Online {0}:{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6862, 'login day', '登录第{0}天', 'Day {0} of logging in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6863, 'gifts all taken', '奖励已全部领取', 'All gifts taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6864, 'next gift at level', '达到{0}级可领取下一份奖励', 'Next gift at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6865, 'level gifts reached', '所有等级奖励均可领取', 'Every level gift is reached');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6866, 'not reached', '未达成', 'Not reached');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6867, 'minutes', '分钟', ' min');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6868, 'liveness points', '活跃度：{0}', 'Liveness: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6871, 'money maker used up', '今日点金次数已用完', 'No money maker uses left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6873, 'raise vip', '提升VIP', 'Raise VIP');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6874, 'money maker cost', '点金一次消耗{0}元宝', 'One use costs {0} ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6875, 'free uses', '免费次数', 'Free uses');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6876, 'uses today', '今日次数', 'Uses today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6877, 'uses', '次数', 'uses');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8012, 'too few coins', '金币不足', 'Not enough coins');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300608, 'too few ingots', '元宝不足', 'Not enough ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300620, 'bag full', '背包空间不足', 'The bag is full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302101, 'vip needed', 'VIP等级不足', 'Your VIP level is too low');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302102, 'gift taken', '礼包已领取', 'This gift is taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (303004, 'make-up sign needs vip', 'VIP才能补签', 'Only VIPs make up a missed day');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3041, 'event over', '活动已结束', 'The event is over');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3042, 'open free', '免费开启', 'Open for free');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3043, 'turns left', '剩余次数：{0}', 'Turns left: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3046, 'event day', '第{0}天', 'Day {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3125, 'find back', '资源找回', 'Find back');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3126, 'opens at level', '{0}级开启', 'Opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4055, 'buy for', '是否花费{0}{1}购买？', 'Buy for {0} {1}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4056, 'sold out', '已被抢购一空', 'Sold out');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4057, 'your limit reached', '已达到个人限购次数', 'You have bought all you may');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7336, 'wheel opened', '转盘已开启', 'The wheel is open');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7342, 'wheel gift', '恭喜获得{0} x{1}', 'You won {0} x{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7360, 'dice lap done', '恭喜走完一圈', 'A lap is done');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7361, 'no throws left', '没有掷骰子次数了', 'No throws left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300010, 'event not started', '活动未开始', 'The event has not started');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301052, 'wheel refreshed', '转盘已刷新', 'The wheel is refreshed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523306, 'no carnival', '暂无狂欢活动', 'No carnival now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523405, 'monster invasion started', '怪物入侵开始了，是否前往？', 'Monsters invade: go there?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3123, 'days signed of 30', '本月累计签到天数：', 'Days signed this month: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4048, 'cumulative gift not reached', '累计签到天数不足', 'Not enough days signed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9601, 'skill at full level', '技能已达到最高等级', 'The skill is at its highest level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9602, 'skill level needs role level', '角色达到{0}级才能升级', 'Level {0} needed to raise it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9603, 'not enough money for skill', '金币不足，无法升级技能', 'Not enough gold to raise the skill');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9604, 'not enough spirit for skill', '灵力不足，无法升级技能', 'Not enough spirit to raise the skill');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9605, 'not enough items for skill', '道具不足，需要{0}个', '{0} items needed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9606, 'skill cost', '消耗{0}', '{0} needed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9607, 'owned', '拥有{0}', '{0} owned');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9608, 'spent', '消耗{0}', 'Spent {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9611, 'skill slot opens at level', '{0}级开启该技能栏', 'This slot opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3036, 'seconds', '秒', 's');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3044, 'not open yet', '未开启', 'Not open yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3059, 'level to learn', '级才能学习', ' is the level to learn it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3133, 'learn', '学习', 'Learn');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9614, 'skill not open', '未开启', 'Not open');
+-- Dictionary: the shops' tips (ShopModelHandle, ItemCountSelectPanel, BuyBackCell, ItemCellTipsBtn).
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4028, 'sell confirm', '确定出售{0}吗？', 'Sell {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9553, 'ingots short', '元宝不足', 'Not enough ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9731, 'bought back', '回购成功', 'Bought back');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9733, 'buy back: money short', '回购需要{0}', 'Buying back needs {0} ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9734, 'buy: money short', '购买需要{0}', 'Buying needs {0} ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9735, 'exchange item short', '兑换物品不足：', 'Not enough to exchange: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9736, 'more than may be bought', '超出可购买的数量', 'More than you may buy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9743, 'buy: item short', '购买需要{0}个', 'Buying needs {0} ');
+-- Dictionary: the ingot mall's labels and tips (IngotShopCell, BuyItemPanel, IngotShopModelHandle).
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1142, 'ingots changed (money report)', '元宝', ' ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7500, 'mall VIP tab closed', '至尊VIP1才能进入此页', 'Supreme VIP 1 opens this page');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7503, 'mall: VIP needed', '{0}才能购买', '{0} is needed to buy this');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7504, 'mall: ingots short', '元宝不足', 'Not enough ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7505, 'mall: ingots and bound ingots short', '元宝和绑定元宝不足', 'Not enough ingots and bound ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7506, 'mall: bound ingots short', '绑定元宝不足，是否花费{0}元宝补足？', 'Not enough bound ingots: pay {0} ingots for the rest?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7507, 'mall: bought', '成功购买{0}', 'Bought {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7509, 'mall: no count', '请输入购买数量', 'Enter how many to buy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7510, 'limit for ever', '终身', 'Ever');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7511, 'limit a month', '每月', 'Monthly');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7512, 'limit a week', '每周', 'Weekly');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7513, 'limit a day', '每日', 'Daily');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7514, 'price', '价格：', 'Price: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7515, 'old price', '原价：', 'Was: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7516, 'limit', '限购：', 'limit: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7517, 'VIP only', 'VIP专享', 'VIP only');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7518, 'off sale in', '下架倒计时：', 'Off sale in ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7519, 'discount ends in', '折扣倒计时：', 'Discount ends in ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3077, 'activity gives no liveness', '活跃度：无', 'Liveness: none');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3078, 'activity liveness', '活跃度：', 'Liveness: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3079, 'activity times', '次数：', 'Times: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3080, 'activity times unlimited', '次数不限', 'Unlimited');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3081, 'activity done', '已完成', 'Done');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3083, 'tip no liveness', '无', 'None');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3084, 'tip times unlimited', '不限', 'Unlimited');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6633, 'join a gang first', '请先加入一个帮会', 'Join a gang first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1166, 'enter copy confirm', '确定进入{0}吗？', 'Enter {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1167, 'copy difficulty levels', '{0}{1}-{2}级', '{0}Levels {1}-{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300701, 'copy level too low', '等级不够，无法进入副本', 'Your level is too low for this copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300705, 'copy not open now', '副本不在开放时间', 'The copy is not open now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7016, 'copy times used up', '今日次数已用完', 'No times left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7017, 'copy times used up, reset later today', '次数已用完，稍后重置', 'No times left; they come back later today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99006, 'leave copy confirm', '确定离开副本吗？', 'Leave the copy?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4036, 'copy closes in', '{0}秒后离开副本', 'Leaving the copy in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1163, 'cards flip in', '{0}秒后自动翻牌', 'Cards flip in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1164, 'no card left to flip', '没有翻牌次数了', 'No card left to flip');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1165, 'leave the cards confirm', '确定离开吗？', 'Leave?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1160, 'copy word', '副本', 'copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3035, 'minutes', '分', 'min');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3036, 'seconds', '秒', 's');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4034, 'card shows no item', '奖励物品不存在', 'No such reward item');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523100, 'choose a difficulty', '请先选择难度', 'Choose a difficulty first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6629, 'gang tree progress', '神树进度：{0}%', 'Gang tree: {0}%');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99005, 'leave an unfinished copy confirm', '副本尚未完成，确定离开吗？', 'The copy is not done. Leave it?');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2722,8 +3015,9 @@ INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VAL
 
 -- SceneBase: the first game scene, a city (ruleId 1) loaded by the name in sceneId. resPoint is
 -- x,y,z in centimetres (y the height).
-INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 1, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,0,12800', '0,0', '256,256', 1, 1, 1, 1, 1);
-INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, ifMap) VALUES (1001, '试炼之地', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,3200,0', 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 2, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,0,12800', '0,0', '256,256', 1, 1, 1, 1, 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (12, '郊外', 2, 1, 500, 2, '1', '128,128', 1, 'GJ_Scene_wild', '6400,0,6400', '0,0', '128,128', 1, 1, 1, 1, 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (1001, '试炼之地', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,0,3200', '0,0', '64,64', 1);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.
@@ -2736,6 +3030,8 @@ INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (6, 'P
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (7, 'Player_ZhanNv_F', 'Model/Player', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (8, 'Player_ZhanFa_M', 'Model/Player', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (101, 'Fabao_ShanHeYin', 'Model/Fabao', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2101, 'Npc_CunZhang', 'Model/Npc', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2102, 'Npc_TieJiang', 'Model/Npc', '.assetbundle', 1, 0, 0);
 
 -- ServerMessage: prompts the game server sends by id (GCCommonPromptRet type 0). type 1 is a
 -- confirm box; {0}... take the message's parameters.
@@ -2743,13 +3039,13 @@ INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (1, 'not enou
 INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (2, 'level too low', 0, '需要等级{0}', 'level {0} needed');
 INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (3, 'bag full', 1, '背包已满', 'the bag is full');
 
--- SkillBase: each career's skills (careerId 1 to 4), the first level of each (no preSkill or
--- aftSkill, skillLevel 1 of 1): the normal attack (idx 1, not draggable, fix_slot 0: the client's
+-- SkillBase: each career's skills (careerId 1 to 4), the first level of each (no preSkill;
+-- skillLevel 1 of 1, or of 2 where aftSkill names the next): the normal attack (idx 1, not draggable, fix_slot 0: the client's
 -- default attack) and three active skills (skillClassify 1) that open at levels 1, 5 and 10.
 -- skillType 1 is a player skill; level is the role level that opens it; CD in ms; castDistance in
 -- hundredths of a unit; target 1 needs a target. id is careerId * 10000 + idx * 100 + level.
-INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (10101, '普通攻击', '普通攻击', 1, '普通攻击', 1, 1, 1, 0, 0, 'skill_10101', 1, 300, 0, 1000, 1, '1,1');
-INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (10501, '裂地斩', '裂地斩', 5, '裂地斩', 1, 1, 1, 0, 1, 'skill_10501', 1, 300, 10, 6000, 1, '1,1');
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel, aftSkill, costMoney, moneyCount) VALUES (10101, '普通攻击', '普通攻击', 1, '普通攻击', 1, 1, 1, 0, 0, 'skill_10101', 1, 300, 0, 1000, 1, '1,2', 10102, 100001, 100);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel, aftSkill, costMoney, moneyCount, costItem, itemCount) VALUES (10501, '裂地斩', '裂地斩', 5, '裂地斩', 1, 1, 1, 0, 1, 'skill_10501', 1, 300, 10, 6000, 1, '1,2', 10502, 100001, 300, 602001, 1);
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (10601, '旋风斩', '旋风斩', 6, '旋风斩', 1, 1, 1, 0, 1, 'skill_10601', 1, 300, 15, 10000, 5, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (10701, '破军击', '破军击', 7, '破军击', 1, 1, 1, 0, 1, 'skill_10701', 1, 300, 20, 15000, 10, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (20101, '普通射击', '普通攻击', 1, '普通攻击', 2, 1, 1, 0, 0, 'skill_20101', 1, 1000, 0, 1000, 1, '1,1');
@@ -2764,13 +3060,17 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40501, '火球术', '火球术', 5, '火球术', 4, 1, 1, 0, 1, 'skill_40501', 1, 1000, 10, 6000, 1, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40601, '冰锥术', '冰锥术', 6, '冰锥术', 4, 1, 1, 0, 1, 'skill_40601', 1, 1000, 15, 10000, 5, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40701, '雷霆万钧', '雷霆万钧', 7, '雷霆万钧', 4, 1, 1, 0, 1, 'skill_40701', 1, 1000, 20, 15000, 10, '1,1');
+-- SkillBase: the second level of career 1's normal attack and its first skill (preSkill the first
+-- level, whose aftSkill names it and whose costMoney/moneyCount and costItem/itemCount the raise
+-- takes); combatPower adds to the damage.
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, combatPower, level, skillLevel, preSkill) VALUES (10102, '普通攻击', '普通攻击', 1, '普通攻击，伤害提高', 1, 1, 1, 0, 0, 'skill_10101', 1, 300, 0, 1000, 10, 1, '2,2', 10101);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, combatPower, level, skillLevel, preSkill) VALUES (10502, '裂地斩', '裂地斩', 5, '裂地斩，伤害提高', 1, 1, 1, 0, 1, 'skill_10501', 1, 300, 12, 6000, 30, 2, '2,2', 10501);
 
 -- GameConfig: the bag's cells (BagCellManager) and the warehouse's (StoreManager): open at first,
 -- and at most.
 -- TeamMatch: the targets TeamPublishPanel offers (matchType 2, an activity: the challenge copies).
 INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (1, 'challenge copy', 2, '挑战副本', 11);
 INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (2, 'challenge copy, hard', 2, '挑战副本（困难）', 13);
--- GameConfig: the bag's cells (BagCellManager): open at first, and at most.
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.defaultnum', 'bag cells at first', 1, 30);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.maxnum', 'bag cells at most', 1, 100);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bank.defaultnum', 'warehouse cells at first', 1, 25);
@@ -2907,6 +3207,10 @@ INSERT INTO ItemGet (id, describe, name, ingotShopId, copyId1, shopId) VALUES (6
 -- SkillBuff: what the drugs restore (typePar1's first value).
 INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5001, 1, '300');
 INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5002, 1, '100');
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710001, 'flower', '鲜花', '送给其他玩家，增加对方的魅力', 2, 1, 7, 1, 'icon_flower', 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710002, 'rose', '玫瑰', '送给异性好友，增加魅力和亲密度', 3, 1, 7, 1, 'icon_rose', 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710003, 'ring', '同心戒', '求婚时需要的戒指', 4, 1, 7, 1, 'icon_ring', 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100005, 'experience', '经验', '积累经验可以提升等级', 1, 11, 0, 'icon_exp', 1);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -2923,6 +3227,10 @@ INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, re
 INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (1, 'fabao level 1', '山河印', 2, 1, 0, 2, '镇压山河的宝印', 'fabao_shanheyin', 101, 100);
 INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (2, 'fabao level 2', '山河印', 2, 2, 0, -1, '镇压山河的宝印', 'fabao_shanheyin', 101, 0);
 
+-- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
+-- itemId is the bag item given away, charmValue and intimacy what each one adds.
+INSERT INTO FlowerItem (id, title, name, targetType, intimacy, charmValue, itemId, ingotShopId, flowerCount) VALUES (1, 'flower, to anyone', '鲜花', 1, 1, 1, 710001, 0, 1);
+INSERT INTO FlowerItem (id, title, name, targetType, intimacy, charmValue, itemId, ingotShopId, flowerCount) VALUES (2, 'rose, to a friend of the other sex', '玫瑰', 0, 5, 5, 710002, 0, 1);
 -- Treasure: a treasure a chat line can link (CGChatUrl, GCChatTreasureUrl).
 INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip) VALUES (1, 'treasure level 1', '玄天珠', 1, 0, 3, '蕴含玄天之力的宝珠', 'treasure_xuantian', 1, 100, 1);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (5, '五魁比武', 1, '全天开放的比武', 1, '-1', '00:00:00', '23:59:59', 9);
@@ -2930,5 +3238,145 @@ INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, act
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (8, '世界首领', 1, '全天开放的首领挑战', 1, '-1', '00:00:00', '23:59:59', 0);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (7, '科举答题', 1, '每周六晚上答题', 1, '6', '19:00:00', '19:30:00', 0);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (9, '帮派首领', 1, '每周日晚上帮派首领', 1, '7', '21:00:00', '21:30:00', 0);
+
+-- The scenes' NPCs (issue 16): SceneNpcInfo places a NpcBase in a scene at para1 (x,y,z in cm); the
+-- city has a healer (NPC function 5, HP and MP for coins), an elder with a dialog menu
+-- (NpcDialogMenu: a second page, and a way to the wild) and a treasure chest to collect (NpcBase
+-- npcType 5: para2 the item and count it gives, back brushTime seconds later); Plat lists the healer and the elder on the world map's city page; their models are
+-- bundles of the art.
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2001, 'Npc_YaoShi', 'Model/Npc', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2002, 'Npc_LaoZhe', 'Model/Npc', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2003, 'Npc_BaoXiang', 'Model/Npc', '.assetbundle', 1, 0, 0);
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000001, '药师', 11, '13000,0,13200', '疗伤', 2, 2001, 1, 1, '5', '', '受了伤吗？花些铜钱，我替你把气血和法力补满。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000002, '老者', 11, '12400,0,13400', '城中长者', 2, 2002, 1, 1, '', '1', '年轻人，有什么想问的？');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (31000001, '藏宝箱', 11, '12600,0,12700', '', 5, 2003, 1, 1, '', '正在打开宝箱……');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1101, 11000001, '药师', 2, 11, 180, '13000,0,13200');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1102, 11000002, '老者', 2, 11, 180, '12400,0,13400');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, brushTime, npcOri, para1, para2) VALUES (1103, 31000001, '藏宝箱', 5, 11, 60, 0, '12600,0,12700', '602001,2');
+INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, menuparam1, menuname2, memulogic2, menuparam2) VALUES (1, 'elder', '城外郊野常有宝箱，你想去看看吗？', 2, '城外是什么地方', 1, '2', '送我去郊外', 2, '12,6400,0,6400');
+INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, menuparam1) VALUES (2, 'elder, about the wild', '郊外草木茂盛，二十级以后可以从世界地图前往，城东的传送点十级就能走。', 1, '知道了', 1, '1');
+INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, npcDescribe, iconName) VALUES (1, 'healer', 11000001, 0, 11, '药师', '13000,0,13200', 1, '疗伤', 'npc_icon');
+INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, npcDescribe, iconName) VALUES (2, 'elder', 11000002, 0, 11, '老者', '12400,0,13400', 1, '城中长者', 'npc_icon');
+
+-- TransferPoint: the city's east gate to the wild (level 10) and the way back.
+INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, openSwitch, targetSceneId, targetPosX, targetPosY, targetPosZ, levelLimit, transferType) VALUES (1, '主城', 11, 14000, 0, 12800, '前往郊外', 1, 12, 6400, 0, 6400, 10, 0);
+INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, openSwitch, targetSceneId, targetPosX, targetPosY, targetPosZ, levelLimit, transferType) VALUES (2, '郊外', 12, 6000, 0, 6000, '返回主城', 1, 11, 13800, 0, 12800, 1, 0);
+
 -- CopyScene: the trial copy (CommonActivityReference 1) a team votes to enter; its scene is SceneBase 1001.
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime) VALUES (1001, 'trial copy', 1, 1001, '试炼副本', 21, 4, 3, 600);
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, recommendedForce, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (101, 'experience copy', 2, 1001, '经验副本', 500, 25, 4, 3, 300, '3200,0,5600');
+-- Exp: levels 1, 5 and 10: the money maker's coins, the exp stored a day away and the coins that
+-- double it, the exp the level needs.
+INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
+INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
+INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (10, 'level 10', 3000, 600, 1500, 2000);
+
+-- TimeDefine: the ingots a money maker use costs once the free uses are spent (id: the paid use).
+INSERT INTO TimeDefine (id, title, moneyMakerCost) VALUES (1, 'paid use 1', 10);
+INSERT INTO TimeDefine (id, title, moneyMakerCost) VALUES (2, 'paid use 2', 20);
+
+-- SignIn: the gift of each day signed this month (item, count), the gifts for days signed in all
+-- (pairs of item and count) and the VIP 1 gift.
+INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (1, 'day 1', '602001,2', '100001,1000', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (2, 'day 2', '100001,500', '602001,3', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (3, 'day 3', '605000,1', '100001,2000', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (4, 'day 4', '602001,3', '602001,5', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (5, 'day 5', '100001,1000', '605000,2,100003,10', '602001,5,605000,1');
+
+-- TimeReward: rewardType 1 online gifts (conditionParam: seconds online), 2 seven-day gifts (days
+-- logged in), 3 new-player gifts (seconds online), 4 level-up gifts (level); itemIdN and countN
+-- hold one value a career.
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (101, 'online 10 seconds', 1, 10, '602001,602001,602001,602001', '2,2,2,2');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (102, 'online 10 minutes', 1, 600, '605000,605000,605000,605000', '1,1,1,1');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (201, 'seven-day 1', 2, 1, '602001,602001,602001,602001', '3,3,3,3', '100001,100001,100001,100001', '1000,1000,1000,1000');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (202, 'seven-day 2', 2, 2, '605000,605000,605000,605000', '2,2,2,2');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (301, 'new player 20 seconds', 3, 20, '602001,602001,602001,602001', '1,1,1,1');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (302, 'new player 30 minutes', 3, 1800, '605000,605000,605000,605000', '1,1,1,1');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (401, 'level 5', 4, 5, '602001,602001,602001,602001', '5,5,5,5', '100003,100003,100003,100003', '20,20,20,20');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (402, 'level 10', 4, 10, '605000,605000,605000,605000', '3,3,3,3');
+
+-- GiftCard: the gift codes (name) and the item each gives; a role takes one gift of each type.
+INSERT INTO GiftCard (id, title, type, name, itemid) VALUES (1, 'starter code', 'starter', 'NEWHERO', 605000);
+INSERT INTO GiftCard (id, title, type, name, itemid) VALUES (2, 'festival code', 'festival', 'FESTIVAL', 602001);
+
+-- Liveness: the points an activity done today gives (the trial copy: 10 a time, twice).
+INSERT INTO Liveness (id, title, name, commonActivityId, livenessValue, isRepeate, maxRepeateCount) VALUES (1, 'trial copy', '试炼副本', 1, 10, 1, 2);
+INSERT INTO Liveness (id, title, name, commonActivityId, livenessValue, isRepeate, maxRepeateCount) VALUES (2, 'experience copy', '经验副本', 2, 10, 1, 3);
+
+-- Activity: the monster invasion's daily time (GWGC 60).
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime) VALUES (60, '怪物入侵', 2, '每晚八点怪物入侵主城，击退它们获得奖励', 1, '-1', '20:00:00', '21:00:00');
+
+-- DiceReward: the dice board's 18 squares in order and the reward each gives when passed.
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (1, 'square 1', 602001, 1);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (2, 'square 2', 100001, 500);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (3, 'square 3', 602001, 2);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (4, 'square 4', 605000, 1);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (5, 'square 5', 100001, 800);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (6, 'square 6', 602001, 3);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (7, 'square 7', 100003, 5);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (8, 'square 8', 602001, 1);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (9, 'square 9', 100001, 1000);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (10, 'square 10', 605000, 1);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (11, 'square 11', 602001, 2);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (12, 'square 12', 100001, 1200);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (13, 'square 13', 100003, 8);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (14, 'square 14', 602001, 3);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (15, 'square 15', 605000, 2);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (16, 'square 16', 100001, 1500);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (17, 'square 17', 602001, 5);
+INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (18, 'square 18', 100003, 20);
+
+-- RotateTableReward: the lucky wheel's positions, each drawing one of its items by weight.
+INSERT INTO RotateTableReward (id, title, itemId1, count1, weight1, itemId2, count2, weight2) VALUES (1, '幸运转盘', '602001,605000', '2,1', '70,30', '100001,100003', '1000,10', '60,40');
+
+-- Resource: the activity times a day that can be found back the next day, and the package each
+-- finds back with coins (moneyPackage, costMoney) or ingots (goldPackage, costGold).
+INSERT INTO Resource (id, title, sumNum, moneyPackage, goldPackage, costGold, costMoney, commonActivityId) VALUES (1, 'trial copy', 2, 602001, 605000, 10, 1000, 1);
+INSERT INTO Resource (id, title, sumNum, moneyPackage, goldPackage, costGold, costMoney, commonActivityId) VALUES (2, 'challenge copy', 1, 602001, 605000, 10, 800, 11);
+
+-- SevenDayActivity: the seven-day goals of each day (conditionType 2: the level), their gifts (an
+-- item a career, the count) and a limited good (item, count; old price, price in ingots, limit).
+INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, condition1, rewardId1, rewardICount1, limiltGood1, limiltGoodInfo1) VALUES (1, 'day 1 goal 1', 1, 1, '等级达到{0}级', 2, 5, '602001,602001,602001,602001', '2,2,2,2', '605000,5', '100,50,2');
+INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, condition1, rewardId1, rewardICount1) VALUES (2, 'day 1 goal 2', 2, 1, '等级达到{0}级', 2, 10, '605000,605000,605000,605000', '1,1,1,1');
+INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, condition1, rewardId1, rewardICount1) VALUES (3, 'day 2 goal 1', 1, 2, '等级达到{0}级', 2, 15, '100003,100003,100003,100003', '10,10,10,10');
+
+-- GWGC: the monster invasion (its time: the Activity row of the same id), its copy scene and boss.
+INSERT INTO GWGC (id, title, copySceneId, bossId) VALUES (60, 'monster invasion', 220, 1);
+
+-- Shop: the general store (shopType 1, ShopPanel's first tab): a horn for gold, and a material for
+-- gold that may be bought five times a day (limitCount 4: daily).
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1001, 'store: horn', 1, 100001, '605000,605000,605000,605000', 200, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1002, 'store: material, 5 a day', 1, 100001, '602001,602001,602001,602001', 500, '4,5', '-1,0', 1, 2);
+
+-- YuanbaoShop: the ingot mall (MainPanel's mall button; shopType 1 its daily page, recommend the
+-- order on its first page): a horn for ingots, and a material for bound ingots first (moneyType 1),
+-- five a day (limitCount 4: daily).
+INSERT INTO YuanbaoShop (id, orderIndex, recommend, shopType, status, moneyType, mark, saleItem, oldPrice, vipNeed, limitCount) VALUES (1, 1, 1, 1, 1, 2, 1, 605000, 20, '0,0', '0,0');
+INSERT INTO YuanbaoShop (id, orderIndex, recommend, shopType, status, moneyType, mark, saleItem, oldPrice, vipNeed, limitCount) VALUES (2, 2, 2, 1, 1, 1, 2, 602001, 10, '0,0', '4,5');
+
+-- RmbBag: gift bags bought with real money (MainPanel's RMB bag button): two mount bags, shown one
+-- after the other as each is paid for, and a wing bag; the item each career gets.
+INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (1, 1, '坐骑礼包·初', 'rmbbag_ride_1', 6, 605000, 605000, 605000, 605000);
+INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (2, 1, '坐骑礼包·中', 'rmbbag_ride_2', 30, 602001, 602001, 602001, 602001);
+INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (3, 2, '翅膀礼包·初', 'rmbbag_wing_1', 6, 602001, 602001, 602001, 602001);
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (1, 'calendar 10:00', '10:00', '世界首领', '世界首领', '世界首领', '世界首领', '世界首领', '世界首领', '世界首领');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (2, 'calendar 12:00', '12:00', '行酒令', '', '行酒令', '', '行酒令', '', '行酒令');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (3, 'calendar 14:00', '14:00', '', '', '', '', '', '', '');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (4, 'calendar 18:00', '18:00', '', '', '', '', '', '', '');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (5, 'calendar 19:00', '19:00', '', '', '', '', '', '科举答题', '');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (6, 'calendar 20:00', '20:00', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武');
+
+-- Missions (issue 24): the village head and the smith of the city, their SceneNpcInfo rows under
+-- the NpcBase ids (the tracing text names the NPC a mission is handed to by that id). MissionBase:
+-- the main line (taskClassify 1) from init_mission: a visit (taskType 1: accepted, it is done; hand
+-- it in to the smith), stones owned (taskType 2: taskTarget the item, targetNum the count, taken at
+-- the hand-in); a branch (2) reaching a level (8). idx numbers the done bits; beforeTaskID -1 none.
+-- Rewards per career (4 entries): 100001 gold, 100005 exp, else an item.
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, chat) VALUES (11000101, '村长', 11, '13400,0,12400', '城中村长', 2, 2101, 1, 1, '城里城外的事，都可以来问我。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, chat) VALUES (11000102, '铁匠', 11, '12200,0,12300', '铁匠铺', 2, 2102, 1, 1, '好铁要千锤百炼，人也一样。');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000101, 11000101, '村长', 2, 11, 180, '13400,0,12400');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000102, 11000102, '铁匠', 2, 11, 180, '12200,0,12300');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1001, 1, '初入江湖', '铁匠托我带话，说有东西要交给你，去城西找他吧。', '你就是村长说的那位？这些是给你的见面礼，收好。', '村长说城西的铁匠有东西要交给你，去铁匠铺走一趟。', '拜访铁匠', 1, 1, 1, 1, -1, 1002, 1, 11000101, 11000102, 11000102, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '500,500,500,500', '100005,100005,100005,100005', '200,200,200,200', '605000,605000,605000,605000', '1,1,1,1', '0,0,0,0', '0,0,0,0');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1002, 2, '铁匠的请托', '打铁缺两块精炼石，你能帮我找来交给村长吗？', '精炼石带来了？铁匠的活总算能接着干了。', '找到两块精炼石，交给村长。', '收集精炼石', 1, 2, 1, 2, 1001, 0, 0, 11000102, 11000101, 602001, 2, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1101, 101, '村长的嘱托', '多历练历练，到了五级再来找我。', '五级了？果然长进不少。', '历练到五级，再去见村长。', '提升到五级', 2, 8, 1, 101, 1001, 0, 0, 11000101, 11000101, 0, 5, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+INSERT INTO CopyScenereward (id, title, singleAwards, mulAwards) VALUES (101, 'experience copy cards', '602001,605000', '602001');

@@ -15,6 +15,7 @@ namespace UnityEngine
             { "ComposeGridPanel", 25 }, // a page of the compose bag (ComposeGridPanel.MaxCount)
             { "RolePanel/BagPanel/ModelShowPanel/EquipCells", 10 },    // the body's slots 0-9, named by their slot (EquipCell)
             { "StorePanel/3_Store/0_GridPanel", 25 },       // a page of the warehouse (StorePanel.StoreCellNumPrePage)
+            { "SocialPanel/FriendPanel/RightPanel/RelationshipPanel/JieYi/Info/ScrollView/Grid", 3 },    // a sworn group's brothers (JieYiPanel.MaxJieYiItem)
             { "ResolveGrid/ResolveBag", 12 },               // a page of bag equipment to resolve (EquipPanel.bagCellCountForResolve)
             { "EquipResolvePanel/Infor/ResolveBefore", 12 },    // the equipment put in to resolve, 12 at most
             { "EquipResolvePanel/Infor/ResolveAfter", 12 },     // what they resolve into, one cell each

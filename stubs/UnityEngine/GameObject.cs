@@ -4,7 +4,8 @@
 // inspector references set as the prefab had them: a GameObject/Transform field is a blank child named
 // after the field, an engine component field that child's component (itself a placeholder), an array or
 // list of them empty, a field of a [Serializable] plain class a new one with its defaults (as the engine
-// reads it). A field of a script type stays null (it wires the prefab to other scripts).
+// reads it), an enum the member its name tells. A field of a script type stays null (it wires the
+// prefab to other scripts).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -184,8 +185,9 @@ namespace UnityEngine
             return null;
         }
 
-        // A placeholder carries whatever script the code asks of it: a new one of that type, or for an
-        // abstract type the subclass named like the asset. A tween (NGUI's UITweener) moves the
+        // A placeholder carries whatever script the code asks of it: a new one of that type, or its
+        // subclass named like the asset (LimitGoodsPanel asked for as ChargeBasePanel), or for an
+        // abstract type the subclass named nearly like the asset. A tween (NGUI's UITweener) moves the
         // children with its object, so a prefab's child under a tween carries none of that kind
         // (CreateRolePanel's RoleInfo/ReturnBtn).
         Component PlaceholderComponent(Type type)
@@ -198,13 +200,16 @@ namespace UnityEngine
                         if (p.m_GameObject.Find(type) != null)
                             return null;
             Type concrete = type;
-            if (type.IsAbstract)
+            string assetName = name;
+            int clone = assetName.IndexOf("(Clone)", StringComparison.Ordinal);
+            if (clone >= 0) assetName = assetName.Substring(0, clone);
+            assetName = assetName.Trim();
+            Type named = type.IsAbstract || Extended.Value.Contains(type) ? EngineRuntime.FindType(assetName, type) : null;
+            if (named != null && !named.IsAbstract)
+                concrete = named;
+            else if (type.IsAbstract)
             {
-                string assetName = name;
-                int clone = assetName.IndexOf("(Clone)", StringComparison.Ordinal);
-                if (clone >= 0) assetName = assetName.Substring(0, clone);
-                assetName = assetName.Trim();
-                concrete = EngineRuntime.FindType(assetName, type);
+                concrete = named;
                 foreach (string suffix in new string[] { "Prefab", "Panel" })
                     if (concrete == null && assetName.EndsWith(suffix, StringComparison.Ordinal))
                         concrete = EngineRuntime.FindType(assetName.Substring(0, assetName.Length - suffix.Length), type);
@@ -216,6 +221,22 @@ namespace UnityEngine
             }
             return AddComponent(concrete, true);
         }
+
+        // The script types that other scripts derive from.
+        static readonly Lazy<HashSet<Type>> Extended = new Lazy<HashSet<Type>>(() =>
+        {
+            HashSet<Type> bases = new HashSet<Type>();
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type[] types;
+                try { types = a.GetTypes(); }
+                catch (ReflectionTypeLoadException e) { types = e.Types; }
+                foreach (Type t in types)
+                    if (t != null && t.BaseType != null && typeof(Component).IsAssignableFrom(t))
+                        bases.Add(t.BaseType);
+            }
+            return bases;
+        });
 
         [ThreadStatic] static HashSet<Type> s_SettingReferences;
 
@@ -231,8 +252,14 @@ namespace UnityEngine
                 for (Type t = c.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        if (!EngineRuntime.Serialized(f) || f.IsDefined(typeof(HideInInspector), false) || f.GetValue(c) != null) continue;
+                        if (!EngineRuntime.Serialized(f) || f.IsDefined(typeof(HideInInspector), false)) continue;
                         Type ft = f.FieldType;
+                        if (ft.IsEnum && Convert.ToInt64(f.GetValue(c)) == 0)
+                        {
+                            object member = NamedMember(ft, m_Transform);
+                            if (member != null) f.SetValue(c, member);
+                        }
+                        if (f.GetValue(c) != null) continue;
                         Type element = ft.IsArray ? ft.GetElementType()
                             : ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;
                         if (element != null && (element == typeof(GameObject) || typeof(Component).IsAssignableFrom(element)))
@@ -250,6 +277,33 @@ namespace UnityEngine
             {
                 s_SettingReferences.Remove(c.GetType());
             }
+        }
+
+        // An enum set in the inspector: the member that ends the object's name (ToggleSevenDay: SevenDay);
+        // where its siblings' names end with other members, one named by none takes, in sibling order,
+        // the members (other than 0) that none of them names, in order (ToggleQianDao: Sign).
+        static object NamedMember(Type enumType, Transform t)
+        {
+            string[] names = Enum.GetNames(enumType);
+            Func<Transform, string> named = o => Array.Find(names, n => o.name.EndsWith(n, StringComparison.OrdinalIgnoreCase));
+            if (named(t) != null)
+                return Enum.Parse(enumType, named(t));
+            if (t.m_Parent == null)
+                return null;
+            List<string> left = new List<string>();
+            foreach (string n in names)
+                if (Convert.ToInt64(Enum.Parse(enumType, n)) != 0)
+                    left.Add(n);
+            List<Transform> unnamed = new List<Transform>();
+            foreach (Transform sibling in t.m_Parent.m_Children)
+                if (named(sibling) == null)
+                    unnamed.Add(sibling);
+                else
+                    left.Remove(named(sibling));
+            int index = unnamed.IndexOf(t);
+            if (unnamed.Count == t.m_Parent.m_Children.Count || index >= left.Count)
+                return null;
+            return Enum.Parse(enumType, left[index]);
         }
 
         // The subclass whose name has the asset name's words in another order (the asset

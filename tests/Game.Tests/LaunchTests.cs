@@ -36,6 +36,14 @@ public class LaunchTests
         return Config.GetDictionary(id)._CN;
     }
 
+    // The confirm tip's OK button, wherever the scene's UI holds the tips panel.
+    void ClickTipOk()
+    {
+        m_game.Player.Run(0.2f);
+        GameObject ok = UIControl.GetPanel("TipsPanel").transform.Find("Anchor_Bottom/0_OKButton").gameObject;
+        m_game.Command("click " + global::DebugTool.GetGameObjectPath(ok));
+    }
+
     void SwitchRole()
     {
         GameManager.Instance.logoutState = GameManager.Enum_BackLogoutState.BackLogout_SelectRole;
@@ -281,7 +289,7 @@ public class LaunchTests
             m_game.Player.Run(0.5f);
             Assert.True(GameFixture.Shows("您需要更新版本才能继续游戏。\n点击确定下载新版本游戏"));
             Assert.Equal(LaunchMng.LaunchSection.CheckingVersion, LaunchMng.CurSection);
-            m_game.Command("click " + TipOk);
+            ClickTipOk();
         }
         finally
         {
@@ -292,5 +300,125 @@ public class LaunchTests
             LaunchMng.ResUrl = resUrl;
             update.Stop();
         }
+    }
+
+    // The program's logs: LogManager's file under the persistent path, the on-screen debugger's
+    // caches; and dev behaviours placed on an object as their test scenes place them.
+    [Fact]
+    public void LogsGoToTheLogFileAndTheOnScreenDebuggerAndDevBehavioursRunWhenPlaced()
+    {
+        GameObject tools = new GameObject("LaunchTestsTools");
+        try
+        {
+            tools.AddComponent<testTime>();
+            UnityEngine.UI.Text text = tools.AddComponent<UnityEngine.UI.Text>();
+            tools.AddComponent<version_tip>();
+            global::Debugger debugger = tools.AddComponent<global::Debugger>();
+            // The updater's test behaviour: no resource address is set anywhere, so it reports the
+            // server's version file missing.
+            tools.AddComponent<UpdateTest>();
+            // The orbit camera of the animation test scene, with its target set there.
+            GameObject orbit = new GameObject("LaunchTestsOrbit");
+            orbit.transform.parent = tools.transform;
+            LegacyAnimTest anim = orbit.AddComponent<LegacyAnimTest>();
+            anim.TargetObj = tools.transform;
+            anim.height = 1f;
+            tools.transform.position = new Vector3(1f, 0f, 0f);
+            m_game.Player.Run(0.5f);
+
+            Assert.Equal("ver:" + TCheckResVersion.getAppVersion(), text.text);
+            string log;
+            using (System.IO.FileStream f = new System.IO.FileStream(Application.persistentDataPath + "/log/yijian.log",
+                System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
+                log = new System.IO.StreamReader(f).ReadToEnd();
+            Assert.Contains("Elapsed from the beginning of the century", log);
+            Assert.Contains("GET Server Verfile fail", log);
+            // Height 1 and the least distance 2 from the target, at the angles the main camera gave.
+            Assert.Equal(Mathf.Sqrt(5f), (orbit.transform.position - tools.transform.position).magnitude, 3);
+
+            // An engine error goes to the debugger's error cache (message and stack), once.
+            Debug.LogError("LaunchTests error");
+            string errors = global::Debugger.m_dicLogCache[(int)E_LOG_TYPE.LogError].GetAllLog();
+            Assert.Contains("LaunchTests error", errors);
+        }
+        finally
+        {
+            // As its "go" button ends it: the updater's work thread stops.
+            ((Iupdate)typeof(UpdateTest).GetField("_Updater", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .GetValue(tools.GetComponent<UpdateTest>())).Dispose();
+            UnityEngine.Object.DestroyImmediate(tools);
+        }
+    }
+
+    // The game server's end of the connection drops: NetModuleObject offers the reconnect, which
+    // sends CGInitGame with the ticket again and enters the game anew. The error texts come from
+    // the Dictionary by code.
+    [Fact]
+    public void LostConnectionOffersAReconnectThatEntersTheGameAgain()
+    {
+        Assert.Equal(Dictionary(100018), NetModuleError.Instance.GetErrorInfo(NetModuleError.QUICK_LOGIN_VERIFY_FAILED, NetModuleError.ErrorType.GameError));
+
+        Session session = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId);
+        System.IO.Stream stream = (System.IO.Stream)typeof(Session).GetField("Stream",
+            System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(session);
+        ((System.Net.Sockets.NetworkStream)stream).Socket.Shutdown(System.Net.Sockets.SocketShutdown.Both);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("已断开链接，是否重新链接？"), 10f), "no reconnect offered");
+        Assert.Null(PersonControl.Instance);
+        ClickTipOk();
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance != null && PersonControl.Instance.charName == GameFixture.RoleName
+            && UIControl.GetPanel("MainPanel") != null && m_game.Server.Game.SessionOf(PersonControl.Instance.playerId) != null, 60f), "not back in the game");
+        m_game.Player.Run(2f);
+    }
+
+    // TCheckResVersion run again in the shared game against a stand-in server whose bundles differ
+    // (its DebugInfo switches): the new bundle list is fetched, the cached bundles whose md5 changed
+    // are moved aside, and their loads go to the new md5's address. The launch's lists, version file
+    // and bundles are put back afterwards (the step runs once a launch).
+    [Fact]
+    public void ANewResourceVersionMovesStaleBundlesAsideAndLoadsTheNewOnes()
+    {
+        Settings settings = Settings.FromEnvironment();
+        settings.HttpPort = settings.LoginPort = settings.GamePort = 0;
+        settings.DebugInfo = "{\"ShowFPS\":false}";
+        StandInServer other = new StandInServer(settings);
+        other.Start();
+        string map = Environment.GetEnvironmentVariable("UNITY_URL_MAP");
+        string cached = ResourceManager.BundleFilePath + "DebugInfo.assetbundle";
+        string verFile = Application.persistentDataPath + "/ver.txt";
+        string ver = System.IO.File.ReadAllText(verFile);
+        JObject verServer = TCheckResVersion.ver_server;
+        Dictionary<System.Reflection.FieldInfo, object> lists = new Dictionary<System.Reflection.FieldInfo, object>();
+        foreach (System.Reflection.FieldInfo f in typeof(TCheckResVersion).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic))
+            if (f.GetValue(null) is System.Collections.IDictionary d)
+                lists[f] = Activator.CreateInstance(d.GetType(), d);
+        Assert.True(System.IO.File.Exists(cached));
+        LaunchMng.LaunchSection section = LaunchMng.CurSection;
+        GameObject launch = new GameObject("LaunchTestsVersion");
+        try
+        {
+            Environment.SetEnvironmentVariable("UNITY_URL_MAP", "https://update.example:9879=" + other.HttpBase);
+            LaunchMng.CurSection = LaunchMng.LaunchSection.TCheckResVersion;
+            launch.AddComponent<TCheckResVersion>();
+            Assert.True(m_game.RunUntil(() => LaunchMng.CurSection != LaunchMng.LaunchSection.TCheckResVersion, 10f), "TCheckResVersion did not finish");
+            Assert.NotEqual(ver, System.IO.File.ReadAllText(verFile));
+            Assert.False(System.IO.File.Exists(cached));
+            Assert.True(System.IO.File.Exists(cached + ".tobedeleate"));
+            Assert.StartsWith(other.HttpBase + "/MD5Files/", TCheckResVersion.getServerPath("DebugInfo"));
+            Assert.Equal(string.Empty, TCheckResVersion.getServerPath("NoSuchBundle"));
+        }
+        finally
+        {
+            UnityEngine.Object.Destroy(launch);
+            LaunchMng.CurSection = section;
+            Environment.SetEnvironmentVariable("UNITY_URL_MAP", map);
+            TCheckResVersion.ver_server = verServer;
+            foreach (KeyValuePair<System.Reflection.FieldInfo, object> l in lists)
+                l.Key.SetValue(null, l.Value);
+            System.IO.File.WriteAllText(verFile, ver);
+            foreach (string moved in System.IO.Directory.GetFiles(ResourceManager.BundleFilePath, "*.tobedeleate"))
+                System.IO.File.Move(moved, moved.Substring(0, moved.Length - ".tobedeleate".Length), true);
+            other.Stop();
+        }
+        Assert.StartsWith(m_game.Server.HttpBase + "/MD5Files/", TCheckResVersion.getServerPath("DebugInfo"));
     }
 }

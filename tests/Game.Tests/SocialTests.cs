@@ -6,7 +6,7 @@ using Xunit;
 // What players do with each other (issue 25): friends, flowers, mail, sworn brothers, marriage and
 // the wedding, with other players on the same stand-in server.
 [Collection("Game")]
-public class SocialTests
+public class SocialTests : System.IDisposable
 {
     const string Social = "/UI Root/Camera/StretchObj/SocialPanel(Clone)/";
     const string Friends = Social + "FriendPanel/";
@@ -19,6 +19,54 @@ public class SocialTests
     public SocialTests(GameFixture game)
     {
         this.game = game;
+    }
+
+    // The hero leaves any team after each test.
+    public void Dispose()
+    {
+        if (TeamModel.Instance.IsInTeam)
+        {
+            TeamModel.Instance.SendAskQuitTeamMsg();
+            game.RunUntil(() => !TeamModel.Instance.IsInTeam, 3f);
+        }
+    }
+
+    // A GM chat line ("@@name args") of another player, as a tester types it.
+    static void Gm(OtherPlayer p, string line)
+    {
+        Msg_ChatMessage msg = new Msg_ChatMessage();
+        msg.ChannelType = (int)Enum_ChatChannelType.WORLD;
+        msg.ChatContent = "@@" + line;
+        CGChatMessage chat = new CGChatMessage();
+        chat.Msg = msg;
+        p.Send(chat);
+    }
+
+    // The friend gives the hero flowers (from "@@giveitem"): their intimacy grows by the count.
+    static void GiveFlowers(OtherPlayer friend, long to, int count)
+    {
+        Gm(friend, "giveitem 710001 " + count);
+        Assert.NotNull(friend.Receive<Msg_ItemData>());
+        CGGiveFlower give = new CGGiveFlower();
+        give.PlayerGuid = to;
+        give.FlowerId = 1;
+        give.GiveCount = count;
+        friend.Send(give);
+        Assert.Equal(0, friend.Receive<GCGiveFlowerRet>().RetCode);
+    }
+
+    // The hero asks the friend into a team from FriendPanel (the hero leads); the friend says yes.
+    void TeamUp(OtherPlayer friend)
+    {
+        OpenSocial();
+        ClickRow(FriendList + "ScrollView/ScrollGrid", friend.Name);
+        game.Command("click " + FriendList + "FriendPanelButtons/3_TeamButton");
+        CGSendOperInvite yes = new CGSendOperInvite();
+        yes.OperType = (int)Enum_InviteOperType.OPER_YES;
+        yes.AddInviteId(friend.Receive<GCRespInviteList>().GetInviteInfo(0).InviteId);
+        friend.Send(yes);
+        Assert.True(game.RunUntil(() => TeamModel.Instance.IsInTeam && TeamModel.Instance.TeamInfo.teamMemberListCount == 2));
+        CloseSocial();
     }
 
     // MainPanel's function button, then MainFuncPanel's social button.
@@ -49,13 +97,17 @@ public class SocialTests
         return GameObject.Find(path).GetComponent<UILabel>().text;
     }
 
-    // Sends OnClick to the row of the grid whose labels show text, as a tap would (rows share one name).
+    // Sends OnClick to the row of the grid whose labels show text, as a tap would (rows share one
+    // name); a row's toggle still on is clicked off first, as Tab does.
     void ClickRow(string grid, string text)
     {
         foreach (Transform row in GameObject.Find(grid).transform)
             foreach (UILabel label in row.GetComponentsInChildren<UILabel>())
                 if (label.text == text)
                 {
+                    UIToggle[] toggle = row.gameObject.GetComponents<UIToggle>();
+                    if (toggle.Length > 0 && toggle[0].value)
+                        UICamera.Notify(row.gameObject, "OnClick", null);
                     UICamera.Notify(row.gameObject, "OnClick", null);
                     game.Player.Run(0.5f);
                     return;
@@ -297,5 +349,385 @@ public class SocialTests
             Assert.Contains(guid, deleted.guidList);
             Assert.Empty(role.Mails);
         }
+    }
+
+    [Fact]
+    public void FlowersGivenToAFriendRaiseCharmAndIntimacy()
+    {
+        const string Give = "/UI Root/Camera/StretchObj/GiveFlowerPanel(Clone)";
+        using (OtherPlayer pal = new OtherPlayer(game.Server, "Pal82"))
+        {
+            BeFriends(pal);
+            game.Gm("giveitem 710001 3");
+            int flowers = ItemHelper.GetItemCount(710001);
+            OpenSocial();
+            ClickRow(FriendList + "ScrollView/ScrollGrid", "Pal82");
+            game.Command("click " + FriendList + "FriendPanelButtons/5_FlowerButton");
+            Assert.True(game.RunUntil(() => GameObject.Find(Give) != null));
+            Assert.Equal(2, Rows<FlowerItemPanel>(Give + "/1_ScrollView/ScrollGrid"));
+            Assert.Equal(string.Format(Config.GetDictionary(3134)._CN, flowers), Text(Give + "/2_PageButtons/4_OwnCountLabel"));
+
+            // No roses: the game's tip, and nothing is sent.
+            ClickRow(Give + "/1_ScrollView/ScrollGrid", "玫瑰");
+            game.Command("click " + Give + "/3_Bottoms/0_GiveButton");
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500214)._CN)));
+            Assert.Null(pal.Receive<GCReceiveFlowerRet>(1));
+
+            ClickRow(Give + "/1_ScrollView/ScrollGrid", "鲜花");
+            game.Command("click " + Give + "/2_PageButtons/3_Right");
+            Assert.Equal("2", Text(Give + "/2_PageButtons/2_CountLabel"));
+            game.Command("click " + Give + "/3_Bottoms/0_GiveButton");
+            GCReceiveFlowerRet got = pal.Receive<GCReceiveFlowerRet>();
+            Assert.Equal(2, got.GiveCount);
+            Assert.True(game.RunUntil(() => GameObject.Find(Give) == null && FriendManager.Instance.GetFriendInfo(pal.Guid).Intimacy == 2));
+            Assert.Equal(flowers - 2, ItemHelper.GetItemCount(710001));
+            Assert.Equal(2, game.Server.Game.SessionOf(pal.PlayerId).Role.WeekCharm);
+            Assert.Equal(2, pal.Receive<GCRefeshCharm>().WeekCharm);
+            CloseSocial();
+        }
+    }
+
+    [Fact]
+    public void FlowersNeedTheItemsAndARoseNeedsAFriendOfTheOtherSex()
+    {
+        using (OtherPlayer a = new OtherPlayer(game.Server, "Amy82"))
+        using (OtherPlayer b = new OtherPlayer(game.Server, "Bo82"))
+        {
+            Bag bag = game.Server.Game.Area<Bag>();
+            bag.GiveItem(game.Server.Game.SessionOf(a.PlayerId), 710002, 2);
+            CGGiveFlower give = new CGGiveFlower();
+            give.PlayerGuid = b.Guid;
+            give.FlowerId = 2;
+            give.GiveCount = 1;
+            a.Send(give);
+            Assert.Equal(500215, a.Receive<GCGiveFlowerRet>().RetCode);
+            a.Send(new CGGetFlowerRecommendList());
+            Assert.Contains(a.Receive<GCGetFlowerRecommendListRet>().playerListList, p => p.Name == "Bo82");
+            Befriend(a, b);
+            a.Send(new CGGetFlowerRecommendList());
+            Assert.DoesNotContain(a.Receive<GCGetFlowerRecommendListRet>().playerListList, p => p.Name == "Bo82");
+            a.Send(give);
+            Assert.Equal(500216, a.Receive<GCGiveFlowerRet>().RetCode);
+            give.FlowerId = 1;
+            a.Send(give);
+            Assert.Equal(500214, a.Receive<GCGiveFlowerRet>().RetCode);
+            give.PlayerGuid = a.Guid;
+            a.Send(give);
+            Assert.Equal(500219, a.Receive<GCGiveFlowerRet>().RetCode);
+            Assert.Equal(2, Bag.Count(game.Server.Game.SessionOf(a.PlayerId).Role, 710002));
+            Assert.Null(b.Receive<GCReceiveFlowerRet>(0.5));
+        }
+    }
+
+    // The NPC functions wait for the scene's NPCs: the test calls what FunctionBtn calls.
+    [Fact]
+    public void SwornBrothersAreAskedNamedAndBound()
+    {
+        const string Terms = "/UI Root/Camera/StretchObj/JieYiConditionPanel(Clone)/";
+        const string Name = "/UI Root/Camera/StretchObj/SetJieYiNamePanel(Clone)/";
+        using (OtherPlayer pal = new OtherPlayer(game.Server, "Pal84"))
+        {
+            game.Gm("levelup 10");
+            game.Gm("money 10000");
+            Gm(pal, "levelup 10");
+            BeFriends(pal);
+            GiveFlowers(pal, PersonControl.Instance.guid, 10);
+
+            // Alone: the game's tip.
+            FriendManager.Instance.SendAskYiJieJinLan();
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500225)._CN)));
+            Assert.Null(GameObject.Find(Terms));
+
+            TeamUp(pal);
+            int gold = PersonControl.Instance.gold;
+            FriendManager.Instance.SendAskYiJieJinLan();
+            Assert.True(game.RunUntil(() => GameObject.Find(Terms) != null));
+            foreach (string row in new string[] { "Money", "Friend", "Level", "Already", "Marriage" })
+                Assert.Equal(Config.GetDictionary(500250)._CN, Text(Terms + "Anchor_Center/" + row + "/Result"));
+            game.Player.Run(0.2f);
+            game.Command("click " + Terms + "Anchor_Bottom/0_OKButton");
+            Assert.True(game.RunUntil(() => GameObject.Find(Name) != null));
+            game.Player.Run(0.2f);
+            game.Command("type " + Name + "ContentSet/Input1 桃园");
+            game.Command("type " + Name + "ContentSet/Input2 义");
+            game.Command("click " + Name + "OKButton");
+
+            Assert.NotNull(pal.Receive<GCInvateJieYi>());
+            CGReplyInvateJieYi agree = new CGReplyInvateJieYi();
+            agree.Accepted = 1;
+            pal.Send(agree);
+            Assert.Equal("桃园二义", pal.Receive<GCJieYiInfo>().Name);
+            Assert.True(game.RunUntil(() => PersonControl.Instance.jieYiName == "桃园二义"
+                && FriendManager.Instance.GetFriendInfo(pal.Guid).RelationSubType == (int)Enum_FriendSubType.fst_jieYi));
+            Assert.Equal(gold - 10000, PersonControl.Instance.gold);
+
+            // The sworn tab: the brother and the group's name.
+            const string Brother = Friends + "RightPanel/RelationshipPanel/JieYi/Info/ScrollView/Grid/0/Detail/";
+            OpenSocial();
+            Tab(Friends + "Options/BloodToggle");
+            Assert.Equal("Pal84", Text(Brother + "Name/Label"));
+            Assert.Equal("桃园二义", Text(Brother + "Title/Label"));
+            CloseSocial();
+        }
+    }
+
+    // The other player, a friend in the hero's team, proposes with a ring and the hero says yes in
+    // the game's answer box. (The hero's own proposal, FriendManager.SendPropose, asks for the
+    // partner shown in the scene, which waits for the scene's other players.)
+    void Marry(OtherPlayer mate)
+    {
+        game.Gm("levelup 10");
+        Gm(mate, "levelup 10");
+        Gm(mate, "giveitem 710003 1");
+        Assert.NotNull(mate.Receive<Msg_ItemData>());
+        BeFriends(mate);
+        GiveFlowers(mate, PersonControl.Instance.guid, 10);
+        TeamUp(mate);
+        TeamModel.Instance.SendChangeLeaderMsg(mate.PlayerId);
+        Assert.True(game.RunUntil(() => !TeamModel.Instance.isLeader));
+        mate.Send(new CGPropose());
+        Assert.Equal(0, mate.Receive<GCProposeRet>().RetCode);
+        Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(500320)._CN, mate.Name))));
+        game.Player.Run(0.2f);
+        game.Command("click /UI Root/Camera/StretchObj/TeamConfirmPanel(Clone)/btn_ok");
+        Assert.Equal(1, mate.Receive<GCReplyProposeRet>().Accepted);
+        Assert.True(game.RunUntil(() => PersonControl.Instance.marriageTime > 0 && PersonControl.Instance.mateName == mate.Name));
+    }
+
+    // The NPC's divorce (FunctionBtn opens DivorceTypePanel): the free divorce, the mate agrees.
+    void Divorce(OtherPlayer mate)
+    {
+        UIControl.Instance.Init(UIControl.SecendLevelUIType.DivorceTypePanel);
+        UIControl.GetPanel(Panels.DivorceTypePanel).Show();
+        game.Player.Run(0.2f);
+        game.Command("click /UI Root/Camera/StretchObj/DivorceTypePanel(Clone)/Button1");
+        Assert.NotNull(mate.Receive<GCDivorce>());
+        CGReplyDivorce agree = new CGReplyDivorce();
+        agree.Accepted = 1;
+        mate.Send(agree);
+        Assert.True(game.RunUntil(() => PersonControl.Instance.marriageTime == 0));
+    }
+
+    [Fact]
+    public void AProposalSaidYesMarriesAndADivorceAgreedEndsIt()
+    {
+        const string Marriage = Friends + "RightPanel/RelationshipPanel/Marriage/Info/";
+        using (OtherPlayer mate = new OtherPlayer(game.Server, "Mate85"))
+        {
+            Marry(mate);
+            Assert.Equal(0, Bag.Count(game.Server.Game.SessionOf(mate.PlayerId).Role, 710003));
+
+            // The couple's tab shows the mate.
+            OpenSocial();
+            Tab(Friends + "Options/BloodToggle");
+            Assert.Equal("Mate85", Text(Marriage + "Detail/Name/Label"));
+            Assert.Equal("10", Text(Marriage + "Detail/HaoGan/Label"));
+            CloseSocial();
+
+            Divorce(mate);
+            Assert.Equal((int)Enum_FriendSubType.fst_normal, FriendManager.Instance.GetFriendInfo(mate.Guid).RelationSubType);
+        }
+    }
+
+    // Two other players in a team, the first its leader.
+    static void Team(OtherPlayer leader, OtherPlayer member)
+    {
+        leader.Send(new CGCreateTeam());
+        Assert.NotNull(leader.Receive<GCEnterTeamRet>());
+        CGSendInvite invite = new CGSendInvite();
+        invite.InviteType = Enum_InviteType.Type_LoverTeam;
+        invite.ToPlayerGuId = member.Guid;
+        leader.Send(invite);
+        CGSendOperInvite yes = new CGSendOperInvite();
+        yes.OperType = (int)Enum_InviteOperType.OPER_YES;
+        yes.AddInviteId(member.Receive<GCRespInviteList>().GetInviteInfo(0).InviteId);
+        member.Send(yes);
+        Assert.NotNull(member.Receive<GCEnterTeamRet>());
+    }
+
+    [Fact]
+    public void SwornConditionsAreCheckedAndABrotherMayQuit()
+    {
+        using (OtherPlayer a = new OtherPlayer(game.Server, "Ann84"))
+        using (OtherPlayer b = new OtherPlayer(game.Server, "Ben84"))
+        {
+            Team(a, b);
+            a.Send(new CGAskJieYi());
+            Assert.Equal(new int[] { 1, 2, 3 }, a.Receive<GCAskJieYiRet>().conditionRetList);
+            b.Send(new CGAskJieYi());
+            Assert.Equal(500225, b.Receive<GCAskJieYiRet>().RetCode);
+
+            Gm(a, "money 10000");
+            Gm(a, "levelup 10");
+            Gm(b, "levelup 10");
+            Befriend(a, b);
+            GiveFlowers(b, a.Guid, 10);
+            Assert.Equal(10, a.Receive<GCRefreshFriendInfo>().Friend.Intimacy);
+            a.Send(new CGAskJieYi());
+            Assert.Empty(a.Receive<GCAskJieYiRet>().conditionRetList);
+            CGSetJieYiTeamName name = new CGSetJieYiTeamName();
+            name.Name = "竹林二贤";
+            a.Send(name);
+            Assert.Equal(0, a.Receive<GCSetJieYiTeamNameRet>().RetCode);
+            Assert.NotNull(b.Receive<GCInvateJieYi>());
+            CGReplyInvateJieYi agree = new CGReplyInvateJieYi();
+            agree.Accepted = 1;
+            b.Send(agree);
+            Assert.Equal(2, a.Receive<GCReplyInvateJieYiRet>().TeamState);
+            Assert.Equal("竹林二贤", b.Receive<GCJieYiInfo>().Name);
+
+            CGSetJieYiPersonalName own = new CGSetJieYiPersonalName();
+            own.Name = "阿弟贤";
+            b.Send(own);
+            Assert.Equal("阿弟贤", b.Receive<GCSetJieYiPersonalNameRet>().Name);
+            Assert.Equal("阿弟贤", b.Receive<GCJieYiInfo>().SubName);
+            Assert.Equal("阿弟贤", a.Receive<GCRefreshFriendInfo>().Friend.JieYiSubName);
+
+            // The last two: one quits, and the group is gone.
+            a.Send(new CGQuitJieYi());
+            Assert.Equal(0, a.Receive<GCQuitJieYiRet>().RetCode);
+            Assert.Equal(string.Empty, b.Receive<GCJieYiInfo>().Name);
+            b.Send(new CGQuitJieYi());
+            Assert.Equal(500236, b.Receive<GCQuitJieYiRet>().RetCode);
+        }
+    }
+
+    [Fact]
+    public void AProposalNeedsTheLeaderOfTwoOfBothSexesAndARing()
+    {
+        using (OtherPlayer a = new OtherPlayer(game.Server, "Amy85"))
+        using (OtherPlayer b = new OtherPlayer(game.Server, "Bea85"))
+        {
+            Gm(a, "levelup 10");
+            Gm(b, "levelup 10");
+            a.Send(new CGPropose());
+            Assert.Equal(500306, a.Receive<GCProposeRet>().RetCode);
+            Team(a, b);
+            Befriend(a, b);
+            GiveFlowers(b, a.Guid, 10);
+            a.Send(new CGPropose());
+            Assert.Equal(500309, a.Receive<GCProposeRet>().RetCode);
+            // Every other player is made a woman; this one a man, as a role made so would be.
+            game.Server.Game.SessionOf(b.PlayerId).Role.SexId = 0;
+            a.Send(new CGPropose());
+            Assert.Equal(500316, a.Receive<GCProposeRet>().RetCode);
+            b.Send(new CGPropose());
+            Assert.Equal(500307, b.Receive<GCProposeRet>().RetCode);
+            Assert.Null(b.Receive<GCPropose>(0.5));
+        }
+    }
+
+    // The NPC function OrderWedding calls WeddingManager.AskWeddingOrder(true).
+    [Fact]
+    public void AWeddingIsOrderedItsGuestsInvitedAndItBegins()
+    {
+        const string Order = "/UI Root/Camera/StretchObj/WeddingOrderPanel(Clone)/";
+        const string Tips = "/UI Root/Camera/StretchObj/WeddingTipsPanel(Clone)/Anchor_Bottom/0_OKButton";
+        const string Invite = "/UI Root/Camera/StretchObj/WeddingInvitePanel(Clone)/FriendList/FriendScrollView/ScrollGrid";
+        using (OtherPlayer mate = new OtherPlayer(game.Server, "Mate86"))
+        using (OtherPlayer guest = new OtherPlayer(game.Server, "Guest86"))
+        {
+            Marry(mate);
+            BeFriends(guest);
+            game.Gm("money 5000");
+            int gold = PersonControl.Instance.gold;
+            WeddingManager.Instance.AskWeddingOrder(true);
+            Assert.True(game.RunUntil(() => GameObject.Find(Order) != null));
+            Assert.Equal(string.Format(Config.GetDictionary(500348)._CN, 30), Text(Order + "TipLabel"));
+            Assert.Equal(string.Format(Config.GetDictionary(500399)._CN, 5000), Text(Order + "OKButton/Label"));
+            game.Player.Run(0.2f);
+            game.Command("click " + Order + "OKButton");
+            Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(500353)._CN, 5000))));
+            game.Player.Run(0.2f);
+            game.Command("click " + Tips);
+            Assert.True(game.RunUntil(() => PersonControl.Instance.weddingState == 1 && PersonControl.Instance.gold == gold - 5000));
+            Assert.Equal(1, mate.Receive<GCPlayerWeddingInfo>().WeddingState);
+
+            // Booked: the invitations, from the friends' list.
+            Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(500355)._CN, 30))));
+            game.Player.Run(0.2f);
+            game.Command("click " + Tips);
+            Assert.True(game.RunUntil(() => GameObject.Find(Invite) != null));
+            Assert.True(Rows<WeddingFriendItem>(Invite) >= 2);
+            foreach (WeddingFriendItem row in GameObject.Find(Invite).GetComponentsInChildren<WeddingFriendItem>())
+                if (row.GetFriendInfo().FriendGuid == guest.Guid)
+                    UICamera.Notify(row.transform.Find("InvateButton").gameObject, "OnClick", null);
+            Assert.True(game.RunUntil(() => WeddingManager.Instance.IsAlreadyInvited(guest.Guid)));
+            guest.Send(new CGAskReceivedWeddingInvationList());
+            Assert.Equal(GameFixture.RoleName, guest.Receive<GCReceivedWeddingInvationList>().invitationList[0].ManName);
+            game.Command("click /UI Root/Camera/StretchObj/WeddingInvitePanel(Clone)/CloseBtn");
+
+            // Ordering again: the game's tip, nothing else changes.
+            WeddingManager.Instance.AskWeddingOrder(true);
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500349)._CN)));
+            Assert.Equal(gold - 5000, PersonControl.Instance.gold);
+
+            // Its half hour passed: the couple and the guest are told.
+            game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.Wedding.OrderTime -= 30 * 60000;
+            Assert.Equal(0, guest.Receive<GCWeddingStartNotice>().Self);
+            Assert.True(game.RunUntil(() => PersonControl.Instance.weddingState == 2 && GameFixture.Shows(Config.GetDictionary(500356)._CN)));
+            game.Command("click /UI Root/Camera/StretchObj/WeddingTipsPanel(Clone)/Anchor_Bottom/1_CancelButton");
+            Divorce(mate);
+            Assert.Equal(0, PersonControl.Instance.weddingState);
+        }
+    }
+
+    // The NPC function WeddingGuestEntrance opens the guests' panel (OpenUIFuncUtil).
+    [Fact]
+    public void AGuestSeesTheInvitationAndWaitsForTheWeddingToBegin()
+    {
+        const string Entrance = "/UI Root/Camera/StretchObj/WeddingGuestEntrancePanel(Clone)/";
+        using (OtherPlayer groom = new OtherPlayer(game.Server, "Groom86"))
+        using (OtherPlayer bride = new OtherPlayer(game.Server, "Bride86"))
+        {
+            // Every other player is made a woman; the groom a man, as a role made so would be.
+            game.Server.Game.SessionOf(groom.PlayerId).Role.SexId = 0;
+            Gm(groom, "levelup 10");
+            Gm(bride, "levelup 10");
+            Gm(groom, "giveitem 710003 1");
+            Assert.NotNull(groom.Receive<Msg_ItemData>());
+            Gm(groom, "money 5000");
+            Team(groom, bride);
+            Befriend(groom, bride);
+            GiveFlowers(bride, groom.Guid, 10);
+            groom.Send(new CGPropose());
+            Assert.Equal(0, groom.Receive<GCProposeRet>().RetCode);
+            Assert.NotNull(bride.Receive<GCPropose>());
+            CGReplyPropose yes = new CGReplyPropose();
+            yes.Accepted = 1;
+            bride.Send(yes);
+            Assert.Equal("Bride86", groom.Receive<GCMarriageInfo>().MateName);
+            CGOrderWedding order = new CGOrderWedding();
+            order.Checking = 0;
+            groom.Send(order);
+            Assert.Equal(0, groom.Receive<GCOrderWeddingRet>().RetCode);
+
+            BeFriends(groom);
+            CGInvateToWedding invite = new CGInvateToWedding();
+            invite.PlayerGuid = PersonControl.Instance.guid;
+            invite.IsFriend = 1;
+            groom.Send(invite);
+            Assert.Equal(0, groom.Receive<GCInvateToWeddingRet>().RetCode);
+            invite.PlayerGuid = groom.Guid;
+            groom.Send(invite);
+            Assert.Equal(500412, groom.Receive<GCInvateToWeddingRet>().RetCode);
+
+            OpenUIFuncUtil.Instance.OpenWeddingGuestEntrancePanel();
+            Assert.True(game.RunUntil(() => GameFixture.Shows("Groom86Bride86")));
+            Assert.Equal("1/1", Text(Entrance + "Info/Count/Label"));
+            Assert.Equal(Config.GetDictionary(500402)._CN, Text(Entrance + "EnterButton/Label"));
+            game.Command("click " + Entrance + "CloseBtn");
+        }
+    }
+
+    // Job 87: CampManager's sends are empty and CampModelHandle registers nothing, so the NPC
+    // functions' checks (what FunctionBtn calls) are all a player meets.
+    [Fact]
+    public void CampsRefuseTooLowALevelAndLeavingAnotherCamp()
+    {
+        Assert.False(CampManager.Instance.CheckCanJoinInCamp(1));
+        Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(401101)._CN)));
+        Assert.False(CampManager.Instance.CheckCanLeaveCamp(2));
+        Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(401114)._CN, Config.GetDictionary(401112)._CN))));
     }
 }
