@@ -2992,7 +2992,6 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1164, 'no card left to f
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1165, 'leave the cards confirm', '确定离开吗？', 'Leave?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1160, 'copy word', '副本', 'copy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3035, 'minutes', '分', 'min');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3036, 'seconds', '秒', 's');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4034, 'card shows no item', '奖励物品不存在', 'No such reward item');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523100, 'choose a difficulty', '请先选择难度', 'Choose a difficulty first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6629, 'gang tree progress', '神树进度：{0}%', 'Gang tree: {0}%');
