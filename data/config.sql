@@ -2375,7 +2375,15 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3051, 'put on', '装上'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3052, 'not authenticated', '[ccc15a]未鉴定[-]', '[ccc15a]Not authenticated[-]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3053, 'random attributes', '[ccc15a]随机属性[-]', '[ccc15a]Random attributes[-]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3054, 'strengthen level', '强化等级：{0}', 'Strengthen level: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3055, 'refine title', '精炼属性（{0}星）', 'Refined attributes ({0} stars)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3056, 'refine top', '已满级', 'At the top');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3057, 'refine next', '>>+', '>>+');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3058, 'refine opens', '星开启', '-star opening');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3060, 'gem slot closed', '未开启', 'Not open');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3061, 'resolve gives', '熔炼可获得：', 'Resolving gives: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3101, 'star level', '{0}星', '{0} stars');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4024, 'cannot refine pick', '该装备不可精炼', 'This equipment cannot be refined');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4025, 'inherit chosen', '该装备已选择', 'This equipment is chosen already');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4026, 'dress binds', '穿戴后装备将绑定，确定穿戴吗？', 'The equipment binds once worn. Wear it?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4029, 'item cooling', '物品冷却中', 'The item is cooling down');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4030, 'level too low', '等级不足', 'Your level is too low');
@@ -2528,6 +2536,10 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9555, 'open warehouse ce
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9556, 'gold short', '金币不足', 'Not enough gold');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9561, 'worn not resolved', '身上的装备不能拆解', 'Worn equipment cannot be taken apart');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9562, 'resolved', '装备熔炼成功', 'Equipment resolved');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9571, 'compose material', '合成{0}需要：', 'Composing {0} needs:');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9572, 'compose materials', '{0}{1}{2}', '{0}{1}{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9573, 'compose short title', '材料不足：', 'Materials short:');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9575, 'compose short', '材料不足：{0}', 'Materials short: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9584, 'inherit origin', '选择传承装备', 'Choose the equipment to pass on');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9585, 'inherit target', '选择被传承装备', 'Choose the equipment to take it');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9587, 'inherit binds', '传承后装备将绑定，确定传承吗？', 'The equipment binds once inherited. Go on?');
@@ -2535,6 +2547,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9588, 'strengthen binds'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9590, 'moved to warehouse', '已放入仓库', 'Put in the warehouse');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9591, 'moved to bag', '已取回背包', 'Taken back to the bag');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9592, 'warehouse full', '仓库已满', 'The warehouse is full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9609, 'not open yet', '敬请期待', 'Coming soon');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9732, 'bag full', '背包已满', 'The bag is full');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9308, 'bind: none', '不绑定', 'Not bound');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9309, 'bind: bound', '已绑定', 'Bound');
@@ -2632,6 +2645,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522811, 'not authenticat
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522812, 'no random attributes', '无随机属性', 'No random attributes');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522813, 'wash power', '战斗力：', 'Power:');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522814, 'gem position full', '该部位宝石孔已满', 'This position''s slots are full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522815, 'inherit target lower', '被传承装备的等级不能低于传承装备', 'The equipment taking it must not be of a lower level');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522816, 'quick dress title', '穿戴', 'Wear');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522817, 'quick dress button', '装备', 'Equip');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522818, 'quick use title', '使用', 'Use');
