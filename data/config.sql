@@ -2323,7 +2323,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('bag
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jie_yi', 'sworn brotherhood: level, NPC, gold, intimacy, title', 'friend', 0, '10,0,10000,10,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('marriage', 'marriage: level, ingots without a ring, NPC, intimacy, -, forced divorce ingots, rules dialog, ring item, rings', 'friend', 0, '10,520,0,10,0,1314,0,710003,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_order', 'wedding: gold to order, minutes until it begins, its copy scene', 'friend', 0, '5000,30,213');
-INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001,101');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('reward_open_level', 'reward levels: new-player, level-up, sign-in, money maker, liveness', 'reward', 0, '1,1,1,5,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('moneymaker_default_times', 'money maker: free uses, uses a day', 'reward', 0, '2,3');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant4) VALUES ('load_exp_daily', 'stored exp: ingots for the most, exp rates paid in coins and in ingots', 'reward', 2, 20, 1.5, 2);
@@ -2333,6 +2333,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('rot
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('carnival_days', 'carnival days', 'welfare', 0, '7');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('carnival_limit_goods', '限时抢购', 'welfare', 0, '605000,100001,2000,50,100,2;602001,100003,20,80,50,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('world_boss_time', 'world boss start and end times, three a day', 'boss', 0, '10:00:00,10:30:00,14:00:00,14:30:00,20:00:00,20:30:00');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('sweep_copy', 'sweep: the level, the token, its count and its price in bound ingots', 'copy', 1, 30, '607001,1,10');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
@@ -2782,6 +2783,17 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4034, 'card shows no ite
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523100, 'choose a difficulty', '请先选择难度', 'Choose a difficulty first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6629, 'gang tree progress', '神树进度：{0}%', 'Gang tree: {0}%');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99005, 'leave an unfinished copy confirm', '副本尚未完成，确定离开吗？', 'The copy is not done. Leave it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6723, 'sweep without token confirm', '扫荡令不足{0}个，是否花费{1}绑定元宝扫荡？', 'Fewer than {0} sweep tokens: sweep for {1} bound ingots?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6724, 'sweep confirm', '是否消耗{0}个扫荡令扫荡副本？', 'Use {0} sweep token(s) to sweep the copy?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6725, 'sweep done', '扫荡成功，奖励已放入背包', 'Swept: the rewards are in your bag');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300711, 'too few bound ingots', '绑定元宝不足', 'Not enough bound ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523101, 'team copy needs a team', '请先组建队伍', 'Form a team first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523102, 'team copy level too low', '等级不足，无法加入队伍', 'Your level is too low to join');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7821, 'team activity not open now', '{0}不在开放时间', '{0} is not open now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7824, 'team activity level too low', '等级不足，无法参加{0}', 'Your level is too low for {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7825, 'team times used up', '今日组队次数已用完', 'No team times left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7064, 'buy times needs vip', 'VIP等级不足，是否前往提升VIP？', 'Your VIP level is too low. Raise it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7065, 'buy a copy time confirm', '是否花费{0}元宝购买一次{1}？', 'Buy one more {1} for {0} ingots?');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2884,6 +2896,7 @@ INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710001, 'flower', '鲜花', '送给其他玩家，增加对方的魅力', 2, 1, 7, 1, 'icon_flower', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710002, 'rose', '玫瑰', '送给异性好友，增加魅力和亲密度', 3, 1, 7, 1, 'icon_rose', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710003, 'ring', '同心戒', '求婚时需要的戒指', 4, 1, 7, 1, 'icon_ring', 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (607001, 'sweep token', '扫荡令', '扫荡一次副本，直接获得奖励', 2, 1, 7, 1, 'icon_sweep', 1, 1, 999);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1 and 10: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).

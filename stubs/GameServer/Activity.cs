@@ -35,16 +35,32 @@ namespace GameServer
             return true;
         }
 
-        /// <summary>Uses one of today's single times of the activity; false when none is left.</summary>
-        public static bool UseSingleTime(Role role, int activityId)
+        /// <summary>Whether one of today's single times of the activity is left.</summary>
+        public static bool HasSingleTime(Role role, int activityId)
         {
             CommonActivityReference row = Config.GetCommonActivityReference(activityId);
             int used;
             role.ActivitySingleTimes.TryGetValue(activityId, out used);
-            if (row == null || used >= row.singleTimes)
+            return row != null && used < row.singleTimes;
+        }
+
+        /// <summary>Uses one of today's single times of the activity; false when none is left.</summary>
+        public static bool UseSingleTime(Role role, int activityId)
+        {
+            if (!HasSingleTime(role, activityId))
                 return false;
+            int used;
+            role.ActivitySingleTimes.TryGetValue(activityId, out used);
             role.ActivitySingleTimes[activityId] = used + 1;
             return true;
+        }
+
+        /// <summary>Uses one of today's team times of the activity (a team's copy entered).</summary>
+        public static void UseTeamTime(Role role, int activityId)
+        {
+            int used;
+            role.ActivityTeamTimes.TryGetValue(activityId, out used);
+            role.ActivityTeamTimes[activityId] = used + 1;
         }
 
         public static void SendCopyList(Session session)

@@ -4,8 +4,12 @@
 // once there it is told the time the copy lasts (GCOneTriggerActive). The copy ends won (Finish) or
 // lost when its time is up (GCFinishCopyScene); a won copy's cards are flipped for
 // the CopyScenereward items (CGCopyFlop, GCCopyFlop, the item put in the bag), and leaving
-// (CGCopyExit) carries the role back to where it entered.
+// (CGCopyExit) carries the role back to where it entered. A team's copy (the vote is Team's) is a run
+// of each member from its arrival in the copy's scene, a team time used; a copy is swept
+// (CGAskSweepCopy) for a sweep token, or bound ingots, and a single time: its rewards into the bag.
 using System;
+using System.Collections.Generic;
+using ItemDef;
 using selnero.message;
 
 namespace GameServer
@@ -32,10 +36,14 @@ namespace GameServer
         // The codes the client shows as the Dictionary words them.
         const int LevelTooLow = NetModuleError.ENTERCOPY_FAIIL_LV;
         const int NoTimesLeft = 7016;
+        const int NoIngots = 300711;
         // MonsterTriggerManager's trigger that sets the copy's time left (its param in ms).
         const int TriggerAliveTime = 14;
         // The cards a won copy gives to flip.
         const int WonFlops = 1;
+
+        // The runs of a team's members whose leader asked to enter a copy, begun as they arrive.
+        readonly Dictionary<Role, CopyRun> m_teamRuns = new Dictionary<Role, CopyRun>();
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -55,8 +63,61 @@ namespace GameServer
                 case CGCopyFlop m:
                     Flop(session);
                     return true;
+                case CGAskSweepCopy m:
+                    Sweep(session, Config.GetCopyScene(m.CopySceneId));
+                    return true;
+                case CGApplyEnterSence m:
+                    // Team answers the vote; each member's run is kept for its arrival.
+                    CopyScene copy = Config.GetCopyScene(m.CopySceneId);
+                    foreach (Role member in Server.Area<Team>().Members(role))
+                        if (copy != null)
+                            m_teamRuns[member] = NewRun(member, copy);
+                    return false;
             }
             return false;
+        }
+
+        static CopyRun NewRun(Role role, CopyScene copy)
+        {
+            CopyRun run = new CopyRun();
+            run.Row = copy;
+            run.BackSceneId = role.SceneId;
+            run.BackX = role.PosX;
+            run.BackY = role.PosY;
+            run.BackZ = role.PosZ;
+            run.StartAt = Now();
+            return run;
+        }
+
+        // A sweep: the copy's rewards for a single time and the sweep_copy token (its bound ingots
+        // when the token is missing).
+        void Sweep(Session session, CopyScene copy)
+        {
+            Role role = session.Role;
+            Constant sweep = Config.GetConstant("sweep_copy");
+            CopyScenereward reward = copy == null ? null : Config.GetCopyScenereward(copy.id);
+            if (reward == null || sweep == null)
+                return;
+            Bag bag = Server.Area<Bag>();
+            int tokens = Bag.Count(role, sweep.constant7[0]);
+            GCAskSweepCopyRet ret = new GCAskSweepCopyRet();
+            if (role.Level < sweep.constant2 || role.Level < copy.playerLevel)
+                ret.RetCode = LevelTooLow;
+            else if (!ActivityCounts.HasSingleTime(role, copy.commonActivityID))
+                ret.RetCode = NoTimesLeft;
+            else if (tokens < sweep.constant7[1] && role.BindBankMoney < sweep.constant7[2])
+                ret.RetCode = NoIngots;
+            session.Send(ret);
+            if (ret.RetCode != 0)
+                return;
+            if (tokens >= sweep.constant7[1])
+                bag.TakeItem(session, sweep.constant7[0], sweep.constant7[1]);
+            else
+                bag.TakeMoney(session, VirtualType.BINDINGOT, sweep.constant7[2]);
+            ActivityCounts.UseSingleTime(role, copy.commonActivityID);
+            foreach (int item in reward.singleAwards)
+                if (item > 0)
+                    bag.GiveItem(session, item, 1);
         }
 
         /// <summary>
@@ -78,14 +139,7 @@ namespace GameServer
             session.Send(ret);
             if (ret.RetCode != 0)
                 return;
-            CopyRun run = new CopyRun();
-            run.Row = copy;
-            run.BackSceneId = role.SceneId;
-            run.BackX = role.PosX;
-            run.BackY = role.PosY;
-            run.BackZ = role.PosZ;
-            run.StartAt = Now();
-            role.Copy = run;
+            role.Copy = NewRun(role, copy);
             SceneBase scene = Config.GetSceneBase(copy.senceId);
             int[] at = DConfig.GetIntArray3(scene.resPoint);
             Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
@@ -95,7 +149,16 @@ namespace GameServer
         // some other way has left the copy.
         public override void EnterScene(Session session)
         {
-            CopyRun run = session.Role.Copy;
+            Role role = session.Role;
+            CopyRun team;
+            if (role.Copy == null && m_teamRuns.TryGetValue(role, out team) && team.Row.senceId == role.SceneId)
+            {
+                m_teamRuns.Remove(role);
+                team.StartAt = Now();
+                role.Copy = team;
+                ActivityCounts.UseTeamTime(role, team.Row.commonActivityID);
+            }
+            CopyRun run = role.Copy;
             if (run == null)
                 return;
             if (session.Role.SceneId != run.Row.senceId)

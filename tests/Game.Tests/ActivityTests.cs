@@ -219,4 +219,60 @@ public class ActivityTests
         Assert.Equal(Config.GetItem(won).name + "×1", Label(flop + "/Info/Cards/Cards_0/Label"));
         Assert.True(m_game.RunUntil(() => InScene(City), 40f));
     }
+
+    // Job 59: the experience copy's panel from the activity hall, swept for a token (a single time
+    // used, its rewards in the bag), refused in team mode without a team, and entered by the hero's
+    // team once the other member agreed (a team time used).
+    [Fact]
+    public void TheDailyCopyIsSweptAndEnteredByTheHerosTeam()
+    {
+        m_game.Gm("levelup 30");
+        m_game.Gm("clearactivitytimes");
+        m_game.Gm("giveitem 607001 1");
+        int stones = Bag.Count(Hero.Role, 602001), horns = Bag.Count(Hero.Role, 605000);
+        OpenHall();
+        Click(Entries + "/2/5_go");
+        string daily = Hall + "/SingleOrTeamCopy(Clone)/ExtroInfo";
+        Assert.True(m_game.RunUntil(() => GameObject.Find(daily) != null, 3f));
+        Click(daily + "/Buttons/DropTabButtons/SingleBtn");
+        Click(daily + "/SweepPart/SweepBtn");
+        Assert.True(GameFixture.Shows(Text(6724, 1)));
+        Confirm();
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(6725)), 3f));
+        Assert.Equal("1/2", Label(Hall + "/SingleOrTeamCopy(Clone)/BaseInfo/Labels/TimesValueLabel"));
+        Assert.Equal(0, Bag.Count(Hero.Role, 607001));
+        Assert.Equal(stones + 1, Bag.Count(Hero.Role, 602001));
+        Assert.Equal(horns + 1, Bag.Count(Hero.Role, 605000));
+
+        // team mode without a team
+        Click(daily + "/Buttons/DropTabButtons/TeamBtn");
+        Click(daily + "/Buttons/BottomButtons/SingleEnterBtn");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(523101)), 3f));
+
+        using (OtherPlayer mate = new OtherPlayer(m_game.Server, "Mate59"))
+        {
+            // the hero leads a team of two
+            mate.Send(new CGCreateTeam());
+            mate.Send(new CGSendInvite { InviteType = Enum_InviteType.Type_LoverTeam, ToPlayerGuId = PersonControl.Instance.guid });
+            Assert.True(m_game.RunUntil(() => TeamModel.Instance.InviteList.Count > 0, 5f));
+            TeamModel.Instance.SendAcceptInviteMsg(1, TeamModel.Instance.InviteList[0].id);
+            Assert.True(m_game.RunUntil(() => TeamModel.Instance.IsInTeam, 5f));
+            mate.Send(new CGChangeTeamLeader { NewLeader = PersonControl.Instance.playerId });
+            Assert.True(m_game.RunUntil(() => TeamModel.Instance.isLeader, 5f));
+
+            Click(daily + "/Buttons/BottomButtons/SingleEnterBtn");
+            Assert.Equal(ExperienceCopy, mate.Receive<GCRespStartVoteEnterSence>().CopySceneId);
+            mate.Send(new CGVoteEnterSence { IsEnterSence = 1 });
+            Assert.True(m_game.RunUntil(() => InScene(TrialScene), 30f));
+            Assert.NotNull(Hero.Role.Copy);
+            Assert.Equal(1, Hero.Role.ActivityTeamTimes[2]);
+
+            CopySceneManager.Instance.ExitCopyScene();
+            Assert.True(m_game.RunUntil(() => InScene(City), 30f));
+            TeamModel.Instance.SendAskQuitTeamMsg();
+            Assert.True(m_game.RunUntil(() => !TeamModel.Instance.IsInTeam, 5f));
+        }
+        if (GameObject.Find(Hall) != null)
+            CloseHall();
+    }
 }
