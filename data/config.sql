@@ -2287,7 +2287,7 @@ CREATE TABLE YuanbaoShop (
 -- MainPanel's show levels start from.
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel) VALUES (11, 'copy category 11', '1,2', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
-INSERT INTO CommonActivityReference (id, title, name, openLevel, singleTimes, mulTimes) VALUES (1, 'trial copy', '试炼副本', 21, 2, 1);
+INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2', '日常活动', 21, 4);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
@@ -2794,6 +2794,21 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7824, 'team activity lev
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7825, 'team times used up', '今日组队次数已用完', 'No team times left today');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7064, 'buy times needs vip', 'VIP等级不足，是否前往提升VIP？', 'Your VIP level is too low. Raise it?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7065, 'buy a copy time confirm', '是否花费{0}元宝购买一次{1}？', 'Buy one more {1} for {0} ingots?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3090, 'tower layer', '第{0}层', 'Layer {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6726, 'no clean-out left', '今日扫荡次数已用完', 'No clean-out left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6727, 'clean-out used up', '今日扫荡次数已用完', 'No clean-out left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522703, 'no layer to clean out', '还没有通过任何一层，无法扫荡', 'No layer passed yet to clean out');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522704, 'tower challenge confirm', '确定挑战镇妖塔吗？', 'Challenge the tower?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7011, 'paid clean-out confirm', '是否花费{0}金币扫荡？', 'Clean out for {0} gold?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9602, 'activity opens at level tip', '{0}级才能参加', 'Opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9605, 'copy needs an item', '缺少{0}，无法进入', '{0} needed to enter');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7030, 'tower layer passed, go on', '第{0}层已通过，是否挑战下一层？', 'Layer {0} passed. Go on to the next?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7031, 'tower top reached', '已通过镇妖塔的最高层', 'You have passed the top layer');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3092, 'escort gold earned', '获得金币：{0}', 'Gold earned: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4037, 'clean-out gold', '获得金币{0}', 'Gold +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4038, 'clean-out exp', '获得经验{0}', 'Exp +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4039, 'clean-out item', '获得{0}×{1}', 'Got {0} ×{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4040, 'clean-out layer', '第{0}层扫荡完成', 'Layer {0} cleaned out');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2924,8 +2939,11 @@ INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, act
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (7, '科举答题', 1, '每周六晚上答题', 1, '6', '19:00:00', '19:30:00', 0);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (9, '帮派首领', 1, '每周日晚上帮派首领', 1, '7', '21:00:00', '21:30:00', 0);
 -- CopyScene: the trial copy (CommonActivityReference 1) a team votes to enter; its scene is SceneBase 1001.
-INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime) VALUES (1001, 'trial copy', 1, 1001, '试炼副本', 21, 4, 3, 600);
+INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1001, 'trial copy', 1, 1, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 100);
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, recommendedForce, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (101, 'experience copy', 2, 1001, '经验副本', 500, 25, 4, 3, 300, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1002, 'trial copy layer 2', 1, 2, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 200);
+INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1003, 'trial copy layer 3', 1, 3, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 300);
+INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1004, 'trial copy layer 4', 1, 4, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 400);
 -- Exp: levels 1, 5 and 10: the money maker's coins, the exp stored a day away and the coins that
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);

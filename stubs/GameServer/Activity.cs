@@ -1,7 +1,9 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // the role's activity counts. It answers CGGetCopyList with a Msg_CopyInfo for each
 // CommonActivityReference row (today's times left: the row's singleTimes and mulTimes less those
-// used) and carries out "@@clearactivitytimes", which gives back every time used today.
+// used; a layered copy's next layer and clean-outs left) and carries out "@@clearactivitytimes",
+// which gives back every time used today.
+using System;
 using System.Collections.Generic;
 using selnero.message;
 
@@ -31,6 +33,7 @@ namespace GameServer
             Server.Area<Welfare>().NewDay(session);
             session.Role.ActivitySingleTimes.Clear();
             session.Role.ActivityTeamTimes.Clear();
+            session.Role.TowerCleans = 0;
             SendCopyList(session);
             return true;
         }
@@ -76,6 +79,12 @@ namespace GameServer
                 info.CopyActivityType = row.id;
                 info.LeftTodaySingleTimes = row.singleTimes - single;
                 info.LeftTodayTeamTimes = row.mulTimes - team;
+                if (row.copyMaxLayers > 0)
+                {
+                    info.PlayerLayers = Math.Min(role.TowerLayer + 1, row.copyMaxLayers);
+                    info.FreeCleanTowerTimes = row.cleanOutTimes - role.TowerCleans;
+                    info.PayCleanTowerTimes = 0;
+                }
                 ret.AddCopyList(info);
             }
             session.Send(ret);

@@ -7,6 +7,9 @@
 // (CGCopyExit) carries the role back to where it entered. A team's copy (the vote is Team's) is a run
 // of each member from its arrival in the copy's scene, a team time used; a copy is swept
 // (CGAskSweepCopy) for a sweep token, or bound ingots, and a single time: its rewards into the bag.
+// A layered copy (the demon tower, CommonActivityReference.copyMaxLayers) is climbed a layer a copy,
+// the next entered without a time once the last is passed (IsContinue); the layers passed are
+// cleaned out (CGGetSMZTCleanOutReward, cleanOutTimes a day) for each layer's gold and items.
 using System;
 using System.Collections.Generic;
 using ItemDef;
@@ -18,6 +21,8 @@ namespace GameServer
     {
         // The copy the role is in, null when none.
         public CopyRun Copy;
+        // The demon tower: the highest layer passed, and today's clean-outs.
+        public int TowerLayer, TowerCleans;
     }
 
     /// <summary>A role's run of a copy: the copy, where the role came from, its time and its cards.</summary>
@@ -37,6 +42,8 @@ namespace GameServer
         const int LevelTooLow = NetModuleError.ENTERCOPY_FAIIL_LV;
         const int NoTimesLeft = 7016;
         const int NoIngots = 300711;
+        const int NoCleanOut = 6727;
+        const int NothingToClean = 522703;
         // MonsterTriggerManager's trigger that sets the copy's time left (its param in ms).
         const int TriggerAliveTime = 14;
         // The cards a won copy gives to flip.
@@ -51,7 +58,10 @@ namespace GameServer
             switch (request)
             {
                 case CGCreateCopyScene m:
-                    Enter(session, Config.GetCopyScene(m.CopySceneId));
+                    Enter(session, Config.GetCopyScene(m.CopySceneId), m.IsContinue == 1);
+                    return true;
+                case CGGetSMZTCleanOutReward m:
+                    CleanOut(session);
                     return true;
                 case CGCopyExit m:
                     Leave(session);
@@ -121,10 +131,11 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The role enters the copy alone: refused below its level or without a time left today;
-        /// else a time is used and the role carried to the copy's scene.
+        /// The role enters the copy alone: refused below its level, a layer above the next one, or
+        /// without a time left today; else a time is used (none for the next layer of a tower
+        /// climbed on) and the role carried to the copy's scene.
         /// </summary>
-        public void Enter(Session session, CopyScene copy)
+        public void Enter(Session session, CopyScene copy, bool onward)
         {
             Role role = session.Role;
             if (copy == null)
@@ -132,14 +143,24 @@ namespace GameServer
             GCCreateCopySceneRet ret = new GCCreateCopySceneRet();
             ret.SceneId = copy.id;
             ret.ReadyTime = copy.readyTime;
-            if (role.Level < copy.playerLevel)
+            onward = onward && copy.sceneLv > 1 && copy.sceneLv == role.TowerLayer + 1;
+            if (role.Level < copy.playerLevel || copy.sceneLv > role.TowerLayer + 1)
                 ret.RetCode = LevelTooLow;
-            else if (!ActivityCounts.UseSingleTime(role, copy.commonActivityID))
+            else if (!onward && !ActivityCounts.UseSingleTime(role, copy.commonActivityID))
                 ret.RetCode = NoTimesLeft;
             session.Send(ret);
             if (ret.RetCode != 0)
                 return;
-            role.Copy = NewRun(role, copy);
+            CopyRun run = NewRun(role, copy), last = role.Copy;
+            if (last != null)
+            {
+                // From one copy to the next (a tower's next layer): back to where the first began.
+                run.BackSceneId = last.BackSceneId;
+                run.BackX = last.BackX;
+                run.BackY = last.BackY;
+                run.BackZ = last.BackZ;
+            }
+            role.Copy = run;
             SceneBase scene = Config.GetSceneBase(copy.senceId);
             int[] at = DConfig.GetIntArray3(scene.resPoint);
             Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
@@ -195,6 +216,8 @@ namespace GameServer
         {
             CopyRun run = session.Role.Copy;
             run.Over = true;
+            if (won && run.Row.sceneLv > session.Role.TowerLayer)
+                session.Role.TowerLayer = run.Row.sceneLv;
             run.Flops = won && Config.GetCopyScenereward(run.Row.id) != null ? WonFlops : 0;
             GCFinishCopyScene finish = new GCFinishCopyScene();
             finish.Grade = won ? 1 : 0;
@@ -223,6 +246,48 @@ namespace GameServer
                     flop.AddFlopAward(item);
             }
             session.Send(flop);
+        }
+
+        // The tower's layers passed, cleaned out: each layer's gold and CopyScenereward items.
+        void CleanOut(Session session)
+        {
+            Role role = session.Role;
+            CommonActivityReference tower = Tower();
+            GCGetSMZTCleanOutRewardtRet ret = new GCGetSMZTCleanOutRewardtRet();
+            if (role.TowerLayer == 0)
+                ret.RetCode = NothingToClean;
+            else if (role.TowerCleans >= tower.cleanOutTimes)
+                ret.RetCode = NoCleanOut;
+            else
+            {
+                role.TowerCleans++;
+                Bag bag = Server.Area<Bag>();
+                for (int layer = 1; layer <= role.TowerLayer; layer++)
+                {
+                    CopyScene copy = CopySceneUtility.GetSubCopySceneParaId(tower.id, layer);
+                    Msg_SMZTRewardData reward = new Msg_SMZTRewardData();
+                    reward.Gold = copy.baseMoney;
+                    reward.Exp = 0;
+                    bag.GiveMoney(session, VirtualType.COIN, copy.baseMoney);
+                    CopyScenereward items = Config.GetCopyScenereward(copy.id);
+                    foreach (int id in items == null ? new int[0] : items.singleAwards)
+                        if (id > 0 && bag.GiveItem(session, id, 1))
+                            reward.AddItems(new Msg_DropItem { TemplateId = id, StackCount = 1 });
+                    ret.AddRewardList(reward);
+                }
+            }
+            ret.FreeCleanTowerTimes = tower.cleanOutTimes - role.TowerCleans;
+            ret.PayCleanTowerTimes = 0;
+            session.Send(ret);
+        }
+
+        /// <summary>The layered copy (the demon tower): the CommonActivityReference that has layers.</summary>
+        public static CommonActivityReference Tower()
+        {
+            foreach (CommonActivityReference row in CommonActivityReference.m_dicValues.Values)
+                if (row.copyMaxLayers > 0)
+                    return row;
+            return null;
         }
 
         // The role leaves its copy for the scene and place it entered from.

@@ -31,10 +31,36 @@ public class ActivityTests
         return string.Format(Config.GetDictionary(dictionary)._CN, args);
     }
 
+    // The active object at this path, or null; unlike GameObject.Find, it makes no blank child
+    // under missing art.
+    static GameObject Shown(string path)
+    {
+        string[] names = path.TrimStart('/').Split('/');
+        GameObject at = GameObject.Find("/" + names[0]);
+        for (int i = 1; at != null && i < names.Length; i++)
+        {
+            GameObject next = null;
+            foreach (Transform child in at.transform)
+                if (child.name == names[i] && child.gameObject.activeInHierarchy)
+                    next = child.gameObject;
+            at = next;
+        }
+        return at;
+    }
+
     static string Label(string path)
     {
-        GameObject label = GameObject.Find(path);
+        GameObject label = Shown(path);
         return label == null ? null : label.GetComponent<UILabel>().text;
+    }
+
+    // A new day for the activity counts; the monster invasion it also starts (Welfare) is declined.
+    void NewDay()
+    {
+        m_game.Gm("clearactivitytimes");
+        const string tips = "/UI Root/Camera/StretchObj/TipsPanel(Clone)";
+        if (m_game.RunUntil(() => Label(tips + "/Anchor_Center/ContentLabel") == Text(523405), 2f))
+            Click(tips + "/Anchor_Bottom/1_CancelButton");
     }
 
     void Click(string path, float seconds = 0.3f)
@@ -47,7 +73,7 @@ public class ActivityTests
     void OpenHall()
     {
         Click(Buttons + "/a_ActivityBtn");
-        Assert.True(m_game.RunUntil(() => GameObject.Find(Entries + "/1") != null, 10f));
+        Assert.True(m_game.RunUntil(() => Shown(Entries + "/1") != null, 10f));
         m_game.Player.Run(0.5f);
     }
 
@@ -63,7 +89,7 @@ public class ActivityTests
     public void TheActivityHallListsTheCategoriesTheirActivitiesAndTheirCounts()
     {
         m_game.Gm("levelup 40");
-        m_game.Gm("clearactivitytimes");
+        NewDay();
         OpenHall();
         string screen = m_game.Screen();
         Assert.Contains("label CopySelect/ScrollView/ScrollGrid/44/Label: 日常活动", screen);
@@ -89,7 +115,7 @@ public class ActivityTests
 
         // a gang's activity while the hero is in no gang: the game's tip
         Click(Categories + "/45");
-        Assert.True(m_game.RunUntil(() => GameObject.Find(Entries + "/26") != null, 3f));
+        Assert.True(m_game.RunUntil(() => Shown(Entries + "/26") != null, 3f));
         Assert.Equal("世界首领", Label(Entries + "/16/1_CopyName"));
         Click(Entries + "/26/5_go");
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(6633)), 3f));
@@ -118,6 +144,7 @@ public class ActivityTests
     void Confirm()
     {
         Assert.True(m_game.RunUntil(() => UIControl.GetPanel("TipsPanel") != null && UIControl.GetPanel("TipsPanel").IsShown, 3f));
+        m_game.Player.Run(0.1f);
         Click("/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton");
     }
 
@@ -125,13 +152,13 @@ public class ActivityTests
     // category lists its copies, and the experience copy's panel opens from its entry.
     void OpenExperienceCopy()
     {
-        if (GameObject.Find(Buttons + "/g_CopyButton") == null)
+        if (Shown(Buttons + "/g_CopyButton") == null)
             Click(Buttons + "/DirectionBtn");
         Click(Buttons + "/g_CopyButton");
-        Assert.True(m_game.RunUntil(() => GameObject.Find(CopyPanel + "/CopySelect/ScrollView_Right/ScrollGrid/2") != null, 10f));
+        Assert.True(m_game.RunUntil(() => Shown(CopyPanel + "/CopySelect/ScrollView_Right/ScrollGrid/2") != null, 10f));
         m_game.Player.Run(0.3f);
         Click(CopyPanel + "/CopySelect/ScrollView_Right/ScrollGrid/2");
-        Assert.True(m_game.RunUntil(() => GameObject.Find(Daily) != null, 3f));
+        Assert.True(m_game.RunUntil(() => Shown(Daily) != null, 3f));
         m_game.Player.Run(0.3f);
     }
 
@@ -147,7 +174,7 @@ public class ActivityTests
     public void ACopyIsEnteredFromTheCopyPanelAndLeftByMainPanelsExitButton()
     {
         m_game.Gm("levelup 30");
-        m_game.Gm("clearactivitytimes");
+        NewDay();
         OpenExperienceCopy();
         string screen = m_game.Screen();
         Assert.Contains("label CopySelect/ScrollView_Right/ScrollGrid/1/1_CopyName: 试炼副本", screen);
@@ -175,7 +202,7 @@ public class ActivityTests
     public void ACopyEndsWhenItsTimeIsUpAndIsRefusedWithoutTimesOrLevel()
     {
         m_game.Gm("levelup 30");
-        m_game.Gm("clearactivitytimes");
+        NewDay();
         CopySceneManager.Instance.EnterCopyScene(ExperienceCopy, CopySceneType.Single_Type, 2, 0);
         Assert.True(m_game.RunUntil(() => InScene(TrialScene), 30f));
         Hero.Role.Copy.StartAt -= 300 * 1000L;
@@ -191,7 +218,7 @@ public class ActivityTests
         Assert.Null(GameObject.Find(CopyPanel));
 
         m_game.Gm("levelup 20");
-        m_game.Gm("clearactivitytimes");
+        NewDay();
         CopySceneManager.Instance.EnterCopyScene(ExperienceCopy, CopySceneType.Single_Type, 2, 0);
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300701)), 3f));
         Assert.False(Hero.Role.ActivitySingleTimes.ContainsKey(2));
@@ -204,7 +231,7 @@ public class ActivityTests
     public void AWonCopysCardGivesItsRewardAndTheHeroLeaves()
     {
         m_game.Gm("levelup 30");
-        m_game.Gm("clearactivitytimes");
+        NewDay();
         CopySceneManager.Instance.EnterCopyScene(ExperienceCopy, CopySceneType.Single_Type, 2, 0);
         Assert.True(m_game.RunUntil(() => InScene(TrialScene), 30f));
         int stones = Bag.Count(Hero.Role, 602001), before = stones + Bag.Count(Hero.Role, 605000);
@@ -227,13 +254,13 @@ public class ActivityTests
     public void TheDailyCopyIsSweptAndEnteredByTheHerosTeam()
     {
         m_game.Gm("levelup 30");
-        m_game.Gm("clearactivitytimes");
+        NewDay();
         m_game.Gm("giveitem 607001 1");
         int stones = Bag.Count(Hero.Role, 602001), horns = Bag.Count(Hero.Role, 605000);
         OpenHall();
         Click(Entries + "/2/5_go");
         string daily = Hall + "/SingleOrTeamCopy(Clone)/ExtroInfo";
-        Assert.True(m_game.RunUntil(() => GameObject.Find(daily) != null, 3f));
+        Assert.True(m_game.RunUntil(() => Shown(daily) != null, 3f));
         Click(daily + "/Buttons/DropTabButtons/SingleBtn");
         Click(daily + "/SweepPart/SweepBtn");
         Assert.True(GameFixture.Shows(Text(6724, 1)));
@@ -254,8 +281,10 @@ public class ActivityTests
             // the hero leads a team of two
             mate.Send(new CGCreateTeam());
             mate.Send(new CGSendInvite { InviteType = Enum_InviteType.Type_LoverTeam, ToPlayerGuId = PersonControl.Instance.guid });
-            Assert.True(m_game.RunUntil(() => TeamModel.Instance.InviteList.Count > 0, 5f));
-            TeamModel.Instance.SendAcceptInviteMsg(1, TeamModel.Instance.InviteList[0].id);
+            // the invite taken (or taken already, as the hero's team settings may answer it)
+            Assert.True(m_game.RunUntil(() => TeamModel.Instance.InviteList.Count > 0 || TeamModel.Instance.IsInTeam, 5f));
+            if (!TeamModel.Instance.IsInTeam)
+                TeamModel.Instance.SendAcceptInviteMsg(1, TeamModel.Instance.InviteList[0].id);
             Assert.True(m_game.RunUntil(() => TeamModel.Instance.IsInTeam, 5f));
             mate.Send(new CGChangeTeamLeader { NewLeader = PersonControl.Instance.playerId });
             Assert.True(m_game.RunUntil(() => TeamModel.Instance.isLeader, 5f));
@@ -274,5 +303,50 @@ public class ActivityTests
         }
         if (GameObject.Find(Hall) != null)
             CloseHall();
+    }
+
+    // Job 60: the demon tower from the activity hall: a layer won leads on to the next without a
+    // time, a lost layer shows the tower's fail panel and carries the hero out, and the layers
+    // passed are cleaned out once a day for their gold.
+    [Fact]
+    public void TheDemonTowerIsClimbedLostAndCleanedOut()
+    {
+        m_game.Gm("levelup 30");
+        NewDay();
+        Hero.Role.TowerLayer = 0;
+        OpenHall();
+        Click(Entries + "/1/5_go");
+        string tower = Hall + "/SMZTCopy(Clone)/ExCopyInfo";
+        Assert.True(m_game.RunUntil(() => Shown(tower) != null, 3f));
+        Assert.Equal(Text(3090, 1), Label(tower + "/Labels/CopyLVValueLabel"));
+        Assert.Equal(Text(3091), Label(tower + "/Labels/OnceChallengeTip"));
+
+        // nothing passed yet to clean out
+        Click(tower + "/CleanChallengeButton");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(522703)), 3f));
+
+        // the first layer won, the second entered from the game's confirm and lost
+        Click(tower + "/ChallengeButton");
+        Confirm();
+        Assert.True(m_game.RunUntil(() => InScene(TrialScene), 30f));
+        m_game.Server.Game.Area<Copy>().Finish(Hero, true);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(7030, 1)), 5f));
+        Confirm();
+        Assert.True(m_game.RunUntil(() => Hero.Role.Copy != null && Hero.Role.Copy.Row.sceneLv == 2 && InScene(TrialScene), 30f));
+        Assert.Equal(1, Hero.Role.ActivitySingleTimes[1]);
+        Hero.Role.Copy.StartAt -= 600 * 1000L;
+        Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.SMZTFailPanel) != null && UIControl.GetPanel(Panels.SMZTFailPanel).IsShown, 5f));
+        Assert.True(m_game.RunUntil(() => InScene(City), 30f));
+        Assert.Equal(1, Hero.Role.TowerLayer);
+
+        // the layer passed cleaned out: its gold, and no clean-out left today
+        int gold = Hero.Role.Gold;
+        OpenHall();
+        Click(Entries + "/1/5_go");
+        Assert.True(m_game.RunUntil(() => Shown(tower) != null, 3f));
+        Assert.Equal(Text(3090, 2), Label(tower + "/Labels/CopyLVValueLabel"));
+        Click(tower + "/CleanChallengeButton");
+        Assert.True(m_game.RunUntil(() => Hero.Role.Gold == gold + 100 && Label(tower + "/Labels/OnceChallengeTip") == Text(6726), 5f));
+        CloseHall();
     }
 }
