@@ -460,6 +460,14 @@ public class SocialTests : System.IDisposable
             Assert.True(game.RunUntil(() => PersonControl.Instance.jieYiName == "桃园二义"
                 && FriendManager.Instance.GetFriendInfo(pal.Guid).RelationSubType == (int)Enum_FriendSubType.fst_jieYi));
             Assert.Equal(gold - 10000, PersonControl.Instance.gold);
+
+            // The sworn tab: the brother and the group's name.
+            const string Brother = Friends + "RightPanel/RelationshipPanel/JieYi/Info/ScrollView/Grid/0/Detail/";
+            OpenSocial();
+            Tab(Friends + "Options/BloodToggle");
+            Assert.Equal("Pal84", Text(Brother + "Name/Label"));
+            Assert.Equal("桃园二义", Text(Brother + "Title/Label"));
+            CloseSocial();
         }
     }
 
@@ -710,5 +718,16 @@ public class SocialTests : System.IDisposable
             Assert.Equal(Config.GetDictionary(500402)._CN, Text(Entrance + "EnterButton/Label"));
             game.Command("click " + Entrance + "CloseBtn");
         }
+    }
+
+    // Job 87: CampManager's sends are empty and CampModelHandle registers nothing, so the NPC
+    // functions' checks (what FunctionBtn calls) are all a player meets.
+    [Fact]
+    public void CampsRefuseTooLowALevelAndLeavingAnotherCamp()
+    {
+        Assert.False(CampManager.Instance.CheckCanJoinInCamp(1));
+        Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(401101)._CN)));
+        Assert.False(CampManager.Instance.CheckCanLeaveCamp(2));
+        Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(401114)._CN, Config.GetDictionary(401112)._CN))));
     }
 }
