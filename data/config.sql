@@ -3001,8 +3001,6 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6727, 'clean-out used up
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522703, 'no layer to clean out', '还没有通过任何一层，无法扫荡', 'No layer passed yet to clean out');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522704, 'tower challenge confirm', '确定挑战镇妖塔吗？', 'Challenge the tower?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7011, 'paid clean-out confirm', '是否花费{0}金币扫荡？', 'Clean out for {0} gold?');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9602, 'activity opens at level tip', '{0}级才能参加', 'Opens at level {0}');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9605, 'copy needs an item', '缺少{0}，无法进入', '{0} needed to enter');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7030, 'tower layer passed, go on', '第{0}层已通过，是否挑战下一层？', 'Layer {0} passed. Go on to the next?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7031, 'tower top reached', '已通过镇妖塔的最高层', 'You have passed the top layer');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3092, 'escort gold earned', '获得金币：{0}', 'Gold earned: {0}');
