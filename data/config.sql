@@ -2287,7 +2287,7 @@ CREATE TABLE YuanbaoShop (
 -- MainPanel's show levels start from.
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel) VALUES (11, 'copy category 11', '1,2', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
-INSERT INTO CommonActivityReference (id, title, name, openLevel, singleTimes, mulTimes) VALUES (1, 'trial copy', '试炼副本', 21, 2, 1);
+INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2', '日常活动', 21, 4);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
@@ -2327,7 +2327,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('bag
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jie_yi', 'sworn brotherhood: level, NPC, gold, intimacy, title', 'friend', 0, '10,0,10000,10,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('marriage', 'marriage: level, ingots without a ring, NPC, intimacy, -, forced divorce ingots, rules dialog, ring item, rings', 'friend', 0, '10,520,0,10,0,1314,0,710003,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_order', 'wedding: gold to order, minutes until it begins, its copy scene', 'friend', 0, '5000,30,213');
-INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001,101');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('reward_open_level', 'reward levels: new-player, level-up, sign-in, money maker, liveness', 'reward', 0, '1,1,1,5,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('moneymaker_default_times', 'money maker: free uses, uses a day', 'reward', 0, '2,3');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant4) VALUES ('load_exp_daily', 'stored exp: ingots for the most, exp rates paid in coins and in ingots', 'reward', 2, 20, 1.5, 2);
@@ -2346,6 +2346,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Gon
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Qingke_OnhookSkillIndex', 'auto-fight: the skills career 3 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Fashi_OnhookSkillIndex', 'auto-fight: the skills career 4 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('world_boss_time', 'world boss start and end times, three a day', 'boss', 0, '10:00:00,10:30:00,14:00:00,14:30:00,20:00:00,20:30:00');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('sweep_copy', 'sweep: the level, the token, its count and its price in bound ingots', 'copy', 1, 30, '607001,1,10');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
@@ -3010,6 +3011,30 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4034, 'card shows no ite
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523100, 'choose a difficulty', '请先选择难度', 'Choose a difficulty first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6629, 'gang tree progress', '神树进度：{0}%', 'Gang tree: {0}%');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99005, 'leave an unfinished copy confirm', '副本尚未完成，确定离开吗？', 'The copy is not done. Leave it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6723, 'sweep without token confirm', '扫荡令不足{0}个，是否花费{1}绑定元宝扫荡？', 'Fewer than {0} sweep tokens: sweep for {1} bound ingots?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6724, 'sweep confirm', '是否消耗{0}个扫荡令扫荡副本？', 'Use {0} sweep token(s) to sweep the copy?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6725, 'sweep done', '扫荡成功，奖励已放入背包', 'Swept: the rewards are in your bag');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300711, 'too few bound ingots', '绑定元宝不足', 'Not enough bound ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523101, 'team copy needs a team', '请先组建队伍', 'Form a team first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523102, 'team copy level too low', '等级不足，无法加入队伍', 'Your level is too low to join');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7821, 'team activity not open now', '{0}不在开放时间', '{0} is not open now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7824, 'team activity level too low', '等级不足，无法参加{0}', 'Your level is too low for {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7825, 'team times used up', '今日组队次数已用完', 'No team times left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7064, 'buy times needs vip', 'VIP等级不足，是否前往提升VIP？', 'Your VIP level is too low. Raise it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7065, 'buy a copy time confirm', '是否花费{0}元宝购买一次{1}？', 'Buy one more {1} for {0} ingots?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3090, 'tower layer', '第{0}层', 'Layer {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6726, 'no clean-out left', '今日扫荡次数已用完', 'No clean-out left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6727, 'clean-out used up', '今日扫荡次数已用完', 'No clean-out left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522703, 'no layer to clean out', '还没有通过任何一层，无法扫荡', 'No layer passed yet to clean out');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522704, 'tower challenge confirm', '确定挑战镇妖塔吗？', 'Challenge the tower?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7011, 'paid clean-out confirm', '是否花费{0}金币扫荡？', 'Clean out for {0} gold?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7030, 'tower layer passed, go on', '第{0}层已通过，是否挑战下一层？', 'Layer {0} passed. Go on to the next?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7031, 'tower top reached', '已通过镇妖塔的最高层', 'You have passed the top layer');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3092, 'escort gold earned', '获得金币：{0}', 'Gold earned: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4037, 'clean-out gold', '获得金币{0}', 'Gold +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4038, 'clean-out exp', '获得经验{0}', 'Exp +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4039, 'clean-out item', '获得{0}×{1}', 'Got {0} ×{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4040, 'clean-out layer', '第{0}层扫荡完成', 'Layer {0} cleaned out');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -3223,6 +3248,7 @@ INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5002, 1, '100');
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710001, 'flower', '鲜花', '送给其他玩家，增加对方的魅力', 2, 1, 7, 1, 'icon_flower', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710002, 'rose', '玫瑰', '送给异性好友，增加魅力和亲密度', 3, 1, 7, 1, 'icon_rose', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710003, 'ring', '同心戒', '求婚时需要的戒指', 4, 1, 7, 1, 'icon_ring', 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (607001, 'sweep token', '扫荡令', '扫荡一次副本，直接获得奖励', 2, 1, 7, 1, 'icon_sweep', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100005, 'experience', '经验', '积累经验可以提升等级', 1, 11, 0, 'icon_exp', 1);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
@@ -3276,8 +3302,11 @@ INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, op
 INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, openSwitch, targetSceneId, targetPosX, targetPosY, targetPosZ, levelLimit, transferType) VALUES (2, '郊外', 12, 6000, 0, 6000, '返回主城', 1, 11, 13800, 0, 12800, 1, 0);
 
 -- CopyScene: the trial copy (CommonActivityReference 1) a team votes to enter; its scene is SceneBase 1001.
-INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime) VALUES (1001, 'trial copy', 1, 1001, '试炼副本', 21, 4, 3, 600);
+INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1001, 'trial copy', 1, 1, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 100);
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, recommendedForce, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (101, 'experience copy', 2, 1001, '经验副本', 500, 25, 4, 3, 300, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1002, 'trial copy layer 2', 1, 2, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 200);
+INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1003, 'trial copy layer 3', 1, 3, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 300);
+INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1004, 'trial copy layer 4', 1, 4, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 400);
 -- Exp: levels 1, 5 and 10: the money maker's coins, the exp stored a day away and the coins that
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
