@@ -293,10 +293,11 @@ namespace GameServer
             Item row = cell == null ? null : Config.GetItem(cell.TemplateId);
             if (row == null || row.soldItem <= 0 || Config.GetItem(row.soldItem) == null)
                 return CannotSell;
+            BagItem sold = new BagItem { ItemId = cell.ItemId, TemplateId = cell.TemplateId, Count = cell.Count, Bound = cell.Bound };
             Server.Area<Bag>().TakeItem(session, cell.ItemId, cell.Count);
-            Give(session, row.soldItem, row.soldItemCount * cell.Count);
+            Give(session, row.soldItem, row.soldItemCount * sold.Count);
             List<BagItem> back = session.Role.BuyBack;
-            back.Add(cell);
+            back.Add(sold);
             if (back.Count > ShopManager.BuyBackItemCount)
                 back.RemoveAt(0);
             return 0;

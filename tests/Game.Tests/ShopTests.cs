@@ -21,7 +21,9 @@ public class ShopTests : IDisposable
     const string RmbBags = "/UI Root/Camera/StretchObj/RmbBagPanel(Clone)";
     const string RmbBagCell = RmbBags + "/9_RmbBagCellPanel/1_ScrollView/Grid/100/1/";
     const string Confirm = "/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton";
-    const int Material = 602001, Horn = 605000;
+    const string Cells = "/UI Root/Camera/StretchObj/RolePanel(Clone)/BagPanel/0_ScrollView/ScrollGrid/";
+    const string ItemTip = "/UI Root/Camera/StretchObj/ItemCellTipsPanel(Clone)";
+    const int Material = 602001, Horn = 605000, RedDrug = 501001;
 
     readonly GameFixture m_game;
 
@@ -35,6 +37,9 @@ public class ShopTests : IDisposable
         foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose" })
             if (GameObject.Find(panel) != null)
                 Click(panel);
+        BagTipsManager.Instance.OnDestoryTipsObj();
+        if (UIControl.GetPanel(Panels.RolePanel) != null)
+            UIControl.GetPanel(Panels.RolePanel).UnLoad(Panels.RolePanel);
         // The paid state a test set goes back to none.
         if (Hero.Role.BankMoney > 0 || Hero.Role.BindBankMoney > 0)
             IngotsTo(0, 0);
@@ -165,6 +170,37 @@ public class ShopTests : IDisposable
         GoldTo(100);
         lock (m_game.Server.Game)
             Assert.Equal(9556, shops.Buy(Hero, Config.GetShop(1001), 1));
+    }
+
+    // The bag cell that shows the item (25 cells a page).
+    static string CellOf(int templateId)
+    {
+        var cells = BagCellManager.Instance.BagCellList;
+        for (int i = 0; i < cells.Count; i++)
+            if (cells[i].m_data != null && cells[i].m_data.templateId == templateId)
+                return Cells + (i / 25 + 1) + ")BagGridPanel/" + i % 25;
+        return null;
+    }
+
+    // The bag's Sell (a drug's second button): the game asks, the cell goes for its price in gold.
+    [Fact]
+    public void BagSellsAnItemForGold()
+    {
+        m_game.Gm("giveitem " + RedDrug + " 5");
+        GoldTo(0);
+        int drugs = Bag.Count(Hero.Role, RedDrug), price = Config.GetItem(RedDrug).soldItemCount;
+        MainPanelShown();
+        Click(Main + "/ChatModule/BagBtn");
+        Assert.True(m_game.RunUntil(() => BagManager.Instance.BInitBagMsgFinished && CellOf(RedDrug) != null && GameObject.Find(CellOf(RedDrug)) != null));
+        Click(CellOf(RedDrug), 1f);
+        Click(ItemTip + "/FunctionBtnRoot/Btn2");
+        Assert.True(GameFixture.Shows(Dictionary(4028, Config.GetItem(RedDrug).name)));
+        Click(Confirm, 1f);
+        Assert.Equal(0, Bag.Count(Hero.Role, RedDrug));
+        Assert.Equal(drugs * price, Hero.Role.Gold);
+        Assert.Equal(drugs * price, PersonControl.Instance.gold);
+        Assert.Null(CellOf(RedDrug));
+        Assert.Equal(RedDrug, ShopManager.Instance.BuyBackList[ShopManager.Instance.CurrentBuyBackItemCount - 1].itemId);
     }
 
     void OpenMall()
