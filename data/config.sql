@@ -2323,6 +2323,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) V
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('rotate_table', 'lucky wheel: open type, open cost, turn type, turn cost (3 bound ingots), turns an opening gives, days', 'welfare', 0, '3,10,3,5,3,7');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('carnival_days', 'carnival days', 'welfare', 0, '7');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('carnival_limit_goods', '限时抢购', 'welfare', 0, '605000,100001,2000,50,100,2;602001,100003,20,80,50,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_goods', 'recharge goods (the stand-in server''s list): names, prices in yuan', 'charge', 0, '60元宝,300元宝,980元宝', '6,30,98');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
@@ -2782,6 +2783,14 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7516, 'limit', '限购�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7517, 'VIP only', 'VIP专享', 'VIP only');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7518, 'off sale in', '下架倒计时：', 'Off sale in ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7519, 'discount ends in', '折扣倒计时：', 'Discount ends in ');
+-- Dictionary: recharge, first charge and VIP (ChargeDataModel, ChargeModleHandle, VipPanel).
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3036, 'collect again in', '秒后才能再次收账', ' seconds before collecting again');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5002, 'no recharge came', '暂无到账的充值', 'No recharge has come');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5003, 'recharged', '充值成功', 'Recharged');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5004, 'recharge to the next VIP', '再充值{0}元，即可升级为VIP{1}', 'Recharge {0} yuan more for VIP {1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5005, 'see the privileges', '查看特权', 'Privileges');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5006, 'go to recharge', '充值', 'Recharge');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7335, 'goods not for sale now', '{0}暂时不能购买', '{0} cannot be bought now');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2941,6 +2950,7 @@ INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) 
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (302, 'new player 30 minutes', 3, 1800, '605000,605000,605000,605000', '1,1,1,1');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (401, 'level 5', 4, 5, '602001,602001,602001,602001', '5,5,5,5', '100003,100003,100003,100003', '20,20,20,20');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (402, 'level 10', 4, 10, '605000,605000,605000,605000', '3,3,3,3');
+INSERT INTO TimeReward (id, title, itemId1, count1, itemId2, count2) VALUES (5001, 'first charge (FirstChargePanel)', '501001,501001,501001,501001', '5,5,5,5', '501002,501002,501002,501002', '10,10,10,10');
 
 -- GiftCard: the gift codes (name) and the item each gives; a role takes one gift of each type.
 INSERT INTO GiftCard (id, title, type, name, itemid) VALUES (1, 'starter code', 'starter', 'NEWHERO', 605000);
@@ -3005,3 +3015,27 @@ INSERT INTO YuanbaoShop (id, orderIndex, recommend, shopType, status, moneyType,
 INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (1, 1, '坐骑礼包·初', 'rmbbag_ride_1', 6, 605000, 605000, 605000, 605000);
 INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (2, 1, '坐骑礼包·中', 'rmbbag_ride_2', 30, 602001, 602001, 602001, 602001);
 INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (3, 2, '翅膀礼包·初', 'rmbbag_wing_1', 6, 602001, 602001, 602001, 602001);
+
+-- VipConfig: the VIP levels 0-20 (id level + 1; VipPanel shows 20): the recharge each needs in all
+-- (totalExp, yuan), its privileges in words, and its reward for each career.
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (1, 'vip 0', 0, 0, '0', '0', '0', '0', '0', '0', '0', '0', '充值即可成为VIP');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (2, 'vip 1', 1, 10, '501001,501002', '1,2', '501001,501002', '1,2', '501001,501002', '1,2', '501001,501002', '1,2', '每日签到奖励增加10%;世界地图传送冷却减少1秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (3, 'vip 2', 2, 100, '501001,501002', '2,4', '501001,501002', '2,4', '501001,501002', '2,4', '501001,501002', '2,4', '每日签到奖励增加20%;世界地图传送冷却减少2秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (4, 'vip 3', 3, 300, '501001,501002', '3,6', '501001,501002', '3,6', '501001,501002', '3,6', '501001,501002', '3,6', '每日签到奖励增加30%;世界地图传送冷却减少3秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (5, 'vip 4', 4, 500, '501001,501002', '4,8', '501001,501002', '4,8', '501001,501002', '4,8', '501001,501002', '4,8', '每日签到奖励增加40%;世界地图传送冷却减少4秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (6, 'vip 5', 5, 1000, '501001,501002', '5,10', '501001,501002', '5,10', '501001,501002', '5,10', '501001,501002', '5,10', '每日签到奖励增加50%;世界地图传送冷却减少5秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (7, 'vip 6', 6, 2000, '501001,501002', '6,12', '501001,501002', '6,12', '501001,501002', '6,12', '501001,501002', '6,12', '每日签到奖励增加60%;世界地图传送冷却减少6秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (8, 'vip 7', 7, 3000, '501001,501002', '7,14', '501001,501002', '7,14', '501001,501002', '7,14', '501001,501002', '7,14', '每日签到奖励增加70%;世界地图传送冷却减少7秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (9, 'vip 8', 8, 5000, '501001,501002', '8,16', '501001,501002', '8,16', '501001,501002', '8,16', '501001,501002', '8,16', '每日签到奖励增加80%;世界地图传送冷却减少8秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (10, 'vip 9', 9, 8000, '501001,501002', '9,18', '501001,501002', '9,18', '501001,501002', '9,18', '501001,501002', '9,18', '每日签到奖励增加90%;世界地图传送冷却减少9秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (11, 'vip 10', 10, 10000, '501001,501002', '10,20', '501001,501002', '10,20', '501001,501002', '10,20', '501001,501002', '10,20', '每日签到奖励增加100%;世界地图传送冷却减少10秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (12, 'vip 11', 11, 15000, '501001,501002', '11,22', '501001,501002', '11,22', '501001,501002', '11,22', '501001,501002', '11,22', '每日签到奖励增加110%;世界地图传送冷却减少11秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (13, 'vip 12', 12, 20000, '501001,501002', '12,24', '501001,501002', '12,24', '501001,501002', '12,24', '501001,501002', '12,24', '每日签到奖励增加120%;世界地图传送冷却减少12秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (14, 'vip 13', 13, 30000, '501001,501002', '13,26', '501001,501002', '13,26', '501001,501002', '13,26', '501001,501002', '13,26', '每日签到奖励增加130%;世界地图传送冷却减少13秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (15, 'vip 14', 14, 50000, '501001,501002', '14,28', '501001,501002', '14,28', '501001,501002', '14,28', '501001,501002', '14,28', '每日签到奖励增加140%;世界地图传送冷却减少14秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (16, 'vip 15', 15, 80000, '501001,501002', '15,30', '501001,501002', '15,30', '501001,501002', '15,30', '501001,501002', '15,30', '每日签到奖励增加150%;世界地图传送冷却减少15秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (17, 'vip 16', 16, 100000, '501001,501002', '16,32', '501001,501002', '16,32', '501001,501002', '16,32', '501001,501002', '16,32', '每日签到奖励增加160%;世界地图传送冷却减少16秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (18, 'vip 17', 17, 150000, '501001,501002', '17,34', '501001,501002', '17,34', '501001,501002', '17,34', '501001,501002', '17,34', '每日签到奖励增加170%;世界地图传送冷却减少17秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (19, 'vip 18', 18, 200000, '501001,501002', '18,36', '501001,501002', '18,36', '501001,501002', '18,36', '501001,501002', '18,36', '每日签到奖励增加180%;世界地图传送冷却减少18秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (20, 'vip 19', 19, 300000, '501001,501002', '19,38', '501001,501002', '19,38', '501001,501002', '19,38', '501001,501002', '19,38', '每日签到奖励增加190%;世界地图传送冷却减少19秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (21, 'vip 20', 20, 500000, '501001,501002', '20,40', '501001,501002', '20,40', '501001,501002', '20,40', '501001,501002', '20,40', '每日签到奖励增加200%;世界地图传送冷却减少20秒');

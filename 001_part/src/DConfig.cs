@@ -19,6 +19,7 @@ public class DConfig {
 		DBManager.Instance.LoadDb(0, config);
 		Debug.Log("加载表！");
 		Config.LoadTabels();
+		VipManager.Instance.Init();
 		DBManager.Instance.OnClose();
 	}
 

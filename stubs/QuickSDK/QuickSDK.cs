@@ -1,6 +1,7 @@
 // Stand-in for the QuickSDK sign-in and billing channel SDK (namespace quicksdk), written from the game's
-// calls. It is not the service: login() signs in the local user and tells the listener; every payment is
-// answered unpaid (onPayFailed) unless a test has called SetPaymentsPaidForTest(true).
+// calls. It is not the service: login() signs in the local user and tells the listener; role reports and
+// payments are logged; every payment is answered unpaid (onPayFailed) unless a test has called
+// SetPaymentsPaidForTest(true).
 using System;
 
 namespace quicksdk
@@ -43,21 +44,30 @@ namespace quicksdk
                 listener.onLogoutSuccess();
         }
 
-        // Role reports go to the channel's server, which the stand-in has not.
+        // Role reports go to the channel's server, which the stand-in has not: each is logged.
         public void createRole(GameRoleInfo roleInfo)
         {
+            Report("created", roleInfo);
         }
 
         public void enterGame(GameRoleInfo roleInfo)
         {
+            Report("entered", roleInfo);
         }
 
         public void updateRole(GameRoleInfo roleInfo)
         {
+            Report("updated", roleInfo);
+        }
+
+        static void Report(string what, GameRoleInfo roleInfo)
+        {
+            UnityEngine.Debug.Log("[QuickSDK] role " + what + ": " + roleInfo.gameRoleName + " level " + roleInfo.gameRoleLevel);
         }
 
         public void pay(OrderInfo orderInfo, GameRoleInfo roleInfo)
         {
+            UnityEngine.Debug.Log("[QuickSDK] pay: " + orderInfo.goodsName + " for " + orderInfo.amount + ", order " + orderInfo.cpOrderID + (paymentsPaid ? ", paid" : ", unpaid"));
             if (listener == null)
                 return;
             PayResult result = new PayResult { extraParam = orderInfo.extrasParams };

@@ -619,8 +619,8 @@ namespace UnityEngine
         public Color textColor { get { return m_TextColor; } set { m_TextColor = value; } }
     }
 
-    // The Android bridge: there is no Java VM on the desktop. Calls do nothing; a call that returns an
-    // object gives an empty bridge object, any other value its default.
+    // The Android bridge: there is no Java VM on the desktop. Calls are logged and do nothing; a call that
+    // returns an object gives an empty bridge object, any other value its default.
     public class AndroidJavaObject : IDisposable
     {
         public AndroidJavaObject(string className, params object[] args) { }
@@ -633,8 +633,13 @@ namespace UnityEngine
             return default(T);
         }
 
-        public void Call(string methodName, params object[] args) { }
-        public ReturnType Call<ReturnType>(string methodName, params object[] args) { return Nothing<ReturnType>(); }
+        public void Call(string methodName, params object[] args) { Logged(methodName, args); }
+        public ReturnType Call<ReturnType>(string methodName, params object[] args) { Logged(methodName, args); return Nothing<ReturnType>(); }
+
+        static void Logged(string methodName, object[] args)
+        {
+            Debug.Log("[Android] " + methodName + "(" + string.Join(", ", args) + ")");
+        }
         public void CallStatic(string methodName, params object[] args) { }
         public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { return Nothing<ReturnType>(); }
         public FieldType GetStatic<FieldType>(string fieldName) { return Nothing<FieldType>(); }

@@ -3,7 +3,7 @@
 // Missing art: a placeholder GameObject (an asset the build lacks) hands out the script asked for, its
 // inspector references set as the prefab had them: a GameObject/Transform field is a blank child named
 // after the field, an engine component field that child's component (itself a placeholder), an array or
-// list of them empty, a field of a [Serializable] plain class a new one with its defaults (as the engine
+// list of them empty (an array as long as ArtCells states for the field), a field of a [Serializable] plain class a new one with its defaults (as the engine
 // reads it), an enum the member its name tells. A field of a script type stays null (it wires the
 // prefab to other scripts).
 using System;
@@ -243,7 +243,7 @@ namespace UnityEngine
                         Type element = ft.IsArray ? ft.GetElementType()
                             : ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;
                         if (element != null && (element == typeof(GameObject) || typeof(Component).IsAssignableFrom(element)))
-                            f.SetValue(c, ft.IsArray ? Array.CreateInstance(element, 0) : Activator.CreateInstance(ft));
+                            f.SetValue(c, ft.IsArray ? ArtArray(c, f, element) : Activator.CreateInstance(ft));
                         else if (ft == typeof(GameObject))
                             f.SetValue(c, m_Transform.Find(f.Name).m_GameObject);
                         else if (typeof(Component).IsAssignableFrom(ft) && ft.Assembly == typeof(Object).Assembly)
@@ -257,6 +257,21 @@ namespace UnityEngine
             {
                 s_SettingReferences.Remove(c.GetType());
             }
+        }
+
+        // An array of objects set in the inspector: empty, or as many blank children (named after the field
+        // and their index) as ArtCells states for the script's field.
+        Array ArtArray(Component c, FieldInfo f, Type element)
+        {
+            int count;
+            ArtCells.Counts.TryGetValue(c.GetType().Name + "." + f.Name, out count);
+            Array items = Array.CreateInstance(element, count);
+            for (int i = 0; i < count; i++)
+            {
+                GameObject child = m_Transform.Find(f.Name + i).m_GameObject;
+                items.SetValue(element == typeof(GameObject) ? (object)child : child.GetComponent(element), i);
+            }
+            return items;
         }
 
         // An enum set in the inspector: the member that ends the object's name (ToggleSevenDay: SevenDay);

@@ -23,7 +23,11 @@ public class ShopTests : IDisposable
     const string Confirm = "/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton";
     const string Cells = "/UI Root/Camera/StretchObj/RolePanel(Clone)/BagPanel/0_ScrollView/ScrollGrid/";
     const string ItemTip = "/UI Root/Camera/StretchObj/ItemCellTipsPanel(Clone)";
-    const int Material = 602001, Horn = 605000, RedDrug = 501001;
+    const string Vip = "/UI Root/Camera/StretchObj/VipPanel(Clone)";
+    const string Goods = Vip + "/4_ChargePart/ScrollView/ChargeInfo/";
+    const string VipReward = Vip + "/3_PrivilegeInfoPart/3_RewardPart/";
+    const string FirstCharge = "/UI Root/Camera/StretchObj/FirstChargePanel(Clone)";
+    const int Material = 602001, Horn = 605000, RedDrug = 501001, BlueDrug = 501002;
 
     readonly GameFixture m_game;
 
@@ -34,7 +38,7 @@ public class ShopTests : IDisposable
 
     public void Dispose()
     {
-        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose" })
+        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose", Vip + "/0_CloseBtn", FirstCharge + "/0_Bg/CloseBtn" })
             if (GameObject.Find(panel) != null)
                 Click(panel);
         BagTipsManager.Instance.OnDestoryTipsObj();
@@ -276,6 +280,150 @@ public class ShopTests : IDisposable
         finally
         {
             Hero.Role.RmbBagsBought = 0;
+        }
+    }
+
+    // What the game logs while the action runs (the SDK stand-ins log each report).
+    string Logged(Action action)
+    {
+        System.IO.TextWriter console = Console.Out;
+        System.IO.StringWriter log = new System.IO.StringWriter();
+        Console.SetOut(log);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
+    // VIP comes only from payment: the test's own call sets it on the role and tells the client.
+    void VipTo(int level, int exp)
+    {
+        Hero.Role.VipLevel = level;
+        Hero.Role.VipExp = exp;
+        Hero.Send(new selnero.message.GCBroadcastVipLevel { PlayerId = Hero.Role.PlayerId, VipLevel = level });
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.VipLevel == level, 3f));
+    }
+
+    // MainPanel's charge button: the server's goods; one bought is asked of the server, then paid
+    // through the channel SDKs (their reports logged), and the billing stand-in answers unpaid: no
+    // ingots, no VIP. A second goods at once, and collecting twice, show the game's tips.
+    [Fact]
+    public void RechargeGoesThroughTheSdkWhichAnswersUnpaid()
+    {
+        ClickFunction("e_ChargeBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Goods + "2/Name") != null));
+        Assert.Equal("60元宝", Text(Goods + "1/Name"));
+        Assert.Equal("30 元", Text(Goods + "2/Price"));
+
+        string log = Logged(() => Click(Goods + "1", 1f));
+        Assert.Contains("[DataSdk] pay: 60元宝 (1) for 6 yuan", log);
+        Assert.Contains("[QuickSDK] pay: 60元宝 for 6", log);
+        Assert.Contains("onPayFailed", log);
+        Assert.False(ChargeDataModel.Instance.isCheckCanBuy);
+        Assert.Equal(0, Hero.Role.BankMoney);
+        Assert.Equal(0, PersonControl.Instance.VipLevel);
+
+        Click(Goods + "2");
+        Assert.True(GameFixture.Shows(Dictionary(9558)));
+        Click(Vip + "/4_ChargePart/Btn/BtnShouZhang", 1f);
+        Assert.True(GameFixture.Shows(Dictionary(5002)));
+        Click(Vip + "/4_ChargePart/Btn/BtnShouZhang");
+        Assert.True(GameFixture.Shows("CD：" + ChargeDataModel.Instance.chargeSelfCD + Dictionary(3036)));
+    }
+
+    // MainPanel's VIP button: the levels' privileges and the recharge the next needs; a level not
+    // reached refuses its reward. Reached (a paid state the test sets), its reward goes into the bag once.
+    [Fact]
+    public void VipRewardsAreTakenOnceTheirLevelIsReached()
+    {
+        Click(Main + "/HeadModule/HeadBtn/VIpBtn", 1f);
+        Assert.StartsWith("[bugmark]" + Config.GetVipConfig(2).describe.Split(';')[0], Text(Vip + "/3_PrivilegeInfoPart/2_PrivilegeScrollView/1_PrivilegeLabel"));
+        Assert.Equal("0/10", Text(Vip + "/1_TopPart/2_ProgressBar/NumberLabel"));
+        Click(VipReward + "3_ReceiveBtn");
+        Assert.True(GameFixture.Shows(Dictionary(302101)));
+        Click(Vip + "/0_CloseBtn");
+
+        VipTo(1, 10);
+        int drugs = Bag.Count(Hero.Role, BlueDrug);
+        try
+        {
+            Click(Main + "/HeadModule/HeadBtn/VIpBtn", 1f);
+            Click(VipReward + "3_ReceiveBtn", 1f);
+            Assert.Equal(drugs + 2, Bag.Count(Hero.Role, BlueDrug));
+            Assert.Equal(2, VipManager.Instance.RewardStutasList[0]);
+            Assert.NotNull(GameObject.Find(VipReward + "2_Items/1/HadReceived"));
+            Click(VipReward + "3_ReceiveBtn");
+            Assert.True(GameFixture.Shows(Dictionary(302102)));
+            lock (m_game.Server.Game)
+                Assert.Equal(302102, m_game.Server.Game.Area<Charge>().VipReward(Hero, 1));
+        }
+        finally
+        {
+            Hero.Role.VipRewardsTaken.Clear();
+            VipTo(0, 0);
+        }
+    }
+
+    // MainPanel's first-charge button: the reward it gives, to be charged for first; with a first
+    // charge paid (the test sets it) the reward is collected into the bag and the button goes.
+    [Fact]
+    public void FirstChargeRewardFollowsAPayment()
+    {
+        ClickFunction("c_FirstChargeBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(FirstCharge + "/4_Btns/BtnCharge") != null));
+        Assert.Null(GameObject.Find(FirstCharge + "/4_Btns/BtnCollect"));
+        Assert.Equal("10", Text(FirstCharge + "/3_Info/Reward/1/CountLabel"));
+        Click(FirstCharge + "/4_Btns/BtnCharge", 1f);
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Goods + "1/Name") != null));
+        Click(Vip + "/0_CloseBtn");
+
+        Hero.Role.FirstCharge = 0;
+        int drugs = Bag.Count(Hero.Role, RedDrug);
+        try
+        {
+            ClickFunction("c_FirstChargeBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(FirstCharge + "/4_Btns/BtnCollect") != null));
+            Click(FirstCharge + "/4_Btns/BtnCollect", 1f);
+            Assert.Equal(drugs + 5, Bag.Count(Hero.Role, RedDrug));
+            Assert.NotNull(GameObject.Find(FirstCharge + "/4_Btns/BtnHaveCollect"));
+            Click(FirstCharge + "/0_Bg/CloseBtn");
+            Assert.Null(GameObject.Find(Buttons + "c_FirstChargeBtn"));
+        }
+        finally
+        {
+            Hero.Role.FirstCharge = -1;
+            ChargeDataModel.Instance.GetFirstChargeInfo();
+            m_game.Player.Run(0.5f);
+        }
+    }
+
+    // Job 124: the channel SDKs report a level-up to their stand-ins, which log each report;
+    // pelvotroSdk acts only in its channel's build (Constant is_jintu_ver 3), through the Android bridge.
+    [Fact]
+    public void ChannelSdksReportALevelUp()
+    {
+        string log = Logged(() => m_game.Gm("levelup " + (PersonControl.Instance.level + 1)));
+        Assert.Contains("[DataSdk] role levelled up: " + GameFixture.RoleName, log);
+        Assert.Contains("[QuickSDK] role updated: " + GameFixture.RoleName, log);
+        Assert.DoesNotContain("[Android]", log);
+
+        Constant flavour = Config.GetConstant("is_jintu_ver");
+        versionType build = VersionManager._vt;
+        flavour.constant1 = "3";
+        try
+        {
+            log = Logged(() => m_game.Gm("levelup " + (PersonControl.Instance.level + 1)));
+            Assert.Contains("[Android] USubmitRoleInfo(", log);
+        }
+        finally
+        {
+            flavour.constant1 = "0";
+            VersionManager._vt = build;
         }
     }
 }
