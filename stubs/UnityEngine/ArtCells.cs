@@ -2,7 +2,8 @@
 // the build lacks is a blank placeholder (Assets.cs); where the game's code counts the cells that the
 // prefab held under one of its objects, the placeholder has that many blank children (Transform.cs),
 // each carrying the script asked of it and named by its index. Keyed by the asset's name and the object's path under it; the
-// counts are those the code states; a * in a path stands for any one object's name.
+// counts are those the code states; a * in a path stands for any one object's name. A script's inspector
+// array (Script.field) holds as many blank objects.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -22,6 +23,8 @@ namespace UnityEngine
             { "GemPanel/Gem/Gems/GemGrid", 10 },            // the ten equipment positions' gems, named by position (GemToggle)
             { "GemPanel/InlayReady/ScrollView/List", 5 },   // a position's five slots (GemPanel.inlayCellList)
             { "GemPanel/Gem/Gems/GemGrid/*/Gems", 6 },      // a position's gem icons (GemToggle.gems)
+            { "FirstChargePanel/3_Info/Reward", 5 },     // the first charge's five rewards (FirstChargePanel.GetRewardId)
+            { "VipPanel.poss", 3 },     // the three parts VipPanel.InitPoss moves
         };
 
         /// <summary>The cells the art held under the object at this path (asset name first), 0 for none.</summary>
