@@ -2336,6 +2336,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) V
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('rotate_table', 'lucky wheel: open type, open cost, turn type, turn cost (3 bound ingots), turns an opening gives, days', 'welfare', 0, '3,10,3,5,3,7');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('carnival_days', 'carnival days', 'welfare', 0, '7');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('carnival_limit_goods', '限时抢购', 'welfare', 0, '605000,100001,2000,50,100,2;602001,100003,20,80,50,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant5) VALUES ('Relive_Param', 'revive: gold for a revive where the hero fell; seconds before the revive at the spawn point', 'battle', 1, 100, 30);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('skill_open_level', 'skill: the levels that open the three equip slots', 'skill', 0, '1,5,10');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Jianke_SortSkillIndex', 'skill panel order of career 1 (SkillBase idx)', 'skill', 0, '1,5,6,7');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Gongshou_SortSkillIndex', 'skill panel order of career 2 (SkillBase idx)', 'skill', 0, '1,5,6,7');
@@ -2894,6 +2895,16 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523306, 'no carnival', '
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523405, 'monster invasion started', '怪物入侵开始了，是否前往？', 'Monsters invade: go there?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3123, 'days signed of 30', '本月累计签到天数：', 'Days signed this month: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4048, 'cumulative gift not reached', '累计签到天数不足', 'Not enough days signed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8200, 'not enough mana', '法力不足', 'Not enough mana');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8201, 'exp gained', '获得经验{0}', 'Gained {0} exp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8202, 'offline exp gained', '，离线经验{0}', ', offline exp {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9610, 'skill opens at level', '{0}级开启', 'Opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9612, 'no skills in this scene', '此场景不能使用技能', 'No skills in this scene');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9613, 'no soul in this scene', '此场景不能变身', 'No soul form in this scene');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7067, 'revive here for gold', '{0}金币原地复活', 'Revive here for {0} gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99003, 'unknown killer', '未知', 'Unknown');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301651, 'not enough gold to revive', '金币不足，无法原地复活', 'Not enough gold to revive here');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8825, 'bag full, drops left', '背包已满，无法拾取', 'The bag is full; drops are left');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9601, 'skill at full level', '技能已达到最高等级', 'The skill is at its highest level');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9602, 'skill level needs role level', '角色达到{0}级才能升级', 'Level {0} needed to raise it');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9603, 'not enough money for skill', '金币不足，无法升级技能', 'Not enough gold to raise the skill');
@@ -2945,6 +2956,19 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3081, 'activity done', '
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3083, 'tip no liveness', '无', 'None');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3084, 'tip times unlimited', '不限', 'Unlimited');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6633, 'join a gang first', '请先加入一个帮会', 'Join a gang first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20001, 'wolf shout', '嗷呜——', 'Awoo!');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20002, 'bandit chief shout', '此路是我开！', 'This road is mine!');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8601, 'pk mode 1', '和平模式', 'Peace');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8602, 'pk mode 2', '善恶模式', 'Good and evil');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8603, 'pk mode 3', '队伍模式', 'Team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8604, 'pk mode 4', '帮派模式', 'Gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8605, 'pk mode 5', '阵营模式', 'Camp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8606, 'pk mode 6', '杀戮模式', 'Slaughter');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8607, 'pk mode changed', '已切换为{0}', 'Now in {0} mode');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8608, 'pk mode cooling', '{0}秒后才能再次切换模式', 'Change the mode again in {0}s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7043, 'camp mode needs a camp', '加入阵营后才能使用阵营模式', 'Join a camp to use the camp mode');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20011, 'buff name: fighting spirit', '战意', 'Fighting spirit');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20012, 'buff text: fighting spirit', '攻击提高20', 'Attack up by 20');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2962,9 +2986,10 @@ INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VAL
 INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VALUES (8, 'name 8', '叶', '星辰', '无忌');
 
 -- SceneBase: the first game scene, a city (ruleId 1) loaded by the name in sceneId. resPoint is
--- x,y,z in centimetres (y the height).
+-- x,y,z in centimetres (y the height). The wild (12, ruleId 2) offers the PK modes of pkModeGroup
+-- and revives (reliveType 3) at resPoint or, for gold, where the hero fell.
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 2, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,0,12800', '0,0', '256,256', 1, 1, 1, 1, 1);
-INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (12, '郊外', 2, 1, 500, 2, '1', '128,128', 1, 'GJ_Scene_wild', '6400,0,6400', '0,0', '128,128', 1, 1, 1, 1, 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall, reliveType) VALUES (12, '郊外', 2, 1, 500, 2, '1,2,6', '128,128', 1, 'GJ_Scene_wild', '6400,0,6400', '0,0', '128,128', 1, 1, 1, 1, 1, 3);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, ifMap) VALUES (1001, '试炼之地', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,3200,0', 1);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
@@ -2980,6 +3005,13 @@ INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (8, 'P
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (101, 'Fabao_ShanHeYin', 'Model/Fabao', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2101, 'Npc_CunZhang', 'Model/Npc', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2102, 'Npc_TieJiang', 'Model/Npc', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (201, 'Monster_YeLang', 'Model/Monster', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (202, 'Monster_ShanZei', 'Model/Monster', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1257, 'Drop_Item', 'Effect/Drop', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1258, 'Drop_Money', 'Effect/Drop', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1250, 'Effect_PickFly', 'Effect/Drop', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1259, 'Sound_Drop', 'Sound', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1260, 'Sound_PickUp', 'Sound', '.assetbundle', 1, 0, 0);
 
 -- ServerMessage: prompts the game server sends by id (GCCommonPromptRet type 0). type 1 is a
 -- confirm box; {0}... take the message's parameters.
@@ -2988,12 +3020,13 @@ INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (2, 'level to
 INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (3, 'bag full', 1, '背包已满', 'the bag is full');
 
 -- SkillBase: each career's skills (careerId 1 to 4), the first level of each (no preSkill;
--- skillLevel 1 of 1, or of 2 where aftSkill names the next): the normal attack (idx 1, not draggable, fix_slot 0: the client's
+-- skillLevel 1 of 1, or of 2 where aftSkill names the next; buff1 a SkillBuff the cast puts on the
+-- caster): the normal attack (idx 1, not draggable, fix_slot 0: the client's
 -- default attack) and three active skills (skillClassify 1) that open at levels 1, 5 and 10.
 -- skillType 1 is a player skill; level is the role level that opens it; CD in ms; castDistance in
 -- hundredths of a unit; target 1 needs a target. id is careerId * 10000 + idx * 100 + level.
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel, aftSkill, costMoney, moneyCount) VALUES (10101, '普通攻击', '普通攻击', 1, '普通攻击', 1, 1, 1, 0, 0, 'skill_10101', 1, 300, 0, 1000, 1, '1,2', 10102, 100001, 100);
-INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel, aftSkill, costMoney, moneyCount, costItem, itemCount) VALUES (10501, '裂地斩', '裂地斩', 5, '裂地斩', 1, 1, 1, 0, 1, 'skill_10501', 1, 300, 10, 6000, 1, '1,2', 10502, 100001, 300, 602001, 1);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel, aftSkill, costMoney, moneyCount, costItem, itemCount, buff1) VALUES (10501, '裂地斩', '裂地斩', 5, '裂地斩', 1, 1, 1, 0, 1, 'skill_10501', 1, 300, 10, 6000, 1, '1,2', 10502, 100001, 300, 602001, 1, '5101,0,0');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (10601, '旋风斩', '旋风斩', 6, '旋风斩', 1, 1, 1, 0, 1, 'skill_10601', 1, 300, 15, 10000, 5, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (10701, '破军击', '破军击', 7, '破军击', 1, 1, 1, 0, 1, 'skill_10701', 1, 300, 20, 15000, 10, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (20101, '普通射击', '普通攻击', 1, '普通攻击', 2, 1, 1, 0, 0, 'skill_20101', 1, 1000, 0, 1000, 1, '1,1');
@@ -3008,6 +3041,10 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40501, '火球术', '火球术', 5, '火球术', 4, 1, 1, 0, 1, 'skill_40501', 1, 1000, 10, 6000, 1, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40601, '冰锥术', '冰锥术', 6, '冰锥术', 4, 1, 1, 0, 1, 'skill_40601', 1, 1000, 15, 10000, 5, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40701, '雷霆万钧', '雷霆万钧', 7, '雷霆万钧', 4, 1, 1, 0, 1, 'skill_40701', 1, 1000, 20, 15000, 10, '1,1');
+-- SkillBase: the monsters' skills (careerId 0): a bite and a blade cut, struck every CD ms within
+-- castDistance (cm).
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, target, castDistance, CD, level, skillLevel) VALUES (900101, '撕咬', '撕咬', 1, '撕咬', 0, 1, 1, 1, 200, 2000, 1, '1,1');
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, target, castDistance, CD, level, skillLevel) VALUES (900201, '劈砍', '劈砍', 1, '劈砍', 0, 1, 1, 1, 250, 2000, 1, '1,1');
 -- SkillBase: the second level of career 1's normal attack and its first skill (preSkill the first
 -- level, whose aftSkill names it and whose costMoney/moneyCount and costItem/itemCount the raise
 -- takes); combatPower adds to the damage.
@@ -3110,9 +3147,11 @@ INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needIt
 INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (30, 'from level 29', 29, 310, 4950, '602002,100,2', 10, 1450, 30000);
 INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (31, 'from level 30', 30, -1, 4950, '602002,100,2', 10, 1500, 0);
 
--- SkillBuff: what the drugs restore (typePar1's first value).
+-- SkillBuff: what the drugs restore (typePar1's first value); 5101 the fighting spirit of skill 10501
+-- (buffType 2: attack up by typePar1 for buffLast ms; shown under MainPanel's buffs, showPos 2).
 INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5001, 1, '300');
 INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5002, 1, '100');
+INSERT INTO SkillBuff (id, name, icon, discribe, buffLast, showPos, buffType, typePar1) VALUES (5101, 20011, 'buff_zhanyi', 20012, 5000, 2, 2, '20');
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710001, 'flower', '鲜花', '送给其他玩家，增加对方的魅力', 2, 1, 7, 1, 'icon_flower', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710002, 'rose', '玫瑰', '送给异性好友，增加魅力和亲密度', 3, 1, 7, 1, 'icon_rose', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710003, 'ring', '同心戒', '求婚时需要的戒指', 4, 1, 7, 1, 'icon_ring', 1, 1, 99);
@@ -3122,6 +3161,7 @@ INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
 INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1001, 'career 1 level 1', 1, 1, 100, 10, 12, 8, 9, 1000, 100, 50, 30, 20, 15, 95, 5, 5, 5);
 INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1010, 'career 1 level 10', 1, 10, 2000, 40, 48, 32, 36, 3000, 400, 200, 120, 80, 60, 110, 10, 12, 12);
+INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1002, 'career 1 level 2', 1, 2, 300, 12, 15, 10, 11, 1100, 120, 60, 36, 24, 18, 96, 5, 6, 6);
 
 -- PreFunction: two previews of functions to come (MainPanel's preview button) that "@@openallfunc"
 -- opens at once.
@@ -3283,3 +3323,24 @@ INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) V
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1001, 1, '初入江湖', '铁匠托我带话，说有东西要交给你，去城西找他吧。', '你就是村长说的那位？这些是给你的见面礼，收好。', '村长说城西的铁匠有东西要交给你，去铁匠铺走一趟。', '拜访铁匠', 1, 1, 1, 1, -1, 1002, 1, 11000101, 11000102, 11000102, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '500,500,500,500', '100005,100005,100005,100005', '200,200,200,200', '605000,605000,605000,605000', '1,1,1,1', '0,0,0,0', '0,0,0,0');
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1002, 2, '铁匠的请托', '打铁缺两块精炼石，你能帮我找来交给村长吗？', '精炼石带来了？铁匠的活总算能接着干了。', '找到两块精炼石，交给村长。', '收集精炼石', 1, 2, 1, 2, 1001, 0, 0, 11000102, 11000101, 602001, 2, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1101, 101, '村长的嘱托', '多历练历练，到了五级再来找我。', '五级了？果然长进不少。', '历练到五级，再去见村长。', '提升到五级', 2, 8, 1, 101, 1001, 0, 0, 11000101, 11000101, 0, 5, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+-- MonsterBase: the monsters a scene (map) holds, each at its pos (x,y,z cm): lv, model (Bundles),
+-- MonsterAi, attacked 1 (touchable), exp to the killer, speed (cm/s), attInterval (ms), skillId
+-- (SkillBase), dropId (DropBase), health, pattack, pdefense, sayWhat (what it shouts, Dictionary);
+-- isShowName 1 shows the name. The wild
+-- (scene 12) holds a wolf and a bandit chief (monsterType 2, a boss: MainPanel shows its boss head).
+INSERT INTO MonsterBase (id, monsterName, map, pos, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, dropId, health, pattack, pdefense, sayWhat, isShowName) VALUES (20000001, '野狼', 12, '6930,0,6610', 1, 201, 1, 1, 60, 1, 300, 2000, '900101', 1, 120, 40, 5, '20001', 1);
+INSERT INTO MonsterBase (id, monsterName, map, pos, monsterTitle, lv, modelResID, iconResID, monsterAi, monsterType, attacked, bossMark, exp, modelSize, speed, attInterval, skillId, dropId, health, pattack, pdefense, sayWhat, isShowName) VALUES (20000002, '山贼头目', 12, '7610,0,7430', '郊外一霸', 3, 202, 'icon_shanzei', 2, 2, 1, 1, 80, 1, 300, 2000, '900201', 2, 200, 60, 10, '20002', 1);
+
+-- MonsterAi: 1 strikes back when hit (characterType 1), 2 attacks whoever comes within alertArea
+-- (characterType 2); both give up beyond followArea of their birth point (cm).
+INSERT INTO MonsterAi (id, title, discribe, characterType, alertArea, followArea) VALUES (1, 'passive', 'strikes back when hit', 1, 0, 2000);
+INSERT INTO MonsterAi (id, title, discribe, characterType, alertArea, followArea) VALUES (2, 'aggressive', 'attacks whoever comes near', 2, 800, 2000);
+
+-- DropBase: what a dead monster leaves: gold coins (silverChance in 1/10000, silverCount min,max)
+-- and items (drop1.. item, count, chance in 1/10000).
+INSERT INTO DropBase (id, title, silverChance, silverCount, pileCount, drop1) VALUES (1, 'wolf', 10000, '10,20', '1,1', '602001,1,10000,0');
+INSERT INTO DropBase (id, title, silverChance, silverCount, pileCount, drop1) VALUES (2, 'bandit', 10000, '20,40', '1,1', '605000,1,10000,0');
+
+-- Show: the sounds (type 1, a Bundles resID) of an item dropping to the ground (0) and picked up (38).
+INSERT INTO Show (id, title, type, discribe, resID) VALUES (0, 'drop falls', 1, 'sound of a drop', 1259);
+INSERT INTO Show (id, title, type, discribe, resID) VALUES (38, 'drop picked up', 1, 'sound of a pick-up', 1260);

@@ -872,6 +872,12 @@ public class PersonControl : PlayerControl
     public override void Relive(float posX, float posY, float posZ, int hp, int mp)
     {
         base.Relive(posX, posY, posZ, hp, mp);
+        // Alive again: the death screen goes.
+        DeadPanel deadPanel = UIControl.GetPanel(Panels.DeadPanel) as DeadPanel;
+        if (null != deadPanel)
+        {
+            deadPanel.Close();
+        }
         Singleton<HeroSkillManager>.Instance.RefeshEquipSkillList();
 
         ///< 经过重新分配后需要重新显示采集的较优状态

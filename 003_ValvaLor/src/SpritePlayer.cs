@@ -295,11 +295,16 @@ public class SpritePlayer : BaseObj
     }
 
     /// <summary>
-    /// A buff from the server: kept in the buff pool by its index.
+    /// A buff from the server: kept in the buff pool by its index; the hero's shows on MainPanel.
     /// </summary>
     public void ReciveImpact(int impactId, int impactIndex, int stackCount, int lifeTime, SpritePlayer from)
     {
         BuffPool.Add(impactId, impactIndex, stackCount, lifeTime);
+        MainPanel panel = UIControl.GetPanel<MainPanel>("MainPanel");
+        if (this == PersonControl.Instance && null != panel)
+        {
+            panel.AddBuff(impactId);
+        }
     }
     #endregion
 

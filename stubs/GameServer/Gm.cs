@@ -99,7 +99,7 @@ namespace GameServer
         /// Sets the role's level (its exp back to 0, its attributes those of its AttrFactor row when
         /// the config has one, hp and mp full) and pushes them.
         /// </summary>
-        void LevelUp(Session session, int level)
+        public void LevelUp(Session session, int level)
         {
             Role role = session.Role;
             role.Level = level;

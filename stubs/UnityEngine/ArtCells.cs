@@ -18,6 +18,7 @@ namespace UnityEngine
             { "ResolveGrid/ResolveBag", 12 },               // a page of bag equipment to resolve (EquipPanel.bagCellCountForResolve)
             { "EquipResolvePanel/Infor/ResolveBefore", 12 },    // the equipment put in to resolve, 12 at most
             { "EquipResolvePanel/Infor/ResolveAfter", 12 },     // what they resolve into, one cell each
+            { "BossheadInMain/1_HPBar", 5 },        // the boss bar's five segments, a fifth of the hp each (BossHeadInMain)
         };
     }
 }

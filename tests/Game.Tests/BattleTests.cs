@@ -13,6 +13,10 @@ public class BattleTests
     const string Func = "/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position";
     const string Skills = "/UI Root/Camera/StretchObj/SkillPanel(Clone)";
     const string Player = Skills + "/PlayerSkillPanel/";
+    const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
+    const string Dead = "/UI Root/Camera/StretchObj/DeadPanel(Clone)";
+    const string Wolf = "/_6_NPC/NPC_Enemy/野狼", Chief = "/_6_NPC/NPC_Enemy/山贼头目";
+    const int Wild = 12, Material = 602001;
 
     readonly GameFixture m_game;
 
@@ -35,6 +39,59 @@ public class BattleTests
     static string Text(int dictionary, params object[] args)
     {
         return string.Format(Config.GetDictionary(dictionary)._CN, args);
+    }
+
+    static string Xz(string command, float x, float z)
+    {
+        return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1} {2}", command, x, z);
+    }
+
+    // To the wild (scene 12) as the city's elder offers it: the hero walks to him and takes his
+    // menu's way out; the wild's monsters appear.
+    void ToTheWild()
+    {
+        if (SceneManager.Instance.CurrentSceneID != Wild)
+        {
+            Vector3 elder = GameObject.Find("/_6_NPC/NPC_Friend/老者").transform.position;
+            for (int i = 0; i < 10 && elder.z < PersonControl.Instance.transform.position.z + 3f; i++)
+            {
+                m_game.Command("stick 0 -1 0.5");
+                m_game.Player.Run(0.7f);
+            }
+            m_game.Command(Xz("touch", elder.x, elder.z - 3f));
+            m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, elder) < 4f);
+            m_game.Command("touch /_6_NPC/NPC_Friend/老者");
+            Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button Grid/1_2")));
+            m_game.Command("click " + Title + "/Grid/1_2");
+        }
+        Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == Wild && GameObject.Find(Wolf) != null
+            && GameObject.Find(Chief) != null, 30f), SceneManager.Instance.CurrentSceneID + m_game.Screen());
+        m_game.Player.Run(1f);
+    }
+
+    // Back to the city through the wild's transfer point (TransferPoint 2): the joystick towards it.
+    void BackToTheCity()
+    {
+        TransferPoint gate = Config.GetTransferPoint(2);
+        for (int i = 0; i < 20 && SceneManager.Instance.CurrentSceneID == Wild; i++)
+        {
+            Vector3 to = new Vector3(gate.posX * 0.01f, 0f, gate.posZ * 0.01f) - PersonControl.Instance.transform.position;
+            to.y = 0f;
+            to = to.normalized;
+            m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "stick {0} {1} 0.5", to.x, to.z));
+            m_game.Player.Run(0.6f);
+        }
+        Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == gate.targetSceneId && GameObject.Find("/_6_NPC/NPC_Friend/老者") != null, 30f));
+        m_game.Player.Run(1f);
+    }
+
+    // Walks to 5 metres short of the point (within a monster's alert area, and near enough that a
+    // touched monster stays the hero's target).
+    void Approach(Vector3 at)
+    {
+        Vector3 near = at + (PersonControl.Instance.transform.position - at).normalized * 5f;
+        m_game.Command(Xz("touch", near.x, near.z));
+        m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, near) < 1f);
     }
 
     void OpenSkillPanel()
@@ -105,5 +162,135 @@ public class BattleTests
         Assert.Contains("sprite 5_EquipedSkill/2_SkillSlot/1_Icon: skill_10601", m_game.Screen());
         CloseSkillPanel();
         Assert.Contains("sprite SkillBtn2/Icon: skill_10601", m_game.Screen());
+    }
+
+    // Job 10: the wild's monsters stand where MonsterBase puts them; the hero touches the wolf (it
+    // walks there and strikes) and casts the skill of MainPanel's second button; the wolf's hp
+    // falls with each hit, it dies and gives its exp, and the drops it leaves are picked up. In the
+    // city the skill buttons are refused with the game's tip.
+    [Fact]
+    public void TheWolfIsStruckWithSkillsKilledAndLeavesExpAndDrops()
+    {
+        if (SceneManager.Instance.CurrentSceneID != Wild)
+        {
+            m_game.Command("click " + Main + "/SkillBtn1");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(9612))));
+        }
+        ToTheWild();
+        Role role = Hero.Role;
+        int killed = role.KilledMonsters, materials = Bag.Count(role, Material), gold = role.Gold;
+        NpcEnemy wolf = GameObject.Find(Wolf).GetComponent<NpcEnemy>();
+        Assert.Equal(Config.GetMonsterBase(20000001).health, wolf.maxhp);
+        Assert.Contains("label ForFollowTarget/NameLabel: 野狼", m_game.Screen());
+
+        int skill = HeroSkillManager.Instance.GetSkillIdByBtn(2);
+        m_game.Command("touch " + Wolf);
+        m_game.Command("click " + Main + "/SkillBtn2");
+        Assert.True(m_game.RunUntil(() => HeroSkillManager.Instance.GetSkillCD(skill) > 0));
+        Assert.True(m_game.RunUntil(() => wolf.curHp < wolf.maxhp));
+        // Once the cast ends, the normal attack of the first button goes on striking.
+        if (wolf.curHp > 0)
+        {
+            m_game.RunUntil(() => PersonControl.Instance.dummyPlayer.Skill <= 0);
+            m_game.Command("click " + Main + "/SkillBtn1");
+        }
+        Assert.True(m_game.RunUntil(() => role.KilledMonsters > killed, 15f));
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(8201, Config.GetMonsterBase(20000001).exp))));
+        Assert.True(m_game.RunUntil(() => Bag.Count(role, Material) == materials + 1 && role.Gold > gold, 10f));
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Wolf) == null));
+        BackToTheCity();
+    }
+
+    // Job 11: the mode button offers the wild's PK modes (pkModeGroup); a mode chosen is the
+    // role's (GCChangePKMode, the game's tip); another within the change's cooldown shows the
+    // game's tip and changes nothing. Back in the city the peace of its group holds.
+    [Fact]
+    public void PkModeChangesAmongTheSceneModes()
+    {
+        const string Mode = Main + "/ModeModule/SelectBtn";
+        ToTheWild();
+        m_game.Command("click " + Mode);
+        string screen = m_game.Screen();
+        Assert.Contains("button ModeModule/SelectBtn/ModePanel/Mode/2", screen);
+        Assert.Contains("button ModeModule/SelectBtn/ModePanel/Mode/6", screen);
+        Assert.DoesNotContain("button ModeModule/SelectBtn/ModePanel/Mode/3", screen);
+        m_game.Command("click " + Mode + "/ModePanel/Mode/2");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(8607, Text(8602)))));
+        Assert.Equal(2, Hero.Role.PkMode);
+        Assert.Equal(2, PersonControl.Instance.pkMode);
+
+        m_game.Command("click " + Mode);
+        m_game.Command("click " + Mode + "/ModePanel/Mode/6");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("秒后才能再次切换模式")));
+        Assert.Equal(2, Hero.Role.PkMode);
+        BackToTheCity();
+        Assert.Equal(1, Hero.Role.PkMode);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.pkMode == 1));
+    }
+
+    // Job 12: the bandit chief strikes down the hero who comes near (hp down to 1 with "@@hp"):
+    // DeadPanel names the killer and offers the wild's revives; a revive for gold, without the
+    // gold, shows the game's tip; the revive at the spawn point brings the hero back with full hp.
+    [Fact]
+    public void TheHeroKilledByTheChiefRevivesAtTheSpawnPoint()
+    {
+        ToTheWild();
+        Role role = Hero.Role;
+        int maxHp = role.MaxHp;
+        m_game.Gm("hp 1");
+        m_game.Server.Game.Area<Bag>().TakeMoney(Hero, VirtualType.COIN, role.Gold);
+        Approach(GameObject.Find(Chief).transform.position);
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Dead) != null, 20f));
+        string screen = m_game.Screen();
+        Assert.Contains("label KillerName: 山贼头目", screen);
+        Assert.Contains("label CostReliveButton/TipLabel: " + Text(7067, Config.GetConstant("Relive_Param").constant2), screen);
+        Assert.Equal(0, role.Hp);
+
+        m_game.Command("click " + Dead + "/CostReliveButton");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(301651))));
+        Assert.Equal(0, role.Hp);
+        m_game.Command("click " + Dead + "/PointReliveButton");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Dead) == null && PersonControl.Instance.curHp == 1));
+        Assert.Equal(1, role.Hp);
+        Assert.True(Vector3.Distance(PersonControl.Instance.transform.position, new Vector3(64f, 0f, 64f)) < 1f);
+        m_game.Gm("hp " + maxHp);
+        BackToTheCity();
+    }
+
+    // Job 13: the chief's drops (DropBase 2: gold coins and a horn) fall where it dies; with the bag
+    // full the coins are picked up, the horn stays and the game says the bag is full; with room
+    // again the horn is picked up and its notice shows.
+    [Fact]
+    public void DropsArePickedUpWhileTheBagHasRoom()
+    {
+        const int Horn = 605000;
+        ToTheWild();
+        Role role = Hero.Role;
+        int horns = Bag.Count(role, Horn), gold = role.Gold, cells = Bag.BagNum(role);
+        Cells(role.Bag.Count);
+
+        NpcEnemy chief = GameObject.Find(Chief).GetComponent<NpcEnemy>();
+        Approach(chief.transform.position);
+        m_game.Command("touch " + Chief);
+        Assert.True(m_game.RunUntil(() => chief.curHp < chief.maxhp));
+        m_game.Command("click " + Main + "/SkillBtn1");
+        Assert.True(m_game.RunUntil(() => role.Gold > gold, 20f));
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(8825))));
+        Assert.Equal(horns, Bag.Count(role, Horn));
+
+        Cells(cells);
+        Assert.True(m_game.RunUntil(() => Bag.Count(role, Horn) == horns + 1, 10f));
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains(Config.GetItem(Horn).name + "[-] x1")));
+        BackToTheCity();
+    }
+
+    // The role's open bag cells, as its base info tells the client.
+    void Cells(int count)
+    {
+        Hero.Role.BagNum = count;
+        selnero.message.GCAskPlayerBaseInfoRet info = new selnero.message.GCAskPlayerBaseInfoRet();
+        info.BaseInfo = m_game.Server.Game.BaseInfo(Hero.Role);
+        Hero.Send(info);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.bagNum == count));
     }
 }
