@@ -25,6 +25,7 @@ namespace UnityEngine
             { "GemPanel/Gem/Gems/GemGrid/*/Gems", 6 },      // a position's gem icons (GemToggle.gems)
             { "FirstChargePanel/3_Info/Reward", 5 },     // the first charge's five rewards (FirstChargePanel.GetRewardId)
             { "VipPanel.poss", 3 },     // the three parts VipPanel.InitPoss moves
+            { "BossheadInMain/1_HPBar", 5 },        // the boss bar's five segments, a fifth of the hp each (BossHeadInMain)
         };
 
         /// <summary>The cells the art held under the object at this path (asset name first), 0 for none.</summary>
