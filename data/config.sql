@@ -2315,6 +2315,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) V
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('rotate_table', 'lucky wheel: open type, open cost, turn type, turn cost (3 bound ingots), turns an opening gives, days', 'welfare', 0, '3,10,3,5,3,7');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('carnival_days', 'carnival days', 'welfare', 0, '7');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('carnival_limit_goods', '限时抢购', 'welfare', 0, '605000,100001,2000,50,100,2;602001,100003,20,80,50,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('examination_open_level', 'growth guide opens at level', 'examination', 1, 20);
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state 0', '新服', 'New');
@@ -2547,6 +2548,12 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523306, 'no carnival', '
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523405, 'monster invasion started', '怪物入侵开始了，是否前往？', 'Monsters invade: go there?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3123, 'days signed of 30', '本月累计签到天数：', 'Days signed this month: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4048, 'cumulative gift not reached', '累计签到天数不足', 'Not enough days signed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3102, 'rating 1', '普通', 'Fair');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3103, 'rating 2', '优秀', 'Good');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3104, 'rating 3', '卓越', 'Great');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3105, 'rating 4', '完美', 'Perfect');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3106, 'rating 5', '超神', 'Godlike');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7628, 'recommended power at level', '级推荐战力', ' level: power advised');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2709,3 +2716,24 @@ INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, co
 
 -- GWGC: the monster invasion (its time: the Activity row of the same id), its copy scene and boss.
 INSERT INTO GWGC (id, title, copySceneId, bossId) VALUES (60, 'monster invasion', 220, 1);
+
+-- NewPlay: what level 12 opens, shown after the level-up (NewPlayPanel): its name and icon.
+INSERT INTO NewPlay (id, name, iconName, level, flyTarget) VALUES (1, '法宝养成', 'newplay_fabao', 12, 1);
+INSERT INTO NewPlay (id, name, iconName, level, flyTarget) VALUES (2, '每日签到', 'newplay_sign', 12, 2);
+
+-- ExaminationCategory: the growth guide's categories (UIType 1 in its list; type 1 be strong, 3 exp)
+-- and the solutions each lists.
+INSERT INTO ExaminationCategory (id, note, UIType, type, level, name, solutions) VALUES (1, 'be strong', 1, 1, 1, '我要变强', '1,2');
+INSERT INTO ExaminationCategory (id, note, UIType, type, level, name, solutions) VALUES (2, 'exp', 1, 3, 1, '我要经验', '2');
+
+-- ExaminationSolution: what the guide advises, the panel its button opens (function: 18 money
+-- maker, 41 liveness) from buttonLevel on, and its stars.
+INSERT INTO ExaminationSolution (id, note, level, name, description, buttonName, buttionType, buttonLevel, function, star) VALUES (1, 'money maker', 1, '点石成金', '每日免费点金获得大量金币', '前往', 1, 5, 18, 3);
+INSERT INTO ExaminationSolution (id, note, level, name, description, buttonName, buttionType, buttonLevel, function, star) VALUES (2, 'liveness', 1, '每日活跃', '完成每日活动领取活跃奖励', '前往', 1, 30, 41, 4);
+
+-- ExaminationLevel: the power advised at each level (the five ratings' bounds).
+INSERT INTO ExaminationLevel (id, note, level, recommendCombatPower) VALUES (1, 'level 20', 20, '100,200,400,800,1600');
+
+-- Strategy: the strategy book's level ranges and their advice ('|' between lines).
+INSERT INTO Strategy (id, Levelstage, Levelstageicon, Information) VALUES (1, '1,20', 'miji_01', '完成主线任务|每日签到领取奖励');
+INSERT INTO Strategy (id, Levelstage, Levelstageicon, Information) VALUES (2, '21,40', 'miji_02', '挑战试炼副本|参加怪物入侵');

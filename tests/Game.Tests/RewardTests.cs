@@ -7,7 +7,7 @@ using Xunit;
 // tabs, the daily gifts, the small games, the seven-day and carnival events and the guides, each
 // opened from MainPanel as a player opens it and answered by the stand-in's Reward and Welfare areas.
 [Collection("Game")]
-public class RewardTests
+public class RewardTests : IDisposable
 {
     const string Buttons = "/UI Root/Camera/MainPanel(Clone)/FuncModule/ButtonsPanel/SortButtons/";
     const string Panels = "/UI Root/Camera/StretchObj/";
@@ -15,10 +15,21 @@ public class RewardTests
     const int Material = 602001, Horn = 605000, Coins = 100001;
 
     readonly GameFixture m_game;
+    readonly int m_level;
 
     public RewardTests(GameFixture game)
     {
         m_game = game;
+        m_level = PersonControl.Instance.level;
+    }
+
+    // Each test leaves MainPanel and the level as it found them (closing the sign-in tab's panel
+    // brings out MainFuncPanel).
+    public void Dispose()
+    {
+        Main();
+        if (PersonControl.Instance.level != m_level)
+            m_game.Gm("levelup " + m_level);
     }
 
     Role Role
@@ -59,7 +70,8 @@ public class RewardTests
     {
         // A panel a failed test left open is unloaded, as its close button does.
         foreach (string name in new[] { global::Panels.RewardPanel, global::Panels.DSCJPanel, global::Panels.DicePanel, global::Panels.RotateTablePanel,
-            global::Panels.ResourceFindPanel, global::Panels.SevenDayActPanel, global::Panels.CarnivalActivityPanel, global::Panels.LoadExpPanel })
+            global::Panels.ResourceFindPanel, global::Panels.SevenDayActPanel, global::Panels.CarnivalActivityPanel, global::Panels.LoadExpPanel,
+            global::Panels.ActivityPanelNew, global::Panels.NewPlayerRewardPanel, global::Panels.ExaminationPanel })
             if (UIControl.GetPanel(name) != null)
                 UIControl.GetPanel(name).UnLoad(name);
         string putAway = "/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position/PutAwayBtn";
@@ -67,6 +79,11 @@ public class RewardTests
         {
             m_game.Command("click " + putAway);
             m_game.RunUntil(() => At(putAway) == null);
+        }
+        if (At("/UI Root/Camera/MainPanel(Clone)") == null)
+        {
+            UIControl.GetPanel("MainPanel").Show(true);
+            m_game.Player.Run(0.5f);
         }
     }
 
@@ -367,5 +384,173 @@ public class RewardTests
         Assert.True(m_game.RunUntil(() => GameFixture.Shows("已达到个人限购次数")));
         Assert.Equal(horns, Count(Horn));
         Close(carnival + "0_Bg/CloseBtn");
+    }
+
+    // Job 45: the money maker (the reward panel's tab from level 5) gives the level's coins for each
+    // free use; once they are spent a use costs ingots, which the role lacks: the game's tip.
+    [Fact]
+    public void MoneyMakerGivesCoinsThenAsksForIngots()
+    {
+        m_game.Gm("levelup 5");
+        Open("b_QianDaoButton", "RewardPanel(Clone)");
+        m_game.Command("click " + Reward + "Toggles/ToggleDSCJ");
+        string dscj = Panels + "DSCJPanel(Clone)/";
+        Assert.True(m_game.RunUntil(() => Label(dscj + "Infor/Main/Labels/ObTainL") == "2000"), m_game.Screen());
+        while (Role.MoneyMakerFreeUses < 2)
+        {
+            int coins = Count(Coins);
+            m_game.Command("click " + dscj + "Btns/DSCJBtn");
+            Gained(Coins, coins, 2000);
+            m_game.Player.Run(3f);
+        }
+        Assert.Equal("[FF0000]免费次数:0/2", Label(dscj + "Infor/Main/Totles/TimesFree"));
+        Assert.Equal("[FFFFFF]今日次数:1/3", Label(dscj + "Infor/Main/Totles/TimesToday"));
+        Assert.Equal("10", Label(dscj + "Infor/Main/Labels/ConsumeL"));
+        // The client counts its free uses from the last info (RewardDataManager), so it asks the
+        // stand-in, which refuses the paid use.
+        m_game.Command("click " + dscj + "Btns/DSCJBtn");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("元宝不足")));
+        Assert.Equal(2, Role.MoneyMakerUses);
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + Tips + "0_OKButton");
+        Close(dscj + "Btns/ExitBtn");
+    }
+
+    // Job 47: exp stored for the days away (two here) opens its panel; taking it with ingots the
+    // role lacks is refused (the panel closes, the exp stays stored), taking it free gives it.
+    [Fact]
+    public void StoredExpIsTakenFree()
+    {
+        m_game.Gm("levelup 5");
+        Role.InGameOn = DateTime.Today.AddDays(-2); // the role was last in the game two days ago
+        RewardDataManager.Instance.GetLoadExpTip();
+        string load = Panels + "LoadExpPanel(Clone)/ExoInfo/";
+        Assert.True(m_game.RunUntil(() => Label(load + "Info/Exp") == "储存经验：800"));
+        Assert.Equal("800经验", Label(load + "Exps/Free/Exp"));
+        Assert.Equal("1200经验", Label(load + "Exps/UseMoney/Exp"));
+        Assert.Equal("消耗金币：1000", Label(load + "Exps/UseMoney/Cost"));
+        Assert.Equal("消耗元宝：20", Label(load + "Exps/UseIngot/Cost"));
+        m_game.Command("click " + load + "Exps/UseIngot/Btn");
+        Assert.True(m_game.RunUntil(() => UIControl.GetPanel(global::Panels.LoadExpPanel) == null));
+        Assert.Equal(2, Role.StoredExpDays);
+
+        RewardDataManager.Instance.GetLoadExpTip();
+        Assert.True(m_game.RunUntil(() => Label(load + "Exps/Free/Exp") == "800经验"));
+        int exp = PersonControl.Instance.exp;
+        m_game.Command("click " + load + "Exps/Free/Btn");
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.exp == exp + 800));
+        Assert.Equal(0, Role.StoredExpDays);
+        Assert.Null(UIControl.GetPanel(global::Panels.LoadExpPanel));
+    }
+
+    // Job 48: the liveness of the day's activities (the trial copy done twice: 20) reaches the first
+    // tier, whose gift is taken once; the second (30) is not reached.
+    [Fact]
+    public void LivenessTierGiftIsTaken()
+    {
+        m_game.Gm("levelup 21");
+        Role.ActivitySingleTimes[1] = 2; // the trial copy done twice today
+        Open("a_ActivityBtn", "ActivityPanelNew(Clone)");
+        string live = Panels + "ActivityPanelNew(Clone)/ActiveNess/";
+        Assert.True(m_game.RunUntil(() => Label(live + "MyActiveNess") == "活跃度：20"));
+        Assert.Equal("10", Label(live + "Rewards/1/Aim"));
+        Assert.Equal("30", Label(live + "Rewards/2/Aim"));
+        int materials = Count(Material);
+        if ((Role.LivenessTaken & 1) == 0)
+        {
+            m_game.Command("click " + live + "Rewards/1");
+            Gained(Material, materials, 1);
+        }
+        Assert.Equal(1, QianDaoManager.Instance.livenessInfo.LimitState);
+        QianDaoManager.Instance.AskLivenessReward(2);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("未达成")));
+        Assert.Equal(1, Role.LivenessTaken);
+        Close(Panels + "ActivityPanelNew(Clone)/BG/CloseBtn");
+    }
+
+    // Job 50: the preview of the next function (PreFunction) gives its award once its level is
+    // reached, and shows the one after.
+    [Fact]
+    public void FunctionPreviewAwardIsTaken()
+    {
+        int opened = Role.OpenFunctionId;
+        Role.OpenFunctionId = 0; // a role that has opened no function yet ("@@openallfunc" opens them all)
+        PreFunctionManager.Instance.RequestPreFunctionData();
+        m_game.Gm("levelup 15");
+        m_game.Command("click /UI Root/Camera/MainPanel(Clone)/FuncModule/StayDisplay/PreFunction/PreFuncButton");
+        string pre = Panels + "PreFunctionPanel(Clone)/Content/";
+        Assert.True(m_game.RunUntil(() => Label(pre + "Name") == "[b]坐骑"));
+        Assert.Equal("15级开启坐骑", Label(pre + "Description"));
+        Assert.Equal("1", Label(pre + "Rewards/0/CountLabel"));
+        // The button's script is off while its collider is on: NGUI's camera still sends it the tap.
+        int horns = Count(Horn);
+        UICamera.Notify(At(pre + "RewardButton"), "OnClick", null);
+        Gained(Horn, horns, 1);
+        Assert.Equal(1, Role.OpenFunctionId);
+        Assert.True(m_game.RunUntil(() => PreFunctionManager.Instance.GetCurrentPreviewFucntion().id == 2));
+        Assert.Equal("25级开启", Label("/UI Root/Camera/MainPanel(Clone)/FuncModule/StayDisplay/PreFunction/Cannot/Label"));
+        Role.OpenFunctionId = opened;
+        PreFunctionManager.Instance.RequestPreFunctionData();
+        m_game.Player.Run(1f);
+    }
+
+    // Job 51: a level-up to a level that opens new play (NewPlay) shows what it opens.
+    [Fact]
+    public void LevelUpShowsTheNewPlay()
+    {
+        m_game.Gm("levelup 11");
+        m_game.Gm("levelup 12");
+        string grid = Panels + "NewPlayPanel(Clone)/Content/ScrollView/Grid/";
+        Assert.True(m_game.RunUntil(() => At(grid) != null));
+        string screen = m_game.Screen();
+        Assert.Contains("NewPlayItem(Clone)/Name: 法宝养成", screen);
+        Assert.Contains("NewPlayItem(Clone)/Name: 每日签到", screen);
+        UIControl.GetPanel<NewPlayPanel>(global::Panels.NewPlayPanel).CloseMe();
+        m_game.Gm("levelup 13");
+        Assert.Null(At(grid));
+    }
+
+    // Job 49: the new-player gifts (TimeReward 3: seconds online) are taken from MainPanel's
+    // new-player panel once the time is reached.
+    [Fact]
+    public void NewPlayerGiftIsTaken()
+    {
+        Assert.True(m_game.RunUntil(() => Role.OnlineSeconds >= 20, 25f));
+        Open("o_NewPlayerBtn", "NewPlayerRewardPanel(Clone)");
+        string panel = Panels + "NewPlayerRewardPanel(Clone)/";
+        Assert.StartsWith("在线时长 ", Label(panel + "TimeNow"));
+        int materials = Count(Material);
+        if (!Role.TimeRewardsTaken.Contains(301))
+        {
+            m_game.Command("click " + panel + "Btn");
+            Gained(Material, materials, 1);
+            materials++;
+        }
+        m_game.Command("click " + panel + "Btn");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("礼包已领取")));
+        Assert.Equal(materials, Count(Material));
+        Close(panel + "Other/CloseBtn");
+    }
+
+    // Job 111: the growth guide (from level 20) lists its categories and their advice with the
+    // power advised at the level; advice whose level is not reached has its button off, advice
+    // reached opens its panel (the money maker).
+    [Fact]
+    public void GrowthGuideOpensTheAdvisedPanel()
+    {
+        m_game.Gm("levelup 20");
+        Open("n_GongLue", "ExaminationPanel(Clone)");
+        string screen = m_game.Screen();
+        Assert.Contains("ExaminationCategoryItem(Clone)/Button/Label: 我要变强", screen);
+        Assert.Contains("ExaminationCategoryItem(Clone)/Button/Label: 我要经验", screen);
+        Assert.Contains("ExaminationSolutionItem(Clone)/Name: 点石成金", screen);
+        Assert.Contains("ExaminationSolutionItem(Clone)/Name: 每日活跃", screen);
+        UIImageButton[] go = UIControl.GetPanel(global::Panels.ExaminationPanel).GetComponentsInChildren<UIImageButton>();
+        Assert.True(go[0].isEnabled);
+        Assert.False(go[1].isEnabled); // the liveness advice's button from level 30
+
+        m_game.Command("click " + Panels + "ExaminationPanel(Clone)/4_Right/ScrollView/Grid/ExaminationSolutionItem(Clone)/Button");
+        Assert.True(m_game.RunUntil(() => At(Panels + "DSCJPanel(Clone)") != null && UIControl.GetPanel(global::Panels.ExaminationPanel) == null));
+        Close(Panels + "DSCJPanel(Clone)/Btns/ExitBtn");
     }
 }
