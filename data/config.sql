@@ -2640,11 +2640,12 @@ INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, re
 INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (1, 'fabao level 1', '山河印', 2, 1, 0, 2, '镇压山河的宝印', 'fabao_shanheyin', 101, 100);
 INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (2, 'fabao level 2', '山河印', 2, 2, 0, -1, '镇压山河的宝印', 'fabao_shanheyin', 101, 0);
 
--- Exp: levels 1, 5 and 10: the money maker's coins, the exp stored a day away and the coins that
+-- Exp: levels 1, 5, 10 and 20: the money maker's coins, the exp stored a day away and the coins that
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (10, 'level 10', 3000, 600, 1500, 2000);
+INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (20, 'level 20', 5000, 1000, 2500, 6000);
 
 -- TimeDefine: the ingots a money maker use costs once the free uses are spent (id: the paid use).
 INSERT INTO TimeDefine (id, title, moneyMakerCost) VALUES (1, 'paid use 1', 10);
