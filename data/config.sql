@@ -2349,6 +2349,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Fas
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('world_boss_time', 'world boss start and end times, three a day', 'boss', 0, '10:00:00,10:30:00,14:00:00,14:30:00,20:00:00,20:30:00');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('sweep_copy', 'sweep: the level, the token, its count and its price in bound ingots', 'copy', 1, 30, '607001,1,10');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_goods', 'recharge goods (the stand-in server''s list): names, prices in yuan', 'charge', 0, '60元宝,300元宝,980元宝', '6,30,98');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('examination_open_level', 'growth guide opens at level', 'examination', 1, 20);
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
@@ -3067,6 +3068,12 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8608, 'pk mode cooling',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7043, 'camp mode needs a camp', '加入阵营后才能使用阵营模式', 'Join a camp to use the camp mode');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20011, 'buff name: fighting spirit', '战意', 'Fighting spirit');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20012, 'buff text: fighting spirit', '攻击提高20', 'Attack up by 20');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3102, 'rating 1', '普通', 'Fair');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3103, 'rating 2', '优秀', 'Good');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3104, 'rating 3', '卓越', 'Great');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3105, 'rating 4', '完美', 'Perfect');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3106, 'rating 5', '超神', 'Godlike');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7628, 'recommended power at level', '级推荐战力', ' level: power advised');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -3355,11 +3362,12 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, recommende
 INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1002, 'trial copy layer 2', 1, 2, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 200);
 INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1003, 'trial copy layer 3', 1, 3, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 300);
 INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1004, 'trial copy layer 4', 1, 4, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 400);
--- Exp: levels 1, 5 and 10: the money maker's coins, the exp stored a day away and the coins that
+-- Exp: levels 1, 5, 10 and 20: the money maker's coins, the exp stored a day away and the coins that
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (10, 'level 10', 3000, 600, 1500, 2000);
+INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (20, 'level 20', 5000, 1000, 2500, 6000);
 
 -- TimeDefine: the ingots a money maker use costs once the free uses are spent (id: the paid use).
 INSERT INTO TimeDefine (id, title, moneyMakerCost) VALUES (1, 'paid use 1', 10);
@@ -3516,3 +3524,23 @@ INSERT INTO DropBase (id, title, silverChance, silverCount, pileCount, drop1) VA
 -- Show: the sounds (type 1, a Bundles resID) of an item dropping to the ground (0) and picked up (38).
 INSERT INTO Show (id, title, type, discribe, resID) VALUES (0, 'drop falls', 1, 'sound of a drop', 1259);
 INSERT INTO Show (id, title, type, discribe, resID) VALUES (38, 'drop picked up', 1, 'sound of a pick-up', 1260);
+-- NewPlay: what level 12 opens, shown after the level-up (NewPlayPanel): its name and icon.
+INSERT INTO NewPlay (id, name, iconName, level, flyTarget) VALUES (1, '法宝养成', 'newplay_fabao', 12, 1);
+INSERT INTO NewPlay (id, name, iconName, level, flyTarget) VALUES (2, '每日签到', 'newplay_sign', 12, 2);
+
+-- ExaminationCategory: the growth guide's categories (UIType 1 in its list; type 1 be strong, 3 exp)
+-- and the solutions each lists.
+INSERT INTO ExaminationCategory (id, note, UIType, type, level, name, solutions) VALUES (1, 'be strong', 1, 1, 1, '我要变强', '1,2');
+INSERT INTO ExaminationCategory (id, note, UIType, type, level, name, solutions) VALUES (2, 'exp', 1, 3, 1, '我要经验', '2');
+
+-- ExaminationSolution: what the guide advises, the panel its button opens (function: 18 money
+-- maker, 41 liveness) from buttonLevel on, and its stars.
+INSERT INTO ExaminationSolution (id, note, level, name, description, buttonName, buttionType, buttonLevel, function, star) VALUES (1, 'money maker', 1, '点石成金', '每日免费点金获得大量金币', '前往', 1, 5, 18, 3);
+INSERT INTO ExaminationSolution (id, note, level, name, description, buttonName, buttionType, buttonLevel, function, star) VALUES (2, 'liveness', 1, '每日活跃', '完成每日活动领取活跃奖励', '前往', 1, 30, 41, 4);
+
+-- ExaminationLevel: the power advised at each level (the five ratings' bounds).
+INSERT INTO ExaminationLevel (id, note, level, recommendCombatPower) VALUES (1, 'level 20', 20, '100,200,400,800,1600');
+
+-- Strategy: the strategy book's level ranges and their advice ('|' between lines).
+INSERT INTO Strategy (id, Levelstage, Levelstageicon, Information) VALUES (1, '1,20', 'miji_01', '完成主线任务|每日签到领取奖励');
+INSERT INTO Strategy (id, Levelstage, Levelstageicon, Information) VALUES (2, '21,40', 'miji_02', '挑战试炼副本|参加怪物入侵');
