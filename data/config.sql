@@ -2285,9 +2285,18 @@ CREATE TABLE YuanbaoShop (
 -- CommonActivityReference: the challenge-copy categories (GameDefines.copy_category_ids) that
 -- MainPanel and LittleMarkManager read, with no sub-activities yet; openLevel 21 is the cap
 -- MainPanel's show levels start from.
-INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (11, 'copy category 11', '挑战副本', 21);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel) VALUES (11, 'copy category 11', '1,2', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
-INSERT INTO CommonActivityReference (id, title, name, openLevel, singleTimes, mulTimes) VALUES (1, 'trial copy', '试炼副本', 21, 2, 1);
+INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2', '日常活动', 21, 4);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26', '限时活动', 21, 3);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
+INSERT INTO CommonActivityReference (id, title, copyID, name, resultInfo, starCount, timedes, discribe, subItemDescribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, difficultyFlag, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, singleDropShow, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, mulDropShow, resetTime, sort) VALUES (2, 'experience copy', 101, '经验副本', '经验', '3,2', '全天', '试炼之地中妖物横行，击败它们。', '击败妖物获得大量经验', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', '25,50,80', 2, '-1', '00:00:00', '23:59:59', '全天开放', '602001,605000', 1, '-1', '00:00:00', '23:59:59', '全天开放', '602001', '-1,-1,-1,-1', 20);
+INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, iconName, introduce, sort) VALUES (26, 'build the gang', '建设帮会', '全天', '帮会', 21, 'gang_build', '为帮会贡献资源，提升帮会等级。', 5);
+INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (8, 'arena', '校场切磋', '全天', '单人', 30, 'UI/Main/CopyScene/ArenaPanel', 'arena', '挑战其他侠客的分身，提升排名获得奖励。', 10);
+INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (9, 'hero tournament', '五魁比武', '全天', '单人', 1, 'UI/Main/CopyScene/WuKuiPanel', 'wukui', '报名参加比武，争夺五魁之位。', 9);
+INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (16, 'world boss', '世界首领', '每天10:00', '多人', 30, 'UI/Main/CopyScene/WorldBossPanel', 'world_boss', '与众侠客一同讨伐世界首领。', 8);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -2312,11 +2321,13 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gem
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('card_type', 'book of cards opens at level', 'card', 1, 45);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('fashion', 'fashion opens at level', 'fashion', 0, '30');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('store_expand', 'warehouse: price of each opening of cells', 'bag', 0, '2000,4000,8000,16000,32000,64000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('strength_10_vip_level', 'strengthen ten times from VIP level', 'equip', 1, 3);
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('equip_func_openLv', 'strengthen, refine and wash open at levels', 'equip', 0, '10,15,20');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('bag_expand', 'bag cells past the first: price of each block of five', 'bag', 0, '5000,10000,20000,40000');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jie_yi', 'sworn brotherhood: level, NPC, gold, intimacy, title', 'friend', 0, '10,0,10000,10,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('marriage', 'marriage: level, ingots without a ring, NPC, intimacy, -, forced divorce ingots, rules dialog, ring item, rings', 'friend', 0, '10,520,0,10,0,1314,0,710003,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_order', 'wedding: gold to order, minutes until it begins, its copy scene', 'friend', 0, '5000,30,213');
-INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001,101');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('reward_open_level', 'reward levels: new-player, level-up, sign-in, money maker, liveness', 'reward', 0, '1,1,1,5,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('moneymaker_default_times', 'money maker: free uses, uses a day', 'reward', 0, '2,3');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant4) VALUES ('load_exp_daily', 'stored exp: ingots for the most, exp rates paid in coins and in ingots', 'reward', 2, 20, 1.5, 2);
@@ -2325,6 +2336,20 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) V
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('rotate_table', 'lucky wheel: open type, open cost, turn type, turn cost (3 bound ingots), turns an opening gives, days', 'welfare', 0, '3,10,3,5,3,7');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('carnival_days', 'carnival days', 'welfare', 0, '7');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('carnival_limit_goods', '限时抢购', 'welfare', 0, '605000,100001,2000,50,100,2;602001,100003,20,80,50,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant5) VALUES ('Relive_Param', 'revive: gold for a revive where the hero fell; seconds before the revive at the spawn point', 'battle', 1, 100, 30);
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('skill_open_level', 'skill: the levels that open the three equip slots', 'skill', 0, '1,5,10');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Jianke_SortSkillIndex', 'skill panel order of career 1 (SkillBase idx)', 'skill', 0, '1,5,6,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Gongshou_SortSkillIndex', 'skill panel order of career 2 (SkillBase idx)', 'skill', 0, '1,5,6,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Qingke_SortSkillIndex', 'skill panel order of career 3 (SkillBase idx)', 'skill', 0, '1,5,6,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Fashi_SortSkillIndex', 'skill panel order of career 4 (SkillBase idx)', 'skill', 0, '1,5,6,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Jianke_OnhookSkillIndex', 'auto-fight: the skills career 1 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Gongshou_OnhookSkillIndex', 'auto-fight: the skills career 2 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Qingke_OnhookSkillIndex', 'auto-fight: the skills career 3 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Fashi_OnhookSkillIndex', 'auto-fight: the skills career 4 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('world_boss_time', 'world boss start and end times, three a day', 'boss', 0, '10:00:00,10:30:00,14:00:00,14:30:00,20:00:00,20:30:00');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('sweep_copy', 'sweep: the level, the token, its count and its price in bound ingots', 'copy', 1, 30, '607001,1,10');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_goods', 'recharge goods (the stand-in server''s list): names, prices in yuan', 'charge', 0, '60元宝,300元宝,980元宝', '6,30,98');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('examination_open_level', 'growth guide opens at level', 'examination', 1, 20);
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
@@ -2356,6 +2381,15 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3053, 'random attributes
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3054, 'strengthen level', '强化等级：{0}', 'Strengthen level: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4016, 'bug report sent', '提交成功，感谢你的反馈', 'Sent. Thank you for the report');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4017, 'bug report refused', '提交失败，请稍后再试', 'Not sent. Try again later');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3055, 'refine title', '精炼属性（{0}星）', 'Refined attributes ({0} stars)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3056, 'refine top', '已满级', 'At the top');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3057, 'refine next', '>>+', '>>+');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3058, 'refine opens', '星开启', '-star opening');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3060, 'gem slot closed', '未开启', 'Not open');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3061, 'resolve gives', '熔炼可获得：', 'Resolving gives: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3101, 'star level', '{0}星', '{0} stars');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4024, 'cannot refine pick', '该装备不可精炼', 'This equipment cannot be refined');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4025, 'inherit chosen', '该装备已选择', 'This equipment is chosen already');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4026, 'dress binds', '穿戴后装备将绑定，确定穿戴吗？', 'The equipment binds once worn. Wear it?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4029, 'item cooling', '物品冷却中', 'The item is cooling down');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4030, 'level too low', '等级不足', 'Your level is too low');
@@ -2371,6 +2405,45 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3108, 'offline', '离线
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3134, 'flowers owned', '拥有：{0}', 'You have {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4042, 'friend request sent', '好友申请已发送', 'Friend request sent');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4043, 'mail being sent', '邮件正在发送', 'Sending the mail');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6800, 'no equipment chosen', '请先穿戴装备', 'Wear a piece of equipment first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6801, 'at most', '已满级', 'At the top');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6802, 'strengthened', '强化成功', 'Strengthened');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6805, 'ten strengthens', '强化完成，获得{0}点强化经验', 'Strengthened: {0} exp gained');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6806, 'ten strengthens stopped', '材料不足，强化停止，获得{0}点强化经验', 'Out of materials: {0} exp gained');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6808, 'strengthen full', '强化已满级', 'Strengthened to the top');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6809, 'refine full', '已精炼到最高星级', 'Refined to the top star');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6810, 'no equipment to refine', '请先穿戴装备', 'Wear a piece of equipment first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6811, 'refine binds', '精炼后装备将绑定，确定精炼吗？', 'The equipment binds once refined. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6812, 'refine top', '已满星', 'Top star');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6813, 'refine star', '当前{0}星', 'Now {0} stars');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6814, 'refine open', '精炼开启', 'Opens with refining');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6815, 'refine opens at', '{0}星开启', 'Opens at {0} stars');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6816, 'at the top', '(满)', '(top)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6817, 'luck', '幸运值', 'Luck');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6818, 'cannot refine', '该装备不可精炼', 'This equipment cannot be refined');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6819, 'refine top tip', '装备已精炼到最高星级', 'The equipment is refined to the top star');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6820, 'refine tip', '精炼失败可能降低星级', 'A failed refine may lower the stars');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6821, 'nothing to inherit', '该装备没有可传承的强化', 'This equipment has nothing to pass on');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6822, 'cannot inherit into', '该装备不能接受传承', 'This equipment cannot take an inheritance');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6823, 'inherit normal', '普通传承：保留80%强化经验', 'Normal: keeps 80% of the strengthening');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6824, 'inherit perfect', '完美传承：保留全部强化经验', 'Perfect: keeps all of the strengthening');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6825, 'inherit choose', '请选择传承和被传承的装备', 'Choose both pieces of equipment');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6826, 'inherit type', '请选择传承方式', 'Choose a way to inherit');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6827, 'resolve confirm', '确定熔炼所选装备吗？', 'Resolve the chosen equipment?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6828, 'resolve none', '请放入要熔炼的装备', 'Put in equipment to resolve');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6829, 'resolve strengthened', '该装备已强化，确定放入吗？', 'This equipment is strengthened. Put it in?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6830, 'resolve refined', '该装备已精炼，确定放入吗？', 'This equipment is refined. Put it in?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6831, 'resolve better', '该装备比身上的好，确定放入吗？', 'This equipment is better than what you wear. Put it in?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6834, 'resolve full', '熔炼栏已满', 'The resolve slots are full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6835, 'resolve good', '该装备品质较高，确定放入吗？', 'This equipment is of high quality. Put it in?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6836, 'resolve washed', '该装备已洗练，确定放入吗？', 'This equipment is washed. Put it in?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6837, 'disassemble good', '该装备品质较高，确定拆解吗？', 'This equipment is of high quality. Take it apart?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6838, 'disassemble better', '该装备比身上的好，确定拆解吗？', 'This equipment is better than what you wear. Take it apart?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6839, 'disassemble unbound', '确定拆解该装备吗？', 'Take this equipment apart?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6840, 'disassemble refined', '该装备已精炼，确定拆解吗？', 'This equipment is refined. Take it apart?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6841, 'disassemble strengthened', '该装备已强化，确定拆解吗？', 'This equipment is strengthened. Take it apart?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6843, 'function not open', '功能尚未开启', 'This function is not open yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7025, 'slot opens at', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7026, 'friend request received', '{0}想加你为好友，是否同意？', '{0} wants to be your friend. Accept?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7027, 'taking attachments', '正在领取附件', 'Taking the attachments');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7036, 'flower from a stranger', '{0}送给你{1}，加为好友吗？', '{0} gave you {1}. Add them as a friend?');
@@ -2427,6 +2500,26 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8304, 'delete role rule'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8308, 'delete role title', '删除角色', 'Delete role');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8309, 'no role selected', '请先选择角色', 'Select a role first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8310, 'deleted in', '删除倒计时', 'Deleted in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8801, 'gem kind 1', '攻击', 'Attack');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8802, 'gem kind 2', '法攻', 'Magic attack');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8803, 'gem kind 3', '防御', 'Defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8804, 'gem kind 4', '法防', 'Magic defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8805, 'gem kind 5', '生命', 'Life');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8806, 'gem kind 6', '命中', 'Hit');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8807, 'gem kind 7', '闪避', 'Dodge');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8808, 'gem kind 8', '暴击', 'Critical');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8820, 'gem kind inlaid', '该部位已镶嵌{0}宝石', 'A {0} gem is already inlaid here');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8821, 'gem not here', '该宝石不能镶嵌在此部位', 'This gem cannot be inlaid here');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8822, 'gem inlaid', '宝石镶嵌成功', 'Gem inlaid');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8826, 'gem top', '宝石已达最高等级', 'The gem is at its top level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8827, 'gem level up', '将{0}宝石从{1}级升到{2}级，需要再消耗{3}个{4}宝石，确定吗？', 'Raise the {0} gem from level {1} to {2} for {3} more {4} gems?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8828, 'gem short', '升级{0}级{1}宝石的材料不足', 'Not enough gems to raise a level {0} {1} gem');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8829, 'gem short cost', '已有{0}宝石价值{1}，还需{2}金币', 'Your {0} gems are worth {1}; {2} gold more');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8832, 'gem removed', '宝石已卸下', 'Gem taken off');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8833, 'gem recommended', '一键镶嵌成功', 'Gems inlaid');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8836, 'gem choose', '请选择要镶嵌的宝石', 'Choose a gem to inlay');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8840, 'gem slot empty', '可镶嵌', 'Can inlay');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8841, 'gem slot opens', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8901, 'chat channel 1 name', '世界', 'World');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8902, 'chat channel 2 name', '私聊', 'Personal');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8903, 'chat channel 3 name', '附近', 'Nearby');
@@ -2459,21 +2552,61 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9004, 'quality 4 colour'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9005, 'quality 5 colour', '[FF8F04]', '[FF8F04]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9011, 'gained prefix', '获得', 'Gained ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9207, 'attribute 7', '物理攻击', 'Physical attack');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9208, 'attribute 8', '法术攻击', 'Magic attack');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9209, 'attribute 9', '物理防御', 'Physical defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9210, 'attribute 10', '法术防御', 'Magic defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9211, 'attribute 11', '命中', 'Hit');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9212, 'attribute 12', '闪避', 'Dodge');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9552, 'expand bag', '花费{0}金币开启{1}个格子？', 'Open {1} cells for {0} gold?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9554, 'bag expanded', '背包格子已开启', 'Bag cells opened');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9555, 'open warehouse cells', '花费{0}金币开启{1}个仓库格子？', 'Open {1} warehouse cells for {0} gold?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9556, 'gold short', '金币不足', 'Not enough gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9561, 'worn not resolved', '身上的装备不能拆解', 'Worn equipment cannot be taken apart');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9562, 'resolved', '装备熔炼成功', 'Equipment resolved');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9571, 'compose material', '合成{0}需要：', 'Composing {0} needs:');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9572, 'compose materials', '{0}{1}{2}', '{0}{1}{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9573, 'compose short title', '材料不足：', 'Materials short:');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9575, 'compose short', '材料不足：{0}', 'Materials short: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9584, 'inherit origin', '选择传承装备', 'Choose the equipment to pass on');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9585, 'inherit target', '选择被传承装备', 'Choose the equipment to take it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9587, 'inherit binds', '传承后装备将绑定，确定传承吗？', 'The equipment binds once inherited. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9588, 'strengthen binds', '强化后装备将绑定，确定强化吗？', 'The equipment binds once strengthened. Go on?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9590, 'moved to warehouse', '已放入仓库', 'Put in the warehouse');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9591, 'moved to bag', '已取回背包', 'Taken back to the bag');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9592, 'warehouse full', '仓库已满', 'The warehouse is full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9609, 'not open yet', '敬请期待', 'Coming soon');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9732, 'bag full', '背包已满', 'The bag is full');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9308, 'bind: none', '不绑定', 'Not bound');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9309, 'bind: bound', '已绑定', 'Bound');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9310, 'bind: on pickup', '拾取后绑定', 'Binds when picked up');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9311, 'bind: on use', '使用后绑定', 'Binds when used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9711, 'preview opens at level', '{0}级开启', 'Opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9701, 'mission class: main', '主线', 'Main');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9702, 'mission class: branch', '支线', 'Branch');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9707, 'mission above the level', '等级不足，无法进行该任务', 'Your level is too low for this mission');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9709, 'mission button: accept', '接受任务', 'Accept');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9710, 'mission button: finish', '完成任务', 'Finish');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9713, 'give up mission confirm', '确定放弃任务{0}吗？', 'Give up {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302216, 'mission class 0 prefix: none', '', '');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302217, 'mission class 1 prefix: main', '[主线]', '[Main]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302218, 'mission class 2 prefix: branch', '[支线]', '[Branch]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302219, 'mission class 3 prefix: daily', '[日常]', '[Daily]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302220, 'mission class 4 prefix: weekly', '[周常]', '[Weekly]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302221, 'mission class 5 prefix: activity', '[活动]', '[Event]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302222, 'mission class 6 prefix: camp daily', '[门派]', '[Sect]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302223, 'mission class 7 prefix: gang circle', '[帮派]', '[Gang]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302224, 'mission class 8 prefix: dragon', '[龙门]', '[Dragon]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302225, 'mission class 9 prefix: other', '[其他]', '[Other]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302226, 'mission class 10 prefix: chain', '[连环]', '[Chain]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302257, 'mission tracing: hand in to', '交付给', 'Hand in to ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302258, 'mission tracing: one gathered', '（已采集）', ' (gathered)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302259, 'mission reward does not fit the bag', '背包放不下任务奖励，请先整理背包', 'The bag cannot take the reward; make room first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300602, 'level too low', '角色等级不符合要求', 'Your level does not meet the need');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9715, 'cannot be sold', '不可出售', 'Cannot be sold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9745, 'ingot shop way', '元宝商城', 'Ingot shop');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9746, 'shop way', '商店购买', 'Buy in the shop');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9747, 'way not open', '等级不足，尚未开启', 'Your level is too low for this yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9748, 'where to get', '的获取途径', ': where to get it');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9723, 'healer button', '疗伤', 'Heal');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9724, 'healer cost confirm', '补满气血和法力需要{0}铜钱，确定吗？', 'Mending costs {0} coins. Go on?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9725, 'hp and mp full', '气血和法力都是满的', 'HP and MP are full');
@@ -2507,6 +2640,39 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100301, 'loading tip 1',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100302, 'loading tip 2', '每日签到可以领取奖励', 'Sign in every day for a reward');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100303, 'loading tip 3', '强化装备可以提升战斗力', 'Strengthen your equipment to raise your power');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (101016, 'please wait', '请稍候…', 'Please wait...');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300112, 'gold short', '金币不足', 'Not enough gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300627, 'strengthen full', '已达满级', 'Already at the top level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300644, 'material short', '材料不足', 'Not enough materials');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300645, 'refine material short', '精炼材料不足', 'Not enough refining material');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300648, 'vip too low', 'VIP等级不足', 'Your VIP level is too low');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522301, 'authen confirm', '鉴定后装备将绑定，确定鉴定吗？', 'The equipment binds once authenticated. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522302, 'authen cost', '消耗{0}个{1}鉴定{2}？（拥有{3}：{4}）', 'Use {0} {1} on {2}? (You have {4} {3})');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522303, 'authenticated', '鉴定完毕，装备已绑定', 'Authenticated; the equipment is bound');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522304, 'scroll short', '鉴定符不足', 'Not enough identify scrolls');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522305, 'authen worn', '该装备无需鉴定', 'This equipment needs no authentication');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522306, 'random attributes', '随机属性', 'Random attributes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522307, 'wash stone short', '洗练石不足', 'Not enough wash stones');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522308, 'wash save worse', '新属性不如原属性，确定保存吗？', 'The new attributes are weaker. Keep them?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522309, 'wash not saved', '洗练结果尚未保存，确定离开吗？', 'The wash is not kept yet. Leave?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522310, 'wash lock all', '至少保留一条属性不锁定', 'Leave at least one attribute unlocked');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522311, 'lock stone short', '锁定石不足', 'Not enough lock stones');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522312, 'not authenticated', '未鉴定', 'Not authenticated');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522313, 'wash drop better', '新属性更好，确定放弃吗？', 'The new attributes are better. Drop them?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522801, 'inherit origin first', '请先选择传承装备', 'Choose the equipment to pass on first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522802, 'inherit same', '不能传承给自己', 'It cannot pass on to itself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522803, 'never strengthened', '未强化', 'Not strengthened');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522804, 'strengthened', '强化', 'Strengthened');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522805, 'cannot refine', '不可精炼', 'Cannot be refined');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522806, 'never refined', '未精炼', 'Not refined');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522807, 'refined', '精炼', 'Refined');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522808, 'in the bag', '背包', 'In the bag');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522809, 'worn', '已穿戴', 'Worn');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522810, 'washable', '可洗练', 'Can be washed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522811, 'not authenticated yet', '未鉴定', 'Not authenticated');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522812, 'no random attributes', '无随机属性', 'No random attributes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522813, 'wash power', '战斗力：', 'Power:');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522814, 'gem position full', '该部位宝石孔已满', 'This position''s slots are full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522815, 'inherit target lower', '被传承装备的等级不能低于传承装备', 'The equipment taking it must not be of a lower level');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522816, 'quick dress title', '穿戴', 'Wear');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522817, 'quick dress button', '装备', 'Equip');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522818, 'quick use title', '使用', 'Use');
@@ -2545,6 +2711,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500275, 'already friends
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500276, 'friend count', '好友：{0}', 'Friends: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500277, 'found: friend', '好友', 'Friend');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500278, 'found: stranger', '陌生人', 'Stranger');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522820, 'compose chosen', '该材料已选择', 'This material is chosen already');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522900, 'mail input', '请输入邮件内容', 'Write your mail here');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522901, 'choose a mail', '请先选择一封邮件', 'Choose a mail first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522902, 'ask delete mail', '确定删除这封邮件吗？', 'Delete this mail?');
@@ -2728,6 +2895,12 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7839, 'hired', '雇佣�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7843, 'no hire in a copy', '副本中不能雇佣', 'No hiring inside a copy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7844, 'copy without hire', '此副本不能雇佣佣兵', 'This copy takes no mercenaries');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300605, 'not enough gold', '金币不足', 'Not enough gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523200, 'fashion cost short', '购买时装的金币不足', 'Not enough gold for this costume');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523201, 'fashion buy', '花费{0}{1}购买这件时装吗？', 'Buy this costume for {0} {1}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523202, 'fashion got', '获得时装：{0}', 'Costume got: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523203, 'fashion expired', '时装已过期：{0}', 'Costume expired: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523206, 'fashion days left', '剩余{0}天', '{0} days left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523210, 'fashion worn', '时装更换成功', 'Costume changed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302228, 'NPC: join ShuShan', '加入蜀山', 'Join ShuShan');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302229, 'NPC: join KunLun', '加入昆仑', 'Join KunLun');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302230, 'NPC: leave ShuShan', '离开蜀山', 'Leave ShuShan');
@@ -2792,12 +2965,35 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7342, 'wheel gift', '恭
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7360, 'dice lap done', '恭喜走完一圈', 'A lap is done');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7361, 'no throws left', '没有掷骰子次数了', 'No throws left');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300010, 'event not started', '活动未开始', 'The event has not started');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300602, 'level too low', '角色等级不符合要求', 'Your level is too low');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301052, 'wheel refreshed', '转盘已刷新', 'The wheel is refreshed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523306, 'no carnival', '暂无狂欢活动', 'No carnival now');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523405, 'monster invasion started', '怪物入侵开始了，是否前往？', 'Monsters invade: go there?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3123, 'days signed of 30', '本月累计签到天数：', 'Days signed this month: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4048, 'cumulative gift not reached', '累计签到天数不足', 'Not enough days signed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8200, 'not enough mana', '法力不足', 'Not enough mana');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8201, 'exp gained', '获得经验{0}', 'Gained {0} exp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8202, 'offline exp gained', '，离线经验{0}', ', offline exp {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9610, 'skill opens at level', '{0}级开启', 'Opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9612, 'no skills in this scene', '此场景不能使用技能', 'No skills in this scene');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9613, 'no soul in this scene', '此场景不能变身', 'No soul form in this scene');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7067, 'revive here for gold', '{0}金币原地复活', 'Revive here for {0} gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99003, 'unknown killer', '未知', 'Unknown');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301651, 'not enough gold to revive', '金币不足，无法原地复活', 'Not enough gold to revive here');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8825, 'bag full, drops left', '背包已满，无法拾取', 'The bag is full; drops are left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9601, 'skill at full level', '技能已达到最高等级', 'The skill is at its highest level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9602, 'skill level needs role level', '角色达到{0}级才能升级', 'Level {0} needed to raise it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9603, 'not enough money for skill', '金币不足，无法升级技能', 'Not enough gold to raise the skill');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9604, 'not enough spirit for skill', '灵力不足，无法升级技能', 'Not enough spirit to raise the skill');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9605, 'not enough items for skill', '道具不足，需要{0}个', '{0} items needed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9606, 'skill cost', '消耗{0}', '{0} needed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9607, 'owned', '拥有{0}', '{0} owned');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9608, 'spent', '消耗{0}', 'Spent {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9611, 'skill slot opens at level', '{0}级开启该技能栏', 'This slot opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3036, 'seconds', '秒', 's');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3044, 'not open yet', '未开启', 'Not open yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3059, 'level to learn', '级才能学习', ' is the level to learn it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3133, 'learn', '学习', 'Learn');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9614, 'skill not open', '未开启', 'Not open');
 -- Dictionary: the shops' tips (ShopModelHandle, ItemCountSelectPanel, BuyBackCell, ItemCellTipsBtn).
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4028, 'sell confirm', '确定出售{0}吗？', 'Sell {0}?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9553, 'ingots short', '元宝不足', 'Not enough ingots');
@@ -2807,6 +3003,100 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9734, 'buy: money short'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9735, 'exchange item short', '兑换物品不足：', 'Not enough to exchange: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9736, 'more than may be bought', '超出可购买的数量', 'More than you may buy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9743, 'buy: item short', '购买需要{0}个', 'Buying needs {0} ');
+-- Dictionary: the ingot mall's labels and tips (IngotShopCell, BuyItemPanel, IngotShopModelHandle).
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1142, 'ingots changed (money report)', '元宝', ' ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7500, 'mall VIP tab closed', '至尊VIP1才能进入此页', 'Supreme VIP 1 opens this page');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7503, 'mall: VIP needed', '{0}才能购买', '{0} is needed to buy this');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7504, 'mall: ingots short', '元宝不足', 'Not enough ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7505, 'mall: ingots and bound ingots short', '元宝和绑定元宝不足', 'Not enough ingots and bound ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7506, 'mall: bound ingots short', '绑定元宝不足，是否花费{0}元宝补足？', 'Not enough bound ingots: pay {0} ingots for the rest?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7507, 'mall: bought', '成功购买{0}', 'Bought {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7509, 'mall: no count', '请输入购买数量', 'Enter how many to buy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7510, 'limit for ever', '终身', 'Ever');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7511, 'limit a month', '每月', 'Monthly');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7512, 'limit a week', '每周', 'Weekly');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7513, 'limit a day', '每日', 'Daily');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7514, 'price', '价格：', 'Price: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7515, 'old price', '原价：', 'Was: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7516, 'limit', '限购：', 'limit: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7517, 'VIP only', 'VIP专享', 'VIP only');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7518, 'off sale in', '下架倒计时：', 'Off sale in ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7519, 'discount ends in', '折扣倒计时：', 'Discount ends in ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3077, 'activity gives no liveness', '活跃度：无', 'Liveness: none');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3078, 'activity liveness', '活跃度：', 'Liveness: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3079, 'activity times', '次数：', 'Times: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3080, 'activity times unlimited', '次数不限', 'Unlimited');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3081, 'activity done', '已完成', 'Done');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3083, 'tip no liveness', '无', 'None');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3084, 'tip times unlimited', '不限', 'Unlimited');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6633, 'join a gang first', '请先加入一个帮会', 'Join a gang first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1166, 'enter copy confirm', '确定进入{0}吗？', 'Enter {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1167, 'copy difficulty levels', '{0}{1}-{2}级', '{0}Levels {1}-{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300701, 'copy level too low', '等级不够，无法进入副本', 'Your level is too low for this copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300705, 'copy not open now', '副本不在开放时间', 'The copy is not open now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7016, 'copy times used up', '今日次数已用完', 'No times left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7017, 'copy times used up, reset later today', '次数已用完，稍后重置', 'No times left; they come back later today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99006, 'leave copy confirm', '确定离开副本吗？', 'Leave the copy?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4036, 'copy closes in', '{0}秒后离开副本', 'Leaving the copy in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1163, 'cards flip in', '{0}秒后自动翻牌', 'Cards flip in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1164, 'no card left to flip', '没有翻牌次数了', 'No card left to flip');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1165, 'leave the cards confirm', '确定离开吗？', 'Leave?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1160, 'copy word', '副本', 'copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3035, 'minutes', '分', 'min');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4034, 'card shows no item', '奖励物品不存在', 'No such reward item');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523100, 'choose a difficulty', '请先选择难度', 'Choose a difficulty first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6629, 'gang tree progress', '神树进度：{0}%', 'Gang tree: {0}%');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99005, 'leave an unfinished copy confirm', '副本尚未完成，确定离开吗？', 'The copy is not done. Leave it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6723, 'sweep without token confirm', '扫荡令不足{0}个，是否花费{1}绑定元宝扫荡？', 'Fewer than {0} sweep tokens: sweep for {1} bound ingots?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6724, 'sweep confirm', '是否消耗{0}个扫荡令扫荡副本？', 'Use {0} sweep token(s) to sweep the copy?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6725, 'sweep done', '扫荡成功，奖励已放入背包', 'Swept: the rewards are in your bag');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300711, 'too few bound ingots', '绑定元宝不足', 'Not enough bound ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523101, 'team copy needs a team', '请先组建队伍', 'Form a team first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523102, 'team copy level too low', '等级不足，无法加入队伍', 'Your level is too low to join');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7821, 'team activity not open now', '{0}不在开放时间', '{0} is not open now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7824, 'team activity level too low', '等级不足，无法参加{0}', 'Your level is too low for {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7825, 'team times used up', '今日组队次数已用完', 'No team times left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7064, 'buy times needs vip', 'VIP等级不足，是否前往提升VIP？', 'Your VIP level is too low. Raise it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7065, 'buy a copy time confirm', '是否花费{0}元宝购买一次{1}？', 'Buy one more {1} for {0} ingots?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3090, 'tower layer', '第{0}层', 'Layer {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6726, 'no clean-out left', '今日扫荡次数已用完', 'No clean-out left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6727, 'clean-out used up', '今日扫荡次数已用完', 'No clean-out left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522703, 'no layer to clean out', '还没有通过任何一层，无法扫荡', 'No layer passed yet to clean out');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522704, 'tower challenge confirm', '确定挑战镇妖塔吗？', 'Challenge the tower?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7011, 'paid clean-out confirm', '是否花费{0}金币扫荡？', 'Clean out for {0} gold?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7030, 'tower layer passed, go on', '第{0}层已通过，是否挑战下一层？', 'Layer {0} passed. Go on to the next?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7031, 'tower top reached', '已通过镇妖塔的最高层', 'You have passed the top layer');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3092, 'escort gold earned', '获得金币：{0}', 'Gold earned: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4037, 'clean-out gold', '获得金币{0}', 'Gold +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4038, 'clean-out exp', '获得经验{0}', 'Exp +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4039, 'clean-out item', '获得{0}×{1}', 'Got {0} ×{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4040, 'clean-out layer', '第{0}层扫荡完成', 'Layer {0} cleaned out');
+-- Dictionary: recharge, first charge and VIP (ChargeDataModel, ChargeModleHandle, VipPanel).
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5002, 'no recharge came', '暂无到账的充值', 'No recharge has come');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5003, 'recharged', '充值成功', 'Recharged');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5004, 'recharge to the next VIP', '再充值{0}元，即可升级为VIP{1}', 'Recharge {0} yuan more for VIP {1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5005, 'see the privileges', '查看特权', 'Privileges');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5006, 'go to recharge', '充值', 'Recharge');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7335, 'goods not for sale now', '{0}暂时不能购买', '{0} cannot be bought now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20001, 'wolf shout', '嗷呜——', 'Awoo!');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20002, 'bandit chief shout', '此路是我开！', 'This road is mine!');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8601, 'pk mode 1', '和平模式', 'Peace');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8602, 'pk mode 2', '善恶模式', 'Good and evil');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8603, 'pk mode 3', '队伍模式', 'Team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8604, 'pk mode 4', '帮派模式', 'Gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8605, 'pk mode 5', '阵营模式', 'Camp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8606, 'pk mode 6', '杀戮模式', 'Slaughter');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8607, 'pk mode changed', '已切换为{0}', 'Now in {0} mode');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8608, 'pk mode cooling', '{0}秒后才能再次切换模式', 'Change the mode again in {0}s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7043, 'camp mode needs a camp', '加入阵营后才能使用阵营模式', 'Join a camp to use the camp mode');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20011, 'buff name: fighting spirit', '战意', 'Fighting spirit');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20012, 'buff text: fighting spirit', '攻击提高20', 'Attack up by 20');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3102, 'rating 1', '普通', 'Fair');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3103, 'rating 2', '优秀', 'Good');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3104, 'rating 3', '卓越', 'Great');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3105, 'rating 4', '完美', 'Perfect');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3106, 'rating 5', '超神', 'Godlike');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7628, 'recommended power at level', '级推荐战力', ' level: power advised');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2824,10 +3114,11 @@ INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VAL
 INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VALUES (8, 'name 8', '叶', '星辰', '无忌');
 
 -- SceneBase: the first game scene, a city (ruleId 1) loaded by the name in sceneId. resPoint is
--- x,y,z in centimetres (y the height).
+-- x,y,z in centimetres (y the height). The wild (12, ruleId 2) offers the PK modes of pkModeGroup
+-- and revives (reliveType 3) at resPoint or, for gold, where the hero fell.
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 2, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,0,12800', '0,0', '256,256', 1, 1, 1, 1, 1);
-INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (12, '郊外', 2, 1, 500, 2, '1', '128,128', 1, 'GJ_Scene_wild', '6400,0,6400', '0,0', '128,128', 1, 1, 1, 1, 1);
-INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, ifMap) VALUES (1001, '试炼之地', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,3200,0', 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (1001, '试炼之地', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,0,3200', '0,0', '64,64', 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall, reliveType) VALUES (12, '郊外', 2, 1, 500, 2, '1,2,6', '128,128', 1, 'GJ_Scene_wild', '6400,0,6400', '0,0', '128,128', 1, 1, 1, 1, 1, 3);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.
@@ -2840,6 +3131,15 @@ INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (6, 'P
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (7, 'Player_ZhanNv_F', 'Model/Player', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (8, 'Player_ZhanFa_M', 'Model/Player', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (101, 'Fabao_ShanHeYin', 'Model/Fabao', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2101, 'Npc_CunZhang', 'Model/Npc', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2102, 'Npc_TieJiang', 'Model/Npc', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (201, 'Monster_YeLang', 'Model/Monster', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (202, 'Monster_ShanZei', 'Model/Monster', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1257, 'Drop_Item', 'Effect/Drop', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1258, 'Drop_Money', 'Effect/Drop', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1250, 'Effect_PickFly', 'Effect/Drop', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1259, 'Sound_Drop', 'Sound', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1260, 'Sound_PickUp', 'Sound', '.assetbundle', 1, 0, 0);
 
 -- ServerMessage: prompts the game server sends by id (GCCommonPromptRet type 0). type 1 is a
 -- confirm box; {0}... take the message's parameters.
@@ -2848,13 +3148,14 @@ INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (2, 'level to
 INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (3, 'bag full', 1, '背包已满', 'the bag is full');
 INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (4, 'entering the wild', 102, '你来到了郊外，这里常有宝箱出没', 'you came to the wild, where treasure chests are found');
 
--- SkillBase: each career's skills (careerId 1 to 4), the first level of each (no preSkill or
--- aftSkill, skillLevel 1 of 1): the normal attack (idx 1, not draggable, fix_slot 0: the client's
+-- SkillBase: each career's skills (careerId 1 to 4), the first level of each (no preSkill;
+-- skillLevel 1 of 1, or of 2 where aftSkill names the next; buff1 a SkillBuff the cast puts on the
+-- caster): the normal attack (idx 1, not draggable, fix_slot 0: the client's
 -- default attack) and three active skills (skillClassify 1) that open at levels 1, 5 and 10.
 -- skillType 1 is a player skill; level is the role level that opens it; CD in ms; castDistance in
 -- hundredths of a unit; target 1 needs a target. id is careerId * 10000 + idx * 100 + level.
-INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (10101, '普通攻击', '普通攻击', 1, '普通攻击', 1, 1, 1, 0, 0, 'skill_10101', 1, 300, 0, 1000, 1, '1,1');
-INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (10501, '裂地斩', '裂地斩', 5, '裂地斩', 1, 1, 1, 0, 1, 'skill_10501', 1, 300, 10, 6000, 1, '1,1');
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel, aftSkill, costMoney, moneyCount) VALUES (10101, '普通攻击', '普通攻击', 1, '普通攻击', 1, 1, 1, 0, 0, 'skill_10101', 1, 300, 0, 1000, 1, '1,2', 10102, 100001, 100);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel, aftSkill, costMoney, moneyCount, costItem, itemCount, buff1) VALUES (10501, '裂地斩', '裂地斩', 5, '裂地斩', 1, 1, 1, 0, 1, 'skill_10501', 1, 300, 10, 6000, 1, '1,2', 10502, 100001, 300, 602001, 1, '5101,0,0');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (10601, '旋风斩', '旋风斩', 6, '旋风斩', 1, 1, 1, 0, 1, 'skill_10601', 1, 300, 15, 10000, 5, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (10701, '破军击', '破军击', 7, '破军击', 1, 1, 1, 0, 1, 'skill_10701', 1, 300, 20, 15000, 10, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (20101, '普通射击', '普通攻击', 1, '普通攻击', 2, 1, 1, 0, 0, 'skill_20101', 1, 1000, 0, 1000, 1, '1,1');
@@ -2869,6 +3170,15 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40501, '火球术', '火球术', 5, '火球术', 4, 1, 1, 0, 1, 'skill_40501', 1, 1000, 10, 6000, 1, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40601, '冰锥术', '冰锥术', 6, '冰锥术', 4, 1, 1, 0, 1, 'skill_40601', 1, 1000, 15, 10000, 5, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40701, '雷霆万钧', '雷霆万钧', 7, '雷霆万钧', 4, 1, 1, 0, 1, 'skill_40701', 1, 1000, 20, 15000, 10, '1,1');
+-- SkillBase: the monsters' skills (careerId 0): a bite and a blade cut, struck every CD ms within
+-- castDistance (cm).
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, target, castDistance, CD, level, skillLevel) VALUES (900101, '撕咬', '撕咬', 1, '撕咬', 0, 1, 1, 1, 200, 2000, 1, '1,1');
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, target, castDistance, CD, level, skillLevel) VALUES (900201, '劈砍', '劈砍', 1, '劈砍', 0, 1, 1, 1, 250, 2000, 1, '1,1');
+-- SkillBase: the second level of career 1's normal attack and its first skill (preSkill the first
+-- level, whose aftSkill names it and whose costMoney/moneyCount and costItem/itemCount the raise
+-- takes); combatPower adds to the damage.
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, combatPower, level, skillLevel, preSkill) VALUES (10102, '普通攻击', '普通攻击', 1, '普通攻击，伤害提高', 1, 1, 1, 0, 0, 'skill_10101', 1, 300, 0, 1000, 10, 1, '2,2', 10101);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, combatPower, level, skillLevel, preSkill) VALUES (10502, '裂地斩', '裂地斩', 5, '裂地斩，伤害提高', 1, 1, 1, 0, 1, 'skill_10501', 1, 300, 12, 6000, 30, 2, '2,2', 10501);
 
 -- GameConfig: the bag's cells (BagCellManager) and the warehouse's (StoreManager): open at first,
 -- and at most.
@@ -2883,39 +3193,148 @@ INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.ba
 
 -- Item: the three currencies (type 1 virtual; subType 1 gold coins, 2 ingots, 3 bound ingots) and
 -- two bag items: the chat's speaker horn (type 6, subType 7) and a material (type 7). The bag's
--- items: equipment (type 2; subType the body slot, 0 weapon, 3 clothes; bound 2 binds when worn),
+-- items: equipment (type 2; subType the body slot, 0 weapon, 3 clothes; bound 2 binds when worn, 1
+-- when picked up: the forge's one click puts bound equipment below quality 3 in to resolve),
 -- two drugs (type 5, subType 1 hp, 2 mp; useResult the SkillBuff whose first parameter they
 -- restore; cooling in ms; composition above 0 shows the stack's count) and the rename card (type 6,
--- subType 16).
+-- subType 16); equipment sells (and resolves) for essence (100008: type 1, subType 8); the materials
+-- (type 7) of strengthening, authenticating and washing; gems (type 3, subType their GemType;
+-- composeId their ItemSynthesis).
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100001, 'gold coins', '金币', '游戏中通用的货币', 1, 1, 1, 'icon_gold', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100002, 'ingots', '元宝', '充值获得的货币', 4, 1, 2, 'icon_ingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
-INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201001, 'weapon', '青锋剑', '一把锋利的长剑', 2, 2, 1, '武器', 2, 0, 0, 'icon_sword', 100001, 100, 1, 1, '通用');
-INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201010, 'weapon', '玄铁剑', '玄铁铸成的重剑', 3, 2, 90, '武器', 2, 0, 0, 'icon_sword', 100001, 500, 1, 1, '通用');
-INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (203001, 'clothes', '布甲', '一件结实的布衣', 2, 2, 1, '衣服', 2, 3, 0, 'icon_cloth', 100001, 100, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100008, 'equipment essence', '装备精华', '熔炼装备获得的精华', 3, 1, 8, 'icon_essence', 1);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 100001, 100, 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201001, 'weapon', '青锋剑', '一把锋利的长剑', 2, 2, 1, '武器', 2, 0, 0, 'icon_sword', 100008, 10, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201010, 'weapon', '玄铁剑', '玄铁铸成的重剑', 2, 1, 90, '武器', 2, 0, 0, 'icon_sword', 100008, 50, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (203001, 'clothes', '布甲', '一件结实的布衣', 2, 2, 1, '衣服', 2, 3, 0, 'icon_cloth', 100008, 10, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum, composeId) VALUES (301001, 'attack gem 1', '攻击宝石1级', '镶嵌后提升物理攻击', 2, 0, 1, '宝石', 3, 1, 999, 'icon_gem_atk', 100001, 100, 1, 1, 999, 1);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (301002, 'attack gem 2', '攻击宝石2级', '镶嵌后提升物理攻击', 3, 0, 1, '宝石', 3, 1, 999, 'icon_gem_atk', 100001, 300, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum, composeId) VALUES (303001, 'defence gem 1', '防御宝石1级', '镶嵌后提升物理防御', 2, 0, 1, '宝石', 3, 3, 999, 'icon_gem_def', 100001, 100, 1, 1, 999, 2);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (303002, 'defence gem 2', '防御宝石2级', '镶嵌后提升物理防御', 3, 0, 1, '宝石', 3, 3, 999, 'icon_gem_def', 100001, 300, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, coolGroup, cooling, useResult, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (501001, 'red drug', '小还丹', '恢复300点生命', 1, 1, '药品', 5, 1, 99, 'icon_red', 1, 5000, 5001, 100001, 10, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, coolGroup, cooling, useResult, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (501002, 'blue drug', '小回气丹', '恢复100点法力', 1, 1, '药品', 5, 2, 99, 'icon_blue', 2, 5000, 5002, 100001, 10, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606001, 'rename card', '改名卡', '使用后可以修改角色名', 3, 1, '道具', 6, 16, 99, 'icon_rename', -1, 0, 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602002, 'strengthen stone', '强化石', '强化装备用的材料', 2, 1, 1, '材料', 7, 1, 999, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702004, 'identify scroll', '鉴定符', '鉴定装备的随机属性', 2, 1, 1, '材料', 7, 1, 999, 'icon_scroll', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702005, 'wash stone', '洗练石', '重洗装备的随机属性', 2, 1, 1, '材料', 7, 1, 999, 'icon_wash', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702006, 'lock stone', '锁定石', '洗练时锁定一条属性', 3, 1, 1, '材料', 7, 1, 999, 'icon_lock', -1, 0, 1, 1, 999);
 
 -- Equip: the bag's equipment (id the Item's). resid 0: no model of its own (the class's default
--- look). property1 is attribute type, flag, value (7 physical attack, 9 physical defence).
+-- look). property1 is attribute type, flag, value (7 physical attack, 9 physical defence). The
+-- clothes' random attributes are authenticated (randPropertyGenType 3): randPropertyCount of them,
+-- each randPropertyN "type,min,max" (11 hit, 12 dodge).
 INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201001, 'weapon', 0, 0, '0', '7,1,50', '物理攻击');
 INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201010, 'weapon', 0, 0, '0', '7,1,120', '物理攻击');
-INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (203001, 'clothes', 0, 3, '0', '9,1,30', '物理防御');
+INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1, randPropertyGenType, randPropertyCount, randProperty1, randProperty2) VALUES (203001, 'clothes', 0, 3, '0', '9,1,30', '物理防御', 3, 2, '11,10,50', '12,10,50');
 
--- SkillBuff: what the drugs restore (typePar1's first value).
+-- EquipPlay: the equipment's strengthening (strengthExpRate scales a step's exp, per mille) and
+-- refining (refineMax stars; refineProperty1: the star it opens at, attribute type, flag, value).
+INSERT INTO EquipPlay (id, title, strengthExpRate, refineMax, refineProperty1) VALUES (201001, 'weapon', 1000, 5, '1,7,1,20');
+INSERT INTO EquipPlay (id, title, strengthExpRate, refineMax, refineProperty1) VALUES (203001, 'clothes', 1000, 5, '1,9,1,15');
+
+-- EquipStar: the refine to star id (starLevel): its success (successRate per mille; each percent
+-- point more for luckyExchange luck, addLucky luck a failure), the fall on a failure
+-- (fallRate to fall2StarLevel), the material (itemCondition: item, price, count) and the refined
+-- attributes' rise (attrIncRate1, per mille).
+INSERT INTO EquipStar (id, title, starLevel, successRate, fall2StarLevel, fallRate, itemCondition, attrIncRate1, winProb, addLucky, luckyThreshold, luckyExchange) VALUES (1, 'star 1', 1, 1000, 0, 0, '602001,100,1', 0, 1000, 10, 0, 5);
+INSERT INTO EquipStar (id, title, starLevel, successRate, fall2StarLevel, fallRate, itemCondition, attrIncRate1, winProb, addLucky, luckyThreshold, luckyExchange) VALUES (2, 'star 2', 2, 800, 1, 0, '602001,100,1', 100, 800, 10, 0, 5);
+INSERT INTO EquipStar (id, title, starLevel, successRate, fall2StarLevel, fallRate, itemCondition, attrIncRate1, winProb, addLucky, luckyThreshold, luckyExchange) VALUES (3, 'star 3', 3, 600, 2, 200, '602001,100,2', 200, 600, 10, 0, 5);
+INSERT INTO EquipStar (id, title, starLevel, successRate, fall2StarLevel, fallRate, itemCondition, attrIncRate1, winProb, addLucky, luckyThreshold, luckyExchange) VALUES (4, 'star 4', 4, 500, 3, 300, '602001,100,2', 300, 500, 10, 0, 5);
+INSERT INTO EquipStar (id, title, starLevel, successRate, fall2StarLevel, fallRate, itemCondition, attrIncRate1, winProb, addLucky, luckyThreshold, luckyExchange) VALUES (5, 'star 5', 5, 400, 4, 300, '602001,100,3', 400, 400, 10, 0, 5);
+INSERT INTO EquipStar (id, title, starLevel, successRate, fall2StarLevel, fallRate, itemCondition, attrIncRate1, winProb, addLucky, luckyThreshold, luckyExchange) VALUES (6, 'star 5 reached', 6, 0, 5, 0, '602001,100,3', 500, 0, 0, 0, 5);
+
+-- StrengthenLevel: the step from level strengthLevel (id - 1) to the next, up to the game's 30 (the
+-- last row, baseExp -1, is the top): the exp it needs (baseExp), what a try costs (needMoney gold;
+-- needItem material, its price, count) and gives (addExp), and the attributes' rise at that level
+-- (attrIncRate, per mille).
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (1, 'from level 0', 0, 20, 20, '602002,100,1', 10, 0, 1000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (2, 'from level 1', 1, 30, 50, '602002,100,1', 10, 50, 2000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (3, 'from level 2', 2, 40, 90, '602002,100,1', 10, 100, 3000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (4, 'from level 3', 3, 50, 140, '602002,100,1', 10, 150, 4000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (5, 'from level 4', 4, 60, 200, '602002,100,1', 10, 200, 5000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (6, 'from level 5', 5, 70, 270, '602002,100,1', 10, 250, 6000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (7, 'from level 6', 6, 80, 350, '602002,100,1', 10, 300, 7000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (8, 'from level 7', 7, 90, 440, '602002,100,1', 10, 350, 8000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (9, 'from level 8', 8, 100, 540, '602002,100,1', 10, 400, 9000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (10, 'from level 9', 9, 110, 650, '602002,100,1', 10, 450, 10000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (11, 'from level 10', 10, 120, 770, '602002,100,2', 10, 500, 11000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (12, 'from level 11', 11, 130, 900, '602002,100,2', 10, 550, 12000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (13, 'from level 12', 12, 140, 1040, '602002,100,2', 10, 600, 13000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (14, 'from level 13', 13, 150, 1190, '602002,100,2', 10, 650, 14000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (15, 'from level 14', 14, 160, 1350, '602002,100,2', 10, 700, 15000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (16, 'from level 15', 15, 170, 1520, '602002,100,2', 10, 750, 16000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (17, 'from level 16', 16, 180, 1700, '602002,100,2', 10, 800, 17000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (18, 'from level 17', 17, 190, 1890, '602002,100,2', 10, 850, 18000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (19, 'from level 18', 18, 200, 2090, '602002,100,2', 10, 900, 19000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (20, 'from level 19', 19, 210, 2300, '602002,100,2', 10, 950, 20000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (21, 'from level 20', 20, 220, 2520, '602002,100,2', 10, 1000, 21000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (22, 'from level 21', 21, 230, 2750, '602002,100,2', 10, 1050, 22000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (23, 'from level 22', 22, 240, 2990, '602002,100,2', 10, 1100, 23000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (24, 'from level 23', 23, 250, 3240, '602002,100,2', 10, 1150, 24000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (25, 'from level 24', 24, 260, 3500, '602002,100,2', 10, 1200, 25000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (26, 'from level 25', 25, 270, 3770, '602002,100,2', 10, 1250, 26000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (27, 'from level 26', 26, 280, 4050, '602002,100,2', 10, 1300, 27000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (28, 'from level 27', 27, 290, 4340, '602002,100,2', 10, 1350, 28000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (29, 'from level 28', 28, 300, 4640, '602002,100,2', 10, 1400, 29000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (30, 'from level 29', 29, 310, 4950, '602002,100,2', 10, 1450, 30000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (31, 'from level 30', 30, -1, 4950, '602002,100,2', 10, 1500, 0);
+
+-- Gem: the gems (id the Item's): kind (gemType), level, attribute (gemPara1: type, value), price in
+-- gold, level-up cost (gemLevelUpCost: gem, count) and the next level's gem (-1 the top).
+INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (301001, 'attack gem 1', '攻击宝石', 1, 1, '7,20', 1000, '301001,3', 301002);
+INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (301002, 'attack gem 2', '攻击宝石', 1, 2, '7,50', 3000, '301002,3', -1);
+INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (303001, 'defence gem 1', '防御宝石', 3, 1, '9,15', 1000, '303001,3', 303002);
+INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (303002, 'defence gem 2', '防御宝石', 3, 2, '9,40', 3000, '303002,3', -1);
+
+-- GemInlay: career 1's ten equipment positions (posId): the gem kinds each takes (inlayList) and
+-- the level each of its five slots opens at (inlayOpenLevel).
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (100, 'career 1 position 0', 1, 0, '1,2,6,8', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (101, 'career 1 position 1', 1, 1, '3,4,5,7', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (102, 'career 1 position 2', 1, 2, '3,4,5,7', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (103, 'career 1 position 3', 1, 3, '3,4,5,7', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (104, 'career 1 position 4', 1, 4, '3,4,5,7', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (105, 'career 1 position 5', 1, 5, '3,4,5,7', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (106, 'career 1 position 6', 1, 6, '1,2,6,8', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (107, 'career 1 position 7', 1, 7, '1,2,6,8', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (108, 'career 1 position 8', 1, 8, '1,2,6,8', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (109, 'career 1 position 9', 1, 9, '1,2,6,8', '25,30,35,40,45');
+
+-- Fashion: the costume panel's category (fashionType 0, id 1: its first) and three costumes in it
+-- (fashionType the category): their level (minLevel), cost (item, count: gold coins), models (0:
+-- none of their own) and the attribute each career gets (type, flag, value).
+INSERT INTO Fashion (id, title, fashionType, name, quality, minLevel, fashionDesc, icon, maleModelId, femaleModelId, textureId, uiBundleId, cost) VALUES (1, 'category 1', 0, '时装', 1, 1, '全部时装', 'fashion_cat', '0', '0', '0', '0', '');
+INSERT INTO Fashion (id, title, fashionType, name, quality, minLevel, fashionDesc, icon, maleModelId, femaleModelId, textureId, uiBundleId, cost, jiankeAttr1, gongshouAttr1, qiangkeAttr1, fashiAttr1) VALUES (101, 'costume 1', 1, '青衫', 2, 30, '一身青色的长衫', 'fashion_101', '0', '0', '0', '0', '100001,50000', '7,1,20', '7,1,20', '7,1,20', '8,1,20');
+INSERT INTO Fashion (id, title, fashionType, name, quality, minLevel, fashionDesc, icon, maleModelId, femaleModelId, textureId, uiBundleId, cost, jiankeAttr1, gongshouAttr1, qiangkeAttr1, fashiAttr1) VALUES (103, 'costume 3', 1, '金甲', 4, 60, '一身金色的铠甲', 'fashion_103', '0', '0', '0', '0', '100001,100000', '9,1,50', '9,1,50', '9,1,50', '10,1,50');
+INSERT INTO Fashion (id, title, fashionType, name, quality, minLevel, fashionDesc, icon, maleModelId, femaleModelId, textureId, uiBundleId, cost, jiankeAttr1, gongshouAttr1, qiangkeAttr1, fashiAttr1) VALUES (102, 'costume 2', 1, '白袍', 3, 30, '一件雪白的长袍', 'fashion_102', '0', '0', '0', '0', '100001,80000', '9,1,20', '9,1,20', '9,1,20', '10,1,20');
+
+-- ItemSynthesis: the gems composed one level up from three of the level below (composeItem and
+-- composeMaterial1: item, count), for gold coins (cost: item, count).
+INSERT INTO ItemSynthesis (id, title, composeItem, describe, composeMaterial1, cost) VALUES (1, 'attack gem 2', '301002,1', '三颗攻击宝石1级合成一颗2级', '301001,3', '100001,1000');
+INSERT INTO ItemSynthesis (id, title, composeItem, describe, composeMaterial1, cost) VALUES (2, 'defence gem 2', '303002,1', '三颗防御宝石1级合成一颗2级', '303001,3', '100001,1000');
+
+-- ItemGet: where the strengthen stone is got (id the Item's): the trial copy (copyId1, a
+-- CommonActivityReference) and the shop (shopId); no ingot shop (ingotShopId's first field 0).
+INSERT INTO ItemGet (id, describe, name, ingotShopId, copyId1, shopId) VALUES (602002, 'strengthen stone', '强化石', '0,0', 1, 1);
+
+-- SkillBuff: what the drugs restore (typePar1's first value); 5101 the fighting spirit of skill 10501
+-- (buffType 2: attack up by typePar1 for buffLast ms; shown under MainPanel's buffs, showPos 2).
 INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5001, 1, '300');
 INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5002, 1, '100');
-INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
-INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 100001, 100, 1, 1, 99);
+INSERT INTO SkillBuff (id, name, icon, discribe, buffLast, showPos, buffType, typePar1) VALUES (5101, 20011, 'buff_zhanyi', 20012, 5000, 2, 2, '20');
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710001, 'flower', '鲜花', '送给其他玩家，增加对方的魅力', 2, 1, 7, 1, 'icon_flower', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710002, 'rose', '玫瑰', '送给异性好友，增加魅力和亲密度', 3, 1, 7, 1, 'icon_rose', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710003, 'ring', '同心戒', '求婚时需要的戒指', 4, 1, 7, 1, 'icon_ring', 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (607001, 'sweep token', '扫荡令', '扫荡一次副本，直接获得奖励', 2, 1, 7, 1, 'icon_sweep', 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100005, 'experience', '经验', '积累经验可以提升等级', 1, 11, 0, 'icon_exp', 1);
 
--- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1 and 10: the exp a level needs and
+-- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
 INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1001, 'career 1 level 1', 1, 1, 100, 10, 12, 8, 9, 1000, 100, 50, 30, 20, 15, 95, 5, 5, 5);
 INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1010, 'career 1 level 10', 1, 10, 2000, 40, 48, 32, 36, 3000, 400, 200, 120, 80, 60, 110, 10, 12, 12);
+INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1030, 'career 1 level 30', 1, 30, 20000, 120, 144, 96, 108, 9000, 1200, 600, 360, 240, 180, 140, 20, 30, 30);
+INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1002, 'career 1 level 2', 1, 2, 300, 12, 15, 10, 11, 1100, 120, 60, 36, 24, 18, 96, 5, 6, 6);
 
 -- PreFunction: two previews of functions to come (MainPanel's preview button) that "@@openallfunc"
 -- opens at once.
@@ -2962,12 +3381,17 @@ INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, op
 INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, openSwitch, targetSceneId, targetPosX, targetPosY, targetPosZ, levelLimit, transferType) VALUES (2, '郊外', 12, 6000, 0, 6000, '返回主城', 1, 11, 13800, 0, 12800, 1, 0);
 
 -- CopyScene: the trial copy (CommonActivityReference 1) a team votes to enter; its scene is SceneBase 1001.
-INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime) VALUES (1001, 'trial copy', 1, 1001, '试炼副本', 21, 4, 3, 600);
--- Exp: levels 1, 5 and 10: the money maker's coins, the exp stored a day away and the coins that
+INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1001, 'trial copy', 1, 1, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 100);
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, recommendedForce, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (101, 'experience copy', 2, 1001, '经验副本', 500, 25, 4, 3, 300, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1002, 'trial copy layer 2', 1, 2, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 200);
+INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1003, 'trial copy layer 3', 1, 3, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 300);
+INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1004, 'trial copy layer 4', 1, 4, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 400);
+-- Exp: levels 1, 5, 10 and 20: the money maker's coins, the exp stored a day away and the coins that
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (10, 'level 10', 3000, 600, 1500, 2000);
+INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (20, 'level 20', 5000, 1000, 2500, 6000);
 
 -- TimeDefine: the ingots a money maker use costs once the free uses are spent (id: the paid use).
 INSERT INTO TimeDefine (id, title, moneyMakerCost) VALUES (1, 'paid use 1', 10);
@@ -2988,10 +3412,11 @@ INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) 
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (102, 'online 10 minutes', 1, 600, '605000,605000,605000,605000', '1,1,1,1');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (201, 'seven-day 1', 2, 1, '602001,602001,602001,602001', '3,3,3,3', '100001,100001,100001,100001', '1000,1000,1000,1000');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (202, 'seven-day 2', 2, 2, '605000,605000,605000,605000', '2,2,2,2');
-INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (301, 'new player 1 minute', 3, 60, '602001,602001,602001,602001', '1,1,1,1');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (301, 'new player 20 seconds', 3, 20, '602001,602001,602001,602001', '1,1,1,1');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (302, 'new player 30 minutes', 3, 1800, '605000,605000,605000,605000', '1,1,1,1');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (401, 'level 5', 4, 5, '602001,602001,602001,602001', '5,5,5,5', '100003,100003,100003,100003', '20,20,20,20');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (402, 'level 10', 4, 10, '605000,605000,605000,605000', '3,3,3,3');
+INSERT INTO TimeReward (id, title, itemId1, count1, itemId2, count2) VALUES (5001, 'first charge (FirstChargePanel)', '501001,501001,501001,501001', '5,5,5,5', '501002,501002,501002,501002', '10,10,10,10');
 
 -- GiftCard: the gift codes (name) and the item each gives; a role takes one gift of each type.
 INSERT INTO GiftCard (id, title, type, name, itemid) VALUES (1, 'starter code', 'starter', 'NEWHERO', 605000);
@@ -2999,6 +3424,7 @@ INSERT INTO GiftCard (id, title, type, name, itemid) VALUES (2, 'festival code',
 
 -- Liveness: the points an activity done today gives (the trial copy: 10 a time, twice).
 INSERT INTO Liveness (id, title, name, commonActivityId, livenessValue, isRepeate, maxRepeateCount) VALUES (1, 'trial copy', '试炼副本', 1, 10, 1, 2);
+INSERT INTO Liveness (id, title, name, commonActivityId, livenessValue, isRepeate, maxRepeateCount) VALUES (2, 'experience copy', '经验副本', 2, 10, 1, 3);
 
 -- Activity: the monster invasion's daily time (GWGC 60).
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime) VALUES (60, '怪物入侵', 2, '每晚八点怪物入侵主城，击退它们获得奖励', 1, '-1', '20:00:00', '21:00:00');
@@ -3062,3 +3488,100 @@ INSERT INTO PushInfo (id, name, content, time) VALUES (8, '庄园争夺', '庄�
 INSERT INTO ScrollMsg (id, title, chatContent, levelLimit, type, weekDay, startTime) VALUES (1, 'noon boss', '世界首领将在半小时后出现，各位少侠做好准备！', 1, 1, 0, '12:00');
 INSERT INTO ScrollMsg (id, title, chatContent, levelLimit, type, weekDay, startTime) VALUES (2, 'evening siege', '攻城战即将开始，十级以上的少侠速来主城集合！', 10, 1, 0, '19:30');
 INSERT INTO SceneNotice (id, title, type, param1, tipsId) VALUES (1, 'the wild', 0, 12, 4);
+-- YuanbaoShop: the ingot mall (MainPanel's mall button; shopType 1 its daily page, recommend the
+-- order on its first page): a horn for ingots, and a material for bound ingots first (moneyType 1),
+-- five a day (limitCount 4: daily).
+INSERT INTO YuanbaoShop (id, orderIndex, recommend, shopType, status, moneyType, mark, saleItem, oldPrice, vipNeed, limitCount) VALUES (1, 1, 1, 1, 1, 2, 1, 605000, 20, '0,0', '0,0');
+INSERT INTO YuanbaoShop (id, orderIndex, recommend, shopType, status, moneyType, mark, saleItem, oldPrice, vipNeed, limitCount) VALUES (2, 2, 2, 1, 1, 1, 2, 602001, 10, '0,0', '4,5');
+
+-- RmbBag: gift bags bought with real money (MainPanel's RMB bag button): two mount bags, shown one
+-- after the other as each is paid for, and a wing bag; the item each career gets.
+INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (1, 1, '坐骑礼包·初', 'rmbbag_ride_1', 6, 605000, 605000, 605000, 605000);
+INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (2, 1, '坐骑礼包·中', 'rmbbag_ride_2', 30, 602001, 602001, 602001, 602001);
+INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (3, 2, '翅膀礼包·初', 'rmbbag_wing_1', 6, 602001, 602001, 602001, 602001);
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (1, 'calendar 10:00', '10:00', '世界首领', '世界首领', '世界首领', '世界首领', '世界首领', '世界首领', '世界首领');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (2, 'calendar 12:00', '12:00', '行酒令', '', '行酒令', '', '行酒令', '', '行酒令');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (3, 'calendar 14:00', '14:00', '', '', '', '', '', '', '');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (4, 'calendar 18:00', '18:00', '', '', '', '', '', '', '');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (5, 'calendar 19:00', '19:00', '', '', '', '', '', '科举答题', '');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (6, 'calendar 20:00', '20:00', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武');
+
+-- Missions (issue 24): the village head and the smith of the city, their SceneNpcInfo rows under
+-- the NpcBase ids (the tracing text names the NPC a mission is handed to by that id). MissionBase:
+-- the main line (taskClassify 1) from init_mission: a visit (taskType 1: accepted, it is done; hand
+-- it in to the smith), stones owned (taskType 2: taskTarget the item, targetNum the count, taken at
+-- the hand-in); a branch (2) reaching a level (8). idx numbers the done bits; beforeTaskID -1 none.
+-- Rewards per career (4 entries): 100001 gold, 100005 exp, else an item.
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, chat) VALUES (11000101, '村长', 11, '13400,0,12400', '城中村长', 2, 2101, 1, 1, '城里城外的事，都可以来问我。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, chat) VALUES (11000102, '铁匠', 11, '12200,0,12300', '铁匠铺', 2, 2102, 1, 1, '好铁要千锤百炼，人也一样。');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000101, 11000101, '村长', 2, 11, 180, '13400,0,12400');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000102, 11000102, '铁匠', 2, 11, 180, '12200,0,12300');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1001, 1, '初入江湖', '铁匠托我带话，说有东西要交给你，去城西找他吧。', '你就是村长说的那位？这些是给你的见面礼，收好。', '村长说城西的铁匠有东西要交给你，去铁匠铺走一趟。', '拜访铁匠', 1, 1, 1, 1, -1, 1002, 1, 11000101, 11000102, 11000102, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '500,500,500,500', '100005,100005,100005,100005', '200,200,200,200', '605000,605000,605000,605000', '1,1,1,1', '0,0,0,0', '0,0,0,0');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1002, 2, '铁匠的请托', '打铁缺两块精炼石，你能帮我找来交给村长吗？', '精炼石带来了？铁匠的活总算能接着干了。', '找到两块精炼石，交给村长。', '收集精炼石', 1, 2, 1, 2, 1001, 0, 0, 11000102, 11000101, 602001, 2, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1101, 101, '村长的嘱托', '多历练历练，到了五级再来找我。', '五级了？果然长进不少。', '历练到五级，再去见村长。', '提升到五级', 2, 8, 1, 101, 1001, 0, 0, 11000101, 11000101, 0, 5, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+INSERT INTO CopyScenereward (id, title, singleAwards, mulAwards) VALUES (101, 'experience copy cards', '602001,605000', '602001');
+
+-- VipConfig: the VIP levels 0-20 (id level + 1; VipPanel shows 20): the recharge each needs in all
+-- (totalExp, yuan), its privileges in words, and its reward for each career.
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (1, 'vip 0', 0, 0, '0', '0', '0', '0', '0', '0', '0', '0', '充值即可成为VIP');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (2, 'vip 1', 1, 10, '501001,501002', '1,2', '501001,501002', '1,2', '501001,501002', '1,2', '501001,501002', '1,2', '每日签到奖励增加10%;世界地图传送冷却减少1秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (3, 'vip 2', 2, 100, '501001,501002', '2,4', '501001,501002', '2,4', '501001,501002', '2,4', '501001,501002', '2,4', '每日签到奖励增加20%;世界地图传送冷却减少2秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (4, 'vip 3', 3, 300, '501001,501002', '3,6', '501001,501002', '3,6', '501001,501002', '3,6', '501001,501002', '3,6', '每日签到奖励增加30%;世界地图传送冷却减少3秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (5, 'vip 4', 4, 500, '501001,501002', '4,8', '501001,501002', '4,8', '501001,501002', '4,8', '501001,501002', '4,8', '每日签到奖励增加40%;世界地图传送冷却减少4秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (6, 'vip 5', 5, 1000, '501001,501002', '5,10', '501001,501002', '5,10', '501001,501002', '5,10', '501001,501002', '5,10', '每日签到奖励增加50%;世界地图传送冷却减少5秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (7, 'vip 6', 6, 2000, '501001,501002', '6,12', '501001,501002', '6,12', '501001,501002', '6,12', '501001,501002', '6,12', '每日签到奖励增加60%;世界地图传送冷却减少6秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (8, 'vip 7', 7, 3000, '501001,501002', '7,14', '501001,501002', '7,14', '501001,501002', '7,14', '501001,501002', '7,14', '每日签到奖励增加70%;世界地图传送冷却减少7秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (9, 'vip 8', 8, 5000, '501001,501002', '8,16', '501001,501002', '8,16', '501001,501002', '8,16', '501001,501002', '8,16', '每日签到奖励增加80%;世界地图传送冷却减少8秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (10, 'vip 9', 9, 8000, '501001,501002', '9,18', '501001,501002', '9,18', '501001,501002', '9,18', '501001,501002', '9,18', '每日签到奖励增加90%;世界地图传送冷却减少9秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (11, 'vip 10', 10, 10000, '501001,501002', '10,20', '501001,501002', '10,20', '501001,501002', '10,20', '501001,501002', '10,20', '每日签到奖励增加100%;世界地图传送冷却减少10秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (12, 'vip 11', 11, 15000, '501001,501002', '11,22', '501001,501002', '11,22', '501001,501002', '11,22', '501001,501002', '11,22', '每日签到奖励增加110%;世界地图传送冷却减少11秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (13, 'vip 12', 12, 20000, '501001,501002', '12,24', '501001,501002', '12,24', '501001,501002', '12,24', '501001,501002', '12,24', '每日签到奖励增加120%;世界地图传送冷却减少12秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (14, 'vip 13', 13, 30000, '501001,501002', '13,26', '501001,501002', '13,26', '501001,501002', '13,26', '501001,501002', '13,26', '每日签到奖励增加130%;世界地图传送冷却减少13秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (15, 'vip 14', 14, 50000, '501001,501002', '14,28', '501001,501002', '14,28', '501001,501002', '14,28', '501001,501002', '14,28', '每日签到奖励增加140%;世界地图传送冷却减少14秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (16, 'vip 15', 15, 80000, '501001,501002', '15,30', '501001,501002', '15,30', '501001,501002', '15,30', '501001,501002', '15,30', '每日签到奖励增加150%;世界地图传送冷却减少15秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (17, 'vip 16', 16, 100000, '501001,501002', '16,32', '501001,501002', '16,32', '501001,501002', '16,32', '501001,501002', '16,32', '每日签到奖励增加160%;世界地图传送冷却减少16秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (18, 'vip 17', 17, 150000, '501001,501002', '17,34', '501001,501002', '17,34', '501001,501002', '17,34', '501001,501002', '17,34', '每日签到奖励增加170%;世界地图传送冷却减少17秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (19, 'vip 18', 18, 200000, '501001,501002', '18,36', '501001,501002', '18,36', '501001,501002', '18,36', '501001,501002', '18,36', '每日签到奖励增加180%;世界地图传送冷却减少18秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (20, 'vip 19', 19, 300000, '501001,501002', '19,38', '501001,501002', '19,38', '501001,501002', '19,38', '501001,501002', '19,38', '每日签到奖励增加190%;世界地图传送冷却减少19秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (21, 'vip 20', 20, 500000, '501001,501002', '20,40', '501001,501002', '20,40', '501001,501002', '20,40', '501001,501002', '20,40', '每日签到奖励增加200%;世界地图传送冷却减少20秒');
+-- MonsterBase: the monsters a scene (map) holds, each at its pos (x,y,z cm): lv, model (Bundles),
+-- MonsterAi, attacked 1 (touchable), exp to the killer, speed (cm/s), attInterval (ms), skillId
+-- (SkillBase), dropId (DropBase), health, pattack, pdefense, sayWhat (what it shouts, Dictionary);
+-- isShowName 1 shows the name. The wild
+-- (scene 12) holds a wolf and a bandit chief (monsterType 2, a boss: MainPanel shows its boss head).
+INSERT INTO MonsterBase (id, monsterName, map, pos, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, dropId, health, pattack, pdefense, sayWhat, isShowName) VALUES (20000001, '野狼', 12, '6930,0,6610', 1, 201, 1, 1, 60, 1, 300, 2000, '900101', 1, 120, 40, 5, '20001', 1);
+INSERT INTO MonsterBase (id, monsterName, map, pos, monsterTitle, lv, modelResID, iconResID, monsterAi, monsterType, attacked, bossMark, exp, modelSize, speed, attInterval, skillId, dropId, health, pattack, pdefense, sayWhat, isShowName) VALUES (20000002, '山贼头目', 12, '7610,0,7430', '郊外一霸', 3, 202, 'icon_shanzei', 2, 2, 1, 1, 80, 1, 300, 2000, '900201', 2, 200, 60, 10, '20002', 1);
+
+-- MonsterAi: 1 strikes back when hit (characterType 1), 2 attacks whoever comes within alertArea
+-- (characterType 2); both give up beyond followArea of their birth point (cm).
+INSERT INTO MonsterAi (id, title, discribe, characterType, alertArea, followArea) VALUES (1, 'passive', 'strikes back when hit', 1, 0, 2000);
+INSERT INTO MonsterAi (id, title, discribe, characterType, alertArea, followArea) VALUES (2, 'aggressive', 'attacks whoever comes near', 2, 800, 2000);
+
+-- DropBase: what a dead monster leaves: gold coins (silverChance in 1/10000, silverCount min,max)
+-- and items (drop1.. item, count, chance in 1/10000).
+INSERT INTO DropBase (id, title, silverChance, silverCount, pileCount, drop1) VALUES (1, 'wolf', 10000, '10,20', '1,1', '602001,1,10000,0');
+INSERT INTO DropBase (id, title, silverChance, silverCount, pileCount, drop1) VALUES (2, 'bandit', 10000, '20,40', '1,1', '605000,1,10000,0');
+
+-- Show: the sounds (type 1, a Bundles resID) of an item dropping to the ground (0) and picked up (38).
+INSERT INTO Show (id, title, type, discribe, resID) VALUES (0, 'drop falls', 1, 'sound of a drop', 1259);
+INSERT INTO Show (id, title, type, discribe, resID) VALUES (38, 'drop picked up', 1, 'sound of a pick-up', 1260);
+-- NewPlay: what level 12 opens, shown after the level-up (NewPlayPanel): its name and icon.
+INSERT INTO NewPlay (id, name, iconName, level, flyTarget) VALUES (1, '法宝养成', 'newplay_fabao', 12, 1);
+INSERT INTO NewPlay (id, name, iconName, level, flyTarget) VALUES (2, '每日签到', 'newplay_sign', 12, 2);
+
+-- ExaminationCategory: the growth guide's categories (UIType 1 in its list; type 1 be strong, 3 exp)
+-- and the solutions each lists.
+INSERT INTO ExaminationCategory (id, note, UIType, type, level, name, solutions) VALUES (1, 'be strong', 1, 1, 1, '我要变强', '1,2');
+INSERT INTO ExaminationCategory (id, note, UIType, type, level, name, solutions) VALUES (2, 'exp', 1, 3, 1, '我要经验', '2');
+
+-- ExaminationSolution: what the guide advises, the panel its button opens (function: 18 money
+-- maker, 41 liveness) from buttonLevel on, and its stars.
+INSERT INTO ExaminationSolution (id, note, level, name, description, buttonName, buttionType, buttonLevel, function, star) VALUES (1, 'money maker', 1, '点石成金', '每日免费点金获得大量金币', '前往', 1, 5, 18, 3);
+INSERT INTO ExaminationSolution (id, note, level, name, description, buttonName, buttionType, buttonLevel, function, star) VALUES (2, 'liveness', 1, '每日活跃', '完成每日活动领取活跃奖励', '前往', 1, 30, 41, 4);
+
+-- ExaminationLevel: the power advised at each level (the five ratings' bounds).
+INSERT INTO ExaminationLevel (id, note, level, recommendCombatPower) VALUES (1, 'level 20', 20, '100,200,400,800,1600');
+
+-- Strategy: the strategy book's level ranges and their advice ('|' between lines).
+INSERT INTO Strategy (id, Levelstage, Levelstageicon, Information) VALUES (1, '1,20', 'miji_01', '完成主线任务|每日签到领取奖励');
+INSERT INTO Strategy (id, Levelstage, Levelstageicon, Information) VALUES (2, '21,40', 'miji_02', '挑战试炼副本|参加怪物入侵');

@@ -1,7 +1,8 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // the role's bag, the equipment it wears and its money. It answers the bag's requests from the role's
 // items (ask the bag and the body, dress and take off equipment, use an item, open more cells, the
-// rename card; the warehouse: ask it, move items in and out, open more cells), carries out "@@giveitem ID COUNT" and "@@money N" (gold coins: VirtualType COIN, item
+// rename card; the warehouse: ask it, move items in and out, open more cells; composing items by
+// ItemSynthesis), carries out "@@giveitem ID COUNT" and "@@money N" (gold coins: VirtualType COIN, item
 // 100001), and offers the other areas (equipment, shops, rewards, mail, drops) their public methods
 // to give and take items and money with the pushes the client reads (Msg_ItemData,
 // GCUpdatePlayerCurInfo).
@@ -20,8 +21,9 @@ namespace GameServer
         public int TemplateId;
         public int Count;
         public bool Bound;
-        // Equipment only.
+        // Equipment only. A random attribute is its type, cal, value and quality.
         public int StrengthLevel, StrengthExp, StarLevel, Lucky, WashTimes;
+        public List<int[]> RandAttrs = new List<int[]>();
     }
 
     public partial class Role
@@ -31,6 +33,7 @@ namespace GameServer
         public int Gold;               // gold coins (COIN), the money "@@money" gives
         public int BankMoney;          // ingots (INGOT): bought with real money, only payment gives them
         public int BindBankMoney;      // bound ingots (BINDINGOT)
+        public int EquipEssence;       // equipment essence (EQUIPESSENCE), what resolving gives
         // The equipment worn, by its Item subType (the body slot the client fills).
         public Dictionary<int, BagItem> Worn = new Dictionary<int, BagItem>();
         // The warehouse's items and open cells (GameConfig player.bank.defaultnum until set).
@@ -47,6 +50,7 @@ namespace GameServer
         const int StoreFull = 9592;
         const int StoreGoldShort = 9553;
         const int NameRefused = 100211;
+        const int MaterialShort = 300644;
         const int RenameCard = (int)UseableType.ROLENAME;
 
         long m_nextItemId = 1;
@@ -107,6 +111,11 @@ namespace GameServer
                     expandStore.RetCode = ExpandStore(session);
                     expandStore.BagNum = StoreNum(session.Role);
                     session.Send(expandStore);
+                    return true;
+                case CGComposeItem m:
+                    GCComposeItemRet compose = new GCComposeItemRet();
+                    compose.RetCode = Compose(session, m.ItemId, m.IsAll != 0);
+                    session.Send(compose);
                     return true;
                 case CGChangeRoleName m:
                     GCChangeRoleNameRet rename = new GCChangeRoleNameRet();
@@ -299,6 +308,47 @@ namespace GameServer
             return 0;
         }
 
+        /// <summary>
+        /// Composes the bag item's ItemSynthesis product (composeItem: item, count) from its
+        /// materials (composeMaterialN: item, count; replaceMaterialN counted with it) and its cost
+        /// in money, once or as many times as they last.
+        /// </summary>
+        int Compose(Session session, long itemId, bool all)
+        {
+            Role role = session.Role;
+            BagItem item = Find(role, itemId);
+            Item row = item != null ? Config.GetItem(item.TemplateId) : null;
+            ItemSynthesis synthesis = row != null ? Config.GetItemSynthesis(row.composeId) : null;
+            if (synthesis == null)
+                return MaterialShort;
+            int[][] materials = { synthesis.composeMaterial1, synthesis.composeMaterial2, synthesis.composeMaterial3 };
+            int[] replaces = { synthesis.replaceMaterial1, synthesis.replaceMaterial2, synthesis.replaceMaterial3 };
+            Item price = Config.GetItem(synthesis.cost[0]);
+            int times = 0;
+            while (times == 0 || all)
+            {
+                bool enough = price == null || synthesis.cost[1] <= 0 || Money(role, (VirtualType)price.subType) >= synthesis.cost[1];
+                for (int i = 0; i < materials.Length; i++)
+                    if (materials[i][0] != 0 && Count(role, materials[i][0]) + Count(role, replaces[i]) < materials[i][1])
+                        enough = false;
+                if (!enough)
+                    break;
+                for (int i = 0; i < materials.Length; i++)
+                {
+                    if (materials[i][0] == 0)
+                        continue;
+                    int own = Math.Min(materials[i][1], Count(role, materials[i][0]));
+                    TakeItem(session, materials[i][0], own);
+                    TakeItem(session, replaces[i], materials[i][1] - own);
+                }
+                if (price != null && synthesis.cost[1] > 0)
+                    TakeMoney(session, (VirtualType)price.subType, synthesis.cost[1]);
+                GiveItem(session, synthesis.composeItem[0], Math.Max(1, synthesis.composeItem[1]));
+                times++;
+            }
+            return times > 0 ? 0 : MaterialShort;
+        }
+
         /// <summary>Renames the role for one rename card; a name a role in the game holds is refused.</summary>
         int Rename(Session session, string name)
         {
@@ -324,6 +374,7 @@ namespace GameServer
             info.Gold = role.Gold;
             info.BankMoney = role.BankMoney;
             info.BindBankMoney = role.BindBankMoney;
+            info.EquipEssence = role.EquipEssence;
         }
 
         public override bool Gm(Session session, string name, string[] args)
@@ -349,6 +400,12 @@ namespace GameServer
             if (role.BagNum < 0)
                 role.BagNum = Config.GetGameConfig("player.bag.defaultnum").getIntValue();
             return role.BagNum;
+        }
+
+        /// <summary>A new item id, for an item the bag's cells do not hold (a gem inlaid from a stack).</summary>
+        public long NewItemId()
+        {
+            return m_nextItemId++;
         }
 
         /// <summary>The role's open warehouse cells.</summary>
@@ -446,7 +503,7 @@ namespace GameServer
             session.Send(ItemData(item));
         }
 
-        /// <summary>The role's money of this currency (COIN, INGOT or BINDINGOT).</summary>
+        /// <summary>The role's money of this currency (COIN, INGOT, BINDINGOT or EQUIPESSENCE).</summary>
         public static int Money(Role role, VirtualType type)
         {
             switch (type)
@@ -454,6 +511,7 @@ namespace GameServer
                 case VirtualType.COIN: return role.Gold;
                 case VirtualType.INGOT: return role.BankMoney;
                 case VirtualType.BINDINGOT: return role.BindBankMoney;
+                case VirtualType.EQUIPESSENCE: return role.EquipEssence;
             }
             throw new ArgumentException("no money of type " + type);
         }
@@ -482,6 +540,7 @@ namespace GameServer
             {
                 case VirtualType.COIN: role.Gold = value; flag = AttrCurFlag.CURGOLD; break;
                 case VirtualType.INGOT: role.BankMoney = value; flag = AttrCurFlag.CURMONEY; break;
+                case VirtualType.EQUIPESSENCE: role.EquipEssence = value; flag = AttrCurFlag.CUREQUIPESSENCE; break;
                 default: role.BindBankMoney = value; flag = AttrCurFlag.CURBINDMONEY; break;
             }
             GCUpdatePlayerCurInfo cur = new GCUpdatePlayerCurInfo();
@@ -502,6 +561,14 @@ namespace GameServer
             data.SetStarLevel(item.StarLevel);
             data.SetCurrentLucky(item.Lucky);
             data.SetWashTimes(item.WashTimes);
+            data.SetRandAttrCount(item.RandAttrs.Count);
+            foreach (int[] a in item.RandAttrs)
+            {
+                data.AddRandAttrType(a[0]);
+                data.AddRandAttrCal(a[1]);
+                data.AddRandAttrValue(a[2]);
+                data.AddRandAttrQuality(a[3]);
+            }
             return data;
         }
 
@@ -513,6 +580,7 @@ namespace GameServer
             data.SetItemId(item.TemplateId);
             data.SetState(item.Bound ? 10 : 0);
             data.SetStackCount(item.Count);
+            data.SetRandAttrCount(item.RandAttrs.Count);
             return data;
         }
 
@@ -528,6 +596,14 @@ namespace GameServer
             data.SetStarLevel(item.StarLevel);
             data.SetCurrentLucky(item.Lucky);
             data.SetWashTimes(item.WashTimes);
+            data.SetRandAttrCount(item.RandAttrs.Count);
+            foreach (int[] a in item.RandAttrs)
+            {
+                data.AddRandAttrType(a[0]);
+                data.AddRandAttrCal(a[1]);
+                data.AddRandAttrValue(a[2]);
+                data.AddRandAttrQuality(a[3]);
+            }
             return data;
         }
 

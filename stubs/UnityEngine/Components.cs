@@ -662,15 +662,12 @@ namespace UnityEngine
         public Color textColor { get { return m_TextColor; } set { m_TextColor = value; } }
     }
 
-    // The Android bridge: there is no Java VM on the desktop. Calls do nothing; a call that returns an
-    // object gives an empty bridge object, any other value its default.
-    // Nothing runs on Android here: a call that returns nothing (a local notification set or
-    // cancelled) is logged with its class and arguments.
+    // The Android bridge: there is no Java VM on the desktop. Calls are logged and do nothing (a local
+    // notification set or cancelled); a call that returns an object gives an empty bridge object, any
+    // other value its default.
     public class AndroidJavaObject : IDisposable
     {
-        internal string m_ClassName;
-
-        public AndroidJavaObject(string className, params object[] args) { m_ClassName = className; }
+        public AndroidJavaObject(string className, params object[] args) { }
 
         internal AndroidJavaObject() { }
 
@@ -680,12 +677,14 @@ namespace UnityEngine
             return default(T);
         }
 
-        public void Call(string methodName, params object[] args) { }
-        public ReturnType Call<ReturnType>(string methodName, params object[] args) { return Nothing<ReturnType>(); }
-        public void CallStatic(string methodName, params object[] args)
+        public void Call(string methodName, params object[] args) { Logged(methodName, args); }
+        public ReturnType Call<ReturnType>(string methodName, params object[] args) { Logged(methodName, args); return Nothing<ReturnType>(); }
+
+        static void Logged(string methodName, object[] args)
         {
-            Debug.Log("Android " + m_ClassName + "." + methodName + "(" + string.Join(", ", args) + ")");
+            Debug.Log("[Android] " + methodName + "(" + string.Join(", ", args) + ")");
         }
+        public void CallStatic(string methodName, params object[] args) { Logged(methodName, args); }
         public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { return Nothing<ReturnType>(); }
         public FieldType GetStatic<FieldType>(string fieldName) { return Nothing<FieldType>(); }
 
@@ -694,7 +693,7 @@ namespace UnityEngine
 
     public class AndroidJavaClass : AndroidJavaObject
     {
-        public AndroidJavaClass(string className) { m_ClassName = className; }
+        public AndroidJavaClass(string className) { }
     }
 }
 
