@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net.Sockets;
+using System.Reflection;
 using GameServer;
 using selnero.message;
 using UnityEngine;
@@ -287,6 +288,18 @@ public class HudTests
         if (m_game.Screen().Contains("button LoginRegion/QuickButton"))
             m_game.Command("click " + GameFixture.QuickButton);
         EnterAsTheHero();
+    }
+
+    // Job 3: the server drops the connection: the game offers to reconnect and goes on in the scene.
+    [Fact]
+    public void ADroppedConnectionIsReconnected()
+    {
+        Session session = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId);
+        ((Stream)typeof(Session).GetField("Stream", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(session)).Close();
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("已断开链接，是否重新链接？")));
+        Confirm();
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance != null && PersonControl.Instance.isInit, 30f));
+        Assert.Contains("label HeadModule/HeadBtn/NameLabel: " + GameFixture.RoleName, m_game.Screen());
     }
 
     // On the role list: the hero's role chosen, then Enter Game, back into the city.
