@@ -392,6 +392,26 @@ public class HudTests
         Assert.True(m_game.RunUntil(() => !m_game.Screen().Contains("panel " + board)));
     }
 
+    // Job 114: a ScrollMsg row's time come, the marquee scrolls its text (GCNoticeMsg).
+    [Fact]
+    public void TheMarqueeScrollsAtItsTime()
+    {
+        ScrollMsg row = ScrollMsg.m_dicValues[1];
+        string time = row.startTime;
+        try
+        {
+            Assert.True(m_game.RunUntil(() =>
+            {
+                row.startTime = DateTime.Now.ToString("HH:mm");
+                return m_game.Screen().Contains(row.chatContent);
+            }, 5f));
+        }
+        finally
+        {
+            row.startTime = time;
+        }
+    }
+
     string Label(string path)
     {
         foreach (string line in m_game.Screen().Split('\n'))
