@@ -3140,6 +3140,8 @@ INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1258,
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1250, 'Effect_PickFly', 'Effect/Drop', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1259, 'Sound_Drop', 'Sound', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1260, 'Sound_PickUp', 'Sound', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1255, 'Effect_LevelUp', 'Effect/Common', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1261, 'Sound_LevelUp', 'Sound', '.assetbundle', 1, 0, 0);
 
 -- ServerMessage: prompts the game server sends by id (GCCommonPromptRet type 0). type 1 is a
 -- confirm box; {0}... take the message's parameters.
@@ -3562,8 +3564,10 @@ INSERT INTO MonsterAi (id, title, discribe, characterType, alertArea, followArea
 INSERT INTO DropBase (id, title, silverChance, silverCount, pileCount, drop1) VALUES (1, 'wolf', 10000, '10,20', '1,1', '602001,1,10000,0');
 INSERT INTO DropBase (id, title, silverChance, silverCount, pileCount, drop1) VALUES (2, 'bandit', 10000, '20,40', '1,1', '605000,1,10000,0');
 
--- Show: the sounds (type 1, a Bundles resID) of an item dropping to the ground (0) and picked up (38).
+-- Show: the sounds (type 1, a Bundles resID) of an item dropping to the ground (0), the level-up's
+-- success (1) and an item picked up (38).
 INSERT INTO Show (id, title, type, discribe, resID) VALUES (0, 'drop falls', 1, 'sound of a drop', 1259);
+INSERT INTO Show (id, title, type, discribe, resID) VALUES (1, 'level up', 1, 'sound of a level gained', 1261);
 INSERT INTO Show (id, title, type, discribe, resID) VALUES (38, 'drop picked up', 1, 'sound of a pick-up', 1260);
 -- NewPlay: what level 12 opens, shown after the level-up (NewPlayPanel): its name and icon.
 INSERT INTO NewPlay (id, name, iconName, level, flyTarget) VALUES (1, '法宝养成', 'newplay_fabao', 12, 1);

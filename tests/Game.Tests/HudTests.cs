@@ -23,21 +23,37 @@ public class HudTests
     }
 
     // Job 6: the function panel opens from MainPanel, its buttons as the level opens them, and the
-    // main panel comes back when it is put away.
+    // main panel comes back when it is put away; a level gained shows the level-up popup.
     [Fact]
     public void MainFuncPanelShowsTheFunctionsTheLevelOpens()
     {
+        // Gems open at the level the "gem" constant names.
+        int gem = Config.GetConstant("gem").constant7[0];
+        m_game.Gm("levelup " + (gem - 1));
+        string screen = FunctionsShown();
+        Assert.Contains("button tween position/Grid3/SettingBtn", screen);
+        Assert.Contains("button tween position/Grid2/SkillBtn", screen);
+        Assert.DoesNotContain("button tween position/Grid2/GemBtn", screen);
+        Assert.True(m_game.RunUntil(() => !m_game.Screen().Contains("LevelUpPanel(Clone)")));
+
+        m_game.Gm("levelup " + gem);
+        Assert.Contains("panel /UI Root/Camera/StretchObj/LevelUpPanel(Clone)", m_game.Screen());
+        Assert.Contains("label HeadModule/HeadBtn/LevelLabel: " + gem, m_game.Screen());
+        Assert.Contains("button tween position/Grid2/GemBtn", FunctionsShown());
+        Assert.True(m_game.RunUntil(() => !m_game.Screen().Contains("LevelUpPanel(Clone)")));
+    }
+
+    // The function panel opened from MainPanel: what `screen` showed, then put away.
+    string FunctionsShown()
+    {
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button SkillModule/LotButtonShowBtn")));
+        m_game.Player.Frame();
         m_game.Command("click " + Main + "/SkillModule/LotButtonShowBtn");
         Assert.True(m_game.RunUntil(() => GameObject.Find(Func) != null));
         string screen = m_game.Screen();
-        Assert.Contains("button tween position/Grid3/SettingBtn", screen);
-        Assert.Contains("button tween position/Grid2/SkillBtn", screen);
-        // Gems open at the level the "gem" constant names, above a new role's.
-        Assert.True(PersonControl.Instance.level < Config.GetConstant("gem").constant7[0]);
-        Assert.DoesNotContain("button tween position/Grid2/GemBtn", screen);
-
         m_game.Command("click " + Func + "/PutAwayBtn");
         Assert.True(m_game.RunUntil(() => GameObject.Find(Func) == null && GameObject.Find(Main + "/ChatModule") != null));
+        return screen;
     }
 
     // Job 6: the mini map names the scene (SceneBase) and its line (GCEnterSceneRet).
@@ -300,6 +316,7 @@ public class HudTests
         Confirm();
         Assert.True(m_game.RunUntil(() => PersonControl.Instance != null && PersonControl.Instance.isInit, 30f));
         Assert.Contains("label HeadModule/HeadBtn/NameLabel: " + GameFixture.RoleName, m_game.Screen());
+        CloseSignIn();
     }
 
     // On the role list: the hero's role chosen, then Enter Game, back into the city.
@@ -311,6 +328,18 @@ public class HudTests
         m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/RoleList/" + hero + "/SelectBtn");
         m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/EnterGameBtn");
         Assert.True(m_game.RunUntil(() => SceneName() == "主城1线" && m_game.Screen().Contains("label HeadModule/HeadBtn/NameLabel: " + GameFixture.RoleName), 30f));
+        CloseSignIn();
+    }
+
+    // From the level that opens it, an entry into the game before the day's sign-in shows it
+    // (RewardPanel): closed.
+    void CloseSignIn()
+    {
+        const string reward = "/UI Root/Camera/StretchObj/RewardPanel(Clone)";
+        m_game.Player.Run(1f);
+        if (GameObject.Find(reward) != null)
+            m_game.Command("click " + reward + "/Other/CloseBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(reward) == null));
     }
 
     string HeroOnTheList()
