@@ -2318,6 +2318,12 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gan
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('rankList_open_level', 'rankings open at level', 'rank', 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('xing_yun', 'treasure hunt opens at level', 'xunxian', 0, '35');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gem', 'gems open at level', 'gem', 0, '25');
+-- The weights of a role's attributes in its combat power, for careers 1 to 4 (constant3 to 6).
+INSERT INTO Constant (id, title, module_name, data_type, constant3, constant4, constant5, constant6) VALUES ('bellipotent_hp', 'combat power of a point of hp', 'attr', 2, 0.2, 0.2, 0.2, 0.2);
+INSERT INTO Constant (id, title, module_name, data_type, constant3, constant4, constant5, constant6) VALUES ('bellipotent_mana', 'combat power of a point of mana', 'attr', 2, 0.1, 0.1, 0.1, 0.1);
+INSERT INTO Constant (id, title, module_name, data_type, constant3, constant4, constant5, constant6) VALUES ('bellipotent_pattack', 'combat power of a point of physical attack', 'attr', 2, 2, 1, 2, 1);
+INSERT INTO Constant (id, title, module_name, data_type, constant3, constant4, constant5, constant6) VALUES ('bellipotent_mattack', 'combat power of a point of magic attack', 'attr', 2, 1, 2, 1, 2);
+INSERT INTO Constant (id, title, module_name, data_type, constant3, constant4, constant5, constant6) VALUES ('bellipotent_mdefense', 'combat power of a point of defence', 'attr', 2, 1, 1, 1, 1);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('card_type', 'book of cards opens at level', 'card', 1, 45);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('fashion', 'fashion opens at level', 'fashion', 0, '30');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('store_expand', 'warehouse: price of each opening of cells', 'bag', 0, '2000,4000,8000,16000,32000,64000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000');

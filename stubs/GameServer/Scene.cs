@@ -19,6 +19,7 @@ namespace GameServer
         public long ChangeSceneAt;          // ms since 1970 of the last world-map scene change
         // The treasures the role collected (SceneNpcInfo id), and when (ms since 1970).
         public Dictionary<int, long> Collected = new Dictionary<int, long>();
+        public int CombatPowerTold;         // the combat power the client was last told
     }
 
     public class Scene : Area
@@ -64,6 +65,7 @@ namespace GameServer
                     other.Send(kick);
                     other.Role = null;
                 }
+            role.CombatPowerTold = CombatPower(role);
             Shown shown = new Shown();
             shown.SceneId = role.SceneId;
             shown.Line = role.Line;
@@ -82,9 +84,34 @@ namespace GameServer
             Tick(session);
         }
 
-        // The other players of the client's scene and line appear to it, those gone leave it.
+        public override void FillBaseInfo(Role role, Msg_PlayerBaseInfo info)
+        {
+            info.CombatPower = CombatPower(role);
+        }
+
+        // The role's combat power: its attributes weighed as the client weighs them (AttrUtility,
+        // the career's "bellipotent" constants).
+        static int CombatPower(Role role)
+        {
+            float power = AttrUtility.CalAttrValue(role.CareerId, AttrType.ATTR_MAX_HP, role.MaxHp)
+                + AttrUtility.CalAttrValue(role.CareerId, AttrType.ATTR_MAX_MP, role.MaxMp);
+            foreach (KeyValuePair<AttrType, int> a in role.Attributes)
+                power += AttrUtility.CalAttrValue(role.CareerId, a.Key, a.Value);
+            return (int)Math.Ceiling(power);
+        }
+
+        // A change of the role's combat power is told (GCCombatPowerRet); the other players of the
+        // client's scene and line appear to it, those gone leave it.
         public override void Tick(Session session)
         {
+            int power = CombatPower(session.Role);
+            if (power != session.Role.CombatPowerTold)
+            {
+                session.Role.CombatPowerTold = power;
+                GCCombatPowerRet told = new GCCombatPowerRet();
+                told.CombatPower = power;
+                session.Send(told);
+            }
             foreach (Session gone in new List<Session>(m_shown.Keys))
                 if (gone.Role == null || !Server.Sessions.Contains(gone))
                     m_shown.Remove(gone);

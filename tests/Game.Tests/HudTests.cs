@@ -43,6 +43,21 @@ public class HudTests
         Assert.True(m_game.RunUntil(() => !m_game.Screen().Contains("LevelUpPanel(Clone)")));
     }
 
+    // Job 6: the combat power a level's attributes raise (GCCombatPowerRet) shows on MainPanel and
+    // in its tip.
+    [Fact]
+    public void ARiseOfCombatPowerShows()
+    {
+        const string fc = "HeadModule/HeadBtn/FCLabel";
+        m_game.Gm("levelup 10");
+        Assert.True(m_game.RunUntil(() => Label(fc) == PersonControl.Instance.combatPower.ToString()));
+        int before = PersonControl.Instance.combatPower;
+        m_game.Gm("levelup 30");
+        Assert.True(m_game.RunUntil(() => Label("InfoParent/ValueLabel") == (PersonControl.Instance.combatPower - before).ToString()));
+        Assert.True(PersonControl.Instance.combatPower > before);
+        Assert.True(m_game.RunUntil(() => Label(fc) == PersonControl.Instance.combatPower.ToString()));
+    }
+
     // The function panel opened from MainPanel: what `screen` showed, then put away.
     string FunctionsShown()
     {
@@ -319,7 +334,7 @@ public class HudTests
         CloseSignIn();
     }
 
-    // On the role list: the hero's role chosen, then Enter Game, back into the city.
+    // On the role list: the hero's role chosen, then Enter Game, back into its scene.
     void EnterAsTheHero()
     {
         string hero = null;
@@ -327,7 +342,8 @@ public class HudTests
         m_game.Player.Frame();
         m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/RoleList/" + hero + "/SelectBtn");
         m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/EnterGameBtn");
-        Assert.True(m_game.RunUntil(() => SceneName() == "主城1线" && m_game.Screen().Contains("label HeadModule/HeadBtn/NameLabel: " + GameFixture.RoleName), 30f));
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance != null && PersonControl.Instance.isInit, 30f));
+        Assert.Contains("label HeadModule/HeadBtn/NameLabel: " + GameFixture.RoleName, m_game.Screen());
         CloseSignIn();
     }
 
