@@ -286,6 +286,7 @@ public class ChatTests
     [Fact]
     public void GmLevelUpRaisesTheHeroToTheLevelAndItsAttributes()
     {
+        m_game.Gm("levelup 1"); // other tests leave the hero higher; the client shows only a rise
         m_game.Gm("levelup 10");
         Assert.Equal(10, PersonControl.Instance.level);
         Assert.Equal("10", Label("HeadModule/HeadBtn/LevelLabel"));
