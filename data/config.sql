@@ -2285,9 +2285,18 @@ CREATE TABLE YuanbaoShop (
 -- CommonActivityReference: the challenge-copy categories (GameDefines.copy_category_ids) that
 -- MainPanel and LittleMarkManager read, with no sub-activities yet; openLevel 21 is the cap
 -- MainPanel's show levels start from.
-INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (11, 'copy category 11', '挑战副本', 21);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel) VALUES (11, 'copy category 11', '1,2', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, name, openLevel, singleTimes, mulTimes) VALUES (1, 'trial copy', '试炼副本', 21, 2, 1);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2', '日常活动', 21, 4);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26', '限时活动', 21, 3);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
+INSERT INTO CommonActivityReference (id, title, copyID, name, resultInfo, starCount, timedes, discribe, subItemDescribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, difficultyFlag, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, singleDropShow, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, mulDropShow, resetTime, sort) VALUES (2, 'experience copy', 101, '经验副本', '经验', '3,2', '全天', '试炼之地中妖物横行，击败它们。', '击败妖物获得大量经验', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', '25,50,80', 2, '-1', '00:00:00', '23:59:59', '全天开放', '602001,605000', 1, '-1', '00:00:00', '23:59:59', '全天开放', '602001', '-1,-1,-1,-1', 20);
+INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, iconName, introduce, sort) VALUES (26, 'build the gang', '建设帮会', '全天', '帮会', 21, 'gang_build', '为帮会贡献资源，提升帮会等级。', 5);
+INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (8, 'arena', '校场切磋', '全天', '单人', 30, 'UI/Main/CopyScene/ArenaPanel', 'arena', '挑战其他侠客的分身，提升排名获得奖励。', 10);
+INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (9, 'hero tournament', '五魁比武', '全天', '单人', 1, 'UI/Main/CopyScene/WuKuiPanel', 'wukui', '报名参加比武，争夺五魁之位。', 9);
+INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (16, 'world boss', '世界首领', '每天10:00', '多人', 30, 'UI/Main/CopyScene/WorldBossPanel', 'world_boss', '与众侠客一同讨伐世界首领。', 8);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -2298,15 +2307,27 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('All
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('init_speed', 'player speed (1/100)', 'player', 1, 500);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('music_during_time', 'music time', 'player', 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('max_level', 'max level', 'player', 1, 100);
-INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('friend_intimacy_info', 'intimacy titles and their upper bounds', 'friend', 0, '初识,好友,知己', '100,500,1000');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('friend_intimacy_info', 'intimacy titles and their upper bounds (the last title a spouse''s)', 'friend', 0, '初识,好友,知己,伴侣', '100,500,1000');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('chat_cfg', 'chat: the 8 quick phrases; world chat open level, open vip, lines a day until free, free level, free vip, -, cooldown s', 'chat', 0, '大家好！&求组队&一起打副本吗？&谢谢！&稍等一下&马上来&收到&再见！', '25,1,5,40,3,0,20');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('team_publish', 'level that recruiting for the wild opens', 'team', 1, 1);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('daily_mission_quality_ratio', 'daily mission reward by quality (1/1000)', 'mission', 0, '1000,1200,1500,2000,3000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('daily_mission_subtype_ratio', 'daily mission reward by kind (1/1000)', 'mission', 0, '1000,1000,1000');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('init_mission', 'first trunk mission', 'mission', 1, 1001);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_apply_limit', 'gang join: level, gangs applied to', 'gang', 0, '20,3');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_collection_baseid_range', 'gang fight treasures (NpcBase ids)', 'gang', 0, '32048001,32048004');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('rankList_open_level', 'rankings open at level', 'rank', 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('xing_yun', 'treasure hunt opens at level', 'xunxian', 0, '35');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gem', 'gems open at level', 'gem', 0, '25');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('card_type', 'book of cards opens at level', 'card', 1, 45);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('fashion', 'fashion opens at level', 'fashion', 0, '30');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('store_expand', 'warehouse: price of each opening of cells', 'bag', 0, '2000,4000,8000,16000,32000,64000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('strength_10_vip_level', 'strengthen ten times from VIP level', 'equip', 1, 3);
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('equip_func_openLv', 'strengthen, refine and wash open at levels', 'equip', 0, '10,15,20');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('bag_expand', 'bag cells past the first: price of each block of five', 'bag', 0, '5000,10000,20000,40000');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jie_yi', 'sworn brotherhood: level, NPC, gold, intimacy, title', 'friend', 0, '10,0,10000,10,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('marriage', 'marriage: level, ingots without a ring, NPC, intimacy, -, forced divorce ingots, rules dialog, ring item, rings', 'friend', 0, '10,520,0,10,0,1314,0,710003,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_order', 'wedding: gold to order, minutes until it begins, its copy scene', 'friend', 0, '5000,30,213');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('reward_open_level', 'reward levels: new-player, level-up, sign-in, money maker, liveness', 'reward', 0, '1,1,1,5,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('moneymaker_default_times', 'money maker: free uses, uses a day', 'reward', 0, '2,3');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant4) VALUES ('load_exp_daily', 'stored exp: ingots for the most, exp rates paid in coins and in ingots', 'reward', 2, 20, 1.5, 2);
@@ -2316,31 +2337,155 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('rot
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('carnival_days', 'carnival days', 'welfare', 0, '7');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('carnival_limit_goods', '限时抢购', 'welfare', 0, '605000,100001,2000,50,100,2;602001,100003,20,80,50,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('examination_open_level', 'growth guide opens at level', 'examination', 1, 20);
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('skill_open_level', 'skill: the levels that open the three equip slots', 'skill', 0, '1,5,10');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Jianke_SortSkillIndex', 'skill panel order of career 1 (SkillBase idx)', 'skill', 0, '1,5,6,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Gongshou_SortSkillIndex', 'skill panel order of career 2 (SkillBase idx)', 'skill', 0, '1,5,6,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Qingke_SortSkillIndex', 'skill panel order of career 3 (SkillBase idx)', 'skill', 0, '1,5,6,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Fashi_SortSkillIndex', 'skill panel order of career 4 (SkillBase idx)', 'skill', 0, '1,5,6,7');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Jianke_OnhookSkillIndex', 'auto-fight: the skills career 1 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Gongshou_OnhookSkillIndex', 'auto-fight: the skills career 2 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Qingke_OnhookSkillIndex', 'auto-fight: the skills career 3 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Fashi_OnhookSkillIndex', 'auto-fight: the skills career 4 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('world_boss_time', 'world boss start and end times, three a day', 'boss', 0, '10:00:00,10:30:00,14:00:00,14:30:00,20:00:00,20:30:00');
 
 -- Dictionary: the texts that the login and loading screens show.
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state 0', '新服', 'New');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1101, 'server state 1', '流畅', 'Smooth');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1102, 'server state 2', '繁忙', 'Busy');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1103, 'server state 3', '爆满', 'Full');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1104, 'server state 4', '维护', 'Maintenance');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1105, 'server state 5', '推荐', 'Recommended');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1106, 'server state 6', '关闭', 'Closed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1101, 'server state 0 full', '爆满', 'Full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1102, 'server state 1 crowded', '繁忙', 'Busy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1103, 'server state 2 good', '流畅', 'Smooth');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1104, 'server state 3 free', '空闲', 'Free');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1105, 'server state 4 maintenance', '维护', 'Maintenance');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1106, 'server state 5 closed', '关闭', 'Closed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1120, 'server opens at', '服务器将于{0}年{1}月{2}日{3}:{4}:{5}开放', 'The server opens on {0}-{1}-{2} {3}:{4}:{5}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1170, 'item tips button 0', '无', 'None');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1171, 'item tips button 1', '镶嵌', 'Inlay');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1172, 'item tips button 2', '出售', 'Sell');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1173, 'item tips button 3', '展示', 'Show');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1174, 'item tips button 4', '使用', 'Use');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1175, 'item tips button 5', '批量使用', 'Use some');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1176, 'item tips button 6', '全部使用', 'Use all');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1177, 'item tips button 7', '升级', 'Level up');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1178, 'item tips button 8', '合成', 'Compose');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1179, 'item tips button 9', '购买', 'Buy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3030, 'area button suffix', '区', ' Area');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3028, 'wait hours', '小时', 'h');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3029, 'wait minutes', '分钟', 'min');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3031, 'tip title', '提示', 'Notice');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3050, 'take off', '取下', 'Take off');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3051, 'put on', '装上', 'Put on');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3052, 'not authenticated', '[ccc15a]未鉴定[-]', '[ccc15a]Not authenticated[-]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3053, 'random attributes', '[ccc15a]随机属性[-]', '[ccc15a]Random attributes[-]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3054, 'strengthen level', '强化等级：{0}', 'Strengthen level: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3101, 'star level', '{0}星', '{0} stars');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4026, 'dress binds', '穿戴后装备将绑定，确定穿戴吗？', 'The equipment binds once worn. Wear it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4029, 'item cooling', '物品冷却中', 'The item is cooling down');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4030, 'level too low', '等级不足', 'Your level is too low');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3062, 'sell price', '售价：', 'Sells for:');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3118, 'element damage taken more', '额外增加', 'more');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3119, 'element damage taken less', '伤害降低', 'less');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4020, 'char not in font', '含有无法显示的字符', 'It holds a character that cannot be shown');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4033, 'voice channel', '该频道不能发送语音', 'No voice in this channel');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3107, 'online', '在线', 'Online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3108, 'offline', '离线', 'Offline');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3134, 'flowers owned', '拥有：{0}', 'You have {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4042, 'friend request sent', '好友申请已发送', 'Friend request sent');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4043, 'mail being sent', '邮件正在发送', 'Sending the mail');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6800, 'no equipment chosen', '请先穿戴装备', 'Wear a piece of equipment first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6801, 'at most', '已满级', 'At the top');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6802, 'strengthened', '强化成功', 'Strengthened');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6805, 'ten strengthens', '强化完成，获得{0}点强化经验', 'Strengthened: {0} exp gained');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6806, 'ten strengthens stopped', '材料不足，强化停止，获得{0}点强化经验', 'Out of materials: {0} exp gained');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6808, 'strengthen full', '强化已满级', 'Strengthened to the top');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6809, 'refine full', '已精炼到最高星级', 'Refined to the top star');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6810, 'no equipment to refine', '请先穿戴装备', 'Wear a piece of equipment first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6811, 'refine binds', '精炼后装备将绑定，确定精炼吗？', 'The equipment binds once refined. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6812, 'refine top', '已满星', 'Top star');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6813, 'refine star', '当前{0}星', 'Now {0} stars');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6814, 'refine open', '精炼开启', 'Opens with refining');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6815, 'refine opens at', '{0}星开启', 'Opens at {0} stars');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6816, 'at the top', '(满)', '(top)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6817, 'luck', '幸运值', 'Luck');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6818, 'cannot refine', '该装备不可精炼', 'This equipment cannot be refined');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6819, 'refine top tip', '装备已精炼到最高星级', 'The equipment is refined to the top star');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6820, 'refine tip', '精炼失败可能降低星级', 'A failed refine may lower the stars');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6821, 'nothing to inherit', '该装备没有可传承的强化', 'This equipment has nothing to pass on');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6822, 'cannot inherit into', '该装备不能接受传承', 'This equipment cannot take an inheritance');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6823, 'inherit normal', '普通传承：保留80%强化经验', 'Normal: keeps 80% of the strengthening');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6824, 'inherit perfect', '完美传承：保留全部强化经验', 'Perfect: keeps all of the strengthening');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6825, 'inherit choose', '请选择传承和被传承的装备', 'Choose both pieces of equipment');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6826, 'inherit type', '请选择传承方式', 'Choose a way to inherit');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6827, 'resolve confirm', '确定熔炼所选装备吗？', 'Resolve the chosen equipment?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6828, 'resolve none', '请放入要熔炼的装备', 'Put in equipment to resolve');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6829, 'resolve strengthened', '该装备已强化，确定放入吗？', 'This equipment is strengthened. Put it in?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6830, 'resolve refined', '该装备已精炼，确定放入吗？', 'This equipment is refined. Put it in?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6831, 'resolve better', '该装备比身上的好，确定放入吗？', 'This equipment is better than what you wear. Put it in?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6834, 'resolve full', '熔炼栏已满', 'The resolve slots are full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6835, 'resolve good', '该装备品质较高，确定放入吗？', 'This equipment is of high quality. Put it in?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6836, 'resolve washed', '该装备已洗练，确定放入吗？', 'This equipment is washed. Put it in?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6837, 'disassemble good', '该装备品质较高，确定拆解吗？', 'This equipment is of high quality. Take it apart?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6838, 'disassemble better', '该装备比身上的好，确定拆解吗？', 'This equipment is better than what you wear. Take it apart?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6839, 'disassemble unbound', '确定拆解该装备吗？', 'Take this equipment apart?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6840, 'disassemble refined', '该装备已精炼，确定拆解吗？', 'This equipment is refined. Take it apart?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6841, 'disassemble strengthened', '该装备已强化，确定拆解吗？', 'This equipment is strengthened. Take it apart?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6843, 'function not open', '功能尚未开启', 'This function is not open yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7025, 'slot opens at', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7026, 'friend request received', '{0}想加你为好友，是否同意？', '{0} wants to be your friend. Accept?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7027, 'taking attachments', '正在领取附件', 'Taking the attachments');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7036, 'flower from a stranger', '{0}送给你{1}，加为好友吗？', '{0} gave you {1}. Add them as a friend?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7037, 'flower needs a friend', '{0}还不是你的好友，{1}只能送给好友，是否先加为好友？', '{0} is not your friend and {1} only goes to friends. Ask them first?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7039, 'flower from a friend', '{0}送给你{1}，魅力+{2}', '{0} gave you {1}: charm +{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7040, 'intimacy grew', '与{0}的亲密度+{1}', 'Intimacy with {0} +{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7042, 'flower received', '收到了{0}的心意', '{0} is thinking of you');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7055, 'fabao activated', '成功激活法宝：{0}', 'Fabao activated: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7062, 'world map tip: travel ready', '点击地图上的城镇即可前往', 'Tap a town on the map to travel there');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7063, 'world map tip: travel cooling', '传送冷却结束后才能再次前往', 'Travel again when the cooldown ends');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7603, 'progress text: changing line', '正在切换线路……', 'Changing line...');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7604, 'progress text: travelling', '正在前往……', 'Travelling...');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7607, 'treasure collected', '采集藏宝成功', 'Treasure collected');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7811, 'recruit join ask', '{0}（{1}级）招募队友挑战{2}，是否申请加入？', '{0} (level {1}) recruits for {2}. Ask to join?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7914, 'ask logout', '确定要退出游戏吗？', 'Leave the game?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8300, 'name empty', '请输入角色名', 'Enter a role name');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8305, 'role deleted', '角色已删除', 'Role deleted');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8306, 'role will be deleted', '角色将在48小时后删除', 'The role will be deleted in 48 hours');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8307, 'role recovered', '角色已恢复', 'Role recovered');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8400, 'camp 0 name', '无阵营', 'No camp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8401, 'camp 1 name', '天阵营', 'Sky camp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8402, 'camp 2 name', '地阵营', 'Earth camp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8502, 'world map travel cooling', '传送冷却中，请稍后再试', 'Travel is cooling down');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8503, 'world map travel ready', '可以传送', 'Travel ready');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8504, 'world map travel cooling, time left', '传送冷却：{0}', 'Travel in {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8505, 'scene closed to travel', '该地图无法传送', 'No travel to this map');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8506, 'already in this scene', '你已经在该地图中', 'You are on this map');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8510, 'world map travel level', '20级以后才能使用世界地图传送', 'World map travel opens at level 20');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8511, 'travel confirm', '确定要前往{0}吗？', 'Travel to {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8512, 'scene has no lines', '当前地图不能换线', 'This map has no lines');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8513, 'line suffix after the scene name', '线', ' line');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8302, 'role pending deletion', '该角色正在删除中，请先恢复', 'This role is being deleted; recover it first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8303, 'delete role confirm', '确定删除角色{0}（{1}级 {2}）吗？', 'Delete {0} (level {1} {2})?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8304, 'delete role rule', '20级以上的角色将在48小时后删除，期间可以恢复', 'A role of level 20 or more is deleted after 48 hours and may be recovered until then');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8308, 'delete role title', '删除角色', 'Delete role');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8309, 'no role selected', '请先选择角色', 'Select a role first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8310, 'deleted in', '删除倒计时', 'Deleted in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8801, 'gem kind 1', '攻击', 'Attack');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8802, 'gem kind 2', '法攻', 'Magic attack');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8803, 'gem kind 3', '防御', 'Defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8804, 'gem kind 4', '法防', 'Magic defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8805, 'gem kind 5', '生命', 'Life');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8806, 'gem kind 6', '命中', 'Hit');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8807, 'gem kind 7', '闪避', 'Dodge');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8808, 'gem kind 8', '暴击', 'Critical');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8820, 'gem kind inlaid', '该部位已镶嵌{0}宝石', 'A {0} gem is already inlaid here');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8821, 'gem not here', '该宝石不能镶嵌在此部位', 'This gem cannot be inlaid here');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8822, 'gem inlaid', '宝石镶嵌成功', 'Gem inlaid');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8826, 'gem top', '宝石已达最高等级', 'The gem is at its top level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8827, 'gem level up', '将{0}宝石从{1}级升到{2}级，需要再消耗{3}个{4}宝石，确定吗？', 'Raise the {0} gem from level {1} to {2} for {3} more {4} gems?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8828, 'gem short', '升级{0}级{1}宝石的材料不足', 'Not enough gems to raise a level {0} {1} gem');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8829, 'gem short cost', '已有{0}宝石价值{1}，还需{2}金币', 'Your {0} gems are worth {1}; {2} gold more');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8832, 'gem removed', '宝石已卸下', 'Gem taken off');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8833, 'gem recommended', '一键镶嵌成功', 'Gems inlaid');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8836, 'gem choose', '请选择要镶嵌的宝石', 'Choose a gem to inlay');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8840, 'gem slot empty', '可镶嵌', 'Can inlay');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8841, 'gem slot opens', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8901, 'chat channel 1 name', '世界', 'World');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8902, 'chat channel 2 name', '私聊', 'Personal');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8903, 'chat channel 3 name', '附近', 'Nearby');
@@ -2350,13 +2495,76 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8906, 'chat channel 6 na
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8907, 'chat channel 7 name', '招募', 'Recruit');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8908, 'chat channel 8 name', '系统', 'System');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8909, 'chat channel 9 name', '喇叭', 'Speaker');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8910, 'private line to', '对{0}说', 'To {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8911, 'speaker length', '最多{0}字，已输入{1}字', 'Up to {0} characters, {1} typed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8912, 'chat line empty', '发送内容不能为空', 'Type something to send');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8913, 'chat too fast', '发言太快了，请稍后再说', 'You are speaking too fast');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8914, 'unread lines', '{0}条新消息', '{0} new lines');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8915, 'world chat closed', '25级或VIP1可在世界频道发言', 'World chat opens at level 25 or VIP 1');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8918, 'recruit already in team', '你已经在队伍中了', 'You are in a team already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8919, 'recruit level too low', '等级不足，无法加入', 'Your level is too low to join');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8921, 'recruit posted', '已发布{0}的招募信息', 'Recruiting for {0} posted');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8922, 'world chat cooldown', '世界频道{0}秒后可再次发言', 'World chat again in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8923, 'world chat lines left', '今日世界发言剩余{0}次', '{0} world lines left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8924, 'world chat lines used up', '今日世界发言次数已用完', 'No world lines left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8925, 'player not in game', '对方不在线', 'That player is not in the game');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8926, 'not in a team', '你还没有队伍', 'You are not in a team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8927, 'not in a gang', '你还没有帮派', 'You are not in a gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8928, 'no speaker horn', '没有传音喇叭', 'You have no speaker horn');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9001, 'quality 1 colour', '[FFFFFF]', '[FFFFFF]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9002, 'quality 2 colour', '[0072FF]', '[0072FF]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9003, 'quality 3 colour', '[FF33D1]', '[FF33D1]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9004, 'quality 4 colour', '[FBE200]', '[FBE200]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9005, 'quality 5 colour', '[FF8F04]', '[FF8F04]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9011, 'gained prefix', '获得', 'Gained ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9207, 'attribute 7', '物理攻击', 'Physical attack');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9209, 'attribute 9', '物理防御', 'Physical defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9211, 'attribute 11', '命中', 'Hit');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9212, 'attribute 12', '闪避', 'Dodge');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9552, 'expand bag', '花费{0}金币开启{1}个格子？', 'Open {1} cells for {0} gold?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9554, 'bag expanded', '背包格子已开启', 'Bag cells opened');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9555, 'open warehouse cells', '花费{0}金币开启{1}个仓库格子？', 'Open {1} warehouse cells for {0} gold?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9556, 'gold short', '金币不足', 'Not enough gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9561, 'worn not resolved', '身上的装备不能拆解', 'Worn equipment cannot be taken apart');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9562, 'resolved', '装备熔炼成功', 'Equipment resolved');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9584, 'inherit origin', '选择传承装备', 'Choose the equipment to pass on');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9585, 'inherit target', '选择被传承装备', 'Choose the equipment to take it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9587, 'inherit binds', '传承后装备将绑定，确定传承吗？', 'The equipment binds once inherited. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9588, 'strengthen binds', '强化后装备将绑定，确定强化吗？', 'The equipment binds once strengthened. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9590, 'moved to warehouse', '已放入仓库', 'Put in the warehouse');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9591, 'moved to bag', '已取回背包', 'Taken back to the bag');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9592, 'warehouse full', '仓库已满', 'The warehouse is full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9732, 'bag full', '背包已满', 'The bag is full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9308, 'bind: none', '不绑定', 'Not bound');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9309, 'bind: bound', '已绑定', 'Bound');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9310, 'bind: on pickup', '拾取后绑定', 'Binds when picked up');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9311, 'bind: on use', '使用后绑定', 'Binds when used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9711, 'preview opens at level', '{0}级开启', 'Opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9701, 'mission class: main', '主线', 'Main');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9702, 'mission class: branch', '支线', 'Branch');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9707, 'mission above the level', '等级不足，无法进行该任务', 'Your level is too low for this mission');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9709, 'mission button: accept', '接受任务', 'Accept');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9710, 'mission button: finish', '完成任务', 'Finish');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9713, 'give up mission confirm', '确定放弃任务{0}吗？', 'Give up {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302216, 'mission class 0 prefix: none', '', '');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302217, 'mission class 1 prefix: main', '[主线]', '[Main]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302218, 'mission class 2 prefix: branch', '[支线]', '[Branch]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302219, 'mission class 3 prefix: daily', '[日常]', '[Daily]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302220, 'mission class 4 prefix: weekly', '[周常]', '[Weekly]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302221, 'mission class 5 prefix: activity', '[活动]', '[Event]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302222, 'mission class 6 prefix: camp daily', '[门派]', '[Sect]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302223, 'mission class 7 prefix: gang circle', '[帮派]', '[Gang]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302224, 'mission class 8 prefix: dragon', '[龙门]', '[Dragon]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302225, 'mission class 9 prefix: other', '[其他]', '[Other]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302226, 'mission class 10 prefix: chain', '[连环]', '[Chain]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302257, 'mission tracing: hand in to', '交付给', 'Hand in to ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302258, 'mission tracing: one gathered', '（已采集）', ' (gathered)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302259, 'mission reward does not fit the bag', '背包放不下任务奖励，请先整理背包', 'The bag cannot take the reward; make room first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300602, 'level too low', '角色等级不符合要求', 'Your level does not meet the need');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9715, 'cannot be sold', '不可出售', 'Cannot be sold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9723, 'healer button', '疗伤', 'Heal');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9724, 'healer cost confirm', '补满气血和法力需要{0}铜钱，确定吗？', 'Mending costs {0} coins. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9725, 'hp and mp full', '气血和法力都是满的', 'HP and MP are full');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (96000, 'version label', '版本：{0}', 'Version {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97000, 'chat system tip 1', '小提示：组队挑战副本可以获得更多奖励', 'Tip: team up in copies for more rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97001, 'chat system tip 2', '小提示：每日签到可以领取奖励', 'Tip: sign in every day for a reward');
@@ -2364,13 +2572,22 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97002, 'chat system tip 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97003, 'chat system tip 4', '小提示：完成任务可以获得经验和奖励', 'Tip: finish missions for experience and rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (97004, 'chat system tip 5', '小提示：在聊天设置中可以屏蔽主界面的频道', 'Tip: channels can be hidden from the main screen in the chat settings');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99000, 'item gained', '获得{0}{1}[-] x{2}', 'Gained {0}{1}[-] x{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99001, 'line changed', '换线成功', 'Line changed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99002, 'on this line already', '你已经在该线路', 'You are on this line');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99004, 'line list loading', '正在获取线路信息', 'Getting the lines');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99010, 'renamed', '改名成功', 'Name changed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99011, 'rename', '请输入新的角色名', 'Enter the new role name');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100009, 'user not active', '账号尚未激活', 'The account is not active');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100013, 'logged in elsewhere', '账号已在别处登录', 'The account logged in elsewhere');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100018, 'login check failed', '登录验证失败，请重新登录', 'The login check failed; log in again');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100015, 'player not online', '该玩家不在线', 'The player is not online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100211, 'name not allowed', '角色名不可用', 'This name cannot be used');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100220, 'enter activation code', '请输入激活码', 'Enter the activation code');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100221, 'login failed', '登录失败：{0}', 'Login failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100222, 'login failed', '登录失败：{0}', 'Login failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100223, 'login failed', '登录失败：{0}', 'Login failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100224, 'login failed', '登录失败：{0}', 'Login failed: {0}');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100225, 'account banned', '账号已被封禁', 'This account is banned');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100225, 'no game server', '无法进入游戏服务器', 'The game server cannot be entered');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100226, 'create role failed', '创建角色失败：{0}', 'Role creation failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100227, 'delete role failed', '删除角色失败：{0}', 'Role deletion failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100228, 'recover role failed', '恢复角色失败：{0}', 'Role recovery failed: {0}');
@@ -2378,13 +2595,53 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100301, 'loading tip 1',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100302, 'loading tip 2', '每日签到可以领取奖励', 'Sign in every day for a reward');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100303, 'loading tip 3', '强化装备可以提升战斗力', 'Strengthen your equipment to raise your power');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (101016, 'please wait', '请稍候…', 'Please wait...');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300112, 'gold short', '金币不足', 'Not enough gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300627, 'strengthen full', '已达满级', 'Already at the top level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300644, 'material short', '材料不足', 'Not enough materials');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300645, 'refine material short', '精炼材料不足', 'Not enough refining material');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300648, 'vip too low', 'VIP等级不足', 'Your VIP level is too low');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522301, 'authen confirm', '鉴定后装备将绑定，确定鉴定吗？', 'The equipment binds once authenticated. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522302, 'authen cost', '消耗{0}个{1}鉴定{2}？（拥有{3}：{4}）', 'Use {0} {1} on {2}? (You have {4} {3})');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522303, 'authenticated', '鉴定完毕，装备已绑定', 'Authenticated; the equipment is bound');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522304, 'scroll short', '鉴定符不足', 'Not enough identify scrolls');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522305, 'authen worn', '该装备无需鉴定', 'This equipment needs no authentication');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522306, 'random attributes', '随机属性', 'Random attributes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522307, 'wash stone short', '洗练石不足', 'Not enough wash stones');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522308, 'wash save worse', '新属性不如原属性，确定保存吗？', 'The new attributes are weaker. Keep them?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522309, 'wash not saved', '洗练结果尚未保存，确定离开吗？', 'The wash is not kept yet. Leave?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522310, 'wash lock all', '至少保留一条属性不锁定', 'Leave at least one attribute unlocked');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522311, 'lock stone short', '锁定石不足', 'Not enough lock stones');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522312, 'not authenticated', '未鉴定', 'Not authenticated');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522313, 'wash drop better', '新属性更好，确定放弃吗？', 'The new attributes are better. Drop them?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522801, 'inherit origin first', '请先选择传承装备', 'Choose the equipment to pass on first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522802, 'inherit same', '不能传承给自己', 'It cannot pass on to itself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522803, 'never strengthened', '未强化', 'Not strengthened');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522804, 'strengthened', '强化', 'Strengthened');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522805, 'cannot refine', '不可精炼', 'Cannot be refined');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522806, 'never refined', '未精炼', 'Not refined');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522807, 'refined', '精炼', 'Refined');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522808, 'in the bag', '背包', 'In the bag');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522809, 'worn', '已穿戴', 'Worn');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522810, 'washable', '可洗练', 'Can be washed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522811, 'not authenticated yet', '未鉴定', 'Not authenticated');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522812, 'no random attributes', '无随机属性', 'No random attributes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522813, 'wash power', '战斗力：', 'Power:');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522814, 'gem position full', '该部位宝石孔已满', 'This position''s slots are full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522816, 'quick dress title', '穿戴', 'Wear');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522817, 'quick dress button', '装备', 'Equip');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522818, 'quick use title', '使用', 'Use');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522819, 'quick use button', '使用', 'Use');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300904, 'mail sent', '邮件发送成功', 'The mail was sent');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301056, 'attachments taken', '附件已放入背包', 'The attachments are in your bag');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500205, 'already a friend', '{0}已经是你的好友了', '{0} is already your friend');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500206, 'named player offline', '{0}不在线', '{0} is not online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500207, 'not on the list', '该玩家不在列表中', 'That player is not on the list');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500208, 'player offline', '对方不在线', 'That player is not online');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500214, 'not enough flowers', '鲜花数量不足', 'Not enough flowers');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500215, 'flower for friends', '{0}只能送给好友', '{0} only goes to a friend');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500216, 'flower for the other sex', '{0}只能送给异性', '{0} only goes to the other sex');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500218, 'add yourself', '不能加自己为好友', 'You cannot add yourself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500219, 'flower to yourself', '不能给自己送花', 'You cannot give yourself flowers');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500256, 'enemy in another scene', '仇人在{0}，是否前往？', 'Your enemy is in {0}. Go there?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500257, 'blacklist a friend', '{0}是你的好友，加入黑名单将解除好友关系，是否继续？', '{0} is your friend. Blacklisting ends the friendship. Go on?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500258, 'friend added', '你和{0}成为了好友', 'You and {0} are now friends');
@@ -2415,8 +2672,10 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522903, 'ask delete atta
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522904, 'ask delete all mail', '确定删除全部邮件吗？', 'Delete all mail?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522905, 'choose a receiver', '请选择收件人', 'Choose who gets the mail');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522906, 'mail empty', '邮件内容不能为空', 'The mail is empty');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522907, 'bag full for attachments', '背包空间不足，附件留在邮件中', 'The bag is full; the attachments stay in the mail');
 -- Dictionary: the team texts (TeamTips 302518-302575 and the team panels' own ids).
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1161, 'unknown map', '未知地图', 'Unknown map');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7605, 'entering the wedding', '正在前往婚礼…', 'On the way to the wedding...');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7606, 'waiting for the other side', '等待对方…', 'Waiting for the other side...');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7803, 'team call asked', '队长{0}召集你前往集合', 'Your leader {0} calls you to gather');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7804, 'notify seconds left', '{0}秒后自动拒绝', 'Refused by itself in {0} s');
@@ -2487,8 +2746,120 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302572, 'title level ran
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302573, 'publish filter button', '筛选', 'Filter');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302574, 'publish button', '发布招募', 'Recruit');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302575, 'cancel publish button', '取消招募', 'Stop recruiting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500220, 'NPC: swear brotherhood', '义结金兰', 'Swear brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500221, 'NPC: end brotherhood', '割袍断义', 'End the brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500222, 'NPC: personal title', '领取结义称号', 'Take your sworn title');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500223, 'asked to swear', '{0}邀请你义结金兰，是否同意？', '{0} ask you to swear brotherhood. Agree?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500224, 'sworn level', '结义需要等级{0}', 'Swearing brotherhood needs level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500225, 'lead a team', '需要由队长带领两人以上的队伍前来', 'The leader of a team of two or more must ask');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500230, 'sworn name set', '结义名称已设定，等待队友同意', 'The name is set; waiting for the others');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500231, 'you agreed to swear', '你同意了结义', 'You agreed to swear brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500232, 'you refused to swear', '你拒绝了结义', 'You refused to swear brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500235, 'personal title set', '结义称号设定成功', 'Your sworn title is set');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500236, 'not sworn', '你还没有结义', 'You are not sworn to anyone');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500237, 'ask end brotherhood', '确定要割袍断义吗？', 'End the brotherhood?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500240, 'bad sworn name', '名称不符合要求，请输入汉字', 'That name will not do; type Chinese characters');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500241, 'sworn answers', '结义确认', 'Sworn brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500250, 'condition met', '满足', 'Met');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500251, 'condition not met', '不满足', 'Not met');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500254, 'remind brother', '快去找{0}领取结义称号吧', 'Go and see {0} for your sworn title');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500279, 'since date', '{0}年{1}月{2}日', '{0}-{1}-{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500280, 'sworn members', '人结义', ' swear brotherhood');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500301, 'NPC: propose', '求婚', 'Propose');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500302, 'NPC: divorce', '离婚', 'Divorce');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500304, 'marriage level', '结婚需要等级{0}', 'Marriage needs level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500305, 'already married', '你已经结婚了', 'You are married already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500306, 'propose in a team', '请和对方组队后再来', 'Come in a team with your love');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500307, 'leader proposes', '需要由队长求婚', 'The team leader proposes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500308, 'two in the team', '队伍中只能有你们两人', 'Only the two of you may be in the team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500309, 'same sex', '只能向异性求婚', 'You can only propose to the other sex');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500310, 'partner level', '对方需要达到等级{0}', 'Your love needs level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500311, 'partner married', '对方已经结婚或不是你的好友', 'Your love is married or not your friend');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500312, 'not friends', '你们还不是好友', 'You are not friends yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500314, 'intimacy needed', '亲密度需要达到{0}', 'Intimacy must reach {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500315, 'plain friends only', '结义的好友不能结婚', 'Sworn friends cannot marry');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500316, 'no ring', '需要{0}个{1}，或{2}元宝代替{3}', 'You need {0} {1}, or {2} ingots instead of the {3}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500318, 'proposal sent', '求婚已发出，等待对方答复', 'Proposal sent; waiting for the answer');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500319, 'proposal answer', '求婚', 'Proposal');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500320, 'proposal received', '{0}向你求婚，是否答应？', '{0} proposes to you. Say yes?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500321, 'you said yes', '你答应了求婚', 'You said yes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500322, 'you said no', '你拒绝了求婚', 'You said no');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500326, 'not married', '你还没有结婚', 'You are not married');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500331, 'divorce asked', '离婚请求已发出，等待对方答复', 'Divorce asked; waiting for the answer');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500332, 'divorce answer', '离婚', 'Divorce');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500333, 'divorce received', '{0}想和你离婚，是否同意？', '{0} asks for a divorce. Agree?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500334, 'you agreed to divorce', '你同意了离婚', 'You agreed to the divorce');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500335, 'you refused divorce', '你拒绝了离婚', 'You refused the divorce');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500336, 'forced divorce', '强制离婚无需对方同意', 'A forced divorce needs no answer');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500337, 'forced divorce price', '需要花费{0}元宝，是否继续？', 'It costs {0} ingots. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500338, 'few ingots', '元宝不足', 'Not enough ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500339, 'husband of', '的夫君', '''s husband');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500340, 'wife of', '的娘子', '''s wife');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500344, 'divorce refused', '对方拒绝了离婚', 'Your mate refused the divorce');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500345, 'divorced', '你们已经离婚', 'You are divorced');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500346, 'proposal refused', '对方拒绝了你的求婚', 'Your love said no');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500347, 'wedding order', '预订一场婚礼，邀请好友前来见证', 'Book a wedding and invite your friends to it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500348, 'wedding rule', '婚礼在预订{0}分钟后开始', 'The wedding begins {0} minutes after booking');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500349, 'wedding already ordered', '你们已经预订了婚礼', 'Your wedding is booked already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500350, 'wedding gold short', '金币不足，无法预订婚礼', 'Not enough gold to book the wedding');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500351, 'guest not a friend', '只能邀请好友参加婚礼', 'Only friends can be invited');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500352, 'wedding not begun', '婚礼还没有开始', 'The wedding has not begun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500353, 'ask order wedding', '预订婚礼需要{0}金币，是否预订？', 'Booking the wedding costs {0} gold. Book it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500355, 'wedding booked', '婚礼预订成功，将在{0}分钟后开始，现在邀请宾客吗？', 'Booked: it begins in {0} minutes. Invite guests now?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500356, 'your wedding begins', '你们的婚礼开始了，现在进入吗？', 'Your wedding has begun. Go in now?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500357, 'a wedding begins', '{0}和{1}的婚礼开始了，前去参加吗？', 'The wedding of {0} and {1} has begun. Go?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500364, 'NPC: order wedding', '预订婚礼', 'Book a wedding');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500369, 'NPC: attend wedding', '参加婚礼', 'Attend a wedding');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500379, 'later', '稍后', 'Later');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500399, 'wedding price', '{0}金币预订', 'Book for {0} gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500400, 'go in', '进入', 'Go in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500401, 'enter', '进入婚礼', 'Enter');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500402, 'not yet', '还未开始', 'Not yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500412, 'invite yourself', '不能邀请自己参加婚礼', 'You cannot invite yourself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500418, 'no ring, pay instead', '没有{0}，是否花费{1}元宝求婚？', 'No {0}: propose for {1} ingots instead?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1162, 'target the wild', '野外挂机', 'Fighting in the wild');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1168, 'target kind copy', '副本', 'Copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1169, 'target kind activity', '活动', 'Activity');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3082, 'level range', '{0}级', 'Levels {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3137, 'a copy', '副本', 'copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3138, 'an activity', '活动', 'activity');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7815, 'choose a target', '请选择招募目标', 'Choose what to recruit for');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7816, 'choose levels', '请选择等级范围', 'Choose the levels');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7817, 'last page', '已经是最后一页', 'This is the last page');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7818, 'recruiting', '发布招募成功', 'Recruiting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7820, 'level too low for target', '等级不足，不能选择此{0}', 'Your level is too low for this {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8916, 'recruit message', '{0}招募队友，等级{1}，目标：{2}，{3}', '{0} recruits, levels {1}, for {2}: {3}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8917, 'recruit link', '申请入队', 'Apply');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9558, 'too often', '操作太频繁，请稍后再试', 'Too often; try again later');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300206, 'wait for the server', '正在等待连接服务器', 'Waiting for the server');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7798, 'vote agreed', '已同意', 'Agreed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7799, 'vote refused', '已拒绝', 'Refused');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7800, 'vote to enter', '{0}邀请你进入{1}（队伍{2}/{3}人），是否同意？', '{0} asks you into {1} (team {2}/{3}). Agree?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7801, 'waiting for the votes', '等待其他队员确认（{0}秒）', 'Waiting for the others ({0} s)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7802, 'agreed by itself in', '{0}秒后自动同意', 'Agreed by itself in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7812, 'votes seconds left', '{0}秒', '{0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7841, 'a member refused', '{0}拒绝进入副本', '{0} refused to enter');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7842, 'all agreed', '全员同意，进入场景', 'All agreed, into scene ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7018, 'copy starts in', '{0}秒后开始挑战', 'The fight starts in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7019, 'copy starts', '挑战开始！', 'Fight!');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7836, 'hire info', '选择要雇佣的佣兵，雇佣花费金币', 'Choose the mercenaries to hire; they cost gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7837, 'hires left', '还可雇佣{0}人', '{0} more can be hired');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7839, 'hired', '雇佣成功', 'Hired');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7843, 'no hire in a copy', '副本中不能雇佣', 'No hiring inside a copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7844, 'copy without hire', '此副本不能雇佣佣兵', 'This copy takes no mercenaries');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300605, 'not enough gold', '金币不足', 'Not enough gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302228, 'NPC: join ShuShan', '加入蜀山', 'Join ShuShan');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302229, 'NPC: join KunLun', '加入昆仑', 'Join KunLun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302230, 'NPC: leave ShuShan', '离开蜀山', 'Leave ShuShan');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302231, 'NPC: leave KunLun', '离开昆仑', 'Leave KunLun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401101, 'camp level', '加入阵营需要达到40级', 'Joining a camp needs level 40');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401102, 'in this camp', '你已经是{0}的一员了', 'You are in {0} already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401103, 'in another camp', '你已经加入了其他阵营', 'You are in another camp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401111, 'camp 1', '蜀山', 'ShuShan');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401112, 'camp 2', '昆仑', 'KunLun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401113, 'camp 3', '朱雀', 'ZhuQue');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401114, 'not in the camp', '你不是{0}的一员', 'You are not in {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3034, 'days', '天', ' days');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3082, 'level-up gift level', '{0}级', 'Level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3091, 'free', '免费', 'Free');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3099, 'cancel', '取消', 'Cancel');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3100, 'confirm', '确定', 'OK');
@@ -2540,9 +2911,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7336, 'wheel opened', '�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7342, 'wheel gift', '恭喜获得{0} x{1}', 'You won {0} x{1}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7360, 'dice lap done', '恭喜走完一圈', 'A lap is done');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7361, 'no throws left', '没有掷骰子次数了', 'No throws left');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9558, 'wait', '操作太频繁，请稍候', 'Please wait');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300010, 'event not started', '活动未开始', 'The event has not started');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300602, 'level too low', '角色等级不符合要求', 'Your level is too low');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301052, 'wheel refreshed', '转盘已刷新', 'The wheel is refreshed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523306, 'no carnival', '暂无狂欢活动', 'No carnival now');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523405, 'monster invasion started', '怪物入侵开始了，是否前往？', 'Monsters invade: go there?');
@@ -2554,6 +2923,73 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3104, 'rating 3', '卓�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3105, 'rating 4', '完美', 'Perfect');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3106, 'rating 5', '超神', 'Godlike');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7628, 'recommended power at level', '级推荐战力', ' level: power advised');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9601, 'skill at full level', '技能已达到最高等级', 'The skill is at its highest level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9602, 'skill level needs role level', '角色达到{0}级才能升级', 'Level {0} needed to raise it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9603, 'not enough money for skill', '金币不足，无法升级技能', 'Not enough gold to raise the skill');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9604, 'not enough spirit for skill', '灵力不足，无法升级技能', 'Not enough spirit to raise the skill');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9605, 'not enough items for skill', '道具不足，需要{0}个', '{0} items needed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9606, 'skill cost', '消耗{0}', '{0} needed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9607, 'owned', '拥有{0}', '{0} owned');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9608, 'spent', '消耗{0}', 'Spent {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9611, 'skill slot opens at level', '{0}级开启该技能栏', 'This slot opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3036, 'seconds', '秒', 's');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3044, 'not open yet', '未开启', 'Not open yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3059, 'level to learn', '级才能学习', ' is the level to learn it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3133, 'learn', '学习', 'Learn');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9614, 'skill not open', '未开启', 'Not open');
+-- Dictionary: the shops' tips (ShopModelHandle, ItemCountSelectPanel, BuyBackCell, ItemCellTipsBtn).
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4028, 'sell confirm', '确定出售{0}吗？', 'Sell {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9553, 'ingots short', '元宝不足', 'Not enough ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9731, 'bought back', '回购成功', 'Bought back');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9733, 'buy back: money short', '回购需要{0}', 'Buying back needs {0} ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9734, 'buy: money short', '购买需要{0}', 'Buying needs {0} ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9735, 'exchange item short', '兑换物品不足：', 'Not enough to exchange: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9736, 'more than may be bought', '超出可购买的数量', 'More than you may buy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9743, 'buy: item short', '购买需要{0}个', 'Buying needs {0} ');
+-- Dictionary: the ingot mall's labels and tips (IngotShopCell, BuyItemPanel, IngotShopModelHandle).
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1142, 'ingots changed (money report)', '元宝', ' ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7500, 'mall VIP tab closed', '至尊VIP1才能进入此页', 'Supreme VIP 1 opens this page');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7503, 'mall: VIP needed', '{0}才能购买', '{0} is needed to buy this');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7504, 'mall: ingots short', '元宝不足', 'Not enough ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7505, 'mall: ingots and bound ingots short', '元宝和绑定元宝不足', 'Not enough ingots and bound ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7506, 'mall: bound ingots short', '绑定元宝不足，是否花费{0}元宝补足？', 'Not enough bound ingots: pay {0} ingots for the rest?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7507, 'mall: bought', '成功购买{0}', 'Bought {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7509, 'mall: no count', '请输入购买数量', 'Enter how many to buy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7510, 'limit for ever', '终身', 'Ever');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7511, 'limit a month', '每月', 'Monthly');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7512, 'limit a week', '每周', 'Weekly');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7513, 'limit a day', '每日', 'Daily');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7514, 'price', '价格：', 'Price: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7515, 'old price', '原价：', 'Was: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7516, 'limit', '限购：', 'limit: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7517, 'VIP only', 'VIP专享', 'VIP only');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7518, 'off sale in', '下架倒计时：', 'Off sale in ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7519, 'discount ends in', '折扣倒计时：', 'Discount ends in ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3077, 'activity gives no liveness', '活跃度：无', 'Liveness: none');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3078, 'activity liveness', '活跃度：', 'Liveness: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3079, 'activity times', '次数：', 'Times: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3080, 'activity times unlimited', '次数不限', 'Unlimited');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3081, 'activity done', '已完成', 'Done');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3083, 'tip no liveness', '无', 'None');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3084, 'tip times unlimited', '不限', 'Unlimited');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6633, 'join a gang first', '请先加入一个帮会', 'Join a gang first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1166, 'enter copy confirm', '确定进入{0}吗？', 'Enter {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1167, 'copy difficulty levels', '{0}{1}-{2}级', '{0}Levels {1}-{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300701, 'copy level too low', '等级不够，无法进入副本', 'Your level is too low for this copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300705, 'copy not open now', '副本不在开放时间', 'The copy is not open now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7016, 'copy times used up', '今日次数已用完', 'No times left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7017, 'copy times used up, reset later today', '次数已用完，稍后重置', 'No times left; they come back later today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99006, 'leave copy confirm', '确定离开副本吗？', 'Leave the copy?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4036, 'copy closes in', '{0}秒后离开副本', 'Leaving the copy in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1163, 'cards flip in', '{0}秒后自动翻牌', 'Cards flip in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1164, 'no card left to flip', '没有翻牌次数了', 'No card left to flip');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1165, 'leave the cards confirm', '确定离开吗？', 'Leave?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1160, 'copy word', '副本', 'copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3035, 'minutes', '分', 'min');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4034, 'card shows no item', '奖励物品不存在', 'No such reward item');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523100, 'choose a difficulty', '请先选择难度', 'Choose a difficulty first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6629, 'gang tree progress', '神树进度：{0}%', 'Gang tree: {0}%');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99005, 'leave an unfinished copy confirm', '副本尚未完成，确定离开吗？', 'The copy is not done. Leave it?');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -2571,8 +3007,10 @@ INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VAL
 INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VALUES (8, 'name 8', '叶', '星辰', '无忌');
 
 -- SceneBase: the first game scene, a city (ruleId 1) loaded by the name in sceneId. resPoint is
--- x,z,y in centimetres.
-INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 1, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,12800,0', '0,0', '256,256', 1, 1, 1, 1, 1);
+-- x,y,z in centimetres (y the height).
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 2, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,0,12800', '0,0', '256,256', 1, 1, 1, 1, 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (12, '郊外', 2, 1, 500, 2, '1', '128,128', 1, 'GJ_Scene_wild', '6400,0,6400', '0,0', '128,128', 1, 1, 1, 1, 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (1001, '试炼之地', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,0,3200', '0,0', '64,64', 1);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.
@@ -2585,6 +3023,8 @@ INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (6, 'P
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (7, 'Player_ZhanNv_F', 'Model/Player', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (8, 'Player_ZhanFa_M', 'Model/Player', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (101, 'Fabao_ShanHeYin', 'Model/Fabao', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2101, 'Npc_CunZhang', 'Model/Npc', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2102, 'Npc_TieJiang', 'Model/Npc', '.assetbundle', 1, 0, 0);
 
 -- ServerMessage: prompts the game server sends by id (GCCommonPromptRet type 0). type 1 is a
 -- confirm box; {0}... take the message's parameters.
@@ -2592,13 +3032,13 @@ INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (1, 'not enou
 INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (2, 'level too low', 0, '需要等级{0}', 'level {0} needed');
 INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (3, 'bag full', 1, '背包已满', 'the bag is full');
 
--- SkillBase: each career's skills (careerId 1 to 4), the first level of each (no preSkill or
--- aftSkill, skillLevel 1 of 1): the normal attack (idx 1, not draggable, fix_slot 0: the client's
+-- SkillBase: each career's skills (careerId 1 to 4), the first level of each (no preSkill;
+-- skillLevel 1 of 1, or of 2 where aftSkill names the next): the normal attack (idx 1, not draggable, fix_slot 0: the client's
 -- default attack) and three active skills (skillClassify 1) that open at levels 1, 5 and 10.
 -- skillType 1 is a player skill; level is the role level that opens it; CD in ms; castDistance in
 -- hundredths of a unit; target 1 needs a target. id is careerId * 10000 + idx * 100 + level.
-INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (10101, '普通攻击', '普通攻击', 1, '普通攻击', 1, 1, 1, 0, 0, 'skill_10101', 1, 300, 0, 1000, 1, '1,1');
-INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (10501, '裂地斩', '裂地斩', 5, '裂地斩', 1, 1, 1, 0, 1, 'skill_10501', 1, 300, 10, 6000, 1, '1,1');
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel, aftSkill, costMoney, moneyCount) VALUES (10101, '普通攻击', '普通攻击', 1, '普通攻击', 1, 1, 1, 0, 0, 'skill_10101', 1, 300, 0, 1000, 1, '1,2', 10102, 100001, 100);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel, aftSkill, costMoney, moneyCount, costItem, itemCount) VALUES (10501, '裂地斩', '裂地斩', 5, '裂地斩', 1, 1, 1, 0, 1, 'skill_10501', 1, 300, 10, 6000, 1, '1,2', 10502, 100001, 300, 602001, 1);
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (10601, '旋风斩', '旋风斩', 6, '旋风斩', 1, 1, 1, 0, 1, 'skill_10601', 1, 300, 15, 10000, 5, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (10701, '破军击', '破军击', 7, '破军击', 1, 1, 1, 0, 1, 'skill_10701', 1, 300, 20, 15000, 10, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (20101, '普通射击', '普通攻击', 1, '普通攻击', 2, 1, 1, 0, 0, 'skill_20101', 1, 1000, 0, 1000, 1, '1,1');
@@ -2613,18 +3053,137 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40501, '火球术', '火球术', 5, '火球术', 4, 1, 1, 0, 1, 'skill_40501', 1, 1000, 10, 6000, 1, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40601, '冰锥术', '冰锥术', 6, '冰锥术', 4, 1, 1, 0, 1, 'skill_40601', 1, 1000, 15, 10000, 5, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40701, '雷霆万钧', '雷霆万钧', 7, '雷霆万钧', 4, 1, 1, 0, 1, 'skill_40701', 1, 1000, 20, 15000, 10, '1,1');
+-- SkillBase: the second level of career 1's normal attack and its first skill (preSkill the first
+-- level, whose aftSkill names it and whose costMoney/moneyCount and costItem/itemCount the raise
+-- takes); combatPower adds to the damage.
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, combatPower, level, skillLevel, preSkill) VALUES (10102, '普通攻击', '普通攻击', 1, '普通攻击，伤害提高', 1, 1, 1, 0, 0, 'skill_10101', 1, 300, 0, 1000, 10, 1, '2,2', 10101);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, combatPower, level, skillLevel, preSkill) VALUES (10502, '裂地斩', '裂地斩', 5, '裂地斩，伤害提高', 1, 1, 1, 0, 1, 'skill_10501', 1, 300, 12, 6000, 30, 2, '2,2', 10501);
 
--- GameConfig: the bag's cells (BagCellManager): open at first, and at most.
+-- GameConfig: the bag's cells (BagCellManager) and the warehouse's (StoreManager): open at first,
+-- and at most.
+-- TeamMatch: the targets TeamPublishPanel offers (matchType 2, an activity: the challenge copies).
+INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (1, 'challenge copy', 2, '挑战副本', 11);
+INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (2, 'challenge copy, hard', 2, '挑战副本（困难）', 13);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.defaultnum', 'bag cells at first', 1, 30);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.maxnum', 'bag cells at most', 1, 100);
+INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bank.defaultnum', 'warehouse cells at first', 1, 25);
+INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bank.maxnum', 'warehouse cells at most', 1, 125);
+INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bank.expand_num', 'warehouse cells opened at a time', 1, 5);
 
 -- Item: the three currencies (type 1 virtual; subType 1 gold coins, 2 ingots, 3 bound ingots) and
--- two bag items: the chat's speaker horn (type 6, subType 7) and a material (type 7).
+-- two bag items: the chat's speaker horn (type 6, subType 7) and a material (type 7). The bag's
+-- items: equipment (type 2; subType the body slot, 0 weapon, 3 clothes; bound 2 binds when worn, 1
+-- when picked up: the forge's one click puts bound equipment below quality 3 in to resolve),
+-- two drugs (type 5, subType 1 hp, 2 mp; useResult the SkillBuff whose first parameter they
+-- restore; cooling in ms; composition above 0 shows the stack's count) and the rename card (type 6,
+-- subType 16); equipment sells (and resolves) for essence (100008: type 1, subType 8); the materials
+-- (type 7) of strengthening, authenticating and washing; gems (type 3, subType their GemType).
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100001, 'gold coins', '金币', '游戏中通用的货币', 1, 1, 1, 'icon_gold', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100002, 'ingots', '元宝', '充值获得的货币', 4, 1, 2, 'icon_ingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
-INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', 1, 1, 999);
-INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100008, 'equipment essence', '装备精华', '熔炼装备获得的精华', 3, 1, 8, 'icon_essence', 1);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 100001, 100, 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201001, 'weapon', '青锋剑', '一把锋利的长剑', 2, 2, 1, '武器', 2, 0, 0, 'icon_sword', 100008, 10, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201010, 'weapon', '玄铁剑', '玄铁铸成的重剑', 2, 1, 90, '武器', 2, 0, 0, 'icon_sword', 100008, 50, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (203001, 'clothes', '布甲', '一件结实的布衣', 2, 2, 1, '衣服', 2, 3, 0, 'icon_cloth', 100008, 10, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (301001, 'attack gem 1', '攻击宝石1级', '镶嵌后提升物理攻击', 2, 0, 1, '宝石', 3, 1, 999, 'icon_gem_atk', 100001, 100, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (301002, 'attack gem 2', '攻击宝石2级', '镶嵌后提升物理攻击', 3, 0, 1, '宝石', 3, 1, 999, 'icon_gem_atk', 100001, 300, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (303001, 'defence gem 1', '防御宝石1级', '镶嵌后提升物理防御', 2, 0, 1, '宝石', 3, 3, 999, 'icon_gem_def', 100001, 100, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, coolGroup, cooling, useResult, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (501001, 'red drug', '小还丹', '恢复300点生命', 1, 1, '药品', 5, 1, 99, 'icon_red', 1, 5000, 5001, 100001, 10, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, coolGroup, cooling, useResult, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (501002, 'blue drug', '小回气丹', '恢复100点法力', 1, 1, '药品', 5, 2, 99, 'icon_blue', 2, 5000, 5002, 100001, 10, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606001, 'rename card', '改名卡', '使用后可以修改角色名', 3, 1, '道具', 6, 16, 99, 'icon_rename', -1, 0, 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602002, 'strengthen stone', '强化石', '强化装备用的材料', 2, 1, 1, '材料', 7, 1, 999, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702004, 'identify scroll', '鉴定符', '鉴定装备的随机属性', 2, 1, 1, '材料', 7, 1, 999, 'icon_scroll', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702005, 'wash stone', '洗练石', '重洗装备的随机属性', 2, 1, 1, '材料', 7, 1, 999, 'icon_wash', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702006, 'lock stone', '锁定石', '洗练时锁定一条属性', 3, 1, 1, '材料', 7, 1, 999, 'icon_lock', -1, 0, 1, 1, 999);
+
+-- Equip: the bag's equipment (id the Item's). resid 0: no model of its own (the class's default
+-- look). property1 is attribute type, flag, value (7 physical attack, 9 physical defence). The
+-- clothes' random attributes are authenticated (randPropertyGenType 3): randPropertyCount of them,
+-- each randPropertyN "type,min,max" (11 hit, 12 dodge).
+INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201001, 'weapon', 0, 0, '0', '7,1,50', '物理攻击');
+INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201010, 'weapon', 0, 0, '0', '7,1,120', '物理攻击');
+INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1, randPropertyGenType, randPropertyCount, randProperty1, randProperty2) VALUES (203001, 'clothes', 0, 3, '0', '9,1,30', '物理防御', 3, 2, '11,10,50', '12,10,50');
+
+-- EquipPlay: the equipment's strengthening (strengthExpRate scales a step's exp, per mille) and
+-- refining (refineMax stars; refineProperty1: the star it opens at, attribute type, flag, value).
+INSERT INTO EquipPlay (id, title, strengthExpRate, refineMax, refineProperty1) VALUES (201001, 'weapon', 1000, 5, '1,7,1,20');
+INSERT INTO EquipPlay (id, title, strengthExpRate, refineMax, refineProperty1) VALUES (203001, 'clothes', 1000, 5, '1,9,1,15');
+
+-- EquipStar: the refine to star id (starLevel): its success (successRate per mille; each percent
+-- point more for luckyExchange luck, addLucky luck a failure), the fall on a failure
+-- (fallRate to fall2StarLevel), the material (itemCondition: item, price, count) and the refined
+-- attributes' rise (attrIncRate1, per mille).
+INSERT INTO EquipStar (id, title, starLevel, successRate, fall2StarLevel, fallRate, itemCondition, attrIncRate1, winProb, addLucky, luckyThreshold, luckyExchange) VALUES (1, 'star 1', 1, 1000, 0, 0, '602001,100,1', 0, 1000, 10, 0, 5);
+INSERT INTO EquipStar (id, title, starLevel, successRate, fall2StarLevel, fallRate, itemCondition, attrIncRate1, winProb, addLucky, luckyThreshold, luckyExchange) VALUES (2, 'star 2', 2, 800, 1, 0, '602001,100,1', 100, 800, 10, 0, 5);
+INSERT INTO EquipStar (id, title, starLevel, successRate, fall2StarLevel, fallRate, itemCondition, attrIncRate1, winProb, addLucky, luckyThreshold, luckyExchange) VALUES (3, 'star 3', 3, 600, 2, 200, '602001,100,2', 200, 600, 10, 0, 5);
+INSERT INTO EquipStar (id, title, starLevel, successRate, fall2StarLevel, fallRate, itemCondition, attrIncRate1, winProb, addLucky, luckyThreshold, luckyExchange) VALUES (4, 'star 4', 4, 500, 3, 300, '602001,100,2', 300, 500, 10, 0, 5);
+INSERT INTO EquipStar (id, title, starLevel, successRate, fall2StarLevel, fallRate, itemCondition, attrIncRate1, winProb, addLucky, luckyThreshold, luckyExchange) VALUES (5, 'star 5', 5, 400, 4, 300, '602001,100,3', 400, 400, 10, 0, 5);
+INSERT INTO EquipStar (id, title, starLevel, successRate, fall2StarLevel, fallRate, itemCondition, attrIncRate1, winProb, addLucky, luckyThreshold, luckyExchange) VALUES (6, 'star 5 reached', 6, 0, 5, 0, '602001,100,3', 500, 0, 0, 0, 5);
+
+-- StrengthenLevel: the step from level strengthLevel (id - 1) to the next, up to the game's 30 (the
+-- last row, baseExp -1, is the top): the exp it needs (baseExp), what a try costs (needMoney gold;
+-- needItem material, its price, count) and gives (addExp), and the attributes' rise at that level
+-- (attrIncRate, per mille).
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (1, 'from level 0', 0, 20, 20, '602002,100,1', 10, 0, 1000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (2, 'from level 1', 1, 30, 50, '602002,100,1', 10, 50, 2000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (3, 'from level 2', 2, 40, 90, '602002,100,1', 10, 100, 3000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (4, 'from level 3', 3, 50, 140, '602002,100,1', 10, 150, 4000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (5, 'from level 4', 4, 60, 200, '602002,100,1', 10, 200, 5000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (6, 'from level 5', 5, 70, 270, '602002,100,1', 10, 250, 6000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (7, 'from level 6', 6, 80, 350, '602002,100,1', 10, 300, 7000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (8, 'from level 7', 7, 90, 440, '602002,100,1', 10, 350, 8000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (9, 'from level 8', 8, 100, 540, '602002,100,1', 10, 400, 9000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (10, 'from level 9', 9, 110, 650, '602002,100,1', 10, 450, 10000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (11, 'from level 10', 10, 120, 770, '602002,100,2', 10, 500, 11000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (12, 'from level 11', 11, 130, 900, '602002,100,2', 10, 550, 12000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (13, 'from level 12', 12, 140, 1040, '602002,100,2', 10, 600, 13000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (14, 'from level 13', 13, 150, 1190, '602002,100,2', 10, 650, 14000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (15, 'from level 14', 14, 160, 1350, '602002,100,2', 10, 700, 15000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (16, 'from level 15', 15, 170, 1520, '602002,100,2', 10, 750, 16000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (17, 'from level 16', 16, 180, 1700, '602002,100,2', 10, 800, 17000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (18, 'from level 17', 17, 190, 1890, '602002,100,2', 10, 850, 18000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (19, 'from level 18', 18, 200, 2090, '602002,100,2', 10, 900, 19000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (20, 'from level 19', 19, 210, 2300, '602002,100,2', 10, 950, 20000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (21, 'from level 20', 20, 220, 2520, '602002,100,2', 10, 1000, 21000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (22, 'from level 21', 21, 230, 2750, '602002,100,2', 10, 1050, 22000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (23, 'from level 22', 22, 240, 2990, '602002,100,2', 10, 1100, 23000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (24, 'from level 23', 23, 250, 3240, '602002,100,2', 10, 1150, 24000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (25, 'from level 24', 24, 260, 3500, '602002,100,2', 10, 1200, 25000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (26, 'from level 25', 25, 270, 3770, '602002,100,2', 10, 1250, 26000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (27, 'from level 26', 26, 280, 4050, '602002,100,2', 10, 1300, 27000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (28, 'from level 27', 27, 290, 4340, '602002,100,2', 10, 1350, 28000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (29, 'from level 28', 28, 300, 4640, '602002,100,2', 10, 1400, 29000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (30, 'from level 29', 29, 310, 4950, '602002,100,2', 10, 1450, 30000);
+INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (31, 'from level 30', 30, -1, 4950, '602002,100,2', 10, 1500, 0);
+
+-- Gem: the gems (id the Item's): kind (gemType), level, attribute (gemPara1: type, value), price in
+-- gold, level-up cost (gemLevelUpCost: gem, count) and the next level's gem (-1 the top).
+INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (301001, 'attack gem 1', '攻击宝石', 1, 1, '7,20', 1000, '301001,3', 301002);
+INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (301002, 'attack gem 2', '攻击宝石', 1, 2, '7,50', 3000, '301002,3', -1);
+INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (303001, 'defence gem 1', '防御宝石', 3, 1, '9,15', 1000, '303001,3', -1);
+
+-- GemInlay: career 1's ten equipment positions (posId): the gem kinds each takes (inlayList) and
+-- the level each of its five slots opens at (inlayOpenLevel).
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (100, 'career 1 position 0', 1, 0, '1,2,6,8', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (101, 'career 1 position 1', 1, 1, '3,4,5,7', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (102, 'career 1 position 2', 1, 2, '3,4,5,7', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (103, 'career 1 position 3', 1, 3, '3,4,5,7', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (104, 'career 1 position 4', 1, 4, '3,4,5,7', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (105, 'career 1 position 5', 1, 5, '3,4,5,7', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (106, 'career 1 position 6', 1, 6, '1,2,6,8', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (107, 'career 1 position 7', 1, 7, '1,2,6,8', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (108, 'career 1 position 8', 1, 8, '1,2,6,8', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (109, 'career 1 position 9', 1, 9, '1,2,6,8', '25,30,35,40,45');
+
+-- SkillBuff: what the drugs restore (typePar1's first value).
+INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5001, 1, '300');
+INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5002, 1, '100');
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710001, 'flower', '鲜花', '送给其他玩家，增加对方的魅力', 2, 1, 7, 1, 'icon_flower', 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710002, 'rose', '玫瑰', '送给异性好友，增加魅力和亲密度', 3, 1, 7, 1, 'icon_rose', 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710003, 'ring', '同心戒', '求婚时需要的戒指', 4, 1, 7, 1, 'icon_ring', 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100005, 'experience', '经验', '积累经验可以提升等级', 1, 11, 0, 'icon_exp', 1);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1 and 10: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -2641,6 +3200,45 @@ INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubL
 INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (2, 'fabao level 2', '山河印', 2, 2, 0, -1, '镇压山河的宝印', 'fabao_shanheyin', 101, 0);
 
 -- Exp: levels 1, 5, 10 and 20: the money maker's coins, the exp stored a day away and the coins that
+-- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
+-- itemId is the bag item given away, charmValue and intimacy what each one adds.
+INSERT INTO FlowerItem (id, title, name, targetType, intimacy, charmValue, itemId, ingotShopId, flowerCount) VALUES (1, 'flower, to anyone', '鲜花', 1, 1, 1, 710001, 0, 1);
+INSERT INTO FlowerItem (id, title, name, targetType, intimacy, charmValue, itemId, ingotShopId, flowerCount) VALUES (2, 'rose, to a friend of the other sex', '玫瑰', 0, 5, 5, 710002, 0, 1);
+-- Treasure: a treasure a chat line can link (CGChatUrl, GCChatTreasureUrl).
+INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip) VALUES (1, 'treasure level 1', '玄天珠', 1, 0, 3, '蕴含玄天之力的宝珠', 'treasure_xuantian', 1, 100, 1);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (5, '五魁比武', 1, '全天开放的比武', 1, '-1', '00:00:00', '23:59:59', 9);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (6, '全民乱武', 1, '每晚八点开放一小时', 1, '-1', '20:00:00', '21:00:00', 20);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (8, '世界首领', 1, '全天开放的首领挑战', 1, '-1', '00:00:00', '23:59:59', 0);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (7, '科举答题', 1, '每周六晚上答题', 1, '6', '19:00:00', '19:30:00', 0);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (9, '帮派首领', 1, '每周日晚上帮派首领', 1, '7', '21:00:00', '21:30:00', 0);
+
+-- The scenes' NPCs (issue 16): SceneNpcInfo places a NpcBase in a scene at para1 (x,y,z in cm); the
+-- city has a healer (NPC function 5, HP and MP for coins), an elder with a dialog menu
+-- (NpcDialogMenu: a second page, and a way to the wild) and a treasure chest to collect (NpcBase
+-- npcType 5: para2 the item and count it gives, back brushTime seconds later); Plat lists the healer and the elder on the world map's city page; their models are
+-- bundles of the art.
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2001, 'Npc_YaoShi', 'Model/Npc', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2002, 'Npc_LaoZhe', 'Model/Npc', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2003, 'Npc_BaoXiang', 'Model/Npc', '.assetbundle', 1, 0, 0);
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000001, '药师', 11, '13000,0,13200', '疗伤', 2, 2001, 1, 1, '5', '', '受了伤吗？花些铜钱，我替你把气血和法力补满。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000002, '老者', 11, '12400,0,13400', '城中长者', 2, 2002, 1, 1, '', '1', '年轻人，有什么想问的？');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (31000001, '藏宝箱', 11, '12600,0,12700', '', 5, 2003, 1, 1, '', '正在打开宝箱……');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1101, 11000001, '药师', 2, 11, 180, '13000,0,13200');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1102, 11000002, '老者', 2, 11, 180, '12400,0,13400');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, brushTime, npcOri, para1, para2) VALUES (1103, 31000001, '藏宝箱', 5, 11, 60, 0, '12600,0,12700', '602001,2');
+INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, menuparam1, menuname2, memulogic2, menuparam2) VALUES (1, 'elder', '城外郊野常有宝箱，你想去看看吗？', 2, '城外是什么地方', 1, '2', '送我去郊外', 2, '12,6400,0,6400');
+INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, menuparam1) VALUES (2, 'elder, about the wild', '郊外草木茂盛，二十级以后可以从世界地图前往，城东的传送点十级就能走。', 1, '知道了', 1, '1');
+INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, npcDescribe, iconName) VALUES (1, 'healer', 11000001, 0, 11, '药师', '13000,0,13200', 1, '疗伤', 'npc_icon');
+INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, npcDescribe, iconName) VALUES (2, 'elder', 11000002, 0, 11, '老者', '12400,0,13400', 1, '城中长者', 'npc_icon');
+
+-- TransferPoint: the city's east gate to the wild (level 10) and the way back.
+INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, openSwitch, targetSceneId, targetPosX, targetPosY, targetPosZ, levelLimit, transferType) VALUES (1, '主城', 11, 14000, 0, 12800, '前往郊外', 1, 12, 6400, 0, 6400, 10, 0);
+INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, openSwitch, targetSceneId, targetPosX, targetPosY, targetPosZ, levelLimit, transferType) VALUES (2, '郊外', 12, 6000, 0, 6000, '返回主城', 1, 11, 13800, 0, 12800, 1, 0);
+
+-- CopyScene: the trial copy (CommonActivityReference 1) a team votes to enter; its scene is SceneBase 1001.
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime) VALUES (1001, 'trial copy', 1, 1001, '试炼副本', 21, 4, 3, 600);
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, recommendedForce, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (101, 'experience copy', 2, 1001, '经验副本', 500, 25, 4, 3, 300, '3200,0,5600');
+-- Exp: levels 1, 5 and 10: the money maker's coins, the exp stored a day away and the coins that
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
@@ -2677,6 +3275,7 @@ INSERT INTO GiftCard (id, title, type, name, itemid) VALUES (2, 'festival code',
 
 -- Liveness: the points an activity done today gives (the trial copy: 10 a time, twice).
 INSERT INTO Liveness (id, title, name, commonActivityId, livenessValue, isRepeate, maxRepeateCount) VALUES (1, 'trial copy', '试炼副本', 1, 10, 1, 2);
+INSERT INTO Liveness (id, title, name, commonActivityId, livenessValue, isRepeate, maxRepeateCount) VALUES (2, 'experience copy', '经验副本', 2, 10, 1, 3);
 
 -- Activity: the monster invasion's daily time (GWGC 60).
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime) VALUES (60, '怪物入侵', 2, '每晚八点怪物入侵主城，击退它们获得奖励', 1, '-1', '20:00:00', '21:00:00');
@@ -2738,3 +3337,40 @@ INSERT INTO ExaminationLevel (id, note, level, recommendCombatPower) VALUES (1, 
 -- Strategy: the strategy book's level ranges and their advice ('|' between lines).
 INSERT INTO Strategy (id, Levelstage, Levelstageicon, Information) VALUES (1, '1,20', 'miji_01', '完成主线任务|每日签到领取奖励');
 INSERT INTO Strategy (id, Levelstage, Levelstageicon, Information) VALUES (2, '21,40', 'miji_02', '挑战试炼副本|参加怪物入侵');
+-- Shop: the general store (shopType 1, ShopPanel's first tab): a horn for gold, and a material for
+-- gold that may be bought five times a day (limitCount 4: daily).
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1001, 'store: horn', 1, 100001, '605000,605000,605000,605000', 200, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1002, 'store: material, 5 a day', 1, 100001, '602001,602001,602001,602001', 500, '4,5', '-1,0', 1, 2);
+
+-- YuanbaoShop: the ingot mall (MainPanel's mall button; shopType 1 its daily page, recommend the
+-- order on its first page): a horn for ingots, and a material for bound ingots first (moneyType 1),
+-- five a day (limitCount 4: daily).
+INSERT INTO YuanbaoShop (id, orderIndex, recommend, shopType, status, moneyType, mark, saleItem, oldPrice, vipNeed, limitCount) VALUES (1, 1, 1, 1, 1, 2, 1, 605000, 20, '0,0', '0,0');
+INSERT INTO YuanbaoShop (id, orderIndex, recommend, shopType, status, moneyType, mark, saleItem, oldPrice, vipNeed, limitCount) VALUES (2, 2, 2, 1, 1, 1, 2, 602001, 10, '0,0', '4,5');
+
+-- RmbBag: gift bags bought with real money (MainPanel's RMB bag button): two mount bags, shown one
+-- after the other as each is paid for, and a wing bag; the item each career gets.
+INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (1, 1, '坐骑礼包·初', 'rmbbag_ride_1', 6, 605000, 605000, 605000, 605000);
+INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (2, 1, '坐骑礼包·中', 'rmbbag_ride_2', 30, 602001, 602001, 602001, 602001);
+INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (3, 2, '翅膀礼包·初', 'rmbbag_wing_1', 6, 602001, 602001, 602001, 602001);
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (1, 'calendar 10:00', '10:00', '世界首领', '世界首领', '世界首领', '世界首领', '世界首领', '世界首领', '世界首领');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (2, 'calendar 12:00', '12:00', '行酒令', '', '行酒令', '', '行酒令', '', '行酒令');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (3, 'calendar 14:00', '14:00', '', '', '', '', '', '', '');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (4, 'calendar 18:00', '18:00', '', '', '', '', '', '', '');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (5, 'calendar 19:00', '19:00', '', '', '', '', '', '科举答题', '');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (6, 'calendar 20:00', '20:00', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武');
+
+-- Missions (issue 24): the village head and the smith of the city, their SceneNpcInfo rows under
+-- the NpcBase ids (the tracing text names the NPC a mission is handed to by that id). MissionBase:
+-- the main line (taskClassify 1) from init_mission: a visit (taskType 1: accepted, it is done; hand
+-- it in to the smith), stones owned (taskType 2: taskTarget the item, targetNum the count, taken at
+-- the hand-in); a branch (2) reaching a level (8). idx numbers the done bits; beforeTaskID -1 none.
+-- Rewards per career (4 entries): 100001 gold, 100005 exp, else an item.
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, chat) VALUES (11000101, '村长', 11, '13400,0,12400', '城中村长', 2, 2101, 1, 1, '城里城外的事，都可以来问我。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, chat) VALUES (11000102, '铁匠', 11, '12200,0,12300', '铁匠铺', 2, 2102, 1, 1, '好铁要千锤百炼，人也一样。');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000101, 11000101, '村长', 2, 11, 180, '13400,0,12400');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000102, 11000102, '铁匠', 2, 11, 180, '12200,0,12300');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1001, 1, '初入江湖', '铁匠托我带话，说有东西要交给你，去城西找他吧。', '你就是村长说的那位？这些是给你的见面礼，收好。', '村长说城西的铁匠有东西要交给你，去铁匠铺走一趟。', '拜访铁匠', 1, 1, 1, 1, -1, 1002, 1, 11000101, 11000102, 11000102, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '500,500,500,500', '100005,100005,100005,100005', '200,200,200,200', '605000,605000,605000,605000', '1,1,1,1', '0,0,0,0', '0,0,0,0');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1002, 2, '铁匠的请托', '打铁缺两块精炼石，你能帮我找来交给村长吗？', '精炼石带来了？铁匠的活总算能接着干了。', '找到两块精炼石，交给村长。', '收集精炼石', 1, 2, 1, 2, 1001, 0, 0, 11000102, 11000101, 602001, 2, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1101, 101, '村长的嘱托', '多历练历练，到了五级再来找我。', '五级了？果然长进不少。', '历练到五级，再去见村长。', '提升到五级', 2, 8, 1, 101, 1001, 0, 0, 11000101, 11000101, 0, 5, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+INSERT INTO CopyScenereward (id, title, singleAwards, mulAwards) VALUES (101, 'experience copy cards', '602001,605000', '602001');

@@ -3,6 +3,7 @@
 // every member the pushes TeamCenterModelHandle reads; invites and applications go to the role they
 // name. A refusal is the game's own text (a TeamTips id of the Dictionary) in GCCommonPromptRet.
 using System.Collections.Generic;
+using ItemDef;
 using selnero.message;
 
 namespace GameServer
@@ -24,17 +25,33 @@ namespace GameServer
             public List<int> Applicants = new List<int>();
             public bool Follow;
             public List<int> Followers = new List<int>();
+            // The recruiting notice: its copy (CommonActivityReference id, -1 the wild) and levels.
+            public bool Published;
+            public int CopyId, StartLevel, EndLevel;
+            // The copy a vote is open for (null when none) and the members who agreed.
+            public CopyScene VoteCopy;
+            public List<int> Agreed = new List<int>();
+            // The mercenaries hired: copies of other roles, in the team after its members.
+            public List<Role> Hired = new List<Role>();
 
             public Role Leader
             {
                 get { return Members[0]; }
             }
+
+            public int Size
+            {
+                get { return Members.Count + Hired.Count; }
+            }
         }
 
         // TeamModel.MaxTeamMember.
         public const int MaxMembers = 4;
-        // The TeamTips texts (Dictionary) that refusals show.
-        const int OnlyTeamLeaderCanDo = 302520, TeamIsFull = 302522, WhoAlreadyInTeam = 302526, AlreadyInTeam = 302531;
+        // The Dictionary's texts that refusals show: too few gold coins, and the TeamTips ones.
+        const int NotEnoughGold = 300605;
+        const int OnlyTeamLeaderCanDo = 302520, TeamIsFull = 302522, HasNoTeam = 302523, WhoAlreadyInTeam = 302526, AlreadyInTeam = 302531;
+        // TeamPanel's notices a page.
+        const int NoticesPerPage = 4;
         // Leave types of GCRespLeaveTeam and change types of GCRespChangeTeamRet.
         const int LeftSelf = 1, Kicked = 2;
         const int Joined = 1, Left = 2, KickedOut = 3, NewLeader = 4;
@@ -42,7 +59,7 @@ namespace GameServer
         readonly List<Party> m_parties = new List<Party>();
         int m_nextTeamId = 1, m_nextInviteId = 1;
 
-        /// <summary>The members of the role's team, leader first (empty when it has none): for team chat, copies and others.</summary>
+        /// <summary>The members of the role's team, leader first, hired mercenaries not among them (empty when it has none): for team chat, copies and others.</summary>
         public List<Role> Members(Role role)
         {
             return role.Party == null ? new List<Role>() : new List<Role>(role.Party.Members);
@@ -85,11 +102,9 @@ namespace GameServer
                         Apply(session, wanted);
                     return true;
                 case CGCheckEnterTeamApply m:
-                    if (party == null || !party.Applicants.Remove(m.PlayerId))
-                        return true;
-                    if (party.Leader != role)
+                    if (party != null && party.Leader != role)
                         Tip(session, OnlyTeamLeaderCanDo);
-                    else if (m.Agree == 1)
+                    else if (party != null && party.Applicants.Remove(m.PlayerId) && m.Agree == 1)
                         Admit(session, party, Server.SessionOf(m.PlayerId));
                     return true;
                 case CGQuiteTeam m:
@@ -111,12 +126,18 @@ namespace GameServer
                     return true;
                 case CGDeleteTeamMember m:
                     Role kicked = party == null ? null : party.Members.Find(r => r.PlayerId == m.PlayerId && r != role);
-                    if (kicked == null)
+                    Role mercenary = party == null ? null : party.Hired.Find(r => r.PlayerId == m.PlayerId);
+                    if (kicked == null && mercenary == null)
                         return true;
                     if (party.Leader != role)
                         Tip(session, OnlyTeamLeaderCanDo);
-                    else
+                    else if (kicked != null)
                         Leave(kicked, Kicked);
+                    else
+                    {
+                        party.Hired.Remove(mercenary);
+                        Changed(party, KickedOut, mercenary);
+                    }
                     return true;
                 case CGRefreshAroundPlayers m:
                     GCRefreshAroundPlayersRet players = new GCRefreshAroundPlayersRet();
@@ -191,8 +212,173 @@ namespace GameServer
                         session.Send(where);
                     }
                     return true;
+                case CGSwitchAutoTeam m:
+                    if (party == null)
+                        return true;
+                    if (party.Leader != role)
+                    {
+                        Tip(session, OnlyTeamLeaderCanDo);
+                        return true;
+                    }
+                    party.IsAutoTeam = m.IsAutoTeam;
+                    foreach (Role member in party.Members)
+                        Send(member, new GCRespSwitchAutoTeam { IsAutoTeam = party.IsAutoTeam });
+                    return true;
+                case CGIsInTeamPublish m:
+                    session.Send(new GCIsInTeamPublishRet { RetCode = 0, State = party != null && party.Published ? 1 : 0 });
+                    return true;
+                case CGTeamPublish m:
+                    GCTeamPublishRet published = new GCTeamPublishRet();
+                    published.RetCode = LeaderRefusal(role);
+                    if (published.RetCode == 0)
+                    {
+                        party.Published = true;
+                        published.CopyId = party.CopyId = m.CopyId;
+                        published.StartLv = party.StartLevel = m.StartLevel;
+                        published.EndLv = party.EndLevel = m.EndLevel;
+                    }
+                    session.Send(published);
+                    return true;
+                case CGCancelTeamPublish m:
+                    GCCancelTeamPublishRet cancelled = new GCCancelTeamPublishRet();
+                    cancelled.RetCode = LeaderRefusal(role);
+                    if (cancelled.RetCode == 0)
+                        party.Published = false;
+                    session.Send(cancelled);
+                    return true;
+                case CGAskTeamPublishList m:
+                    List<Party> found = Notices(m.CopyId, m.StartLevel, m.EndLevel);
+                    GCAskTeamPublishListRet list = new GCAskTeamPublishListRet();
+                    list.RetCode = 0;
+                    list.PageNum = m.PageNum;
+                    list.MaxCount = found.Count;
+                    for (int i = (m.PageNum - 1) * NoticesPerPage; i >= 0 && i < found.Count && i < m.PageNum * NoticesPerPage; i++)
+                    {
+                        Party p = found[i];
+                        list.AddTeamPublishList(new Msg_TeamPublishInfo { TeamId = p.Id, CopyId = p.CopyId, StartLevel = p.StartLevel, EndLevel = p.EndLevel, Name = p.Leader.Name, Count = p.Size });
+                    }
+                    session.Send(list);
+                    return true;
+                case CGQuickJoinTeam m:
+                    // Into the first noticed team for that copy whose levels take the role's; else
+                    // code 2: TeamPanel shows the notices for the copy.
+                    Party open = party != null ? null : Notices(m.CopyId, role.Level, role.Level).Find(p => p.Size < MaxMembers);
+                    if (party != null)
+                        Tip(session, AlreadyInTeam);
+                    else if (open != null)
+                    {
+                        Admit(session, open, session);
+                        session.Send(new GCQuickJoinTeamRet { RetCode = 0, CopyId = m.CopyId, StartLv = m.StartLv, EndLv = m.EndLv });
+                    }
+                    else
+                        session.Send(new GCQuickJoinTeamRet { RetCode = 2, CopyId = m.CopyId, StartLv = m.StartLv, EndLv = m.EndLv });
+                    return true;
+                case CGCallPersonTeam m:
+                    session.Send(new GCCallPersonTeamRet { RetCode = LeaderRefusal(role), CopyId = m.CopyId, StartLv = m.StartLv, EndLv = m.EndLv });
+                    return true;
+                case CGApplyEnterSence m:
+                    // The leader's wish to enter a copy: every other member votes.
+                    CopyScene copy = Config.GetCopyScene(m.CopySceneId);
+                    int refusal = LeaderRefusal(role);
+                    if (refusal != 0)
+                        Tip(session, refusal);
+                    if (refusal != 0 || copy == null)
+                        return true;
+                    party.VoteCopy = copy;
+                    party.Agreed.Clear();
+                    party.Agreed.Add(role.PlayerId);
+                    session.Send(new GCRespApplyEnterSenceRet { RetCode = 1 });
+                    foreach (Role member in party.Members)
+                        if (member != role)
+                            Send(member, new GCRespStartVoteEnterSence { CopySceneId = copy.id, PlayerName = role.Name, MemberSize = party.Size, MaxMemberSize = MaxMembers });
+                    EnterWhenAgreed(party);
+                    return true;
+                case CGVoteEnterSence m:
+                    if (party == null || party.VoteCopy == null || party.Agreed.Contains(role.PlayerId))
+                        return true;
+                    foreach (Role member in party.Members)
+                        if (m.IsEnterSence == 1)
+                            Send(member, new GCRespVoteAgree { PlayerId = role.PlayerId });
+                        else
+                            Send(member, new GCRespVoteOppose { PlayerId = role.PlayerId, PlayerName = role.Name });
+                    if (m.IsEnterSence == 1)
+                    {
+                        party.Agreed.Add(role.PlayerId);
+                        EnterWhenAgreed(party);
+                    }
+                    else
+                        party.VoteCopy = null;
+                    return true;
+                case CGAskLansquenetInfo m:
+                    // The mercenaries offered: the other roles in the game that are in no team.
+                    GCAskLansquenetRet offer = new GCAskLansquenetRet();
+                    offer.Hirnum = MaxMembers - (party == null ? 1 : party.Size);
+                    foreach (Role r in Mercenaries(role))
+                        offer.AddLansqueuet(new Msg_LansqueneInfo { Name = r.Name, CareerId = r.CareerId, Power = 0, Cost = Cost(r), LansquenetId = r.PlayerId });
+                    session.Send(offer);
+                    return true;
+                case CGLansquenetSelect m:
+                    List<Role> hired = Mercenaries(role).FindAll(r => m.lansquenetIdList.Contains(r.PlayerId));
+                    int cost = 0;
+                    foreach (Role r in hired)
+                        cost += Cost(r);
+                    GCLansquenetSelectRet select = new GCLansquenetSelectRet();
+                    select.RetCode = LeaderRefusal(role);
+                    if (select.RetCode == 0 && party.Size + hired.Count > MaxMembers)
+                        select.RetCode = TeamIsFull;
+                    else if (select.RetCode == 0 && !Server.Area<Bag>().TakeMoney(session, VirtualType.COIN, cost))
+                        select.RetCode = NotEnoughGold;
+                    session.Send(select);
+                    if (select.RetCode != 0 || hired.Count == 0)
+                        return true;
+                    party.Hired.AddRange(hired);
+                    foreach (Role member in party.Members)
+                        Send(member, new GCLanNoticeJoin { TeamInfo = Info(party) });
+                    return true;
             }
             return false;
+        }
+
+        // The roles in the game a role may hire: in no team and not hired by its own.
+        List<Role> Mercenaries(Role role)
+        {
+            List<Role> found = new List<Role>();
+            foreach (Session s in Server.InGame)
+                if (s.Role != role && s.Role.Party == null && (role.Party == null || !role.Party.Hired.Contains(s.Role)))
+                    found.Add(s.Role);
+            return found;
+        }
+
+        // A mercenary's price: Constant lan_ratio's coins a level.
+        static int Cost(Role mercenary)
+        {
+            return mercenary.Level * Config.GetConstant("lan_ratio").constant2;
+        }
+
+        // Once every member agreed, the team enters the copy: each member's copy is made and the
+        // member carried to its scene.
+        void EnterWhenAgreed(Party party)
+        {
+            if (party.Agreed.Count < party.Members.Count)
+                return;
+            CopyScene copy = party.VoteCopy;
+            party.VoteCopy = null;
+            SceneBase scene = Config.GetSceneBase(copy.senceId);
+            string[] at = scene.resPoint.Split(',');
+            foreach (Role member in party.Members)
+            {
+                Send(member, new GCRespAllVoteSucc { SceneId = copy.senceId });
+                Send(member, new GCCreateCopySceneRet { RetCode = 0, SceneId = copy.id, ReadyTime = copy.readyTime });
+                member.PosX = int.Parse(at[0]);
+                member.PosY = int.Parse(at[1]);
+                member.PosZ = int.Parse(at[2]);
+                GCNotifyChangeScene change = new GCNotifyChangeScene();
+                change.BaseSceneId = scene.id;
+                change.SceneId = scene.serverId;
+                change.LineId = 1;
+                change.Position = new Msg_Pos { PosX = member.PosX, PosY = member.PosY, PosZ = member.PosZ };
+                Send(member, change);
+            }
         }
 
         /// <summary>A member whose role left the game drops out of its team.</summary>
@@ -202,6 +388,21 @@ namespace GameServer
                 foreach (Role member in party.Members.ToArray())
                     if (Server.SessionOf(member.PlayerId) == null)
                         Leave(member, LeftSelf);
+        }
+
+        // The refusal of what only a team's leader does (0 for the leader).
+        static int LeaderRefusal(Role role)
+        {
+            if (role.Party == null)
+                return HasNoTeam;
+            return role.Party.Leader == role ? 0 : OnlyTeamLeaderCanDo;
+        }
+
+        // The noticed teams for a copy (0: any) whose levels meet the range asked.
+        List<Party> Notices(int copyId, int startLevel, int endLevel)
+        {
+            return m_parties.FindAll(p => p.Published && (copyId == 0 || p.CopyId == copyId)
+                && p.StartLevel <= endLevel && startLevel <= p.EndLevel);
         }
 
         Party Create(Role role)
@@ -227,7 +428,7 @@ namespace GameServer
                 return;
             if (party != null && party.Leader != role)
                 Tip(session, OnlyTeamLeaderCanDo);
-            else if (party != null && party.Members.Count >= MaxMembers)
+            else if (party != null && party.Size >= MaxMembers)
                 Tip(session, TeamIsFull);
             else if (to.Role.Party != null)
                 Tip(session, WhoAlreadyInTeam, to.Role.Name);
@@ -239,7 +440,7 @@ namespace GameServer
                 info.FromPlayerName = role.Name;
                 info.FromPlayerLevel = role.Level;
                 info.FromPlayerCareerId = role.CareerId;
-                info.MemberSize = party == null ? 1 : party.Members.Count;
+                info.MemberSize = party == null ? 1 : party.Size;
                 info.MaxMemberSize = MaxMembers;
                 info.InviteType = (int)Enum_InviteType.Type_LoverTeam;
                 to.Role.TeamInvites[info.InviteId] = role.PlayerId;
@@ -270,7 +471,7 @@ namespace GameServer
             Role role = session.Role;
             if (role.Party != null)
                 Tip(session, AlreadyInTeam);
-            else if (party.Members.Count >= MaxMembers)
+            else if (party.Size >= MaxMembers)
                 Tip(session, TeamIsFull);
             else
             {
@@ -294,7 +495,7 @@ namespace GameServer
             Role role = joiner.Role;
             if (role.Party != null)
                 Tip(told, WhoAlreadyInTeam, role.Name);
-            else if (party.Members.Count >= MaxMembers)
+            else if (party.Size >= MaxMembers)
                 Tip(told, TeamIsFull);
             else
             {
@@ -438,6 +639,12 @@ namespace GameServer
             info.IsAutoTeam = party.IsAutoTeam;
             foreach (Role member in party.Members)
                 info.AddTeamMemberList(Member(member, member == party.Leader));
+            foreach (Role mercenary in party.Hired)
+            {
+                Msg_TeamMemberInfo hired = Member(mercenary, false);
+                hired.IsLansquenet = 1;
+                info.AddTeamMemberList(hired);
+            }
             return info;
         }
 
@@ -465,7 +672,7 @@ namespace GameServer
             w.LeaderName = party.Leader.Name;
             w.LeaderLevel = party.Leader.Level;
             w.LeaderCareerId = party.Leader.CareerId;
-            w.MemberSize = party.Members.Count;
+            w.MemberSize = party.Size;
             w.MaxMemberSize = MaxMembers;
             return w;
         }

@@ -138,6 +138,7 @@ namespace UnityEngine
     public static class Debug
     {
         static readonly object s_Lock = new object();
+        [ThreadStatic] static bool s_InCallback;
 
         public static bool isDebugBuild { get { return false; } }
 
@@ -160,11 +161,14 @@ namespace UnityEngine
                 TextWriter w = type == LogType.Log ? Console.Out : Console.Error;
                 w.WriteLine(type == LogType.Log ? text : type + ": " + text);
                 if (type == LogType.Exception && stackTrace.Length > 0) w.WriteLine(stackTrace);
+                // As the engine does, a message logged by the callback itself is not handed to it again.
                 Application.LogCallback cb = Application.s_LogCallback;
-                if (cb != null)
+                if (cb != null && !s_InCallback)
                 {
+                    s_InCallback = true;
                     try { cb(text, stackTrace, type); }
                     catch (Exception e) { Console.Error.WriteLine("log callback failed: " + e); }
+                    finally { s_InCallback = false; }
                 }
             }
         }
@@ -218,19 +222,55 @@ namespace UnityEngine
         public Vector2 position { get { return m_Position; } set { m_Position = value; } }
     }
 
-    // No keyboard, mouse or touch headless: nothing is ever pressed.
+    // No keyboard or mouse headless: nothing is pressed. A touch is one the host delivers
+    // (EngineHost.Touch): it begins in the next frame, is held the seconds given, and ends.
     public static class Input
     {
+        static Vector2? s_Pending;
+        static float s_HoldFor, s_HeldUntil;
+        static Touch[] s_Touches = new Touch[0];
+
         public static bool GetKey(KeyCode key) { return false; }
         public static bool GetKeyDown(KeyCode key) { return false; }
         public static bool GetMouseButton(int button) { return false; }
         public static bool GetMouseButtonDown(int button) { return false; }
         public static bool GetMouseButtonUp(int button) { return false; }
         public static float GetAxis(string axisName) { return 0f; }
-        public static Vector3 mousePosition { get { return Vector3.zero; } }
-        public static int touchCount { get { return 0; } }
+        public static Vector3 mousePosition { get { return s_Touches.Length > 0 ? (Vector3)s_Touches[0].position : Vector3.zero; } }
+        public static int touchCount { get { return s_Touches.Length; } }
 
-        public static Touch GetTouch(int index) { throw new UnityException("Index out of bounds."); }
+        public static Touch GetTouch(int index)
+        {
+            if (index < 0 || index >= s_Touches.Length) throw new UnityException("Index out of bounds.");
+            return s_Touches[index];
+        }
+
+        internal static void Deliver(Vector2 position, float seconds)
+        {
+            s_Pending = position;
+            s_HoldFor = seconds;
+        }
+
+        internal static void BeginFrame()
+        {
+            Touch touch = new Touch();
+            if (s_Pending.HasValue)
+            {
+                touch.position = s_Pending.Value;
+                touch.phase = TouchPhase.Began;
+                s_Touches = new Touch[] { touch };
+                s_Pending = null;
+                s_HeldUntil = Time.time + s_HoldFor;
+            }
+            else if (s_Touches.Length > 0 && s_Touches[0].phase != TouchPhase.Ended)
+            {
+                touch.position = s_Touches[0].position;
+                touch.phase = Time.time < s_HeldUntil ? TouchPhase.Stationary : TouchPhase.Ended;
+                s_Touches = new Touch[] { touch };
+            }
+            else
+                s_Touches = new Touch[0];
+        }
     }
 
     // Kept in a file in the persistent data folder (PlayerPrefs.txt: one "key<TAB>type<TAB>value" a

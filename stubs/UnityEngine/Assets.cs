@@ -1,8 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine.dll): assets. Resources.Load reads a text asset from
 // <dataPath>/Resources/<path>.txt (or .bytes, .json, .xml, .csv) when the file is there; any other asset
 // is missing art and comes back as a blank placeholder: a prefab is a blank GameObject named after the
-// asset (it carries whatever script is asked of it, see GameObject.cs), a texture, clip or material a
-// blank one.
+// asset (it carries the script named like it and whatever script is asked of it, see GameObject.cs), a
+// texture, clip or material a blank one.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -134,8 +134,14 @@ namespace UnityEngine
                     if (File.Exists(basePath + ext))
                         return new TextAsset(assetName, File.ReadAllBytes(basePath + ext));
             }
-            return Placeholder(assetName, type);
+            Object placeholder = Placeholder(assetName, type);
+            Action<GameObject> fill;
+            if (placeholder is GameObject && s_Prefabs.TryGetValue(path, out fill))
+                fill((GameObject)placeholder);
+            return placeholder;
         }
+
+        internal static readonly Dictionary<string, Action<GameObject>> s_Prefabs = new Dictionary<string, Action<GameObject>>();
 
         // Missing art: a blank asset of the type asked for, named after it.
         internal static Object Placeholder(string assetName, Type type)
@@ -144,6 +150,12 @@ namespace UnityEngine
             {
                 GameObject go = new GameObject(assetName, true);
                 go.m_Placeholder = true;
+                go.m_ArtName = assetName;
+                // A prefab named after a script of the game carries it, asked for or not (TeamPanel
+                // instantiates TeamPublishPanel and never asks).
+                Type script = EngineRuntime.FindType(assetName, typeof(MonoBehaviour));
+                if (script != null && !script.IsAbstract)
+                    go.GetComponent(script);
                 if (typeof(Component).IsAssignableFrom(type))
                     return go.GetComponent(type);
                 return go;

@@ -18,6 +18,7 @@ namespace UnityEngine
     {
         internal Transform m_Parent;
         internal readonly List<Transform> m_Children = new List<Transform>();
+        bool m_ArtCellsAdded;
         Vector3 m_LocalPosition = Vector3.zero;
         Quaternion m_LocalRotation = Quaternion.identity;
         Vector3 m_LocalScale = Vector3.one;
@@ -109,10 +110,26 @@ namespace UnityEngine
         {
             get
             {
+                AddArtCells();
                 if (m_Children.Count == 0 && m_GameObject.m_Placeholder)
                     MakeNamedChildren();
                 return m_Children.Count;
             }
+        }
+
+        // Missing art that held a row of cells under this object (ArtCells): the placeholder has them,
+        // blank and named by their index, from the first time the code counts its children.
+        void AddArtCells()
+        {
+            if (!m_GameObject.m_Placeholder || m_ArtCellsAdded) return;
+            m_ArtCellsAdded = true;
+            string below = "";
+            Transform t = this;
+            for (; t != null && t.m_GameObject.m_Placeholder && t.m_GameObject.m_ArtName == null; t = t.m_Parent)
+                below = "/" + t.name + below;
+            int count = t != null && t.m_GameObject.m_ArtName != null ? ArtCells.Count(t.m_GameObject.m_ArtName + below) : 0;
+            while (m_Children.Count < count)
+                NewPlaceholderChild(m_Children.Count.ToString());
         }
 
         // Missing art holds the children that the scripts on its placeholders above name by path
@@ -148,6 +165,7 @@ namespace UnityEngine
         {
             GameObject go = new GameObject(childName, m_GameObject.m_IsAsset);
             go.m_Placeholder = true;
+            go.m_WasActive = m_GameObject.m_WasActive;
             go.layer = m_GameObject.layer;
             go.m_Transform.m_Parent = this;
             m_Children.Add(go.m_Transform);
@@ -208,7 +226,7 @@ namespace UnityEngine
                 rotation = Quaternion.LookRotation(dir);
         }
 
-        public IEnumerator GetEnumerator() { return new Enumerator(this); }
+        public IEnumerator GetEnumerator() { AddArtCells(); return new Enumerator(this); }
 
         sealed class Enumerator : IEnumerator
         {

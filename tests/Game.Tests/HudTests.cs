@@ -1,3 +1,4 @@
+using selnero.message;
 using UnityEngine;
 using Xunit;
 
@@ -41,5 +42,179 @@ public class HudTests
         string name = Config.GetSceneBase(SceneManager.Instance.CurrentSceneID).mapName + SceneManager.Instance.CurrentLineId
             + Config.GetDictionary(8513)._CN;
         Assert.Contains("label NameLabel: " + name, m_game.Screen());
+    }
+
+    // Job 4: another player appears where the hero is, moves as its client says, sees the hero
+    // move, and leaves when it logs out.
+    [Fact]
+    public void OtherPlayersAppearMoveAndLeave()
+    {
+        string other = "/_6_NPC/NPC_Dummy/Other04";
+        using (OtherPlayer player = new OtherPlayer(m_game.Server, "Other04"))
+        {
+            Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("object " + other + " at")
+                && m_game.Screen().Contains("label ForFollowTarget/NameLabel: Other04")));
+
+            Vector3 hero = PersonControl.Instance.transform.position;
+            CGSyncPosition move = new CGSyncPosition();
+            move.Player.PlayerId = player.PlayerId;
+            move.Player.Position.PosX = (int)(hero.x * 100) + 500;
+            move.Player.Position.PosZ = (int)(hero.z * 100) + 300;
+            move.MoveType = (int)Enum_MoveType.MST_STOP;
+            player.Send(move);
+            Assert.True(m_game.RunUntil(() => Vector3.Distance(GameObject.Find(other).transform.position, hero + new Vector3(5f, 0f, 3f)) < 0.1f));
+
+            m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", hero.x - 2f, hero.z + 3f));
+            GCSyncPositionRet seen = null;
+            Assert.True(m_game.RunUntil(() => (seen = player.Receive<GCSyncPositionRet>(0)) != null && seen.Player.PlayerId == PersonControl.Instance.playerId));
+        }
+        Assert.True(m_game.RunUntil(() => GameObject.Find(other) == null));
+    }
+
+    // Job 5: the head of a touched player opens its profile (GCOtherPlayerInfoTotalRet); one who
+    // has left is told so.
+    [Fact]
+    public void AnotherPlayersProfileOpensFromItsHead()
+    {
+        const string head = Main + "/AnchorTop/MiscModule/Target/OtherHeadInMain(Clone)";
+        const string profile = "/UI Root/Camera/StretchObj/PlayerPanel(Clone)";
+        long guid;
+        using (OtherPlayer player = new OtherPlayer(m_game.Server, "Other05"))
+        {
+            guid = player.Guid;
+            Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Dummy/Other05") != null));
+            m_game.Command("touch /_6_NPC/NPC_Dummy/Other05");
+            Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label AnchorTop/MiscModule/Target/OtherHeadInMain(Clone)/3_NameLabel: Other05")));
+            m_game.Command("click " + head + "/Buttons/ViewAttr");
+            Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label PlayerAttr/Attr/ModelShowPanel/CharInfo/NameLabel: Other05 Lv.1")));
+            m_game.Command("click " + profile + "/2_BtnClose");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(profile) == null));
+        }
+        m_game.Player.Run(2f);
+        SpriteManager.Instance.AskOtherPlayerInfoInClient(guid);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(100015)._CN)));
+        Assert.Null(GameObject.Find(profile));
+    }
+
+    const string Map = "/UI Root/Camera/StretchObj/WorldMapPanel(Clone)";
+    const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
+
+    string SceneName()
+    {
+        foreach (string line in m_game.Screen().Split('\n'))
+            if (line.StartsWith("  label NameLabel: "))
+                return line.Substring("  label NameLabel: ".Length);
+        return null;
+    }
+
+    // Walks (the joystick south, then a touch on the ground) to a few metres south of the object,
+    // in the camera's view and within the hero's reach of a target, then touches it: the hero walks
+    // there and, at an NPC, talks.
+    void Approach(string path)
+    {
+        Vector3 at = GameObject.Find(path).transform.position;
+        for (int i = 0; i < 10 && at.z < PersonControl.Instance.transform.position.z + 3f; i++)
+        {
+            m_game.Command("stick 0 -1 0.5");
+            m_game.Player.Run(0.7f);
+        }
+        m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", at.x, at.z - 3f));
+        m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f);
+        m_game.Command("touch " + path);
+    }
+
+    // Job 7: the world map lists the scene's NPCs, changes the line (not to the one the hero is on)
+    // and, from level 20, carries the hero to another scene, whose transfer point leads back.
+    [Fact]
+    public void WorldMapChangesLineAndSceneAndTransferPointsLeadBack()
+    {
+        m_game.Command("click /UI Root/Camera/MapModule/MapBtn");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("5_Current/3_ScrollView/Grid/MapNpcItem(Clone)/Name: 药师")));
+        m_game.Command("click " + Map + "/5_Current/1_BtnChangeLine");
+        string lines = "/UI Root/Camera/StretchObj/ChangeLinePanel(Clone)/5_ScrollView/Grid/LineBtn(Clone)";
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button 5_ScrollView/Grid/LineBtn(Clone)#2")));
+        string other = lines + (SceneManager.Instance.CurrentLineId == 1 ? "#2" : "");
+        m_game.Command("click " + lines + (SceneManager.Instance.CurrentLineId == 1 ? "" : "#2"));
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(99002)._CN)));
+        int line = 3 - SceneManager.Instance.CurrentLineId;
+        m_game.Command("click " + other);
+        Assert.True(m_game.RunUntil(() => SceneName() == "主城" + line + "线", 20f));
+
+        m_game.Command("click /UI Root/Camera/MapModule/MapBtn");
+        m_game.Command("click " + Map + "/5_Current/5_BtnWorld");
+        int level = PersonControl.Instance.level;
+        if (level < 20)
+        {
+            m_game.Command("click " + Map + "/6_World/Texture/12");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(8510)._CN)));
+            m_game.Gm("levelup 20");
+        }
+        m_game.Command("click " + Map + "/6_World/Texture/12");
+        m_game.Command("click /UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton");
+        Assert.True(m_game.RunUntil(() => SceneName() == "郊外1线", 20f));
+        Assert.Equal(64f, PersonControl.Instance.transform.position.x, 1);
+
+        m_game.Command("stick -1 -1 1");
+        Assert.True(m_game.RunUntil(() => SceneName() == "主城1线", 20f));
+        Assert.Equal(138f, PersonControl.Instance.transform.position.x, 1);
+        if (level < 20)
+            m_game.Gm("levelup " + level);
+    }
+
+    // Job 8: an NPC the hero walks to talks (NpcBase), its dialog menu pages (NpcDialogMenu,
+    // CGAskNpcMenu), and the healer mends hp and mp for coins, which the full-hp hero is refused.
+    [Fact]
+    public void NpcsTalkShowTheirMenusAndTheHealerMends()
+    {
+        Approach("/_6_NPC/NPC_Friend/老者");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label DetailInfo: 城外郊野常有宝箱，你想去看看吗？")), m_game.Screen());
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button Grid/1_2")));
+        Assert.Contains("label Grid/1_2/Label: 送我去郊外", m_game.Screen());
+        m_game.Command("click " + Title + "/Grid/1_1");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/2_1/Label: 知道了")));
+        m_game.Command("click " + Title + "/BtnClose");
+
+        Approach("/_6_NPC/NPC_Friend/药师");
+        string heal = Title + "/Grid/90000 /FunctionBtn";
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button Grid/90000 /FunctionBtn")));
+        m_game.Command("click " + heal);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(9725)._CN)));
+
+        GameServer.Role role = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role;
+        role.Hp = role.MaxHp - 500;
+        PersonControl.Instance.curHp = role.Hp;
+        m_game.Gm("money 1000");
+        int gold = role.Gold;
+        m_game.Command("click " + heal);
+        m_game.Command("click /UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton");
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.curHp == PersonControl.Instance.maxhp));
+        Assert.Equal(gold - 100, role.Gold);
+        m_game.Command("click " + Title + "/BtnClose");
+    }
+
+    // Job 9: the treasure chest (NpcBase npcType 5) opens after its progress bar and gives its
+    // item, then is gone; with the bag full it stays and the game says so.
+    [Fact]
+    public void TheTreasureChestGivesItsItemAndIsGone()
+    {
+        const string chest = "/_6_NPC/NPC_Friend/藏宝箱";
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("object " + chest + " at"), 70f));
+        GameServer.Session session = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId);
+        GameServer.Role role = session.Role;
+        // A bag with no free cell and none of the chest's item to stack onto.
+        int cells = GameServer.Bag.BagNum(role), held = GameServer.Bag.Count(role, 602001);
+        m_game.Server.Game.Area<GameServer.Bag>().TakeItem(session, 602001, held);
+        role.BagNum = role.Bag.Count;
+        Approach(chest);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(522907)._CN)), m_game.Screen());
+        Assert.Contains("object " + chest + " at", m_game.Screen());
+
+        role.BagNum = cells;
+        m_game.Command("stick 0 -1 0.5");
+        m_game.Player.Run(1f);
+        Approach(chest);
+        Assert.True(m_game.RunUntil(() => !m_game.Screen().Contains("object " + chest + " at")));
+        Assert.Equal(2, GameServer.Bag.Count(role, 602001));
+        m_game.Server.Game.Area<GameServer.Bag>().GiveItem(session, 602001, held);
     }
 }

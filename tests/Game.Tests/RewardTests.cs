@@ -131,7 +131,7 @@ public class RewardTests : IDisposable
             panel.myQianDaoPanel.AskQiandaoReward(1);
             Gained(Material, materials, 2);
         }
-        Assert.Equal(1, RewardDataManager.Instance.mySignList[0]);
+        Assert.True(m_game.RunUntil(() => RewardDataManager.Instance.mySignList[0] == 1)); // the reply may follow the bag's push
         Assert.Equal(1, Role.SignDays[0]);
 
         // One day signed reaches the first cumulative gift (1000 coins); the second needs two.
@@ -305,7 +305,7 @@ public class RewardTests : IDisposable
         string find = Panels + "ResourceFindPanel(Clone)/";
         string screen = m_game.Screen();
         Assert.Contains("label Acts/Grid/a/Name: 试炼副本", screen);
-        Assert.Contains("label Acts/Grid/a/Name: 挑战副本", screen);
+        Assert.Contains("label Acts/Grid/a#2/Name: 挑战副本", screen);
         Assert.Equal("1800", Label(find + "Btns/Btn1/Label"));
         m_game.Command("click " + find + "Btns/Btn2");
         Assert.True(m_game.RunUntil(() => GameFixture.Shows("元宝不足")));
@@ -440,7 +440,7 @@ public class RewardTests : IDisposable
         m_game.Command("click " + load + "Exps/Free/Btn");
         Assert.True(m_game.RunUntil(() => PersonControl.Instance.exp == exp + 800));
         Assert.Equal(0, Role.StoredExpDays);
-        Assert.Null(UIControl.GetPanel(global::Panels.LoadExpPanel));
+        Assert.True(m_game.RunUntil(() => UIControl.GetPanel(global::Panels.LoadExpPanel) == null));
     }
 
     // Job 48: the liveness of the day's activities (the trial copy done twice: 20) reaches the first
@@ -504,7 +504,7 @@ public class RewardTests : IDisposable
         Assert.True(m_game.RunUntil(() => At(grid) != null));
         string screen = m_game.Screen();
         Assert.Contains("NewPlayItem(Clone)/Name: 法宝养成", screen);
-        Assert.Contains("NewPlayItem(Clone)/Name: 每日签到", screen);
+        Assert.Contains("NewPlayItem(Clone)#2/Name: 每日签到", screen);
         UIControl.GetPanel<NewPlayPanel>(global::Panels.NewPlayPanel).CloseMe();
         m_game.Gm("levelup 13");
         Assert.Null(At(grid));
@@ -542,9 +542,9 @@ public class RewardTests : IDisposable
         Open("n_GongLue", "ExaminationPanel(Clone)");
         string screen = m_game.Screen();
         Assert.Contains("ExaminationCategoryItem(Clone)/Button/Label: 我要变强", screen);
-        Assert.Contains("ExaminationCategoryItem(Clone)/Button/Label: 我要经验", screen);
+        Assert.Contains("ExaminationCategoryItem(Clone)#2/Button/Label: 我要经验", screen);
         Assert.Contains("ExaminationSolutionItem(Clone)/Name: 点石成金", screen);
-        Assert.Contains("ExaminationSolutionItem(Clone)/Name: 每日活跃", screen);
+        Assert.Contains("ExaminationSolutionItem(Clone)#2/Name: 每日活跃", screen);
         UIImageButton[] go = UIControl.GetPanel(global::Panels.ExaminationPanel).GetComponentsInChildren<UIImageButton>();
         Assert.True(go[0].isEnabled);
         Assert.False(go[1].isEnabled); // the liveness advice's button from level 30
