@@ -2287,7 +2287,7 @@ CREATE TABLE YuanbaoShop (
 -- MainPanel's show levels start from.
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel) VALUES (11, 'copy category 11', '1,2', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
-INSERT INTO CommonActivityReference (id, title, name, openLevel, singleTimes, mulTimes) VALUES (1, 'trial copy', '试炼副本', 21, 2, 1);
+INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2', '日常活动', 21, 4);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
@@ -2327,7 +2327,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('bag
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jie_yi', 'sworn brotherhood: level, NPC, gold, intimacy, title', 'friend', 0, '10,0,10000,10,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('marriage', 'marriage: level, ingots without a ring, NPC, intimacy, -, forced divorce ingots, rules dialog, ring item, rings', 'friend', 0, '10,520,0,10,0,1314,0,710003,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_order', 'wedding: gold to order, minutes until it begins, its copy scene', 'friend', 0, '5000,30,213');
-INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001,101');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('reward_open_level', 'reward levels: new-player, level-up, sign-in, money maker, liveness', 'reward', 0, '1,1,1,5,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('moneymaker_default_times', 'money maker: free uses, uses a day', 'reward', 0, '2,3');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant4) VALUES ('load_exp_daily', 'stored exp: ingots for the most, exp rates paid in coins and in ingots', 'reward', 2, 20, 1.5, 2);
@@ -2336,7 +2336,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) V
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('rotate_table', 'lucky wheel: open type, open cost, turn type, turn cost (3 bound ingots), turns an opening gives, days', 'welfare', 0, '3,10,3,5,3,7');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('carnival_days', 'carnival days', 'welfare', 0, '7');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('carnival_limit_goods', '限时抢购', 'welfare', 0, '605000,100001,2000,50,100,2;602001,100003,20,80,50,1');
-INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('examination_open_level', 'growth guide opens at level', 'examination', 1, 20);
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant5) VALUES ('Relive_Param', 'revive: gold for a revive where the hero fell; seconds before the revive at the spawn point', 'battle', 1, 100, 30);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('skill_open_level', 'skill: the levels that open the three equip slots', 'skill', 0, '1,5,10');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Jianke_SortSkillIndex', 'skill panel order of career 1 (SkillBase idx)', 'skill', 0, '1,5,6,7');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Gongshou_SortSkillIndex', 'skill panel order of career 2 (SkillBase idx)', 'skill', 0, '1,5,6,7');
@@ -2347,6 +2347,9 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Gon
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Qingke_OnhookSkillIndex', 'auto-fight: the skills career 3 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Fashi_OnhookSkillIndex', 'auto-fight: the skills career 4 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('world_boss_time', 'world boss start and end times, three a day', 'boss', 0, '10:00:00,10:30:00,14:00:00,14:30:00,20:00:00,20:30:00');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('sweep_copy', 'sweep: the level, the token, its count and its price in bound ingots', 'copy', 1, 30, '607001,1,10');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_goods', 'recharge goods (the stand-in server''s list): names, prices in yuan', 'charge', 0, '60元宝,300元宝,980元宝', '6,30,98');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('examination_open_level', 'growth guide opens at level', 'examination', 1, 20);
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
@@ -2376,7 +2379,15 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3051, 'put on', '装上'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3052, 'not authenticated', '[ccc15a]未鉴定[-]', '[ccc15a]Not authenticated[-]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3053, 'random attributes', '[ccc15a]随机属性[-]', '[ccc15a]Random attributes[-]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3054, 'strengthen level', '强化等级：{0}', 'Strengthen level: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3055, 'refine title', '精炼属性（{0}星）', 'Refined attributes ({0} stars)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3056, 'refine top', '已满级', 'At the top');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3057, 'refine next', '>>+', '>>+');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3058, 'refine opens', '星开启', '-star opening');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3060, 'gem slot closed', '未开启', 'Not open');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3061, 'resolve gives', '熔炼可获得：', 'Resolving gives: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3101, 'star level', '{0}星', '{0} stars');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4024, 'cannot refine pick', '该装备不可精炼', 'This equipment cannot be refined');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4025, 'inherit chosen', '该装备已选择', 'This equipment is chosen already');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4026, 'dress binds', '穿戴后装备将绑定，确定穿戴吗？', 'The equipment binds once worn. Wear it?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4029, 'item cooling', '物品冷却中', 'The item is cooling down');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4030, 'level too low', '等级不足', 'Your level is too low');
@@ -2518,7 +2529,9 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9004, 'quality 4 colour'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9005, 'quality 5 colour', '[FF8F04]', '[FF8F04]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9011, 'gained prefix', '获得', 'Gained ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9207, 'attribute 7', '物理攻击', 'Physical attack');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9208, 'attribute 8', '法术攻击', 'Magic attack');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9209, 'attribute 9', '物理防御', 'Physical defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9210, 'attribute 10', '法术防御', 'Magic defence');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9211, 'attribute 11', '命中', 'Hit');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9212, 'attribute 12', '闪避', 'Dodge');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9552, 'expand bag', '花费{0}金币开启{1}个格子？', 'Open {1} cells for {0} gold?');
@@ -2527,6 +2540,10 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9555, 'open warehouse ce
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9556, 'gold short', '金币不足', 'Not enough gold');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9561, 'worn not resolved', '身上的装备不能拆解', 'Worn equipment cannot be taken apart');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9562, 'resolved', '装备熔炼成功', 'Equipment resolved');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9571, 'compose material', '合成{0}需要：', 'Composing {0} needs:');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9572, 'compose materials', '{0}{1}{2}', '{0}{1}{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9573, 'compose short title', '材料不足：', 'Materials short:');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9575, 'compose short', '材料不足：{0}', 'Materials short: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9584, 'inherit origin', '选择传承装备', 'Choose the equipment to pass on');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9585, 'inherit target', '选择被传承装备', 'Choose the equipment to take it');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9587, 'inherit binds', '传承后装备将绑定，确定传承吗？', 'The equipment binds once inherited. Go on?');
@@ -2534,6 +2551,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9588, 'strengthen binds'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9590, 'moved to warehouse', '已放入仓库', 'Put in the warehouse');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9591, 'moved to bag', '已取回背包', 'Taken back to the bag');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9592, 'warehouse full', '仓库已满', 'The warehouse is full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9609, 'not open yet', '敬请期待', 'Coming soon');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9732, 'bag full', '背包已满', 'The bag is full');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9308, 'bind: none', '不绑定', 'Not bound');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9309, 'bind: bound', '已绑定', 'Bound');
@@ -2562,6 +2580,10 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302258, 'mission tracing
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302259, 'mission reward does not fit the bag', '背包放不下任务奖励，请先整理背包', 'The bag cannot take the reward; make room first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300602, 'level too low', '角色等级不符合要求', 'Your level does not meet the need');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9715, 'cannot be sold', '不可出售', 'Cannot be sold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9745, 'ingot shop way', '元宝商城', 'Ingot shop');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9746, 'shop way', '商店购买', 'Buy in the shop');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9747, 'way not open', '等级不足，尚未开启', 'Your level is too low for this yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9748, 'where to get', '的获取途径', ': where to get it');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9723, 'healer button', '疗伤', 'Heal');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9724, 'healer cost confirm', '补满气血和法力需要{0}铜钱，确定吗？', 'Mending costs {0} coins. Go on?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9725, 'hp and mp full', '气血和法力都是满的', 'HP and MP are full');
@@ -2627,6 +2649,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522811, 'not authenticat
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522812, 'no random attributes', '无随机属性', 'No random attributes');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522813, 'wash power', '战斗力：', 'Power:');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522814, 'gem position full', '该部位宝石孔已满', 'This position''s slots are full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522815, 'inherit target lower', '被传承装备的等级不能低于传承装备', 'The equipment taking it must not be of a lower level');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522816, 'quick dress title', '穿戴', 'Wear');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522817, 'quick dress button', '装备', 'Equip');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522818, 'quick use title', '使用', 'Use');
@@ -2665,6 +2688,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500275, 'already friends
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500276, 'friend count', '好友：{0}', 'Friends: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500277, 'found: friend', '好友', 'Friend');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500278, 'found: stranger', '陌生人', 'Stranger');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522820, 'compose chosen', '该材料已选择', 'This material is chosen already');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522900, 'mail input', '请输入邮件内容', 'Write your mail here');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522901, 'choose a mail', '请先选择一封邮件', 'Choose a mail first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522902, 'ask delete mail', '确定删除这封邮件吗？', 'Delete this mail?');
@@ -2848,6 +2872,12 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7839, 'hired', '雇佣�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7843, 'no hire in a copy', '副本中不能雇佣', 'No hiring inside a copy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7844, 'copy without hire', '此副本不能雇佣佣兵', 'This copy takes no mercenaries');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300605, 'not enough gold', '金币不足', 'Not enough gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523200, 'fashion cost short', '购买时装的金币不足', 'Not enough gold for this costume');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523201, 'fashion buy', '花费{0}{1}购买这件时装吗？', 'Buy this costume for {0} {1}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523202, 'fashion got', '获得时装：{0}', 'Costume got: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523203, 'fashion expired', '时装已过期：{0}', 'Costume expired: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523206, 'fashion days left', '剩余{0}天', '{0} days left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523210, 'fashion worn', '时装更换成功', 'Costume changed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302228, 'NPC: join ShuShan', '加入蜀山', 'Join ShuShan');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302229, 'NPC: join KunLun', '加入昆仑', 'Join KunLun');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302230, 'NPC: leave ShuShan', '离开蜀山', 'Leave ShuShan');
@@ -2917,12 +2947,16 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523306, 'no carnival', '
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523405, 'monster invasion started', '怪物入侵开始了，是否前往？', 'Monsters invade: go there?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3123, 'days signed of 30', '本月累计签到天数：', 'Days signed this month: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4048, 'cumulative gift not reached', '累计签到天数不足', 'Not enough days signed');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3102, 'rating 1', '普通', 'Fair');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3103, 'rating 2', '优秀', 'Good');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3104, 'rating 3', '卓越', 'Great');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3105, 'rating 4', '完美', 'Perfect');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3106, 'rating 5', '超神', 'Godlike');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7628, 'recommended power at level', '级推荐战力', ' level: power advised');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8200, 'not enough mana', '法力不足', 'Not enough mana');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8201, 'exp gained', '获得经验{0}', 'Gained {0} exp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8202, 'offline exp gained', '，离线经验{0}', ', offline exp {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9610, 'skill opens at level', '{0}级开启', 'Opens at level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9612, 'no skills in this scene', '此场景不能使用技能', 'No skills in this scene');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9613, 'no soul in this scene', '此场景不能变身', 'No soul form in this scene');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7067, 'revive here for gold', '{0}金币原地复活', 'Revive here for {0} gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99003, 'unknown killer', '未知', 'Unknown');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301651, 'not enough gold to revive', '金币不足，无法原地复活', 'Not enough gold to revive here');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8825, 'bag full, drops left', '背包已满，无法拾取', 'The bag is full; drops are left');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9601, 'skill at full level', '技能已达到最高等级', 'The skill is at its highest level');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9602, 'skill level needs role level', '角色达到{0}级才能升级', 'Level {0} needed to raise it');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9603, 'not enough money for skill', '金币不足，无法升级技能', 'Not enough gold to raise the skill');
@@ -2990,6 +3024,56 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4034, 'card shows no ite
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523100, 'choose a difficulty', '请先选择难度', 'Choose a difficulty first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6629, 'gang tree progress', '神树进度：{0}%', 'Gang tree: {0}%');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99005, 'leave an unfinished copy confirm', '副本尚未完成，确定离开吗？', 'The copy is not done. Leave it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6723, 'sweep without token confirm', '扫荡令不足{0}个，是否花费{1}绑定元宝扫荡？', 'Fewer than {0} sweep tokens: sweep for {1} bound ingots?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6724, 'sweep confirm', '是否消耗{0}个扫荡令扫荡副本？', 'Use {0} sweep token(s) to sweep the copy?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6725, 'sweep done', '扫荡成功，奖励已放入背包', 'Swept: the rewards are in your bag');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300711, 'too few bound ingots', '绑定元宝不足', 'Not enough bound ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523101, 'team copy needs a team', '请先组建队伍', 'Form a team first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523102, 'team copy level too low', '等级不足，无法加入队伍', 'Your level is too low to join');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7821, 'team activity not open now', '{0}不在开放时间', '{0} is not open now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7824, 'team activity level too low', '等级不足，无法参加{0}', 'Your level is too low for {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7825, 'team times used up', '今日组队次数已用完', 'No team times left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7064, 'buy times needs vip', 'VIP等级不足，是否前往提升VIP？', 'Your VIP level is too low. Raise it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7065, 'buy a copy time confirm', '是否花费{0}元宝购买一次{1}？', 'Buy one more {1} for {0} ingots?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3090, 'tower layer', '第{0}层', 'Layer {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6726, 'no clean-out left', '今日扫荡次数已用完', 'No clean-out left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6727, 'clean-out used up', '今日扫荡次数已用完', 'No clean-out left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522703, 'no layer to clean out', '还没有通过任何一层，无法扫荡', 'No layer passed yet to clean out');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522704, 'tower challenge confirm', '确定挑战镇妖塔吗？', 'Challenge the tower?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7011, 'paid clean-out confirm', '是否花费{0}金币扫荡？', 'Clean out for {0} gold?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7030, 'tower layer passed, go on', '第{0}层已通过，是否挑战下一层？', 'Layer {0} passed. Go on to the next?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7031, 'tower top reached', '已通过镇妖塔的最高层', 'You have passed the top layer');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3092, 'escort gold earned', '获得金币：{0}', 'Gold earned: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4037, 'clean-out gold', '获得金币{0}', 'Gold +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4038, 'clean-out exp', '获得经验{0}', 'Exp +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4039, 'clean-out item', '获得{0}×{1}', 'Got {0} ×{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4040, 'clean-out layer', '第{0}层扫荡完成', 'Layer {0} cleaned out');
+-- Dictionary: recharge, first charge and VIP (ChargeDataModel, ChargeModleHandle, VipPanel).
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5002, 'no recharge came', '暂无到账的充值', 'No recharge has come');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5003, 'recharged', '充值成功', 'Recharged');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5004, 'recharge to the next VIP', '再充值{0}元，即可升级为VIP{1}', 'Recharge {0} yuan more for VIP {1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5005, 'see the privileges', '查看特权', 'Privileges');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5006, 'go to recharge', '充值', 'Recharge');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7335, 'goods not for sale now', '{0}暂时不能购买', '{0} cannot be bought now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20001, 'wolf shout', '嗷呜——', 'Awoo!');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20002, 'bandit chief shout', '此路是我开！', 'This road is mine!');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8601, 'pk mode 1', '和平模式', 'Peace');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8602, 'pk mode 2', '善恶模式', 'Good and evil');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8603, 'pk mode 3', '队伍模式', 'Team');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8604, 'pk mode 4', '帮派模式', 'Gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8605, 'pk mode 5', '阵营模式', 'Camp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8606, 'pk mode 6', '杀戮模式', 'Slaughter');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8607, 'pk mode changed', '已切换为{0}', 'Now in {0} mode');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8608, 'pk mode cooling', '{0}秒后才能再次切换模式', 'Change the mode again in {0}s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7043, 'camp mode needs a camp', '加入阵营后才能使用阵营模式', 'Join a camp to use the camp mode');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20011, 'buff name: fighting spirit', '战意', 'Fighting spirit');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20012, 'buff text: fighting spirit', '攻击提高20', 'Attack up by 20');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3102, 'rating 1', '普通', 'Fair');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3103, 'rating 2', '优秀', 'Good');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3104, 'rating 3', '卓越', 'Great');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3105, 'rating 4', '完美', 'Perfect');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3106, 'rating 5', '超神', 'Godlike');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7628, 'recommended power at level', '级推荐战力', ' level: power advised');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -3007,10 +3091,11 @@ INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VAL
 INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VALUES (8, 'name 8', '叶', '星辰', '无忌');
 
 -- SceneBase: the first game scene, a city (ruleId 1) loaded by the name in sceneId. resPoint is
--- x,y,z in centimetres (y the height).
+-- x,y,z in centimetres (y the height). The wild (12, ruleId 2) offers the PK modes of pkModeGroup
+-- and revives (reliveType 3) at resPoint or, for gold, where the hero fell.
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 2, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,0,12800', '0,0', '256,256', 1, 1, 1, 1, 1);
-INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (12, '郊外', 2, 1, 500, 2, '1', '128,128', 1, 'GJ_Scene_wild', '6400,0,6400', '0,0', '128,128', 1, 1, 1, 1, 1);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (1001, '试炼之地', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,0,3200', '0,0', '64,64', 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall, reliveType) VALUES (12, '郊外', 2, 1, 500, 2, '1,2,6', '128,128', 1, 'GJ_Scene_wild', '6400,0,6400', '0,0', '128,128', 1, 1, 1, 1, 1, 3);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.
@@ -3025,6 +3110,13 @@ INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (8, 'P
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (101, 'Fabao_ShanHeYin', 'Model/Fabao', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2101, 'Npc_CunZhang', 'Model/Npc', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2102, 'Npc_TieJiang', 'Model/Npc', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (201, 'Monster_YeLang', 'Model/Monster', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (202, 'Monster_ShanZei', 'Model/Monster', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1257, 'Drop_Item', 'Effect/Drop', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1258, 'Drop_Money', 'Effect/Drop', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1250, 'Effect_PickFly', 'Effect/Drop', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1259, 'Sound_Drop', 'Sound', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1260, 'Sound_PickUp', 'Sound', '.assetbundle', 1, 0, 0);
 
 -- ServerMessage: prompts the game server sends by id (GCCommonPromptRet type 0). type 1 is a
 -- confirm box; {0}... take the message's parameters.
@@ -3033,12 +3125,13 @@ INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (2, 'level to
 INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (3, 'bag full', 1, '背包已满', 'the bag is full');
 
 -- SkillBase: each career's skills (careerId 1 to 4), the first level of each (no preSkill;
--- skillLevel 1 of 1, or of 2 where aftSkill names the next): the normal attack (idx 1, not draggable, fix_slot 0: the client's
+-- skillLevel 1 of 1, or of 2 where aftSkill names the next; buff1 a SkillBuff the cast puts on the
+-- caster): the normal attack (idx 1, not draggable, fix_slot 0: the client's
 -- default attack) and three active skills (skillClassify 1) that open at levels 1, 5 and 10.
 -- skillType 1 is a player skill; level is the role level that opens it; CD in ms; castDistance in
 -- hundredths of a unit; target 1 needs a target. id is careerId * 10000 + idx * 100 + level.
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel, aftSkill, costMoney, moneyCount) VALUES (10101, '普通攻击', '普通攻击', 1, '普通攻击', 1, 1, 1, 0, 0, 'skill_10101', 1, 300, 0, 1000, 1, '1,2', 10102, 100001, 100);
-INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel, aftSkill, costMoney, moneyCount, costItem, itemCount) VALUES (10501, '裂地斩', '裂地斩', 5, '裂地斩', 1, 1, 1, 0, 1, 'skill_10501', 1, 300, 10, 6000, 1, '1,2', 10502, 100001, 300, 602001, 1);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel, aftSkill, costMoney, moneyCount, costItem, itemCount, buff1) VALUES (10501, '裂地斩', '裂地斩', 5, '裂地斩', 1, 1, 1, 0, 1, 'skill_10501', 1, 300, 10, 6000, 1, '1,2', 10502, 100001, 300, 602001, 1, '5101,0,0');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (10601, '旋风斩', '旋风斩', 6, '旋风斩', 1, 1, 1, 0, 1, 'skill_10601', 1, 300, 15, 10000, 5, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (10701, '破军击', '破军击', 7, '破军击', 1, 1, 1, 0, 1, 'skill_10701', 1, 300, 20, 15000, 10, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (20101, '普通射击', '普通攻击', 1, '普通攻击', 2, 1, 1, 0, 0, 'skill_20101', 1, 1000, 0, 1000, 1, '1,1');
@@ -3053,6 +3146,10 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40501, '火球术', '火球术', 5, '火球术', 4, 1, 1, 0, 1, 'skill_40501', 1, 1000, 10, 6000, 1, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40601, '冰锥术', '冰锥术', 6, '冰锥术', 4, 1, 1, 0, 1, 'skill_40601', 1, 1000, 15, 10000, 5, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, level, skillLevel) VALUES (40701, '雷霆万钧', '雷霆万钧', 7, '雷霆万钧', 4, 1, 1, 0, 1, 'skill_40701', 1, 1000, 20, 15000, 10, '1,1');
+-- SkillBase: the monsters' skills (careerId 0): a bite and a blade cut, struck every CD ms within
+-- castDistance (cm).
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, target, castDistance, CD, level, skillLevel) VALUES (900101, '撕咬', '撕咬', 1, '撕咬', 0, 1, 1, 1, 200, 2000, 1, '1,1');
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, target, castDistance, CD, level, skillLevel) VALUES (900201, '劈砍', '劈砍', 1, '劈砍', 0, 1, 1, 1, 250, 2000, 1, '1,1');
 -- SkillBase: the second level of career 1's normal attack and its first skill (preSkill the first
 -- level, whose aftSkill names it and whose costMoney/moneyCount and costItem/itemCount the raise
 -- takes); combatPower adds to the damage.
@@ -3077,7 +3174,8 @@ INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.ba
 -- two drugs (type 5, subType 1 hp, 2 mp; useResult the SkillBuff whose first parameter they
 -- restore; cooling in ms; composition above 0 shows the stack's count) and the rename card (type 6,
 -- subType 16); equipment sells (and resolves) for essence (100008: type 1, subType 8); the materials
--- (type 7) of strengthening, authenticating and washing; gems (type 3, subType their GemType).
+-- (type 7) of strengthening, authenticating and washing; gems (type 3, subType their GemType;
+-- composeId their ItemSynthesis).
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100001, 'gold coins', '金币', '游戏中通用的货币', 1, 1, 1, 'icon_gold', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100002, 'ingots', '元宝', '充值获得的货币', 4, 1, 2, 'icon_ingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
@@ -3087,9 +3185,10 @@ INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201001, 'weapon', '青锋剑', '一把锋利的长剑', 2, 2, 1, '武器', 2, 0, 0, 'icon_sword', 100008, 10, 1, 1, '通用');
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201010, 'weapon', '玄铁剑', '玄铁铸成的重剑', 2, 1, 90, '武器', 2, 0, 0, 'icon_sword', 100008, 50, 1, 1, '通用');
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (203001, 'clothes', '布甲', '一件结实的布衣', 2, 2, 1, '衣服', 2, 3, 0, 'icon_cloth', 100008, 10, 1, 1, '通用');
-INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (301001, 'attack gem 1', '攻击宝石1级', '镶嵌后提升物理攻击', 2, 0, 1, '宝石', 3, 1, 999, 'icon_gem_atk', 100001, 100, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum, composeId) VALUES (301001, 'attack gem 1', '攻击宝石1级', '镶嵌后提升物理攻击', 2, 0, 1, '宝石', 3, 1, 999, 'icon_gem_atk', 100001, 100, 1, 1, 999, 1);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (301002, 'attack gem 2', '攻击宝石2级', '镶嵌后提升物理攻击', 3, 0, 1, '宝石', 3, 1, 999, 'icon_gem_atk', 100001, 300, 1, 1, 999);
-INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (303001, 'defence gem 1', '防御宝石1级', '镶嵌后提升物理防御', 2, 0, 1, '宝石', 3, 3, 999, 'icon_gem_def', 100001, 100, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum, composeId) VALUES (303001, 'defence gem 1', '防御宝石1级', '镶嵌后提升物理防御', 2, 0, 1, '宝石', 3, 3, 999, 'icon_gem_def', 100001, 100, 1, 1, 999, 2);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (303002, 'defence gem 2', '防御宝石2级', '镶嵌后提升物理防御', 3, 0, 1, '宝石', 3, 3, 999, 'icon_gem_def', 100001, 300, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, coolGroup, cooling, useResult, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (501001, 'red drug', '小还丹', '恢复300点生命', 1, 1, '药品', 5, 1, 99, 'icon_red', 1, 5000, 5001, 100001, 10, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, coolGroup, cooling, useResult, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (501002, 'blue drug', '小回气丹', '恢复100点法力', 1, 1, '药品', 5, 2, 99, 'icon_blue', 2, 5000, 5002, 100001, 10, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606001, 'rename card', '改名卡', '使用后可以修改角色名', 3, 1, '道具', 6, 16, 99, 'icon_rename', -1, 0, 1, 1, 99);
@@ -3162,7 +3261,8 @@ INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needIt
 -- gold, level-up cost (gemLevelUpCost: gem, count) and the next level's gem (-1 the top).
 INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (301001, 'attack gem 1', '攻击宝石', 1, 1, '7,20', 1000, '301001,3', 301002);
 INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (301002, 'attack gem 2', '攻击宝石', 1, 2, '7,50', 3000, '301002,3', -1);
-INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (303001, 'defence gem 1', '防御宝石', 3, 1, '9,15', 1000, '303001,3', -1);
+INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (303001, 'defence gem 1', '防御宝石', 3, 1, '9,15', 1000, '303001,3', 303002);
+INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (303002, 'defence gem 2', '防御宝石', 3, 2, '9,40', 3000, '303002,3', -1);
 
 -- GemInlay: career 1's ten equipment positions (posId): the gem kinds each takes (inlayList) and
 -- the level each of its five slots opens at (inlayOpenLevel).
@@ -3177,18 +3277,40 @@ INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VAL
 INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (108, 'career 1 position 8', 1, 8, '1,2,6,8', '25,30,35,40,45');
 INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (109, 'career 1 position 9', 1, 9, '1,2,6,8', '25,30,35,40,45');
 
--- SkillBuff: what the drugs restore (typePar1's first value).
+-- Fashion: the costume panel's category (fashionType 0, id 1: its first) and three costumes in it
+-- (fashionType the category): their level (minLevel), cost (item, count: gold coins), models (0:
+-- none of their own) and the attribute each career gets (type, flag, value).
+INSERT INTO Fashion (id, title, fashionType, name, quality, minLevel, fashionDesc, icon, maleModelId, femaleModelId, textureId, uiBundleId, cost) VALUES (1, 'category 1', 0, '时装', 1, 1, '全部时装', 'fashion_cat', '0', '0', '0', '0', '');
+INSERT INTO Fashion (id, title, fashionType, name, quality, minLevel, fashionDesc, icon, maleModelId, femaleModelId, textureId, uiBundleId, cost, jiankeAttr1, gongshouAttr1, qiangkeAttr1, fashiAttr1) VALUES (101, 'costume 1', 1, '青衫', 2, 30, '一身青色的长衫', 'fashion_101', '0', '0', '0', '0', '100001,50000', '7,1,20', '7,1,20', '7,1,20', '8,1,20');
+INSERT INTO Fashion (id, title, fashionType, name, quality, minLevel, fashionDesc, icon, maleModelId, femaleModelId, textureId, uiBundleId, cost, jiankeAttr1, gongshouAttr1, qiangkeAttr1, fashiAttr1) VALUES (103, 'costume 3', 1, '金甲', 4, 60, '一身金色的铠甲', 'fashion_103', '0', '0', '0', '0', '100001,100000', '9,1,50', '9,1,50', '9,1,50', '10,1,50');
+INSERT INTO Fashion (id, title, fashionType, name, quality, minLevel, fashionDesc, icon, maleModelId, femaleModelId, textureId, uiBundleId, cost, jiankeAttr1, gongshouAttr1, qiangkeAttr1, fashiAttr1) VALUES (102, 'costume 2', 1, '白袍', 3, 30, '一件雪白的长袍', 'fashion_102', '0', '0', '0', '0', '100001,80000', '9,1,20', '9,1,20', '9,1,20', '10,1,20');
+
+-- ItemSynthesis: the gems composed one level up from three of the level below (composeItem and
+-- composeMaterial1: item, count), for gold coins (cost: item, count).
+INSERT INTO ItemSynthesis (id, title, composeItem, describe, composeMaterial1, cost) VALUES (1, 'attack gem 2', '301002,1', '三颗攻击宝石1级合成一颗2级', '301001,3', '100001,1000');
+INSERT INTO ItemSynthesis (id, title, composeItem, describe, composeMaterial1, cost) VALUES (2, 'defence gem 2', '303002,1', '三颗防御宝石1级合成一颗2级', '303001,3', '100001,1000');
+
+-- ItemGet: where the strengthen stone is got (id the Item's): the trial copy (copyId1, a
+-- CommonActivityReference) and the shop (shopId); no ingot shop (ingotShopId's first field 0).
+INSERT INTO ItemGet (id, describe, name, ingotShopId, copyId1, shopId) VALUES (602002, 'strengthen stone', '强化石', '0,0', 1, 1);
+
+-- SkillBuff: what the drugs restore (typePar1's first value); 5101 the fighting spirit of skill 10501
+-- (buffType 2: attack up by typePar1 for buffLast ms; shown under MainPanel's buffs, showPos 2).
 INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5001, 1, '300');
 INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5002, 1, '100');
+INSERT INTO SkillBuff (id, name, icon, discribe, buffLast, showPos, buffType, typePar1) VALUES (5101, 20011, 'buff_zhanyi', 20012, 5000, 2, 2, '20');
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710001, 'flower', '鲜花', '送给其他玩家，增加对方的魅力', 2, 1, 7, 1, 'icon_flower', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710002, 'rose', '玫瑰', '送给异性好友，增加魅力和亲密度', 3, 1, 7, 1, 'icon_rose', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710003, 'ring', '同心戒', '求婚时需要的戒指', 4, 1, 7, 1, 'icon_ring', 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (607001, 'sweep token', '扫荡令', '扫荡一次副本，直接获得奖励', 2, 1, 7, 1, 'icon_sweep', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100005, 'experience', '经验', '积累经验可以提升等级', 1, 11, 0, 'icon_exp', 1);
 
--- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1 and 10: the exp a level needs and
+-- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
 INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1001, 'career 1 level 1', 1, 1, 100, 10, 12, 8, 9, 1000, 100, 50, 30, 20, 15, 95, 5, 5, 5);
 INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1010, 'career 1 level 10', 1, 10, 2000, 40, 48, 32, 36, 3000, 400, 200, 120, 80, 60, 110, 10, 12, 12);
+INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1030, 'career 1 level 30', 1, 30, 20000, 120, 144, 96, 108, 9000, 1200, 600, 360, 240, 180, 140, 20, 30, 30);
+INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1002, 'career 1 level 2', 1, 2, 300, 12, 15, 10, 11, 1100, 120, 60, 36, 24, 18, 96, 5, 6, 6);
 
 -- PreFunction: two previews of functions to come (MainPanel's preview button) that "@@openallfunc"
 -- opens at once.
@@ -3199,7 +3321,6 @@ INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, re
 INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (1, 'fabao level 1', '山河印', 2, 1, 0, 2, '镇压山河的宝印', 'fabao_shanheyin', 101, 100);
 INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (2, 'fabao level 2', '山河印', 2, 2, 0, -1, '镇压山河的宝印', 'fabao_shanheyin', 101, 0);
 
--- Exp: levels 1, 5, 10 and 20: the money maker's coins, the exp stored a day away and the coins that
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
 INSERT INTO FlowerItem (id, title, name, targetType, intimacy, charmValue, itemId, ingotShopId, flowerCount) VALUES (1, 'flower, to anyone', '鲜花', 1, 1, 1, 710001, 0, 1);
@@ -3236,9 +3357,12 @@ INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, op
 INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, openSwitch, targetSceneId, targetPosX, targetPosY, targetPosZ, levelLimit, transferType) VALUES (2, '郊外', 12, 6000, 0, 6000, '返回主城', 1, 11, 13800, 0, 12800, 1, 0);
 
 -- CopyScene: the trial copy (CommonActivityReference 1) a team votes to enter; its scene is SceneBase 1001.
-INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime) VALUES (1001, 'trial copy', 1, 1001, '试炼副本', 21, 4, 3, 600);
+INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1001, 'trial copy', 1, 1, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 100);
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, recommendedForce, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (101, 'experience copy', 2, 1001, '经验副本', 500, 25, 4, 3, 300, '3200,0,5600');
--- Exp: levels 1, 5 and 10: the money maker's coins, the exp stored a day away and the coins that
+INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1002, 'trial copy layer 2', 1, 2, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 200);
+INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1003, 'trial copy layer 3', 1, 3, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 300);
+INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1004, 'trial copy layer 4', 1, 4, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 400);
+-- Exp: levels 1, 5, 10 and 20: the money maker's coins, the exp stored a day away and the coins that
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
@@ -3268,6 +3392,7 @@ INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) 
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (302, 'new player 30 minutes', 3, 1800, '605000,605000,605000,605000', '1,1,1,1');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (401, 'level 5', 4, 5, '602001,602001,602001,602001', '5,5,5,5', '100003,100003,100003,100003', '20,20,20,20');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (402, 'level 10', 4, 10, '605000,605000,605000,605000', '3,3,3,3');
+INSERT INTO TimeReward (id, title, itemId1, count1, itemId2, count2) VALUES (5001, 'first charge (FirstChargePanel)', '501001,501001,501001,501001', '5,5,5,5', '501002,501002,501002,501002', '10,10,10,10');
 
 -- GiftCard: the gift codes (name) and the item each gives; a role takes one gift of each type.
 INSERT INTO GiftCard (id, title, type, name, itemid) VALUES (1, 'starter code', 'starter', 'NEWHERO', 605000);
@@ -3317,26 +3442,6 @@ INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, co
 -- GWGC: the monster invasion (its time: the Activity row of the same id), its copy scene and boss.
 INSERT INTO GWGC (id, title, copySceneId, bossId) VALUES (60, 'monster invasion', 220, 1);
 
--- NewPlay: what level 12 opens, shown after the level-up (NewPlayPanel): its name and icon.
-INSERT INTO NewPlay (id, name, iconName, level, flyTarget) VALUES (1, '法宝养成', 'newplay_fabao', 12, 1);
-INSERT INTO NewPlay (id, name, iconName, level, flyTarget) VALUES (2, '每日签到', 'newplay_sign', 12, 2);
-
--- ExaminationCategory: the growth guide's categories (UIType 1 in its list; type 1 be strong, 3 exp)
--- and the solutions each lists.
-INSERT INTO ExaminationCategory (id, note, UIType, type, level, name, solutions) VALUES (1, 'be strong', 1, 1, 1, '我要变强', '1,2');
-INSERT INTO ExaminationCategory (id, note, UIType, type, level, name, solutions) VALUES (2, 'exp', 1, 3, 1, '我要经验', '2');
-
--- ExaminationSolution: what the guide advises, the panel its button opens (function: 18 money
--- maker, 41 liveness) from buttonLevel on, and its stars.
-INSERT INTO ExaminationSolution (id, note, level, name, description, buttonName, buttionType, buttonLevel, function, star) VALUES (1, 'money maker', 1, '点石成金', '每日免费点金获得大量金币', '前往', 1, 5, 18, 3);
-INSERT INTO ExaminationSolution (id, note, level, name, description, buttonName, buttionType, buttonLevel, function, star) VALUES (2, 'liveness', 1, '每日活跃', '完成每日活动领取活跃奖励', '前往', 1, 30, 41, 4);
-
--- ExaminationLevel: the power advised at each level (the five ratings' bounds).
-INSERT INTO ExaminationLevel (id, note, level, recommendCombatPower) VALUES (1, 'level 20', 20, '100,200,400,800,1600');
-
--- Strategy: the strategy book's level ranges and their advice ('|' between lines).
-INSERT INTO Strategy (id, Levelstage, Levelstageicon, Information) VALUES (1, '1,20', 'miji_01', '完成主线任务|每日签到领取奖励');
-INSERT INTO Strategy (id, Levelstage, Levelstageicon, Information) VALUES (2, '21,40', 'miji_02', '挑战试炼副本|参加怪物入侵');
 -- Shop: the general store (shopType 1, ShopPanel's first tab): a horn for gold, and a material for
 -- gold that may be bought five times a day (limitCount 4: daily).
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1001, 'store: horn', 1, 100001, '605000,605000,605000,605000', 200, '0,0', '-1,0', 1, 1);
@@ -3374,3 +3479,68 @@ INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetai
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1002, 2, '铁匠的请托', '打铁缺两块精炼石，你能帮我找来交给村长吗？', '精炼石带来了？铁匠的活总算能接着干了。', '找到两块精炼石，交给村长。', '收集精炼石', 1, 2, 1, 2, 1001, 0, 0, 11000102, 11000101, 602001, 2, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1101, 101, '村长的嘱托', '多历练历练，到了五级再来找我。', '五级了？果然长进不少。', '历练到五级，再去见村长。', '提升到五级', 2, 8, 1, 101, 1001, 0, 0, 11000101, 11000101, 0, 5, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
 INSERT INTO CopyScenereward (id, title, singleAwards, mulAwards) VALUES (101, 'experience copy cards', '602001,605000', '602001');
+
+-- VipConfig: the VIP levels 0-20 (id level + 1; VipPanel shows 20): the recharge each needs in all
+-- (totalExp, yuan), its privileges in words, and its reward for each career.
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (1, 'vip 0', 0, 0, '0', '0', '0', '0', '0', '0', '0', '0', '充值即可成为VIP');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (2, 'vip 1', 1, 10, '501001,501002', '1,2', '501001,501002', '1,2', '501001,501002', '1,2', '501001,501002', '1,2', '每日签到奖励增加10%;世界地图传送冷却减少1秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (3, 'vip 2', 2, 100, '501001,501002', '2,4', '501001,501002', '2,4', '501001,501002', '2,4', '501001,501002', '2,4', '每日签到奖励增加20%;世界地图传送冷却减少2秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (4, 'vip 3', 3, 300, '501001,501002', '3,6', '501001,501002', '3,6', '501001,501002', '3,6', '501001,501002', '3,6', '每日签到奖励增加30%;世界地图传送冷却减少3秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (5, 'vip 4', 4, 500, '501001,501002', '4,8', '501001,501002', '4,8', '501001,501002', '4,8', '501001,501002', '4,8', '每日签到奖励增加40%;世界地图传送冷却减少4秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (6, 'vip 5', 5, 1000, '501001,501002', '5,10', '501001,501002', '5,10', '501001,501002', '5,10', '501001,501002', '5,10', '每日签到奖励增加50%;世界地图传送冷却减少5秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (7, 'vip 6', 6, 2000, '501001,501002', '6,12', '501001,501002', '6,12', '501001,501002', '6,12', '501001,501002', '6,12', '每日签到奖励增加60%;世界地图传送冷却减少6秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (8, 'vip 7', 7, 3000, '501001,501002', '7,14', '501001,501002', '7,14', '501001,501002', '7,14', '501001,501002', '7,14', '每日签到奖励增加70%;世界地图传送冷却减少7秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (9, 'vip 8', 8, 5000, '501001,501002', '8,16', '501001,501002', '8,16', '501001,501002', '8,16', '501001,501002', '8,16', '每日签到奖励增加80%;世界地图传送冷却减少8秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (10, 'vip 9', 9, 8000, '501001,501002', '9,18', '501001,501002', '9,18', '501001,501002', '9,18', '501001,501002', '9,18', '每日签到奖励增加90%;世界地图传送冷却减少9秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (11, 'vip 10', 10, 10000, '501001,501002', '10,20', '501001,501002', '10,20', '501001,501002', '10,20', '501001,501002', '10,20', '每日签到奖励增加100%;世界地图传送冷却减少10秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (12, 'vip 11', 11, 15000, '501001,501002', '11,22', '501001,501002', '11,22', '501001,501002', '11,22', '501001,501002', '11,22', '每日签到奖励增加110%;世界地图传送冷却减少11秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (13, 'vip 12', 12, 20000, '501001,501002', '12,24', '501001,501002', '12,24', '501001,501002', '12,24', '501001,501002', '12,24', '每日签到奖励增加120%;世界地图传送冷却减少12秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (14, 'vip 13', 13, 30000, '501001,501002', '13,26', '501001,501002', '13,26', '501001,501002', '13,26', '501001,501002', '13,26', '每日签到奖励增加130%;世界地图传送冷却减少13秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (15, 'vip 14', 14, 50000, '501001,501002', '14,28', '501001,501002', '14,28', '501001,501002', '14,28', '501001,501002', '14,28', '每日签到奖励增加140%;世界地图传送冷却减少14秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (16, 'vip 15', 15, 80000, '501001,501002', '15,30', '501001,501002', '15,30', '501001,501002', '15,30', '501001,501002', '15,30', '每日签到奖励增加150%;世界地图传送冷却减少15秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (17, 'vip 16', 16, 100000, '501001,501002', '16,32', '501001,501002', '16,32', '501001,501002', '16,32', '501001,501002', '16,32', '每日签到奖励增加160%;世界地图传送冷却减少16秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (18, 'vip 17', 17, 150000, '501001,501002', '17,34', '501001,501002', '17,34', '501001,501002', '17,34', '501001,501002', '17,34', '每日签到奖励增加170%;世界地图传送冷却减少17秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (19, 'vip 18', 18, 200000, '501001,501002', '18,36', '501001,501002', '18,36', '501001,501002', '18,36', '501001,501002', '18,36', '每日签到奖励增加180%;世界地图传送冷却减少18秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (20, 'vip 19', 19, 300000, '501001,501002', '19,38', '501001,501002', '19,38', '501001,501002', '19,38', '501001,501002', '19,38', '每日签到奖励增加190%;世界地图传送冷却减少19秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (21, 'vip 20', 20, 500000, '501001,501002', '20,40', '501001,501002', '20,40', '501001,501002', '20,40', '501001,501002', '20,40', '每日签到奖励增加200%;世界地图传送冷却减少20秒');
+-- MonsterBase: the monsters a scene (map) holds, each at its pos (x,y,z cm): lv, model (Bundles),
+-- MonsterAi, attacked 1 (touchable), exp to the killer, speed (cm/s), attInterval (ms), skillId
+-- (SkillBase), dropId (DropBase), health, pattack, pdefense, sayWhat (what it shouts, Dictionary);
+-- isShowName 1 shows the name. The wild
+-- (scene 12) holds a wolf and a bandit chief (monsterType 2, a boss: MainPanel shows its boss head).
+INSERT INTO MonsterBase (id, monsterName, map, pos, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, dropId, health, pattack, pdefense, sayWhat, isShowName) VALUES (20000001, '野狼', 12, '6930,0,6610', 1, 201, 1, 1, 60, 1, 300, 2000, '900101', 1, 120, 40, 5, '20001', 1);
+INSERT INTO MonsterBase (id, monsterName, map, pos, monsterTitle, lv, modelResID, iconResID, monsterAi, monsterType, attacked, bossMark, exp, modelSize, speed, attInterval, skillId, dropId, health, pattack, pdefense, sayWhat, isShowName) VALUES (20000002, '山贼头目', 12, '7610,0,7430', '郊外一霸', 3, 202, 'icon_shanzei', 2, 2, 1, 1, 80, 1, 300, 2000, '900201', 2, 200, 60, 10, '20002', 1);
+
+-- MonsterAi: 1 strikes back when hit (characterType 1), 2 attacks whoever comes within alertArea
+-- (characterType 2); both give up beyond followArea of their birth point (cm).
+INSERT INTO MonsterAi (id, title, discribe, characterType, alertArea, followArea) VALUES (1, 'passive', 'strikes back when hit', 1, 0, 2000);
+INSERT INTO MonsterAi (id, title, discribe, characterType, alertArea, followArea) VALUES (2, 'aggressive', 'attacks whoever comes near', 2, 800, 2000);
+
+-- DropBase: what a dead monster leaves: gold coins (silverChance in 1/10000, silverCount min,max)
+-- and items (drop1.. item, count, chance in 1/10000).
+INSERT INTO DropBase (id, title, silverChance, silverCount, pileCount, drop1) VALUES (1, 'wolf', 10000, '10,20', '1,1', '602001,1,10000,0');
+INSERT INTO DropBase (id, title, silverChance, silverCount, pileCount, drop1) VALUES (2, 'bandit', 10000, '20,40', '1,1', '605000,1,10000,0');
+
+-- Show: the sounds (type 1, a Bundles resID) of an item dropping to the ground (0) and picked up (38).
+INSERT INTO Show (id, title, type, discribe, resID) VALUES (0, 'drop falls', 1, 'sound of a drop', 1259);
+INSERT INTO Show (id, title, type, discribe, resID) VALUES (38, 'drop picked up', 1, 'sound of a pick-up', 1260);
+-- NewPlay: what level 12 opens, shown after the level-up (NewPlayPanel): its name and icon.
+INSERT INTO NewPlay (id, name, iconName, level, flyTarget) VALUES (1, '法宝养成', 'newplay_fabao', 12, 1);
+INSERT INTO NewPlay (id, name, iconName, level, flyTarget) VALUES (2, '每日签到', 'newplay_sign', 12, 2);
+
+-- ExaminationCategory: the growth guide's categories (UIType 1 in its list; type 1 be strong, 3 exp)
+-- and the solutions each lists.
+INSERT INTO ExaminationCategory (id, note, UIType, type, level, name, solutions) VALUES (1, 'be strong', 1, 1, 1, '我要变强', '1,2');
+INSERT INTO ExaminationCategory (id, note, UIType, type, level, name, solutions) VALUES (2, 'exp', 1, 3, 1, '我要经验', '2');
+
+-- ExaminationSolution: what the guide advises, the panel its button opens (function: 18 money
+-- maker, 41 liveness) from buttonLevel on, and its stars.
+INSERT INTO ExaminationSolution (id, note, level, name, description, buttonName, buttionType, buttonLevel, function, star) VALUES (1, 'money maker', 1, '点石成金', '每日免费点金获得大量金币', '前往', 1, 5, 18, 3);
+INSERT INTO ExaminationSolution (id, note, level, name, description, buttonName, buttionType, buttonLevel, function, star) VALUES (2, 'liveness', 1, '每日活跃', '完成每日活动领取活跃奖励', '前往', 1, 30, 41, 4);
+
+-- ExaminationLevel: the power advised at each level (the five ratings' bounds).
+INSERT INTO ExaminationLevel (id, note, level, recommendCombatPower) VALUES (1, 'level 20', 20, '100,200,400,800,1600');
+
+-- Strategy: the strategy book's level ranges and their advice ('|' between lines).
+INSERT INTO Strategy (id, Levelstage, Levelstageicon, Information) VALUES (1, '1,20', 'miji_01', '完成主线任务|每日签到领取奖励');
+INSERT INTO Strategy (id, Levelstage, Levelstageicon, Information) VALUES (2, '21,40', 'miji_02', '挑战试炼副本|参加怪物入侵');
