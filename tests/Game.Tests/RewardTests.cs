@@ -553,4 +553,23 @@ public class RewardTests : IDisposable
         Assert.True(m_game.RunUntil(() => At(Panels + "DSCJPanel(Clone)") != null && UIControl.GetPanel(global::Panels.ExaminationPanel) == null));
         Close(Panels + "DSCJPanel(Clone)/Btns/ExitBtn");
     }
+
+    // Job 56: MainPanel's activity reminders (the Activity rows open all day: the hero tournament and
+    // the world boss) count down to their end; the tournament's reminder opens its page of the
+    // activity hall.
+    [Fact]
+    public void ActivityReminderOpensItsActivity()
+    {
+        const string grid = "/UI Root/Camera/MainPanel(Clone)/FuncModule/ActivityRemindPanel/SortActivitys/";
+        Main();
+        string screen = m_game.Screen();
+        Assert.Matches("label FuncModule/ActivityRemindPanel/SortActivitys/5/Label: \\d\\d:\\d\\d:\\d\\d", screen);
+        Assert.Matches("label FuncModule/ActivityRemindPanel/SortActivitys/8/Label: \\d\\d:\\d\\d:\\d\\d", screen);
+
+        m_game.Command("click " + grid + "5");
+        Assert.True(m_game.RunUntil(() => At(Panels + "ActivityPanelNew(Clone)/WuKuiPanel(Clone)") != null, 5f));
+        Assert.Equal("五魁比武", Label(Panels + "ActivityPanelNew(Clone)/WuKuiPanel(Clone)/BaseInfo/Labels/CopyNameLabel"));
+        Close(Panels + "ActivityPanelNew(Clone)/BG/CloseBtn");
+        Assert.Null(UIControl.GetPanel(global::Panels.ActivityPanelNew));
+    }
 }
