@@ -2969,6 +2969,22 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8608, 'pk mode cooling',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7043, 'camp mode needs a camp', '加入阵营后才能使用阵营模式', 'Join a camp to use the camp mode');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20011, 'buff name: fighting spirit', '战意', 'Fighting spirit');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20012, 'buff text: fighting spirit', '攻击提高20', 'Attack up by 20');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7907, 'auto resolve: label and its condition', '自动炼化（20级且VIP2以上）', 'Auto resolve (level 20 and VIP 2)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7900, 'hook: hp below', '生命低于', 'HP below');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7901, 'hook: mp below', '法力低于', 'MP below');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7902, 'hook: then drink', '时自动吃药', 'drinks a drug');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7903, 'hook: drugs tip', '挂机时自动使用背包中的药品', 'The auto-fight uses the drugs of the bag');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7904, 'hook: accept team invites', '自动接受组队邀请', 'Accept team invites');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7905, 'hook: accept team applies', '自动接受入队申请', 'Accept team applications');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7906, 'hook: soul power', '魂力达到', 'Soul power at');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7917, 'hook: then transform', '时自动变身', 'transforms');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7908, 'hook: white', '白色', 'White');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7909, 'hook: blue', '蓝色', 'Blue');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7910, 'hook: purple', '紫色', 'Purple');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7911, 'hook: bound equipment', '绑定装备', 'bound equipment');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7912, 'hook: spirit', '灵力', 'Spirit');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7918, 'hook: auto soul', '自动变身', 'Auto transform');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7919, 'hook: auto skills', '挂机使用的技能', 'Skills the auto-fight casts');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -3069,7 +3085,8 @@ INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.ba
 -- two drugs (type 5, subType 1 hp, 2 mp; useResult the SkillBuff whose first parameter they
 -- restore; cooling in ms; composition above 0 shows the stack's count) and the rename card (type 6,
 -- subType 16); equipment sells (and resolves) for essence (100008: type 1, subType 8); the materials
--- (type 7) of strengthening, authenticating and washing.
+-- (type 7) of strengthening, authenticating and washing; white straw shoes bound when picked up,
+-- which the auto-fight's resolver takes apart.
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100001, 'gold coins', '金币', '游戏中通用的货币', 1, 1, 1, 'icon_gold', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100002, 'ingots', '元宝', '充值获得的货币', 4, 1, 2, 'icon_ingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
@@ -3094,6 +3111,7 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, typ
 INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201001, 'weapon', 0, 0, '0', '7,1,50', '物理攻击');
 INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201010, 'weapon', 0, 0, '0', '7,1,120', '物理攻击');
 INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1, randPropertyGenType, randPropertyCount, randProperty1, randProperty2) VALUES (203001, 'clothes', 0, 3, '0', '9,1,30', '物理防御', 3, 2, '11,10,50', '12,10,50');
+INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (204001, 'shoes', 0, 5, '0', '9,1,5', '物理防御');
 
 -- EquipPlay: the equipment's strengthening (strengthExpRate scales a step's exp, per mille) and
 -- refining (refineMax stars; refineProperty1: the star it opens at, attribute type, flag, value).
@@ -3156,6 +3174,7 @@ INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710002, 'rose', '玫瑰', '送给异性好友，增加魅力和亲密度', 3, 1, 7, 1, 'icon_rose', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710003, 'ring', '同心戒', '求婚时需要的戒指', 4, 1, 7, 1, 'icon_ring', 1, 1, 99);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100005, 'experience', '经验', '积累经验可以提升等级', 1, 11, 0, 'icon_exp', 1);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (204001, 'shoes', '草鞋', '一双旧草鞋，拾取即绑定', 1, 1, 1, '鞋子', 2, 5, 0, 'icon_shoes', 100008, 5, 1, 1, '通用');
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1 and 10: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).

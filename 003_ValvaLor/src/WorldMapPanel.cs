@@ -719,7 +719,9 @@ public class WorldMapPanel : PanelBase
             // below means neither.
             if (plat_tbl.mapMark == 1 || plat_tbl.mapMark == 2)
             {
-                PutOnMap(plat_tbl.pos[0] * 0.01f, plat_tbl.pos[2] * 0.01f, plat_tbl.iconName, currentMapTrans);
+                // pos is the text "x,y,z" in centimetres.
+                int[] pos = DConfig.GetIntArray(plat_tbl.pos);
+                PutOnMap(pos[0] * 0.01f, pos[2] * 0.01f, plat_tbl.iconName, currentMapTrans);
 
             }
             if (plat_tbl.mapMark == 1 || plat_tbl.mapMark == 3)

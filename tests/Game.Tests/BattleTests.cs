@@ -293,4 +293,121 @@ public class BattleTests
         Hero.Send(info);
         Assert.True(m_game.RunUntil(() => PersonControl.Instance.bagNum == count));
     }
+
+    // Job 128: MainPanel's Auto button (from level 2) sets the hero fighting on its own: it finds
+    // the nearest monster and casts its auto-fight skills until the monster dies; clicked again,
+    // it stops.
+    [Fact]
+    public void TheAutoButtonFightsTheNearestMonster()
+    {
+        const string Auto = Main + "/SkillModule/AutoBtn";
+        ToTheWild();
+        if (PersonControl.Instance.level < 2)
+            m_game.Gm("levelup 2");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Auto) != null));
+        Role role = Hero.Role;
+        int killed = role.KilledMonsters;
+        m_game.Command("click " + Auto);
+        Assert.True(AIControlMain.IsWorking);
+        Assert.Contains("toggle SkillModule/AutoBtn: on", m_game.Screen());
+        Assert.True(m_game.RunUntil(() => role.KilledMonsters > killed, 20f));
+        m_game.Command("click " + Auto);
+        Assert.False(AIControlMain.IsWorking);
+        BackToTheCity();
+    }
+
+    // Job 129: with the auto-fight on, a hero of level 5 whose hp has fallen below the settings'
+    // share drinks a red drug of the bag (CGUseItem), which Bag.cs answers with its hp.
+    [Fact]
+    public void AutoFightDrinksARedDrugWhenHpFalls()
+    {
+        const string Auto = Main + "/SkillModule/AutoBtn";
+        const int Red = 501001;
+        if (PersonControl.Instance.level < 5)
+            m_game.Gm("levelup 5");
+        m_game.Gm("giveitem " + Red + " 1");
+        Role role = Hero.Role;
+        int drugs = Bag.Count(role, Red);
+        // Struck down to a third of its hp.
+        role.Hp = role.MaxHp / 3;
+        selnero.message.GCUpdatePlayerCurInfo cur = new selnero.message.GCUpdatePlayerCurInfo();
+        cur.AddNewInfo(GmCommands.Attr((int)AttributeDef.AttrCurFlag.CURHP, role.Hp));
+        Hero.Send(cur);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.curHp == role.Hp));
+
+        m_game.Command("click " + Auto);
+        Assert.True(m_game.RunUntil(() => Bag.Count(role, Red) == drugs - 1));
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.curHp > role.MaxHp / 3));
+        m_game.Command("click " + Auto);
+        Assert.False(AIControlMain.IsWorking);
+        m_game.Gm("hp " + role.MaxHp);
+    }
+
+    // Job 127: an NPC of the map's list (Plat) is walked to on the auto-path (AutoPathFindPanel
+    // shows on the way, CGSyncPosition tells the server), and talks on arrival.
+    [Fact]
+    public void TheMapsListWalksTheHeroToAnNpc()
+    {
+        const string Map = "/UI Root/Camera/StretchObj/WorldMapPanel(Clone)";
+        const string Path = "/UI Root/Camera/StretchObj/AutoPathFindPanel(Clone)";
+        if (SceneManager.Instance.CurrentSceneID == Wild)
+            BackToTheCity();
+        m_game.Command("click /UI Root/Camera/MapModule/MapBtn");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button 5_Current/3_ScrollView/Grid/MapNpcItem(Clone)")));
+        Assert.Contains("5_Current/3_ScrollView/Grid/MapNpcItem(Clone)/Name: 药师", m_game.Screen());
+        m_game.Command("click " + Map + "/5_Current/3_ScrollView/Grid/MapNpcItem(Clone)");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Path) != null));
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button Grid/90000 /FunctionBtn"), 20f), m_game.Screen());
+        Assert.Null(GameObject.Find(Map));
+        Vector3 healer = GameObject.Find("/_6_NPC/NPC_Friend/药师").transform.position;
+        Assert.True(Vector3.Distance(new Vector3(Hero.Role.PosX, 0f, Hero.Role.PosZ) * 0.01f, new Vector3(healer.x, 0f, healer.z)) < 2f);
+        m_game.Command("click " + Title + "/BtnClose");
+    }
+
+    // Job 130: the auto-fight resolves the bag's white bound equipment (CGEquipDisassemble, for its
+    // essence) once the settings' hook tab turned it on, which needs level 20 and VIP 2 (below, the
+    // game's tip) while the resolver itself needs VIP 12 (payment's: the test sets it on the role).
+    [Fact]
+    public void AutoFightResolvesWhiteBoundEquipmentForVipTwelve()
+    {
+        const string Auto = Main + "/SkillModule/AutoBtn";
+        const string Settings = "/UI Root/Camera/StretchObj/PlayerSettingPanel(Clone)";
+        const string White = Settings + "/6_HookSetting/5_Dismiss/1_White";
+        const int Shoes = 204001;
+        if (PersonControl.Instance.level < 20)
+            m_game.Gm("levelup 20");
+        m_game.Gm("giveitem " + Shoes + " 1");
+        Role role = Hero.Role;
+        int shoes = Bag.Count(role, Shoes), essence = Bag.Money(role, VirtualType.EQUIPESSENCE);
+        Vip(0);
+
+        m_game.Command("click " + Main + "/SkillModule/LotButtonShowBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Func + "/Grid3/SettingBtn") != null));
+        m_game.Command("click " + Func + "/Grid3/SettingBtn");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("toggle 6_HookSetting/5_Dismiss/1_White")), m_game.Screen());
+        m_game.Command("click " + White);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(7907))));
+        Assert.False(GameObject.Find(White).GetComponent<UIToggle>().value);
+
+        Vip(12);
+        m_game.Command("click " + White);
+        Assert.True(GameObject.Find(White).GetComponent<UIToggle>().value);
+        m_game.Command("click " + Settings + "/2_BtnClose");
+        m_game.Command("click " + Func + "/PutAwayBtn");
+        m_game.Command("click " + Auto);
+        Assert.True(m_game.RunUntil(() => Bag.Count(role, Shoes) == shoes - 1));
+        Assert.True(m_game.RunUntil(() => Bag.Money(role, VirtualType.EQUIPESSENCE) > essence));
+        m_game.Command("click " + Auto);
+        Vip(0);
+    }
+
+    // The role's VIP level, which only payment gives, and its base info to the client.
+    void Vip(int level)
+    {
+        Hero.Role.VipLevel = level;
+        selnero.message.GCAskPlayerBaseInfoRet info = new selnero.message.GCAskPlayerBaseInfoRet();
+        info.BaseInfo = m_game.Server.Game.BaseInfo(Hero.Role);
+        Hero.Send(info);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.VipLevel == level));
+    }
 }
