@@ -2285,14 +2285,14 @@ CREATE TABLE YuanbaoShop (
 -- CommonActivityReference: the challenge-copy categories (GameDefines.copy_category_ids) that
 -- MainPanel and LittleMarkManager read, with no sub-activities yet; openLevel 21 is the cap
 -- MainPanel's show levels start from.
-INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (11, 'copy category 11', '挑战副本', 21);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel) VALUES (11, 'copy category 11', '1,2', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
-INSERT INTO CommonActivityReference (id, title, name, openLevel, singleTimes, mulTimes) VALUES (1, 'trial copy', '试炼副本', 21, 2, 1);
+INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2', '日常活动', 21, 4);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
-INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleTimes, mulTimes, sort) VALUES (2, 'experience copy', 101, '经验副本', '全天', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', 2, 1, 20);
+INSERT INTO CommonActivityReference (id, title, copyID, name, resultInfo, starCount, timedes, discribe, subItemDescribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, difficultyFlag, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, singleDropShow, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, mulDropShow, resetTime, sort) VALUES (2, 'experience copy', 101, '经验副本', '经验', '3,2', '全天', '试炼之地中妖物横行，击败它们。', '击败妖物获得大量经验', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', '25,50,80', 2, '-1', '00:00:00', '23:59:59', '全天开放', '602001,605000', 1, '-1', '00:00:00', '23:59:59', '全天开放', '602001', '-1,-1,-1,-1', 20);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, iconName, introduce, sort) VALUES (26, 'build the gang', '建设帮会', '全天', '帮会', 21, 'gang_build', '为帮会贡献资源，提升帮会等级。', 5);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (8, 'arena', '校场切磋', '全天', '单人', 30, 'UI/Main/CopyScene/ArenaPanel', 'arena', '挑战其他侠客的分身，提升排名获得奖励。', 10);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (9, 'hero tournament', '五魁比武', '全天', '单人', 1, 'UI/Main/CopyScene/WuKuiPanel', 'wukui', '报名参加比武，争夺五魁之位。', 9);
@@ -2327,7 +2327,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('bag
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jie_yi', 'sworn brotherhood: level, NPC, gold, intimacy, title', 'friend', 0, '10,0,10000,10,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('marriage', 'marriage: level, ingots without a ring, NPC, intimacy, -, forced divorce ingots, rules dialog, ring item, rings', 'friend', 0, '10,520,0,10,0,1314,0,710003,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_order', 'wedding: gold to order, minutes until it begins, its copy scene', 'friend', 0, '5000,30,213');
-INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001,101');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('reward_open_level', 'reward levels: new-player, level-up, sign-in, money maker, liveness', 'reward', 0, '1,1,1,5,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('moneymaker_default_times', 'money maker: free uses, uses a day', 'reward', 0, '2,3');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant4) VALUES ('load_exp_daily', 'stored exp: ingots for the most, exp rates paid in coins and in ingots', 'reward', 2, 20, 1.5, 2);
@@ -2347,6 +2347,9 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Gon
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Qingke_OnhookSkillIndex', 'auto-fight: the skills career 3 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Fashi_OnhookSkillIndex', 'auto-fight: the skills career 4 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('world_boss_time', 'world boss start and end times, three a day', 'boss', 0, '10:00:00,10:30:00,14:00:00,14:30:00,20:00:00,20:30:00');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('sweep_copy', 'sweep: the level, the token, its count and its price in bound ingots', 'copy', 1, 30, '607001,1,10');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_goods', 'recharge goods (the stand-in server''s list): names, prices in yuan', 'charge', 0, '60元宝,300元宝,980元宝', '6,30,98');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('examination_open_level', 'growth guide opens at level', 'examination', 1, 20);
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
@@ -2376,7 +2379,15 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3051, 'put on', '装上'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3052, 'not authenticated', '[ccc15a]未鉴定[-]', '[ccc15a]Not authenticated[-]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3053, 'random attributes', '[ccc15a]随机属性[-]', '[ccc15a]Random attributes[-]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3054, 'strengthen level', '强化等级：{0}', 'Strengthen level: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3055, 'refine title', '精炼属性（{0}星）', 'Refined attributes ({0} stars)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3056, 'refine top', '已满级', 'At the top');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3057, 'refine next', '>>+', '>>+');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3058, 'refine opens', '星开启', '-star opening');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3060, 'gem slot closed', '未开启', 'Not open');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3061, 'resolve gives', '熔炼可获得：', 'Resolving gives: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3101, 'star level', '{0}星', '{0} stars');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4024, 'cannot refine pick', '该装备不可精炼', 'This equipment cannot be refined');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4025, 'inherit chosen', '该装备已选择', 'This equipment is chosen already');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4026, 'dress binds', '穿戴后装备将绑定，确定穿戴吗？', 'The equipment binds once worn. Wear it?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4029, 'item cooling', '物品冷却中', 'The item is cooling down');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4030, 'level too low', '等级不足', 'Your level is too low');
@@ -2428,6 +2439,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6839, 'disassemble unbou
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6840, 'disassemble refined', '该装备已精炼，确定拆解吗？', 'This equipment is refined. Take it apart?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6841, 'disassemble strengthened', '该装备已强化，确定拆解吗？', 'This equipment is strengthened. Take it apart?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6843, 'function not open', '功能尚未开启', 'This function is not open yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7025, 'slot opens at', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7026, 'friend request received', '{0}想加你为好友，是否同意？', '{0} wants to be your friend. Accept?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7027, 'taking attachments', '正在领取附件', 'Taking the attachments');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7036, 'flower from a stranger', '{0}送给你{1}，加为好友吗？', '{0} gave you {1}. Add them as a friend?');
@@ -2465,6 +2477,26 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8304, 'delete role rule'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8308, 'delete role title', '删除角色', 'Delete role');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8309, 'no role selected', '请先选择角色', 'Select a role first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8310, 'deleted in', '删除倒计时', 'Deleted in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8801, 'gem kind 1', '攻击', 'Attack');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8802, 'gem kind 2', '法攻', 'Magic attack');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8803, 'gem kind 3', '防御', 'Defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8804, 'gem kind 4', '法防', 'Magic defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8805, 'gem kind 5', '生命', 'Life');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8806, 'gem kind 6', '命中', 'Hit');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8807, 'gem kind 7', '闪避', 'Dodge');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8808, 'gem kind 8', '暴击', 'Critical');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8820, 'gem kind inlaid', '该部位已镶嵌{0}宝石', 'A {0} gem is already inlaid here');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8821, 'gem not here', '该宝石不能镶嵌在此部位', 'This gem cannot be inlaid here');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8822, 'gem inlaid', '宝石镶嵌成功', 'Gem inlaid');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8826, 'gem top', '宝石已达最高等级', 'The gem is at its top level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8827, 'gem level up', '将{0}宝石从{1}级升到{2}级，需要再消耗{3}个{4}宝石，确定吗？', 'Raise the {0} gem from level {1} to {2} for {3} more {4} gems?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8828, 'gem short', '升级{0}级{1}宝石的材料不足', 'Not enough gems to raise a level {0} {1} gem');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8829, 'gem short cost', '已有{0}宝石价值{1}，还需{2}金币', 'Your {0} gems are worth {1}; {2} gold more');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8832, 'gem removed', '宝石已卸下', 'Gem taken off');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8833, 'gem recommended', '一键镶嵌成功', 'Gems inlaid');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8836, 'gem choose', '请选择要镶嵌的宝石', 'Choose a gem to inlay');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8840, 'gem slot empty', '可镶嵌', 'Can inlay');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8841, 'gem slot opens', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8901, 'chat channel 1 name', '世界', 'World');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8902, 'chat channel 2 name', '私聊', 'Personal');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8903, 'chat channel 3 name', '附近', 'Nearby');
@@ -2497,7 +2529,9 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9004, 'quality 4 colour'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9005, 'quality 5 colour', '[FF8F04]', '[FF8F04]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9011, 'gained prefix', '获得', 'Gained ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9207, 'attribute 7', '物理攻击', 'Physical attack');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9208, 'attribute 8', '法术攻击', 'Magic attack');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9209, 'attribute 9', '物理防御', 'Physical defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9210, 'attribute 10', '法术防御', 'Magic defence');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9211, 'attribute 11', '命中', 'Hit');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9212, 'attribute 12', '闪避', 'Dodge');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9552, 'expand bag', '花费{0}金币开启{1}个格子？', 'Open {1} cells for {0} gold?');
@@ -2506,6 +2540,10 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9555, 'open warehouse ce
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9556, 'gold short', '金币不足', 'Not enough gold');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9561, 'worn not resolved', '身上的装备不能拆解', 'Worn equipment cannot be taken apart');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9562, 'resolved', '装备熔炼成功', 'Equipment resolved');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9571, 'compose material', '合成{0}需要：', 'Composing {0} needs:');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9572, 'compose materials', '{0}{1}{2}', '{0}{1}{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9573, 'compose short title', '材料不足：', 'Materials short:');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9575, 'compose short', '材料不足：{0}', 'Materials short: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9584, 'inherit origin', '选择传承装备', 'Choose the equipment to pass on');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9585, 'inherit target', '选择被传承装备', 'Choose the equipment to take it');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9587, 'inherit binds', '传承后装备将绑定，确定传承吗？', 'The equipment binds once inherited. Go on?');
@@ -2513,6 +2551,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9588, 'strengthen binds'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9590, 'moved to warehouse', '已放入仓库', 'Put in the warehouse');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9591, 'moved to bag', '已取回背包', 'Taken back to the bag');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9592, 'warehouse full', '仓库已满', 'The warehouse is full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9609, 'not open yet', '敬请期待', 'Coming soon');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9732, 'bag full', '背包已满', 'The bag is full');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9308, 'bind: none', '不绑定', 'Not bound');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9309, 'bind: bound', '已绑定', 'Bound');
@@ -2541,6 +2580,10 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302258, 'mission tracing
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302259, 'mission reward does not fit the bag', '背包放不下任务奖励，请先整理背包', 'The bag cannot take the reward; make room first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300602, 'level too low', '角色等级不符合要求', 'Your level does not meet the need');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9715, 'cannot be sold', '不可出售', 'Cannot be sold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9745, 'ingot shop way', '元宝商城', 'Ingot shop');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9746, 'shop way', '商店购买', 'Buy in the shop');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9747, 'way not open', '等级不足，尚未开启', 'Your level is too low for this yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9748, 'where to get', '的获取途径', ': where to get it');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9723, 'healer button', '疗伤', 'Heal');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9724, 'healer cost confirm', '补满气血和法力需要{0}铜钱，确定吗？', 'Mending costs {0} coins. Go on?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9725, 'hp and mp full', '气血和法力都是满的', 'HP and MP are full');
@@ -2605,6 +2648,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522810, 'washable', '可
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522811, 'not authenticated yet', '未鉴定', 'Not authenticated');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522812, 'no random attributes', '无随机属性', 'No random attributes');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522813, 'wash power', '战斗力：', 'Power:');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522814, 'gem position full', '该部位宝石孔已满', 'This position''s slots are full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522815, 'inherit target lower', '被传承装备的等级不能低于传承装备', 'The equipment taking it must not be of a lower level');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522816, 'quick dress title', '穿戴', 'Wear');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522817, 'quick dress button', '装备', 'Equip');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522818, 'quick use title', '使用', 'Use');
@@ -2643,6 +2688,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500275, 'already friends
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500276, 'friend count', '好友：{0}', 'Friends: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500277, 'found: friend', '好友', 'Friend');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500278, 'found: stranger', '陌生人', 'Stranger');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522820, 'compose chosen', '该材料已选择', 'This material is chosen already');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522900, 'mail input', '请输入邮件内容', 'Write your mail here');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522901, 'choose a mail', '请先选择一封邮件', 'Choose a mail first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522902, 'ask delete mail', '确定删除这封邮件吗？', 'Delete this mail?');
@@ -2826,6 +2872,12 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7839, 'hired', '雇佣�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7843, 'no hire in a copy', '副本中不能雇佣', 'No hiring inside a copy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7844, 'copy without hire', '此副本不能雇佣佣兵', 'This copy takes no mercenaries');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300605, 'not enough gold', '金币不足', 'Not enough gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523200, 'fashion cost short', '购买时装的金币不足', 'Not enough gold for this costume');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523201, 'fashion buy', '花费{0}{1}购买这件时装吗？', 'Buy this costume for {0} {1}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523202, 'fashion got', '获得时装：{0}', 'Costume got: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523203, 'fashion expired', '时装已过期：{0}', 'Costume expired: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523206, 'fashion days left', '剩余{0}天', '{0} days left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523210, 'fashion worn', '时装更换成功', 'Costume changed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302228, 'NPC: join ShuShan', '加入蜀山', 'Join ShuShan');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302229, 'NPC: join KunLun', '加入昆仑', 'Join KunLun');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302230, 'NPC: leave ShuShan', '离开蜀山', 'Leave ShuShan');
@@ -2918,7 +2970,6 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3036, 'seconds', '秒', 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3044, 'not open yet', '未开启', 'Not open yet');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3059, 'level to learn', '级才能学习', ' is the level to learn it');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3133, 'learn', '学习', 'Learn');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7025, 'skill opens at level', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9614, 'skill not open', '未开启', 'Not open');
 -- Dictionary: the shops' tips (ShopModelHandle, ItemCountSelectPanel, BuyBackCell, ItemCellTipsBtn).
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4028, 'sell confirm', '确定出售{0}吗？', 'Sell {0}?');
@@ -2956,6 +3007,54 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3081, 'activity done', '
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3083, 'tip no liveness', '无', 'None');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3084, 'tip times unlimited', '不限', 'Unlimited');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6633, 'join a gang first', '请先加入一个帮会', 'Join a gang first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1166, 'enter copy confirm', '确定进入{0}吗？', 'Enter {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1167, 'copy difficulty levels', '{0}{1}-{2}级', '{0}Levels {1}-{2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300701, 'copy level too low', '等级不够，无法进入副本', 'Your level is too low for this copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300705, 'copy not open now', '副本不在开放时间', 'The copy is not open now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7016, 'copy times used up', '今日次数已用完', 'No times left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7017, 'copy times used up, reset later today', '次数已用完，稍后重置', 'No times left; they come back later today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99006, 'leave copy confirm', '确定离开副本吗？', 'Leave the copy?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4036, 'copy closes in', '{0}秒后离开副本', 'Leaving the copy in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1163, 'cards flip in', '{0}秒后自动翻牌', 'Cards flip in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1164, 'no card left to flip', '没有翻牌次数了', 'No card left to flip');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1165, 'leave the cards confirm', '确定离开吗？', 'Leave?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1160, 'copy word', '副本', 'copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3035, 'minutes', '分', 'min');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4034, 'card shows no item', '奖励物品不存在', 'No such reward item');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523100, 'choose a difficulty', '请先选择难度', 'Choose a difficulty first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6629, 'gang tree progress', '神树进度：{0}%', 'Gang tree: {0}%');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99005, 'leave an unfinished copy confirm', '副本尚未完成，确定离开吗？', 'The copy is not done. Leave it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6723, 'sweep without token confirm', '扫荡令不足{0}个，是否花费{1}绑定元宝扫荡？', 'Fewer than {0} sweep tokens: sweep for {1} bound ingots?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6724, 'sweep confirm', '是否消耗{0}个扫荡令扫荡副本？', 'Use {0} sweep token(s) to sweep the copy?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6725, 'sweep done', '扫荡成功，奖励已放入背包', 'Swept: the rewards are in your bag');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300711, 'too few bound ingots', '绑定元宝不足', 'Not enough bound ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523101, 'team copy needs a team', '请先组建队伍', 'Form a team first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523102, 'team copy level too low', '等级不足，无法加入队伍', 'Your level is too low to join');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7821, 'team activity not open now', '{0}不在开放时间', '{0} is not open now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7824, 'team activity level too low', '等级不足，无法参加{0}', 'Your level is too low for {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7825, 'team times used up', '今日组队次数已用完', 'No team times left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7064, 'buy times needs vip', 'VIP等级不足，是否前往提升VIP？', 'Your VIP level is too low. Raise it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7065, 'buy a copy time confirm', '是否花费{0}元宝购买一次{1}？', 'Buy one more {1} for {0} ingots?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3090, 'tower layer', '第{0}层', 'Layer {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6726, 'no clean-out left', '今日扫荡次数已用完', 'No clean-out left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6727, 'clean-out used up', '今日扫荡次数已用完', 'No clean-out left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522703, 'no layer to clean out', '还没有通过任何一层，无法扫荡', 'No layer passed yet to clean out');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522704, 'tower challenge confirm', '确定挑战镇妖塔吗？', 'Challenge the tower?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7011, 'paid clean-out confirm', '是否花费{0}金币扫荡？', 'Clean out for {0} gold?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7030, 'tower layer passed, go on', '第{0}层已通过，是否挑战下一层？', 'Layer {0} passed. Go on to the next?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7031, 'tower top reached', '已通过镇妖塔的最高层', 'You have passed the top layer');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3092, 'escort gold earned', '获得金币：{0}', 'Gold earned: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4037, 'clean-out gold', '获得金币{0}', 'Gold +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4038, 'clean-out exp', '获得经验{0}', 'Exp +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4039, 'clean-out item', '获得{0}×{1}', 'Got {0} ×{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4040, 'clean-out layer', '第{0}层扫荡完成', 'Layer {0} cleaned out');
+-- Dictionary: recharge, first charge and VIP (ChargeDataModel, ChargeModleHandle, VipPanel).
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5002, 'no recharge came', '暂无到账的充值', 'No recharge has come');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5003, 'recharged', '充值成功', 'Recharged');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5004, 'recharge to the next VIP', '再充值{0}元，即可升级为VIP{1}', 'Recharge {0} yuan more for VIP {1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5005, 'see the privileges', '查看特权', 'Privileges');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5006, 'go to recharge', '充值', 'Recharge');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7335, 'goods not for sale now', '{0}暂时不能购买', '{0} cannot be bought now');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20001, 'wolf shout', '嗷呜——', 'Awoo!');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20002, 'bandit chief shout', '此路是我开！', 'This road is mine!');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8601, 'pk mode 1', '和平模式', 'Peace');
@@ -2985,6 +3084,12 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7911, 'hook: bound equip
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7912, 'hook: spirit', '灵力', 'Spirit');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7918, 'hook: auto soul', '自动变身', 'Auto transform');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7919, 'hook: auto skills', '挂机使用的技能', 'Skills the auto-fight casts');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3102, 'rating 1', '普通', 'Fair');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3103, 'rating 2', '优秀', 'Good');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3104, 'rating 3', '卓越', 'Great');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3105, 'rating 4', '完美', 'Perfect');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3106, 'rating 5', '超神', 'Godlike');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7628, 'recommended power at level', '级推荐战力', ' level: power advised');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -3005,8 +3110,8 @@ INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VAL
 -- x,y,z in centimetres (y the height). The wild (12, ruleId 2) offers the PK modes of pkModeGroup
 -- and revives (reliveType 3) at resPoint or, for gold, where the hero fell.
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 2, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,0,12800', '0,0', '256,256', 1, 1, 1, 1, 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (1001, '试炼之地', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,0,3200', '0,0', '64,64', 1);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall, reliveType) VALUES (12, '郊外', 2, 1, 500, 2, '1,2,6', '128,128', 1, 'GJ_Scene_wild', '6400,0,6400', '0,0', '128,128', 1, 1, 1, 1, 1, 3);
-INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, ifMap) VALUES (1001, '试炼之地', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,3200,0', 1);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.
@@ -3087,6 +3192,8 @@ INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.ba
 -- subType 16); equipment sells (and resolves) for essence (100008: type 1, subType 8); the materials
 -- (type 7) of strengthening, authenticating and washing; white straw shoes bound when picked up,
 -- which the auto-fight's resolver takes apart.
+-- (type 7) of strengthening, authenticating and washing; gems (type 3, subType their GemType;
+-- composeId their ItemSynthesis).
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100001, 'gold coins', '金币', '游戏中通用的货币', 1, 1, 1, 'icon_gold', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100002, 'ingots', '元宝', '充值获得的货币', 4, 1, 2, 'icon_ingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
@@ -3096,6 +3203,10 @@ INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201001, 'weapon', '青锋剑', '一把锋利的长剑', 2, 2, 1, '武器', 2, 0, 0, 'icon_sword', 100008, 10, 1, 1, '通用');
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201010, 'weapon', '玄铁剑', '玄铁铸成的重剑', 2, 1, 90, '武器', 2, 0, 0, 'icon_sword', 100008, 50, 1, 1, '通用');
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (203001, 'clothes', '布甲', '一件结实的布衣', 2, 2, 1, '衣服', 2, 3, 0, 'icon_cloth', 100008, 10, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum, composeId) VALUES (301001, 'attack gem 1', '攻击宝石1级', '镶嵌后提升物理攻击', 2, 0, 1, '宝石', 3, 1, 999, 'icon_gem_atk', 100001, 100, 1, 1, 999, 1);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (301002, 'attack gem 2', '攻击宝石2级', '镶嵌后提升物理攻击', 3, 0, 1, '宝石', 3, 1, 999, 'icon_gem_atk', 100001, 300, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum, composeId) VALUES (303001, 'defence gem 1', '防御宝石1级', '镶嵌后提升物理防御', 2, 0, 1, '宝石', 3, 3, 999, 'icon_gem_def', 100001, 100, 1, 1, 999, 2);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (303002, 'defence gem 2', '防御宝石2级', '镶嵌后提升物理防御', 3, 0, 1, '宝石', 3, 3, 999, 'icon_gem_def', 100001, 300, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, coolGroup, cooling, useResult, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (501001, 'red drug', '小还丹', '恢复300点生命', 1, 1, '药品', 5, 1, 99, 'icon_red', 1, 5000, 5001, 100001, 10, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, coolGroup, cooling, useResult, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (501002, 'blue drug', '小回气丹', '恢复100点法力', 1, 1, '药品', 5, 2, 99, 'icon_blue', 2, 5000, 5002, 100001, 10, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606001, 'rename card', '改名卡', '使用后可以修改角色名', 3, 1, '道具', 6, 16, 99, 'icon_rename', -1, 0, 1, 1, 99);
@@ -3165,6 +3276,43 @@ INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needIt
 INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (30, 'from level 29', 29, 310, 4950, '602002,100,2', 10, 1450, 30000);
 INSERT INTO StrengthenLevel (id, title, strengthLevel, baseExp, totalExp, needItem, addExp, attrIncRate, needMoney) VALUES (31, 'from level 30', 30, -1, 4950, '602002,100,2', 10, 1500, 0);
 
+-- Gem: the gems (id the Item's): kind (gemType), level, attribute (gemPara1: type, value), price in
+-- gold, level-up cost (gemLevelUpCost: gem, count) and the next level's gem (-1 the top).
+INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (301001, 'attack gem 1', '攻击宝石', 1, 1, '7,20', 1000, '301001,3', 301002);
+INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (301002, 'attack gem 2', '攻击宝石', 1, 2, '7,50', 3000, '301002,3', -1);
+INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (303001, 'defence gem 1', '防御宝石', 3, 1, '9,15', 1000, '303001,3', 303002);
+INSERT INTO Gem (id, title, gemName, gemType, gemLevel, gemPara1, gemPrice, gemLevelUpCost, nextLevelGem) VALUES (303002, 'defence gem 2', '防御宝石', 3, 2, '9,40', 3000, '303002,3', -1);
+
+-- GemInlay: career 1's ten equipment positions (posId): the gem kinds each takes (inlayList) and
+-- the level each of its five slots opens at (inlayOpenLevel).
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (100, 'career 1 position 0', 1, 0, '1,2,6,8', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (101, 'career 1 position 1', 1, 1, '3,4,5,7', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (102, 'career 1 position 2', 1, 2, '3,4,5,7', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (103, 'career 1 position 3', 1, 3, '3,4,5,7', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (104, 'career 1 position 4', 1, 4, '3,4,5,7', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (105, 'career 1 position 5', 1, 5, '3,4,5,7', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (106, 'career 1 position 6', 1, 6, '1,2,6,8', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (107, 'career 1 position 7', 1, 7, '1,2,6,8', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (108, 'career 1 position 8', 1, 8, '1,2,6,8', '25,30,35,40,45');
+INSERT INTO GemInlay (id, title, careerId, posId, inlayList, inlayOpenLevel) VALUES (109, 'career 1 position 9', 1, 9, '1,2,6,8', '25,30,35,40,45');
+
+-- Fashion: the costume panel's category (fashionType 0, id 1: its first) and three costumes in it
+-- (fashionType the category): their level (minLevel), cost (item, count: gold coins), models (0:
+-- none of their own) and the attribute each career gets (type, flag, value).
+INSERT INTO Fashion (id, title, fashionType, name, quality, minLevel, fashionDesc, icon, maleModelId, femaleModelId, textureId, uiBundleId, cost) VALUES (1, 'category 1', 0, '时装', 1, 1, '全部时装', 'fashion_cat', '0', '0', '0', '0', '');
+INSERT INTO Fashion (id, title, fashionType, name, quality, minLevel, fashionDesc, icon, maleModelId, femaleModelId, textureId, uiBundleId, cost, jiankeAttr1, gongshouAttr1, qiangkeAttr1, fashiAttr1) VALUES (101, 'costume 1', 1, '青衫', 2, 30, '一身青色的长衫', 'fashion_101', '0', '0', '0', '0', '100001,50000', '7,1,20', '7,1,20', '7,1,20', '8,1,20');
+INSERT INTO Fashion (id, title, fashionType, name, quality, minLevel, fashionDesc, icon, maleModelId, femaleModelId, textureId, uiBundleId, cost, jiankeAttr1, gongshouAttr1, qiangkeAttr1, fashiAttr1) VALUES (103, 'costume 3', 1, '金甲', 4, 60, '一身金色的铠甲', 'fashion_103', '0', '0', '0', '0', '100001,100000', '9,1,50', '9,1,50', '9,1,50', '10,1,50');
+INSERT INTO Fashion (id, title, fashionType, name, quality, minLevel, fashionDesc, icon, maleModelId, femaleModelId, textureId, uiBundleId, cost, jiankeAttr1, gongshouAttr1, qiangkeAttr1, fashiAttr1) VALUES (102, 'costume 2', 1, '白袍', 3, 30, '一件雪白的长袍', 'fashion_102', '0', '0', '0', '0', '100001,80000', '9,1,20', '9,1,20', '9,1,20', '10,1,20');
+
+-- ItemSynthesis: the gems composed one level up from three of the level below (composeItem and
+-- composeMaterial1: item, count), for gold coins (cost: item, count).
+INSERT INTO ItemSynthesis (id, title, composeItem, describe, composeMaterial1, cost) VALUES (1, 'attack gem 2', '301002,1', '三颗攻击宝石1级合成一颗2级', '301001,3', '100001,1000');
+INSERT INTO ItemSynthesis (id, title, composeItem, describe, composeMaterial1, cost) VALUES (2, 'defence gem 2', '303002,1', '三颗防御宝石1级合成一颗2级', '303001,3', '100001,1000');
+
+-- ItemGet: where the strengthen stone is got (id the Item's): the trial copy (copyId1, a
+-- CommonActivityReference) and the shop (shopId); no ingot shop (ingotShopId's first field 0).
+INSERT INTO ItemGet (id, describe, name, ingotShopId, copyId1, shopId) VALUES (602002, 'strengthen stone', '强化石', '0,0', 1, 1);
+
 -- SkillBuff: what the drugs restore (typePar1's first value); 5101 the fighting spirit of skill 10501
 -- (buffType 2: attack up by typePar1 for buffLast ms; shown under MainPanel's buffs, showPos 2).
 INSERT INTO SkillBuff (id, buffType, typePar1) VALUES (5001, 1, '300');
@@ -3173,13 +3321,15 @@ INSERT INTO SkillBuff (id, name, icon, discribe, buffLast, showPos, buffType, ty
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710001, 'flower', '鲜花', '送给其他玩家，增加对方的魅力', 2, 1, 7, 1, 'icon_flower', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710002, 'rose', '玫瑰', '送给异性好友，增加魅力和亲密度', 3, 1, 7, 1, 'icon_rose', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710003, 'ring', '同心戒', '求婚时需要的戒指', 4, 1, 7, 1, 'icon_ring', 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (607001, 'sweep token', '扫荡令', '扫荡一次副本，直接获得奖励', 2, 1, 7, 1, 'icon_sweep', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100005, 'experience', '经验', '积累经验可以提升等级', 1, 11, 0, 'icon_exp', 1);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (204001, 'shoes', '草鞋', '一双旧草鞋，拾取即绑定', 1, 1, 1, '鞋子', 2, 5, 0, 'icon_shoes', 100008, 5, 1, 1, '通用');
 
--- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1 and 10: the exp a level needs and
+-- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
 INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1001, 'career 1 level 1', 1, 1, 100, 10, 12, 8, 9, 1000, 100, 50, 30, 20, 15, 95, 5, 5, 5);
 INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1010, 'career 1 level 10', 1, 10, 2000, 40, 48, 32, 36, 3000, 400, 200, 120, 80, 60, 110, 10, 12, 12);
+INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1030, 'career 1 level 30', 1, 30, 20000, 120, 144, 96, 108, 9000, 1200, 600, 360, 240, 180, 140, 20, 30, 30);
 INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (1002, 'career 1 level 2', 1, 2, 300, 12, 15, 10, 11, 1100, 120, 60, 36, 24, 18, 96, 5, 6, 6);
 
 -- PreFunction: two previews of functions to come (MainPanel's preview button) that "@@openallfunc"
@@ -3227,12 +3377,17 @@ INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, op
 INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, openSwitch, targetSceneId, targetPosX, targetPosY, targetPosZ, levelLimit, transferType) VALUES (2, '郊外', 12, 6000, 0, 6000, '返回主城', 1, 11, 13800, 0, 12800, 1, 0);
 
 -- CopyScene: the trial copy (CommonActivityReference 1) a team votes to enter; its scene is SceneBase 1001.
-INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime) VALUES (1001, 'trial copy', 1, 1001, '试炼副本', 21, 4, 3, 600);
--- Exp: levels 1, 5 and 10: the money maker's coins, the exp stored a day away and the coins that
+INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1001, 'trial copy', 1, 1, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 100);
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, recommendedForce, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (101, 'experience copy', 2, 1001, '经验副本', 500, 25, 4, 3, 300, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1002, 'trial copy layer 2', 1, 2, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 200);
+INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1003, 'trial copy layer 3', 1, 3, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 300);
+INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1004, 'trial copy layer 4', 1, 4, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 400);
+-- Exp: levels 1, 5, 10 and 20: the money maker's coins, the exp stored a day away and the coins that
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (10, 'level 10', 3000, 600, 1500, 2000);
+INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (20, 'level 20', 5000, 1000, 2500, 6000);
 
 -- TimeDefine: the ingots a money maker use costs once the free uses are spent (id: the paid use).
 INSERT INTO TimeDefine (id, title, moneyMakerCost) VALUES (1, 'paid use 1', 10);
@@ -3253,10 +3408,11 @@ INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) 
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (102, 'online 10 minutes', 1, 600, '605000,605000,605000,605000', '1,1,1,1');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (201, 'seven-day 1', 2, 1, '602001,602001,602001,602001', '3,3,3,3', '100001,100001,100001,100001', '1000,1000,1000,1000');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (202, 'seven-day 2', 2, 2, '605000,605000,605000,605000', '2,2,2,2');
-INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (301, 'new player 1 minute', 3, 60, '602001,602001,602001,602001', '1,1,1,1');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (301, 'new player 20 seconds', 3, 20, '602001,602001,602001,602001', '1,1,1,1');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (302, 'new player 30 minutes', 3, 1800, '605000,605000,605000,605000', '1,1,1,1');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (401, 'level 5', 4, 5, '602001,602001,602001,602001', '5,5,5,5', '100003,100003,100003,100003', '20,20,20,20');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (402, 'level 10', 4, 10, '605000,605000,605000,605000', '3,3,3,3');
+INSERT INTO TimeReward (id, title, itemId1, count1, itemId2, count2) VALUES (5001, 'first charge (FirstChargePanel)', '501001,501001,501001,501001', '5,5,5,5', '501002,501002,501002,501002', '10,10,10,10');
 
 -- GiftCard: the gift codes (name) and the item each gives; a role takes one gift of each type.
 INSERT INTO GiftCard (id, title, type, name, itemid) VALUES (1, 'starter code', 'starter', 'NEWHERO', 605000);
@@ -3342,6 +3498,31 @@ INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) V
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1001, 1, '初入江湖', '铁匠托我带话，说有东西要交给你，去城西找他吧。', '你就是村长说的那位？这些是给你的见面礼，收好。', '村长说城西的铁匠有东西要交给你，去铁匠铺走一趟。', '拜访铁匠', 1, 1, 1, 1, -1, 1002, 1, 11000101, 11000102, 11000102, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '500,500,500,500', '100005,100005,100005,100005', '200,200,200,200', '605000,605000,605000,605000', '1,1,1,1', '0,0,0,0', '0,0,0,0');
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1002, 2, '铁匠的请托', '打铁缺两块精炼石，你能帮我找来交给村长吗？', '精炼石带来了？铁匠的活总算能接着干了。', '找到两块精炼石，交给村长。', '收集精炼石', 1, 2, 1, 2, 1001, 0, 0, 11000102, 11000101, 602001, 2, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1101, 101, '村长的嘱托', '多历练历练，到了五级再来找我。', '五级了？果然长进不少。', '历练到五级，再去见村长。', '提升到五级', 2, 8, 1, 101, 1001, 0, 0, 11000101, 11000101, 0, 5, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+INSERT INTO CopyScenereward (id, title, singleAwards, mulAwards) VALUES (101, 'experience copy cards', '602001,605000', '602001');
+
+-- VipConfig: the VIP levels 0-20 (id level + 1; VipPanel shows 20): the recharge each needs in all
+-- (totalExp, yuan), its privileges in words, and its reward for each career.
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (1, 'vip 0', 0, 0, '0', '0', '0', '0', '0', '0', '0', '0', '充值即可成为VIP');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (2, 'vip 1', 1, 10, '501001,501002', '1,2', '501001,501002', '1,2', '501001,501002', '1,2', '501001,501002', '1,2', '每日签到奖励增加10%;世界地图传送冷却减少1秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (3, 'vip 2', 2, 100, '501001,501002', '2,4', '501001,501002', '2,4', '501001,501002', '2,4', '501001,501002', '2,4', '每日签到奖励增加20%;世界地图传送冷却减少2秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (4, 'vip 3', 3, 300, '501001,501002', '3,6', '501001,501002', '3,6', '501001,501002', '3,6', '501001,501002', '3,6', '每日签到奖励增加30%;世界地图传送冷却减少3秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (5, 'vip 4', 4, 500, '501001,501002', '4,8', '501001,501002', '4,8', '501001,501002', '4,8', '501001,501002', '4,8', '每日签到奖励增加40%;世界地图传送冷却减少4秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (6, 'vip 5', 5, 1000, '501001,501002', '5,10', '501001,501002', '5,10', '501001,501002', '5,10', '501001,501002', '5,10', '每日签到奖励增加50%;世界地图传送冷却减少5秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (7, 'vip 6', 6, 2000, '501001,501002', '6,12', '501001,501002', '6,12', '501001,501002', '6,12', '501001,501002', '6,12', '每日签到奖励增加60%;世界地图传送冷却减少6秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (8, 'vip 7', 7, 3000, '501001,501002', '7,14', '501001,501002', '7,14', '501001,501002', '7,14', '501001,501002', '7,14', '每日签到奖励增加70%;世界地图传送冷却减少7秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (9, 'vip 8', 8, 5000, '501001,501002', '8,16', '501001,501002', '8,16', '501001,501002', '8,16', '501001,501002', '8,16', '每日签到奖励增加80%;世界地图传送冷却减少8秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (10, 'vip 9', 9, 8000, '501001,501002', '9,18', '501001,501002', '9,18', '501001,501002', '9,18', '501001,501002', '9,18', '每日签到奖励增加90%;世界地图传送冷却减少9秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (11, 'vip 10', 10, 10000, '501001,501002', '10,20', '501001,501002', '10,20', '501001,501002', '10,20', '501001,501002', '10,20', '每日签到奖励增加100%;世界地图传送冷却减少10秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (12, 'vip 11', 11, 15000, '501001,501002', '11,22', '501001,501002', '11,22', '501001,501002', '11,22', '501001,501002', '11,22', '每日签到奖励增加110%;世界地图传送冷却减少11秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (13, 'vip 12', 12, 20000, '501001,501002', '12,24', '501001,501002', '12,24', '501001,501002', '12,24', '501001,501002', '12,24', '每日签到奖励增加120%;世界地图传送冷却减少12秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (14, 'vip 13', 13, 30000, '501001,501002', '13,26', '501001,501002', '13,26', '501001,501002', '13,26', '501001,501002', '13,26', '每日签到奖励增加130%;世界地图传送冷却减少13秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (15, 'vip 14', 14, 50000, '501001,501002', '14,28', '501001,501002', '14,28', '501001,501002', '14,28', '501001,501002', '14,28', '每日签到奖励增加140%;世界地图传送冷却减少14秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (16, 'vip 15', 15, 80000, '501001,501002', '15,30', '501001,501002', '15,30', '501001,501002', '15,30', '501001,501002', '15,30', '每日签到奖励增加150%;世界地图传送冷却减少15秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (17, 'vip 16', 16, 100000, '501001,501002', '16,32', '501001,501002', '16,32', '501001,501002', '16,32', '501001,501002', '16,32', '每日签到奖励增加160%;世界地图传送冷却减少16秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (18, 'vip 17', 17, 150000, '501001,501002', '17,34', '501001,501002', '17,34', '501001,501002', '17,34', '501001,501002', '17,34', '每日签到奖励增加170%;世界地图传送冷却减少17秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (19, 'vip 18', 18, 200000, '501001,501002', '18,36', '501001,501002', '18,36', '501001,501002', '18,36', '501001,501002', '18,36', '每日签到奖励增加180%;世界地图传送冷却减少18秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (20, 'vip 19', 19, 300000, '501001,501002', '19,38', '501001,501002', '19,38', '501001,501002', '19,38', '501001,501002', '19,38', '每日签到奖励增加190%;世界地图传送冷却减少19秒');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (21, 'vip 20', 20, 500000, '501001,501002', '20,40', '501001,501002', '20,40', '501001,501002', '20,40', '501001,501002', '20,40', '每日签到奖励增加200%;世界地图传送冷却减少20秒');
 -- MonsterBase: the monsters a scene (map) holds, each at its pos (x,y,z cm): lv, model (Bundles),
 -- MonsterAi, attacked 1 (touchable), exp to the killer, speed (cm/s), attInterval (ms), skillId
 -- (SkillBase), dropId (DropBase), health, pattack, pdefense, sayWhat (what it shouts, Dictionary);
@@ -3363,3 +3544,23 @@ INSERT INTO DropBase (id, title, silverChance, silverCount, pileCount, drop1) VA
 -- Show: the sounds (type 1, a Bundles resID) of an item dropping to the ground (0) and picked up (38).
 INSERT INTO Show (id, title, type, discribe, resID) VALUES (0, 'drop falls', 1, 'sound of a drop', 1259);
 INSERT INTO Show (id, title, type, discribe, resID) VALUES (38, 'drop picked up', 1, 'sound of a pick-up', 1260);
+-- NewPlay: what level 12 opens, shown after the level-up (NewPlayPanel): its name and icon.
+INSERT INTO NewPlay (id, name, iconName, level, flyTarget) VALUES (1, '法宝养成', 'newplay_fabao', 12, 1);
+INSERT INTO NewPlay (id, name, iconName, level, flyTarget) VALUES (2, '每日签到', 'newplay_sign', 12, 2);
+
+-- ExaminationCategory: the growth guide's categories (UIType 1 in its list; type 1 be strong, 3 exp)
+-- and the solutions each lists.
+INSERT INTO ExaminationCategory (id, note, UIType, type, level, name, solutions) VALUES (1, 'be strong', 1, 1, 1, '我要变强', '1,2');
+INSERT INTO ExaminationCategory (id, note, UIType, type, level, name, solutions) VALUES (2, 'exp', 1, 3, 1, '我要经验', '2');
+
+-- ExaminationSolution: what the guide advises, the panel its button opens (function: 18 money
+-- maker, 41 liveness) from buttonLevel on, and its stars.
+INSERT INTO ExaminationSolution (id, note, level, name, description, buttonName, buttionType, buttonLevel, function, star) VALUES (1, 'money maker', 1, '点石成金', '每日免费点金获得大量金币', '前往', 1, 5, 18, 3);
+INSERT INTO ExaminationSolution (id, note, level, name, description, buttonName, buttionType, buttonLevel, function, star) VALUES (2, 'liveness', 1, '每日活跃', '完成每日活动领取活跃奖励', '前往', 1, 30, 41, 4);
+
+-- ExaminationLevel: the power advised at each level (the five ratings' bounds).
+INSERT INTO ExaminationLevel (id, note, level, recommendCombatPower) VALUES (1, 'level 20', 20, '100,200,400,800,1600');
+
+-- Strategy: the strategy book's level ranges and their advice ('|' between lines).
+INSERT INTO Strategy (id, Levelstage, Levelstageicon, Information) VALUES (1, '1,20', 'miji_01', '完成主线任务|每日签到领取奖励');
+INSERT INTO Strategy (id, Levelstage, Levelstageicon, Information) VALUES (2, '21,40', 'miji_02', '挑战试炼副本|参加怪物入侵');

@@ -3,7 +3,7 @@
 // Missing art: a placeholder GameObject (an asset the build lacks) hands out the script asked for, its
 // inspector references set as the prefab had them: a GameObject/Transform field is a blank child named
 // after the field, an engine component field that child's component (itself a placeholder), an array or
-// list of them empty, a field of a [Serializable] plain class a new one with its defaults (as the engine
+// list of them empty (an array as long as ArtCells states for the field), a field of a [Serializable] plain class a new one with its defaults (as the engine
 // reads it), an enum the member its name tells. A field of a script type stays null (it wires the
 // prefab to other scripts).
 using System;
@@ -185,8 +185,9 @@ namespace UnityEngine
             return null;
         }
 
-        // A placeholder carries whatever script the code asks of it: a new one of that type, or for an
-        // abstract type the subclass named like the asset. A tween (NGUI's UITweener) moves the
+        // A placeholder carries whatever script the code asks of it: a new one of that type, or its
+        // subclass named like the asset (LimitGoodsPanel asked for as ChargeBasePanel), or for an
+        // abstract type the subclass named nearly like the asset. A tween (NGUI's UITweener) moves the
         // children with its object, so a prefab's child under a tween carries none of that kind
         // (CreateRolePanel's RoleInfo/ReturnBtn).
         Component PlaceholderComponent(Type type)
@@ -199,13 +200,16 @@ namespace UnityEngine
                         if (p.m_GameObject.Find(type) != null)
                             return null;
             Type concrete = type;
-            if (type.IsAbstract)
+            string assetName = name;
+            int clone = assetName.IndexOf("(Clone)", StringComparison.Ordinal);
+            if (clone >= 0) assetName = assetName.Substring(0, clone);
+            assetName = assetName.Trim();
+            Type named = type.IsAbstract || Extended.Value.Contains(type) ? EngineRuntime.FindType(assetName, type) : null;
+            if (named != null && !named.IsAbstract)
+                concrete = named;
+            else if (type.IsAbstract)
             {
-                string assetName = name;
-                int clone = assetName.IndexOf("(Clone)", StringComparison.Ordinal);
-                if (clone >= 0) assetName = assetName.Substring(0, clone);
-                assetName = assetName.Trim();
-                concrete = EngineRuntime.FindType(assetName, type);
+                concrete = named;
                 foreach (string suffix in new string[] { "Prefab", "Panel" })
                     if (concrete == null && assetName.EndsWith(suffix, StringComparison.Ordinal))
                         concrete = EngineRuntime.FindType(assetName.Substring(0, assetName.Length - suffix.Length), type);
@@ -217,6 +221,22 @@ namespace UnityEngine
             }
             return AddComponent(concrete, true);
         }
+
+        // The script types that other scripts derive from.
+        static readonly Lazy<HashSet<Type>> Extended = new Lazy<HashSet<Type>>(() =>
+        {
+            HashSet<Type> bases = new HashSet<Type>();
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type[] types;
+                try { types = a.GetTypes(); }
+                catch (ReflectionTypeLoadException e) { types = e.Types; }
+                foreach (Type t in types)
+                    if (t != null && t.BaseType != null && typeof(Component).IsAssignableFrom(t))
+                        bases.Add(t.BaseType);
+            }
+            return bases;
+        });
 
         [ThreadStatic] static HashSet<Type> s_SettingReferences;
 
@@ -243,7 +263,7 @@ namespace UnityEngine
                         Type element = ft.IsArray ? ft.GetElementType()
                             : ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;
                         if (element != null && (element == typeof(GameObject) || typeof(Component).IsAssignableFrom(element)))
-                            f.SetValue(c, ft.IsArray ? Array.CreateInstance(element, 0) : Activator.CreateInstance(ft));
+                            f.SetValue(c, ft.IsArray ? ArtArray(c, f, element) : Activator.CreateInstance(ft));
                         else if (ft == typeof(GameObject))
                             f.SetValue(c, m_Transform.Find(f.Name).m_GameObject);
                         else if (typeof(Component).IsAssignableFrom(ft) && ft.Assembly == typeof(Object).Assembly)
@@ -257,6 +277,21 @@ namespace UnityEngine
             {
                 s_SettingReferences.Remove(c.GetType());
             }
+        }
+
+        // An array of objects set in the inspector: empty, or as many blank children (named after the field
+        // and their index) as ArtCells states for the script's field.
+        Array ArtArray(Component c, FieldInfo f, Type element)
+        {
+            int count;
+            ArtCells.Counts.TryGetValue(c.GetType().Name + "." + f.Name, out count);
+            Array items = Array.CreateInstance(element, count);
+            for (int i = 0; i < count; i++)
+            {
+                GameObject child = m_Transform.Find(f.Name + i).m_GameObject;
+                items.SetValue(element == typeof(GameObject) ? (object)child : child.GetComponent(element), i);
+            }
+            return items;
         }
 
         // An enum set in the inspector: the member that ends the object's name (ToggleSevenDay: SevenDay);
