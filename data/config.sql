@@ -3536,6 +3536,10 @@ INSERT INTO MonsterBase (id, monsterName, map, pos, monsterTitle, lv, modelResID
 INSERT INTO MonsterAi (id, title, discribe, characterType, alertArea, followArea) VALUES (1, 'passive', 'strikes back when hit', 1, 0, 2000);
 INSERT INTO MonsterAi (id, title, discribe, characterType, alertArea, followArea) VALUES (2, 'aggressive', 'attacks whoever comes near', 2, 800, 2000);
 
+-- Obstacle: an air wall (ids 50000000 on, modelResId 0: no model) of scene 12, balls from pos1 to
+-- pos2 (cm) a radius apart (radius in mm), the wall's point at modelPos.
+INSERT INTO Obstacle (id, title, discribe, sceneID, pos1, pos2, radius, modelPos) VALUES (50000001, 'wild wall', 'an air wall on the wild''s east side', 12, '10000,0,2000', '10000,0,3000', 2000, '10000,0,2500');
+
 -- DropBase: what a dead monster leaves: gold coins (silverChance in 1/10000, silverCount min,max)
 -- and items (drop1.. item, count, chance in 1/10000).
 INSERT INTO DropBase (id, title, silverChance, silverCount, pileCount, drop1) VALUES (1, 'wolf', 10000, '10,20', '1,1', '602001,1,10000,0');

@@ -6,7 +6,8 @@
 // exp to the killer (GCGainExpTips, which may raise the level), and comes back after a while; a monster
 // that was hit, or an aggressive one that sees the hero (MonsterAi), follows and strikes back until
 // the hero dies (CGResurgence revives it) or runs beyond its follow area (GCGiveupPursuit). Drops are
-// picked up (CGDropPickUp) into the bag; the PK mode is switched among the scene's modes.
+// picked up (CGDropPickUp) into the bag; the PK mode is switched among the scene's modes. The scene's
+// air walls (its Obstacle rows) are shown with its monsters.
 using System;
 using System.Collections.Generic;
 using AttributeDef;
@@ -87,6 +88,17 @@ namespace GameServer
             foreach (Monster m in m_monsters)
                 if (m.RespawnAt == 0 && m.SceneId == role.SceneId)
                     chars.AddCharList(CharInfo(m, role));
+            // The scene's air walls (Obstacle rows), which the client builds by their id.
+            foreach (Obstacle wall in Obstacle.m_dicValues.Values)
+                if (wall.sceneID == role.SceneId)
+                {
+                    Msg_CharInfo c = new Msg_CharInfo();
+                    c.CharId = wall.id;
+                    c.ObjType = (int)Enum_ObjType.OBT_NPC;
+                    c.ModelId = wall.id;
+                    c.SceneId = role.SceneServerId;
+                    chars.AddCharList(c);
+                }
             if (chars.charListCount > 0)
                 session.Send(chars);
         }

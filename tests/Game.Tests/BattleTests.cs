@@ -401,6 +401,42 @@ public class BattleTests
         Vip(0);
     }
 
+    // Job 132: the bandit chief (MonsterAi 2, aggressive) sees the hero who comes within its alert
+    // area: it shouts its line over its head (GCPaoPao) and runs after the hero; the hero who runs
+    // beyond its follow area is given up (GCGiveupPursuit) and the chief goes home.
+    [Fact]
+    public void TheChiefShoutsFollowsAndGivesUpTheHeroWhoRunsOff()
+    {
+        ToTheWild();
+        Transform chief = GameObject.Find(Chief).transform;
+        int[] at = DConfig.GetIntArray3(Config.GetMonsterBase(20000002).pos);
+        Vector3 home = new Vector3(at[0], at[1], at[2]) * 0.01f;
+        Approach(home);
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains(Text(20002))));
+        Assert.True(m_game.RunUntil(() => Vector3.Distance(chief.position, home) > 1f));
+        float follow = Config.GetMonsterAi(2).followArea * 0.01f;
+        for (int i = 0; i < 20 && Vector3.Distance(PersonControl.Instance.transform.position, home) < follow + 2f; i++)
+        {
+            m_game.Command("stick 0 -1 0.5");
+            m_game.Player.Run(0.6f);
+        }
+        Assert.True(m_game.RunUntil(() => Vector3.Distance(chief.position, home) < 1f, 15f));
+        BackToTheCity();
+    }
+
+    // Job 133: the wild's air wall (its Obstacle row) comes with its monsters: balls along the
+    // line from pos1 to pos2, a radius apart.
+    [Fact]
+    public void TheWildsAirWallStandsAlongItsLine()
+    {
+        ToTheWild();
+        Assert.Equal(5, GameObject.Find("/_6_NPC/NPC_Enemy/Door/AirBalls").transform.childCount);
+        string screen = m_game.Screen();
+        Assert.Contains("object /_6_NPC/NPC_Enemy/Door/AirBalls/AirBall at 100 18", screen);
+        Assert.Contains("object /_6_NPC/NPC_Enemy/Door/AirBalls/AirBall#5 at 100 26", screen);
+        BackToTheCity();
+    }
+
     // The role's VIP level, which only payment gives, and its base info to the client.
     void Vip(int level)
     {
