@@ -3236,9 +3236,45 @@ INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, stren
 INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (1, 'preview 1', '坐骑', 15, 'prefunc_name_ride', 'prefunc_ride', '15级开启坐骑', '605000', '1');
 INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (2, 'preview 2', '法宝', 25, 'prefunc_name_fabao', 'prefunc_fabao', '25级开启法宝', '602001', '5');
 
--- FabaoBase: the first fabao, which "@@activefabao" gives, and the level it grows into.
-INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (1, 'fabao level 1', '山河印', 2, 1, 0, 2, '镇压山河的宝印', 'fabao_shanheyin', 101, 100);
-INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (2, 'fabao level 2', '山河印', 2, 2, 0, -1, '镇压山河的宝印', 'fabao_shanheyin', 101, 0);
+-- FabaoBase: the first fabao, which "@@activefabao" gives; refining stones (itemCondition1) raise it
+-- to sub-level 10, where FabaoEvolution 1 evolves it into the second level; both levels can be shown.
+INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp, itemCondition1, addExp, attr1, attr3) VALUES (1, 'fabao level 1', '山河印', 2, 1, 0, 2, '镇压山河的宝印', 'fabao_shanheyin', 101, 100, '602001,0,1', 50, '7,50', '9,20');
+INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp, attr1, attr3) VALUES (2, 'fabao level 1, sub-level 10', '山河印', 2, 1, 10, 3, '镇压山河的宝印', 'fabao_shanheyin', 101, 0, '7,80', '9,35');
+INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp, attr1, attr3) VALUES (3, 'fabao level 2', '乾坤印', 3, 2, 0, -1, '执掌乾坤的宝印', 'fabao_qiankunyin', 102, 0, '7,120', '9,50');
+INSERT INTO FabaoEvolution (id, title, desc, upgradeLevel, upgradeCondition, baseRate, addLucky, luckyThreshold, luckyExchange) VALUES (1, 'level 1 evolves', '进阶到二阶', 30, '602001,0,2', 10000, 10, 0, 1);
+-- FabaoSkill: the fabao's two skill slots (init_fabao_skills), the first with a second level.
+INSERT INTO FabaoSkill (id, title, next, skillOpenLevel, skillBaseID, needMoneyNum, needItemNum) VALUES (1001, 'slot 1 level 1', 1002, 1, 90101, 1000, '602001,1');
+INSERT INTO FabaoSkill (id, title, next, skillOpenLevel, skillBaseID, needMoneyNum, needItemNum) VALUES (1002, 'slot 1 level 2', -1, 2, 90102, 2000, '602001,1');
+INSERT INTO FabaoSkill (id, title, next, skillOpenLevel, skillBaseID, needMoneyNum, needItemNum) VALUES (1101, 'slot 2 level 1', -1, 2, 90201, 3000, '602001,1');
+INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (90101, '镇山', '法宝技能', '受击时减免一成伤害', 'skill_90101', 30000, 100, 1, '1,2');
+INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (90102, '镇山', '法宝技能', '受击时减免两成伤害', 'skill_90101', 30000, 200, 2, '2,2');
+INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (90201, '移岳', '法宝技能', '攻击时附加一成伤害', 'skill_90201', 30000, 150, 2, '1,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('init_fabao_skills', 'fabao: the first skill of each slot (FabaoSkill)', 'fabao', 0, '1001,1101');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301404, 'fabao at its top level', '法宝已达到最高等级', 'The fabao is at its top level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301406, 'fabao: gold short to buy the items', '金币不足', 'Not enough gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301407, 'fabao: items short', '材料不足', 'Not enough materials');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301408, 'fabao skill: fabao level short', '法宝需要达到{0}阶', 'The fabao must reach level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301409, 'fabao show confirm', '确定展示{0}吗？', 'Show {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301413, 'the other has no fabao', '对方还没有法宝', 'No fabao yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301414, 'fabao shown', '展示法宝已更换', 'The fabao shown is changed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301415, 'no fabao yet', '还没有法宝', 'No fabao yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301416, 'fabao evolve button', '进阶', 'Evolve');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301417, 'fabao level-up button', '培养', 'Refine');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301418, 'fabao lucky', '幸运值：{0}', 'Luck: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301419, 'fabao level', '{0}阶', 'Level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301420, 'fabao evolve needs level', '需要等级：{0}', 'Needs level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301421, 'fabao level-up items short', '材料不足', 'Not enough materials');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301422, 'fabao skill opens at level', '法宝{0}阶开启', 'Opens at fabao level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301423, 'fabao skill not active', '未激活', 'Not active');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301424, 'fabao skill activate button', '激活', 'Activate');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301425, 'fabao skill activated', '激活技能：', 'Skill activated: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301426, 'fabao skill raised', '技能升级：', 'Skill raised: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7048, 'fabao evolved', '{0}进阶成功，达到{1}阶：{2}', '{0} evolved to level {1}: {2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7049, 'fabao evolve failed', '进阶失败，幸运值增加{0}', 'Evolving failed, luck +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7050, 'fabao refined', '培养成功，经验增加{0}', 'Refined: exp +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7051, 'fabao refined twice', '暴击！经验增加{0}', 'Critical! exp +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9015, 'not owned colour', '[808080]', '[808080]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1143, 'ten thousand', '万', '0k');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.

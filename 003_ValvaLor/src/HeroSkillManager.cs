@@ -63,6 +63,7 @@ public class HeroSkillManager : Singleton<HeroSkillManager>
 
     public void InitSkillList()
     {
+        InitFabaoOriSkill();
         HeroSkillManager.Instance.InitPlayerSkillList();
         HeroSkillManager.Instance.InitPlayerEquipedSkillDic();
         HeroSkillManager.Instance.InitPlayerEquipSkillList();

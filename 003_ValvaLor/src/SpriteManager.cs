@@ -890,6 +890,7 @@ public class SpriteManager : SHJXCORE.Singleton<SpriteManager>
                 PreFunctionManager.Instance.RequestPreFunctionData();
 
                 MapManager.Instance.Init();
+                DataManager.Instance.Init();
 
                 QuestManager.Instance.AskDailyMissionList();
                 GangModel.instance.ReqAllGangList(0);
