@@ -3276,6 +3276,24 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7051, 'fabao refined twi
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9015, 'not owned colour', '[808080]', '[808080]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1143, 'ten thousand', '万', '0k');
 
+-- WingBase: the wing's two levels, refining stones (raiseCost) giving addExp; WingShow: two wings,
+-- got at levels 20 and 30 (activeCondition 1: the role's level).
+INSERT INTO WingBase (id, title, wingName, icon, needExp, addExp, raiseCost, magAttr1, phyAttr1, attr2, attr3, attr4) VALUES (1, 'wing level 1', '一阶羽翼', 'wing_1', 100, 50, '602001,1', '8,30', '7,30', '9,20', '10,20', '11,10');
+INSERT INTO WingBase (id, title, wingName, icon, needExp, addExp, raiseCost, magAttr1, phyAttr1, attr2, attr3, attr4) VALUES (2, 'wing level 2', '二阶羽翼', 'wing_2', 200, 50, '602001,1', '8,60', '7,60', '9,40', '10,40', '11,20');
+INSERT INTO WingShow (id, title, wingName, modelId, activeCondition, activeValue, activeTime, attr1, obtainHint, isShow) VALUES (1, 'wing got at level 20', '灵羽', 401, 1, 20, -1, '7,10', '20级获得', 1);
+INSERT INTO WingShow (id, title, wingName, modelId, activeCondition, activeValue, activeTime, attr1, obtainHint, isShow) VALUES (2, 'wing got at level 30', '火羽', 402, 1, 30, -1, '9,10', '30级获得', 1);
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7004, 'wing got', '获得翅膀：{0}', 'New wing: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301798, 'wing refined', '培养成功，经验增加{0}', 'Refined: exp +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301799, 'wing refined, criticals', '{0}次暴击！经验增加{1}', '{0} criticals! exp +{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301800, 'wing refined, critical', '暴击！经验增加{0}', 'Critical! exp +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301807, 'wing: items short', '培养材料不足', 'Not enough materials');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301811, 'wing raised', '翅膀升阶：{0}', 'Wing raised: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301812, 'wing raised, critical', '暴击！翅膀升阶：{0}', 'Critical! Wing raised: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523012, 'wing at its top level', '翅膀已达到最高阶', 'The wing is at its top level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3116, 'time left', '剩余时间', 'Time left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3141, 'wing not got', '未获得', 'Not got');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3142, 'fighting power', '战斗力', 'Fighting power');
+
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
 INSERT INTO FlowerItem (id, title, name, targetType, intimacy, charmValue, itemId, ingotShopId, flowerCount) VALUES (1, 'flower, to anyone', '鲜花', 1, 1, 1, 710001, 0, 1);

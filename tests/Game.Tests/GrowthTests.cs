@@ -10,6 +10,7 @@ public class GrowthTests
 {
     const string Func = "/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position";
     const string Fabao = "/UI Root/Camera/StretchObj/FabaoPanel(Clone)";
+    const string Wing = "/UI Root/Camera/StretchObj/WingPanel(Clone)";
     const int RefineStone = 602001;
 
     readonly GameFixture m_game;
@@ -101,6 +102,50 @@ public class GrowthTests
             Hero.FabaoId = 0;
             Hero.FabaoExp = 0;
             Hero.FabaoSkills = null;
+            m_game.Gm("levelup " + level);
+        }
+        }
+
+    // Job 28: level 30 brings both wings; refining stones raise the wing to its second level, past
+    // which the game's tip and nothing taken; the second wing is put on show.
+    [Fact]
+    public void TheWingIsRaisedAndAnotherShown()
+    {
+        int level = PersonControl.Instance.level;
+        try
+        {
+            m_game.Gm("levelup 30");
+            m_game.Gm("giveitem " + RefineStone + " 2");
+            Assert.True(m_game.RunUntil(() => Hero.Wings.Count == 2));
+            OpenFunc("Grid2/WingBtn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows("0/100")));
+            Assert.Equal("一阶羽翼", Label(Wing + "/RaisePanel/ModelObj/WingName"));
+            Assert.Equal("火羽", Label(Wing + "/ChangePanel/Wing1/NameLabel"));
+            int stones = Bag.Count(Hero, RefineStone);
+
+            Click(Wing + "/RaisePanel/RaiseObj/RaiseBtn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows("50/100")));
+            Click(Wing + "/RaisePanel/RaiseObj/RaiseBtn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows("0/200")));
+            Assert.Equal("二阶羽翼", Label(Wing + "/RaisePanel/ModelObj/WingName"));
+            Assert.Equal(2, Hero.WingLevel);
+            Assert.Equal(stones - 2, Bag.Count(Hero, RefineStone));
+
+            // At the top level: the game's tip, nothing sent.
+            Click(Wing + "/RaisePanel/RaiseObj/RaiseBtn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(523012))));
+            Assert.Equal(stones - 2, Bag.Count(Hero, RefineStone));
+
+            Click(Wing + "/ChangePanel/Wing1/EquipBtn");
+            Assert.True(m_game.RunUntil(() => Hero.WingShowId == 2 && GameObject.Find(Wing + "/ChangePanel/Wing1/StateLabel") != null));
+            Assert.Equal(2, PersonControl.Instance.wingId);
+        }
+        finally
+        {
+            if (GameObject.Find(Wing) != null)
+                Click(Wing + "/BackBtn");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
             m_game.Gm("levelup " + level);
         }
     }
