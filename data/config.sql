@@ -2791,6 +2791,21 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5004, 'recharge to the n
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5005, 'see the privileges', '查看特权', 'Privileges');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5006, 'go to recharge', '充值', 'Recharge');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7335, 'goods not for sale now', '{0}暂时不能购买', '{0} cannot be bought now');
+-- Dictionary: the auction house (AuctionPanel, AuctionPutOnPanel, AuctionItem, AuctionManager).
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4022, 'put on sale', '上架成功', 'On sale');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4023, 'price too low', '单价不能低于最低单价', 'The price is below the lowest');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8701, 'sales on', '已上架：{0}/{1}', 'On sale: {0}/{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8702, 'sale rule', '上架物品收取售价一成的手续费，售出后金币归卖家', 'A tenth of the price is the fee; the gold goes to the seller');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8703, 'hours left', '剩余{0}小时', '{0} hours left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8704, 'buy confirm', '确定花费{0}金币购买{1}个{2}吗？', 'Pay {0} gold for {1} {2}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8705, 'gold short, recharge', '金币不足，是否前往充值？', 'Not enough gold: go to recharge?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8706, 'search: no name', '请输入要搜索的物品名称', 'Enter the name of an item');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8707, 'bought', '购买成功', 'Bought');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8708, 'sale ended', '{0}已下架', '{0} is off sale');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8709, 'sale time up', '{0}拍卖时间已到，已下架', 'The sale of {0} ended');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8710, 'not on sale', '该物品已不在拍卖中', 'This item is no longer on sale');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8711, 'may not be sold', '该物品不能上架', 'This item cannot be sold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8712, 'sales full', '上架数量已满', 'No more sales');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);

@@ -309,6 +309,7 @@ public class MainFuncPanel : PanelBase
 			UIEventListener.Get(buildBtn.gameObject).onClick = BuildBtnClick;
 			UIButton uIButton7 = FindSubObject<UIButton>("tween position/Grid2/GemBtn");
 			UIEventListener.Get(uIButton7.gameObject).onClick = OnGemBtnClick;
+			UIEventListener.Get(FindSubObject<UIButton>(mAcutionBtn).gameObject).onClick = OtherBtn2Click;
 			UIButton uIButton8 = FindSubObject<UIButton>("tween position/PutAwayBtn");
 			UIWidget uIWidget = FindSubObject<UIWidget>("tween position/BackBtn");
 			UIEventListener.Get(uIButton8.gameObject).onClick = PutAwayBtnClick;

@@ -15,6 +15,7 @@ namespace UnityEngine
             { "RolePanel/BagPanel/ModelShowPanel/EquipCells", 10 },    // the body's slots 0-9, named by their slot (EquipCell)
             { "StorePanel/3_Store/0_GridPanel", 25 },       // a page of the warehouse (StorePanel.StoreCellNumPrePage)
             { "SocialPanel/FriendPanel/RightPanel/RelationshipPanel/JieYi/Info/ScrollView/Grid", 3 },    // a sworn group's brothers (JieYiPanel.MaxJieYiItem)
+            { "AuctionPutOnPanel/3_AuctionGridPanel", 24 },     // the bag's items to put on sale (AuctionPutOnPanel.Max_AuctionCell_Num)
             { "FirstChargePanel/3_Info/Reward", 5 },     // the first charge's five rewards (FirstChargePanel.GetRewardId)
             { "VipPanel.poss", 3 },     // the three parts VipPanel.InitPoss moves
         };

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using GameServer;
 using ItemDef;
 using UnityEngine;
@@ -27,6 +28,9 @@ public class ShopTests : IDisposable
     const string Goods = Vip + "/4_ChargePart/ScrollView/ChargeInfo/";
     const string VipReward = Vip + "/3_PrivilegeInfoPart/3_RewardPart/";
     const string FirstCharge = "/UI Root/Camera/StretchObj/FirstChargePanel(Clone)";
+    const string AuctionHouse = "/UI Root/Camera/StretchObj/AuctionPanel(Clone)";
+    const string AuctionRows = AuctionHouse + "/7_AuctionItem/2_ScrollView/Grid";
+    const string PutOn = "/UI Root/Camera/StretchObj/AuctionPutOnPanel(Clone)";
     const int Material = 602001, Horn = 605000, RedDrug = 501001, BlueDrug = 501002;
 
     readonly GameFixture m_game;
@@ -38,7 +42,7 @@ public class ShopTests : IDisposable
 
     public void Dispose()
     {
-        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose", Vip + "/0_CloseBtn", FirstCharge + "/0_Bg/CloseBtn" })
+        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose", Vip + "/0_CloseBtn", FirstCharge + "/0_Bg/CloseBtn", PutOn + "/2_BtnClose", AuctionHouse + "/2_BtnClose" })
             if (GameObject.Find(panel) != null)
                 Click(panel);
         BagTipsManager.Instance.OnDestoryTipsObj();
@@ -424,6 +428,123 @@ public class ShopTests : IDisposable
         {
             flavour.constant1 = "0";
             VersionManager._vt = build;
+        }
+    }
+
+    // A GM chat line of another player (OtherPlayer), as its chat would send it.
+    static void OtherGm(OtherPlayer other, string line)
+    {
+        selnero.message.Msg_ChatMessage msg = new selnero.message.Msg_ChatMessage();
+        msg.ToPlayerName = string.Empty;
+        msg.ChannelType = (int)selnero.message.Enum_ChatChannelType.WORLD;
+        msg.ChatContent = "@@" + line;
+        other.Send(new selnero.message.CGChatMessage { Msg = msg });
+    }
+
+    // MainPanel's function button, then MainFuncPanel's auction button.
+    void OpenAuction()
+    {
+        MainPanelShown();
+        Click(Main + "/SkillModule/LotButtonShowBtn");
+        Click("/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position/Grid3/AuctionBtn", 1f);
+        Assert.NotNull(GameObject.Find(AuctionHouse));
+    }
+
+    // The row of the auction list that shows this text.
+    static Transform Row(string text)
+    {
+        GameObject grid = GameObject.Find(AuctionRows);
+        if (grid == null)
+            return null;
+        foreach (Transform row in grid.transform)
+            foreach (UILabel label in row.GetComponentsInChildren<UILabel>(false))
+                if (label.text == text)
+                    return row;
+        return null;
+    }
+
+    // The auction house (job 38): the hero puts drugs on sale from AuctionPutOnPanel (the fee
+    // taken, the drugs leave the bag); another player finds and buys them, and the hero is told
+    // and paid.
+    [Fact]
+    public void AuctionSellsTheHerosDrugsToAnotherPlayer()
+    {
+        m_game.Gm("giveitem " + RedDrug + " 5");
+        GoldTo(1000);
+        int drugs = Bag.Count(Hero.Role, RedDrug);
+        using (OtherPlayer buyer = new OtherPlayer(m_game.Server, "Buyer38"))
+        {
+            OpenAuction();
+            Click(AuctionHouse + "/4_BtnSale");
+            Click(AuctionHouse + "/6_BtnAuction/0_BtnAuction", 1f);
+            // The put-on panel lists the bag's unbound items in order: the drugs' cell.
+            int cell = 0;
+            for (int i = 0; i < BagManager.Instance.CurrentCellNum && BagManager.Instance.BagList[i].templateId != RedDrug; i++)
+                if (BagManager.Instance.BagList[i].bindState == 0)
+                    cell++;
+            Click(PutOn + "/3_AuctionGridPanel/" + cell);
+            Assert.Equal(Config.GetItem(RedDrug).name, Text(PutOn + "/2_PutOnSale/AuctionCell/NameLabel"));
+            m_game.Command("type " + PutOn + "/2_PutOnSale/1_CountLabel 2");
+            m_game.Command("type " + PutOn + "/2_PutOnSale/2_PriceLabel 100");
+            Assert.Equal("10", Text(PutOn + "/2_PutOnSale/3_CostLabel/Label"));
+            Click(PutOn + "/2_PutOnSale/0_BtnPutOnSale", 1f);
+            Assert.True(GameFixture.Shows(Dictionary(4022)));
+            Assert.Equal(drugs - 2, Bag.Count(Hero.Role, RedDrug));
+            Assert.Equal(990, Hero.Role.Gold);
+
+            OtherGm(buyer, "money 300");
+            selnero.message.CGAskAuctionSaleList ask = new selnero.message.CGAskAuctionSaleList();
+            ask.Info = new selnero.message.Msg_AskSaleItemInfo { AuctionItemType = 4, Quality = 0, SortType = 0, StartIndex = 0, PageType = 1 };
+            buyer.Send(ask);
+            selnero.message.Msg_SaleItemInfo sale = buyer.Receive<selnero.message.GCAskAuctionSaleListRet>().saleItemListList
+                .First(s => s.PlayerName == GameFixture.RoleName && s.ItemId == RedDrug);
+            Assert.Equal(2, sale.StackCount);
+            buyer.Send(new selnero.message.CGBuyAuctionItem { ItemGuid = sale.ItemGuid });
+            Assert.Equal(0, buyer.Receive<selnero.message.GCBuyAuctionItemRet>().RetCode);
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Dictionary(8708, Config.GetItem(RedDrug).name))));
+            Assert.Equal(1090, Hero.Role.Gold);
+            Assert.Equal(1090, PersonControl.Instance.gold);
+        }
+    }
+
+    // The hero finds another player's drugs by kind and buys them; without the gold the game asks to
+    // recharge instead, and an empty search shows its tip.
+    [Fact]
+    public void AuctionBuysAnotherPlayersDrugs()
+    {
+        using (OtherPlayer seller = new OtherPlayer(m_game.Server, "Seller38"))
+        {
+            OtherGm(seller, "money 100");
+            OtherGm(seller, "giveitem " + BlueDrug + " 3");
+            long item = seller.Receive<selnero.message.Msg_ItemData>().ItemId;
+            seller.Send(new selnero.message.CGPutOnSale { ItemGuid = item, Price = 50, StackCount = 3 });
+            Assert.Equal(0, seller.Receive<selnero.message.GCPutOnSaleRet>().RetCode);
+            GoldTo(20);
+            int drugs = Bag.Count(Hero.Role, BlueDrug);
+
+            OpenAuction();
+            Click(AuctionHouse + "/7_AuctionItem/1_Search/1_BtnSearch");
+            Assert.True(GameFixture.Shows(Dictionary(8706)));
+            Click(AuctionHouse + "/5_Types/ScrollView/Table/3_BtnDrug/1_Bg", 1f);
+            Assert.True(m_game.RunUntil(() => Row("Seller38") != null));
+            UICamera.Notify(Row("Seller38").gameObject, "OnClick", null);
+            m_game.Player.Run(0.5f);
+            Click(AuctionRows + "/AuctionItem(Clone)/AuctionItemBtns(Clone)/BtnBuy");
+            Assert.True(GameFixture.Shows(Dictionary(8704, 50, 3, Config.GetItem(BlueDrug).name)));
+            Click(Confirm);
+            Assert.True(GameFixture.Shows(Dictionary(8705)));
+            Click("/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/1_CancelButton");
+            Assert.Equal(drugs, Bag.Count(Hero.Role, BlueDrug));
+
+            GoldTo(100);
+            UICamera.Notify(Row("Seller38").gameObject, "OnClick", null);
+            m_game.Player.Run(0.5f);
+            Click(AuctionRows + "/AuctionItem(Clone)/AuctionItemBtns(Clone)/BtnBuy");
+            Click(Confirm, 1f);
+            Assert.True(GameFixture.Shows(Dictionary(8707)));
+            Assert.Equal(drugs + 3, Bag.Count(Hero.Role, BlueDrug));
+            Assert.Equal(50, Hero.Role.Gold);
+            Assert.Equal(1, seller.Receive<selnero.message.GCPutOffSaleRet>().PutOffReason);
         }
     }
 }
