@@ -9,6 +9,7 @@ using Xunit;
 public class BagTests : IDisposable
 {
     const string BagButton = "/UI Root/Camera/MainPanel(Clone)/ChatModule/BagBtn";
+    const string Func = "/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position";
     const string Cells = "/UI Root/Camera/StretchObj/RolePanel(Clone)/BagPanel";
     const string Body = Cells + "/ModelShowPanel/EquipCells/";
     const string EquipTip = "/UI Root/Camera/StretchObj/EquipCellTipsPanel(Clone)";
@@ -16,7 +17,11 @@ public class BagTests : IDisposable
     const string Confirm = "/UI Root/Camera/StretchObj/TipsPanel(Clone)";
     const string RenamePanel = "/UI Root/Camera/StretchObj/ChangeRoleNamePanel(Clone)";
     const string Store = "/UI Root/Camera/StretchObj/StorePanel(Clone)";
-    const int Sword = 201001, HeavySword = 201010, RedDrug = 501001, RenameCard = 606001;
+    const string Forge = "/UI Root/Camera/StretchObj/EquipPanel(Clone)";
+    const string Costume = "/UI Root/Camera/StretchObj/FashionPanel(Clone)";
+    const int Sword = 201001, HeavySword = 201010, Clothes = 203001, RedDrug = 501001, RenameCard = 606001;
+    const int AttackGem = 301001, AttackGem2 = 301002, DefenceGem = 303001, DefenceGem2 = 303002;
+    const int RefineStone = 602001, StrengthenStone = 602002, IdentifyScroll = 702004, WashStone = 702005;
 
     readonly GameFixture m_game;
 
@@ -29,11 +34,17 @@ public class BagTests : IDisposable
     {
         BagTipsManager.Instance.OnDestoryTipsObj();
         Answer(false);
+        if (GameObject.Find(Forge) != null)
+            m_game.Command("click " + Forge + "/BgAndTiTle/CloseBtn");
+        Answer(true);
         if (GameObject.Find(Store) != null)
             m_game.Command("click " + Store + "/2_BtnClose");
         if (UIControl.GetPanel(Panels.RolePanel) != null)
             UIControl.GetPanel(Panels.RolePanel).UnLoad(Panels.RolePanel);
         m_game.Player.Run(0.5f);
+        if (GameObject.Find(Func + "/PutAwayBtn") != null)
+            m_game.Command("click " + Func + "/PutAwayBtn");
+        m_game.RunUntil(() => GameObject.Find(BagButton) != null, 3f);
     }
 
     Role Hero
@@ -65,6 +76,12 @@ public class BagTests : IDisposable
         Assert.True(m_game.RunUntil(() => BagManager.Instance.BInitUIFinished && BagManager.Instance.BInitBagMsgFinished
             && GameObject.Find(Body + "0") != null));
         m_game.Player.Run(0.5f);
+    }
+
+    // What the first bag cell that shows the item holds.
+    static ItemData CellData(int templateId)
+    {
+        return BagCellManager.Instance.BagCellList.Find(c => c.m_data != null && c.m_data.templateId == templateId).m_data;
     }
 
     // The bag cell that shows the item (the first cell of the page is the page's own position).
@@ -107,11 +124,14 @@ public class BagTests : IDisposable
         Assert.Contains(Label(CellOf(RedDrug)) + "/CountLabel: " + ItemHelper.GetItemCount(RedDrug), screen);
         Assert.NotNull(CellOf(Sword));
 
-        long sword = ItemHelper.GetItemGuid(Sword);
+        ItemData cell = CellData(Sword);
+        long sword = cell.itemId;
+        bool unbound = cell.bindState == 0;
         OpenTip(Sword, EquipTip);
         m_game.Command("click " + EquipTip + "/FunctionBtnRoot/BtnEquipOnOrOff");
-        // It binds once worn: the game asks first.
-        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("4026"))));
+        // Not bound yet, it binds once worn: the game asks first.
+        if (unbound)
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("4026"))));
         Answer(true);
         Assert.True(m_game.RunUntil(() => BagManager.Instance.Wear_EquipList[0].itemId == sword));
         Assert.Null(BagManager.Instance.FindBagItem(sword));
@@ -238,11 +258,14 @@ public class BagTests : IDisposable
         const int cell = 51;
         string page = Cells + "/0_ScrollView/ScrollGrid/3)BagGridPanel";
         int cost = BagCostTool.Inst.GetCurrentExpandCost(cell);
-        int open = PersonControl.Instance.bagNum;
+        int open = PersonControl.Instance.bagNum, gold = 0;
         foreach (bool paid in new[] { false, true })
         {
             if (paid)
-                m_game.Gm("money " + (cost - PersonControl.Instance.GetPlayerGold(true)));
+            {
+                m_game.Gm("money " + Math.Max(1, cost - PersonControl.Instance.GetPlayerGold(true)));
+                gold = PersonControl.Instance.GetPlayerGold(true);
+            }
             else if (PersonControl.Instance.GetPlayerGold(true) >= cost)
                 continue;
             Tap(page);
@@ -256,7 +279,7 @@ public class BagTests : IDisposable
         }
         Assert.True(m_game.RunUntil(() => PersonControl.Instance.bagNum == cell && GameFixture.Shows(Tip("9554"))));
         Assert.Equal(cell, Bag.BagNum(Hero));
-        Assert.Equal(0, PersonControl.Instance.GetPlayerGold(true));
+        Assert.Equal(gold - cost, PersonControl.Instance.GetPlayerGold(true));
     }
 
     // Job 17: the warehouse, opened from the bag: the bag's first item tapped goes into it, tapped
@@ -326,6 +349,416 @@ public class BagTests : IDisposable
     {
         UICamera.currentTouch.pos = UICamera.currentCamera.WorldToScreenPoint(GameObject.Find(page).transform.position);
         m_game.Command("click " + page);
+    }
+
+    Session Session
+    {
+        get { return m_game.Server.Game.SessionOf(PersonControl.Instance.playerId); }
+    }
+
+    // Puts on the equipment from the bag (given first) unless one of its kind is worn.
+    BagItem Wear(int templateId)
+    {
+        int slot = Config.GetItem(templateId).subType;
+        BagItem worn;
+        if (!Hero.Worn.TryGetValue(slot, out worn) || worn.TemplateId != templateId)
+        {
+            Give(templateId);
+            OpenBag();
+            OpenTip(templateId, EquipTip);
+            m_game.Command("click " + EquipTip + "/FunctionBtnRoot/BtnEquipOnOrOff");
+            Answer(true);
+            Assert.True(m_game.RunUntil(() => Hero.Worn.ContainsKey(slot) && Hero.Worn[slot].TemplateId == templateId
+                && BagManager.Instance.Wear_EquipList[slot].templateId == templateId));
+            Dispose();
+        }
+        return Hero.Worn[slot];
+    }
+
+    // Opens the forge from MainFuncPanel's build button, on the tab (its first worn item chosen).
+    void OpenForge(string tab)
+    {
+        if (PersonControl.Instance.level < 20)
+            m_game.Gm("levelup 20");
+        m_game.Gm("openallfunc");
+        m_game.Command("click /UI Root/Camera/MainPanel(Clone)/SkillModule/LotButtonShowBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Func + "/Grid1/BuildBtn") != null));
+        m_game.Command("click " + Func + "/Grid1/BuildBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Forge + "/TitleBtns/" + tab) != null));
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + Forge + "/TitleBtns/" + tab);
+        m_game.Player.Run(0.5f);
+    }
+
+    // Job 18: the forge strengthens the worn sword for gold and a stone; ten at a time wants a VIP
+    // level (the game's tip, nothing sent).
+    [Fact]
+    public void StrengtheningTheWornSwordTakesGoldAndAStone()
+    {
+        BagItem sword = Wear(Sword);
+        m_game.Gm("giveitem " + StrengthenStone + " 2");
+        StrengthenLevel step = Config.GetStrengthenLevel(sword.StrengthLevel + 1);
+        m_game.Gm("money " + step.needMoney);
+        int level = sword.StrengthLevel, exp = sword.StrengthExp, gold = Hero.Gold, stones = Bag.Count(Hero, StrengthenStone);
+        OpenForge("EquipStrengthen");
+        string panel = Forge + "/EquipStrengthenPanel(Clone)";
+        Assert.Contains("label EquipStrengthenPanel(Clone)/Other/Bottom/ExpBar/Progress: " + exp + "/" + step.baseExp, m_game.Screen());
+
+        m_game.Command("click " + panel + "/Other/Btns/StrengthenTen");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("300648"))));
+        Assert.Equal(stones, Bag.Count(Hero, StrengthenStone));
+
+        m_game.Command("click " + panel + "/Other/Btns/StrengthenOne");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("6802"))));
+        Assert.Equal(level * 1000 + exp + step.addExp, sword.StrengthLevel * 1000 + sword.StrengthExp + (sword.StrengthLevel > level ? step.baseExp : 0));
+        Assert.Equal(gold - step.needMoney, Hero.Gold);
+        Assert.Equal(stones - step.needItem[2], Bag.Count(Hero, StrengthenStone));
+        Assert.Contains("ExpBar/Progress: " + sword.StrengthExp + "/", m_game.Screen());
+    }
+
+    // Job 19: the forge refines the worn sword a star (the first is certain) for refine stones; out
+    // of stones, the game's tip and nothing sent.
+    [Fact]
+    public void RefiningTheWornSwordRaisesAStar()
+    {
+        BagItem sword = Wear(Sword);
+        EquipStar star = Config.GetEquipStar(sword.StarLevel + 1);
+        // The hero holds just the stones one refine takes.
+        int have = Bag.Count(Hero, RefineStone), need = star.itemCondition[2];
+        if (have > need)
+            m_game.Server.Game.Area<Bag>().TakeItem(Session, RefineStone, have - need);
+        else
+            m_game.Gm("giveitem " + RefineStone + " " + (need - have));
+        int stars = sword.StarLevel, lucky = sword.Lucky;
+        OpenForge("EquipRefine");
+        string panel = Forge + "/EquipRefinePanel(Clone)";
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(string.Format(Tip("6813"), stars))));
+
+        m_game.Command("click " + panel + "/Other/Btns/Refine");
+        Answer(true);
+        Assert.True(m_game.RunUntil(() => sword.StarLevel != stars || sword.Lucky != lucky));
+        if (star.successRate == 1000)
+            Assert.Equal(stars + 1, sword.StarLevel);
+        Assert.Equal(0, Bag.Count(Hero, RefineStone));
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(string.Format(Tip("6813"), sword.StarLevel))));
+
+        m_game.Command("click " + panel + "/Other/Btns/Refine");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("300645"))));
+    }
+
+    // Job 20: the forge passes the worn sword's strengthening and stars to a sword in the bag for
+    // gold; with no target chosen, the game's tip.
+    [Fact]
+    public void InheritingMovesTheStrengtheningIntoAnotherSword()
+    {
+        BagItem origin = Wear(Sword);
+        m_game.Gm("money 200000");
+        if (origin.StrengthLevel == 0 && origin.StrengthExp == 0 && origin.StarLevel == 0)
+        {
+            m_game.Gm("giveitem " + StrengthenStone + " 1");
+            OpenForge("EquipStrengthen");
+            m_game.Command("click " + Forge + "/EquipStrengthenPanel(Clone)/Other/Btns/StrengthenOne");
+            Assert.True(m_game.RunUntil(() => origin.StrengthExp > 0 || origin.StrengthLevel > 0));
+            Dispose();
+        }
+        Give(Sword);
+        BagItem target = Hero.Bag.FindLast(i => i.TemplateId == Sword);
+        int level = origin.StrengthLevel, stars = origin.StarLevel;
+        OpenForge("EquipInherit");
+        string panel = Forge + "/EquipInheritPanel(Clone)/ExtroInfo";
+        Assert.True(m_game.RunUntil(() => EquipDataModle.Instance.curOriginItemdata != null
+            && EquipDataModle.Instance.curOriginItemdata.itemId == origin.ItemId));
+        m_game.Command("click " + panel + "/Btns/BtnInherit");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("6825"))));
+
+        m_game.Command("click " + panel + "/InheritBefore/After");
+        InheritCell cell = null;
+        Assert.True(m_game.RunUntil(() => (cell = Array.Find(GameObject.Find(panel).GetComponentsInChildren<InheritCell>(), c => c.Data != null && c.Data.itemId == target.ItemId)) != null));
+        m_game.Player.Run(0.2f);
+        UICamera.Notify(cell.transform.Find("Btn").gameObject, "OnClick", null);
+        m_game.Command("click " + panel + "/Toggles/Normal");
+        Assert.Contains("label EquipInheritPanel(Clone)/ExtroInfo/InheritBefore/AfterName: ", m_game.Screen());
+        m_game.Command("click " + panel + "/Btns/BtnInherit");
+        Answer(true);
+        Assert.True(m_game.RunUntil(() => origin.StrengthLevel == 0 && origin.StrengthExp == 0 && target.StrengthExp + target.StrengthLevel > 0));
+        Assert.Equal(0, origin.StarLevel);
+        Assert.Equal(stars, target.StarLevel);
+        Assert.True(target.StrengthLevel <= level);
+        Assert.True(m_game.RunUntil(() => BagManager.Instance.Wear_EquipList[0].strengthLevel == 0 && BagManager.Instance.Wear_EquipList[0].starLevel == 0));
+    }
+
+    // Job 21: the forge resolves the bag's bound equipment, put in at one click, into essence; with
+    // none put in, the game's tip.
+    [Fact]
+    public void ResolvingTheBagsEquipmentGivesEssence()
+    {
+        Give(HeavySword, HeavySword);
+        OpenForge("EquipResolve");
+        string panel = Forge + "/EquipResolvePanel(Clone)";
+        m_game.Command("click " + panel + "/Btns/Resolve");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("6828"))));
+
+        m_game.Command("click " + panel + "/Btns/YijianFangRu");
+        Assert.True(m_game.RunUntil(() => EquipDataModle.Instance.curResolveList.Count > 0));
+        int essence = Hero.EquipEssence, gain = 0;
+        var resolved = new System.Collections.Generic.List<long>();
+        foreach (ItemData data in EquipDataModle.Instance.curResolveList)
+        {
+            resolved.Add(data.itemId);
+            gain += Config.GetItem(data.templateId).soldItemCount;
+        }
+        m_game.Command("click " + panel + "/Btns/Resolve");
+        Assert.True(m_game.RunUntil(() => Hero.EquipEssence == essence + gain && PersonControl.Instance.equipEssence == essence + gain));
+        Assert.DoesNotContain(Hero.Bag, i => resolved.Contains(i.ItemId));
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label EquipResolvePanel(Clone)/Infor/MyEssence: " + (essence + gain))));
+    }
+
+    // Job 22: clothes authenticated from their tip for an identify scroll get their random
+    // attributes, washed anew for a wash stone and the wash kept; out of wash stones, the game's tip.
+    [Fact]
+    public void AuthenticatedClothesAreWashedAndTheWashKept()
+    {
+        Give(Clothes);
+        m_game.Gm("giveitem " + IdentifyScroll + " 1");
+        m_game.Gm("giveitem " + WashStone + " 1");
+        if (PersonControl.Instance.level < 20)
+            m_game.Gm("levelup 20");
+        BagItem clothes = Hero.Bag.FindLast(i => i.TemplateId == Clothes);
+        OpenBag();
+        OpenTip(Clothes, EquipTip);
+        m_game.Command("click " + EquipTip + "/FunctionBtnRoot/BtnAuthen");
+        Answer(true);
+        Answer(true);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("522303"))));
+        Assert.Equal(Config.GetEquip(Clothes).randPropertyCount, clothes.RandAttrs.Count);
+        Assert.Equal(clothes.RandAttrs.Count, BagManager.Instance.FindBagItem(clothes.ItemId).randAttrCount);
+
+        OpenTip(Clothes, EquipTip);
+        m_game.Command("click " + EquipTip + "/FunctionBtnRoot/BtnWash");
+        string panel = Forge + "/EquipWashPanel(Clone)/Other";
+        Assert.True(m_game.RunUntil(() => GameObject.Find(panel + "/Btns/Wash") != null));
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + panel + "/Btns/Wash");
+        Assert.True(m_game.RunUntil(() => Hero.Washed != null));
+        var washed = Hero.Washed;
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + panel + "/Btns/Save");
+        Answer(true);
+        Assert.True(m_game.RunUntil(() => clothes.RandAttrs == washed && Hero.Washed == null));
+        Assert.Equal(1, clothes.WashTimes);
+
+        m_game.Command("click " + panel + "/Btns/Wash");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("522307"))));
+        Assert.Null(Hero.Washed);
+    }
+
+    // Job 23: the forge's gem tab inlays a bag gem in the worn sword, levels it up for two more and
+    // takes it off; a second gem of its kind there is the game's tip.
+    [Fact]
+    public void GemsAreInlaidLevelledUpAndTakenOff()
+    {
+        int level = PersonControl.Instance.level;
+        Wear(Sword);
+        m_game.Gm("levelup 25");
+        m_game.Gm("giveitem " + AttackGem + " 4");
+        try
+        {
+            OpenForge("EquipGem");
+            string panel = Forge + "/GemPanel(Clone)";
+            string bagGem = panel + "/InlayCan/ScrollView/List/GemItem(Clone)", inlaid = panel + "/InlayReady/ScrollView/List/0";
+            Assert.True(m_game.RunUntil(() => GameObject.Find(bagGem) != null));
+            m_game.Player.Run(0.5f);
+            int gems = Bag.Count(Hero, AttackGem);
+            Assert.Contains("label InlayCan/ScrollView/List/GemItem(Clone)/BagCell/StackCount: " + gems, m_game.Screen());
+
+            Select(bagGem);
+            m_game.Command("click " + panel + "/Btns/Inlay");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("8822"))));
+            Assert.Equal(AttackGem, Hero.Gems[1].TemplateId);
+            Assert.Equal(gems - 1, Bag.Count(Hero, AttackGem));
+            Assert.True(m_game.RunUntil(() => GemManager.Instance.BodyGemList[1].templateId == AttackGem));
+
+            // One of a kind a position: the game's tip, nothing sent.
+            m_game.Player.Run(0.5f);
+            Select(bagGem);
+            m_game.Command("click " + panel + "/Btns/Inlay");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(string.Format(Tip("8820"), Tip("8801")))));
+            Assert.Equal(gems - 1, Bag.Count(Hero, AttackGem));
+
+            Select(inlaid);
+            m_game.Command("click " + panel + "/Btns/LevelUp");
+            Answer(true);
+            Assert.True(m_game.RunUntil(() => Hero.Gems[1].TemplateId == AttackGem2 && GemManager.Instance.BodyGemList[1].templateId == AttackGem2));
+            Assert.Equal(gems - 3, Bag.Count(Hero, AttackGem));
+
+            m_game.Player.Run(0.5f);
+            Select(inlaid);
+            m_game.Command("click " + panel + "/Btns/PickOff");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("8832"))));
+            Assert.False(Hero.Gems.ContainsKey(1));
+            Assert.Equal(1, Bag.Count(Hero, AttackGem2));
+        }
+        finally
+        {
+            m_game.Gm("levelup " + level);
+        }
+    }
+
+    // Opens the costume panel from MainFuncPanel at level 30 (the "fashion" constant's).
+    void OpenFashion()
+    {
+        m_game.Gm("levelup 30");
+        m_game.Gm("openallfunc");
+        m_game.Command("click /UI Root/Camera/MainPanel(Clone)/SkillModule/LotButtonShowBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Func + "/Grid3/FashionBtn") != null));
+        m_game.Command("click " + Func + "/Grid3/FashionBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Costume + "/FashionGrid/ScrollView/Grid/FashionItem(Clone)") != null));
+        m_game.Player.Run(0.5f);
+    }
+
+    // Job 24: a costume bought for gold from the costume panel is put on; one above the hero's level
+    // is refused with the game's tip.
+    [Fact]
+    public void ACostumeIsBoughtAndPutOn()
+    {
+        int level = PersonControl.Instance.level;
+        try
+        {
+            OpenFashion();
+            foreach (int costume in new[] { 103, 101 })
+            {
+                Fashion row = Config.GetFashion(costume);
+                m_game.Gm("money " + row.cost[1]);
+                int gold = Hero.Gold;
+                FashionItem item = Array.Find(GameObject.Find(Costume).GetComponentsInChildren<FashionItem>(), i => i.cfg.id == costume);
+                UICamera.Notify(item.gameObject, "OnClick", null);
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(row.name)));
+                Assert.Contains("label FashionGrid/PriceLabel: " + row.cost[1], m_game.Screen());
+                m_game.Command("click " + Costume + "/FashionGrid/BtnBuy");
+                Answer(true);
+                if (row.minLevel > PersonControl.Instance.level)
+                {
+                    Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("4030"))));
+                    Assert.Equal(gold, Hero.Gold);
+                    Assert.False(Hero.Fashions.ContainsKey(costume));
+                    continue;
+                }
+                Assert.True(m_game.RunUntil(() => FashionManager.Instance.GetFashionData(costume) != null && GameFixture.Shows(string.Format(Tip("523202"), row.name))));
+                Assert.Equal(gold - row.cost[1], Hero.Gold);
+                m_game.Player.Run(0.2f);
+                m_game.Command("click " + Costume + "/Model/BtnPutOn");
+                Assert.True(m_game.RunUntil(() => PersonControl.Instance.fashionId == costume && GameFixture.Shows(Tip("523210"))));
+                Assert.Equal(costume, Hero.FashionId);
+                Assert.Contains("sprite Model/BtnPutOn/check", m_game.Screen());
+            }
+        }
+        finally
+        {
+            if (GameObject.Find(Costume) != null)
+                m_game.Command("click " + Costume + "/BtnClose");
+            m_game.Gm("levelup " + level);
+        }
+    }
+
+    // Job 15: the costume panel's attribute button opens the role panel's attributes: the level's
+    // AttrFactor values as the hero has them.
+    [Fact]
+    public void TheAttributePageShowsTheHerosAttributes()
+    {
+        int level = PersonControl.Instance.level;
+        try
+        {
+            OpenFashion();
+            m_game.Command("click " + Costume + "/Category/BtnAttr");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Cells.Replace("BagPanel", "RoleAttr") + "/ScrollView/Grid/BaseAttrInfo/1") != null));
+            m_game.Player.Run(0.5f);
+            AttrFactor factor = Config.GetAttrFactor(PersonControl.Instance.careerId * 1000 + PersonControl.Instance.level);
+            string screen = m_game.Screen();
+            Assert.Contains("RoleAttr/ScrollView/Grid/BaseAttrInfo/ExpBar/MaxExpLabel: " + factor.experience, screen);
+            Assert.Contains(": " + factor.health, screen);
+            Assert.Equal(factor.pattack, PersonControl.Instance.pAtk);
+        }
+        finally
+        {
+            m_game.Gm("levelup " + level);
+        }
+    }
+
+    // Job 16: the compose page (MainFuncPanel's compose button) lists the bag's composable gems; the
+    // first tapped is the chosen material, tapped again the game's tip. Its compose (the request the
+    // soul panel's obtain button sends, the page has none) makes the next level's gems, three and
+    // gold each; short of them, the game's tip.
+    [Fact]
+    public void TheComposePageChoosesAGemThatComposesUp()
+    {
+        m_game.Gm("giveitem " + DefenceGem + " 3");
+        m_game.Gm("money 10000");
+        m_game.Gm("openallfunc");
+        m_game.Command("click /UI Root/Camera/MainPanel(Clone)/SkillModule/LotButtonShowBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Func + "/Grid2/HeChengBtn") != null));
+        m_game.Command("click " + Func + "/Grid2/HeChengBtn");
+        // The page lists the bag's gems and materials that compose, in the bag's order.
+        ItemData first = Array.Find(BagManager.Instance.BagList, d => d != null && Config.GetItem(d.templateId) != null
+            && Config.GetItem(d.templateId).composeId > 0);
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("ComposeGridPanel(Clone)/0/CountLabel: " + first.stackCount)));
+
+        string page = Cells.Replace("BagPanel", "CompouseBag") + "/0_ScrollView/ScrollGrid/ComposeGridPanel(Clone)";
+        Tap(page);
+        Assert.True(m_game.RunUntil(() => BagCellManager.Instance.CurMaterialData == first));
+        Tap(page);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("522820"))));
+
+        long gem = Hero.Bag.Find(i => i.TemplateId == DefenceGem).ItemId;
+        int gems = Bag.Count(Hero, DefenceGem), next = Bag.Count(Hero, DefenceGem2), gold = Hero.Gold;
+        BagManager.Instance.SendItemComposeMsg(gem, Config.GetItem(DefenceGem).composeId, 1);
+        Assert.True(m_game.RunUntil(() => Bag.Count(Hero, DefenceGem2) == next + gems / 3));
+        Assert.Equal(gems % 3, Bag.Count(Hero, DefenceGem));
+        Assert.Equal(gold - gems / 3 * 1000, Hero.Gold);
+        BagManager.Instance.SendItemComposeMsg(gem, Config.GetItem(DefenceGem).composeId, 0);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("300644"))));
+    }
+
+    // Job 25: the strengthen stone's icon in the forge opens where to get it (its ItemGet row): the
+    // trial copy above the hero's level is the game's tip; the shop opens the shop.
+    [Fact]
+    public void TheStonesSourcesOpenWhereToGetIt()
+    {
+        int level = PersonControl.Instance.level;
+        Wear(Sword);
+        m_game.Gm("levelup 20");
+        try
+        {
+            OpenForge("EquipStrengthen");
+            m_game.Command("click " + Forge + "/EquipStrengthenPanel(Clone)/Other/Bottom/Needed/EquipCell/Icon");
+            string panel = "/UI Root/Camera/StretchObj/ItemGetPanel(Clone)";
+            Assert.True(m_game.RunUntil(() => GameObject.Find(panel) != null));
+            m_game.Player.Run(0.5f);
+            CommonActivityReference copy = Config.GetCommonActivityReference(Config.GetItemGet(StrengthenStone).copyId1);
+            string screen = m_game.Screen();
+            Assert.Contains("【" + Config.GetItem(StrengthenStone).name + "】[-]" + Tip("9748"), screen);
+            Assert.Contains("label 3_Scroll View/Grid/2/1_Label: " + copy.name + string.Format(Tip("7025"), copy.openLevel), screen);
+            Assert.Contains("label 3_Scroll View/Grid/6/1_Label: " + Tip("9746"), screen);
+
+            m_game.Command("click " + panel + "/3_Scroll View/Grid/2/0_Bg");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("9747"))));
+            Assert.NotNull(GameObject.Find(panel));
+            m_game.Command("click " + panel + "/3_Scroll View/Grid/6/0_Bg");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(panel) == null && UIControl.GetPanel(Panels.ShopPanel) != null));
+            UIControl.GetPanel(Panels.ShopPanel).UnLoad(Panels.ShopPanel);
+        }
+        finally
+        {
+            m_game.Gm("levelup " + level);
+        }
+    }
+
+    // Taps a gem cell to choose it. Its radio group (the art's) is missing: a cell left on from an
+    // earlier choice is tapped off first.
+    void Select(string cell)
+    {
+        if (GameObject.Find(cell).GetComponent<UIToggle>().value)
+            m_game.Command("click " + cell);
+        m_game.Command("click " + cell);
     }
 
     static bool Shows(string panel, string text)

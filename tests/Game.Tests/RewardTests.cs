@@ -7,7 +7,7 @@ using Xunit;
 // tabs, the daily gifts, the small games, the seven-day and carnival events and the guides, each
 // opened from MainPanel as a player opens it and answered by the stand-in's Reward and Welfare areas.
 [Collection("Game")]
-public class RewardTests
+public class RewardTests : IDisposable
 {
     const string Buttons = "/UI Root/Camera/MainPanel(Clone)/FuncModule/ButtonsPanel/SortButtons/";
     const string Panels = "/UI Root/Camera/StretchObj/";
@@ -15,10 +15,21 @@ public class RewardTests
     const int Material = 602001, Horn = 605000, Coins = 100001;
 
     readonly GameFixture m_game;
+    readonly int m_level;
 
     public RewardTests(GameFixture game)
     {
         m_game = game;
+        m_level = PersonControl.Instance.level;
+    }
+
+    // Each test leaves MainPanel and the level as it found them (closing the sign-in tab's panel
+    // brings out MainFuncPanel).
+    public void Dispose()
+    {
+        Main();
+        if (PersonControl.Instance.level != m_level)
+            m_game.Gm("levelup " + m_level);
     }
 
     Role Role
@@ -31,20 +42,48 @@ public class RewardTests
         return ItemHelper.GetItemCount(templateId, false);
     }
 
+    /// <summary>The active object at the path, or null; unlike GameObject.Find it makes no blank child under missing art.</summary>
+    static GameObject At(string path)
+    {
+        string[] names = path.Trim('/').Split('/');
+        GameObject root = GameObject.Find("/" + names[0]);
+        Transform at = root == null ? null : root.transform;
+        for (int i = 1; i < names.Length && at != null; i++)
+        {
+            Transform next = null;
+            foreach (Transform child in at)
+                if (next == null && child.name == names[i] && child.gameObject.activeInHierarchy)
+                    next = child;
+            at = next;
+        }
+        return at == null ? null : at.gameObject;
+    }
+
     static string Label(string path)
     {
-        GameObject go = GameObject.Find(path);
+        GameObject go = At(path);
         return go == null ? null : go.GetComponent<UILabel>().text;
     }
 
     /// <summary>Puts MainFuncPanel away if it is out, so that MainPanel's function grid shows.</summary>
     void Main()
     {
+        // A panel a failed test left open is unloaded, as its close button does.
+        foreach (string name in new[] { global::Panels.RewardPanel, global::Panels.DSCJPanel, global::Panels.DicePanel, global::Panels.RotateTablePanel,
+            global::Panels.ResourceFindPanel, global::Panels.SevenDayActPanel, global::Panels.CarnivalActivityPanel, global::Panels.LoadExpPanel,
+            global::Panels.ActivityPanelNew, global::Panels.NewPlayerRewardPanel, global::Panels.ExaminationPanel })
+            if (UIControl.GetPanel(name) != null)
+                UIControl.GetPanel(name).UnLoad(name);
         string putAway = "/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position/PutAwayBtn";
-        if (GameObject.Find(putAway) != null)
+        if (At(putAway) != null)
         {
             m_game.Command("click " + putAway);
-            m_game.RunUntil(() => GameObject.Find(putAway) == null);
+            m_game.RunUntil(() => At(putAway) == null);
+        }
+        if (At("/UI Root/Camera/MainPanel(Clone)") == null)
+        {
+            UIControl.GetPanel("MainPanel").Show(true);
+            m_game.Player.Run(0.5f);
         }
     }
 
@@ -52,10 +91,13 @@ public class RewardTests
     void Open(string button, string panel)
     {
         Main();
-        if (GameObject.Find(Buttons + button) == null)
+        if (At(Buttons + button) == null)
+        {
             m_game.Command("click " + Buttons + "DirectionBtn");
+            m_game.RunUntil(() => At(Buttons + button) != null, 3f);
+        }
         m_game.Command("click " + Buttons + button);
-        Assert.True(m_game.RunUntil(() => GameObject.Find(Panels + panel) != null, 5f), panel);
+        Assert.True(m_game.RunUntil(() => At(Panels + panel) != null, 5f), panel + "\n" + m_game.Screen());
         m_game.Player.Run(1f);
     }
 
@@ -104,7 +146,7 @@ public class RewardTests
             Gained(Coins, coins, 1000);
         }
         Assert.Equal("本月累计签到天数：1/30", Label(accumulate + "MyAccuDays"));
-        Assert.True(m_game.RunUntil(() => GameObject.Find(accumulate + "ScrollView/Info/0/Btn") == null));
+        Assert.True(m_game.RunUntil(() => At(accumulate + "ScrollView/Info/0/Btn") == null));
 
         // Day 1's gift asked for again: the stand-in refuses it with the game's tip.
         materials = Count(Material);
@@ -135,7 +177,7 @@ public class RewardTests
             Gained(Material, materials, 5);
             Gained(100003, bound, 20);
         }
-        Assert.Null(GameObject.Find(rows + "0/Btn"));
+        Assert.Null(At(rows + "0/Btn"));
         Assert.Equal("达到10级可领取下一份奖励", Label(Reward + "Panels/LevelUpPanel(Clone)/Info"));
 
         // The online tab's gift slots are art the build lacks: the stage is chosen as its toggle does.
@@ -149,7 +191,7 @@ public class RewardTests
             materials += 2;
         }
         QianDaoManager.Instance.AskRewardNow();
-        Assert.True(m_game.RunUntil(() => GameFixture.Shows("礼包已领取")));
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("礼包已领取")), QianDaoManager.Instance.isAsking + " " + RewardDataManager.Instance.curOnLineChose + m_game.Screen());
         Assert.Equal(materials, Count(Material));
         Close(Reward + "Other/CloseBtn");
     }
@@ -174,5 +216,341 @@ public class RewardTests
         Assert.Equal(horns + (first ? 1 : 0), Count(Horn));
         Assert.Contains("starter", Role.GiftCodeTypes);
         Close(Reward + "Other/CloseBtn");
+    }
+
+    const string Tips = Panels + "TipsPanel(Clone)/Anchor_Bottom/";
+
+    // Job 43: the dice's throws come from ingots spent (payment); none left shows the game's tip,
+    // one earned moves the marker and gives the squares passed.
+    [Fact]
+    public void DiceThrowMovesTheMarker()
+    {
+        m_game.Gm("levelup 10");
+        Role.IngotsSpent = Role.DiceThrowsUsed * 100;
+        Open("m_DiceBtn", "DicePanel(Clone)");
+        Assert.Equal("10", Label(Panels + "DicePanel(Clone)/Lv"));
+        m_game.Command("click " + Panels + "DicePanel(Clone)/Throw");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("没有掷骰子次数了")));
+
+        Role.IngotsSpent += 100; // the ingots of a throw spent, which payment gives
+        ChargeDataModel.Instance.GetDiceInfo();
+        Assert.True(m_game.RunUntil(() => ChargeDataModel.Instance.diceInfo.RemainTime == 1));
+        int from = Role.DicePosition, taken = Role.DiceSquaresTaken.Count;
+        m_game.Command("click " + Panels + "DicePanel(Clone)/Throw");
+        Assert.True(m_game.RunUntil(() => ChargeDataModel.Instance.diceNum > 0 && ChargeDataModel.Instance.diceInfo.RemainTime == 0));
+        Assert.Equal(Math.Min(from + ChargeDataModel.Instance.diceNum, 17), ChargeDataModel.Instance.diceInfo.Position);
+        Assert.Equal(taken + ChargeDataModel.Instance.diceInfo.Position - from, Role.DiceSquaresTaken.Count);
+        Close(Panels + "DicePanel(Clone)/Bgs/Close");
+    }
+
+    // Job 44: the wheel opens free the first time and shows its items; a turn costs bound ingots:
+    // without them the game's tip, with them a drawn item.
+    [Fact]
+    public void LuckyWheelOpensAndTurns()
+    {
+        Open("k_RotateBtn", "RotateTablePanel(Clone)");
+        string wheel = Panels + "RotateTablePanel(Clone)/Table/";
+        if (Role.WheelTimesLeft == 0)
+        {
+            Assert.Equal(0, Role.WheelOpened);
+            m_game.Command("click " + wheel + "Btns/BtnOpen");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows("转盘已开启")));
+        }
+        Assert.Equal("剩余次数：3", Label(wheel + "RolatePage/RemainTimes"));
+        Assert.Contains("RotateCell_1(Clone)/Quality", m_game.Screen());
+        // A role without ingots (the bound ones other gifts gave are put aside).
+        Session session = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId);
+        int aside = Role.BindBankMoney;
+        m_game.Server.Game.Area<Bag>().TakeMoney(session, ItemDef.VirtualType.BINDINGOT, aside);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.bindBankMoney + PersonControl.Instance.bankMoney == 0));
+        m_game.Command("click " + wheel + "RolatePage/BtnRotate");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("元宝不足")));
+
+        Close(Panels + "RotateTablePanel(Clone)/0_TotalPart/1_BackBtn");
+
+        // Bound ingots, as the level-up gift gives them. The panel's turning highlight runs over its
+        // highlight cells, art the build lacks (none: it would turn for ever), so the turn is asked
+        // for with the panel closed, as its button asks.
+        m_game.Server.Game.Area<Bag>().GiveMoney(session, ItemDef.VirtualType.BINDINGOT, 5);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.bindBankMoney == 5));
+        RotateTableManager.Instance.AskRotateTable(0);
+        Assert.True(m_game.RunUntil(() => RotateTableManager.Instance.forceShowRewardId != 0));
+        Assert.Contains(RotateTableManager.Instance.forceShowRewardId, RotateTableManager.Instance.rewardIds);
+        Assert.Equal(2, RotateTableManager.Instance.myInfo.RemainTimes);
+        // The turn's 5 bound ingots taken; the item drawn may be bound ingots.
+        RotateTableManager manager = RotateTableManager.Instance;
+        Assert.Equal(manager.forceShowRewardId == 100003 ? manager.forceShowRewardCount : 0, Role.BindBankMoney);
+        Open("k_RotateBtn", "RotateTablePanel(Clone)");
+        Assert.Equal("剩余次数：2", Label(wheel + "RolatePage/RemainTimes"));
+        Close(Panels + "RotateTablePanel(Clone)/0_TotalPart/1_BackBtn");
+        Assert.False(RotateTableManager.Instance.isRotating);
+        m_game.Server.Game.Area<Bag>().GiveMoney(session, ItemDef.VirtualType.BINDINGOT, aside);
+    }
+
+    // Jobs 52 and 55: a new day ("@@clearactivitytimes") offers the times missed the day before and
+    // starts the monster invasion; the times are found back with coins (not with ingots, which the
+    // role lacks); the invasion's notice opens its carnival tab, whose go button is refused outside
+    // its time.
+    [Fact]
+    public void NewDayFindsBackMissedTimesAndStartsTheInvasion()
+    {
+        m_game.Gm("levelup 21");
+        Role.ActivitySingleTimes[1] = 1; // one of the trial copy's two times done today
+        m_game.Gm("clearactivitytimes");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("怪物入侵开始了，是否前往？")));
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + Tips + "1_CancelButton");
+
+        Open("j_ResoureFindBtn", "ResourceFindPanel(Clone)");
+        string find = Panels + "ResourceFindPanel(Clone)/";
+        string screen = m_game.Screen();
+        Assert.Contains("label Acts/Grid/a/Name: 试炼副本", screen);
+        Assert.Contains("label Acts/Grid/a#2/Name: 挑战副本", screen);
+        Assert.Equal("1800", Label(find + "Btns/Btn1/Label"));
+        m_game.Command("click " + find + "Btns/Btn2");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("元宝不足")));
+        m_game.Gm("money 1800");
+        int materials = Count(Material), coins = Count(Coins);
+        m_game.Command("click " + find + "Btns/Btn1");
+        Gained(Material, materials, 2);
+        Gained(Coins, coins, -1800);
+        Assert.Equal("0", Label(find + "Btns/Btn1/Label"));
+        Close(find + "0_TotalPart/1_BackBtn");
+
+        m_game.Gm("clearactivitytimes");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("怪物入侵开始了，是否前往？")));
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + Tips + "0_OKButton");
+        string invasion = Panels + "CarnivalActivityPanel(Clone)/MonsterAffencePanel(Clone)/";
+        Assert.True(m_game.RunUntil(() => At(invasion + "Desc") != null), m_game.Screen());
+        Assert.Equal("每晚八点怪物入侵主城，击退它们获得奖励", Label(invasion + "Desc"));
+        Assert.EndsWith("20:00 - " + DateTime.Today.ToString("yyyy-MM-dd") + " 21:00", Label(invasion + "Time"));
+        if (DateTime.Now.Hour != 20)
+        {
+            m_game.Command("click " + invasion + "BtnGO");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows("活动未开始")));
+        }
+        Close(Panels + "CarnivalActivityPanel(Clone)/0_Bg/CloseBtn");
+    }
+
+    // Job 53: the seven-day activity lists the goals of each day; a goal reached is taken (its
+    // gift given) and its limited good asks for ingots the role lacks.
+    [Fact]
+    public void SevenDayGoalsAreTaken()
+    {
+        m_game.Gm("levelup 10");
+        Open("l_SevenDayActBtn", "SevenDayActPanel(Clone)");
+        string seven = Panels + "SevenDayActPanel(Clone)/";
+        Assert.Equal("第1天", Label(seven + "ActSelect/ScrollView/ScrollGrid/1/Label"));
+        Assert.Equal("第2天", Label(seven + "ActSelect/ScrollView/ScrollGrid/2/Label"));
+        string screen = m_game.Screen();
+        Assert.Contains("Info/Title: 等级达到5级 (5/5)", screen);
+        Assert.Contains("Info/Title: 等级达到10级 (10/10)", screen);
+        int materials = Count(Material);
+        m_game.Command("click " + seven + "SevenDaySubPanel(Clone)/Acts/ScrollView/ScrollGrid/0 /Btn");
+        Gained(Material, materials, 2);
+        Assert.Contains(1, Role.SevenDayTaken);
+
+        ActivityDataModle.Instance.AskLimitGood(1, 11);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("元宝不足")));
+        Assert.False(Role.LimitGoodsBought.ContainsKey(11));
+        Close(seven + "0_Bg/CloseBtn");
+    }
+
+    // Job 54: the carnival's time-limited goods are bought with coins at their discount up to the
+    // role's limit; past it the game's tip.
+    [Fact]
+    public void CarnivalGoodsAreBoughtUpToTheLimit()
+    {
+        Open("q_CarnivalActBtn", "CarnivalActivityPanel(Clone)");
+        string carnival = Panels + "CarnivalActivityPanel(Clone)/";
+        Assert.Equal("限时抢购", Label(carnival + "BtnSelect/ScrollView/ScrollGrid/1/Label"));
+        Assert.Equal("怪物入侵", Label(carnival + "BtnSelect/ScrollView/ScrollGrid/2/Label"));
+        string good = carnival + "LimitGoodsPanel(Clone)/Scroll View/Grid/LimitGoodsItem(Clone)/";
+        Assert.True(m_game.RunUntil(() => At(good + "BtnBuy") != null));
+        Assert.Equal("2000", Label(good + "Original-price/Label"));
+        Assert.Equal("1000", Label(good + "Current-price/Label"));
+        m_game.Gm("money 2000");
+        int horns = Count(Horn);
+        for (int bought = Role.CarnivalBought.ContainsKey(Horn) ? Role.CarnivalBought[Horn] : 0; bought < 2; bought++)
+        {
+            m_game.Command("click " + good + "BtnBuy");
+            m_game.Command("click " + Tips + "0_OKButton");
+            Gained(Horn, horns, 1);
+            horns++;
+            Assert.True(m_game.RunUntil(() => Label(good + "LimitCnt") == (1 - bought).ToString()));
+        }
+        m_game.Command("click " + good + "BtnBuy");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("已达到个人限购次数")));
+        Assert.Equal(horns, Count(Horn));
+        Close(carnival + "0_Bg/CloseBtn");
+    }
+
+    // Job 45: the money maker (the reward panel's tab from level 5) gives the level's coins for each
+    // free use; once they are spent a use costs ingots, which the role lacks: the game's tip.
+    [Fact]
+    public void MoneyMakerGivesCoinsThenAsksForIngots()
+    {
+        m_game.Gm("levelup 5");
+        Open("b_QianDaoButton", "RewardPanel(Clone)");
+        m_game.Command("click " + Reward + "Toggles/ToggleDSCJ");
+        string dscj = Panels + "DSCJPanel(Clone)/";
+        Assert.True(m_game.RunUntil(() => Label(dscj + "Infor/Main/Labels/ObTainL") == "2000"), m_game.Screen());
+        while (Role.MoneyMakerFreeUses < 2)
+        {
+            int coins = Count(Coins);
+            m_game.Command("click " + dscj + "Btns/DSCJBtn");
+            Gained(Coins, coins, 2000);
+            m_game.Player.Run(3f);
+        }
+        Assert.Equal("[FF0000]免费次数:0/2", Label(dscj + "Infor/Main/Totles/TimesFree"));
+        Assert.Equal("[FFFFFF]今日次数:1/3", Label(dscj + "Infor/Main/Totles/TimesToday"));
+        Assert.Equal("10", Label(dscj + "Infor/Main/Labels/ConsumeL"));
+        // The client counts its free uses from the last info (RewardDataManager), so it asks the
+        // stand-in, which refuses the paid use.
+        m_game.Command("click " + dscj + "Btns/DSCJBtn");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("元宝不足")));
+        Assert.Equal(2, Role.MoneyMakerUses);
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + Tips + "0_OKButton");
+        Close(dscj + "Btns/ExitBtn");
+    }
+
+    // Job 47: exp stored for the days away (two here) opens its panel; taking it with ingots the
+    // role lacks is refused (the panel closes, the exp stays stored), taking it free gives it.
+    [Fact]
+    public void StoredExpIsTakenFree()
+    {
+        m_game.Gm("levelup 5");
+        Role.InGameOn = DateTime.Today.AddDays(-2); // the role was last in the game two days ago
+        RewardDataManager.Instance.GetLoadExpTip();
+        string load = Panels + "LoadExpPanel(Clone)/ExoInfo/";
+        Assert.True(m_game.RunUntil(() => Label(load + "Info/Exp") == "储存经验：800"));
+        Assert.Equal("800经验", Label(load + "Exps/Free/Exp"));
+        Assert.Equal("1200经验", Label(load + "Exps/UseMoney/Exp"));
+        Assert.Equal("消耗金币：1000", Label(load + "Exps/UseMoney/Cost"));
+        Assert.Equal("消耗元宝：20", Label(load + "Exps/UseIngot/Cost"));
+        m_game.Command("click " + load + "Exps/UseIngot/Btn");
+        Assert.True(m_game.RunUntil(() => UIControl.GetPanel(global::Panels.LoadExpPanel) == null));
+        Assert.Equal(2, Role.StoredExpDays);
+
+        RewardDataManager.Instance.GetLoadExpTip();
+        Assert.True(m_game.RunUntil(() => Label(load + "Exps/Free/Exp") == "800经验"));
+        int exp = PersonControl.Instance.exp;
+        m_game.Command("click " + load + "Exps/Free/Btn");
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.exp == exp + 800));
+        Assert.Equal(0, Role.StoredExpDays);
+        Assert.Null(UIControl.GetPanel(global::Panels.LoadExpPanel));
+    }
+
+    // Job 48: the liveness of the day's activities (the trial copy done twice: 20) reaches the first
+    // tier, whose gift is taken once; the second (30) is not reached.
+    [Fact]
+    public void LivenessTierGiftIsTaken()
+    {
+        m_game.Gm("levelup 21");
+        Role.ActivitySingleTimes[1] = 2; // the trial copy done twice today
+        Open("a_ActivityBtn", "ActivityPanelNew(Clone)");
+        string live = Panels + "ActivityPanelNew(Clone)/ActiveNess/";
+        Assert.True(m_game.RunUntil(() => Label(live + "MyActiveNess") == "活跃度：20"));
+        Assert.Equal("10", Label(live + "Rewards/1/Aim"));
+        Assert.Equal("30", Label(live + "Rewards/2/Aim"));
+        int materials = Count(Material);
+        if ((Role.LivenessTaken & 1) == 0)
+        {
+            m_game.Command("click " + live + "Rewards/1");
+            Gained(Material, materials, 1);
+        }
+        Assert.Equal(1, QianDaoManager.Instance.livenessInfo.LimitState);
+        QianDaoManager.Instance.AskLivenessReward(2);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("未达成")));
+        Assert.Equal(1, Role.LivenessTaken);
+        Close(Panels + "ActivityPanelNew(Clone)/BG/CloseBtn");
+    }
+
+    // Job 50: the preview of the next function (PreFunction) gives its award once its level is
+    // reached, and shows the one after.
+    [Fact]
+    public void FunctionPreviewAwardIsTaken()
+    {
+        int opened = Role.OpenFunctionId;
+        Role.OpenFunctionId = 0; // a role that has opened no function yet ("@@openallfunc" opens them all)
+        PreFunctionManager.Instance.RequestPreFunctionData();
+        m_game.Gm("levelup 15");
+        m_game.Command("click /UI Root/Camera/MainPanel(Clone)/FuncModule/StayDisplay/PreFunction/PreFuncButton");
+        string pre = Panels + "PreFunctionPanel(Clone)/Content/";
+        Assert.True(m_game.RunUntil(() => Label(pre + "Name") == "[b]坐骑"));
+        Assert.Equal("15级开启坐骑", Label(pre + "Description"));
+        Assert.Equal("1", Label(pre + "Rewards/0/CountLabel"));
+        // The button's script is off while its collider is on: NGUI's camera still sends it the tap.
+        int horns = Count(Horn);
+        UICamera.Notify(At(pre + "RewardButton"), "OnClick", null);
+        Gained(Horn, horns, 1);
+        Assert.Equal(1, Role.OpenFunctionId);
+        Assert.True(m_game.RunUntil(() => PreFunctionManager.Instance.GetCurrentPreviewFucntion().id == 2));
+        Assert.Equal("25级开启", Label("/UI Root/Camera/MainPanel(Clone)/FuncModule/StayDisplay/PreFunction/Cannot/Label"));
+        Role.OpenFunctionId = opened;
+        PreFunctionManager.Instance.RequestPreFunctionData();
+        m_game.Player.Run(1f);
+    }
+
+    // Job 51: a level-up to a level that opens new play (NewPlay) shows what it opens.
+    [Fact]
+    public void LevelUpShowsTheNewPlay()
+    {
+        m_game.Gm("levelup 11");
+        m_game.Gm("levelup 12");
+        string grid = Panels + "NewPlayPanel(Clone)/Content/ScrollView/Grid/";
+        Assert.True(m_game.RunUntil(() => At(grid) != null));
+        string screen = m_game.Screen();
+        Assert.Contains("NewPlayItem(Clone)/Name: 法宝养成", screen);
+        Assert.Contains("NewPlayItem(Clone)/Name: 每日签到", screen);
+        UIControl.GetPanel<NewPlayPanel>(global::Panels.NewPlayPanel).CloseMe();
+        m_game.Gm("levelup 13");
+        Assert.Null(At(grid));
+    }
+
+    // Job 49: the new-player gifts (TimeReward 3: seconds online) are taken from MainPanel's
+    // new-player panel once the time is reached.
+    [Fact]
+    public void NewPlayerGiftIsTaken()
+    {
+        Assert.True(m_game.RunUntil(() => Role.OnlineSeconds >= 20, 25f));
+        Open("o_NewPlayerBtn", "NewPlayerRewardPanel(Clone)");
+        string panel = Panels + "NewPlayerRewardPanel(Clone)/";
+        Assert.StartsWith("在线时长 ", Label(panel + "TimeNow"));
+        int materials = Count(Material);
+        if (!Role.TimeRewardsTaken.Contains(301))
+        {
+            m_game.Command("click " + panel + "Btn");
+            Gained(Material, materials, 1);
+            materials++;
+        }
+        m_game.Command("click " + panel + "Btn");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("礼包已领取")));
+        Assert.Equal(materials, Count(Material));
+        Close(panel + "Other/CloseBtn");
+    }
+
+    // Job 111: the growth guide (from level 20) lists its categories and their advice with the
+    // power advised at the level; advice whose level is not reached has its button off, advice
+    // reached opens its panel (the money maker).
+    [Fact]
+    public void GrowthGuideOpensTheAdvisedPanel()
+    {
+        m_game.Gm("levelup 20");
+        Open("n_GongLue", "ExaminationPanel(Clone)");
+        string screen = m_game.Screen();
+        Assert.Contains("ExaminationCategoryItem(Clone)/Button/Label: 我要变强", screen);
+        Assert.Contains("ExaminationCategoryItem(Clone)/Button/Label: 我要经验", screen);
+        Assert.Contains("ExaminationSolutionItem(Clone)/Name: 点石成金", screen);
+        Assert.Contains("ExaminationSolutionItem(Clone)/Name: 每日活跃", screen);
+        UIImageButton[] go = UIControl.GetPanel(global::Panels.ExaminationPanel).GetComponentsInChildren<UIImageButton>();
+        Assert.True(go[0].isEnabled);
+        Assert.False(go[1].isEnabled); // the liveness advice's button from level 30
+
+        m_game.Command("click " + Panels + "ExaminationPanel(Clone)/4_Right/ScrollView/Grid/ExaminationSolutionItem(Clone)/Button");
+        Assert.True(m_game.RunUntil(() => At(Panels + "DSCJPanel(Clone)") != null && UIControl.GetPanel(global::Panels.ExaminationPanel) == null));
+        Close(Panels + "DSCJPanel(Clone)/Btns/ExitBtn");
     }
 }
