@@ -3055,6 +3055,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5004, 'recharge to the n
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5005, 'see the privileges', '查看特权', 'Privileges');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5006, 'go to recharge', '充值', 'Recharge');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7335, 'goods not for sale now', '{0}暂时不能购买', '{0} cannot be bought now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302256, 'NPC function: honour exchange', '荣誉兑换', 'Honour exchange');
 -- Dictionary: the auction house (AuctionPanel, AuctionPutOnPanel, AuctionItem, AuctionManager).
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4022, 'put on sale', '上架成功', 'On sale');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4023, 'price too low', '单价不能低于最低单价', 'The price is below the lowest');
@@ -3211,6 +3212,7 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, typ
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702004, 'identify scroll', '鉴定符', '鉴定装备的随机属性', 2, 1, 1, '材料', 7, 1, 999, 'icon_scroll', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702005, 'wash stone', '洗练石', '重洗装备的随机属性', 2, 1, 1, '材料', 7, 1, 999, 'icon_wash', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702006, 'lock stone', '锁定石', '洗练时锁定一条属性', 3, 1, 1, '材料', 7, 1, 999, 'icon_lock', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702010, 'honour token', '荣誉令', '可在军需官处兑换装备', 3, 1, 1, '兑换', 7, 1, 999, 'icon_token', -1, 0, 1, 1, 999);
 
 -- Equip: the bag's equipment (id the Item's). resid 0: no model of its own (the class's default
 -- look). property1 is attribute type, flag, value (7 physical attack, 9 physical defence). The
@@ -3359,9 +3361,11 @@ INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2003,
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000001, '药师', 11, '13000,0,13200', '疗伤', 2, 2001, 1, 1, '5', '', '受了伤吗？花些铜钱，我替你把气血和法力补满。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000002, '老者', 11, '12400,0,13400', '城中长者', 2, 2002, 1, 1, '', '1', '年轻人，有什么想问的？');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (31000001, '藏宝箱', 11, '12600,0,12700', '', 5, 2003, 1, 1, '', '正在打开宝箱……');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000003, '军需官', 11, '13600,0,13000', '荣誉兑换', 2, 2101, 1, 1, '60', '攒够了荣誉令，就来我这里换装备。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1101, 11000001, '药师', 2, 11, 180, '13000,0,13200');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1102, 11000002, '老者', 2, 11, 180, '12400,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, brushTime, npcOri, para1, para2) VALUES (1103, 31000001, '藏宝箱', 5, 11, 60, 0, '12600,0,12700', '602001,2');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1104, 11000003, '军需官', 2, 11, 180, '13600,0,13000');
 INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, menuparam1, menuname2, memulogic2, menuparam2) VALUES (1, 'elder', '城外郊野常有宝箱，你想去看看吗？', 2, '城外是什么地方', 1, '2', '送我去郊外', 2, '12,6400,0,6400');
 INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, menuparam1) VALUES (2, 'elder, about the wild', '郊外草木茂盛，二十级以后可以从世界地图前往，城东的传送点十级就能走。', 1, '知道了', 1, '1');
 INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, npcDescribe, iconName) VALUES (1, 'healer', 11000001, 0, 11, '药师', '13000,0,13200', 1, '疗伤', 'npc_icon');
@@ -3461,6 +3465,10 @@ INSERT INTO GWGC (id, title, copySceneId, bossId) VALUES (60, 'monster invasion'
 -- gold that may be bought five times a day (limitCount 4: daily).
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1001, 'store: horn', 1, 100001, '605000,605000,605000,605000', 200, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1002, 'store: material, 5 a day', 1, 100001, '602001,602001,602001,602001', 500, '4,5', '-1,0', 1, 2);
+-- the quartermaster's exchange (NPC function RYLShop, ExchangeShopPanel's equipment tab: shopType 8):
+-- a sword and clothes for honour tokens.
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1801, 'exchange: sword', 8, 702010, '201001,201001,201001,201001', 20, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1802, 'exchange: clothes', 8, 702010, '203001,203001,203001,203001', 10, '0,0', '-1,0', 1, 2);
 
 -- YuanbaoShop: the ingot mall (MainPanel's mall button; shopType 1 its daily page, recommend the
 -- order on its first page): a horn for ingots, and a material for bound ingots first (moneyType 1),

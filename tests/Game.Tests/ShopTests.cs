@@ -31,6 +31,10 @@ public class ShopTests : IDisposable
     const string AuctionHouse = "/UI Root/Camera/StretchObj/AuctionPanel(Clone)";
     const string AuctionRows = AuctionHouse + "/7_AuctionItem/2_ScrollView/Grid";
     const string PutOn = "/UI Root/Camera/StretchObj/AuctionPutOnPanel(Clone)";
+    const string Exchange = "/UI Root/Camera/StretchObj/ExchangeShopPanel(Clone)";
+    const string ExchangeCells = Exchange + "/EquipExchange/6_ShopCellPanel/0_ShopCellList/";
+    const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
+    const int Token = 702010, Sword = 201001, Clothes = 203001;
     const int Material = 602001, Horn = 605000, RedDrug = 501001, BlueDrug = 501002;
 
     readonly GameFixture m_game;
@@ -42,7 +46,7 @@ public class ShopTests : IDisposable
 
     public void Dispose()
     {
-        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose", Vip + "/0_CloseBtn", FirstCharge + "/0_Bg/CloseBtn", PutOn + "/2_BtnClose", AuctionHouse + "/2_BtnClose" })
+        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose", Vip + "/0_CloseBtn", FirstCharge + "/0_Bg/CloseBtn", PutOn + "/2_BtnClose", AuctionHouse + "/2_BtnClose", Exchange + "/2_BtnClose", Title + "/BtnClose" })
             if (GameObject.Find(panel) != null)
                 Click(panel);
         BagTipsManager.Instance.OnDestoryTipsObj();
@@ -546,5 +550,53 @@ public class ShopTests : IDisposable
             Assert.Equal(50, Hero.Role.Gold);
             Assert.Equal(1, seller.Receive<selnero.message.GCPutOffSaleRet>().PutOffReason);
         }
+    }
+
+    // Walks (the joystick south, then a touch on the ground) to a few metres south of the NPC and
+    // touches it: the hero walks there and talks.
+    void Approach(string path)
+    {
+        Vector3 at = GameObject.Find(path).transform.position;
+        for (int i = 0; i < 10 && at.z < PersonControl.Instance.transform.position.z + 3f; i++)
+        {
+            m_game.Command("stick 0 -1 0.5");
+            m_game.Player.Run(0.7f);
+        }
+        m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", at.x, at.z - 3f));
+        m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f);
+        m_game.Command("touch " + path);
+    }
+
+    // The quartermaster's honour exchange (NPC function RYLShop): his equipment for honour tokens;
+    // too few tokens show the game's tip, and a good exchanged takes its tokens into the bag.
+    [Fact]
+    public void QuartermasterExchangesEquipmentForTokens()
+    {
+        int tokens = Bag.Count(Hero.Role, Token), clothes = Bag.Count(Hero.Role, Clothes);
+        if (tokens < 15)
+            m_game.Gm("giveitem " + Token + " " + (15 - tokens));
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Bag>().TakeItem(Hero, Token, Bag.Count(Hero.Role, Token) - 15);
+        MainPanelShown();
+        Approach("/_6_NPC/NPC_Friend/军需官");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90000 /FunctionBtn/Label: " + Dictionary(302256))));
+        m_game.Player.Run(0.1f); // the button's Start joins its click
+        Click(Title + "/Grid/90000 /FunctionBtn", 1f);
+        Assert.Equal(Config.GetItem(Sword).name, Text(ExchangeCells + "0/2_NameLabel"));
+        Assert.Equal("20", Text(ExchangeCells + "0/PriceLabel/3_MoneyLabel"));
+        Assert.Equal(Config.GetItem(Clothes).name, Text(ExchangeCells + "1/2_NameLabel"));
+        Assert.Equal("15", Text(Exchange + "/EquipExchange/6_ShopCellPanel/7_QtlLabel"));
+
+        Click(ExchangeCells + "0");
+        Click(Count + "/BtnOk");
+        Assert.True(GameFixture.Shows(string.Format(Config.GetDictionary(9743)._CN + Config.GetItem(Token).name, 20)));
+        Click(Count + "/BtnNo");
+        Assert.Equal(15, Bag.Count(Hero.Role, Token));
+
+        Click(ExchangeCells + "1");
+        Click(Count + "/BtnOk", 1.5f);
+        Assert.Equal(clothes + 1, Bag.Count(Hero.Role, Clothes));
+        Assert.Equal(5, Bag.Count(Hero.Role, Token));
+        Assert.Equal("5", Text(Exchange + "/EquipExchange/6_ShopCellPanel/7_QtlLabel"));
     }
 }
