@@ -2349,6 +2349,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Fas
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('world_boss_time', 'world boss start and end times, three a day', 'boss', 0, '10:00:00,10:30:00,14:00:00,14:30:00,20:00:00,20:30:00');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('sweep_copy', 'sweep: the level, the token, its count and its price in bound ingots', 'copy', 1, 30, '607001,1,10');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_goods', 'recharge goods (the stand-in server''s list): names, prices in yuan', 'charge', 0, '60元宝,300元宝,980元宝', '6,30,98');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_feedback', 'charge activities (the stand-in server''s list): names and descriptions, types (tiers: TimeReward rewardType 100 + type)', 'charge', 0, '累计充值,活动期间累计充值达到档位即可领取奖励|每日充值,每天充值达到档位即可领取奖励', '1,3');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('examination_open_level', 'growth guide opens at level', 'examination', 1, 20);
 
 -- Dictionary: the texts that the login and loading screens show.
@@ -3056,6 +3057,9 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5005, 'see the privilege
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5006, 'go to recharge', '充值', 'Recharge');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7335, 'goods not for sale now', '{0}暂时不能购买', '{0} cannot be bought now');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302256, 'NPC function: honour exchange', '荣誉兑换', 'Honour exchange');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7321, 'charge activity: in all', '累计充值{0}元', 'Charge {0} yuan in all');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7325, 'charge activity: today', '今日充值{0}元', 'Charge {0} yuan today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7400, 'charge activity time', '活动时间：{0} 至 {1}', 'From {0} to {1}');
 -- Dictionary: the auction house (AuctionPanel, AuctionPutOnPanel, AuctionItem, AuctionManager).
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4022, 'put on sale', '上架成功', 'On sale');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4023, 'price too low', '单价不能低于最低单价', 'The price is below the lowest');
@@ -3412,6 +3416,10 @@ INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) 
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (401, 'level 5', 4, 5, '602001,602001,602001,602001', '5,5,5,5', '100003,100003,100003,100003', '20,20,20,20');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (402, 'level 10', 4, 10, '605000,605000,605000,605000', '3,3,3,3');
 INSERT INTO TimeReward (id, title, itemId1, count1, itemId2, count2) VALUES (5001, 'first charge (FirstChargePanel)', '501001,501001,501001,501001', '5,5,5,5', '501002,501002,501002,501002', '10,10,10,10');
+-- the charge activities' tiers (ChargeFeedbackPanel): rewardType 100 + the activity's type (1 in all, 3 daily), the yuan to charge.
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (6101, 'charged in all 6 yuan', 101, 6, '602001,602001,602001,602001', '5,5,5,5');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (6102, 'charged in all 30 yuan', 101, 30, '605000,605000,605000,605000', '2,2,2,2', '602001,602001,602001,602001', '10,10,10,10');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (6301, 'charged today 6 yuan', 103, 6, '501001,501001,501001,501001', '5,5,5,5');
 
 -- GiftCard: the gift codes (name) and the item each gives; a role takes one gift of each type.
 INSERT INTO GiftCard (id, title, type, name, itemid) VALUES (1, 'starter code', 'starter', 'NEWHERO', 605000);

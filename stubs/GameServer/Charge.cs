@@ -3,8 +3,12 @@
 // (QuickSDK) answers unpaid, so nothing here gives them; a test's own call may set a paid state on
 // the role. It answers the recharge goods (Constant charge_goods: their names and prices in yuan),
 // whether a goods may be bought (then the client pays through the SDK), collecting recharged ingots,
-// the first charge's state and its reward (TimeReward 5001), and the VIP levels' rewards (VipConfig).
+// the first charge's state and its reward (TimeReward 5001), the VIP levels' rewards (VipConfig), and
+// the charge activities (Constant charge_feedback: their types, names and descriptions; each tier a
+// TimeReward row of rewardType 100 + the type, conditionParam the yuan to charge, its items the reward).
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using AttributeDef;
 using selnero.message;
 
@@ -18,6 +22,12 @@ namespace GameServer
         public HashSet<int> VipRewardsTaken = new HashSet<int>();
         // The first charge (ChargeDataModel.firstChargeInfo): -1 none paid, 0 its reward waits, 1 taken.
         public int FirstCharge = -1;
+        // The yuan paid in all, and on the day ChargedDay (its date), for the charge activities;
+        // the tiers taken (TimeReward id), and the day a daily tier was taken.
+        public int ChargedTotal;
+        public int ChargedToday;
+        public DateTime ChargedDay;
+        public Dictionary<int, DateTime> ChargeTiersTaken = new Dictionary<int, DateTime>();
     }
 
     public class Charge : Area
@@ -28,6 +38,8 @@ namespace GameServer
         const int NothingPaid = 5002;
         const int BagFull = 9732;
         const int UnknownGoods = 7335;
+        // The charge activities: the daily one (Enum_ReCharge_Type.Charge_Total_Daily) counts today's yuan.
+        const int Daily = (int)Enum_ReCharge_Type.Charge_Total_Daily, TierType = 100;
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -76,8 +88,131 @@ namespace GameServer
                         vip.AddRewardStatus(s);
                     session.Send(vip);
                     return true;
+                case CGGetChargeFeedBackInfo m:
+                    GCGetChargeFeedBackInfoRet acts = new GCGetChargeFeedBackInfoRet();
+                    acts.RetCode = 0;
+                    acts.Kind = m.Kind;
+                    if (m.Kind == 1)
+                        foreach (Msg_ActivityInfo act in Activities(role))
+                            acts.AddActivityList(act);
+                    session.Send(acts);
+                    return true;
+                case CGGetChargeSubActivityInfo m:
+                    GCGetChargeSubActivityInfoRet tiers = new GCGetChargeSubActivityInfoRet();
+                    tiers.RetCode = 0;
+                    tiers.ActivityId = m.ActivityId;
+                    tiers.Kind = m.Kind;
+                    foreach (Msg_SubActivity tier in Tiers(role, m.ActivityId))
+                        tiers.AddSubActivityList(tier);
+                    session.Send(tiers);
+                    return true;
+                case CGAskChargeActivityReward m:
+                    GCAskChargeActivityRewardRet taken = new GCAskChargeActivityRewardRet();
+                    taken.RetCode = TierReward(session, m.ActivityId, m.ActivitySort);
+                    taken.ActivityId = m.ActivityId;
+                    taken.ActivitySort = m.ActivitySort;
+                    taken.Kind = m.Kind;
+                    session.Send(taken);
+                    return true;
             }
             return false;
+        }
+
+        // The activities' types (constant7), and their names and descriptions (constant1: "name,description|...").
+        static Dictionary<int, string[]> ActivityRows()
+        {
+            Constant row = Config.GetConstant("charge_feedback");
+            string[] texts = row.constant1.Split('|');
+            Dictionary<int, string[]> acts = new Dictionary<int, string[]>();
+            for (int i = 0; i < texts.Length; i++)
+                acts[row.constant7[i]] = texts[i].Split(',');
+            return acts;
+        }
+
+        // An activity's tiers, the fewest yuan first.
+        static List<TimeReward> TierRows(int type)
+        {
+            return TimeReward.m_dicValues.Values.Where(t => t.rewardType == TierType + type).OrderBy(t => t.conditionParam).ToList();
+        }
+
+        // The yuan the role paid that count for the activity: today's for the daily one, else all.
+        static int Charged(Role role, int type)
+        {
+            return type != Daily ? role.ChargedTotal : role.ChargedDay == DateTime.Today ? role.ChargedToday : 0;
+        }
+
+        static bool Taken(Role role, int type, TimeReward tier)
+        {
+            DateTime day;
+            return role.ChargeTiersTaken.TryGetValue(tier.id, out day) && (type != Daily || day == DateTime.Today);
+        }
+
+        // The activities, this week's (seconds since 1970 as the client counts them), and whether a reached tier waits.
+        static List<Msg_ActivityInfo> Activities(Role role)
+        {
+            DateTime monday = DateTime.Today.AddDays(-(((int)DateTime.Today.DayOfWeek + 6) % 7));
+            List<Msg_ActivityInfo> list = new List<Msg_ActivityInfo>();
+            foreach (KeyValuePair<int, string[]> row in ActivityRows())
+            {
+                Msg_ActivityInfo act = new Msg_ActivityInfo();
+                act.Type = row.Key;
+                act.Kind = 1;
+                act.ActName = row.Value[0];
+                act.ActDescription = row.Value[1];
+                act.TagName = string.Empty;
+                act.StartTime = (int)(monday - TickCountUtil.BeginDateTime).TotalSeconds;
+                act.EndTime = act.StartTime + 7 * 86400 - 1;
+                act.HaveReward = TierRows(row.Key).Any(t => !Taken(role, row.Key, t) && Charged(role, row.Key) >= t.conditionParam) ? 1 : 0;
+                list.Add(act);
+            }
+            return list;
+        }
+
+        // The activity's tiers as ChargeExotroActivityItem reads them: RewardState int.MaxValue may
+        // be taken, -2 taken, else -(yuan still to pay) * 1000 - 1; Ext the yuan paid.
+        static List<Msg_SubActivity> Tiers(Role role, int type)
+        {
+            List<Msg_SubActivity> list = new List<Msg_SubActivity>();
+            if (!ActivityRows().ContainsKey(type))
+                return list;
+            List<TimeReward> rows = TierRows(type);
+            int charged = Charged(role, type);
+            for (int i = 0; i < rows.Count; i++)
+            {
+                Msg_SubActivity tier = new Msg_SubActivity();
+                tier.Sort = i;
+                tier.Kind = 1;
+                tier.ActivityType = type;
+                tier.AddConditionType(Enum_Condition.Condition_Ingot_Count);
+                tier.AddConditionTarget(rows[i].conditionParam);
+                foreach (KeyValuePair<int, int> item in Items(rows[i], role))
+                {
+                    tier.AddRewardId(item.Key);
+                    tier.AddRewardCount(item.Value);
+                }
+                tier.RewardState = Taken(role, type, rows[i]) ? -2 : charged >= rows[i].conditionParam ? int.MaxValue : -(rows[i].conditionParam - charged) * 1000 - 1;
+                tier.RepeatReceive = 0;
+                tier.ShowTips = 0;
+                tier.Ext = charged;
+                tier.Describe = ChargeDataModel.Instance.GetActivityText(type, tier);
+                list.Add(tier);
+            }
+            return list;
+        }
+
+        /// <summary>Gives a charge activity's tier that the role's payments reached, once (daily: once a day); 0, else the refusal's code.</summary>
+        public int TierReward(Session session, int type, int sort)
+        {
+            Role role = session.Role;
+            List<TimeReward> rows = ActivityRows().ContainsKey(type) ? TierRows(type) : new List<TimeReward>();
+            if (sort < 0 || sort >= rows.Count || Charged(role, type) < rows[sort].conditionParam)
+                return NothingPaid;
+            if (Taken(role, type, rows[sort]))
+                return NetModuleError.VIP_REWARD_REPEAT_ERROR;
+            if (!Give(session, Items(rows[sort], role)))
+                return BagFull;
+            role.ChargeTiersTaken[rows[sort].id] = DateTime.Today;
+            return 0;
         }
 
         public override void FillBaseInfo(Role role, Msg_PlayerBaseInfo info)
@@ -124,7 +259,12 @@ namespace GameServer
 
         static List<KeyValuePair<int, int>> FirstChargeItems(Role role)
         {
-            TimeReward row = Config.GetTimeReward(FirstChargeReward);
+            return Items(Config.GetTimeReward(FirstChargeReward), role);
+        }
+
+        // A TimeReward row's items (template, count) for the role's career.
+        static List<KeyValuePair<int, int>> Items(TimeReward row, Role role)
+        {
             int[][] ids = { row.itemId1, row.itemId2, row.itemId3, row.itemId4, row.itemId5 };
             int[][] counts = { row.count1, row.count2, row.count3, row.count4, row.count5 };
             List<KeyValuePair<int, int>> items = new List<KeyValuePair<int, int>>();

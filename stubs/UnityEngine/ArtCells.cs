@@ -25,7 +25,8 @@ namespace UnityEngine
             { "GemPanel/InlayReady/ScrollView/List", 5 },   // a position's five slots (GemPanel.inlayCellList)
             { "GemPanel/Gem/Gems/GemGrid/*/Gems", 6 },      // a position's gem icons (GemToggle.gems)
             { "FirstChargePanel/3_Info/Reward", 5 },     // the first charge's five rewards (FirstChargePanel.GetRewardId)
-            { "VipPanel.poss", 3 },     // the three parts VipPanel.InitPoss moves
+            { "VipPanel.poss", 3 },
+            { "ChargeExtroInfoItem/Info/Rewards", 4 },  // a charge activity tier's reward cells (ChargeExotroActivityItem)     // the three parts VipPanel.InitPoss moves
             { "BossheadInMain/1_HPBar", 5 },        // the boss bar's five segments, a fifth of the hp each (BossHeadInMain)
         };
 

@@ -34,6 +34,8 @@ public class ShopTests : IDisposable
     const string Exchange = "/UI Root/Camera/StretchObj/ExchangeShopPanel(Clone)";
     const string ExchangeCells = Exchange + "/EquipExchange/6_ShopCellPanel/0_ShopCellList/";
     const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
+    const string Acts = "/UI Root/Camera/StretchObj/ChargeFeedbackPanel(Clone)";
+    const string Tiers = Acts + "/ChargeInfoPanel(Clone)/ExtroInfo/ScrollView/ScrollGrid/";
     const int Token = 702010, Sword = 201001, Clothes = 203001;
     const int Material = 602001, Horn = 605000, RedDrug = 501001, BlueDrug = 501002;
 
@@ -46,7 +48,7 @@ public class ShopTests : IDisposable
 
     public void Dispose()
     {
-        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose", Vip + "/0_CloseBtn", FirstCharge + "/0_Bg/CloseBtn", PutOn + "/2_BtnClose", AuctionHouse + "/2_BtnClose", Exchange + "/2_BtnClose", Title + "/BtnClose" })
+        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose", Vip + "/0_CloseBtn", FirstCharge + "/0_Bg/CloseBtn", PutOn + "/2_BtnClose", AuctionHouse + "/2_BtnClose", Exchange + "/2_BtnClose", Title + "/BtnClose", Acts + "/0_Bg/CloseBtn" })
             if (GameObject.Find(panel) != null)
                 Click(panel);
         BagTipsManager.Instance.OnDestoryTipsObj();
@@ -55,6 +57,11 @@ public class ShopTests : IDisposable
         // The paid state a test set goes back to none.
         if (Hero.Role.BankMoney > 0 || Hero.Role.BindBankMoney > 0)
             IngotsTo(0, 0);
+        lock (m_game.Server.Game)
+        {
+            Hero.Role.ChargedTotal = Hero.Role.ChargedToday = 0;
+            Hero.Role.ChargeTiersTaken.Clear();
+        }
     }
 
     Session Hero
@@ -598,5 +605,59 @@ public class ShopTests : IDisposable
         Assert.Equal(clothes + 1, Bag.Count(Hero.Role, Clothes));
         Assert.Equal(5, Bag.Count(Hero.Role, Token));
         Assert.Equal("5", Text(Exchange + "/EquipExchange/6_ShopCellPanel/7_QtlLabel"));
+    }
+
+    // MainPanel's charge-activity button: the activities (Constant charge_feedback) and the chosen
+    // one's tiers with the yuan paid against each; a tier not reached offers to recharge. With a
+    // payment (the test sets it) its reward goes into the bag once and the tier shows it taken.
+    [Fact]
+    public void ChargeActivityTierFollowsAPayment()
+    {
+        const string tabs = Acts + "/RechargeSelect/ScrollView/ScrollGrid/";
+        ClickFunction("f_ChargeActBtn");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label RechargeSelect/ScrollView/ScrollGrid/3/Label: ")));
+        string[] names = Config.GetConstant("charge_feedback").constant1.Split('|');
+        Assert.Equal(names[0].Split(',')[0], Text(tabs + "1/Label"));
+        Assert.Equal(names[1].Split(',')[0], Text(tabs + "3/Label"));
+        Click(tabs + "1", 1f);
+        Assert.Equal(Dictionary(7321, 6) + "(0/6)", Text(Tiers + "A /Info/Title"));
+        Assert.Equal(Dictionary(7321, 30) + "(0/30)", Text(Tiers + "B /Info/Title"));
+        Assert.DoesNotContain("button ExtroInfo/ScrollView/ScrollGrid/A /Btn", m_game.Screen());
+        Click(Tiers + "A /Charge", 1f);
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Goods) != null));
+        Click(Vip + "/0_CloseBtn");
+
+        lock (m_game.Server.Game)
+            Hero.Role.ChargedTotal = 6;
+        int had = Bag.Count(Hero.Role, Material);
+        ClickFunction("f_ChargeActBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(tabs + "1") != null));
+        Click(tabs + "1", 1f);
+        Assert.Equal(Dictionary(7321, 6) + "(6/6)", Text(Tiers + "A /Info/Title"));
+        Click(Tiers + "A /Btn", 1f);
+        Assert.Equal(had + 5, Bag.Count(Hero.Role, Material));
+        Assert.Contains("sprite ExtroInfo/ScrollView/ScrollGrid/A /Yes", m_game.Screen());
+        Assert.DoesNotContain("button ExtroInfo/ScrollView/ScrollGrid/A /Btn", m_game.Screen());
+    }
+
+    // The server's own checks: a tier not reached is refused; the daily one counts today's payments
+    // and is taken once a day.
+    [Fact]
+    public void ChargeActivityTiersKeepTheirRules()
+    {
+        Charge charge = m_game.Server.Game.Area<Charge>();
+        lock (m_game.Server.Game)
+        {
+            Hero.Role.ChargedTotal = 30;
+            Hero.Role.ChargedToday = 6;
+            Hero.Role.ChargedDay = DateTime.Today.AddDays(-1);
+            Assert.Equal(5002, charge.TierReward(Hero, 3, 0));
+            Hero.Role.ChargedDay = DateTime.Today;
+            Assert.Equal(0, charge.TierReward(Hero, 3, 0));
+            Assert.Equal(NetModuleError.VIP_REWARD_REPEAT_ERROR, charge.TierReward(Hero, 3, 0));
+            Hero.Role.ChargeTiersTaken[6301] = DateTime.Today.AddDays(-1);
+            Assert.Equal(0, charge.TierReward(Hero, 3, 0));
+            Assert.Equal(5002, charge.TierReward(Hero, 1, 2));
+        }
     }
 }
