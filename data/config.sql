@@ -3056,6 +3056,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5004, 'recharge to the n
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5005, 'see the privileges', '查看特权', 'Privileges');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5006, 'go to recharge', '充值', 'Recharge');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7335, 'goods not for sale now', '{0}暂时不能购买', '{0} cannot be bought now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302255, 'NPC function: equipment shop', '装备商店', 'Equipment shop');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302256, 'NPC function: honour exchange', '荣誉兑换', 'Honour exchange');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7321, 'charge activity: in all', '累计充值{0}元', 'Charge {0} yuan in all');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7325, 'charge activity: today', '今日充值{0}元', 'Charge {0} yuan today');
@@ -3365,7 +3366,7 @@ INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2003,
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000001, '药师', 11, '13000,0,13200', '疗伤', 2, 2001, 1, 1, '5', '', '受了伤吗？花些铜钱，我替你把气血和法力补满。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000002, '老者', 11, '12400,0,13400', '城中长者', 2, 2002, 1, 1, '', '1', '年轻人，有什么想问的？');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (31000001, '藏宝箱', 11, '12600,0,12700', '', 5, 2003, 1, 1, '', '正在打开宝箱……');
-INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000003, '军需官', 11, '13600,0,13000', '荣誉兑换', 2, 2101, 1, 1, '60', '攒够了荣誉令，就来我这里换装备。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000003, '军需官', 11, '13600,0,13000', '荣誉兑换', 2, 2101, 1, 1, '60,59', '攒够了荣誉令，就来我这里换装备。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1101, 11000001, '药师', 2, 11, 180, '13000,0,13200');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1102, 11000002, '老者', 2, 11, 180, '12400,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, brushTime, npcOri, para1, para2) VALUES (1103, 31000001, '藏宝箱', 5, 11, 60, 0, '12600,0,12700', '602001,2');
@@ -3477,6 +3478,9 @@ INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCoun
 -- a sword and clothes for honour tokens.
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1801, 'exchange: sword', 8, 702010, '201001,201001,201001,201001', 20, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1802, 'exchange: clothes', 8, 702010, '203001,203001,203001,203001', 10, '0,0', '-1,0', 1, 2);
+-- his equipment shop (NPC function CMLShop, EquipShopPanel's first tab: shopType 10, with the buy-back list): for gold.
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1901, 'equipment: sword', 10, 100001, '201001,201001,201001,201001', 800, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1902, 'equipment: clothes', 10, 100001, '203001,203001,203001,203001', 500, '0,0', '-1,0', 1, 2);
 
 -- YuanbaoShop: the ingot mall (MainPanel's mall button; shopType 1 its daily page, recommend the
 -- order on its first page): a horn for ingots, and a material for bound ingots first (moneyType 1),

@@ -211,6 +211,12 @@ public class EquipShopPanel : PanelBase
                   FindSubObject<UILabel>(mMoneyLabel).text = GameUtility.GetNumberString(ItemHelper.GetItemCount(_item.id, true));
               }
           }
+          // The buy-back cells, the newest sale first (BuyBackCell sends its index counted so).
+          for (int i = 0; i < CellCountPerPage; i++)
+          {
+              int index = ShopManager.Instance.CurrentBuyBackItemCount - 1 - i;
+              mBuyBackCellArray[i].Init(index >= 0 ? ShopManager.Instance.BuyBackList[index].itemId : 0, index >= 0 ? ShopManager.Instance.BuyBackList[index].itemCount : 0);
+          }
     }
     #endregion
 

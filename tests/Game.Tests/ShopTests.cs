@@ -34,6 +34,7 @@ public class ShopTests : IDisposable
     const string Exchange = "/UI Root/Camera/StretchObj/ExchangeShopPanel(Clone)";
     const string ExchangeCells = Exchange + "/EquipExchange/6_ShopCellPanel/0_ShopCellList/";
     const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
+    const string EquipShop = "/UI Root/Camera/StretchObj/WuYinShiAndEquipShop(Clone)";
     const string Acts = "/UI Root/Camera/StretchObj/ChargeFeedbackPanel(Clone)";
     const string Tiers = Acts + "/ChargeInfoPanel(Clone)/ExtroInfo/ScrollView/ScrollGrid/";
     const int Token = 702010, Sword = 201001, Clothes = 203001;
@@ -48,7 +49,7 @@ public class ShopTests : IDisposable
 
     public void Dispose()
     {
-        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose", Vip + "/0_CloseBtn", FirstCharge + "/0_Bg/CloseBtn", PutOn + "/2_BtnClose", AuctionHouse + "/2_BtnClose", Exchange + "/2_BtnClose", Title + "/BtnClose", Acts + "/0_Bg/CloseBtn" })
+        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose", Vip + "/0_CloseBtn", FirstCharge + "/0_Bg/CloseBtn", PutOn + "/2_BtnClose", AuctionHouse + "/2_BtnClose", Exchange + "/2_BtnClose", Title + "/BtnClose", Acts + "/0_Bg/CloseBtn", EquipShop + "/2_BtnClose" })
             if (GameObject.Find(panel) != null)
                 Click(panel);
         BagTipsManager.Instance.OnDestoryTipsObj();
@@ -208,18 +209,24 @@ public class ShopTests : IDisposable
         m_game.Gm("giveitem " + RedDrug + " 5");
         GoldTo(0);
         int drugs = Bag.Count(Hero.Role, RedDrug), price = Config.GetItem(RedDrug).soldItemCount;
-        MainPanelShown();
-        Click(Main + "/ChatModule/BagBtn");
-        Assert.True(m_game.RunUntil(() => BagManager.Instance.BInitBagMsgFinished && CellOf(RedDrug) != null && GameObject.Find(CellOf(RedDrug)) != null));
-        Click(CellOf(RedDrug), 1f);
-        Click(ItemTip + "/FunctionBtnRoot/Btn2");
-        Assert.True(GameFixture.Shows(Dictionary(4028, Config.GetItem(RedDrug).name)));
-        Click(Confirm, 1f);
+        SellFromBag(RedDrug);
         Assert.Equal(0, Bag.Count(Hero.Role, RedDrug));
         Assert.Equal(drugs * price, Hero.Role.Gold);
         Assert.Equal(drugs * price, PersonControl.Instance.gold);
         Assert.Null(CellOf(RedDrug));
         Assert.Equal(RedDrug, ShopManager.Instance.BuyBackList[ShopManager.Instance.CurrentBuyBackItemCount - 1].itemId);
+    }
+
+    // The bag's Sell of the item's cell, confirmed.
+    void SellFromBag(int templateId)
+    {
+        MainPanelShown();
+        Click(Main + "/ChatModule/BagBtn");
+        Assert.True(m_game.RunUntil(() => BagManager.Instance.BInitBagMsgFinished && CellOf(templateId) != null && GameObject.Find(CellOf(templateId)) != null));
+        Click(CellOf(templateId), 1f);
+        Click(ItemTip + "/FunctionBtnRoot/Btn2");
+        Assert.True(GameFixture.Shows(Dictionary(4028, Config.GetItem(templateId).name)));
+        Click(Confirm, 1f);
     }
 
     void OpenMall()
@@ -659,5 +666,37 @@ public class ShopTests : IDisposable
             Assert.Equal(0, charge.TierReward(Hero, 3, 0));
             Assert.Equal(5002, charge.TierReward(Hero, 1, 2));
         }
+    }
+
+    // The quartermaster's equipment shop (NPC function CMLShop): its goods, and the cells the hero
+    // sold, the newest first; one is bought back for what it sold for, and with too little gold the
+    // game's tip shows and nothing changes.
+    [Fact]
+    public void EquipmentShopBuysBackWhatWasSold()
+    {
+        const string backCell = EquipShop + "/EquipShopPanel/7_BuyBackPanel/0_BuyBackList/0";
+        m_game.Gm("giveitem " + BlueDrug + " 3");
+        int drugs = Bag.Count(Hero.Role, BlueDrug), price = Config.GetItem(BlueDrug).soldItemCount * drugs;
+        SellFromBag(BlueDrug);
+        if (UIControl.GetPanel(Panels.RolePanel) != null)
+            UIControl.GetPanel(Panels.RolePanel).UnLoad(Panels.RolePanel);
+        GoldTo(0);
+        MainPanelShown();
+        Approach("/_6_NPC/NPC_Friend/军需官");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90001 /FunctionBtn/Label: " + Dictionary(302255))));
+        m_game.Player.Run(0.1f); // the button's Start joins its click
+        Click(Title + "/Grid/90001 /FunctionBtn", 1f);
+        Assert.Equal(Config.GetItem(Sword).name, Text(EquipShop + "/EquipShopPanel/6_ShopCellPanel/0_ShopCellList/0/2_NameLabel"));
+        Assert.Equal(Config.GetItem(Clothes).name, Text(EquipShop + "/EquipShopPanel/6_ShopCellPanel/0_ShopCellList/1/2_NameLabel"));
+        Assert.True(m_game.RunUntil(() => Text(backCell + "/CountLabel") == drugs.ToString()));
+
+        Click(backCell);
+        Assert.True(GameFixture.Shows(string.Format(Config.GetDictionary(9733)._CN + Config.GetItem(100001).name, Config.GetItem(BlueDrug).soldItemCount)));
+        Assert.Equal(0, Bag.Count(Hero.Role, BlueDrug));
+        GoldTo(price);
+        Click(backCell, 1f);
+        Assert.True(GameFixture.Shows(Dictionary(9731)));
+        Assert.Equal(drugs, Bag.Count(Hero.Role, BlueDrug));
+        Assert.Equal(0, Hero.Role.Gold);
     }
 }
