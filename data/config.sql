@@ -2349,6 +2349,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Fas
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('world_boss_time', 'world boss start and end times, three a day', 'boss', 0, '10:00:00,10:30:00,14:00:00,14:30:00,20:00:00,20:30:00');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('sweep_copy', 'sweep: the level, the token, its count and its price in bound ingots', 'copy', 1, 30, '607001,1,10');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_goods', 'recharge goods (the stand-in server''s list): names, prices in yuan', 'charge', 0, '60元宝,300元宝,980元宝', '6,30,98');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_feedback', 'charge activities (the stand-in server''s list): names and descriptions, types (tiers: TimeReward rewardType 100 + type)', 'charge', 0, '累计充值,活动期间累计充值达到档位即可领取奖励|每日充值,每天充值达到档位即可领取奖励', '1,3');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('examination_open_level', 'growth guide opens at level', 'examination', 1, 20);
 
 -- Dictionary: the texts that the login and loading screens show.
@@ -3078,6 +3079,26 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5004, 'recharge to the n
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5005, 'see the privileges', '查看特权', 'Privileges');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5006, 'go to recharge', '充值', 'Recharge');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7335, 'goods not for sale now', '{0}暂时不能购买', '{0} cannot be bought now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302255, 'NPC function: equipment shop', '装备商店', 'Equipment shop');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302256, 'NPC function: honour exchange', '荣誉兑换', 'Honour exchange');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7321, 'charge activity: in all', '累计充值{0}元', 'Charge {0} yuan in all');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7325, 'charge activity: today', '今日充值{0}元', 'Charge {0} yuan today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7400, 'charge activity time', '活动时间：{0} 至 {1}', 'From {0} to {1}');
+-- Dictionary: the auction house (AuctionPanel, AuctionPutOnPanel, AuctionItem, AuctionManager).
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4022, 'put on sale', '上架成功', 'On sale');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4023, 'price too low', '单价不能低于最低单价', 'The price is below the lowest');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8701, 'sales on', '已上架：{0}/{1}', 'On sale: {0}/{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8702, 'sale rule', '上架物品收取售价一成的手续费，售出后金币归卖家', 'A tenth of the price is the fee; the gold goes to the seller');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8703, 'hours left', '剩余{0}小时', '{0} hours left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8704, 'buy confirm', '确定花费{0}金币购买{1}个{2}吗？', 'Pay {0} gold for {1} {2}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8705, 'gold short, recharge', '金币不足，是否前往充值？', 'Not enough gold: go to recharge?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8706, 'search: no name', '请输入要搜索的物品名称', 'Enter the name of an item');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8707, 'bought', '购买成功', 'Bought');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8708, 'sale ended', '{0}已下架', '{0} is off sale');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8709, 'sale time up', '{0}拍卖时间已到，已下架', 'The sale of {0} ended');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8710, 'not on sale', '该物品已不在拍卖中', 'This item is no longer on sale');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8711, 'may not be sold', '该物品不能上架', 'This item cannot be sold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8712, 'sales full', '上架数量已满', 'No more sales');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20001, 'wolf shout', '嗷呜——', 'Awoo!');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20002, 'bandit chief shout', '此路是我开！', 'This road is mine!');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8601, 'pk mode 1', '和平模式', 'Peace');
@@ -3222,6 +3243,7 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, typ
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702004, 'identify scroll', '鉴定符', '鉴定装备的随机属性', 2, 1, 1, '材料', 7, 1, 999, 'icon_scroll', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702005, 'wash stone', '洗练石', '重洗装备的随机属性', 2, 1, 1, '材料', 7, 1, 999, 'icon_wash', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702006, 'lock stone', '锁定石', '洗练时锁定一条属性', 3, 1, 1, '材料', 7, 1, 999, 'icon_lock', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702010, 'honour token', '荣誉令', '可在军需官处兑换装备', 3, 1, 1, '兑换', 7, 1, 999, 'icon_token', -1, 0, 1, 1, 999);
 
 -- Equip: the bag's equipment (id the Item's). resid 0: no model of its own (the class's default
 -- look). property1 is attribute type, flag, value (7 physical attack, 9 physical defence). The
@@ -3426,9 +3448,11 @@ INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2003,
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000001, '药师', 11, '13000,0,13200', '疗伤', 2, 2001, 1, 1, '5', '', '受了伤吗？花些铜钱，我替你把气血和法力补满。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000002, '老者', 11, '12400,0,13400', '城中长者', 2, 2002, 1, 1, '', '1', '年轻人，有什么想问的？');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (31000001, '藏宝箱', 11, '12600,0,12700', '', 5, 2003, 1, 1, '', '正在打开宝箱……');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000003, '军需官', 11, '13600,0,13000', '荣誉兑换', 2, 2101, 1, 1, '60,59', '攒够了荣誉令，就来我这里换装备。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1101, 11000001, '药师', 2, 11, 180, '13000,0,13200');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1102, 11000002, '老者', 2, 11, 180, '12400,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, brushTime, npcOri, para1, para2) VALUES (1103, 31000001, '藏宝箱', 5, 11, 60, 0, '12600,0,12700', '602001,2');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1104, 11000003, '军需官', 2, 11, 180, '13600,0,13000');
 INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, menuparam1, menuname2, memulogic2, menuparam2) VALUES (1, 'elder', '城外郊野常有宝箱，你想去看看吗？', 2, '城外是什么地方', 1, '2', '送我去郊外', 2, '12,6400,0,6400');
 INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, menuparam1) VALUES (2, 'elder, about the wild', '郊外草木茂盛，二十级以后可以从世界地图前往，城东的传送点十级就能走。', 1, '知道了', 1, '1');
 INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, npcDescribe, iconName) VALUES (1, 'healer', 11000001, 0, 11, '药师', '13000,0,13200', 1, '疗伤', 'npc_icon');
@@ -3475,6 +3499,10 @@ INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) 
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (401, 'level 5', 4, 5, '602001,602001,602001,602001', '5,5,5,5', '100003,100003,100003,100003', '20,20,20,20');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (402, 'level 10', 4, 10, '605000,605000,605000,605000', '3,3,3,3');
 INSERT INTO TimeReward (id, title, itemId1, count1, itemId2, count2) VALUES (5001, 'first charge (FirstChargePanel)', '501001,501001,501001,501001', '5,5,5,5', '501002,501002,501002,501002', '10,10,10,10');
+-- the charge activities' tiers (ChargeFeedbackPanel): rewardType 100 + the activity's type (1 in all, 3 daily), the yuan to charge.
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (6101, 'charged in all 6 yuan', 101, 6, '602001,602001,602001,602001', '5,5,5,5');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (6102, 'charged in all 30 yuan', 101, 30, '605000,605000,605000,605000', '2,2,2,2', '602001,602001,602001,602001', '10,10,10,10');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (6301, 'charged today 6 yuan', 103, 6, '501001,501001,501001,501001', '5,5,5,5');
 
 -- GiftCard: the gift codes (name) and the item each gives; a role takes one gift of each type.
 INSERT INTO GiftCard (id, title, type, name, itemid) VALUES (1, 'starter code', 'starter', 'NEWHERO', 605000);
@@ -3528,6 +3556,13 @@ INSERT INTO GWGC (id, title, copySceneId, bossId) VALUES (60, 'monster invasion'
 -- gold that may be bought five times a day (limitCount 4: daily).
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1001, 'store: horn', 1, 100001, '605000,605000,605000,605000', 200, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1002, 'store: material, 5 a day', 1, 100001, '602001,602001,602001,602001', 500, '4,5', '-1,0', 1, 2);
+-- the quartermaster's exchange (NPC function RYLShop, ExchangeShopPanel's equipment tab: shopType 8):
+-- a sword and clothes for honour tokens.
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1801, 'exchange: sword', 8, 702010, '201001,201001,201001,201001', 20, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1802, 'exchange: clothes', 8, 702010, '203001,203001,203001,203001', 10, '0,0', '-1,0', 1, 2);
+-- his equipment shop (NPC function CMLShop, EquipShopPanel's first tab: shopType 10, with the buy-back list): for gold.
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1901, 'equipment: sword', 10, 100001, '201001,201001,201001,201001', 800, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1902, 'equipment: clothes', 10, 100001, '203001,203001,203001,203001', 500, '0,0', '-1,0', 1, 2);
 
 -- PushInfo: the local notifications PushManager sets when the game goes to the background (as the
 -- settings panel's reminders choose), each at its time of day.

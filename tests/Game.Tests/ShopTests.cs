@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using GameServer;
 using ItemDef;
 using UnityEngine;
@@ -27,6 +28,16 @@ public class ShopTests : IDisposable
     const string Goods = Vip + "/4_ChargePart/ScrollView/ChargeInfo/";
     const string VipReward = Vip + "/3_PrivilegeInfoPart/3_RewardPart/";
     const string FirstCharge = "/UI Root/Camera/StretchObj/FirstChargePanel(Clone)";
+    const string AuctionHouse = "/UI Root/Camera/StretchObj/AuctionPanel(Clone)";
+    const string AuctionRows = AuctionHouse + "/7_AuctionItem/2_ScrollView/Grid";
+    const string PutOn = "/UI Root/Camera/StretchObj/AuctionPutOnPanel(Clone)";
+    const string Exchange = "/UI Root/Camera/StretchObj/ExchangeShopPanel(Clone)";
+    const string ExchangeCells = Exchange + "/EquipExchange/6_ShopCellPanel/0_ShopCellList/";
+    const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
+    const string EquipShop = "/UI Root/Camera/StretchObj/WuYinShiAndEquipShop(Clone)";
+    const string Acts = "/UI Root/Camera/StretchObj/ChargeFeedbackPanel(Clone)";
+    const string Tiers = Acts + "/ChargeInfoPanel(Clone)/ExtroInfo/ScrollView/ScrollGrid/";
+    const int Token = 702010, Sword = 201001, Clothes = 203001;
     const int Material = 602001, Horn = 605000, RedDrug = 501001, BlueDrug = 501002;
 
     readonly GameFixture m_game;
@@ -38,7 +49,7 @@ public class ShopTests : IDisposable
 
     public void Dispose()
     {
-        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose", Vip + "/0_CloseBtn", FirstCharge + "/0_Bg/CloseBtn" })
+        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose", Vip + "/0_CloseBtn", FirstCharge + "/0_Bg/CloseBtn", PutOn + "/2_BtnClose", AuctionHouse + "/2_BtnClose", Exchange + "/2_BtnClose", Title + "/BtnClose", Acts + "/0_Bg/CloseBtn", EquipShop + "/2_BtnClose" })
             if (GameObject.Find(panel) != null)
                 Click(panel);
         BagTipsManager.Instance.OnDestoryTipsObj();
@@ -47,6 +58,11 @@ public class ShopTests : IDisposable
         // The paid state a test set goes back to none.
         if (Hero.Role.BankMoney > 0 || Hero.Role.BindBankMoney > 0)
             IngotsTo(0, 0);
+        lock (m_game.Server.Game)
+        {
+            Hero.Role.ChargedTotal = Hero.Role.ChargedToday = 0;
+            Hero.Role.ChargeTiersTaken.Clear();
+        }
     }
 
     Session Hero
@@ -193,18 +209,24 @@ public class ShopTests : IDisposable
         m_game.Gm("giveitem " + RedDrug + " 5");
         GoldTo(0);
         int drugs = Bag.Count(Hero.Role, RedDrug), price = Config.GetItem(RedDrug).soldItemCount;
-        MainPanelShown();
-        Click(Main + "/ChatModule/BagBtn");
-        Assert.True(m_game.RunUntil(() => BagManager.Instance.BInitBagMsgFinished && CellOf(RedDrug) != null && GameObject.Find(CellOf(RedDrug)) != null));
-        Click(CellOf(RedDrug), 1f);
-        Click(ItemTip + "/FunctionBtnRoot/Btn2");
-        Assert.True(GameFixture.Shows(Dictionary(4028, Config.GetItem(RedDrug).name)));
-        Click(Confirm, 1f);
+        SellFromBag(RedDrug);
         Assert.Equal(0, Bag.Count(Hero.Role, RedDrug));
         Assert.Equal(drugs * price, Hero.Role.Gold);
         Assert.Equal(drugs * price, PersonControl.Instance.gold);
         Assert.Null(CellOf(RedDrug));
         Assert.Equal(RedDrug, ShopManager.Instance.BuyBackList[ShopManager.Instance.CurrentBuyBackItemCount - 1].itemId);
+    }
+
+    // The bag's Sell of the item's cell, confirmed.
+    void SellFromBag(int templateId)
+    {
+        MainPanelShown();
+        Click(Main + "/ChatModule/BagBtn");
+        Assert.True(m_game.RunUntil(() => BagManager.Instance.BInitBagMsgFinished && CellOf(templateId) != null && GameObject.Find(CellOf(templateId)) != null));
+        Click(CellOf(templateId), 1f);
+        Click(ItemTip + "/FunctionBtnRoot/Btn2");
+        Assert.True(GameFixture.Shows(Dictionary(4028, Config.GetItem(templateId).name)));
+        Click(Confirm, 1f);
     }
 
     void OpenMall()
@@ -425,5 +447,256 @@ public class ShopTests : IDisposable
             flavour.constant1 = "0";
             VersionManager._vt = build;
         }
+    }
+
+    // A GM chat line of another player (OtherPlayer), as its chat would send it.
+    static void OtherGm(OtherPlayer other, string line)
+    {
+        selnero.message.Msg_ChatMessage msg = new selnero.message.Msg_ChatMessage();
+        msg.ToPlayerName = string.Empty;
+        msg.ChannelType = (int)selnero.message.Enum_ChatChannelType.WORLD;
+        msg.ChatContent = "@@" + line;
+        other.Send(new selnero.message.CGChatMessage { Msg = msg });
+    }
+
+    // MainPanel's function button, then MainFuncPanel's auction button.
+    void OpenAuction()
+    {
+        MainPanelShown();
+        Click(Main + "/SkillModule/LotButtonShowBtn");
+        Click("/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position/Grid3/AuctionBtn", 1f);
+        Assert.NotNull(GameObject.Find(AuctionHouse));
+    }
+
+    // The row of the auction list that shows this text.
+    static Transform Row(string text)
+    {
+        GameObject grid = GameObject.Find(AuctionRows);
+        if (grid == null)
+            return null;
+        foreach (Transform row in grid.transform)
+            foreach (UILabel label in row.GetComponentsInChildren<UILabel>(false))
+                if (label.text == text)
+                    return row;
+        return null;
+    }
+
+    // The auction house (job 38): the hero puts drugs on sale from AuctionPutOnPanel (the fee
+    // taken, the drugs leave the bag); another player finds and buys them, and the hero is told
+    // and paid.
+    [Fact]
+    public void AuctionSellsTheHerosDrugsToAnotherPlayer()
+    {
+        m_game.Gm("giveitem " + RedDrug + " 5");
+        GoldTo(1000);
+        int drugs = Bag.Count(Hero.Role, RedDrug);
+        using (OtherPlayer buyer = new OtherPlayer(m_game.Server, "Buyer38"))
+        {
+            OpenAuction();
+            Click(AuctionHouse + "/4_BtnSale");
+            Click(AuctionHouse + "/6_BtnAuction/0_BtnAuction", 1f);
+            // The put-on panel lists the bag's unbound items in order: the drugs' cell.
+            int cell = 0;
+            for (int i = 0; i < BagManager.Instance.CurrentCellNum && BagManager.Instance.BagList[i].templateId != RedDrug; i++)
+                if (BagManager.Instance.BagList[i].bindState == 0)
+                    cell++;
+            Click(PutOn + "/3_AuctionGridPanel/" + cell);
+            Assert.Equal(Config.GetItem(RedDrug).name, Text(PutOn + "/2_PutOnSale/AuctionCell/NameLabel"));
+            m_game.Command("type " + PutOn + "/2_PutOnSale/1_CountLabel 2");
+            m_game.Command("type " + PutOn + "/2_PutOnSale/2_PriceLabel 100");
+            Assert.Equal("10", Text(PutOn + "/2_PutOnSale/3_CostLabel/Label"));
+            Click(PutOn + "/2_PutOnSale/0_BtnPutOnSale", 1f);
+            Assert.True(GameFixture.Shows(Dictionary(4022)));
+            Assert.Equal(drugs - 2, Bag.Count(Hero.Role, RedDrug));
+            Assert.Equal(990, Hero.Role.Gold);
+
+            OtherGm(buyer, "money 300");
+            selnero.message.CGAskAuctionSaleList ask = new selnero.message.CGAskAuctionSaleList();
+            ask.Info = new selnero.message.Msg_AskSaleItemInfo { AuctionItemType = 4, Quality = 0, SortType = 0, StartIndex = 0, PageType = 1 };
+            buyer.Send(ask);
+            selnero.message.Msg_SaleItemInfo sale = buyer.Receive<selnero.message.GCAskAuctionSaleListRet>().saleItemListList
+                .First(s => s.PlayerName == GameFixture.RoleName && s.ItemId == RedDrug);
+            Assert.Equal(2, sale.StackCount);
+            buyer.Send(new selnero.message.CGBuyAuctionItem { ItemGuid = sale.ItemGuid });
+            Assert.Equal(0, buyer.Receive<selnero.message.GCBuyAuctionItemRet>().RetCode);
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Dictionary(8708, Config.GetItem(RedDrug).name))));
+            Assert.Equal(1090, Hero.Role.Gold);
+            Assert.Equal(1090, PersonControl.Instance.gold);
+        }
+    }
+
+    // The hero finds another player's drugs by kind and buys them; without the gold the game asks to
+    // recharge instead, and an empty search shows its tip.
+    [Fact]
+    public void AuctionBuysAnotherPlayersDrugs()
+    {
+        using (OtherPlayer seller = new OtherPlayer(m_game.Server, "Seller38"))
+        {
+            OtherGm(seller, "money 100");
+            OtherGm(seller, "giveitem " + BlueDrug + " 3");
+            long item = seller.Receive<selnero.message.Msg_ItemData>().ItemId;
+            seller.Send(new selnero.message.CGPutOnSale { ItemGuid = item, Price = 50, StackCount = 3 });
+            Assert.Equal(0, seller.Receive<selnero.message.GCPutOnSaleRet>().RetCode);
+            GoldTo(20);
+            int drugs = Bag.Count(Hero.Role, BlueDrug);
+
+            OpenAuction();
+            Click(AuctionHouse + "/7_AuctionItem/1_Search/1_BtnSearch");
+            Assert.True(GameFixture.Shows(Dictionary(8706)));
+            Click(AuctionHouse + "/5_Types/ScrollView/Table/3_BtnDrug/1_Bg", 1f);
+            Assert.True(m_game.RunUntil(() => Row("Seller38") != null));
+            UICamera.Notify(Row("Seller38").gameObject, "OnClick", null);
+            m_game.Player.Run(0.5f);
+            Click(AuctionRows + "/AuctionItem(Clone)/AuctionItemBtns(Clone)/BtnBuy");
+            Assert.True(GameFixture.Shows(Dictionary(8704, 50, 3, Config.GetItem(BlueDrug).name)));
+            Click(Confirm);
+            Assert.True(GameFixture.Shows(Dictionary(8705)));
+            Click("/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/1_CancelButton");
+            Assert.Equal(drugs, Bag.Count(Hero.Role, BlueDrug));
+
+            GoldTo(100);
+            UICamera.Notify(Row("Seller38").gameObject, "OnClick", null);
+            m_game.Player.Run(0.5f);
+            Click(AuctionRows + "/AuctionItem(Clone)/AuctionItemBtns(Clone)/BtnBuy");
+            Click(Confirm, 1f);
+            Assert.True(GameFixture.Shows(Dictionary(8707)));
+            Assert.Equal(drugs + 3, Bag.Count(Hero.Role, BlueDrug));
+            Assert.Equal(50, Hero.Role.Gold);
+            Assert.Equal(1, seller.Receive<selnero.message.GCPutOffSaleRet>().PutOffReason);
+        }
+    }
+
+    // Walks (the joystick south, then a touch on the ground) to a few metres south of the NPC and
+    // touches it: the hero walks there and talks.
+    void Approach(string path)
+    {
+        Vector3 at = GameObject.Find(path).transform.position;
+        for (int i = 0; i < 10 && at.z < PersonControl.Instance.transform.position.z + 3f; i++)
+        {
+            m_game.Command("stick 0 -1 0.5");
+            m_game.Player.Run(0.7f);
+        }
+        m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", at.x, at.z - 3f));
+        m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f);
+        m_game.Command("touch " + path);
+    }
+
+    // The quartermaster's honour exchange (NPC function RYLShop): his equipment for honour tokens;
+    // too few tokens show the game's tip, and a good exchanged takes its tokens into the bag.
+    [Fact]
+    public void QuartermasterExchangesEquipmentForTokens()
+    {
+        int tokens = Bag.Count(Hero.Role, Token), clothes = Bag.Count(Hero.Role, Clothes);
+        if (tokens < 15)
+            m_game.Gm("giveitem " + Token + " " + (15 - tokens));
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Bag>().TakeItem(Hero, Token, Bag.Count(Hero.Role, Token) - 15);
+        MainPanelShown();
+        Approach("/_6_NPC/NPC_Friend/军需官");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90000 /FunctionBtn/Label: " + Dictionary(302256))));
+        m_game.Player.Run(0.1f); // the button's Start joins its click
+        Click(Title + "/Grid/90000 /FunctionBtn", 1f);
+        Assert.Equal(Config.GetItem(Sword).name, Text(ExchangeCells + "0/2_NameLabel"));
+        Assert.Equal("20", Text(ExchangeCells + "0/PriceLabel/3_MoneyLabel"));
+        Assert.Equal(Config.GetItem(Clothes).name, Text(ExchangeCells + "1/2_NameLabel"));
+        Assert.Equal("15", Text(Exchange + "/EquipExchange/6_ShopCellPanel/7_QtlLabel"));
+
+        Click(ExchangeCells + "0");
+        Click(Count + "/BtnOk");
+        Assert.True(GameFixture.Shows(string.Format(Config.GetDictionary(9743)._CN + Config.GetItem(Token).name, 20)));
+        Click(Count + "/BtnNo");
+        Assert.Equal(15, Bag.Count(Hero.Role, Token));
+
+        Click(ExchangeCells + "1");
+        Click(Count + "/BtnOk", 1.5f);
+        Assert.Equal(clothes + 1, Bag.Count(Hero.Role, Clothes));
+        Assert.Equal(5, Bag.Count(Hero.Role, Token));
+        Assert.Equal("5", Text(Exchange + "/EquipExchange/6_ShopCellPanel/7_QtlLabel"));
+    }
+
+    // MainPanel's charge-activity button: the activities (Constant charge_feedback) and the chosen
+    // one's tiers with the yuan paid against each; a tier not reached offers to recharge. With a
+    // payment (the test sets it) its reward goes into the bag once and the tier shows it taken.
+    [Fact]
+    public void ChargeActivityTierFollowsAPayment()
+    {
+        const string tabs = Acts + "/RechargeSelect/ScrollView/ScrollGrid/";
+        ClickFunction("f_ChargeActBtn");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label RechargeSelect/ScrollView/ScrollGrid/3/Label: ")));
+        string[] names = Config.GetConstant("charge_feedback").constant1.Split('|');
+        Assert.Equal(names[0].Split(',')[0], Text(tabs + "1/Label"));
+        Assert.Equal(names[1].Split(',')[0], Text(tabs + "3/Label"));
+        Click(tabs + "1", 1f);
+        Assert.Equal(Dictionary(7321, 6) + "(0/6)", Text(Tiers + "A /Info/Title"));
+        Assert.Equal(Dictionary(7321, 30) + "(0/30)", Text(Tiers + "B /Info/Title"));
+        Assert.DoesNotContain("button ExtroInfo/ScrollView/ScrollGrid/A /Btn", m_game.Screen());
+        Click(Tiers + "A /Charge", 1f);
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Goods) != null));
+        Click(Vip + "/0_CloseBtn");
+
+        lock (m_game.Server.Game)
+            Hero.Role.ChargedTotal = 6;
+        int had = Bag.Count(Hero.Role, Material);
+        ClickFunction("f_ChargeActBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(tabs + "1") != null));
+        Click(tabs + "1", 1f);
+        Assert.Equal(Dictionary(7321, 6) + "(6/6)", Text(Tiers + "A /Info/Title"));
+        Click(Tiers + "A /Btn", 1f);
+        Assert.Equal(had + 5, Bag.Count(Hero.Role, Material));
+        Assert.Contains("sprite ExtroInfo/ScrollView/ScrollGrid/A /Yes", m_game.Screen());
+        Assert.DoesNotContain("button ExtroInfo/ScrollView/ScrollGrid/A /Btn", m_game.Screen());
+    }
+
+    // The server's own checks: a tier not reached is refused; the daily one counts today's payments
+    // and is taken once a day.
+    [Fact]
+    public void ChargeActivityTiersKeepTheirRules()
+    {
+        Charge charge = m_game.Server.Game.Area<Charge>();
+        lock (m_game.Server.Game)
+        {
+            Hero.Role.ChargedTotal = 30;
+            Hero.Role.ChargedToday = 6;
+            Hero.Role.ChargedDay = DateTime.Today.AddDays(-1);
+            Assert.Equal(5002, charge.TierReward(Hero, 3, 0));
+            Hero.Role.ChargedDay = DateTime.Today;
+            Assert.Equal(0, charge.TierReward(Hero, 3, 0));
+            Assert.Equal(NetModuleError.VIP_REWARD_REPEAT_ERROR, charge.TierReward(Hero, 3, 0));
+            Hero.Role.ChargeTiersTaken[6301] = DateTime.Today.AddDays(-1);
+            Assert.Equal(0, charge.TierReward(Hero, 3, 0));
+            Assert.Equal(5002, charge.TierReward(Hero, 1, 2));
+        }
+    }
+
+    // The quartermaster's equipment shop (NPC function CMLShop): its goods, and the cells the hero
+    // sold, the newest first; one is bought back for what it sold for, and with too little gold the
+    // game's tip shows and nothing changes.
+    [Fact]
+    public void EquipmentShopBuysBackWhatWasSold()
+    {
+        const string backCell = EquipShop + "/EquipShopPanel/7_BuyBackPanel/0_BuyBackList/0";
+        m_game.Gm("giveitem " + BlueDrug + " 3");
+        int drugs = Bag.Count(Hero.Role, BlueDrug), price = Config.GetItem(BlueDrug).soldItemCount * drugs;
+        SellFromBag(BlueDrug);
+        if (UIControl.GetPanel(Panels.RolePanel) != null)
+            UIControl.GetPanel(Panels.RolePanel).UnLoad(Panels.RolePanel);
+        GoldTo(0);
+        MainPanelShown();
+        Approach("/_6_NPC/NPC_Friend/军需官");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90001 /FunctionBtn/Label: " + Dictionary(302255))));
+        m_game.Player.Run(0.1f); // the button's Start joins its click
+        Click(Title + "/Grid/90001 /FunctionBtn", 1f);
+        Assert.Equal(Config.GetItem(Sword).name, Text(EquipShop + "/EquipShopPanel/6_ShopCellPanel/0_ShopCellList/0/2_NameLabel"));
+        Assert.Equal(Config.GetItem(Clothes).name, Text(EquipShop + "/EquipShopPanel/6_ShopCellPanel/0_ShopCellList/1/2_NameLabel"));
+        Assert.True(m_game.RunUntil(() => Text(backCell + "/CountLabel") == drugs.ToString()));
+
+        Click(backCell);
+        Assert.True(GameFixture.Shows(string.Format(Config.GetDictionary(9733)._CN + Config.GetItem(100001).name, Config.GetItem(BlueDrug).soldItemCount)));
+        Assert.Equal(0, Bag.Count(Hero.Role, BlueDrug));
+        GoldTo(price);
+        Click(backCell, 1f);
+        Assert.True(GameFixture.Shows(Dictionary(9731)));
+        Assert.Equal(drugs, Bag.Count(Hero.Role, BlueDrug));
+        Assert.Equal(0, Hero.Role.Gold);
     }
 }
