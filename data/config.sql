@@ -3008,6 +3008,12 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4037, 'clean-out gold', 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4038, 'clean-out exp', '获得经验{0}', 'Exp +{0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4039, 'clean-out item', '获得{0}×{1}', 'Got {0} ×{1}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4040, 'clean-out layer', '第{0}层扫荡完成', 'Layer {0} cleaned out');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3124, 'likes left', '次点赞', ' likes left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4049, 'liked', '点赞成功', 'Liked');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6880, 'rank: own attributes', '这是你自己', 'This is you');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6881, 'rank: chat with self', '不能和自己聊天', 'You cannot chat with yourself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6882, 'rank: flowers to self', '不能给自己送花', 'You cannot send yourself flowers');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6883, 'rank: befriend self', '不能加自己为好友', 'You cannot befriend yourself');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -3015,6 +3021,9 @@ INSERT INTO LoadingTips (id, title, dicId) VALUES (2, 'tip 2', 100302);
 INSERT INTO LoadingTips (id, title, dicId) VALUES (3, 'tip 3', 100303);
 
 -- RandomName: ids run from 1 with no gaps (CreateRolePanel picks two at random).
+INSERT INTO RandList (id, describe, uiSort, itemTitle, mainInfo, myInfo, myRank, resourcePath, subResourcePath, NotReach, openlevel) VALUES (1, 'power board', 1, '战力榜', '战力', '我的战力', '我的排名', 'UI/Main/RandList/RandItem', 'UI/Main/RandList/RankExoItem', '未上榜', 10);
+INSERT INTO RandList (id, describe, uiSort, itemTitle, mainInfo, myInfo, myRank, resourcePath, subResourcePath, NotReach, openlevel) VALUES (3, 'level board', 2, '等级榜', '等级', '我的等级', '我的排名', 'UI/Main/RandList/RandItem', 'UI/Main/RandList/RankExoItem', '未上榜', 10);
+INSERT INTO RandList (id, describe, uiSort, itemTitle, mainInfo, myInfo, myRank, resourcePath, subResourcePath, NotReach, openlevel) VALUES (4, 'demon tower board', 3, '演武之巅', '层数', '我的层数', '我的排名', 'UI/Main/RandList/RandItem', 'UI/Main/RandList/RankExoItem', '未上榜', 30);
 INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VALUES (1, 'name 1', '李', '若雪', '长风');
 INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VALUES (2, 'name 2', '王', '清婉', '子墨');
 INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VALUES (3, 'name 3', '张', '紫烟', '青云');

@@ -2,7 +2,7 @@
 // the role's activity counts. It answers CGGetCopyList with a Msg_CopyInfo for each
 // CommonActivityReference row (today's times left: the row's singleTimes and mulTimes less those
 // used; a layered copy's next layer and clean-outs left) and carries out "@@clearactivitytimes",
-// which gives back every time used today.
+// which gives back every time used today (and today's likes of the rank lists).
 using System;
 using System.Collections.Generic;
 using selnero.message;
@@ -34,6 +34,7 @@ namespace GameServer
             session.Role.ActivitySingleTimes.Clear();
             session.Role.ActivityTeamTimes.Clear();
             session.Role.TowerCleans = 0;
+            session.Role.LikesGiven.Clear();
             SendCopyList(session);
             return true;
         }

@@ -21,6 +21,7 @@ namespace UnityEngine
             { "GemPanel/Gem/Gems/GemGrid", 10 },            // the ten equipment positions' gems, named by position (GemToggle)
             { "GemPanel/InlayReady/ScrollView/List", 5 },   // a position's five slots (GemPanel.inlayCellList)
             { "GemPanel/Gem/Gems/GemGrid/*/Gems", 6 },      // a position's gem icons (GemToggle.gems)
+            { "RandSubPanel/TopThree/Normal", 3 },          // a board's top three (RandSubPanel's RandTopN, ranks 1-3)
         };
 
         /// <summary>The cells the art held under the object at this path (asset name first), 0 for none.</summary>

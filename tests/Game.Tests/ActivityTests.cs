@@ -32,16 +32,18 @@ public class ActivityTests
     }
 
     // The active object at this path, or null; unlike GameObject.Find, it makes no blank child
-    // under missing art.
+    // under missing art. NAME#N is the Nth child of that name, as `screen` writes it.
     static GameObject Shown(string path)
     {
         string[] names = path.TrimStart('/').Split('/');
         GameObject at = GameObject.Find("/" + names[0]);
         for (int i = 1; at != null && i < names.Length; i++)
         {
+            string[] name = names[i].Split('#');
+            int nth = name.Length > 1 ? int.Parse(name[1]) : 0, seen = 0;
             GameObject next = null;
             foreach (Transform child in at.transform)
-                if (child.name == names[i] && child.gameObject.activeInHierarchy)
+                if (child.name == name[0] && (++seen == nth || nth == 0) && child.gameObject.activeInHierarchy)
                     next = child.gameObject;
             at = next;
         }
@@ -348,5 +350,51 @@ public class ActivityTests
         Click(tower + "/CleanChallengeButton");
         Assert.True(m_game.RunUntil(() => Hero.Role.Gold == gold + 100 && Label(tower + "/Labels/OnceChallengeTip") == Text(6726), 5f));
         CloseHall();
+    }
+
+    // Job 72: MainFuncPanel's rank button opens the boards; the level board lists the roles by
+    // level, its first liked (a like left fewer, counted on the role liked), and the hero's own row
+    // refuses a chat with the game's tip.
+    [Fact]
+    public void TheLevelBoardListsTheRolesByLevelAndTheFirstIsLiked()
+    {
+        m_game.Gm("levelup 40");
+        NewDay();
+        Role rival;
+        using (OtherPlayer other = new OtherPlayer(m_game.Server, "Rival72"))
+        {
+            rival = m_game.Server.Game.SessionOf(other.PlayerId).Role;
+            Msg_ChatMessage line = new Msg_ChatMessage { ChannelType = (int)Enum_ChatChannelType.WORLD, ChatContent = "@@levelup 60" };
+            other.Send(new CGChatMessage { Msg = line });
+            Assert.True(m_game.RunUntil(() => rival.Level == 60, 5f));
+        }
+        const string Func = "/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position";
+        const string Ranks = "/UI Root/Camera/StretchObj/RandListPanel(Clone)";
+        Click(Main + "/SkillModule/LotButtonShowBtn");
+        Click(Func + "/Grid3/RankBtn");
+        Assert.True(m_game.RunUntil(() => Label(Ranks + "/RandSelect/ScrollView/ScrollGrid/RandItem(Clone)#2/Label") == "等级榜", 5f));
+        Click(Ranks + "/RandSelect/ScrollView/ScrollGrid/RandItem(Clone)#2");
+        string board = Ranks + "/RandSubPanel(Clone)#2";
+        Assert.True(m_game.RunUntil(() => Label(board + "/TopThree/Normal/0/Name") == "Rival72", 5f));
+        Assert.Equal("Hero01", Label(board + "/TopThree/Normal/1/Name"));
+        Assert.Equal("60", Label(board + "/TopThree/Normal/0/Lvl"));
+        Assert.Equal("2", Label(board + "/MyInfo/RankText"));
+        Assert.Equal("3" + Text(3124), Label(board + "/MyInfo/LikeAmountText"));
+
+        Click(board + "/TopThree/Normal/0/Btn");
+        Assert.True(m_game.RunUntil(() => Label(board + "/MyInfo/LikeAmountText") == "2" + Text(3124), 5f));
+        Assert.True(GameFixture.Shows(Text(4049)));
+        Assert.Null(Shown(board + "/TopThree/Normal/0/Btn/Fg"));
+        Assert.Equal(1, rival.Liked);
+        Assert.Single(Hero.Role.LikesGiven);
+
+        // the hero's own row: no chat with oneself
+        Click(board + "/ScrollPanel/List/RankExoItem(Clone)#2");
+        Click(board + "/ScrollPanel/List/RankExoItem(Clone)#2/Buttons/Chat");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(6881)), 3f));
+        Click(Ranks + "/0_Bg/CloseBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Ranks) == null, 3f));
+        Click(Func + "/PutAwayBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Func) == null && Shown(Buttons + "/a_ActivityBtn") != null, 3f));
     }
 }
