@@ -2288,7 +2288,7 @@ CREATE TABLE YuanbaoShop (
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel) VALUES (11, 'copy category 11', '1,2', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
-INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2', '日常活动', 21, 4);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2,53', '日常活动', 21, 4);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
@@ -2297,6 +2297,7 @@ INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, open
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (8, 'arena', '校场切磋', '全天', '单人', 30, 'UI/Main/CopyScene/ArenaPanel', 'arena', '挑战其他侠客的分身，提升排名获得奖励。', 10);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (9, 'hero tournament', '五魁比武', '全天', '单人', 1, 'UI/Main/CopyScene/WuKuiPanel', 'wukui', '报名参加比武，争夺五魁之位。', 9);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (16, 'world boss', '世界首领', '每天10:00', '多人', 30, 'UI/Main/CopyScene/WorldBossPanel', 'world_boss', '与众侠客一同讨伐世界首领。', 8);
+INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (53, 'card copy', -1, '卡牌副本', '全天', '翻开一张卡牌，挑战卡牌上的首领。', '单人', 45, 'UI/Main/CopyScene/CardCopyPanel', 'copy_card', '刷新卡牌挑选首领，星级越高掉落越好。', 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1', 15);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -2347,6 +2348,8 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Qin
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Fashi_OnhookSkillIndex', 'auto-fight: the skills career 4 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('world_boss_time', 'world boss start and end times, three a day', 'boss', 0, '10:00:00,10:30:00,14:00:00,14:30:00,20:00:00,20:30:00');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('sweep_copy', 'sweep: the level, the token, its count and its price in bound ingots', 'copy', 1, 30, '607001,1,10');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant7) VALUES ('card_group_type', 'card groups: open levels of the group types, the shop refresh ingot type and count', 'card', 1, 2, 20, '45,50,55,60,65');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('card_copy', 'card copy: free refreshes a day, ingots of the paid ones', 'card', 1, 1, '10,20,50');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
@@ -2912,7 +2915,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7342, 'wheel gift', '恭
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7360, 'dice lap done', '恭喜走完一圈', 'A lap is done');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7361, 'no throws left', '没有掷骰子次数了', 'No throws left');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300010, 'event not started', '活动未开始', 'The event has not started');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301052, 'wheel refreshed', '转盘已刷新', 'The wheel is refreshed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301052, 'refreshed (the wheel, the card copy)', '已刷新', 'Refreshed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523306, 'no carnival', '暂无狂欢活动', 'No carnival now');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523405, 'monster invasion started', '怪物入侵开始了，是否前往？', 'Monsters invade: go there?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3123, 'days signed of 30', '本月累计签到天数：', 'Days signed this month: ');
@@ -3014,6 +3017,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6880, 'rank: own attribu
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6881, 'rank: chat with self', '不能和自己聊天', 'You cannot chat with yourself');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6882, 'rank: flowers to self', '不能给自己送花', 'You cannot send yourself flowers');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6883, 'rank: befriend self', '不能加自己为好友', 'You cannot befriend yourself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4035, 'card copy refresh confirm', '花费{0}元宝刷新卡牌？', 'Refresh the card for {0} ingots?');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -3268,6 +3272,8 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, recommende
 INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1002, 'trial copy layer 2', 1, 2, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 200);
 INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1003, 'trial copy layer 3', 1, 3, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 300);
 INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1004, 'trial copy layer 4', 1, 4, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 400);
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5301, 'card copy: wolf king', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5302, 'card copy: mountain demon', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
 -- Exp: levels 1, 5 and 10: the money maker's coins, the exp stored a day away and the coins that
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
@@ -3383,3 +3389,7 @@ INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetai
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1002, 2, '铁匠的请托', '打铁缺两块精炼石，你能帮我找来交给村长吗？', '精炼石带来了？铁匠的活总算能接着干了。', '找到两块精炼石，交给村长。', '收集精炼石', 1, 2, 1, 2, 1001, 0, 0, 11000102, 11000101, 602001, 2, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1101, 101, '村长的嘱托', '多历练历练，到了五级再来找我。', '五级了？果然长进不少。', '历练到五级，再去见村长。', '提升到五级', 2, 8, 1, 101, 1001, 0, 0, 11000101, 11000101, 0, 5, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
 INSERT INTO CopyScenereward (id, title, singleAwards, mulAwards) VALUES (101, 'experience copy cards', '602001,605000', '602001');
+INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, autoRefreshWeight, moneyRefreshWeight, bossId, uiPos, star, dropShow) VALUES (1, 'wolf king card', 1, 100, 5301, 1, 70, 50, 53000001, '0,-100,300', 2, '602001');
+INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, autoRefreshWeight, moneyRefreshWeight, bossId, uiPos, star, dropShow) VALUES (2, 'mountain demon card', 45, 100, 5302, 1, 30, 50, 53000002, '0,-100,300', 4, '602001,605000');
+INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000001, '狼王', 45, 201);
+INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000002, '山魈', 50, 201);

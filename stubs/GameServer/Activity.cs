@@ -2,7 +2,7 @@
 // the role's activity counts. It answers CGGetCopyList with a Msg_CopyInfo for each
 // CommonActivityReference row (today's times left: the row's singleTimes and mulTimes less those
 // used; a layered copy's next layer and clean-outs left) and carries out "@@clearactivitytimes",
-// which gives back every time used today (and today's likes of the rank lists).
+// which gives back every time used today (and today's likes of the rank lists and card copy refreshes).
 using System;
 using System.Collections.Generic;
 using selnero.message;
@@ -35,6 +35,7 @@ namespace GameServer
             session.Role.ActivityTeamTimes.Clear();
             session.Role.TowerCleans = 0;
             session.Role.LikesGiven.Clear();
+            session.Role.CardRefreshes = 0;
             SendCopyList(session);
             return true;
         }

@@ -352,6 +352,46 @@ public class ActivityTests
         CloseHall();
     }
 
+    // Job 63: the card copy from the activity hall: its card's boss, a free refresh drawn, a paid
+    // one refused without ingots, and the card's copy entered (a time used).
+    [Fact]
+    public void TheCardCopyIsRefreshedAndItsCardsCopyEntered()
+    {
+        m_game.Gm("levelup 45");
+        NewDay();
+        OpenHall();
+        Click(Entries + "/53/5_go");
+        string card = Hall + "/CardCopyPanel(Clone)/ExtroInfo";
+        Assert.True(m_game.RunUntil(() => Shown(card) != null, 3f));
+        Assert.Equal("1/1", Label(card + "/Free/DetailInfo"));
+        Assert.Equal(Config.GetMonsterBase(Config.GetCardCopy(Hero.Role.CardCopyId).bossId).monsterName, Label(card + "/BossName"));
+
+        Click(card + "/Buttons/BottomButtons/GoRefresh");
+        Assert.True(GameFixture.Shows(Text(4035, 0)));
+        Confirm();
+        Assert.True(m_game.RunUntil(() => Label(card + "/IngotRefresh/Ingot") == "x10", 3f));
+        Assert.True(GameFixture.Shows("卡牌副本" + Text(301052)));
+        int drawn = Hero.Role.CardCopyId;
+        Assert.Equal(Config.GetMonsterBase(Config.GetCardCopy(drawn).bossId).monsterName, Label(card + "/BossName"));
+
+        // the next refresh costs ingots the hero lacks
+        Click(card + "/Buttons/BottomButtons/GoRefresh");
+        Assert.True(GameFixture.Shows(Text(4035, 10)));
+        Confirm();
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300608)), 3f));
+        Assert.Equal(1, Hero.Role.CardRefreshes);
+        Assert.Equal(drawn, Hero.Role.CardCopyId);
+
+        Click(card + "/Buttons/BottomButtons/GoBtn");
+        Assert.True(m_game.RunUntil(() => InScene(TrialScene), 30f));
+        Assert.Equal(Config.GetCardCopy(drawn).copyId, Hero.Role.Copy.Row.id);
+        Assert.Equal(1, Hero.Role.ActivitySingleTimes[53]);
+        CopySceneManager.Instance.ExitCopyScene();
+        Assert.True(m_game.RunUntil(() => InScene(City), 30f));
+        if (GameObject.Find(Hall) != null)
+            CloseHall();
+    }
+
     // Job 72: MainFuncPanel's rank button opens the boards; the level board lists the roles by
     // level, its first liked (a like left fewer, counted on the role liked), and the hero's own row
     // refuses a chat with the game's tip.
