@@ -25,9 +25,10 @@ namespace UnityEngine
             { "GemPanel/InlayReady/ScrollView/List", 5 },   // a position's five slots (GemPanel.inlayCellList)
             { "GemPanel/Gem/Gems/GemGrid/*/Gems", 6 },      // a position's gem icons (GemToggle.gems)
             { "FirstChargePanel/3_Info/Reward", 5 },     // the first charge's five rewards (FirstChargePanel.GetRewardId)
-            { "VipPanel.poss", 3 },
-            { "ChargeExtroInfoItem/Info/Rewards", 4 },  // a charge activity tier's reward cells (ChargeExotroActivityItem)     // the three parts VipPanel.InitPoss moves
+            { "VipPanel.poss", 3 },     // the three parts VipPanel.InitPoss moves
+            { "ChargeExtroInfoItem/Info/Rewards", 4 },  // a charge activity tier's reward cells (ChargeExotroActivityItem)
             { "BossheadInMain/1_HPBar", 5 },        // the boss bar's five segments, a fifth of the hp each (BossHeadInMain)
+            { "RandSubPanel/TopThree/Normal", 3 },          // a board's top three (RandSubPanel's RandTopN, ranks 1-3)
         };
 
         /// <summary>The cells the art held under the object at this path (asset name first), 0 for none.</summary>
