@@ -51,6 +51,7 @@ public class InitModules : UnityEngine.MonoBehaviour
 		yield return waitForSeconds;
 
         SequenceManager.Instance.Init();
+        SingletonObject<GuideSystem>.Instance.Init();
 
         RuntimeSettings.HighQuality();
         yield return waitForSeconds;

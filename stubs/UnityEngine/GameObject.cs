@@ -196,6 +196,14 @@ namespace UnityEngine
                     for (Transform p = m_Transform.m_Parent; p != null; p = p.m_Parent)
                         if (p.m_GameObject.Find(type) != null)
                             return null;
+            // A collider asked of missing art is the box NGUI's widgets carry, of no size until the
+            // code sizes it (GuideTipsPanel reads its finger's as a BoxCollider).
+            if (type == typeof(Collider))
+            {
+                BoxCollider box = (BoxCollider)AddComponent(typeof(BoxCollider), true);
+                box.size = Vector3.zero;
+                return box;
+            }
             Type concrete = type;
             if (type.IsAbstract)
             {
@@ -211,6 +219,10 @@ namespace UnityEngine
                     concrete = SameWords(assetName, type);
                 if (concrete == null)
                     concrete = OneLetterOff(assetName, type);
+                // ... or the panel named by the asset's name and the word (the asset GuideTips
+                // carries GuideTipsPanel).
+                if (concrete == null)
+                    concrete = EngineRuntime.FindType(assetName + "Panel", type);
                 if (concrete == null) return null;
             }
             return AddComponent(concrete, true);

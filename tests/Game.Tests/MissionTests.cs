@@ -56,10 +56,13 @@ public class MissionTests
     // open, put away; the team tests leave the team tab on).
     void MissionTab()
     {
+        // MainFuncPanel, put away, goes once its tween has run.
         if (Find(Func) != null)
             m_game.Command("click " + Func + "/PutAwayBtn");
-        m_game.RunUntil(() => Find(Func) == null, 2f);
-        if (!MainSubCtrl.Instance.missionInMain.missGrid.gameObject.activeInHierarchy)
+        Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.MainFuncPanel) == null, 3f));
+        MissionInMain tracker = MainSubCtrl.Instance.missionInMain;
+        Assert.True(m_game.RunUntil(() => tracker.missGrid.gameObject.activeInHierarchy || tracker.teamGrid.gameObject.activeInHierarchy, 3f));
+        if (!tracker.missGrid.gameObject.activeInHierarchy)
             m_game.Command("click " + Main + "/MissionModule/Anim/MissionBtn");
     }
 
@@ -117,10 +120,16 @@ public class MissionTests
         m_game.Command("click " + offered);
         Assert.True(m_game.RunUntil(() => Find(Detail) != null, 3f));
         Assert.Equal(Config.GetDictionary(9709)._CN, Text(Detail + "/MissionInfo/MissionButton/Label"));
-        Assert.True(m_game.RunUntil(() => Text(Tracked(second) + "/TrackingLabel") == "[FFFFFF][-][url=1]" + second.tracingTips + "[/url] (0/2)", 6f));
+        Assert.True(m_game.RunUntil(() => Find(Detail) == null && role.Missions.Any(m => m.Id == second.id), 5f));
+        // Counted from the stones the bag holds (other tests may have given some).
+        int stones = Bag.Count(role, Stone);
+        if (stones < second.targetNum)
+            Assert.True(m_game.RunUntil(() => Text(Tracked(second) + "/TrackingLabel")
+                == "[FFFFFF][-][url=1]" + second.tracingTips + "[/url] (" + stones + "/" + second.targetNum + ")", 6f));
 
         // The mission panel lists it, and the branch mission its hand-in opened.
         m_game.Command("click " + Main + "/SkillModule/LotButtonShowBtn");
+        Assert.True(m_game.RunUntil(() => Find(Func) != null, 3f));
         m_game.Command("click " + Func + "/Grid3/MissionBtn");
         Assert.True(m_game.RunUntil(() => Text(List + "/6_DetailPanel/1_Describe/2_Label") == "      " + second.taskDetail, 3f));
         Assert.Contains("label 5_ScrollView/Grid/", m_game.Screen());
@@ -131,13 +140,41 @@ public class MissionTests
         m_game.Command("click " + Func + "/PutAwayBtn");
 
         // The stones counted as the bag gets them; handed in to the village head, who takes them.
-        int stones = Bag.Count(role, Stone);
-        m_game.Gm("giveitem " + Stone + " 2");
+        if (stones < second.targetNum)
+            m_game.Gm("giveitem " + Stone + " " + (second.targetNum - stones));
+        stones = System.Math.Max(stones, second.targetNum);
         Assert.True(m_game.RunUntil(() => Text(Tracked(second) + "/TrackingLabel") != null
             && Text(Tracked(second) + "/TrackingLabel").Contains("[u]村长"), 3f));
         Go(second, 9710);
         Assert.True(m_game.RunUntil(() => PersonControl.Instance.gold == gold + 1300 && Find(Tracked(second)) == null));
-        Assert.Equal(stones, Bag.Count(role, Stone));
+        Assert.Equal(stones - second.targetNum, Bag.Count(role, Stone));
         Assert.Contains(second.id, role.DoneMissions);
+    }
+
+    // Job 115: the guide the first pouch brings (Guide 5: getting the item) points at the bag
+    // button; its click opens the bag and tells the server, whose history has the guide done.
+    [Fact]
+    public void TheGuideOfTheFirstPouchOpensTheBagAndIsKeptAsDone()
+    {
+        const string Tips = "/UI Root/Camera/StretchObj/GuideTips(Clone)";
+        Guide guide = Config.GetGuide(5);
+        Assert.DoesNotContain(guide.id, Hero.Role.DoneGuides);
+        m_game.Gm("giveitem " + guide.itemId + " 1");
+        string words = Config.GetDictionary(Config.GetGuideStep(guide.steps[0]).textId)._CN;
+        Assert.True(m_game.RunUntil(() => Text(Tips + "/3_ModelContentPart/2_TipContent/1_Content") == words, 3f));
+        Assert.True(SHJXCORE.SingletonObject<GuideSystem>.Instance.IsGuiding());
+
+        m_game.Command("click " + Tips + "/2_FingerPart");
+        Assert.True(m_game.RunUntil(() => Find("/UI Root/Camera/StretchObj/RolePanel(Clone)/BagPanel") != null, 3f));
+        Assert.False(SHJXCORE.SingletonObject<GuideSystem>.Instance.IsGuiding());
+        Assert.True(m_game.RunUntil(() => Hero.Role.DoneGuides.Contains(guide.id), 3f));
+        UIControl.GetPanel(Panels.RolePanel).UnLoad(Panels.RolePanel);
+
+        // Read back as the next entry asks for it.
+        GuideSystem guides = SHJXCORE.SingletonObject<GuideSystem>.Instance;
+        guides.mHistory.Clear();
+        guides.AskHistory();
+        Assert.True(m_game.RunUntil(() => guides.mHistory.Count > 0, 3f));
+        Assert.NotEqual(0u, guides.mHistory[guide.id / 32] & (1u << guide.id % 32));
     }
 }
