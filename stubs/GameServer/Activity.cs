@@ -1,7 +1,9 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // the role's activity counts. It answers CGGetCopyList with a Msg_CopyInfo for each
 // CommonActivityReference row (today's times left: the row's singleTimes and mulTimes less those
-// used) and carries out "@@clearactivitytimes", which gives back every time used today.
+// used; a layered copy's next layer and clean-outs left) and carries out "@@clearactivitytimes",
+// which gives back every time used today.
+using System;
 using System.Collections.Generic;
 using selnero.message;
 
@@ -28,13 +30,43 @@ namespace GameServer
         {
             if (name != "clearactivitytimes")
                 return false;
+            Server.Area<Welfare>().NewDay(session);
             session.Role.ActivitySingleTimes.Clear();
             session.Role.ActivityTeamTimes.Clear();
+            session.Role.TowerCleans = 0;
             SendCopyList(session);
             return true;
         }
 
-        static void SendCopyList(Session session)
+        /// <summary>Whether one of today's single times of the activity is left.</summary>
+        public static bool HasSingleTime(Role role, int activityId)
+        {
+            CommonActivityReference row = Config.GetCommonActivityReference(activityId);
+            int used;
+            role.ActivitySingleTimes.TryGetValue(activityId, out used);
+            return row != null && used < row.singleTimes;
+        }
+
+        /// <summary>Uses one of today's single times of the activity; false when none is left.</summary>
+        public static bool UseSingleTime(Role role, int activityId)
+        {
+            if (!HasSingleTime(role, activityId))
+                return false;
+            int used;
+            role.ActivitySingleTimes.TryGetValue(activityId, out used);
+            role.ActivitySingleTimes[activityId] = used + 1;
+            return true;
+        }
+
+        /// <summary>Uses one of today's team times of the activity (a team's copy entered).</summary>
+        public static void UseTeamTime(Role role, int activityId)
+        {
+            int used;
+            role.ActivityTeamTimes.TryGetValue(activityId, out used);
+            role.ActivityTeamTimes[activityId] = used + 1;
+        }
+
+        public static void SendCopyList(Session session)
         {
             Role role = session.Role;
             GCGetCopyListRet ret = new GCGetCopyListRet();
@@ -47,6 +79,12 @@ namespace GameServer
                 info.CopyActivityType = row.id;
                 info.LeftTodaySingleTimes = row.singleTimes - single;
                 info.LeftTodayTeamTimes = row.mulTimes - team;
+                if (row.copyMaxLayers > 0)
+                {
+                    info.PlayerLayers = Math.Min(role.TowerLayer + 1, row.copyMaxLayers);
+                    info.FreeCleanTowerTimes = row.cleanOutTimes - role.TowerCleans;
+                    info.PayCleanTowerTimes = 0;
+                }
                 ret.AddCopyList(info);
             }
             session.Send(ret);

@@ -456,6 +456,7 @@ namespace UnityEngine
             GameObject dst = new GameObject(src.name, true);
             dst.m_ActiveSelf = src.m_ActiveSelf;
             dst.m_Placeholder = src.m_Placeholder;
+            dst.m_ArtName = src.m_ArtName;
             dst.layer = src.layer;
             dst.tag = src.tag;
             map[src] = dst;
@@ -722,6 +723,7 @@ namespace UnityEngine
                 if (mb.m_Started && mb.m_EnabledCalled && !mb.m_Destroyed)
                     Message(mb, "Update");
             NavMeshAgent.Walk(Time.deltaTime);
+            Physics.Triggers();
             foreach (InvokeEntry e in s_Invokes.ToArray())
             {
                 if (e.Due > Time.s_Time || !s_Invokes.Contains(e)) continue;
@@ -795,7 +797,7 @@ namespace UnityEngine
         /// </summary>
         public static void AddPrefab(string path, Action<GameObject> fill) { Resources.s_Prefabs[path] = fill; }
 
-        /// <summary>A touch at the screen position, as the player reads it from the screen: it begins in the next frame.</summary>
-        public static void Touch(Vector2 screenPosition) { Input.Deliver(screenPosition); }
+        /// <summary>A touch at the screen position, held for the seconds given: it begins in the next frame.</summary>
+        public static void Touch(Vector2 screenPosition, float seconds) { Input.Deliver(screenPosition, seconds); }
     }
 }
