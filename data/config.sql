@@ -3484,7 +3484,6 @@ INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetai
 -- widget under UI Root, forceType 2 a forced step with the finger, textId the words).
 INSERT INTO Guide (id, title, steps, condition, itemId) VALUES (5, 'the bag, at the first pouch', '5', 5, 606101);
 INSERT INTO GuideStep (id, describe, forceType, direction, notifyServer, widgetPath, textId) VALUES (5, 'the bag button', 2, 1, 1, 'Camera/MainPanel(Clone)/ChatModule/BagBtn', 302260);
-INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1101, 101, '村长的嘱托', '多历练历练，到了五级再来找我。', '五级了？果然长进不少。', '历练到五级，再去见村长。', '提升到五级', 2, 8, 1, 101, 1001, 0, 0, 11000101, 11000101, 0, 5, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
 INSERT INTO CopyScenereward (id, title, singleAwards, mulAwards) VALUES (101, 'experience copy cards', '602001,605000', '602001');
 
 -- VipConfig: the VIP levels 0-20 (id level + 1; VipPanel shows 20): the recharge each needs in all
