@@ -4,6 +4,7 @@
 // bits of their idx; CGMissionUpdate accepts at an NPC, counts the target (a visit, items owned,
 // the level, collecting; kills through MonsterKilled), commits for the row's reward and gives up a
 // branch mission; the missions the server receives by itself (automaticReceive) follow a commit.
+// CGAskDragonMission offers the DragonTiger row's mission of the role's level.
 using System;
 using System.Collections.Generic;
 using ItemDef;
@@ -76,6 +77,21 @@ namespace GameServer
                     }
                 case CGStoryStop m:
                     return true;
+                case CGAskDragonMission m:
+                    {
+                        // The dragon mission of the DragonTiger row that holds the role's level.
+                        GCRetDragonMission ret = new GCRetDragonMission();
+                        ret.RetCode = LevelTooLow;
+                        foreach (DragonTiger row in DragonTiger.m_dicValues.Values)
+                            if (role.Level >= row.levelLow && role.Level <= row.levelHigh)
+                            {
+                                ret.RetCode = 0;
+                                ret.MissionId = row.missionId;
+                                break;
+                            }
+                        session.Send(ret);
+                        return true;
+                    }
             }
             return false;
         }

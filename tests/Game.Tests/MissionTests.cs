@@ -151,6 +151,60 @@ public class MissionTests
         Assert.Contains(second.id, role.DoneMissions);
     }
 
+    // Job 76: the dragon gate's keeper (NPC function DragonMission) offers the DragonTiger row's
+    // mission of the hero's level, refused below it; accepted, it is handed in to the village head.
+    [Fact]
+    public void TheKeeperOfTheDragonGateGivesTheMissionOfTheLevel()
+    {
+        const string Keeper = "/_6_NPC/NPC_Friend/守龙人";
+        DragonTiger tier = DragonTiger.m_dicValues.Values.First();
+        MissionBase dragon = Config.GetMissionBase(tier.missionId);
+        Role role = Hero.Role;
+        int level = System.Math.Max(role.Level, tier.levelLow), gold = role.Gold;
+        MissionTab();
+        m_game.Gm("levelup " + (tier.levelLow - 1));
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.level == tier.levelLow - 1, 3f));
+        Ask(Keeper);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(NetModuleError.PLAYER_LEVEL_ERROR)._CN), 3f));
+        Assert.Null(Find(Detail));
+
+        m_game.Gm("levelup " + level);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.level == level, 3f));
+        Ask(Keeper);
+        Assert.True(m_game.RunUntil(() => Find(Detail) != null, 3f));
+        Assert.Equal(dragon.taskName, Text(Detail + "/Title/Label"));
+        Assert.Equal(Config.GetDictionary(9709)._CN, Text(Detail + "/MissionInfo/MissionButton/Label"));
+        m_game.Command("click " + Detail + "/MissionInfo/MissionButton");
+        Assert.True(m_game.RunUntil(() => QuestManager.Instance.MissionObjDic.ContainsKey(dragon.id), 3f));
+        // The tracker's item is named by the mission's state (it is done at once: a visit).
+        System.Func<string> item = () => Tracker + "/" + QuestManager.Instance.MissionObjDic[dragon.id].name;
+        Assert.True(m_game.RunUntil(() => Text(item() + "/TrackingLabel") != null && Text(item() + "/TrackingLabel").Contains("[u]村长"), 3f));
+        Assert.Equal("【活动】" + dragon.taskName + "[-]", Text(item() + "/NameLabel"));
+
+        m_game.Command("click " + item() + "/Btn");
+        Assert.True(m_game.RunUntil(() => Text(Detail + "/MissionInfo/MissionButton/Label") == Config.GetDictionary(9710)._CN, 15f));
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.gold == gold + 1000 && !QuestManager.Instance.MissionObjDic.ContainsKey(dragon.id), 6f));
+        Assert.Contains(dragon.id, role.DoneMissions);
+    }
+
+    // Walks (the joystick south, then a touch on the ground) to a few metres south of the NPC, in
+    // the camera's view, touches it and clicks its first function button.
+    void Ask(string npc)
+    {
+        Vector3 at = GameObject.Find(npc).transform.position;
+        for (int i = 0; i < 10 && at.z < PersonControl.Instance.transform.position.z + 3f; i++)
+        {
+            m_game.Command("stick 0 -1 0.5");
+            m_game.Player.Run(0.7f);
+        }
+        m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", at.x, at.z - 3f));
+        m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f);
+        m_game.Command("touch " + npc);
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button Grid/90000 /FunctionBtn"), 5f));
+        m_game.Player.Run(0.1f); // the button's Start joins its click
+        m_game.Command("click " + Title + "/Grid/90000 /FunctionBtn");
+    }
+
     // Job 115: the guide the first pouch brings (Guide 5: getting the item) points at the bag
     // button; its click opens the bag and tells the server, whose history has the guide done.
     [Fact]
