@@ -1,0 +1,440 @@
+using System;
+using GameServer;
+using selnero.message;
+using UnityEngine;
+using Xunit;
+
+// The gang (issue 27), played in the shared game (GameFixture): the hero opens GangPanel from
+// MainFuncPanel, other players are plain clients (OtherPlayer) that lead or join gangs.
+[Collection("Game")]
+public class GangTests : IDisposable
+{
+    const string Main = "/UI Root/Camera/MainPanel(Clone)";
+    const string Func = "/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position";
+    const string Panel = "/UI Root/Camera/StretchObj/GangPanel(Clone)";
+    const string List = Panel + "/GangListPanel(Clone)";
+    const string Rows = List + "/1_ShowListPart/1_ScrollView/1_Grid/";
+    const string Mine = Panel + "/MyGangDetailPanel(Clone)";
+    const string Confirm = "/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/";
+
+    readonly GameFixture m_game;
+    readonly int m_level;
+
+    public GangTests(GameFixture game)
+    {
+        m_game = game;
+        m_level = PersonControl.Instance.level;
+    }
+
+    // The hero leaves its gang (a master ends it), the panels close and the level is as it was.
+    public void Dispose()
+    {
+        if (PersonControl.Instance.level != m_level)
+            m_game.Gm("levelup " + m_level);
+        if (At(Confirm + "1_CancelButton") != null)
+            Click(Confirm + "1_CancelButton");
+        if (PersonControl.Instance.gangId > 0)
+        {
+            if (Gang.Job(Hero) == (int)Enum_GangJobType.GANG_JOB_MASTER)
+                GangModel.instance.ReqDestoryGang();
+            else
+                GangModel.instance.ReqCGOutGang();
+            m_game.RunUntil(() => PersonControl.Instance.gangId == 0, 3f);
+        }
+        if (UIControl.GetPanel(Panels.GangPanel) != null)
+            Click(Panel + "/0_TotalPart/1_BackBtn");
+        if (At(Func + "/PutAwayBtn") != null)
+            Click(Func + "/PutAwayBtn");
+    }
+
+    Role Hero
+    {
+        get { return m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role; }
+    }
+
+    void Click(string path, float seconds = 0.5f)
+    {
+        m_game.Command("click " + path);
+        m_game.Player.Run(seconds);
+    }
+
+    static string Text(int dictionary, params object[] args)
+    {
+        return string.Format(Config.GetDictionary(dictionary)._CN, args);
+    }
+
+    // The first active object at the path, found without making the children a placeholder would make.
+    static GameObject At(string path)
+    {
+        string[] names = path.Substring(1).Split('/');
+        foreach (GameObject root in EngineHost.RootObjects())
+        {
+            Transform t = root.name == names[0] && root.activeInHierarchy ? root.transform : null;
+            for (int i = 1; i < names.Length && t != null; i++)
+            {
+                Transform parent = t;
+                t = null;
+                foreach (Transform child in parent)
+                    if (t == null && child.name == names[i] && child.gameObject.activeInHierarchy)
+                        t = child;
+            }
+            if (t != null)
+                return t.gameObject;
+        }
+        return null;
+    }
+
+    static string Label(string path)
+    {
+        GameObject o = At(path);
+        return o != null ? o.GetComponent<UILabel>().text : null;
+    }
+
+    static void Say(OtherPlayer player, string line)
+    {
+        CGChatMessage chat = new CGChatMessage();
+        chat.Msg = new Msg_ChatMessage { ToPlayerName = string.Empty, ChannelType = (int)Enum_ChatChannelType.WORLD, ChatContent = line };
+        player.Send(chat);
+    }
+
+    // Another player at level 30 with the gold a gang costs, leading a new gang of this name.
+    static OtherPlayer Leader(GameFixture game, string name, string gang)
+    {
+        OtherPlayer lead = new OtherPlayer(game.Server, name);
+        Say(lead, "@@levelup 30");
+        Say(lead, "@@money " + GangManager.GetCreateGangMoneyLimit());
+        lead.Send(new CGCreateGang { GangNM = gang, ConsumeType = 3 });
+        Assert.Equal(0, lead.Receive<GCCreateGang>().OptFlg);
+        return lead;
+    }
+
+    // MainFuncPanel's gang button.
+    void OpenGang()
+    {
+        if (At(Func + "/Grid3/GangBtn") == null)
+            Click(Main + "/SkillModule/LotButtonShowBtn");
+        Click(Func + "/Grid3/GangBtn", 1f);
+    }
+
+    // The gang list's row that shows this gang.
+    static string Row(string gang)
+    {
+        for (int i = 1; i <= 5; i++)
+            if (Label(Rows + i + "/1_Labels/3_GangName") == gang)
+                return Rows + i;
+        return null;
+    }
+
+    // The hero at level 30 creates a gang of this name from the list.
+    void CreateGang(string name)
+    {
+        m_game.Gm("levelup 30");
+        m_game.Gm("money " + GangManager.GetCreateGangMoneyLimit());
+        OpenGang();
+        Click(List + "/3_CreateGang");
+        m_game.Command("type " + List + "/GangCreatePanel(Clone)/1_GangInput " + name);
+        Click(List + "/GangCreatePanel(Clone)/3_Bottoms/0_OKButton", 1f);
+        Assert.True(m_game.RunUntil(() => Label(Mine + "/1_GangInfoPart/2_InfoPart/1_GangName/ValueLabel") == name
+            && Member(Hero.Name) != null));
+    }
+
+    // Another player at level 20 that applied to the hero's gang.
+    OtherPlayer Applicant(string name)
+    {
+        OtherPlayer player = new OtherPlayer(m_game.Server, name);
+        Say(player, "@@levelup 20");
+        player.Send(new CGApplyGang { GangId = PersonControl.Instance.gangId });
+        Assert.Equal(0, player.Receive<GCApplyGang>().OptFlg);
+        return player;
+    }
+
+    // The row of the member list, or of the applications, that shows this name.
+    static string Member(string name, string list = "/4_GangMemberListPanel")
+    {
+        for (int i = 1; i <= 5; i++)
+            if (Label(Mine + list + "/1_ScrollView/1_Grid/" + i + "/1_Labels/1_Name") == name)
+                return Mine + list + "/1_ScrollView/1_Grid/" + i;
+        return null;
+    }
+
+    // Turns a tab of MyGangDetailPanel on (the stand-in's toggles have no group: one on is clicked off first).
+    void Tab(string name)
+    {
+        string path = Mine + "/3_Options/" + name;
+        if (At(path).GetComponent<UIToggle>().value)
+            Click(path);
+        Click(path, 1f);
+    }
+
+    // Job 92: the list shows the gangs; the hero applies to one, its leader takes him, and the
+    // panel turns to the hero's gang.
+    [Fact]
+    public void HeroAppliesFromTheListAndTheLeaderTakesHim()
+    {
+        using (OtherPlayer lead = Leader(m_game, "Lead92", "Tigers"))
+        using (Leader(m_game, "Lead92b", "Wolves"))
+        {
+            m_game.Gm("levelup 30");
+            OpenGang();
+            Assert.True(m_game.RunUntil(() => Row("Tigers") != null && Row("Wolves") != null));
+            string row = Row("Tigers");
+            Assert.Equal("1/" + Config.GetUnionBase(1).memberNum, Label(row + "/1_Labels/6_GangNumber"));
+            Assert.Equal("Lead92", Label(row + "/1_Labels/5_GangLeaderName"));
+
+            Click(row + "/2_ApplyButton");
+            Click(Confirm + "0_OKButton");
+            Assert.True(m_game.RunUntil(() => Label(row + "/2_ApplyButton/1_ButtonLabel") == Text(522734)));
+
+            lead.Send(new CGGetApplyMembers());
+            Msg_gangApplyMembers applicant = lead.Receive<GCGetApplyMembers>().GetApplyMemList(0);
+            Assert.Equal("Hero01", applicant.MemberNM);
+            lead.Send(new CGAgreeApplyGang { TargetId = applicant.MemberId, AgreeFlg = 1 });
+            Assert.Equal(0, lead.Receive<GCAgreeApplyGang>().OptFlg);
+            Assert.True(m_game.RunUntil(() => Label(Mine + "/1_GangInfoPart/2_InfoPart/1_GangName/ValueLabel") == "Tigers"
+                && Label(Mine + "/1_GangInfoPart/2_InfoPart/4_GangMemNum/ValueLabel") == "2/" + Config.GetUnionBase(1).memberNum
+                && Label(Mine + "/4_GangMemberListPanel/1_ScrollView/1_Grid/2/1_Labels/1_Name") == "Hero01"));
+            Assert.Equal("Tigers", m_game.Server.Game.BaseInfo(Hero).GangName);
+
+            // The hero leaves: the list again.
+            Click(Mine + "/6_BtnQuit");
+            Click(Confirm + "0_OKButton", 1f);
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.gangId == 0 && Row("Tigers") != null));
+        }
+    }
+
+    // Job 93: the master takes an applicant from the applications, gives a member a job, expels
+    // another (not one with a job: the game's tip) and mails the gang.
+    [Fact]
+    public void MasterTakesApplicantsGivesJobsExpelsAndMails()
+    {
+        CreateGang("Hawks");
+        using (OtherPlayer elder = Applicant("Mem93a"))
+        using (OtherPlayer member = Applicant("Mem93b"))
+        {
+            Tab("2_ApplyMgrButton");
+            foreach (OtherPlayer player in new[] { elder, member })
+            {
+                Assert.True(m_game.RunUntil(() => Member(player.Name, "/5_GangApplyListPanel") != null));
+                Click(Member(player.Name, "/5_GangApplyListPanel") + "/2_AgreeButton");
+                Assert.Equal(PersonControl.Instance.gangId, player.Receive<GCRefreshGangId>().GangId);
+            }
+            Tab("1_MemMgrButton");
+            Assert.True(m_game.RunUntil(() => Member("Mem93a") != null && Member("Mem93b") != null
+                && Label(Mine + "/1_GangInfoPart/2_InfoPart/4_GangMemNum/ValueLabel") == "3/" + Config.GetUnionBase(1).memberNum));
+
+            // The member's options: the job panel, an elder.
+            string jobs = Mine + "/4_GangMemberListPanel/GangChangJobPanel(Clone)";
+            Click(Member("Mem93a"));
+            Click(Member("Mem93a") + "/GangMemOptPanel(Clone)/ButtonGroup/1_ChangJob");
+            Click(jobs + "/2_TogglePart/3_Presbyter");
+            Click(jobs + "/3_Buttons/1_OKButton", 1f);
+            Assert.Equal(3, elder.Receive<GCChangeJobNotify>().NewJob);
+            Assert.True(m_game.RunUntil(() => Label(Member("Mem93a") + "/1_Labels/2_Job") == Text(522717)));
+
+            // An elder is not expelled; a member is.
+            Click(Member("Mem93a"));
+            Click(Member("Mem93a") + "/GangMemOptPanel(Clone)/ButtonGroup/2_KickOut");
+            Assert.True(GameFixture.Shows(Text(7006, Text(522717))));
+            Click(Member("Mem93b"));
+            Click(Member("Mem93b") + "/GangMemOptPanel(Clone)/ButtonGroup/2_KickOut");
+            Click(Confirm + "0_OKButton", 1f);
+            Assert.Equal(0, member.Receive<GCRefreshGangId>().GangId);
+            Assert.True(m_game.RunUntil(() => Member("Mem93b") == null && Member("Mem93a") != null));
+
+            Click(Mine + "/1_GangInfoPart/3_ButtonsPart/3_SendEmail");
+            m_game.Command("type " + Mine + "/GangSendMailPanel(Clone)/1_Input meet at the hall");
+            Click(Mine + "/GangSendMailPanel(Clone)/2_Buttons/0_OKButton");
+            Assert.Equal("meet at the hall", elder.Receive<GCNotifyNewMail>().MailInfo.Content);
+            Assert.Null(member.Receive<GCNotifyNewMail>(0.5));
+        }
+    }
+
+    // Job 92: creating takes the gold the config names and a name no gang has; a taken name shows
+    // the game's tip and costs nothing.
+    [Fact]
+    public void HeroCreatesAGangForItsGoldAndNotUnderATakenName()
+    {
+        using (Leader(m_game, "Lead92c", "Bears"))
+        {
+            m_game.Gm("levelup 30");
+            m_game.Gm("money " + GangManager.GetCreateGangMoneyLimit());
+            int gold = Hero.Gold;
+            OpenGang();
+            Click(List + "/3_CreateGang");
+            m_game.Command("type " + List + "/GangCreatePanel(Clone)/1_GangInput Bears");
+            Click(List + "/GangCreatePanel(Clone)/3_Bottoms/0_OKButton", 1f);
+            Assert.True(GameFixture.Shows(Text(1140)));
+            Assert.Equal(gold, Hero.Gold);
+
+            Click(List + "/3_CreateGang");
+            m_game.Command("type " + List + "/GangCreatePanel(Clone)/1_GangInput Eagles");
+            Click(List + "/GangCreatePanel(Clone)/3_Bottoms/0_OKButton", 1f);
+            Assert.True(m_game.RunUntil(() => Label(Mine + "/1_GangInfoPart/2_InfoPart/1_GangName/ValueLabel") == "Eagles"
+                && Label(Mine + "/4_GangMemberListPanel/1_ScrollView/1_Grid/1/1_Labels/2_Job") == Text(522715)));
+            Assert.Equal(gold - GangManager.GetCreateGangMoneyLimit(), Hero.Gold);
+        }
+    }
+
+    // The rules of joining: the level to apply, one application a gang, invitations by name, an
+    // offline name, another gang's members.
+    [Fact]
+    public void JoiningKeepsTheRules()
+    {
+        using (OtherPlayer lead = Leader(m_game, "Lead92d", "Owls"))
+        using (OtherPlayer low = new OtherPlayer(m_game.Server, "Low92"))
+        {
+            long owls = m_game.Server.Game.Area<Gang>().Guilds.Find(g => g.Name == "Owls").Id;
+            low.Send(new CGApplyGang { GangId = owls });
+            Assert.Equal(500006, low.Receive<GCApplyGang>().OptFlg);
+            Say(low, "@@levelup 20");
+            low.Send(new CGApplyGang { GangId = owls });
+            Assert.Equal(0, low.Receive<GCApplyGang>().OptFlg);
+            low.Send(new CGApplyGang { GangId = owls });
+            Assert.Equal(500009, low.Receive<GCApplyGang>().OptFlg);
+
+            lead.Send(new CGInviteByNM { TargetNM = "Nobody92" });
+            Assert.Equal(100015, lead.Receive<GCInvite>().OptFlg);
+            lead.Send(new CGInviteByNM { TargetNM = "Low92" });
+            Assert.Equal(1, lead.Receive<GCInvite>().OptFlg);
+            GCInviteAsk ask = low.Receive<GCInviteAsk>();
+            Assert.Equal("Owls", ask.UserGang);
+            low.Send(new CGAgreeInvite { GangId = ask.UserGangId, AcceptJoin = 1 });
+            Assert.Equal(owls, low.Receive<GCRefreshGangId>().GangId);
+
+            lead.Send(new CGGetOneGangDetail { GangId = owls });
+            GCGetOneGangDetailRet detail = lead.Receive<GCGetOneGangDetailRet>();
+            Assert.Equal(2, detail.gangMemberListCount);
+            Assert.Equal("Lead92d", detail.DetailInfo.GangMaster);
+        }
+    }
+
+    // Jobs 94 and 93: a donation's gold gives the gang funds and building points and the hero
+    // contribution; then the hall levels up for them. Too little gold shows the game's tip.
+    [Fact]
+    public void DonationsRaiseTheFundsThatLevelTheGangUp()
+    {
+        CreateGang("Cranes");
+        Constant donation = Config.GetConstant("gang_donate_2");
+        string donate = Mine + "/GangDonatePanel(Clone)";
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Bag>().TakeMoney(m_game.Server.Game.SessionOf(Hero.PlayerId), ItemDef.VirtualType.COIN, Hero.Gold);
+        m_game.Gm("money " + (donation.constant7[3] - 1));
+        Click(Mine + "/1_GangInfoPart/3_ButtonsPart/5_GangDonate");
+        Assert.True(m_game.RunUntil(() => Label(donate + "/3_LeftTimes") == Text(7072, "3/3")));
+        Assert.Equal(Text(522775, donation.constant7[3]), Label(donate + "/4_Donate/2_Donate/6_DonateLabel"));
+        Click(donate + "/4_Donate/2_Donate/7_DonateBtn");
+        Assert.True(GameFixture.Shows(Text(7074)));
+
+        m_game.Gm("money 1");
+        Click(donate + "/4_Donate/2_Donate/7_DonateBtn", 1f);
+        Assert.True(m_game.RunUntil(() => Label(donate + "/3_LeftTimes") == Text(7072, "2/3")
+            && Label(Mine + "/1_GangInfoPart/2_InfoPart/5_GangCurResource/ValueLabel") == donation.constant7[1].ToString()
+            && Label(Mine + "/1_GangInfoPart/2_InfoPart/8_GangBuild/ValueLabel") == donation.constant7[2].ToString()));
+        Assert.Equal(0, Hero.Gold);
+        Click(donate + "/1_CloseBtn");
+
+        string room = Mine + "/GangHomePanel(Clone)/GangRoomPanel(Clone)";
+        Click(Mine + "/1_GangInfoPart/3_ButtonsPart/6_GangBuild");
+        Click(Mine + "/GangHomePanel(Clone)/4_GangRoomBtn");
+        Assert.Equal(Text(522778, 1), Label(room + "/5_RoomPart/0_GangRoom/1_TitleLabel"));
+        Click(room + "/5_RoomPart/0_GangRoom/5_LevelUpBtn", 1f);
+        Assert.True(m_game.RunUntil(() => Label(room + "/5_RoomPart/0_GangRoom/1_TitleLabel") == Text(522778, 2)
+            && Label(Mine + "/1_GangInfoPart/2_InfoPart/3_GangLevel/ValueLabel") == "2"));
+        Assert.Equal(donation.constant7[1] - Config.GetUnionBase(1).upgradeCost, Hero.Guild.Wealth);
+    }
+
+    // Job 95: the study is built for the gang's funds (before, the building book is refused with
+    // the game's tip); the gang studies a skill there, and the hero learns it for gold and
+    // contribution.
+    [Fact]
+    public void GangBuildsTheStudyStudiesASkillAndTheHeroLearnsIt()
+    {
+        CreateGang("Storks");
+        m_game.Gm("money " + (Config.GetConstant("gang_donate_2").constant7[3] + Config.GetUnionSkill(100).studyMoneyCost));
+        GangModel.instance.ReqGiveMoney(2);
+        string home = Mine + "/GangHomePanel(Clone)";
+        string study = home + "/GangRoomPanel(Clone)/5_RoomPart/1_GangBuild";
+        Click(Mine + "/1_GangInfoPart/3_ButtonsPart/6_GangBuild");
+        Click(home + "/5_GangBuildBtn");
+        Assert.True(GameFixture.Shows(Text(7080)));
+        Assert.Null(At(Panel + "/GangBuildingPanel(Clone)"));
+
+        Click(home + "/4_GangRoomBtn");
+        Assert.Equal(Text(3133), Label(study + "/5_LevelUpBtn/1_Label"));
+        Click(study + "/5_LevelUpBtn", 1f);
+        Assert.True(m_game.RunUntil(() => Label(study + "/5_LevelUpBtn/1_Label") == Text(1177)));
+        Click(home + "/GangRoomPanel(Clone)/2_CloseBtn");
+        Click(home + "/5_GangBuildBtn", 1f);
+        string book = Panel + "/GangBuildingPanel(Clone)/1_BuildPanel/";
+        Assert.Equal("1", Label(book + "1_BuildingPart/2_BuildingLevel"));
+
+        // The gang studies its first skill for its funds.
+        int funds = Hero.Guild.Wealth;
+        Click(book + "3_OpPart/_Reserach");
+        Click(book + "2_GangSkillPart/2_SkillInfoPart/6_LearnButton", 1f);
+        string skill = book + "2_GangSkillPart/1_SkillScrollViewPanel/1_Grid/GangSkillCell(Clone)";
+        Assert.True(m_game.RunUntil(() => Label(skill + "/4_Level") == Text(522786, 1)));
+        Assert.Equal(funds - Config.GetUnionSkill(100).studyCost, Hero.Guild.Wealth);
+
+        // The hero learns it.
+        int gold = Hero.Gold;
+        Click(book + "3_OpPart/_Reserach");
+        Click(book + "3_OpPart/_Learn");
+        Assert.Equal(Text(522786, "0/1"), Label(skill + "/4_Level"));
+        Click(book + "2_GangSkillPart/2_SkillInfoPart/6_LearnButton", 1f);
+        Assert.True(m_game.RunUntil(() => Label(skill + "/4_Level") == Text(522786, "1/1")));
+        Assert.Equal(gold - Config.GetUnionSkill(100).studyMoneyCost, Hero.Gold);
+        Assert.Equal(6110101, HeroSkillManager.Instance.GangSkillList[1]);
+        Assert.Contains(6110101, m_game.Server.Game.BaseInfo(Hero).SkillInfoList.skillListList);
+        Click(Panel + "/GangBuildingPanel(Clone)/0_TotalPart/1_BackBtn");
+    }
+
+    // The rules of running a gang: what a member's job allows, the master's leaving, the level's
+    // cost, the notice the members see, the end of the gang.
+    [Fact]
+    public void RunningAGangKeepsTheJobsRules()
+    {
+        using (OtherPlayer lead = Leader(m_game, "Lead93", "Foxes"))
+        using (OtherPlayer sub = new OtherPlayer(m_game.Server, "Sub93"))
+        {
+            long foxes = m_game.Server.Game.Area<Gang>().Guilds.Find(g => g.Name == "Foxes").Id;
+            m_game.Gm("levelup 30");
+            foreach (OtherPlayer who in new[] { sub, null })
+            {
+                lead.Send(new CGInviteByNM { TargetNM = who != null ? who.Name : Hero.Name });
+                Assert.Equal(1, lead.Receive<GCInvite>().OptFlg);
+                if (who != null)
+                {
+                    who.Send(new CGAgreeInvite { GangId = foxes, AcceptJoin = 1 });
+                    Assert.Equal(foxes, who.Receive<GCRefreshGangId>().GangId);
+                }
+                else
+                    GangModel.instance.ReqAgreeInvite(foxes, 1);
+            }
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.gangId == foxes));
+
+            sub.Send(new CGKickOut { TargetId = Hero.Guid });
+            Assert.Equal(500037, sub.Receive<GCKickOut>().OptFlg);
+            sub.Send(new CGChangeNotice { NewNotice = "mine" });
+            Assert.Equal(500040, sub.Receive<GCChangeNotice>().OptFlg);
+            lead.Send(new CGChangeJob { TargetId = sub.Guid, NewJob = 2 });
+            Assert.Equal(0, lead.Receive<GCChangeJob>().OptFlg);
+            sub.Send(new CGChangeJob { TargetId = Hero.Guid, NewJob = 1 });
+            Assert.Equal(500036, sub.Receive<GCChangeJob>().OptFlg);
+            lead.Send(new CGOutGang());
+            Assert.Equal(6614, lead.Receive<GCOutGang>().OptFlg);
+            lead.Send(new CGGangLvUp());
+            Assert.Equal(500086, lead.Receive<GCGangLvUp>().OptFlg);
+
+            lead.Send(new CGChangeNotice { NewNotice = "war at eight" });
+            Assert.Equal(0, lead.Receive<GCChangeNotice>().OptFlg);
+            OpenGang();
+            Assert.True(m_game.RunUntil(() => Label(Mine + "/1_GangInfoPart/1_Notify") == "war at eight"));
+
+            lead.Send(new CGDestoryGang());
+            Assert.Equal(0, lead.Receive<GCDestoryGang>().OptFlg);
+            Assert.Equal(0, sub.Receive<GCRefreshGangId>().GangId);
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.gangId == 0));
+        }
+    }
+}
