@@ -107,7 +107,7 @@ namespace GameServer
                     GCEnterSceneRet enter = new GCEnterSceneRet();
                     enter.ServerTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
                     enter.LineId = session.Role.Line;
-                    enter.ExtParam = 0;
+                    enter.ExtParam = session.Role.SceneOwner;
                     session.Send(enter);
                     foreach (Area area in m_areas)
                         area.EnterScene(session);

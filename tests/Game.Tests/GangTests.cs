@@ -33,6 +33,11 @@ public class GangTests : IDisposable
             m_game.Gm("levelup " + m_level);
         if (At(Confirm + "1_CancelButton") != null)
             Click(Confirm + "1_CancelButton");
+        if (CopySceneManager.Instance.IsGangHomeScene())
+        {
+            ToGSCopyFunctions.LeaveCopy();
+            m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID != 43 && UIControl.GetPanel("MainPanel") != null, 20f);
+        }
         if (PersonControl.Instance.gangId > 0)
         {
             if (Gang.Job(Hero) == (int)Enum_GangJobType.GANG_JOB_MASTER)
@@ -436,5 +441,30 @@ public class GangTests : IDisposable
             Assert.Equal(0, sub.Receive<GCRefreshGangId>().GangId);
             Assert.True(m_game.RunUntil(() => PersonControl.Instance.gangId == 0));
         }
+    }
+
+    // Job 97: the gang home's scene button carries the hero to the home (its NPCs and HUD buttons);
+    // there the button tells him so; the HUD's exit brings him back where he was.
+    [Fact]
+    public void HeroGoesToTheGangHomeAndBack()
+    {
+        CreateGang("Herons");
+        int scene = SceneManager.Instance.CurrentSceneID;
+        string home = Mine + "/GangHomePanel(Clone)";
+        Click(Mine + "/1_GangInfoPart/3_ButtonsPart/6_GangBuild");
+        Click(home + "/7_GangSceneBtn");
+        Assert.True(m_game.RunUntil(() => CopySceneManager.Instance.IsGangHomeScene() && Label("/UI Root/Camera/MapModule/NameLabel") == Text(8514)
+            && m_game.Screen().Contains("object /_6_NPC/NPC_Friend/灵树 at"), 20f));
+        Assert.NotNull(At(Main + "/FuncModule/StayDisplay/GangHome/HomeBtn/GangTree"));
+
+        OpenGang();
+        Click(Mine + "/1_GangInfoPart/3_ButtonsPart/6_GangBuild");
+        Click(home + "/7_GangSceneBtn");
+        Assert.True(GameFixture.Shows(Text(7089)));
+        Click(Panel + "/0_TotalPart/1_BackBtn");
+
+        Click(Main + "/FuncModule/StayDisplay/GangHome/ExitBtn");
+        Click(Confirm + "0_OKButton");
+        Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == scene && UIControl.GetPanel("MainPanel") != null, 20f));
     }
 }
