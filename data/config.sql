@@ -2355,6 +2355,8 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, c
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('sweep_copy', 'sweep: the level, the token, its count and its price in bound ingots', 'copy', 1, 30, '607001,1,10');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_goods', 'recharge goods (the stand-in server''s list): names, prices in yuan', 'charge', 0, '60元宝,300元宝,980元宝', '6,30,98');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('examination_open_level', 'growth guide opens at level', 'examination', 1, 20);
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant7) VALUES ('gang_tree', 'gang tree: items 1 and 2, activity, most points, item points, prayer points, bubble points, seconds between bubbles, prayers; contribution and exp ratio at the most', 'gang', 0, 20, 0.5, '610001,610002,0,100,20,10,5,3,3');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_tree_fruit', 'gang tree: the sums of the fruit tiers, the last is the whole', 'gang', 0, '50,150,300,300');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
@@ -3181,6 +3183,22 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8514, 'scene name: my ga
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8515, 'scene name: another gang home', '他帮领地', 'Another gang home');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7089, 'gang home: already there', '你已在帮派领地中', 'You are in the gang home already');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6628, 'gang home: leave?', '确定离开帮派领地吗？', 'Leave the gang home?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302237, 'npc function: gang meditation', '帮派修炼', 'Meditate');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302239, 'npc function: gang tree', '培养神树', 'Tend the tree');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500044, 'received already', '你已领取过了', 'You took it already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500045, 'nothing to take yet', '暂无可领取的物资', 'Nothing to take yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500076, 'gang tree: your points are full', '你的神树培养值已满', 'Your tree points are full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500077, 'gang tree: no item', '背包中没有灵露或甘露', 'You have no dew to give');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500078, 'gang tree: pouring', '浇灌中，无法祈福', 'You cannot pray while pouring');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500079, 'gang tree: prayer waits', '祈福冷却中', 'The prayer is not ready yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500080, 'gang tree: no prayers left', '今日祈福次数已用完', 'No prayers left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6683, 'gang tree: fruit taken', '领取灵果成功', 'Fruit taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7077, 'gang tree: trained', '培养值+{0}', 'Tree points +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7078, 'gang tree: prayed', '祈福成功，培养值+{0}', 'Prayed: tree points +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7079, 'gang tree: give an item?', '使用一个道具培养神树，培养值+{0}？', 'Give one dew to the tree for {0} points?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522787, 'gang tree: prayer wait', '冷却：', 'Wait: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522788, 'gang tree: contribution award', '帮贡', 'Contribution');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522789, 'gang tree: points', '培养值：{0}', 'Tree points: {0}');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -3417,6 +3435,10 @@ INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710003, 'ring', '同心戒', '求婚时需要的戒指', 4, 1, 7, 1, 'icon_ring', 1, 1, 99);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (607001, 'sweep token', '扫荡令', '扫荡一次副本，直接获得奖励', 2, 1, 7, 1, 'icon_sweep', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100005, 'experience', '经验', '积累经验可以提升等级', 1, 11, 0, 'icon_exp', 1);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610001, 'gang tree item', '灵露', '浇灌帮派神树，增加培养值', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610002, 'gang tree item', '甘露', '浇灌帮派神树，增加培养值', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610011, 'gang tree fruit', '灵果', '帮派神树结出的果实', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610012, 'gang tree fruit', '仙果', '帮派神树结出的珍贵果实', 3, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -3596,9 +3618,9 @@ INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) V
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1001, 1, '初入江湖', '铁匠托我带话，说有东西要交给你，去城西找他吧。', '你就是村长说的那位？这些是给你的见面礼，收好。', '村长说城西的铁匠有东西要交给你，去铁匠铺走一趟。', '拜访铁匠', 1, 1, 1, 1, -1, 1002, 1, 11000101, 11000102, 11000102, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '500,500,500,500', '100005,100005,100005,100005', '200,200,200,200', '605000,605000,605000,605000', '1,1,1,1', '0,0,0,0', '0,0,0,0');
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1002, 2, '铁匠的请托', '打铁缺两块精炼石，你能帮我找来交给村长吗？', '精炼石带来了？铁匠的活总算能接着干了。', '找到两块精炼石，交给村长。', '收集精炼石', 1, 2, 1, 2, 1001, 0, 0, 11000102, 11000101, 602001, 2, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1101, 101, '村长的嘱托', '多历练历练，到了五级再来找我。', '五级了？果然长进不少。', '历练到五级，再去见村长。', '提升到五级', 2, 8, 1, 101, 1001, 0, 0, 11000101, 11000101, 0, 5, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
-INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum) VALUES (1, 'gang level 1', 1, 5000, 100, 20);
-INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum) VALUES (2, 'gang level 2', 2, 20000, 400, 30);
-INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum) VALUES (3, 'gang level 3, the highest', 3, 0, 0, 40);
+INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (1, 'gang level 1', 1, 5000, 100, 20, '610011,610011,610012');
+INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (2, 'gang level 2', 2, 20000, 400, 30, '610011,610012,610012');
+INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (3, 'gang level 3, the highest', 3, 0, 0, 40, '610012,610012,610012');
 INSERT INTO UnionBuilding (id, title, name, describe, buildingType, buildingLevel, nextBuilding, upgradeCost, needGangLevel, needGangDegree) VALUES (1000, 'study, not built', '研习堂', '研习帮派技能的地方', 0, 0, 1001, 1000, 1, 50);
 INSERT INTO UnionBuilding (id, title, name, describe, buildingType, buildingLevel, nextBuilding, upgradeCost, needGangLevel, needGangDegree) VALUES (1001, 'study level 1', '研习堂', '研习帮派技能的地方', 0, 1, 1002, 3000, 2, 200);
 INSERT INTO UnionBuilding (id, title, name, describe, buildingType, buildingLevel, nextBuilding, upgradeCost, needGangLevel, needGangDegree) VALUES (1002, 'study level 2, the highest', '研习堂', '研习帮派技能的地方', 0, 2, -1, 0, 0, 0);

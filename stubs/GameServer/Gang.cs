@@ -50,6 +50,7 @@ namespace GameServer
             public List<Role> Applicants = new List<Role>();
             public List<int> Buildings = new List<int>();       // UnionBuilding ids: study, shop
             public List<int> Skills = new List<int>();          // UnionSkill ids the gang studied
+            public int TreePoint;                               // what the members gave the gang tree
 
             public Member Of(Role role)
             {

@@ -3,6 +3,10 @@
 // role is carried to the home's scene (the CopyScene row of the scene GameUtility.IsGangHomeScene
 // names) as into a copy, so that the client's leaving (CGCopyExit) brings it back where it came from. The state of the gang's
 // activities (CGGangCopyStatus) and the role's past gangs (CGGangOutInfo) are answered here too.
+// The gang tree (Constant gang_tree: the items that train it, its points, the prayers): a member
+// raises its own points (to the most) with an item, a prayer, or the bubbles that pouring brings;
+// the gang's sum rises with them, and a member at the most gets the tree's award; the sum's tier
+// (Constant gang_tree_fruit) gives a fruit (UnionBase treeappleID).
 using System;
 using System.Collections.Generic;
 using selnero.message;
@@ -11,6 +15,12 @@ namespace GameServer
 {
     public partial class Role
     {
+        public int GangTreePoint, GangTreePray;             // the tree points given, and prayers made
+        public long GangTreePrayAt;                          // ms since 1970 of the last prayer
+        public bool GangTreePour, GangTreeFruit;             // pouring; the fruit taken
+        public long GangTreeBubbleAt;                        // ms since 1970 of the last bubble
+        public Dictionary<int, int> GangTreeBubbles = new Dictionary<int, int>();   // index: type
+
         /// <summary>The owner of the role's scene (GCEnterSceneRet.ExtParam): in a gang's home, its gang.</summary>
         public long SceneOwner
         {
@@ -22,8 +32,12 @@ namespace GameServer
     {
         // GangModel.GangSceneType.manor: the gang's home.
         const int Manor = 1;
-        // The code NetModuleError names (po_errror_code).
-        const int NotMember = 500014;
+        // The codes NetModuleError names (po_errror_code), and the Dictionary texts of the tree's
+        // refusals, as the tree panel words them.
+        const int NotMember = 500014, Received = 500044, NothingYet = 500045, TreeFull = 500076, NoTreeItem = 500077,
+            Praying = 500079, NoPrays = 500080;
+        // The prayer's wait (s), as GangTreePanel counts it; the bubbles a tree shows at once.
+        const int PrayWait = 60, Bubbles = 10;
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -36,6 +50,35 @@ namespace GameServer
                 case CGGangCopyStatus m:
                     // No gang activity is running: the reminder shows none.
                     session.Send(new GCGangCopyNotice { NoticeType = Enum_GangCopyNoticeType.Enum_GangCopyNoticeType_NONE });
+                    return true;
+                case CGAskGangTree m:
+                    GCAskGangTreeRet tree = new GCAskGangTreeRet { RetCode = me.Guild == null ? NotMember : 0, AskType = m.AskType, GangTreePoint = me.GangTreePoint,
+                        GangTreePray = me.GangTreePray, GangTreePrayCD = PrayLeft(me) };
+                    session.Send(tree);
+                    return true;
+                case CGAskTrainGangTree m:
+                    session.Send(new GCAskTrainGangTreeRet { RetCode = Train(session, m.ItemGuid) });
+                    return true;
+                case CGAskPrayGangTree m:
+                    Pray(session);
+                    return true;
+                case CGAskStartPourGangTree m:
+                    int pour = me.Guild == null ? NotMember : m.Status > 0 && me.GangTreePoint >= Tree(3) ? TreeFull : 0;
+                    if (pour == 0)
+                        me.GangTreePour = m.Status > 0;
+                    session.Send(new GCAskStartPourGangTreeRet { RetCode = pour, Status = m.Status });
+                    return true;
+                case CGClickGangTreeBubble m:
+                    // A bubble gone gives nothing.
+                    int bubble = me.Guild != null && me.GangTreeBubbles.Remove(m.TreeBubble.TreeBubbleIndex) ? Tree(6) : 0;
+                    session.Send(new GCClickGangTreeBubbleRet { RetCode = 0, GangTreePoint = Give(session, bubble) });
+                    return true;
+                case CGAskGangTreePointInfo m:
+                    session.Send(new GCAskGangTreePointInfoRet { RetCode = me.Guild == null ? NotMember : 0, GangTreePoint = me.Guild != null ? me.Guild.TreePoint : 0,
+                        GangTreeFruit = me.GangTreeFruit ? 1 : 0 });
+                    return true;
+                case CGAskGangTreeFruit m:
+                    session.Send(new GCAskGangTreeFruitRet { RetCode = Fruit(session) });
                     return true;
                 case CGGangOutInfo m:
                     session.Send(new GCGangOutInfoRet { OutGangTimes = me.OutGangTimes, LastOutGangTime = me.LastOutGangTime });
@@ -59,6 +102,127 @@ namespace GameServer
             SceneBase scene = Config.GetSceneBase(home.senceId);
             int[] at = DConfig.GetIntArray3(scene.resPoint);
             Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
+        }
+
+        // In the home the gang's tree sum is shown.
+        public override void EnterScene(Session session)
+        {
+            Role me = session.Role;
+            if (me.SceneOwner != 0)
+                session.Send(new GCCurrentGangTreePoint { GangTreePoint = me.Guild.TreePoint });
+        }
+
+        // While the role pours, a bubble comes every few seconds (gang_tree's constant7[7]) to a free place.
+        public override void Tick(Session session)
+        {
+            Role me = session.Role;
+            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            if (!me.GangTreePour || me.Guild == null || now < me.GangTreeBubbleAt + Tree(7) * 1000L || me.GangTreeBubbles.Count >= Bubbles)
+                return;
+            me.GangTreeBubbleAt = now;
+            int index = 0;
+            while (me.GangTreeBubbles.ContainsKey(index))
+                index++;
+            me.GangTreeBubbles[index] = 1;
+            GCGangTreeBubbleRet bubbles = new GCGangTreeBubbleRet();
+            bubbles.AddTreeBubble(new Msg_TreeBubble { TreeBubbleIndex = index, TreeBubbleType = 1 });
+            session.Send(bubbles);
+        }
+
+        // A value of Constant gang_tree's list: the items 0 and 1, the most points 3, an item's
+        // points 4, a prayer's 5, a bubble's 6, the seconds between bubbles 7, the prayers 8.
+        static int Tree(int index)
+        {
+            Constant row = Config.GetConstant(GangManager.GANG_TREE_ID);
+            return row != null && row.constant7.Length > index ? row.constant7[index] : 0;
+        }
+
+        static int PrayLeft(Role role)
+        {
+            return (int)Math.Max(0, (role.GangTreePrayAt + PrayWait * 1000L - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + 999) / 1000);
+        }
+
+        int Train(Session session, long itemGuid)
+        {
+            Role me = session.Role;
+            BagItem item = Bag.Find(me, itemGuid);
+            int ret = me.Guild == null ? NotMember : me.GangTreePoint >= Tree(3) ? TreeFull
+                : item == null || (item.TemplateId != Tree(0) && item.TemplateId != Tree(1)) ? NoTreeItem : 0;
+            if (ret == 0)
+            {
+                Server.Area<Bag>().TakeItem(session, itemGuid, 1);
+                Give(session, Tree(4));
+            }
+            return ret;
+        }
+
+        void Pray(Session session)
+        {
+            Role me = session.Role;
+            int ret = me.Guild == null ? NotMember : me.GangTreePoint >= Tree(3) ? TreeFull : PrayLeft(me) > 0 ? Praying
+                : me.GangTreePray >= Tree(8) ? NoPrays : 0;
+            if (ret == 0)
+            {
+                me.GangTreePray++;
+                me.GangTreePrayAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            }
+            GCAskPrayGangTreeRet pray = new GCAskPrayGangTreeRet { RetCode = ret, GangTreePray = me.GangTreePray };
+            // The points come in the reply, so the sum's push and the award follow it.
+            pray.GangTreePoint = ret == 0 ? Math.Min(Tree(5), Tree(3) - me.GangTreePoint) : 0;
+            session.Send(pray);
+            if (ret == 0)
+                Give(session, pray.GangTreePoint);
+        }
+
+        // The role gives the tree up to these points (not past the most); the members in the game
+        // are told the gang's sum, and the role at the most gets the award (gang_tree's constant2
+        // contribution, constant3 times its level's baseExp). Returns the points given.
+        int Give(Session session, int points)
+        {
+            Role me = session.Role;
+            points = Math.Min(points, Tree(3) - me.GangTreePoint);
+            if (points <= 0)
+                return 0;
+            me.GangTreePoint += points;
+            me.Guild.TreePoint += points;
+            foreach (Role member in Gang.Members(me.Guild))
+            {
+                Session s = Server.SessionOf(member.PlayerId);
+                if (s != null)
+                    s.Send(new GCCurrentGangTreePoint { GangTreePoint = me.Guild.TreePoint });
+            }
+            if (me.GangTreePoint < Tree(3))
+                return points;
+            me.GangTreePour = false;
+            me.GangTreeBubbles.Clear();
+            Constant row = Config.GetConstant(GangManager.GANG_TREE_ID);
+            Gang.Member mine = me.Guild.Of(me);
+            mine.Contribution += row.constant2;
+            mine.TotalContribution += row.constant2;
+            session.Send(new GCRefreshGangContribution { Contribution = mine.Contribution, MaxContribution = mine.TotalContribution });
+            Exp exp = Config.GetExp(me.Level);
+            if (exp != null)
+                Server.Area<Battle>().GainExp(session, (int)(row.constant3 * exp.baseExp));
+            session.Send(new GCSendGangTreeAwardRet { RetCode = 0 });
+            return points;
+        }
+
+        // The gang's fruit, once: the tier its sum reached (gang_tree_fruit's constant7) picks the
+        // item of its level's UnionBase treeappleID.
+        int Fruit(Session session)
+        {
+            Role me = session.Role;
+            Constant tiers = Config.GetConstant(GangManager.GANG_TREE_FRUIT_ID);
+            int tier = -1;
+            for (int i = 0; me.Guild != null && tiers != null && i < 3; i++)
+                if (me.Guild.TreePoint >= tiers.constant7[i])
+                    tier = i;
+            UnionBase level = me.Guild != null ? Config.GetUnionBase(me.Guild.Level) : null;
+            int ret = me.Guild == null ? NotMember : me.GangTreeFruit ? Received
+                : tier < 0 || level == null || !Server.Area<Bag>().GiveItem(session, level.treeappleID[tier], 1) ? NothingYet : 0;
+            if (ret == 0)
+                me.GangTreeFruit = true;
+            return ret;
         }
     }
 }

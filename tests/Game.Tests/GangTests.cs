@@ -15,6 +15,7 @@ public class GangTests : IDisposable
     const string List = Panel + "/GangListPanel(Clone)";
     const string Rows = List + "/1_ShowListPart/1_ScrollView/1_Grid/";
     const string Mine = Panel + "/MyGangDetailPanel(Clone)";
+    const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
     const string Confirm = "/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/";
 
     readonly GameFixture m_game;
@@ -33,6 +34,10 @@ public class GangTests : IDisposable
             m_game.Gm("levelup " + m_level);
         if (At(Confirm + "1_CancelButton") != null)
             Click(Confirm + "1_CancelButton");
+        if (At(Title + "/BtnClose") != null)
+            Click(Title + "/BtnClose");
+        if (UIControl.GetPanel(Panels.GangTreePanel) != null)
+            Click("/UI Root/Camera/StretchObj/GangTreePanel(Clone)/1_CloseBtn");
         if (CopySceneManager.Instance.IsGangHomeScene())
         {
             ToGSCopyFunctions.LeaveCopy();
@@ -443,6 +448,14 @@ public class GangTests : IDisposable
         }
     }
 
+    // The gang home panel's scene button: the hero in his gang's home.
+    void GoHome()
+    {
+        Click(Mine + "/1_GangInfoPart/3_ButtonsPart/6_GangBuild");
+        Click(Mine + "/GangHomePanel(Clone)/7_GangSceneBtn");
+        Assert.True(m_game.RunUntil(() => CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null, 20f));
+    }
+
     // Job 97: the gang home's scene button carries the hero to the home (its NPCs and HUD buttons);
     // there the button tells him so; the HUD's exit brings him back where he was.
     [Fact]
@@ -450,12 +463,11 @@ public class GangTests : IDisposable
     {
         CreateGang("Herons");
         int scene = SceneManager.Instance.CurrentSceneID;
-        string home = Mine + "/GangHomePanel(Clone)";
-        Click(Mine + "/1_GangInfoPart/3_ButtonsPart/6_GangBuild");
-        Click(home + "/7_GangSceneBtn");
-        Assert.True(m_game.RunUntil(() => CopySceneManager.Instance.IsGangHomeScene() && Label("/UI Root/Camera/MapModule/NameLabel") == Text(8514)
-            && m_game.Screen().Contains("object /_6_NPC/NPC_Friend/灵树 at"), 20f));
+        GoHome();
+        Assert.True(m_game.RunUntil(() => Label("/UI Root/Camera/MapModule/NameLabel") == Text(8514)
+            && m_game.Screen().Contains("object /_6_NPC/NPC_Friend/灵树 at")));
         Assert.NotNull(At(Main + "/FuncModule/StayDisplay/GangHome/HomeBtn/GangTree"));
+        string home = Mine + "/GangHomePanel(Clone)";
 
         OpenGang();
         Click(Mine + "/1_GangInfoPart/3_ButtonsPart/6_GangBuild");
@@ -466,5 +478,85 @@ public class GangTests : IDisposable
         Click(Main + "/FuncModule/StayDisplay/GangHome/ExitBtn");
         Click(Confirm + "0_OKButton");
         Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == scene && UIControl.GetPanel("MainPanel") != null, 20f));
+    }
+
+    // Job 99: in the home the HUD's tree button leads to the tree's NPC and its panel; without dew
+    // the item button shows the game's tip, with it the tree gets the item's points; a prayer
+    // adds its own and uses one of the day's.
+    [Fact]
+    public void HeroTendsTheGangTree()
+    {
+        CreateGang("Larks");
+        GoHome();
+        string tree = "/UI Root/Camera/StretchObj/GangTreePanel(Clone)";
+        string points = tree + "/4_ProgressBar/1_ProgressBar/3_Label";
+        int most = GangManager.Instance.GangTreeMaxPoint;
+        Click(Main + "/FuncModule/StayDisplay/GangHome/HomeBtn/GangTree");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90000 /FunctionBtn/Label: " + Text(302239)), 10f));
+        m_game.Player.Run(2f);
+        Click(Title + "/Grid/90000 /FunctionBtn", 1f);
+        Assert.True(m_game.RunUntil(() => Label(points) == Text(522789, "0/" + most)));
+        Assert.Equal(GangManager.Instance.GangTreeMaxPrayCount.ToString(), Label(tree + "/3_PrayTrainBtn/CountLabel"));
+
+        Click(tree + "/2_ItemTrainBtn");
+        Assert.True(GameFixture.Shows(Text(500077)));
+        m_game.Gm("giveitem " + GangManager.Instance.GangTreeItem1Id + " 1");
+        Click(tree + "/2_ItemTrainBtn");
+        Click(Confirm + "0_OKButton", 1f);
+        int item = GangManager.Instance.GangTreeItemPoint;
+        Assert.True(m_game.RunUntil(() => Label(points) == Text(522789, item + "/" + most)));
+        Assert.Equal(0, Bag.Count(Hero, GangManager.Instance.GangTreeItem1Id));
+
+        Click(tree + "/3_PrayTrainBtn", 4f);
+        int pray = Config.GetConstant(GangManager.GANG_TREE_ID).constant7[5];
+        Assert.True(m_game.RunUntil(() => Label(points) == Text(522789, (item + pray) + "/" + most)
+            && Label(tree + "/3_PrayTrainBtn/CountLabel") == (GangManager.Instance.GangTreeMaxPrayCount - 1).ToString()));
+        Assert.Equal(item + pray, Hero.Guild.TreePoint);
+        Click(tree + "/1_CloseBtn");
+    }
+
+    // The tree's rules: pouring brings bubbles worth points once; prayers wait; a member at the
+    // most gets the award and gives no more; the gang's sum gives one fruit.
+    [Fact]
+    public void TheGangTreeKeepsItsRules()
+    {
+        using (OtherPlayer lead = Leader(m_game, "Lead99", "Doves"))
+        {
+            Role role = m_game.Server.Game.InGame.Find(s => s.Role.Name == "Lead99").Role;
+            int[] tree = Config.GetConstant(GangManager.GANG_TREE_ID).constant7;
+            lead.Send(new CGAskStartPourGangTree { Status = 1 });
+            Assert.Equal(0, lead.Receive<GCAskStartPourGangTreeRet>().RetCode);
+            Msg_TreeBubble bubble = lead.Receive<GCGangTreeBubbleRet>(tree[7] + 2).treeBubbleList[0];
+            lead.Send(new CGAskStartPourGangTree { Status = 0 });
+            lead.Send(new CGClickGangTreeBubble { TreeBubble = bubble });
+            Assert.Equal(tree[6], lead.Receive<GCClickGangTreeBubbleRet>().GangTreePoint);
+            lead.Send(new CGClickGangTreeBubble { TreeBubble = bubble });
+            Assert.Equal(0, lead.Receive<GCClickGangTreeBubbleRet>().GangTreePoint);
+
+            lead.Send(new CGAskPrayGangTree());
+            Assert.Equal(tree[5], lead.Receive<GCAskPrayGangTreeRet>().GangTreePoint);
+            lead.Send(new CGAskPrayGangTree());
+            Assert.Equal(500079, lead.Receive<GCAskPrayGangTreeRet>().RetCode);
+
+            Say(lead, "@@giveitem " + tree[0] + " 10");
+            int trainings = 0;
+            while (role.GangTreePoint < tree[3])
+            {
+                lead.Send(new CGAskTrainGangTree { ItemGuid = role.Bag.Find(i => i.TemplateId == tree[0]).ItemId });
+                Assert.Equal(0, lead.Receive<GCAskTrainGangTreeRet>().RetCode);
+                trainings++;
+            }
+            lead.Receive<GCSendGangTreeAwardRet>();
+            Assert.Equal(Config.GetConstant(GangManager.GANG_TREE_ID).constant2, role.Guild.Of(role).Contribution);
+            lead.Send(new CGAskTrainGangTree { ItemGuid = role.Bag.Find(i => i.TemplateId == tree[0]).ItemId });
+            Assert.Equal(500076, lead.Receive<GCAskTrainGangTreeRet>().RetCode);
+            Assert.Equal(10 - trainings, Bag.Count(role, tree[0]));
+
+            lead.Send(new CGAskGangTreeFruit());
+            Assert.Equal(0, lead.Receive<GCAskGangTreeFruitRet>().RetCode);
+            Assert.Equal(1, Bag.Count(role, Config.GetUnionBase(1).treeappleID[0]));
+            lead.Send(new CGAskGangTreeFruit());
+            Assert.Equal(500044, lead.Receive<GCAskGangTreeFruitRet>().RetCode);
+        }
     }
 }
