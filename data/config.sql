@@ -2348,12 +2348,19 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Gon
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Qingke_OnhookSkillIndex', 'auto-fight: the skills career 3 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Fashi_OnhookSkillIndex', 'auto-fight: the skills career 4 tries in turn (SkillBase idx, 8 entries)', 'skill', 0, '7,6,5,1,0,0,0,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('world_boss_time', 'world boss start and end times, three a day', 'boss', 0, '10:00:00,10:30:00,14:00:00,14:30:00,20:00:00,20:30:00');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_create_limit', 'gang create: level, gold coins', 'gang', 0, '30,50000');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_times', 'gang donations a day', 'gang', 0, '', 3, '');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_1', 'gang donation 1: contribution, funds, building points, gold, ingots', 'gang', 0, '小额捐赠', 0, '10,1000,20,5000,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_2', 'gang donation 2', 'gang', 0, '大额捐赠', 0, '50,5000,100,20000,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_3', 'gang donation 3', 'gang', 0, '元宝捐赠', 0, '100,10000,200,0,50');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('sweep_copy', 'sweep: the level, the token, its count and its price in bound ingots', 'copy', 1, 30, '607001,1,10');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_goods', 'recharge goods (the stand-in server''s list): names, prices in yuan', 'charge', 0, '60元宝,300元宝,980元宝', '6,30,98');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_feedback', 'charge activities (the stand-in server''s list): names and descriptions, types (tiers: TimeReward rewardType 100 + type)', 'charge', 0, '累计充值,活动期间累计充值达到档位即可领取奖励|每日充值,每天充值达到档位即可领取奖励', '1,3');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('examination_open_level', 'growth guide opens at level', 'examination', 1, 20);
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant7) VALUES ('card_group_type', 'card groups: open levels of the group types, the shop refresh ingot type and count', 'card', 1, 2, 20, '45,50,55,60,65');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('card_copy', 'card copy: free refreshes a day, ingots of the paid ones', 'card', 1, 1, '10,20,50');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant7) VALUES ('gang_tree', 'gang tree: items 1 and 2, activity, most points, item points, prayer points, bubble points, seconds between bubbles, prayers; contribution and exp ratio at the most', 'gang', 0, 20, 0.5, '610001,610002,0,100,20,10,5,3,3');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_tree_fruit', 'gang tree: the sums of the fruit tiers, the last is the whole', 'gang', 0, '50,150,300,300');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
@@ -3037,6 +3044,104 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3081, 'activity done', '
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3083, 'tip no liveness', '无', 'None');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3084, 'tip times unlimited', '不限', 'Unlimited');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6633, 'join a gang first', '请先加入一个帮会', 'Join a gang first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522734, 'gang list: applied', '已申请', 'Applied');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522735, 'gang list: apply', '申请', 'Apply');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522736, 'gang list: takes no applications', '拒收申请', 'Closed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522737, 'gang list: my gang button', '我的帮派', 'My gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522738, 'gang list: create button', '创建帮派', 'Create gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522739, 'my gang: takes applications', '接受申请', 'Open to applications');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522740, 'my gang: closed to applications', '拒绝申请', 'Closed to applications');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522768, 'create gang: ingots needed', '需要元宝：{0}', 'Ingots needed: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522715, 'gang job 1', '帮主', 'Master');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522716, 'gang job 2', '副帮主', 'Sub-master');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522717, 'gang job 3', '长老', 'Elder');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522741, 'gang job 4', '精英', 'Elite');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522742, 'gang job 5', '帮众', 'Member');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522732, 'gang: choose a member', '请先选择一名成员', 'Choose a member first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522733, 'gang: not on yourself', '不能对自己操作', 'Not on yourself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500006, 'gang: level too low to apply', '等级不足，无法申请入帮', 'Your level is too low to apply');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500009, 'gang: applied already or in a gang', '你已申请过或已在帮派中', 'You have applied already or are in a gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500010, 'gang: takes no more members', '该帮派不再接收成员', 'The gang takes no more members');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500014, 'gang: not a member', '你不是该帮派成员', 'You are not a member of the gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500028, 'gang: highest level', '帮派已是最高等级', 'The gang is at its highest level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500035, 'gang: no right to handle applications', '你的职位无权审批申请', 'Your job cannot handle applications');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500036, 'gang: only the master appoints leaders', '只有帮主可以任命帮主和副帮主', 'Only the master may appoint a master or sub-master');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500037, 'gang: job does not allow', '你的职位权限不足', 'Your job does not allow this');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500038, 'gang: not on a leader', '不能对帮主或副帮主操作', 'Not on the master or a sub-master');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500040, 'gang: only leaders may post', '只有帮主和副帮主可以发布', 'Only the master and sub-masters may do this');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500042, 'gang: level too low to create', '等级不足，无法创建帮派', 'Your level is too low to create a gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500086, 'gang: building points short', '帮派建设度不足', 'Not enough building points');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500087, 'gang: funds short', '帮派资金不足', 'Not enough gang funds');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1140, 'name cannot be used', '名称不可用', 'This name cannot be used');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4010, 'gang: application accepted', '已同意申请', 'Application accepted');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4011, 'gang: application sent', '申请已发送', 'Application sent');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4012, 'gang: notice changed', '公告已修改', 'Notice changed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4013, 'gang: invitation sent', '邀请已发送', 'Invitation sent');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4015, 'gang: join mode set', '入帮方式已设置', 'Join mode set');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6614, 'gang: master must hand over first', '帮主需先转让职位才能退出', 'The master must hand over the job before leaving');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6677, 'gang created', '帮派创建成功', 'Gang created');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6678, 'gang disbanded', '帮派已解散', 'The gang is disbanded');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6679, 'left the gang', '你已退出帮派', 'You left the gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6682, 'gang levelled up', '帮派升级成功', 'The gang levelled up');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7005, 'gang: expel?', '确定开除{0}吗？', 'Expel {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7006, 'gang: cannot expel a job', '不能开除{0}', 'A {0} cannot be expelled');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7007, 'gang: expelled', '{0}已被开除', '{0} was expelled');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7008, 'gang: leave?', '确定退出帮派吗？', 'Leave the gang?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7012, 'gang: no notice', '暂无公告', 'No notice yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7028, 'gang: job given', '职位已任命', 'Job given');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7029, 'gang: your job changed', '你的职位已变更', 'Your job changed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7032, 'gang: apply to join?', '确定申请加入{0}吗？', 'Apply to join {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7044, 'gang: expel an active member?', '{0}本周为帮派出过力，确定开除吗？', '{0} was active this week. Expel?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7068, 'gang: close to applications?', '确定不再接受申请吗？', 'Close the gang to applications?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8615, 'fighting power', '战力：', 'Power: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522778, 'gang room: hall', '帮派大厅 Lv{0}', 'Hall Lv{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522779, 'gang room: building points', '建设度：{0}', 'Building points: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522761, 'gang room: funds', '帮派资金：{0}', 'Gang funds: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522780, 'gang room: study', '研习堂', 'Study');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522781, 'gang room: shop', '商店', 'Shop');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522782, 'gang room: building', '建筑：', 'Building: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7081, 'gang room: what the hall gives', '提升帮派大厅可容纳更多成员', 'A higher hall takes more members');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7072, 'gang donate: times left', '今日剩余次数：{0}', 'Left today: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7073, 'gang donate: ingots beyond the bound ones?', '绑定元宝不足，是否使用元宝捐赠？', 'Not enough bound ingots. Donate ingots?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7074, 'gang donate: gold short', '金币不足，无法捐赠', 'Not enough gold to donate');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7075, 'gang donate: ingots short', '元宝不足，无法捐赠', 'Not enough ingots to donate');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522772, 'gang donate: contribution', '帮贡+', 'Contribution +');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522773, 'gang donate: funds', '帮派资金+', 'Gang funds +');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522774, 'gang donate: building points', '建设度+', 'Building points +');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522775, 'gang donate: gold cost', '消耗{0}金币', 'Costs {0} gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522776, 'gang donate: ingot cost', '消耗{0}元宝', 'Costs {0} ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500068, 'gang donate: no times left', '今日捐赠次数已用完', 'No donations left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6680, 'gang: contribution gained', '帮贡+', 'Contribution +');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6681, 'gang: donated', '捐赠成功', 'Donated');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522760, 'gang skills: none chosen', '选择一个帮派技能查看说明', 'Choose a gang skill to read about it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522762, 'gang skills: funds now', '{0}当前资金：{1}', '{0}Funds now: {1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522763, 'gang skills: contribution needed', '需要帮贡：{0}', 'Contribution needed: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522764, 'gang skills: contribution now', '{0}当前帮贡：{1}', '{0}Contribution now: {1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522765, 'gang skills: gold needed', '需要金币：{0}', 'Gold needed: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522766, 'gang skills: gold now', '{0}当前金币：{1}', '{0}Gold now: {1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522767, 'gang skills: level needed', '需要等级：{0}', 'Level needed: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523027, 'gang skills: not learned', '尚未学习该技能', 'Not learned yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522786, 'gang skills: level', 'Lv{0}', 'Lv{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7033, 'gang: raised to a level', '{0}成功升到{1}级', '{0} rose to level {1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500049, 'gang building at its highest level', '{0}已是最高等级', '{0} is at its highest level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500050, 'gang building: funds needed', '{0}需要帮派资金{1}', '{0} needs {1} gang funds');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500051, 'gang building: gang level too low', '帮派等级不足，无法升级建筑', 'The gang level is too low for this building');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500053, 'gang skill at its highest level', '帮派技能已是最高等级', 'The gang skill is at its highest level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500055, 'gang skill: funds needed', '研究{0}需要帮派资金{1}', 'Studying {0} needs {1} gang funds');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6612, 'gang skill: the study must be built', '研习堂等级不足，无法研究该技能', 'The study is too low for this skill');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6613, 'gang skill: study level too low', '研习堂等级不足', 'The study level is too low');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522200, 'gang skill: level too low to learn', '等级不足，无法学习', 'Your level is too low to learn it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522201, 'gang skill: gold short', '金币不足，无法学习', 'Not enough gold to learn it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522202, 'gang skill: contribution short', '帮贡不足，无法学习', 'Not enough contribution to learn it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522203, 'gang skill: as far as the gang studied', '已达到帮派研究的等级', 'As far as the gang has studied it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522204, 'gang skill: learned', '技能学习成功', 'Skill learned');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7080, 'gang: build the study first', '请先建造研习堂', 'Build the study first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7082, 'gang building: points short to build', '建设度不足，无法建造', 'Not enough building points to build');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7083, 'gang building: funds short to build', '帮派资金不足，无法建造', 'Not enough gang funds to build');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7084, 'gang building: gang level too low to build', '帮派等级不足，无法建造', 'The gang level is too low to build');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7085, 'gang: build the shop first', '请先建造帮派商店', 'Build the shop first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522783, 'gang building: study', '研习堂', 'Study');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522784, 'gang building: shop', '帮派商店', 'Shop');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1166, 'enter copy confirm', '确定进入{0}吗？', 'Enter {0}?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1167, 'copy difficulty levels', '{0}{1}-{2}级', '{0}Levels {1}-{2}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300701, 'copy level too low', '等级不够，无法进入副本', 'Your level is too low for this copy');
@@ -3131,6 +3236,26 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6881, 'rank: chat with s
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6882, 'rank: flowers to self', '不能给自己送花', 'You cannot send yourself flowers');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6883, 'rank: befriend self', '不能加自己为好友', 'You cannot befriend yourself');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4035, 'card copy refresh confirm', '花费{0}元宝刷新卡牌？', 'Refresh the card for {0} ingots?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8514, 'scene name: my gang home', '本帮领地', 'Our gang home');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8515, 'scene name: another gang home', '他帮领地', 'Another gang home');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7089, 'gang home: already there', '你已在帮派领地中', 'You are in the gang home already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6628, 'gang home: leave?', '确定离开帮派领地吗？', 'Leave the gang home?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302237, 'npc function: gang meditation', '帮派修炼', 'Meditate');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302239, 'npc function: gang tree', '培养神树', 'Tend the tree');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500044, 'received already', '你已领取过了', 'You took it already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500045, 'nothing to take yet', '暂无可领取的物资', 'Nothing to take yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500076, 'gang tree: your points are full', '你的神树培养值已满', 'Your tree points are full');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500077, 'gang tree: no item', '背包中没有灵露或甘露', 'You have no dew to give');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500078, 'gang tree: pouring', '浇灌中，无法祈福', 'You cannot pray while pouring');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500079, 'gang tree: prayer waits', '祈福冷却中', 'The prayer is not ready yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500080, 'gang tree: no prayers left', '今日祈福次数已用完', 'No prayers left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6683, 'gang tree: fruit taken', '领取灵果成功', 'Fruit taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7077, 'gang tree: trained', '培养值+{0}', 'Tree points +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7078, 'gang tree: prayed', '祈福成功，培养值+{0}', 'Prayed: tree points +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7079, 'gang tree: give an item?', '使用一个道具培养神树，培养值+{0}？', 'Give one dew to the tree for {0} points?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522787, 'gang tree: prayer wait', '冷却：', 'Wait: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522788, 'gang tree: contribution award', '帮贡', 'Contribution');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522789, 'gang tree: points', '培养值：{0}', 'Tree points: {0}');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -3156,6 +3281,7 @@ INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VAL
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall) VALUES (11, '主城', 1, 2, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,0,12800', '0,0', '256,256', 1, 1, 1, 1, 1);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (1001, '试炼之地', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,0,3200', '0,0', '64,64', 1);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall, reliveType) VALUES (12, '郊外', 2, 1, 500, 2, '1,2,6', '128,128', 1, 'GJ_Scene_wild', '6400,0,6400', '0,0', '128,128', 1, 1, 1, 1, 1, 3);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (43, '帮派领地', 43, 1, 500, 3, '1', '64,64', 1, 'GJ_Scene_gang_home', '3200,0,3200', '0,0', '64,64', 1);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.
@@ -3216,6 +3342,11 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 -- takes); combatPower adds to the damage.
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, combatPower, level, skillLevel, preSkill) VALUES (10102, '普通攻击', '普通攻击', 1, '普通攻击，伤害提高', 1, 1, 1, 0, 0, 'skill_10101', 1, 300, 0, 1000, 10, 1, '2,2', 10101);
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, combatPower, level, skillLevel, preSkill) VALUES (10502, '裂地斩', '裂地斩', 5, '裂地斩，伤害提高', 1, 1, 1, 0, 1, 'skill_10501', 1, 300, 12, 6000, 30, 2, '2,2', 10501);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, icon, level) VALUES (6110100, '帮派之力', '帮派之力', 1, '研究后帮众可学习，提升攻击', 0, 3, 'skill_gang_1', 0);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, icon, level) VALUES (6110101, '帮派之力', '帮派之力', 1, '攻击提高50', 0, 3, 'skill_gang_1', 1);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, icon, level) VALUES (6110102, '帮派之力', '帮派之力', 1, '攻击提高100', 0, 3, 'skill_gang_1', 2);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, icon, level) VALUES (6110200, '帮派守护', '帮派守护', 2, '研究后帮众可学习，提升防御', 0, 3, 'skill_gang_2', 0);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, icon, level) VALUES (6110201, '帮派守护', '帮派守护', 2, '防御提高50', 0, 3, 'skill_gang_2', 1);
 
 -- GameConfig: the bag's cells (BagCellManager) and the warehouse's (StoreManager): open at first,
 -- and at most.
@@ -3371,6 +3502,10 @@ INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100005, 'experience', '经验', '积累经验可以提升等级', 1, 11, 0, 'icon_exp', 1);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (204001, 'shoes', '草鞋', '一双旧草鞋，拾取即绑定', 1, 1, 1, '鞋子', 2, 5, 0, 'icon_shoes', 100008, 5, 1, 1, '通用');
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606101, 'newcomer pouch', '新手锦囊', '村长送给新人的锦囊，装着些零碎东西', 2, 1, 1, 7, 1, 'icon_pouch', -1, 0, 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610001, 'gang tree item', '灵露', '浇灌帮派神树，增加培养值', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610002, 'gang tree item', '甘露', '浇灌帮派神树，增加培养值', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610011, 'gang tree fruit', '灵果', '帮派神树结出的果实', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610012, 'gang tree fruit', '仙果', '帮派神树结出的珍贵果实', 3, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -3485,6 +3620,7 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, recommende
 INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1002, 'trial copy layer 2', 1, 2, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 200);
 INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1003, 'trial copy layer 3', 1, 3, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 300);
 INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1004, 'trial copy layer 4', 1, 4, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 400);
+INSERT INTO CopyScene (id, discribe, senceId, name, limitTime) VALUES (4301, 'gang home: open a day at a time', 43, '帮派领地', 86400);
 -- Exp: levels 1, 5, 10 and 20: the money maker's coins, the exp stored a day away and the coins that
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5301, 'card copy: wolf king', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5302, 'card copy: mountain demon', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
@@ -3641,6 +3777,28 @@ INSERT INTO DragonTiger (id, title, levelLow, levelHigh, missionId, exchangeItem
 -- widget under UI Root, forceType 2 a forced step with the finger, textId the words).
 INSERT INTO Guide (id, title, steps, condition, itemId) VALUES (5, 'the bag, at the first pouch', '5', 5, 606101);
 INSERT INTO GuideStep (id, describe, forceType, direction, notifyServer, widgetPath, textId) VALUES (5, 'the bag button', 2, 1, 1, 'Camera/MainPanel(Clone)/ChatModule/BagBtn', 302260);
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043008, '灵树', 43, '3400,0,3600', '帮派神树', 2, 2001, 1, 1, '33', '', '帮众同心浇灌，神树才会结出果实。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043015, '修炼师', 43, '3000,0,3600', '帮派修炼', 2, 2001, 1, 1, '31', '', '静心打坐，修为自会精进。');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000101, 11000101, '村长', 2, 11, 180, '13400,0,12400');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000102, 11000102, '铁匠', 2, 11, 180, '12200,0,12300');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043008, 11043008, '灵树', 2, 43, 180, '3400,0,3600');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043015, 11043015, '修炼师', 2, 43, 180, '3000,0,3600');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1001, 1, '初入江湖', '铁匠托我带话，说有东西要交给你，去城西找他吧。', '你就是村长说的那位？这些是给你的见面礼，收好。', '村长说城西的铁匠有东西要交给你，去铁匠铺走一趟。', '拜访铁匠', 1, 1, 1, 1, -1, 1002, 1, 11000101, 11000102, 11000102, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '500,500,500,500', '100005,100005,100005,100005', '200,200,200,200', '605000,605000,605000,605000', '1,1,1,1', '0,0,0,0', '0,0,0,0');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1002, 2, '铁匠的请托', '打铁缺两块精炼石，你能帮我找来交给村长吗？', '精炼石带来了？铁匠的活总算能接着干了。', '找到两块精炼石，交给村长。', '收集精炼石', 1, 2, 1, 2, 1001, 0, 0, 11000102, 11000101, 602001, 2, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1101, 101, '村长的嘱托', '多历练历练，到了五级再来找我。', '五级了？果然长进不少。', '历练到五级，再去见村长。', '提升到五级', 2, 8, 1, 101, 1001, 0, 0, 11000101, 11000101, 0, 5, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (1, 'gang level 1', 1, 5000, 100, 20, '610011,610011,610012');
+INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (2, 'gang level 2', 2, 20000, 400, 30, '610011,610012,610012');
+INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (3, 'gang level 3, the highest', 3, 0, 0, 40, '610012,610012,610012');
+INSERT INTO UnionBuilding (id, title, name, describe, buildingType, buildingLevel, nextBuilding, upgradeCost, needGangLevel, needGangDegree) VALUES (1000, 'study, not built', '研习堂', '研习帮派技能的地方', 0, 0, 1001, 1000, 1, 50);
+INSERT INTO UnionBuilding (id, title, name, describe, buildingType, buildingLevel, nextBuilding, upgradeCost, needGangLevel, needGangDegree) VALUES (1001, 'study level 1', '研习堂', '研习帮派技能的地方', 0, 1, 1002, 3000, 2, 200);
+INSERT INTO UnionBuilding (id, title, name, describe, buildingType, buildingLevel, nextBuilding, upgradeCost, needGangLevel, needGangDegree) VALUES (1002, 'study level 2, the highest', '研习堂', '研习帮派技能的地方', 0, 2, -1, 0, 0, 0);
+INSERT INTO UnionBuilding (id, title, name, describe, buildingType, buildingLevel, nextBuilding, upgradeCost, needGangLevel, needGangDegree) VALUES (1100, 'shop, not built', '帮派商店', '出售帮派物品的地方', 1, 0, 1101, 1000, 1, 50);
+INSERT INTO UnionBuilding (id, title, name, describe, buildingType, buildingLevel, nextBuilding, upgradeCost, needGangLevel, needGangDegree) VALUES (1101, 'shop level 1, the highest', '帮派商店', '出售帮派物品的地方', 1, 1, -1, 0, 0, 0);
+INSERT INTO UnionSkill (id, title, skillType, skillBaseId, skillLevel, nextSkill, buildingLevel, studyCost, studyMoneyCost, studyContribution, studyLevel) VALUES (100, 'gang strength, not studied; learning level 1 costs', 1, 6110100, 0, 101, '0,1', 1000, 1000, 20, 20);
+INSERT INTO UnionSkill (id, title, skillType, skillBaseId, skillLevel, nextSkill, buildingLevel, studyCost, studyMoneyCost, studyContribution, studyLevel) VALUES (101, 'gang strength level 1; learning level 2 costs', 1, 6110101, 1, 102, '0,2', 3000, 2000, 40, 30);
+INSERT INTO UnionSkill (id, title, skillType, skillBaseId, skillLevel, nextSkill, buildingLevel, studyCost, studyMoneyCost, studyContribution, studyLevel) VALUES (102, 'gang strength level 2, the highest', 1, 6110102, 2, -1, '0,0', 0, 0, 0, 0);
+INSERT INTO UnionSkill (id, title, skillType, skillBaseId, skillLevel, nextSkill, buildingLevel, studyCost, studyMoneyCost, studyContribution, studyLevel) VALUES (200, 'gang guard, not studied; learning level 1 costs', 2, 6110200, 0, 201, '0,1', 1000, 1000, 20, 20);
+INSERT INTO UnionSkill (id, title, skillType, skillBaseId, skillLevel, nextSkill, buildingLevel, studyCost, studyMoneyCost, studyContribution, studyLevel) VALUES (201, 'gang guard level 1, the highest', 2, 6110201, 1, -1, '0,0', 0, 0, 0, 0);
 INSERT INTO CopyScenereward (id, title, singleAwards, mulAwards) VALUES (101, 'experience copy cards', '602001,605000', '602001');
 
 -- VipConfig: the VIP levels 0-20 (id level + 1; VipPanel shows 20): the recharge each needs in all
