@@ -249,11 +249,12 @@ public class HudTests
     [Fact]
     public void SwitchingRoleGoesToTheRoleListAndBackIn()
     {
+        string scene = SceneName();
         OpenSettings();
         m_game.Command("click " + Settings + "/5_GameSetting/Buttons/BtnChangeRole");
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(7915)._CN)));
         Confirm();
-        EnterAsTheHero();
+        EnterAsTheHero(scene);
     }
 
     // Job 3: the role logging in again elsewhere puts this client out (GCForceLogout, the game's
@@ -261,6 +262,7 @@ public class HudTests
     [Fact]
     public void LoggingInElsewhereKicksToTheLogin()
     {
+        string scene = SceneName();
         Role role = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role;
         using (TcpClient login = new TcpClient("127.0.0.1", m_game.Server.LoginPort))
         {
@@ -287,7 +289,7 @@ public class HudTests
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button LoginRegion/QuickButton") || m_game.Screen().Contains("button EnterGameBtn"), 30f));
         if (m_game.Screen().Contains("button LoginRegion/QuickButton"))
             m_game.Command("click " + GameFixture.QuickButton);
-        EnterAsTheHero();
+        EnterAsTheHero(scene);
     }
 
     // Job 3: the server drops the connection: the game offers to reconnect and goes on in the scene.
@@ -302,15 +304,15 @@ public class HudTests
         Assert.Contains("label HeadModule/HeadBtn/NameLabel: " + GameFixture.RoleName, m_game.Screen());
     }
 
-    // On the role list: the hero's role chosen, then Enter Game, back into the city.
-    void EnterAsTheHero()
+    // On the role list: the hero's role chosen, then Enter Game, back into the scene it left.
+    void EnterAsTheHero(string scene)
     {
         string hero = null;
         Assert.True(m_game.RunUntil(() => (hero = HeroOnTheList()) != null, 30f));
         m_game.Player.Frame();
         m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/RoleList/" + hero + "/SelectBtn");
         m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/EnterGameBtn");
-        Assert.True(m_game.RunUntil(() => SceneName() == "主城1线" && m_game.Screen().Contains("label HeadModule/HeadBtn/NameLabel: " + GameFixture.RoleName), 30f));
+        Assert.True(m_game.RunUntil(() => SceneName() == scene && m_game.Screen().Contains("label HeadModule/HeadBtn/NameLabel: " + GameFixture.RoleName), 30f));
     }
 
     string HeroOnTheList()
