@@ -32,16 +32,18 @@ public class ActivityTests
     }
 
     // The active object at this path, or null; unlike GameObject.Find, it makes no blank child
-    // under missing art.
+    // under missing art. NAME#N is the Nth child of that name, as `screen` writes it.
     static GameObject Shown(string path)
     {
         string[] names = path.TrimStart('/').Split('/');
         GameObject at = GameObject.Find("/" + names[0]);
         for (int i = 1; at != null && i < names.Length; i++)
         {
+            string[] name = names[i].Split('#');
+            int nth = name.Length > 1 ? int.Parse(name[1]) : 0, seen = 0;
             GameObject next = null;
             foreach (Transform child in at.transform)
-                if (child.name == names[i] && child.gameObject.activeInHierarchy)
+                if (child.name == name[0] && (++seen == nth || nth == 0) && child.gameObject.activeInHierarchy)
                     next = child.gameObject;
             at = next;
         }
@@ -348,5 +350,91 @@ public class ActivityTests
         Click(tower + "/CleanChallengeButton");
         Assert.True(m_game.RunUntil(() => Hero.Role.Gold == gold + 100 && Label(tower + "/Labels/OnceChallengeTip") == Text(6726), 5f));
         CloseHall();
+    }
+
+    // Job 63: the card copy from the activity hall: its card's boss, a free refresh drawn, a paid
+    // one refused without ingots, and the card's copy entered (a time used).
+    [Fact]
+    public void TheCardCopyIsRefreshedAndItsCardsCopyEntered()
+    {
+        m_game.Gm("levelup 45");
+        NewDay();
+        OpenHall();
+        Click(Entries + "/53/5_go");
+        string card = Hall + "/CardCopyPanel(Clone)/ExtroInfo";
+        Assert.True(m_game.RunUntil(() => Shown(card) != null, 3f));
+        Assert.Equal("1/1", Label(card + "/Free/DetailInfo"));
+        Assert.Equal(Config.GetMonsterBase(Config.GetCardCopy(Hero.Role.CardCopyId).bossId).monsterName, Label(card + "/BossName"));
+
+        Click(card + "/Buttons/BottomButtons/GoRefresh");
+        Assert.True(GameFixture.Shows(Text(4035, 0)));
+        Confirm();
+        Assert.True(m_game.RunUntil(() => Label(card + "/IngotRefresh/Ingot") == "x10", 3f));
+        Assert.True(GameFixture.Shows("卡牌副本" + Text(301052)));
+        int drawn = Hero.Role.CardCopyId;
+        Assert.Equal(Config.GetMonsterBase(Config.GetCardCopy(drawn).bossId).monsterName, Label(card + "/BossName"));
+
+        // the next refresh costs ingots the hero lacks
+        Click(card + "/Buttons/BottomButtons/GoRefresh");
+        Assert.True(GameFixture.Shows(Text(4035, 10)));
+        Confirm();
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300608)), 3f));
+        Assert.Equal(1, Hero.Role.CardRefreshes);
+        Assert.Equal(drawn, Hero.Role.CardCopyId);
+
+        Click(card + "/Buttons/BottomButtons/GoBtn");
+        Assert.True(m_game.RunUntil(() => InScene(TrialScene), 30f));
+        Assert.Equal(Config.GetCardCopy(drawn).copyId, Hero.Role.Copy.Row.id);
+        Assert.Equal(1, Hero.Role.ActivitySingleTimes[53]);
+        CopySceneManager.Instance.ExitCopyScene();
+        Assert.True(m_game.RunUntil(() => InScene(City), 30f));
+        if (GameObject.Find(Hall) != null)
+            CloseHall();
+    }
+
+    // Job 72: MainFuncPanel's rank button opens the boards; the level board lists the roles by
+    // level, its first liked (a like left fewer, counted on the role liked), and the hero's own row
+    // refuses a chat with the game's tip.
+    [Fact]
+    public void TheLevelBoardListsTheRolesByLevelAndTheFirstIsLiked()
+    {
+        m_game.Gm("levelup 40");
+        NewDay();
+        Role rival;
+        using (OtherPlayer other = new OtherPlayer(m_game.Server, "Rival72"))
+        {
+            rival = m_game.Server.Game.SessionOf(other.PlayerId).Role;
+            Msg_ChatMessage line = new Msg_ChatMessage { ChannelType = (int)Enum_ChatChannelType.WORLD, ChatContent = "@@levelup 60" };
+            other.Send(new CGChatMessage { Msg = line });
+            Assert.True(m_game.RunUntil(() => rival.Level == 60, 5f));
+        }
+        const string Func = "/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position";
+        const string Ranks = "/UI Root/Camera/StretchObj/RandListPanel(Clone)";
+        Click(Main + "/SkillModule/LotButtonShowBtn");
+        Click(Func + "/Grid3/RankBtn");
+        Assert.True(m_game.RunUntil(() => Label(Ranks + "/RandSelect/ScrollView/ScrollGrid/RandItem(Clone)#2/Label") == "等级榜", 5f));
+        Click(Ranks + "/RandSelect/ScrollView/ScrollGrid/RandItem(Clone)#2");
+        string board = Ranks + "/RandSubPanel(Clone)#2";
+        Assert.True(m_game.RunUntil(() => Label(board + "/TopThree/Normal/0/Name") == "Rival72", 5f));
+        Assert.Equal("Hero01", Label(board + "/TopThree/Normal/1/Name"));
+        Assert.Equal("60", Label(board + "/TopThree/Normal/0/Lvl"));
+        Assert.Equal("2", Label(board + "/MyInfo/RankText"));
+        Assert.Equal("3" + Text(3124), Label(board + "/MyInfo/LikeAmountText"));
+
+        Click(board + "/TopThree/Normal/0/Btn");
+        Assert.True(m_game.RunUntil(() => Label(board + "/MyInfo/LikeAmountText") == "2" + Text(3124), 5f));
+        Assert.True(GameFixture.Shows(Text(4049)));
+        Assert.Null(Shown(board + "/TopThree/Normal/0/Btn/Fg"));
+        Assert.Equal(1, rival.Liked);
+        Assert.Single(Hero.Role.LikesGiven);
+
+        // the hero's own row: no chat with oneself
+        Click(board + "/ScrollPanel/List/RankExoItem(Clone)#2");
+        Click(board + "/ScrollPanel/List/RankExoItem(Clone)#2/Buttons/Chat");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(6881)), 3f));
+        Click(Ranks + "/0_Bg/CloseBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Ranks) == null, 3f));
+        Click(Func + "/PutAwayBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Func) == null && Shown(Buttons + "/a_ActivityBtn") != null, 3f));
     }
 }
