@@ -3600,7 +3600,8 @@ INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, act
 -- The scenes' NPCs (issue 16): SceneNpcInfo places a NpcBase in a scene at para1 (x,y,z in cm); the
 -- city has a healer (NPC function 5, HP and MP for coins), an elder with a dialog menu
 -- (NpcDialogMenu: a second page, and a way to the wild) and a treasure chest to collect (NpcBase
--- npcType 5: para2 the item and count it gives, back brushTime seconds later); Plat lists the healer and the elder on the world map's city page; their models are
+-- npcType 5: para2 the item and count it gives, back brushTime seconds later) and a buff drug to walk
+-- into (npcType 3: para2 the SkillBuff it gives, as the chest comes back); Plat lists the healer and the elder on the world map's city page; their models are
 -- bundles of the art.
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2001, 'Npc_YaoShi', 'Model/Npc', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2002, 'Npc_LaoZhe', 'Model/Npc', '.assetbundle', 1, 0, 0);
@@ -3608,10 +3609,12 @@ INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2003,
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000001, '药师', 11, '13000,0,13200', '疗伤', 2, 2001, 1, 1, '5', '', '受了伤吗？花些铜钱，我替你把气血和法力补满。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000002, '老者', 11, '12400,0,13400', '城中长者', 2, 2002, 1, 1, '', '1', '年轻人，有什么想问的？');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (31000001, '藏宝箱', 11, '12600,0,12700', '', 5, 2003, 1, 1, '', '正在打开宝箱……');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (31000002, '战意丹', 11, '11800,0,13600', '', 3, 2003, 1, 1, '', '');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000003, '军需官', 11, '13600,0,13000', '荣誉兑换', 2, 2101, 1, 1, '60,59', '攒够了荣誉令，就来我这里换装备。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1101, 11000001, '药师', 2, 11, 180, '13000,0,13200');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1102, 11000002, '老者', 2, 11, 180, '12400,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, brushTime, npcOri, para1, para2) VALUES (1103, 31000001, '藏宝箱', 5, 11, 60, 0, '12600,0,12700', '602001,2');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, brushTime, npcOri, para1, para2) VALUES (1105, 31000002, '战意丹', 3, 11, 60, 0, '11800,0,13600', '5101');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1104, 11000003, '军需官', 2, 11, 180, '13600,0,13000');
 INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, menuparam1, menuname2, memulogic2, menuparam2) VALUES (1, 'elder', '城外郊野常有宝箱，你想去看看吗？', 2, '城外是什么地方', 1, '2', '送我去郊外', 2, '12,6400,0,6400');
 INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, menuparam1) VALUES (2, 'elder, about the wild', '郊外草木茂盛，二十级以后可以从世界地图前往，城东的传送点十级就能走。', 1, '知道了', 1, '1');

@@ -28,9 +28,11 @@ public class LoginPanelMng : PanelManager
 
 		// Everything is hidden first; the quick-login panel then shows itself and the background.
 		// Back from the game to role selection, LoginModelHandle reloads this scene after the login
-		// reply: its roles are shown instead, as BackLoginHandle shows them.
+		// reply: its roles are shown instead, as BackLoginHandle shows them (a logout to the login,
+		// a kick, has closed that connection).
 		HideAllPanel (true);
-		if (GameManager.Instance.logoutState == GameManager.Enum_BackLogoutState.BackLogout_SelectRole && LoginManager.Instance.mLoginRet != null)
+		if (GameManager.Instance.logoutState == GameManager.Enum_BackLogoutState.BackLogout_SelectRole && LoginManager.Instance.mLoginRet != null
+			&& SHJXCORE.SingletonObject<NetManager>.Instance.IsConnected (serverType.login))
 			GetPanel (LoginManager.Instance.CheckHasRole () ? Panels.SelectRolePanel : Panels.CreateRolePanel).Show (true);
 		else
 			GetPanel (Panels.QuickLoginPanel).Show (true);

@@ -3,7 +3,8 @@
 // other players on its line, who appear, move and leave (GCNewChar, GCSyncPositionRet,
 // GCDeleteChar); another player's base info, profile and detail are answered from that role; the
 // world map's scene changes, the lines of a scene and the transfer points move the role
-// (GCNotifyChangeScene); the scene's NPCs talk, show their menus and give what is collected.
+// (GCNotifyChangeScene); the scene's NPCs talk, show their menus, give what is collected and the
+// buffs of drugs walked into; a change of the role's combat power is told.
 using System;
 using System.Collections.Generic;
 using AttributeDef;
@@ -40,6 +41,7 @@ namespace GameServer
         const int NotEnoughMoneyMessage = 1;    // ServerMessage
         const int BagFull = 522907;
         const int TreasureType = 5;             // NpcBase.npcType of a treasure (NpcType.CollectTreasure)
+        const int BuffDrugType = 3;             // NpcType.BuffDrug
         // NpcDialogMenu's logic of a menu line: another page of the dialog (param its id), or a way
         // to a scene (param "sceneId,x,y,z").
         const int MenuPage = 1, MenuTravel = 2;
@@ -357,6 +359,34 @@ namespace GameServer
                         session.Send(ret);
                         if (ret.RetCode != 0)
                             return true;
+                        role.Collected[npc.id] = Now();
+                        GCDeleteChar gone = new GCDeleteChar();
+                        gone.AddCharList(NpcInfo(npc, role));
+                        session.Send(gone);
+                        return true;
+                    }
+                case CGComeIntoBuff m:
+                    {
+                        // A buff drug of the scene puts the buff its para2 names (SkillBuff) on the
+                        // role (GCNewImpact; the battle area ends it), then is gone for the role until
+                        // its brushTime has passed.
+                        SceneNpcInfo npc = NpcHere(role, m.CharId);
+                        NpcBase npcBase = npc == null ? null : Config.GetNpcBase(npc.npcId);
+                        if (npcBase == null || npcBase.npcType != BuffDrugType || Gone(role, npc))
+                            return true;
+                        SkillBuff buff = Config.GetSkillBuff(int.Parse(npc.para2));
+                        int index = role.NextBuffIndex++;
+                        role.Buffs[index] = (buff, Now() + buff.buffLast);
+                        GCNewImpact impact = new GCNewImpact();
+                        impact.ImpactId = buff.id;
+                        impact.ImpactIndex = index;
+                        impact.CharId = role.PlayerId;
+                        impact.CharType = (int)Enum_ObjType.OBT_PLAYER;
+                        impact.StackCount = 1;
+                        impact.LifeTime = buff.buffLast;
+                        session.Send(impact);
+                        foreach (Session other in Together(session))
+                            other.Send(impact);
                         role.Collected[npc.id] = Now();
                         GCDeleteChar gone = new GCDeleteChar();
                         gone.AddCharList(NpcInfo(npc, role));

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using GameServer;
@@ -263,6 +264,18 @@ public class HudTests
         m_game.Server.Game.Area<Bag>().GiveItem(session, 602001, held);
     }
 
+    // Job 8: a buff drug the hero walks into puts its buff on the hero (MainPanel's buffs) and is
+    // gone for a while.
+    [Fact]
+    public void ABuffDrugWalkedIntoGivesItsBuff()
+    {
+        const string drug = "/_6_NPC/NPC_Friend/战意丹";
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("object " + drug + " at"), 70f));
+        Approach(drug);
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label BuffIcon/Up/BuffNum: BUFF x1")), m_game.Screen());
+        Assert.DoesNotContain("object " + drug + " at", m_game.Screen());
+    }
+
     const string Settings = "/UI Root/Camera/StretchObj/PlayerSettingPanel(Clone)";
 
     void OpenSettings()
@@ -317,9 +330,12 @@ public class HudTests
             }
         }
         Confirm();
-        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button LoginRegion/QuickButton") || m_game.Screen().Contains("button EnterGameBtn"), 30f));
-        if (m_game.Screen().Contains("button LoginRegion/QuickButton"))
-            m_game.Command("click " + GameFixture.QuickButton);
+        // The login's quick login, or its login once the SDK has signed in, leads to the role list.
+        string button = null;
+        Assert.True(m_game.RunUntil(() => (button = new[] { "QuickButton", "LoginButton" }.FirstOrDefault(b => m_game.Screen().Contains("button LoginRegion/" + b))) != null
+            || OnTheRoleList(), 30f));
+        if (button != null)
+            m_game.Command("click /UI Root/Camera/QuickLoginPanel(Clone)/LoginRegion/" + button);
         EnterAsTheHero(scene);
     }
 
@@ -340,7 +356,7 @@ public class HudTests
     void EnterAsTheHero(string scene)
     {
         string hero = null;
-        Assert.True(m_game.RunUntil(() => (hero = HeroOnTheList()) != null, 30f));
+        Assert.True(m_game.RunUntil(() => OnTheRoleList() && (hero = HeroOnTheList()) != null, 30f));
         m_game.Player.Frame();
         m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/RoleList/" + hero + "/SelectBtn");
         m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/EnterGameBtn");
@@ -358,6 +374,12 @@ public class HudTests
         if (GameObject.Find(reward) != null)
             m_game.Command("click " + reward + "/Other/CloseBtn");
         Assert.True(m_game.RunUntil(() => GameObject.Find(reward) == null));
+    }
+
+    // The role list shown, its login connection up (Enter Game asks it for the game server).
+    bool OnTheRoleList()
+    {
+        return m_game.Screen().Contains("button EnterGameBtn") && SHJXCORE.SingletonObject<NetManager>.Instance.IsConnected(serverType.login);
     }
 
     string HeroOnTheList()
