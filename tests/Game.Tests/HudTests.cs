@@ -293,7 +293,7 @@ public class HudTests
     [Fact]
     public void SwitchingRoleGoesToTheRoleListAndBackIn()
     {
-        string scene = SceneName();
+        int scene = SceneManager.Instance.CurrentSceneID;
         OpenSettings();
         m_game.Command("click " + Settings + "/5_GameSetting/Buttons/BtnChangeRole");
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(7915)._CN)));
@@ -306,7 +306,7 @@ public class HudTests
     [Fact]
     public void LoggingInElsewhereKicksToTheLogin()
     {
-        string scene = SceneName();
+        int scene = SceneManager.Instance.CurrentSceneID;
         Role role = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role;
         using (TcpClient login = new TcpClient("127.0.0.1", m_game.Server.LoginPort))
         {
@@ -353,14 +353,14 @@ public class HudTests
     }
 
     // On the role list: the hero's role chosen, then Enter Game, back into the scene it left.
-    void EnterAsTheHero(string scene)
+    void EnterAsTheHero(int scene)
     {
         string hero = null;
         Assert.True(m_game.RunUntil(() => OnTheRoleList() && (hero = HeroOnTheList()) != null, 30f));
         m_game.Player.Frame();
         m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/RoleList/" + hero + "/SelectBtn");
         m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/EnterGameBtn");
-        Assert.True(m_game.RunUntil(() => PersonControl.Instance != null && PersonControl.Instance.isInit && SceneName() == scene, 30f));
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance != null && PersonControl.Instance.isInit && SceneManager.Instance.CurrentSceneID == scene, 30f));
         Assert.Contains("label HeadModule/HeadBtn/NameLabel: " + GameFixture.RoleName, m_game.Screen());
         CloseSignIn();
     }
