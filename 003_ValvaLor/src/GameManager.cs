@@ -341,6 +341,8 @@ public class GameManager : SingletonObject<GameManager>
 
     void OnBackLogout_LoginState()
     {
+        // Back to the login: a role switch made before is over (LoginPanelMng reads it).
+        logoutState = Enum_BackLogoutState.BackLogout_Login;
         onBackLogoutState();
         GameObject loginService = new GameObject( "loadLoginSceneObj" );
 		loginService.AddComponentEx<LoadLoginScene>();

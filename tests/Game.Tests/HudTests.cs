@@ -254,6 +254,7 @@ public class HudTests
         m_game.Command("click " + Settings + "/5_GameSetting/Buttons/BtnChangeRole");
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(7915)._CN)));
         Confirm();
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance == null, 10f));
         EnterAsTheHero(scene);
     }
 
@@ -304,15 +305,21 @@ public class HudTests
         Assert.Contains("label HeadModule/HeadBtn/NameLabel: " + GameFixture.RoleName, m_game.Screen());
     }
 
-    // On the role list: the hero's role chosen, then Enter Game, back into the scene it left.
+    // On the role list: the hero's role chosen, then Enter Game, back into the scene it left where the
+    // mini map showed it (the quick login may enter the saved role by itself).
     void EnterAsTheHero(string scene)
     {
         string hero = null;
-        Assert.True(m_game.RunUntil(() => (hero = HeroOnTheList()) != null, 30f));
-        m_game.Player.Frame();
-        m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/RoleList/" + hero + "/SelectBtn");
-        m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/EnterGameBtn");
-        Assert.True(m_game.RunUntil(() => SceneName() == scene && m_game.Screen().Contains("label HeadModule/HeadBtn/NameLabel: " + GameFixture.RoleName), 30f));
+        Func<bool> entered = () => PersonControl.Instance != null && PersonControl.Instance.isInit && SceneName() != null && (scene == null || SceneName() == scene)
+            && m_game.Screen().Contains("label HeadModule/HeadBtn/NameLabel: " + GameFixture.RoleName);
+        Assert.True(m_game.RunUntil(() => entered() || SHJXCORE.SingletonObject<NetManager>.Instance.IsConnected(serverType.login) && (hero = HeroOnTheList()) != null, 30f));
+        if (!entered())
+        {
+            m_game.Player.Frame();
+            m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/RoleList/" + hero + "/SelectBtn");
+            m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/EnterGameBtn");
+        }
+        Assert.True(m_game.RunUntil(entered, 30f));
     }
 
     string HeroOnTheList()
