@@ -2288,7 +2288,7 @@ CREATE TABLE YuanbaoShop (
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel) VALUES (11, 'copy category 11', '1,2', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
-INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2', '日常活动', 21, 4);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2,37', '日常活动', 21, 4);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
@@ -2297,6 +2297,7 @@ INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, open
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (8, 'arena', '校场切磋', '全天', '单人', 30, 'UI/Main/CopyScene/ArenaPanel', 'arena', '挑战其他侠客的分身，提升排名获得奖励。', 10);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (9, 'hero tournament', '五魁比武', '全天', '单人', 1, 'UI/Main/CopyScene/WuKuiPanel', 'wukui', '报名参加比武，争夺五魁之位。', 9);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (16, 'world boss', '世界首领', '每天10:00', '多人', 30, 'UI/Main/CopyScene/WorldBossPanel', 'world_boss', '与众侠客一同讨伐世界首领。', 8);
+INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (37, 'weekly missions', '武林周常', '全天', '单人', 20, 'UI/Main/CopyScene/WeeklyMissionPanel', 'weekly_mission', '每周完成武林周常任务，按轮次领取奖励。', 9);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -2311,6 +2312,9 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) V
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('chat_cfg', 'chat: the 8 quick phrases; world chat open level, open vip, lines a day until free, free level, free vip, -, cooldown s', 'chat', 0, '大家好！&求组队&一起打副本吗？&谢谢！&稍等一下&马上来&收到&再见！', '25,1,5,40,3,0,20');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('team_publish', 'level that recruiting for the wild opens', 'team', 1, 1);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('daily_mission_quality_ratio', 'daily mission reward by quality (1/1000)', 'mission', 0, '1000,1200,1500,2000,3000');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('weekly_mission', 'weekly missions: a round''s missions, the week''s, refresh cost (1/1000 of the level''s base gold), the instant finish''s item count and item', 'mission', 0, '10,20,50,1,606102');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('weekly_mission_reward_exp', 'weekly mission exp by missions done in the round (1/1000)', 'mission', 0, '1000,1100,1200,1300,1400,1500,1600,1700,1800,2000');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('weekly_mission_reward_gold', 'weekly mission gold by missions done in the round (1/1000)', 'mission', 0, '1000,1100,1200,1300,1400,1500,1600,1700,1800,2000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('daily_mission_subtype_ratio', 'daily mission reward by kind (1/1000)', 'mission', 0, '1000,1000,1000');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('init_mission', 'first trunk mission', 'mission', 1, 1001);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_apply_limit', 'gang join: level, gangs applied to', 'gang', 0, '20,3');
@@ -2560,6 +2564,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9311, 'bind: on use', '�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9711, 'preview opens at level', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9701, 'mission class: main', '主线', 'Main');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9702, 'mission class: branch', '支线', 'Branch');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9705, 'mission class: weekly (sect daily, other)', '周常', 'Weekly');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9714, 'mission class: activity (dragon, chain)', '活动', 'Event');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9707, 'mission above the level', '等级不足，无法进行该任务', 'Your level is too low for this mission');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9709, 'mission button: accept', '接受任务', 'Accept');
@@ -2581,6 +2586,12 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302258, 'mission tracing
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302259, 'mission reward does not fit the bag', '背包放不下任务奖励，请先整理背包', 'The bag cannot take the reward; make room first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302260, 'guide: open the bag', '新得到的物品都放进了背包，点这里打开背包看看。', 'New things go into the bag; tap here to open it.');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302706, 'NPC: dragon mission', '龙门任务', 'Dragon gate mission');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500500, 'weekly: done this week', '本周已完成：{0}/{1}', 'Done this week: {0}/{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500501, 'weekly: rules', '每周最多完成{0}个武林周常任务，每轮完成后另有奖励。', 'Up to {0} weekly missions a week; each round done brings a reward.');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500502, 'weekly: round progress', '本轮进度：{0}/{1}', 'This round: {0}/{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500503, 'weekly: mission number', '第{0}环', 'Mission {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500505, 'weekly: refresh cost', '消耗{0}金币', 'Costs {0} gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500506, 'weekly: instant finish cost', '消耗周常令×{0}', 'Costs {0} weekly token(s)');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300602, 'level too low', '角色等级不符合要求', 'Your level does not meet the need');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9715, 'cannot be sold', '不可出售', 'Cannot be sold');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9745, 'ingot shop way', '元宝商城', 'Ingot shop');
@@ -3308,6 +3319,7 @@ INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (607001, 'sweep token', '扫荡令', '扫荡一次副本，直接获得奖励', 2, 1, 7, 1, 'icon_sweep', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100005, 'experience', '经验', '积累经验可以提升等级', 1, 11, 0, 'icon_exp', 1);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606101, 'newcomer pouch', '新手锦囊', '村长送给新人的锦囊，装着些零碎东西', 2, 1, 1, 7, 1, 'icon_pouch', -1, 0, 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606102, 'weekly token', '周常令', '立即完成一个武林周常任务', 2, 1, 1, 7, 1, 'icon_token', -1, 0, 1, 1, 99);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -3371,7 +3383,7 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, p
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (10, 'level 10', 3000, 600, 1500, 2000);
-INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (20, 'level 20', 5000, 1000, 2500, 6000);
+INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp, baseExp, baseGold, weeklyTaskGift, weeklyTaskGiftCount) VALUES (20, 'level 20', 5000, 1000, 2500, 6000, 2000, 1000, '605000', '2');
 
 -- TimeDefine: the ingots a money maker use costs once the free uses are spent (id: the paid use).
 INSERT INTO TimeDefine (id, title, moneyMakerCost) VALUES (1, 'paid use 1', 10);
@@ -3488,6 +3500,10 @@ INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetai
 -- the DragonTiger row's mission of the role's level range (classify 8), handed in to the village head.
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1201, 201, '龙门告急', '龙门外妖兽作乱，速去禀告村长，请他召集人手。', '龙门又出事了？我这就召集人手，辛苦你跑一趟。', '把龙门外妖兽作乱的消息带给村长。', '禀告村长', 8, 1, 10, 201, -1, 0, 0, 1, 11000103, 11000101, 11000101, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '1000,1000,1000,1000', '100005,100005,100005,100005', '500,500,500,500', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
 INSERT INTO DragonTiger (id, title, levelLow, levelHigh, missionId, exchangeItemId, exchangeItemNum, expFactor) VALUES (1, 'levels 10 to 100', 10, 100, 1201, '0,0,0,0,0', '0,0,0,0,0', '0,0,0,0,0');
+-- Weekly missions (job 75, classify 4): offered one at a time in WeeklyMissionPanel (the activity
+-- hall's entry 37), rewarded by the level's Exp base and the weekly_mission_reward_* ratios.
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1301, 301, '清剿野狼', '郊外野狼伤人，去清剿五只。', '清剿郊外的野狼', '到郊外清剿五只野狼。', '清剿野狼', 4, 3, 20, 301, -1, 0, 0, 1, 11000101, 11000101, 20000001, 5, '0,0,0', '0,0,0', 1000);
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1302, 302, '擒贼擒王', '郊外山贼头目作恶多端，去把他拿下。', '击败郊外的山贼头目', '到郊外击败山贼头目。', '击败山贼头目', 4, 3, 20, 302, -1, 0, 0, 1, 11000101, 11000101, 20000002, 1, '0,0,0', '0,0,0', 1200);
 -- Guide: a guide (condition an IEventType: 5 getting an item, itemId which) of GuideStep rows (a
 -- widget under UI Root, forceType 2 a forced step with the finger, textId the words).
 INSERT INTO Guide (id, title, steps, condition, itemId) VALUES (5, 'the bag, at the first pouch', '5', 5, 606101);

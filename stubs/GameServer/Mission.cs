@@ -4,7 +4,10 @@
 // bits of their idx; CGMissionUpdate accepts at an NPC, counts the target (a visit, items owned,
 // the level, collecting; kills through MonsterKilled), commits for the row's reward and gives up a
 // branch mission; the missions the server receives by itself (automaticReceive) follow a commit.
-// CGAskDragonMission offers the DragonTiger row's mission of the role's level.
+// CGAskDragonMission offers the DragonTiger row's mission of the role's level. Weekly missions
+// (classify 4) come one at a time (GCWeeklyMissionInfoRet): the offered one is accepted, swapped for
+// gold (CGWeeklyMissionRefresh) or finished at once for an item (CGWeeklyMissionFinishImmediately);
+// a commit rewards it by the level's Exp base and the round's ratios and offers the next.
 using System;
 using System.Collections.Generic;
 using ItemDef;
@@ -26,6 +29,8 @@ namespace GameServer
         public List<RoleMission> Missions;      // null until the first list
         public HashSet<int> DoneMissions = new HashSet<int>();
         public int NextMissionIndex = 1;
+        public int WeeklyMissionId;             // the weekly mission offered or held (0: none)
+        public int WeekDone, RoundDone;         // weekly missions done this week, in the round
     }
 
     public class Missions : Area
@@ -36,6 +41,7 @@ namespace GameServer
         const int Gold = 100001, Exp = 100005;   // the reward ids of money and exp
         const int LevelTooLow = NetModuleError.PLAYER_LEVEL_ERROR;
         const int BagFull = 302259;             // the Dictionary's text: the reward does not fit
+        const int MaterialShort = 300644;
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -77,6 +83,48 @@ namespace GameServer
                     }
                 case CGStoryStop m:
                     return true;
+                case CGWeeklyMissionInfo m:
+                    session.Send(Weekly(role));
+                    return true;
+                case CGWeeklyMissionRefresh m:
+                    {
+                        // Another weekly mission in place of the one offered, for a share of the
+                        // level's base gold.
+                        Weekly(role);
+                        Exp exp = Config.GetExp(role.Level);
+                        if (role.WeeklyMissionId == 0 || Held(role, -1, role.WeeklyMissionId) != null || exp == null)
+                            return true;
+                        GCWeeklyMissionRefreshRet ret = new GCWeeklyMissionRefreshRet();
+                        ret.RetCode = Bag.GoldShort;
+                        if (Server.Area<Bag>().TakeMoney(session, VirtualType.COIN, exp.baseGold * WeeklyConstant(2) / 1000))
+                        {
+                            ret.RetCode = 0;
+                            role.WeeklyMissionId = NextWeekly(role);
+                        }
+                        session.Send(ret);
+                        if (ret.RetCode == 0)
+                            session.Send(Weekly(role));
+                        return true;
+                    }
+                case CGWeeklyMissionFinishImmediately m:
+                    {
+                        // The held weekly mission's target done at once, for the constant's items.
+                        RoleMission mission = Held(role, m.MissionIndex);
+                        MissionBase row = mission == null ? null : Config.GetMissionBase(mission.Id);
+                        if (row == null || row.taskClassify != (int)E_QUEST_CLASS.Weekly || mission.State != (int)Enum_taskState.MS_CONTINUE)
+                            return true;
+                        GCWeeklyMissionFinishImmediatelyRet ret = new GCWeeklyMissionFinishImmediatelyRet();
+                        ret.RetCode = MaterialShort;
+                        if (Server.Area<Bag>().TakeItem(session, WeeklyConstant(4), WeeklyConstant(3)))
+                            ret.RetCode = 0;
+                        session.Send(ret);
+                        if (ret.RetCode == 0)
+                        {
+                            mission.Count = row.targetNum;
+                            Count(session, mission, row, 0, true);
+                        }
+                        return true;
+                    }
                 case CGAskDragonMission m:
                     {
                         // The dragon mission of the DragonTiger row that holds the role's level.
@@ -135,7 +183,8 @@ namespace GameServer
                 // The index of an accept is the mission's id.
                 MissionBase row = Config.GetMissionBase(index);
                 if (row == null || Held(role, -1, index) != null || (role.DoneMissions.Contains(index) && row.whetherRepeat == 0)
-                    || (row.beforeTaskID != -1 && !role.DoneMissions.Contains(row.beforeTaskID)) || role.Missions.Count >= MaxAccepted)
+                    || (row.beforeTaskID != -1 && !role.DoneMissions.Contains(row.beforeTaskID)) || role.Missions.Count >= MaxAccepted
+                    || (row.taskClassify == (int)E_QUEST_CLASS.Weekly && row.id != Weekly(role).MissionInfo.TaskId))
                     return;
                 if (role.Level < row.lvLimit)
                 {
@@ -162,7 +211,7 @@ namespace GameServer
                     {
                         if (mission.State != (int)Enum_taskState.MS_COMPLETE)
                             return;
-                        List<KeyValuePair<int, int>> reward = Reward(role, mb);
+                        List<KeyValuePair<int, int>> reward = mb.taskClassify == (int)E_QUEST_CLASS.Weekly ? WeeklyReward(role, mb) : Reward(role, mb);
                         if (!Fits(role, reward))
                         {
                             ret.RetCode = BagFull;
@@ -185,6 +234,13 @@ namespace GameServer
                             && Held(role, -1, next.id) == null && !role.DoneMissions.Contains(next.id))
                             Take(role, next);
                         session.Send(List(role));
+                        if (mb.taskClassify == (int)E_QUEST_CLASS.Weekly)
+                        {
+                            role.WeekDone++;
+                            role.RoundDone = (role.RoundDone + 1) % WeeklyConstant(0);
+                            role.WeeklyMissionId = NextWeekly(role);
+                            session.Send(Weekly(role));
+                        }
                         return;
                     }
                 case GiveUp:
@@ -260,6 +316,66 @@ namespace GameServer
             mission.Index = role.NextMissionIndex++;
             role.Missions.Add(mission);
             return mission;
+        }
+
+        static int WeeklyConstant(int index)
+        {
+            return Config.GetConstant("weekly_mission").constant7[index];
+        }
+
+        /// <summary>
+        /// The role's weekly missions: done this week and in the round, and the one offered (a
+        /// weekly row of the role's level, offered once the list is asked for) or held; none once
+        /// the week's are done.
+        /// </summary>
+        static GCWeeklyMissionInfoRet Weekly(Role role)
+        {
+            if (role.WeekDone >= WeeklyConstant(1))
+                role.WeeklyMissionId = 0;
+            else if (role.WeeklyMissionId == 0)
+                role.WeeklyMissionId = NextWeekly(role);
+            GCWeeklyMissionInfoRet info = new GCWeeklyMissionInfoRet();
+            info.WeekCompleteNum = role.WeekDone;
+            info.CircleCompleteNum = role.RoundDone;
+            RoleMission held = Held(role, -1, role.WeeklyMissionId);
+            if (held != null)
+                info.MissionInfo = Info(held);
+            else
+            {
+                RoleMission offered = new RoleMission();
+                offered.Id = role.WeeklyMissionId;
+                offered.State = (int)Enum_taskState.MS_NOTACCEPT;
+                info.MissionInfo = Info(offered);
+            }
+            return info;
+        }
+
+        // The weekly row of the role's level after the one offered (the first when none), in id order.
+        static int NextWeekly(Role role)
+        {
+            List<int> ids = new List<int>();
+            foreach (MissionBase row in MissionBase.m_dicValues.Values)
+                if (row.taskClassify == (int)E_QUEST_CLASS.Weekly && row.lvLimit <= role.Level)
+                    ids.Add(row.id);
+            ids.Sort();
+            if (ids.Count == 0)
+                return 0;
+            return ids[(ids.IndexOf(role.WeeklyMissionId) + 1) % ids.Count];
+        }
+
+        // A weekly mission's gold and exp: the level's Exp base by the round's ratio and the row's
+        // (both 1/1000).
+        static List<KeyValuePair<int, int>> WeeklyReward(Role role, MissionBase row)
+        {
+            List<KeyValuePair<int, int>> reward = new List<KeyValuePair<int, int>>();
+            Exp exp = Config.GetExp(role.Level);
+            if (exp == null)
+                return reward;
+            int gold = Config.GetConstant("weekly_mission_reward_gold").constant7[role.RoundDone];
+            int experience = Config.GetConstant("weekly_mission_reward_exp").constant7[role.RoundDone];
+            reward.Add(new KeyValuePair<int, int>(Gold, (int)(exp.baseGold * (gold / 1000f) * (row.rewardRatio / 1000f))));
+            reward.Add(new KeyValuePair<int, int>(Exp, (int)(exp.baseExp * (experience / 1000f) * (row.rewardRatio / 1000f))));
+            return reward;
         }
 
         static GCMissionListRet List(Role role)

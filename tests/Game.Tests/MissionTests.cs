@@ -187,6 +187,73 @@ public class MissionTests
         Assert.Contains(dragon.id, role.DoneMissions);
     }
 
+    // Job 75: the activity hall's weekly entry opens WeeklyMissionPanel with the role's weekly
+    // missions: the offered one swapped for gold, accepted, finished at once for the token (refused
+    // without it) and handed in for the round's reward; the week's count goes up.
+    [Fact]
+    public void WeeklyMissionsAreSwappedAcceptedFinishedAtOnceAndHandedIn()
+    {
+        const string Hall = "/UI Root/Camera/StretchObj/ActivityPanelNew(Clone)";
+        const string Weekly = Hall + "/WeeklyMissionPanel(Clone)";
+        const string Buttons = Weekly + "/RightPart/NotFinish/Buttons";
+        const string Describe = Weekly + "/RightPart/NotFinish/MissionInfo/Labels/Describe";
+        const string SortButtons = Main + "/FuncModule/ButtonsPanel/SortButtons";
+        int[] weekly = Config.GetConstant("weekly_mission").constant7;
+        Role role = Hero.Role;
+        int level = role.Level;
+        m_game.Gm("levelup 20");  // the level of the config's Exp row that holds the weekly base
+        m_game.Gm("money 100");
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.level == 20, 3f));
+        if (Find(SortButtons + "/a_ActivityBtn") == null)
+            m_game.Command("click " + SortButtons + "/DirectionBtn");
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + SortButtons + "/a_ActivityBtn");
+        string entry = Hall + "/CopySelect/ScrollView_Right/ScrollGrid/37";
+        Assert.True(m_game.RunUntil(() => Find(entry + "/5_go") != null, 10f));
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + entry + "/5_go");
+        int done = role.WeekDone, gold = role.Gold;
+        Assert.True(m_game.RunUntil(() => Text(Weekly + "/LeftPart/WeekProgress/Label") == string.Format(Config.GetDictionary(500500)._CN, done, weekly[1]), 5f));
+
+        // Another mission for the level's share of gold.
+        MissionBase offered = Config.GetMissionBase(role.WeeklyMissionId);
+        Assert.Equal(offered.taskDesc + "(0/" + offered.targetNum + ")", Text(Describe));
+        m_game.Command("click " + Buttons + "/refreshBtn");
+        int cost = Config.GetExp(20).baseGold * weekly[2] / 1000;
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.gold == gold - cost, 3f));
+        MissionBase row = Config.GetMissionBase(role.WeeklyMissionId);
+        Assert.NotEqual(offered.id, row.id);
+        Assert.True(m_game.RunUntil(() => Text(Describe) == row.taskDesc + "(0/" + row.targetNum + ")", 3f));
+
+        // Accepted; finishing at once is refused without the token (its button greyed, the
+        // server's tip), then done with it.
+        m_game.Command("click " + Buttons + "/acceptButton");
+        Assert.True(m_game.RunUntil(() => Find(Buttons + "/finishBtn") != null, 3f));
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Bag>().TakeItem(Hero, weekly[4], Bag.Count(role, weekly[4]));
+        Assert.True(m_game.RunUntil(() => !Find(Buttons + "/finishBtn").GetComponent<UIImageButton>().isEnabled, 3f));
+        CGWeeklyMissionFinishImmediately finish = new CGWeeklyMissionFinishImmediately();
+        finish.MissionIndex = WeeklyMissionPanel.Instance.CurMissionInfo.TaskIndex;
+        NetManager.Instance.SendToGameServer(finish);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(300644)._CN), 3f));
+        Assert.Equal(row.taskDesc + "(0/" + row.targetNum + ")", Text(Describe));
+        m_game.Gm("giveitem " + weekly[4] + " " + weekly[3]);
+        Assert.True(m_game.RunUntil(() => Find(Buttons + "/finishBtn").GetComponent<UIImageButton>().isEnabled, 3f));
+        m_game.Command("click " + Buttons + "/finishBtn");
+        Assert.True(m_game.RunUntil(() => Find(Buttons + "/commitButton") != null, 3f));
+        Assert.Equal(row.taskDesc + "(" + row.targetNum + "/" + row.targetNum + ")", Text(Describe));
+
+        // Handed in: the round's gold, the week's count.
+        int reward = int.Parse(Text(Weekly + "/RightPart/NotFinish/MissionInfo/Rewards/Gold/1_Value"));
+        Assert.Equal((int)(Config.GetExp(20).baseGold * (Config.GetConstant("weekly_mission_reward_gold").constant7[role.RoundDone] / 1000f) * (row.rewardRatio / 1000f)), reward);
+        m_game.Command("click " + Buttons + "/commitButton");
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.gold == gold - cost + reward, 3f));
+        Assert.True(m_game.RunUntil(() => Text(Weekly + "/LeftPart/WeekProgress/Label") == string.Format(Config.GetDictionary(500500)._CN, done + 1, weekly[1]), 3f));
+        m_game.Command("click " + Hall + "/BG/CloseBtn");
+        Assert.True(m_game.RunUntil(() => Find(Hall) == null, 3f));
+        m_game.Gm("levelup " + level);
+    }
+
     // Walks (the joystick south, then a touch on the ground) to a few metres south of the NPC, in
     // the camera's view, touches it and clicks its first function button.
     void Ask(string npc)
