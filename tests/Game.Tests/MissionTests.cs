@@ -46,6 +46,13 @@ public class MissionTests
         return go == null ? null : go.GetComponent<UILabel>().text;
     }
 
+    // The hero's gold on the server and as the client shows it (other tests may set the server's
+    // alone).
+    bool Gold(int gold)
+    {
+        return Hero.Role.Gold == gold && PersonControl.Instance.gold == gold;
+    }
+
     // The tracker's item of the mission: its name is the row's sortIndex.
     static string Tracked(MissionBase row)
     {
@@ -72,6 +79,7 @@ public class MissionTests
     {
         string item = Tracked(row);
         Assert.True(m_game.RunUntil(() => Find(item + "/Btn") != null, 5f));
+        m_game.Player.Run(0.1f); // a new item's Start joins its click
         m_game.Command("click " + item + "/Btn");
         Assert.True(m_game.RunUntil(() => Find(Detail) != null, 15f));
         Assert.Equal(row.taskName, Text(Detail + "/Title/Label"));
@@ -108,7 +116,7 @@ public class MissionTests
             m_game.Server.Game.Area<Bag>().TakeItem(Hero, Horn, horn.maxOwnNum - horns);
 
         Go(first, 9710);
-        Assert.True(m_game.RunUntil(() => PersonControl.Instance.gold == gold + 500 && Find(Tracked(first)) == null));
+        Assert.True(m_game.RunUntil(() => Gold(gold + 500) && Find(Tracked(first)) == null));
         Assert.Equal(horns + 1, Bag.Count(role, Horn));
 
         // The smith offers the next one.
@@ -146,7 +154,7 @@ public class MissionTests
         Assert.True(m_game.RunUntil(() => Text(Tracked(second) + "/TrackingLabel") != null
             && Text(Tracked(second) + "/TrackingLabel").Contains("[u]村长"), 3f));
         Go(second, 9710);
-        Assert.True(m_game.RunUntil(() => PersonControl.Instance.gold == gold + 1300 && Find(Tracked(second)) == null));
+        Assert.True(m_game.RunUntil(() => Gold(gold + 1300) && Find(Tracked(second)) == null));
         Assert.Equal(stones - second.targetNum, Bag.Count(role, Stone));
         Assert.Contains(second.id, role.DoneMissions);
     }
@@ -174,6 +182,7 @@ public class MissionTests
         Assert.True(m_game.RunUntil(() => Find(Detail) != null, 3f));
         Assert.Equal(dragon.taskName, Text(Detail + "/Title/Label"));
         Assert.Equal(Config.GetDictionary(9709)._CN, Text(Detail + "/MissionInfo/MissionButton/Label"));
+        m_game.Player.Run(0.1f);
         m_game.Command("click " + Detail + "/MissionInfo/MissionButton");
         Assert.True(m_game.RunUntil(() => QuestManager.Instance.MissionObjDic.ContainsKey(dragon.id), 3f));
         // The tracker's item is named by the mission's state (it is done at once: a visit).
@@ -181,9 +190,10 @@ public class MissionTests
         Assert.True(m_game.RunUntil(() => Text(item() + "/TrackingLabel") != null && Text(item() + "/TrackingLabel").Contains("[u]村长"), 3f));
         Assert.Equal("【活动】" + dragon.taskName + "[-]", Text(item() + "/NameLabel"));
 
+        m_game.Player.Run(0.1f);
         m_game.Command("click " + item() + "/Btn");
         Assert.True(m_game.RunUntil(() => Text(Detail + "/MissionInfo/MissionButton/Label") == Config.GetDictionary(9710)._CN, 15f));
-        Assert.True(m_game.RunUntil(() => PersonControl.Instance.gold == gold + 1000 && !QuestManager.Instance.MissionObjDic.ContainsKey(dragon.id), 6f));
+        Assert.True(m_game.RunUntil(() => Gold(gold + 1000) && !QuestManager.Instance.MissionObjDic.ContainsKey(dragon.id), 6f));
         Assert.Contains(dragon.id, role.DoneMissions);
     }
 
@@ -220,7 +230,7 @@ public class MissionTests
         Assert.Equal(offered.taskDesc + "(0/" + offered.targetNum + ")", Text(Describe));
         m_game.Command("click " + Buttons + "/refreshBtn");
         int cost = Config.GetExp(20).baseGold * weekly[2] / 1000;
-        Assert.True(m_game.RunUntil(() => PersonControl.Instance.gold == gold - cost, 3f));
+        Assert.True(m_game.RunUntil(() => Gold(gold - cost), 3f));
         MissionBase row = Config.GetMissionBase(role.WeeklyMissionId);
         Assert.NotEqual(offered.id, row.id);
         Assert.True(m_game.RunUntil(() => Text(Describe) == row.taskDesc + "(0/" + row.targetNum + ")", 3f));
@@ -247,7 +257,7 @@ public class MissionTests
         int reward = int.Parse(Text(Weekly + "/RightPart/NotFinish/MissionInfo/Rewards/Gold/1_Value"));
         Assert.Equal((int)(Config.GetExp(20).baseGold * (Config.GetConstant("weekly_mission_reward_gold").constant7[role.RoundDone] / 1000f) * (row.rewardRatio / 1000f)), reward);
         m_game.Command("click " + Buttons + "/commitButton");
-        Assert.True(m_game.RunUntil(() => PersonControl.Instance.gold == gold - cost + reward, 3f));
+        Assert.True(m_game.RunUntil(() => Gold(gold - cost + reward), 3f));
         Assert.True(m_game.RunUntil(() => Text(Weekly + "/LeftPart/WeekProgress/Label") == string.Format(Config.GetDictionary(500500)._CN, done + 1, weekly[1]), 3f));
         m_game.Command("click " + Hall + "/BG/CloseBtn");
         Assert.True(m_game.RunUntil(() => Find(Hall) == null, 3f));
