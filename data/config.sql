@@ -2288,7 +2288,7 @@ CREATE TABLE YuanbaoShop (
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel) VALUES (11, 'copy category 11', '1,2', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
-INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2,53,37', '日常活动', 21, 4);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2,53,37,7', '日常活动', 21, 4);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
@@ -2299,6 +2299,7 @@ INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, open
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (16, 'world boss', '世界首领', '每天10:00', '多人', 30, 'UI/Main/CopyScene/WorldBossPanel', 'world_boss', '与众侠客一同讨伐世界首领。', 8);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (37, 'weekly missions', '武林周常', '全天', '单人', 20, 'UI/Main/CopyScene/WeeklyMissionPanel', 'weekly_mission', '每周完成武林周常任务，按轮次领取奖励。', 9);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (53, 'card copy', -1, '卡牌副本', '全天', '翻开一张卡牌，挑战卡牌上的首领。', '单人', 45, 'UI/Main/CopyScene/CardCopyPanel', 'copy_card', '刷新卡牌挑选首领，星级越高掉落越好。', 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1', 15);
+INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (7, 'daily missions', '日常任务', '全天', '单人', 20, 'UI/Main/MissionSystem/DailyMissionListPanel', 'daily_mission', '每天完成日常任务，累计完成可领取额外奖励。', 8);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -2316,6 +2317,8 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('dai
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('weekly_mission', 'weekly missions: a round''s missions, the week''s, refresh cost (1/1000 of the level''s base gold), the instant finish''s item count and item', 'mission', 0, '10,20,50,1,606102');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('weekly_mission_reward_exp', 'weekly mission exp by missions done in the round (1/1000)', 'mission', 0, '1000,1100,1200,1300,1400,1500,1600,1700,1800,2000');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('weekly_mission_reward_gold', 'weekly mission gold by missions done in the round (1/1000)', 'mission', 0, '1000,1100,1200,1300,1400,1500,1600,1700,1800,2000');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('daily_mission_base', 'daily missions: done for the day''s reward, listed, free refreshes a day, a refresh''s ingots, the gold quality''s ingots, the instant finish''s ingots, the refresh item', 'mission', 0, '10,3,3,10,50,20,606103');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('daily_mission_finish_quality_ratio', 'daily mission instant finish cost by quality (1/1000)', 'mission', 0, '1000,1200,1500,2000,3000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('daily_mission_subtype_ratio', 'daily mission reward by kind (1/1000)', 'mission', 0, '1000,1000,1000');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('init_mission', 'first trunk mission', 'mission', 1, 1001);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_apply_limit', 'gang join: level, gangs applied to', 'gang', 0, '20,3');
@@ -2626,6 +2629,17 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500502, 'weekly: round p
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500503, 'weekly: mission number', '第{0}环', 'Mission {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500505, 'weekly: refresh cost', '消耗{0}金币', 'Costs {0} gold');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500506, 'weekly: instant finish cost', '消耗周常令×{0}', 'Costs {0} weekly token(s)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500601, 'daily: the day''s reward', '完成{0}个日常任务可领取奖励', 'Finish {0} daily missions for the reward');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500602, 'daily: minutes left', '剩余{0}分钟', '{0} min left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500603, 'daily: seconds left', '剩余{0}秒', '{0} s left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500604, 'daily: gold quality cost', '消耗{0}元宝', 'Costs {0} ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500605, 'daily: free refreshes', '免费刷新{0}次', '{0} free refreshes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500606, 'daily: refresh for ingots', '没有{0}，是否花费{1}元宝刷新？', 'No {0}; refresh for {1} ingots?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500607, 'daily: none to refresh', '没有可以刷新的任务', 'No mission to refresh');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302205, 'daily: too few done for the reward', '完成的日常任务还不够', 'Not enough daily missions done');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302211, 'daily: finish for ingots', '花费{0}元宝立即完成该任务？', 'Finish it now for {0} ingots?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7010, 'daily: refreshed', '刷新成功', 'Refreshed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9703, 'mission class: daily', '日常', 'Daily');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300602, 'level too low', '角色等级不符合要求', 'Your level does not meet the need');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9715, 'cannot be sold', '不可出售', 'Cannot be sold');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9745, 'ingot shop way', '元宝商城', 'Ingot shop');
@@ -3518,6 +3532,7 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subTyp
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610002, 'gang tree item', '甘露', '浇灌帮派神树，增加培养值', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610011, 'gang tree fruit', '灵果', '帮派神树结出的果实', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610012, 'gang tree fruit', '仙果', '帮派神树结出的珍贵果实', 3, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606103, 'daily refresh token', '日常刷新令', '刷新一次日常任务列表', 2, 1, 1, 7, 1, 'icon_token', -1, 0, 1, 1, 99);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -3640,7 +3655,7 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLeve
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (10, 'level 10', 3000, 600, 1500, 2000);
-INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp, baseExp, baseGold, weeklyTaskGift, weeklyTaskGiftCount) VALUES (20, 'level 20', 5000, 1000, 2500, 6000, 2000, 1000, '605000', '2');
+INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp, baseExp, baseGold, weeklyTaskGift, weeklyTaskGiftCount, levelGold, dailyTaskGift, dailyTaskGiftCount) VALUES (20, 'level 20', 5000, 1000, 2500, 6000, 2000, 1000, '605000', '2', 500, '605000', '1');
 
 -- TimeDefine: the ingots a money maker use costs once the free uses are spent (id: the paid use).
 INSERT INTO TimeDefine (id, title, moneyMakerCost) VALUES (1, 'paid use 1', 10);
@@ -3787,8 +3802,15 @@ INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetai
 INSERT INTO DragonTiger (id, title, levelLow, levelHigh, missionId, exchangeItemId, exchangeItemNum, expFactor) VALUES (1, 'levels 10 to 100', 10, 100, 1201, '0,0,0,0,0', '0,0,0,0,0', '0,0,0,0,0');
 -- Weekly missions (job 75, classify 4): offered one at a time in WeeklyMissionPanel (the activity
 -- hall's entry 37), rewarded by the level's Exp base and the weekly_mission_reward_* ratios.
-INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1301, 301, '清剿野狼', '郊外野狼伤人，去清剿五只。', '清剿郊外的野狼', '到郊外清剿五只野狼。', '清剿野狼', 4, 3, 20, 301, -1, 0, 0, 1, 11000101, 11000101, 20000001, 5, '0,0,0', '0,0,0', 1000);
-INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1302, 302, '擒贼擒王', '郊外山贼头目作恶多端，去把他拿下。', '击败郊外的山贼头目', '到郊外击败山贼头目。', '击败山贼头目', 4, 3, 20, 302, -1, 0, 0, 1, 11000101, 11000101, 20000002, 1, '0,0,0', '0,0,0', 1200);
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1301, 301, '清剿野狼', '郊外野狼伤人，去清剿五只。', '清剿郊外的野狼', '到郊外清剿五只野狼。', '清剿野狼', 4, 3, 20, 301, -1, 0, 0, 1, 0, 11000101, 20000001, 5, '0,0,0', '0,0,0', 1000);
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1302, 302, '擒贼擒王', '郊外山贼头目作恶多端，去把他拿下。', '击败郊外的山贼头目', '到郊外击败山贼头目。', '击败山贼头目', 4, 3, 20, 302, -1, 0, 0, 1, 0, 11000101, 20000002, 1, '0,0,0', '0,0,0', 1200);
+-- Daily missions (job 74, classify 3): listed in DailyMissionListPanel (the activity hall's entry 7),
+-- items handed in from the panel, rewarded by the level's Exp levelGold and levelExp and the quality's
+-- ratios. Neither these nor the weekly ones are offered at an NPC (receiveNPC 0).
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1501, 401, '收集精炼石', '备好一块精炼石交上来。', '上交一块精炼石', '备好一块精炼石，在日常任务里交付。', '收集精炼石', 3, 2, 20, 401, -1, 0, 0, 1, 0, 0, 602001, 1, '0,0,0', '0,0,0', 1000);
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1502, 402, '收集传音喇叭', '备好一只传音喇叭交上来。', '上交一只传音喇叭', '备好一只传音喇叭，在日常任务里交付。', '收集传音喇叭', 3, 2, 20, 402, -1, 0, 0, 1, 0, 0, 605000, 1, '0,0,0', '0,0,0', 1000);
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1503, 403, '备齐精炼石', '备好两块精炼石交上来。', '上交两块精炼石', '备好两块精炼石，在日常任务里交付。', '备齐精炼石', 3, 2, 20, 403, -1, 0, 0, 1, 0, 0, 602001, 2, '0,0,0', '0,0,0', 1000);
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1504, 404, '备齐传音喇叭', '备好两只传音喇叭交上来。', '上交两只传音喇叭', '备好两只传音喇叭，在日常任务里交付。', '备齐传音喇叭', 3, 2, 20, 404, -1, 0, 0, 1, 0, 0, 605000, 2, '0,0,0', '0,0,0', 1000);
 -- Guide: a guide (condition an IEventType: 5 getting an item, itemId which) of GuideStep rows (a
 -- widget under UI Root, forceType 2 a forced step with the finger, textId the words).
 INSERT INTO Guide (id, title, steps, condition, itemId) VALUES (5, 'the bag, at the first pouch', '5', 5, 606101);

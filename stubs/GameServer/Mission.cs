@@ -7,7 +7,10 @@
 // CGAskDragonMission offers the DragonTiger row's mission of the role's level. Weekly missions
 // (classify 4) come one at a time (GCWeeklyMissionInfoRet): the offered one is accepted, swapped for
 // gold (CGWeeklyMissionRefresh) or finished at once for an item (CGWeeklyMissionFinishImmediately);
-// a commit rewards it by the level's Exp base and the round's ratios and offers the next.
+// a commit rewards it by the level's Exp base and the round's ratios and offers the next. Daily
+// missions (classify 3) are listed a few at a time with a quality (GCDailyMissionListRet), swapped
+// (free refreshes, then the item or ingots), accepted and handed in for the level's Exp gold and exp
+// by their ratios; the day's reward (Exp dailyTaskGift) once enough are done.
 using System;
 using System.Collections.Generic;
 using ItemDef;
@@ -22,6 +25,7 @@ namespace GameServer
         public int Index;           // the TaskIndex the client names it by
         public int State = (int)Enum_taskState.MS_CONTINUE;
         public int Count;           // the target counted so far (taskData 0)
+        public int Quality, SubType;    // a daily mission's (taskData 1, 2; 0 for the others)
     }
 
     public partial class Role
@@ -31,6 +35,9 @@ namespace GameServer
         public int NextMissionIndex = 1;
         public int WeeklyMissionId;             // the weekly mission offered or held (0: none)
         public int WeekDone, RoundDone;         // weekly missions done this week, in the round
+        public List<RoleMission> Dailies;       // the daily missions listed (null until asked)
+        public int DailyDone, DailyRefreshes, DailyNext;    // done and free refreshes used today, the next row
+        public bool DailyRewarded;
     }
 
     public class Missions : Area
@@ -42,6 +49,8 @@ namespace GameServer
         const int LevelTooLow = NetModuleError.PLAYER_LEVEL_ERROR;
         const int BagFull = 302259;             // the Dictionary's text: the reward does not fit
         const int MaterialShort = 300644;
+        const int IngotsShort = 500338;
+        const int GoldQuality = 2, TopQuality = 5;  // CGDailyRefreshMissionQuality's type, the quality it gives
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -125,6 +134,81 @@ namespace GameServer
                         }
                         return true;
                     }
+                case CGDailyMissionList m:
+                    session.Send(Dailies(role));
+                    return true;
+                case CGDailyRefreshAllTask m:
+                    {
+                        // The missions not accepted swapped for the next rows: a free refresh, else
+                        // the item, else ingots.
+                        Dailies(role);
+                        int[] daily = DailyConstant();
+                        if (role.DailyRefreshes < daily[2])
+                            role.DailyRefreshes++;
+                        else if (!Server.Area<Bag>().TakeItem(session, daily[6], 1) && !TakeIngots(session, daily[3]))
+                            return true;
+                        foreach (RoleMission listed in role.Dailies.ToArray())
+                            if (listed.State == (int)Enum_taskState.MS_NOTACCEPT)
+                                role.Dailies[role.Dailies.IndexOf(listed)] = NextDaily(role);
+                        session.Send(Dailies(role));
+                        return true;
+                    }
+                case CGDailyRefreshMissionQuality m:
+                    {
+                        // The gold quality for ingots on every mission not accepted.
+                        GCDailyRefreshMissionQualityRet ret = new GCDailyRefreshMissionQualityRet();
+                        List<RoleMission> open = Dailies(role).taskListCount == 0 ? null : role.Dailies.FindAll(d => d.State == (int)Enum_taskState.MS_NOTACCEPT);
+                        if (m.QualityType != GoldQuality || open == null || open.Count == 0)
+                            return true;
+                        ret.RetCode = IngotsShort;
+                        if (TakeIngots(session, DailyConstant()[4]))
+                        {
+                            ret.RetCode = 0;
+                            foreach (RoleMission listed in open)
+                            {
+                                listed.Quality = TopQuality;
+                                ret.AddTaskList(Info(listed));
+                            }
+                        }
+                        session.Send(ret);
+                        return true;
+                    }
+                case CGDailyReceiveAllReward m:
+                    {
+                        // The day's reward: the level's Exp dailyTaskGift once enough are done.
+                        GCDailyReceiveAllRewardRet ret = new GCDailyReceiveAllRewardRet();
+                        Exp exp = Config.GetExp(role.Level);
+                        ret.SetRetCode(NetModuleError.DAILY_MISSION_COUNT_ERROR);
+                        if (role.DailyDone >= DailyConstant()[0] && !role.DailyRewarded && exp != null)
+                        {
+                            ret.SetRetCode(0);
+                            role.DailyRewarded = true;
+                            for (int i = 0; i < exp.dailyTaskGift.Length; i++)
+                                if (exp.dailyTaskGift[i] > 0)
+                                    Server.Area<Bag>().GiveItem(session, exp.dailyTaskGift[i], exp.dailyTaskGiftCount[i]);
+                        }
+                        session.Send(ret);
+                        return true;
+                    }
+                case CGDailyMissionFinishImmediately m:
+                    {
+                        // The held daily mission done at once for ingots.
+                        RoleMission mission = Held(role, m.MissionIndex);
+                        MissionBase row = mission == null ? null : Config.GetMissionBase(mission.Id);
+                        if (row == null || row.taskClassify != (int)E_QUEST_CLASS.Daily || mission.State != (int)Enum_taskState.MS_CONTINUE)
+                            return true;
+                        GCDailyMissionFinishImmediatelyRet ret = new GCDailyMissionFinishImmediatelyRet();
+                        ret.SetRetCode(IngotsShort);
+                        if (TakeIngots(session, DailyConstant()[5]))
+                            ret.SetRetCode(0);
+                        session.Send(ret);
+                        if (ret.RetCode == 0)
+                        {
+                            mission.Count = row.targetNum;
+                            Count(session, mission, row, 0, true);
+                        }
+                        return true;
+                    }
                 case CGAskDragonMission m:
                     {
                         // The dragon mission of the DragonTiger row that holds the role's level.
@@ -193,7 +277,16 @@ namespace GameServer
                     return;
                 }
                 ret.RetCode = 0;
-                ret.MissionInfo = Info(Take(role, row));
+                RoleMission listed = row.taskClassify == (int)E_QUEST_CLASS.Daily && role.Dailies != null ? role.Dailies.Find(d => d.Id == row.id) : null;
+                if (row.taskClassify == (int)E_QUEST_CLASS.Daily && (listed == null || listed.State != (int)Enum_taskState.MS_NOTACCEPT))
+                    return;
+                if (listed != null)
+                {
+                    listed.Index = role.NextMissionIndex++;
+                    listed.State = (int)Enum_taskState.MS_CONTINUE;
+                    role.Missions.Add(listed);
+                }
+                ret.MissionInfo = Info(listed ?? Take(role, row));
                 session.Send(ret);
                 return;
             }
@@ -211,7 +304,8 @@ namespace GameServer
                     {
                         if (mission.State != (int)Enum_taskState.MS_COMPLETE)
                             return;
-                        List<KeyValuePair<int, int>> reward = mb.taskClassify == (int)E_QUEST_CLASS.Weekly ? WeeklyReward(role, mb) : Reward(role, mb);
+                        List<KeyValuePair<int, int>> reward = mb.taskClassify == (int)E_QUEST_CLASS.Weekly ? WeeklyReward(role, mb)
+                            : mb.taskClassify == (int)E_QUEST_CLASS.Daily ? DailyReward(role, mission) : Reward(role, mb);
                         if (!Fits(role, reward))
                         {
                             ret.RetCode = BagFull;
@@ -240,6 +334,12 @@ namespace GameServer
                             role.RoundDone = (role.RoundDone + 1) % WeeklyConstant(0);
                             role.WeeklyMissionId = NextWeekly(role);
                             session.Send(Weekly(role));
+                        }
+                        if (mb.taskClassify == (int)E_QUEST_CLASS.Daily && role.Dailies.Contains(mission))
+                        {
+                            role.DailyDone++;
+                            role.Dailies[role.Dailies.IndexOf(mission)] = NextDaily(role);
+                            session.Send(Dailies(role));
                         }
                         return;
                     }
@@ -316,6 +416,83 @@ namespace GameServer
             mission.Index = role.NextMissionIndex++;
             role.Missions.Add(mission);
             return mission;
+        }
+
+        static int[] DailyConstant()
+        {
+            return Config.GetConstant("daily_mission_base").constant7;
+        }
+
+        // Ingots (bound first), which only payment gives; false, nothing taken, when too few.
+        bool TakeIngots(Session session, int count)
+        {
+            Role role = session.Role;
+            if (role.BindBankMoney + role.BankMoney < count)
+                return false;
+            int bound = Math.Min(role.BindBankMoney, count);
+            Bag bag = Server.Area<Bag>();
+            bag.TakeMoney(session, VirtualType.BINDINGOT, bound);
+            bag.TakeMoney(session, VirtualType.INGOT, count - bound);
+            return true;
+        }
+
+        /// <summary>The daily missions listed (filled to the constant's count from the rows of the role's level), today's done and free refreshes left.</summary>
+        static GCDailyMissionListRet Dailies(Role role)
+        {
+            if (role.Dailies == null)
+                role.Dailies = new List<RoleMission>();
+            while (role.Dailies.Count < DailyConstant()[1])
+            {
+                RoleMission next = NextDaily(role);
+                if (next == null)
+                    break;
+                role.Dailies.Add(next);
+            }
+            GCDailyMissionListRet list = new GCDailyMissionListRet();
+            foreach (RoleMission listed in role.Dailies)
+                if (listed != null)
+                    list.AddTaskList(Info(listed));
+            list.SetCompleteNum(role.DailyDone);
+            list.SetIsReceived(role.DailyRewarded ? 1 : 0);
+            list.SetFreeFreshTime(Math.Max(0, DailyConstant()[2] - role.DailyRefreshes));
+            return list;
+        }
+
+        // The daily row of the role's level after the last one listed (in id order), not accepted, of
+        // the first quality and kind.
+        static RoleMission NextDaily(Role role)
+        {
+            List<int> ids = new List<int>();
+            foreach (MissionBase row in MissionBase.m_dicValues.Values)
+                if (row.taskClassify == (int)E_QUEST_CLASS.Daily && row.lvLimit <= role.Level
+                    && !role.Dailies.Exists(d => d != null && d.Id == row.id))
+                    ids.Add(row.id);
+            if (ids.Count == 0)
+                return null;
+            ids.Sort();
+            int id = ids.Find(i => i > role.DailyNext);
+            role.DailyNext = id == 0 ? ids[0] : id;
+            RoleMission mission = new RoleMission();
+            mission.Id = role.DailyNext;
+            mission.State = (int)Enum_taskState.MS_NOTACCEPT;
+            mission.Quality = 1;
+            mission.SubType = 1;
+            return mission;
+        }
+
+        // A daily mission's gold and exp: the level's Exp levelGold and levelExp by the ratios of its
+        // quality and kind (1/1000 each, added).
+        static List<KeyValuePair<int, int>> DailyReward(Role role, RoleMission mission)
+        {
+            List<KeyValuePair<int, int>> reward = new List<KeyValuePair<int, int>>();
+            Exp exp = Config.GetExp(role.Level);
+            if (exp == null)
+                return reward;
+            float ratio = Config.GetConstant("daily_mission_quality_ratio").constant7[mission.Quality - 1] / 1000f
+                + float.Parse(Config.GetConstant("daily_mission_subtype_ratio").constant1.Split(',')[mission.SubType - 1]) / 1000f;
+            reward.Add(new KeyValuePair<int, int>(Gold, (int)(exp.levelGold * ratio)));
+            reward.Add(new KeyValuePair<int, int>(Exp, (int)(exp.levelExp * ratio)));
+            return reward;
         }
 
         static int WeeklyConstant(int index)
@@ -407,6 +584,15 @@ namespace GameServer
             info.TaskIndex = mission.Index;
             info.TaskState = mission.State;
             info.AddTaskData(mission.Count);
+            if (mission.Quality > 0)
+            {
+                // A daily mission's quality and kind, and the time left today (ms).
+                info.AddTaskData(mission.Quality);
+                info.AddTaskData(mission.SubType);
+                info.AddTaskData(0);
+                info.AddTaskData((int)(DateTime.Today.AddDays(1) - DateTime.Now).TotalMilliseconds);
+                info.AddTaskData(0);
+            }
             return info;
         }
 

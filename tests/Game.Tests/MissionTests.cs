@@ -264,6 +264,72 @@ public class MissionTests
         m_game.Gm("levelup " + level);
     }
 
+    // Job 74: the activity hall's daily entry opens DailyMissionListPanel with the role's daily
+    // missions: swapped by a free refresh, one accepted, its items counted and handed in from its
+    // cell for the level's gold by its ratios; the day's reward is refused before enough are done.
+    [Fact]
+    public void DailyMissionsAreSwappedAcceptedAndHandedIn()
+    {
+        const string Hall = "/UI Root/Camera/StretchObj/ActivityPanelNew(Clone)";
+        const string Daily = Hall + "/DailyMissionListPanel(Clone)";
+        const string Cell = Daily + "/0_BasePart/1_ListScrollView/ScrollGrid/DailyMissionCell(Clone)";
+        const string SortButtons = Main + "/FuncModule/ButtonsPanel/SortButtons";
+        Role role = Hero.Role;
+        int level = role.Level;
+        m_game.Gm("levelup 20");  // the level of the config's Exp row that holds the daily base
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.level == 20, 3f));
+        MissionTab();
+        if (Find(SortButtons + "/a_ActivityBtn") == null)
+            m_game.Command("click " + SortButtons + "/DirectionBtn");
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + SortButtons + "/a_ActivityBtn");
+        string entry = Hall + "/CopySelect/ScrollView_Right/ScrollGrid/7";
+        Assert.True(m_game.RunUntil(() => Find(entry + "/5_go") != null, 10f));
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + entry + "/5_go");
+        System.Func<string> first = () => Config.GetMissionBase(role.Dailies[0].Id).taskName;
+        Assert.True(m_game.RunUntil(() => Text(Cell + "/1_Labels/1_SubType") == first(), 5f));
+        Assert.Contains("DailyMissionCell(Clone)#2/1_Labels/1_SubType: " + Config.GetMissionBase(role.Dailies[1].Id).taskName, m_game.Screen());
+        Assert.Equal(role.DailyDone + "/" + Config.GetConstant("daily_mission_base").constant7[0], Text(Daily + "/1_TopPart/1_ProgressBar/1_NumberLabel"));
+
+        // The day's reward before enough are done: the server's refusal, nothing given.
+        if (role.DailyRewarded == false && role.DailyDone < Config.GetConstant("daily_mission_base").constant7[0])
+        {
+            NetManager.Instance.SendToGameServer(new CGDailyReceiveAllReward());
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(NetModuleError.DAILY_MISSION_COUNT_ERROR)._CN), 3f));
+            Assert.False(role.DailyRewarded);
+        }
+
+        // A free refresh swaps the missions not accepted.
+        if (role.DailyRefreshes < Config.GetConstant("daily_mission_base").constant7[2])
+        {
+            string before = first();
+            m_game.Command("click " + Daily + "/0_BasePart/2_Buttons/2_RefreshAllButton");
+            Assert.True(m_game.RunUntil(() => first() != before && Text(Cell + "/1_Labels/1_SubType") == first(), 3f));
+        }
+
+        // Accepted; its items counted as the bag gets them; handed in from its cell for the level's
+        // gold by its ratios.
+        MissionBase row = Config.GetMissionBase(role.Dailies[0].Id);
+        int gold = role.Gold, done = role.DailyDone, owned = Bag.Count(role, row.taskTarget);
+        m_game.Command("click " + Cell + "/2_Buttons/2_AcceptButton");
+        Assert.True(m_game.RunUntil(() => Find(Cell + "/2_Buttons/5_FinishButton") != null || Find(Cell + "/2_Buttons/4_CompleteButton") != null, 3f));
+        Assert.Contains(role.Missions, m => m.Id == row.id);
+        if (owned < row.targetNum)
+            m_game.Gm("giveitem " + row.taskTarget + " " + (row.targetNum - owned));
+        Assert.True(m_game.RunUntil(() => Find(Cell + "/2_Buttons/4_CompleteButton") != null, 5f));
+        Assert.Equal(row.taskDesc + "(" + row.targetNum + "/" + row.targetNum + ")", Text(Cell + "/1_Labels/2_Describe"));
+        int reward = int.Parse(Text(Cell + "/3_Rewards/1_Gold/1_Value"));
+        m_game.Player.Run(0.1f);
+        m_game.Command("click " + Cell + "/2_Buttons/4_CompleteButton");
+        Assert.True(m_game.RunUntil(() => Gold(gold + reward) && role.DailyDone == done + 1, 5f));
+        Assert.Equal(System.Math.Max(owned, row.targetNum) - row.targetNum, Bag.Count(role, row.taskTarget));
+        Assert.True(m_game.RunUntil(() => Text(Daily + "/1_TopPart/1_ProgressBar/1_NumberLabel") == (done + 1) + "/" + Config.GetConstant("daily_mission_base").constant7[0], 3f));
+        m_game.Command("click " + Hall + "/BG/CloseBtn");
+        Assert.True(m_game.RunUntil(() => Find(Hall) == null, 3f));
+        m_game.Gm("levelup " + level);
+    }
+
     // Walks (the joystick south, then a touch on the ground) to a few metres south of the NPC, in
     // the camera's view, touches it and clicks its first function button.
     void Ask(string npc)
