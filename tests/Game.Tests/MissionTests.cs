@@ -318,7 +318,7 @@ public class MissionTests
         if (owned < row.targetNum)
             m_game.Gm("giveitem " + row.taskTarget + " " + (row.targetNum - owned));
         Assert.True(m_game.RunUntil(() => Find(Cell + "/2_Buttons/4_CompleteButton") != null, 5f));
-        Assert.Equal(row.taskDesc + "(" + row.targetNum + "/" + row.targetNum + ")", Text(Cell + "/1_Labels/2_Describe"));
+        Assert.Equal(row.taskDesc + "(" + System.Math.Max(owned, row.targetNum) + "/" + row.targetNum + ")", Text(Cell + "/1_Labels/2_Describe"));
         int reward = int.Parse(Text(Cell + "/3_Rewards/1_Gold/1_Value"));
         m_game.Player.Run(0.1f);
         m_game.Command("click " + Cell + "/2_Buttons/4_CompleteButton");
