@@ -3,7 +3,7 @@
 // prefab held under one of its objects, the placeholder has that many blank children (Transform.cs),
 // each carrying the script asked of it and named by its index. Keyed by the asset's name and the object's path under it; the
 // counts are those the code states; a * in a path stands for any one object's name. A script's inspector
-// array (Script.field) holds as many blank objects.
+// array (Script.field) holds as many blank objects. The objects the art held inactive start so.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -26,6 +26,13 @@ namespace UnityEngine
             { "FirstChargePanel/3_Info/Reward", 5 },     // the first charge's five rewards (FirstChargePanel.GetRewardId)
             { "VipPanel.poss", 3 },     // the three parts VipPanel.InitPoss moves
             { "BossheadInMain/1_HPBar", 5 },        // the boss bar's five segments, a fifth of the hp each (BossHeadInMain)
+        };
+
+        // The objects the art held inactive (asset name first, then the path under it): a placeholder
+        // made for one starts inactive.
+        internal static readonly HashSet<string> Inactive = new HashSet<string>
+        {
+            "SkillPanel/FabaoSkillPanel",   // the fabao tab, whose button SkillPanel always hides
         };
 
         /// <summary>The cells the art held under the object at this path (asset name first), 0 for none.</summary>

@@ -123,13 +123,20 @@ namespace UnityEngine
         {
             if (!m_GameObject.m_Placeholder || m_ArtCellsAdded) return;
             m_ArtCellsAdded = true;
+            string path = ArtPath();
+            int count = path != null ? ArtCells.Count(path) : 0;
+            while (m_Children.Count < count)
+                NewPlaceholderChild(m_Children.Count.ToString());
+        }
+
+        // This object's path in the missing art it belongs to (asset name first), or null.
+        string ArtPath()
+        {
             string below = "";
             Transform t = this;
             for (; t != null && t.m_GameObject.m_Placeholder && t.m_GameObject.m_ArtName == null; t = t.m_Parent)
                 below = "/" + t.name + below;
-            int count = t != null && t.m_GameObject.m_ArtName != null ? ArtCells.Count(t.m_GameObject.m_ArtName + below) : 0;
-            while (m_Children.Count < count)
-                NewPlaceholderChild(m_Children.Count.ToString());
+            return t != null && t.m_GameObject.m_ArtName != null ? t.m_GameObject.m_ArtName + below : null;
         }
 
         // Missing art holds the children that the scripts on its placeholders above name by path
@@ -169,6 +176,7 @@ namespace UnityEngine
             go.layer = m_GameObject.layer;
             go.m_Transform.m_Parent = this;
             m_Children.Add(go.m_Transform);
+            go.m_ActiveSelf = !ArtCells.Inactive.Contains(go.m_Transform.ArtPath());
             EngineRuntime.UpdateActiveState(go);
             return go.m_Transform;
         }
