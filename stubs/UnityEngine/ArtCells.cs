@@ -17,6 +17,7 @@ namespace UnityEngine
             { "RolePanel/BagPanel/ModelShowPanel/EquipCells", 10 },    // the body's slots 0-9, named by their slot (EquipCell)
             { "StorePanel/3_Store/0_GridPanel", 25 },       // a page of the warehouse (StorePanel.StoreCellNumPrePage)
             { "SocialPanel/FriendPanel/RightPanel/RelationshipPanel/JieYi/Info/ScrollView/Grid", 3 },    // a sworn group's brothers (JieYiPanel.MaxJieYiItem)
+            { "AuctionPutOnPanel/3_AuctionGridPanel", 24 },     // the bag's items to put on sale (AuctionPutOnPanel.Max_AuctionCell_Num)
             { "ResolveGrid/ResolveBag", 12 },               // a page of bag equipment to resolve (EquipPanel.bagCellCountForResolve)
             { "EquipResolvePanel/Infor/ResolveBefore", 12 },    // the equipment put in to resolve, 12 at most
             { "EquipResolvePanel/Infor/ResolveAfter", 12 },     // what they resolve into, one cell each
@@ -25,7 +26,9 @@ namespace UnityEngine
             { "GemPanel/Gem/Gems/GemGrid/*/Gems", 6 },      // a position's gem icons (GemToggle.gems)
             { "FirstChargePanel/3_Info/Reward", 5 },     // the first charge's five rewards (FirstChargePanel.GetRewardId)
             { "VipPanel.poss", 3 },     // the three parts VipPanel.InitPoss moves
+            { "ChargeExtroInfoItem/Info/Rewards", 4 },  // a charge activity tier's reward cells (ChargeExotroActivityItem)
             { "BossheadInMain/1_HPBar", 5 },        // the boss bar's five segments, a fifth of the hp each (BossHeadInMain)
+            { "RandSubPanel/TopThree/Normal", 3 },          // a board's top three (RandSubPanel's RandTopN, ranks 1-3)
         };
 
         // The objects the art held inactive (asset name first, then the path under it): a placeholder

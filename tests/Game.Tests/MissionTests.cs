@@ -56,10 +56,13 @@ public class MissionTests
     // open, put away; the team tests leave the team tab on).
     void MissionTab()
     {
+        // MainFuncPanel, put away, goes once its tween has run.
         if (Find(Func) != null)
             m_game.Command("click " + Func + "/PutAwayBtn");
-        m_game.RunUntil(() => Find(Func) == null, 2f);
-        if (!MainSubCtrl.Instance.missionInMain.missGrid.gameObject.activeInHierarchy)
+        Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.MainFuncPanel) == null, 3f));
+        MissionInMain tracker = MainSubCtrl.Instance.missionInMain;
+        Assert.True(m_game.RunUntil(() => tracker.missGrid.gameObject.activeInHierarchy || tracker.teamGrid.gameObject.activeInHierarchy, 3f));
+        if (!tracker.missGrid.gameObject.activeInHierarchy)
             m_game.Command("click " + Main + "/MissionModule/Anim/MissionBtn");
     }
 
@@ -117,10 +120,16 @@ public class MissionTests
         m_game.Command("click " + offered);
         Assert.True(m_game.RunUntil(() => Find(Detail) != null, 3f));
         Assert.Equal(Config.GetDictionary(9709)._CN, Text(Detail + "/MissionInfo/MissionButton/Label"));
-        Assert.True(m_game.RunUntil(() => Text(Tracked(second) + "/TrackingLabel") == "[FFFFFF][-][url=1]" + second.tracingTips + "[/url] (0/2)", 6f));
+        Assert.True(m_game.RunUntil(() => Find(Detail) == null && role.Missions.Any(m => m.Id == second.id), 5f));
+        // Counted from the stones the bag holds (other tests may have given some).
+        int stones = Bag.Count(role, Stone);
+        if (stones < second.targetNum)
+            Assert.True(m_game.RunUntil(() => Text(Tracked(second) + "/TrackingLabel")
+                == "[FFFFFF][-][url=1]" + second.tracingTips + "[/url] (" + stones + "/" + second.targetNum + ")", 6f));
 
         // The mission panel lists it, and the branch mission its hand-in opened.
         m_game.Command("click " + Main + "/SkillModule/LotButtonShowBtn");
+        Assert.True(m_game.RunUntil(() => Find(Func) != null, 3f));
         m_game.Command("click " + Func + "/Grid3/MissionBtn");
         Assert.True(m_game.RunUntil(() => Text(List + "/6_DetailPanel/1_Describe/2_Label") == "      " + second.taskDetail, 3f));
         Assert.Contains("label 5_ScrollView/Grid/", m_game.Screen());
@@ -131,13 +140,95 @@ public class MissionTests
         m_game.Command("click " + Func + "/PutAwayBtn");
 
         // The stones counted as the bag gets them; handed in to the village head, who takes them.
-        int stones = Bag.Count(role, Stone);
-        m_game.Gm("giveitem " + Stone + " 2");
+        if (stones < second.targetNum)
+            m_game.Gm("giveitem " + Stone + " " + (second.targetNum - stones));
+        stones = System.Math.Max(stones, second.targetNum);
         Assert.True(m_game.RunUntil(() => Text(Tracked(second) + "/TrackingLabel") != null
             && Text(Tracked(second) + "/TrackingLabel").Contains("[u]村长"), 3f));
         Go(second, 9710);
         Assert.True(m_game.RunUntil(() => PersonControl.Instance.gold == gold + 1300 && Find(Tracked(second)) == null));
-        Assert.Equal(stones, Bag.Count(role, Stone));
+        Assert.Equal(stones - second.targetNum, Bag.Count(role, Stone));
         Assert.Contains(second.id, role.DoneMissions);
+    }
+
+    // Job 76: the dragon gate's keeper (NPC function DragonMission) offers the DragonTiger row's
+    // mission of the hero's level, refused below it; accepted, it is handed in to the village head.
+    [Fact]
+    public void TheKeeperOfTheDragonGateGivesTheMissionOfTheLevel()
+    {
+        const string Keeper = "/_6_NPC/NPC_Friend/守龙人";
+        DragonTiger tier = DragonTiger.m_dicValues.Values.First();
+        MissionBase dragon = Config.GetMissionBase(tier.missionId);
+        Role role = Hero.Role;
+        int level = System.Math.Max(role.Level, tier.levelLow), gold = role.Gold;
+        MissionTab();
+        m_game.Gm("levelup " + (tier.levelLow - 1));
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.level == tier.levelLow - 1, 3f));
+        Ask(Keeper);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(NetModuleError.PLAYER_LEVEL_ERROR)._CN), 3f));
+        Assert.Null(Find(Detail));
+
+        m_game.Gm("levelup " + level);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.level == level, 3f));
+        Ask(Keeper);
+        Assert.True(m_game.RunUntil(() => Find(Detail) != null, 3f));
+        Assert.Equal(dragon.taskName, Text(Detail + "/Title/Label"));
+        Assert.Equal(Config.GetDictionary(9709)._CN, Text(Detail + "/MissionInfo/MissionButton/Label"));
+        m_game.Command("click " + Detail + "/MissionInfo/MissionButton");
+        Assert.True(m_game.RunUntil(() => QuestManager.Instance.MissionObjDic.ContainsKey(dragon.id), 3f));
+        // The tracker's item is named by the mission's state (it is done at once: a visit).
+        System.Func<string> item = () => Tracker + "/" + QuestManager.Instance.MissionObjDic[dragon.id].name;
+        Assert.True(m_game.RunUntil(() => Text(item() + "/TrackingLabel") != null && Text(item() + "/TrackingLabel").Contains("[u]村长"), 3f));
+        Assert.Equal("【活动】" + dragon.taskName + "[-]", Text(item() + "/NameLabel"));
+
+        m_game.Command("click " + item() + "/Btn");
+        Assert.True(m_game.RunUntil(() => Text(Detail + "/MissionInfo/MissionButton/Label") == Config.GetDictionary(9710)._CN, 15f));
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.gold == gold + 1000 && !QuestManager.Instance.MissionObjDic.ContainsKey(dragon.id), 6f));
+        Assert.Contains(dragon.id, role.DoneMissions);
+    }
+
+    // Walks (the joystick south, then a touch on the ground) to a few metres south of the NPC, in
+    // the camera's view, touches it and clicks its first function button.
+    void Ask(string npc)
+    {
+        Vector3 at = GameObject.Find(npc).transform.position;
+        for (int i = 0; i < 10 && at.z < PersonControl.Instance.transform.position.z + 3f; i++)
+        {
+            m_game.Command("stick 0 -1 0.5");
+            m_game.Player.Run(0.7f);
+        }
+        m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", at.x, at.z - 3f));
+        m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f);
+        m_game.Command("touch " + npc);
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button Grid/90000 /FunctionBtn"), 5f));
+        m_game.Player.Run(0.1f); // the button's Start joins its click
+        m_game.Command("click " + Title + "/Grid/90000 /FunctionBtn");
+    }
+
+    // Job 115: the guide the first pouch brings (Guide 5: getting the item) points at the bag
+    // button; its click opens the bag and tells the server, whose history has the guide done.
+    [Fact]
+    public void TheGuideOfTheFirstPouchOpensTheBagAndIsKeptAsDone()
+    {
+        const string Tips = "/UI Root/Camera/StretchObj/GuideTips(Clone)";
+        Guide guide = Config.GetGuide(5);
+        Assert.DoesNotContain(guide.id, Hero.Role.DoneGuides);
+        m_game.Gm("giveitem " + guide.itemId + " 1");
+        string words = Config.GetDictionary(Config.GetGuideStep(guide.steps[0]).textId)._CN;
+        Assert.True(m_game.RunUntil(() => Text(Tips + "/3_ModelContentPart/2_TipContent/1_Content") == words, 3f));
+        Assert.True(SHJXCORE.SingletonObject<GuideSystem>.Instance.IsGuiding());
+
+        m_game.Command("click " + Tips + "/2_FingerPart");
+        Assert.True(m_game.RunUntil(() => Find("/UI Root/Camera/StretchObj/RolePanel(Clone)/BagPanel") != null, 3f));
+        Assert.False(SHJXCORE.SingletonObject<GuideSystem>.Instance.IsGuiding());
+        Assert.True(m_game.RunUntil(() => Hero.Role.DoneGuides.Contains(guide.id), 3f));
+        UIControl.GetPanel(Panels.RolePanel).UnLoad(Panels.RolePanel);
+
+        // Read back as the next entry asks for it.
+        GuideSystem guides = SHJXCORE.SingletonObject<GuideSystem>.Instance;
+        guides.mHistory.Clear();
+        guides.AskHistory();
+        Assert.True(m_game.RunUntil(() => guides.mHistory.Count > 0, 3f));
+        Assert.NotEqual(0u, guides.mHistory[guide.id / 32] & (1u << guide.id % 32));
     }
 }
