@@ -28,11 +28,9 @@ public class LoginPanelMng : PanelManager
 
 		// Everything is hidden first; the quick-login panel then shows itself and the background.
 		// Back from the game to role selection, LoginModelHandle reloads this scene after the login
-		// reply: its roles are shown instead, as BackLoginHandle shows them (a logout to the login,
-		// a kick, has closed that connection).
+		// reply: its roles are shown instead, as BackLoginHandle shows them.
 		HideAllPanel (true);
-		if (GameManager.Instance.logoutState == GameManager.Enum_BackLogoutState.BackLogout_SelectRole && LoginManager.Instance.mLoginRet != null
-			&& SHJXCORE.SingletonObject<NetManager>.Instance.IsConnected (serverType.login))
+		if (GameManager.Instance.logoutState == GameManager.Enum_BackLogoutState.BackLogout_SelectRole && LoginManager.Instance.mLoginRet != null)
 			GetPanel (LoginManager.Instance.CheckHasRole () ? Panels.SelectRolePanel : Panels.CreateRolePanel).Show (true);
 		else
 			GetPanel (Panels.QuickLoginPanel).Show (true);

@@ -298,6 +298,7 @@ public class HudTests
         m_game.Command("click " + Settings + "/5_GameSetting/Buttons/BtnChangeRole");
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(7915)._CN)));
         Confirm();
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance == null, 10f));
         EnterAsTheHero(scene);
     }
 
@@ -352,17 +353,22 @@ public class HudTests
         CloseSignIn();
     }
 
-    // On the role list: the hero's role chosen, then Enter Game, back into the scene it left.
+    // On the role list: the hero's role chosen, then Enter Game, back into the scene it left (the
+    // quick login may enter the saved role by itself).
     void EnterAsTheHero(int scene)
     {
         string hero = null;
-        Assert.True(m_game.RunUntil(() => OnTheRoleList() && (hero = HeroOnTheList()) != null, 30f));
-        m_game.Player.Frame();
-        m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/RoleList/" + hero + "/SelectBtn");
-        m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/EnterGameBtn");
-        Assert.True(m_game.RunUntil(() => PersonControl.Instance != null && PersonControl.Instance.isInit && SceneManager.Instance.CurrentSceneID == scene, 30f));
-        Assert.Contains("label HeadModule/HeadBtn/NameLabel: " + GameFixture.RoleName, m_game.Screen());
+        Func<bool> entered = () => PersonControl.Instance != null && PersonControl.Instance.isInit && SceneManager.Instance.CurrentSceneID == scene;
+        Assert.True(m_game.RunUntil(() => entered() || OnTheRoleList() && (hero = HeroOnTheList()) != null, 30f));
+        if (!entered())
+        {
+            m_game.Player.Frame();
+            m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/RoleList/" + hero + "/SelectBtn");
+            m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/EnterGameBtn");
+        }
+        Assert.True(m_game.RunUntil(entered, 30f));
         CloseSignIn();
+        Assert.Contains("label HeadModule/HeadBtn/NameLabel: " + GameFixture.RoleName, m_game.Screen());
     }
 
     // From the level that opens it, an entry into the game before the day's sign-in shows it
