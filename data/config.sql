@@ -3294,6 +3294,24 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3116, 'time left', '剩�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3141, 'wing not got', '未获得', 'Not got');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3142, 'fighting power', '战斗力', 'Fighting power');
 
+-- TitleDefine: two titles of the first kind, got at levels 10 and 45 (titleSubType 1,N: the level).
+INSERT INTO TitleDefine (id, title, titleType, titleSort, titleSubType, point, timeLimit, titleInfo, recvPath, titleName1, titleNameType1, titleName2, titleNameType2, titleName3, titleNameType3, titleName4, titleNameType4, titleName5, titleNameType5, titleName6, titleNameType6, titleName7, titleNameType7, titleName8, titleNameType8, positiveAttr1, passiveAttr1) VALUES (1, 'got at level 10', 1, 1, '1,10', 10, -1, '等级达到10级', '等级达到10级', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '7,20', '9,10');
+INSERT INTO TitleDefine (id, title, titleType, titleSort, titleSubType, point, timeLimit, titleInfo, recvPath, titleName1, titleNameType1, titleName2, titleNameType2, titleName3, titleNameType3, titleName4, titleNameType4, titleName5, titleNameType5, titleName6, titleNameType6, titleName7, titleNameType7, titleName8, titleNameType8, positiveAttr1, passiveAttr1) VALUES (2, 'got at level 45', 1, 2, '1,45', 20, -1, '等级达到45级', '等级达到45级', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '7,50', '10,20');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3140, 'titles, all kinds', '总览', 'Overview');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302306, 'title got', '获得称号：', 'New title: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302307, 'title taken off', '称号已卸下', 'Title taken off');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302308, 'title worn', '称号已佩戴', 'Title worn');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302309, 'title kind 1', '成长', 'Growth');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302310, 'title kind 2', '战斗', 'Battle');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302311, 'title kind 3', '社交', 'Social');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302312, 'title kind 4', '活动', 'Events');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302313, 'title kind 5', '帮派', 'Gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302321, 'no title / title kind 6', '无', 'None');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302319, 'title without a time limit', '永久', 'Permanent');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302322, 'title not owned', '尚未获得该称号', 'You do not own that title');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9213, 'attribute 13', '暴击', 'Critical');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9214, 'attribute 14', '抗暴', 'Critical resist');
+
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
 INSERT INTO FlowerItem (id, title, name, targetType, intimacy, charmValue, itemId, ingotShopId, flowerCount) VALUES (1, 'flower, to anyone', '鲜花', 1, 1, 1, 710001, 0, 1);

@@ -11,6 +11,7 @@ public class GrowthTests
     const string Func = "/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position";
     const string Fabao = "/UI Root/Camera/StretchObj/FabaoPanel(Clone)";
     const string Wing = "/UI Root/Camera/StretchObj/WingPanel(Clone)";
+    const string Titles = "/UI Root/Camera/StretchObj/SocialPanel(Clone)/TitlePanel";
     const int RefineStone = 602001;
 
     readonly GameFixture m_game;
@@ -144,6 +145,48 @@ public class GrowthTests
         {
             if (GameObject.Find(Wing) != null)
                 Click(Wing + "/BackBtn");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+            m_game.Gm("levelup " + level);
+        }
+    }
+
+    // Job 33: level 45 brings the second title, which NewTitlePanel shows; the title page of the
+    // social panel lists both of its kind, and the one put on is worn on the hero's name board.
+    [Fact]
+    public void ANewTitlePopsAndIsWorn()
+    {
+        int level = PersonControl.Instance.level;
+        TitleDefine second = Config.GetTitleDefine(2);
+        string item = Titles + "/RightPart/CertainType/ScrollView/Table/TitleItem(Clone)#2/BaseInfo/";
+        try
+        {
+            m_game.Gm("levelup 45");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(second.titleName1)
+                && GameObject.Find("/UI Root/Camera/StretchObj/NewTitlePanel(Clone)/1_Info/20_NameLabel") != null));
+            Assert.True(Hero.Titles.ContainsKey(2));
+
+            OpenFunc("Grid2/SocialBtn");
+            Click("/UI Root/Camera/StretchObj/SocialPanel(Clone)/TabMenu/TitleButton");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Titles + "/LeftPart/ScrollView/Grid/TitleTypeItem(Clone)#2") != null));
+            m_game.Player.Run(0.5f);
+            Assert.Contains("TitlePanel/LeftPart/ScrollView/Grid/TitleTypeItem(Clone)#2/TypeName: " + Text(302309) + " (2/2)", m_game.Screen());
+            Click(Titles + "/LeftPart/ScrollView/Grid/TitleTypeItem(Clone)#2");
+            Assert.Equal("初出茅庐", Label(Titles + "/RightPart/CertainType/ScrollView/Table/TitleItem(Clone)/BaseInfo/Name"));
+            Assert.Contains("Table/TitleItem(Clone)#2/BaseInfo/Name: " + second.titleName1, m_game.Screen());
+
+            Click(item + "PutOnBtn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(302308)) && PersonControl.Instance.titleID == 2));
+            Assert.Equal(2, Hero.TitleId);
+            Assert.Contains("label ForFollowTarget/PlayerTitle/PlayerTitleLabel: " + second.titleName1, m_game.Screen());
+        }
+        finally
+        {
+            TitleManager.Instance.TakeOffTitle();
+            m_game.Player.Run(0.5f);
+            if (GameObject.Find("/UI Root/Camera/StretchObj/SocialPanel(Clone)") != null)
+                Click("/UI Root/Camera/StretchObj/SocialPanel(Clone)/BackBtn");
+            m_game.Player.Run(0.5f);
             if (GameObject.Find(Func + "/PutAwayBtn") != null)
                 Click(Func + "/PutAwayBtn");
             m_game.Gm("levelup " + level);
