@@ -3294,9 +3294,9 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3116, 'time left', '剩�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3141, 'wing not got', '未获得', 'Not got');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3142, 'fighting power', '战斗力', 'Fighting power');
 
--- TitleDefine: two titles of the first kind, got at levels 10 and 45 (titleSubType 1,N: the level).
+-- TitleDefine: two titles of the first kind, got at levels 10 and 50 (titleSubType 1,N: the level).
 INSERT INTO TitleDefine (id, title, titleType, titleSort, titleSubType, point, timeLimit, titleInfo, recvPath, titleName1, titleNameType1, titleName2, titleNameType2, titleName3, titleNameType3, titleName4, titleNameType4, titleName5, titleNameType5, titleName6, titleNameType6, titleName7, titleNameType7, titleName8, titleNameType8, positiveAttr1, passiveAttr1) VALUES (1, 'got at level 10', 1, 1, '1,10', 10, -1, '等级达到10级', '等级达到10级', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '7,20', '9,10');
-INSERT INTO TitleDefine (id, title, titleType, titleSort, titleSubType, point, timeLimit, titleInfo, recvPath, titleName1, titleNameType1, titleName2, titleNameType2, titleName3, titleNameType3, titleName4, titleNameType4, titleName5, titleNameType5, titleName6, titleNameType6, titleName7, titleNameType7, titleName8, titleNameType8, positiveAttr1, passiveAttr1) VALUES (2, 'got at level 45', 1, 2, '1,45', 20, -1, '等级达到45级', '等级达到45级', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '7,50', '10,20');
+INSERT INTO TitleDefine (id, title, titleType, titleSort, titleSubType, point, timeLimit, titleInfo, recvPath, titleName1, titleNameType1, titleName2, titleNameType2, titleName3, titleNameType3, titleName4, titleNameType4, titleName5, titleNameType5, titleName6, titleNameType6, titleName7, titleNameType7, titleName8, titleNameType8, positiveAttr1, passiveAttr1) VALUES (2, 'got at level 50', 1, 2, '1,50', 20, -1, '等级达到50级', '等级达到50级', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '7,50', '10,20');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3140, 'titles, all kinds', '总览', 'Overview');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302306, 'title got', '获得称号：', 'New title: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302307, 'title taken off', '称号已卸下', 'Title taken off');
@@ -3311,6 +3311,46 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302319, 'title without a
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302322, 'title not owned', '尚未获得该称号', 'You do not own that title');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9213, 'attribute 13', '暴击', 'Critical');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9214, 'attribute 14', '抗暴', 'Critical resist');
+
+-- XunXian: the treasure hunt's first two places, each hunt paid in gold, finding one of two
+-- treasures and moving on to either place; advance_xunxian: the grand hunt's ingots.
+INSERT INTO XunXian (id, title, name, cost, posWeight, normalDropId, normalDropWeight) VALUES (1, 'place 1', '青云山', '100001,1000', '50,50', '1,2', '50,50');
+INSERT INTO XunXian (id, title, name, cost, posWeight, normalDropId, normalDropWeight) VALUES (2, 'place 2', '昆仑墟', '100001,2000', '50,50', '1,2', '30,70');
+INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip) VALUES (2, 'treasure level 1', '紫霞石', 1, 0, 2, '紫气萦绕的灵石', 'treasure_zixia', 2, 50, 1);
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('advance_xunxian', 'grand hunt: ingots, -, -, VIP level', 'xunxian', 0, '50,0,0,4');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307024, 'treasure found', '获得宝物：{0}', 'Treasure found: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307023, 'treasure found, on to a place', '获得宝物：{0}，前往{1}', 'Treasure found: {0}; on to {1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307027, 'hunt: cost short', '寻仙所需金币不足', 'Not enough gold to hunt');
+
+-- Cards: two cards making one group, the shop's five cells (type,id,money 0 essence/1 ingots,price,
+-- discount), card_group_type's levels and refresh price in gold.
+INSERT INTO CardBase (id, title, name, icon, cardType, quality, level, describe, approach, resolve, isShown, aimGroup) VALUES (1, 'card 1', '青龙', 'card_qinglong', 1, 2, 1, '东方之灵', '天书商店', 50, 1, '1');
+INSERT INTO CardBase (id, title, name, icon, cardType, quality, level, describe, approach, resolve, isShown, aimGroup) VALUES (2, 'card 2', '白虎', 'card_baihu', 2, 3, 1, '西方之灵', '天书商店', 80, 1, '1');
+INSERT INTO CardDeck (id, title, name, deckType, subCards, quality, attr, attrType, attrValue) VALUES (1, 'group 1', '四象', 1, '1,2', 3, '7,9', '1,1', '100,50');
+INSERT INTO CardShop (id, title, lowerlimit, upperlimit, gridType, autoRefresh, ingotRefresh) VALUES (1, 'shop cell 1', 1, 100, 1, '0,1,1,100,100', '0,1,1,100,100');
+INSERT INTO CardShop (id, title, lowerlimit, upperlimit, gridType, autoRefresh, ingotRefresh) VALUES (2, 'shop cell 2', 1, 100, 2, '0,2,0,50,100', '0,2,0,50,100');
+INSERT INTO CardShop (id, title, lowerlimit, upperlimit, gridType, autoRefresh, ingotRefresh) VALUES (3, 'shop cell 3', 1, 100, 3, '1,602001,0,20,100', '1,602001,0,20,100');
+INSERT INTO CardShop (id, title, lowerlimit, upperlimit, gridType, autoRefresh, ingotRefresh) VALUES (4, 'shop cell 4', 1, 100, 4, '1,501001,0,10,100', '1,501001,0,10,100');
+INSERT INTO CardShop (id, title, lowerlimit, upperlimit, gridType, autoRefresh, ingotRefresh) VALUES (5, 'shop cell 5', 1, 100, 5, '0,2,1,200,50', '0,2,1,200,50');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant7) VALUES ('card_group_type', 'card groups: levels each kind opens, refresh paid in gold only (1), its gold', 'card', 0, 1, 10000000, '45,50,55,60,65');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('card_copy', 'card copy: free refreshes, ingots of the later ones', 'card', 0, 1, '10,20');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301051, 'card shop refreshed', '商店已刷新', 'The shop is refreshed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301815, 'bought', '成功购买{0}', 'Bought {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301817, 'card group activated', '卡组已激活', 'The group is active');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301818, 'card group kind not open', '{0}尚未开启', '{0} is not open yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301819, 'card resolved', '分解了{0}', 'Resolved {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301823, 'cards resolved', '一键分解完成', 'All resolved');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301824, 'nothing to resolve', '没有可以分解的卡牌', 'No card to resolve');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301825, 'card group not open', '该卡组尚未开启', 'That group is not open yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301826, 'resolve this card', '分解{0}', 'Resolve {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301827, 'resolve all', '一键分解', 'Resolve all');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301828, 'buy, special cell', '抢购', 'Grab');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301829, 'buy', '购买', 'Buy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301830, 'bought already', '已购买', 'Bought');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301831, 'discount', '折', '0% off');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301832, 'cards missing', '缺少', 'Missing');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301833, 'card essence short', '卡魂不足', 'Not enough card essence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301834, 'cards short', '卡牌不足', 'Not enough cards');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.

@@ -12,6 +12,7 @@ public class GrowthTests
     const string Fabao = "/UI Root/Camera/StretchObj/FabaoPanel(Clone)";
     const string Wing = "/UI Root/Camera/StretchObj/WingPanel(Clone)";
     const string Titles = "/UI Root/Camera/StretchObj/SocialPanel(Clone)/TitlePanel";
+    const string CardPanel = "/UI Root/Camera/StretchObj/CardPanel(Clone)";
     const int RefineStone = 602001;
 
     readonly GameFixture m_game;
@@ -151,7 +152,7 @@ public class GrowthTests
         }
     }
 
-    // Job 33: level 45 brings the second title, which NewTitlePanel shows; the title page of the
+    // Job 33: level 50 brings the second title, which NewTitlePanel shows; the title page of the
     // social panel lists both of its kind, and the one put on is worn on the hero's name board.
     [Fact]
     public void ANewTitlePopsAndIsWorn()
@@ -161,7 +162,7 @@ public class GrowthTests
         string item = Titles + "/RightPart/CertainType/ScrollView/Table/TitleItem(Clone)#2/BaseInfo/";
         try
         {
-            m_game.Gm("levelup 45");
+            m_game.Gm("levelup 50");
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(second.titleName1)
                 && GameObject.Find("/UI Root/Camera/StretchObj/NewTitlePanel(Clone)/1_Info/20_NameLabel") != null));
             Assert.True(Hero.Titles.ContainsKey(2));
@@ -187,6 +188,51 @@ public class GrowthTests
             if (GameObject.Find("/UI Root/Camera/StretchObj/SocialPanel(Clone)") != null)
                 Click("/UI Root/Camera/StretchObj/SocialPanel(Clone)/BackBtn");
             m_game.Player.Run(0.5f);
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+            m_game.Gm("levelup " + level);
+        }
+    }
+
+    // Job 32: the card shop (level 45) lists its five cells; a card for card essence the hero
+    // lacks, and the shop's refresh short of gold, give the game's tips; the one for ingots (which
+    // only payment gives: set here) is bought into the book of cards.
+    [Fact]
+    public void ACardIsBoughtInTheCardShop()
+    {
+        int level = PersonControl.Instance.level;
+        string shop = CardPanel + "/CardShop(Clone)/";
+        try
+        {
+            m_game.Gm("levelup 45");
+            OpenFunc("Grid1/TianshuBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(CardPanel + "/TitleBtns/Btn3") != null));
+            Click(CardPanel + "/TitleBtns/Btn3");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(shop + "ShopList/1/Name") != null));
+            Assert.Equal("青龙", Label(shop + "ShopList/1/Name"));
+            Assert.Equal("白虎", Label(shop + "ShopList/2/Name"));
+            Assert.Equal("50", Label(shop + "ShopList/2/Num"));
+
+            // No card essence, too little gold: the game's tips, nothing bought.
+            Click(shop + "ShopList/2/Btn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(301833))));
+            Click(shop + "Refresh");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300608))));
+            Assert.Empty(Hero.CardGoodsBought);
+
+            lock (m_game.Server.Game)
+                Hero.BankMoney = 100;
+            Click(shop + "ShopList/1/Btn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(301815, "青龙"))));
+            Assert.Equal(Text(301830), Label(shop + "ShopList/1/Btn/Label"));
+            Assert.Equal(1, Hero.Cards[1]);
+            Assert.Equal(0, Hero.BankMoney);
+            Assert.Equal(1, CardManager.Instance.cardItems.Find(c => c.Id == 1).Num);
+        }
+        finally
+        {
+            if (GameObject.Find(CardPanel) != null)
+                Click(CardPanel + "/0_Bg/2_BtnClose");
             if (GameObject.Find(Func + "/PutAwayBtn") != null)
                 Click(Func + "/PutAwayBtn");
             m_game.Gm("levelup " + level);
