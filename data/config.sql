@@ -3312,15 +3312,22 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302322, 'title not owned
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9213, 'attribute 13', '暴击', 'Critical');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9214, 'attribute 14', '抗暴', 'Critical resist');
 
--- XunXian: the treasure hunt's first two places, each hunt paid in gold, finding one of two
--- treasures and moving on to either place; advance_xunxian: the grand hunt's ingots.
-INSERT INTO XunXian (id, title, name, cost, posWeight, normalDropId, normalDropWeight) VALUES (1, 'place 1', '青云山', '100001,1000', '50,50', '1,2', '50,50');
-INSERT INTO XunXian (id, title, name, cost, posWeight, normalDropId, normalDropWeight) VALUES (2, 'place 2', '昆仑墟', '100001,2000', '50,50', '1,2', '30,70');
+-- XunXian: the treasure hunt's first two places (the second dearer than a player holds), each hunt paid in gold, finding one of two
+-- treasures and moving on to the other place; advance_xunxian: the grand hunt's ingots; TreasureSlot:
+-- the levels that open the worn treasures' slots (a page's seven).
+INSERT INTO XunXian (id, title, name, cost, posWeight, normalDropId, normalDropWeight) VALUES (1, 'place 1', '青云山', '100001,1000', '0,100', '1,2', '50,50');
+INSERT INTO XunXian (id, title, name, cost, posWeight, normalDropId, normalDropWeight) VALUES (2, 'place 2', '昆仑墟', '100001,10000000', '100,0', '1,2', '30,70');
 INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip) VALUES (2, 'treasure level 1', '紫霞石', 1, 0, 2, '紫气萦绕的灵石', 'treasure_zixia', 2, 50, 1);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('advance_xunxian', 'grand hunt: ingots, -, -, VIP level', 'xunxian', 0, '50,0,0,4');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307024, 'treasure found', '获得宝物：{0}', 'Treasure found: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307023, 'treasure found, on to a place', '获得宝物：{0}，前往{1}', 'Treasure found: {0}; on to {1}');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307027, 'hunt: cost short', '寻仙所需金币不足', 'Not enough gold to hunt');
+INSERT INTO TreasureSlot (id, title, level) VALUES (1, 'worn treasure slot 1', 35);
+INSERT INTO TreasureSlot (id, title, level) VALUES (2, 'worn treasure slot 2', 35);
+INSERT INTO TreasureSlot (id, title, level) VALUES (3, 'worn treasure slot 3', 40);
+INSERT INTO TreasureSlot (id, title, level) VALUES (4, 'worn treasure slot 4', 45);
+INSERT INTO TreasureSlot (id, title, level) VALUES (5, 'worn treasure slot 5', 50);
+INSERT INTO TreasureSlot (id, title, level) VALUES (6, 'worn treasure slot 6', 55);
+INSERT INTO TreasureSlot (id, title, level) VALUES (7, 'worn treasure slot 7', 60);
 
 -- Cards: two cards making one group, the shop's five cells (type,id,money 0 essence/1 ingots,price,
 -- discount), card_group_type's levels and refresh price in gold.

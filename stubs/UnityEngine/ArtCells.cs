@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine.dll): the rows of cells that missing art held. A prefab
 // the build lacks is a blank placeholder (Assets.cs); where the game's code counts the cells that the
 // prefab held under one of its objects, the placeholder has that many blank children (Transform.cs),
-// each carrying the script asked of it and named by its index. Keyed by the asset's name and the object's path under it; the
+// each carrying the script asked of it and named by its index (or from a first number, FirstNames). Keyed by the asset's name and the object's path under it; the
 // counts are those the code states; a * in a path stands for any one object's name.
 using System.Collections.Generic;
 
@@ -22,13 +22,32 @@ namespace UnityEngine
             { "GemPanel/Gem/Gems/GemGrid", 10 },            // the ten equipment positions' gems, named by position (GemToggle)
             { "GemPanel/InlayReady/ScrollView/List", 5 },   // a position's five slots (GemPanel.inlayCellList)
             { "GemPanel/Gem/Gems/GemGrid/*/Gems", 6 },      // a position's gem icons (GemToggle.gems)
+            { "XunXianPanel/3_equiped/ScrollView/Grid", 2 },    // the worn treasures' pages (XunXianPanel.equipPageNum)
+            { "XunXianPanel/3_equiped/ScrollView/Grid/*", 7 },  // a page's cells, read 0 to equipPageSlotCount, named by their slot from 1
+        };
+
+        // Rows whose cells are named by their slot from a first number rather than their index.
+        internal static readonly Dictionary<string, int> FirstNames = new Dictionary<string, int>
+        {
+            { "XunXianPanel/3_equiped/ScrollView/Grid/*", 1 },  // XunXianEquipCell reads its slot from its name
         };
 
         /// <summary>The cells the art held under the object at this path (asset name first), 0 for none.</summary>
         internal static int Count(string path)
         {
+            return Find(Counts, path);
+        }
+
+        /// <summary>The name of the first cell under the object at this path: 0 unless FirstNames says.</summary>
+        internal static int First(string path)
+        {
+            return Find(FirstNames, path);
+        }
+
+        static int Find(Dictionary<string, int> rows, string path)
+        {
             string[] parts = path.Split('/');
-            foreach (KeyValuePair<string, int> cells in Counts)
+            foreach (KeyValuePair<string, int> cells in rows)
             {
                 string[] key = cells.Key.Split('/');
                 if (key.Length != parts.Length) continue;

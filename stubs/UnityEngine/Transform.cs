@@ -118,7 +118,7 @@ namespace UnityEngine
         }
 
         // Missing art that held a row of cells under this object (ArtCells): the placeholder has them,
-        // blank and named by their index, from the first time the code counts its children.
+        // blank and named by their index (or from ArtCells.FirstNames), from the first time the code counts its children.
         void AddArtCells()
         {
             if (!m_GameObject.m_Placeholder || m_ArtCellsAdded) return;
@@ -127,9 +127,10 @@ namespace UnityEngine
             Transform t = this;
             for (; t != null && t.m_GameObject.m_Placeholder && t.m_GameObject.m_ArtName == null; t = t.m_Parent)
                 below = "/" + t.name + below;
-            int count = t != null && t.m_GameObject.m_ArtName != null ? ArtCells.Count(t.m_GameObject.m_ArtName + below) : 0;
+            string path = t != null && t.m_GameObject.m_ArtName != null ? t.m_GameObject.m_ArtName + below : null;
+            int count = path != null ? ArtCells.Count(path) : 0;
             while (m_Children.Count < count)
-                NewPlaceholderChild(m_Children.Count.ToString());
+                NewPlaceholderChild((m_Children.Count + ArtCells.First(path)).ToString());
         }
 
         // Missing art holds the children that the scripts on its placeholders above name by path
@@ -154,6 +155,7 @@ namespace UnityEngine
         public Transform GetChild(int index)
         {
             if (index < 0) throw new UnityException("Transform child out of bounds");
+            AddArtCells();
             // A placeholder's children are unknown art: the ones asked for are blank.
             while (index >= m_Children.Count && m_GameObject.m_Placeholder)
                 NewPlaceholderChild(m_GameObject.name + "_" + m_Children.Count);

@@ -13,6 +13,7 @@ public class GrowthTests
     const string Wing = "/UI Root/Camera/StretchObj/WingPanel(Clone)";
     const string Titles = "/UI Root/Camera/StretchObj/SocialPanel(Clone)/TitlePanel";
     const string CardPanel = "/UI Root/Camera/StretchObj/CardPanel(Clone)";
+    const string Hunt = "/UI Root/Camera/StretchObj/XunXianPanel(Clone)";
     const int RefineStone = 602001;
 
     readonly GameFixture m_game;
@@ -233,6 +234,47 @@ public class GrowthTests
         {
             if (GameObject.Find(CardPanel) != null)
                 Click(CardPanel + "/0_Bg/2_BtnClose");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+            m_game.Gm("levelup " + level);
+        }
+    }
+
+    // Job 31: at level 35 the treasure hunt's first place costs 1000 gold: the hunt finds a
+    // treasure and moves on to the second place, whose cost is more than the hero holds: the
+    // game's tip, nothing taken.
+    [Fact]
+    public void ATreasureHuntFindsATreasureAndMovesOn()
+    {
+        int level = PersonControl.Instance.level;
+        try
+        {
+            m_game.Gm("levelup 35");
+            m_game.Gm("money 1000");
+            OpenFunc("Grid1/XingYunBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Hunt + "/5_Buttons/BtnGoXunXian") != null));
+            m_game.Player.Run(0.5f);
+            Click(Hunt + "/5_Buttons/BtnGoXunXian");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows("青云山") && Label(Hunt + "/6_XunXian/3_Buttons/Cost/Value") == "1000"));
+            Assert.Equal("昆仑墟", Label(Hunt + "/6_XunXian/2_Map/PointList/2/NameLabel"));
+            int gold = Hero.Gold, treasures = XunXianManager.Instance.CurrentTreasureNum;
+
+            Click(Hunt + "/6_XunXian/3_Buttons/BtnXunXian");
+            Assert.True(m_game.RunUntil(() => Label(Hunt + "/6_XunXian/3_Buttons/Cost/Value") == "10000000"));
+            Assert.Equal(2, Hero.XunXianPos);
+            Assert.Equal(gold - 1000, Hero.Gold);
+            Assert.Equal(treasures + 1, XunXianManager.Instance.CurrentTreasureNum);
+            Assert.Equal(Hero.Treasures[Hero.Treasures.Count - 1].TemplateId, XunXianManager.Instance.TreasureList[0].templateId);
+
+            Click(Hunt + "/6_XunXian/3_Buttons/BtnXunXian");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(Bag.GoldShort))));
+            Assert.Equal(gold - 1000, Hero.Gold);
+            Assert.Equal(treasures + 1, Hero.Treasures.Count);
+        }
+        finally
+        {
+            if (GameObject.Find(Hunt) != null)
+                Click(Hunt + "/2_BtnClose");
             if (GameObject.Find(Func + "/PutAwayBtn") != null)
                 Click(Func + "/PutAwayBtn");
             m_game.Gm("levelup " + level);
