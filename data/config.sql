@@ -3329,6 +3329,33 @@ INSERT INTO TreasureSlot (id, title, level) VALUES (5, 'worn treasure slot 5', 5
 INSERT INTO TreasureSlot (id, title, level) VALUES (6, 'worn treasure slot 6', 55);
 INSERT INTO TreasureSlot (id, title, level) VALUES (7, 'worn treasure slot 7', 60);
 
+-- Mounts: the white horse, which handing in the smith's request (mission 1002) gives
+-- (mission_give_ride), and its second level; RideEvolution 1 raises it for refining stones (item,
+-- rate in 1/10000, count, the rate shown).
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('mission_give_ride', 'the mission that gives the first mount, the mount', 'ride', 0, '1002,2001');
+INSERT INTO RideBase (id, title, rideName, rideType, rideLevel, rideQuality, netxRideId, rideIcon, modelId, scaleParam, speedRate, activeTime, commonAttr1, commonAttr2) VALUES (2001, 'white horse level 1', '白马', 1, 1, 1, 2002, 'ride_baima', '501,1', 1, 120, -1, '7,20', '9,10');
+INSERT INTO RideBase (id, title, rideName, rideType, rideLevel, rideQuality, netxRideId, rideIcon, modelId, scaleParam, speedRate, activeTime, commonAttr1, commonAttr2) VALUES (2002, 'white horse level 2', '白马', 1, 2, 1, -1, 'ride_baima', '501,2', 1, 130, -1, '7,40', '9,20');
+INSERT INTO RideEvolution (id, title, level, desc, upgradeWhite, upgradeBlue, upgradePurple, upgradeGolden, upgradeOrange) VALUES (1, 'level 1 raises', '1,1', '一阶', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100');
+INSERT INTO RideEvolution (id, title, level, desc, upgradeWhite, upgradeBlue, upgradePurple, upgradeGolden, upgradeOrange) VALUES (2, 'level 2, the top', '1,2', '一阶', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100');
+INSERT INTO RideList (id, tip, rideName, quarlity, rideLevel, origBeast, topBeast, describe, obtainType, obtainHint, uiPos) VALUES (1, 'white horse', '白马', 1, 1, 2001, 2002, '温顺的白马', 1, '完成铁匠的请托', '0,0,0');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301313, 'no mount chosen', '请先选择坐骑', 'Choose a mount first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301314, 'no riding while flying', '当前状态不能骑乘', 'You cannot ride now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301315, 'no riding when dead', '死亡状态不能骑乘', 'You cannot ride when dead');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301316, 'no riding in this scene', '当前场景不能骑乘', 'You cannot ride here');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301317, 'no default mount', '没有默认坐骑', 'No default mount');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301318, 'no mount', '还没有坐骑', 'No mount yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301319, 'no riding while changed', '变身状态不能骑乘', 'You cannot ride while changed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301320, 'riding already', '已经在骑乘中', 'Riding already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301321, 'the other has no mount', '对方还没有坐骑', 'No mount yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8013, 'mount: items short', '进阶材料不足', 'Not enough materials');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8014, 'mount: items short', '进阶材料不足', 'Not enough materials');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8021, 'mount at its top level', '坐骑已达到最高阶', 'The mount is at its top level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9000, 'quality colour end', '[-]', '[-]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9257, 'attribute 57: mount speed', '速度', 'Speed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8017, 'mount evolve button', '进阶', 'Evolve');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8018, 'mount refine button', '培养', 'Refine');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9010, 'short colour', '[FF0000]', '[FF0000]');
+
 -- Cards: two cards making one group, the shop's five cells (type,id,money 0 essence/1 ingots,price,
 -- discount), card_group_type's levels and refresh price in gold.
 INSERT INTO CardBase (id, title, name, icon, cardType, quality, level, describe, approach, resolve, isShown, aimGroup) VALUES (1, 'card 1', '青龙', 'card_qinglong', 1, 2, 1, '东方之灵', '天书商店', 50, 1, '1');

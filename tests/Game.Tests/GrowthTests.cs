@@ -280,4 +280,57 @@ public class GrowthTests
             m_game.Gm("levelup " + level);
         }
     }
+
+    // Job 29 (the server's rules, by a second player: the hero gets the mount from the smith's
+    // request, which MissionTests hands in): handing in mission_give_ride's mission gives its
+    // mount; a refining stone raises it to its top level, past which the game's refusal; it is
+    // ridden in the city.
+    [Fact]
+    public void TheSmithsRequestGivesAMountThatIsRaisedAndRidden()
+    {
+        using (OtherPlayer other = new OtherPlayer(m_game.Server, "Rider01"))
+        {
+            int[] give = Config.GetConstant("mission_give_ride").constant7;
+            MissionBase first = Config.GetMissionBase(Config.GetConstant("init_mission").constant2);
+            other.Send(Line("@@giveitem " + RefineStone + " 3"));
+            foreach (int[] step in new[] { new[] { 1, 3 }, new[] { 1, 2 }, new[] { first.afterTaskID, 1 }, new[] { 2, 3 }, new[] { 2, 2 } })
+            {
+                selnero.message.CGMissionUpdate update = new selnero.message.CGMissionUpdate();
+                update.TaskIndex = step[0];
+                update.OperId = step[1];
+                other.Send(update);
+                Assert.NotNull(other.Receive<selnero.message.GCMissionUpdateRet>());
+            }
+            Assert.Equal(give[0], first.afterTaskID);
+            selnero.message.GCRetRideData got = other.Receive<selnero.message.GCRetRideData>();
+            Assert.Equal(1, got.IsNewAdd);
+            Assert.Equal(give[1], got.rideInfoList[0].TempleteId);
+
+            selnero.message.CGRideLevelUp raise = new selnero.message.CGRideLevelUp();
+            raise.RideIndex = 0;
+            other.Send(raise);
+            selnero.message.GCRideLevelUpRet raised = other.Receive<selnero.message.GCRideLevelUpRet>();
+            Assert.Equal(301308, raised.LevelupResult);
+            Assert.Equal(Config.GetRideBase(give[1]).netxRideId, raised.TempleteId);
+            other.Send(raise);
+            Assert.Equal(301305, other.Receive<selnero.message.GCRideLevelUpRet>().LevelupResult);
+
+            selnero.message.CGActiveRide ride = new selnero.message.CGActiveRide();
+            ride.Index = 0;
+            other.Send(ride);
+            Assert.Equal(0, other.Receive<selnero.message.GCActiveRideRet>().RetCode);
+            Assert.Equal(1, m_game.Server.Game.SessionOf(other.PlayerId).Role.Rides[0].RideFlag);
+        }
+    }
+
+    static selnero.message.CGChatMessage Line(string text)
+    {
+        selnero.message.Msg_ChatMessage msg = new selnero.message.Msg_ChatMessage();
+        msg.ToPlayerName = string.Empty;
+        msg.ChannelType = (int)selnero.message.Enum_ChatChannelType.WORLD;
+        msg.ChatContent = text;
+        selnero.message.CGChatMessage chat = new selnero.message.CGChatMessage();
+        chat.Msg = msg;
+        return chat;
+    }
 }
