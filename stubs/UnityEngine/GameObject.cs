@@ -3,7 +3,7 @@
 // Missing art: a placeholder GameObject (an asset the build lacks) hands out the script asked for, its
 // inspector references set as the prefab had them: a GameObject/Transform field is a blank child named
 // after the field, an engine component field that child's component (itself a placeholder), an array or
-// list of them empty, a field of a [Serializable] plain class a new one with its defaults (as the engine
+// list of them empty (an array as long as ArtCells states for the field), a field of a [Serializable] plain class a new one with its defaults (as the engine
 // reads it), an enum the member its name tells. A field of a script type stays null (it wires the
 // prefab to other scripts).
 using System;
@@ -187,9 +187,9 @@ namespace UnityEngine
 
         // A placeholder carries whatever script the code asks of it: a new one of that type, or its
         // subclass named like the asset (LimitGoodsPanel asked for as ChargeBasePanel), or for an
-        // abstract type the subclass named nearly like the asset. A tween (NGUI's UITweener) moves the
-        // children with its object, so a prefab's child under a tween carries none of that kind
-        // (CreateRolePanel's RoleInfo/ReturnBtn).
+        // abstract type the subclass named nearly like the asset (or with Prefab or Panel off it, or
+        // Panel after it). A tween (NGUI's UITweener) moves the children with its object, so a prefab's
+        // child under a tween carries none of that kind (CreateRolePanel's RoleInfo/ReturnBtn).
         Component PlaceholderComponent(Type type)
         {
             if (!m_Placeholder || !typeof(Component).IsAssignableFrom(type))
@@ -199,6 +199,14 @@ namespace UnityEngine
                     for (Transform p = m_Transform.m_Parent; p != null; p = p.m_Parent)
                         if (p.m_GameObject.Find(type) != null)
                             return null;
+            // A collider asked of missing art is the box NGUI's widgets carry, of no size until the
+            // code sizes it (GuideTipsPanel reads its finger's as a BoxCollider).
+            if (type == typeof(Collider))
+            {
+                BoxCollider box = (BoxCollider)AddComponent(typeof(BoxCollider), true);
+                box.size = Vector3.zero;
+                return box;
+            }
             Type concrete = type;
             string assetName = name;
             int clone = assetName.IndexOf("(Clone)", StringComparison.Ordinal);
@@ -214,9 +222,15 @@ namespace UnityEngine
                     if (concrete == null && assetName.EndsWith(suffix, StringComparison.Ordinal))
                         concrete = EngineRuntime.FindType(assetName.Substring(0, assetName.Length - suffix.Length), type);
                 if (concrete == null)
+                    concrete = EngineRuntime.FindType(assetName + "Panel", type);
+                if (concrete == null)
                     concrete = SameWords(assetName, type);
                 if (concrete == null)
                     concrete = OneLetterOff(assetName, type);
+                // ... or the panel named by the asset's name and the word (the asset GuideTips
+                // carries GuideTipsPanel).
+                if (concrete == null)
+                    concrete = EngineRuntime.FindType(assetName + "Panel", type);
                 if (concrete == null) return null;
             }
             return AddComponent(concrete, true);
@@ -263,7 +277,7 @@ namespace UnityEngine
                         Type element = ft.IsArray ? ft.GetElementType()
                             : ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;
                         if (element != null && (element == typeof(GameObject) || typeof(Component).IsAssignableFrom(element)))
-                            f.SetValue(c, ft.IsArray ? Array.CreateInstance(element, 0) : Activator.CreateInstance(ft));
+                            f.SetValue(c, ft.IsArray ? ArtArray(c, f, element) : Activator.CreateInstance(ft));
                         else if (ft == typeof(GameObject))
                             f.SetValue(c, m_Transform.Find(f.Name).m_GameObject);
                         else if (typeof(Component).IsAssignableFrom(ft) && ft.Assembly == typeof(Object).Assembly)
@@ -277,6 +291,21 @@ namespace UnityEngine
             {
                 s_SettingReferences.Remove(c.GetType());
             }
+        }
+
+        // An array of objects set in the inspector: empty, or as many blank children (named after the field
+        // and their index) as ArtCells states for the script's field.
+        Array ArtArray(Component c, FieldInfo f, Type element)
+        {
+            int count;
+            ArtCells.Counts.TryGetValue(c.GetType().Name + "." + f.Name, out count);
+            Array items = Array.CreateInstance(element, count);
+            for (int i = 0; i < count; i++)
+            {
+                GameObject child = m_Transform.Find(f.Name + i).m_GameObject;
+                items.SetValue(element == typeof(GameObject) ? (object)child : child.GetComponent(element), i);
+            }
+            return items;
         }
 
         // An enum set in the inspector: the member that ends the object's name (ToggleSevenDay: SevenDay);

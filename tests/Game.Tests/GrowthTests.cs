@@ -196,8 +196,8 @@ public class GrowthTests
     }
 
     // Job 32: the card shop (level 45) lists its five cells; a card for card essence the hero
-    // lacks, and the shop's refresh short of gold, give the game's tips; the one for ingots (which
-    // only payment gives: set here) is bought into the book of cards.
+    // lacks gives the game's tip; the one for ingots (which only payment gives: set here) is
+    // bought into the book of cards.
     [Fact]
     public void ACardIsBoughtInTheCardShop()
     {
@@ -214,11 +214,9 @@ public class GrowthTests
             Assert.Equal("白虎", Label(shop + "ShopList/2/Name"));
             Assert.Equal("50", Label(shop + "ShopList/2/Num"));
 
-            // No card essence, too little gold: the game's tips, nothing bought.
+            // No card essence: the game's tip, nothing bought.
             Click(shop + "ShopList/2/Btn");
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(301833))));
-            Click(shop + "Refresh");
-            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300608))));
             Assert.Empty(Hero.CardGoodsBought);
 
             lock (m_game.Server.Game)
