@@ -3612,6 +3612,96 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3116, 'time left', '剩�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3141, 'wing not got', '未获得', 'Not got');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3142, 'fighting power', '战斗力', 'Fighting power');
 
+-- TitleDefine: two titles of the first kind, got at levels 10 and 50 (titleSubType 1,N: the level).
+INSERT INTO TitleDefine (id, title, titleType, titleSort, titleSubType, point, timeLimit, titleInfo, recvPath, titleName1, titleNameType1, titleName2, titleNameType2, titleName3, titleNameType3, titleName4, titleNameType4, titleName5, titleNameType5, titleName6, titleNameType6, titleName7, titleNameType7, titleName8, titleNameType8, positiveAttr1, passiveAttr1) VALUES (1, 'got at level 10', 1, 1, '1,10', 10, -1, '等级达到10级', '等级达到10级', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '7,20', '9,10');
+INSERT INTO TitleDefine (id, title, titleType, titleSort, titleSubType, point, timeLimit, titleInfo, recvPath, titleName1, titleNameType1, titleName2, titleNameType2, titleName3, titleNameType3, titleName4, titleNameType4, titleName5, titleNameType5, titleName6, titleNameType6, titleName7, titleNameType7, titleName8, titleNameType8, positiveAttr1, passiveAttr1) VALUES (2, 'got at level 50', 1, 2, '1,50', 20, -1, '等级达到50级', '等级达到50级', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '7,50', '10,20');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3140, 'titles, all kinds', '总览', 'Overview');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302306, 'title got', '获得称号：', 'New title: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302307, 'title taken off', '称号已卸下', 'Title taken off');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302308, 'title worn', '称号已佩戴', 'Title worn');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302309, 'title kind 1', '成长', 'Growth');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302310, 'title kind 2', '战斗', 'Battle');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302311, 'title kind 3', '社交', 'Social');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302312, 'title kind 4', '活动', 'Events');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302313, 'title kind 5', '帮派', 'Gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302321, 'no title / title kind 6', '无', 'None');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302319, 'title without a time limit', '永久', 'Permanent');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302322, 'title not owned', '尚未获得该称号', 'You do not own that title');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9213, 'attribute 13', '暴击', 'Critical');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9214, 'attribute 14', '抗暴', 'Critical resist');
+
+-- XunXian: the treasure hunt's first two places (the second dearer than a player holds), each hunt paid in gold, finding one of two
+-- treasures and moving on to the other place; advance_xunxian: the grand hunt's ingots; TreasureSlot:
+-- the levels that open the worn treasures' slots (a page's seven).
+INSERT INTO XunXian (id, title, name, cost, posWeight, normalDropId, normalDropWeight) VALUES (1, 'place 1', '青云山', '100001,1000', '0,100', '1,2', '50,50');
+INSERT INTO XunXian (id, title, name, cost, posWeight, normalDropId, normalDropWeight) VALUES (2, 'place 2', '昆仑墟', '100001,10000000', '100,0', '1,2', '30,70');
+INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip) VALUES (2, 'treasure level 1', '紫霞石', 1, 0, 2, '紫气萦绕的灵石', 'treasure_zixia', 2, 50, 1);
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('advance_xunxian', 'grand hunt: ingots, -, -, VIP level', 'xunxian', 0, '50,0,0,4');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307024, 'treasure found', '获得宝物：{0}', 'Treasure found: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307023, 'treasure found, on to a place', '获得宝物：{0}，前往{1}', 'Treasure found: {0}; on to {1}');
+INSERT INTO TreasureSlot (id, title, level) VALUES (1, 'worn treasure slot 1', 35);
+INSERT INTO TreasureSlot (id, title, level) VALUES (2, 'worn treasure slot 2', 35);
+INSERT INTO TreasureSlot (id, title, level) VALUES (3, 'worn treasure slot 3', 40);
+INSERT INTO TreasureSlot (id, title, level) VALUES (4, 'worn treasure slot 4', 45);
+INSERT INTO TreasureSlot (id, title, level) VALUES (5, 'worn treasure slot 5', 50);
+INSERT INTO TreasureSlot (id, title, level) VALUES (6, 'worn treasure slot 6', 55);
+INSERT INTO TreasureSlot (id, title, level) VALUES (7, 'worn treasure slot 7', 60);
+
+-- Mounts: the white horse, which handing in the smith's request (mission 1002) gives
+-- (mission_give_ride), and its second level; RideEvolution 1 raises it for refining stones (item,
+-- rate in 1/10000, count, the rate shown).
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('mission_give_ride', 'the mission that gives the first mount, the mount', 'ride', 0, '1002,2001');
+INSERT INTO RideBase (id, title, rideName, rideType, rideLevel, rideQuality, netxRideId, rideIcon, modelId, scaleParam, speedRate, activeTime, commonAttr1, commonAttr2) VALUES (2001, 'white horse level 1', '白马', 1, 1, 1, 2002, 'ride_baima', '501,1', 1, 120, -1, '7,20', '9,10');
+INSERT INTO RideBase (id, title, rideName, rideType, rideLevel, rideQuality, netxRideId, rideIcon, modelId, scaleParam, speedRate, activeTime, commonAttr1, commonAttr2) VALUES (2002, 'white horse level 2', '白马', 1, 2, 1, -1, 'ride_baima', '501,2', 1, 130, -1, '7,40', '9,20');
+INSERT INTO RideEvolution (id, title, level, desc, upgradeWhite, upgradeBlue, upgradePurple, upgradeGolden, upgradeOrange) VALUES (1, 'level 1 raises', '1,1', '一阶', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100');
+INSERT INTO RideEvolution (id, title, level, desc, upgradeWhite, upgradeBlue, upgradePurple, upgradeGolden, upgradeOrange) VALUES (2, 'level 2, the top', '1,2', '一阶', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100');
+INSERT INTO RideList (id, tip, rideName, quarlity, rideLevel, origBeast, topBeast, describe, obtainType, obtainHint, uiPos) VALUES (1, 'white horse', '白马', 1, 1, 2001, 2002, '温顺的白马', 1, '完成铁匠的请托', '0,0,0');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301313, 'no mount chosen', '请先选择坐骑', 'Choose a mount first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301314, 'no riding while flying', '当前状态不能骑乘', 'You cannot ride now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301315, 'no riding when dead', '死亡状态不能骑乘', 'You cannot ride when dead');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301316, 'no riding in this scene', '当前场景不能骑乘', 'You cannot ride here');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301317, 'no default mount', '没有默认坐骑', 'No default mount');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301318, 'no mount', '还没有坐骑', 'No mount yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301319, 'no riding while changed', '变身状态不能骑乘', 'You cannot ride while changed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301320, 'riding already', '已经在骑乘中', 'Riding already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301321, 'the other has no mount', '对方还没有坐骑', 'No mount yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8013, 'mount: items short', '进阶材料不足', 'Not enough materials');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8014, 'mount: items short', '进阶材料不足', 'Not enough materials');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8021, 'mount at its top level', '坐骑已达到最高阶', 'The mount is at its top level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9000, 'quality colour end', '[-]', '[-]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9257, 'attribute 57: mount speed', '速度', 'Speed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8017, 'mount evolve button', '进阶', 'Evolve');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8018, 'mount refine button', '培养', 'Refine');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9010, 'short colour', '[FF0000]', '[FF0000]');
+
+-- Cards: two cards making one group, the shop's five cells (type,id,money 0 essence/1 ingots,price,
+-- discount).
+INSERT INTO CardBase (id, title, name, icon, cardType, quality, level, describe, approach, resolve, isShown, aimGroup) VALUES (1, 'card 1', '青龙', 'card_qinglong', 1, 2, 1, '东方之灵', '天书商店', 50, 1, '1');
+INSERT INTO CardBase (id, title, name, icon, cardType, quality, level, describe, approach, resolve, isShown, aimGroup) VALUES (2, 'card 2', '白虎', 'card_baihu', 2, 3, 1, '西方之灵', '天书商店', 80, 1, '1');
+INSERT INTO CardDeck (id, title, name, deckType, subCards, quality, attr, attrType, attrValue) VALUES (1, 'group 1', '四象', 1, '1,2', 3, '7,9', '1,1', '100,50');
+INSERT INTO CardShop (id, title, lowerlimit, upperlimit, gridType, autoRefresh, ingotRefresh) VALUES (1, 'shop cell 1', 1, 100, 1, '0,1,1,100,100', '0,1,1,100,100');
+INSERT INTO CardShop (id, title, lowerlimit, upperlimit, gridType, autoRefresh, ingotRefresh) VALUES (2, 'shop cell 2', 1, 100, 2, '0,2,0,50,100', '0,2,0,50,100');
+INSERT INTO CardShop (id, title, lowerlimit, upperlimit, gridType, autoRefresh, ingotRefresh) VALUES (3, 'shop cell 3', 1, 100, 3, '1,602001,0,20,100', '1,602001,0,20,100');
+INSERT INTO CardShop (id, title, lowerlimit, upperlimit, gridType, autoRefresh, ingotRefresh) VALUES (4, 'shop cell 4', 1, 100, 4, '1,501001,0,10,100', '1,501001,0,10,100');
+INSERT INTO CardShop (id, title, lowerlimit, upperlimit, gridType, autoRefresh, ingotRefresh) VALUES (5, 'shop cell 5', 1, 100, 5, '0,2,1,200,50', '0,2,1,200,50');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301051, 'card shop refreshed', '商店已刷新', 'The shop is refreshed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301815, 'bought', '成功购买{0}', 'Bought {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301817, 'card group activated', '卡组已激活', 'The group is active');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301818, 'card group kind not open', '{0}尚未开启', '{0} is not open yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301819, 'card resolved', '分解了{0}', 'Resolved {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301823, 'cards resolved', '一键分解完成', 'All resolved');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301824, 'nothing to resolve', '没有可以分解的卡牌', 'No card to resolve');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301825, 'card group not open', '该卡组尚未开启', 'That group is not open yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301826, 'resolve this card', '分解{0}', 'Resolve {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301827, 'resolve all', '一键分解', 'Resolve all');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301828, 'buy, special cell', '抢购', 'Grab');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301829, 'buy', '购买', 'Buy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301830, 'bought already', '已购买', 'Bought');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301831, 'discount', '折', '0% off');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301832, 'cards missing', '缺少', 'Missing');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301833, 'card essence short', '卡魂不足', 'Not enough card essence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301834, 'cards short', '卡牌不足', 'Not enough cards');
+
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
 INSERT INTO FlowerItem (id, title, name, targetType, intimacy, charmValue, itemId, ingotShopId, flowerCount) VALUES (1, 'flower, to anyone', '鲜花', 1, 1, 1, 710001, 0, 1);
