@@ -612,6 +612,13 @@ public class ShopTests : IDisposable
         Assert.Equal(clothes + 1, Bag.Count(Hero.Role, Clothes));
         Assert.Equal(5, Bag.Count(Hero.Role, Token));
         Assert.Equal("5", Text(Exchange + "/EquipExchange/6_ShopCellPanel/7_QtlLabel"));
+        // The game offers to wear the new clothes (and wears them when the offer times out): declined.
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button QuickDressInMain/CloseButton"), 3f), m_game.Screen());
+        Click("/UI Root/Camera/FixedObj/DressTipPanel(Clone)/QuickDressInMain/CloseButton");
+        // The bag as it was: the clothes go (a later level-up would offer them again).
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Bag>().TakeItem(Hero, Clothes, 1);
+        m_game.Player.Run(0.5f);
     }
 
     // MainPanel's charge-activity button: the activities (Constant charge_feedback) and the chosen
