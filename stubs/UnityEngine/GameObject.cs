@@ -187,9 +187,9 @@ namespace UnityEngine
 
         // A placeholder carries whatever script the code asks of it: a new one of that type, or its
         // subclass named like the asset (LimitGoodsPanel asked for as ChargeBasePanel), or for an
-        // abstract type the subclass named nearly like the asset. A tween (NGUI's UITweener) moves the
-        // children with its object, so a prefab's child under a tween carries none of that kind
-        // (CreateRolePanel's RoleInfo/ReturnBtn).
+        // abstract type the subclass named nearly like the asset (or with Prefab or Panel off it, or
+        // Panel after it). A tween (NGUI's UITweener) moves the children with its object, so a prefab's
+        // child under a tween carries none of that kind (CreateRolePanel's RoleInfo/ReturnBtn).
         Component PlaceholderComponent(Type type)
         {
             if (!m_Placeholder || !typeof(Component).IsAssignableFrom(type))
@@ -199,6 +199,14 @@ namespace UnityEngine
                     for (Transform p = m_Transform.m_Parent; p != null; p = p.m_Parent)
                         if (p.m_GameObject.Find(type) != null)
                             return null;
+            // A collider asked of missing art is the box NGUI's widgets carry, of no size until the
+            // code sizes it (GuideTipsPanel reads its finger's as a BoxCollider).
+            if (type == typeof(Collider))
+            {
+                BoxCollider box = (BoxCollider)AddComponent(typeof(BoxCollider), true);
+                box.size = Vector3.zero;
+                return box;
+            }
             Type concrete = type;
             string assetName = name;
             int clone = assetName.IndexOf("(Clone)", StringComparison.Ordinal);
@@ -214,9 +222,15 @@ namespace UnityEngine
                     if (concrete == null && assetName.EndsWith(suffix, StringComparison.Ordinal))
                         concrete = EngineRuntime.FindType(assetName.Substring(0, assetName.Length - suffix.Length), type);
                 if (concrete == null)
+                    concrete = EngineRuntime.FindType(assetName + "Panel", type);
+                if (concrete == null)
                     concrete = SameWords(assetName, type);
                 if (concrete == null)
                     concrete = OneLetterOff(assetName, type);
+                // ... or the panel named by the asset's name and the word (the asset GuideTips
+                // carries GuideTipsPanel).
+                if (concrete == null)
+                    concrete = EngineRuntime.FindType(assetName + "Panel", type);
                 if (concrete == null) return null;
             }
             return AddComponent(concrete, true);
