@@ -41,6 +41,8 @@ public class ShopTests : IDisposable
     const int Material = 602001, Horn = 605000, RedDrug = 501001, BlueDrug = 501002;
 
     readonly GameFixture m_game;
+    // Where the hero stood before walking to an NPC: it walks back (other tests walk from there).
+    Vector3? m_from;
 
     public ShopTests(GameFixture game)
     {
@@ -53,6 +55,12 @@ public class ShopTests : IDisposable
             if (GameObject.Find(panel) != null)
                 Click(panel);
         BagTipsManager.Instance.OnDestoryTipsObj();
+        for (int i = 0; m_from != null && i < 30 && Vector3.Distance(PersonControl.Instance.transform.position, m_from.Value) > 1f; i++)
+        {
+            Vector3 to = m_from.Value - PersonControl.Instance.transform.position;
+            m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "stick {0} {1} 0.2", to.x, to.z));
+            m_game.Player.Run(0.3f);
+        }
         if (UIControl.GetPanel(Panels.RolePanel) != null)
             UIControl.GetPanel(Panels.RolePanel).UnLoad(Panels.RolePanel);
         // The paid state a test set goes back to none.
@@ -566,17 +574,18 @@ public class ShopTests : IDisposable
         }
     }
 
-    // Walks (the joystick south, then a touch on the ground) to a few metres south of the NPC and
-    // touches it: the hero walks there and talks.
+    // Walks (the joystick south, then a touch on the ground) to a few metres south of the NPC, a
+    // step aside (the camera looks north over the hero), and touches it: the hero walks there and talks.
     void Approach(string path)
     {
+        m_from = PersonControl.Instance.transform.position;
         Vector3 at = GameObject.Find(path).transform.position;
         for (int i = 0; i < 10 && at.z < PersonControl.Instance.transform.position.z + 3f; i++)
         {
             m_game.Command("stick 0 -1 0.5");
             m_game.Player.Run(0.7f);
         }
-        m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", at.x, at.z - 3f));
+        m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", at.x - 1.5f, at.z - 3f));
         m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f);
         m_game.Command("touch " + path);
     }
@@ -643,13 +652,13 @@ public class ShopTests : IDisposable
 
         lock (m_game.Server.Game)
             Hero.Role.ChargedTotal = 6;
-        int had = Bag.Count(Hero.Role, Material);
+        int had = Bag.Count(Hero.Role, BlueDrug);
         ClickFunction("f_ChargeActBtn");
         Assert.True(m_game.RunUntil(() => GameObject.Find(tabs + "1") != null));
         Click(tabs + "1", 1f);
         Assert.Equal(Dictionary(7321, 6) + "(6/6)", Text(Tiers + "A /Info/Title"));
         Click(Tiers + "A /Btn", 1f);
-        Assert.Equal(had + 5, Bag.Count(Hero.Role, Material));
+        Assert.Equal(had + 5, Bag.Count(Hero.Role, BlueDrug));
         Assert.Contains("sprite ExtroInfo/ScrollView/ScrollGrid/A /Yes", m_game.Screen());
         Assert.DoesNotContain("button ExtroInfo/ScrollView/ScrollGrid/A /Btn", m_game.Screen());
     }
