@@ -44,9 +44,13 @@ public class ShopTests : IDisposable
     // Where the hero stood before walking to an NPC: it walks back (other tests walk from there).
     Vector3? m_from;
 
+    // The stones (Material) the bag held: those a test bought go again (the missions count them).
+    readonly int m_stones;
+
     public ShopTests(GameFixture game)
     {
         m_game = game;
+        m_stones = Bag.Count(Hero.Role, Material);
     }
 
     public void Dispose()
@@ -70,6 +74,8 @@ public class ShopTests : IDisposable
         {
             Hero.Role.ChargedTotal = Hero.Role.ChargedToday = 0;
             Hero.Role.ChargeTiersTaken.Clear();
+            if (Bag.Count(Hero.Role, Material) > m_stones)
+                m_game.Server.Game.Area<Bag>().TakeItem(Hero, Material, Bag.Count(Hero.Role, Material) - m_stones);
         }
     }
 
@@ -574,8 +580,8 @@ public class ShopTests : IDisposable
         }
     }
 
-    // Walks (the joystick south, then a touch on the ground) to a few metres south of the NPC, a
-    // step aside (the camera looks north over the hero), and touches it: the hero walks there and talks.
+    // Walks (the joystick south, then a touch on the ground) to a few metres south of the NPC and
+    // touches it: the hero walks there and talks.
     void Approach(string path)
     {
         m_from = PersonControl.Instance.transform.position;
@@ -585,7 +591,7 @@ public class ShopTests : IDisposable
             m_game.Command("stick 0 -1 0.5");
             m_game.Player.Run(0.7f);
         }
-        m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", at.x - 1.5f, at.z - 3f));
+        m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", at.x, at.z - 3f));
         m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f);
         m_game.Command("touch " + path);
     }
@@ -624,9 +630,12 @@ public class ShopTests : IDisposable
         // The game offers to wear the new clothes (and wears them when the offer times out): declined.
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button QuickDressInMain/CloseButton"), 3f), m_game.Screen());
         Click("/UI Root/Camera/FixedObj/DressTipPanel(Clone)/QuickDressInMain/CloseButton");
-        // The bag as it was: the clothes go (a later level-up would offer them again).
+        // The bag as it was: the clothes (a later level-up would offer them again) and tokens go.
         lock (m_game.Server.Game)
+        {
             m_game.Server.Game.Area<Bag>().TakeItem(Hero, Clothes, 1);
+            m_game.Server.Game.Area<Bag>().TakeItem(Hero, Token, 5);
+        }
         m_game.Player.Run(0.5f);
     }
 
