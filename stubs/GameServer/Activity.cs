@@ -1,7 +1,8 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // the role's activity counts. It answers CGGetCopyList with a Msg_CopyInfo for each
 // CommonActivityReference row (today's times left: the row's singleTimes and mulTimes less those
-// used; a layered copy's next layer and clean-outs left) and carries out "@@clearactivitytimes",
+// used; a layered copy's next layer and clean-outs left; the seconds left of an activity open for a
+// time, its Activity row's) and carries out "@@clearactivitytimes",
 // which gives back every time used today (and today's likes of the rank lists and card copy refreshes).
 using System;
 using System.Collections.Generic;
@@ -81,6 +82,10 @@ namespace GameServer
                 info.CopyActivityType = row.id;
                 info.LeftTodaySingleTimes = row.singleTimes - single;
                 info.LeftTodayTeamTimes = row.mulTimes - team;
+                // an activity open for a time (the random copy): its seconds left today
+                foreach (global::Activity act in global::Activity.m_dicValues.Values)
+                    if (act.commonActId == row.id)
+                        info.LeftEnterTimes = ActivityRemind.Info(act, DateTime.Now).LastTime;
                 if (row.copyMaxLayers > 0)
                 {
                     info.PlayerLayers = Math.Min(role.TowerLayer + 1, row.copyMaxLayers);

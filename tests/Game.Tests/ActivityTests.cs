@@ -352,6 +352,46 @@ public class ActivityTests
         CloseHall();
     }
 
+    // Job 61: the random copy from the activity hall: its time left, the go button walks the hero
+    // to its NPC, whose function enters the copy (a time used); below its level the server refuses.
+    [Fact]
+    public void TheRandomCopysNpcIsReachedFromTheHallAndEntersItsCopy()
+    {
+        m_game.Gm("levelup 30");
+        NewDay();
+        OpenHall();
+        Click(Categories + "/45");
+        Assert.True(m_game.RunUntil(() => Shown(Entries + "/15") != null, 3f));
+        Click(Entries + "/15/5_go");
+        string rand = Hall + "/RandCopy(Clone)/ExtroInfo";
+        Assert.True(m_game.RunUntil(() => Shown(rand) != null, 3f));
+        System.TimeSpan left = System.TimeSpan.FromSeconds(CopySceneManager.Instance.RandCopyLeftSec);
+        Assert.True(left.TotalSeconds > 0);
+        Assert.Equal(Text(6842, left.Hours, left.Minutes, left.Seconds), Label(rand + "/Labels/TimeRemain"));
+        Assert.Equal("1/1", Label(Hall + "/RandCopy(Clone)/BaseInfo/Labels/TimesValueLabel"));
+
+        Click(rand + "/Buttons/BottomButtons/GoBtn");
+        const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
+        // the function button's name holds a slash ("90000 /FunctionBtn"): the host's click finds it
+        Assert.True(m_game.RunUntil(() => Shown(Title + "/Grid") != null && Shown(Title + "/Grid").GetComponentInChildren<UILabel>().text == Text(302227), 30f));
+        m_game.Player.Run(0.5f);
+        Click(Title + "/Grid/90000 /FunctionBtn");
+        Assert.True(m_game.RunUntil(() => InScene(TrialScene), 30f));
+        Assert.Equal(1501, Hero.Role.Copy.Row.id);
+        Assert.Equal(1, Hero.Role.ActivitySingleTimes[15]);
+        CopySceneManager.Instance.ExitCopyScene();
+        Assert.True(m_game.RunUntil(() => InScene(City), 30f));
+
+        // below the copy's level the NPC's function is refused
+        m_game.Gm("levelup 25");
+        NewDay();
+        ActivityManager.Instance.AskGotoRandCopy(11001501);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300701)), 3f));
+        Assert.False(Hero.Role.ActivitySingleTimes.ContainsKey(15));
+        if (Shown(Title) != null)
+            Click(Title + "/BtnClose");
+    }
+
     // Job 63: the card copy from the activity hall: its card's boss, a free refresh drawn, a paid
     // one refused without ingots, and the card's copy entered (a time used).
     [Fact]
