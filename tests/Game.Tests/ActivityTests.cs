@@ -164,6 +164,16 @@ public class ActivityTests
         m_game.Player.Run(0.3f);
     }
 
+    // Back from a lost copy, the game shows its "become stronger" panel: closed.
+    void CloseStronger()
+    {
+        const string stronger = "/UI Root/Camera/StretchObj/ExaminationPanel(Clone)";
+        Assert.True(m_game.RunUntil(() => Shown(stronger) != null, 5f));
+        m_game.Player.Run(0.3f);
+        Click(stronger + "/2_BtnClose");
+        Assert.True(m_game.RunUntil(() => Shown(stronger) == null, 3f));
+    }
+
     bool InScene(int sceneId)
     {
         return SceneManager.Instance.CurrentSceneID == sceneId && Application.loadedLevelName != "LoadingScene"
@@ -340,6 +350,7 @@ public class ActivityTests
         Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.SMZTFailPanel) != null && UIControl.GetPanel(Panels.SMZTFailPanel).IsShown, 5f));
         Assert.True(m_game.RunUntil(() => InScene(City), 30f));
         Assert.Equal(1, Hero.Role.TowerLayer);
+        CloseStronger();
 
         // the layer passed cleaned out: its gold, and no clean-out left today
         int gold = Hero.Role.Gold;
