@@ -2289,7 +2289,7 @@ INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2,53', '日常活动', 21, 4);
-INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,15', '限时活动', 21, 3);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,15,10', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
 INSERT INTO CommonActivityReference (id, title, copyID, name, resultInfo, starCount, timedes, discribe, subItemDescribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, difficultyFlag, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, singleDropShow, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, mulDropShow, resetTime, sort) VALUES (2, 'experience copy', 101, '经验副本', '经验', '3,2', '全天', '试炼之地中妖物横行，击败它们。', '击败妖物获得大量经验', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', '25,50,80', 2, '-1', '00:00:00', '23:59:59', '全天开放', '602001,605000', 1, '-1', '00:00:00', '23:59:59', '全天开放', '602001', '-1,-1,-1,-1', 20);
@@ -2299,6 +2299,7 @@ INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, open
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (16, 'world boss', '世界首领', '每天10:00', '多人', 30, 'UI/Main/CopyScene/WorldBossPanel', 'world_boss', '与众侠客一同讨伐世界首领。', 8);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (53, 'card copy', -1, '卡牌副本', '全天', '翻开一张卡牌，挑战卡牌上的首领。', '单人', 45, 'UI/Main/CopyScene/CardCopyPanel', 'copy_card', '刷新卡牌挑选首领，星级越高掉落越好。', 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1', 15);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (15, 'random copy', 1501, '随机副本', '全天', '秘境使者守着一处随机的秘境，去找他进入。', '单人或组队', 30, 'UI/Main/CopyScene/RandCopy', 'copy_rand', '秘境每天开放，进入后击败其中的妖物。', '找到主城的秘境使者即可进入秘境。', 11001501, 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1', 7);
+INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, singleTimeDesc, resetTime, sort) VALUES (10, 'wild boss', '野外首领', '全天', '郊外的山贼头目时常出没，前去讨伐。', '多人', 20, 'UI/Main/CopyScene/WildBossCopy', 'wild_boss', '前往郊外，击败出没的首领。', '点击前往，自动寻路到首领身边。', '全天开放', '-1,-1,-1,-1', 6);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -3579,6 +3580,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523012, 'wing at its top
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3116, 'time left', '剩余时间', 'Time left');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3141, 'wing not got', '未获得', 'Not got');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3142, 'fighting power', '战斗力', 'Fighting power');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300710, 'no wild boss found', '附近没有可挑战的首领', 'No boss to challenge nearby');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
@@ -3875,3 +3877,4 @@ INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, aut
 INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, autoRefreshWeight, moneyRefreshWeight, bossId, uiPos, star, dropShow) VALUES (2, 'mountain demon card', 45, 100, 5302, 1, 30, 50, 53000002, '0,-100,300', 4, '602001,605000');
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000001, '狼王', 45, 201);
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000002, '山魈', 50, 201);
+INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, existTime, pos1) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000002, 0, '7610,0,7430');

@@ -443,6 +443,39 @@ public class ActivityTests
             CloseHall();
     }
 
+    // Job 65: the wild boss from the activity hall: the go button asks where the wild bosses are
+    // and the hero walks to the one of its level in the wilds; below that level none is found.
+    [Fact]
+    public void TheWildBossIsFoundAndTheHeroWalksToIt()
+    {
+        m_game.Gm("levelup 21");
+        NewDay();
+        OpenHall();
+        Click(Categories + "/45");
+        Assert.True(m_game.RunUntil(() => Shown(Entries + "/10") != null, 3f));
+        Click(Entries + "/10/5_go");
+        string wild = Hall + "/WildBossCopy(Clone)/ExtroInfo";
+        Assert.True(m_game.RunUntil(() => Shown(wild) != null, 3f));
+        Assert.Equal("20级", Label(wild + "/LeftLabels/PlayerLevelTitle/PlayerLevelValueLabel"));
+
+        Click(wild + "/Buttons/BottomButtons/GoBtn");
+        WildBoss boss = Config.GetWildBoss(1);
+        Vector3 at = new Vector3(boss.pos1[0], boss.pos1[1], boss.pos1[2]) * 0.01f;
+        Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == boss.sceneId
+            && Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f, 60f));
+        GameObject chief = GameObject.Find("/_6_NPC/NPC_Enemy/" + Config.GetMonsterBase(boss.monsterId).monsterName);
+        Assert.True(Vector3.Distance(chief.transform.position, at) < 4f);
+        StartPoint start = m_game.Server.Game.Players.Start;
+        m_game.Server.Game.Area<Scene>().MoveTo(Hero, Config.GetSceneBase(City), 1, start.X, start.Y, start.Z);
+        Assert.True(m_game.RunUntil(() => InScene(City), 30f));
+
+        // below the boss's scene level none is found
+        m_game.Gm("levelup 19");
+        NetManager.Instance.SendToGameServer(new CGGetWildBossPos());
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300710)), 3f));
+        Assert.Equal(City, SceneManager.Instance.CurrentSceneID);
+    }
+
     // Job 72: MainFuncPanel's rank button opens the boards; the level board lists the roles by
     // level, its first liked (a like left fewer, counted on the role liked), and the hero's own row
     // refuses a chat with the game's tip.
