@@ -2290,6 +2290,8 @@ INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'co
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2,53,37,7', '日常活动', 21, 4);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26', '限时活动', 21, 3);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2,53', '日常活动', 21, 4);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,15,10', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
 INSERT INTO CommonActivityReference (id, title, copyID, name, resultInfo, starCount, timedes, discribe, subItemDescribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, difficultyFlag, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, singleDropShow, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, mulDropShow, resetTime, sort) VALUES (2, 'experience copy', 101, '经验副本', '经验', '3,2', '全天', '试炼之地中妖物横行，击败它们。', '击败妖物获得大量经验', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', '25,50,80', 2, '-1', '00:00:00', '23:59:59', '全天开放', '602001,605000', 1, '-1', '00:00:00', '23:59:59', '全天开放', '602001', '-1,-1,-1,-1', 20);
@@ -2300,6 +2302,8 @@ INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, open
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (37, 'weekly missions', '武林周常', '全天', '单人', 20, 'UI/Main/CopyScene/WeeklyMissionPanel', 'weekly_mission', '每周完成武林周常任务，按轮次领取奖励。', 9);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (53, 'card copy', -1, '卡牌副本', '全天', '翻开一张卡牌，挑战卡牌上的首领。', '单人', 45, 'UI/Main/CopyScene/CardCopyPanel', 'copy_card', '刷新卡牌挑选首领，星级越高掉落越好。', 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1', 15);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (7, 'daily missions', '日常任务', '全天', '单人', 20, 'UI/Main/MissionSystem/DailyMissionListPanel', 'daily_mission', '每天完成日常任务，累计完成可领取额外奖励。', 8);
+INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (15, 'random copy', 1501, '随机副本', '全天', '秘境使者守着一处随机的秘境，去找他进入。', '单人或组队', 30, 'UI/Main/CopyScene/RandCopy', 'copy_rand', '秘境每天开放，进入后击败其中的妖物。', '找到主城的秘境使者即可进入秘境。', 11001501, 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1', 7);
+INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, singleTimeDesc, resetTime, sort) VALUES (10, 'wild boss', '野外首领', '全天', '郊外的山贼头目时常出没，前去讨伐。', '多人', 20, 'UI/Main/CopyScene/WildBossCopy', 'wild_boss', '前往郊外，击败出没的首领。', '点击前往，自动寻路到首领身边。', '全天开放', '-1,-1,-1,-1', 6);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -3267,6 +3271,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6881, 'rank: chat with s
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6882, 'rank: flowers to self', '不能给自己送花', 'You cannot send yourself flowers');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6883, 'rank: befriend self', '不能加自己为好友', 'You cannot befriend yourself');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4035, 'card copy refresh confirm', '花费{0}元宝刷新卡牌？', 'Refresh the card for {0} ingots?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302227, 'npc function: the random copy', '进入秘境', 'Enter the secret realm');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6842, 'random copy time left', '剩余时间：{0}:{1:D2}:{2:D2}', 'Time left: {0}:{1:D2}:{2:D2}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8514, 'scene name: my gang home', '本帮领地', 'Our gang home');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8515, 'scene name: another gang home', '他帮领地', 'Another gang home');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7089, 'gang home: already there', '你已在帮派领地中', 'You are in the gang home already');
@@ -3611,6 +3617,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523012, 'wing at its top
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3116, 'time left', '剩余时间', 'Time left');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3141, 'wing not got', '未获得', 'Not got');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3142, 'fighting power', '战斗力', 'Fighting power');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300710, 'no wild boss found', '附近没有可挑战的首领', 'No boss to challenge nearby');
 
 -- TitleDefine: two titles of the first kind, got at levels 10 and 50 (titleSubType 1,N: the level).
 INSERT INTO TitleDefine (id, title, titleType, titleSort, titleSubType, point, timeLimit, titleInfo, recvPath, titleName1, titleNameType1, titleName2, titleNameType2, titleName3, titleNameType3, titleName4, titleNameType4, titleName5, titleNameType5, titleName6, titleNameType6, titleName7, titleNameType7, titleName8, titleNameType8, positiveAttr1, passiveAttr1) VALUES (1, 'got at level 10', 1, 1, '1,10', 10, -1, '等级达到10级', '等级达到10级', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '7,20', '9,10');
@@ -3733,6 +3740,9 @@ INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, brushTime, npcOr
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, brushTime, npcOri, para1, para2) VALUES (1105, 31000002, '战意丹', 3, 11, 60, 0, '11800,0,13600', '5101');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000003, '军需官', 11, '12800,0,13800', '荣誉兑换', 2, 2101, 1, 1, '60,59', '攒够了荣誉令，就来我这里换装备。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1104, 11000003, '军需官', 2, 11, 180, '12800,0,13800');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat, copyId) VALUES (11001501, '秘境使者', 11, '12000,0,12800', '随机副本', 2, 2001, 1, 1, '3', '秘境就在眼前，敢不敢进去看看？', 1501);
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11001501, 11001501, '秘境使者', 2, 11, 180, '12000,0,12800');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1104, 11000003, '军需官', 2, 11, 180, '13600,0,13000');
 INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, menuparam1, menuname2, memulogic2, menuparam2) VALUES (1, 'elder', '城外郊野常有宝箱，你想去看看吗？', 2, '城外是什么地方', 1, '2', '送我去郊外', 2, '12,6400,0,6400');
 INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, menuparam1) VALUES (2, 'elder, about the wild', '郊外草木茂盛，二十级以后可以从世界地图前往，城东的传送点十级就能走。', 1, '知道了', 1, '1');
 INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, npcDescribe, iconName) VALUES (1, 'healer', 11000001, 0, 11, '药师', '13000,0,13200', 1, '疗伤', 'npc_icon');
@@ -3752,6 +3762,7 @@ INSERT INTO CopyScene (id, discribe, senceId, name, limitTime) VALUES (4301, 'ga
 -- Exp: levels 1, 5, 10 and 20: the money maker's coins, the exp stored a day away and the coins that
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5301, 'card copy: wolf king', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5302, 'card copy: mountain demon', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (1501, 'random copy', 15, 1001, '随机副本', 30, 1, 3, 300, '3200,0,5600');
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
@@ -3797,6 +3808,7 @@ INSERT INTO Liveness (id, title, name, commonActivityId, livenessValue, isRepeat
 
 -- Activity: the monster invasion's daily time (GWGC 60).
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime) VALUES (60, '怪物入侵', 2, '每晚八点怪物入侵主城，击退它们获得奖励', 1, '-1', '20:00:00', '21:00:00');
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (15, '随机副本', 1, '秘境全天开放', 30, '-1', '00:00:00', '23:59:59', 15);
 
 -- DiceReward: the dice board's 18 squares in order and the reward each gives when passed.
 INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (1, 'square 1', 602001, 1);
@@ -4009,3 +4021,4 @@ INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, aut
 INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, autoRefreshWeight, moneyRefreshWeight, bossId, uiPos, star, dropShow) VALUES (2, 'mountain demon card', 45, 100, 5302, 1, 30, 50, 53000002, '0,-100,300', 4, '602001,605000');
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000001, '狼王', 45, 201);
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000002, '山魈', 50, 201);
+INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, existTime, pos1) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000002, 0, '7610,0,7430');
