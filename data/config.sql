@@ -2325,8 +2325,8 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('sto
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('strength_10_vip_level', 'strengthen ten times from VIP level', 'equip', 1, 3);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('equip_func_openLv', 'strengthen, refine and wash open at levels', 'equip', 0, '10,15,20');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('bag_expand', 'bag cells past the first: price of each block of five', 'bag', 0, '5000,10000,20000,40000');
-INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jie_yi', 'sworn brotherhood: level, NPC, gold, intimacy, title', 'friend', 0, '10,0,10000,10,0');
-INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('marriage', 'marriage: level, ingots without a ring, NPC, intimacy, -, forced divorce ingots, rules dialog, ring item, rings', 'friend', 0, '10,520,0,10,0,1314,0,710003,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jie_yi', 'sworn brotherhood: level, NPC, gold, intimacy, title', 'friend', 0, '10,11000202,10000,10,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('marriage', 'marriage: level, ingots without a ring, NPC, intimacy, -, forced divorce ingots, rules dialog, ring item, rings', 'friend', 0, '10,520,11000201,10,0,1314,0,710003,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_order', 'wedding: gold to order, minutes until it begins, its copy scene', 'friend', 0, '5000,30,213');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001,101');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('reward_open_level', 'reward levels: new-player, level-up, sign-in, money maker, liveness', 'reward', 0, '1,1,1,5,1');
@@ -3781,6 +3781,16 @@ INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResI
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043015, '修炼师', 43, '3000,0,3600', '帮派修炼', 2, 2001, 1, 1, '31', '', '静心打坐，修为自会精进。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043008, 11043008, '灵树', 2, 43, 180, '3400,0,3600');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043015, 11043015, '修炼师', 2, 43, 180, '3000,0,3600');
+-- Issue 25: the city's matchmaker (NPC functions 15-18: propose, divorce, order the wedding, the
+-- guests' entrance), the elder of sworn brotherhood (8-10: swear, break it, one's own title) and the
+-- camps' envoy (22-25: join or leave ShuShan or KunLun); the Constant rows marriage and jie_yi name
+-- the first two by their SceneNpcInfo ids.
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000201, '红娘', 11, '13400,0,13800', '姻缘', 2, 2101, 1, 1, '15,16,17,18', '两情相悦，就组队来找我吧。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000202, '结义长老', 11, '12800,0,13700', '金兰结义', 2, 2101, 1, 1, '8,9,10', '志同道合的朋友，组队来我这里义结金兰。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000203, '阵营使者', 11, '11700,0,13400', '蜀山与昆仑', 2, 2101, 1, 1, '22,23,24,25', '蜀山与昆仑，你愿投身哪一方？');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000201, 11000201, '红娘', 2, 11, 180, '13400,0,13800');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000202, 11000202, '结义长老', 2, 11, 180, '12800,0,13700');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000203, 11000203, '阵营使者', 2, 11, 180, '11700,0,13400');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (1, 'gang level 1', 1, 5000, 100, 20, '610011,610011,610012');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (2, 'gang level 2', 2, 20000, 400, 30, '610011,610012,610012');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (3, 'gang level 3, the highest', 3, 0, 0, 40, '610012,610012,610012');

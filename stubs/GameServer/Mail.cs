@@ -1,11 +1,8 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // mail. MailModelHandle reads the replies: the list, a player's mail to another, reading, deleting
-// and taking the attachments into the bag. SendSystemMail is the door for the other areas' mail; a
-// new role's first list brings the stand-in's welcome mail, a reward of the config's first two bag
-// items.
+// and taking the attachments into the bag. SendSystemMail is the door for the other areas' mail.
 using System;
 using System.Collections.Generic;
-using ItemDef;
 using selnero.message;
 
 namespace GameServer
@@ -13,7 +10,6 @@ namespace GameServer
     public partial class Role
     {
         public List<Msg_MailInfo> Mails = new List<Msg_MailInfo>();
-        public bool Welcomed;
     }
 
     public class Mail : Area
@@ -29,8 +25,6 @@ namespace GameServer
             switch (request)
             {
                 case CGGetListMails m:
-                    if (!me.Welcomed)
-                        Welcome(me);
                     GCGetMailsRet list = new GCGetMailsRet();
                     list.RetCode = 0;
                     foreach (Msg_MailInfo mail in me.Mails)
@@ -69,20 +63,6 @@ namespace GameServer
                     return true;
             }
             return false;
-        }
-
-        void Welcome(Role role)
-        {
-            role.Welcomed = true;
-            List<int> items = new List<int>();
-            List<int> counts = new List<int>();
-            foreach (Item row in Item.m_dicValues.Values)
-                if (items.Count < 2 && row.type != (int)ItemType.VIRTUAL && row.type != (int)ItemType.EQUIP)
-                {
-                    items.Add(row.id);
-                    counts.Add(Math.Max(1, Math.Min(5, row.maxOwnNum)));
-                }
-            SendSystemMail(role, "系统", "欢迎来到这个世界，这是给你的见面礼。", items, counts);
         }
 
         // Each mail's items go into the bag whole, or stay in the mail when the bag cannot hold them.

@@ -142,6 +142,40 @@ public class SocialTests : System.IDisposable
         game.Command("click " + Confirm);
     }
 
+    const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
+    const string Matchmaker = "/_6_NPC/NPC_Friend/红娘", Elder = "/_6_NPC/NPC_Friend/结义长老", Envoy = "/_6_NPC/NPC_Friend/阵营使者";
+
+    // Walks to a few metres south of the city's NPC (the joystick south, then a touch on the
+    // ground), touches it and waits for its menu to show the button of the function of that place
+    // in its NpcBase row (the buttons are named by it).
+    static string Button(int function)
+    {
+        return "Grid/" + (90000 + function) + " /FunctionBtn";
+    }
+
+    void Menu(string npc, int function)
+    {
+        Assert.Equal(11, SceneManager.Instance.CurrentSceneID);
+        Vector3 at = GameObject.Find(npc).transform.position;
+        for (int i = 0; i < 10 && at.z < PersonControl.Instance.transform.position.z + 3f; i++)
+        {
+            game.Command("stick 0 -1 0.5");
+            game.Player.Run(0.7f);
+        }
+        game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", at.x, at.z - 3f));
+        game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f);
+        game.Command("touch " + npc);
+        Assert.True(game.RunUntil(() => game.Screen().Contains("button " + Button(function)), 5f));
+        game.Player.Run(0.1f); // the buttons' Start joins their clicks
+    }
+
+    void AtNpc(string npc, int function)
+    {
+        Menu(npc, function);
+        game.Command("click " + Title + "/" + Button(function));
+        game.Player.Run(0.2f);
+    }
+
     static void Ask(OtherPlayer from, long guid, Enum_FriendType type)
     {
         CGAddFriend ask = new CGAddFriend();
@@ -289,6 +323,9 @@ public class SocialTests : System.IDisposable
         {
             BeFriends(pal);
             Role hero = game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role;
+            // The mails other tests sent the hero go first (the list shows 30), by the game's delete-all.
+            MailManager.Instance.SendDeleteAllMailMsg();
+            Assert.True(game.RunUntil(() => hero.Mails.Count == 0 && MailManager.Instance.MailList.Count == 0));
             int stones = Bag.Count(hero, 602001);
             game.Server.Game.Area<Mail>().SendSystemMail(hero, "系统", "奖励83", new int[] { 602001, 605000 }, new int[] { 2, 1 });
             CGSendPrivateMail letter = new CGSendPrivateMail();
@@ -419,7 +456,7 @@ public class SocialTests : System.IDisposable
         }
     }
 
-    // The NPC functions wait for the scene's NPCs: the test calls what FunctionBtn calls.
+    // At the elder of sworn brotherhood: a team swears, and breaks it again.
     [Fact]
     public void SwornBrothersAreAskedNamedAndBound()
     {
@@ -434,13 +471,13 @@ public class SocialTests : System.IDisposable
             GiveFlowers(pal, PersonControl.Instance.guid, 10);
 
             // Alone: the game's tip.
-            FriendManager.Instance.SendAskYiJieJinLan();
+            AtNpc(Elder, 0);
             Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500225)._CN)));
             Assert.Null(GameObject.Find(Terms));
 
             TeamUp(pal);
             int gold = PersonControl.Instance.gold;
-            FriendManager.Instance.SendAskYiJieJinLan();
+            AtNpc(Elder, 0);
             Assert.True(game.RunUntil(() => GameObject.Find(Terms) != null));
             foreach (string row in new string[] { "Money", "Friend", "Level", "Already", "Marriage" })
                 Assert.Equal(Config.GetDictionary(500250)._CN, Text(Terms + "Anchor_Center/" + row + "/Result"));
@@ -468,6 +505,11 @@ public class SocialTests : System.IDisposable
             Assert.Equal("Pal84", Text(Brother + "Name/Label"));
             Assert.Equal("桃园二义", Text(Brother + "Title/Label"));
             CloseSocial();
+
+            AtNpc(Elder, 1);
+            Yes();
+            Assert.True(game.RunUntil(() => PersonControl.Instance.jieYiName == string.Empty));
+            Assert.Equal(string.Empty, pal.Receive<GCJieYiInfo>().Name);
         }
     }
 
@@ -494,12 +536,10 @@ public class SocialTests : System.IDisposable
         Assert.True(game.RunUntil(() => PersonControl.Instance.marriageTime > 0 && PersonControl.Instance.mateName == mate.Name));
     }
 
-    // The NPC's divorce (FunctionBtn opens DivorceTypePanel): the free divorce, the mate agrees.
+    // The matchmaker's divorce (DivorceTypePanel): the free divorce, the mate agrees.
     void Divorce(OtherPlayer mate)
     {
-        UIControl.Instance.Init(UIControl.SecendLevelUIType.DivorceTypePanel);
-        UIControl.GetPanel(Panels.DivorceTypePanel).Show();
-        game.Player.Run(0.2f);
+        AtNpc(Matchmaker, 1);
         game.Command("click /UI Root/Camera/StretchObj/DivorceTypePanel(Clone)/Button1");
         Assert.NotNull(mate.Receive<GCDivorce>());
         CGReplyDivorce agree = new CGReplyDivorce();
@@ -514,6 +554,12 @@ public class SocialTests : System.IDisposable
         const string Marriage = Friends + "RightPanel/RelationshipPanel/Marriage/Info/";
         using (OtherPlayer mate = new OtherPlayer(game.Server, "Mate85"))
         {
+            // The matchmaker's proposal, alone: the game's tip.
+            game.Gm("levelup 10");
+            Assert.True(game.RunUntil(() => PersonControl.Instance.level >= 10));
+            AtNpc(Matchmaker, 0);
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500306)._CN)));
+
             Marry(mate);
             Assert.Equal(0, Bag.Count(game.Server.Game.SessionOf(mate.PlayerId).Role, 710003));
 
@@ -617,7 +663,7 @@ public class SocialTests : System.IDisposable
         }
     }
 
-    // The NPC function OrderWedding calls WeddingManager.AskWeddingOrder(true).
+    // The matchmaker's OrderWedding (WeddingManager.AskWeddingOrder).
     [Fact]
     public void AWeddingIsOrderedItsGuestsInvitedAndItBegins()
     {
@@ -631,7 +677,7 @@ public class SocialTests : System.IDisposable
             BeFriends(guest);
             game.Gm("money 5000");
             int gold = PersonControl.Instance.gold;
-            WeddingManager.Instance.AskWeddingOrder(true);
+            AtNpc(Matchmaker, 2);
             Assert.True(game.RunUntil(() => GameObject.Find(Order) != null));
             Assert.Equal(string.Format(Config.GetDictionary(500348)._CN, 30), Text(Order + "TipLabel"));
             Assert.Equal(string.Format(Config.GetDictionary(500399)._CN, 5000), Text(Order + "OKButton/Label"));
@@ -657,9 +703,10 @@ public class SocialTests : System.IDisposable
             Assert.Equal(GameFixture.RoleName, guest.Receive<GCReceivedWeddingInvationList>().invitationList[0].ManName);
             game.Command("click /UI Root/Camera/StretchObj/WeddingInvitePanel(Clone)/CloseBtn");
 
-            // Ordering again: the game's tip, nothing else changes.
-            WeddingManager.Instance.AskWeddingOrder(true);
-            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500349)._CN)));
+            // Ordered: the matchmaker offers no second order.
+            Menu(Matchmaker, 1);
+            Assert.DoesNotContain(Button(2), game.Screen());
+            game.Command("click " + Title + "/BtnClose");
             Assert.Equal(gold - 5000, PersonControl.Instance.gold);
 
             // Its half hour passed: the couple and the guest are told.
@@ -672,7 +719,7 @@ public class SocialTests : System.IDisposable
         }
     }
 
-    // The NPC function WeddingGuestEntrance opens the guests' panel (OpenUIFuncUtil).
+    // The matchmaker's WeddingGuestEntrance opens the guests' panel.
     [Fact]
     public void AGuestSeesTheInvitationAndWaitsForTheWeddingToBegin()
     {
@@ -712,7 +759,7 @@ public class SocialTests : System.IDisposable
             groom.Send(invite);
             Assert.Equal(500412, groom.Receive<GCInvateToWeddingRet>().RetCode);
 
-            OpenUIFuncUtil.Instance.OpenWeddingGuestEntrancePanel();
+            AtNpc(Matchmaker, 3);
             Assert.True(game.RunUntil(() => GameFixture.Shows("Groom86Bride86")));
             Assert.Equal("1/1", Text(Entrance + "Info/Count/Label"));
             Assert.Equal(Config.GetDictionary(500402)._CN, Text(Entrance + "EnterButton/Label"));
@@ -720,14 +767,18 @@ public class SocialTests : System.IDisposable
         }
     }
 
-    // Job 87: CampManager's sends are empty and CampModelHandle registers nothing, so the NPC
-    // functions' checks (what FunctionBtn calls) are all a player meets.
+    // Job 87, at the camps' envoy: CampManager's sends are empty and CampModelHandle registers
+    // nothing, so its checks are all a player meets: too low a level, or leaving another camp.
     [Fact]
     public void CampsRefuseTooLowALevelAndLeavingAnotherCamp()
     {
-        Assert.False(CampManager.Instance.CheckCanJoinInCamp(1));
+        game.Gm("levelup 1"); // other tests leave the hero higher; the client shows only a rise
+        game.Gm("levelup 39");
+        Assert.True(game.RunUntil(() => PersonControl.Instance.level == 39));
+        AtNpc(Envoy, 0);
         Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(401101)._CN)));
-        Assert.False(CampManager.Instance.CheckCanLeaveCamp(2));
+        AtNpc(Envoy, 3);
         Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(401114)._CN, Config.GetDictionary(401112)._CN))));
+        Assert.Equal(0, PersonControl.Instance.campId);
     }
 }
