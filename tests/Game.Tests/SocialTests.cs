@@ -77,10 +77,14 @@ public class SocialTests : System.IDisposable
         game.Player.Run(1f);
     }
 
+    // SocialPanel's back, then MainFuncPanel put away (it goes once its tween has run).
     void CloseSocial()
     {
         game.Command("click " + Social + "BackBtn");
         game.Player.Run(0.5f);
+        if (UIControl.GetPanel(Panels.MainFuncPanel) != null)
+            game.Command("click /UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position/PutAwayBtn");
+        Assert.True(game.RunUntil(() => UIControl.GetPanel(Panels.MainFuncPanel) == null, 3f));
     }
 
     // Chooses a tab: the stand-in's toggles have no group, so one still on is clicked off first.
@@ -145,9 +149,9 @@ public class SocialTests : System.IDisposable
     const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
     const string Matchmaker = "/_6_NPC/NPC_Friend/红娘", Elder = "/_6_NPC/NPC_Friend/结义长老", Envoy = "/_6_NPC/NPC_Friend/阵营使者";
 
-    // Walks to a few metres south of the city's NPC (the joystick south, then a touch on the
-    // ground), touches it and waits for its menu to show the button of the function of that place
-    // in its NpcBase row (the buttons are named by it).
+    // Walks to a few metres south-west of the city's NPC (the joystick south, then a touch on the
+    // ground; the hero not between the camera and the NPC), touches it and waits for its menu to
+    // show the button of the function of that place in its NpcBase row (the buttons are named by it).
     static string Button(int function)
     {
         return "Grid/" + (90000 + function) + " /FunctionBtn";
@@ -162,7 +166,7 @@ public class SocialTests : System.IDisposable
             game.Command("stick 0 -1 0.5");
             game.Player.Run(0.7f);
         }
-        game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", at.x, at.z - 3f));
+        game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", at.x - 3f, at.z - 1f));
         game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f);
         game.Command("touch " + npc);
         Assert.True(game.RunUntil(() => game.Screen().Contains("button " + Button(function)), 5f));
@@ -505,6 +509,14 @@ public class SocialTests : System.IDisposable
             Assert.Equal("Pal84", Text(Brother + "Name/Label"));
             Assert.Equal("桃园二义", Text(Brother + "Title/Label"));
             CloseSocial();
+
+            // The elder's own title: two words before the group's last.
+            AtNpc(Elder, 2);
+            Assert.True(game.RunUntil(() => GameObject.Find(Name) != null));
+            Assert.Equal("义", Text(Name + "ContentGet/Input1/Name2"));
+            game.Player.Run(0.2f);
+            game.Command("click " + Name + "CancelButton");
+            Assert.True(game.RunUntil(() => UIControl.GetPanel(Panels.SetJieYiNamePanel) == null));
 
             AtNpc(Elder, 1);
             Yes();
