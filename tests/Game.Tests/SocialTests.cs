@@ -331,7 +331,8 @@ public class SocialTests : System.IDisposable
             MailManager.Instance.SendDeleteAllMailMsg();
             Assert.True(game.RunUntil(() => hero.Mails.Count == 0 && MailManager.Instance.MailList.Count == 0));
             int stones = Bag.Count(hero, 602001);
-            game.Server.Game.Area<Mail>().SendSystemMail(hero, "系统", "奖励83", new int[] { 602001, 605000 }, new int[] { 2, 1 });
+            lock (game.Server.Game) // the server's areas run under its lock
+                game.Server.Game.Area<Mail>().SendSystemMail(hero, "系统", "奖励83", new int[] { 602001, 605000 }, new int[] { 2, 1 });
             CGSendPrivateMail letter = new CGSendPrivateMail();
             letter.ToPlayerguId = PersonControl.Instance.guid;
             letter.Title = string.Empty;
@@ -344,6 +345,10 @@ public class SocialTests : System.IDisposable
             Tab(Social + "TabMenu/EmailButton");
             Assert.True(game.RunUntil(() => GameFixture.Shows("奖励83")));
             Assert.True(Rows<MailReceiveItem>(Mail + "ReceivePanel/LeftPart/ScrollView/ScrollGrid") >= 2);
+            // Chosen, it is read: the list is drawn again on the server's answer.
+            Assert.True(game.RunUntil(() => Text(Mail + "ReceivePanel/RightPart/MailSender") == "系统"
+                && hero.Mails.Exists(m => m.Content == "奖励83" && m.MailStatus == (int)Enum_MailStatus.READ)));
+            game.Player.Run(0.2f);
             game.Command("click " + Mail + "ReceivePanel/RightPart/Buttons/2_ExtractButton");
             Assert.True(game.RunUntil(() => Bag.Count(hero, 602001) == stones + 2));
             Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(301056)._CN)));
@@ -370,7 +375,8 @@ public class SocialTests : System.IDisposable
         using (OtherPlayer p = new OtherPlayer(game.Server, "Bea83"))
         {
             Role role = game.Server.Game.SessionOf(p.PlayerId).Role;
-            game.Server.Game.Area<Mail>().SendSystemMail(role, "系统", "Full83", new int[] { 602001 }, new int[] { 3 });
+            lock (game.Server.Game)
+                game.Server.Game.Area<Mail>().SendSystemMail(role, "系统", "Full83", new int[] { 602001 }, new int[] { 3 });
             long guid = p.Receive<GCNotifyNewMail>().MailInfo.Guid;
             CGTakeAllAttachment take = new CGTakeAllAttachment();
             role.BagNum = role.Bag.Count;
@@ -435,7 +441,8 @@ public class SocialTests : System.IDisposable
         using (OtherPlayer b = new OtherPlayer(game.Server, "Bo82"))
         {
             Bag bag = game.Server.Game.Area<Bag>();
-            bag.GiveItem(game.Server.Game.SessionOf(a.PlayerId), 710002, 2);
+            lock (game.Server.Game)
+                bag.GiveItem(game.Server.Game.SessionOf(a.PlayerId), 710002, 2);
             CGGiveFlower give = new CGGiveFlower();
             give.PlayerGuid = b.Guid;
             give.FlowerId = 2;
@@ -722,7 +729,8 @@ public class SocialTests : System.IDisposable
             Assert.Equal(gold - 5000, PersonControl.Instance.gold);
 
             // Its half hour passed: the couple and the guest are told.
-            game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.Wedding.OrderTime -= 30 * 60000;
+            lock (game.Server.Game)
+                game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.Wedding.OrderTime -= 30 * 60000;
             Assert.Equal(0, guest.Receive<GCWeddingStartNotice>().Self);
             Assert.True(game.RunUntil(() => PersonControl.Instance.weddingState == 2 && GameFixture.Shows(Config.GetDictionary(500356)._CN)));
             game.Command("click /UI Root/Camera/StretchObj/WeddingTipsPanel(Clone)/Anchor_Bottom/1_CancelButton");
