@@ -46,6 +46,13 @@ public class MissionTests
         return go == null ? null : go.GetComponent<UILabel>().text;
     }
 
+    // The hero's gold on the server and as the client shows it (other tests may set the server's
+    // alone).
+    bool Gold(int gold)
+    {
+        return Hero.Role.Gold == gold && PersonControl.Instance.gold == gold;
+    }
+
     // The tracker's item of the mission: its name is the row's sortIndex.
     static string Tracked(MissionBase row)
     {
@@ -72,6 +79,7 @@ public class MissionTests
     {
         string item = Tracked(row);
         Assert.True(m_game.RunUntil(() => Find(item + "/Btn") != null, 5f));
+        m_game.Player.Run(0.1f); // a new item's Start joins its click
         m_game.Command("click " + item + "/Btn");
         Assert.True(m_game.RunUntil(() => Find(Detail) != null, 15f));
         Assert.Equal(row.taskName, Text(Detail + "/Title/Label"));
@@ -108,7 +116,7 @@ public class MissionTests
             m_game.Server.Game.Area<Bag>().TakeItem(Hero, Horn, horn.maxOwnNum - horns);
 
         Go(first, 9710);
-        Assert.True(m_game.RunUntil(() => PersonControl.Instance.gold == gold + 500 && Find(Tracked(first)) == null));
+        Assert.True(m_game.RunUntil(() => Gold(gold + 500) && Find(Tracked(first)) == null));
         Assert.Equal(horns + 1, Bag.Count(role, Horn));
 
         // The smith offers the next one.
@@ -146,7 +154,7 @@ public class MissionTests
         Assert.True(m_game.RunUntil(() => Text(Tracked(second) + "/TrackingLabel") != null
             && Text(Tracked(second) + "/TrackingLabel").Contains("[u]村长"), 3f));
         Go(second, 9710);
-        Assert.True(m_game.RunUntil(() => PersonControl.Instance.gold == gold + 1300 && Find(Tracked(second)) == null));
+        Assert.True(m_game.RunUntil(() => Gold(gold + 1300) && Find(Tracked(second)) == null));
         Assert.Equal(stones - second.targetNum, Bag.Count(role, Stone));
         Assert.Contains(second.id, role.DoneMissions);
     }
@@ -174,6 +182,7 @@ public class MissionTests
         Assert.True(m_game.RunUntil(() => Find(Detail) != null, 3f));
         Assert.Equal(dragon.taskName, Text(Detail + "/Title/Label"));
         Assert.Equal(Config.GetDictionary(9709)._CN, Text(Detail + "/MissionInfo/MissionButton/Label"));
+        m_game.Player.Run(0.1f);
         m_game.Command("click " + Detail + "/MissionInfo/MissionButton");
         Assert.True(m_game.RunUntil(() => QuestManager.Instance.MissionObjDic.ContainsKey(dragon.id), 3f));
         // The tracker's item is named by the mission's state (it is done at once: a visit).
@@ -181,10 +190,144 @@ public class MissionTests
         Assert.True(m_game.RunUntil(() => Text(item() + "/TrackingLabel") != null && Text(item() + "/TrackingLabel").Contains("[u]村长"), 3f));
         Assert.Equal("【活动】" + dragon.taskName + "[-]", Text(item() + "/NameLabel"));
 
+        m_game.Player.Run(0.1f);
         m_game.Command("click " + item() + "/Btn");
         Assert.True(m_game.RunUntil(() => Text(Detail + "/MissionInfo/MissionButton/Label") == Config.GetDictionary(9710)._CN, 15f));
-        Assert.True(m_game.RunUntil(() => PersonControl.Instance.gold == gold + 1000 && !QuestManager.Instance.MissionObjDic.ContainsKey(dragon.id), 6f));
+        Assert.True(m_game.RunUntil(() => Gold(gold + 1000) && !QuestManager.Instance.MissionObjDic.ContainsKey(dragon.id), 6f));
         Assert.Contains(dragon.id, role.DoneMissions);
+    }
+
+    // Job 75: the activity hall's weekly entry opens WeeklyMissionPanel with the role's weekly
+    // missions: the offered one swapped for gold, accepted, finished at once for the token (refused
+    // without it) and handed in for the round's reward; the week's count goes up.
+    [Fact]
+    public void WeeklyMissionsAreSwappedAcceptedFinishedAtOnceAndHandedIn()
+    {
+        const string Hall = "/UI Root/Camera/StretchObj/ActivityPanelNew(Clone)";
+        const string Weekly = Hall + "/WeeklyMissionPanel(Clone)";
+        const string Buttons = Weekly + "/RightPart/NotFinish/Buttons";
+        const string Describe = Weekly + "/RightPart/NotFinish/MissionInfo/Labels/Describe";
+        const string SortButtons = Main + "/FuncModule/ButtonsPanel/SortButtons";
+        int[] weekly = Config.GetConstant("weekly_mission").constant7;
+        Role role = Hero.Role;
+        int level = role.Level;
+        m_game.Gm("levelup 20");  // the level of the config's Exp row that holds the weekly base
+        m_game.Gm("money 100");
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.level == 20, 3f));
+        if (Find(SortButtons + "/a_ActivityBtn") == null)
+            m_game.Command("click " + SortButtons + "/DirectionBtn");
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + SortButtons + "/a_ActivityBtn");
+        string entry = Hall + "/CopySelect/ScrollView_Right/ScrollGrid/37";
+        Assert.True(m_game.RunUntil(() => Find(entry + "/5_go") != null, 10f));
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + entry + "/5_go");
+        int done = role.WeekDone, gold = role.Gold;
+        Assert.True(m_game.RunUntil(() => Text(Weekly + "/LeftPart/WeekProgress/Label") == string.Format(Config.GetDictionary(500500)._CN, done, weekly[1]), 5f));
+
+        // Another mission for the level's share of gold.
+        MissionBase offered = Config.GetMissionBase(role.WeeklyMissionId);
+        Assert.Equal(offered.taskDesc + "(0/" + offered.targetNum + ")", Text(Describe));
+        m_game.Command("click " + Buttons + "/refreshBtn");
+        int cost = Config.GetExp(20).baseGold * weekly[2] / 1000;
+        Assert.True(m_game.RunUntil(() => Gold(gold - cost), 3f));
+        MissionBase row = Config.GetMissionBase(role.WeeklyMissionId);
+        Assert.NotEqual(offered.id, row.id);
+        Assert.True(m_game.RunUntil(() => Text(Describe) == row.taskDesc + "(0/" + row.targetNum + ")", 3f));
+
+        // Accepted; finishing at once is refused without the token (its button greyed, the
+        // server's tip), then done with it.
+        m_game.Command("click " + Buttons + "/acceptButton");
+        Assert.True(m_game.RunUntil(() => Find(Buttons + "/finishBtn") != null, 3f));
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Bag>().TakeItem(Hero, weekly[4], Bag.Count(role, weekly[4]));
+        Assert.True(m_game.RunUntil(() => !Find(Buttons + "/finishBtn").GetComponent<UIImageButton>().isEnabled, 3f));
+        CGWeeklyMissionFinishImmediately finish = new CGWeeklyMissionFinishImmediately();
+        finish.MissionIndex = WeeklyMissionPanel.Instance.CurMissionInfo.TaskIndex;
+        NetManager.Instance.SendToGameServer(finish);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(300644)._CN), 3f));
+        Assert.Equal(row.taskDesc + "(0/" + row.targetNum + ")", Text(Describe));
+        m_game.Gm("giveitem " + weekly[4] + " " + weekly[3]);
+        Assert.True(m_game.RunUntil(() => Find(Buttons + "/finishBtn").GetComponent<UIImageButton>().isEnabled, 3f));
+        m_game.Command("click " + Buttons + "/finishBtn");
+        Assert.True(m_game.RunUntil(() => Find(Buttons + "/commitButton") != null, 3f));
+        Assert.Equal(row.taskDesc + "(" + row.targetNum + "/" + row.targetNum + ")", Text(Describe));
+
+        // Handed in: the round's gold, the week's count.
+        int reward = int.Parse(Text(Weekly + "/RightPart/NotFinish/MissionInfo/Rewards/Gold/1_Value"));
+        Assert.Equal((int)(Config.GetExp(20).baseGold * (Config.GetConstant("weekly_mission_reward_gold").constant7[role.RoundDone] / 1000f) * (row.rewardRatio / 1000f)), reward);
+        m_game.Command("click " + Buttons + "/commitButton");
+        Assert.True(m_game.RunUntil(() => Gold(gold - cost + reward), 3f));
+        Assert.True(m_game.RunUntil(() => Text(Weekly + "/LeftPart/WeekProgress/Label") == string.Format(Config.GetDictionary(500500)._CN, done + 1, weekly[1]), 3f));
+        m_game.Command("click " + Hall + "/BG/CloseBtn");
+        Assert.True(m_game.RunUntil(() => Find(Hall) == null, 3f));
+        m_game.Gm("levelup " + level);
+    }
+
+    // Job 74: the activity hall's daily entry opens DailyMissionListPanel with the role's daily
+    // missions: swapped by a free refresh, one accepted, its items counted and handed in from its
+    // cell for the level's gold by its ratios; the day's reward is refused before enough are done.
+    [Fact]
+    public void DailyMissionsAreSwappedAcceptedAndHandedIn()
+    {
+        const string Hall = "/UI Root/Camera/StretchObj/ActivityPanelNew(Clone)";
+        const string Daily = Hall + "/DailyMissionListPanel(Clone)";
+        const string Cell = Daily + "/0_BasePart/1_ListScrollView/ScrollGrid/DailyMissionCell(Clone)";
+        const string SortButtons = Main + "/FuncModule/ButtonsPanel/SortButtons";
+        Role role = Hero.Role;
+        int level = role.Level;
+        m_game.Gm("levelup 20");  // the level of the config's Exp row that holds the daily base
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.level == 20, 3f));
+        MissionTab();
+        if (Find(SortButtons + "/a_ActivityBtn") == null)
+            m_game.Command("click " + SortButtons + "/DirectionBtn");
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + SortButtons + "/a_ActivityBtn");
+        string entry = Hall + "/CopySelect/ScrollView_Right/ScrollGrid/7";
+        Assert.True(m_game.RunUntil(() => Find(entry + "/5_go") != null, 10f));
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + entry + "/5_go");
+        System.Func<string> first = () => Config.GetMissionBase(role.Dailies[0].Id).taskName;
+        Assert.True(m_game.RunUntil(() => Text(Cell + "/1_Labels/1_SubType") == first(), 5f));
+        Assert.Contains("DailyMissionCell(Clone)#2/1_Labels/1_SubType: " + Config.GetMissionBase(role.Dailies[1].Id).taskName, m_game.Screen());
+        Assert.Equal(role.DailyDone + "/" + Config.GetConstant("daily_mission_base").constant7[0], Text(Daily + "/1_TopPart/1_ProgressBar/1_NumberLabel"));
+
+        // The day's reward before enough are done: the server's refusal, nothing given.
+        if (role.DailyRewarded == false && role.DailyDone < Config.GetConstant("daily_mission_base").constant7[0])
+        {
+            NetManager.Instance.SendToGameServer(new CGDailyReceiveAllReward());
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(NetModuleError.DAILY_MISSION_COUNT_ERROR)._CN), 3f));
+            Assert.False(role.DailyRewarded);
+        }
+
+        // A free refresh swaps the missions not accepted.
+        if (role.DailyRefreshes < Config.GetConstant("daily_mission_base").constant7[2])
+        {
+            string before = first();
+            m_game.Command("click " + Daily + "/0_BasePart/2_Buttons/2_RefreshAllButton");
+            Assert.True(m_game.RunUntil(() => first() != before && Text(Cell + "/1_Labels/1_SubType") == first(), 3f));
+        }
+
+        // Accepted; its items counted as the bag gets them; handed in from its cell for the level's
+        // gold by its ratios.
+        MissionBase row = Config.GetMissionBase(role.Dailies[0].Id);
+        int gold = role.Gold, done = role.DailyDone, owned = Bag.Count(role, row.taskTarget);
+        m_game.Command("click " + Cell + "/2_Buttons/2_AcceptButton");
+        Assert.True(m_game.RunUntil(() => Find(Cell + "/2_Buttons/5_FinishButton") != null || Find(Cell + "/2_Buttons/4_CompleteButton") != null, 3f));
+        Assert.Contains(role.Missions, m => m.Id == row.id);
+        if (owned < row.targetNum)
+            m_game.Gm("giveitem " + row.taskTarget + " " + (row.targetNum - owned));
+        Assert.True(m_game.RunUntil(() => Find(Cell + "/2_Buttons/4_CompleteButton") != null, 5f));
+        Assert.Equal(row.taskDesc + "(" + System.Math.Max(owned, row.targetNum) + "/" + row.targetNum + ")", Text(Cell + "/1_Labels/2_Describe"));
+        int reward = int.Parse(Text(Cell + "/3_Rewards/1_Gold/1_Value"));
+        m_game.Player.Run(0.1f);
+        m_game.Command("click " + Cell + "/2_Buttons/4_CompleteButton");
+        Assert.True(m_game.RunUntil(() => Gold(gold + reward) && role.DailyDone == done + 1, 5f));
+        Assert.Equal(System.Math.Max(owned, row.targetNum) - row.targetNum, Bag.Count(role, row.taskTarget));
+        Assert.True(m_game.RunUntil(() => Text(Daily + "/1_TopPart/1_ProgressBar/1_NumberLabel") == (done + 1) + "/" + Config.GetConstant("daily_mission_base").constant7[0], 3f));
+        m_game.Command("click " + Hall + "/BG/CloseBtn");
+        Assert.True(m_game.RunUntil(() => Find(Hall) == null, 3f));
+        m_game.Gm("levelup " + level);
     }
 
     // Walks (the joystick south, then a touch on the ground) to a few metres south of the NPC, in
