@@ -328,7 +328,8 @@ public class SocialTests : System.IDisposable
             BeFriends(pal);
             Role hero = game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role;
             // The mails other tests sent the hero go first (the list shows 30), by the game's delete-all.
-            MailManager.Instance.SendDeleteAllMailMsg();
+            if (hero.Mails.Count > 0)
+                MailManager.Instance.SendDeleteAllMailMsg();
             Assert.True(game.RunUntil(() => hero.Mails.Count == 0 && MailManager.Instance.MailList.Count == 0));
             int stones = Bag.Count(hero, 602001);
             lock (game.Server.Game) // the server's areas run under its lock
