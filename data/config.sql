@@ -2357,6 +2357,10 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) V
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('examination_open_level', 'growth guide opens at level', 'examination', 1, 20);
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant7) VALUES ('gang_tree', 'gang tree: items 1 and 2, activity, most points, item points, prayer points, bubble points, seconds between bubbles, prayers; contribution and exp ratio at the most', 'gang', 0, 20, 0.5, '610001,610002,0,100,20,10,5,3,3');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_tree_fruit', 'gang tree: the sums of the fruit tiers, the last is the whole', 'gang', 0, '50,150,300,300');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('gang_dazuo_1', 'gang meditation 1: exp a round, ingot cost, minutes, a round seconds', 'gang', 0, '静坐修炼，免费，每轮经验100', '100,0,30,5');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('gang_dazuo_2', 'gang meditation 2', 'gang', 0, '焚香修炼，消耗{0}元宝，每轮经验300', '300,20,30,5');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('gang_dazuo_3', 'gang meditation 3', 'gang', 0, '灵香修炼，消耗{0}元宝，每轮经验600', '600,50,30,5');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_dazuo_pos', 'gang meditation circle: scene, radius (m), centre (cm)', 'gang', 0, '43,4,3000,0,3400');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
@@ -3199,6 +3203,10 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7079, 'gang tree: give a
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522787, 'gang tree: prayer wait', '冷却：', 'Wait: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522788, 'gang tree: contribution award', '帮贡', 'Contribution');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522789, 'gang tree: points', '培养值：{0}', 'Tree points: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7076, 'meditation: join a gang first', '加入帮派后才能修炼', 'Join a gang to meditate');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522769, 'meditation: exp gained', '经验：{0}', 'Exp: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522770, 'meditation: spirit gained', '灵力：{0}', 'Spirit: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522771, 'meditation: not while reviving', '复活中，无法修炼', 'You cannot meditate while reviving');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);

@@ -7,6 +7,9 @@
 // raises its own points (to the most) with an item, a prayer, or the bubbles that pouring brings;
 // the gang's sum rises with them, and a member at the most gets the tree's award; the sum's tier
 // (Constant gang_tree_fruit) gives a fruit (UnionBase treeappleID).
+// Meditation (Constant gang_dazuo_N: its exp a round, its ingot cost, its minutes, a round's
+// seconds): a member who chose one meditates in the home's circle (gang_dazuo_pos) round after round
+// (the gather of type DAZUO_LOGIC: check, begin, sync) for its exp until its time is up.
 using System;
 using System.Collections.Generic;
 using selnero.message;
@@ -20,6 +23,9 @@ namespace GameServer
         public bool GangTreePour, GangTreeFruit;             // pouring; the fruit taken
         public long GangTreeBubbleAt;                        // ms since 1970 of the last bubble
         public Dictionary<int, int> GangTreeBubbles = new Dictionary<int, int>();   // index: type
+        public Constant Dazuo;                               // the meditation chosen (gang_dazuo_N), or null
+        public long DazuoUntil, DazuoRoundAt;                // ms since 1970: its end; the round's start, 0 out of it
+        public long DazuoExp;                                // the exp it gave
 
         /// <summary>The owner of the role's scene (GCEnterSceneRet.ExtParam): in a gang's home, its gang.</summary>
         public long SceneOwner
@@ -36,6 +42,8 @@ namespace GameServer
         // refusals, as the tree panel words them.
         const int NotMember = 500014, Received = 500044, NothingYet = 500045, TreeFull = 500076, NoTreeItem = 500077,
             Praying = 500079, NoPrays = 500080;
+        const int IngotsShort = 7505;
+        const int DazuoGather = (int)GameDefines.GatherType.DAZUO_LOGIC;
         // The prayer's wait (s), as GangTreePanel counts it; the bubbles a tree shows at once.
         const int PrayWait = 60, Bubbles = 10;
 
@@ -80,6 +88,38 @@ namespace GameServer
                 case CGAskGangTreeFruit m:
                     session.Send(new GCAskGangTreeFruitRet { RetCode = Fruit(session) });
                     return true;
+                case CGGangDazuoOpenAsk m:
+                    session.Send(new GCGangDazuoOpenAskRet { RetCode = me.Guild == null ? NotMember : 0 });
+                    return true;
+                case CGGangDazuoOpen m:
+                    session.Send(new GCGatherCanGoRet { Gtype = DazuoGather, RetCode = Meditate(session, m.XiangType) });
+                    return true;
+                case CGGatherCanGo m when m.Gtype == DazuoGather:
+                    // 1: no meditation to go on with, which the client passes over.
+                    session.Send(new GCGatherCanGoRet { Gtype = DazuoGather, RetCode = Meditating(me) ? 0 : 1 });
+                    return true;
+                case CGGatherCheck m when m.Gtype == DazuoGather:
+                    GCGatherCheckRet check = new GCGatherCheckRet { Gtype = DazuoGather, RetCode = Meditating(me) ? 0 : NotMember };
+                    if (Meditating(me))
+                    {
+                        check.Itemid = 0;
+                        check.Time = me.Dazuo.constant7[3] * 1000;
+                        check.MaxTime = me.DazuoUntil;
+                    }
+                    session.Send(check);
+                    return true;
+                case CGGatherBegin m when m.Gtype == DazuoGather:
+                    if (Meditating(me))
+                        me.DazuoRoundAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                    session.Send(new GCGatherBeginRet { Gtype = DazuoGather, RetCode = Meditating(me) ? 0 : NotMember });
+                    return true;
+                case CGGatherSync m when m.Gtype == DazuoGather:
+                    Round(session);
+                    return true;
+                case CGGatherInterrpt m when m.Gtype == DazuoGather:
+                    // Out of the circle the round is lost; the meditation waits for the role's return.
+                    me.DazuoRoundAt = 0;
+                    return true;
                 case CGGangOutInfo m:
                     session.Send(new GCGangOutInfoRet { OutGangTimes = me.OutGangTimes, LastOutGangTime = me.LastOutGangTime });
                     return true;
@@ -104,6 +144,47 @@ namespace GameServer
             Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
         }
 
+        static bool Meditating(Role role)
+        {
+            return role.Dazuo != null && role.Guild != null && DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() < role.DazuoUntil;
+        }
+
+        // The member starts the meditation of gang_dazuo_N for its ingots (the bound ones first).
+        int Meditate(Session session, int type)
+        {
+            Role me = session.Role;
+            Constant row = Config.GetConstant("gang_dazuo_" + type);
+            int cost = row != null ? row.constant7[1] : 0;
+            int ret = me.Guild == null || row == null ? NotMember
+                : Bag.Money(me, ItemDef.VirtualType.BINDINGOT) + Bag.Money(me, ItemDef.VirtualType.INGOT) < cost ? IngotsShort : 0;
+            if (ret != 0)
+                return ret;
+            Bag bag = Server.Area<Bag>();
+            int bound = Math.Min(cost, Bag.Money(me, ItemDef.VirtualType.BINDINGOT));
+            bag.TakeMoney(session, ItemDef.VirtualType.BINDINGOT, bound);
+            bag.TakeMoney(session, ItemDef.VirtualType.INGOT, cost - bound);
+            me.Dazuo = row;
+            me.DazuoUntil = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + row.constant7[2] * 60000L;
+            me.DazuoRoundAt = 0;
+            me.DazuoExp = 0;
+            return 0;
+        }
+
+        // A round sat out to its end gives its exp; the client is told the meditation's sum.
+        void Round(Session session)
+        {
+            Role me = session.Role;
+            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            bool done = Meditating(me) && me.DazuoRoundAt > 0 && now >= me.DazuoRoundAt + me.Dazuo.constant7[3] * 1000L - 500;
+            if (done)
+            {
+                Server.Area<Battle>().GainExp(session, me.Dazuo.constant7[0]);
+                me.DazuoExp += me.Dazuo.constant7[0];
+                me.DazuoRoundAt = now;
+            }
+            session.Send(new GCGatherSyncRet { Gtype = DazuoGather, RetCode = done ? 0 : NotMember, Param = me.DazuoExp, Param2 = 0 });
+        }
+
         // In the home the gang's tree sum is shown.
         public override void EnterScene(Session session)
         {
@@ -112,11 +193,17 @@ namespace GameServer
                 session.Send(new GCCurrentGangTreePoint { GangTreePoint = me.Guild.TreePoint });
         }
 
-        // While the role pours, a bubble comes every few seconds (gang_tree's constant7[7]) to a free place.
+        // A meditation whose time is up ends; while the role pours, a bubble comes every few seconds (gang_tree's constant7[7]) to a free place.
         public override void Tick(Session session)
         {
             Role me = session.Role;
             long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            // A meditation whose time is up ends.
+            if (me.Dazuo != null && now >= me.DazuoUntil)
+            {
+                me.Dazuo = null;
+                session.Send(new GCGatherStop { Gtype = DazuoGather, RetCode = 0 });
+            }
             if (!me.GangTreePour || me.Guild == null || now < me.GangTreeBubbleAt + Tree(7) * 1000L || me.GangTreeBubbles.Count >= Bubbles)
                 return;
             me.GangTreeBubbleAt = now;

@@ -491,10 +491,7 @@ public class GangTests : IDisposable
         string tree = "/UI Root/Camera/StretchObj/GangTreePanel(Clone)";
         string points = tree + "/4_ProgressBar/1_ProgressBar/3_Label";
         int most = GangManager.Instance.GangTreeMaxPoint;
-        Click(Main + "/FuncModule/StayDisplay/GangHome/HomeBtn/GangTree");
-        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90000 /FunctionBtn/Label: " + Text(302239)), 10f));
-        m_game.Player.Run(2f);
-        Click(Title + "/Grid/90000 /FunctionBtn", 1f);
+        HomeNpc("GangTree", 302239);
         Assert.True(m_game.RunUntil(() => Label(points) == Text(522789, "0/" + most)));
         Assert.Equal(GangManager.Instance.GangTreeMaxPrayCount.ToString(), Label(tree + "/3_PrayTrainBtn/CountLabel"));
 
@@ -539,6 +536,7 @@ public class GangTests : IDisposable
             Assert.Equal(500079, lead.Receive<GCAskPrayGangTreeRet>().RetCode);
 
             Say(lead, "@@giveitem " + tree[0] + " 10");
+            Assert.True(m_game.RunUntil(() => Bag.Count(role, tree[0]) == 10));
             int trainings = 0;
             while (role.GangTreePoint < tree[3])
             {
@@ -558,5 +556,40 @@ public class GangTests : IDisposable
             lead.Send(new CGAskGangTreeFruit());
             Assert.Equal(500044, lead.Receive<GCAskGangTreeFruitRet>().RetCode);
         }
+    }
+
+    // The home's HUD button leads to this NPC; its function button is clicked.
+    void HomeNpc(string button, int function)
+    {
+        Click(Main + "/FuncModule/StayDisplay/GangHome/HomeBtn/" + button);
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90000 /FunctionBtn/Label: " + Text(function)), 10f));
+        m_game.Player.Run(2f);
+        Click(Title + "/Grid/90000 /FunctionBtn", 1f);
+    }
+
+    // Job 98: the meditation NPC opens GangDaZuoPanel with its three kinds; one that costs ingots
+    // shows the game's tip without them; the free one starts, and in the circle each round sat
+    // out gives its exp.
+    [Fact]
+    public void HeroMeditatesInTheGangHome()
+    {
+        CreateGang("Cuckoos");
+        GoHome();
+        string panel = "/UI Root/Camera/StretchObj/GangDaZuoPanel(Clone)/3_DaZuo/";
+        Constant free = Config.GetConstant("gang_dazuo_1"), paid = Config.GetConstant("gang_dazuo_2");
+        HomeNpc("GangDaZuo", 302237);
+        Assert.True(m_game.RunUntil(() => Label(panel + "1_DaZuo/3_InfoLabel") == free.constant1));
+        Assert.Equal(string.Format(paid.constant1, paid.constant7[1]), Label(panel + "2_DaZuo/3_InfoLabel"));
+        Click(panel + "2_DaZuo/4_DaZuoBtn", 1f);
+        Assert.True(GameFixture.Shows(Text(7505)));
+        Assert.Null(Hero.Dazuo);
+
+        HomeNpc("GangDaZuo", 302237);
+        Click(panel + "1_DaZuo/4_DaZuoBtn", 1f);
+        string cell = "/UI Root/Camera/StretchObj/GangDaZuoCell(Clone)";
+        Assert.True(m_game.RunUntil(() => At(cell) != null));
+        int exp = Hero.Exp;
+        Click(cell);
+        Assert.True(m_game.RunUntil(() => Hero.Exp == exp + free.constant7[0] && GangManager.Instance.GangDaZuoExp == free.constant7[0], free.constant7[3] + 3f));
     }
 }
