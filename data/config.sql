@@ -2288,7 +2288,7 @@ CREATE TABLE YuanbaoShop (
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel) VALUES (11, 'copy category 11', '1,2', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
-INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2', '日常活动', 21, 4);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2,53', '日常活动', 21, 4);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
@@ -2297,10 +2297,11 @@ INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, open
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (8, 'arena', '校场切磋', '全天', '单人', 30, 'UI/Main/CopyScene/ArenaPanel', 'arena', '挑战其他侠客的分身，提升排名获得奖励。', 10);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (9, 'hero tournament', '五魁比武', '全天', '单人', 1, 'UI/Main/CopyScene/WuKuiPanel', 'wukui', '报名参加比武，争夺五魁之位。', 9);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (16, 'world boss', '世界首领', '每天10:00', '多人', 30, 'UI/Main/CopyScene/WorldBossPanel', 'world_boss', '与众侠客一同讨伐世界首领。', 8);
+INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (53, 'card copy', -1, '卡牌副本', '全天', '翻开一张卡牌，挑战卡牌上的首领。', '单人', 45, 'UI/Main/CopyScene/CardCopyPanel', 'copy_card', '刷新卡牌挑选首领，星级越高掉落越好。', 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1', 15);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
-INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('background_open', 'background handling', 'system', 0, '', 0, '0,1,600000,30000');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('background_open', 'background handling', 'system', 0, '', 0, '1,1,600000,2000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('is_jintu_ver', 'build flavour', 'system', 0, '0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('is_gm_version', 'gm build', 'system', 0, '0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('AllowForPreload', 'bundles preloaded at start', 'system', 0, '1,2,3,4,5,6,7,8');
@@ -2354,7 +2355,10 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, c
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_3', 'gang donation 3', 'gang', 0, '元宝捐赠', 0, '100,10000,200,0,50');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('sweep_copy', 'sweep: the level, the token, its count and its price in bound ingots', 'copy', 1, 30, '607001,1,10');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_goods', 'recharge goods (the stand-in server''s list): names, prices in yuan', 'charge', 0, '60元宝,300元宝,980元宝', '6,30,98');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_feedback', 'charge activities (the stand-in server''s list): names and descriptions, types (tiers: TimeReward rewardType 100 + type)', 'charge', 0, '累计充值,活动期间累计充值达到档位即可领取奖励|每日充值,每天充值达到档位即可领取奖励', '1,3');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('examination_open_level', 'growth guide opens at level', 'examination', 1, 20);
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant7) VALUES ('card_group_type', 'card groups: open levels of the group types, the shop refresh ingot type and count', 'card', 1, 2, 20, '45,50,55,60,65');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('card_copy', 'card copy: free refreshes a day, ingots of the paid ones', 'card', 1, 1, '10,20,50');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant7) VALUES ('gang_tree', 'gang tree: items 1 and 2, activity, most points, item points, prayer points, bubble points, seconds between bubbles, prayers; contribution and exp ratio at the most', 'gang', 0, 20, 0.5, '610001,610002,0,100,20,10,5,3,3');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_tree_fruit', 'gang tree: the sums of the fruit tiers, the last is the whole', 'gang', 0, '50,150,300,300');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('gang_dazuo_1', 'gang meditation 1: exp a round, ingot cost, minutes, a round seconds', 'gang', 0, '静坐修炼，免费，每轮经验100', '100,0,30,5');
@@ -2390,6 +2394,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3051, 'put on', '装上'
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3052, 'not authenticated', '[ccc15a]未鉴定[-]', '[ccc15a]Not authenticated[-]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3053, 'random attributes', '[ccc15a]随机属性[-]', '[ccc15a]Random attributes[-]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3054, 'strengthen level', '强化等级：{0}', 'Strengthen level: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4016, 'bug report sent', '提交成功，感谢你的反馈', 'Sent. Thank you for the report');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4017, 'bug report refused', '提交失败，请稍后再试', 'Not sent. Try again later');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3055, 'refine title', '精炼属性（{0}星）', 'Refined attributes ({0} stars)');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3056, 'refine top', '已满级', 'At the top');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3057, 'refine next', '>>+', '>>+');
@@ -2406,6 +2412,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3062, 'sell price', '售
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3118, 'element damage taken more', '额外增加', 'more');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3119, 'element damage taken less', '伤害降低', 'less');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4020, 'char not in font', '含有无法显示的字符', 'It holds a character that cannot be shown');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4031, 'bug report: time and kind needed', '请选择BUG时间和BUG类型', 'Choose when the bug came and its kind');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4032, 'bug report: title and text needed', 'BUG标题和BUG描述不能为空', 'The bug needs a title and a description');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4033, 'voice channel', '该频道不能发送语音', 'No voice in this channel');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3107, 'online', '在线', 'Online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3108, 'offline', '离线', 'Offline');
@@ -2465,7 +2473,26 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7603, 'progress text: ch
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7604, 'progress text: travelling', '正在前往……', 'Travelling...');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7607, 'treasure collected', '采集藏宝成功', 'Treasure collected');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7811, 'recruit join ask', '{0}（{1}级）招募队友挑战{2}，是否申请加入？', '{0} (level {1}) recruits for {2}. Ask to join?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7900, 'auto hp drug below', '气血低于', 'HP below');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7901, 'auto mp drug below', '法力低于', 'MP below');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7902, 'auto drug: then drink', '时自动吃药', 'drinks a drug');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7903, 'auto fight settings tip', '挂机时按以下设置自动战斗', 'Auto fight follows these settings');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7904, 'auto accept team invites', '自动接受组队邀请', 'Accept team invites');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7905, 'auto accept team requests', '自动同意入队申请', 'Accept team requests');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7906, 'soul by hand', '手动附身', 'Soul by hand');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7907, 'auto dismiss needs level 20 and vip 2', '自动分解需要20级且VIP2', 'Auto dismantling needs level 20 and VIP 2');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7908, 'dismiss white', '白色装备', 'White gear');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7909, 'dismiss blue', '蓝色装备', 'Blue gear');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7910, 'dismiss purple', '紫色装备', 'Purple gear');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7911, 'dismiss tip', '拾取时自动分解', 'dismantled when picked up');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7912, 'soul setting', '附身设置', 'Soul');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7913, 'stuck: back to a safe place?', '卡住了吗？确定回到安全的地方吗？', 'Stuck? Go back to a safe place?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7914, 'ask logout', '确定要退出游戏吗？', 'Leave the game?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7915, 'switch role?', '确定要返回角色选择吗？', 'Back to the role list?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7916, 'dismiss purple gear?', '确定自动分解紫色装备吗？', 'Dismantle purple gear on pickup?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7917, 'soul automatically', '自动附身', 'Soul by itself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7918, 'auto soul in fights', '战斗时自动附身', 'Soul in fights');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7919, 'auto skills', '自动释放技能', 'Skills by themselves');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8300, 'name empty', '请输入角色名', 'Enter a role name');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8305, 'role deleted', '角色已删除', 'Role deleted');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8306, 'role will be deleted', '角色将在48小时后删除', 'The role will be deleted in 48 hours');
@@ -2571,6 +2598,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9311, 'bind: on use', '�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9711, 'preview opens at level', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9701, 'mission class: main', '主线', 'Main');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9702, 'mission class: branch', '支线', 'Branch');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9714, 'mission class: activity (dragon, chain)', '活动', 'Event');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9707, 'mission above the level', '等级不足，无法进行该任务', 'Your level is too low for this mission');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9709, 'mission button: accept', '接受任务', 'Accept');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9710, 'mission button: finish', '完成任务', 'Finish');
@@ -2589,6 +2617,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302226, 'mission class 1
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302257, 'mission tracing: hand in to', '交付给', 'Hand in to ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302258, 'mission tracing: one gathered', '（已采集）', ' (gathered)');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302259, 'mission reward does not fit the bag', '背包放不下任务奖励，请先整理背包', 'The bag cannot take the reward; make room first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302260, 'guide: open the bag', '新得到的物品都放进了背包，点这里打开背包看看。', 'New things go into the bag; tap here to open it.');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302706, 'NPC: dragon mission', '龙门任务', 'Dragon gate mission');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300602, 'level too low', '角色等级不符合要求', 'Your level does not meet the need');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9715, 'cannot be sold', '不可出售', 'Cannot be sold');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9745, 'ingot shop way', '元宝商城', 'Ingot shop');
@@ -2953,7 +2983,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7342, 'wheel gift', '恭
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7360, 'dice lap done', '恭喜走完一圈', 'A lap is done');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7361, 'no throws left', '没有掷骰子次数了', 'No throws left');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300010, 'event not started', '活动未开始', 'The event has not started');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301052, 'wheel refreshed', '转盘已刷新', 'The wheel is refreshed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301052, 'refreshed (the wheel, the card copy)', '已刷新', 'Refreshed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523306, 'no carnival', '暂无狂欢活动', 'No carnival now');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523405, 'monster invasion started', '怪物入侵开始了，是否前往？', 'Monsters invade: go there?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3123, 'days signed of 30', '本月累计签到天数：', 'Days signed this month: ');
@@ -3164,6 +3194,26 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5004, 'recharge to the n
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5005, 'see the privileges', '查看特权', 'Privileges');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5006, 'go to recharge', '充值', 'Recharge');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7335, 'goods not for sale now', '{0}暂时不能购买', '{0} cannot be bought now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302255, 'NPC function: equipment shop', '装备商店', 'Equipment shop');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302256, 'NPC function: honour exchange', '荣誉兑换', 'Honour exchange');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7321, 'charge activity: in all', '累计充值{0}元', 'Charge {0} yuan in all');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7325, 'charge activity: today', '今日充值{0}元', 'Charge {0} yuan today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7400, 'charge activity time', '活动时间：{0} 至 {1}', 'From {0} to {1}');
+-- Dictionary: the auction house (AuctionPanel, AuctionPutOnPanel, AuctionItem, AuctionManager).
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4022, 'put on sale', '上架成功', 'On sale');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4023, 'price too low', '单价不能低于最低单价', 'The price is below the lowest');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8701, 'sales on', '已上架：{0}/{1}', 'On sale: {0}/{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8702, 'sale rule', '上架物品收取售价一成的手续费，售出后金币归卖家', 'A tenth of the price is the fee; the gold goes to the seller');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8703, 'hours left', '剩余{0}小时', '{0} hours left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8704, 'buy confirm', '确定花费{0}金币购买{1}个{2}吗？', 'Pay {0} gold for {1} {2}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8705, 'gold short, recharge', '金币不足，是否前往充值？', 'Not enough gold: go to recharge?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8706, 'search: no name', '请输入要搜索的物品名称', 'Enter the name of an item');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8707, 'bought', '购买成功', 'Bought');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8708, 'sale ended', '{0}已下架', '{0} is off sale');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8709, 'sale time up', '{0}拍卖时间已到，已下架', 'The sale of {0} ended');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8710, 'not on sale', '该物品已不在拍卖中', 'This item is no longer on sale');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8711, 'may not be sold', '该物品不能上架', 'This item cannot be sold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8712, 'sales full', '上架数量已满', 'No more sales');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20001, 'wolf shout', '嗷呜——', 'Awoo!');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20002, 'bandit chief shout', '此路是我开！', 'This road is mine!');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8601, 'pk mode 1', '和平模式', 'Peace');
@@ -3183,6 +3233,13 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3104, 'rating 3', '卓�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3105, 'rating 4', '完美', 'Perfect');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3106, 'rating 5', '超神', 'Godlike');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7628, 'recommended power at level', '级推荐战力', ' level: power advised');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3124, 'likes left', '次点赞', ' likes left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4049, 'liked', '点赞成功', 'Liked');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6880, 'rank: own attributes', '这是你自己', 'This is you');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6881, 'rank: chat with self', '不能和自己聊天', 'You cannot chat with yourself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6882, 'rank: flowers to self', '不能给自己送花', 'You cannot send yourself flowers');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6883, 'rank: befriend self', '不能加自己为好友', 'You cannot befriend yourself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4035, 'card copy refresh confirm', '花费{0}元宝刷新卡牌？', 'Refresh the card for {0} ingots?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8514, 'scene name: my gang home', '本帮领地', 'Our gang home');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8515, 'scene name: another gang home', '他帮领地', 'Another gang home');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7089, 'gang home: already there', '你已在帮派领地中', 'You are in the gang home already');
@@ -3214,6 +3271,9 @@ INSERT INTO LoadingTips (id, title, dicId) VALUES (2, 'tip 2', 100302);
 INSERT INTO LoadingTips (id, title, dicId) VALUES (3, 'tip 3', 100303);
 
 -- RandomName: ids run from 1 with no gaps (CreateRolePanel picks two at random).
+INSERT INTO RandList (id, describe, uiSort, itemTitle, mainInfo, myInfo, myRank, resourcePath, subResourcePath, NotReach, openlevel) VALUES (1, 'power board', 1, '战力榜', '战力', '我的战力', '我的排名', 'UI/Main/RandList/RandItem', 'UI/Main/RandList/RankExoItem', '未上榜', 10);
+INSERT INTO RandList (id, describe, uiSort, itemTitle, mainInfo, myInfo, myRank, resourcePath, subResourcePath, NotReach, openlevel) VALUES (3, 'level board', 2, '等级榜', '等级', '我的等级', '我的排名', 'UI/Main/RandList/RandItem', 'UI/Main/RandList/RankExoItem', '未上榜', 10);
+INSERT INTO RandList (id, describe, uiSort, itemTitle, mainInfo, myInfo, myRank, resourcePath, subResourcePath, NotReach, openlevel) VALUES (4, 'demon tower board', 3, '演武之巅', '层数', '我的层数', '我的排名', 'UI/Main/RandList/RandItem', 'UI/Main/RandList/RankExoItem', '未上榜', 30);
 INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VALUES (1, 'name 1', '李', '若雪', '长风');
 INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VALUES (2, 'name 2', '王', '清婉', '子墨');
 INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VALUES (3, 'name 3', '张', '紫烟', '青云');
@@ -3257,6 +3317,7 @@ INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1260,
 INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (1, 'not enough money', 0, '银两不足', 'not enough money');
 INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (2, 'level too low', 0, '需要等级{0}', 'level {0} needed');
 INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (3, 'bag full', 1, '背包已满', 'the bag is full');
+INSERT INTO ServerMessage (id, title, type, text, discribe) VALUES (4, 'entering the wild', 102, '你来到了郊外，这里常有宝箱出没', 'you came to the wild, where treasure chests are found');
 
 -- SkillBase: each career's skills (careerId 1 to 4), the first level of each (no preSkill;
 -- skillLevel 1 of 1, or of 2 where aftSkill names the next; buff1 a SkillBuff the cast puts on the
@@ -3313,6 +3374,8 @@ INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.ba
 -- two drugs (type 5, subType 1 hp, 2 mp; useResult the SkillBuff whose first parameter they
 -- restore; cooling in ms; composition above 0 shows the stack's count) and the rename card (type 6,
 -- subType 16); equipment sells (and resolves) for essence (100008: type 1, subType 8); the materials
+-- (type 7) of strengthening, authenticating and washing; white straw shoes bound when picked up,
+-- which the auto-fight's resolver takes apart.
 -- (type 7) of strengthening, authenticating and washing; gems (type 3, subType their GemType;
 -- composeId their ItemSynthesis).
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100001, 'gold coins', '金币', '游戏中通用的货币', 1, 1, 1, 'icon_gold', 1);
@@ -3335,6 +3398,7 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, typ
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702004, 'identify scroll', '鉴定符', '鉴定装备的随机属性', 2, 1, 1, '材料', 7, 1, 999, 'icon_scroll', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702005, 'wash stone', '洗练石', '重洗装备的随机属性', 2, 1, 1, '材料', 7, 1, 999, 'icon_wash', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702006, 'lock stone', '锁定石', '洗练时锁定一条属性', 3, 1, 1, '材料', 7, 1, 999, 'icon_lock', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702010, 'honour token', '荣誉令', '可在军需官处兑换装备', 3, 1, 1, '兑换', 7, 1, 999, 'icon_token', -1, 0, 1, 1, 999);
 
 -- Equip: the bag's equipment (id the Item's). resid 0: no model of its own (the class's default
 -- look). property1 is attribute type, flag, value (7 physical attack, 9 physical defence). The
@@ -3343,6 +3407,7 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, typ
 INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201001, 'weapon', 0, 0, '0', '7,1,50', '物理攻击');
 INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201010, 'weapon', 0, 0, '0', '7,1,120', '物理攻击');
 INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1, randPropertyGenType, randPropertyCount, randProperty1, randProperty2) VALUES (203001, 'clothes', 0, 3, '0', '9,1,30', '物理防御', 3, 2, '11,10,50', '12,10,50');
+INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (204001, 'shoes', 0, 5, '0', '9,1,5', '物理防御');
 
 -- EquipPlay: the equipment's strengthening (strengthExpRate scales a step's exp, per mille) and
 -- refining (refineMax stars; refineProperty1: the star it opens at, attribute type, flag, value).
@@ -3443,6 +3508,8 @@ INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (710003, 'ring', '同心戒', '求婚时需要的戒指', 4, 1, 7, 1, 'icon_ring', 1, 1, 99);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, isInHouse, maxOwnNum) VALUES (607001, 'sweep token', '扫荡令', '扫荡一次副本，直接获得奖励', 2, 1, 7, 1, 'icon_sweep', 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100005, 'experience', '经验', '积累经验可以提升等级', 1, 11, 0, 'icon_exp', 1);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (204001, 'shoes', '草鞋', '一双旧草鞋，拾取即绑定', 1, 1, 1, '鞋子', 2, 5, 0, 'icon_shoes', 100008, 5, 1, 1, '通用');
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606101, 'newcomer pouch', '新手锦囊', '村长送给新人的锦囊，装着些零碎东西', 2, 1, 1, 7, 1, 'icon_pouch', -1, 0, 1, 1, 99);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610001, 'gang tree item', '灵露', '浇灌帮派神树，增加培养值', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610002, 'gang tree item', '甘露', '浇灌帮派神树，增加培养值', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610011, 'gang tree fruit', '灵果', '帮派神树结出的果实', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
@@ -3460,9 +3527,63 @@ INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, stren
 INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (1, 'preview 1', '坐骑', 15, 'prefunc_name_ride', 'prefunc_ride', '15级开启坐骑', '605000', '1');
 INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (2, 'preview 2', '法宝', 25, 'prefunc_name_fabao', 'prefunc_fabao', '25级开启法宝', '602001', '5');
 
--- FabaoBase: the first fabao, which "@@activefabao" gives, and the level it grows into.
-INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (1, 'fabao level 1', '山河印', 2, 1, 0, 2, '镇压山河的宝印', 'fabao_shanheyin', 101, 100);
-INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp) VALUES (2, 'fabao level 2', '山河印', 2, 2, 0, -1, '镇压山河的宝印', 'fabao_shanheyin', 101, 0);
+-- FabaoBase: the first fabao, which "@@activefabao" gives; refining stones (itemCondition1) raise it
+-- to sub-level 10, where FabaoEvolution 1 evolves it into the second level; both levels can be shown.
+INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp, itemCondition1, addExp, attr1, attr3) VALUES (1, 'fabao level 1', '山河印', 2, 1, 0, 2, '镇压山河的宝印', 'fabao_shanheyin', 101, 100, '602001,0,1', 50, '7,50', '9,20');
+INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp, attr1, attr3) VALUES (2, 'fabao level 1, sub-level 10', '山河印', 2, 1, 10, 3, '镇压山河的宝印', 'fabao_shanheyin', 101, 0, '7,80', '9,35');
+INSERT INTO FabaoBase (id, title, fabaoName, fabaoQuality, fabaoLevel, fabaoSubLvl, nextFabaoId, fabaoDescribe, iconName, modelId, needExp, attr1, attr3) VALUES (3, 'fabao level 2', '乾坤印', 3, 2, 0, -1, '执掌乾坤的宝印', 'fabao_qiankunyin', 102, 0, '7,120', '9,50');
+INSERT INTO FabaoEvolution (id, title, desc, upgradeLevel, upgradeCondition, baseRate, addLucky, luckyThreshold, luckyExchange) VALUES (1, 'level 1 evolves', '进阶到二阶', 30, '602001,0,2', 10000, 10, 0, 1);
+-- FabaoSkill: the fabao's two skill slots (init_fabao_skills), the first with a second level.
+INSERT INTO FabaoSkill (id, title, next, skillOpenLevel, skillBaseID, needMoneyNum, needItemNum) VALUES (1001, 'slot 1 level 1', 1002, 1, 90101, 1000, '602001,1');
+INSERT INTO FabaoSkill (id, title, next, skillOpenLevel, skillBaseID, needMoneyNum, needItemNum) VALUES (1002, 'slot 1 level 2', -1, 2, 90102, 2000, '602001,1');
+INSERT INTO FabaoSkill (id, title, next, skillOpenLevel, skillBaseID, needMoneyNum, needItemNum) VALUES (1101, 'slot 2 level 1', -1, 2, 90201, 3000, '602001,1');
+INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (90101, '镇山', '法宝技能', '受击时减免一成伤害', 'skill_90101', 30000, 100, 1, '1,2');
+INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (90102, '镇山', '法宝技能', '受击时减免两成伤害', 'skill_90101', 30000, 200, 2, '2,2');
+INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (90201, '移岳', '法宝技能', '攻击时附加一成伤害', 'skill_90201', 30000, 150, 2, '1,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('init_fabao_skills', 'fabao: the first skill of each slot (FabaoSkill)', 'fabao', 0, '1001,1101');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301404, 'fabao at its top level', '法宝已达到最高等级', 'The fabao is at its top level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301406, 'fabao: gold short to buy the items', '金币不足', 'Not enough gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301407, 'fabao: items short', '材料不足', 'Not enough materials');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301408, 'fabao skill: fabao level short', '法宝需要达到{0}阶', 'The fabao must reach level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301409, 'fabao show confirm', '确定展示{0}吗？', 'Show {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301413, 'the other has no fabao', '对方还没有法宝', 'No fabao yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301414, 'fabao shown', '展示法宝已更换', 'The fabao shown is changed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301415, 'no fabao yet', '还没有法宝', 'No fabao yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301416, 'fabao evolve button', '进阶', 'Evolve');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301417, 'fabao level-up button', '培养', 'Refine');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301418, 'fabao lucky', '幸运值：{0}', 'Luck: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301419, 'fabao level', '{0}阶', 'Level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301420, 'fabao evolve needs level', '需要等级：{0}', 'Needs level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301421, 'fabao level-up items short', '材料不足', 'Not enough materials');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301422, 'fabao skill opens at level', '法宝{0}阶开启', 'Opens at fabao level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301423, 'fabao skill not active', '未激活', 'Not active');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301424, 'fabao skill activate button', '激活', 'Activate');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301425, 'fabao skill activated', '激活技能：', 'Skill activated: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301426, 'fabao skill raised', '技能升级：', 'Skill raised: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7048, 'fabao evolved', '{0}进阶成功，达到{1}阶：{2}', '{0} evolved to level {1}: {2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7049, 'fabao evolve failed', '进阶失败，幸运值增加{0}', 'Evolving failed, luck +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7050, 'fabao refined', '培养成功，经验增加{0}', 'Refined: exp +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7051, 'fabao refined twice', '暴击！经验增加{0}', 'Critical! exp +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9015, 'not owned colour', '[808080]', '[808080]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1143, 'ten thousand', '万', '0k');
+
+-- WingBase: the wing's two levels, refining stones (raiseCost) giving addExp; WingShow: two wings,
+-- got at levels 20 and 30 (activeCondition 1: the role's level).
+INSERT INTO WingBase (id, title, wingName, icon, needExp, addExp, raiseCost, magAttr1, phyAttr1, attr2, attr3, attr4) VALUES (1, 'wing level 1', '一阶羽翼', 'wing_1', 100, 50, '602001,1', '8,30', '7,30', '9,20', '10,20', '11,10');
+INSERT INTO WingBase (id, title, wingName, icon, needExp, addExp, raiseCost, magAttr1, phyAttr1, attr2, attr3, attr4) VALUES (2, 'wing level 2', '二阶羽翼', 'wing_2', 200, 50, '602001,1', '8,60', '7,60', '9,40', '10,40', '11,20');
+INSERT INTO WingShow (id, title, wingName, modelId, activeCondition, activeValue, activeTime, attr1, obtainHint, isShow) VALUES (1, 'wing got at level 20', '灵羽', 401, 1, 20, -1, '7,10', '20级获得', 1);
+INSERT INTO WingShow (id, title, wingName, modelId, activeCondition, activeValue, activeTime, attr1, obtainHint, isShow) VALUES (2, 'wing got at level 30', '火羽', 402, 1, 30, -1, '9,10', '30级获得', 1);
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7004, 'wing got', '获得翅膀：{0}', 'New wing: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301798, 'wing refined', '培养成功，经验增加{0}', 'Refined: exp +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301799, 'wing refined, criticals', '{0}次暴击！经验增加{1}', '{0} criticals! exp +{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301800, 'wing refined, critical', '暴击！经验增加{0}', 'Critical! exp +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301807, 'wing: items short', '培养材料不足', 'Not enough materials');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301811, 'wing raised', '翅膀升阶：{0}', 'Wing raised: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301812, 'wing raised, critical', '暴击！翅膀升阶：{0}', 'Critical! Wing raised: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523012, 'wing at its top level', '翅膀已达到最高阶', 'The wing is at its top level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3116, 'time left', '剩余时间', 'Time left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3141, 'wing not got', '未获得', 'Not got');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3142, 'fighting power', '战斗力', 'Fighting power');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
@@ -3487,9 +3608,11 @@ INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2003,
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000001, '药师', 11, '13000,0,13200', '疗伤', 2, 2001, 1, 1, '5', '', '受了伤吗？花些铜钱，我替你把气血和法力补满。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000002, '老者', 11, '12400,0,13400', '城中长者', 2, 2002, 1, 1, '', '1', '年轻人，有什么想问的？');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (31000001, '藏宝箱', 11, '12600,0,12700', '', 5, 2003, 1, 1, '', '正在打开宝箱……');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000003, '军需官', 11, '13600,0,13000', '荣誉兑换', 2, 2101, 1, 1, '60,59', '攒够了荣誉令，就来我这里换装备。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1101, 11000001, '药师', 2, 11, 180, '13000,0,13200');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1102, 11000002, '老者', 2, 11, 180, '12400,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, brushTime, npcOri, para1, para2) VALUES (1103, 31000001, '藏宝箱', 5, 11, 60, 0, '12600,0,12700', '602001,2');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1104, 11000003, '军需官', 2, 11, 180, '13600,0,13000');
 INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, menuparam1, menuname2, memulogic2, menuparam2) VALUES (1, 'elder', '城外郊野常有宝箱，你想去看看吗？', 2, '城外是什么地方', 1, '2', '送我去郊外', 2, '12,6400,0,6400');
 INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, menuparam1) VALUES (2, 'elder, about the wild', '郊外草木茂盛，二十级以后可以从世界地图前往，城东的传送点十级就能走。', 1, '知道了', 1, '1');
 INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, npcDescribe, iconName) VALUES (1, 'healer', 11000001, 0, 11, '药师', '13000,0,13200', 1, '疗伤', 'npc_icon');
@@ -3507,6 +3630,8 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, p
 INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1004, 'trial copy layer 4', 1, 4, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 400);
 INSERT INTO CopyScene (id, discribe, senceId, name, limitTime) VALUES (4301, 'gang home: open a day at a time', 43, '帮派领地', 86400);
 -- Exp: levels 1, 5, 10 and 20: the money maker's coins, the exp stored a day away and the coins that
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5301, 'card copy: wolf king', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5302, 'card copy: mountain demon', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
@@ -3537,6 +3662,10 @@ INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) 
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (401, 'level 5', 4, 5, '602001,602001,602001,602001', '5,5,5,5', '100003,100003,100003,100003', '20,20,20,20');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (402, 'level 10', 4, 10, '605000,605000,605000,605000', '3,3,3,3');
 INSERT INTO TimeReward (id, title, itemId1, count1, itemId2, count2) VALUES (5001, 'first charge (FirstChargePanel)', '501001,501001,501001,501001', '5,5,5,5', '501002,501002,501002,501002', '10,10,10,10');
+-- the charge activities' tiers (ChargeFeedbackPanel): rewardType 100 + the activity's type (1 in all, 3 daily), the yuan to charge.
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (6101, 'charged in all 6 yuan', 101, 6, '602001,602001,602001,602001', '5,5,5,5');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1, itemId2, count2) VALUES (6102, 'charged in all 30 yuan', 101, 30, '605000,605000,605000,605000', '2,2,2,2', '602001,602001,602001,602001', '10,10,10,10');
+INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (6301, 'charged today 6 yuan', 103, 6, '501001,501001,501001,501001', '5,5,5,5');
 
 -- GiftCard: the gift codes (name) and the item each gives; a role takes one gift of each type.
 INSERT INTO GiftCard (id, title, type, name, itemid) VALUES (1, 'starter code', 'starter', 'NEWHERO', 605000);
@@ -3590,7 +3719,31 @@ INSERT INTO GWGC (id, title, copySceneId, bossId) VALUES (60, 'monster invasion'
 -- gold that may be bought five times a day (limitCount 4: daily).
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1001, 'store: horn', 1, 100001, '605000,605000,605000,605000', 200, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1002, 'store: material, 5 a day', 1, 100001, '602001,602001,602001,602001', 500, '4,5', '-1,0', 1, 2);
+-- the quartermaster's exchange (NPC function RYLShop, ExchangeShopPanel's equipment tab: shopType 8):
+-- a sword and clothes for honour tokens.
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1801, 'exchange: sword', 8, 702010, '201001,201001,201001,201001', 20, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1802, 'exchange: clothes', 8, 702010, '203001,203001,203001,203001', 10, '0,0', '-1,0', 1, 2);
+-- his equipment shop (NPC function CMLShop, EquipShopPanel's first tab: shopType 10, with the buy-back list): for gold.
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1901, 'equipment: sword', 10, 100001, '201001,201001,201001,201001', 800, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1902, 'equipment: clothes', 10, 100001, '203001,203001,203001,203001', 500, '0,0', '-1,0', 1, 2);
 
+-- PushInfo: the local notifications PushManager sets when the game goes to the background (as the
+-- settings panel's reminders choose), each at its time of day.
+INSERT INTO PushInfo (id, name, content, time) VALUES (1, '世界首领', '世界首领即将出现，快上线迎战！', '12:00:00');
+INSERT INTO PushInfo (id, name, content, time) VALUES (2, '世界首领', '世界首领已经出现！', '12:30:00');
+INSERT INTO PushInfo (id, name, content, time) VALUES (3, '世界首领', '世界首领再次出现！', '20:30:00');
+INSERT INTO PushInfo (id, name, content, time) VALUES (4, '攻城战', '攻城战即将开始！', '19:30:00');
+INSERT INTO PushInfo (id, name, content, time) VALUES (5, '攻城战', '攻城战即将结束！', '20:00:00');
+INSERT INTO PushInfo (id, name, content, time) VALUES (6, '帮派守卫', '帮派守卫开始了，快来保卫帮派！', '21:00:00');
+INSERT INTO PushInfo (id, name, content, time) VALUES (7, '帮派战', '帮派战开始了！', '21:30:00');
+INSERT INTO PushInfo (id, name, content, time) VALUES (8, '庄园争夺', '庄园争夺开始了！', '22:00:00');
+
+-- ScrollMsg: the marquee the stand-in sends at startTime (HH:MM) each day (weekDay 0), to the roles
+-- of levelLimit and above (type 1, scrolling text). SceneNotice: whoever enters the scene param1 is
+-- told the prompt tipsId (type 0, a ServerMessage).
+INSERT INTO ScrollMsg (id, title, chatContent, levelLimit, type, weekDay, startTime) VALUES (1, 'noon boss', '世界首领将在半小时后出现，各位少侠做好准备！', 1, 1, 0, '12:00');
+INSERT INTO ScrollMsg (id, title, chatContent, levelLimit, type, weekDay, startTime) VALUES (2, 'evening siege', '攻城战即将开始，十级以上的少侠速来主城集合！', 10, 1, 0, '19:30');
+INSERT INTO SceneNotice (id, title, type, param1, tipsId) VALUES (1, 'the wild', 0, 12, 4);
 -- YuanbaoShop: the ingot mall (MainPanel's mall button; shopType 1 its daily page, recommend the
 -- order on its first page): a horn for ingots, and a material for bound ingots first (moneyType 1),
 -- five a day (limitCount 4: daily).
@@ -3617,15 +3770,25 @@ INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, 
 -- Rewards per career (4 entries): 100001 gold, 100005 exp, else an item.
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, chat) VALUES (11000101, '村长', 11, '13400,0,12400', '城中村长', 2, 2101, 1, 1, '城里城外的事，都可以来问我。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, chat) VALUES (11000102, '铁匠', 11, '12200,0,12300', '铁匠铺', 2, 2102, 1, 1, '好铁要千锤百炼，人也一样。');
-INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043008, '灵树', 43, '3400,0,3600', '帮派神树', 2, 2001, 1, 1, '33', '', '帮众同心浇灌，神树才会结出果实。');
-INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043015, '修炼师', 43, '3000,0,3600', '帮派修炼', 2, 2001, 1, 1, '31', '', '静心打坐，修为自会精进。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000103, '守龙人', 11, '13200,0,12700', '龙门使者', 2, 2101, 1, 1, '19', '龙门外的妖兽又不安分了，有胆量就来找我。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000101, 11000101, '村长', 2, 11, 180, '13400,0,12400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000102, 11000102, '铁匠', 2, 11, 180, '12200,0,12300');
-INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043008, 11043008, '灵树', 2, 43, 180, '3400,0,3600');
-INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043015, 11043015, '修炼师', 2, 43, 180, '3000,0,3600');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000103, 11000103, '守龙人', 2, 11, 180, '13200,0,12700');
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1001, 1, '初入江湖', '铁匠托我带话，说有东西要交给你，去城西找他吧。', '你就是村长说的那位？这些是给你的见面礼，收好。', '村长说城西的铁匠有东西要交给你，去铁匠铺走一趟。', '拜访铁匠', 1, 1, 1, 1, -1, 1002, 1, 11000101, 11000102, 11000102, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '500,500,500,500', '100005,100005,100005,100005', '200,200,200,200', '605000,605000,605000,605000', '1,1,1,1', '0,0,0,0', '0,0,0,0');
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1002, 2, '铁匠的请托', '打铁缺两块精炼石，你能帮我找来交给村长吗？', '精炼石带来了？铁匠的活总算能接着干了。', '找到两块精炼石，交给村长。', '收集精炼石', 1, 2, 1, 2, 1001, 0, 0, 11000102, 11000101, 602001, 2, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
-INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1101, 101, '村长的嘱托', '多历练历练，到了五级再来找我。', '五级了？果然长进不少。', '历练到五级，再去见村长。', '提升到五级', 2, 8, 1, 101, 1001, 0, 0, 11000101, 11000101, 0, 5, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1101, 101, '村长的嘱托', '多历练历练，到了五级再来找我。', '五级了？果然长进不少。', '历练到五级，再去见村长。', '提升到五级', 2, 8, 1, 101, 1001, 0, 0, 11000101, 11000101, 0, 5, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '300,300,300,300', '606101,606101,606101,606101', '1,1,1,1', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+-- The dragon mission (job 76): the keeper of the dragon gate (NPC function 19, DragonMission) gives
+-- the DragonTiger row's mission of the role's level range (classify 8), handed in to the village head.
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1201, 201, '龙门告急', '龙门外妖兽作乱，速去禀告村长，请他召集人手。', '龙门又出事了？我这就召集人手，辛苦你跑一趟。', '把龙门外妖兽作乱的消息带给村长。', '禀告村长', 8, 1, 10, 201, -1, 0, 0, 1, 11000103, 11000101, 11000101, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '1000,1000,1000,1000', '100005,100005,100005,100005', '500,500,500,500', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+INSERT INTO DragonTiger (id, title, levelLow, levelHigh, missionId, exchangeItemId, exchangeItemNum, expFactor) VALUES (1, 'levels 10 to 100', 10, 100, 1201, '0,0,0,0,0', '0,0,0,0,0', '0,0,0,0,0');
+-- Guide: a guide (condition an IEventType: 5 getting an item, itemId which) of GuideStep rows (a
+-- widget under UI Root, forceType 2 a forced step with the finger, textId the words).
+INSERT INTO Guide (id, title, steps, condition, itemId) VALUES (5, 'the bag, at the first pouch', '5', 5, 606101);
+INSERT INTO GuideStep (id, describe, forceType, direction, notifyServer, widgetPath, textId) VALUES (5, 'the bag button', 2, 1, 1, 'Camera/MainPanel(Clone)/ChatModule/BagBtn', 302260);
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043008, '灵树', 43, '3400,0,3600', '帮派神树', 2, 2001, 1, 1, '33', '', '帮众同心浇灌，神树才会结出果实。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043015, '修炼师', 43, '3000,0,3600', '帮派修炼', 2, 2001, 1, 1, '31', '', '静心打坐，修为自会精进。');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043008, 11043008, '灵树', 2, 43, 180, '3400,0,3600');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043015, 11043015, '修炼师', 2, 43, 180, '3000,0,3600');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (1, 'gang level 1', 1, 5000, 100, 20, '610011,610011,610012');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (2, 'gang level 2', 2, 20000, 400, 30, '610011,610012,610012');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (3, 'gang level 3, the highest', 3, 0, 0, 40, '610012,610012,610012');
@@ -3677,6 +3840,10 @@ INSERT INTO MonsterBase (id, monsterName, map, pos, monsterTitle, lv, modelResID
 INSERT INTO MonsterAi (id, title, discribe, characterType, alertArea, followArea) VALUES (1, 'passive', 'strikes back when hit', 1, 0, 2000);
 INSERT INTO MonsterAi (id, title, discribe, characterType, alertArea, followArea) VALUES (2, 'aggressive', 'attacks whoever comes near', 2, 800, 2000);
 
+-- Obstacle: an air wall (ids 50000000 on, modelResId 0: no model) of scene 12, balls from pos1 to
+-- pos2 (cm) a radius apart (radius in mm), the wall's point at modelPos.
+INSERT INTO Obstacle (id, title, discribe, sceneID, pos1, pos2, radius, modelPos) VALUES (50000001, 'wild wall', 'an air wall on the wild''s east side', 12, '10000,0,2000', '10000,0,3000', 2000, '10000,0,2500');
+
 -- DropBase: what a dead monster leaves: gold coins (silverChance in 1/10000, silverCount min,max)
 -- and items (drop1.. item, count, chance in 1/10000).
 INSERT INTO DropBase (id, title, silverChance, silverCount, pileCount, drop1) VALUES (1, 'wolf', 10000, '10,20', '1,1', '602001,1,10000,0');
@@ -3705,3 +3872,7 @@ INSERT INTO ExaminationLevel (id, note, level, recommendCombatPower) VALUES (1, 
 -- Strategy: the strategy book's level ranges and their advice ('|' between lines).
 INSERT INTO Strategy (id, Levelstage, Levelstageicon, Information) VALUES (1, '1,20', 'miji_01', '完成主线任务|每日签到领取奖励');
 INSERT INTO Strategy (id, Levelstage, Levelstageicon, Information) VALUES (2, '21,40', 'miji_02', '挑战试炼副本|参加怪物入侵');
+INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, autoRefreshWeight, moneyRefreshWeight, bossId, uiPos, star, dropShow) VALUES (1, 'wolf king card', 1, 100, 5301, 1, 70, 50, 53000001, '0,-100,300', 2, '602001');
+INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, autoRefreshWeight, moneyRefreshWeight, bossId, uiPos, star, dropShow) VALUES (2, 'mountain demon card', 45, 100, 5302, 1, 30, 50, 53000002, '0,-100,300', 4, '602001,605000');
+INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000001, '狼王', 45, 201);
+INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000002, '山魈', 50, 201);
