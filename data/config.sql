@@ -3541,6 +3541,7 @@ INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatP
 INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (90102, '镇山', '法宝技能', '受击时减免两成伤害', 'skill_90101', 30000, 200, 2, '2,2');
 INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (90201, '移岳', '法宝技能', '攻击时附加一成伤害', 'skill_90201', 30000, 150, 2, '1,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('init_fabao_skills', 'fabao: the first skill of each slot (FabaoSkill)', 'fabao', 0, '1001,1101');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_truck', 'gang truck: start x, z and end x, z in the home (cm), seconds, the gang funds it brings', 'gang', 0, '2600,3000,4000,3000,10,3000');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301404, 'fabao at its top level', '法宝已达到最高等级', 'The fabao is at its top level');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301406, 'fabao: gold short to buy the items', '金币不足', 'Not enough gold');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301407, 'fabao: items short', '材料不足', 'Not enough materials');
@@ -3584,6 +3585,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523012, 'wing at its top
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3116, 'time left', '剩余时间', 'Time left');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3141, 'wing not got', '未获得', 'Not got');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3142, 'fighting power', '战斗力', 'Fighting power');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302238, 'npc function: gang truck', '派出商队', 'Send the truck');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500081, 'gang truck: out today already', '今日商队已经出发过了', 'The truck went out today already');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
@@ -3617,6 +3620,9 @@ INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, m
 INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, menuparam1) VALUES (2, 'elder, about the wild', '郊外草木茂盛，二十级以后可以从世界地图前往，城东的传送点十级就能走。', 1, '知道了', 1, '1');
 INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, npcDescribe, iconName) VALUES (1, 'healer', 11000001, 0, 11, '药师', '13000,0,13200', 1, '疗伤', 'npc_icon');
 INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, npcDescribe, iconName) VALUES (2, 'elder', 11000002, 0, 11, '老者', '12400,0,13400', 1, '城中长者', 'npc_icon');
+INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, npcDescribe, iconName) VALUES (3, 'gang truck', 11043005, 0, 43, '商队管事', '2600,0,3600', 1, '帮派商队', 'npc_icon');
+INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, npcDescribe, iconName) VALUES (4, 'gang tree', 11043008, 0, 43, '灵树', '3400,0,3600', 1, '帮派神树', 'npc_icon');
+INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, npcDescribe, iconName) VALUES (5, 'gang meditation', 11043015, 0, 43, '修炼师', '3000,0,3600', 1, '帮派修炼', 'npc_icon');
 
 -- TransferPoint: the city's east gate to the wild (level 10) and the way back.
 INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, openSwitch, targetSceneId, targetPosX, targetPosY, targetPosZ, levelLimit, transferType) VALUES (1, '主城', 11, 14000, 0, 12800, '前往郊外', 1, 12, 6400, 0, 6400, 10, 0);
@@ -3787,8 +3793,10 @@ INSERT INTO Guide (id, title, steps, condition, itemId) VALUES (5, 'the bag, at 
 INSERT INTO GuideStep (id, describe, forceType, direction, notifyServer, widgetPath, textId) VALUES (5, 'the bag button', 2, 1, 1, 'Camera/MainPanel(Clone)/ChatModule/BagBtn', 302260);
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043008, '灵树', 43, '3400,0,3600', '帮派神树', 2, 2001, 1, 1, '33', '', '帮众同心浇灌，神树才会结出果实。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043015, '修炼师', 43, '3000,0,3600', '帮派修炼', 2, 2001, 1, 1, '31', '', '静心打坐，修为自会精进。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043005, '商队管事', 43, '2600,0,3600', '帮派商队', 2, 2001, 1, 1, '32', '', '商队每日可出发一次，平安归来便为帮派带回资金。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043008, 11043008, '灵树', 2, 43, 180, '3400,0,3600');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043015, 11043015, '修炼师', 2, 43, 180, '3000,0,3600');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043005, 11043005, '商队管事', 2, 43, 180, '2600,0,3600');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (1, 'gang level 1', 1, 5000, 100, 20, '610011,610011,610012');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (2, 'gang level 2', 2, 20000, 400, 30, '610011,610012,610012');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (3, 'gang level 3, the highest', 3, 0, 0, 40, '610012,610012,610012');

@@ -51,6 +51,8 @@ namespace GameServer
             public List<int> Buildings = new List<int>();       // UnionBuilding ids: study, shop
             public List<int> Skills = new List<int>();          // UnionSkill ids the gang studied
             public int TreePoint;                               // what the members gave the gang tree
+            public long TruckAt;                                // ms since 1970 the truck set out, 0 when none
+            public DateTime TruckDay;                           // the day it last set out
 
             public Member Of(Role role)
             {

@@ -10,6 +10,9 @@
 // Meditation (Constant gang_dazuo_N: its exp a round, its ingot cost, its minutes, a round's
 // seconds): a member who chose one meditates in the home's circle (gang_dazuo_pos) round after round
 // (the gather of type DAZUO_LOGIC: check, begin, sync) for its exp until its time is up.
+// The truck (Constant gang_truck: its way's start and end in the home, its seconds, the funds it
+// brings): the master or a sub-master sends it out once a day; the members see it on their maps as
+// it goes, and at its end the gang has its funds.
 using System;
 using System.Collections.Generic;
 using selnero.message;
@@ -42,7 +45,7 @@ namespace GameServer
         // refusals, as the tree panel words them.
         const int NotMember = 500014, Received = 500044, NothingYet = 500045, TreeFull = 500076, NoTreeItem = 500077,
             Praying = 500079, NoPrays = 500080;
-        const int IngotsShort = 7505;
+        const int IngotsShort = 7505, NoRight = 500037, TruckOut = 500081;
         const int DazuoGather = (int)GameDefines.GatherType.DAZUO_LOGIC;
         // The prayer's wait (s), as GangTreePanel counts it; the bubbles a tree shows at once.
         const int PrayWait = 60, Bubbles = 10;
@@ -120,6 +123,9 @@ namespace GameServer
                     // Out of the circle the round is lost; the meditation waits for the role's return.
                     me.DazuoRoundAt = 0;
                     return true;
+                case CGGangTruck m:
+                    session.Send(new GCRetGangTruck { RetCode = Truck(me) });
+                    return true;
                 case CGGangOutInfo m:
                     session.Send(new GCGangOutInfoRet { OutGangTimes = me.OutGangTimes, LastOutGangTime = me.LastOutGangTime });
                     return true;
@@ -142,6 +148,52 @@ namespace GameServer
             SceneBase scene = Config.GetSceneBase(home.senceId);
             int[] at = DConfig.GetIntArray3(scene.resPoint);
             Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
+        }
+
+        // A value of Constant gang_truck's list: start x and z 0, 1, end x and z 2, 3 (cm), the
+        // seconds 4, the funds 5.
+        static int TruckValue(int index)
+        {
+            Constant row = Config.GetConstant("gang_truck");
+            return row != null && row.constant7.Length > index ? row.constant7[index] : 0;
+        }
+
+        int Truck(Role me)
+        {
+            Gang.Guild guild = me.Guild;
+            int ret = guild == null ? NotMember : Gang.Job(me) > (int)Enum_GangJobType.GANG_JOB_SUB_MASTER ? NoRight
+                : guild.TruckAt > 0 || guild.TruckDay == DateTime.Today ? TruckOut : 0;
+            if (ret == 0)
+            {
+                guild.TruckAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                guild.TruckDay = DateTime.Today;
+            }
+            return ret;
+        }
+
+        // The member is told where the truck is (0); at its end the gang has the funds and the
+        // members in the game are told it arrived (2).
+        void TruckGoes(Session session, Gang.Guild guild, long now)
+        {
+            float part = Math.Min(1f, (now - guild.TruckAt) / (TruckValue(4) * 1000f));
+            Msg_Truck truck = new Msg_Truck { TruckId = 1, GangId = guild.Id };
+            truck.Position = new Msg_Pos { PosX = (int)(TruckValue(0) + (TruckValue(2) - TruckValue(0)) * part), PosY = 0,
+                PosZ = (int)(TruckValue(1) + (TruckValue(3) - TruckValue(1)) * part) };
+            if (part < 1f)
+            {
+                session.Send(new GCSyncGangTruckPositionRet { RetCode = 0, Truck = truck });
+                return;
+            }
+            guild.TruckAt = 0;
+            guild.Wealth += TruckValue(5);
+            guild.TotalWealth += TruckValue(5);
+            Server.Area<Gang>().SendWealth(guild);
+            foreach (Role member in Gang.Members(guild))
+            {
+                Session s = Server.SessionOf(member.PlayerId);
+                if (s != null)
+                    s.Send(new GCSyncGangTruckPositionRet { RetCode = 2, Truck = truck });
+            }
         }
 
         static bool Meditating(Role role)
@@ -193,7 +245,8 @@ namespace GameServer
                 session.Send(new GCCurrentGangTreePoint { GangTreePoint = me.Guild.TreePoint });
         }
 
-        // A meditation whose time is up ends; while the role pours, a bubble comes every few seconds (gang_tree's constant7[7]) to a free place.
+        // A meditation whose time is up ends; the gang's truck is shown where it is, and at its
+        // end brings its funds; while the role pours, a bubble comes every few seconds (gang_tree's constant7[7]) to a free place.
         public override void Tick(Session session)
         {
             Role me = session.Role;
@@ -204,6 +257,8 @@ namespace GameServer
                 me.Dazuo = null;
                 session.Send(new GCGatherStop { Gtype = DazuoGather, RetCode = 0 });
             }
+            if (me.Guild != null && me.Guild.TruckAt > 0)
+                TruckGoes(session, me.Guild, now);
             if (!me.GangTreePour || me.Guild == null || now < me.GangTreeBubbleAt + Tree(7) * 1000L || me.GangTreeBubbles.Count >= Bubbles)
                 return;
             me.GangTreeBubbleAt = now;

@@ -592,4 +592,33 @@ public class GangTests : IDisposable
         Click(cell);
         Assert.True(m_game.RunUntil(() => Hero.Exp == exp + free.constant7[0] && GangManager.Instance.GangDaZuoExp == free.constant7[0], free.constant7[3] + 3f));
     }
+
+    // Job 101: in the home the map's list leads to the truck's NPC; sent out, the truck shows on
+    // the mini map as it goes and at its end brings the gang its funds; a second one the same day
+    // shows the game's tip.
+    [Fact]
+    public void MasterSendsTheGangTruck()
+    {
+        CreateGang("Geese");
+        GoHome();
+        int[] truck = Config.GetConstant("gang_truck").constant7;
+        int funds = Hero.Guild.Wealth;
+        TruckNpc();
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains(": map_biaoche")));
+        Assert.True(m_game.RunUntil(() => Hero.Guild.Wealth == funds + truck[5] && !m_game.Screen().Contains(": map_biaoche"), truck[4] + 3f));
+
+        TruckNpc();
+        Assert.True(GameFixture.Shows(Text(500081)));
+        Assert.Equal(funds + truck[5], Hero.Guild.Wealth);
+    }
+
+    // The home's truck NPC, first on the world map's list, and its function button.
+    void TruckNpc()
+    {
+        Click("/UI Root/Camera/MapModule/MapBtn", 1f);
+        Click("/UI Root/Camera/StretchObj/WorldMapPanel(Clone)/5_Current/3_ScrollView/Grid/MapNpcItem(Clone)");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90000 /FunctionBtn/Label: " + Text(302238)), 10f));
+        m_game.Player.Run(2f);
+        Click(Title + "/Grid/90000 /FunctionBtn", 1f);
+    }
 }
