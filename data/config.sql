@@ -3614,6 +3614,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3141, 'wing not got', '�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3142, 'fighting power', '战斗力', 'Fighting power');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302238, 'npc function: gang truck', '派出商队', 'Send the truck');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500081, 'gang truck: out today already', '今日商队已经出发过了', 'The truck went out today already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4014, 'gang welfare taken', '领取成功', 'Taken');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
@@ -3835,9 +3836,9 @@ INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResI
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043008, 11043008, '灵树', 2, 43, 180, '3400,0,3600');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043015, 11043015, '修炼师', 2, 43, 180, '3000,0,3600');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043005, 11043005, '商队管事', 2, 43, 180, '2600,0,3600');
-INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (1, 'gang level 1', 1, 5000, 100, 20, '610011,610011,610012');
-INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (2, 'gang level 2', 2, 20000, 400, 30, '610011,610012,610012');
-INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (3, 'gang level 3, the highest', 3, 0, 0, 40, '610012,610012,610012');
+INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, welfareID, welfareCount, treeappleID) VALUES (1, 'gang level 1', 1, 5000, 100, 20, '610001,0,0,0', '2,0,0,0', '610011,610011,610012');
+INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, welfareID, welfareCount, treeappleID) VALUES (2, 'gang level 2', 2, 20000, 400, 30, '610001,610002,0,0', '3,1,0,0', '610011,610012,610012');
+INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, welfareID, welfareCount, treeappleID) VALUES (3, 'gang level 3, the highest', 3, 0, 0, 40, '610001,610002,0,0', '5,2,0,0', '610012,610012,610012');
 INSERT INTO UnionBuilding (id, title, name, describe, buildingType, buildingLevel, nextBuilding, upgradeCost, needGangLevel, needGangDegree) VALUES (1000, 'study, not built', '研习堂', '研习帮派技能的地方', 0, 0, 1001, 1000, 1, 50);
 INSERT INTO UnionBuilding (id, title, name, describe, buildingType, buildingLevel, nextBuilding, upgradeCost, needGangLevel, needGangDegree) VALUES (1001, 'study level 1', '研习堂', '研习帮派技能的地方', 0, 1, 1002, 3000, 2, 200);
 INSERT INTO UnionBuilding (id, title, name, describe, buildingType, buildingLevel, nextBuilding, upgradeCost, needGangLevel, needGangDegree) VALUES (1002, 'study level 2, the highest', '研习堂', '研习帮派技能的地方', 0, 2, -1, 0, 0, 0);

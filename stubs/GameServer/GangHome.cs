@@ -13,6 +13,8 @@
 // The truck (Constant gang_truck: its way's start and end in the home, its seconds, the funds it
 // brings): the master or a sub-master sends it out once a day; the members see it on their maps as
 // it goes, and at its end the gang has its funds.
+// The day's welfare (GangHomePanel's welfare button): once a day the items of the gang level's
+// UnionBase row (welfareID, welfareCount).
 using System;
 using System.Collections.Generic;
 using selnero.message;
@@ -26,6 +28,7 @@ namespace GameServer
         public bool GangTreePour, GangTreeFruit;             // pouring; the fruit taken
         public long GangTreeBubbleAt;                        // ms since 1970 of the last bubble
         public Dictionary<int, int> GangTreeBubbles = new Dictionary<int, int>();   // index: type
+        public DateTime GangWelfareDay;                      // the day the role took the day's welfare
         public Constant Dazuo;                               // the meditation chosen (gang_dazuo_N), or null
         public long DazuoUntil, DazuoRoundAt;                // ms since 1970: its end; the round's start, 0 out of it
         public long DazuoExp;                                // the exp it gave
@@ -45,6 +48,8 @@ namespace GameServer
         // refusals, as the tree panel words them.
         const int NotMember = 500014, Received = 500044, NothingYet = 500045, TreeFull = 500076, NoTreeItem = 500077,
             Praying = 500079, NoPrays = 500080;
+        // GangModel.wefaretype.wefare_day.
+        const int WelfareDay = 3;
         const int IngotsShort = 7505, NoRight = 500037, TruckOut = 500081;
         const int DazuoGather = (int)GameDefines.GatherType.DAZUO_LOGIC;
         // The prayer's wait (s), as GangTreePanel counts it; the bubbles a tree shows at once.
@@ -126,6 +131,13 @@ namespace GameServer
                 case CGGangTruck m:
                     session.Send(new GCRetGangTruck { RetCode = Truck(me) });
                     return true;
+                case CGReceiveWefare m when m.ReqType == WelfareDay:
+                    session.Send(new GCRetReceiveWefare { ReqType = WelfareDay, RetCode = Welfare(session) });
+                    return true;
+                case CGWefareRewardInfo m:
+                    session.Send(new GCWefareRewardInfoRet { GangGiftCount = -1, CommonGiftCount = -1, GangSalaryFlag = 0,
+                        GangWelfareFlag = me.GangWelfareDay == DateTime.Today ? 1 : 0 });
+                    return true;
                 case CGGangOutInfo m:
                     session.Send(new GCGangOutInfoRet { OutGangTimes = me.OutGangTimes, LastOutGangTime = me.LastOutGangTime });
                     return true;
@@ -194,6 +206,20 @@ namespace GameServer
                 if (s != null)
                     s.Send(new GCSyncGangTruckPositionRet { RetCode = 2, Truck = truck });
             }
+        }
+
+        int Welfare(Session session)
+        {
+            Role me = session.Role;
+            UnionBase row = me.Guild != null ? Config.GetUnionBase(me.Guild.Level) : null;
+            int ret = row == null ? NotMember : me.GangWelfareDay == DateTime.Today ? Received : 0;
+            if (ret != 0)
+                return ret;
+            me.GangWelfareDay = DateTime.Today;
+            for (int i = 0; i < row.welfareID.Length; i++)
+                if (row.welfareID[i] > 0)
+                    Server.Area<Bag>().GiveItem(session, row.welfareID[i], row.welfareCount[i]);
+            return 0;
         }
 
         static bool Meditating(Role role)

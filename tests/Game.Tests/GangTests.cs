@@ -621,4 +621,24 @@ public class GangTests : IDisposable
         m_game.Player.Run(2f);
         Click(Title + "/Grid/90000 /FunctionBtn", 1f);
     }
+
+    // Job 96: the gang home panel's welfare button gives the day's welfare of the gang's level
+    // (its UnionBase items) once; a second time the game's tip says it was taken.
+    [Fact]
+    public void HeroTakesTheDaysWelfareOnce()
+    {
+        CreateGang("Swans");
+        UnionBase level = Config.GetUnionBase(1);
+        int item = level.welfareID[0], count = Bag.Count(Hero, item);
+        Click(Mine + "/1_GangInfoPart/3_ButtonsPart/6_GangBuild");
+        Click(Mine + "/GangHomePanel(Clone)/10_GangWelfare", 1f);
+        Assert.True(GameFixture.Shows(Text(4014)));
+        Assert.True(m_game.RunUntil(() => ItemHelper.GetItemCount(item, true) == count + level.welfareCount[0]));
+
+        Click(Mine + "/GangHomePanel(Clone)/10_GangWelfare", 1f);
+        Assert.True(GameFixture.Shows(Text(500044)));
+        Assert.Equal(count + level.welfareCount[0], Bag.Count(Hero, item));
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Bag>().TakeItem(m_game.Server.Game.SessionOf(Hero.PlayerId), item, level.welfareCount[0]);
+    }
 }
