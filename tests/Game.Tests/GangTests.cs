@@ -491,10 +491,7 @@ public class GangTests : IDisposable
         string tree = "/UI Root/Camera/StretchObj/GangTreePanel(Clone)";
         string points = tree + "/4_ProgressBar/1_ProgressBar/3_Label";
         int most = GangManager.Instance.GangTreeMaxPoint;
-        Click(Main + "/FuncModule/StayDisplay/GangHome/HomeBtn/GangTree");
-        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90000 /FunctionBtn/Label: " + Text(302239)), 10f));
-        m_game.Player.Run(2f);
-        Click(Title + "/Grid/90000 /FunctionBtn", 1f);
+        HomeNpc("GangTree", 302239);
         Assert.True(m_game.RunUntil(() => Label(points) == Text(522789, "0/" + most)));
         Assert.Equal(GangManager.Instance.GangTreeMaxPrayCount.ToString(), Label(tree + "/3_PrayTrainBtn/CountLabel"));
 
@@ -539,6 +536,7 @@ public class GangTests : IDisposable
             Assert.Equal(500079, lead.Receive<GCAskPrayGangTreeRet>().RetCode);
 
             Say(lead, "@@giveitem " + tree[0] + " 10");
+            Assert.True(m_game.RunUntil(() => Bag.Count(role, tree[0]) == 10));
             int trainings = 0;
             while (role.GangTreePoint < tree[3])
             {
@@ -558,5 +556,89 @@ public class GangTests : IDisposable
             lead.Send(new CGAskGangTreeFruit());
             Assert.Equal(500044, lead.Receive<GCAskGangTreeFruitRet>().RetCode);
         }
+    }
+
+    // The home's HUD button leads to this NPC; its function button is clicked.
+    void HomeNpc(string button, int function)
+    {
+        Click(Main + "/FuncModule/StayDisplay/GangHome/HomeBtn/" + button);
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90000 /FunctionBtn/Label: " + Text(function)), 10f));
+        m_game.Player.Run(2f);
+        Click(Title + "/Grid/90000 /FunctionBtn", 1f);
+    }
+
+    // Job 98: the meditation NPC opens GangDaZuoPanel with its three kinds; one that costs ingots
+    // shows the game's tip without them; the free one starts, and in the circle each round sat
+    // out gives its exp.
+    [Fact]
+    public void HeroMeditatesInTheGangHome()
+    {
+        CreateGang("Cuckoos");
+        GoHome();
+        string panel = "/UI Root/Camera/StretchObj/GangDaZuoPanel(Clone)/3_DaZuo/";
+        Constant free = Config.GetConstant("gang_dazuo_1"), paid = Config.GetConstant("gang_dazuo_2");
+        HomeNpc("GangDaZuo", 302237);
+        Assert.True(m_game.RunUntil(() => Label(panel + "1_DaZuo/3_InfoLabel") == free.constant1));
+        Assert.Equal(string.Format(paid.constant1, paid.constant7[1]), Label(panel + "2_DaZuo/3_InfoLabel"));
+        Click(panel + "2_DaZuo/4_DaZuoBtn", 1f);
+        Assert.True(GameFixture.Shows(Text(7505)));
+        Assert.Null(Hero.Dazuo);
+
+        HomeNpc("GangDaZuo", 302237);
+        Click(panel + "1_DaZuo/4_DaZuoBtn", 1f);
+        string cell = "/UI Root/Camera/StretchObj/GangDaZuoCell(Clone)";
+        Assert.True(m_game.RunUntil(() => At(cell) != null));
+        int exp = Hero.Exp;
+        Click(cell);
+        Assert.True(m_game.RunUntil(() => Hero.Exp == exp + free.constant7[0] && GangManager.Instance.GangDaZuoExp == free.constant7[0], free.constant7[3] + 3f));
+    }
+
+    // Job 101: in the home the map's list leads to the truck's NPC; sent out, the truck shows on
+    // the mini map as it goes and at its end brings the gang its funds; a second one the same day
+    // shows the game's tip.
+    [Fact]
+    public void MasterSendsTheGangTruck()
+    {
+        CreateGang("Geese");
+        GoHome();
+        int[] truck = Config.GetConstant("gang_truck").constant7;
+        int funds = Hero.Guild.Wealth;
+        TruckNpc();
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains(": map_biaoche")));
+        Assert.True(m_game.RunUntil(() => Hero.Guild.Wealth == funds + truck[5] && !m_game.Screen().Contains(": map_biaoche"), truck[4] + 3f));
+
+        TruckNpc();
+        Assert.True(GameFixture.Shows(Text(500081)));
+        Assert.Equal(funds + truck[5], Hero.Guild.Wealth);
+    }
+
+    // The home's truck NPC, first on the world map's list, and its function button.
+    void TruckNpc()
+    {
+        Click("/UI Root/Camera/MapModule/MapBtn", 1f);
+        Click("/UI Root/Camera/StretchObj/WorldMapPanel(Clone)/5_Current/3_ScrollView/Grid/MapNpcItem(Clone)");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90000 /FunctionBtn/Label: " + Text(302238)), 10f));
+        m_game.Player.Run(2f);
+        Click(Title + "/Grid/90000 /FunctionBtn", 1f);
+    }
+
+    // Job 96: the gang home panel's welfare button gives the day's welfare of the gang's level
+    // (its UnionBase items) once; a second time the game's tip says it was taken.
+    [Fact]
+    public void HeroTakesTheDaysWelfareOnce()
+    {
+        CreateGang("Swans");
+        UnionBase level = Config.GetUnionBase(1);
+        int item = level.welfareID[0], count = Bag.Count(Hero, item);
+        Click(Mine + "/1_GangInfoPart/3_ButtonsPart/6_GangBuild");
+        Click(Mine + "/GangHomePanel(Clone)/10_GangWelfare", 1f);
+        Assert.True(GameFixture.Shows(Text(4014)));
+        Assert.True(m_game.RunUntil(() => ItemHelper.GetItemCount(item, true) == count + level.welfareCount[0]));
+
+        Click(Mine + "/GangHomePanel(Clone)/10_GangWelfare", 1f);
+        Assert.True(GameFixture.Shows(Text(500044)));
+        Assert.Equal(count + level.welfareCount[0], Bag.Count(Hero, item));
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Bag>().TakeItem(m_game.Server.Game.SessionOf(Hero.PlayerId), item, level.welfareCount[0]);
     }
 }
