@@ -3955,9 +3955,6 @@ INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResI
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000201, 11000201, '红娘', 2, 11, 180, '13400,0,13800');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000202, 11000202, '结义长老', 2, 11, 180, '12800,0,13700');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000203, 11000203, '阵营使者', 2, 11, 180, '11700,0,13400');
-INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (1, 'gang level 1', 1, 5000, 100, 20, '610011,610011,610012');
-INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (2, 'gang level 2', 2, 20000, 400, 30, '610011,610012,610012');
-INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (3, 'gang level 3, the highest', 3, 0, 0, 40, '610012,610012,610012');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043005, 11043005, '商队管事', 2, 43, 180, '2600,0,3600');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, welfareID, welfareCount, treeappleID) VALUES (1, 'gang level 1', 1, 5000, 100, 20, '610001,0,0,0', '2,0,0,0', '610011,610011,610012');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, welfareID, welfareCount, treeappleID) VALUES (2, 'gang level 2', 2, 20000, 400, 30, '610001,610002,0,0', '3,1,0,0', '610011,610012,610012');
