@@ -3950,10 +3950,10 @@ INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) V
 -- camps' envoy (22-25: join or leave ShuShan or KunLun); the Constant rows marriage and jie_yi name
 -- the first two by their SceneNpcInfo ids.
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000201, '红娘', 11, '13400,0,13800', '姻缘', 2, 2101, 1, 1, '15,16,17,18', '两情相悦，就组队来找我吧。');
-INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000202, '结义长老', 11, '12800,0,13700', '金兰结义', 2, 2101, 1, 1, '8,9,10', '志同道合的朋友，组队来我这里义结金兰。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000202, '结义长老', 11, '14200,0,13400', '金兰结义', 2, 2101, 1, 1, '8,9,10', '志同道合的朋友，组队来我这里义结金兰。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000203, '阵营使者', 11, '11700,0,13400', '蜀山与昆仑', 2, 2101, 1, 1, '22,23,24,25', '蜀山与昆仑，你愿投身哪一方？');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000201, 11000201, '红娘', 2, 11, 180, '13400,0,13800');
-INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000202, 11000202, '结义长老', 2, 11, 180, '12800,0,13700');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000202, 11000202, '结义长老', 2, 11, 180, '14200,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000203, 11000203, '阵营使者', 2, 11, 180, '11700,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043005, 11043005, '商队管事', 2, 43, 180, '2600,0,3600');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, welfareID, welfareCount, treeappleID) VALUES (1, 'gang level 1', 1, 5000, 100, 20, '610001,0,0,0', '2,0,0,0', '610011,610011,610012');
