@@ -2298,6 +2298,9 @@ INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, open
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (9, 'hero tournament', '五魁比武', '全天', '单人', 1, 'UI/Main/CopyScene/WuKuiPanel', 'wukui', '报名参加比武，争夺五魁之位。', 9);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (16, 'world boss', '世界首领', '每天10:00', '多人', 30, 'UI/Main/CopyScene/WorldBossPanel', 'world_boss', '与众侠客一同讨伐世界首领。', 8);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (53, 'card copy', -1, '卡牌副本', '全天', '翻开一张卡牌，挑战卡牌上的首领。', '单人', 45, 'UI/Main/CopyScene/CardCopyPanel', 'copy_card', '刷新卡牌挑选首领，星级越高掉落越好。', 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1', 15);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel) VALUES (27, 'gang activities', '2701,2702', '帮会活动', 1);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, discribe, singleTimes) VALUES (2701, 'gang activity: donate', '8', '帮会捐献', '捐出金币或元宝，换取帮贡并充实帮会资金。', 3);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, discribe, singleTimes) VALUES (2702, 'gang activity: welfare', '6', '帮会福利', '每天可在帮会领地领取一次福利。', 1);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -3256,6 +3259,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7079, 'gang tree: give a
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522787, 'gang tree: prayer wait', '冷却：', 'Wait: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522788, 'gang tree: contribution award', '帮贡', 'Contribution');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522789, 'gang tree: points', '培养值：{0}', 'Tree points: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522757, 'gang activity: times left', '剩余次数：{0}', 'Times left: {0}');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);

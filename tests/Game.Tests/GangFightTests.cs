@@ -1,0 +1,135 @@
+using System;
+using GameServer;
+using selnero.message;
+using UnityEngine;
+using Xunit;
+
+// The gang's fights and events (issue 28), played in the shared game (GameFixture): the hero leads
+// a gang of its own and opens its events from MyGangDetailPanel.
+[Collection("Game")]
+public class GangFightTests : IDisposable
+{
+    const string Main = "/UI Root/Camera/MainPanel(Clone)";
+    const string Func = "/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position";
+    const string Panel = "/UI Root/Camera/StretchObj/GangPanel(Clone)";
+    const string List = Panel + "/GangListPanel(Clone)";
+    const string Mine = Panel + "/MyGangDetailPanel(Clone)";
+    const string Grid = Panel + "/GangActivityPanel(Clone)/1_Scroll View/Grid";
+
+    readonly GameFixture m_game;
+
+    public GangFightTests(GameFixture game)
+    {
+        m_game = game;
+    }
+
+    // The hero ends its gang and the panels close.
+    public void Dispose()
+    {
+        if (PersonControl.Instance.gangId > 0)
+        {
+            GangModel.instance.ReqDestoryGang();
+            m_game.RunUntil(() => PersonControl.Instance.gangId == 0, 3f);
+        }
+        if (UIControl.GetPanel(Panels.GangPanel) != null)
+            Click(Panel + "/0_TotalPart/1_BackBtn");
+        if (At(Func + "/PutAwayBtn") != null)
+            Click(Func + "/PutAwayBtn");
+    }
+
+    void Click(string path, float seconds = 0.5f)
+    {
+        m_game.Command("click " + path);
+        m_game.Player.Run(seconds);
+    }
+
+    static string Text(int dictionary, params object[] args)
+    {
+        return string.Format(Config.GetDictionary(dictionary)._CN, args);
+    }
+
+    // The first active object at the path, found without making the children a placeholder would make.
+    static GameObject At(string path)
+    {
+        string[] names = path.Substring(1).Split('/');
+        foreach (GameObject root in EngineHost.RootObjects())
+        {
+            Transform t = root.name == names[0] && root.activeInHierarchy ? root.transform : null;
+            for (int i = 1; i < names.Length && t != null; i++)
+            {
+                Transform parent = t;
+                t = null;
+                foreach (Transform child in parent)
+                    if (t == null && child.name == names[i] && child.gameObject.activeInHierarchy)
+                        t = child;
+            }
+            if (t != null)
+                return t.gameObject;
+        }
+        return null;
+    }
+
+    static string Label(string path)
+    {
+        GameObject o = At(path);
+        return o != null ? o.GetComponent<UILabel>().text : null;
+    }
+
+    // A label of the hub's n-th row (from 1).
+    static string Cell(int n, string label)
+    {
+        Transform row = At(Grid).transform.GetChild(n - 1);
+        return row.Find(label).GetComponent<UILabel>().text;
+    }
+
+    // The hero at level 30 creates a gang of this name from MainFuncPanel's gang button.
+    void CreateGang(string name)
+    {
+        m_game.Gm("levelup 30");
+        m_game.Gm("money " + GangManager.GetCreateGangMoneyLimit());
+        if (At(Func + "/Grid3/GangBtn") == null)
+            Click(Main + "/SkillModule/LotButtonShowBtn");
+        Click(Func + "/Grid3/GangBtn", 1f);
+        Click(List + "/3_CreateGang");
+        m_game.Command("type " + List + "/GangCreatePanel(Clone)/1_GangInput " + name);
+        Click(List + "/GangCreatePanel(Clone)/3_Bottoms/0_OKButton", 1f);
+        Assert.True(m_game.RunUntil(() => Label(Mine + "/1_GangInfoPart/2_InfoPart/1_GangName/ValueLabel") == name));
+    }
+
+    // The activities tab of MyGangDetailPanel, turned on again (the stand-in's toggles have no group).
+    void ActivityTab()
+    {
+        string path = Mine + "/3_Options/3_ActivityMgrButton";
+        if (At(path).GetComponent<UIToggle>().value)
+            Click(path);
+        Click(path, 1f);
+    }
+
+    // Job 109: the hub lists CommonActivityReference 27's activities with the times left that the
+    // server counts; a donation takes one; with none left the donation's Go shows the game's tip.
+    [Fact]
+    public void TheActivityHubCountsTheDonationsLeft()
+    {
+        CreateGang("Herons");
+        int times = Config.GetConstant("gang_donate_times").constant2;
+        ActivityTab();
+        Assert.Equal(Config.GetCommonActivityReference(2701).name, Cell(1, "4_NameLabel"));
+        Assert.Equal(Config.GetCommonActivityReference(2702).name, Cell(2, "4_NameLabel"));
+        Assert.Equal(Text(522757, "#Green#" + times + "/" + times), Cell(1, "5_TimesLabel"));
+        Assert.Equal(Text(522757, "#Green#1/1"), Cell(2, "5_TimesLabel"));
+
+        m_game.Gm("money " + times * Config.GetConstant("gang_donate_1").constant7[3]);
+        GangModel.instance.ReqGiveMoney(1);
+        m_game.Player.Run(0.5f);
+        ActivityTab();
+        Assert.Equal(Text(522757, "#Green#" + (times - 1) + "/" + times), Cell(1, "5_TimesLabel"));
+
+        for (int i = 1; i < times; i++)
+            GangModel.instance.ReqGiveMoney(1);
+        m_game.Player.Run(0.5f);
+        ActivityTab();
+        Click(Grid + "/GangActivityCellPanel(Clone)/7_BtnGo");
+        Assert.True(GameFixture.Shows(Config.GetDictionary(500068)._CN));
+        Assert.Null(At(Mine + "/GangDonatePanel(Clone)"));
+    }
+}
