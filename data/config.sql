@@ -2356,6 +2356,10 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, c
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_1', 'gang donation 1: contribution, funds, building points, gold, ingots', 'gang', 0, '小额捐赠', 0, '10,1000,20,5000,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_2', 'gang donation 2', 'gang', 0, '大额捐赠', 0, '50,5000,100,20000,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_3', 'gang donation 3', 'gang', 0, '元宝捐赠', 0, '100,10000,200,0,50');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_gold_redpacket_01', 'gang red packet of gold, small: shares, money item, money, sender gets item, count, item, count, -, ingots', 'gang', 0, '小金币红包', 0, '10,100001,10000,100001,2000,100003,5,0,20');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_gold_redpacket_02', 'gang red packet of gold, large', 'gang', 0, '大金币红包', 0, '20,100001,50000,100001,10000,100003,20,0,100');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_ingot_redpacket_01', 'gang red packet of bound ingots, small', 'gang', 0, '小绑元红包', 0, '10,100003,100,100001,2000,100003,10,0,50');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_ingot_redpacket_02', 'gang red packet of bound ingots, large', 'gang', 0, '大绑元红包', 0, '20,100003,500,100001,10000,100003,50,0,200');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('sweep_copy', 'sweep: the level, the token, its count and its price in bound ingots', 'copy', 1, 30, '607001,1,10');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_goods', 'recharge goods (the stand-in server''s list): names, prices in yuan', 'charge', 0, '60元宝,300元宝,980元宝', '6,30,98');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_feedback', 'charge activities (the stand-in server''s list): names and descriptions, types (tiers: TimeReward rewardType 100 + type)', 'charge', 0, '累计充值,活动期间累计充值达到档位即可领取奖励|每日充值,每天充值达到档位即可领取奖励', '1,3');
@@ -2675,6 +2679,10 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522310, 'wash lock all',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522311, 'lock stone short', '锁定石不足', 'Not enough lock stones');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522312, 'not authenticated', '未鉴定', 'Not authenticated');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522313, 'wash drop better', '新属性更好，确定放弃吗？', 'The new attributes are better. Drop them?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522403, 'gang red packet: no sends left', '今日发红包次数已用完', 'No red packets left to send today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522404, 'gang red packet: no takes left', '今日抢红包次数已用完', 'No red packets left to take today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522405, 'gang red packet: ingots short', '元宝不足，无法发红包', 'Not enough ingots for this red packet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522409, 'gang red packet: a share taken', ' 抢到{0}的红包 {1}{2}', ' took {1}{2} from {0}''s red packet');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522801, 'inherit origin first', '请先选择传承装备', 'Choose the equipment to pass on first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522802, 'inherit same', '不能传承给自己', 'It cannot pass on to itself');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522803, 'never strengthened', '未强化', 'Not strengthened');
@@ -3802,7 +3810,7 @@ INSERT INTO CopyScenereward (id, title, singleAwards, mulAwards) VALUES (101, 'e
 
 -- VipConfig: the VIP levels 0-20 (id level + 1; VipPanel shows 20): the recharge each needs in all
 -- (totalExp, yuan), its privileges in words, and its reward for each career.
-INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (1, 'vip 0', 0, 0, '0', '0', '0', '0', '0', '0', '0', '0', '充值即可成为VIP');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, privilege13, privilege14, describe) VALUES (1, 'vip 0', 0, 0, '0', '0', '0', '0', '0', '0', '0', '0', '13,2', '14,3', '充值即可成为VIP');
 INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (2, 'vip 1', 1, 10, '501001,501002', '1,2', '501001,501002', '1,2', '501001,501002', '1,2', '501001,501002', '1,2', '每日签到奖励增加10%;世界地图传送冷却减少1秒');
 INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (3, 'vip 2', 2, 100, '501001,501002', '2,4', '501001,501002', '2,4', '501001,501002', '2,4', '501001,501002', '2,4', '每日签到奖励增加20%;世界地图传送冷却减少2秒');
 INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (4, 'vip 3', 3, 300, '501001,501002', '3,6', '501001,501002', '3,6', '501001,501002', '3,6', '501001,501002', '3,6', '每日签到奖励增加30%;世界地图传送冷却减少3秒');

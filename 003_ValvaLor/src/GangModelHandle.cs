@@ -2166,7 +2166,7 @@ public class GangModelHandle : BaseNetHandlel
 
             // The direct cast and the panel chain assume the guild panel and its sub-panels are
             // open. If they are not, this throws.
-            GangPanel gangPanel = (GangPanel)UIControl.Instance.PanelManager.GetPanel("GangPanel");
+            GangPanel gangPanel = (GangPanel)UIControl.Instance.PanelManager.GetPanel(Panels.GangPanel);
             gangPanel.getMyGangDetailPanel().GetGangHomePanel().GetGangRedpacketPanel().BackGCAskRedpacketRet(retMsg.infosList);
         }
         else
@@ -2183,7 +2183,7 @@ public class GangModelHandle : BaseNetHandlel
         GCSendRedpacketRet retMsg = packet.mObject as GCSendRedpacketRet;
         if (retMsg.RetCode == 0)
         {
-            GangPanel gangPanel = (GangPanel)UIControl.Instance.PanelManager.GetPanel("GangPanel");
+            GangPanel gangPanel = (GangPanel)UIControl.Instance.PanelManager.GetPanel(Panels.GangPanel);
             gangPanel.getMyGangDetailPanel().GetGangHomePanel().GetGangRedpacketPanel().BackGCSendRedpacketRet();
         }
         else

@@ -96,6 +96,20 @@ public class GangFightTests : IDisposable
         Assert.True(m_game.RunUntil(() => Label(Mine + "/1_GangInfoPart/2_InfoPart/1_GangName/ValueLabel") == name));
     }
 
+    // Another player at level 20 that the hero took into its gang.
+    OtherPlayer Member(string name)
+    {
+        OtherPlayer player = new OtherPlayer(m_game.Server, name);
+        CGChatMessage chat = new CGChatMessage();
+        chat.Msg = new Msg_ChatMessage { ToPlayerName = string.Empty, ChannelType = (int)Enum_ChatChannelType.WORLD, ChatContent = "@@levelup 20" };
+        player.Send(chat);
+        player.Send(new CGApplyGang { GangId = PersonControl.Instance.gangId });
+        Assert.Equal(0, player.Receive<GCApplyGang>().OptFlg);
+        GangModel.instance.ReqIsAgreeJoinGang(player.Guid, 1);
+        Assert.True(m_game.RunUntil(() => m_game.Server.Game.SessionOf(player.PlayerId).Role.Guild != null, 3f));
+        return player;
+    }
+
     // The activities tab of MyGangDetailPanel, turned on again (the stand-in's toggles have no group).
     void ActivityTab()
     {
@@ -131,5 +145,50 @@ public class GangFightTests : IDisposable
         Click(Grid + "/GangActivityCellPanel(Clone)/7_BtnGo");
         Assert.True(GameFixture.Shows(Config.GetDictionary(500068)._CN));
         Assert.Null(At(Mine + "/GangDonatePanel(Clone)"));
+    }
+
+    // Job 108: two members send red packets (their ingots a test's own call gives); the hero takes
+    // a share of one in the red-packet panel of the gang's home; without ingots its own send shows
+    // the game's tip.
+    [Fact]
+    public void TheHeroTakesAShareOfARedPacketAMemberSent()
+    {
+        CreateGang("Larks");
+        using (OtherPlayer first = Member("Red108a"))
+        using (OtherPlayer second = Member("Red108b"))
+        {
+            Constant small = Config.GetConstant("gang_gold_redpacket_01"), large = Config.GetConstant("gang_gold_redpacket_02");
+            foreach (var (player, packet) in new[] { (first, small), (second, large) })
+            {
+                m_game.Server.Game.SessionOf(player.PlayerId).Role.BankMoney = packet.constant7[8];
+                player.Send(new CGSendRedpacket { Packettype = 0, Money = packet.constant7[2], Moneytype = packet.constant7[1], Splitnum = packet.constant7[0] });
+                Assert.Equal(0, player.Receive<GCSendRedpacketRet>().RetCode);
+            }
+            string red = Mine + "/GangHomePanel(Clone)/GangRedpacketPanel(Clone)";
+            string rows = red + "/6_GetRed-packet/Right/RedpacketList/List/Table/";
+            Click(Mine + "/1_GangInfoPart/3_ButtonsPart/6_GangBuild");
+            Click(Mine + "/GangHomePanel(Clone)/12_GangRed-packet", 1f);
+            Click(red + "/3_TitleBtn/2_BtnGet", 1f);
+            Assert.Equal("Red108a", Label(rows + "1001/name"));
+            Assert.Equal("Red108b", Label(rows + "1002/name"));
+            Assert.Equal(large.constant7[0] + "/" + large.constant7[0], Label(rows + "1002/Count"));
+            Assert.Equal("3/3", Label(red + "/6_GetRed-packet/Left/SurplusGetTimes"));
+
+            int gold = PersonControl.Instance.GetPlayerGold(true);
+            Click(rows + "1001/GetBtn", 1f);
+            Assert.True(m_game.RunUntil(() => At(rows + "6001/AlreadyGet") != null));
+            Assert.Equal(gold + small.constant7[2] / small.constant7[0], PersonControl.Instance.GetPlayerGold(true));
+            Assert.Equal((small.constant7[0] - 1) + "/" + small.constant7[0], Label(rows + "6001/Count"));
+            Assert.Equal("2/3", Label(red + "/6_GetRed-packet/Left/SurplusGetTimes"));
+            Assert.EndsWith(Text(522409, "Red108a", small.constant7[2] / small.constant7[0], "[sys金币sys]"),
+                At(red + "/6_GetRed-packet/Left/RecordList/List/Table").transform.GetChild(0).Find("Label").GetComponent<UILabel>().text);
+
+            Click(red + "/3_TitleBtn/1_BtnSend");
+            Click(red + "/5_SendRed-packet/0_GoldRed-packet", 1f);
+            Click(red + "/GangChooseRedpacketPanel(Clone)/DownGroup/Scroll View/Table/SendRedpacketItem(Clone)/SendBtn");
+            Assert.True(GameFixture.Shows(Config.GetDictionary(522405)._CN));
+            Click(red + "/GangChooseRedpacketPanel(Clone)/CloseBtn");
+            Click(red + "/2_CloseBtn");
+        }
     }
 }
