@@ -2289,7 +2289,7 @@ INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2,53,37,7', '日常活动', 21, 4);
-INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26', '限时活动', 21, 3);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,38', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
 INSERT INTO CommonActivityReference (id, title, copyID, name, resultInfo, starCount, timedes, discribe, subItemDescribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, difficultyFlag, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, singleDropShow, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, mulDropShow, resetTime, sort) VALUES (2, 'experience copy', 101, '经验副本', '经验', '3,2', '全天', '试炼之地中妖物横行，击败它们。', '击败妖物获得大量经验', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', '25,50,80', 2, '-1', '00:00:00', '23:59:59', '全天开放', '602001,605000', 1, '-1', '00:00:00', '23:59:59', '全天开放', '602001', '-1,-1,-1,-1', 20);
@@ -2303,6 +2303,7 @@ INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, discribe, singleTimes) VALUES (2701, 'gang activity: donate', '8', '帮会捐献', '捐出金币或元宝，换取帮贡并充实帮会资金。', 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, discribe, singleTimes) VALUES (2702, 'gang activity: welfare', '6', '帮会福利', '每天可在帮会领地领取一次福利。', 1);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (7, 'daily missions', '日常任务', '全天', '单人', 20, 'UI/Main/MissionSystem/DailyMissionListPanel', 'daily_mission', '每天完成日常任务，累计完成可领取额外奖励。', 8);
+INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (38, 'gang daily guard', '帮会日守', '每天21:00', '帮会两两对阵，守住自家领地，攻下对手领地。', '帮会', 30, 'UI/Main/CopyScene/GangDailyFightPanel', 'gang_daily_fight', '每天帮会两两分组，晚上到对手的领地争夺。', 7);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -2367,6 +2368,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, c
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_gold_redpacket_02', 'gang red packet of gold, large', 'gang', 0, '大金币红包', 0, '20,100001,50000,100001,10000,100003,20,0,100');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_ingot_redpacket_01', 'gang red packet of bound ingots, small', 'gang', 0, '小绑元红包', 0, '10,100003,100,100001,2000,100003,10,0,50');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_ingot_redpacket_02', 'gang red packet of bound ingots, large', 'gang', 0, '大绑元红包', 0, '20,100003,500,100001,10000,100003,50,0,200');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant4, constant7) VALUES ('gang_daily_fight', 'gang daily guard: the hour the groups show, the gather sync (s), its scene', 'gang', 0, 0, 5, '0');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('sweep_copy', 'sweep: the level, the token, its count and its price in bound ingots', 'copy', 1, 30, '607001,1,10');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_goods', 'recharge goods (the stand-in server''s list): names, prices in yuan', 'charge', 0, '60元宝,300元宝,980元宝', '6,30,98');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_feedback', 'charge activities (the stand-in server''s list): names and descriptions, types (tiers: TimeReward rewardType 100 + type)', 'charge', 0, '累计充值,活动期间累计充值达到档位即可领取奖励|每日充值,每天充值达到档位即可领取奖励', '1,3');
@@ -3079,6 +3081,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3080, 'activity times un
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3081, 'activity done', '已完成', 'Done');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3083, 'tip no liveness', '无', 'None');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3084, 'tip times unlimited', '不限', 'Unlimited');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3087, 'gang daily guard: time to the fight', '距开战：{0}', 'Fight in {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6633, 'join a gang first', '请先加入一个帮会', 'Join a gang first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522734, 'gang list: applied', '已申请', 'Applied');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522735, 'gang list: apply', '申请', 'Apply');
@@ -3100,6 +3103,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500009, 'gang: applied a
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500010, 'gang: takes no more members', '该帮派不再接收成员', 'The gang takes no more members');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500014, 'gang: not a member', '你不是该帮派成员', 'You are not a member of the gang');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500028, 'gang: highest level', '帮派已是最高等级', 'The gang is at its highest level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500024, 'gang daily guard: no opponent', '轮空', 'Bye');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500035, 'gang: no right to handle applications', '你的职位无权审批申请', 'Your job cannot handle applications');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500036, 'gang: only the master appoints leaders', '只有帮主可以任命帮主和副帮主', 'Only the master may appoint a master or sub-master');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500037, 'gang: job does not allow', '你的职位权限不足', 'Your job does not allow this');
@@ -3194,6 +3198,9 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3035, 'minutes', '分', 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4034, 'card shows no item', '奖励物品不存在', 'No such reward item');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523100, 'choose a difficulty', '请先选择难度', 'Choose a difficulty first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6629, 'gang tree progress', '神树进度：{0}%', 'Gang tree: {0}%');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6609, 'gang daily guard: not begun', '帮会日守尚未开始', 'The daily guard has not begun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6626, 'gang daily guard: your gang not in a group', '你的帮会不在今日的分组中', 'Your gang is in no group today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6627, 'gang daily guard: groups from', '分组将在{0}点公布', 'The groups show at {0}:00');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99005, 'leave an unfinished copy confirm', '副本尚未完成，确定离开吗？', 'The copy is not done. Leave it?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6723, 'sweep without token confirm', '扫荡令不足{0}个，是否花费{1}绑定元宝扫荡？', 'Fewer than {0} sweep tokens: sweep for {1} bound ingots?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6724, 'sweep confirm', '是否消耗{0}个扫荡令扫荡副本？', 'Use {0} sweep token(s) to sweep the copy?');

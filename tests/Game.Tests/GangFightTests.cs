@@ -17,15 +17,19 @@ public class GangFightTests : IDisposable
     const string Grid = Panel + "/GangActivityPanel(Clone)/1_Scroll View/Grid";
 
     readonly GameFixture m_game;
+    readonly int m_level;
 
     public GangFightTests(GameFixture game)
     {
         m_game = game;
+        m_level = PersonControl.Instance.level;
     }
 
-    // The hero ends its gang and the panels close.
+    // The hero ends its gang, the panels close and the level is as it was.
     public void Dispose()
     {
+        if (PersonControl.Instance.level != m_level)
+            m_game.Gm("levelup " + m_level);
         if (PersonControl.Instance.gangId > 0)
         {
             GangModel.instance.ReqDestoryGang();
@@ -96,13 +100,18 @@ public class GangFightTests : IDisposable
         Assert.True(m_game.RunUntil(() => Label(Mine + "/1_GangInfoPart/2_InfoPart/1_GangName/ValueLabel") == name));
     }
 
+    static void Say(OtherPlayer player, string line)
+    {
+        CGChatMessage chat = new CGChatMessage();
+        chat.Msg = new Msg_ChatMessage { ToPlayerName = string.Empty, ChannelType = (int)Enum_ChatChannelType.WORLD, ChatContent = line };
+        player.Send(chat);
+    }
+
     // Another player at level 20 that the hero took into its gang.
     OtherPlayer Member(string name)
     {
         OtherPlayer player = new OtherPlayer(m_game.Server, name);
-        CGChatMessage chat = new CGChatMessage();
-        chat.Msg = new Msg_ChatMessage { ToPlayerName = string.Empty, ChannelType = (int)Enum_ChatChannelType.WORLD, ChatContent = "@@levelup 20" };
-        player.Send(chat);
+        Say(player, "@@levelup 20");
         player.Send(new CGApplyGang { GangId = PersonControl.Instance.gangId });
         Assert.Equal(0, player.Receive<GCApplyGang>().OptFlg);
         GangModel.instance.ReqIsAgreeJoinGang(player.Guid, 1);
@@ -125,6 +134,8 @@ public class GangFightTests : IDisposable
     public void TheActivityHubCountsTheDonationsLeft()
     {
         CreateGang("Herons");
+        lock (m_game.Server.Game)
+            m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.GangDonateDay = DateTime.MinValue;   // a new day for the donations
         int times = Config.GetConstant("gang_donate_times").constant2;
         ActivityTab();
         Assert.Equal(Config.GetCommonActivityReference(2701).name, Cell(1, "4_NameLabel"));
@@ -189,6 +200,41 @@ public class GangFightTests : IDisposable
             Assert.True(GameFixture.Shows(Config.GetDictionary(522405)._CN));
             Click(red + "/GangChooseRedpacketPanel(Clone)/CloseBtn");
             Click(red + "/2_CloseBtn");
+        }
+    }
+
+    // Job 106: the activity hall's daily guard shows the day's groups, the hero's gang against the
+    // gang made before it; entering before the fight has begun shows the game's tip.
+    [Fact]
+    public void TheDailyGuardShowsTheGangsGroups()
+    {
+        const string hall = "/UI Root/Camera/StretchObj/ActivityPanelNew(Clone)";
+        const string guard = hall + "/GangDailyFightPanel(Clone)";
+        const string groups = guard + "/GangDailyFightGroupPanel(Clone)/5_Data/";
+        using (OtherPlayer lead = new OtherPlayer(m_game.Server, "Lead106"))
+        {
+            Say(lead, "@@levelup 30");
+            Say(lead, "@@money " + GangManager.GetCreateGangMoneyLimit());
+            lead.Send(new CGCreateGang { GangNM = "Owls", ConsumeType = 3 });
+            Assert.Equal(0, lead.Receive<GCCreateGang>().OptFlg);
+            CreateGang("Ravens");
+            Click(Panel + "/0_TotalPart/1_BackBtn");
+            if (At(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+            Click(Main + "/FuncModule/ButtonsPanel/SortButtons/a_ActivityBtn", 1f);
+            Click(hall + "/CopySelect/ScrollView/ScrollGrid/45", 0.5f);
+            Click(hall + "/CopySelect/ScrollView_Right/ScrollGrid/38/5_go", 1f);
+            Click(guard + "/ExtroInfo/Buttons/ViewGroup", 1f);
+            var guilds = m_game.Server.Game.Area<Gang>().Guilds;
+            int mine = guilds.FindIndex(g => g.Name == "Ravens");
+            string against = mine % 2 == 1 ? guilds[mine - 1].Name : mine + 1 < guilds.Count ? guilds[mine + 1].Name : Config.GetDictionary(500024)._CN;
+            string screen = m_game.Screen();
+            Assert.Contains("Ravens", screen);
+            Assert.Contains(against, screen);
+
+            Click(guard + "/ExtroInfo/Buttons/EnterScene");
+            Assert.True(GameFixture.Shows(Config.GetDictionary(6609)._CN));
+            Click(hall + "/BG/CloseBtn");
         }
     }
 }
