@@ -2290,6 +2290,7 @@ INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'co
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2,53,37,7', '日常活动', 21, 4);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,15,10', '限时活动', 21, 3);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,38', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
 INSERT INTO CommonActivityReference (id, title, copyID, name, resultInfo, starCount, timedes, discribe, subItemDescribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, difficultyFlag, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, singleDropShow, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, mulDropShow, resetTime, sort) VALUES (2, 'experience copy', 101, '经验副本', '经验', '3,2', '全天', '试炼之地中妖物横行，击败它们。', '击败妖物获得大量经验', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', '25,50,80', 2, '-1', '00:00:00', '23:59:59', '全天开放', '602001,605000', 1, '-1', '00:00:00', '23:59:59', '全天开放', '602001', '-1,-1,-1,-1', 20);
@@ -2299,9 +2300,13 @@ INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, open
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (16, 'world boss', '世界首领', '每天10:00', '多人', 30, 'UI/Main/CopyScene/WorldBossPanel', 'world_boss', '与众侠客一同讨伐世界首领。', 8);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (37, 'weekly missions', '武林周常', '全天', '单人', 20, 'UI/Main/CopyScene/WeeklyMissionPanel', 'weekly_mission', '每周完成武林周常任务，按轮次领取奖励。', 9);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (53, 'card copy', -1, '卡牌副本', '全天', '翻开一张卡牌，挑战卡牌上的首领。', '单人', 45, 'UI/Main/CopyScene/CardCopyPanel', 'copy_card', '刷新卡牌挑选首领，星级越高掉落越好。', 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1', 15);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel) VALUES (27, 'gang activities', '2701,2702', '帮会活动', 1);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, discribe, singleTimes) VALUES (2701, 'gang activity: donate', '8', '帮会捐献', '捐出金币或元宝，换取帮贡并充实帮会资金。', 3);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, discribe, singleTimes) VALUES (2702, 'gang activity: welfare', '6', '帮会福利', '每天可在帮会领地领取一次福利。', 1);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (7, 'daily missions', '日常任务', '全天', '单人', 20, 'UI/Main/MissionSystem/DailyMissionListPanel', 'daily_mission', '每天完成日常任务，累计完成可领取额外奖励。', 8);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (15, 'random copy', 1501, '随机副本', '全天', '秘境使者守着一处随机的秘境，去找他进入。', '单人或组队', 30, 'UI/Main/CopyScene/RandCopy', 'copy_rand', '秘境每天开放，进入后击败其中的妖物。', '找到主城的秘境使者即可进入秘境。', 11001501, 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1', 7);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, singleTimeDesc, resetTime, sort) VALUES (10, 'wild boss', '野外首领', '全天', '郊外的山贼头目时常出没，前去讨伐。', '多人', 20, 'UI/Main/CopyScene/WildBossCopy', 'wild_boss', '前往郊外，击败出没的首领。', '点击前往，自动寻路到首领身边。', '全天开放', '-1,-1,-1,-1', 6);
+INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (38, 'gang daily guard', '帮会日守', '每天21:00', '帮会两两对阵，守住自家领地，攻下对手领地。', '帮会', 30, 'UI/Main/CopyScene/GangDailyFightPanel', 'gang_daily_fight', '每天帮会两两分组，晚上到对手的领地争夺。', 7);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -2368,6 +2373,11 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, c
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_1', 'gang donation 1: contribution, funds, building points, gold, ingots', 'gang', 0, '小额捐赠', 0, '10,1000,20,5000,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_2', 'gang donation 2', 'gang', 0, '大额捐赠', 0, '50,5000,100,20000,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_3', 'gang donation 3', 'gang', 0, '元宝捐赠', 0, '100,10000,200,0,50');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_gold_redpacket_01', 'gang red packet of gold, small: shares, money item, money, sender gets item, count, item, count, -, ingots', 'gang', 0, '小金币红包', 0, '10,100001,10000,100001,2000,100003,5,0,20');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_gold_redpacket_02', 'gang red packet of gold, large', 'gang', 0, '大金币红包', 0, '20,100001,50000,100001,10000,100003,20,0,100');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_ingot_redpacket_01', 'gang red packet of bound ingots, small', 'gang', 0, '小绑元红包', 0, '10,100003,100,100001,2000,100003,10,0,50');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_ingot_redpacket_02', 'gang red packet of bound ingots, large', 'gang', 0, '大绑元红包', 0, '20,100003,500,100001,10000,100003,50,0,200');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant4, constant7) VALUES ('gang_daily_fight', 'gang daily guard: the hour the groups show, the gather sync (s), its scene', 'gang', 0, 0, 5, '0');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('sweep_copy', 'sweep: the level, the token, its count and its price in bound ingots', 'copy', 1, 30, '607001,1,10');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_goods', 'recharge goods (the stand-in server''s list): names, prices in yuan', 'charge', 0, '60元宝,300元宝,980元宝', '6,30,98');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_feedback', 'charge activities (the stand-in server''s list): names and descriptions, types (tiers: TimeReward rewardType 100 + type)', 'charge', 0, '累计充值,活动期间累计充值达到档位即可领取奖励|每日充值,每天充值达到档位即可领取奖励', '1,3');
@@ -2709,6 +2719,10 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522310, 'wash lock all',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522311, 'lock stone short', '锁定石不足', 'Not enough lock stones');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522312, 'not authenticated', '未鉴定', 'Not authenticated');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522313, 'wash drop better', '新属性更好，确定放弃吗？', 'The new attributes are better. Drop them?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522403, 'gang red packet: no sends left', '今日发红包次数已用完', 'No red packets left to send today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522404, 'gang red packet: no takes left', '今日抢红包次数已用完', 'No red packets left to take today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522405, 'gang red packet: ingots short', '元宝不足，无法发红包', 'Not enough ingots for this red packet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522409, 'gang red packet: a share taken', ' 抢到{0}的红包 {1}{2}', ' took {1}{2} from {0}''s red packet');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522801, 'inherit origin first', '请先选择传承装备', 'Choose the equipment to pass on first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522802, 'inherit same', '不能传承给自己', 'It cannot pass on to itself');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522803, 'never strengthened', '未强化', 'Not strengthened');
@@ -3080,6 +3094,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3080, 'activity times un
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3081, 'activity done', '已完成', 'Done');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3083, 'tip no liveness', '无', 'None');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3084, 'tip times unlimited', '不限', 'Unlimited');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3087, 'gang daily guard: time to the fight', '距开战：{0}', 'Fight in {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6633, 'join a gang first', '请先加入一个帮会', 'Join a gang first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522734, 'gang list: applied', '已申请', 'Applied');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522735, 'gang list: apply', '申请', 'Apply');
@@ -3101,6 +3116,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500009, 'gang: applied a
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500010, 'gang: takes no more members', '该帮派不再接收成员', 'The gang takes no more members');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500014, 'gang: not a member', '你不是该帮派成员', 'You are not a member of the gang');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500028, 'gang: highest level', '帮派已是最高等级', 'The gang is at its highest level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500024, 'gang daily guard: no opponent', '轮空', 'Bye');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500035, 'gang: no right to handle applications', '你的职位无权审批申请', 'Your job cannot handle applications');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500036, 'gang: only the master appoints leaders', '只有帮主可以任命帮主和副帮主', 'Only the master may appoint a master or sub-master');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500037, 'gang: job does not allow', '你的职位权限不足', 'Your job does not allow this');
@@ -3195,6 +3211,9 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3035, 'minutes', '分', 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4034, 'card shows no item', '奖励物品不存在', 'No such reward item');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523100, 'choose a difficulty', '请先选择难度', 'Choose a difficulty first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6629, 'gang tree progress', '神树进度：{0}%', 'Gang tree: {0}%');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6609, 'gang daily guard: not begun', '帮会日守尚未开始', 'The daily guard has not begun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6626, 'gang daily guard: your gang not in a group', '你的帮会不在今日的分组中', 'Your gang is in no group today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6627, 'gang daily guard: groups from', '分组将在{0}点公布', 'The groups show at {0}:00');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99005, 'leave an unfinished copy confirm', '副本尚未完成，确定离开吗？', 'The copy is not done. Leave it?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6723, 'sweep without token confirm', '扫荡令不足{0}个，是否花费{1}绑定元宝扫荡？', 'Fewer than {0} sweep tokens: sweep for {1} bound ingots?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6724, 'sweep confirm', '是否消耗{0}个扫荡令扫荡副本？', 'Use {0} sweep token(s) to sweep the copy?');
@@ -3299,6 +3318,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7076, 'meditation: join 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522769, 'meditation: exp gained', '经验：{0}', 'Exp: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522770, 'meditation: spirit gained', '灵力：{0}', 'Spirit: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522771, 'meditation: not while reviving', '复活中，无法修炼', 'You cannot meditate while reviving');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522757, 'gang activity: times left', '剩余次数：{0}', 'Times left: {0}');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -3973,7 +3993,7 @@ INSERT INTO CopyScenereward (id, title, singleAwards, mulAwards) VALUES (101, 'e
 
 -- VipConfig: the VIP levels 0-20 (id level + 1; VipPanel shows 20): the recharge each needs in all
 -- (totalExp, yuan), its privileges in words, and its reward for each career.
-INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (1, 'vip 0', 0, 0, '0', '0', '0', '0', '0', '0', '0', '0', '充值即可成为VIP');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, privilege13, privilege14, describe) VALUES (1, 'vip 0', 0, 0, '0', '0', '0', '0', '0', '0', '0', '0', '13,2', '14,3', '充值即可成为VIP');
 INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (2, 'vip 1', 1, 10, '501001,501002', '1,2', '501001,501002', '1,2', '501001,501002', '1,2', '501001,501002', '1,2', '每日签到奖励增加10%;世界地图传送冷却减少1秒');
 INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (3, 'vip 2', 2, 100, '501001,501002', '2,4', '501001,501002', '2,4', '501001,501002', '2,4', '501001,501002', '2,4', '每日签到奖励增加20%;世界地图传送冷却减少2秒');
 INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (4, 'vip 3', 3, 300, '501001,501002', '3,6', '501001,501002', '3,6', '501001,501002', '3,6', '501001,501002', '3,6', '每日签到奖励增加30%;世界地图传送冷却减少3秒');
