@@ -278,11 +278,15 @@ public class HudTests
 
     const string Settings = "/UI Root/Camera/StretchObj/PlayerSettingPanel(Clone)";
 
+    // MainFuncPanel's Setting (the function panel opened unless another test left it open).
     void OpenSettings()
     {
-        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button SkillModule/LotButtonShowBtn")));
-        m_game.Player.Frame();
-        m_game.Command("click " + Main + "/SkillModule/LotButtonShowBtn");
+        if (!m_game.Screen().Contains("button tween position/Grid3/SettingBtn"))
+        {
+            Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button SkillModule/LotButtonShowBtn")));
+            m_game.Player.Frame();
+            m_game.Command("click " + Main + "/SkillModule/LotButtonShowBtn");
+        }
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button tween position/Grid3/SettingBtn")));
         m_game.Command("click " + Func + "/Grid3/SettingBtn");
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("panel " + Settings)));
