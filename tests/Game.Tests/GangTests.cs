@@ -580,6 +580,11 @@ public class GangTests : IDisposable
         HomeNpc("GangDaZuo", 302237);
         Assert.True(m_game.RunUntil(() => Label(panel + "1_DaZuo/3_InfoLabel") == free.constant1));
         Assert.Equal(string.Format(paid.constant1, paid.constant7[1]), Label(panel + "2_DaZuo/3_InfoLabel"));
+        // Without ingots (other tests may have paid some in).
+        lock (m_game.Server.Game)
+            foreach (ItemDef.VirtualType ingots in new[] { ItemDef.VirtualType.INGOT, ItemDef.VirtualType.BINDINGOT })
+                m_game.Server.Game.Area<Bag>().TakeMoney(m_game.Server.Game.SessionOf(Hero.PlayerId), ingots, Bag.Money(Hero, ingots));
+        m_game.Player.Run(0.5f);
         Click(panel + "2_DaZuo/4_DaZuoBtn", 1f);
         Assert.True(GameFixture.Shows(Text(7505)));
         Assert.Null(Hero.Dazuo);
