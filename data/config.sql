@@ -3406,11 +3406,11 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 -- takes); combatPower adds to the damage.
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, combatPower, level, skillLevel, preSkill) VALUES (10102, '普通攻击', '普通攻击', 1, '普通攻击，伤害提高', 1, 1, 1, 0, 0, 'skill_10101', 1, 300, 0, 1000, 10, 1, '2,2', 10101);
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, combatPower, level, skillLevel, preSkill) VALUES (10502, '裂地斩', '裂地斩', 5, '裂地斩，伤害提高', 1, 1, 1, 0, 1, 'skill_10501', 1, 300, 12, 6000, 30, 2, '2,2', 10501);
-INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, icon, level) VALUES (6110100, '帮派之力', '帮派之力', 1, '研究后帮众可学习，提升攻击', 0, 3, 'skill_gang_1', 0);
-INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, icon, level) VALUES (6110101, '帮派之力', '帮派之力', 1, '攻击提高50', 0, 3, 'skill_gang_1', 1);
-INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, icon, level) VALUES (6110102, '帮派之力', '帮派之力', 1, '攻击提高100', 0, 3, 'skill_gang_1', 2);
-INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, icon, level) VALUES (6110200, '帮派守护', '帮派守护', 2, '研究后帮众可学习，提升防御', 0, 3, 'skill_gang_2', 0);
-INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, icon, level) VALUES (6110201, '帮派守护', '帮派守护', 2, '防御提高50', 0, 3, 'skill_gang_2', 1);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, isDragAble, icon, level) VALUES (6110100, '帮派之力', '帮派之力', 1, '研究后帮众可学习，提升攻击', 0, 3, 1, 'skill_gang_1', 0);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, isDragAble, icon, level) VALUES (6110101, '帮派之力', '帮派之力', 1, '攻击提高50', 0, 3, 1, 'skill_gang_1', 1);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, isDragAble, icon, level) VALUES (6110102, '帮派之力', '帮派之力', 1, '攻击提高100', 0, 3, 1, 'skill_gang_1', 2);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, isDragAble, icon, level) VALUES (6110200, '帮派守护', '帮派守护', 2, '研究后帮众可学习，提升防御', 0, 3, 1, 'skill_gang_2', 0);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, isDragAble, icon, level) VALUES (6110201, '帮派守护', '帮派守护', 2, '防御提高50', 0, 3, 1, 'skill_gang_2', 1);
 
 -- GameConfig: the bag's cells (BagCellManager) and the warehouse's (StoreManager): open at first,
 -- and at most.
