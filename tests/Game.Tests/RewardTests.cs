@@ -461,7 +461,7 @@ public class RewardTests : IDisposable
             m_game.Command("click " + live + "Rewards/1");
             Gained(Material, materials, 1);
         }
-        Assert.Equal(1, QianDaoManager.Instance.livenessInfo.LimitState);
+        Assert.True(m_game.RunUntil(() => QianDaoManager.Instance.livenessInfo.LimitState == 1)); // the reply may follow the bag's push
         QianDaoManager.Instance.AskLivenessReward(2);
         Assert.True(m_game.RunUntil(() => GameFixture.Shows("未达成")));
         Assert.Equal(1, Role.LivenessTaken);
