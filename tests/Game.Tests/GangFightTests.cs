@@ -215,9 +215,9 @@ public class GangFightTests : IDisposable
         {
             Say(lead, "@@levelup 30");
             Say(lead, "@@money " + GangManager.GetCreateGangMoneyLimit());
-            lead.Send(new CGCreateGang { GangNM = "Owls", ConsumeType = 3 });
+            lead.Send(new CGCreateGang { GangNM = "Owl106", ConsumeType = 3 });
             Assert.Equal(0, lead.Receive<GCCreateGang>().OptFlg);
-            CreateGang("Ravens");
+            CreateGang("Raven106");
             Click(Panel + "/0_TotalPart/1_BackBtn");
             if (At(Func + "/PutAwayBtn") != null)
                 Click(Func + "/PutAwayBtn");
@@ -226,10 +226,10 @@ public class GangFightTests : IDisposable
             Click(hall + "/CopySelect/ScrollView_Right/ScrollGrid/38/5_go", 1f);
             Click(guard + "/ExtroInfo/Buttons/ViewGroup", 1f);
             var guilds = m_game.Server.Game.Area<Gang>().Guilds;
-            int mine = guilds.FindIndex(g => g.Name == "Ravens");
+            int mine = guilds.FindIndex(g => g.Name == "Raven106");
             string against = mine % 2 == 1 ? guilds[mine - 1].Name : mine + 1 < guilds.Count ? guilds[mine + 1].Name : Config.GetDictionary(500024)._CN;
             string screen = m_game.Screen();
-            Assert.Contains("Ravens", screen);
+            Assert.Contains("Raven106", screen);
             Assert.Contains(against, screen);
 
             Click(guard + "/ExtroInfo/Buttons/EnterScene");
