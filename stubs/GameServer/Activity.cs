@@ -1,6 +1,7 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // the role's activity counts. It answers CGGetCopyList with a Msg_CopyInfo for each
-// CommonActivityReference row (today's times left: the row's singleTimes and mulTimes less those
+// CommonActivityReference row but the gang's activities (category 27 and its entries, whose state
+// CGGangActivityStatus answers; the copy panel would list them as copies) (today's times left: the row's singleTimes and mulTimes less those
 // used; a layered copy's next layer and clean-outs left; the seconds left of an activity open for a
 // time, its Activity row's) and carries out "@@clearactivitytimes",
 // which gives back every time used today (and today's likes of the rank lists and card copy refreshes).
@@ -73,8 +74,11 @@ namespace GameServer
         {
             Role role = session.Role;
             GCGetCopyListRet ret = new GCGetCopyListRet();
+            CommonActivityReference gang = Config.GetCommonActivityReference(27);
             foreach (CommonActivityReference row in CommonActivityReference.m_dicValues.Values)
             {
+                if (gang != null && (row == gang || Array.IndexOf(gang.subActivityList, row.id) >= 0))
+                    continue;
                 int single, team;
                 role.ActivitySingleTimes.TryGetValue(row.id, out single);
                 role.ActivityTeamTimes.TryGetValue(row.id, out team);
