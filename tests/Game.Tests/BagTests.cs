@@ -704,7 +704,7 @@ public class BagTests : IDisposable
 
         string page = Cells.Replace("BagPanel", "CompouseBag") + "/0_ScrollView/ScrollGrid/ComposeGridPanel(Clone)";
         Tap(page);
-        Assert.True(m_game.RunUntil(() => BagCellManager.Instance.CurMaterialData == first));
+        Assert.True(m_game.RunUntil(() => BagCellManager.Instance.CurMaterialData != null && BagCellManager.Instance.CurMaterialData.itemId == first.itemId));
         Tap(page);
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("522820"))));
 

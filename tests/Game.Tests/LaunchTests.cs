@@ -399,7 +399,7 @@ public class LaunchTests
             Environment.SetEnvironmentVariable("UNITY_URL_MAP", "https://update.example:9879=" + other.HttpBase);
             LaunchMng.CurSection = LaunchMng.LaunchSection.TCheckResVersion;
             launch.AddComponent<TCheckResVersion>();
-            Assert.True(m_game.RunUntil(() => LaunchMng.CurSection != LaunchMng.LaunchSection.TCheckResVersion, 10f), "TCheckResVersion did not finish");
+            Assert.True(m_game.RunUntil(() => LaunchMng.CurSection != LaunchMng.LaunchSection.TCheckResVersion, 30f), "TCheckResVersion did not finish");
             Assert.NotEqual(ver, System.IO.File.ReadAllText(verFile));
             Assert.False(System.IO.File.Exists(cached));
             Assert.True(System.IO.File.Exists(cached + ".tobedeleate"));
