@@ -2687,6 +2687,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100013, 'logged in elsew
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100018, 'login check failed', '登录验证失败，请重新登录', 'The login check failed; log in again');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100015, 'player not online', '该玩家不在线', 'The player is not online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100211, 'name not allowed', '角色名不可用', 'This name cannot be used');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100215, 'chat word filtered', '发言含有不能说的词', 'The line holds a word that may not be said');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100220, 'enter activation code', '请输入激活码', 'Enter the activation code');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100221, 'login failed', '登录失败：{0}', 'Login failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100222, 'login failed', '登录失败：{0}', 'Login failed: {0}');
@@ -4065,3 +4066,5 @@ INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, aut
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000001, '狼王', 45, 201);
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000002, '山魈', 50, 201);
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, existTime, pos1) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000002, 0, '7610,0,7430');
+INSERT INTO StrFilter (id, title, description, type) VALUES (1, '外挂', 'cheat tools: banned anywhere in a line or a name', 1);
+INSERT INTO StrFilter (id, title, description, type) VALUES (2, 'GameMaster', 'the staff title: banned as a whole line or name', 2);

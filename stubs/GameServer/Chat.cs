@@ -3,7 +3,8 @@
 // the game (world, the speaker, recruiting), the one player named (private), those in the same scene
 // (nearby), the role's team (Team.Members), the role's gang (the base info's GangId); the sender gets
 // it back too. A line that begins with "@@" is a GM command, carried out by the area that knows it
-// (GameWorldServer.Gm). It answers CGWorldChatTimes and the links of a line (CGChatUrl: the item of
+// (GameWorldServer.Gm). A line, or a new role's name, holding a word of the StrFilter table (a table
+// of the server's, which the client never reads) is refused. It answers CGWorldChatTimes and the links of a line (CGChatUrl: the item of
 // the linking role's bag, the treasure the link names).
 using System.Collections.Generic;
 using ItemDef;
@@ -28,6 +29,8 @@ namespace GameServer
         const int NoTeam = 8926;
         const int NoGang = 8927;
         const int NoHorn = 8928;
+        // A line holding a filtered word: InputContentCheck's ChatWordError.
+        const int FilteredWord = 100215;
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -58,6 +61,11 @@ namespace GameServer
             if (line.Length == 0)
             {
                 Refuse(session, chat, EmptyLine);
+                return;
+            }
+            if (Filtered(line))
+            {
+                Refuse(session, chat, FilteredWord);
                 return;
             }
             List<Session> to;
@@ -121,6 +129,18 @@ namespace GameServer
             chat.RetCode = 0;
             foreach (Session s in to)
                 s.Send(chat);
+        }
+
+        /// <summary>
+        /// True when the text holds a word of the StrFilter rows (title the word), by the row's
+        /// type as the client's StrFilter.FilterType names it: contained, or the whole text.
+        /// </summary>
+        public static bool Filtered(string text)
+        {
+            foreach (StrFilter row in StrFilter.m_dicValues.Values)
+                if (row.type == (int)StrFilter.FilterType.Contain ? text.Contains(row.title) : row.type == (int)StrFilter.FilterType.Match && text == row.title)
+                    return true;
+            return false;
         }
 
         static Msg_FullChatMessage Full(Msg_PlayerBaseInfo from, Msg_ChatMessage msg)

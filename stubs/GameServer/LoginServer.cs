@@ -134,7 +134,7 @@ namespace GameServer
         {
             LCCreateRoleRet ret = new LCCreateRoleRet();
             bool slotTaken = m_players.RolesOf(session.Account, m_worldId).Exists(r => r.RoleIndex == m.RoleIndex);
-            if (string.IsNullOrEmpty(m.RoleName) || m_players.NameTaken(m.RoleName) || slotTaken || m.RoleIndex < 1 || m.RoleIndex > RoleSlots)
+            if (string.IsNullOrEmpty(m.RoleName) || Chat.Filtered(m.RoleName) || m_players.NameTaken(m.RoleName) || slotTaken || m.RoleIndex < 1 || m.RoleIndex > RoleSlots)
             {
                 ret.RetCode = NameRefused;
                 return ret;

@@ -191,6 +191,28 @@ public class ChatTests
     }
 
     [Fact]
+    public void LineWithAFilteredWordIsRefused()
+    {
+        using (OtherPlayer other = new OtherPlayer(m_game.Server, "Near06"))
+        {
+            OpenChat();
+            Click(Panel + "/3_ChannelBtn/5_AroundBtn");
+            // StrFilter 1 bans its word anywhere in a line: the game's tip, nothing sent.
+            Say("buy 外挂 here");
+            Assert.True(GameFixture.Shows(Text(100215)));
+            Assert.Null(other.Receive<GCChatMessage>(0.5));
+            Assert.Null(Cell("buy 外挂 here"));
+
+            // StrFilter 2 bans only the whole line.
+            Say("GameMaster");
+            Assert.Null(other.Receive<GCChatMessage>(0.5));
+            Say("GameMaster says hi", 1f);
+            Assert.Equal("GameMaster says hi", other.Receive<GCChatMessage>().Msg.ChatContent);
+            Click(Panel + "/2_CloseBtn");
+        }
+    }
+
+    [Fact]
     public void TeamLineReachesOnlyTheTeam()
     {
         using (OtherPlayer leader = new OtherPlayer(m_game.Server, "Lead05"))
