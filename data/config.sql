@@ -2584,6 +2584,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8925, 'player not in gam
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8926, 'not in a team', '你还没有队伍', 'You are not in a team');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8927, 'not in a gang', '你还没有帮派', 'You are not in a gang');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8928, 'no speaker horn', '没有传音喇叭', 'You have no speaker horn');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8940, 'emote 1: smile', '[em=01]', '[em=01]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8941, 'emote 2: laugh', '[em=02]', '[em=02]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9001, 'quality 1 colour', '[FFFFFF]', '[FFFFFF]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9002, 'quality 2 colour', '[0072FF]', '[0072FF]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9003, 'quality 3 colour', '[FF33D1]', '[FF33D1]');

@@ -47,6 +47,12 @@ public class ChatTests
         Click(Panel + "/6_SendBtn", seconds);
     }
 
+    /// <summary>Nearby lines wait 15 s after the hero's last one (other tests speak nearby too).</summary>
+    void NearbyReady()
+    {
+        m_game.RunUntil(() => SHJXCORE.Singleton<IChatManager>.Instance.chatInternalData[(int)Enum_ChatChannelType.AROUND].tickCount == 0, 16f);
+    }
+
     /// <summary>The chat cell whose texts hold this text, or null.</summary>
     static Transform Cell(string text)
     {
@@ -153,6 +159,7 @@ public class ChatTests
             Click(Tips + "/FunctionBtnRoot/Btn3");
             Click(Tips + "/ShowSelectBtn/BtnChat");
             Click(Panel + "/3_ChannelBtn/5_AroundBtn");
+            NearbyReady();
             Click(Panel + "/6_SendBtn");
             GCChatMessage got = other.Receive<GCChatMessage>();
             Assert.Equal((int)Enum_ChatChannelType.AROUND, got.Msg.ChannelType);
@@ -197,6 +204,7 @@ public class ChatTests
         {
             OpenChat();
             Click(Panel + "/3_ChannelBtn/5_AroundBtn");
+            NearbyReady();
             // StrFilter 1 bans its word anywhere in a line: the game's tip, nothing sent.
             Say("buy 外挂 here");
             Assert.True(GameFixture.Shows(Text(100215)));
@@ -210,6 +218,21 @@ public class ChatTests
             Assert.Equal("GameMaster says hi", other.Receive<GCChatMessage>().Msg.ChatContent);
             Click(Panel + "/2_CloseBtn");
         }
+    }
+
+    [Fact]
+    public void EmotePickedGoesIntoTheLine()
+    {
+        const string Page = Panel + "/11_EmotionPanel/4_EmotionPanel/ScrollView/Grid/0";
+        OpenChat();
+        Click(Panel + "/4_EmotionBtn");
+        // A touch on the page's first cell: its emote (Dictionary 8940) goes into the line.
+        Transform cell = GameObject.Find(Page + "/Grid/00").transform;
+        UICamera.currentTouch.pos = UICamera.currentCamera.WorldToScreenPoint(cell.position);
+        Click(Page);
+        Assert.Null(GameObject.Find(Page));
+        Assert.EndsWith(Text(8940), GameObject.Find(Panel + "/8_SendPanel/InputLabel").GetComponent<UIInput>().value);
+        Click(Panel + "/2_CloseBtn");
     }
 
     [Fact]
