@@ -3571,6 +3571,9 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subTyp
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610002, 'gang tree item', '甘露', '浇灌帮派神树，增加培养值', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610011, 'gang tree fruit', '灵果', '帮派神树结出的果实', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610012, 'gang tree fruit', '仙果', '帮派神树结出的珍贵果实', 3, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610021, 'gang beast grass', '青草', '喂养帮派瑞兽，增加瑞兽经验', 1, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610022, 'gang beast grass', '灵草', '喂养帮派瑞兽，增加瑞兽经验', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610023, 'gang beast grass', '仙草', '喂养帮派瑞兽，增加瑞兽经验', 3, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606103, 'daily refresh token', '日常刷新令', '刷新一次日常任务列表', 2, 1, 1, 7, 1, 'icon_token', -1, 0, 1, 1, 99);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
@@ -3598,8 +3601,15 @@ INSERT INTO FabaoSkill (id, title, next, skillOpenLevel, skillBaseID, needMoneyN
 INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (90101, '镇山', '法宝技能', '受击时减免一成伤害', 'skill_90101', 30000, 100, 1, '1,2');
 INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (90102, '镇山', '法宝技能', '受击时减免两成伤害', 'skill_90101', 30000, 200, 2, '2,2');
 INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (90201, '移岳', '法宝技能', '攻击时附加一成伤害', 'skill_90201', 30000, 150, 2, '1,1');
+INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (92001, '扑击', '瑞兽技能', '瑞兽扑向敌人，造成一倍伤害', 'skill_90101', 10000, 0, 1, '1,1');
+INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (92011, '怒吼', '瑞兽技能', '瑞兽怒吼，震慑周围的敌人', 'skill_90201', 20000, 0, 1, '1,1');
+INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (92101, '守护', '瑞兽技能', '帮众在领地中受到的伤害减少一成', 'skill_90101', 0, 0, 1, '1,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('init_fabao_skills', 'fabao: the first skill of each slot (FabaoSkill)', 'fabao', 0, '1001,1101');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_truck', 'gang truck: start x, z and end x, z in the home (cm), seconds, the gang funds it brings', 'gang', 0, '2600,3000,4000,3000,10,3000');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant3, constant7) VALUES ('gang_beast_conf', 'gang beast: its place in the home (cm), the feeds a day, the three beasts to choose (BeastBase)', 'gang', 0, '4000,0,4200', 3, '1101,1201,1301');
+INSERT INTO Constant (id, title, module_name, data_type, constant6) VALUES ('gang_beast_glass1', 'gang beast: the exp of its first grass', 'gang', 0, 10);
+INSERT INTO Constant (id, title, module_name, data_type, constant6) VALUES ('gang_beast_glass2', 'gang beast: the exp of its second grass', 'gang', 0, 20);
+INSERT INTO Constant (id, title, module_name, data_type, constant6) VALUES ('gang_beast_glass3', 'gang beast: the exp of its third grass', 'gang', 0, 40);
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301404, 'fabao at its top level', '法宝已达到最高等级', 'The fabao is at its top level');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301406, 'fabao: gold short to buy the items', '金币不足', 'Not enough gold');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301407, 'fabao: items short', '材料不足', 'Not enough materials');
@@ -3736,6 +3746,14 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301833, 'card essence sh
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301834, 'cards short', '卡牌不足', 'Not enough cards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302238, 'npc function: gang truck', '派出商队', 'Send the truck');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500081, 'gang truck: out today already', '今日商队已经出发过了', 'The truck went out today already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302244, 'gang beast NPC: feed', '喂养瑞兽', 'Feed the beast');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302245, 'gang beast NPC: clear its devil', '驱除魔气', 'Clear its devil');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6611, 'gang beast: activate it?', '确定让{0}成为帮派瑞兽吗？', 'Make {0} the gang beast?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6618, 'gang beast: only the master activates it', '只有帮主可以激活瑞兽', 'Only the master may activate the beast');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522759, 'gang beast: feeds left', '今日剩余喂养次数：{0}/{1}', 'Feeds left today: {0}/{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6620, 'gang beast: no feeds left', '今日喂养次数已用完', 'No feeds left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6621, 'gang beast: no such grass', '背包中没有这种草料', 'You have none of this grass');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7091, 'gang beast: level up', '瑞兽升级了', 'The beast rose a level');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4014, 'gang welfare taken', '领取成功', 'Taken');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
@@ -3962,6 +3980,9 @@ INSERT INTO GuideStep (id, describe, forceType, direction, notifyServer, widgetP
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043008, '灵树', 43, '3400,0,3600', '帮派神树', 2, 2001, 1, 1, '33', '', '帮众同心浇灌，神树才会结出果实。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043015, '修炼师', 43, '3000,0,3600', '帮派修炼', 2, 2001, 1, 1, '31', '', '静心打坐，修为自会精进。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043005, '商队管事', 43, '2600,0,3600', '帮派商队', 2, 2001, 1, 1, '32', '', '商队每日可出发一次，平安归来便为帮派带回资金。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043010, '青龙', 43, '4000,0,4200', '帮派瑞兽', 2, 2001, 1, 1, '38,39', '', '帮众每日喂养，瑞兽才会成长。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043011, '白虎', 43, '4000,0,4200', '帮派瑞兽', 2, 2001, 1, 1, '38,39', '', '帮众每日喂养，瑞兽才会成长。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043012, '朱雀', 43, '4000,0,4200', '帮派瑞兽', 2, 2001, 1, 1, '38,39', '', '帮众每日喂养，瑞兽才会成长。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043008, 11043008, '灵树', 2, 43, 180, '3400,0,3600');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043015, 11043015, '修炼师', 2, 43, 180, '3000,0,3600');
 -- Issue 25: the city's matchmaker (NPC functions 15-18: propose, divorce, order the wedding, the
@@ -4065,3 +4086,9 @@ INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, aut
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000001, '狼王', 45, 201);
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000002, '山魈', 50, 201);
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, existTime, pos1) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000002, 0, '7610,0,7430');
+-- The gang beasts (issue 27): each kind's rows by level (nextLevelId the next, levelExp to reach it),
+-- its skills (pairs: SkillBase id, 1 unlocked), the NPC standing in the home, the three grasses it eats.
+INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, npcBaseId, levelExp, nextLevelId, grassId, resId) VALUES (1101, 'gang beast level 1', '青龙', 1, 1, '92001,1,92011,0', '92101,1', 11043010, 50, 1102, '610021,610022,610023,0', 2001);
+INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, npcBaseId, levelExp, nextLevelId, grassId, resId) VALUES (1102, 'gang beast level 2', '青龙', 1, 2, '92001,1,92011,1', '92101,1', 11043010, 100, 0, '610021,610022,610023,0', 2001);
+INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, npcBaseId, levelExp, nextLevelId, grassId, resId) VALUES (1201, 'gang beast level 1', '白虎', 1, 1, '92001,1,92011,0', '92101,1', 11043011, 50, 0, '610021,610022,610023,0', 2001);
+INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, npcBaseId, levelExp, nextLevelId, grassId, resId) VALUES (1301, 'gang beast level 1', '朱雀', 1, 1, '92001,1,92011,0', '92101,1', 11043012, 50, 0, '610021,610022,610023,0', 2001);

@@ -53,6 +53,8 @@ namespace GameServer
             public int TreePoint;                               // what the members gave the gang tree
             public long TruckAt;                                // ms since 1970 the truck set out, 0 when none
             public DateTime TruckDay;                           // the day it last set out
+            public int BeastId, BeastExp;                       // its beast (BeastBase row of its level), 0 when none
+            public long BeastDevilTime;                         // ms since 1970 the master last cleared its devil
 
             public Member Of(Role role)
             {

@@ -15,6 +15,10 @@
 // it goes, and at its end the gang has its funds.
 // The day's welfare (GangHomePanel's welfare button): once a day the items of the gang level's
 // UnionBase row (welfareID, welfareCount).
+// The beast (Constant gang_beast_conf: its place in the home, the feeds a day, the three beasts the
+// master chooses from): once chosen it stands in the home (its BeastBase row's NPC); a member feeds
+// it the grasses its row names (gang_beast_glassN: the exp each gives) until its exp reaches the next
+// level's row; the master clears its devil.
 using System;
 using System.Collections.Generic;
 using selnero.message;
@@ -29,6 +33,8 @@ namespace GameServer
         public long GangTreeBubbleAt;                        // ms since 1970 of the last bubble
         public Dictionary<int, int> GangTreeBubbles = new Dictionary<int, int>();   // index: type
         public DateTime GangWelfareDay;                      // the day the role took the day's welfare
+        public int GangBeastFeeds;                           // the beast fed on GangBeastFeedDay
+        public DateTime GangBeastFeedDay;
         public Constant Dazuo;                               // the meditation chosen (gang_dazuo_N), or null
         public long DazuoUntil, DazuoRoundAt;                // ms since 1970: its end; the round's start, 0 out of it
         public long DazuoExp;                                // the exp it gave
@@ -137,6 +143,20 @@ namespace GameServer
                 case CGWefareRewardInfo m:
                     session.Send(new GCWefareRewardInfoRet { GangGiftCount = -1, CommonGiftCount = -1, GangSalaryFlag = 0,
                         GangWelfareFlag = me.GangWelfareDay == DateTime.Today ? 1 : 0 });
+                    return true;
+                case CGGangActiveBeast m:
+                    ActivateBeast(me, m.BeastId);
+                    return true;
+                case CGGangAskBeastInfo m:
+                    SendBeast(session);
+                    return true;
+                case CGGangBeastFeed m:
+                    Feed(session, (int)m.GrassId, m.GrassNum);
+                    return true;
+                case CGGangClearDevil m:
+                    if (me.Guild != null && Gang.Job(me) == (int)Enum_GangJobType.GANG_JOB_MASTER)
+                        me.Guild.BeastDevilTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                    SendBeast(session);
                     return true;
                 case CGGangOutInfo m:
                     session.Send(new GCGangOutInfoRet { OutGangTimes = me.OutGangTimes, LastOutGangTime = me.LastOutGangTime });
@@ -263,12 +283,82 @@ namespace GameServer
             session.Send(new GCGatherSyncRet { Gtype = DazuoGather, RetCode = done ? 0 : NotMember, Param = me.DazuoExp, Param2 = 0 });
         }
 
-        // In the home the gang's tree sum is shown.
+        // In the home the gang's tree sum is shown, and its beast stands there.
         public override void EnterScene(Session session)
         {
             Role me = session.Role;
             if (me.SceneOwner != 0)
                 session.Send(new GCCurrentGangTreePoint { GangTreePoint = me.Guild.TreePoint });
+            if (me.SceneOwner != 0 && me.Guild.BeastId > 0)
+                session.Send(BeastNpc(me));
+        }
+
+        // The beast's NPC (its BeastBase row's npcBaseId, also its object id) where gang_beast_conf places it.
+        static GCNewChar BeastNpc(Role role)
+        {
+            NpcBase npc = Config.GetNpcBase(Config.GetBeastBase(role.Guild.BeastId).npcBaseId);
+            int[] at = DConfig.GetIntArray3(Config.GetConstant("gang_beast_conf").constant1);
+            GCNewChar chars = new GCNewChar();
+            chars.AddCharList(new Msg_CharInfo { CharId = npc.id, ObjType = (int)Enum_ObjType.OBT_NPC, ModelId = npc.id, PosX = at[0], PosY = at[1],
+                PosZ = at[2], Orientation = 180, SceneId = role.SceneServerId, Name = npc.monsterName, Lv = npc.lv, MaxHP = 1, HP = 1 });
+            return chars;
+        }
+
+        // The master chooses the gang's beast (gang_beast_conf's constant7[index]); the members in
+        // the home see it appear.
+        void ActivateBeast(Role me, int index)
+        {
+            int[] beasts = Config.GetConstant("gang_beast_conf").constant7;
+            if (me.Guild == null || me.Guild.BeastId > 0 || Gang.Job(me) != (int)Enum_GangJobType.GANG_JOB_MASTER || index < 0 || index > 2)
+                return;
+            me.Guild.BeastId = beasts[index];
+            me.Guild.BeastExp = 0;
+            foreach (Role member in Gang.Members(me.Guild))
+            {
+                Session s = Server.SessionOf(member.PlayerId);
+                if (s == null)
+                    continue;
+                SendBeast(s);
+                if (member.SceneOwner == me.Guild.Id)
+                    s.Send(BeastNpc(member));
+            }
+        }
+
+        // The gang's beast as the role sees it (its feeds today); nothing while the gang has none.
+        void SendBeast(Session session)
+        {
+            Role me = session.Role;
+            if (me.Guild == null || me.Guild.BeastId <= 0)
+                return;
+            session.Send(new GCRetGangBeastInfo { GangBeastId = me.Guild.BeastId, GangBeastName = Config.GetBeastBase(me.Guild.BeastId).name,
+                GangBeastExp = me.Guild.BeastExp, GangBeastFeedNum = me.GangBeastFeedDay == DateTime.Today ? me.GangBeastFeeds : 0,
+                GangBeastDevilTime = me.Guild.BeastDevilTime });
+        }
+
+        // A member feeds the beast one of its row's grasses (the Nth gives gang_beast_glassN's exp)
+        // while feeds are left today; the exp past a level's levelExp raises it to the next row.
+        void Feed(Session session, int grass, int count)
+        {
+            Role me = session.Role;
+            BeastBase beast = me.Guild != null ? Config.GetBeastBase(me.Guild.BeastId) : null;
+            int index = beast != null ? Array.IndexOf(beast.grassId, grass) : -1;
+            if (me.GangBeastFeedDay != DateTime.Today)
+                me.GangBeastFeeds = 0;
+            me.GangBeastFeedDay = DateTime.Today;
+            count = Math.Min(count, Math.Min(Bag.Count(me, grass), (int)Config.GetConstant("gang_beast_conf").constant3 - me.GangBeastFeeds));
+            if (grass > 0 && index >= 0 && index < 3 && count > 0)
+            {
+                Server.Area<Bag>().TakeItem(session, grass, count);
+                me.GangBeastFeeds += count;
+                me.Guild.BeastExp += count * (int)Config.GetConstant("gang_beast_glass" + (index + 1)).constant6;
+                while (beast.nextLevelId > 0 && me.Guild.BeastExp >= beast.levelExp)
+                {
+                    me.Guild.BeastExp -= beast.levelExp;
+                    me.Guild.BeastId = beast.nextLevelId;
+                    beast = Config.GetBeastBase(beast.nextLevelId);
+                }
+            }
+            SendBeast(session);
         }
 
         // A meditation whose time is up ends; the gang's truck is shown where it is, and at its

@@ -17,6 +17,7 @@ public class GangTests : IDisposable
     const string Mine = Panel + "/MyGangDetailPanel(Clone)";
     const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
     const string Confirm = "/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/";
+    const string Beast = "/UI Root/Camera/StretchObj/GangBeastPanel(Clone)/";
 
     readonly GameFixture m_game;
     readonly int m_level;
@@ -38,6 +39,10 @@ public class GangTests : IDisposable
             Click(Title + "/BtnClose");
         if (UIControl.GetPanel(Panels.GangTreePanel) != null)
             Click("/UI Root/Camera/StretchObj/GangTreePanel(Clone)/1_CloseBtn");
+        if (UIControl.GetPanel(Panels.GangBeastPanel) != null)
+            Click(Beast + "0_TotalPart/1_BackBtn");
+        if (UIControl.GetPanel(Panels.GangActiveBeastPanel) != null)
+            Click("/UI Root/Camera/StretchObj/GangActiveBeastPanel(Clone)/1_CloseBtn");
         if (CopySceneManager.Instance.IsGangHomeScene())
         {
             ToGSCopyFunctions.LeaveCopy();
@@ -645,5 +650,73 @@ public class GangTests : IDisposable
         Assert.Equal(count + level.welfareCount[0], Bag.Count(Hero, item));
         lock (m_game.Server.Game)
             m_game.Server.Game.Area<Bag>().TakeItem(m_game.Server.Game.SessionOf(Hero.PlayerId), item, level.welfareCount[0]);
+    }
+
+    // Job 100: in the home the master's beast button offers the three beasts; the one chosen
+    // stands in the home, and its NPC opens GangBeastPanel; a grass the hero lacks shows the game's
+    // tip, one he has gives its exp and uses one of the day's feeds.
+    [Fact]
+    public void MasterChoosesTheGangBeastAndFeedsIt()
+    {
+        CreateGang("Cranes");
+        GoHome();
+        Constant conf = Config.GetConstant("gang_beast_conf");
+        BeastBase beast = Config.GetBeastBase(conf.constant7[0]);
+        int grass = beast.grassId[0], feeds = (int)conf.constant3, count = Bag.Count(Hero, grass);
+        m_game.Gm("giveitem " + grass + " 1");
+        Click(Main + "/FuncModule/StayDisplay/GangHome/HomeBtn/GangMonster", 1f);
+        string choose = "/UI Root/Camera/StretchObj/GangActiveBeastPanel(Clone)/";
+        Assert.Equal(beast.name, Label(choose + "3_Beast/1_Title/Label"));
+        Assert.Equal(Config.GetBeastBase(conf.constant7[1]).name, Label(choose + "4_Beast/1_Title/Label"));
+        Click(choose + "3_Beast/4_ActiveBtn");
+        Click(Confirm + "0_OKButton", 1f);
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("object /_6_NPC/NPC_Friend/" + beast.name + " at")));
+
+        HomeNpc("GangMonster", 302244);
+        string feed = Beast + "2_FeedPanel/";
+        Assert.True(m_game.RunUntil(() => Label(feed + "0_ModelShow/3_Exp/3_ExpLabel") == "0/" + beast.levelExp));
+        Assert.Equal(Text(522759, feeds, feeds), Label(feed + "1_Feed/1_Times/Label"));
+        Assert.Equal(Config.GetItem(beast.grassId[1]).name, Label(feed + "1_Feed/3_FeedItem/4_NameLabel"));
+        Click(feed + "1_Feed/3_FeedItem/7_FeedBtn");
+        Assert.True(GameFixture.Shows(Text(6621)));
+        Click(feed + "1_Feed/2_FeedItem/7_FeedBtn", 1f);
+        int exp = (int)Config.GetConstant("gang_beast_glass1").constant6;
+        Assert.True(m_game.RunUntil(() => Label(feed + "0_ModelShow/3_Exp/3_ExpLabel") == exp + "/" + beast.levelExp
+            && Label(feed + "1_Feed/1_Times/Label") == Text(522759, feeds - 1, feeds)));
+        Assert.Equal(count, Bag.Count(Hero, grass));
+    }
+
+    // The beast's rules: chosen once, by the master; a feed beyond the day's or of a grass not its
+    // own gives nothing; the exp past a level's raises the beast to its next row; the master clears
+    // its devil.
+    [Fact]
+    public void TheGangBeastKeepsItsRules()
+    {
+        using (OtherPlayer lead = Leader(m_game, "Lead100", "Kites"))
+        {
+            Role role = m_game.Server.Game.InGame.Find(s => s.Role.Name == "Lead100").Role;
+            int[] beasts = Config.GetConstant("gang_beast_conf").constant7;
+            BeastBase first = Config.GetBeastBase(beasts[0]);
+            int grass = first.grassId[2], exp = (int)Config.GetConstant("gang_beast_glass3").constant6;
+            lead.Send(new CGGangActiveBeast { BeastId = 0 });
+            Assert.Equal(first.id, lead.Receive<GCRetGangBeastInfo>().GangBeastId);
+            lead.Send(new CGGangActiveBeast { BeastId = 1 });
+            lead.Send(new CGGangAskBeastInfo());
+            Assert.Equal(first.id, lead.Receive<GCRetGangBeastInfo>().GangBeastId);
+
+            Say(lead, "@@giveitem " + grass + " 5");
+            Say(lead, "@@giveitem " + Config.GetUnionBase(1).welfareID[0] + " 1");
+            Assert.True(m_game.RunUntil(() => Bag.Count(role, grass) == 5));
+            lead.Send(new CGGangBeastFeed { GrassId = Config.GetUnionBase(1).welfareID[0], GrassNum = 1 });
+            Assert.Equal(0, lead.Receive<GCRetGangBeastInfo>().GangBeastFeedNum);
+            lead.Send(new CGGangBeastFeed { GrassId = grass, GrassNum = 2 });
+            GCRetGangBeastInfo fed = lead.Receive<GCRetGangBeastInfo>();
+            Assert.Equal(new[] { first.nextLevelId, 2 * exp - first.levelExp, 2 }, new[] { fed.GangBeastId, fed.GangBeastExp, fed.GangBeastFeedNum });
+            lead.Send(new CGGangBeastFeed { GrassId = grass, GrassNum = 5 });
+            Assert.Equal(Config.GetConstant("gang_beast_conf").constant3, lead.Receive<GCRetGangBeastInfo>().GangBeastFeedNum);
+            Assert.Equal(5 - (int)Config.GetConstant("gang_beast_conf").constant3, Bag.Count(role, grass));
+            lead.Send(new CGGangClearDevil());
+            Assert.True(lead.Receive<GCRetGangBeastInfo>().GangBeastDevilTime > 0);
+        }
     }
 }
