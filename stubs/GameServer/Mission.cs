@@ -10,7 +10,9 @@
 // a commit rewards it by the level's Exp base and the round's ratios and offers the next. Daily
 // missions (classify 3) are listed a few at a time with a quality (GCDailyMissionListRet), swapped
 // (free refreshes, then the item or ingots), accepted and handed in for the level's Exp gold and exp
-// by their ratios; the day's reward (Exp dailyTaskGift) once enough are done.
+// by their ratios; the day's reward (Exp dailyTaskGift) once enough are done. A gang member is
+// offered the gang circle's missions (classify 7) in turn (CGAskGangCircleMissionId), the offered one
+// taken and, handed in, followed by the next.
 using System;
 using System.Collections.Generic;
 using ItemDef;
@@ -38,6 +40,7 @@ namespace GameServer
         public List<RoleMission> Dailies;       // the daily missions listed (null until asked)
         public int DailyDone, DailyRefreshes, DailyNext;    // done and free refreshes used today, the next row
         public bool DailyRewarded;
+        public int GangCircleDone;              // gang circle missions done (the next in turn)
     }
 
     public class Missions : Area
@@ -224,8 +227,30 @@ namespace GameServer
                         session.Send(ret);
                         return true;
                     }
+                case CGAskGangCircleMissionId _:
+                    {
+                        // The gang circle's mission in turn, for a gang member.
+                        GCAskGangCircleMissionIdRet ret = new GCAskGangCircleMissionIdRet();
+                        ret.RetCode = Gang.Of(role) == null ? NetModuleError.GANG_ERROR_NO_GANG : 0;
+                        ret.MissionId = ret.RetCode == 0 ? GangCircle(role) : 0;
+                        if (ret.RetCode == 0 && Config.GetMissionBase(ret.MissionId).lvLimit > role.Level)
+                            ret.RetCode = LevelTooLow;
+                        session.Send(ret);
+                        return true;
+                    }
             }
             return false;
+        }
+
+        // The gang circle's mission in turn: its rows (classify 7) by sortIndex, round and round.
+        static int GangCircle(Role role)
+        {
+            List<MissionBase> rows = new List<MissionBase>();
+            foreach (MissionBase row in MissionBase.m_dicValues.Values)
+                if (row.taskClassify == (int)E_QUEST_CLASS.GangCircle)
+                    rows.Add(row);
+            rows.Sort((a, b) => a.sortIndex.CompareTo(b.sortIndex));
+            return rows.Count == 0 ? 0 : rows[role.GangCircleDone % rows.Count].id;
         }
 
         // The target of missions counted from the role's state (items owned, the level) as it changes.
@@ -268,7 +293,8 @@ namespace GameServer
                 MissionBase row = Config.GetMissionBase(index);
                 if (row == null || Held(role, -1, index) != null || (role.DoneMissions.Contains(index) && row.whetherRepeat == 0)
                     || (row.beforeTaskID != -1 && !role.DoneMissions.Contains(row.beforeTaskID)) || role.Missions.Count >= MaxAccepted
-                    || (row.taskClassify == (int)E_QUEST_CLASS.Weekly && row.id != Weekly(role).MissionInfo.TaskId))
+                    || (row.taskClassify == (int)E_QUEST_CLASS.Weekly && row.id != Weekly(role).MissionInfo.TaskId)
+                    || (row.taskClassify == (int)E_QUEST_CLASS.GangCircle && row.id != GangCircle(role)))
                     return;
                 if (role.Level < row.lvLimit)
                 {
@@ -335,6 +361,8 @@ namespace GameServer
                             role.WeeklyMissionId = NextWeekly(role);
                             session.Send(Weekly(role));
                         }
+                        if (mb.taskClassify == (int)E_QUEST_CLASS.GangCircle)
+                            role.GangCircleDone++;
                         if (mb.taskClassify == (int)E_QUEST_CLASS.Daily && role.Dailies.Contains(mission))
                         {
                             role.DailyDone++;

@@ -330,6 +330,46 @@ public class MissionTests
         m_game.Gm("levelup " + level);
     }
 
+    // Job 79: the gang steward (NPC function GangCircle) gives a gang member the circle's mission
+    // in turn (a hero of no gang gets the game's tip); accepted, the hero holds it (given up again, the gang left, at the end).
+    [Fact]
+    public void TheGangStewardGivesAGangMemberTheCircleMissionInTurn()
+    {
+        const string Steward = "/_6_NPC/NPC_Friend/帮派总管";
+        Role role = Hero.Role;
+        MissionBase[] circle = MissionBase.m_dicValues.Values.Where(m => m.taskClassify == (int)E_QUEST_CLASS.GangCircle).OrderBy(m => m.sortIndex).ToArray();
+        MissionBase first = circle[role.GangCircleDone % circle.Length];
+        int level = System.Math.Max(System.Math.Max(role.Level, first.lvLimit), Config.GetConstant(GangManager.GANG_CREATE_LIMIT_INFO).constant7[0]);
+        MissionTab();
+        m_game.Gm("levelup " + level);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.level == level, 3f));
+        Assert.Equal(0, PersonControl.Instance.gangId);
+        Ask(Steward);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(NetModuleError.GANG_ERROR_NO_GANG)._CN), 3f));
+        Assert.Null(Find(Detail));
+        try
+        {
+            m_game.Gm("money " + GangManager.GetCreateGangMoneyLimit());
+            GangModel.instance.ReqCreateGang("Circle", 3, 0);
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.gangId > 0, 3f));
+            Ask(Steward);
+            Assert.True(m_game.RunUntil(() => Find(Detail) != null, 3f));
+            Assert.Equal(first.taskName, Text(Detail + "/Title/Label"));
+            m_game.Player.Run(0.1f);
+            m_game.Command("click " + Detail + "/MissionInfo/MissionButton");
+            Assert.True(m_game.RunUntil(() => QuestManager.Instance.MissionObjDic.ContainsKey(first.id), 3f));
+            Assert.Contains(role.Missions, m => m.Id == first.id);
+        }
+        finally
+        {
+            if (QuestManager.Instance.MissionObjDic.ContainsKey(first.id))
+                QuestManager.Instance.AskGiveUpMission(first.id, (int)Enum_taskState.MS_CONTINUE);
+            m_game.RunUntil(() => !role.Missions.Exists(m => m.Id == first.id), 3f);
+            GangModel.instance.ReqDestoryGang();
+            m_game.RunUntil(() => PersonControl.Instance.gangId == 0 && Find(Detail) == null, 5f);
+        }
+    }
+
     // Walks (the joystick south, then a touch on the ground) to a few metres south of the NPC, in
     // the camera's view, touches it and clicks its first function button.
     void Ask(string npc)
