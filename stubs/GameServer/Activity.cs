@@ -1,7 +1,9 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // the role's activity counts. It answers CGGetCopyList with a Msg_CopyInfo for each
-// CommonActivityReference row (today's times left: the row's singleTimes and mulTimes less those
-// used; a layered copy's next layer and clean-outs left) and carries out "@@clearactivitytimes",
+// CommonActivityReference row but the gang's activities (category 27 and its entries, whose state
+// CGGangActivityStatus answers; the copy panel would list them as copies) (today's times left: the row's singleTimes and mulTimes less those
+// used; a layered copy's next layer and clean-outs left; the seconds left of an activity open for a
+// time, its Activity row's) and carries out "@@clearactivitytimes",
 // which gives back every time used today (and today's likes of the rank lists and card copy refreshes).
 using System;
 using System.Collections.Generic;
@@ -72,8 +74,11 @@ namespace GameServer
         {
             Role role = session.Role;
             GCGetCopyListRet ret = new GCGetCopyListRet();
+            CommonActivityReference gang = Config.GetCommonActivityReference(27);
             foreach (CommonActivityReference row in CommonActivityReference.m_dicValues.Values)
             {
+                if (gang != null && (row == gang || Array.IndexOf(gang.subActivityList, row.id) >= 0))
+                    continue;
                 int single, team;
                 role.ActivitySingleTimes.TryGetValue(row.id, out single);
                 role.ActivityTeamTimes.TryGetValue(row.id, out team);
@@ -81,6 +86,10 @@ namespace GameServer
                 info.CopyActivityType = row.id;
                 info.LeftTodaySingleTimes = row.singleTimes - single;
                 info.LeftTodayTeamTimes = row.mulTimes - team;
+                // an activity open for a time (the random copy): its seconds left today
+                foreach (global::Activity act in global::Activity.m_dicValues.Values)
+                    if (act.commonActId == row.id)
+                        info.LeftEnterTimes = ActivityRemind.Info(act, DateTime.Now).LastTime;
                 if (row.copyMaxLayers > 0)
                 {
                     info.PlayerLayers = Math.Min(role.TowerLayer + 1, row.copyMaxLayers);

@@ -118,7 +118,7 @@ namespace UnityEngine
         }
 
         // Missing art that held a row of cells under this object (ArtCells): the placeholder has them,
-        // blank and named by their index, from the first time the code counts its children.
+        // blank and named by their index (or from ArtCells.FirstNames), from the first time the code counts its children.
         void AddArtCells()
         {
             if (!m_GameObject.m_Placeholder || m_ArtCellsAdded) return;
@@ -126,7 +126,7 @@ namespace UnityEngine
             string path = ArtPath();
             int count = path != null ? ArtCells.Count(path) : 0;
             while (m_Children.Count < count)
-                NewPlaceholderChild(m_Children.Count.ToString());
+                NewPlaceholderChild((m_Children.Count + ArtCells.First(path)).ToString());
         }
 
         // This object's path in the missing art it belongs to (asset name first), or null.
@@ -161,6 +161,7 @@ namespace UnityEngine
         public Transform GetChild(int index)
         {
             if (index < 0) throw new UnityException("Transform child out of bounds");
+            AddArtCells();
             // A placeholder's children are unknown art: the ones asked for are blank.
             while (index >= m_Children.Count && m_GameObject.m_Placeholder)
                 NewPlaceholderChild(m_GameObject.name + "_" + m_Children.Count);

@@ -164,6 +164,16 @@ public class ActivityTests
         m_game.Player.Run(0.3f);
     }
 
+    // Back from a lost copy, the game shows its "become stronger" panel: closed.
+    void CloseStronger()
+    {
+        const string stronger = "/UI Root/Camera/StretchObj/ExaminationPanel(Clone)";
+        Assert.True(m_game.RunUntil(() => Shown(stronger) != null, 5f));
+        m_game.Player.Run(0.3f);
+        Click(stronger + "/2_BtnClose");
+        Assert.True(m_game.RunUntil(() => Shown(stronger) == null, 3f));
+    }
+
     bool InScene(int sceneId)
     {
         return SceneManager.Instance.CurrentSceneID == sceneId && Application.loadedLevelName != "LoadingScene"
@@ -340,6 +350,7 @@ public class ActivityTests
         Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.SMZTFailPanel) != null && UIControl.GetPanel(Panels.SMZTFailPanel).IsShown, 5f));
         Assert.True(m_game.RunUntil(() => InScene(City), 30f));
         Assert.Equal(1, Hero.Role.TowerLayer);
+        CloseStronger();
 
         // the layer passed cleaned out: its gold, and no clean-out left today
         int gold = Hero.Role.Gold;
@@ -350,6 +361,46 @@ public class ActivityTests
         Click(tower + "/CleanChallengeButton");
         Assert.True(m_game.RunUntil(() => Hero.Role.Gold == gold + 100 && Label(tower + "/Labels/OnceChallengeTip") == Text(6726), 5f));
         CloseHall();
+    }
+
+    // Job 61: the random copy from the activity hall: its time left, the go button walks the hero
+    // to its NPC, whose function enters the copy (a time used); below its level the server refuses.
+    [Fact]
+    public void TheRandomCopysNpcIsReachedFromTheHallAndEntersItsCopy()
+    {
+        m_game.Gm("levelup 30");
+        NewDay();
+        OpenHall();
+        Click(Categories + "/45");
+        Assert.True(m_game.RunUntil(() => Shown(Entries + "/15") != null, 3f));
+        Click(Entries + "/15/5_go");
+        string rand = Hall + "/RandCopy(Clone)/ExtroInfo";
+        Assert.True(m_game.RunUntil(() => Shown(rand) != null, 3f));
+        System.TimeSpan left = System.TimeSpan.FromSeconds(CopySceneManager.Instance.RandCopyLeftSec);
+        Assert.True(left.TotalSeconds > 0);
+        Assert.Equal(Text(6842, left.Hours, left.Minutes, left.Seconds), Label(rand + "/Labels/TimeRemain"));
+        Assert.Equal("1/1", Label(Hall + "/RandCopy(Clone)/BaseInfo/Labels/TimesValueLabel"));
+
+        Click(rand + "/Buttons/BottomButtons/GoBtn");
+        const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
+        // the function button's name holds a slash ("90000 /FunctionBtn"): the host's click finds it
+        Assert.True(m_game.RunUntil(() => Shown(Title + "/Grid") != null && Shown(Title + "/Grid").GetComponentInChildren<UILabel>().text == Text(302227), 30f));
+        m_game.Player.Run(0.5f);
+        Click(Title + "/Grid/90000 /FunctionBtn");
+        Assert.True(m_game.RunUntil(() => InScene(TrialScene), 30f));
+        Assert.Equal(1501, Hero.Role.Copy.Row.id);
+        Assert.Equal(1, Hero.Role.ActivitySingleTimes[15]);
+        CopySceneManager.Instance.ExitCopyScene();
+        Assert.True(m_game.RunUntil(() => InScene(City), 30f));
+
+        // below the copy's level the NPC's function is refused
+        m_game.Gm("levelup 25");
+        NewDay();
+        ActivityManager.Instance.AskGotoRandCopy(11001501);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300701)), 3f));
+        Assert.False(Hero.Role.ActivitySingleTimes.ContainsKey(15));
+        if (Shown(Title) != null)
+            Click(Title + "/BtnClose");
     }
 
     // Job 63: the card copy from the activity hall: its card's boss, a free refresh drawn, a paid
@@ -390,6 +441,39 @@ public class ActivityTests
         Assert.True(m_game.RunUntil(() => InScene(City), 30f));
         if (GameObject.Find(Hall) != null)
             CloseHall();
+    }
+
+    // Job 65: the wild boss from the activity hall: the go button asks where the wild bosses are
+    // and the hero walks to the one of its level in the wilds; below that level none is found.
+    [Fact]
+    public void TheWildBossIsFoundAndTheHeroWalksToIt()
+    {
+        m_game.Gm("levelup 21");
+        NewDay();
+        OpenHall();
+        Click(Categories + "/45");
+        Assert.True(m_game.RunUntil(() => Shown(Entries + "/10") != null, 3f));
+        Click(Entries + "/10/5_go");
+        string wild = Hall + "/WildBossCopy(Clone)/ExtroInfo";
+        Assert.True(m_game.RunUntil(() => Shown(wild) != null, 3f));
+        Assert.Equal("20级", Label(wild + "/LeftLabels/PlayerLevelTitle/PlayerLevelValueLabel"));
+
+        Click(wild + "/Buttons/BottomButtons/GoBtn");
+        WildBoss boss = Config.GetWildBoss(1);
+        Vector3 at = new Vector3(boss.pos1[0], boss.pos1[1], boss.pos1[2]) * 0.01f;
+        Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == boss.sceneId
+            && Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f, 60f));
+        GameObject chief = GameObject.Find("/_6_NPC/NPC_Enemy/" + Config.GetMonsterBase(boss.monsterId).monsterName);
+        Assert.True(Vector3.Distance(chief.transform.position, at) < 4f);
+        StartPoint start = m_game.Server.Game.Players.Start;
+        m_game.Server.Game.Area<Scene>().MoveTo(Hero, Config.GetSceneBase(City), 1, start.X, start.Y, start.Z);
+        Assert.True(m_game.RunUntil(() => InScene(City), 30f));
+
+        // below the boss's scene level none is found
+        m_game.Gm("levelup 19");
+        NetManager.Instance.SendToGameServer(new CGGetWildBossPos());
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300710)), 3f));
+        Assert.Equal(City, SceneManager.Instance.CurrentSceneID);
     }
 
     // Job 72: MainFuncPanel's rank button opens the boards; the level board lists the roles by

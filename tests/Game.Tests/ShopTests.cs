@@ -41,10 +41,16 @@ public class ShopTests : IDisposable
     const int Material = 602001, Horn = 605000, RedDrug = 501001, BlueDrug = 501002;
 
     readonly GameFixture m_game;
+    // Where the hero stood before walking to an NPC: it walks back (other tests walk from there).
+    Vector3? m_from;
+
+    // The stones (Material) the bag held: those a test bought go again (the missions count them).
+    readonly int m_stones;
 
     public ShopTests(GameFixture game)
     {
         m_game = game;
+        m_stones = Bag.Count(Hero.Role, Material);
     }
 
     public void Dispose()
@@ -53,6 +59,12 @@ public class ShopTests : IDisposable
             if (GameObject.Find(panel) != null)
                 Click(panel);
         BagTipsManager.Instance.OnDestoryTipsObj();
+        for (int i = 0; m_from != null && i < 30 && Vector3.Distance(PersonControl.Instance.transform.position, m_from.Value) > 1f; i++)
+        {
+            Vector3 to = m_from.Value - PersonControl.Instance.transform.position;
+            m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "stick {0} {1} 0.2", to.x, to.z));
+            m_game.Player.Run(0.3f);
+        }
         if (UIControl.GetPanel(Panels.RolePanel) != null)
             UIControl.GetPanel(Panels.RolePanel).UnLoad(Panels.RolePanel);
         // The paid state a test set goes back to none.
@@ -62,6 +74,8 @@ public class ShopTests : IDisposable
         {
             Hero.Role.ChargedTotal = Hero.Role.ChargedToday = 0;
             Hero.Role.ChargeTiersTaken.Clear();
+            if (Bag.Count(Hero.Role, Material) > m_stones)
+                m_game.Server.Game.Area<Bag>().TakeItem(Hero, Material, Bag.Count(Hero.Role, Material) - m_stones);
         }
     }
 
@@ -570,6 +584,7 @@ public class ShopTests : IDisposable
     // touches it: the hero walks there and talks.
     void Approach(string path)
     {
+        m_from = PersonControl.Instance.transform.position;
         Vector3 at = GameObject.Find(path).transform.position;
         for (int i = 0; i < 10 && at.z < PersonControl.Instance.transform.position.z + 3f; i++)
         {
@@ -612,6 +627,16 @@ public class ShopTests : IDisposable
         Assert.Equal(clothes + 1, Bag.Count(Hero.Role, Clothes));
         Assert.Equal(5, Bag.Count(Hero.Role, Token));
         Assert.Equal("5", Text(Exchange + "/EquipExchange/6_ShopCellPanel/7_QtlLabel"));
+        // The game offers to wear the new clothes (and wears them when the offer times out): declined.
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button QuickDressInMain/CloseButton"), 3f), m_game.Screen());
+        Click("/UI Root/Camera/FixedObj/DressTipPanel(Clone)/QuickDressInMain/CloseButton");
+        // The bag as it was: the clothes (a later level-up would offer them again) and tokens go.
+        lock (m_game.Server.Game)
+        {
+            m_game.Server.Game.Area<Bag>().TakeItem(Hero, Clothes, 1);
+            m_game.Server.Game.Area<Bag>().TakeItem(Hero, Token, 5);
+        }
+        m_game.Player.Run(0.5f);
     }
 
     // MainPanel's charge-activity button: the activities (Constant charge_feedback) and the chosen
@@ -636,13 +661,13 @@ public class ShopTests : IDisposable
 
         lock (m_game.Server.Game)
             Hero.Role.ChargedTotal = 6;
-        int had = Bag.Count(Hero.Role, Material);
+        int had = Bag.Count(Hero.Role, BlueDrug);
         ClickFunction("f_ChargeActBtn");
         Assert.True(m_game.RunUntil(() => GameObject.Find(tabs + "1") != null));
         Click(tabs + "1", 1f);
         Assert.Equal(Dictionary(7321, 6) + "(6/6)", Text(Tiers + "A /Info/Title"));
         Click(Tiers + "A /Btn", 1f);
-        Assert.Equal(had + 5, Bag.Count(Hero.Role, Material));
+        Assert.Equal(had + 5, Bag.Count(Hero.Role, BlueDrug));
         Assert.Contains("sprite ExtroInfo/ScrollView/ScrollGrid/A /Yes", m_game.Screen());
         Assert.DoesNotContain("button ExtroInfo/ScrollView/ScrollGrid/A /Btn", m_game.Screen());
     }
