@@ -195,6 +195,7 @@ public class MissionTests
         Assert.True(m_game.RunUntil(() => Text(Detail + "/MissionInfo/MissionButton/Label") == Config.GetDictionary(9710)._CN, 15f));
         Assert.True(m_game.RunUntil(() => Gold(gold + 1000) && !QuestManager.Instance.MissionObjDic.ContainsKey(dragon.id), 6f));
         Assert.Contains(dragon.id, role.DoneMissions);
+        Back();
     }
 
     // Job 75: the activity hall's weekly entry opens WeeklyMissionPanel with the role's weekly
@@ -367,14 +368,20 @@ public class MissionTests
             m_game.RunUntil(() => !role.Missions.Exists(m => m.Id == first.id), 3f);
             GangModel.instance.ReqDestoryGang();
             m_game.RunUntil(() => PersonControl.Instance.gangId == 0 && Find(Detail) == null, 5f);
+            Back();
         }
     }
+
+    // Where the hero stood before walking to an NPC: Back walks it there (other tests walk from there).
+    Vector3? m_from;
 
     // Walks (the joystick south, then a touch on the ground) to a few metres south of the NPC, in
     // the camera's view, touches it and clicks its first function button.
     void Ask(string npc)
     {
         Vector3 at = GameObject.Find(npc).transform.position;
+        if (m_from == null)
+            m_from = PersonControl.Instance.transform.position;
         for (int i = 0; i < 10 && at.z < PersonControl.Instance.transform.position.z + 3f; i++)
         {
             m_game.Command("stick 0 -1 0.5");
@@ -386,6 +393,16 @@ public class MissionTests
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button Grid/90000 /FunctionBtn"), 5f));
         m_game.Player.Run(0.1f); // the button's Start joins its click
         m_game.Command("click " + Title + "/Grid/90000 /FunctionBtn");
+    }
+
+    void Back()
+    {
+        for (int i = 0; m_from != null && i < 30 && Vector3.Distance(PersonControl.Instance.transform.position, m_from.Value) > 1f; i++)
+        {
+            Vector3 to = m_from.Value - PersonControl.Instance.transform.position;
+            m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "stick {0} {1} 0.2", to.x, to.z));
+            m_game.Player.Run(0.3f);
+        }
     }
 
     // Job 115: the guide the first pouch brings (Guide 5: getting the item) points at the bag
