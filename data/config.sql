@@ -2306,6 +2306,8 @@ INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, open
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (15, 'random copy', 1501, '随机副本', '全天', '秘境使者守着一处随机的秘境，去找他进入。', '单人或组队', 30, 'UI/Main/CopyScene/RandCopy', 'copy_rand', '秘境每天开放，进入后击败其中的妖物。', '找到主城的秘境使者即可进入秘境。', 11001501, 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1', 7);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, singleTimeDesc, resetTime, sort) VALUES (10, 'wild boss', '野外首领', '全天', '郊外的山贼头目时常出没，前去讨伐。', '多人', 20, 'UI/Main/CopyScene/WildBossCopy', 'wild_boss', '前往郊外，击败出没的首领。', '点击前往，自动寻路到首领身边。', '全天开放', '-1,-1,-1,-1', 6);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (38, 'gang daily guard', '帮会日守', '每天21:00', '帮会两两对阵，守住自家领地，攻下对手领地。', '帮会', 30, 'UI/Main/CopyScene/GangDailyFightPanel', 'gang_daily_fight', '每天帮会两两分组，晚上到对手的领地争夺。', 7);
+INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, resetTime) VALUES (22, 'ghost salvation', 2201, '超度亡魂', '全天', '城南的超度人带一队侠客去送走游荡的亡魂。', '组队', 20, 11000105, 1, '-1', '00:00:00', '23:59:59', '全天开放', 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1');
+INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime) VALUES (21, 'companion mission', -1, '琴瑟和鸣', '全天', '与好友两人组队，到琴师处一同领下合奏的差事。', '双人', 20, 11000106, 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1');
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -3685,6 +3687,8 @@ INSERT INTO TreasureSlot (id, title, level) VALUES (7, 'worn treasure slot 7', 6
 -- (mission_give_ride), and its second level; RideEvolution 1 raises it for refining stones (item,
 -- rate in 1/10000, count, the rate shown).
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('mission_give_ride', 'the mission that gives the first mount, the mount', 'ride', 0, '1002,2001');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('chao_du', 'ghost salvation: the NPC that gives it, its activity, its missions (first to last), -, the NPC that takes the team in', 'mission', 0, '11000105,22,1701,1701,1701,1701,1701,1701,0,11000105');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jian_dan_qin_xin', 'companion mission: -, -, its missions (first, last), the NPC to go to, -, -, its activity', 'mission', 0, '0,0,1801,1801,11000106,0,0,21');
 INSERT INTO RideBase (id, title, rideName, rideType, rideLevel, rideQuality, netxRideId, rideIcon, modelId, scaleParam, speedRate, activeTime, commonAttr1, commonAttr2) VALUES (2001, 'white horse level 1', '白马', 1, 1, 1, 2002, 'ride_baima', '501,1', 1, 120, -1, '7,20', '9,10');
 INSERT INTO RideBase (id, title, rideName, rideType, rideLevel, rideQuality, netxRideId, rideIcon, modelId, scaleParam, speedRate, activeTime, commonAttr1, commonAttr2) VALUES (2002, 'white horse level 2', '白马', 1, 2, 1, -1, 'ride_baima', '501,2', 1, 130, -1, '7,40', '9,20');
 INSERT INTO RideEvolution (id, title, level, desc, upgradeWhite, upgradeBlue, upgradePurple, upgradeGolden, upgradeOrange) VALUES (1, 'level 1 raises', '1,1', '一阶', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100');
@@ -3738,6 +3742,22 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301834, 'cards short', '
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302238, 'npc function: gang truck', '派出商队', 'Send the truck');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500081, 'gang truck: out today already', '今日商队已经出发过了', 'The truck went out today already');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4014, 'gang welfare taken', '领取成功', 'Taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308104, 'npc function: ghost salvation, take the team in', '带队超度', 'Lead the team in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308106, 'ghost salvation: needs a team of two', '超度亡魂需要至少两人组队', 'Ghost salvation needs a team of two or more');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308107, 'ghost salvation: members without the mission', '{0}还没有领取超度亡魂任务', '{0} has not taken the ghost salvation mission');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500227, 'only the team leader may', '只有队长才能带队进入', 'Only the team leader can lead the team in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308031, 'npc function: companion mission, invite the mate', '邀请同伴合奏', 'Invite your mate to play');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308007, 'companion mission: taken already', '你们已经领过这个任务了', 'You have taken this mission already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308008, 'companion mission: needs a team', '需要与好友两人组队才能领取', 'Team up with a friend, two of you, to take it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308009, 'companion mission: leader only', '只有队长才能邀请', 'Only the team leader can invite');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308010, 'companion mission: two members only', '队伍必须正好两人', 'The team must be exactly two');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308030, 'companion mission: the mate is no friend', '你的队友还不是你的好友', 'Your mate is not your friend yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308048, 'companion mission: waiting for the mate', '等待同伴回应邀请', 'Waiting for your mate to answer');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308049, 'companion mission: the invite, leader and mission', '{0}邀请你一同{1}，是否接受？', '{0} invites you to {1}. Accept?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500249, 'companion mission: invite type 3', '琴瑟和鸣', 'play music together');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308052, 'companion mission: the mate said no', '{0}拒绝了你的邀请', '{0} turned your invite down');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308016, 'companion mission: the leader, taken', '同伴接受了邀请，任务已领取', 'Your mate said yes: the mission is taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308014, 'companion mission: the mate, taken', '你接受了邀请，任务已领取', 'You said yes: the mission is taken');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
@@ -3795,6 +3815,7 @@ INSERT INTO CopyScene (id, discribe, senceId, name, limitTime) VALUES (4301, 'ga
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5301, 'card copy: wolf king', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5302, 'card copy: mountain demon', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (1501, 'random copy', 15, 1001, '随机副本', 30, 1, 3, 300, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2201, 'ghost salvation copy', 22, 1001, '超度亡魂', 20, 4, 3, 600, '3200,0,5600');
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
@@ -3962,6 +3983,16 @@ INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResI
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000104, 11000104, '帮派总管', 2, 11, 180, '14500,0,12100');
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1601, 501, '帮派传信', '帮里有封信要交给村长，你跑一趟吧。', '帮派的信？我收下了。', '把帮派的信交给村长。', '给村长送信', 7, 1, 10, 501, -1, 0, 0, 1, 11000104, 11000101, 11000101, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '600,600,600,600', '100005,100005,100005,100005', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1602, 502, '帮派订货', '帮里要打一批兵器，去铁匠铺订下来。', '帮派要的兵器？包在我身上。', '去铁匠铺为帮派订一批兵器。', '找铁匠订货', 7, 1, 10, 502, -1, 0, 0, 1, 11000104, 11000102, 11000102, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '700,700,700,700', '100005,100005,100005,100005', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+-- Ghost salvation (job 78, Constant chao_du): the salvation master gives the mission and, to a team
+-- of two or more whose members all hold it, takes the team into its copy (NPC function 20).
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000105, '超度人', 11, '13600,0,11200', '超度亡魂', 2, 2101, 1, 1, '20', '城外亡魂游荡不去，结伴来找我，我带你们去送它们一程。');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000105, 11000105, '超度人', 2, 11, 180, '13600,0,11200');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1701, 601, '超度亡魂', '亡魂不散，结伴进去送它们一程。', '亡魂都送走了？辛苦了。', '与同伴组队，由队长在超度人处带队进入，超度游荡的亡魂。', '组队超度亡魂', 5, 23, 20, 601, -1, 0, 0, 0, 11000105, 11000105, 0, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '400,400,400,400', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+-- The companion mission (job 77, Constant jian_dan_qin_xin): the musician (NPC function 4) lets the
+-- leader of a team of two friends invite the mate; its yes gives both the mission.
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000106, '琴师', 11, '11600,0,11400', '琴瑟和鸣', 2, 2101, 1, 1, '4', '一把琴要两人合奏才动听，带上你的好友一起来吧。');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000106, 11000106, '琴师', 2, 11, 180, '11600,0,11400');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1801, 602, '琴瑟和鸣', '与同伴一起，在琴师处合奏一曲。', '这一曲合得好。', '与好友组队，到琴师处两人合奏一曲。', '与同伴合奏', 5, 20, 20, 602, -1, 0, 0, 0, 0, 11000106, 11000106, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '400,400,400,400', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
 -- Guide: a guide (condition an IEventType: 5 getting an item, itemId which) of GuideStep rows (a
 -- widget under UI Root, forceType 2 a forced step with the finger, textId the words).
 INSERT INTO Guide (id, title, steps, condition, itemId) VALUES (5, 'the bag, at the first pouch', '5', 5, 606101);

@@ -12,7 +12,9 @@
 // (free refreshes, then the item or ingots), accepted and handed in for the level's Exp gold and exp
 // by their ratios; the day's reward (Exp dailyTaskGift) once enough are done. A gang member is
 // offered the gang circle's missions (classify 7) in turn (CGAskGangCircleMissionId), the offered one
-// taken and, handed in, followed by the next.
+// taken and, handed in, followed by the next. Ghost salvation (CGChaoDuEnterCopy): the leader of a
+// team whose members all hold its mission takes them into its copy. The companion mission
+// (CGJDQXInvate): the leader of a team of two friends invites the mate, whose yes gives both.
 using System;
 using System.Collections.Generic;
 using ItemDef;
@@ -28,6 +30,7 @@ namespace GameServer
         public int State = (int)Enum_taskState.MS_CONTINUE;
         public int Count;           // the target counted so far (taskData 0)
         public int Quality, SubType;    // a daily mission's (taskData 1, 2; 0 for the others)
+        public string Partner;          // a companion mission's mate (TaskStringData)
     }
 
     public partial class Role
@@ -41,6 +44,7 @@ namespace GameServer
         public int DailyDone, DailyRefreshes, DailyNext;    // done and free refreshes used today, the next row
         public bool DailyRewarded;
         public int GangCircleDone;              // gang circle missions done (the next in turn)
+        public int CompanionInvited;            // the companion mission its mate is asked to (0: none)
     }
 
     public class Missions : Area
@@ -54,6 +58,9 @@ namespace GameServer
         const int MaterialShort = 300644;
         const int IngotsShort = 500338;
         const int GoldQuality = 2, TopQuality = 5;  // CGDailyRefreshMissionQuality's type, the quality it gives
+        const int ChaoDuNoTeam = 308106, ChaoDuNotLeader = 500227, ChaoDuNoMission = 308107;
+        const int CompanionTaken = 308007, CompanionNoTeam = 308008, CompanionNotLeader = 308009, CompanionNotTwo = 308010;
+        const int CompanionNoFriend = 308030, CompanionRefused = 308052;
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -238,8 +245,131 @@ namespace GameServer
                         session.Send(ret);
                         return true;
                     }
+                case CGChaoDuEnterCopy _:
+                    ChaoDuEnter(session);
+                    return true;
+                case CGJDQXInvate m:
+                    CompanionInvite(session, m.MissionId, m.InvateType);
+                    return true;
+                case CGJDQXReplyInvate m:
+                    CompanionReply(session, m.LeaderId, m.MissionId, m.Agree == 1);
+                    return true;
             }
             return false;
+        }
+
+        // Ghost salvation: the leader of a team of two or more, whose members all hold a mission of
+        // the chao_du range, takes them all into its activity's copy; refused naming those without.
+        void ChaoDuEnter(Session session)
+        {
+            Role role = session.Role;
+            int[] chaoDu = Config.GetConstant("chao_du").constant7;
+            CommonActivityReference activity = Config.GetCommonActivityReference(chaoDu[1]);
+            CopyScene copy = Config.GetCopyScene(activity.copyID);
+            List<Role> members = Server.Area<Team>().Members(role);
+            GCChaoDuEnterCopyRet ret = new GCChaoDuEnterCopyRet();
+            if (members.Count < 2)
+                ret.RetCode = ChaoDuNoTeam;
+            else if (members[0] != role)
+                ret.RetCode = ChaoDuNotLeader;
+            else
+                foreach (Role member in members)
+                {
+                    Held(member, 0);    // a role whose list was never asked gets its first
+                    if (member.Missions.Find(m => m.Id >= chaoDu[2] && m.Id <= chaoDu[7] && m.State == (int)Enum_taskState.MS_CONTINUE) == null)
+                    {
+                        ret.RetCode = ChaoDuNoMission;
+                        ret.AddErrorPlayerIds(member.PlayerId);
+                    }
+                }
+            session.Send(ret);
+            if (ret.RetCode != 0)
+                return;
+            SceneBase scene = Config.GetSceneBase(copy.senceId);
+            int[] at = DConfig.GetIntArray3(scene.resPoint);
+            foreach (Role member in members)
+            {
+                CopyRun run = new CopyRun();
+                run.Row = copy;
+                run.BackSceneId = member.SceneId;
+                run.BackX = member.PosX;
+                run.BackY = member.PosY;
+                run.BackZ = member.PosZ;
+                run.StartAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                member.Copy = run;
+                ActivityCounts.UseTeamTime(member, activity.id);
+                Server.Area<Scene>().MoveTo(Server.SessionOf(member.PlayerId), scene, 1, at[0], at[1], at[2]);
+            }
+        }
+
+        // The companion mission: the leader of a team of two friends, neither holding nor done with
+        // it, invites the mate (GCJDQXInvate), who is asked.
+        void CompanionInvite(Session session, int missionId, int type)
+        {
+            Role role = session.Role;
+            int[] companion = Config.GetConstant("jian_dan_qin_xin").constant7;
+            MissionBase row = Config.GetMissionBase(companion[2]);
+            if (missionId != row.id)
+                return;
+            List<Role> members = Server.Area<Team>().Members(role);
+            Role mate = members.Find(r => r != role);
+            Relation relation;
+            GCJDQXInvateRet ret = new GCJDQXInvateRet();
+            if (members.Count == 0)
+                ret.RetCode = CompanionNoTeam;
+            else if (members[0] != role)
+                ret.RetCode = CompanionNotLeader;
+            else if (members.Count != 2)
+                ret.RetCode = CompanionNotTwo;
+            else if (!role.Relations.TryGetValue(mate.PlayerId, out relation) || relation.Type != (int)Enum_FriendType.ft_friend)
+                ret.RetCode = CompanionNoFriend;
+            else if (role.Level < row.lvLimit || mate.Level < row.lvLimit)
+                ret.RetCode = LevelTooLow;
+            else if (members.Exists(r => r.DoneMissions.Contains(row.id) || Held(r, -1, row.id) != null))
+                ret.RetCode = CompanionTaken;
+            session.Send(ret);
+            if (ret.RetCode != 0)
+                return;
+            role.CompanionInvited = row.id;
+            GCJDQXInvate invite = new GCJDQXInvate();
+            invite.LeaderId = role.PlayerId;
+            invite.MissionId = row.id;
+            invite.InvateType = type;
+            Server.SessionOf(mate.PlayerId).Send(invite);
+        }
+
+        // The mate's answer: a yes gives both the mission, each with the other's name (GCJDQXAcceptRet
+        // to both); a no is told the leader.
+        void CompanionReply(Session session, int leaderId, int missionId, bool agree)
+        {
+            Role role = session.Role;
+            Session leader = Server.SessionOf(leaderId);
+            if (leader == null || leader.Role.CompanionInvited != missionId || leader.Role.Party == null || leader.Role.Party != role.Party)
+                return;
+            leader.Role.CompanionInvited = 0;
+            if (!agree)
+            {
+                GCJDQXInvateRet no = new GCJDQXInvateRet();
+                no.RetCode = CompanionRefused;
+                leader.Send(no);
+                return;
+            }
+            MissionBase row = Config.GetMissionBase(missionId);
+            foreach (Session s in new[] { leader, session })
+            {
+                RoleMission mission = Take(s.Role, row);
+                mission.Partner = (s == leader ? role : leader.Role).Name;
+                GCMissionUpdateRet taken = new GCMissionUpdateRet();
+                taken.OperId = Accept;
+                taken.RetCode = 0;
+                taken.MissionInfo = Info(mission);
+                s.Send(taken);
+                GCJDQXAcceptRet ret = new GCJDQXAcceptRet();
+                ret.RetCode = 0;
+                ret.LeaderId = leaderId;
+                ret.MissionId = missionId;
+                s.Send(ret);
+            }
         }
 
         // The gang circle's mission in turn: its rows (classify 7) by sortIndex, round and round.
@@ -612,6 +742,8 @@ namespace GameServer
             info.TaskIndex = mission.Index;
             info.TaskState = mission.State;
             info.AddTaskData(mission.Count);
+            if (mission.Partner != null)
+                info.TaskStringData = Google.ProtocolBuffers.ByteString.CopyFromUtf8(mission.Partner);
             if (mission.Quality > 0)
             {
                 // A daily mission's quality and kind, and the time left today (ms).

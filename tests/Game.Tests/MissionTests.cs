@@ -375,9 +375,155 @@ public class MissionTests
     // Where the hero stood before walking to an NPC: Back walks it there (other tests walk from there).
     Vector3? m_from;
 
+    // Job 78: the salvation master (Constant chao_du) gives the ghost mission; to the leader of a
+    // team of two he offers to take it in, refused naming the mate who lacks the mission; once both
+    // hold it, the team is carried into the copy, and the hero leaves it for the city again.
+    [Fact]
+    public void TheSalvationMasterTakesATeamHoldingTheGhostMissionIntoItsCopy()
+    {
+        const string Master = "/_6_NPC/NPC_Friend/超度人";
+        int[] chaoDu = Config.GetConstant("chao_du").constant7;
+        MissionBase ghost = Config.GetMissionBase(chaoDu[2]);
+        CopyScene copy = Config.GetCopyScene(Config.GetCommonActivityReference(chaoDu[1]).copyID);
+        Role role = Hero.Role;
+        TeamModel team = TeamModel.Instance;
+        int level = System.Math.Max(role.Level, ghost.lvLimit), city = role.SceneId;
+        MissionTab();
+        m_game.Gm("levelup " + level);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.level == level, 3f));
+        OtherPlayer mate = new OtherPlayer(m_game.Server, "Ghost24");
+        try
+        {
+            Ask(Master, ghost.id.ToString());
+            Assert.True(m_game.RunUntil(() => Find(Detail) != null, 3f));
+            Assert.Equal(Config.GetDictionary(9709)._CN, Text(Detail + "/MissionInfo/MissionButton/Label"));
+            Assert.True(m_game.RunUntil(() => Find(Detail) == null && QuestManager.Instance.MissionObjDic.ContainsKey(ghost.id), 5f));
+
+            // The mate's team, the hero made its leader.
+            mate.Send(new CGCreateTeam());
+            mate.Send(new CGSendInvite { InviteType = Enum_InviteType.Type_LoverTeam, ToPlayerGuId = PersonControl.Instance.guid });
+            Assert.True(m_game.RunUntil(() => team.InviteList.Any(i => i.msg.FromPlayerId == mate.PlayerId), 5f));
+            team.SendAcceptInviteMsg(1, team.InviteList.First(i => i.msg.FromPlayerId == mate.PlayerId).id);
+            Assert.True(m_game.RunUntil(() => team.IsInTeam, 5f));
+            mate.Send(new CGChangeTeamLeader { NewLeader = PersonControl.Instance.playerId });
+            Assert.True(m_game.RunUntil(() => team.isLeader, 5f));
+
+            // The mate lacks the mission: the tip names it, no one moves.
+            Ask(Master);
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(308107)._CN, mate.Name)), 3f));
+            Assert.Equal(city, role.SceneId);
+
+            lock (m_game.Server.Game)
+                m_game.Server.Game.Gm(m_game.Server.Game.SessionOf(mate.PlayerId), "@@levelup " + ghost.lvLimit);
+            CGMissionUpdate accept = new CGMissionUpdate();
+            accept.SetTaskIndex(ghost.id);
+            accept.SetOperId(1);
+            mate.Send(accept);
+            Assert.True(m_game.RunUntil(() => m_game.Server.Game.SessionOf(mate.PlayerId).Role.Missions.Exists(m => m.Id == ghost.id), 3f));
+            Ask(Master);
+            Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == copy.senceId && role.Copy != null, 15f));
+            Assert.Equal(copy.senceId, m_game.Server.Game.SessionOf(mate.PlayerId).Role.SceneId);
+            ToGSCopyFunctions.LeaveCopy();
+            Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == city && role.Copy == null, 15f));
+        }
+        finally
+        {
+            if (QuestManager.Instance.MissionObjDic.ContainsKey(ghost.id))
+                QuestManager.Instance.AskGiveUpMission(ghost.id, (int)Enum_taskState.MS_CONTINUE);
+            m_game.RunUntil(() => !role.Missions.Exists(m => m.Id == ghost.id), 3f);
+            if (team.IsInTeam)
+            {
+                team.SendAskQuitTeamMsg();
+                m_game.RunUntil(() => !team.IsInTeam, 3f);
+            }
+            mate.Dispose();
+            Back();
+        }
+    }
+
+    // Job 77: the musician (NPC function JianDanQinXinAccept) refuses a hero with no team; the
+    // leader of a team of two friends invites the mate there, and its yes gives both the mission.
+    [Fact]
+    public void TheMusicianGivesTwoFriendsInATeamTheCompanionMission()
+    {
+        const string Musician = "/_6_NPC/NPC_Friend/琴师";
+        const string Confirm = "/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton";
+        MissionBase row = Config.GetMissionBase(Config.GetConstant("jian_dan_qin_xin").constant7[2]);
+        Role role = Hero.Role;
+        TeamModel team = TeamModel.Instance;
+        int level = System.Math.Max(role.Level, row.lvLimit);
+        MissionTab();
+        m_game.Gm("levelup " + level);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.level == level, 3f));
+        Assert.False(team.IsInTeam);
+        Ask(Musician);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(308008)._CN), 3f));
+        Assert.DoesNotContain(role.Missions, m => m.Id == row.id);
+
+        OtherPlayer mate = new OtherPlayer(m_game.Server, "Music24");
+        try
+        {
+            lock (m_game.Server.Game)
+                m_game.Server.Game.Gm(m_game.Server.Game.SessionOf(mate.PlayerId), "@@levelup " + row.lvLimit);
+            // Friends, by the mate's ask and the hero's yes in the game's box.
+            CGAddFriend ask = new CGAddFriend();
+            ask.FriendGuid = PersonControl.Instance.guid;
+            ask.Type = (int)Enum_FriendType.ft_friend;
+            ask.SubType = (int)Enum_FriendSubType.fst_normal;
+            ask.PlayerName = GameFixture.RoleName;
+            mate.Send(ask);
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(7026)._CN, mate.Name)), 5f));
+            m_game.Player.Run(0.2f);
+            m_game.Command("click " + Confirm);
+            Assert.True(m_game.RunUntil(() => role.Relations.ContainsKey(mate.PlayerId), 3f));
+            // The mate's team, the hero made its leader.
+            mate.Send(new CGCreateTeam());
+            mate.Send(new CGSendInvite { InviteType = Enum_InviteType.Type_LoverTeam, ToPlayerGuId = PersonControl.Instance.guid });
+            Assert.True(m_game.RunUntil(() => team.InviteList.Any(i => i.msg.FromPlayerId == mate.PlayerId), 5f));
+            team.SendAcceptInviteMsg(1, team.InviteList.First(i => i.msg.FromPlayerId == mate.PlayerId).id);
+            Assert.True(m_game.RunUntil(() => team.IsInTeam, 5f));
+            mate.Send(new CGChangeTeamLeader { NewLeader = PersonControl.Instance.playerId });
+            Assert.True(m_game.RunUntil(() => team.isLeader, 5f));
+
+            // The invite: the hero waits for the mate, who is asked and says yes.
+            Ask(Musician);
+            Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.TeamConfirmInfoPanel) != null, 3f));
+            GCJDQXInvate invite = mate.Receive<GCJDQXInvate>();
+            Assert.Equal(row.id, invite.MissionId);
+            CGJDQXReplyInvate yes = new CGJDQXReplyInvate();
+            yes.Agree = 1;
+            yes.LeaderId = invite.LeaderId;
+            yes.MissionId = invite.MissionId;
+            mate.Send(yes);
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(308016)._CN) && QuestManager.Instance.MissionObjDic.ContainsKey(row.id), 3f));
+            Assert.Null(UIControl.GetPanel(Panels.TeamConfirmInfoPanel));
+            Assert.Equal(mate.Name, MultiPlayerMissionManager.Instance.JDQXGetPartnerName());
+            Assert.True(m_game.Server.Game.SessionOf(mate.PlayerId).Role.Missions.Exists(m => m.Id == row.id));
+        }
+        finally
+        {
+            if (QuestManager.Instance.MissionObjDic.ContainsKey(row.id))
+                QuestManager.Instance.AskGiveUpMission(row.id, (int)Enum_taskState.MS_CONTINUE);
+            m_game.RunUntil(() => !role.Missions.Exists(m => m.Id == row.id), 3f);
+            if (team.IsInTeam)
+            {
+                team.SendAskQuitTeamMsg();
+                m_game.RunUntil(() => !team.IsInTeam, 3f);
+            }
+            CGDeleteFriend unfriend = new CGDeleteFriend();
+            unfriend.FriendGuid = PersonControl.Instance.guid;
+            unfriend.Type = (int)Enum_FriendType.ft_friend;
+            unfriend.SubType = (int)Enum_FriendSubType.fst_normal;
+            mate.Send(unfriend);
+            m_game.RunUntil(() => !role.Relations.ContainsKey(mate.PlayerId), 3f);
+            mate.Dispose();
+            Back();
+        }
+    }
+
     // Walks (the joystick south, then a touch on the ground) to a few metres south of the NPC, in
-    // the camera's view, touches it and clicks its first function button.
-    void Ask(string npc)
+    // the camera's view, touches it and clicks its first function button (or the one named).
+    void Ask(string npc, string button = "90000 /FunctionBtn")
     {
         Vector3 at = GameObject.Find(npc).transform.position;
         if (m_from == null)
@@ -390,9 +536,9 @@ public class MissionTests
         m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", at.x, at.z - 3f));
         m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f);
         m_game.Command("touch " + npc);
-        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button Grid/90000 /FunctionBtn"), 5f));
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button Grid/" + button), 5f));
         m_game.Player.Run(0.1f); // the button's Start joins its click
-        m_game.Command("click " + Title + "/Grid/90000 /FunctionBtn");
+        m_game.Command("click " + Title + "/Grid/" + button);
     }
 
     void Back()
