@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// 人物界面
 /// The role screen: one page at a time of the bag (roleBag), the attributes and the compose bag
-/// (roleCompouse), each a child panel of its own.
+/// (roleCompouse), each a child panel of its own; its close button unloads it.
 /// </summary>
 public class RolePanel : PanelBase
 {
@@ -18,6 +18,7 @@ public class RolePanel : PanelBase
     private const string mRoleBag = "BagPanel";
     private const string mRoleAttr = "RoleAttr";
     private const string mRoleCompouse = "CompouseBag";
+    private const string mCloseBtn = "BgAndTiTle/CloseBtn";
 
     public BagPanel roleBag;
     public CompouseBag roleCompouse;
@@ -42,6 +43,12 @@ public class RolePanel : PanelBase
 
         roleBag.Init();
         roleCompouse.Init();
+        UIEventListener.Get(AddSubObject<UIButton>(mCloseBtn).gameObject).onClick = OnCloseBtnClick;
+    }
+
+    private void OnCloseBtnClick(GameObject button)
+    {
+        UnLoad(Panels.RolePanel);
     }
 
     /// <summary>

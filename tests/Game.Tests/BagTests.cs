@@ -40,7 +40,7 @@ public class BagTests : IDisposable
         if (GameObject.Find(Store) != null)
             m_game.Command("click " + Store + "/2_BtnClose");
         if (UIControl.GetPanel(Panels.RolePanel) != null)
-            UIControl.GetPanel(Panels.RolePanel).UnLoad(Panels.RolePanel);
+            m_game.Command("click /UI Root/Camera/StretchObj/RolePanel(Clone)/BgAndTiTle/CloseBtn");
         m_game.Player.Run(0.5f);
         if (GameObject.Find(Func + "/PutAwayBtn") != null)
             m_game.Command("click " + Func + "/PutAwayBtn");
