@@ -222,12 +222,12 @@ public class SetJieYiNamePanel : PanelBase
     }
 
     /// <summary>
-    /// Trims one trailing character whenever the input exceeds 4 bytes in the platform default
-    /// encoding, so the allowed character count depends on that encoding.
+    /// Trims one trailing character whenever the input exceeds 4 bytes in the Chinese code page
+    /// (936, two bytes a character), so two characters fit.
     /// </summary>
     public void OnGetInput1Change()
     {
-        byte[] charSize = System.Text.Encoding.Default.GetBytes(getInput1.value);
+        byte[] charSize = System.Text.Encoding.GetEncoding(936).GetBytes(getInput1.value);
         if (charSize.Length > 4)
         {
             // Only one character is removed per change event, so pasted text longer than one extra

@@ -20,6 +20,9 @@ namespace UnityEngine
         static readonly Dictionary<(Type, string, int), MethodInfo> s_Methods = new Dictionary<(Type, string, int), MethodInfo>();
         static readonly Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
 
+        // The player's runtime had the system's code pages (the game reads the Chinese one, 936).
+        static EngineRuntime() { System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance); }
+
         sealed class InvokeEntry
         {
             public MonoBehaviour Owner;
