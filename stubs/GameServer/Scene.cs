@@ -51,6 +51,7 @@ namespace GameServer
         {
             public int SceneId, Line;
             public HashSet<int> Players = new HashSet<int>();
+            public Dictionary<int, int> Levels = new Dictionary<int, int>();    // each player's level shown
         }
 
         readonly Dictionary<Session, Shown> m_shown = new Dictionary<Session, Shown>();
@@ -103,7 +104,7 @@ namespace GameServer
         }
 
         // A change of the role's combat power is told (GCCombatPowerRet); the other players of the
-        // client's scene and line appear to it, those gone leave it.
+        // client's scene and line appear to it, those gone leave it, a new level of one is told.
         public override void Tick(Session session)
         {
             int power = CombatPower(session.Role);
@@ -127,6 +128,14 @@ namespace GameServer
                 here.Add(other.Role.PlayerId);
                 if (shown.Players.Add(other.Role.PlayerId))
                     appear.AddCharList(PlayerInfo(other.Role));
+                else if (shown.Levels[other.Role.PlayerId] != other.Role.Level)
+                {
+                    GCOtherPlayerInfoRet info = new GCOtherPlayerInfoRet();
+                    info.RetCode = 0;
+                    info.BaseInfo = OtherInfo(other.Role);
+                    session.Send(info);
+                }
+                shown.Levels[other.Role.PlayerId] = other.Role.Level;
             }
             GCDeleteChar leave = new GCDeleteChar();
             foreach (int id in new List<int>(shown.Players))
