@@ -518,12 +518,19 @@ public class SocialTests : System.IDisposable
             Assert.Equal("桃园二义", Text(Brother + "Title/Label"));
             CloseSocial();
 
-            // The elder's own title: two words before the group's last.
+            // The elder's own title: two words (four bytes of code page 936) before the group's
+            // last; one word shows the game's tip.
             AtNpc(Elder, 2);
             Assert.True(game.RunUntil(() => GameObject.Find(Name) != null));
             Assert.Equal("义", Text(Name + "ContentGet/Input1/Name2"));
             game.Player.Run(0.2f);
-            game.Command("click " + Name + "CancelButton");
+            game.Command("type " + Name + "ContentGet/Input1 大");
+            game.Command("click " + Name + "OKButton");
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500240)._CN)));
+            game.Command("type " + Name + "ContentGet/Input1 大哥弟");
+            Assert.Equal("大哥", GameObject.Find(Name + "ContentGet/Input1").GetComponent<UIInput>().value);
+            game.Command("click " + Name + "OKButton");
+            Assert.True(game.RunUntil(() => PersonControl.Instance.jieYiSubName == "大哥义"));
             Assert.True(game.RunUntil(() => UIControl.GetPanel(Panels.SetJieYiNamePanel) == null));
 
             AtNpc(Elder, 1);
@@ -568,6 +575,8 @@ public class SocialTests : System.IDisposable
         Assert.True(game.RunUntil(() => PersonControl.Instance.marriageTime == 0));
     }
 
+    // The hero proposes at the matchmaker to a friend in its team (FriendManager.SendPropose reads
+    // the partner's level from the scene's copy, which follows the partner's rise).
     [Fact]
     public void AProposalSaidYesMarriesAndADivorceAgreedEndsIt()
     {
@@ -580,8 +589,24 @@ public class SocialTests : System.IDisposable
             AtNpc(Matchmaker, 0);
             Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500306)._CN)));
 
-            Marry(mate);
-            Assert.Equal(0, Bag.Count(game.Server.Game.SessionOf(mate.PlayerId).Role, 710003));
+            game.Gm("giveitem 710003 1");
+            Assert.True(game.RunUntil(() => ItemHelper.GetItemCount(710003, true) > 0));
+            int rings = ItemHelper.GetItemCount(710003, true);
+            BeFriends(mate);
+            GiveFlowers(mate, PersonControl.Instance.guid, 10);
+            TeamUp(mate);
+            Assert.True(game.RunUntil(() => SpriteManager.Instance.GetOtherPlayer(mate.PlayerId) != null));
+            AtNpc(Matchmaker, 0);
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500310)._CN)));
+            Gm(mate, "levelup 10");
+            Assert.True(game.RunUntil(() => SpriteManager.Instance.GetOtherPlayer(mate.PlayerId).level == 10));
+            AtNpc(Matchmaker, 0);
+            Assert.NotNull(mate.Receive<GCPropose>());
+            CGReplyPropose yes = new CGReplyPropose();
+            yes.Accepted = 1;
+            mate.Send(yes);
+            Assert.True(game.RunUntil(() => PersonControl.Instance.marriageTime > 0 && PersonControl.Instance.mateName == mate.Name));
+            Assert.True(game.RunUntil(() => ItemHelper.GetItemCount(710003, true) == rings - 1));
 
             // The couple's tab shows the mate.
             OpenSocial();
@@ -793,7 +818,7 @@ public class SocialTests : System.IDisposable
     [Fact]
     public void CampsRefuseTooLowALevelAndLeavingAnotherCamp()
     {
-        game.Gm("levelup 1"); // other tests leave the hero higher; the client shows only a rise
+        int level = PersonControl.Instance.level;
         game.Gm("levelup 39");
         Assert.True(game.RunUntil(() => PersonControl.Instance.level == 39));
         AtNpc(Envoy, 0);
@@ -801,5 +826,7 @@ public class SocialTests : System.IDisposable
         AtNpc(Envoy, 3);
         Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(401114)._CN, Config.GetDictionary(401112)._CN))));
         Assert.Equal(0, PersonControl.Instance.campId);
+        game.Gm("levelup " + System.Math.Max(level, 39)); // the level it found
+        Assert.True(game.RunUntil(() => PersonControl.Instance.level >= level));
     }
 }
