@@ -2347,6 +2347,12 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('bag
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jie_yi', 'sworn brotherhood: level, NPC, gold, intimacy, title, own title', 'friend', 0, '10,11000202,10000,10,0,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('marriage', 'marriage: level, ingots without a ring, NPC, intimacy, -, forced divorce ingots, rules dialog, ring item, rings', 'friend', 0, '10,520,11000201,10,0,1314,0,710003,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_order', 'wedding: gold to order, minutes until it begins, its copy scene', 'friend', 0, '5000,30,213');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_steps', 'wedding: seconds of its steps (blessing, bow, thanks, night)', 'friend', 0, '300,300,300,300');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_couple_firework', 'wedding: gold of the couple''s fireworks, round 1 to 9', 'friend', 0, '100,200,300,400,500,600,700,800,900');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_cost_guest', 'wedding: gold of a guest''s blessing, fireworks, sweets, red packet', 'friend', 0, '50,100,50,100');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_couple_candy', 'wedding: sweets of the first round, more each round', 'friend', 0, '10,5');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_vote', 'wedding: votes the groom may call, gold of the gift vote', 'friend', 0, '3,500');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_hongbao', 'wedding: gold of the small, middle and big red packet', 'friend', 0, '300,600,900');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001,101');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('reward_open_level', 'reward levels: new-player, level-up, sign-in, money maker, liveness', 'reward', 0, '1,1,1,5,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('moneymaker_default_times', 'money maker: free uses, uses a day', 'reward', 0, '2,3');
@@ -2928,6 +2934,37 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500401, 'enter', '进入
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500402, 'not yet', '还未开始', 'Not yet');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500412, 'invite yourself', '不能邀请自己参加婚礼', 'You cannot invite yourself');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500418, 'no ring, pay instead', '没有{0}，是否花费{1}元宝求婚？', 'No {0}: propose for {1} ingots instead?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500365, 'wedding step 1', '祝福', 'Blessing');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500366, 'wedding step 2', '拜堂', 'The bow');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500367, 'wedding step 3', '答谢', 'Thanks');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500368, 'wedding step 4', '洞房', 'The night');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500371, 'the groom asks the bow', '新郎请你一同拜堂，同意吗？', 'The groom asks you to bow together. Agree?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500372, 'the bride asks the bow', '新娘请你一同拜堂，同意吗？', 'The bride asks you to bow together. Agree?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500378, 'agree', '同意', 'Agree');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500380, 'vote text', '新人请宾客投票，同意他们入洞房吗？', 'The couple ask the guests: may they go to the bridal room?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500381, 'vote rule', '全部宾客同意才算通过', 'It passes only if every guest agrees');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500382, 'vote round', '第{0}次投票（共{1}次）', 'Vote {0} of {1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500383, 'vote no', '不同意', 'No');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500384, 'vote yes', '同意', 'Yes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500396, 'gift vote done', '已发起礼金投票', 'The gift vote is made');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500397, 'guest voted', '投票成功', 'Your vote is in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500398, 'vote result', '{0}人同意，共{1}人', '{0} of {1} agreed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500403, 'guest blessing', '祝福（{0}金币）', 'Bless ({0} gold)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500404, 'guest firework', '放烟花（{0}金币）', 'Fireworks ({0} gold)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500405, 'couple firework', '第{0}轮烟花（{1}金币）', 'Fireworks round {0} ({1} gold)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500406, 'couple candy', '撒糖{0}颗', 'Throw {0} sweets');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500407, 'ask candy', '讨喜糖（{0}金币）', 'Ask for sweets ({0} gold)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500408, 'ask red packet', '讨红包（{0}金币）', 'Ask for a red packet ({0} gold)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500409, 'vote gift', '礼金投票（{0}金币）', 'Gift vote ({0} gold)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500410, 'vote wait', '{0}秒后可再投票', 'Vote again in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500411, 'vote', '发起投票', 'Call a vote');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500414, 'vote failed', '有宾客不同意，投票未通过', 'A guest said no: the vote failed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500415, 'bow asked by the bride', '已请新郎拜堂，请等待', 'You asked the groom to bow. Wait for him');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500416, 'bow asked by the groom', '已请新娘拜堂，请等待', 'You asked the bride to bow. Wait for her');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500417, 'firework wait', '{0}秒后可放烟花', 'Fireworks again in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500419, 'packet from the groom', '新郎的红包', 'From the groom');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500420, 'packet from the bride', '新娘的红包', 'From the bride');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500421, 'step ends', '剩余时间', 'ends in');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1162, 'target the wild', '野外挂机', 'Fighting in the wild');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1168, 'target kind copy', '副本', 'Copy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1169, 'target kind activity', '活动', 'Activity');
@@ -3344,6 +3381,7 @@ INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId,
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (1001, '试炼之地', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,0,3200', '0,0', '64,64', 1);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall, reliveType) VALUES (12, '郊外', 2, 1, 500, 2, '1,2,6', '128,128', 1, 'GJ_Scene_wild', '6400,0,6400', '0,0', '128,128', 1, 1, 1, 1, 1, 3);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (43, '帮派领地', 43, 1, 500, 3, '1', '64,64', 1, 'GJ_Scene_gang_home', '3200,0,3200', '0,0', '64,64', 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (213, '婚礼礼堂', 213, 1, 500, 3, '1', '64,64', 1, 'GJ_Scene_wedding', '3200,0,3200', '0,0', '64,64', 1);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.
@@ -3794,6 +3832,7 @@ INSERT INTO CopyScene (id, discribe, senceId, name, limitTime) VALUES (4301, 'ga
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5301, 'card copy: wolf king', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5302, 'card copy: mountain demon', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (1501, 'random copy', 15, 1001, '随机副本', 30, 1, 3, 300, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, senceId, name, limitTime, exitPoint) VALUES (213, 'the wedding hall: the ceremony''s steps', 213, '婚礼', 3600, '3200,0,5600');
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);

@@ -1,10 +1,11 @@
 /// <summary>
-/// No value implied by the code; numbered from 1 in the order of the ceremony.
+/// Numbered from 1 in the order of the ceremony, as WeddingCopyPanel runs it (ZhuFu's exit comes
+/// before BaiTang's entry; its step sprites zf, bt, dx, df).
 /// </summary>
 public enum WeddingStep
 {
-    BaiTang = 1,
-    ZhuFu,
+    ZhuFu = 1,
+    BaiTang,
     DaXie,
     DongFang
 }

@@ -2,6 +2,11 @@
 // sworn brotherhood and marriage, asked by a team's leader of its members, and the wedding.
 // FriendModelHandle and WeddingModelHandle read the replies; the rules are the "jie_yi" and
 // "marriage" Constant rows (constant7) that the client checks too.
+// A begun wedding is held in its copy scene (wedding_order's CopyScene), entered by the couple and
+// the invited: its steps (WeddingStep) each last wedding_steps' seconds; the bow ends when the
+// partner agrees; the couple's fireworks, red packets and the vote gift cost the gold of their
+// Constant rows, a red packet is shared by the guests who open it, and the groom's vote asks the
+// guests. After the last step the wedding is over and its guests go back.
 using System;
 using System.Collections.Generic;
 using ItemDef;
@@ -17,6 +22,7 @@ namespace GameServer
         public Role Mate;
         public long MarriageTime;           // ms since 1970, 0: not married
         public Marriage.Wedding Wedding;    // the couple's, ordered; null none
+        public Marriage.Wedding AtWedding;  // the wedding whose copy the role entered
     }
 
     public class Marriage : Area
@@ -28,8 +34,21 @@ namespace GameServer
             public long OrderTime;
             public int State = Ordered;
             public List<long> Guests = new List<long>();
+            public int Step, ManRounds, WomanRounds, VoteRound;    // WeddingStep; the couple's rounds of the step
+            public long StepEnd;                                   // ms since 1970
+            public Role BowAsked;                                  // who asked the bow
+            public bool Voting, GiftVoted;
+            public Dictionary<Role, bool> Votes = new Dictionary<Role, bool>();
+            public List<Packet> Packets = new List<Packet>();      // red packets: id their index + 1
+        }
+        public class Packet
+        {
+            public int Gold, Parts;
+            public HashSet<Role> Opened = new HashSet<Role>();
         }
         const int Ordered = 1, Begun = 2;
+        const int ZhuFu = 1, BaiTang = 2, DaXie = 3, DongFang = 4;
+        const int GoldShort = 9556, NotCouple = 500326;
 
         // JieYiConditionPanel's rows: money, friends, level, already sworn, married.
         const int PoorCondition = 1, FriendCondition = 2, LevelCondition = 3, SwornCondition = 4, MarriedCondition = 5;
@@ -145,6 +164,20 @@ namespace GameServer
                     others.RetCode = NotBegun;
                     session.Send(others);
                     return true;
+                case CGEnterMyWedding m:
+                    session.Send(new GCEnterMyWeddingRet());
+                    Enter(session, me.Wedding);
+                    return true;
+                case CGEnterOthersWedding m:
+                    session.Send(new GCEnterOthersWeddingRet());
+                    Enter(session, Weddings().Find(w => w.Man.Guid == m.ManGuid));
+                    return true;
+                case CGWeddingCoupleAction m:
+                    CoupleAction(session, m.ActionType, m.Param1);
+                    return true;
+                case CGWeddingGuestAction m:
+                    GuestAction(session, m.ActionType, m.Param1, m.Param2);
+                    return true;
             }
             return false;
         }
@@ -154,9 +187,13 @@ namespace GameServer
         public override void Tick(Session session)
         {
             Wedding w = session.Role.Wedding;
+            if (w != null && w.State == Begun && Now >= w.StepEnd)
+                Next(w);
             if (w == null || w.State != Ordered || Now < w.OrderTime + Rule("wedding_order")[1] * 60000L)
                 return;
             w.State = Begun;
+            w.Step = ZhuFu;
+            w.StepEnd = Now + Rule("wedding_steps")[0] * 1000L;
             foreach (Role r in new Role[] { w.Man, w.Woman })
                 SendWeddingInfo(r);
             foreach (Session s in Server.InGame)
@@ -169,6 +206,210 @@ namespace GameServer
                 notice.InvitationData = Invitation(w);
                 s.Send(notice);
             }
+        }
+
+        // The role is carried into the wedding's copy scene as into a copy (its exit brings it back).
+        void Enter(Session session, Wedding w)
+        {
+            Role me = session.Role;
+            CopyScene copy = Config.GetCopyScene(Rule("wedding_order")[2]);
+            SceneBase scene = Config.GetSceneBase(copy.senceId);
+            int[] at = DConfig.GetIntArray3(scene.resPoint);
+            me.AtWedding = w;
+            me.Copy = new CopyRun { Row = copy, BackSceneId = me.SceneId, BackX = me.PosX, BackY = me.PosY, BackZ = me.PosZ, StartAt = Now, Shown = true };
+            Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
+        }
+
+        // In the wedding's scene the client is told whose wedding it is and its step.
+        public override void EnterScene(Session session)
+        {
+            Wedding w = session.Role.AtWedding;
+            if (w == null || !Present(w).Contains(session))
+                return;
+            GCWeddingBaseInfo info = new GCWeddingBaseInfo();
+            info.BaseInfo = Invitation(w);
+            session.Send(info);
+            session.Send(State(w, true));
+        }
+
+        /// <summary>The sessions in the wedding's copy scene.</summary>
+        List<Session> Present(Wedding w)
+        {
+            int scene = Config.GetCopyScene(Rule("wedding_order")[2]).senceId;
+            return Server.InGame.FindAll(s => s.Role.AtWedding == w && s.Role.SceneId == scene);
+        }
+
+        static GCUpdateWeddingState State(Wedding w, bool changed)
+        {
+            GCUpdateWeddingState state = new GCUpdateWeddingState();
+            state.CurentStep = w.Step;
+            state.StepChanged = changed ? 1 : 0;
+            state.TimeLeft = (int)Math.Max(0, w.StepEnd - Now);
+            state.Param1 = w.Step == DongFang ? (w.Voting ? 1 : 0) : w.ManRounds;
+            state.Param2 = w.Step == DongFang ? 0 : w.WomanRounds;
+            state.Param3 = w.Step == DongFang && w.GiftVoted ? 1 : 0;
+            return state;
+        }
+
+        void Tell(Wedding w, bool changed)
+        {
+            foreach (Session s in Present(w))
+                s.Send(State(w, changed));
+        }
+
+        // The next step; after the last the wedding is over, its guests carried back.
+        void Next(Wedding w)
+        {
+            if (w.Step < DongFang)
+            {
+                w.Step++;
+                w.StepEnd = Now + Rule("wedding_steps")[w.Step - 1] * 1000L;
+                w.ManRounds = w.WomanRounds = 0;
+                w.Voting = false;
+                Tell(w, true);
+                return;
+            }
+            foreach (Session s in Present(w))
+            {
+                CopyRun run = s.Role.Copy;
+                s.Send(new GCWeddingFinished());
+                s.Role.Copy = null;
+                s.Role.AtWedding = null;
+                Server.Area<Scene>().MoveTo(s, Config.GetSceneBase(run.BackSceneId), 1, run.BackX, run.BackY, run.BackZ);
+            }
+            w.Man.Wedding = w.Woman.Wedding = null;
+            SendWeddingInfo(w.Man);
+            SendWeddingInfo(w.Woman);
+        }
+
+        bool Pay(Session session, int gold)
+        {
+            return session.Role.Gold >= gold && Server.Area<Bag>().TakeMoney(session, VirtualType.COIN, gold);
+        }
+
+        // An action of the couple in their step (WeddingCopyPanel's buttons), told to those present.
+        void CoupleAction(Session session, int type, int param)
+        {
+            Role me = session.Role;
+            Wedding w = me.AtWedding;
+            GCWeddingCoupleActionRet ret = new GCWeddingCoupleActionRet();
+            ret.ActionType = type;
+            ret.PlayerGuid = me.Guid;
+            bool man = w != null && me == w.Man;
+            if (type == (int)Enum_WeddingAction.DialogDone || type == (int)Enum_WeddingAction.MovieDone)
+                return;
+            if (!man && (w == null || me != w.Woman))
+            {
+                ret.RetCode = NotCouple;
+                session.Send(ret);
+                return;
+            }
+            int[] fireworks = Rule("wedding_couple_firework"), packets = Rule("wedding_hongbao");
+            switch ((Enum_WeddingAction)type)
+            {
+                case Enum_WeddingAction.PlayFirework when w.Step == ZhuFu:
+                    int round = man ? w.ManRounds : w.WomanRounds;
+                    ret.RetCode = Pay(session, fireworks[Math.Min(round, fireworks.Length - 1)]) ? 0 : GoldShort;
+                    if (ret.RetCode == 0 && man)
+                        w.ManRounds++;
+                    else if (ret.RetCode == 0)
+                        w.WomanRounds++;
+                    break;
+                case Enum_WeddingAction.AskBaiTang when w.Step == BaiTang:
+                    w.BowAsked = me;
+                    break;
+                case Enum_WeddingAction.ReplyBaiTang when w.BowAsked != null && w.BowAsked != me:
+                    ret.Param1 = param;
+                    break;
+                case Enum_WeddingAction.GiveMoney when w.Step == DaXie && param >= 1 && param <= packets.Length:
+                    ret.RetCode = Pay(session, packets[param - 1]) ? 0 : GoldShort;
+                    if (ret.RetCode == 0)
+                        w.Packets.Add(new Packet { Gold = packets[param - 1], Parts = Math.Max(1, Present(w).Count - 2) });
+                    ret.Param1 = w.Packets.Count;
+                    ret.Param2 = packets[param - 1];
+                    break;
+                case Enum_WeddingAction.VoteDongFang when w.Step == DongFang && man && !w.Voting:
+                    w.Voting = true;
+                    w.GiftVoted = false;
+                    w.Votes.Clear();
+                    ret.Param1 = ret.Param2 = ++w.VoteRound;
+                    ret.Param3 = Rule("wedding_vote")[0];
+                    break;
+                case Enum_WeddingAction.VoteGift when w.Step == DongFang && !w.GiftVoted:
+                    ret.RetCode = Pay(session, Rule("wedding_vote")[1]) ? 0 : GoldShort;
+                    w.GiftVoted = ret.RetCode == 0;
+                    break;
+                default:
+                    ret.RetCode = NotBegun;
+                    break;
+            }
+            if (ret.RetCode != 0)
+            {
+                session.Send(ret);
+                return;
+            }
+            foreach (Session s in Present(w))
+                s.Send(ret);
+            if (type == (int)Enum_WeddingAction.ReplyBaiTang && param == 1)
+                Next(w);
+            else
+                Tell(w, false);
+        }
+
+        // A guest's action: the blessing and fireworks (wedding_cost_guest's gold), a red packet
+        // opened (its share), a vote.
+        void GuestAction(Session session, int type, int param1, int param2)
+        {
+            Role me = session.Role;
+            Wedding w = me.AtWedding;
+            GCWeddingGuestActionRet ret = new GCWeddingGuestActionRet();
+            ret.ActionType = type;
+            ret.PlayerGuid = me.Guid;
+            int[] cost = Rule("wedding_cost_guest");
+            Packet packet = w != null && param1 >= 1 && param1 <= w.Packets.Count ? w.Packets[param1 - 1] : null;
+            switch ((Enum_WeddingAction)type)
+            {
+                case Enum_WeddingAction.UseSkill when w != null && w.Step == ZhuFu:
+                    ret.RetCode = Pay(session, cost[0]) ? 0 : GoldShort;
+                    break;
+                case Enum_WeddingAction.PlayFirework when w != null && w.Step == ZhuFu:
+                    ret.RetCode = Pay(session, cost[1]) ? 0 : GoldShort;
+                    if (ret.RetCode == 0)
+                    {
+                        foreach (Session s in Present(w))
+                            s.Send(ret);
+                        return;
+                    }
+                    break;
+                case Enum_WeddingAction.OpenHongBao when packet != null && !packet.Opened.Contains(me) && packet.Parts > packet.Opened.Count:
+                    ret.Param1 = param1;
+                    ret.Param2 = packet.Gold / packet.Parts;
+                    packet.Opened.Add(me);
+                    Server.Area<Bag>().GiveMoney(session, VirtualType.COIN, ret.Param2);
+                    break;
+                case Enum_WeddingAction.OpenHongBao:
+                    return;
+                case Enum_WeddingAction.VoteDongFang when w != null && w.Voting && param1 == w.VoteRound && !w.Votes.ContainsKey(me):
+                    w.Votes[me] = param2 == 1;
+                    ret.Param1 = param2;
+                    break;
+                default:
+                    ret.RetCode = NotBegun;
+                    break;
+            }
+            session.Send(ret);
+            List<Session> guests = w == null ? new List<Session>() : Present(w).FindAll(s => s.Role != w.Man && s.Role != w.Woman);
+            if (ret.RetCode != 0 || type != (int)Enum_WeddingAction.VoteDongFang || !guests.TrueForAll(s => w.Votes.ContainsKey(s.Role)))
+                return;
+            // All the guests present voted.
+            w.Voting = false;
+            GCWeddingDongFangVoteResult result = new GCWeddingDongFangVoteResult();
+            result.TotalCount = guests.Count;
+            result.AgreeCount = guests.FindAll(s => w.Votes[s.Role]).Count;
+            result.Pass = result.AgreeCount == result.TotalCount ? 1 : 0;
+            foreach (Session s in Present(w))
+                s.Send(result);
+            Tell(w, false);
         }
 
         List<Wedding> Weddings()

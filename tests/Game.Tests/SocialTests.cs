@@ -96,9 +96,11 @@ public class SocialTests : System.IDisposable
         game.Player.Run(1f);
     }
 
+    // A label's text, null while it is not shown.
     static string Text(string path)
     {
-        return GameObject.Find(path).GetComponent<UILabel>().text;
+        GameObject label = GameObject.Find(path);
+        return label == null ? null : label.GetComponent<UILabel>().text;
     }
 
     // Sends OnClick to the row of the grid whose labels show text, as a tap would (rows share one
@@ -762,6 +764,118 @@ public class SocialTests : System.IDisposable
             game.Command("click /UI Root/Camera/StretchObj/WeddingTipsPanel(Clone)/Anchor_Bottom/1_CancelButton");
             Divorce(mate);
             Assert.Equal(0, PersonControl.Instance.weddingState);
+        }
+    }
+
+    // The wedding's step ends now (the test's own call on the server).
+    void EndStep(int next)
+    {
+        lock (game.Server.Game)
+            game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.Wedding.StepEnd = 0;
+        Assert.True(game.RunUntil(() => WeddingManager.Instance.CurrentWeddingState.CurentStep == next));
+    }
+
+    // An action of WeddingCopyPanel's couple buttons, sent as they send it (the panel is out of reach:
+    // the stand-in's MainPanel holds SkillBtnInMain itself, which the wedding's hall switches off).
+    static void CoupleAction(Enum_WeddingAction type)
+    {
+        CGWeddingCoupleAction msg = new CGWeddingCoupleAction();
+        msg.ActionType = (int)type;
+        NetManager.Instance.SendToGameServer(msg);
+    }
+
+    // The next of the couple's actions of this type that the player was told.
+    static GCWeddingCoupleActionRet Told(OtherPlayer p, Enum_WeddingAction type)
+    {
+        GCWeddingCoupleActionRet action = p.Receive<GCWeddingCoupleActionRet>();
+        while (action != null && action.ActionType != (int)type)
+            action = p.Receive<GCWeddingCoupleActionRet>();
+        return action;
+    }
+
+    // The couple's wedding begun: the hero enters its hall from the notice; the fireworks, the bow,
+    // a red packet a guest opens, the vote, and back in the city after the last step.
+    [Fact]
+    public void AWeddingIsHeldInItsHallStepByStep()
+    {
+        using (OtherPlayer mate = new OtherPlayer(game.Server, "Mate86b"))
+        using (OtherPlayer guest = new OtherPlayer(game.Server, "Guest86b"))
+        {
+            Marry(mate);
+            Gm(mate, "money 5000");
+            mate.Send(new CGOrderWedding());
+            Assert.Equal(0, mate.Receive<GCOrderWeddingRet>().RetCode);
+            Befriend(mate, guest);
+            mate.Send(new CGInvateToWedding { PlayerGuid = guest.Guid });
+            Assert.Equal(0, mate.Receive<GCInvateToWeddingRet>().RetCode);
+            lock (game.Server.Game)
+                game.Server.Game.SessionOf(mate.PlayerId).Role.Wedding.OrderTime -= 30 * 60000;
+
+            // The notice's OK: the hall and its first step.
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500356)._CN)));
+            game.Player.Run(0.2f);
+            game.Command("click /UI Root/Camera/StretchObj/WeddingTipsPanel(Clone)/Anchor_Bottom/0_OKButton");
+            Assert.True(game.RunUntil(() => WeddingManager.Instance.IsInMyWeddingCopy() && WeddingManager.Instance.CurrentWeddingState != null));
+            Assert.Equal(1, WeddingManager.Instance.CurrentWeddingState.CurentStep);
+            mate.Send(new CGEnterMyWedding());
+            guest.Send(new CGEnterOthersWedding { ManGuid = PersonControl.Instance.guid });
+            foreach (OtherPlayer p in new OtherPlayer[] { mate, guest })
+                p.Send(new CGEnterScene { SceneId = p.Receive<GCNotifyChangeScene>().BaseSceneId });
+            Assert.Equal(PersonControl.Instance.guid, guest.Receive<GCWeddingBaseInfo>().BaseInfo.ManGuid);
+
+            // The hero keeps 150 gold for a while (the test's own call): the first round's 100 is
+            // paid, the second round's 200 is too much and shows the game's tip.
+            game.Gm("money 1000");
+            Assert.True(game.RunUntil(() => PersonControl.Instance.gold >= 1000));
+            Session hero = game.Server.Game.SessionOf(PersonControl.Instance.playerId);
+            int kept;
+            lock (game.Server.Game)
+            {
+                kept = hero.Role.Gold - 150;
+                game.Server.Game.Area<Bag>().TakeMoney(hero, ItemDef.VirtualType.COIN, kept);
+            }
+            Assert.True(game.RunUntil(() => PersonControl.Instance.gold == 150));
+            CoupleAction(Enum_WeddingAction.PlayFirework);
+            Assert.True(game.RunUntil(() => PersonControl.Instance.gold == 50 && WeddingManager.Instance.CurrentWeddingState.Param1 == 1));
+            CoupleAction(Enum_WeddingAction.PlayFirework);
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(9556)._CN)));
+            Assert.Equal(50, PersonControl.Instance.gold);
+            lock (game.Server.Game)
+                game.Server.Game.Area<Bag>().GiveMoney(hero, ItemDef.VirtualType.COIN, kept);
+
+            // The bow: the bride agrees, and the thanks begin.
+            EndStep(2);
+            CoupleAction(Enum_WeddingAction.AskBaiTang);
+            Assert.Equal(PersonControl.Instance.guid, Told(mate, Enum_WeddingAction.AskBaiTang).PlayerGuid);
+            mate.Send(new CGWeddingCoupleAction { ActionType = (int)Enum_WeddingAction.ReplyBaiTang, Param1 = 1 });
+            Assert.True(game.RunUntil(() => WeddingManager.Instance.CurrentWeddingState.CurentStep == 3));
+
+            // A red packet (WeddingFaHongBaoPanel, its first size), opened by the guest.
+            Assert.True(game.RunUntil(() => PersonControl.Instance.gold >= 300));
+            int gold = PersonControl.Instance.gold;
+            OpenUIFuncUtil.Instance.OpenWeddingFaHongBaoPanel();
+            Assert.True(game.RunUntil(() => GameObject.Find("/UI Root/Camera/StretchObj/WeddingFaHongBaoPanel(Clone)") != null));
+            game.Player.Run(0.2f);
+            game.Command("click /UI Root/Camera/StretchObj/WeddingFaHongBaoPanel(Clone)/SendBtn");
+            GCWeddingCoupleActionRet packet = Told(guest, Enum_WeddingAction.GiveMoney);
+            Assert.Equal(300, packet.Param2);
+            Assert.True(game.RunUntil(() => PersonControl.Instance.gold == gold - 300));
+            guest.Send(new CGWeddingGuestAction { ActionType = (int)Enum_WeddingAction.OpenHongBao, Param1 = packet.Param1 });
+            Assert.Equal(300, guest.Receive<GCWeddingGuestActionRet>().Param2);
+
+            // The vote: the guest agrees, and the couple see the count.
+            EndStep(4);
+            CoupleAction(Enum_WeddingAction.VoteDongFang);
+            GCWeddingCoupleActionRet vote = Told(guest, Enum_WeddingAction.VoteDongFang);
+            guest.Send(new CGWeddingGuestAction { ActionType = (int)Enum_WeddingAction.VoteDongFang, Param1 = vote.Param1, Param2 = 1 });
+            Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(500398)._CN, 1, 1))));
+
+            // Over: back in the city.
+            lock (game.Server.Game)
+                hero.Role.Wedding.StepEnd = 0;
+            Assert.True(game.RunUntil(() => SceneManager.Instance.CurrentSceneID == 11 && PersonControl.Instance.weddingState == 0));
+            game.Player.Run(3f);
+            Divorce(mate);
         }
     }
 
