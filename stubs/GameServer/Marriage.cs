@@ -4,9 +4,9 @@
 // "marriage" Constant rows (constant7) that the client checks too.
 // A begun wedding is held in its copy scene (wedding_order's CopyScene), entered by the couple and
 // the invited: its steps (WeddingStep) each last wedding_steps' seconds; the bow ends when the
-// partner agrees; the couple's fireworks, red packets and the vote gift cost the gold of their
-// Constant rows, a red packet is shared by the guests who open it, and the groom's vote asks the
-// guests. After the last step the wedding is over and its guests go back.
+// partner agrees; the couple's sweets are counted; their fireworks, red packets and the vote gift
+// cost the gold of their Constant rows, a red packet is shared by the guests who open it, and the
+// groom's vote asks the guests. After the last step the wedding is over and its guests go back.
 using System;
 using System.Collections.Generic;
 using ItemDef;
@@ -313,6 +313,14 @@ namespace GameServer
                     if (ret.RetCode == 0 && man)
                         w.ManRounds++;
                     else if (ret.RetCode == 0)
+                        w.WomanRounds++;
+                    break;
+                case Enum_WeddingAction.UseSkill:
+                    break;
+                case Enum_WeddingAction.GiveCandy when w.Step == DaXie:
+                    if (man)
+                        w.ManRounds++;
+                    else
                         w.WomanRounds++;
                     break;
                 case Enum_WeddingAction.AskBaiTang when w.Step == BaiTang:
