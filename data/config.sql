@@ -2684,6 +2684,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99002, 'on this line alr
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99004, 'line list loading', '正在获取线路信息', 'Getting the lines');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99010, 'renamed', '改名成功', 'Name changed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99011, 'rename', '请输入新的角色名', 'Enter the new role name');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9944, 'equipment shop help tip', '军需官出售各类装备；卖出的物品可在回购栏按卖价买回。', 'The quartermaster sells equipment; what you sold can be bought back for what it fetched.');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100009, 'user not active', '账号尚未激活', 'The account is not active');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100013, 'logged in elsewhere', '账号已在别处登录', 'The account logged in elsewhere');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100018, 'login check failed', '登录验证失败，请重新登录', 'The login check failed; log in again');

@@ -1,7 +1,7 @@
 // The Unity player's part for the headless game: it loads the first scene, steps the frames at the
 // game's frame rate, and stands in for the screen and the touch input with the commands
 //   click PATH      sends OnClick to the GameObject at PATH, as NGUI's UICamera does on a tap (none
-//                   to a disabled button)
+//                   to a disabled button), the current touch where the UI camera shows it
 //   type PATH TEXT  sets the UIInput at PATH and submits it
 //   screen          prints the active UI: each active panel (and the widgets outside any panel),
 //                   its labels' text, toggles, sprites and buttons
@@ -93,7 +93,12 @@ namespace Host
                         if (buttons.Length > 0 && !buttons[0].isEnabled)
                             m_out.WriteLine("disabled: " + rest);
                         else if (go != null)
+                        {
+                            // The touch is where the UI camera shows the object (panels pick a cell by it).
+                            if (UICamera.currentCamera != null)
+                                UICamera.currentTouch.pos = UICamera.currentCamera.WorldToScreenPoint(go.transform.position);
                             Send(() => UICamera.Notify(go, "OnClick", null));
+                        }
                         return true;
                     }
                 case "type":

@@ -3,7 +3,8 @@
 // prefab held under one of its objects, the placeholder has that many blank children (Transform.cs),
 // each carrying the script asked of it and named by its index (or from a first number, FirstNames). Keyed by the asset's name and the object's path under it; the
 // counts are those the code states; a * in a path stands for any one object's name. A script's inspector
-// array (Script.field) holds as many blank objects. The objects the art held inactive start so.
+// array (Script.field) holds as many blank objects. The objects the art held inactive start so;
+// those it held with a toggle on, or with a script that nothing adds, carry it.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -47,6 +48,19 @@ namespace UnityEngine
             "SkillPanel/FabaoSkillPanel",   // the fabao tab, whose button SkillPanel always hides
         };
 
+        // The objects the art held with a toggle (NGUI's UIToggle) switched on: a placeholder made for
+        // one carries it so.
+        internal static readonly Dictionary<string, int> ToggledOn = new Dictionary<string, int>
+        {
+            { "ChannelBlockPanel/4_BlockPanel/*", 1 },  // the channels, none blocked (ChannelBlockPanel.Start clicks off the blocked)
+        };
+
+        // The objects the art held with a script that nothing adds: a placeholder made for one carries it.
+        internal static readonly Dictionary<string, string> Scripts = new Dictionary<string, string>
+        {
+            { "WuYinShiAndEquipShop/EquipShopPanel/6_ShopCellPanel/9910", "HelpTipsBtn" },  // the shop's help tip, its Dictionary id the name (EquipShopPanel.ShopTipsIndex)
+        };
+
         /// <summary>The cells the art held under the object at this path (asset name first), 0 for none.</summary>
         internal static int Count(string path)
         {
@@ -59,10 +73,22 @@ namespace UnityEngine
             return Find(FirstNames, path);
         }
 
-        static int Find(Dictionary<string, int> rows, string path)
+        /// <summary>Whether the art held the object at this path with its toggle on.</summary>
+        internal static bool StartsOn(string path)
+        {
+            return Find(ToggledOn, path) > 0;
+        }
+
+        /// <summary>The script the art held on the object at this path, or null.</summary>
+        internal static string Script(string path)
+        {
+            return Find(Scripts, path);
+        }
+
+        static T Find<T>(Dictionary<string, T> rows, string path)
         {
             string[] parts = path.Split('/');
-            foreach (KeyValuePair<string, int> cells in rows)
+            foreach (KeyValuePair<string, T> cells in rows)
             {
                 string[] key = cells.Key.Split('/');
                 if (key.Length != parts.Length) continue;
@@ -70,7 +96,7 @@ namespace UnityEngine
                 while (i < key.Length && (key[i] == "*" || key[i] == parts[i])) i++;
                 if (i == key.Length) return cells.Value;
             }
-            return 0;
+            return default(T);
         }
     }
 }

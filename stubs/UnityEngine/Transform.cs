@@ -177,8 +177,16 @@ namespace UnityEngine
             go.layer = m_GameObject.layer;
             go.m_Transform.m_Parent = this;
             m_Children.Add(go.m_Transform);
-            go.m_ActiveSelf = !ArtCells.Inactive.Contains(go.m_Transform.ArtPath());
+            string path = go.m_Transform.ArtPath();
+            go.m_ActiveSelf = !ArtCells.Inactive.Contains(path);
             EngineRuntime.UpdateActiveState(go);
+            if (path != null && ArtCells.StartsOn(path))
+            {
+                Component toggle = go.AddComponent("UIToggle");
+                toggle.GetType().GetField("startsActive").SetValue(toggle, true);
+            }
+            if (path != null && ArtCells.Script(path) != null)
+                go.AddComponent(ArtCells.Script(path));
             return go.m_Transform;
         }
 

@@ -238,6 +238,28 @@ public class HudTests
         m_game.Command("click " + Title + "/BtnClose");
     }
 
+    // Job 6: a help button of the art (the equipment shop's, named by its Dictionary id) opens the
+    // help tip with that text, and a tap on the tip closes it.
+    [Fact]
+    public void AHelpButtonShowsItsTipAndATapClosesIt()
+    {
+        const string shop = "/UI Root/Camera/StretchObj/WuYinShiAndEquipShop(Clone)";
+        const string help = shop + "/EquipShopPanel/6_ShopCellPanel/9944";
+        const string tip = "/UI Root/Camera/StretchObj/HelpTipsPanel(Clone)";
+        Approach("/_6_NPC/NPC_Friend/军需官");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button Grid/90001 /FunctionBtn")));
+        m_game.Player.Run(0.1f); // the button's Start joins its click
+        m_game.Command("click " + Title + "/Grid/90001 /FunctionBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(help) != null));
+        m_game.Player.Run(0.1f);
+        m_game.Command("click " + help);
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label HelpTipsPanel(Clone)/1_Label: " + Config.GetDictionary(9944)._CN)), m_game.Screen());
+        m_game.Command("click " + tip);
+        m_game.Player.Run(0.1f);
+        Assert.Null(GameObject.Find(tip));
+        m_game.Command("click " + shop + "/2_BtnClose");
+    }
+
     // Job 9: the treasure chest (NpcBase npcType 5) opens after its progress bar and gives its
     // item, then is gone; with the bag full it stays and the game says so.
     [Fact]
