@@ -2289,7 +2289,7 @@ INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2,53,37,7', '日常活动', 21, 4);
-INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,15,10,38', '限时活动', 21, 3);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,15,10,38,41', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
 INSERT INTO CommonActivityReference (id, title, copyID, name, resultInfo, starCount, timedes, discribe, subItemDescribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, difficultyFlag, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, singleDropShow, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, mulDropShow, resetTime, sort) VALUES (2, 'experience copy', 101, '经验副本', '经验', '3,2', '全天', '试炼之地中妖物横行，击败它们。', '击败妖物获得大量经验', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', '25,50,80', 2, '-1', '00:00:00', '23:59:59', '全天开放', '602001,605000', 1, '-1', '00:00:00', '23:59:59', '全天开放', '602001', '-1,-1,-1,-1', 20);
@@ -2306,6 +2306,7 @@ INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, open
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (15, 'random copy', 1501, '随机副本', '全天', '秘境使者守着一处随机的秘境，去找他进入。', '单人或组队', 30, 'UI/Main/CopyScene/RandCopy', 'copy_rand', '秘境每天开放，进入后击败其中的妖物。', '找到主城的秘境使者即可进入秘境。', 11001501, 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1', 7);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, singleTimeDesc, resetTime, sort) VALUES (10, 'wild boss', '野外首领', '全天', '郊外的山贼头目时常出没，前去讨伐。', '多人', 20, 'UI/Main/CopyScene/WildBossCopy', 'wild_boss', '前往郊外，击败出没的首领。', '点击前往，自动寻路到首领身边。', '全天开放', '-1,-1,-1,-1', 6);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (38, 'gang daily guard', '帮会日守', '每天21:00', '帮会两两对阵，守住自家领地，攻下对手领地。', '帮会', 30, 'UI/Main/CopyScene/GangDailyFightPanel', 'gang_daily_fight', '每天帮会两两分组，晚上到对手的领地争夺。', 7);
+INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, sort) VALUES (41, 'gang qualifier', '帮会预赛', '每天21:30', '帮会按战力与活跃排名，名列前茅者进入帮会联赛。', '帮会', 30, 'UI/Main/CopyScene/GangPreFightPanel', 'gang_pre_fight', '帮会成员的战力与本周活跃决定帮会的预赛名次。', '-1', '21:30:00', '21:45:00', '每天21:30', 6);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -3213,6 +3214,15 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6629, 'gang tree progres
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6609, 'gang daily guard: not begun', '帮会日守尚未开始', 'The daily guard has not begun');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6626, 'gang daily guard: your gang not in a group', '你的帮会不在今日的分组中', 'Your gang is in no group today');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6627, 'gang daily guard: groups from', '分组将在{0}点公布', 'The groups show at {0}:00');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3089, 'gang qualifier: a time', '{0}月{1}日 {2}:{3}', '{0}/{1} {2}:{3}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6632, 'gang qualifier: ranks title', '预赛排名', 'Qualifier ranks');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6692, 'gang qualifier: ranks open in', '距排名公布：{0}', 'Ranks in {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6693, 'gang qualifier: ranks not out', '排名尚未公布', 'Ranks not out yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6700, 'gang qualifier: not ranked', '你的帮会未上榜', 'Your gang is not ranked');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6718, 'gang qualifier: my gang rank', '你的帮会排名：{0}', 'Your gang ranks {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522700, 'gang qualifier: fighting', '帮会预赛进行中', 'The qualifier is on');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522701, 'gang qualifier: about to begin', '帮会预赛即将开始', 'The qualifier begins soon');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522702, 'gang qualifier: time to begin', '距预赛开始：{0}', 'Qualifier in {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99005, 'leave an unfinished copy confirm', '副本尚未完成，确定离开吗？', 'The copy is not done. Leave it?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6723, 'sweep without token confirm', '扫荡令不足{0}个，是否花费{1}绑定元宝扫荡？', 'Fewer than {0} sweep tokens: sweep for {1} bound ingots?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6724, 'sweep confirm', '是否消耗{0}个扫荡令扫荡副本？', 'Use {0} sweep token(s) to sweep the copy?');

@@ -237,4 +237,47 @@ public class GangFightTests : IDisposable
             Click(hall + "/BG/CloseBtn");
         }
     }
+
+    // Job 104: the activity hall's qualifier ranks the gangs by their week's activity (a test's
+    // own call sets it, as the gang's activities would); without a gang the hero is not ranked.
+    [Fact]
+    public void TheQualifierRanksTheGangsByTheirActivity()
+    {
+        const string hall = "/UI Root/Camera/StretchObj/ActivityPanelNew(Clone)";
+        const string ranks = hall + "/GangPreFightPanel(Clone)/ExtroInfo/3_GangPreFightRank/";
+        using (OtherPlayer lead = new OtherPlayer(m_game.Server, "Lead104"))
+        {
+            Say(lead, "@@levelup 30");
+            Say(lead, "@@money " + GangManager.GetCreateGangMoneyLimit());
+            lead.Send(new CGCreateGang { GangNM = "Crane104", ConsumeType = 3 });
+            Assert.Equal(0, lead.Receive<GCCreateGang>().OptFlg);
+            m_game.Gm("levelup 30");
+            void Qualifier()
+            {
+                if (At(Func + "/PutAwayBtn") != null)
+                    Click(Func + "/PutAwayBtn");
+                Click(Main + "/FuncModule/ButtonsPanel/SortButtons/a_ActivityBtn", 1f);
+                Click(hall + "/CopySelect/ScrollView/ScrollGrid/45", 0.5f);
+                Click(hall + "/CopySelect/ScrollView_Right/ScrollGrid/41/5_go", 1f);
+                Click(hall + "/GangPreFightPanel(Clone)/ExtroInfo/1_Btn/3_FightRank");
+            }
+            Qualifier();
+            Assert.Equal(Text(6700), Label(ranks + "RankLabel"));
+            Click(hall + "/BG/CloseBtn");
+
+            CreateGang("Heron104");
+            lock (m_game.Server.Game)
+            {
+                m_game.Server.Game.Area<Gang>().Find(PersonControl.Instance.gangId).WeekActivity = 50;
+                m_game.Server.Game.Area<Gang>().Guilds.Find(g => g.Name == "Crane104").WeekActivity = 20;
+            }
+            Click(Panel + "/0_TotalPart/1_BackBtn");
+            Qualifier();
+            Assert.Equal("Heron104", Label(ranks + "Grid/0/TotalName"));
+            Assert.Equal("50", Label(ranks + "Grid/0/TotalScore1"));
+            Assert.Equal("Crane104", Label(ranks + "Grid/1/TotalName"));
+            Assert.Equal(Text(6718, 1), Label(ranks + "RankLabel"));
+            Click(hall + "/BG/CloseBtn");
+        }
+    }
 }
