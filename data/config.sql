@@ -2289,7 +2289,7 @@ INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2,53,37,7', '日常活动', 21, 4);
-INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,15,10,38,41', '限时活动', 21, 3);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,15,10,38,41,18', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
 INSERT INTO CommonActivityReference (id, title, copyID, name, resultInfo, starCount, timedes, discribe, subItemDescribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, difficultyFlag, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, singleDropShow, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, mulDropShow, resetTime, sort) VALUES (2, 'experience copy', 101, '经验副本', '经验', '3,2', '全天', '试炼之地中妖物横行，击败它们。', '击败妖物获得大量经验', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', '25,50,80', 2, '-1', '00:00:00', '23:59:59', '全天开放', '602001,605000', 1, '-1', '00:00:00', '23:59:59', '全天开放', '602001', '-1,-1,-1,-1', 20);
@@ -2307,6 +2307,7 @@ INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe,
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, singleTimeDesc, resetTime, sort) VALUES (10, 'wild boss', '野外首领', '全天', '郊外的山贼头目时常出没，前去讨伐。', '多人', 20, 'UI/Main/CopyScene/WildBossCopy', 'wild_boss', '前往郊外，击败出没的首领。', '点击前往，自动寻路到首领身边。', '全天开放', '-1,-1,-1,-1', 6);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (38, 'gang daily guard', '帮会日守', '每天21:00', '帮会两两对阵，守住自家领地，攻下对手领地。', '帮会', 30, 'UI/Main/CopyScene/GangDailyFightPanel', 'gang_daily_fight', '每天帮会两两分组，晚上到对手的领地争夺。', 7);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, sort) VALUES (41, 'gang qualifier', '帮会预赛', '每天21:30', '帮会按战力与活跃排名，名列前茅者进入帮会联赛。', '帮会', 30, 'UI/Main/CopyScene/GangPreFightPanel', 'gang_pre_fight', '帮会成员的战力与本周活跃决定帮会的预赛名次。', '-1', '21:30:00', '21:45:00', '每天21:30', 6);
+INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduce, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, sort) VALUES (18, 'gang league', '帮会联赛', '每天23:59', '预赛前八的帮会两两对阵，胜者晋级。', '帮会', 30, 'UI/Main/CopyScene/GangPkPanel', 'gang_fight', '八强帮会分三轮角逐联赛冠军，帮众可为对阵下注。', '八强由预赛排名决定，开战前可查看分组并下注。', '-1', '23:59:00', '23:59:59', '每天23:59', 5);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -2370,6 +2371,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Fas
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('world_boss_time', 'world boss start and end times, three a day', 'boss', 0, '10:00:00,10:30:00,14:00:00,14:30:00,20:00:00,20:30:00');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_create_limit', 'gang create: level, gold coins', 'gang', 0, '30,50000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_times', 'gang donations a day', 'gang', 0, '', 3, '');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_fight_bet', 'gang league bets: the bet integral a day, the three stakes', 'gang', 0, '', 5000, '1000,2000,4000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_1', 'gang donation 1: contribution, funds, building points, gold, ingots', 'gang', 0, '小额捐赠', 0, '10,1000,20,5000,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_2', 'gang donation 2', 'gang', 0, '大额捐赠', 0, '50,5000,100,20000,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_3', 'gang donation 3', 'gang', 0, '元宝捐赠', 0, '100,10000,200,0,50');
@@ -3223,6 +3225,24 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6718, 'gang qualifier: m
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522700, 'gang qualifier: fighting', '帮会预赛进行中', 'The qualifier is on');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522701, 'gang qualifier: about to begin', '帮会预赛即将开始', 'The qualifier begins soon');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522702, 'gang qualifier: time to begin', '距预赛开始：{0}', 'Qualifier in {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6689, 'gang league: quarter-finals', '八强赛：', 'Quarter-finals: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6690, 'gang league: semi-finals', '半决赛：', 'Semi-finals: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6691, 'gang league: final', '决赛：', 'Final: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7045, 'gang league: next round at', '下轮比赛：{0}', 'Next round: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7046, 'gang league: fights at', '比赛时间：{0}', 'Fights at {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7047, 'gang league: over', '本届联赛已结束', 'This league is over');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6685, 'gang league: who fights', '预赛前八的帮会', 'The qualifier''s first eight gangs');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7058, 'gang league: not open', '帮会联赛尚未开启', 'The gang league is not open');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522731, 'gang league: slot empty', '轮空', 'Bye');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522708, 'gang league bet: power', '战力：', 'Power: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522709, 'gang league bet: bets', '下注人数：', 'Bets: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522710, 'gang league bet: my stake', '我的下注：', 'My stake: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522711, 'gang league bet: time left', '距下注截止：{0}', 'Bets close in {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522712, 'gang league bet: bet more', '追加下注', 'Bet more');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522713, 'gang league bet: bet', '下注', 'Bet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6615, 'gang league bet: choose a side', '请先选择要下注的帮会', 'Choose a gang to bet on first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6616, 'gang league bet: none left today', '今日可下注积分不足', 'Not enough bet integral left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (521407, 'gang league bet: done', '下注成功', 'Bet placed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99005, 'leave an unfinished copy confirm', '副本尚未完成，确定离开吗？', 'The copy is not done. Leave it?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6723, 'sweep without token confirm', '扫荡令不足{0}个，是否花费{1}绑定元宝扫荡？', 'Fewer than {0} sweep tokens: sweep for {1} bound ingots?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6724, 'sweep confirm', '是否消耗{0}个扫荡令扫荡副本？', 'Use {0} sweep token(s) to sweep the copy?');

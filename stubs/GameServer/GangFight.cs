@@ -6,15 +6,31 @@
 // singleActCycle and singleActTime) is told (GCGangCopyNotice FightRemind) and the gangs' ranks
 // answered (CGGangPreFight): their members' combat power, their week's activity as the liveness
 // score; no boss is fought yet.
+// The league (GangPkPanel, CommonActivityReference 18): its day's start (the row's singleActTime,
+// told on entering a scene as the client reads it, GCGangCopyNotice BonfireCloseTime); its eight
+// (CGGangFightDetail) are the qualifier's first eight, drawn two by two into the quarter-finals, none
+// fought yet. Its bets (GangFightBetPanel, CGGetBetInfoList, CGBet): a stake of Constant
+// gang_fight_bet's constant7 on a side of a quarter-final not begun, out of the day's bet integral
+// (its constant2); a side's odds are the two sides' combat power over its own.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using selnero.message;
 
 namespace GameServer
 {
+    public partial class Role
+    {
+        public DateTime BetDay;                             // the day of BetsToday
+        public int BetsToday;                               // the bet integral staked on BetDay
+        public List<Msg_BetInfo> Bets = new List<Msg_BetInfo>();
+    }
+
     public class GangFight : Area
     {
-        const int PreFight = 41;
+        const int PreFight = 41, League = 18;
+        // The Dictionary texts of the bets' refusals: a side to choose, no bet integral left today.
+        const int NoSide = 6615, NoBetLeft = 6616;
         // When the stand-in opened (s since 1970): the qualifier's first start is not before it.
         static readonly int Opened = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 
@@ -34,7 +50,7 @@ namespace GameServer
                     session.Send(groups);
                     return true;
                 case CGGangPreFight _:
-                    session.Send(new GCGangCopyNotice { NoticeType = Enum_GangCopyNoticeType.Enum_GangCopyNotice_FightRemind, Param = NextPreFight() });
+                    session.Send(new GCGangCopyNotice { NoticeType = Enum_GangCopyNoticeType.Enum_GangCopyNotice_FightRemind, Param = NextStart(PreFight) });
                     GCGangPreFightRet ranks = new GCGangPreFightRet { RetCode = 0, OpenServer = Opened };
                     foreach (Gang.Guild guild in Server.Area<Gang>().Guilds)
                         ranks.AddInfos(new Msg_PreFightInfo { Gangid = guild.Id, Name = guild.Name, BossScore = 0, ActivityValue = guild.WeekActivity,
@@ -42,14 +58,115 @@ namespace GameServer
                             Power = Gang.Members(guild).Sum(role => Server.BaseInfo(role).CombatPower) });
                     session.Send(ranks);
                     return true;
+                case CGGangFightDetail _:
+                    GCGangFightDetail detail = new GCGangFightDetail { NextStartTime = string.Empty, CurStatus = 0, CurRound = 0 };
+                    foreach (Match match in Matches())
+                        detail.AddInfos(new Msg_GangFightInfo { LeftPos = match.Id * 2 - 1, LeftGuid = match.Left.Id, LeftName = match.Left.Name,
+                            LeftAtk = match.LeftPower, RightPos = match.Id * 2, RightGuid = match.Right?.Id ?? 0, RightName = match.Right?.Name ?? string.Empty,
+                            RightAtk = match.RightPower, WinnerId = 0 });
+                    for (int i = detail.infosCount; i < 7; i++)     // the slots not drawn (a quarter-final's by position), the rounds not fought
+                        detail.AddInfos(new Msg_GangFightInfo { LeftPos = i < 4 ? i * 2 + 1 : 0, RightPos = i < 4 ? i * 2 + 2 : 0,
+                            LeftName = string.Empty, RightName = string.Empty });
+                    session.Send(detail);
+                    return true;
+                case CGGetBetInfoList m:
+                    session.Send(BetInfo(session.Role, m.BetType, 0, Matches()));
+                    return true;
+                case CGBet m:
+                    Bet(session, m);
+                    return true;
             }
             return false;
         }
 
-        // The qualifier's next start (ms since 1970): the first day of its cycle, from today, whose start is yet to come.
-        static long NextPreFight()
+        public override void EnterScene(Session session)
         {
-            CommonActivityReference row = Config.GetCommonActivityReference(PreFight);
+            session.Send(new GCGangCopyNotice { NoticeType = Enum_GangCopyNoticeType.Enum_GangCopyNotice_BonfireCloseTime, Param = NextStart(League) });
+        }
+
+        /// <summary>A quarter-final of the league: its gangs (the right none when the eight are short) and their power.</summary>
+        class Match
+        {
+            public int Id;
+            public Gang.Guild Left, Right;
+            public int LeftPower, RightPower;
+        }
+
+        int Power(Gang.Guild guild)
+        {
+            return guild == null ? 0 : Gang.Members(guild).Sum(role => Server.BaseInfo(role).CombatPower);
+        }
+
+        // The league's quarter-finals: the qualifier's first eight (by its score, the week's activity), two by two.
+        List<Match> Matches()
+        {
+            List<Gang.Guild> eight = Server.Area<Gang>().Guilds.OrderByDescending(g => g.WeekActivity).Take(8).ToList();
+            List<Match> matches = new List<Match>();
+            for (int i = 0; i < eight.Count; i += 2)
+            {
+                Gang.Guild right = i + 1 < eight.Count ? eight[i + 1] : null;
+                matches.Add(new Match { Id = i / 2 + 1, Left = eight[i], Right = right, LeftPower = Power(eight[i]), RightPower = Power(right) });
+            }
+            return matches;
+        }
+
+        static int BetLeft(Role role)
+        {
+            if (role.BetDay != DateTime.Today)
+            {
+                role.BetDay = DateTime.Today;
+                role.BetsToday = 0;
+                role.Bets.Clear();
+            }
+            return Config.GetConstant("gang_fight_bet").constant2 - role.BetsToday;
+        }
+
+        // The bets' state: the matches one may bet on (both sides drawn) and the role's bets on them.
+        GCGetBetInfoListRet BetInfo(Role role, int type, int update, IEnumerable<Match> matches)
+        {
+            GCGetBetInfoListRet ret = new GCGetBetInfoListRet { RetCode = 0, BetType = type, Update = update, RemainIntegral = BetLeft(role) };
+            long start = NextStart(League);
+            foreach (Match match in matches.Where(m => m.Right != null))
+            {
+                int[] votes = { 0, 0 };
+                foreach (Session other in Server.InGame)
+                    foreach (Msg_BetInfo bet in other.Role.Bets.Where(b => b.BetMatchid == match.Id))
+                        votes[bet.BetTeamid == match.Left.Id ? 0 : 1]++;
+                int power = match.LeftPower + match.RightPower;
+                ret.AddMatchList(new Msg_MatchBetInfo { Matchid = match.Id, StartTime = start, Ext1 = 8,
+                    Team1id = match.Left.Id, Team1 = match.Left.Name, Power1 = match.LeftPower, Vote1Num = votes[0],
+                    Team1ratio = match.LeftPower > 0 ? 100 * power / match.LeftPower : 200,
+                    Team2id = match.Right.Id, Team2 = match.Right.Name, Power2 = match.RightPower, Vote2Num = votes[1],
+                    Team2ratio = match.RightPower > 0 ? 100 * power / match.RightPower : 200 });
+                foreach (Msg_BetInfo bet in role.Bets.Where(b => b.BetMatchid == match.Id))
+                    ret.AddBetList(new Msg_BetInfo { BetMatchid = bet.BetMatchid, BetTeamid = bet.BetTeamid, BetNum = bet.BetNum, ItemType = bet.ItemType });
+            }
+            return ret;
+        }
+
+        void Bet(Session session, CGBet m)
+        {
+            Role me = session.Role;
+            Match match = Matches().Find(x => x.Id == m.Match && x.Right != null);
+            int ret = match == null || (m.Team != match.Left.Id && m.Team != match.Right.Id) ? NoSide
+                : m.ItemNum <= 0 || m.ItemNum > BetLeft(me) ? NoBetLeft : 0;
+            if (ret == 0)
+            {
+                me.BetsToday += m.ItemNum;
+                Msg_BetInfo bet = me.Bets.Find(b => b.BetMatchid == m.Match && b.BetTeamid == m.Team);
+                if (bet == null)
+                    me.Bets.Add(bet = new Msg_BetInfo { BetMatchid = m.Match, BetTeamid = m.Team, ItemType = m.ItemType });
+                bet.BetNum += m.ItemNum;
+            }
+            session.Send(new GCBetRet { RetCode = ret, BetType = m.BetType });
+            if (ret == 0)
+                session.Send(BetInfo(me, m.BetType, 1, new[] { match }));
+        }
+
+        // An activity's next start (ms since 1970): the first day of its row's cycle, from today, whose start is yet to come.
+        static long NextStart(int activity)
+        {
+            CommonActivityReference row = Config.GetCommonActivityReference(activity);
             TimeSpan start = TimeSpan.Parse(row.singleActTime);
             DateTime day = DateTime.Today;
             while (day + start <= DateTime.Now || !row.singleActCycle.Split(',').Any(d => d == "-1" || d == DateUtils.GetWeekDayIndex(day.DayOfWeek).ToString()))

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using GameServer;
 using selnero.message;
 using UnityEngine;
@@ -15,6 +16,7 @@ public class GangFightTests : IDisposable
     const string List = Panel + "/GangListPanel(Clone)";
     const string Mine = Panel + "/MyGangDetailPanel(Clone)";
     const string Grid = Panel + "/GangActivityPanel(Clone)/1_Scroll View/Grid";
+    const string Hall = "/UI Root/Camera/StretchObj/ActivityPanelNew(Clone)";
 
     readonly GameFixture m_game;
     readonly int m_level;
@@ -105,6 +107,40 @@ public class GangFightTests : IDisposable
         CGChatMessage chat = new CGChatMessage();
         chat.Msg = new Msg_ChatMessage { ToPlayerName = string.Empty, ChannelType = (int)Enum_ChatChannelType.WORLD, ChatContent = line };
         player.Send(chat);
+    }
+
+    // Another player at level 30 who made a gang of this name.
+    OtherPlayer GangLead(string player, string gang)
+    {
+        OtherPlayer lead = new OtherPlayer(m_game.Server, player);
+        Say(lead, "@@levelup 30");
+        Say(lead, "@@money " + GangManager.GetCreateGangMoneyLimit());
+        lead.Send(new CGCreateGang { GangNM = gang, ConsumeType = 3 });
+        Assert.Equal(0, lead.Receive<GCCreateGang>().OptFlg);
+        return lead;
+    }
+
+    // The hero's gang first in the qualifier and the other second (a test's own call gives them the
+    // week's activity that the gang's activities would); the hero's gang's score.
+    int Lead(string other)
+    {
+        lock (m_game.Server.Game)
+        {
+            var guilds = m_game.Server.Game.Area<Gang>().Guilds;
+            int top = guilds.Max(g => g.WeekActivity);
+            guilds.Find(g => g.Name == other).WeekActivity = top + 1;
+            return m_game.Server.Game.Area<Gang>().Find(PersonControl.Instance.gangId).WeekActivity = top + 2;
+        }
+    }
+
+    // The activity hall's entry of the limited activities.
+    void OpenActivity(int activity)
+    {
+        if (At(Func + "/PutAwayBtn") != null)
+            Click(Func + "/PutAwayBtn");
+        Click(Main + "/FuncModule/ButtonsPanel/SortButtons/a_ActivityBtn", 1f);
+        Click(Hall + "/CopySelect/ScrollView/ScrollGrid/45", 0.5f);
+        Click(Hall + "/CopySelect/ScrollView_Right/ScrollGrid/" + activity + "/5_go", 1f);
     }
 
     // Another player at level 20 that the hero took into its gang.
@@ -208,22 +244,12 @@ public class GangFightTests : IDisposable
     [Fact]
     public void TheDailyGuardShowsTheGangsGroups()
     {
-        const string hall = "/UI Root/Camera/StretchObj/ActivityPanelNew(Clone)";
-        const string guard = hall + "/GangDailyFightPanel(Clone)";
-        const string groups = guard + "/GangDailyFightGroupPanel(Clone)/5_Data/";
-        using (OtherPlayer lead = new OtherPlayer(m_game.Server, "Lead106"))
+        const string guard = Hall + "/GangDailyFightPanel(Clone)";
+        using (OtherPlayer lead = GangLead("Lead106", "Owl106"))
         {
-            Say(lead, "@@levelup 30");
-            Say(lead, "@@money " + GangManager.GetCreateGangMoneyLimit());
-            lead.Send(new CGCreateGang { GangNM = "Owl106", ConsumeType = 3 });
-            Assert.Equal(0, lead.Receive<GCCreateGang>().OptFlg);
             CreateGang("Raven106");
             Click(Panel + "/0_TotalPart/1_BackBtn");
-            if (At(Func + "/PutAwayBtn") != null)
-                Click(Func + "/PutAwayBtn");
-            Click(Main + "/FuncModule/ButtonsPanel/SortButtons/a_ActivityBtn", 1f);
-            Click(hall + "/CopySelect/ScrollView/ScrollGrid/45", 0.5f);
-            Click(hall + "/CopySelect/ScrollView_Right/ScrollGrid/38/5_go", 1f);
+            OpenActivity(38);
             Click(guard + "/ExtroInfo/Buttons/ViewGroup", 1f);
             var guilds = m_game.Server.Game.Area<Gang>().Guilds;
             int mine = guilds.FindIndex(g => g.Name == "Raven106");
@@ -234,50 +260,94 @@ public class GangFightTests : IDisposable
 
             Click(guard + "/ExtroInfo/Buttons/EnterScene");
             Assert.True(GameFixture.Shows(Config.GetDictionary(6609)._CN));
-            Click(hall + "/BG/CloseBtn");
+            Click(Hall + "/BG/CloseBtn");
         }
     }
 
-    // Job 104: the activity hall's qualifier ranks the gangs by their week's activity (a test's
-    // own call sets it, as the gang's activities would); without a gang the hero is not ranked.
+    // Job 104: the activity hall's qualifier ranks the gangs by their week's activity; without a
+    // gang the hero is not ranked.
     [Fact]
     public void TheQualifierRanksTheGangsByTheirActivity()
     {
-        const string hall = "/UI Root/Camera/StretchObj/ActivityPanelNew(Clone)";
-        const string ranks = hall + "/GangPreFightPanel(Clone)/ExtroInfo/3_GangPreFightRank/";
-        using (OtherPlayer lead = new OtherPlayer(m_game.Server, "Lead104"))
+        const string ranks = Hall + "/GangPreFightPanel(Clone)/ExtroInfo/3_GangPreFightRank/";
+        using (OtherPlayer lead = GangLead("Lead104", "Crane104"))
         {
-            Say(lead, "@@levelup 30");
-            Say(lead, "@@money " + GangManager.GetCreateGangMoneyLimit());
-            lead.Send(new CGCreateGang { GangNM = "Crane104", ConsumeType = 3 });
-            Assert.Equal(0, lead.Receive<GCCreateGang>().OptFlg);
             m_game.Gm("levelup 30");
-            void Qualifier()
-            {
-                if (At(Func + "/PutAwayBtn") != null)
-                    Click(Func + "/PutAwayBtn");
-                Click(Main + "/FuncModule/ButtonsPanel/SortButtons/a_ActivityBtn", 1f);
-                Click(hall + "/CopySelect/ScrollView/ScrollGrid/45", 0.5f);
-                Click(hall + "/CopySelect/ScrollView_Right/ScrollGrid/41/5_go", 1f);
-                Click(hall + "/GangPreFightPanel(Clone)/ExtroInfo/1_Btn/3_FightRank");
-            }
-            Qualifier();
+            OpenActivity(41);
+            Click(Hall + "/GangPreFightPanel(Clone)/ExtroInfo/1_Btn/3_FightRank");
             Assert.Equal(Text(6700), Label(ranks + "RankLabel"));
-            Click(hall + "/BG/CloseBtn");
+            Click(Hall + "/BG/CloseBtn");
 
             CreateGang("Heron104");
-            lock (m_game.Server.Game)
-            {
-                m_game.Server.Game.Area<Gang>().Find(PersonControl.Instance.gangId).WeekActivity = 50;
-                m_game.Server.Game.Area<Gang>().Guilds.Find(g => g.Name == "Crane104").WeekActivity = 20;
-            }
+            int score = Lead("Crane104");
             Click(Panel + "/0_TotalPart/1_BackBtn");
-            Qualifier();
+            OpenActivity(41);
+            Click(Hall + "/GangPreFightPanel(Clone)/ExtroInfo/1_Btn/3_FightRank");
             Assert.Equal("Heron104", Label(ranks + "Grid/0/TotalName"));
-            Assert.Equal("50", Label(ranks + "Grid/0/TotalScore1"));
+            Assert.Equal(score.ToString(), Label(ranks + "Grid/0/TotalScore1"));
             Assert.Equal("Crane104", Label(ranks + "Grid/1/TotalName"));
             Assert.Equal(Text(6718, 1), Label(ranks + "RankLabel"));
-            Click(hall + "/BG/CloseBtn");
+            Click(Hall + "/BG/CloseBtn");
+        }
+    }
+
+    const string League = Hall + "/GangPkPanel(Clone)";
+    const string Groups = League + "/GangPKGroupPanel(Clone)";
+
+    // Job 102: the league's groups draw the qualifier's first two gangs into the first
+    // quarter-final; entering before the league is open shows the game's tip.
+    [Fact]
+    public void TheLeagueDrawsTheQualifiersFirstGangs()
+    {
+        using (OtherPlayer lead = GangLead("Lead102", "Kite102"))
+        {
+            CreateGang("Hawk102");
+            Lead("Kite102");
+            Click(Panel + "/0_TotalPart/1_BackBtn");
+            OpenActivity(18);
+            Click(League + "/ExtroInfo/Buttons/ViewGroup", 1f);
+            Assert.Equal("Hawk102", Label(Groups + "/1_GroupInfo/1"));
+            Assert.Equal("Kite102", Label(Groups + "/1_GroupInfo/2"));
+            Click(Groups + "/0_CloseBtn");
+            Click(League + "/ExtroInfo/Buttons/EnterScene");
+            Assert.True(GameFixture.Shows(Text(7058)));
+            Click(Hall + "/BG/CloseBtn");
+        }
+    }
+
+    // Job 103: the hero bets on its gang's quarter-final out of the day's bet integral; a stake
+    // beyond what is left today shows the game's tip and changes nothing.
+    [Fact]
+    public void TheHeroBetsOnAQuarterFinal()
+    {
+        const string bet = "/UI Root/Camera/StretchObj/GangFightBetPanel(Clone)";
+        int[] stakes = Config.GetConstant("gang_fight_bet").constant7;
+        using (OtherPlayer lead = GangLead("Lead103", "Gull103"))
+        {
+            CreateGang("Swan103");
+            Lead("Gull103");
+            Click(Panel + "/0_TotalPart/1_BackBtn");
+            OpenActivity(18);
+            Click(League + "/ExtroInfo/Buttons/ViewGroup", 1f);
+            Click(Groups + "/2_BetButton4/1", 1f);
+            Assert.Equal("Swan103", Label(bet + "/2_Left/1_NameLabel"));
+            Assert.Equal("Gull103", Label(bet + "/3_Right/1_NameLabel"));
+            int left = int.Parse(Label(bet + "/8_TodayLeftScoreLabel"));
+
+            Click(bet + "/2_Left");
+            Click(bet + "/5_BetBtn");
+            Click(bet + "/9_Bet/2_Bet", 1f);
+            Assert.Equal(Text(522710) + stakes[1], Label(bet + "/2_Left/4_MyScoreLabel"));
+            Assert.Equal(Text(522709) + 1, Label(bet + "/2_Left/3_CountLabel"));
+            Assert.Equal((left - stakes[1]).ToString(), Label(bet + "/8_TodayLeftScoreLabel"));
+
+            Click(bet + "/5_BetBtn");
+            Click(bet + "/9_Bet/3_Bet", 1f);
+            Assert.True(GameFixture.Shows(Text(6616)));
+            Assert.Equal(Text(522710) + stakes[1], Label(bet + "/2_Left/4_MyScoreLabel"));
+            Click(bet + "/1_CloseBtn");
+            Click(Groups + "/0_CloseBtn");
+            Click(Hall + "/BG/CloseBtn");
         }
     }
 }
