@@ -5,7 +5,8 @@
 // whether a goods may be bought (then the client pays through the SDK), collecting recharged ingots,
 // the first charge's state and its reward (TimeReward 5001), the VIP levels' rewards (VipConfig), and
 // the charge activities (Constant charge_feedback: their types, names and descriptions; each tier a
-// TimeReward row of rewardType 100 + the type, conditionParam the yuan to charge, its items the reward).
+// TimeReward row of rewardType 100 + the type, conditionParam the yuan to charge, its items the reward;
+// the first-charge group's tiers also rewardProperty, the roles in the game that made a first charge).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -40,6 +41,8 @@ namespace GameServer
         const int UnknownGoods = 7335;
         // The charge activities: the daily one (Enum_ReCharge_Type.Charge_Total_Daily) counts today's yuan.
         const int Daily = (int)Enum_ReCharge_Type.Charge_Total_Daily, TierType = 100;
+        // The first-charge group (ChargeInfoPanel's grid of aims, ShowTips 1): a tier waits for as many first charges.
+        const int Group = (int)Enum_ReCharge_Type.First_Charge_Group;
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -129,16 +132,27 @@ namespace GameServer
             return acts;
         }
 
-        // An activity's tiers, the fewest yuan first.
+        // An activity's tiers, the fewest first charges (the group's), then the fewest yuan, first.
         static List<TimeReward> TierRows(int type)
         {
-            return TimeReward.m_dicValues.Values.Where(t => t.rewardType == TierType + type).OrderBy(t => t.conditionParam).ToList();
+            return TimeReward.m_dicValues.Values.Where(t => t.rewardType == TierType + type).OrderBy(t => t.rewardProperty).ThenBy(t => t.conditionParam).ToList();
         }
 
         // The yuan the role paid that count for the activity: today's for the daily one, else all.
         static int Charged(Role role, int type)
         {
             return type != Daily ? role.ChargedTotal : role.ChargedDay == DateTime.Today ? role.ChargedToday : 0;
+        }
+
+        // The roles in the game that made a first charge.
+        int FirstCharges()
+        {
+            return Server.InGame.Count(s => s.Role.FirstCharge >= 0);
+        }
+
+        bool Reached(Role role, int type, TimeReward tier)
+        {
+            return Charged(role, type) >= tier.conditionParam && (type != Group || FirstCharges() >= tier.rewardProperty);
         }
 
         static bool Taken(Role role, int type, TimeReward tier)
@@ -148,7 +162,7 @@ namespace GameServer
         }
 
         // The activities, this week's (seconds since 1970 as the client counts them), and whether a reached tier waits.
-        static List<Msg_ActivityInfo> Activities(Role role)
+        List<Msg_ActivityInfo> Activities(Role role)
         {
             DateTime monday = DateTime.Today.AddDays(-(((int)DateTime.Today.DayOfWeek + 6) % 7));
             List<Msg_ActivityInfo> list = new List<Msg_ActivityInfo>();
@@ -162,15 +176,18 @@ namespace GameServer
                 act.TagName = string.Empty;
                 act.StartTime = (int)(monday - TickCountUtil.BeginDateTime).TotalSeconds;
                 act.EndTime = act.StartTime + 7 * 86400 - 1;
-                act.HaveReward = TierRows(row.Key).Any(t => !Taken(role, row.Key, t) && Charged(role, row.Key) >= t.conditionParam) ? 1 : 0;
+                if (row.Key == Group)
+                    act.AddExt(FirstCharges());
+                act.HaveReward = TierRows(row.Key).Any(t => !Taken(role, row.Key, t) && Reached(role, row.Key, t)) ? 1 : 0;
                 list.Add(act);
             }
             return list;
         }
 
         // The activity's tiers as ChargeExotroActivityItem reads them: RewardState int.MaxValue may
-        // be taken, -2 taken, else -(yuan still to pay) * 1000 - 1; Ext the yuan paid.
-        static List<Msg_SubActivity> Tiers(Role role, int type)
+        // be taken, -2 taken, else -(yuan still to pay) * 1000 - 1; Ext the yuan paid (the group's:
+        // the first charges made, its targets the first charges, then the yuan).
+        List<Msg_SubActivity> Tiers(Role role, int type)
         {
             List<Msg_SubActivity> list = new List<Msg_SubActivity>();
             if (!ActivityRows().ContainsKey(type))
@@ -183,6 +200,11 @@ namespace GameServer
                 tier.Sort = i;
                 tier.Kind = 1;
                 tier.ActivityType = type;
+                if (type == Group)
+                {
+                    tier.AddConditionType(Enum_Condition.Condition_FirstCharge_Count);
+                    tier.AddConditionTarget(rows[i].rewardProperty);
+                }
                 tier.AddConditionType(Enum_Condition.Condition_Ingot_Count);
                 tier.AddConditionTarget(rows[i].conditionParam);
                 foreach (KeyValuePair<int, int> item in Items(rows[i], role))
@@ -190,10 +212,10 @@ namespace GameServer
                     tier.AddRewardId(item.Key);
                     tier.AddRewardCount(item.Value);
                 }
-                tier.RewardState = Taken(role, type, rows[i]) ? -2 : charged >= rows[i].conditionParam ? int.MaxValue : -(rows[i].conditionParam - charged) * 1000 - 1;
+                tier.RewardState = Taken(role, type, rows[i]) ? -2 : Reached(role, type, rows[i]) ? int.MaxValue : -Math.Max(rows[i].conditionParam - charged, 0) * 1000 - 1;
                 tier.RepeatReceive = 0;
-                tier.ShowTips = 0;
-                tier.Ext = charged;
+                tier.ShowTips = type == Group ? 1 : 0;
+                tier.Ext = type == Group ? FirstCharges() : charged;
                 tier.Describe = ChargeDataModel.Instance.GetActivityText(type, tier);
                 list.Add(tier);
             }
@@ -205,7 +227,7 @@ namespace GameServer
         {
             Role role = session.Role;
             List<TimeReward> rows = ActivityRows().ContainsKey(type) ? TierRows(type) : new List<TimeReward>();
-            if (sort < 0 || sort >= rows.Count || Charged(role, type) < rows[sort].conditionParam)
+            if (sort < 0 || sort >= rows.Count || !Reached(role, type, rows[sort]))
                 return NothingPaid;
             if (Taken(role, type, rows[sort]))
                 return NetModuleError.VIP_REWARD_REPEAT_ERROR;

@@ -672,6 +672,54 @@ public class ShopTests : IDisposable
         Assert.DoesNotContain("button ExtroInfo/ScrollView/ScrollGrid/A /Btn", m_game.Screen());
     }
 
+    // The first-charge group (its tiers grouped by the first charges they wait for): no tier is
+    // reached while no role made a first charge; with one and a payment (the test sets them) the
+    // first aim's tier gives its reward.
+    [Fact]
+    public void FirstChargeGroupWaitsForFirstCharges()
+    {
+        const string tab = Acts + "/RechargeSelect/ScrollView/ScrollGrid/2";
+        const string aims = Acts + "/ChargeInfoPanel(Clone)/ExtroInfo/AimRange/";
+        const string tiers = Acts + "/ChargeInfoPanel(Clone)/ChargeGroupSubPanel(Clone)/ExtroInfo/ScrollView/ScrollGrid/";
+        ClickFunction("f_ChargeActBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(tab) != null));
+        Click(tab, 1f);
+        Assert.Equal("1", Text(aims + "A /Label"));
+        Assert.Equal("2", Text(aims + "B /Label"));
+        // The aims are named "A ", "B " (ChargeInfoPanel.InitAims): a click line's path loses the
+        // name's last space, so the tap goes to the toggle as the host's click sends it.
+        UICamera.Notify(GameObject.Find(aims + "A "), "OnClick", null);
+        m_game.Player.Run(1f);
+        Assert.Equal(Dictionary(7323, 1) + Dictionary(7324, 6) + "(0/1)", Text(tiers + "A /Info/Title"));
+        Assert.Equal(Dictionary(7323, 1) + Dictionary(7324, 30) + "(0/1)", Text(tiers + "B /Info/Title"));
+        Assert.DoesNotContain("ScrollGrid/A /Btn", m_game.Screen());
+        Click(Acts + "/0_Bg/CloseBtn");
+
+        int had = Bag.Count(Hero.Role, BlueDrug);
+        lock (m_game.Server.Game)
+        {
+            Hero.Role.FirstCharge = 1;
+            Hero.Role.ChargedTotal = 6;
+        }
+        try
+        {
+            ClickFunction("f_ChargeActBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(tab) != null));
+            Click(tab, 1f);
+            UICamera.Notify(GameObject.Find(aims + "A "), "OnClick", null);
+            m_game.Player.Run(1f);
+            Assert.Equal(Dictionary(7323, 1) + Dictionary(7324, 6) + "(1/1)", Text(tiers + "A /Info/Title"));
+            Click(tiers + "A /Btn", 1f);
+            Assert.Equal(had + 2, Bag.Count(Hero.Role, BlueDrug));
+            Assert.Contains("sprite ChargeGroupSubPanel(Clone)/ExtroInfo/ScrollView/ScrollGrid/A /Yes", m_game.Screen());
+        }
+        finally
+        {
+            lock (m_game.Server.Game)
+                Hero.Role.FirstCharge = -1;
+        }
+    }
+
     // The server's own checks: a tier not reached is refused; the daily one counts today's payments
     // and is taken once a day.
     [Fact]
@@ -690,6 +738,7 @@ public class ShopTests : IDisposable
             Hero.Role.ChargeTiersTaken[6301] = DateTime.Today.AddDays(-1);
             Assert.Equal(0, charge.TierReward(Hero, 3, 0));
             Assert.Equal(5002, charge.TierReward(Hero, 1, 2));
+            Assert.Equal(5002, charge.TierReward(Hero, 2, 2));
         }
     }
 
