@@ -2288,8 +2288,8 @@ CREATE TABLE YuanbaoShop (
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel) VALUES (11, 'copy category 11', '1,2', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
-INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2,53', '日常活动', 21, 4);
-INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26', '限时活动', 21, 3);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2,53,37,7', '日常活动', 21, 4);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,15,10,38', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
 INSERT INTO CommonActivityReference (id, title, copyID, name, resultInfo, starCount, timedes, discribe, subItemDescribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, difficultyFlag, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, singleDropShow, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, mulDropShow, resetTime, sort) VALUES (2, 'experience copy', 101, '经验副本', '经验', '3,2', '全天', '试炼之地中妖物横行，击败它们。', '击败妖物获得大量经验', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', '25,50,80', 2, '-1', '00:00:00', '23:59:59', '全天开放', '602001,605000', 1, '-1', '00:00:00', '23:59:59', '全天开放', '602001', '-1,-1,-1,-1', 20);
@@ -2297,7 +2297,17 @@ INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, open
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (8, 'arena', '校场切磋', '全天', '单人', 30, 'UI/Main/CopyScene/ArenaPanel', 'arena', '挑战其他侠客的分身，提升排名获得奖励。', 10);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (9, 'hero tournament', '五魁比武', '全天', '单人', 1, 'UI/Main/CopyScene/WuKuiPanel', 'wukui', '报名参加比武，争夺五魁之位。', 9);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (16, 'world boss', '世界首领', '每天10:00', '多人', 30, 'UI/Main/CopyScene/WorldBossPanel', 'world_boss', '与众侠客一同讨伐世界首领。', 8);
+INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (37, 'weekly missions', '武林周常', '全天', '单人', 20, 'UI/Main/CopyScene/WeeklyMissionPanel', 'weekly_mission', '每周完成武林周常任务，按轮次领取奖励。', 9);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (53, 'card copy', -1, '卡牌副本', '全天', '翻开一张卡牌，挑战卡牌上的首领。', '单人', 45, 'UI/Main/CopyScene/CardCopyPanel', 'copy_card', '刷新卡牌挑选首领，星级越高掉落越好。', 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1', 15);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel) VALUES (27, 'gang activities', '2701,2702', '帮会活动', 1);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, discribe, singleTimes) VALUES (2701, 'gang activity: donate', '8', '帮会捐献', '捐出金币或元宝，换取帮贡并充实帮会资金。', 3);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, discribe, singleTimes) VALUES (2702, 'gang activity: welfare', '6', '帮会福利', '每天可在帮会领地领取一次福利。', 1);
+INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (7, 'daily missions', '日常任务', '全天', '单人', 20, 'UI/Main/MissionSystem/DailyMissionListPanel', 'daily_mission', '每天完成日常任务，累计完成可领取额外奖励。', 8);
+INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (15, 'random copy', 1501, '随机副本', '全天', '秘境使者守着一处随机的秘境，去找他进入。', '单人或组队', 30, 'UI/Main/CopyScene/RandCopy', 'copy_rand', '秘境每天开放，进入后击败其中的妖物。', '找到主城的秘境使者即可进入秘境。', 11001501, 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1', 7);
+INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, singleTimeDesc, resetTime, sort) VALUES (10, 'wild boss', '野外首领', '全天', '郊外的山贼头目时常出没，前去讨伐。', '多人', 20, 'UI/Main/CopyScene/WildBossCopy', 'wild_boss', '前往郊外，击败出没的首领。', '点击前往，自动寻路到首领身边。', '全天开放', '-1,-1,-1,-1', 6);
+INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (38, 'gang daily guard', '帮会日守', '每天21:00', '帮会两两对阵，守住自家领地，攻下对手领地。', '帮会', 30, 'UI/Main/CopyScene/GangDailyFightPanel', 'gang_daily_fight', '每天帮会两两分组，晚上到对手的领地争夺。', 7);
+INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, resetTime) VALUES (22, 'ghost salvation', 2201, '超度亡魂', '全天', '城南的超度人带一队侠客去送走游荡的亡魂。', '组队', 20, 11000105, 1, '-1', '00:00:00', '23:59:59', '全天开放', 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1');
+INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime) VALUES (21, 'companion mission', -1, '琴瑟和鸣', '全天', '与好友两人组队，到琴师处一同领下合奏的差事。', '双人', 20, 11000106, 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1');
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -2312,6 +2322,11 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) V
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('chat_cfg', 'chat: the 8 quick phrases; world chat open level, open vip, lines a day until free, free level, free vip, -, cooldown s', 'chat', 0, '大家好！&求组队&一起打副本吗？&谢谢！&稍等一下&马上来&收到&再见！', '25,1,5,40,3,0,20');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('team_publish', 'level that recruiting for the wild opens', 'team', 1, 1);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('daily_mission_quality_ratio', 'daily mission reward by quality (1/1000)', 'mission', 0, '1000,1200,1500,2000,3000');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('weekly_mission', 'weekly missions: a round''s missions, the week''s, refresh cost (1/1000 of the level''s base gold), the instant finish''s item count and item', 'mission', 0, '10,20,50,1,606102');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('weekly_mission_reward_exp', 'weekly mission exp by missions done in the round (1/1000)', 'mission', 0, '1000,1100,1200,1300,1400,1500,1600,1700,1800,2000');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('weekly_mission_reward_gold', 'weekly mission gold by missions done in the round (1/1000)', 'mission', 0, '1000,1100,1200,1300,1400,1500,1600,1700,1800,2000');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('daily_mission_base', 'daily missions: done for the day''s reward, listed, free refreshes a day, a refresh''s ingots, the gold quality''s ingots, the instant finish''s ingots, the refresh item', 'mission', 0, '10,3,3,10,50,20,606103');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('daily_mission_finish_quality_ratio', 'daily mission instant finish cost by quality (1/1000)', 'mission', 0, '1000,1200,1500,2000,3000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('daily_mission_subtype_ratio', 'daily mission reward by kind (1/1000)', 'mission', 0, '1000,1000,1000');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('init_mission', 'first trunk mission', 'mission', 1, 1001);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_apply_limit', 'gang join: level, gangs applied to', 'gang', 0, '20,3');
@@ -2319,15 +2334,27 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gan
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('rankList_open_level', 'rankings open at level', 'rank', 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('xing_yun', 'treasure hunt opens at level', 'xunxian', 0, '35');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gem', 'gems open at level', 'gem', 0, '25');
+-- The weights of a role's attributes in its combat power, for careers 1 to 4 (constant3 to 6).
+INSERT INTO Constant (id, title, module_name, data_type, constant3, constant4, constant5, constant6) VALUES ('bellipotent_hp', 'combat power of a point of hp', 'attr', 2, 0.2, 0.2, 0.2, 0.2);
+INSERT INTO Constant (id, title, module_name, data_type, constant3, constant4, constant5, constant6) VALUES ('bellipotent_mana', 'combat power of a point of mana', 'attr', 2, 0.1, 0.1, 0.1, 0.1);
+INSERT INTO Constant (id, title, module_name, data_type, constant3, constant4, constant5, constant6) VALUES ('bellipotent_pattack', 'combat power of a point of physical attack', 'attr', 2, 2, 1, 2, 1);
+INSERT INTO Constant (id, title, module_name, data_type, constant3, constant4, constant5, constant6) VALUES ('bellipotent_mattack', 'combat power of a point of magic attack', 'attr', 2, 1, 2, 1, 2);
+INSERT INTO Constant (id, title, module_name, data_type, constant3, constant4, constant5, constant6) VALUES ('bellipotent_mdefense', 'combat power of a point of defence', 'attr', 2, 1, 1, 1, 1);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('card_type', 'book of cards opens at level', 'card', 1, 45);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('fashion', 'fashion opens at level', 'fashion', 0, '30');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('store_expand', 'warehouse: price of each opening of cells', 'bag', 0, '2000,4000,8000,16000,32000,64000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('strength_10_vip_level', 'strengthen ten times from VIP level', 'equip', 1, 3);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('equip_func_openLv', 'strengthen, refine and wash open at levels', 'equip', 0, '10,15,20');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('bag_expand', 'bag cells past the first: price of each block of five', 'bag', 0, '5000,10000,20000,40000');
-INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jie_yi', 'sworn brotherhood: level, NPC, gold, intimacy, title', 'friend', 0, '10,0,10000,10,0');
-INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('marriage', 'marriage: level, ingots without a ring, NPC, intimacy, -, forced divorce ingots, rules dialog, ring item, rings', 'friend', 0, '10,520,0,10,0,1314,0,710003,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jie_yi', 'sworn brotherhood: level, NPC, gold, intimacy, title, own title', 'friend', 0, '10,11000202,10000,10,0,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('marriage', 'marriage: level, ingots without a ring, NPC, intimacy, -, forced divorce ingots, rules dialog, ring item, rings', 'friend', 0, '10,520,11000201,10,0,1314,0,710003,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_order', 'wedding: gold to order, minutes until it begins, its copy scene', 'friend', 0, '5000,30,213');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_steps', 'wedding: seconds of its steps (blessing, bow, thanks, night)', 'friend', 0, '300,300,300,300');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_couple_firework', 'wedding: gold of the couple''s fireworks, round 1 to 9', 'friend', 0, '100,200,300,400,500,600,700,800,900');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_cost_guest', 'wedding: gold of a guest''s blessing, fireworks, sweets, red packet', 'friend', 0, '50,100,50,100');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_couple_candy', 'wedding: sweets of the first round, more each round', 'friend', 0, '10,5');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_vote', 'wedding: votes the groom may call, gold of the gift vote', 'friend', 0, '3,500');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_hongbao', 'wedding: gold of the small, middle and big red packet', 'friend', 0, '300,600,900');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001,101');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('reward_open_level', 'reward levels: new-player, level-up, sign-in, money maker, liveness', 'reward', 0, '1,1,1,5,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('moneymaker_default_times', 'money maker: free uses, uses a day', 'reward', 0, '2,3');
@@ -2353,6 +2380,11 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, c
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_1', 'gang donation 1: contribution, funds, building points, gold, ingots', 'gang', 0, '小额捐赠', 0, '10,1000,20,5000,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_2', 'gang donation 2', 'gang', 0, '大额捐赠', 0, '50,5000,100,20000,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_3', 'gang donation 3', 'gang', 0, '元宝捐赠', 0, '100,10000,200,0,50');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_gold_redpacket_01', 'gang red packet of gold, small: shares, money item, money, sender gets item, count, item, count, -, ingots', 'gang', 0, '小金币红包', 0, '10,100001,10000,100001,2000,100003,5,0,20');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_gold_redpacket_02', 'gang red packet of gold, large', 'gang', 0, '大金币红包', 0, '20,100001,50000,100001,10000,100003,20,0,100');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_ingot_redpacket_01', 'gang red packet of bound ingots, small', 'gang', 0, '小绑元红包', 0, '10,100003,100,100001,2000,100003,10,0,50');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_ingot_redpacket_02', 'gang red packet of bound ingots, large', 'gang', 0, '大绑元红包', 0, '20,100003,500,100001,10000,100003,50,0,200');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant4, constant7) VALUES ('gang_daily_fight', 'gang daily guard: the hour the groups show, the gather sync (s), its scene', 'gang', 0, 0, 5, '0');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('sweep_copy', 'sweep: the level, the token, its count and its price in bound ingots', 'copy', 1, 30, '607001,1,10');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_goods', 'recharge goods (the stand-in server''s list): names, prices in yuan', 'charge', 0, '60元宝,300元宝,980元宝', '6,30,98');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_feedback', 'charge activities (the stand-in server''s list): names and descriptions, types (tiers: TimeReward rewardType 100 + type)', 'charge', 0, '累计充值,活动期间累计充值达到档位即可领取奖励|每日充值,每天充值达到档位即可领取奖励|首充团购,全服首充人数达标后充值达到档位即可领取奖励', '1,3,2');
@@ -2361,6 +2393,10 @@ INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, c
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('card_copy', 'card copy: free refreshes a day, ingots of the paid ones', 'card', 1, 1, '10,20,50');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant7) VALUES ('gang_tree', 'gang tree: items 1 and 2, activity, most points, item points, prayer points, bubble points, seconds between bubbles, prayers; contribution and exp ratio at the most', 'gang', 0, 20, 0.5, '610001,610002,0,100,20,10,5,3,3');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_tree_fruit', 'gang tree: the sums of the fruit tiers, the last is the whole', 'gang', 0, '50,150,300,300');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('gang_dazuo_1', 'gang meditation 1: exp a round, ingot cost, minutes, a round seconds', 'gang', 0, '静坐修炼，免费，每轮经验100', '100,0,30,5');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('gang_dazuo_2', 'gang meditation 2', 'gang', 0, '焚香修炼，消耗{0}元宝，每轮经验300', '300,20,30,5');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('gang_dazuo_3', 'gang meditation 3', 'gang', 0, '灵香修炼，消耗{0}元宝，每轮经验600', '600,50,30,5');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_dazuo_pos', 'gang meditation circle: scene, radius (m), centre (cm)', 'gang', 0, '43,4,3000,0,3400');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
@@ -2556,6 +2592,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8925, 'player not in gam
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8926, 'not in a team', '你还没有队伍', 'You are not in a team');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8927, 'not in a gang', '你还没有帮派', 'You are not in a gang');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8928, 'no speaker horn', '没有传音喇叭', 'You have no speaker horn');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8940, 'emote 1: smile', '[em=01]', '[em=01]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8941, 'emote 2: laugh', '[em=02]', '[em=02]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9001, 'quality 1 colour', '[FFFFFF]', '[FFFFFF]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9002, 'quality 2 colour', '[0072FF]', '[0072FF]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9003, 'quality 3 colour', '[FF33D1]', '[FF33D1]');
@@ -2594,6 +2632,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9311, 'bind: on use', '�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9711, 'preview opens at level', '{0}级开启', 'Opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9701, 'mission class: main', '主线', 'Main');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9702, 'mission class: branch', '支线', 'Branch');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9705, 'mission class: weekly (sect daily, other)', '周常', 'Weekly');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9714, 'mission class: activity (dragon, chain)', '活动', 'Event');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9707, 'mission above the level', '等级不足，无法进行该任务', 'Your level is too low for this mission');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9709, 'mission button: accept', '接受任务', 'Accept');
@@ -2615,6 +2654,23 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302258, 'mission tracing
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302259, 'mission reward does not fit the bag', '背包放不下任务奖励，请先整理背包', 'The bag cannot take the reward; make room first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302260, 'guide: open the bag', '新得到的物品都放进了背包，点这里打开背包看看。', 'New things go into the bag; tap here to open it.');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302706, 'NPC: dragon mission', '龙门任务', 'Dragon gate mission');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500500, 'weekly: done this week', '本周已完成：{0}/{1}', 'Done this week: {0}/{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500501, 'weekly: rules', '每周最多完成{0}个武林周常任务，每轮完成后另有奖励。', 'Up to {0} weekly missions a week; each round done brings a reward.');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500502, 'weekly: round progress', '本轮进度：{0}/{1}', 'This round: {0}/{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500503, 'weekly: mission number', '第{0}环', 'Mission {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500505, 'weekly: refresh cost', '消耗{0}金币', 'Costs {0} gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500506, 'weekly: instant finish cost', '消耗周常令×{0}', 'Costs {0} weekly token(s)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500601, 'daily: the day''s reward', '完成{0}个日常任务可领取奖励', 'Finish {0} daily missions for the reward');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500602, 'daily: minutes left', '剩余{0}分钟', '{0} min left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500603, 'daily: seconds left', '剩余{0}秒', '{0} s left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500604, 'daily: gold quality cost', '消耗{0}元宝', 'Costs {0} ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500605, 'daily: free refreshes', '免费刷新{0}次', '{0} free refreshes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500606, 'daily: refresh for ingots', '没有{0}，是否花费{1}元宝刷新？', 'No {0}; refresh for {1} ingots?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500607, 'daily: none to refresh', '没有可以刷新的任务', 'No mission to refresh');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302205, 'daily: too few done for the reward', '完成的日常任务还不够', 'Not enough daily missions done');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302211, 'daily: finish for ingots', '花费{0}元宝立即完成该任务？', 'Finish it now for {0} ingots?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7010, 'daily: refreshed', '刷新成功', 'Refreshed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9703, 'mission class: daily', '日常', 'Daily');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300602, 'level too low', '角色等级不符合要求', 'Your level does not meet the need');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9715, 'cannot be sold', '不可出售', 'Cannot be sold');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9745, 'ingot shop way', '元宝商城', 'Ingot shop');
@@ -2641,6 +2697,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100013, 'logged in elsew
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100018, 'login check failed', '登录验证失败，请重新登录', 'The login check failed; log in again');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100015, 'player not online', '该玩家不在线', 'The player is not online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100211, 'name not allowed', '角色名不可用', 'This name cannot be used');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100215, 'chat word filtered', '发言含有不能说的词', 'The line holds a word that may not be said');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100220, 'enter activation code', '请输入激活码', 'Enter the activation code');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100221, 'login failed', '登录失败：{0}', 'Login failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100222, 'login failed', '登录失败：{0}', 'Login failed: {0}');
@@ -2672,6 +2729,10 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522310, 'wash lock all',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522311, 'lock stone short', '锁定石不足', 'Not enough lock stones');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522312, 'not authenticated', '未鉴定', 'Not authenticated');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522313, 'wash drop better', '新属性更好，确定放弃吗？', 'The new attributes are better. Drop them?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522403, 'gang red packet: no sends left', '今日发红包次数已用完', 'No red packets left to send today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522404, 'gang red packet: no takes left', '今日抢红包次数已用完', 'No red packets left to take today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522405, 'gang red packet: ingots short', '元宝不足，无法发红包', 'Not enough ingots for this red packet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522409, 'gang red packet: a share taken', ' 抢到{0}的红包 {1}{2}', ' took {1}{2} from {0}''s red packet');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522801, 'inherit origin first', '请先选择传承装备', 'Choose the equipment to pass on first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522802, 'inherit same', '不能传承给自己', 'It cannot pass on to itself');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522803, 'never strengthened', '未强化', 'Not strengthened');
@@ -2878,6 +2939,37 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500401, 'enter', '进入
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500402, 'not yet', '还未开始', 'Not yet');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500412, 'invite yourself', '不能邀请自己参加婚礼', 'You cannot invite yourself');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500418, 'no ring, pay instead', '没有{0}，是否花费{1}元宝求婚？', 'No {0}: propose for {1} ingots instead?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500365, 'wedding step 1', '祝福', 'Blessing');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500366, 'wedding step 2', '拜堂', 'The bow');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500367, 'wedding step 3', '答谢', 'Thanks');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500368, 'wedding step 4', '洞房', 'The night');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500371, 'the groom asks the bow', '新郎请你一同拜堂，同意吗？', 'The groom asks you to bow together. Agree?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500372, 'the bride asks the bow', '新娘请你一同拜堂，同意吗？', 'The bride asks you to bow together. Agree?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500378, 'agree', '同意', 'Agree');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500380, 'vote text', '新人请宾客投票，同意他们入洞房吗？', 'The couple ask the guests: may they go to the bridal room?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500381, 'vote rule', '全部宾客同意才算通过', 'It passes only if every guest agrees');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500382, 'vote round', '第{0}次投票（共{1}次）', 'Vote {0} of {1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500383, 'vote no', '不同意', 'No');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500384, 'vote yes', '同意', 'Yes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500396, 'gift vote done', '已发起礼金投票', 'The gift vote is made');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500397, 'guest voted', '投票成功', 'Your vote is in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500398, 'vote result', '{0}人同意，共{1}人', '{0} of {1} agreed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500403, 'guest blessing', '祝福（{0}金币）', 'Bless ({0} gold)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500404, 'guest firework', '放烟花（{0}金币）', 'Fireworks ({0} gold)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500405, 'couple firework', '第{0}轮烟花（{1}金币）', 'Fireworks round {0} ({1} gold)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500406, 'couple candy', '撒糖{0}颗', 'Throw {0} sweets');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500407, 'ask candy', '讨喜糖（{0}金币）', 'Ask for sweets ({0} gold)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500408, 'ask red packet', '讨红包（{0}金币）', 'Ask for a red packet ({0} gold)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500409, 'vote gift', '礼金投票（{0}金币）', 'Gift vote ({0} gold)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500410, 'vote wait', '{0}秒后可再投票', 'Vote again in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500411, 'vote', '发起投票', 'Call a vote');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500414, 'vote failed', '有宾客不同意，投票未通过', 'A guest said no: the vote failed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500415, 'bow asked by the bride', '已请新郎拜堂，请等待', 'You asked the groom to bow. Wait for him');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500416, 'bow asked by the groom', '已请新娘拜堂，请等待', 'You asked the bride to bow. Wait for her');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500417, 'firework wait', '{0}秒后可放烟花', 'Fireworks again in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500419, 'packet from the groom', '新郎的红包', 'From the groom');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500420, 'packet from the bride', '新娘的红包', 'From the bride');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500421, 'step ends', '剩余时间', 'ends in');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1162, 'target the wild', '野外挂机', 'Fighting in the wild');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1168, 'target kind copy', '副本', 'Copy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1169, 'target kind activity', '活动', 'Activity');
@@ -3043,6 +3135,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3080, 'activity times un
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3081, 'activity done', '已完成', 'Done');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3083, 'tip no liveness', '无', 'None');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3084, 'tip times unlimited', '不限', 'Unlimited');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3087, 'gang daily guard: time to the fight', '距开战：{0}', 'Fight in {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6633, 'join a gang first', '请先加入一个帮会', 'Join a gang first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522734, 'gang list: applied', '已申请', 'Applied');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522735, 'gang list: apply', '申请', 'Apply');
@@ -3064,6 +3157,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500009, 'gang: applied a
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500010, 'gang: takes no more members', '该帮派不再接收成员', 'The gang takes no more members');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500014, 'gang: not a member', '你不是该帮派成员', 'You are not a member of the gang');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500028, 'gang: highest level', '帮派已是最高等级', 'The gang is at its highest level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500024, 'gang daily guard: no opponent', '轮空', 'Bye');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500035, 'gang: no right to handle applications', '你的职位无权审批申请', 'Your job cannot handle applications');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500036, 'gang: only the master appoints leaders', '只有帮主可以任命帮主和副帮主', 'Only the master may appoint a master or sub-master');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500037, 'gang: job does not allow', '你的职位权限不足', 'Your job does not allow this');
@@ -3158,6 +3252,9 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3035, 'minutes', '分', 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4034, 'card shows no item', '奖励物品不存在', 'No such reward item');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523100, 'choose a difficulty', '请先选择难度', 'Choose a difficulty first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6629, 'gang tree progress', '神树进度：{0}%', 'Gang tree: {0}%');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6609, 'gang daily guard: not begun', '帮会日守尚未开始', 'The daily guard has not begun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6626, 'gang daily guard: your gang not in a group', '你的帮会不在今日的分组中', 'Your gang is in no group today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6627, 'gang daily guard: groups from', '分组将在{0}点公布', 'The groups show at {0}:00');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99005, 'leave an unfinished copy confirm', '副本尚未完成，确定离开吗？', 'The copy is not done. Leave it?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6723, 'sweep without token confirm', '扫荡令不足{0}个，是否花费{1}绑定元宝扫荡？', 'Fewer than {0} sweep tokens: sweep for {1} bound ingots?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6724, 'sweep confirm', '是否消耗{0}个扫荡令扫荡副本？', 'Use {0} sweep token(s) to sweep the copy?');
@@ -3239,12 +3336,15 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6881, 'rank: chat with s
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6882, 'rank: flowers to self', '不能给自己送花', 'You cannot send yourself flowers');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6883, 'rank: befriend self', '不能加自己为好友', 'You cannot befriend yourself');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4035, 'card copy refresh confirm', '花费{0}元宝刷新卡牌？', 'Refresh the card for {0} ingots?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302227, 'npc function: the random copy', '进入秘境', 'Enter the secret realm');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6842, 'random copy time left', '剩余时间：{0}:{1:D2}:{2:D2}', 'Time left: {0}:{1:D2}:{2:D2}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8514, 'scene name: my gang home', '本帮领地', 'Our gang home');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8515, 'scene name: another gang home', '他帮领地', 'Another gang home');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7089, 'gang home: already there', '你已在帮派领地中', 'You are in the gang home already');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6628, 'gang home: leave?', '确定离开帮派领地吗？', 'Leave the gang home?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302237, 'npc function: gang meditation', '帮派修炼', 'Meditate');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302239, 'npc function: gang tree', '培养神树', 'Tend the tree');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302235, 'npc function: gang circle mission', '帮派任务', 'Gang missions');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500044, 'received already', '你已领取过了', 'You took it already');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500045, 'nothing to take yet', '暂无可领取的物资', 'Nothing to take yet');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500076, 'gang tree: your points are full', '你的神树培养值已满', 'Your tree points are full');
@@ -3259,6 +3359,11 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7079, 'gang tree: give a
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522787, 'gang tree: prayer wait', '冷却：', 'Wait: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522788, 'gang tree: contribution award', '帮贡', 'Contribution');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522789, 'gang tree: points', '培养值：{0}', 'Tree points: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7076, 'meditation: join a gang first', '加入帮派后才能修炼', 'Join a gang to meditate');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522769, 'meditation: exp gained', '经验：{0}', 'Exp: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522770, 'meditation: spirit gained', '灵力：{0}', 'Spirit: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522771, 'meditation: not while reviving', '复活中，无法修炼', 'You cannot meditate while reviving');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522757, 'gang activity: times left', '剩余次数：{0}', 'Times left: {0}');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -3285,6 +3390,7 @@ INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId,
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (1001, '试炼之地', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,0,3200', '0,0', '64,64', 1);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall, reliveType) VALUES (12, '郊外', 2, 1, 500, 2, '1,2,6', '128,128', 1, 'GJ_Scene_wild', '6400,0,6400', '0,0', '128,128', 1, 1, 1, 1, 1, 3);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (43, '帮派领地', 43, 1, 500, 3, '1', '64,64', 1, 'GJ_Scene_gang_home', '3200,0,3200', '0,0', '64,64', 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (213, '婚礼礼堂', 213, 1, 500, 3, '1', '64,64', 1, 'GJ_Scene_wedding', '3200,0,3200', '0,0', '64,64', 1);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.
@@ -3306,6 +3412,8 @@ INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1258,
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1250, 'Effect_PickFly', 'Effect/Drop', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1259, 'Sound_Drop', 'Sound', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1260, 'Sound_PickUp', 'Sound', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1255, 'Effect_LevelUp', 'Effect/Common', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (1261, 'Sound_LevelUp', 'Sound', '.assetbundle', 1, 0, 0);
 
 -- ServerMessage: prompts the game server sends by id (GCCommonPromptRet type 0). type 1 is a
 -- confirm box; {0}... take the message's parameters.
@@ -3345,11 +3453,11 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 -- takes); combatPower adds to the damage.
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, combatPower, level, skillLevel, preSkill) VALUES (10102, '普通攻击', '普通攻击', 1, '普通攻击，伤害提高', 1, 1, 1, 0, 0, 'skill_10101', 1, 300, 0, 1000, 10, 1, '2,2', 10101);
 INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, skillClassify, fix_slot, isDragAble, icon, target, castDistance, MPcost, CD, combatPower, level, skillLevel, preSkill) VALUES (10502, '裂地斩', '裂地斩', 5, '裂地斩，伤害提高', 1, 1, 1, 0, 1, 'skill_10501', 1, 300, 12, 6000, 30, 2, '2,2', 10501);
-INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, icon, level) VALUES (6110100, '帮派之力', '帮派之力', 1, '研究后帮众可学习，提升攻击', 0, 3, 'skill_gang_1', 0);
-INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, icon, level) VALUES (6110101, '帮派之力', '帮派之力', 1, '攻击提高50', 0, 3, 'skill_gang_1', 1);
-INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, icon, level) VALUES (6110102, '帮派之力', '帮派之力', 1, '攻击提高100', 0, 3, 'skill_gang_1', 2);
-INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, icon, level) VALUES (6110200, '帮派守护', '帮派守护', 2, '研究后帮众可学习，提升防御', 0, 3, 'skill_gang_2', 0);
-INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, icon, level) VALUES (6110201, '帮派守护', '帮派守护', 2, '防御提高50', 0, 3, 'skill_gang_2', 1);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, isDragAble, icon, level) VALUES (6110100, '帮派之力', '帮派之力', 1, '研究后帮众可学习，提升攻击', 0, 3, 1, 'skill_gang_1', 0);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, isDragAble, icon, level) VALUES (6110101, '帮派之力', '帮派之力', 1, '攻击提高50', 0, 3, 1, 'skill_gang_1', 1);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, isDragAble, icon, level) VALUES (6110102, '帮派之力', '帮派之力', 1, '攻击提高100', 0, 3, 1, 'skill_gang_1', 2);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, isDragAble, icon, level) VALUES (6110200, '帮派守护', '帮派守护', 2, '研究后帮众可学习，提升防御', 0, 3, 1, 'skill_gang_2', 0);
+INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, skillType, isDragAble, icon, level) VALUES (6110201, '帮派守护', '帮派守护', 2, '防御提高50', 0, 3, 1, 'skill_gang_2', 1);
 
 -- GameConfig: the bag's cells (BagCellManager) and the warehouse's (StoreManager): open at first,
 -- and at most.
@@ -3505,10 +3613,15 @@ INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100005, 'experience', '经验', '积累经验可以提升等级', 1, 11, 0, 'icon_exp', 1);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (204001, 'shoes', '草鞋', '一双旧草鞋，拾取即绑定', 1, 1, 1, '鞋子', 2, 5, 0, 'icon_shoes', 100008, 5, 1, 1, '通用');
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606101, 'newcomer pouch', '新手锦囊', '村长送给新人的锦囊，装着些零碎东西', 2, 1, 1, 7, 1, 'icon_pouch', -1, 0, 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606102, 'weekly token', '周常令', '立即完成一个武林周常任务', 2, 1, 1, 7, 1, 'icon_token', -1, 0, 1, 1, 99);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610001, 'gang tree item', '灵露', '浇灌帮派神树，增加培养值', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610002, 'gang tree item', '甘露', '浇灌帮派神树，增加培养值', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610011, 'gang tree fruit', '灵果', '帮派神树结出的果实', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610012, 'gang tree fruit', '仙果', '帮派神树结出的珍贵果实', 3, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610021, 'gang beast grass', '青草', '喂养帮派瑞兽，增加瑞兽经验', 1, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610022, 'gang beast grass', '灵草', '喂养帮派瑞兽，增加瑞兽经验', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610023, 'gang beast grass', '仙草', '喂养帮派瑞兽，增加瑞兽经验', 3, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606103, 'daily refresh token', '日常刷新令', '刷新一次日常任务列表', 2, 1, 1, 7, 1, 'icon_token', -1, 0, 1, 1, 99);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -3535,7 +3648,15 @@ INSERT INTO FabaoSkill (id, title, next, skillOpenLevel, skillBaseID, needMoneyN
 INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (90101, '镇山', '法宝技能', '受击时减免一成伤害', 'skill_90101', 30000, 100, 1, '1,2');
 INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (90102, '镇山', '法宝技能', '受击时减免两成伤害', 'skill_90101', 30000, 200, 2, '2,2');
 INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (90201, '移岳', '法宝技能', '攻击时附加一成伤害', 'skill_90201', 30000, 150, 2, '1,1');
+INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (92001, '扑击', '瑞兽技能', '瑞兽扑向敌人，造成一倍伤害', 'skill_90101', 10000, 0, 1, '1,1');
+INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (92011, '怒吼', '瑞兽技能', '瑞兽怒吼，震慑周围的敌人', 'skill_90201', 20000, 0, 1, '1,1');
+INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (92101, '守护', '瑞兽技能', '帮众在领地中受到的伤害减少一成', 'skill_90101', 0, 0, 1, '1,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('init_fabao_skills', 'fabao: the first skill of each slot (FabaoSkill)', 'fabao', 0, '1001,1101');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_truck', 'gang truck: start x, z and end x, z in the home (cm), seconds, the gang funds it brings', 'gang', 0, '2600,3000,4000,3000,10,3000');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant3, constant7) VALUES ('gang_beast_conf', 'gang beast: its place in the home (cm), the feeds a day, the three beasts to choose (BeastBase)', 'gang', 0, '4000,0,4200', 3, '1101,1201,1301');
+INSERT INTO Constant (id, title, module_name, data_type, constant6) VALUES ('gang_beast_glass1', 'gang beast: the exp of its first grass', 'gang', 0, 10);
+INSERT INTO Constant (id, title, module_name, data_type, constant6) VALUES ('gang_beast_glass2', 'gang beast: the exp of its second grass', 'gang', 0, 20);
+INSERT INTO Constant (id, title, module_name, data_type, constant6) VALUES ('gang_beast_glass3', 'gang beast: the exp of its third grass', 'gang', 0, 40);
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301404, 'fabao at its top level', '法宝已达到最高等级', 'The fabao is at its top level');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301406, 'fabao: gold short to buy the items', '金币不足', 'Not enough gold');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301407, 'fabao: items short', '材料不足', 'Not enough materials');
@@ -3579,6 +3700,126 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523012, 'wing at its top
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3116, 'time left', '剩余时间', 'Time left');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3141, 'wing not got', '未获得', 'Not got');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3142, 'fighting power', '战斗力', 'Fighting power');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300710, 'no wild boss found', '附近没有可挑战的首领', 'No boss to challenge nearby');
+
+-- TitleDefine: two titles of the first kind, got at levels 10 and 50 (titleSubType 1,N: the level).
+INSERT INTO TitleDefine (id, title, titleType, titleSort, titleSubType, point, timeLimit, titleInfo, recvPath, titleName1, titleNameType1, titleName2, titleNameType2, titleName3, titleNameType3, titleName4, titleNameType4, titleName5, titleNameType5, titleName6, titleNameType6, titleName7, titleNameType7, titleName8, titleNameType8, positiveAttr1, passiveAttr1) VALUES (1, 'got at level 10', 1, 1, '1,10', 10, -1, '等级达到10级', '等级达到10级', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '初出茅庐', '1,1', '7,20', '9,10');
+INSERT INTO TitleDefine (id, title, titleType, titleSort, titleSubType, point, timeLimit, titleInfo, recvPath, titleName1, titleNameType1, titleName2, titleNameType2, titleName3, titleNameType3, titleName4, titleNameType4, titleName5, titleNameType5, titleName6, titleNameType6, titleName7, titleNameType7, titleName8, titleNameType8, positiveAttr1, passiveAttr1) VALUES (2, 'got at level 50', 1, 2, '1,50', 20, -1, '等级达到50级', '等级达到50级', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '小有名气', '1,1', '7,50', '10,20');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3140, 'titles, all kinds', '总览', 'Overview');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302306, 'title got', '获得称号：', 'New title: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302307, 'title taken off', '称号已卸下', 'Title taken off');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302308, 'title worn', '称号已佩戴', 'Title worn');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302309, 'title kind 1', '成长', 'Growth');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302310, 'title kind 2', '战斗', 'Battle');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302311, 'title kind 3', '社交', 'Social');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302312, 'title kind 4', '活动', 'Events');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302313, 'title kind 5', '帮派', 'Gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302321, 'no title / title kind 6', '无', 'None');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302319, 'title without a time limit', '永久', 'Permanent');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302322, 'title not owned', '尚未获得该称号', 'You do not own that title');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9213, 'attribute 13', '暴击', 'Critical');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9214, 'attribute 14', '抗暴', 'Critical resist');
+
+-- XunXian: the treasure hunt's first two places (the second dearer than a player holds), each hunt paid in gold, finding one of two
+-- treasures and moving on to the other place; advance_xunxian: the grand hunt's ingots; TreasureSlot:
+-- the levels that open the worn treasures' slots (a page's seven).
+INSERT INTO XunXian (id, title, name, cost, posWeight, normalDropId, normalDropWeight) VALUES (1, 'place 1', '青云山', '100001,1000', '0,100', '1,2', '50,50');
+INSERT INTO XunXian (id, title, name, cost, posWeight, normalDropId, normalDropWeight) VALUES (2, 'place 2', '昆仑墟', '100001,10000000', '100,0', '1,2', '30,70');
+INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip) VALUES (2, 'treasure level 1', '紫霞石', 1, 0, 2, '紫气萦绕的灵石', 'treasure_zixia', 2, 50, 1);
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('advance_xunxian', 'grand hunt: ingots, -, -, VIP level', 'xunxian', 0, '50,0,0,4');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307024, 'treasure found', '获得宝物：{0}', 'Treasure found: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307023, 'treasure found, on to a place', '获得宝物：{0}，前往{1}', 'Treasure found: {0}; on to {1}');
+INSERT INTO TreasureSlot (id, title, level) VALUES (1, 'worn treasure slot 1', 35);
+INSERT INTO TreasureSlot (id, title, level) VALUES (2, 'worn treasure slot 2', 35);
+INSERT INTO TreasureSlot (id, title, level) VALUES (3, 'worn treasure slot 3', 40);
+INSERT INTO TreasureSlot (id, title, level) VALUES (4, 'worn treasure slot 4', 45);
+INSERT INTO TreasureSlot (id, title, level) VALUES (5, 'worn treasure slot 5', 50);
+INSERT INTO TreasureSlot (id, title, level) VALUES (6, 'worn treasure slot 6', 55);
+INSERT INTO TreasureSlot (id, title, level) VALUES (7, 'worn treasure slot 7', 60);
+
+-- Mounts: the white horse, which handing in the smith's request (mission 1002) gives
+-- (mission_give_ride), and its second level; RideEvolution 1 raises it for refining stones (item,
+-- rate in 1/10000, count, the rate shown).
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('mission_give_ride', 'the mission that gives the first mount, the mount', 'ride', 0, '1002,2001');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('chao_du', 'ghost salvation: the NPC that gives it, its activity, its missions (first to last), -, the NPC that takes the team in', 'mission', 0, '11000105,22,1701,1701,1701,1701,1701,1701,0,11000105');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jian_dan_qin_xin', 'companion mission: -, -, its missions (first, last), the NPC to go to, -, -, its activity', 'mission', 0, '0,0,1801,1801,11000106,0,0,21');
+INSERT INTO RideBase (id, title, rideName, rideType, rideLevel, rideQuality, netxRideId, rideIcon, modelId, scaleParam, speedRate, activeTime, commonAttr1, commonAttr2) VALUES (2001, 'white horse level 1', '白马', 1, 1, 1, 2002, 'ride_baima', '501,1', 1, 120, -1, '7,20', '9,10');
+INSERT INTO RideBase (id, title, rideName, rideType, rideLevel, rideQuality, netxRideId, rideIcon, modelId, scaleParam, speedRate, activeTime, commonAttr1, commonAttr2) VALUES (2002, 'white horse level 2', '白马', 1, 2, 1, -1, 'ride_baima', '501,2', 1, 130, -1, '7,40', '9,20');
+INSERT INTO RideEvolution (id, title, level, desc, upgradeWhite, upgradeBlue, upgradePurple, upgradeGolden, upgradeOrange) VALUES (1, 'level 1 raises', '1,1', '一阶', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100');
+INSERT INTO RideEvolution (id, title, level, desc, upgradeWhite, upgradeBlue, upgradePurple, upgradeGolden, upgradeOrange) VALUES (2, 'level 2, the top', '1,2', '一阶', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100');
+INSERT INTO RideList (id, tip, rideName, quarlity, rideLevel, origBeast, topBeast, describe, obtainType, obtainHint, uiPos) VALUES (1, 'white horse', '白马', 1, 1, 2001, 2002, '温顺的白马', 1, '完成铁匠的请托', '0,0,0');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301313, 'no mount chosen', '请先选择坐骑', 'Choose a mount first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301314, 'no riding while flying', '当前状态不能骑乘', 'You cannot ride now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301315, 'no riding when dead', '死亡状态不能骑乘', 'You cannot ride when dead');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301316, 'no riding in this scene', '当前场景不能骑乘', 'You cannot ride here');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301317, 'no default mount', '没有默认坐骑', 'No default mount');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301318, 'no mount', '还没有坐骑', 'No mount yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301319, 'no riding while changed', '变身状态不能骑乘', 'You cannot ride while changed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301320, 'riding already', '已经在骑乘中', 'Riding already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301321, 'the other has no mount', '对方还没有坐骑', 'No mount yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8013, 'mount: items short', '进阶材料不足', 'Not enough materials');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8014, 'mount: items short', '进阶材料不足', 'Not enough materials');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8021, 'mount at its top level', '坐骑已达到最高阶', 'The mount is at its top level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9000, 'quality colour end', '[-]', '[-]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9257, 'attribute 57: mount speed', '速度', 'Speed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8017, 'mount evolve button', '进阶', 'Evolve');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8018, 'mount refine button', '培养', 'Refine');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9010, 'short colour', '[FF0000]', '[FF0000]');
+
+-- Cards: two cards making one group, the shop's five cells (type,id,money 0 essence/1 ingots,price,
+-- discount).
+INSERT INTO CardBase (id, title, name, icon, cardType, quality, level, describe, approach, resolve, isShown, aimGroup) VALUES (1, 'card 1', '青龙', 'card_qinglong', 1, 2, 1, '东方之灵', '天书商店', 50, 1, '1');
+INSERT INTO CardBase (id, title, name, icon, cardType, quality, level, describe, approach, resolve, isShown, aimGroup) VALUES (2, 'card 2', '白虎', 'card_baihu', 2, 3, 1, '西方之灵', '天书商店', 80, 1, '1');
+INSERT INTO CardDeck (id, title, name, deckType, subCards, quality, attr, attrType, attrValue) VALUES (1, 'group 1', '四象', 1, '1,2', 3, '7,9', '1,1', '100,50');
+INSERT INTO CardShop (id, title, lowerlimit, upperlimit, gridType, autoRefresh, ingotRefresh) VALUES (1, 'shop cell 1', 1, 100, 1, '0,1,1,100,100', '0,1,1,100,100');
+INSERT INTO CardShop (id, title, lowerlimit, upperlimit, gridType, autoRefresh, ingotRefresh) VALUES (2, 'shop cell 2', 1, 100, 2, '0,2,0,50,100', '0,2,0,50,100');
+INSERT INTO CardShop (id, title, lowerlimit, upperlimit, gridType, autoRefresh, ingotRefresh) VALUES (3, 'shop cell 3', 1, 100, 3, '1,602001,0,20,100', '1,602001,0,20,100');
+INSERT INTO CardShop (id, title, lowerlimit, upperlimit, gridType, autoRefresh, ingotRefresh) VALUES (4, 'shop cell 4', 1, 100, 4, '1,501001,0,10,100', '1,501001,0,10,100');
+INSERT INTO CardShop (id, title, lowerlimit, upperlimit, gridType, autoRefresh, ingotRefresh) VALUES (5, 'shop cell 5', 1, 100, 5, '0,2,1,200,50', '0,2,1,200,50');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301051, 'card shop refreshed', '商店已刷新', 'The shop is refreshed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301815, 'bought', '成功购买{0}', 'Bought {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301817, 'card group activated', '卡组已激活', 'The group is active');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301818, 'card group kind not open', '{0}尚未开启', '{0} is not open yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301819, 'card resolved', '分解了{0}', 'Resolved {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301823, 'cards resolved', '一键分解完成', 'All resolved');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301824, 'nothing to resolve', '没有可以分解的卡牌', 'No card to resolve');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301825, 'card group not open', '该卡组尚未开启', 'That group is not open yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301826, 'resolve this card', '分解{0}', 'Resolve {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301827, 'resolve all', '一键分解', 'Resolve all');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301828, 'buy, special cell', '抢购', 'Grab');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301829, 'buy', '购买', 'Buy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301830, 'bought already', '已购买', 'Bought');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301831, 'discount', '折', '0% off');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301832, 'cards missing', '缺少', 'Missing');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301833, 'card essence short', '卡魂不足', 'Not enough card essence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301834, 'cards short', '卡牌不足', 'Not enough cards');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302238, 'npc function: gang truck', '派出商队', 'Send the truck');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500081, 'gang truck: out today already', '今日商队已经出发过了', 'The truck went out today already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302244, 'gang beast NPC: feed', '喂养瑞兽', 'Feed the beast');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302245, 'gang beast NPC: clear its devil', '驱除魔气', 'Clear its devil');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6611, 'gang beast: activate it?', '确定让{0}成为帮派瑞兽吗？', 'Make {0} the gang beast?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6618, 'gang beast: only the master activates it', '只有帮主可以激活瑞兽', 'Only the master may activate the beast');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522759, 'gang beast: feeds left', '今日剩余喂养次数：{0}/{1}', 'Feeds left today: {0}/{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6620, 'gang beast: no feeds left', '今日喂养次数已用完', 'No feeds left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6621, 'gang beast: no such grass', '背包中没有这种草料', 'You have none of this grass');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7091, 'gang beast: level up', '瑞兽升级了', 'The beast rose a level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4014, 'gang welfare taken', '领取成功', 'Taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308104, 'npc function: ghost salvation, take the team in', '带队超度', 'Lead the team in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308106, 'ghost salvation: needs a team of two', '超度亡魂需要至少两人组队', 'Ghost salvation needs a team of two or more');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308107, 'ghost salvation: members without the mission', '{0}还没有领取超度亡魂任务', '{0} has not taken the ghost salvation mission');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500227, 'only the team leader may', '只有队长才能带队进入', 'Only the team leader can lead the team in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308031, 'npc function: companion mission, invite the mate', '邀请同伴合奏', 'Invite your mate to play');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308007, 'companion mission: taken already', '你们已经领过这个任务了', 'You have taken this mission already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308008, 'companion mission: needs a team', '需要与好友两人组队才能领取', 'Team up with a friend, two of you, to take it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308009, 'companion mission: leader only', '只有队长才能邀请', 'Only the team leader can invite');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308010, 'companion mission: two members only', '队伍必须正好两人', 'The team must be exactly two');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308030, 'companion mission: the mate is no friend', '你的队友还不是你的好友', 'Your mate is not your friend yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308048, 'companion mission: waiting for the mate', '等待同伴回应邀请', 'Waiting for your mate to answer');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308049, 'companion mission: the invite, leader and mission', '{0}邀请你一同{1}，是否接受？', '{0} invites you to {1}. Accept?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500249, 'companion mission: invite type 3', '琴瑟和鸣', 'play music together');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308052, 'companion mission: the mate said no', '{0}拒绝了你的邀请', '{0} turned your invite down');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308016, 'companion mission: the leader, taken', '同伴接受了邀请，任务已领取', 'Your mate said yes: the mission is taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308014, 'companion mission: the mate, taken', '你接受了邀请，任务已领取', 'You said yes: the mission is taken');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
@@ -3595,7 +3836,8 @@ INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, act
 -- The scenes' NPCs (issue 16): SceneNpcInfo places a NpcBase in a scene at para1 (x,y,z in cm); the
 -- city has a healer (NPC function 5, HP and MP for coins), an elder with a dialog menu
 -- (NpcDialogMenu: a second page, and a way to the wild) and a treasure chest to collect (NpcBase
--- npcType 5: para2 the item and count it gives, back brushTime seconds later); Plat lists the healer and the elder on the world map's city page; their models are
+-- npcType 5: para2 the item and count it gives, back brushTime seconds later) and a buff drug to walk
+-- into (npcType 3: para2 the SkillBuff it gives, as the chest comes back); Plat lists the healer and the elder on the world map's city page; their models are
 -- bundles of the art.
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2001, 'Npc_YaoShi', 'Model/Npc', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2002, 'Npc_LaoZhe', 'Model/Npc', '.assetbundle', 1, 0, 0);
@@ -3603,15 +3845,22 @@ INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2003,
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000001, '药师', 11, '13000,0,13200', '疗伤', 2, 2001, 1, 1, '5', '', '受了伤吗？花些铜钱，我替你把气血和法力补满。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000002, '老者', 11, '12400,0,13400', '城中长者', 2, 2002, 1, 1, '', '1', '年轻人，有什么想问的？');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (31000001, '藏宝箱', 11, '12600,0,12700', '', 5, 2003, 1, 1, '', '正在打开宝箱……');
-INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000003, '军需官', 11, '12800,0,13800', '荣誉兑换', 2, 2101, 1, 1, '60,59', '攒够了荣誉令，就来我这里换装备。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (31000002, '战意丹', 11, '11800,0,13600', '', 3, 2003, 1, 1, '', '');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1101, 11000001, '药师', 2, 11, 180, '13000,0,13200');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1102, 11000002, '老者', 2, 11, 180, '12400,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, brushTime, npcOri, para1, para2) VALUES (1103, 31000001, '藏宝箱', 5, 11, 60, 0, '12600,0,12700', '602001,2');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, brushTime, npcOri, para1, para2) VALUES (1105, 31000002, '战意丹', 3, 11, 60, 0, '11800,0,13600', '5101');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000003, '军需官', 11, '12800,0,13800', '荣誉兑换', 2, 2101, 1, 1, '60,59', '攒够了荣誉令，就来我这里换装备。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1104, 11000003, '军需官', 2, 11, 180, '12800,0,13800');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat, copyId) VALUES (11001501, '秘境使者', 11, '12000,0,12800', '随机副本', 2, 2001, 1, 1, '3', '秘境就在眼前，敢不敢进去看看？', 1501);
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11001501, 11001501, '秘境使者', 2, 11, 180, '12000,0,12800');
 INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, menuparam1, menuname2, memulogic2, menuparam2) VALUES (1, 'elder', '城外郊野常有宝箱，你想去看看吗？', 2, '城外是什么地方', 1, '2', '送我去郊外', 2, '12,6400,0,6400');
 INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, menuparam1) VALUES (2, 'elder, about the wild', '郊外草木茂盛，二十级以后可以从世界地图前往，城东的传送点十级就能走。', 1, '知道了', 1, '1');
 INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, npcDescribe, iconName) VALUES (1, 'healer', 11000001, 0, 11, '药师', '13000,0,13200', 1, '疗伤', 'npc_icon');
 INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, npcDescribe, iconName) VALUES (2, 'elder', 11000002, 0, 11, '老者', '12400,0,13400', 1, '城中长者', 'npc_icon');
+INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, npcDescribe, iconName) VALUES (3, 'gang truck', 11043005, 0, 43, '商队管事', '2600,0,3600', 1, '帮派商队', 'npc_icon');
+INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, npcDescribe, iconName) VALUES (4, 'gang tree', 11043008, 0, 43, '灵树', '3400,0,3600', 1, '帮派神树', 'npc_icon');
+INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, npcDescribe, iconName) VALUES (5, 'gang meditation', 11043015, 0, 43, '修炼师', '3000,0,3600', 1, '帮派修炼', 'npc_icon');
 
 -- TransferPoint: the city's east gate to the wild (level 10) and the way back.
 INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, openSwitch, targetSceneId, targetPosX, targetPosY, targetPosZ, levelLimit, transferType) VALUES (1, '主城', 11, 14000, 0, 12800, '前往郊外', 1, 12, 6400, 0, 6400, 10, 0);
@@ -3627,11 +3876,14 @@ INSERT INTO CopyScene (id, discribe, senceId, name, limitTime) VALUES (4301, 'ga
 -- Exp: levels 1, 5, 10 and 20: the money maker's coins, the exp stored a day away and the coins that
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5301, 'card copy: wolf king', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5302, 'card copy: mountain demon', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (1501, 'random copy', 15, 1001, '随机副本', 30, 1, 3, 300, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2201, 'ghost salvation copy', 22, 1001, '超度亡魂', 20, 4, 3, 600, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, senceId, name, limitTime, exitPoint) VALUES (213, 'the wedding hall: the ceremony''s steps', 213, '婚礼', 3600, '3200,0,5600');
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (10, 'level 10', 3000, 600, 1500, 2000);
-INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (20, 'level 20', 5000, 1000, 2500, 6000);
+INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp, baseExp, baseGold, weeklyTaskGift, weeklyTaskGiftCount, levelGold, dailyTaskGift, dailyTaskGiftCount) VALUES (20, 'level 20', 5000, 1000, 2500, 6000, 2000, 1000, '605000', '2', 500, '605000', '1');
 
 -- TimeDefine: the ingots a money maker use costs once the free uses are spent (id: the paid use).
 INSERT INTO TimeDefine (id, title, moneyMakerCost) VALUES (1, 'paid use 1', 10);
@@ -3675,6 +3927,7 @@ INSERT INTO Liveness (id, title, name, commonActivityId, livenessValue, isRepeat
 
 -- Activity: the monster invasion's daily time (GWGC 60).
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime) VALUES (60, '怪物入侵', 2, '每晚八点怪物入侵主城，击退它们获得奖励', 1, '-1', '20:00:00', '21:00:00');
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (15, '随机副本', 1, '秘境全天开放', 30, '-1', '00:00:00', '23:59:59', 15);
 
 -- DiceReward: the dice board's 18 squares in order and the reward each gives when passed.
 INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (1, 'square 1', 602001, 1);
@@ -3779,17 +4032,59 @@ INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetai
 -- the DragonTiger row's mission of the role's level range (classify 8), handed in to the village head.
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1201, 201, '龙门告急', '龙门外妖兽作乱，速去禀告村长，请他召集人手。', '龙门又出事了？我这就召集人手，辛苦你跑一趟。', '把龙门外妖兽作乱的消息带给村长。', '禀告村长', 8, 1, 10, 201, -1, 0, 0, 1, 11000103, 11000101, 11000101, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '1000,1000,1000,1000', '100005,100005,100005,100005', '500,500,500,500', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
 INSERT INTO DragonTiger (id, title, levelLow, levelHigh, missionId, exchangeItemId, exchangeItemNum, expFactor) VALUES (1, 'levels 10 to 100', 10, 100, 1201, '0,0,0,0,0', '0,0,0,0,0', '0,0,0,0,0');
+-- Weekly missions (job 75, classify 4): offered one at a time in WeeklyMissionPanel (the activity
+-- hall's entry 37), rewarded by the level's Exp base and the weekly_mission_reward_* ratios.
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1301, 301, '清剿野狼', '郊外野狼伤人，去清剿五只。', '清剿郊外的野狼', '到郊外清剿五只野狼。', '清剿野狼', 4, 3, 20, 301, -1, 0, 0, 1, 0, 11000101, 20000001, 5, '0,0,0', '0,0,0', 1000);
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1302, 302, '擒贼擒王', '郊外山贼头目作恶多端，去把他拿下。', '击败郊外的山贼头目', '到郊外击败山贼头目。', '击败山贼头目', 4, 3, 20, 302, -1, 0, 0, 1, 0, 11000101, 20000002, 1, '0,0,0', '0,0,0', 1200);
+-- Daily missions (job 74, classify 3): listed in DailyMissionListPanel (the activity hall's entry 7),
+-- items handed in from the panel, rewarded by the level's Exp levelGold and levelExp and the quality's
+-- ratios. Neither these nor the weekly ones are offered at an NPC (receiveNPC 0).
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1501, 401, '收集精炼石', '备好一块精炼石交上来。', '上交一块精炼石', '备好一块精炼石，在日常任务里交付。', '收集精炼石', 3, 2, 20, 401, -1, 0, 0, 1, 0, 0, 602001, 1, '0,0,0', '0,0,0', 1000);
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1502, 402, '收集传音喇叭', '备好一只传音喇叭交上来。', '上交一只传音喇叭', '备好一只传音喇叭，在日常任务里交付。', '收集传音喇叭', 3, 2, 20, 402, -1, 0, 0, 1, 0, 0, 605000, 1, '0,0,0', '0,0,0', 1000);
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1503, 403, '备齐精炼石', '备好两块精炼石交上来。', '上交两块精炼石', '备好两块精炼石，在日常任务里交付。', '备齐精炼石', 3, 2, 20, 403, -1, 0, 0, 1, 0, 0, 602001, 2, '0,0,0', '0,0,0', 1000);
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1504, 404, '备齐传音喇叭', '备好两只传音喇叭交上来。', '上交两只传音喇叭', '备好两只传音喇叭，在日常任务里交付。', '备齐传音喇叭', 3, 2, 20, 404, -1, 0, 0, 1, 0, 0, 605000, 2, '0,0,0', '0,0,0', 1000);
+-- The gang circle (job 79, classify 7): the gang steward (NPC function 29, GangCircle) gives a gang
+-- member the circle's missions in turn, each handed in at an NPC of the city.
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000104, '帮派总管', 11, '14500,0,12100', '帮派事务', 2, 2101, 1, 1, '29', '帮里的差事，一件接一件，做完了再来找我。');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000104, 11000104, '帮派总管', 2, 11, 180, '14500,0,12100');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1601, 501, '帮派传信', '帮里有封信要交给村长，你跑一趟吧。', '帮派的信？我收下了。', '把帮派的信交给村长。', '给村长送信', 7, 1, 10, 501, -1, 0, 0, 1, 11000104, 11000101, 11000101, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '600,600,600,600', '100005,100005,100005,100005', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1602, 502, '帮派订货', '帮里要打一批兵器，去铁匠铺订下来。', '帮派要的兵器？包在我身上。', '去铁匠铺为帮派订一批兵器。', '找铁匠订货', 7, 1, 10, 502, -1, 0, 0, 1, 11000104, 11000102, 11000102, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '700,700,700,700', '100005,100005,100005,100005', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+-- Ghost salvation (job 78, Constant chao_du): the salvation master gives the mission and, to a team
+-- of two or more whose members all hold it, takes the team into its copy (NPC function 20).
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000105, '超度人', 11, '13600,0,11200', '超度亡魂', 2, 2101, 1, 1, '20', '城外亡魂游荡不去，结伴来找我，我带你们去送它们一程。');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000105, 11000105, '超度人', 2, 11, 180, '13600,0,11200');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1701, 601, '超度亡魂', '亡魂不散，结伴进去送它们一程。', '亡魂都送走了？辛苦了。', '与同伴组队，由队长在超度人处带队进入，超度游荡的亡魂。', '组队超度亡魂', 5, 23, 20, 601, -1, 0, 0, 0, 11000105, 11000105, 0, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '400,400,400,400', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+-- The companion mission (job 77, Constant jian_dan_qin_xin): the musician (NPC function 4) lets the
+-- leader of a team of two friends invite the mate; its yes gives both the mission.
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000106, '琴师', 11, '11600,0,11400', '琴瑟和鸣', 2, 2101, 1, 1, '4', '一把琴要两人合奏才动听，带上你的好友一起来吧。');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000106, 11000106, '琴师', 2, 11, 180, '11600,0,11400');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1801, 602, '琴瑟和鸣', '与同伴一起，在琴师处合奏一曲。', '这一曲合得好。', '与好友组队，到琴师处两人合奏一曲。', '与同伴合奏', 5, 20, 20, 602, -1, 0, 0, 0, 0, 11000106, 11000106, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '400,400,400,400', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
 -- Guide: a guide (condition an IEventType: 5 getting an item, itemId which) of GuideStep rows (a
 -- widget under UI Root, forceType 2 a forced step with the finger, textId the words).
 INSERT INTO Guide (id, title, steps, condition, itemId) VALUES (5, 'the bag, at the first pouch', '5', 5, 606101);
 INSERT INTO GuideStep (id, describe, forceType, direction, notifyServer, widgetPath, textId) VALUES (5, 'the bag button', 2, 1, 1, 'Camera/MainPanel(Clone)/ChatModule/BagBtn', 302260);
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043008, '灵树', 43, '3400,0,3600', '帮派神树', 2, 2001, 1, 1, '33', '', '帮众同心浇灌，神树才会结出果实。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043015, '修炼师', 43, '3000,0,3600', '帮派修炼', 2, 2001, 1, 1, '31', '', '静心打坐，修为自会精进。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043005, '商队管事', 43, '2600,0,3600', '帮派商队', 2, 2001, 1, 1, '32', '', '商队每日可出发一次，平安归来便为帮派带回资金。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043010, '青龙', 43, '4000,0,4200', '帮派瑞兽', 2, 2001, 1, 1, '38,39', '', '帮众每日喂养，瑞兽才会成长。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043011, '白虎', 43, '4000,0,4200', '帮派瑞兽', 2, 2001, 1, 1, '38,39', '', '帮众每日喂养，瑞兽才会成长。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043012, '朱雀', 43, '4000,0,4200', '帮派瑞兽', 2, 2001, 1, 1, '38,39', '', '帮众每日喂养，瑞兽才会成长。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043008, 11043008, '灵树', 2, 43, 180, '3400,0,3600');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043015, 11043015, '修炼师', 2, 43, 180, '3000,0,3600');
-INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (1, 'gang level 1', 1, 5000, 100, 20, '610011,610011,610012');
-INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (2, 'gang level 2', 2, 20000, 400, 30, '610011,610012,610012');
-INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, treeappleID) VALUES (3, 'gang level 3, the highest', 3, 0, 0, 40, '610012,610012,610012');
+-- Issue 25: the city's matchmaker (NPC functions 15-18: propose, divorce, order the wedding, the
+-- guests' entrance), the elder of sworn brotherhood (8-10: swear, break it, one's own title) and the
+-- camps' envoy (22-25: join or leave ShuShan or KunLun); the Constant rows marriage and jie_yi name
+-- the first two by their SceneNpcInfo ids.
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000201, '红娘', 11, '13400,0,13800', '姻缘', 2, 2101, 1, 1, '15,16,17,18', '两情相悦，就组队来找我吧。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000202, '结义长老', 11, '14200,0,13400', '金兰结义', 2, 2101, 1, 1, '8,9,10', '志同道合的朋友，组队来我这里义结金兰。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000203, '阵营使者', 11, '11700,0,13400', '蜀山与昆仑', 2, 2101, 1, 1, '22,23,24,25', '蜀山与昆仑，你愿投身哪一方？');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000201, 11000201, '红娘', 2, 11, 180, '13400,0,13800');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000202, 11000202, '结义长老', 2, 11, 180, '14200,0,13400');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000203, 11000203, '阵营使者', 2, 11, 180, '11700,0,13400');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043005, 11043005, '商队管事', 2, 43, 180, '2600,0,3600');
+INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, welfareID, welfareCount, treeappleID) VALUES (1, 'gang level 1', 1, 5000, 100, 20, '610001,0,0,0', '2,0,0,0', '610011,610011,610012');
+INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, welfareID, welfareCount, treeappleID) VALUES (2, 'gang level 2', 2, 20000, 400, 30, '610001,610002,0,0', '3,1,0,0', '610011,610012,610012');
+INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, welfareID, welfareCount, treeappleID) VALUES (3, 'gang level 3, the highest', 3, 0, 0, 40, '610001,610002,0,0', '5,2,0,0', '610012,610012,610012');
 INSERT INTO UnionBuilding (id, title, name, describe, buildingType, buildingLevel, nextBuilding, upgradeCost, needGangLevel, needGangDegree) VALUES (1000, 'study, not built', '研习堂', '研习帮派技能的地方', 0, 0, 1001, 1000, 1, 50);
 INSERT INTO UnionBuilding (id, title, name, describe, buildingType, buildingLevel, nextBuilding, upgradeCost, needGangLevel, needGangDegree) VALUES (1001, 'study level 1', '研习堂', '研习帮派技能的地方', 0, 1, 1002, 3000, 2, 200);
 INSERT INTO UnionBuilding (id, title, name, describe, buildingType, buildingLevel, nextBuilding, upgradeCost, needGangLevel, needGangDegree) VALUES (1002, 'study level 2, the highest', '研习堂', '研习帮派技能的地方', 0, 2, -1, 0, 0, 0);
@@ -3804,7 +4099,7 @@ INSERT INTO CopyScenereward (id, title, singleAwards, mulAwards) VALUES (101, 'e
 
 -- VipConfig: the VIP levels 0-20 (id level + 1; VipPanel shows 20): the recharge each needs in all
 -- (totalExp, yuan), its privileges in words, and its reward for each career.
-INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (1, 'vip 0', 0, 0, '0', '0', '0', '0', '0', '0', '0', '0', '充值即可成为VIP');
+INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, privilege13, privilege14, describe) VALUES (1, 'vip 0', 0, 0, '0', '0', '0', '0', '0', '0', '0', '0', '13,2', '14,3', '充值即可成为VIP');
 INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (2, 'vip 1', 1, 10, '501001,501002', '1,2', '501001,501002', '1,2', '501001,501002', '1,2', '501001,501002', '1,2', '每日签到奖励增加10%;世界地图传送冷却减少1秒');
 INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (3, 'vip 2', 2, 100, '501001,501002', '2,4', '501001,501002', '2,4', '501001,501002', '2,4', '501001,501002', '2,4', '每日签到奖励增加20%;世界地图传送冷却减少2秒');
 INSERT INTO VipConfig (id, title, vipLevel, totalExp, profession1Reward, reward1Num, profession2Reward, reward2Num, profession3Reward, reward3Num, profession4Reward, reward4Num, describe) VALUES (4, 'vip 3', 3, 300, '501001,501002', '3,6', '501001,501002', '3,6', '501001,501002', '3,6', '501001,501002', '3,6', '每日签到奖励增加30%;世界地图传送冷却减少3秒');
@@ -3847,8 +4142,10 @@ INSERT INTO Obstacle (id, title, discribe, sceneID, pos1, pos2, radius, modelPos
 INSERT INTO DropBase (id, title, silverChance, silverCount, pileCount, drop1) VALUES (1, 'wolf', 10000, '10,20', '1,1', '602001,1,10000,0');
 INSERT INTO DropBase (id, title, silverChance, silverCount, pileCount, drop1) VALUES (2, 'bandit', 10000, '20,40', '1,1', '605000,1,10000,0');
 
--- Show: the sounds (type 1, a Bundles resID) of an item dropping to the ground (0) and picked up (38).
+-- Show: the sounds (type 1, a Bundles resID) of an item dropping to the ground (0), the level-up's
+-- success (1) and an item picked up (38).
 INSERT INTO Show (id, title, type, discribe, resID) VALUES (0, 'drop falls', 1, 'sound of a drop', 1259);
+INSERT INTO Show (id, title, type, discribe, resID) VALUES (1, 'level up', 1, 'sound of a level gained', 1261);
 INSERT INTO Show (id, title, type, discribe, resID) VALUES (38, 'drop picked up', 1, 'sound of a pick-up', 1260);
 -- NewPlay: what level 12 opens, shown after the level-up (NewPlayPanel): its name and icon.
 INSERT INTO NewPlay (id, name, iconName, level, flyTarget) VALUES (1, '法宝养成', 'newplay_fabao', 12, 1);
@@ -3874,3 +4171,12 @@ INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, aut
 INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, autoRefreshWeight, moneyRefreshWeight, bossId, uiPos, star, dropShow) VALUES (2, 'mountain demon card', 45, 100, 5302, 1, 30, 50, 53000002, '0,-100,300', 4, '602001,605000');
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000001, '狼王', 45, 201);
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000002, '山魈', 50, 201);
+INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, existTime, pos1) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000002, 0, '7610,0,7430');
+INSERT INTO StrFilter (id, title, description, type) VALUES (1, '外挂', 'cheat tools: banned anywhere in a line or a name', 1);
+INSERT INTO StrFilter (id, title, description, type) VALUES (2, 'GameMaster', 'the staff title: banned as a whole line or name', 2);
+-- The gang beasts (issue 27): each kind's rows by level (nextLevelId the next, levelExp to reach it),
+-- its skills (pairs: SkillBase id, 1 unlocked), the NPC standing in the home, the three grasses it eats.
+INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, npcBaseId, levelExp, nextLevelId, grassId, resId) VALUES (1101, 'gang beast level 1', '青龙', 1, 1, '92001,1,92011,0', '92101,1', 11043010, 50, 1102, '610021,610022,610023,0', 2001);
+INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, npcBaseId, levelExp, nextLevelId, grassId, resId) VALUES (1102, 'gang beast level 2', '青龙', 1, 2, '92001,1,92011,1', '92101,1', 11043010, 100, 0, '610021,610022,610023,0', 2001);
+INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, npcBaseId, levelExp, nextLevelId, grassId, resId) VALUES (1201, 'gang beast level 1', '白虎', 1, 1, '92001,1,92011,0', '92101,1', 11043011, 50, 0, '610021,610022,610023,0', 2001);
+INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, npcBaseId, levelExp, nextLevelId, grassId, resId) VALUES (1301, 'gang beast level 1', '朱雀', 1, 1, '92001,1,92011,0', '92101,1', 11043012, 50, 0, '610021,610022,610023,0', 2001);

@@ -7,6 +7,18 @@
 // raises its own points (to the most) with an item, a prayer, or the bubbles that pouring brings;
 // the gang's sum rises with them, and a member at the most gets the tree's award; the sum's tier
 // (Constant gang_tree_fruit) gives a fruit (UnionBase treeappleID).
+// Meditation (Constant gang_dazuo_N: its exp a round, its ingot cost, its minutes, a round's
+// seconds): a member who chose one meditates in the home's circle (gang_dazuo_pos) round after round
+// (the gather of type DAZUO_LOGIC: check, begin, sync) for its exp until its time is up.
+// The truck (Constant gang_truck: its way's start and end in the home, its seconds, the funds it
+// brings): the master or a sub-master sends it out once a day; the members see it on their maps as
+// it goes, and at its end the gang has its funds.
+// The day's welfare (GangHomePanel's welfare button): once a day the items of the gang level's
+// UnionBase row (welfareID, welfareCount).
+// The beast (Constant gang_beast_conf: its place in the home, the feeds a day, the three beasts the
+// master chooses from): once chosen it stands in the home (its BeastBase row's NPC); a member feeds
+// it the grasses its row names (gang_beast_glassN: the exp each gives) until its exp reaches the next
+// level's row; the master clears its devil.
 using System;
 using System.Collections.Generic;
 using selnero.message;
@@ -20,6 +32,12 @@ namespace GameServer
         public bool GangTreePour, GangTreeFruit;             // pouring; the fruit taken
         public long GangTreeBubbleAt;                        // ms since 1970 of the last bubble
         public Dictionary<int, int> GangTreeBubbles = new Dictionary<int, int>();   // index: type
+        public DateTime GangWelfareDay;                      // the day the role took the day's welfare
+        public int GangBeastFeeds;                           // the beast fed on GangBeastFeedDay
+        public DateTime GangBeastFeedDay;
+        public Constant Dazuo;                               // the meditation chosen (gang_dazuo_N), or null
+        public long DazuoUntil, DazuoRoundAt;                // ms since 1970: its end; the round's start, 0 out of it
+        public long DazuoExp;                                // the exp it gave
 
         /// <summary>The owner of the role's scene (GCEnterSceneRet.ExtParam): in a gang's home, its gang.</summary>
         public long SceneOwner
@@ -36,6 +54,10 @@ namespace GameServer
         // refusals, as the tree panel words them.
         const int NotMember = 500014, Received = 500044, NothingYet = 500045, TreeFull = 500076, NoTreeItem = 500077,
             Praying = 500079, NoPrays = 500080;
+        // GangModel.wefaretype.wefare_day.
+        const int WelfareDay = 3;
+        const int IngotsShort = 7505, NoRight = 500037, TruckOut = 500081;
+        const int DazuoGather = (int)GameDefines.GatherType.DAZUO_LOGIC;
         // The prayer's wait (s), as GangTreePanel counts it; the bubbles a tree shows at once.
         const int PrayWait = 60, Bubbles = 10;
 
@@ -80,6 +102,62 @@ namespace GameServer
                 case CGAskGangTreeFruit m:
                     session.Send(new GCAskGangTreeFruitRet { RetCode = Fruit(session) });
                     return true;
+                case CGGangDazuoOpenAsk m:
+                    session.Send(new GCGangDazuoOpenAskRet { RetCode = me.Guild == null ? NotMember : 0 });
+                    return true;
+                case CGGangDazuoOpen m:
+                    session.Send(new GCGatherCanGoRet { Gtype = DazuoGather, RetCode = Meditate(session, m.XiangType) });
+                    return true;
+                case CGGatherCanGo m when m.Gtype == DazuoGather:
+                    // 1: no meditation to go on with, which the client passes over.
+                    session.Send(new GCGatherCanGoRet { Gtype = DazuoGather, RetCode = Meditating(me) ? 0 : 1 });
+                    return true;
+                case CGGatherCheck m when m.Gtype == DazuoGather:
+                    GCGatherCheckRet check = new GCGatherCheckRet { Gtype = DazuoGather, RetCode = Meditating(me) ? 0 : NotMember };
+                    if (Meditating(me))
+                    {
+                        check.Itemid = 0;
+                        check.Time = me.Dazuo.constant7[3] * 1000;
+                        check.MaxTime = me.DazuoUntil;
+                    }
+                    session.Send(check);
+                    return true;
+                case CGGatherBegin m when m.Gtype == DazuoGather:
+                    if (Meditating(me))
+                        me.DazuoRoundAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                    session.Send(new GCGatherBeginRet { Gtype = DazuoGather, RetCode = Meditating(me) ? 0 : NotMember });
+                    return true;
+                case CGGatherSync m when m.Gtype == DazuoGather:
+                    Round(session);
+                    return true;
+                case CGGatherInterrpt m when m.Gtype == DazuoGather:
+                    // Out of the circle the round is lost; the meditation waits for the role's return.
+                    me.DazuoRoundAt = 0;
+                    return true;
+                case CGGangTruck m:
+                    session.Send(new GCRetGangTruck { RetCode = Truck(me) });
+                    return true;
+                case CGReceiveWefare m when m.ReqType == WelfareDay:
+                    session.Send(new GCRetReceiveWefare { ReqType = WelfareDay, RetCode = Welfare(session) });
+                    return true;
+                case CGWefareRewardInfo m:
+                    session.Send(new GCWefareRewardInfoRet { GangGiftCount = -1, CommonGiftCount = -1, GangSalaryFlag = 0,
+                        GangWelfareFlag = me.GangWelfareDay == DateTime.Today ? 1 : 0 });
+                    return true;
+                case CGGangActiveBeast m:
+                    ActivateBeast(me, m.BeastId);
+                    return true;
+                case CGGangAskBeastInfo m:
+                    SendBeast(session);
+                    return true;
+                case CGGangBeastFeed m:
+                    Feed(session, (int)m.GrassId, m.GrassNum);
+                    return true;
+                case CGGangClearDevil m:
+                    if (me.Guild != null && Gang.Job(me) == (int)Enum_GangJobType.GANG_JOB_MASTER)
+                        me.Guild.BeastDevilTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                    SendBeast(session);
+                    return true;
                 case CGGangOutInfo m:
                     session.Send(new GCGangOutInfoRet { OutGangTimes = me.OutGangTimes, LastOutGangTime = me.LastOutGangTime });
                     return true;
@@ -104,19 +182,199 @@ namespace GameServer
             Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
         }
 
-        // In the home the gang's tree sum is shown.
+        // A value of Constant gang_truck's list: start x and z 0, 1, end x and z 2, 3 (cm), the
+        // seconds 4, the funds 5.
+        static int TruckValue(int index)
+        {
+            Constant row = Config.GetConstant("gang_truck");
+            return row != null && row.constant7.Length > index ? row.constant7[index] : 0;
+        }
+
+        int Truck(Role me)
+        {
+            Gang.Guild guild = me.Guild;
+            int ret = guild == null ? NotMember : Gang.Job(me) > (int)Enum_GangJobType.GANG_JOB_SUB_MASTER ? NoRight
+                : guild.TruckAt > 0 || guild.TruckDay == DateTime.Today ? TruckOut : 0;
+            if (ret == 0)
+            {
+                guild.TruckAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                guild.TruckDay = DateTime.Today;
+            }
+            return ret;
+        }
+
+        // The member is told where the truck is (0); at its end the gang has the funds and the
+        // members in the game are told it arrived (2).
+        void TruckGoes(Session session, Gang.Guild guild, long now)
+        {
+            float part = Math.Min(1f, (now - guild.TruckAt) / (TruckValue(4) * 1000f));
+            Msg_Truck truck = new Msg_Truck { TruckId = 1, GangId = guild.Id };
+            truck.Position = new Msg_Pos { PosX = (int)(TruckValue(0) + (TruckValue(2) - TruckValue(0)) * part), PosY = 0,
+                PosZ = (int)(TruckValue(1) + (TruckValue(3) - TruckValue(1)) * part) };
+            if (part < 1f)
+            {
+                session.Send(new GCSyncGangTruckPositionRet { RetCode = 0, Truck = truck });
+                return;
+            }
+            guild.TruckAt = 0;
+            guild.Wealth += TruckValue(5);
+            guild.TotalWealth += TruckValue(5);
+            Server.Area<Gang>().SendWealth(guild);
+            foreach (Role member in Gang.Members(guild))
+            {
+                Session s = Server.SessionOf(member.PlayerId);
+                if (s != null)
+                    s.Send(new GCSyncGangTruckPositionRet { RetCode = 2, Truck = truck });
+            }
+        }
+
+        int Welfare(Session session)
+        {
+            Role me = session.Role;
+            UnionBase row = me.Guild != null ? Config.GetUnionBase(me.Guild.Level) : null;
+            int ret = row == null ? NotMember : me.GangWelfareDay == DateTime.Today ? Received : 0;
+            if (ret != 0)
+                return ret;
+            me.GangWelfareDay = DateTime.Today;
+            for (int i = 0; i < row.welfareID.Length; i++)
+                if (row.welfareID[i] > 0)
+                    Server.Area<Bag>().GiveItem(session, row.welfareID[i], row.welfareCount[i]);
+            return 0;
+        }
+
+        static bool Meditating(Role role)
+        {
+            return role.Dazuo != null && role.Guild != null && DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() < role.DazuoUntil;
+        }
+
+        // The member starts the meditation of gang_dazuo_N for its ingots (the bound ones first).
+        int Meditate(Session session, int type)
+        {
+            Role me = session.Role;
+            Constant row = Config.GetConstant("gang_dazuo_" + type);
+            int cost = row != null ? row.constant7[1] : 0;
+            int ret = me.Guild == null || row == null ? NotMember
+                : Bag.Money(me, ItemDef.VirtualType.BINDINGOT) + Bag.Money(me, ItemDef.VirtualType.INGOT) < cost ? IngotsShort : 0;
+            if (ret != 0)
+                return ret;
+            Bag bag = Server.Area<Bag>();
+            int bound = Math.Min(cost, Bag.Money(me, ItemDef.VirtualType.BINDINGOT));
+            bag.TakeMoney(session, ItemDef.VirtualType.BINDINGOT, bound);
+            bag.TakeMoney(session, ItemDef.VirtualType.INGOT, cost - bound);
+            me.Dazuo = row;
+            me.DazuoUntil = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + row.constant7[2] * 60000L;
+            me.DazuoRoundAt = 0;
+            me.DazuoExp = 0;
+            return 0;
+        }
+
+        // A round sat out to its end gives its exp; the client is told the meditation's sum.
+        void Round(Session session)
+        {
+            Role me = session.Role;
+            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            bool done = Meditating(me) && me.DazuoRoundAt > 0 && now >= me.DazuoRoundAt + me.Dazuo.constant7[3] * 1000L - 500;
+            if (done)
+            {
+                Server.Area<Battle>().GainExp(session, me.Dazuo.constant7[0]);
+                me.DazuoExp += me.Dazuo.constant7[0];
+                me.DazuoRoundAt = now;
+            }
+            session.Send(new GCGatherSyncRet { Gtype = DazuoGather, RetCode = done ? 0 : NotMember, Param = me.DazuoExp, Param2 = 0 });
+        }
+
+        // In the home the gang's tree sum is shown, and its beast stands there.
         public override void EnterScene(Session session)
         {
             Role me = session.Role;
             if (me.SceneOwner != 0)
                 session.Send(new GCCurrentGangTreePoint { GangTreePoint = me.Guild.TreePoint });
+            if (me.SceneOwner != 0 && me.Guild.BeastId > 0)
+                session.Send(BeastNpc(me));
         }
 
-        // While the role pours, a bubble comes every few seconds (gang_tree's constant7[7]) to a free place.
+        // The beast's NPC (its BeastBase row's npcBaseId, also its object id) where gang_beast_conf places it.
+        static GCNewChar BeastNpc(Role role)
+        {
+            NpcBase npc = Config.GetNpcBase(Config.GetBeastBase(role.Guild.BeastId).npcBaseId);
+            int[] at = DConfig.GetIntArray3(Config.GetConstant("gang_beast_conf").constant1);
+            GCNewChar chars = new GCNewChar();
+            chars.AddCharList(new Msg_CharInfo { CharId = npc.id, ObjType = (int)Enum_ObjType.OBT_NPC, ModelId = npc.id, PosX = at[0], PosY = at[1],
+                PosZ = at[2], Orientation = 180, SceneId = role.SceneServerId, Name = npc.monsterName, Lv = npc.lv, MaxHP = 1, HP = 1 });
+            return chars;
+        }
+
+        // The master chooses the gang's beast (gang_beast_conf's constant7[index]); the members in
+        // the home see it appear.
+        void ActivateBeast(Role me, int index)
+        {
+            int[] beasts = Config.GetConstant("gang_beast_conf").constant7;
+            if (me.Guild == null || me.Guild.BeastId > 0 || Gang.Job(me) != (int)Enum_GangJobType.GANG_JOB_MASTER || index < 0 || index > 2)
+                return;
+            me.Guild.BeastId = beasts[index];
+            me.Guild.BeastExp = 0;
+            foreach (Role member in Gang.Members(me.Guild))
+            {
+                Session s = Server.SessionOf(member.PlayerId);
+                if (s == null)
+                    continue;
+                SendBeast(s);
+                if (member.SceneOwner == me.Guild.Id)
+                    s.Send(BeastNpc(member));
+            }
+        }
+
+        // The gang's beast as the role sees it (its feeds today); nothing while the gang has none.
+        void SendBeast(Session session)
+        {
+            Role me = session.Role;
+            if (me.Guild == null || me.Guild.BeastId <= 0)
+                return;
+            session.Send(new GCRetGangBeastInfo { GangBeastId = me.Guild.BeastId, GangBeastName = Config.GetBeastBase(me.Guild.BeastId).name,
+                GangBeastExp = me.Guild.BeastExp, GangBeastFeedNum = me.GangBeastFeedDay == DateTime.Today ? me.GangBeastFeeds : 0,
+                GangBeastDevilTime = me.Guild.BeastDevilTime });
+        }
+
+        // A member feeds the beast one of its row's grasses (the Nth gives gang_beast_glassN's exp)
+        // while feeds are left today; the exp past a level's levelExp raises it to the next row.
+        void Feed(Session session, int grass, int count)
+        {
+            Role me = session.Role;
+            BeastBase beast = me.Guild != null ? Config.GetBeastBase(me.Guild.BeastId) : null;
+            int index = beast != null ? Array.IndexOf(beast.grassId, grass) : -1;
+            if (me.GangBeastFeedDay != DateTime.Today)
+                me.GangBeastFeeds = 0;
+            me.GangBeastFeedDay = DateTime.Today;
+            count = Math.Min(count, Math.Min(Bag.Count(me, grass), (int)Config.GetConstant("gang_beast_conf").constant3 - me.GangBeastFeeds));
+            if (grass > 0 && index >= 0 && index < 3 && count > 0)
+            {
+                Server.Area<Bag>().TakeItem(session, grass, count);
+                me.GangBeastFeeds += count;
+                me.Guild.BeastExp += count * (int)Config.GetConstant("gang_beast_glass" + (index + 1)).constant6;
+                while (beast.nextLevelId > 0 && me.Guild.BeastExp >= beast.levelExp)
+                {
+                    me.Guild.BeastExp -= beast.levelExp;
+                    me.Guild.BeastId = beast.nextLevelId;
+                    beast = Config.GetBeastBase(beast.nextLevelId);
+                }
+            }
+            SendBeast(session);
+        }
+
+        // A meditation whose time is up ends; the gang's truck is shown where it is, and at its
+        // end brings its funds; while the role pours, a bubble comes every few seconds (gang_tree's constant7[7]) to a free place.
         public override void Tick(Session session)
         {
             Role me = session.Role;
             long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            // A meditation whose time is up ends.
+            if (me.Dazuo != null && now >= me.DazuoUntil)
+            {
+                me.Dazuo = null;
+                session.Send(new GCGatherStop { Gtype = DazuoGather, RetCode = 0 });
+            }
+            if (me.Guild != null && me.Guild.TruckAt > 0)
+                TruckGoes(session, me.Guild, now);
             if (!me.GangTreePour || me.Guild == null || now < me.GangTreeBubbleAt + Tree(7) * 1000L || me.GangTreeBubbles.Count >= Bubbles)
                 return;
             me.GangTreeBubbleAt = now;

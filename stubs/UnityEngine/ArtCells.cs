@@ -1,9 +1,9 @@
 // Stand-in for the Unity engine (UnityEngine.dll): the rows of cells that missing art held. A prefab
 // the build lacks is a blank placeholder (Assets.cs); where the game's code counts the cells that the
 // prefab held under one of its objects, the placeholder has that many blank children (Transform.cs),
-// each carrying the script asked of it and named by its index. Keyed by the asset's name and the object's path under it; the
+// each carrying the script asked of it and named by its index (or from a first number, FirstNames). Keyed by the asset's name and the object's path under it; the
 // counts are those the code states; a * in a path stands for any one object's name. A script's inspector
-// array (Script.field) holds as many blank objects.
+// array (Script.field) holds as many blank objects. The objects the art held inactive start so.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -29,13 +29,40 @@ namespace UnityEngine
             { "ChargeExtroInfoItem/Info/Rewards", 4 },  // a charge activity tier's reward cells (ChargeExotroActivityItem)
             { "BossheadInMain/1_HPBar", 5 },        // the boss bar's five segments, a fifth of the hp each (BossHeadInMain)
             { "RandSubPanel/TopThree/Normal", 3 },          // a board's top three (RandSubPanel's RandTopN, ranks 1-3)
+            { "XunXianPanel/3_equiped/ScrollView/Grid", 2 },    // the worn treasures' pages (XunXianPanel.equipPageNum)
+            { "XunXianPanel/3_equiped/ScrollView/Grid/*", 7 },  // a page's cells, read 0 to equipPageSlotCount, named by their slot from 1
+            { "ChatPanel/11_EmotionPanel/4_EmotionPanel/ScrollView/Grid", 2 },   // the emote pages (EmotionPanel.pageCount), named by their index, which OnEmotionBtnClick reads
+        };
+
+        // Rows whose cells are named by their slot from a first number rather than their index.
+        internal static readonly Dictionary<string, int> FirstNames = new Dictionary<string, int>
+        {
+            { "XunXianPanel/3_equiped/ScrollView/Grid/*", 1 },  // XunXianEquipCell reads its slot from its name
+        };
+
+        // The objects the art held inactive (asset name first, then the path under it): a placeholder
+        // made for one starts inactive.
+        internal static readonly HashSet<string> Inactive = new HashSet<string>
+        {
+            "SkillPanel/FabaoSkillPanel",   // the fabao tab, whose button SkillPanel always hides
         };
 
         /// <summary>The cells the art held under the object at this path (asset name first), 0 for none.</summary>
         internal static int Count(string path)
         {
+            return Find(Counts, path);
+        }
+
+        /// <summary>The name of the first cell under the object at this path: 0 unless FirstNames says.</summary>
+        internal static int First(string path)
+        {
+            return Find(FirstNames, path);
+        }
+
+        static int Find(Dictionary<string, int> rows, string path)
+        {
             string[] parts = path.Split('/');
-            foreach (KeyValuePair<string, int> cells in Counts)
+            foreach (KeyValuePair<string, int> cells in rows)
             {
                 string[] key = cells.Key.Split('/');
                 if (key.Length != parts.Length) continue;

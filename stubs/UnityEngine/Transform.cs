@@ -118,18 +118,25 @@ namespace UnityEngine
         }
 
         // Missing art that held a row of cells under this object (ArtCells): the placeholder has them,
-        // blank and named by their index, from the first time the code counts its children.
+        // blank and named by their index (or from ArtCells.FirstNames), from the first time the code counts its children.
         void AddArtCells()
         {
             if (!m_GameObject.m_Placeholder || m_ArtCellsAdded) return;
             m_ArtCellsAdded = true;
+            string path = ArtPath();
+            int count = path != null ? ArtCells.Count(path) : 0;
+            while (m_Children.Count < count)
+                NewPlaceholderChild((m_Children.Count + ArtCells.First(path)).ToString());
+        }
+
+        // This object's path in the missing art it belongs to (asset name first), or null.
+        string ArtPath()
+        {
             string below = "";
             Transform t = this;
             for (; t != null && t.m_GameObject.m_Placeholder && t.m_GameObject.m_ArtName == null; t = t.m_Parent)
                 below = "/" + t.name + below;
-            int count = t != null && t.m_GameObject.m_ArtName != null ? ArtCells.Count(t.m_GameObject.m_ArtName + below) : 0;
-            while (m_Children.Count < count)
-                NewPlaceholderChild(m_Children.Count.ToString());
+            return t != null && t.m_GameObject.m_ArtName != null ? t.m_GameObject.m_ArtName + below : null;
         }
 
         // Missing art holds the children that the scripts on its placeholders above name by path
@@ -154,6 +161,7 @@ namespace UnityEngine
         public Transform GetChild(int index)
         {
             if (index < 0) throw new UnityException("Transform child out of bounds");
+            AddArtCells();
             // A placeholder's children are unknown art: the ones asked for are blank.
             while (index >= m_Children.Count && m_GameObject.m_Placeholder)
                 NewPlaceholderChild(m_GameObject.name + "_" + m_Children.Count);
@@ -169,6 +177,7 @@ namespace UnityEngine
             go.layer = m_GameObject.layer;
             go.m_Transform.m_Parent = this;
             m_Children.Add(go.m_Transform);
+            go.m_ActiveSelf = !ArtCells.Inactive.Contains(go.m_Transform.ArtPath());
             EngineRuntime.UpdateActiveState(go);
             return go.m_Transform;
         }

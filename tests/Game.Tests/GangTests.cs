@@ -17,6 +17,7 @@ public class GangTests : IDisposable
     const string Mine = Panel + "/MyGangDetailPanel(Clone)";
     const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
     const string Confirm = "/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/";
+    const string Beast = "/UI Root/Camera/StretchObj/GangBeastPanel(Clone)/";
 
     readonly GameFixture m_game;
     readonly int m_level;
@@ -38,6 +39,10 @@ public class GangTests : IDisposable
             Click(Title + "/BtnClose");
         if (UIControl.GetPanel(Panels.GangTreePanel) != null)
             Click("/UI Root/Camera/StretchObj/GangTreePanel(Clone)/1_CloseBtn");
+        if (UIControl.GetPanel(Panels.GangBeastPanel) != null)
+            Click(Beast + "0_TotalPart/1_BackBtn");
+        if (UIControl.GetPanel(Panels.GangActiveBeastPanel) != null)
+            Click("/UI Root/Camera/StretchObj/GangActiveBeastPanel(Clone)/1_CloseBtn");
         if (CopySceneManager.Instance.IsGangHomeScene())
         {
             ToGSCopyFunctions.LeaveCopy();
@@ -491,10 +496,7 @@ public class GangTests : IDisposable
         string tree = "/UI Root/Camera/StretchObj/GangTreePanel(Clone)";
         string points = tree + "/4_ProgressBar/1_ProgressBar/3_Label";
         int most = GangManager.Instance.GangTreeMaxPoint;
-        Click(Main + "/FuncModule/StayDisplay/GangHome/HomeBtn/GangTree");
-        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90000 /FunctionBtn/Label: " + Text(302239)), 10f));
-        m_game.Player.Run(2f);
-        Click(Title + "/Grid/90000 /FunctionBtn", 1f);
+        HomeNpc("GangTree", 302239);
         Assert.True(m_game.RunUntil(() => Label(points) == Text(522789, "0/" + most)));
         Assert.Equal(GangManager.Instance.GangTreeMaxPrayCount.ToString(), Label(tree + "/3_PrayTrainBtn/CountLabel"));
 
@@ -539,6 +541,7 @@ public class GangTests : IDisposable
             Assert.Equal(500079, lead.Receive<GCAskPrayGangTreeRet>().RetCode);
 
             Say(lead, "@@giveitem " + tree[0] + " 10");
+            Assert.True(m_game.RunUntil(() => Bag.Count(role, tree[0]) == 10));
             int trainings = 0;
             while (role.GangTreePoint < tree[3])
             {
@@ -557,6 +560,163 @@ public class GangTests : IDisposable
             Assert.Equal(1, Bag.Count(role, Config.GetUnionBase(1).treeappleID[0]));
             lead.Send(new CGAskGangTreeFruit());
             Assert.Equal(500044, lead.Receive<GCAskGangTreeFruitRet>().RetCode);
+        }
+    }
+
+    // The home's HUD button leads to this NPC; its function button is clicked.
+    void HomeNpc(string button, int function)
+    {
+        Click(Main + "/FuncModule/StayDisplay/GangHome/HomeBtn/" + button);
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90000 /FunctionBtn/Label: " + Text(function)), 10f));
+        m_game.Player.Run(2f);
+        Click(Title + "/Grid/90000 /FunctionBtn", 1f);
+    }
+
+    // Job 98: the meditation NPC opens GangDaZuoPanel with its three kinds; one that costs ingots
+    // shows the game's tip without them; the free one starts, and in the circle each round sat
+    // out gives its exp.
+    [Fact]
+    public void HeroMeditatesInTheGangHome()
+    {
+        CreateGang("Cuckoos");
+        GoHome();
+        string panel = "/UI Root/Camera/StretchObj/GangDaZuoPanel(Clone)/3_DaZuo/";
+        Constant free = Config.GetConstant("gang_dazuo_1"), paid = Config.GetConstant("gang_dazuo_2");
+        HomeNpc("GangDaZuo", 302237);
+        Assert.True(m_game.RunUntil(() => Label(panel + "1_DaZuo/3_InfoLabel") == free.constant1));
+        Assert.Equal(string.Format(paid.constant1, paid.constant7[1]), Label(panel + "2_DaZuo/3_InfoLabel"));
+        // Without ingots (other tests may have paid some in).
+        lock (m_game.Server.Game)
+            foreach (ItemDef.VirtualType ingots in new[] { ItemDef.VirtualType.INGOT, ItemDef.VirtualType.BINDINGOT })
+                m_game.Server.Game.Area<Bag>().TakeMoney(m_game.Server.Game.SessionOf(Hero.PlayerId), ingots, Bag.Money(Hero, ingots));
+        m_game.Player.Run(0.5f);
+        Click(panel + "2_DaZuo/4_DaZuoBtn", 1f);
+        Assert.True(GameFixture.Shows(Text(7505)));
+        Assert.Null(Hero.Dazuo);
+
+        HomeNpc("GangDaZuo", 302237);
+        Click(panel + "1_DaZuo/4_DaZuoBtn", 1f);
+        string cell = "/UI Root/Camera/StretchObj/GangDaZuoCell(Clone)";
+        Assert.True(m_game.RunUntil(() => At(cell) != null));
+        int exp = Hero.Exp;
+        Click(cell);
+        Assert.True(m_game.RunUntil(() => Hero.Exp == exp + free.constant7[0] && GangManager.Instance.GangDaZuoExp == free.constant7[0], free.constant7[3] + 3f));
+    }
+
+    // Job 101: in the home the map's list leads to the truck's NPC; sent out, the truck shows on
+    // the mini map as it goes and at its end brings the gang its funds; a second one the same day
+    // shows the game's tip.
+    [Fact]
+    public void MasterSendsTheGangTruck()
+    {
+        CreateGang("Geese");
+        GoHome();
+        int[] truck = Config.GetConstant("gang_truck").constant7;
+        int funds = Hero.Guild.Wealth;
+        TruckNpc();
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains(": map_biaoche")));
+        Assert.True(m_game.RunUntil(() => Hero.Guild.Wealth == funds + truck[5] && !m_game.Screen().Contains(": map_biaoche"), truck[4] + 3f));
+
+        TruckNpc();
+        Assert.True(GameFixture.Shows(Text(500081)));
+        Assert.Equal(funds + truck[5], Hero.Guild.Wealth);
+    }
+
+    // The home's truck NPC, first on the world map's list, and its function button.
+    void TruckNpc()
+    {
+        Click("/UI Root/Camera/MapModule/MapBtn", 1f);
+        Click("/UI Root/Camera/StretchObj/WorldMapPanel(Clone)/5_Current/3_ScrollView/Grid/MapNpcItem(Clone)");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90000 /FunctionBtn/Label: " + Text(302238)), 10f));
+        m_game.Player.Run(2f);
+        Click(Title + "/Grid/90000 /FunctionBtn", 1f);
+    }
+
+    // Job 96: the gang home panel's welfare button gives the day's welfare of the gang's level
+    // (its UnionBase items) once; a second time the game's tip says it was taken.
+    [Fact]
+    public void HeroTakesTheDaysWelfareOnce()
+    {
+        CreateGang("Swans");
+        UnionBase level = Config.GetUnionBase(1);
+        int item = level.welfareID[0], count = Bag.Count(Hero, item);
+        Click(Mine + "/1_GangInfoPart/3_ButtonsPart/6_GangBuild");
+        Click(Mine + "/GangHomePanel(Clone)/10_GangWelfare", 1f);
+        Assert.True(GameFixture.Shows(Text(4014)));
+        Assert.True(m_game.RunUntil(() => ItemHelper.GetItemCount(item, true) == count + level.welfareCount[0]));
+
+        Click(Mine + "/GangHomePanel(Clone)/10_GangWelfare", 1f);
+        Assert.True(GameFixture.Shows(Text(500044)));
+        Assert.Equal(count + level.welfareCount[0], Bag.Count(Hero, item));
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Bag>().TakeItem(m_game.Server.Game.SessionOf(Hero.PlayerId), item, level.welfareCount[0]);
+    }
+
+    // Job 100: in the home the master's beast button offers the three beasts; the one chosen
+    // stands in the home, and its NPC opens GangBeastPanel; a grass the hero lacks shows the game's
+    // tip, one he has gives its exp and uses one of the day's feeds.
+    [Fact]
+    public void MasterChoosesTheGangBeastAndFeedsIt()
+    {
+        CreateGang("Cranes");
+        GoHome();
+        Constant conf = Config.GetConstant("gang_beast_conf");
+        BeastBase beast = Config.GetBeastBase(conf.constant7[0]);
+        int grass = beast.grassId[0], feeds = (int)conf.constant3, count = Bag.Count(Hero, grass);
+        m_game.Gm("giveitem " + grass + " 1");
+        Click(Main + "/FuncModule/StayDisplay/GangHome/HomeBtn/GangMonster", 1f);
+        string choose = "/UI Root/Camera/StretchObj/GangActiveBeastPanel(Clone)/";
+        Assert.Equal(beast.name, Label(choose + "3_Beast/1_Title/Label"));
+        Assert.Equal(Config.GetBeastBase(conf.constant7[1]).name, Label(choose + "4_Beast/1_Title/Label"));
+        Click(choose + "3_Beast/4_ActiveBtn");
+        Click(Confirm + "0_OKButton", 1f);
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("object /_6_NPC/NPC_Friend/" + beast.name + " at")));
+
+        HomeNpc("GangMonster", 302244);
+        string feed = Beast + "2_FeedPanel/";
+        Assert.True(m_game.RunUntil(() => Label(feed + "0_ModelShow/3_Exp/3_ExpLabel") == "0/" + beast.levelExp));
+        Assert.Equal(Text(522759, feeds, feeds), Label(feed + "1_Feed/1_Times/Label"));
+        Assert.Equal(Config.GetItem(beast.grassId[1]).name, Label(feed + "1_Feed/3_FeedItem/4_NameLabel"));
+        Click(feed + "1_Feed/3_FeedItem/7_FeedBtn");
+        Assert.True(GameFixture.Shows(Text(6621)));
+        Click(feed + "1_Feed/2_FeedItem/7_FeedBtn", 1f);
+        int exp = (int)Config.GetConstant("gang_beast_glass1").constant6;
+        Assert.True(m_game.RunUntil(() => Label(feed + "0_ModelShow/3_Exp/3_ExpLabel") == exp + "/" + beast.levelExp
+            && Label(feed + "1_Feed/1_Times/Label") == Text(522759, feeds - 1, feeds)));
+        Assert.Equal(count, Bag.Count(Hero, grass));
+    }
+
+    // The beast's rules: chosen once, by the master; a feed beyond the day's or of a grass not its
+    // own gives nothing; the exp past a level's raises the beast to its next row; the master clears
+    // its devil.
+    [Fact]
+    public void TheGangBeastKeepsItsRules()
+    {
+        using (OtherPlayer lead = Leader(m_game, "Lead100", "Kites"))
+        {
+            Role role = m_game.Server.Game.InGame.Find(s => s.Role.Name == "Lead100").Role;
+            int[] beasts = Config.GetConstant("gang_beast_conf").constant7;
+            BeastBase first = Config.GetBeastBase(beasts[0]);
+            int grass = first.grassId[2], exp = (int)Config.GetConstant("gang_beast_glass3").constant6;
+            lead.Send(new CGGangActiveBeast { BeastId = 0 });
+            Assert.Equal(first.id, lead.Receive<GCRetGangBeastInfo>().GangBeastId);
+            lead.Send(new CGGangActiveBeast { BeastId = 1 });
+            lead.Send(new CGGangAskBeastInfo());
+            Assert.Equal(first.id, lead.Receive<GCRetGangBeastInfo>().GangBeastId);
+
+            Say(lead, "@@giveitem " + grass + " 5");
+            Say(lead, "@@giveitem " + Config.GetUnionBase(1).welfareID[0] + " 1");
+            Assert.True(m_game.RunUntil(() => Bag.Count(role, grass) == 5));
+            lead.Send(new CGGangBeastFeed { GrassId = Config.GetUnionBase(1).welfareID[0], GrassNum = 1 });
+            Assert.Equal(0, lead.Receive<GCRetGangBeastInfo>().GangBeastFeedNum);
+            lead.Send(new CGGangBeastFeed { GrassId = grass, GrassNum = 2 });
+            GCRetGangBeastInfo fed = lead.Receive<GCRetGangBeastInfo>();
+            Assert.Equal(new[] { first.nextLevelId, 2 * exp - first.levelExp, 2 }, new[] { fed.GangBeastId, fed.GangBeastExp, fed.GangBeastFeedNum });
+            lead.Send(new CGGangBeastFeed { GrassId = grass, GrassNum = 5 });
+            Assert.Equal(Config.GetConstant("gang_beast_conf").constant3, lead.Receive<GCRetGangBeastInfo>().GangBeastFeedNum);
+            Assert.Equal(5 - (int)Config.GetConstant("gang_beast_conf").constant3, Bag.Count(role, grass));
+            lead.Send(new CGGangClearDevil());
+            Assert.True(lead.Receive<GCRetGangBeastInfo>().GangBeastDevilTime > 0);
         }
     }
 }

@@ -11,6 +11,9 @@ public class GrowthTests
     const string Func = "/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position";
     const string Fabao = "/UI Root/Camera/StretchObj/FabaoPanel(Clone)";
     const string Wing = "/UI Root/Camera/StretchObj/WingPanel(Clone)";
+    const string Titles = "/UI Root/Camera/StretchObj/SocialPanel(Clone)/TitlePanel";
+    const string CardPanel = "/UI Root/Camera/StretchObj/CardPanel(Clone)";
+    const string Hunt = "/UI Root/Camera/StretchObj/XunXianPanel(Clone)";
     const int RefineStone = 602001;
 
     readonly GameFixture m_game;
@@ -148,5 +151,184 @@ public class GrowthTests
                 Click(Func + "/PutAwayBtn");
             m_game.Gm("levelup " + level);
         }
+    }
+
+    // Job 33: level 50 brings the second title, which NewTitlePanel shows; the title page of the
+    // social panel lists both of its kind, and the one put on is worn on the hero's name board.
+    [Fact]
+    public void ANewTitlePopsAndIsWorn()
+    {
+        int level = PersonControl.Instance.level;
+        TitleDefine second = Config.GetTitleDefine(2);
+        string item = Titles + "/RightPart/CertainType/ScrollView/Table/TitleItem(Clone)#2/BaseInfo/";
+        try
+        {
+            m_game.Gm("levelup 50");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(second.titleName1)
+                && GameObject.Find("/UI Root/Camera/StretchObj/NewTitlePanel(Clone)/1_Info/20_NameLabel") != null));
+            Assert.True(Hero.Titles.ContainsKey(2));
+
+            OpenFunc("Grid2/SocialBtn");
+            Click("/UI Root/Camera/StretchObj/SocialPanel(Clone)/TabMenu/TitleButton");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Titles + "/LeftPart/ScrollView/Grid/TitleTypeItem(Clone)#2") != null));
+            m_game.Player.Run(0.5f);
+            Assert.Contains("TitlePanel/LeftPart/ScrollView/Grid/TitleTypeItem(Clone)#2/TypeName: " + Text(302309) + " (2/2)", m_game.Screen());
+            Click(Titles + "/LeftPart/ScrollView/Grid/TitleTypeItem(Clone)#2");
+            Assert.Equal("初出茅庐", Label(Titles + "/RightPart/CertainType/ScrollView/Table/TitleItem(Clone)/BaseInfo/Name"));
+            Assert.Contains("Table/TitleItem(Clone)#2/BaseInfo/Name: " + second.titleName1, m_game.Screen());
+
+            Click(item + "PutOnBtn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(302308)) && PersonControl.Instance.titleID == 2));
+            Assert.Equal(2, Hero.TitleId);
+            Assert.Contains("label ForFollowTarget/PlayerTitle/PlayerTitleLabel: " + second.titleName1, m_game.Screen());
+        }
+        finally
+        {
+            TitleManager.Instance.TakeOffTitle();
+            m_game.Player.Run(0.5f);
+            if (GameObject.Find("/UI Root/Camera/StretchObj/SocialPanel(Clone)") != null)
+                Click("/UI Root/Camera/StretchObj/SocialPanel(Clone)/BackBtn");
+            m_game.Player.Run(0.5f);
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+            m_game.Gm("levelup " + level);
+        }
+    }
+
+    // Job 32: the card shop (level 45) lists its five cells; a card for card essence the hero
+    // lacks gives the game's tip; the one for ingots (which only payment gives: set here) is
+    // bought into the book of cards.
+    [Fact]
+    public void ACardIsBoughtInTheCardShop()
+    {
+        int level = PersonControl.Instance.level;
+        string shop = CardPanel + "/CardShop(Clone)/";
+        try
+        {
+            m_game.Gm("levelup 45");
+            OpenFunc("Grid1/TianshuBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(CardPanel + "/TitleBtns/Btn3") != null));
+            Click(CardPanel + "/TitleBtns/Btn3");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(shop + "ShopList/1/Name") != null));
+            Assert.Equal("青龙", Label(shop + "ShopList/1/Name"));
+            Assert.Equal("白虎", Label(shop + "ShopList/2/Name"));
+            Assert.Equal("50", Label(shop + "ShopList/2/Num"));
+
+            // No card essence: the game's tip, nothing bought.
+            Click(shop + "ShopList/2/Btn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(301833))));
+            Assert.Empty(Hero.CardGoodsBought);
+
+            lock (m_game.Server.Game)
+                Hero.BankMoney = 100;
+            Click(shop + "ShopList/1/Btn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(301815, "青龙"))));
+            Assert.Equal(Text(301830), Label(shop + "ShopList/1/Btn/Label"));
+            Assert.Equal(1, Hero.Cards[1]);
+            Assert.Equal(0, Hero.BankMoney);
+            Assert.Equal(1, CardManager.Instance.cardItems.Find(c => c.Id == 1).Num);
+        }
+        finally
+        {
+            if (GameObject.Find(CardPanel) != null)
+                Click(CardPanel + "/0_Bg/2_BtnClose");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+            m_game.Gm("levelup " + level);
+        }
+    }
+
+    // Job 31: at level 35 the treasure hunt's first place costs 1000 gold: the hunt finds a
+    // treasure and moves on to the second place, whose cost is more than the hero holds: the
+    // game's tip, nothing taken.
+    [Fact]
+    public void ATreasureHuntFindsATreasureAndMovesOn()
+    {
+        int level = PersonControl.Instance.level;
+        try
+        {
+            m_game.Gm("levelup 35");
+            m_game.Gm("money 1000");
+            OpenFunc("Grid1/XingYunBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Hunt + "/5_Buttons/BtnGoXunXian") != null));
+            m_game.Player.Run(0.5f);
+            Click(Hunt + "/5_Buttons/BtnGoXunXian");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows("青云山") && Label(Hunt + "/6_XunXian/3_Buttons/Cost/Value") == "1000"));
+            Assert.Equal("昆仑墟", Label(Hunt + "/6_XunXian/2_Map/PointList/2/NameLabel"));
+            int gold = Hero.Gold, treasures = XunXianManager.Instance.CurrentTreasureNum;
+
+            Click(Hunt + "/6_XunXian/3_Buttons/BtnXunXian");
+            Assert.True(m_game.RunUntil(() => Label(Hunt + "/6_XunXian/3_Buttons/Cost/Value") == "10000000"));
+            Assert.Equal(2, Hero.XunXianPos);
+            Assert.Equal(gold - 1000, Hero.Gold);
+            Assert.Equal(treasures + 1, XunXianManager.Instance.CurrentTreasureNum);
+            Assert.Equal(Hero.Treasures[Hero.Treasures.Count - 1].TemplateId, XunXianManager.Instance.TreasureList[0].templateId);
+
+            Click(Hunt + "/6_XunXian/3_Buttons/BtnXunXian");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(Bag.GoldShort))));
+            Assert.Equal(gold - 1000, Hero.Gold);
+            Assert.Equal(treasures + 1, Hero.Treasures.Count);
+        }
+        finally
+        {
+            if (GameObject.Find(Hunt) != null)
+                Click(Hunt + "/2_BtnClose");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+            m_game.Gm("levelup " + level);
+        }
+    }
+
+    // Job 29 (the server's rules, by a second player: the hero gets the mount from the smith's
+    // request, which MissionTests hands in): handing in mission_give_ride's mission gives its
+    // mount; a refining stone raises it to its top level, past which the game's refusal; it is
+    // ridden in the city.
+    [Fact]
+    public void TheSmithsRequestGivesAMountThatIsRaisedAndRidden()
+    {
+        using (OtherPlayer other = new OtherPlayer(m_game.Server, "Rider01"))
+        {
+            int[] give = Config.GetConstant("mission_give_ride").constant7;
+            MissionBase first = Config.GetMissionBase(Config.GetConstant("init_mission").constant2);
+            other.Send(Line("@@giveitem " + RefineStone + " 3"));
+            foreach (int[] step in new[] { new[] { 1, 3 }, new[] { 1, 2 }, new[] { first.afterTaskID, 1 }, new[] { 2, 3 }, new[] { 2, 2 } })
+            {
+                selnero.message.CGMissionUpdate update = new selnero.message.CGMissionUpdate();
+                update.TaskIndex = step[0];
+                update.OperId = step[1];
+                other.Send(update);
+                Assert.NotNull(other.Receive<selnero.message.GCMissionUpdateRet>());
+            }
+            Assert.Equal(give[0], first.afterTaskID);
+            selnero.message.GCRetRideData got = other.Receive<selnero.message.GCRetRideData>();
+            Assert.Equal(1, got.IsNewAdd);
+            Assert.Equal(give[1], got.rideInfoList[0].TempleteId);
+
+            selnero.message.CGRideLevelUp raise = new selnero.message.CGRideLevelUp();
+            raise.RideIndex = 0;
+            other.Send(raise);
+            selnero.message.GCRideLevelUpRet raised = other.Receive<selnero.message.GCRideLevelUpRet>();
+            Assert.Equal(301308, raised.LevelupResult);
+            Assert.Equal(Config.GetRideBase(give[1]).netxRideId, raised.TempleteId);
+            other.Send(raise);
+            Assert.Equal(301305, other.Receive<selnero.message.GCRideLevelUpRet>().LevelupResult);
+
+            selnero.message.CGActiveRide ride = new selnero.message.CGActiveRide();
+            ride.Index = 0;
+            other.Send(ride);
+            Assert.Equal(0, other.Receive<selnero.message.GCActiveRideRet>().RetCode);
+            Assert.Equal(1, m_game.Server.Game.SessionOf(other.PlayerId).Role.Rides[0].RideFlag);
+        }
+    }
+
+    static selnero.message.CGChatMessage Line(string text)
+    {
+        selnero.message.Msg_ChatMessage msg = new selnero.message.Msg_ChatMessage();
+        msg.ToPlayerName = string.Empty;
+        msg.ChannelType = (int)selnero.message.Enum_ChatChannelType.WORLD;
+        msg.ChatContent = text;
+        selnero.message.CGChatMessage chat = new selnero.message.CGChatMessage();
+        chat.Msg = msg;
+        return chat;
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using GameServer;
@@ -23,21 +24,52 @@ public class HudTests
     }
 
     // Job 6: the function panel opens from MainPanel, its buttons as the level opens them, and the
-    // main panel comes back when it is put away.
+    // main panel comes back when it is put away; a level gained shows the level-up popup.
     [Fact]
     public void MainFuncPanelShowsTheFunctionsTheLevelOpens()
     {
+        // Gems open at the level the "gem" constant names.
+        int gem = Config.GetConstant("gem").constant7[0];
+        m_game.Gm("levelup " + (gem - 1));
+        string screen = FunctionsShown();
+        Assert.Contains("button tween position/Grid3/SettingBtn", screen);
+        Assert.Contains("button tween position/Grid2/SkillBtn", screen);
+        Assert.DoesNotContain("button tween position/Grid2/GemBtn", screen);
+        Assert.True(m_game.RunUntil(() => !m_game.Screen().Contains("LevelUpPanel(Clone)")));
+
+        m_game.Gm("levelup " + gem);
+        Assert.Contains("panel /UI Root/Camera/StretchObj/LevelUpPanel(Clone)", m_game.Screen());
+        Assert.Contains("label HeadModule/HeadBtn/LevelLabel: " + gem, m_game.Screen());
+        Assert.Contains("button tween position/Grid2/GemBtn", FunctionsShown());
+        Assert.True(m_game.RunUntil(() => !m_game.Screen().Contains("LevelUpPanel(Clone)")));
+    }
+
+    // Job 6: the combat power a level's attributes raise (GCCombatPowerRet) shows on MainPanel and
+    // in its tip.
+    [Fact]
+    public void ARiseOfCombatPowerShows()
+    {
+        const string fc = "HeadModule/HeadBtn/FCLabel";
+        m_game.Gm("levelup 10");
+        Assert.True(m_game.RunUntil(() => Label(fc) == PersonControl.Instance.combatPower.ToString()));
+        int before = PersonControl.Instance.combatPower;
+        m_game.Gm("levelup 30");
+        Assert.True(m_game.RunUntil(() => Label("InfoParent/ValueLabel") == (PersonControl.Instance.combatPower - before).ToString()));
+        Assert.True(PersonControl.Instance.combatPower > before);
+        Assert.True(m_game.RunUntil(() => Label(fc) == PersonControl.Instance.combatPower.ToString()));
+    }
+
+    // The function panel opened from MainPanel: what `screen` showed, then put away.
+    string FunctionsShown()
+    {
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button SkillModule/LotButtonShowBtn")));
+        m_game.Player.Frame();
         m_game.Command("click " + Main + "/SkillModule/LotButtonShowBtn");
         Assert.True(m_game.RunUntil(() => GameObject.Find(Func) != null));
         string screen = m_game.Screen();
-        Assert.Contains("button tween position/Grid3/SettingBtn", screen);
-        Assert.Contains("button tween position/Grid2/SkillBtn", screen);
-        // Gems open at the level the "gem" constant names, above a new role's.
-        Assert.True(PersonControl.Instance.level < Config.GetConstant("gem").constant7[0]);
-        Assert.DoesNotContain("button tween position/Grid2/GemBtn", screen);
-
         m_game.Command("click " + Func + "/PutAwayBtn");
         Assert.True(m_game.RunUntil(() => GameObject.Find(Func) == null && GameObject.Find(Main + "/ChatModule") != null));
+        return screen;
     }
 
     // Job 6: the mini map names the scene (SceneBase) and its line (GCEnterSceneRet).
@@ -232,13 +264,29 @@ public class HudTests
         m_game.Server.Game.Area<Bag>().GiveItem(session, 602001, held);
     }
 
+    // Job 8: a buff drug the hero walks into puts its buff on the hero (MainPanel's buffs) and is
+    // gone for a while.
+    [Fact]
+    public void ABuffDrugWalkedIntoGivesItsBuff()
+    {
+        const string drug = "/_6_NPC/NPC_Friend/战意丹";
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("object " + drug + " at"), 70f));
+        Approach(drug);
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label BuffIcon/Up/BuffNum: BUFF x1")), m_game.Screen());
+        Assert.DoesNotContain("object " + drug + " at", m_game.Screen());
+    }
+
     const string Settings = "/UI Root/Camera/StretchObj/PlayerSettingPanel(Clone)";
 
+    // MainFuncPanel's Setting (the function panel opened unless another test left it open).
     void OpenSettings()
     {
-        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button SkillModule/LotButtonShowBtn")));
-        m_game.Player.Frame();
-        m_game.Command("click " + Main + "/SkillModule/LotButtonShowBtn");
+        if (!m_game.Screen().Contains("button tween position/Grid3/SettingBtn"))
+        {
+            Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button SkillModule/LotButtonShowBtn")));
+            m_game.Player.Frame();
+            m_game.Command("click " + Main + "/SkillModule/LotButtonShowBtn");
+        }
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button tween position/Grid3/SettingBtn")));
         m_game.Command("click " + Func + "/Grid3/SettingBtn");
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("panel " + Settings)));
@@ -249,11 +297,12 @@ public class HudTests
     [Fact]
     public void SwitchingRoleGoesToTheRoleListAndBackIn()
     {
-        string scene = SceneName();
+        int scene = SceneManager.Instance.CurrentSceneID;
         OpenSettings();
         m_game.Command("click " + Settings + "/5_GameSetting/Buttons/BtnChangeRole");
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(7915)._CN)));
         Confirm();
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance == null, 10f));
         EnterAsTheHero(scene);
     }
 
@@ -262,7 +311,7 @@ public class HudTests
     [Fact]
     public void LoggingInElsewhereKicksToTheLogin()
     {
-        string scene = SceneName();
+        int scene = SceneManager.Instance.CurrentSceneID;
         Role role = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role;
         using (TcpClient login = new TcpClient("127.0.0.1", m_game.Server.LoginPort))
         {
@@ -286,9 +335,12 @@ public class HudTests
             }
         }
         Confirm();
-        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button LoginRegion/QuickButton") || m_game.Screen().Contains("button EnterGameBtn"), 30f));
-        if (m_game.Screen().Contains("button LoginRegion/QuickButton"))
-            m_game.Command("click " + GameFixture.QuickButton);
+        // The login's quick login, or its login once the SDK has signed in, leads to the role list.
+        string button = null;
+        Assert.True(m_game.RunUntil(() => (button = new[] { "QuickButton", "LoginButton" }.FirstOrDefault(b => m_game.Screen().Contains("button LoginRegion/" + b))) != null
+            || OnTheRoleList(), 30f));
+        if (button != null)
+            m_game.Command("click /UI Root/Camera/QuickLoginPanel(Clone)/LoginRegion/" + button);
         EnterAsTheHero(scene);
     }
 
@@ -302,17 +354,42 @@ public class HudTests
         Confirm();
         Assert.True(m_game.RunUntil(() => PersonControl.Instance != null && PersonControl.Instance.isInit, 30f));
         Assert.Contains("label HeadModule/HeadBtn/NameLabel: " + GameFixture.RoleName, m_game.Screen());
+        CloseSignIn();
     }
 
-    // On the role list: the hero's role chosen, then Enter Game, back into the scene it left.
-    void EnterAsTheHero(string scene)
+    // On the role list: the hero's role chosen, then Enter Game, back into the scene it left (the
+    // quick login may enter the saved role by itself).
+    void EnterAsTheHero(int scene)
     {
         string hero = null;
-        Assert.True(m_game.RunUntil(() => (hero = HeroOnTheList()) != null, 30f));
-        m_game.Player.Frame();
-        m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/RoleList/" + hero + "/SelectBtn");
-        m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/EnterGameBtn");
-        Assert.True(m_game.RunUntil(() => SceneName() == scene && m_game.Screen().Contains("label HeadModule/HeadBtn/NameLabel: " + GameFixture.RoleName), 30f));
+        Func<bool> entered = () => PersonControl.Instance != null && PersonControl.Instance.isInit && SceneManager.Instance.CurrentSceneID == scene;
+        Assert.True(m_game.RunUntil(() => entered() || OnTheRoleList() && (hero = HeroOnTheList()) != null, 30f));
+        if (!entered())
+        {
+            m_game.Player.Frame();
+            m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/RoleList/" + hero + "/SelectBtn");
+            m_game.Command("click /UI Root/Camera/SelectRolePanel(Clone)/EnterGameBtn");
+        }
+        Assert.True(m_game.RunUntil(entered, 30f));
+        CloseSignIn();
+        Assert.Contains("label HeadModule/HeadBtn/NameLabel: " + GameFixture.RoleName, m_game.Screen());
+    }
+
+    // From the level that opens it, an entry into the game before the day's sign-in shows it
+    // (RewardPanel): closed.
+    void CloseSignIn()
+    {
+        const string reward = "/UI Root/Camera/StretchObj/RewardPanel(Clone)";
+        m_game.Player.Run(1f);
+        if (GameObject.Find(reward) != null)
+            m_game.Command("click " + reward + "/Other/CloseBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(reward) == null));
+    }
+
+    // The role list shown, its login connection up (Enter Game asks it for the game server).
+    bool OnTheRoleList()
+    {
+        return m_game.Screen().Contains("button EnterGameBtn") && SHJXCORE.SingletonObject<NetManager>.Instance.IsConnected(serverType.login);
     }
 
     string HeroOnTheList()

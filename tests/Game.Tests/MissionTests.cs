@@ -46,6 +46,13 @@ public class MissionTests
         return go == null ? null : go.GetComponent<UILabel>().text;
     }
 
+    // The hero's gold on the server and as the client shows it (other tests may set the server's
+    // alone).
+    bool Gold(int gold)
+    {
+        return Hero.Role.Gold == gold && PersonControl.Instance.gold == gold;
+    }
+
     // The tracker's item of the mission: its name is the row's sortIndex.
     static string Tracked(MissionBase row)
     {
@@ -72,6 +79,7 @@ public class MissionTests
     {
         string item = Tracked(row);
         Assert.True(m_game.RunUntil(() => Find(item + "/Btn") != null, 5f));
+        m_game.Player.Run(0.1f); // a new item's Start joins its click
         m_game.Command("click " + item + "/Btn");
         Assert.True(m_game.RunUntil(() => Find(Detail) != null, 15f));
         Assert.Equal(row.taskName, Text(Detail + "/Title/Label"));
@@ -108,7 +116,7 @@ public class MissionTests
             m_game.Server.Game.Area<Bag>().TakeItem(Hero, Horn, horn.maxOwnNum - horns);
 
         Go(first, 9710);
-        Assert.True(m_game.RunUntil(() => PersonControl.Instance.gold == gold + 500 && Find(Tracked(first)) == null));
+        Assert.True(m_game.RunUntil(() => Gold(gold + 500) && Find(Tracked(first)) == null));
         Assert.Equal(horns + 1, Bag.Count(role, Horn));
 
         // The smith offers the next one.
@@ -146,7 +154,7 @@ public class MissionTests
         Assert.True(m_game.RunUntil(() => Text(Tracked(second) + "/TrackingLabel") != null
             && Text(Tracked(second) + "/TrackingLabel").Contains("[u]村长"), 3f));
         Go(second, 9710);
-        Assert.True(m_game.RunUntil(() => PersonControl.Instance.gold == gold + 1300 && Find(Tracked(second)) == null));
+        Assert.True(m_game.RunUntil(() => Gold(gold + 1300) && Find(Tracked(second)) == null));
         Assert.Equal(stones - second.targetNum, Bag.Count(role, Stone));
         Assert.Contains(second.id, role.DoneMissions);
     }
@@ -174,6 +182,7 @@ public class MissionTests
         Assert.True(m_game.RunUntil(() => Find(Detail) != null, 3f));
         Assert.Equal(dragon.taskName, Text(Detail + "/Title/Label"));
         Assert.Equal(Config.GetDictionary(9709)._CN, Text(Detail + "/MissionInfo/MissionButton/Label"));
+        m_game.Player.Run(0.1f);
         m_game.Command("click " + Detail + "/MissionInfo/MissionButton");
         Assert.True(m_game.RunUntil(() => QuestManager.Instance.MissionObjDic.ContainsKey(dragon.id), 3f));
         // The tracker's item is named by the mission's state (it is done at once: a visit).
@@ -181,17 +190,344 @@ public class MissionTests
         Assert.True(m_game.RunUntil(() => Text(item() + "/TrackingLabel") != null && Text(item() + "/TrackingLabel").Contains("[u]村长"), 3f));
         Assert.Equal("【活动】" + dragon.taskName + "[-]", Text(item() + "/NameLabel"));
 
+        m_game.Player.Run(0.1f);
         m_game.Command("click " + item() + "/Btn");
         Assert.True(m_game.RunUntil(() => Text(Detail + "/MissionInfo/MissionButton/Label") == Config.GetDictionary(9710)._CN, 15f));
-        Assert.True(m_game.RunUntil(() => PersonControl.Instance.gold == gold + 1000 && !QuestManager.Instance.MissionObjDic.ContainsKey(dragon.id), 6f));
+        Assert.True(m_game.RunUntil(() => Gold(gold + 1000) && !QuestManager.Instance.MissionObjDic.ContainsKey(dragon.id), 6f));
         Assert.Contains(dragon.id, role.DoneMissions);
+        Back();
+    }
+
+    // Job 75: the activity hall's weekly entry opens WeeklyMissionPanel with the role's weekly
+    // missions: the offered one swapped for gold, accepted, finished at once for the token (refused
+    // without it) and handed in for the round's reward; the week's count goes up.
+    [Fact]
+    public void WeeklyMissionsAreSwappedAcceptedFinishedAtOnceAndHandedIn()
+    {
+        const string Hall = "/UI Root/Camera/StretchObj/ActivityPanelNew(Clone)";
+        const string Weekly = Hall + "/WeeklyMissionPanel(Clone)";
+        const string Buttons = Weekly + "/RightPart/NotFinish/Buttons";
+        const string Describe = Weekly + "/RightPart/NotFinish/MissionInfo/Labels/Describe";
+        const string SortButtons = Main + "/FuncModule/ButtonsPanel/SortButtons";
+        int[] weekly = Config.GetConstant("weekly_mission").constant7;
+        Role role = Hero.Role;
+        int level = role.Level;
+        m_game.Gm("levelup 20");  // the level of the config's Exp row that holds the weekly base
+        m_game.Gm("money 100");
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.level == 20, 3f));
+        if (Find(SortButtons + "/a_ActivityBtn") == null)
+            m_game.Command("click " + SortButtons + "/DirectionBtn");
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + SortButtons + "/a_ActivityBtn");
+        string entry = Hall + "/CopySelect/ScrollView_Right/ScrollGrid/37";
+        Assert.True(m_game.RunUntil(() => Find(entry + "/5_go") != null, 10f));
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + entry + "/5_go");
+        int done = role.WeekDone, gold = role.Gold;
+        Assert.True(m_game.RunUntil(() => Text(Weekly + "/LeftPart/WeekProgress/Label") == string.Format(Config.GetDictionary(500500)._CN, done, weekly[1]), 5f));
+
+        // Another mission for the level's share of gold.
+        MissionBase offered = Config.GetMissionBase(role.WeeklyMissionId);
+        Assert.Equal(offered.taskDesc + "(0/" + offered.targetNum + ")", Text(Describe));
+        m_game.Command("click " + Buttons + "/refreshBtn");
+        int cost = Config.GetExp(20).baseGold * weekly[2] / 1000;
+        Assert.True(m_game.RunUntil(() => Gold(gold - cost), 3f));
+        MissionBase row = Config.GetMissionBase(role.WeeklyMissionId);
+        Assert.NotEqual(offered.id, row.id);
+        Assert.True(m_game.RunUntil(() => Text(Describe) == row.taskDesc + "(0/" + row.targetNum + ")", 3f));
+
+        // Accepted; finishing at once is refused without the token (its button greyed, the
+        // server's tip), then done with it.
+        m_game.Command("click " + Buttons + "/acceptButton");
+        Assert.True(m_game.RunUntil(() => Find(Buttons + "/finishBtn") != null, 3f));
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Bag>().TakeItem(Hero, weekly[4], Bag.Count(role, weekly[4]));
+        Assert.True(m_game.RunUntil(() => !Find(Buttons + "/finishBtn").GetComponent<UIImageButton>().isEnabled, 3f));
+        CGWeeklyMissionFinishImmediately finish = new CGWeeklyMissionFinishImmediately();
+        finish.MissionIndex = WeeklyMissionPanel.Instance.CurMissionInfo.TaskIndex;
+        NetManager.Instance.SendToGameServer(finish);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(300644)._CN), 3f));
+        Assert.Equal(row.taskDesc + "(0/" + row.targetNum + ")", Text(Describe));
+        m_game.Gm("giveitem " + weekly[4] + " " + weekly[3]);
+        Assert.True(m_game.RunUntil(() => Find(Buttons + "/finishBtn").GetComponent<UIImageButton>().isEnabled, 3f));
+        m_game.Command("click " + Buttons + "/finishBtn");
+        Assert.True(m_game.RunUntil(() => Find(Buttons + "/commitButton") != null, 3f));
+        Assert.Equal(row.taskDesc + "(" + row.targetNum + "/" + row.targetNum + ")", Text(Describe));
+
+        // Handed in: the round's gold, the week's count.
+        int reward = int.Parse(Text(Weekly + "/RightPart/NotFinish/MissionInfo/Rewards/Gold/1_Value"));
+        Assert.Equal((int)(Config.GetExp(20).baseGold * (Config.GetConstant("weekly_mission_reward_gold").constant7[role.RoundDone] / 1000f) * (row.rewardRatio / 1000f)), reward);
+        m_game.Command("click " + Buttons + "/commitButton");
+        Assert.True(m_game.RunUntil(() => Gold(gold - cost + reward), 3f));
+        Assert.True(m_game.RunUntil(() => Text(Weekly + "/LeftPart/WeekProgress/Label") == string.Format(Config.GetDictionary(500500)._CN, done + 1, weekly[1]), 3f));
+        m_game.Command("click " + Hall + "/BG/CloseBtn");
+        Assert.True(m_game.RunUntil(() => Find(Hall) == null, 3f));
+        m_game.Gm("levelup " + level);
+    }
+
+    // Job 74: the activity hall's daily entry opens DailyMissionListPanel with the role's daily
+    // missions: swapped by a free refresh, one accepted, its items counted and handed in from its
+    // cell for the level's gold by its ratios; the day's reward is refused before enough are done.
+    [Fact]
+    public void DailyMissionsAreSwappedAcceptedAndHandedIn()
+    {
+        const string Hall = "/UI Root/Camera/StretchObj/ActivityPanelNew(Clone)";
+        const string Daily = Hall + "/DailyMissionListPanel(Clone)";
+        const string Cell = Daily + "/0_BasePart/1_ListScrollView/ScrollGrid/DailyMissionCell(Clone)";
+        const string SortButtons = Main + "/FuncModule/ButtonsPanel/SortButtons";
+        Role role = Hero.Role;
+        int level = role.Level;
+        m_game.Gm("levelup 20");  // the level of the config's Exp row that holds the daily base
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.level == 20, 3f));
+        MissionTab();
+        if (Find(SortButtons + "/a_ActivityBtn") == null)
+            m_game.Command("click " + SortButtons + "/DirectionBtn");
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + SortButtons + "/a_ActivityBtn");
+        string entry = Hall + "/CopySelect/ScrollView_Right/ScrollGrid/7";
+        Assert.True(m_game.RunUntil(() => Find(entry + "/5_go") != null, 10f));
+        m_game.Player.Run(0.5f);
+        m_game.Command("click " + entry + "/5_go");
+        System.Func<string> first = () => Config.GetMissionBase(role.Dailies[0].Id).taskName;
+        Assert.True(m_game.RunUntil(() => Text(Cell + "/1_Labels/1_SubType") == first(), 5f));
+        Assert.Contains("DailyMissionCell(Clone)#2/1_Labels/1_SubType: " + Config.GetMissionBase(role.Dailies[1].Id).taskName, m_game.Screen());
+        Assert.Equal(role.DailyDone + "/" + Config.GetConstant("daily_mission_base").constant7[0], Text(Daily + "/1_TopPart/1_ProgressBar/1_NumberLabel"));
+
+        // The day's reward before enough are done: the server's refusal, nothing given.
+        if (role.DailyRewarded == false && role.DailyDone < Config.GetConstant("daily_mission_base").constant7[0])
+        {
+            NetManager.Instance.SendToGameServer(new CGDailyReceiveAllReward());
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(NetModuleError.DAILY_MISSION_COUNT_ERROR)._CN), 3f));
+            Assert.False(role.DailyRewarded);
+        }
+
+        // A free refresh swaps the missions not accepted.
+        if (role.DailyRefreshes < Config.GetConstant("daily_mission_base").constant7[2])
+        {
+            string before = first();
+            m_game.Command("click " + Daily + "/0_BasePart/2_Buttons/2_RefreshAllButton");
+            Assert.True(m_game.RunUntil(() => first() != before && Text(Cell + "/1_Labels/1_SubType") == first(), 3f));
+        }
+
+        // Accepted; its items counted as the bag gets them; handed in from its cell for the level's
+        // gold by its ratios.
+        MissionBase row = Config.GetMissionBase(role.Dailies[0].Id);
+        int gold = role.Gold, done = role.DailyDone, owned = Bag.Count(role, row.taskTarget);
+        m_game.Command("click " + Cell + "/2_Buttons/2_AcceptButton");
+        Assert.True(m_game.RunUntil(() => Find(Cell + "/2_Buttons/5_FinishButton") != null || Find(Cell + "/2_Buttons/4_CompleteButton") != null, 3f));
+        Assert.Contains(role.Missions, m => m.Id == row.id);
+        if (owned < row.targetNum)
+            m_game.Gm("giveitem " + row.taskTarget + " " + (row.targetNum - owned));
+        Assert.True(m_game.RunUntil(() => Find(Cell + "/2_Buttons/4_CompleteButton") != null, 5f));
+        Assert.Equal(row.taskDesc + "(" + System.Math.Max(owned, row.targetNum) + "/" + row.targetNum + ")", Text(Cell + "/1_Labels/2_Describe"));
+        int reward = int.Parse(Text(Cell + "/3_Rewards/1_Gold/1_Value"));
+        m_game.Player.Run(0.1f);
+        m_game.Command("click " + Cell + "/2_Buttons/4_CompleteButton");
+        Assert.True(m_game.RunUntil(() => Gold(gold + reward) && role.DailyDone == done + 1, 5f));
+        Assert.Equal(System.Math.Max(owned, row.targetNum) - row.targetNum, Bag.Count(role, row.taskTarget));
+        Assert.True(m_game.RunUntil(() => Text(Daily + "/1_TopPart/1_ProgressBar/1_NumberLabel") == (done + 1) + "/" + Config.GetConstant("daily_mission_base").constant7[0], 3f));
+        m_game.Command("click " + Hall + "/BG/CloseBtn");
+        Assert.True(m_game.RunUntil(() => Find(Hall) == null, 3f));
+        m_game.Gm("levelup " + level);
+    }
+
+    // Job 79: the gang steward (NPC function GangCircle) gives a gang member the circle's mission
+    // in turn (a hero of no gang gets the game's tip); accepted, the hero holds it (given up again, the gang left, at the end).
+    [Fact]
+    public void TheGangStewardGivesAGangMemberTheCircleMissionInTurn()
+    {
+        const string Steward = "/_6_NPC/NPC_Friend/帮派总管";
+        Role role = Hero.Role;
+        MissionBase[] circle = MissionBase.m_dicValues.Values.Where(m => m.taskClassify == (int)E_QUEST_CLASS.GangCircle).OrderBy(m => m.sortIndex).ToArray();
+        MissionBase first = circle[role.GangCircleDone % circle.Length];
+        int level = System.Math.Max(System.Math.Max(role.Level, first.lvLimit), Config.GetConstant(GangManager.GANG_CREATE_LIMIT_INFO).constant7[0]);
+        MissionTab();
+        m_game.Gm("levelup " + level);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.level == level, 3f));
+        Assert.Equal(0, PersonControl.Instance.gangId);
+        Ask(Steward);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(NetModuleError.GANG_ERROR_NO_GANG)._CN), 3f));
+        Assert.Null(Find(Detail));
+        try
+        {
+            m_game.Gm("money " + GangManager.GetCreateGangMoneyLimit());
+            GangModel.instance.ReqCreateGang("Circle", 3, 0);
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.gangId > 0, 3f));
+            Ask(Steward);
+            Assert.True(m_game.RunUntil(() => Find(Detail) != null, 3f));
+            Assert.Equal(first.taskName, Text(Detail + "/Title/Label"));
+            m_game.Player.Run(0.1f);
+            m_game.Command("click " + Detail + "/MissionInfo/MissionButton");
+            Assert.True(m_game.RunUntil(() => QuestManager.Instance.MissionObjDic.ContainsKey(first.id), 3f));
+            Assert.Contains(role.Missions, m => m.Id == first.id);
+        }
+        finally
+        {
+            if (QuestManager.Instance.MissionObjDic.ContainsKey(first.id))
+                QuestManager.Instance.AskGiveUpMission(first.id, (int)Enum_taskState.MS_CONTINUE);
+            m_game.RunUntil(() => !role.Missions.Exists(m => m.Id == first.id), 3f);
+            GangModel.instance.ReqDestoryGang();
+            m_game.RunUntil(() => PersonControl.Instance.gangId == 0 && Find(Detail) == null, 5f);
+            Back();
+        }
+    }
+
+    // Where the hero stood before walking to an NPC: Back walks it there (other tests walk from there).
+    Vector3? m_from;
+
+    // Job 78: the salvation master (Constant chao_du) gives the ghost mission; to the leader of a
+    // team of two he offers to take it in, refused naming the mate who lacks the mission; once both
+    // hold it, the team is carried into the copy, and the hero leaves it for the city again.
+    [Fact]
+    public void TheSalvationMasterTakesATeamHoldingTheGhostMissionIntoItsCopy()
+    {
+        const string Master = "/_6_NPC/NPC_Friend/超度人";
+        int[] chaoDu = Config.GetConstant("chao_du").constant7;
+        MissionBase ghost = Config.GetMissionBase(chaoDu[2]);
+        CopyScene copy = Config.GetCopyScene(Config.GetCommonActivityReference(chaoDu[1]).copyID);
+        Role role = Hero.Role;
+        TeamModel team = TeamModel.Instance;
+        int level = System.Math.Max(role.Level, ghost.lvLimit), city = role.SceneId;
+        MissionTab();
+        m_game.Gm("levelup " + level);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.level == level, 3f));
+        OtherPlayer mate = new OtherPlayer(m_game.Server, "Ghost24");
+        try
+        {
+            Ask(Master, ghost.id.ToString());
+            Assert.True(m_game.RunUntil(() => Find(Detail) != null, 3f));
+            Assert.Equal(Config.GetDictionary(9709)._CN, Text(Detail + "/MissionInfo/MissionButton/Label"));
+            Assert.True(m_game.RunUntil(() => Find(Detail) == null && QuestManager.Instance.MissionObjDic.ContainsKey(ghost.id), 5f));
+
+            // The mate's team, the hero made its leader.
+            mate.Send(new CGCreateTeam());
+            mate.Send(new CGSendInvite { InviteType = Enum_InviteType.Type_LoverTeam, ToPlayerGuId = PersonControl.Instance.guid });
+            Assert.True(m_game.RunUntil(() => team.InviteList.Any(i => i.msg.FromPlayerId == mate.PlayerId), 5f));
+            team.SendAcceptInviteMsg(1, team.InviteList.First(i => i.msg.FromPlayerId == mate.PlayerId).id);
+            Assert.True(m_game.RunUntil(() => team.IsInTeam, 5f));
+            mate.Send(new CGChangeTeamLeader { NewLeader = PersonControl.Instance.playerId });
+            Assert.True(m_game.RunUntil(() => team.isLeader, 5f));
+
+            // The mate lacks the mission: the tip names it, no one moves.
+            Ask(Master);
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(308107)._CN, mate.Name)), 3f));
+            Assert.Equal(city, role.SceneId);
+
+            lock (m_game.Server.Game)
+                m_game.Server.Game.Gm(m_game.Server.Game.SessionOf(mate.PlayerId), "@@levelup " + ghost.lvLimit);
+            CGMissionUpdate accept = new CGMissionUpdate();
+            accept.SetTaskIndex(ghost.id);
+            accept.SetOperId(1);
+            mate.Send(accept);
+            Assert.True(m_game.RunUntil(() => m_game.Server.Game.SessionOf(mate.PlayerId).Role.Missions.Exists(m => m.Id == ghost.id), 3f));
+            Ask(Master);
+            Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == copy.senceId && role.Copy != null, 15f));
+            Assert.Equal(copy.senceId, m_game.Server.Game.SessionOf(mate.PlayerId).Role.SceneId);
+            ToGSCopyFunctions.LeaveCopy();
+            Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == city && role.Copy == null, 15f));
+        }
+        finally
+        {
+            if (QuestManager.Instance.MissionObjDic.ContainsKey(ghost.id))
+                QuestManager.Instance.AskGiveUpMission(ghost.id, (int)Enum_taskState.MS_CONTINUE);
+            m_game.RunUntil(() => !role.Missions.Exists(m => m.Id == ghost.id), 3f);
+            if (team.IsInTeam)
+            {
+                team.SendAskQuitTeamMsg();
+                m_game.RunUntil(() => !team.IsInTeam, 3f);
+            }
+            mate.Dispose();
+            Back();
+        }
+    }
+
+    // Job 77: the musician (NPC function JianDanQinXinAccept) refuses a hero with no team; the
+    // leader of a team of two friends invites the mate there, and its yes gives both the mission.
+    [Fact]
+    public void TheMusicianGivesTwoFriendsInATeamTheCompanionMission()
+    {
+        const string Musician = "/_6_NPC/NPC_Friend/琴师";
+        const string Confirm = "/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton";
+        MissionBase row = Config.GetMissionBase(Config.GetConstant("jian_dan_qin_xin").constant7[2]);
+        Role role = Hero.Role;
+        TeamModel team = TeamModel.Instance;
+        int level = System.Math.Max(role.Level, row.lvLimit);
+        MissionTab();
+        m_game.Gm("levelup " + level);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.level == level, 3f));
+        Assert.False(team.IsInTeam);
+        Ask(Musician);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(308008)._CN), 3f));
+        Assert.DoesNotContain(role.Missions, m => m.Id == row.id);
+
+        OtherPlayer mate = new OtherPlayer(m_game.Server, "Music24");
+        try
+        {
+            lock (m_game.Server.Game)
+                m_game.Server.Game.Gm(m_game.Server.Game.SessionOf(mate.PlayerId), "@@levelup " + row.lvLimit);
+            // Friends, by the mate's ask and the hero's yes in the game's box.
+            CGAddFriend ask = new CGAddFriend();
+            ask.FriendGuid = PersonControl.Instance.guid;
+            ask.Type = (int)Enum_FriendType.ft_friend;
+            ask.SubType = (int)Enum_FriendSubType.fst_normal;
+            ask.PlayerName = GameFixture.RoleName;
+            mate.Send(ask);
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(7026)._CN, mate.Name)), 5f));
+            m_game.Player.Run(0.2f);
+            m_game.Command("click " + Confirm);
+            Assert.True(m_game.RunUntil(() => role.Relations.ContainsKey(mate.PlayerId), 3f));
+            // The mate's team, the hero made its leader.
+            mate.Send(new CGCreateTeam());
+            mate.Send(new CGSendInvite { InviteType = Enum_InviteType.Type_LoverTeam, ToPlayerGuId = PersonControl.Instance.guid });
+            Assert.True(m_game.RunUntil(() => team.InviteList.Any(i => i.msg.FromPlayerId == mate.PlayerId), 5f));
+            team.SendAcceptInviteMsg(1, team.InviteList.First(i => i.msg.FromPlayerId == mate.PlayerId).id);
+            Assert.True(m_game.RunUntil(() => team.IsInTeam, 5f));
+            mate.Send(new CGChangeTeamLeader { NewLeader = PersonControl.Instance.playerId });
+            Assert.True(m_game.RunUntil(() => team.isLeader, 5f));
+
+            // The invite: the hero waits for the mate, who is asked and says yes.
+            Ask(Musician);
+            Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.TeamConfirmInfoPanel) != null, 3f));
+            GCJDQXInvate invite = mate.Receive<GCJDQXInvate>();
+            Assert.Equal(row.id, invite.MissionId);
+            CGJDQXReplyInvate yes = new CGJDQXReplyInvate();
+            yes.Agree = 1;
+            yes.LeaderId = invite.LeaderId;
+            yes.MissionId = invite.MissionId;
+            mate.Send(yes);
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(308016)._CN) && QuestManager.Instance.MissionObjDic.ContainsKey(row.id), 3f));
+            Assert.Null(UIControl.GetPanel(Panels.TeamConfirmInfoPanel));
+            Assert.Equal(mate.Name, MultiPlayerMissionManager.Instance.JDQXGetPartnerName());
+            Assert.True(m_game.Server.Game.SessionOf(mate.PlayerId).Role.Missions.Exists(m => m.Id == row.id));
+        }
+        finally
+        {
+            if (QuestManager.Instance.MissionObjDic.ContainsKey(row.id))
+                QuestManager.Instance.AskGiveUpMission(row.id, (int)Enum_taskState.MS_CONTINUE);
+            m_game.RunUntil(() => !role.Missions.Exists(m => m.Id == row.id), 3f);
+            if (team.IsInTeam)
+            {
+                team.SendAskQuitTeamMsg();
+                m_game.RunUntil(() => !team.IsInTeam, 3f);
+            }
+            CGDeleteFriend unfriend = new CGDeleteFriend();
+            unfriend.FriendGuid = PersonControl.Instance.guid;
+            unfriend.Type = (int)Enum_FriendType.ft_friend;
+            unfriend.SubType = (int)Enum_FriendSubType.fst_normal;
+            mate.Send(unfriend);
+            m_game.RunUntil(() => !role.Relations.ContainsKey(mate.PlayerId), 3f);
+            mate.Dispose();
+            Back();
+        }
     }
 
     // Walks (the joystick south, then a touch on the ground) to a few metres south of the NPC, in
-    // the camera's view, touches it and clicks its first function button.
-    void Ask(string npc)
+    // the camera's view, touches it and clicks its first function button (or the one named).
+    void Ask(string npc, string button = "90000 /FunctionBtn")
     {
         Vector3 at = GameObject.Find(npc).transform.position;
+        if (m_from == null)
+            m_from = PersonControl.Instance.transform.position;
         for (int i = 0; i < 10 && at.z < PersonControl.Instance.transform.position.z + 3f; i++)
         {
             m_game.Command("stick 0 -1 0.5");
@@ -200,9 +536,19 @@ public class MissionTests
         m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", at.x, at.z - 3f));
         m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f);
         m_game.Command("touch " + npc);
-        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button Grid/90000 /FunctionBtn"), 5f));
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button Grid/" + button), 5f));
         m_game.Player.Run(0.1f); // the button's Start joins its click
-        m_game.Command("click " + Title + "/Grid/90000 /FunctionBtn");
+        m_game.Command("click " + Title + "/Grid/" + button);
+    }
+
+    void Back()
+    {
+        for (int i = 0; m_from != null && i < 30 && Vector3.Distance(PersonControl.Instance.transform.position, m_from.Value) > 1f; i++)
+        {
+            Vector3 to = m_from.Value - PersonControl.Instance.transform.position;
+            m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "stick {0} {1} 0.2", to.x, to.z));
+            m_game.Player.Run(0.3f);
+        }
     }
 
     // Job 115: the guide the first pouch brings (Guide 5: getting the item) points at the bag

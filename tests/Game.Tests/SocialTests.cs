@@ -77,10 +77,14 @@ public class SocialTests : System.IDisposable
         game.Player.Run(1f);
     }
 
+    // SocialPanel's back, then MainFuncPanel put away (it goes once its tween has run).
     void CloseSocial()
     {
         game.Command("click " + Social + "BackBtn");
         game.Player.Run(0.5f);
+        if (UIControl.GetPanel(Panels.MainFuncPanel) != null)
+            game.Command("click /UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position/PutAwayBtn");
+        Assert.True(game.RunUntil(() => UIControl.GetPanel(Panels.MainFuncPanel) == null, 3f));
     }
 
     // Chooses a tab: the stand-in's toggles have no group, so one still on is clicked off first.
@@ -92,9 +96,11 @@ public class SocialTests : System.IDisposable
         game.Player.Run(1f);
     }
 
+    // A label's text, null while it is not shown.
     static string Text(string path)
     {
-        return GameObject.Find(path).GetComponent<UILabel>().text;
+        GameObject label = GameObject.Find(path);
+        return label == null ? null : label.GetComponent<UILabel>().text;
     }
 
     // Sends OnClick to the row of the grid whose labels show text, as a tap would (rows share one
@@ -140,6 +146,40 @@ public class SocialTests : System.IDisposable
     {
         game.Player.Run(0.2f);
         game.Command("click " + Confirm);
+    }
+
+    const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
+    const string Matchmaker = "/_6_NPC/NPC_Friend/红娘", Elder = "/_6_NPC/NPC_Friend/结义长老", Envoy = "/_6_NPC/NPC_Friend/阵营使者";
+
+    // Walks to a few metres south-west of the city's NPC (the joystick south, then a touch on the
+    // ground; the hero not between the camera and the NPC), touches it and waits for its menu to
+    // show the button of the function of that place in its NpcBase row (the buttons are named by it).
+    static string Button(int function)
+    {
+        return "Grid/" + (90000 + function) + " /FunctionBtn";
+    }
+
+    void Menu(string npc, int function)
+    {
+        Assert.Equal(11, SceneManager.Instance.CurrentSceneID);
+        Vector3 at = GameObject.Find(npc).transform.position;
+        for (int i = 0; i < 10 && at.z < PersonControl.Instance.transform.position.z + 3f; i++)
+        {
+            game.Command("stick 0 -1 0.5");
+            game.Player.Run(0.7f);
+        }
+        game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", at.x - 3f, at.z - 1f));
+        game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f);
+        game.Command("touch " + npc);
+        Assert.True(game.RunUntil(() => game.Screen().Contains("button " + Button(function)), 5f));
+        game.Player.Run(0.1f); // the buttons' Start joins their clicks
+    }
+
+    void AtNpc(string npc, int function)
+    {
+        Menu(npc, function);
+        game.Command("click " + Title + "/" + Button(function));
+        game.Player.Run(0.2f);
     }
 
     static void Ask(OtherPlayer from, long guid, Enum_FriendType type)
@@ -289,8 +329,13 @@ public class SocialTests : System.IDisposable
         {
             BeFriends(pal);
             Role hero = game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role;
+            // The mails other tests sent the hero go first (the list shows 30), by the game's delete-all.
+            if (hero.Mails.Count > 0)
+                MailManager.Instance.SendDeleteAllMailMsg();
+            Assert.True(game.RunUntil(() => hero.Mails.Count == 0 && MailManager.Instance.MailList.Count == 0));
             int stones = Bag.Count(hero, 602001);
-            game.Server.Game.Area<Mail>().SendSystemMail(hero, "系统", "奖励83", new int[] { 602001, 605000 }, new int[] { 2, 1 });
+            lock (game.Server.Game) // the server's areas run under its lock
+                game.Server.Game.Area<Mail>().SendSystemMail(hero, "系统", "奖励83", new int[] { 602001, 605000 }, new int[] { 2, 1 });
             CGSendPrivateMail letter = new CGSendPrivateMail();
             letter.ToPlayerguId = PersonControl.Instance.guid;
             letter.Title = string.Empty;
@@ -303,6 +348,10 @@ public class SocialTests : System.IDisposable
             Tab(Social + "TabMenu/EmailButton");
             Assert.True(game.RunUntil(() => GameFixture.Shows("奖励83")));
             Assert.True(Rows<MailReceiveItem>(Mail + "ReceivePanel/LeftPart/ScrollView/ScrollGrid") >= 2);
+            // Chosen, it is read: the list is drawn again on the server's answer.
+            Assert.True(game.RunUntil(() => Text(Mail + "ReceivePanel/RightPart/MailSender") == "系统"
+                && hero.Mails.Exists(m => m.Content == "奖励83" && m.MailStatus == (int)Enum_MailStatus.READ)));
+            game.Player.Run(0.2f);
             game.Command("click " + Mail + "ReceivePanel/RightPart/Buttons/2_ExtractButton");
             Assert.True(game.RunUntil(() => Bag.Count(hero, 602001) == stones + 2));
             Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(301056)._CN)));
@@ -329,7 +378,8 @@ public class SocialTests : System.IDisposable
         using (OtherPlayer p = new OtherPlayer(game.Server, "Bea83"))
         {
             Role role = game.Server.Game.SessionOf(p.PlayerId).Role;
-            game.Server.Game.Area<Mail>().SendSystemMail(role, "系统", "Full83", new int[] { 602001 }, new int[] { 3 });
+            lock (game.Server.Game)
+                game.Server.Game.Area<Mail>().SendSystemMail(role, "系统", "Full83", new int[] { 602001 }, new int[] { 3 });
             long guid = p.Receive<GCNotifyNewMail>().MailInfo.Guid;
             CGTakeAllAttachment take = new CGTakeAllAttachment();
             role.BagNum = role.Bag.Count;
@@ -394,7 +444,8 @@ public class SocialTests : System.IDisposable
         using (OtherPlayer b = new OtherPlayer(game.Server, "Bo82"))
         {
             Bag bag = game.Server.Game.Area<Bag>();
-            bag.GiveItem(game.Server.Game.SessionOf(a.PlayerId), 710002, 2);
+            lock (game.Server.Game)
+                bag.GiveItem(game.Server.Game.SessionOf(a.PlayerId), 710002, 2);
             CGGiveFlower give = new CGGiveFlower();
             give.PlayerGuid = b.Guid;
             give.FlowerId = 2;
@@ -419,7 +470,7 @@ public class SocialTests : System.IDisposable
         }
     }
 
-    // The NPC functions wait for the scene's NPCs: the test calls what FunctionBtn calls.
+    // At the elder of sworn brotherhood: a team swears, and breaks it again.
     [Fact]
     public void SwornBrothersAreAskedNamedAndBound()
     {
@@ -434,13 +485,13 @@ public class SocialTests : System.IDisposable
             GiveFlowers(pal, PersonControl.Instance.guid, 10);
 
             // Alone: the game's tip.
-            FriendManager.Instance.SendAskYiJieJinLan();
+            AtNpc(Elder, 0);
             Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500225)._CN)));
             Assert.Null(GameObject.Find(Terms));
 
             TeamUp(pal);
             int gold = PersonControl.Instance.gold;
-            FriendManager.Instance.SendAskYiJieJinLan();
+            AtNpc(Elder, 0);
             Assert.True(game.RunUntil(() => GameObject.Find(Terms) != null));
             foreach (string row in new string[] { "Money", "Friend", "Level", "Already", "Marriage" })
                 Assert.Equal(Config.GetDictionary(500250)._CN, Text(Terms + "Anchor_Center/" + row + "/Result"));
@@ -468,6 +519,26 @@ public class SocialTests : System.IDisposable
             Assert.Equal("Pal84", Text(Brother + "Name/Label"));
             Assert.Equal("桃园二义", Text(Brother + "Title/Label"));
             CloseSocial();
+
+            // The elder's own title: two words (four bytes of code page 936) before the group's
+            // last; one word shows the game's tip.
+            AtNpc(Elder, 2);
+            Assert.True(game.RunUntil(() => GameObject.Find(Name) != null));
+            Assert.Equal("义", Text(Name + "ContentGet/Input1/Name2"));
+            game.Player.Run(0.2f);
+            game.Command("type " + Name + "ContentGet/Input1 大");
+            game.Command("click " + Name + "OKButton");
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500240)._CN)));
+            game.Command("type " + Name + "ContentGet/Input1 大哥弟");
+            Assert.Equal("大哥", GameObject.Find(Name + "ContentGet/Input1").GetComponent<UIInput>().value);
+            game.Command("click " + Name + "OKButton");
+            Assert.True(game.RunUntil(() => PersonControl.Instance.jieYiSubName == "大哥义"));
+            Assert.True(game.RunUntil(() => UIControl.GetPanel(Panels.SetJieYiNamePanel) == null));
+
+            AtNpc(Elder, 1);
+            Yes();
+            Assert.True(game.RunUntil(() => PersonControl.Instance.jieYiName == string.Empty));
+            Assert.Equal(string.Empty, pal.Receive<GCJieYiInfo>().Name);
         }
     }
 
@@ -494,12 +565,10 @@ public class SocialTests : System.IDisposable
         Assert.True(game.RunUntil(() => PersonControl.Instance.marriageTime > 0 && PersonControl.Instance.mateName == mate.Name));
     }
 
-    // The NPC's divorce (FunctionBtn opens DivorceTypePanel): the free divorce, the mate agrees.
+    // The matchmaker's divorce (DivorceTypePanel): the free divorce, the mate agrees.
     void Divorce(OtherPlayer mate)
     {
-        UIControl.Instance.Init(UIControl.SecendLevelUIType.DivorceTypePanel);
-        UIControl.GetPanel(Panels.DivorceTypePanel).Show();
-        game.Player.Run(0.2f);
+        AtNpc(Matchmaker, 1);
         game.Command("click /UI Root/Camera/StretchObj/DivorceTypePanel(Clone)/Button1");
         Assert.NotNull(mate.Receive<GCDivorce>());
         CGReplyDivorce agree = new CGReplyDivorce();
@@ -508,14 +577,38 @@ public class SocialTests : System.IDisposable
         Assert.True(game.RunUntil(() => PersonControl.Instance.marriageTime == 0));
     }
 
+    // The hero proposes at the matchmaker to a friend in its team (FriendManager.SendPropose reads
+    // the partner's level from the scene's copy, which follows the partner's rise).
     [Fact]
     public void AProposalSaidYesMarriesAndADivorceAgreedEndsIt()
     {
         const string Marriage = Friends + "RightPanel/RelationshipPanel/Marriage/Info/";
         using (OtherPlayer mate = new OtherPlayer(game.Server, "Mate85"))
         {
-            Marry(mate);
-            Assert.Equal(0, Bag.Count(game.Server.Game.SessionOf(mate.PlayerId).Role, 710003));
+            // The matchmaker's proposal, alone: the game's tip.
+            game.Gm("levelup 10");
+            Assert.True(game.RunUntil(() => PersonControl.Instance.level >= 10));
+            AtNpc(Matchmaker, 0);
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500306)._CN)));
+
+            game.Gm("giveitem 710003 1");
+            Assert.True(game.RunUntil(() => ItemHelper.GetItemCount(710003, true) > 0));
+            int rings = ItemHelper.GetItemCount(710003, true);
+            BeFriends(mate);
+            GiveFlowers(mate, PersonControl.Instance.guid, 10);
+            TeamUp(mate);
+            Assert.True(game.RunUntil(() => SpriteManager.Instance.GetOtherPlayer(mate.PlayerId) != null));
+            AtNpc(Matchmaker, 0);
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500310)._CN)));
+            Gm(mate, "levelup 10");
+            Assert.True(game.RunUntil(() => SpriteManager.Instance.GetOtherPlayer(mate.PlayerId).level == 10));
+            AtNpc(Matchmaker, 0);
+            Assert.NotNull(mate.Receive<GCPropose>());
+            CGReplyPropose yes = new CGReplyPropose();
+            yes.Accepted = 1;
+            mate.Send(yes);
+            Assert.True(game.RunUntil(() => PersonControl.Instance.marriageTime > 0 && PersonControl.Instance.mateName == mate.Name));
+            Assert.True(game.RunUntil(() => ItemHelper.GetItemCount(710003, true) == rings - 1));
 
             // The couple's tab shows the mate.
             OpenSocial();
@@ -617,7 +710,7 @@ public class SocialTests : System.IDisposable
         }
     }
 
-    // The NPC function OrderWedding calls WeddingManager.AskWeddingOrder(true).
+    // The matchmaker's OrderWedding (WeddingManager.AskWeddingOrder).
     [Fact]
     public void AWeddingIsOrderedItsGuestsInvitedAndItBegins()
     {
@@ -631,7 +724,7 @@ public class SocialTests : System.IDisposable
             BeFriends(guest);
             game.Gm("money 5000");
             int gold = PersonControl.Instance.gold;
-            WeddingManager.Instance.AskWeddingOrder(true);
+            AtNpc(Matchmaker, 2);
             Assert.True(game.RunUntil(() => GameObject.Find(Order) != null));
             Assert.Equal(string.Format(Config.GetDictionary(500348)._CN, 30), Text(Order + "TipLabel"));
             Assert.Equal(string.Format(Config.GetDictionary(500399)._CN, 5000), Text(Order + "OKButton/Label"));
@@ -657,13 +750,15 @@ public class SocialTests : System.IDisposable
             Assert.Equal(GameFixture.RoleName, guest.Receive<GCReceivedWeddingInvationList>().invitationList[0].ManName);
             game.Command("click /UI Root/Camera/StretchObj/WeddingInvitePanel(Clone)/CloseBtn");
 
-            // Ordering again: the game's tip, nothing else changes.
-            WeddingManager.Instance.AskWeddingOrder(true);
-            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500349)._CN)));
+            // Ordered: the matchmaker offers no second order.
+            Menu(Matchmaker, 1);
+            Assert.DoesNotContain(Button(2), game.Screen());
+            game.Command("click " + Title + "/BtnClose");
             Assert.Equal(gold - 5000, PersonControl.Instance.gold);
 
             // Its half hour passed: the couple and the guest are told.
-            game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.Wedding.OrderTime -= 30 * 60000;
+            lock (game.Server.Game)
+                game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.Wedding.OrderTime -= 30 * 60000;
             Assert.Equal(0, guest.Receive<GCWeddingStartNotice>().Self);
             Assert.True(game.RunUntil(() => PersonControl.Instance.weddingState == 2 && GameFixture.Shows(Config.GetDictionary(500356)._CN)));
             game.Command("click /UI Root/Camera/StretchObj/WeddingTipsPanel(Clone)/Anchor_Bottom/1_CancelButton");
@@ -672,7 +767,119 @@ public class SocialTests : System.IDisposable
         }
     }
 
-    // The NPC function WeddingGuestEntrance opens the guests' panel (OpenUIFuncUtil).
+    // The wedding's step ends now (the test's own call on the server).
+    void EndStep(int next)
+    {
+        lock (game.Server.Game)
+            game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.Wedding.StepEnd = 0;
+        Assert.True(game.RunUntil(() => WeddingManager.Instance.CurrentWeddingState.CurentStep == next));
+    }
+
+    // An action of WeddingCopyPanel's couple buttons, sent as they send it (the panel is out of reach:
+    // the stand-in's MainPanel holds SkillBtnInMain itself, which the wedding's hall switches off).
+    static void CoupleAction(Enum_WeddingAction type)
+    {
+        CGWeddingCoupleAction msg = new CGWeddingCoupleAction();
+        msg.ActionType = (int)type;
+        NetManager.Instance.SendToGameServer(msg);
+    }
+
+    // The next of the couple's actions of this type that the player was told.
+    static GCWeddingCoupleActionRet Told(OtherPlayer p, Enum_WeddingAction type)
+    {
+        GCWeddingCoupleActionRet action = p.Receive<GCWeddingCoupleActionRet>();
+        while (action != null && action.ActionType != (int)type)
+            action = p.Receive<GCWeddingCoupleActionRet>();
+        return action;
+    }
+
+    // The couple's wedding begun: the hero enters its hall from the notice; the fireworks, the bow,
+    // a red packet a guest opens, the vote, and back in the city after the last step.
+    [Fact]
+    public void AWeddingIsHeldInItsHallStepByStep()
+    {
+        using (OtherPlayer mate = new OtherPlayer(game.Server, "Mate86b"))
+        using (OtherPlayer guest = new OtherPlayer(game.Server, "Guest86b"))
+        {
+            Marry(mate);
+            Gm(mate, "money 5000");
+            mate.Send(new CGOrderWedding());
+            Assert.Equal(0, mate.Receive<GCOrderWeddingRet>().RetCode);
+            Befriend(mate, guest);
+            mate.Send(new CGInvateToWedding { PlayerGuid = guest.Guid });
+            Assert.Equal(0, mate.Receive<GCInvateToWeddingRet>().RetCode);
+            lock (game.Server.Game)
+                game.Server.Game.SessionOf(mate.PlayerId).Role.Wedding.OrderTime -= 30 * 60000;
+
+            // The notice's OK: the hall and its first step.
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500356)._CN)));
+            game.Player.Run(0.2f);
+            game.Command("click /UI Root/Camera/StretchObj/WeddingTipsPanel(Clone)/Anchor_Bottom/0_OKButton");
+            Assert.True(game.RunUntil(() => WeddingManager.Instance.IsInMyWeddingCopy() && WeddingManager.Instance.CurrentWeddingState != null));
+            Assert.Equal(1, WeddingManager.Instance.CurrentWeddingState.CurentStep);
+            mate.Send(new CGEnterMyWedding());
+            guest.Send(new CGEnterOthersWedding { ManGuid = PersonControl.Instance.guid });
+            foreach (OtherPlayer p in new OtherPlayer[] { mate, guest })
+                p.Send(new CGEnterScene { SceneId = p.Receive<GCNotifyChangeScene>().BaseSceneId });
+            Assert.Equal(PersonControl.Instance.guid, guest.Receive<GCWeddingBaseInfo>().BaseInfo.ManGuid);
+
+            // The hero keeps 150 gold for a while (the test's own call): the first round's 100 is
+            // paid, the second round's 200 is too much and shows the game's tip.
+            game.Gm("money 1000");
+            Assert.True(game.RunUntil(() => PersonControl.Instance.gold >= 1000));
+            Session hero = game.Server.Game.SessionOf(PersonControl.Instance.playerId);
+            int kept;
+            lock (game.Server.Game)
+            {
+                kept = hero.Role.Gold - 150;
+                game.Server.Game.Area<Bag>().TakeMoney(hero, ItemDef.VirtualType.COIN, kept);
+            }
+            Assert.True(game.RunUntil(() => PersonControl.Instance.gold == 150));
+            CoupleAction(Enum_WeddingAction.PlayFirework);
+            Assert.True(game.RunUntil(() => PersonControl.Instance.gold == 50 && WeddingManager.Instance.CurrentWeddingState.Param1 == 1));
+            CoupleAction(Enum_WeddingAction.PlayFirework);
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(9556)._CN)));
+            Assert.Equal(50, PersonControl.Instance.gold);
+            lock (game.Server.Game)
+                game.Server.Game.Area<Bag>().GiveMoney(hero, ItemDef.VirtualType.COIN, kept);
+
+            // The bow: the bride agrees, and the thanks begin.
+            EndStep(2);
+            CoupleAction(Enum_WeddingAction.AskBaiTang);
+            Assert.Equal(PersonControl.Instance.guid, Told(mate, Enum_WeddingAction.AskBaiTang).PlayerGuid);
+            mate.Send(new CGWeddingCoupleAction { ActionType = (int)Enum_WeddingAction.ReplyBaiTang, Param1 = 1 });
+            Assert.True(game.RunUntil(() => WeddingManager.Instance.CurrentWeddingState.CurentStep == 3));
+
+            // A red packet (WeddingFaHongBaoPanel, its first size), opened by the guest.
+            Assert.True(game.RunUntil(() => PersonControl.Instance.gold >= 300));
+            int gold = PersonControl.Instance.gold;
+            OpenUIFuncUtil.Instance.OpenWeddingFaHongBaoPanel();
+            Assert.True(game.RunUntil(() => GameObject.Find("/UI Root/Camera/StretchObj/WeddingFaHongBaoPanel(Clone)") != null));
+            game.Player.Run(0.2f);
+            game.Command("click /UI Root/Camera/StretchObj/WeddingFaHongBaoPanel(Clone)/SendBtn");
+            GCWeddingCoupleActionRet packet = Told(guest, Enum_WeddingAction.GiveMoney);
+            Assert.Equal(300, packet.Param2);
+            Assert.True(game.RunUntil(() => PersonControl.Instance.gold == gold - 300));
+            guest.Send(new CGWeddingGuestAction { ActionType = (int)Enum_WeddingAction.OpenHongBao, Param1 = packet.Param1 });
+            Assert.Equal(300, guest.Receive<GCWeddingGuestActionRet>().Param2);
+
+            // The vote: the guest agrees, and the couple see the count.
+            EndStep(4);
+            CoupleAction(Enum_WeddingAction.VoteDongFang);
+            GCWeddingCoupleActionRet vote = Told(guest, Enum_WeddingAction.VoteDongFang);
+            guest.Send(new CGWeddingGuestAction { ActionType = (int)Enum_WeddingAction.VoteDongFang, Param1 = vote.Param1, Param2 = 1 });
+            Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(500398)._CN, 1, 1))));
+
+            // Over: back in the city.
+            lock (game.Server.Game)
+                hero.Role.Wedding.StepEnd = 0;
+            Assert.True(game.RunUntil(() => SceneManager.Instance.CurrentSceneID == 11 && PersonControl.Instance.weddingState == 0));
+            game.Player.Run(3f);
+            Divorce(mate);
+        }
+    }
+
+    // The matchmaker's WeddingGuestEntrance opens the guests' panel.
     [Fact]
     public void AGuestSeesTheInvitationAndWaitsForTheWeddingToBegin()
     {
@@ -712,7 +919,7 @@ public class SocialTests : System.IDisposable
             groom.Send(invite);
             Assert.Equal(500412, groom.Receive<GCInvateToWeddingRet>().RetCode);
 
-            OpenUIFuncUtil.Instance.OpenWeddingGuestEntrancePanel();
+            AtNpc(Matchmaker, 3);
             Assert.True(game.RunUntil(() => GameFixture.Shows("Groom86Bride86")));
             Assert.Equal("1/1", Text(Entrance + "Info/Count/Label"));
             Assert.Equal(Config.GetDictionary(500402)._CN, Text(Entrance + "EnterButton/Label"));
@@ -720,14 +927,20 @@ public class SocialTests : System.IDisposable
         }
     }
 
-    // Job 87: CampManager's sends are empty and CampModelHandle registers nothing, so the NPC
-    // functions' checks (what FunctionBtn calls) are all a player meets.
+    // Job 87, at the camps' envoy: CampManager's sends are empty and CampModelHandle registers
+    // nothing, so its checks are all a player meets: too low a level, or leaving another camp.
     [Fact]
     public void CampsRefuseTooLowALevelAndLeavingAnotherCamp()
     {
-        Assert.False(CampManager.Instance.CheckCanJoinInCamp(1));
+        int level = PersonControl.Instance.level;
+        game.Gm("levelup 39");
+        Assert.True(game.RunUntil(() => PersonControl.Instance.level == 39));
+        AtNpc(Envoy, 0);
         Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(401101)._CN)));
-        Assert.False(CampManager.Instance.CheckCanLeaveCamp(2));
+        AtNpc(Envoy, 3);
         Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(401114)._CN, Config.GetDictionary(401112)._CN))));
+        Assert.Equal(0, PersonControl.Instance.campId);
+        game.Gm("levelup " + System.Math.Max(level, 39)); // the level it found
+        Assert.True(game.RunUntil(() => PersonControl.Instance.level >= level));
     }
 }
