@@ -6,7 +6,9 @@
 // the first charge's state and its reward (TimeReward 5001), the VIP levels' rewards (VipConfig), and
 // the charge activities (Constant charge_feedback: their types, names and descriptions; each tier a
 // TimeReward row of rewardType 100 + the type, conditionParam the yuan to charge, its items the reward;
-// the first-charge group's tiers also rewardProperty, the roles in the game that made a first charge).
+// the first-charge group's tiers also rewardProperty, the roles in the game that made a first charge;
+// the heroes club's tiers conditionType a VIP level, rewardProperty the roles in the game at it, and
+// conditionParam the role's own VIP level instead of yuan).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -43,6 +45,8 @@ namespace GameServer
         const int Daily = (int)Enum_ReCharge_Type.Charge_Total_Daily, TierType = 100;
         // The first-charge group (ChargeInfoPanel's grid of aims, ShowTips 1): a tier waits for as many first charges.
         const int Group = (int)Enum_ReCharge_Type.First_Charge_Group;
+        // The heroes club (ChargeHaoXiaPanel): its tiers grouped by the VIP level and the roles at it they wait for.
+        const int Club = (int)Enum_ReCharge_Type.Heroes_Club;
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -150,8 +154,16 @@ namespace GameServer
             return Server.InGame.Count(s => s.Role.FirstCharge >= 0);
         }
 
+        // The roles in the game at the VIP level or above.
+        int Vips(int level)
+        {
+            return Server.InGame.Count(s => s.Role.VipLevel >= level);
+        }
+
         bool Reached(Role role, int type, TimeReward tier)
         {
+            if (type == Club)
+                return role.VipLevel >= tier.conditionParam && Vips(tier.conditionType) >= tier.rewardProperty;
             return Charged(role, type) >= tier.conditionParam && (type != Group || FirstCharges() >= tier.rewardProperty);
         }
 
@@ -200,13 +212,25 @@ namespace GameServer
                 tier.Sort = i;
                 tier.Kind = 1;
                 tier.ActivityType = type;
-                if (type == Group)
+                if (type == Club)
+                {
+                    tier.AddConditionType(Enum_Condition.Condition_aim_vip);
+                    tier.AddConditionTarget(rows[i].conditionType);
+                    tier.AddConditionType(Enum_Condition.Condition_aim_vip_num);
+                    tier.AddConditionTarget(rows[i].rewardProperty);
+                    tier.AddConditionType(Enum_Condition.Condition_my_vip);
+                    tier.AddConditionTarget(rows[i].conditionParam);
+                }
+                else if (type == Group)
                 {
                     tier.AddConditionType(Enum_Condition.Condition_FirstCharge_Count);
                     tier.AddConditionTarget(rows[i].rewardProperty);
                 }
-                tier.AddConditionType(Enum_Condition.Condition_Ingot_Count);
-                tier.AddConditionTarget(rows[i].conditionParam);
+                if (type != Club)
+                {
+                    tier.AddConditionType(Enum_Condition.Condition_Ingot_Count);
+                    tier.AddConditionTarget(rows[i].conditionParam);
+                }
                 foreach (KeyValuePair<int, int> item in Items(rows[i], role))
                 {
                     tier.AddRewardId(item.Key);
@@ -216,6 +240,13 @@ namespace GameServer
                 tier.RepeatReceive = 0;
                 tier.ShowTips = type == Group ? 1 : 0;
                 tier.Ext = type == Group ? FirstCharges() : charged;
+                // The club's, as HaoXiaRewardCell reads it: 1 may be taken, -1 the role's VIP too
+                // low, 0 too few roles at the VIP level; Ext those roles.
+                if (type == Club && tier.RewardState != -2)
+                {
+                    tier.RewardState = Reached(role, type, rows[i]) ? 1 : Vips(rows[i].conditionType) >= rows[i].rewardProperty ? -1 : 0;
+                    tier.Ext = Vips(rows[i].conditionType);
+                }
                 tier.Describe = ChargeDataModel.Instance.GetActivityText(type, tier);
                 list.Add(tier);
             }

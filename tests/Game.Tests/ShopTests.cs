@@ -720,6 +720,46 @@ public class ShopTests : IDisposable
         }
     }
 
+    // The heroes club (its tiers grouped by the VIP level and the roles at it they wait for): with
+    // no VIP nothing may be taken; with VIP 1 (the test sets it, as payment would) the first group
+    // fills, its VIP 1 tier gives its reward and the VIP 2 one stays not reached.
+    [Fact]
+    public void HeroesClubFollowsTheVipLevels()
+    {
+        const string tab = Acts + "/RechargeSelect/ScrollView/ScrollGrid/6";
+        const string groups = Acts + "/ChargeHaoXiaPanel(Clone)/ExtroInfo/ScrollView/ScrollGrid/";
+        string title = Dictionary(7331, 1) + Dictionary(7332, 1) + Dictionary(7333);
+        int vip = Hero.Role.VipLevel, had = Bag.Count(Hero.Role, BlueDrug);
+        ClickFunction("f_ChargeActBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(tab) != null));
+        Click(tab, 1f);
+        Assert.Equal(Dictionary(3070) + "全服VIP人数达标后按自己的VIP领取奖励", Text(Acts + "/ChargeHaoXiaPanel(Clone)/BaseInfo/Info/Labels/ActivityInfoTitle"));
+        Assert.Equal(title + "(0/1)", Text(groups + "0/Info/Title"));
+        Assert.Equal(Dictionary(7331, 2) + Dictionary(7332, 2) + Dictionary(7333) + "(0/2)", Text(groups + "1/Info/Title"));
+        Assert.Equal(Dictionary(6869), Text(groups + "0/Info/Rewards/0/Btn/Label"));
+        Click(Acts + "/0_Bg/CloseBtn");
+
+        lock (m_game.Server.Game)
+            Hero.Role.VipLevel = 1;
+        try
+        {
+            ClickFunction("f_ChargeActBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(tab) != null));
+            Click(tab, 1f);
+            Assert.Equal(title + "(1/1)", Text(groups + "0/Info/Title"));
+            Assert.Equal(Dictionary(6866), Text(groups + "0/Info/Rewards/1/Btn/Label"));
+            Assert.Equal(Dictionary(6851), Text(groups + "0/Info/Rewards/0/Btn/Label"));
+            Click(groups + "0/Info/Rewards/0/Btn", 1f);
+            Assert.Equal(had + 3, Bag.Count(Hero.Role, BlueDrug));
+            Assert.Equal(Dictionary(6850), Text(groups + "0/Info/Rewards/0/Btn/Label"));
+        }
+        finally
+        {
+            lock (m_game.Server.Game)
+                Hero.Role.VipLevel = vip;
+        }
+    }
+
     // The server's own checks: a tier not reached is refused; the daily one counts today's payments
     // and is taken once a day.
     [Fact]
@@ -739,6 +779,7 @@ public class ShopTests : IDisposable
             Assert.Equal(0, charge.TierReward(Hero, 3, 0));
             Assert.Equal(5002, charge.TierReward(Hero, 1, 2));
             Assert.Equal(5002, charge.TierReward(Hero, 2, 2));
+            Assert.Equal(5002, charge.TierReward(Hero, 6, 0));
         }
     }
 
