@@ -8,7 +8,8 @@
 // TimeReward row of rewardType 100 + the type, conditionParam the yuan to charge, its items the reward;
 // the first-charge group's tiers also rewardProperty, the roles in the game that made a first charge;
 // the heroes club's tiers conditionType a VIP level, rewardProperty the roles in the game at it, and
-// conditionParam the role's own VIP level instead of yuan).
+// conditionParam the role's own VIP level instead of yuan; the rebate (Constant charge_act_info's
+// second id, ChargeRebatePanel) is bought by payment, then each tier's yuan paid gives its reward).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,6 +32,8 @@ namespace GameServer
         public int ChargedToday;
         public DateTime ChargedDay;
         public Dictionary<int, DateTime> ChargeTiersTaken = new Dictionary<int, DateTime>();
+        // The rebates bought (ChargeDataModel.buyRebateNum): only payment buys one.
+        public int RebatesBought;
     }
 
     public class Charge : Area
@@ -160,8 +163,16 @@ namespace GameServer
             return Server.InGame.Count(s => s.Role.VipLevel >= level);
         }
 
+        // The rebate's activity type, as ChargeDataModel reads it.
+        static int Rebate()
+        {
+            return Config.GetConstant("charge_act_info").constant7[1];
+        }
+
         bool Reached(Role role, int type, TimeReward tier)
         {
+            if (type == Rebate() && role.RebatesBought == 0)
+                return false;
             if (type == Club)
                 return role.VipLevel >= tier.conditionParam && Vips(tier.conditionType) >= tier.rewardProperty;
             return Charged(role, type) >= tier.conditionParam && (type != Group || FirstCharges() >= tier.rewardProperty);
@@ -190,7 +201,11 @@ namespace GameServer
                 act.EndTime = act.StartTime + 7 * 86400 - 1;
                 if (row.Key == Group)
                     act.AddExt(FirstCharges());
-                act.HaveReward = TierRows(row.Key).Any(t => !Taken(role, row.Key, t) && Reached(role, row.Key, t)) ? 1 : 0;
+                // The rebate's third ext the rebates bought; none bought: HaveReward -1 (ChargeRebatePanel offers to buy).
+                if (row.Key == Rebate())
+                    foreach (int ext in new[] { 0, 0, role.RebatesBought })
+                        act.AddExt(ext);
+                act.HaveReward = row.Key == Rebate() && role.RebatesBought == 0 ? -1 : TierRows(row.Key).Any(t => !Taken(role, row.Key, t) && Reached(role, row.Key, t)) ? 1 : 0;
                 list.Add(act);
             }
             return list;
@@ -247,7 +262,13 @@ namespace GameServer
                     tier.RewardState = Reached(role, type, rows[i]) ? 1 : Vips(rows[i].conditionType) >= rows[i].rewardProperty ? -1 : 0;
                     tier.Ext = Vips(rows[i].conditionType);
                 }
-                tier.Describe = ChargeDataModel.Instance.GetActivityText(type, tier);
+                tier.Describe = type == Rebate() ? string.Empty : ChargeDataModel.Instance.GetActivityText(type, tier);
+                // The rebate's, as ChargeRebateItem reads it: -1 not reached, 0 may be taken, 1 taken; Payment the yuan.
+                if (type == Rebate())
+                {
+                    tier.RewardState = Taken(role, type, rows[i]) ? 1 : Reached(role, type, rows[i]) ? 0 : -1;
+                    tier.Payment = rows[i].conditionParam;
+                }
                 list.Add(tier);
             }
             return list;

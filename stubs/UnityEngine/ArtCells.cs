@@ -27,7 +27,8 @@ namespace UnityEngine
             { "FirstChargePanel/3_Info/Reward", 5 },     // the first charge's five rewards (FirstChargePanel.GetRewardId)
             { "VipPanel.poss", 3 },     // the three parts VipPanel.InitPoss moves
             { "ChargeExtroInfoItem/Info/Rewards", 4 },  // a charge activity tier's reward cells (ChargeExotroActivityItem)
-            { "ChargeHaoXiaItem/Info/Rewards", 3 },     // a heroes club group's tiers (ChargeHaoXiaItem)
+            { "ChargeHaoXiaItem/Info/Rewards", 2 },     // a heroes club group's tiers (ChargeHaoXiaItem)
+            { "ChargeRebateExoInfo/Info/Rewards", 2 },  // a rebate tier's reward cells (ChargeRebateItem)
             { "BossheadInMain/1_HPBar", 5 },        // the boss bar's five segments, a fifth of the hp each (BossHeadInMain)
             { "RandSubPanel/TopThree/Normal", 3 },          // a board's top three (RandSubPanel's RandTopN, ranks 1-3)
             { "XunXianPanel/3_equiped/ScrollView/Grid", 2 },    // the worn treasures' pages (XunXianPanel.equipPageNum)

@@ -760,6 +760,50 @@ public class ShopTests : IDisposable
         }
     }
 
+    // The rebate (Constant charge_act_info's second type): not bought, its tiers offer nothing and
+    // the panel offers to buy it (the recharge); bought and paid for (the test sets them, as
+    // payment would) a reached tier's reward goes into the bag.
+    [Fact]
+    public void RebateFollowsItsPurchase()
+    {
+        const string tab = Acts + "/RechargeSelect/ScrollView/ScrollGrid/9";
+        const string rebate = Acts + "/ChargeRebatePanel(Clone)";
+        const string tiers = rebate + "/ExtroInfo/ScrollView/ScrollGrid/";
+        int had = Bag.Count(Hero.Role, RedDrug);
+        ClickFunction("f_ChargeActBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(tab) != null));
+        Click(tab, 1f);
+        Assert.Equal(Dictionary(3073, 0), Text(rebate + "/BaseInfo/Info/Labels/PlayerNum"));
+        Assert.Equal(Dictionary(3072, 6) + "4" + Config.GetItem(RedDrug).name, Text(tiers + "0 /Info/Title"));
+        Assert.Equal(Dictionary(3072, 30) + "8" + Config.GetItem(BlueDrug).name, Text(tiers + "1 /Info/Title"));
+        Assert.DoesNotContain("ScrollGrid/0 /Btn", m_game.Screen());
+        Click(rebate + "/Btns/BtnBuy", 1f);
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Goods) != null));
+        Click(Vip + "/0_CloseBtn");
+
+        lock (m_game.Server.Game)
+        {
+            Hero.Role.RebatesBought = 1;
+            Hero.Role.ChargedTotal = 6;
+        }
+        try
+        {
+            ClickFunction("f_ChargeActBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(tab) != null));
+            Click(tab, 1f);
+            Assert.Equal(Dictionary(3073, 1), Text(rebate + "/BaseInfo/Info/Labels/PlayerNum"));
+            Assert.Equal(Dictionary(6866), Text(tiers + "1 /Btn/Label"));
+            Click(tiers + "0 /Btn", 1f);
+            Assert.Equal(had + 4, Bag.Count(Hero.Role, RedDrug));
+            Assert.Contains("sprite ExtroInfo/ScrollView/ScrollGrid/0 /Yes", m_game.Screen());
+        }
+        finally
+        {
+            lock (m_game.Server.Game)
+                Hero.Role.RebatesBought = 0;
+        }
+    }
+
     // The server's own checks: a tier not reached is refused; the daily one counts today's payments
     // and is taken once a day.
     [Fact]
@@ -780,6 +824,7 @@ public class ShopTests : IDisposable
             Assert.Equal(5002, charge.TierReward(Hero, 1, 2));
             Assert.Equal(5002, charge.TierReward(Hero, 2, 2));
             Assert.Equal(5002, charge.TierReward(Hero, 6, 0));
+            Assert.Equal(5002, charge.TierReward(Hero, 9, 0));
         }
     }
 
