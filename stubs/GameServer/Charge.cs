@@ -5,7 +5,11 @@
 // whether a goods may be bought (then the client pays through the SDK), collecting recharged ingots,
 // the first charge's state and its reward (TimeReward 5001), the VIP levels' rewards (VipConfig), and
 // the charge activities (Constant charge_feedback: their types, names and descriptions; each tier a
-// TimeReward row of rewardType 100 + the type, conditionParam the yuan to charge, its items the reward).
+// TimeReward row of rewardType 100 + the type, conditionParam the yuan to charge, its items the reward;
+// the first-charge group's tiers also rewardProperty, the roles in the game that made a first charge;
+// the heroes club's tiers conditionType a VIP level, rewardProperty the roles in the game at it, and
+// conditionParam the role's own VIP level instead of yuan; the rebate (Constant charge_act_info's
+// second id, ChargeRebatePanel) is bought by payment, then each tier's yuan paid gives its reward).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,6 +32,8 @@ namespace GameServer
         public int ChargedToday;
         public DateTime ChargedDay;
         public Dictionary<int, DateTime> ChargeTiersTaken = new Dictionary<int, DateTime>();
+        // The rebates bought (ChargeDataModel.buyRebateNum): only payment buys one.
+        public int RebatesBought;
     }
 
     public class Charge : Area
@@ -40,6 +46,10 @@ namespace GameServer
         const int UnknownGoods = 7335;
         // The charge activities: the daily one (Enum_ReCharge_Type.Charge_Total_Daily) counts today's yuan.
         const int Daily = (int)Enum_ReCharge_Type.Charge_Total_Daily, TierType = 100;
+        // The first-charge group (ChargeInfoPanel's grid of aims, ShowTips 1): a tier waits for as many first charges.
+        const int Group = (int)Enum_ReCharge_Type.First_Charge_Group;
+        // The heroes club (ChargeHaoXiaPanel): its tiers grouped by the VIP level and the roles at it they wait for.
+        const int Club = (int)Enum_ReCharge_Type.Heroes_Club;
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -129,16 +139,43 @@ namespace GameServer
             return acts;
         }
 
-        // An activity's tiers, the fewest yuan first.
+        // An activity's tiers, the fewest first charges (the group's), then the fewest yuan, first.
         static List<TimeReward> TierRows(int type)
         {
-            return TimeReward.m_dicValues.Values.Where(t => t.rewardType == TierType + type).OrderBy(t => t.conditionParam).ToList();
+            return TimeReward.m_dicValues.Values.Where(t => t.rewardType == TierType + type).OrderBy(t => t.rewardProperty).ThenBy(t => t.conditionParam).ToList();
         }
 
         // The yuan the role paid that count for the activity: today's for the daily one, else all.
         static int Charged(Role role, int type)
         {
             return type != Daily ? role.ChargedTotal : role.ChargedDay == DateTime.Today ? role.ChargedToday : 0;
+        }
+
+        // The roles in the game that made a first charge.
+        int FirstCharges()
+        {
+            return Server.InGame.Count(s => s.Role.FirstCharge >= 0);
+        }
+
+        // The roles in the game at the VIP level or above.
+        int Vips(int level)
+        {
+            return Server.InGame.Count(s => s.Role.VipLevel >= level);
+        }
+
+        // The rebate's activity type, as ChargeDataModel reads it.
+        static int Rebate()
+        {
+            return Config.GetConstant("charge_act_info").constant7[1];
+        }
+
+        bool Reached(Role role, int type, TimeReward tier)
+        {
+            if (type == Rebate() && role.RebatesBought == 0)
+                return false;
+            if (type == Club)
+                return role.VipLevel >= tier.conditionParam && Vips(tier.conditionType) >= tier.rewardProperty;
+            return Charged(role, type) >= tier.conditionParam && (type != Group || FirstCharges() >= tier.rewardProperty);
         }
 
         static bool Taken(Role role, int type, TimeReward tier)
@@ -148,7 +185,7 @@ namespace GameServer
         }
 
         // The activities, this week's (seconds since 1970 as the client counts them), and whether a reached tier waits.
-        static List<Msg_ActivityInfo> Activities(Role role)
+        List<Msg_ActivityInfo> Activities(Role role)
         {
             DateTime monday = DateTime.Today.AddDays(-(((int)DateTime.Today.DayOfWeek + 6) % 7));
             List<Msg_ActivityInfo> list = new List<Msg_ActivityInfo>();
@@ -162,15 +199,22 @@ namespace GameServer
                 act.TagName = string.Empty;
                 act.StartTime = (int)(monday - TickCountUtil.BeginDateTime).TotalSeconds;
                 act.EndTime = act.StartTime + 7 * 86400 - 1;
-                act.HaveReward = TierRows(row.Key).Any(t => !Taken(role, row.Key, t) && Charged(role, row.Key) >= t.conditionParam) ? 1 : 0;
+                if (row.Key == Group)
+                    act.AddExt(FirstCharges());
+                // The rebate's third ext the rebates bought; none bought: HaveReward -1 (ChargeRebatePanel offers to buy).
+                if (row.Key == Rebate())
+                    foreach (int ext in new[] { 0, 0, role.RebatesBought })
+                        act.AddExt(ext);
+                act.HaveReward = row.Key == Rebate() && role.RebatesBought == 0 ? -1 : TierRows(row.Key).Any(t => !Taken(role, row.Key, t) && Reached(role, row.Key, t)) ? 1 : 0;
                 list.Add(act);
             }
             return list;
         }
 
         // The activity's tiers as ChargeExotroActivityItem reads them: RewardState int.MaxValue may
-        // be taken, -2 taken, else -(yuan still to pay) * 1000 - 1; Ext the yuan paid.
-        static List<Msg_SubActivity> Tiers(Role role, int type)
+        // be taken, -2 taken, else -(yuan still to pay) * 1000 - 1; Ext the yuan paid (the group's:
+        // the first charges made, its targets the first charges, then the yuan).
+        List<Msg_SubActivity> Tiers(Role role, int type)
         {
             List<Msg_SubActivity> list = new List<Msg_SubActivity>();
             if (!ActivityRows().ContainsKey(type))
@@ -183,18 +227,48 @@ namespace GameServer
                 tier.Sort = i;
                 tier.Kind = 1;
                 tier.ActivityType = type;
-                tier.AddConditionType(Enum_Condition.Condition_Ingot_Count);
-                tier.AddConditionTarget(rows[i].conditionParam);
+                if (type == Club)
+                {
+                    tier.AddConditionType(Enum_Condition.Condition_aim_vip);
+                    tier.AddConditionTarget(rows[i].conditionType);
+                    tier.AddConditionType(Enum_Condition.Condition_aim_vip_num);
+                    tier.AddConditionTarget(rows[i].rewardProperty);
+                    tier.AddConditionType(Enum_Condition.Condition_my_vip);
+                    tier.AddConditionTarget(rows[i].conditionParam);
+                }
+                else if (type == Group)
+                {
+                    tier.AddConditionType(Enum_Condition.Condition_FirstCharge_Count);
+                    tier.AddConditionTarget(rows[i].rewardProperty);
+                }
+                if (type != Club)
+                {
+                    tier.AddConditionType(Enum_Condition.Condition_Ingot_Count);
+                    tier.AddConditionTarget(rows[i].conditionParam);
+                }
                 foreach (KeyValuePair<int, int> item in Items(rows[i], role))
                 {
                     tier.AddRewardId(item.Key);
                     tier.AddRewardCount(item.Value);
                 }
-                tier.RewardState = Taken(role, type, rows[i]) ? -2 : charged >= rows[i].conditionParam ? int.MaxValue : -(rows[i].conditionParam - charged) * 1000 - 1;
+                tier.RewardState = Taken(role, type, rows[i]) ? -2 : Reached(role, type, rows[i]) ? int.MaxValue : -Math.Max(rows[i].conditionParam - charged, 0) * 1000 - 1;
                 tier.RepeatReceive = 0;
-                tier.ShowTips = 0;
-                tier.Ext = charged;
-                tier.Describe = ChargeDataModel.Instance.GetActivityText(type, tier);
+                tier.ShowTips = type == Group ? 1 : 0;
+                tier.Ext = type == Group ? FirstCharges() : charged;
+                // The club's, as HaoXiaRewardCell reads it: 1 may be taken, -1 the role's VIP too
+                // low, 0 too few roles at the VIP level; Ext those roles.
+                if (type == Club && tier.RewardState != -2)
+                {
+                    tier.RewardState = Reached(role, type, rows[i]) ? 1 : Vips(rows[i].conditionType) >= rows[i].rewardProperty ? -1 : 0;
+                    tier.Ext = Vips(rows[i].conditionType);
+                }
+                tier.Describe = type == Rebate() ? string.Empty : ChargeDataModel.Instance.GetActivityText(type, tier);
+                // The rebate's, as ChargeRebateItem reads it: -1 not reached, 0 may be taken, 1 taken; Payment the yuan.
+                if (type == Rebate())
+                {
+                    tier.RewardState = Taken(role, type, rows[i]) ? 1 : Reached(role, type, rows[i]) ? 0 : -1;
+                    tier.Payment = rows[i].conditionParam;
+                }
                 list.Add(tier);
             }
             return list;
@@ -205,7 +279,7 @@ namespace GameServer
         {
             Role role = session.Role;
             List<TimeReward> rows = ActivityRows().ContainsKey(type) ? TierRows(type) : new List<TimeReward>();
-            if (sort < 0 || sort >= rows.Count || Charged(role, type) < rows[sort].conditionParam)
+            if (sort < 0 || sort >= rows.Count || !Reached(role, type, rows[sort]))
                 return NothingPaid;
             if (Taken(role, type, rows[sort]))
                 return NetModuleError.VIP_REWARD_REPEAT_ERROR;

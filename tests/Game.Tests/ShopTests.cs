@@ -672,6 +672,138 @@ public class ShopTests : IDisposable
         Assert.DoesNotContain("button ExtroInfo/ScrollView/ScrollGrid/A /Btn", m_game.Screen());
     }
 
+    // The first-charge group (its tiers grouped by the first charges they wait for): no tier is
+    // reached while no role made a first charge; with one and a payment (the test sets them) the
+    // first aim's tier gives its reward.
+    [Fact]
+    public void FirstChargeGroupWaitsForFirstCharges()
+    {
+        const string tab = Acts + "/RechargeSelect/ScrollView/ScrollGrid/2";
+        const string aims = Acts + "/ChargeInfoPanel(Clone)/ExtroInfo/AimRange/";
+        const string tiers = Acts + "/ChargeInfoPanel(Clone)/ChargeGroupSubPanel(Clone)/ExtroInfo/ScrollView/ScrollGrid/";
+        ClickFunction("f_ChargeActBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(tab) != null));
+        Click(tab, 1f);
+        Assert.Equal("1", Text(aims + "A /Label"));
+        Assert.Equal("2", Text(aims + "B /Label"));
+        // The aims are named "A ", "B " (ChargeInfoPanel.InitAims): a click line's path loses the
+        // name's last space, so the tap goes to the toggle as the host's click sends it.
+        UICamera.Notify(GameObject.Find(aims + "A "), "OnClick", null);
+        m_game.Player.Run(1f);
+        Assert.Equal(Dictionary(7323, 1) + Dictionary(7324, 6) + "(0/1)", Text(tiers + "A /Info/Title"));
+        Assert.Equal(Dictionary(7323, 1) + Dictionary(7324, 30) + "(0/1)", Text(tiers + "B /Info/Title"));
+        Assert.DoesNotContain("ScrollGrid/A /Btn", m_game.Screen());
+        Click(Acts + "/0_Bg/CloseBtn");
+
+        int had = Bag.Count(Hero.Role, BlueDrug);
+        lock (m_game.Server.Game)
+        {
+            Hero.Role.FirstCharge = 1;
+            Hero.Role.ChargedTotal = 6;
+        }
+        try
+        {
+            ClickFunction("f_ChargeActBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(tab) != null));
+            Click(tab, 1f);
+            UICamera.Notify(GameObject.Find(aims + "A "), "OnClick", null);
+            m_game.Player.Run(1f);
+            Assert.Equal(Dictionary(7323, 1) + Dictionary(7324, 6) + "(1/1)", Text(tiers + "A /Info/Title"));
+            Click(tiers + "A /Btn", 1f);
+            Assert.Equal(had + 2, Bag.Count(Hero.Role, BlueDrug));
+            Assert.Contains("sprite ChargeGroupSubPanel(Clone)/ExtroInfo/ScrollView/ScrollGrid/A /Yes", m_game.Screen());
+        }
+        finally
+        {
+            lock (m_game.Server.Game)
+                Hero.Role.FirstCharge = -1;
+        }
+    }
+
+    // The heroes club (its tiers grouped by the VIP level and the roles at it they wait for): with
+    // no VIP nothing may be taken; with VIP 1 (the test sets it, as payment would) the first group
+    // fills, its VIP 1 tier gives its reward and the VIP 2 one stays not reached.
+    [Fact]
+    public void HeroesClubFollowsTheVipLevels()
+    {
+        const string tab = Acts + "/RechargeSelect/ScrollView/ScrollGrid/6";
+        const string groups = Acts + "/ChargeHaoXiaPanel(Clone)/ExtroInfo/ScrollView/ScrollGrid/";
+        string title = Dictionary(7331, 1) + Dictionary(7332, 1) + Dictionary(7333);
+        int vip = Hero.Role.VipLevel, had = Bag.Count(Hero.Role, BlueDrug);
+        ClickFunction("f_ChargeActBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(tab) != null));
+        Click(tab, 1f);
+        Assert.Equal(Dictionary(3070) + "全服VIP人数达标后按自己的VIP领取奖励", Text(Acts + "/ChargeHaoXiaPanel(Clone)/BaseInfo/Info/Labels/ActivityInfoTitle"));
+        Assert.Equal(title + "(0/1)", Text(groups + "0/Info/Title"));
+        Assert.Equal(Dictionary(7331, 2) + Dictionary(7332, 2) + Dictionary(7333) + "(0/2)", Text(groups + "1/Info/Title"));
+        Assert.Equal(Dictionary(6869), Text(groups + "0/Info/Rewards/0/Btn/Label"));
+        Click(Acts + "/0_Bg/CloseBtn");
+
+        lock (m_game.Server.Game)
+            Hero.Role.VipLevel = 1;
+        try
+        {
+            ClickFunction("f_ChargeActBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(tab) != null));
+            Click(tab, 1f);
+            Assert.Equal(title + "(1/1)", Text(groups + "0/Info/Title"));
+            Assert.Equal(Dictionary(6866), Text(groups + "0/Info/Rewards/1/Btn/Label"));
+            Assert.Equal(Dictionary(6851), Text(groups + "0/Info/Rewards/0/Btn/Label"));
+            Click(groups + "0/Info/Rewards/0/Btn", 1f);
+            Assert.Equal(had + 3, Bag.Count(Hero.Role, BlueDrug));
+            Assert.Equal(Dictionary(6850), Text(groups + "0/Info/Rewards/0/Btn/Label"));
+        }
+        finally
+        {
+            lock (m_game.Server.Game)
+                Hero.Role.VipLevel = vip;
+        }
+    }
+
+    // The rebate (Constant charge_act_info's second type): not bought, its tiers offer nothing and
+    // the panel offers to buy it (the recharge); bought and paid for (the test sets them, as
+    // payment would) a reached tier's reward goes into the bag.
+    [Fact]
+    public void RebateFollowsItsPurchase()
+    {
+        const string tab = Acts + "/RechargeSelect/ScrollView/ScrollGrid/9";
+        const string rebate = Acts + "/ChargeRebatePanel(Clone)";
+        const string tiers = rebate + "/ExtroInfo/ScrollView/ScrollGrid/";
+        int had = Bag.Count(Hero.Role, RedDrug);
+        ClickFunction("f_ChargeActBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(tab) != null));
+        Click(tab, 1f);
+        Assert.Equal(Dictionary(3073, 0), Text(rebate + "/BaseInfo/Info/Labels/PlayerNum"));
+        Assert.Equal(Dictionary(3072, 6) + "4" + Config.GetItem(RedDrug).name, Text(tiers + "0 /Info/Title"));
+        Assert.Equal(Dictionary(3072, 30) + "8" + Config.GetItem(BlueDrug).name, Text(tiers + "1 /Info/Title"));
+        Assert.DoesNotContain("ScrollGrid/0 /Btn", m_game.Screen());
+        Click(rebate + "/Btns/BtnBuy", 1f);
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Goods) != null));
+        Click(Vip + "/0_CloseBtn");
+
+        lock (m_game.Server.Game)
+        {
+            Hero.Role.RebatesBought = 1;
+            Hero.Role.ChargedTotal = 6;
+        }
+        try
+        {
+            ClickFunction("f_ChargeActBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(tab) != null));
+            Click(tab, 1f);
+            Assert.Equal(Dictionary(3073, 1), Text(rebate + "/BaseInfo/Info/Labels/PlayerNum"));
+            Assert.Equal(Dictionary(6866), Text(tiers + "1 /Btn/Label"));
+            Click(tiers + "0 /Btn", 1f);
+            Assert.Equal(had + 4, Bag.Count(Hero.Role, RedDrug));
+            Assert.Contains("sprite ExtroInfo/ScrollView/ScrollGrid/0 /Yes", m_game.Screen());
+        }
+        finally
+        {
+            lock (m_game.Server.Game)
+                Hero.Role.RebatesBought = 0;
+        }
+    }
+
     // The server's own checks: a tier not reached is refused; the daily one counts today's payments
     // and is taken once a day.
     [Fact]
@@ -690,6 +822,9 @@ public class ShopTests : IDisposable
             Hero.Role.ChargeTiersTaken[6301] = DateTime.Today.AddDays(-1);
             Assert.Equal(0, charge.TierReward(Hero, 3, 0));
             Assert.Equal(5002, charge.TierReward(Hero, 1, 2));
+            Assert.Equal(5002, charge.TierReward(Hero, 2, 2));
+            Assert.Equal(5002, charge.TierReward(Hero, 6, 0));
+            Assert.Equal(5002, charge.TierReward(Hero, 9, 0));
         }
     }
 
