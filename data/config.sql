@@ -3737,6 +3737,10 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301834, 'cards short', '
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302238, 'npc function: gang truck', '派出商队', 'Send the truck');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500081, 'gang truck: out today already', '今日商队已经出发过了', 'The truck went out today already');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4014, 'gang welfare taken', '领取成功', 'Taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3040, 'wonderful activity goal: still short', '还差：', 'Still short: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7401, 'wonderful activity: my progress', '我的：{0}', 'Mine: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7402, 'wonderful activity type 1: my level', '等级{0}级', 'level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7404, 'wonderful activity type 1: picture', 'activity_level', 'activity_level');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
@@ -4065,3 +4069,5 @@ INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, aut
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000001, '狼王', 45, 201);
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000002, '山魈', 50, 201);
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, existTime, pos1) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000002, 0, '7610,0,7430');
+INSERT INTO SpecialEventInDetail (id, title, sort, type, describe, aimDesc, timeStart, timeEnd, conditionType1, condition1, rewardId1, rewardICount1, rewardId2, rewardICount2) VALUES (1, '冲级有礼', 1, 1, '等级达到2级', '等级达到要求即可领取奖励，每档一次', '2026-01-01 00:00:00', '2036-12-31 23:59:59', 2, 2, '602001', '3', '100003', '20');
+INSERT INTO SpecialEventInDetail (id, title, sort, type, describe, aimDesc, timeStart, timeEnd, conditionType1, condition1, rewardId1, rewardICount1, rewardId2, rewardICount2) VALUES (2, '冲级有礼', 2, 1, '等级达到200级', '等级达到要求即可领取奖励，每档一次', '2026-01-01 00:00:00', '2036-12-31 23:59:59', 2, 200, '605000', '1', '100003', '50');

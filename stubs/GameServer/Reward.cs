@@ -3,8 +3,9 @@
 // gifts taken (SignIn), the seconds online and the online, seven-day, new-player and level-up gifts
 // taken (TimeReward), the gift codes used (GiftCard), the exp stored while away (Exp, load_exp_daily),
 // the liveness tiers taken (Liveness, liveness_reward) and the money maker's uses
-// (moneymaker_default_times, TimeDefine) and the function previews' awards taken (PreFunction), and
-// answers their requests from that state and the config.
+// (moneymaker_default_times, TimeDefine), the function previews' awards taken (PreFunction) and the
+// wonderful activities' goals taken (SpecialEventInDetail), and answers their requests from that
+// state and the config.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,6 +33,9 @@ namespace GameServer
         // Bit i set: liveness tier i + 1 taken.
         public int LivenessTaken;
         public int MoneyMakerUses, MoneyMakerFreeUses;
+        // The wonderful activities' goals taken (SpecialEventInDetail id), the goals to take last told.
+        public HashSet<int> EventGoalsTaken = new HashSet<int>();
+        public int EventGoalsToTakeSent = -1;
     }
 
     public class Reward : Area
@@ -39,7 +43,7 @@ namespace GameServer
         // The refusals' retCodes (NetModuleError's VIP_REWARD_REPEAT_ERROR and VIP_REWARD_LEVEL_ERROR, the
         // client's own texts for a goal not reached, too few ingots or silver, no tries left, a code to enter).
         public const int Taken = 302102, NeedVip = 302101, NotReached = 6866, NoIngots = 300608, NoCoins = 8012,
-            BagFull = 300620, NoTimesLeft = 6871, UnknownCode = 100220, LevelTooLow = 300602;
+            BagFull = 300620, EventOver = 3041, NoTimesLeft = 6871, UnknownCode = 100220, LevelTooLow = 300602;
         // GCGetChildRewardInfoRet's types and the TimeReward rewardType of each; rewardType 1 is online time.
         static readonly Dictionary<int, int> ChildRewardTypes = new Dictionary<int, int> { { 1, 2 }, { 2, 3 }, { 3, 4 } };
         const int OnlineRewardType = 1, MonthDays = 30;
@@ -132,6 +136,24 @@ namespace GameServer
                     award.CurFuncId = role.OpenFunctionId;
                     session.Send(award);
                     return true;
+                case CGAskActivityList m:
+                    session.Send(EventList(role));
+                    return true;
+                case CGAskActivityDetails m:
+                    GCAskAcitivityDetailsRet goals = new GCAskAcitivityDetailsRet();
+                    goals.Id = m.ActivityId;
+                    goals.RetCode = OpenEvents().Any(r => r.type == m.ActivityId) ? 0 : EventOver;
+                    foreach (SpecialEventInDetail row in OpenEvents().Where(r => r.type == m.ActivityId))
+                        goals.AddSubActivity(EventGoal(role, row));
+                    session.Send(goals);
+                    return true;
+                case AskActivityReward m:
+                    GCRetActivityReward taken = new GCRetActivityReward();
+                    taken.ActivityType = m.ActivityType;
+                    taken.Sort = m.ActivitySort;
+                    taken.RetCode = EventReward(session, m.ActivityType, m.ActivitySort);
+                    session.Send(taken);
+                    return true;
                 case CGMoneyMaker m:
                     GCMoneyMakerRet made = new GCMoneyMakerRet();
                     made.RetCode = MakeMoney(session);
@@ -144,7 +166,23 @@ namespace GameServer
 
         public override void Tick(Session session)
         {
-            session.Role.OnlineSeconds++;
+            Role role = session.Role;
+            role.OnlineSeconds++;
+            // The wonderful activities' notice (the red mark on MainPanel's button) when the goals to take change.
+            int toTake = OpenEvents().Count(r => EventState(role, r) == int.MaxValue);
+            if (toTake != role.EventGoalsToTakeSent)
+            {
+                GCNotifyAvtivityReward notice = new GCNotifyAvtivityReward();
+                notice.HaveReward = toTake;
+                session.Send(notice);
+                role.EventGoalsToTakeSent = toTake;
+            }
+        }
+
+        /// <summary>The wonderful activities open (their list shows MainPanel's button for them).</summary>
+        public override void EnterScene(Session session)
+        {
+            session.Send(EventList(session.Role));
         }
 
         /// <summary>
@@ -482,6 +520,100 @@ namespace GameServer
         {
             role.LivenessTaken = 0;
             role.MoneyMakerUses = role.MoneyMakerFreeUses = 0;
+        }
+    
+        // ---- wonderful activities (SpecialEventInDetail: each row a goal of the activity of its type, open from timeStart to timeEnd) ----
+
+        static IEnumerable<SpecialEventInDetail> OpenEvents()
+        {
+            DateTime now = DateTime.Now;
+            return SpecialEventInDetail.m_dicValues.Values.Where(r => DateTime.TryParse(r.timeStart, out DateTime start)
+                && DateTime.TryParse(r.timeEnd, out DateTime end) && start <= now && now < end).OrderBy(r => r.sort);
+        }
+
+        /// <summary>
+        /// A goal's state as ActivityExtroInfoItem reads it: -2 taken; short of it, -1 - 1000 times the
+        /// most that one of its conditions lacks; int.MaxValue to take.
+        /// </summary>
+        static int EventState(Role role, SpecialEventInDetail row)
+        {
+            if (role.EventGoalsTaken.Contains(row.id))
+                return -2;
+            int lacking = Conditions(row).Select(c => c[1] - Welfare.Progress(role, c[0])).DefaultIfEmpty(0).Max();
+            return lacking > 0 ? -1 - lacking * 1000 : int.MaxValue;
+        }
+
+        /// <summary>A goal's conditions (type, target).</summary>
+        static IEnumerable<int[]> Conditions(SpecialEventInDetail row)
+        {
+            int[][] conditions = { new[] { row.conditionType1, row.condition1 }, new[] { row.conditionType2, row.condition2 }, new[] { row.conditionType3, row.condition3 } };
+            return conditions.Where(c => c[0] > 0);
+        }
+
+        static IEnumerable<int[]> EventGifts(Role role, SpecialEventInDetail row)
+        {
+            return Welfare.Gifts(role, new[] { row.rewardId1, row.rewardId2, row.rewardId3, row.rewardId4 },
+                new[] { row.rewardICount1, row.rewardICount2, row.rewardICount3, row.rewardICount4 });
+        }
+
+        static GCAskActivityListRet EventList(Role role)
+        {
+            GCAskActivityListRet ret = new GCAskActivityListRet();
+            ret.RetCode = 0;
+            foreach (IGrouping<int, SpecialEventInDetail> goals in OpenEvents().GroupBy(r => r.type))
+            {
+                SpecialEventInDetail first = goals.First();
+                Msg_ActivityInfo act = new Msg_ActivityInfo();
+                act.Type = goals.Key;
+                act.ActName = first.title;
+                act.ActDescription = first.aimDesc;
+                act.StartTime = (int)Welfare.Seconds(DateTime.Parse(first.timeStart));
+                act.EndTime = (int)Welfare.Seconds(DateTime.Parse(first.timeEnd));
+                act.HaveReward = goals.Count(r => EventState(role, r) == int.MaxValue);
+                ret.AddActivity(act);
+            }
+            return ret;
+        }
+
+        static Msg_SubActivity EventGoal(Role role, SpecialEventInDetail row)
+        {
+            Msg_SubActivity goal = new Msg_SubActivity();
+            goal.ActivityType = row.type;
+            goal.Sort = row.sort;
+            goal.Describe = row.describe;
+            goal.ClearType = row.clearType;
+            goal.RewardState = EventState(role, row);
+            foreach (int[] c in Conditions(row))
+            {
+                goal.AddConditionType((Enum_Condition)c[0]);
+                goal.AddConditionTarget(c[1]);
+            }
+            foreach (int[] gift in EventGifts(role, row))
+            {
+                goal.AddRewardId(gift[0]);
+                goal.AddRewardCount(gift[1]);
+            }
+            return goal;
+        }
+
+        int EventReward(Session session, int type, int sort)
+        {
+            Role role = session.Role;
+            SpecialEventInDetail row = OpenEvents().FirstOrDefault(r => r.type == type && r.sort == sort);
+            if (row == null)
+                return EventOver;
+            int state = EventState(role, row);
+            if (state == -2)
+                return Taken;
+            if (state != int.MaxValue)
+                return NotReached;
+            List<int[]> gifts = EventGifts(role, row).ToList();
+            if (!Fits(role, gifts.Select(g => g[0])))
+                return BagFull;
+            foreach (int[] gift in gifts)
+                Give(session, gift[0], gift[1]);
+            role.EventGoalsTaken.Add(row.id);
+            return 0;
         }
     }
 }

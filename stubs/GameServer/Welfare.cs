@@ -155,7 +155,7 @@ namespace GameServer
                 session.Send(new GCGWGCStart());
         }
 
-        static long Seconds(DateTime time)
+        internal static long Seconds(DateTime time)
         {
             return new DateTimeOffset(time).ToUnixTimeSeconds();
         }
@@ -453,7 +453,7 @@ namespace GameServer
         }
 
         /// <summary>How far the role is towards a goal of this condition type (the level; else 0).</summary>
-        static int Progress(Role role, int conditionType)
+        internal static int Progress(Role role, int conditionType)
         {
             return conditionType == (int)Enum_Condition.Condition_Level ? role.Level : 0;
         }
@@ -508,8 +508,13 @@ namespace GameServer
         /// <summary>A goal's gifts: rewardIdN and rewardICountN, the role's career's entry (else the first).</summary>
         static IEnumerable<int[]> Gifts(Role role, SevenDayActivity row)
         {
-            int[][] ids = { row.rewardId1, row.rewardId2, row.rewardId3, row.rewardId4 };
-            int[][] counts = { row.rewardICount1, row.rewardICount2, row.rewardICount3, row.rewardICount4 };
+            return Gifts(role, new[] { row.rewardId1, row.rewardId2, row.rewardId3, row.rewardId4 },
+                new[] { row.rewardICount1, row.rewardICount2, row.rewardICount3, row.rewardICount4 });
+        }
+
+        /// <summary>A goal's gifts (item, count): of each group the role's career's, else the first.</summary>
+        internal static IEnumerable<int[]> Gifts(Role role, int[][] ids, int[][] counts)
+        {
             for (int i = 0; i < ids.Length; i++)
             {
                 int c = role.CareerId >= 1 && role.CareerId <= ids[i].Length && ids[i][role.CareerId - 1] > 0 ? role.CareerId - 1 : 0;

@@ -71,7 +71,7 @@ public class RewardTests : IDisposable
         // A panel a failed test left open is unloaded, as its close button does.
         foreach (string name in new[] { global::Panels.RewardPanel, global::Panels.DSCJPanel, global::Panels.DicePanel, global::Panels.RotateTablePanel,
             global::Panels.ResourceFindPanel, global::Panels.SevenDayActPanel, global::Panels.CarnivalActivityPanel, global::Panels.LoadExpPanel,
-            global::Panels.ActivityPanelNew, global::Panels.NewPlayerRewardPanel, global::Panels.ExaminationPanel })
+            global::Panels.ActivityPanelNew, global::Panels.NewPlayerRewardPanel, global::Panels.ExaminationPanel, global::Panels.ActivityPanel })
             if (UIControl.GetPanel(name) != null)
                 UIControl.GetPanel(name).UnLoad(name);
         string putAway = "/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position/PutAwayBtn";
@@ -571,5 +571,37 @@ public class RewardTests : IDisposable
         Assert.Equal("五魁比武", Label(Panels + "ActivityPanelNew(Clone)/WuKuiPanel(Clone)/BaseInfo/Labels/CopyNameLabel"));
         Close(Panels + "ActivityPanelNew(Clone)/BG/CloseBtn");
         Assert.Null(UIControl.GetPanel(global::Panels.ActivityPanelNew));
+    }
+
+    // Job 56: the wonderful activities' notice marks MainPanel's button for them while a goal is
+    // reached; the goal is taken in their panel (its gifts given, the mark gone); a second claim and
+    // a goal not reached show the game's tips.
+    [Fact]
+    public void WonderfulActivityGoalIsTaken()
+    {
+        if (Role.Level < 2)
+            m_game.Gm("levelup " + Math.Max(2, PersonControl.Instance.level));
+        Main();
+        if (At(Buttons + "p_JCHDBtn") == null)
+            m_game.Command("click " + Buttons + "DirectionBtn");
+        Assert.True(m_game.RunUntil(() => At(Buttons + "p_JCHDBtn/Tips") != null, 3f), m_game.Screen());
+        Open("p_JCHDBtn", "ActivityPanel(Clone)");
+        string goals = Panels + "ActivityPanel(Clone)/Info/冲级有礼/ExtroInfo/ScrollView/ScrollGrid/";
+        Assert.True(m_game.RunUntil(() => Label(goals + "1/Info/Title") == "等级达到2级", 3f), m_game.Screen());
+        Assert.Equal("等级达到200级", Label(goals + "2/Info/Title"));
+        int materials = Count(Material);
+        m_game.Command("click " + goals + "1/Btn");
+        Gained(Material, materials, 3);
+        // The goal taken goes last.
+        Assert.True(m_game.RunUntil(() => At(goals + "2/Yes") != null, 3f));
+        Assert.Equal("等级达到2级", Label(goals + "2/Info/Title"));
+
+        ActivityManager.Instance.AskActivityReward(1, 1);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("礼包已领取")));
+        ActivityManager.Instance.AskActivityReward(1, 2);
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("未达成")));
+        Assert.Equal(materials + 3, Count(Material));
+        Close(Panels + "ActivityPanel(Clone)/0_Bg/CloseBtn");
+        Assert.True(m_game.RunUntil(() => At(Buttons + "p_JCHDBtn/Tips") == null, 3f));
     }
 }
