@@ -27,6 +27,7 @@ namespace UnityEngine
             { "FirstChargePanel/3_Info/Reward", 5 },     // the first charge's five rewards (FirstChargePanel.GetRewardId)
             { "VipPanel.poss", 3 },     // the three parts VipPanel.InitPoss moves
             { "ChargeExtroInfoItem/Info/Rewards", 4 },  // a charge activity tier's reward cells (ChargeExotroActivityItem)
+            { "ActivityExtroInfoItem/Info/Rewards", 4 },    // a wonderful activity goal's reward cells (ActivityExtroInfoItem)
             { "BossheadInMain/1_HPBar", 5 },        // the boss bar's five segments, a fifth of the hp each (BossHeadInMain)
             { "RandSubPanel/TopThree/Normal", 3 },          // a board's top three (RandSubPanel's RandTopN, ranks 1-3)
             { "XunXianPanel/3_equiped/ScrollView/Grid", 2 },    // the worn treasures' pages (XunXianPanel.equipPageNum)

@@ -589,6 +589,7 @@ public class RewardTests : IDisposable
         string goals = Panels + "ActivityPanel(Clone)/Info/冲级有礼/ExtroInfo/ScrollView/ScrollGrid/";
         Assert.True(m_game.RunUntil(() => Label(goals + "1/Info/Title") == "等级达到2级", 3f), m_game.Screen());
         Assert.Equal("等级达到200级", Label(goals + "2/Info/Title"));
+        Assert.Equal("20", Label(goals + "1/Info/Rewards/1/CountLabel"));
         int materials = Count(Material);
         m_game.Command("click " + goals + "1/Btn");
         Gained(Material, materials, 3);
