@@ -521,7 +521,7 @@ namespace GameServer
             role.LivenessTaken = 0;
             role.MoneyMakerUses = role.MoneyMakerFreeUses = 0;
         }
-    
+
         // ---- wonderful activities (SpecialEventInDetail: each row a goal of the activity of its type, open from timeStart to timeEnd) ----
 
         static IEnumerable<SpecialEventInDetail> OpenEvents()
