@@ -2306,6 +2306,8 @@ INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, open
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (15, 'random copy', 1501, '随机副本', '全天', '秘境使者守着一处随机的秘境，去找他进入。', '单人或组队', 30, 'UI/Main/CopyScene/RandCopy', 'copy_rand', '秘境每天开放，进入后击败其中的妖物。', '找到主城的秘境使者即可进入秘境。', 11001501, 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1', 7);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, singleTimeDesc, resetTime, sort) VALUES (10, 'wild boss', '野外首领', '全天', '郊外的山贼头目时常出没，前去讨伐。', '多人', 20, 'UI/Main/CopyScene/WildBossCopy', 'wild_boss', '前往郊外，击败出没的首领。', '点击前往，自动寻路到首领身边。', '全天开放', '-1,-1,-1,-1', 6);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (38, 'gang daily guard', '帮会日守', '每天21:00', '帮会两两对阵，守住自家领地，攻下对手领地。', '帮会', 30, 'UI/Main/CopyScene/GangDailyFightPanel', 'gang_daily_fight', '每天帮会两两分组，晚上到对手的领地争夺。', 7);
+INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, resetTime) VALUES (22, 'ghost salvation', 2201, '超度亡魂', '全天', '城南的超度人带一队侠客去送走游荡的亡魂。', '组队', 20, 11000105, 1, '-1', '00:00:00', '23:59:59', '全天开放', 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1');
+INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime) VALUES (21, 'companion mission', -1, '琴瑟和鸣', '全天', '与好友两人组队，到琴师处一同领下合奏的差事。', '双人', 20, 11000106, 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1');
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -2347,6 +2349,12 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('bag
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jie_yi', 'sworn brotherhood: level, NPC, gold, intimacy, title, own title', 'friend', 0, '10,11000202,10000,10,0,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('marriage', 'marriage: level, ingots without a ring, NPC, intimacy, -, forced divorce ingots, rules dialog, ring item, rings', 'friend', 0, '10,520,11000201,10,0,1314,0,710003,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_order', 'wedding: gold to order, minutes until it begins, its copy scene', 'friend', 0, '5000,30,213');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_steps', 'wedding: seconds of its steps (blessing, bow, thanks, night)', 'friend', 0, '300,300,300,300');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_couple_firework', 'wedding: gold of the couple''s fireworks, round 1 to 9', 'friend', 0, '100,200,300,400,500,600,700,800,900');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_cost_guest', 'wedding: gold of a guest''s blessing, fireworks, sweets, red packet', 'friend', 0, '50,100,50,100');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_couple_candy', 'wedding: sweets of the first round, more each round', 'friend', 0, '10,5');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_vote', 'wedding: votes the groom may call, gold of the gift vote', 'friend', 0, '3,500');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('wedding_hongbao', 'wedding: gold of the small, middle and big red packet', 'friend', 0, '300,600,900');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('lan_ratio', 'mercenary: gold a level, the copies that take them', 'team', 1, 100, '1001,101');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('reward_open_level', 'reward levels: new-player, level-up, sign-in, money maker, liveness', 'reward', 0, '1,1,1,5,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('moneymaker_default_times', 'money maker: free uses, uses a day', 'reward', 0, '2,3');
@@ -2584,6 +2592,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8925, 'player not in gam
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8926, 'not in a team', '你还没有队伍', 'You are not in a team');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8927, 'not in a gang', '你还没有帮派', 'You are not in a gang');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8928, 'no speaker horn', '没有传音喇叭', 'You have no speaker horn');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8940, 'emote 1: smile', '[em=01]', '[em=01]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8941, 'emote 2: laugh', '[em=02]', '[em=02]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9001, 'quality 1 colour', '[FFFFFF]', '[FFFFFF]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9002, 'quality 2 colour', '[0072FF]', '[0072FF]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9003, 'quality 3 colour', '[FF33D1]', '[FF33D1]');
@@ -2687,6 +2697,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100013, 'logged in elsew
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100018, 'login check failed', '登录验证失败，请重新登录', 'The login check failed; log in again');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100015, 'player not online', '该玩家不在线', 'The player is not online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100211, 'name not allowed', '角色名不可用', 'This name cannot be used');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100215, 'chat word filtered', '发言含有不能说的词', 'The line holds a word that may not be said');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100220, 'enter activation code', '请输入激活码', 'Enter the activation code');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100221, 'login failed', '登录失败：{0}', 'Login failed: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100222, 'login failed', '登录失败：{0}', 'Login failed: {0}');
@@ -2928,6 +2939,37 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500401, 'enter', '进入
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500402, 'not yet', '还未开始', 'Not yet');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500412, 'invite yourself', '不能邀请自己参加婚礼', 'You cannot invite yourself');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500418, 'no ring, pay instead', '没有{0}，是否花费{1}元宝求婚？', 'No {0}: propose for {1} ingots instead?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500365, 'wedding step 1', '祝福', 'Blessing');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500366, 'wedding step 2', '拜堂', 'The bow');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500367, 'wedding step 3', '答谢', 'Thanks');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500368, 'wedding step 4', '洞房', 'The night');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500371, 'the groom asks the bow', '新郎请你一同拜堂，同意吗？', 'The groom asks you to bow together. Agree?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500372, 'the bride asks the bow', '新娘请你一同拜堂，同意吗？', 'The bride asks you to bow together. Agree?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500378, 'agree', '同意', 'Agree');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500380, 'vote text', '新人请宾客投票，同意他们入洞房吗？', 'The couple ask the guests: may they go to the bridal room?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500381, 'vote rule', '全部宾客同意才算通过', 'It passes only if every guest agrees');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500382, 'vote round', '第{0}次投票（共{1}次）', 'Vote {0} of {1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500383, 'vote no', '不同意', 'No');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500384, 'vote yes', '同意', 'Yes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500396, 'gift vote done', '已发起礼金投票', 'The gift vote is made');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500397, 'guest voted', '投票成功', 'Your vote is in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500398, 'vote result', '{0}人同意，共{1}人', '{0} of {1} agreed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500403, 'guest blessing', '祝福（{0}金币）', 'Bless ({0} gold)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500404, 'guest firework', '放烟花（{0}金币）', 'Fireworks ({0} gold)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500405, 'couple firework', '第{0}轮烟花（{1}金币）', 'Fireworks round {0} ({1} gold)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500406, 'couple candy', '撒糖{0}颗', 'Throw {0} sweets');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500407, 'ask candy', '讨喜糖（{0}金币）', 'Ask for sweets ({0} gold)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500408, 'ask red packet', '讨红包（{0}金币）', 'Ask for a red packet ({0} gold)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500409, 'vote gift', '礼金投票（{0}金币）', 'Gift vote ({0} gold)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500410, 'vote wait', '{0}秒后可再投票', 'Vote again in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500411, 'vote', '发起投票', 'Call a vote');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500414, 'vote failed', '有宾客不同意，投票未通过', 'A guest said no: the vote failed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500415, 'bow asked by the bride', '已请新郎拜堂，请等待', 'You asked the groom to bow. Wait for him');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500416, 'bow asked by the groom', '已请新娘拜堂，请等待', 'You asked the bride to bow. Wait for her');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500417, 'firework wait', '{0}秒后可放烟花', 'Fireworks again in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500419, 'packet from the groom', '新郎的红包', 'From the groom');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500420, 'packet from the bride', '新娘的红包', 'From the bride');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500421, 'step ends', '剩余时间', 'ends in');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1162, 'target the wild', '野外挂机', 'Fighting in the wild');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1168, 'target kind copy', '副本', 'Copy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1169, 'target kind activity', '活动', 'Activity');
@@ -3299,6 +3341,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7089, 'gang home: alread
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6628, 'gang home: leave?', '确定离开帮派领地吗？', 'Leave the gang home?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302237, 'npc function: gang meditation', '帮派修炼', 'Meditate');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302239, 'npc function: gang tree', '培养神树', 'Tend the tree');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302235, 'npc function: gang circle mission', '帮派任务', 'Gang missions');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500044, 'received already', '你已领取过了', 'You took it already');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500045, 'nothing to take yet', '暂无可领取的物资', 'Nothing to take yet');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500076, 'gang tree: your points are full', '你的神树培养值已满', 'Your tree points are full');
@@ -3344,6 +3387,7 @@ INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId,
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (1001, '试炼之地', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,0,3200', '0,0', '64,64', 1);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall, reliveType) VALUES (12, '郊外', 2, 1, 500, 2, '1,2,6', '128,128', 1, 'GJ_Scene_wild', '6400,0,6400', '0,0', '128,128', 1, 1, 1, 1, 1, 3);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (43, '帮派领地', 43, 1, 500, 3, '1', '64,64', 1, 'GJ_Scene_gang_home', '3200,0,3200', '0,0', '64,64', 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (213, '婚礼礼堂', 213, 1, 500, 3, '1', '64,64', 1, 'GJ_Scene_wedding', '3200,0,3200', '0,0', '64,64', 1);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.
@@ -3571,6 +3615,9 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subTyp
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610002, 'gang tree item', '甘露', '浇灌帮派神树，增加培养值', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610011, 'gang tree fruit', '灵果', '帮派神树结出的果实', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610012, 'gang tree fruit', '仙果', '帮派神树结出的珍贵果实', 3, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610021, 'gang beast grass', '青草', '喂养帮派瑞兽，增加瑞兽经验', 1, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610022, 'gang beast grass', '灵草', '喂养帮派瑞兽，增加瑞兽经验', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610023, 'gang beast grass', '仙草', '喂养帮派瑞兽，增加瑞兽经验', 3, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606103, 'daily refresh token', '日常刷新令', '刷新一次日常任务列表', 2, 1, 1, 7, 1, 'icon_token', -1, 0, 1, 1, 99);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
@@ -3598,8 +3645,15 @@ INSERT INTO FabaoSkill (id, title, next, skillOpenLevel, skillBaseID, needMoneyN
 INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (90101, '镇山', '法宝技能', '受击时减免一成伤害', 'skill_90101', 30000, 100, 1, '1,2');
 INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (90102, '镇山', '法宝技能', '受击时减免两成伤害', 'skill_90101', 30000, 200, 2, '2,2');
 INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (90201, '移岳', '法宝技能', '攻击时附加一成伤害', 'skill_90201', 30000, 150, 2, '1,1');
+INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (92001, '扑击', '瑞兽技能', '瑞兽扑向敌人，造成一倍伤害', 'skill_90101', 10000, 0, 1, '1,1');
+INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (92011, '怒吼', '瑞兽技能', '瑞兽怒吼，震慑周围的敌人', 'skill_90201', 20000, 0, 1, '1,1');
+INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (92101, '守护', '瑞兽技能', '帮众在领地中受到的伤害减少一成', 'skill_90101', 0, 0, 1, '1,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('init_fabao_skills', 'fabao: the first skill of each slot (FabaoSkill)', 'fabao', 0, '1001,1101');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_truck', 'gang truck: start x, z and end x, z in the home (cm), seconds, the gang funds it brings', 'gang', 0, '2600,3000,4000,3000,10,3000');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant3, constant7) VALUES ('gang_beast_conf', 'gang beast: its place in the home (cm), the feeds a day, the three beasts to choose (BeastBase)', 'gang', 0, '4000,0,4200', 3, '1101,1201,1301');
+INSERT INTO Constant (id, title, module_name, data_type, constant6) VALUES ('gang_beast_glass1', 'gang beast: the exp of its first grass', 'gang', 0, 10);
+INSERT INTO Constant (id, title, module_name, data_type, constant6) VALUES ('gang_beast_glass2', 'gang beast: the exp of its second grass', 'gang', 0, 20);
+INSERT INTO Constant (id, title, module_name, data_type, constant6) VALUES ('gang_beast_glass3', 'gang beast: the exp of its third grass', 'gang', 0, 40);
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301404, 'fabao at its top level', '法宝已达到最高等级', 'The fabao is at its top level');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301406, 'fabao: gold short to buy the items', '金币不足', 'Not enough gold');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301407, 'fabao: items short', '材料不足', 'Not enough materials');
@@ -3684,6 +3738,8 @@ INSERT INTO TreasureSlot (id, title, level) VALUES (7, 'worn treasure slot 7', 6
 -- (mission_give_ride), and its second level; RideEvolution 1 raises it for refining stones (item,
 -- rate in 1/10000, count, the rate shown).
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('mission_give_ride', 'the mission that gives the first mount, the mount', 'ride', 0, '1002,2001');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('chao_du', 'ghost salvation: the NPC that gives it, its activity, its missions (first to last), -, the NPC that takes the team in', 'mission', 0, '11000105,22,1701,1701,1701,1701,1701,1701,0,11000105');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jian_dan_qin_xin', 'companion mission: -, -, its missions (first, last), the NPC to go to, -, -, its activity', 'mission', 0, '0,0,1801,1801,11000106,0,0,21');
 INSERT INTO RideBase (id, title, rideName, rideType, rideLevel, rideQuality, netxRideId, rideIcon, modelId, scaleParam, speedRate, activeTime, commonAttr1, commonAttr2) VALUES (2001, 'white horse level 1', '白马', 1, 1, 1, 2002, 'ride_baima', '501,1', 1, 120, -1, '7,20', '9,10');
 INSERT INTO RideBase (id, title, rideName, rideType, rideLevel, rideQuality, netxRideId, rideIcon, modelId, scaleParam, speedRate, activeTime, commonAttr1, commonAttr2) VALUES (2002, 'white horse level 2', '白马', 1, 2, 1, -1, 'ride_baima', '501,2', 1, 130, -1, '7,40', '9,20');
 INSERT INTO RideEvolution (id, title, level, desc, upgradeWhite, upgradeBlue, upgradePurple, upgradeGolden, upgradeOrange) VALUES (1, 'level 1 raises', '1,1', '一阶', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100');
@@ -3736,11 +3792,35 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301833, 'card essence sh
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301834, 'cards short', '卡牌不足', 'Not enough cards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302238, 'npc function: gang truck', '派出商队', 'Send the truck');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500081, 'gang truck: out today already', '今日商队已经出发过了', 'The truck went out today already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302244, 'gang beast NPC: feed', '喂养瑞兽', 'Feed the beast');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302245, 'gang beast NPC: clear its devil', '驱除魔气', 'Clear its devil');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6611, 'gang beast: activate it?', '确定让{0}成为帮派瑞兽吗？', 'Make {0} the gang beast?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6618, 'gang beast: only the master activates it', '只有帮主可以激活瑞兽', 'Only the master may activate the beast');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522759, 'gang beast: feeds left', '今日剩余喂养次数：{0}/{1}', 'Feeds left today: {0}/{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6620, 'gang beast: no feeds left', '今日喂养次数已用完', 'No feeds left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6621, 'gang beast: no such grass', '背包中没有这种草料', 'You have none of this grass');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7091, 'gang beast: level up', '瑞兽升级了', 'The beast rose a level');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4014, 'gang welfare taken', '领取成功', 'Taken');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3040, 'wonderful activity goal: still short', '还差：', 'Still short: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7401, 'wonderful activity: my progress', '我的：{0}', 'Mine: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7402, 'wonderful activity type 1: my level', '等级{0}级', 'level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7404, 'wonderful activity type 1: picture', 'activity_level', 'activity_level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308104, 'npc function: ghost salvation, take the team in', '带队超度', 'Lead the team in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308106, 'ghost salvation: needs a team of two', '超度亡魂需要至少两人组队', 'Ghost salvation needs a team of two or more');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308107, 'ghost salvation: members without the mission', '{0}还没有领取超度亡魂任务', '{0} has not taken the ghost salvation mission');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500227, 'only the team leader may', '只有队长才能带队进入', 'Only the team leader can lead the team in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308031, 'npc function: companion mission, invite the mate', '邀请同伴合奏', 'Invite your mate to play');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308007, 'companion mission: taken already', '你们已经领过这个任务了', 'You have taken this mission already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308008, 'companion mission: needs a team', '需要与好友两人组队才能领取', 'Team up with a friend, two of you, to take it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308009, 'companion mission: leader only', '只有队长才能邀请', 'Only the team leader can invite');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308010, 'companion mission: two members only', '队伍必须正好两人', 'The team must be exactly two');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308030, 'companion mission: the mate is no friend', '你的队友还不是你的好友', 'Your mate is not your friend yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308048, 'companion mission: waiting for the mate', '等待同伴回应邀请', 'Waiting for your mate to answer');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308049, 'companion mission: the invite, leader and mission', '{0}邀请你一同{1}，是否接受？', '{0} invites you to {1}. Accept?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500249, 'companion mission: invite type 3', '琴瑟和鸣', 'play music together');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308052, 'companion mission: the mate said no', '{0}拒绝了你的邀请', '{0} turned your invite down');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308016, 'companion mission: the leader, taken', '同伴接受了邀请，任务已领取', 'Your mate said yes: the mission is taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308014, 'companion mission: the mate, taken', '你接受了邀请，任务已领取', 'You said yes: the mission is taken');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
@@ -3798,6 +3878,8 @@ INSERT INTO CopyScene (id, discribe, senceId, name, limitTime) VALUES (4301, 'ga
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5301, 'card copy: wolf king', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5302, 'card copy: mountain demon', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (1501, 'random copy', 15, 1001, '随机副本', 30, 1, 3, 300, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2201, 'ghost salvation copy', 22, 1001, '超度亡魂', 20, 4, 3, 600, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, senceId, name, limitTime, exitPoint) VALUES (213, 'the wedding hall: the ceremony''s steps', 213, '婚礼', 3600, '3200,0,5600');
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
@@ -3959,6 +4041,22 @@ INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetai
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1502, 402, '收集传音喇叭', '备好一只传音喇叭交上来。', '上交一只传音喇叭', '备好一只传音喇叭，在日常任务里交付。', '收集传音喇叭', 3, 2, 20, 402, -1, 0, 0, 1, 0, 0, 605000, 1, '0,0,0', '0,0,0', 1000);
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1503, 403, '备齐精炼石', '备好两块精炼石交上来。', '上交两块精炼石', '备好两块精炼石，在日常任务里交付。', '备齐精炼石', 3, 2, 20, 403, -1, 0, 0, 1, 0, 0, 602001, 2, '0,0,0', '0,0,0', 1000);
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1504, 404, '备齐传音喇叭', '备好两只传音喇叭交上来。', '上交两只传音喇叭', '备好两只传音喇叭，在日常任务里交付。', '备齐传音喇叭', 3, 2, 20, 404, -1, 0, 0, 1, 0, 0, 605000, 2, '0,0,0', '0,0,0', 1000);
+-- The gang circle (job 79, classify 7): the gang steward (NPC function 29, GangCircle) gives a gang
+-- member the circle's missions in turn, each handed in at an NPC of the city.
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000104, '帮派总管', 11, '14500,0,12100', '帮派事务', 2, 2101, 1, 1, '29', '帮里的差事，一件接一件，做完了再来找我。');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000104, 11000104, '帮派总管', 2, 11, 180, '14500,0,12100');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1601, 501, '帮派传信', '帮里有封信要交给村长，你跑一趟吧。', '帮派的信？我收下了。', '把帮派的信交给村长。', '给村长送信', 7, 1, 10, 501, -1, 0, 0, 1, 11000104, 11000101, 11000101, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '600,600,600,600', '100005,100005,100005,100005', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1602, 502, '帮派订货', '帮里要打一批兵器，去铁匠铺订下来。', '帮派要的兵器？包在我身上。', '去铁匠铺为帮派订一批兵器。', '找铁匠订货', 7, 1, 10, 502, -1, 0, 0, 1, 11000104, 11000102, 11000102, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '700,700,700,700', '100005,100005,100005,100005', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+-- Ghost salvation (job 78, Constant chao_du): the salvation master gives the mission and, to a team
+-- of two or more whose members all hold it, takes the team into its copy (NPC function 20).
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000105, '超度人', 11, '13600,0,11200', '超度亡魂', 2, 2101, 1, 1, '20', '城外亡魂游荡不去，结伴来找我，我带你们去送它们一程。');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000105, 11000105, '超度人', 2, 11, 180, '13600,0,11200');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1701, 601, '超度亡魂', '亡魂不散，结伴进去送它们一程。', '亡魂都送走了？辛苦了。', '与同伴组队，由队长在超度人处带队进入，超度游荡的亡魂。', '组队超度亡魂', 5, 23, 20, 601, -1, 0, 0, 0, 11000105, 11000105, 0, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '400,400,400,400', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+-- The companion mission (job 77, Constant jian_dan_qin_xin): the musician (NPC function 4) lets the
+-- leader of a team of two friends invite the mate; its yes gives both the mission.
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000106, '琴师', 11, '11600,0,11400', '琴瑟和鸣', 2, 2101, 1, 1, '4', '一把琴要两人合奏才动听，带上你的好友一起来吧。');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000106, 11000106, '琴师', 2, 11, 180, '11600,0,11400');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1801, 602, '琴瑟和鸣', '与同伴一起，在琴师处合奏一曲。', '这一曲合得好。', '与好友组队，到琴师处两人合奏一曲。', '与同伴合奏', 5, 20, 20, 602, -1, 0, 0, 0, 0, 11000106, 11000106, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '400,400,400,400', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
 -- Guide: a guide (condition an IEventType: 5 getting an item, itemId which) of GuideStep rows (a
 -- widget under UI Root, forceType 2 a forced step with the finger, textId the words).
 INSERT INTO Guide (id, title, steps, condition, itemId) VALUES (5, 'the bag, at the first pouch', '5', 5, 606101);
@@ -3966,6 +4064,9 @@ INSERT INTO GuideStep (id, describe, forceType, direction, notifyServer, widgetP
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043008, '灵树', 43, '3400,0,3600', '帮派神树', 2, 2001, 1, 1, '33', '', '帮众同心浇灌，神树才会结出果实。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043015, '修炼师', 43, '3000,0,3600', '帮派修炼', 2, 2001, 1, 1, '31', '', '静心打坐，修为自会精进。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043005, '商队管事', 43, '2600,0,3600', '帮派商队', 2, 2001, 1, 1, '32', '', '商队每日可出发一次，平安归来便为帮派带回资金。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043010, '青龙', 43, '4000,0,4200', '帮派瑞兽', 2, 2001, 1, 1, '38,39', '', '帮众每日喂养，瑞兽才会成长。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043011, '白虎', 43, '4000,0,4200', '帮派瑞兽', 2, 2001, 1, 1, '38,39', '', '帮众每日喂养，瑞兽才会成长。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043012, '朱雀', 43, '4000,0,4200', '帮派瑞兽', 2, 2001, 1, 1, '38,39', '', '帮众每日喂养，瑞兽才会成长。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043008, 11043008, '灵树', 2, 43, 180, '3400,0,3600');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043015, 11043015, '修炼师', 2, 43, 180, '3000,0,3600');
 -- Issue 25: the city's matchmaker (NPC functions 15-18: propose, divorce, order the wedding, the
@@ -4071,3 +4172,11 @@ INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000002, '山
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, existTime, pos1) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000002, 0, '7610,0,7430');
 INSERT INTO SpecialEventInDetail (id, title, sort, type, describe, aimDesc, timeStart, timeEnd, conditionType1, condition1, rewardId1, rewardICount1, rewardId2, rewardICount2) VALUES (1, '冲级有礼', 1, 1, '等级达到2级', '等级达到要求即可领取奖励，每档一次', '2026-01-01 00:00:00', '2036-12-31 23:59:59', 2, 2, '602001', '3', '100003', '20');
 INSERT INTO SpecialEventInDetail (id, title, sort, type, describe, aimDesc, timeStart, timeEnd, conditionType1, condition1, rewardId1, rewardICount1, rewardId2, rewardICount2) VALUES (2, '冲级有礼', 2, 1, '等级达到200级', '等级达到要求即可领取奖励，每档一次', '2026-01-01 00:00:00', '2036-12-31 23:59:59', 2, 200, '605000', '1', '100003', '50');
+INSERT INTO StrFilter (id, title, description, type) VALUES (1, '外挂', 'cheat tools: banned anywhere in a line or a name', 1);
+INSERT INTO StrFilter (id, title, description, type) VALUES (2, 'GameMaster', 'the staff title: banned as a whole line or name', 2);
+-- The gang beasts (issue 27): each kind's rows by level (nextLevelId the next, levelExp to reach it),
+-- its skills (pairs: SkillBase id, 1 unlocked), the NPC standing in the home, the three grasses it eats.
+INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, npcBaseId, levelExp, nextLevelId, grassId, resId) VALUES (1101, 'gang beast level 1', '青龙', 1, 1, '92001,1,92011,0', '92101,1', 11043010, 50, 1102, '610021,610022,610023,0', 2001);
+INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, npcBaseId, levelExp, nextLevelId, grassId, resId) VALUES (1102, 'gang beast level 2', '青龙', 1, 2, '92001,1,92011,1', '92101,1', 11043010, 100, 0, '610021,610022,610023,0', 2001);
+INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, npcBaseId, levelExp, nextLevelId, grassId, resId) VALUES (1201, 'gang beast level 1', '白虎', 1, 1, '92001,1,92011,0', '92101,1', 11043011, 50, 0, '610021,610022,610023,0', 2001);
+INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, npcBaseId, levelExp, nextLevelId, grassId, resId) VALUES (1301, 'gang beast level 1', '朱雀', 1, 1, '92001,1,92011,0', '92101,1', 11043012, 50, 0, '610021,610022,610023,0', 2001);

@@ -96,9 +96,11 @@ public class SocialTests : System.IDisposable
         game.Player.Run(1f);
     }
 
+    // A label's text, null while it is not shown.
     static string Text(string path)
     {
-        return GameObject.Find(path).GetComponent<UILabel>().text;
+        GameObject label = GameObject.Find(path);
+        return label == null ? null : label.GetComponent<UILabel>().text;
     }
 
     // Sends OnClick to the row of the grid whose labels show text, as a tap would (rows share one
@@ -518,12 +520,19 @@ public class SocialTests : System.IDisposable
             Assert.Equal("桃园二义", Text(Brother + "Title/Label"));
             CloseSocial();
 
-            // The elder's own title: two words before the group's last.
+            // The elder's own title: two words (four bytes of code page 936) before the group's
+            // last; one word shows the game's tip.
             AtNpc(Elder, 2);
             Assert.True(game.RunUntil(() => GameObject.Find(Name) != null));
             Assert.Equal("义", Text(Name + "ContentGet/Input1/Name2"));
             game.Player.Run(0.2f);
-            game.Command("click " + Name + "CancelButton");
+            game.Command("type " + Name + "ContentGet/Input1 大");
+            game.Command("click " + Name + "OKButton");
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500240)._CN)));
+            game.Command("type " + Name + "ContentGet/Input1 大哥弟");
+            Assert.Equal("大哥", GameObject.Find(Name + "ContentGet/Input1").GetComponent<UIInput>().value);
+            game.Command("click " + Name + "OKButton");
+            Assert.True(game.RunUntil(() => PersonControl.Instance.jieYiSubName == "大哥义"));
             Assert.True(game.RunUntil(() => UIControl.GetPanel(Panels.SetJieYiNamePanel) == null));
 
             AtNpc(Elder, 1);
@@ -568,6 +577,8 @@ public class SocialTests : System.IDisposable
         Assert.True(game.RunUntil(() => PersonControl.Instance.marriageTime == 0));
     }
 
+    // The hero proposes at the matchmaker to a friend in its team (FriendManager.SendPropose reads
+    // the partner's level from the scene's copy, which follows the partner's rise).
     [Fact]
     public void AProposalSaidYesMarriesAndADivorceAgreedEndsIt()
     {
@@ -580,8 +591,24 @@ public class SocialTests : System.IDisposable
             AtNpc(Matchmaker, 0);
             Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500306)._CN)));
 
-            Marry(mate);
-            Assert.Equal(0, Bag.Count(game.Server.Game.SessionOf(mate.PlayerId).Role, 710003));
+            game.Gm("giveitem 710003 1");
+            Assert.True(game.RunUntil(() => ItemHelper.GetItemCount(710003, true) > 0));
+            int rings = ItemHelper.GetItemCount(710003, true);
+            BeFriends(mate);
+            GiveFlowers(mate, PersonControl.Instance.guid, 10);
+            TeamUp(mate);
+            Assert.True(game.RunUntil(() => SpriteManager.Instance.GetOtherPlayer(mate.PlayerId) != null));
+            AtNpc(Matchmaker, 0);
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500310)._CN)));
+            Gm(mate, "levelup 10");
+            Assert.True(game.RunUntil(() => SpriteManager.Instance.GetOtherPlayer(mate.PlayerId).level == 10));
+            AtNpc(Matchmaker, 0);
+            Assert.NotNull(mate.Receive<GCPropose>());
+            CGReplyPropose yes = new CGReplyPropose();
+            yes.Accepted = 1;
+            mate.Send(yes);
+            Assert.True(game.RunUntil(() => PersonControl.Instance.marriageTime > 0 && PersonControl.Instance.mateName == mate.Name));
+            Assert.True(game.RunUntil(() => ItemHelper.GetItemCount(710003, true) == rings - 1));
 
             // The couple's tab shows the mate.
             OpenSocial();
@@ -740,6 +767,118 @@ public class SocialTests : System.IDisposable
         }
     }
 
+    // The wedding's step ends now (the test's own call on the server).
+    void EndStep(int next)
+    {
+        lock (game.Server.Game)
+            game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.Wedding.StepEnd = 0;
+        Assert.True(game.RunUntil(() => WeddingManager.Instance.CurrentWeddingState.CurentStep == next));
+    }
+
+    // An action of WeddingCopyPanel's couple buttons, sent as they send it (the panel is out of reach:
+    // the stand-in's MainPanel holds SkillBtnInMain itself, which the wedding's hall switches off).
+    static void CoupleAction(Enum_WeddingAction type)
+    {
+        CGWeddingCoupleAction msg = new CGWeddingCoupleAction();
+        msg.ActionType = (int)type;
+        NetManager.Instance.SendToGameServer(msg);
+    }
+
+    // The next of the couple's actions of this type that the player was told.
+    static GCWeddingCoupleActionRet Told(OtherPlayer p, Enum_WeddingAction type)
+    {
+        GCWeddingCoupleActionRet action = p.Receive<GCWeddingCoupleActionRet>();
+        while (action != null && action.ActionType != (int)type)
+            action = p.Receive<GCWeddingCoupleActionRet>();
+        return action;
+    }
+
+    // The couple's wedding begun: the hero enters its hall from the notice; the fireworks, the bow,
+    // a red packet a guest opens, the vote, and back in the city after the last step.
+    [Fact]
+    public void AWeddingIsHeldInItsHallStepByStep()
+    {
+        using (OtherPlayer mate = new OtherPlayer(game.Server, "Mate86b"))
+        using (OtherPlayer guest = new OtherPlayer(game.Server, "Guest86b"))
+        {
+            Marry(mate);
+            Gm(mate, "money 5000");
+            mate.Send(new CGOrderWedding());
+            Assert.Equal(0, mate.Receive<GCOrderWeddingRet>().RetCode);
+            Befriend(mate, guest);
+            mate.Send(new CGInvateToWedding { PlayerGuid = guest.Guid });
+            Assert.Equal(0, mate.Receive<GCInvateToWeddingRet>().RetCode);
+            lock (game.Server.Game)
+                game.Server.Game.SessionOf(mate.PlayerId).Role.Wedding.OrderTime -= 30 * 60000;
+
+            // The notice's OK: the hall and its first step.
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500356)._CN)));
+            game.Player.Run(0.2f);
+            game.Command("click /UI Root/Camera/StretchObj/WeddingTipsPanel(Clone)/Anchor_Bottom/0_OKButton");
+            Assert.True(game.RunUntil(() => WeddingManager.Instance.IsInMyWeddingCopy() && WeddingManager.Instance.CurrentWeddingState != null));
+            Assert.Equal(1, WeddingManager.Instance.CurrentWeddingState.CurentStep);
+            mate.Send(new CGEnterMyWedding());
+            guest.Send(new CGEnterOthersWedding { ManGuid = PersonControl.Instance.guid });
+            foreach (OtherPlayer p in new OtherPlayer[] { mate, guest })
+                p.Send(new CGEnterScene { SceneId = p.Receive<GCNotifyChangeScene>().BaseSceneId });
+            Assert.Equal(PersonControl.Instance.guid, guest.Receive<GCWeddingBaseInfo>().BaseInfo.ManGuid);
+
+            // The hero keeps 150 gold for a while (the test's own call): the first round's 100 is
+            // paid, the second round's 200 is too much and shows the game's tip.
+            game.Gm("money 1000");
+            Assert.True(game.RunUntil(() => PersonControl.Instance.gold >= 1000));
+            Session hero = game.Server.Game.SessionOf(PersonControl.Instance.playerId);
+            int kept;
+            lock (game.Server.Game)
+            {
+                kept = hero.Role.Gold - 150;
+                game.Server.Game.Area<Bag>().TakeMoney(hero, ItemDef.VirtualType.COIN, kept);
+            }
+            Assert.True(game.RunUntil(() => PersonControl.Instance.gold == 150));
+            CoupleAction(Enum_WeddingAction.PlayFirework);
+            Assert.True(game.RunUntil(() => PersonControl.Instance.gold == 50 && WeddingManager.Instance.CurrentWeddingState.Param1 == 1));
+            CoupleAction(Enum_WeddingAction.PlayFirework);
+            Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(9556)._CN)));
+            Assert.Equal(50, PersonControl.Instance.gold);
+            lock (game.Server.Game)
+                game.Server.Game.Area<Bag>().GiveMoney(hero, ItemDef.VirtualType.COIN, kept);
+
+            // The bow: the bride agrees, and the thanks begin.
+            EndStep(2);
+            CoupleAction(Enum_WeddingAction.AskBaiTang);
+            Assert.Equal(PersonControl.Instance.guid, Told(mate, Enum_WeddingAction.AskBaiTang).PlayerGuid);
+            mate.Send(new CGWeddingCoupleAction { ActionType = (int)Enum_WeddingAction.ReplyBaiTang, Param1 = 1 });
+            Assert.True(game.RunUntil(() => WeddingManager.Instance.CurrentWeddingState.CurentStep == 3));
+
+            // A red packet (WeddingFaHongBaoPanel, its first size), opened by the guest.
+            Assert.True(game.RunUntil(() => PersonControl.Instance.gold >= 300));
+            int gold = PersonControl.Instance.gold;
+            OpenUIFuncUtil.Instance.OpenWeddingFaHongBaoPanel();
+            Assert.True(game.RunUntil(() => GameObject.Find("/UI Root/Camera/StretchObj/WeddingFaHongBaoPanel(Clone)") != null));
+            game.Player.Run(0.2f);
+            game.Command("click /UI Root/Camera/StretchObj/WeddingFaHongBaoPanel(Clone)/SendBtn");
+            GCWeddingCoupleActionRet packet = Told(guest, Enum_WeddingAction.GiveMoney);
+            Assert.Equal(300, packet.Param2);
+            Assert.True(game.RunUntil(() => PersonControl.Instance.gold == gold - 300));
+            guest.Send(new CGWeddingGuestAction { ActionType = (int)Enum_WeddingAction.OpenHongBao, Param1 = packet.Param1 });
+            Assert.Equal(300, guest.Receive<GCWeddingGuestActionRet>().Param2);
+
+            // The vote: the guest agrees, and the couple see the count.
+            EndStep(4);
+            CoupleAction(Enum_WeddingAction.VoteDongFang);
+            GCWeddingCoupleActionRet vote = Told(guest, Enum_WeddingAction.VoteDongFang);
+            guest.Send(new CGWeddingGuestAction { ActionType = (int)Enum_WeddingAction.VoteDongFang, Param1 = vote.Param1, Param2 = 1 });
+            Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(500398)._CN, 1, 1))));
+
+            // Over: back in the city.
+            lock (game.Server.Game)
+                hero.Role.Wedding.StepEnd = 0;
+            Assert.True(game.RunUntil(() => SceneManager.Instance.CurrentSceneID == 11 && PersonControl.Instance.weddingState == 0));
+            game.Player.Run(3f);
+            Divorce(mate);
+        }
+    }
+
     // The matchmaker's WeddingGuestEntrance opens the guests' panel.
     [Fact]
     public void AGuestSeesTheInvitationAndWaitsForTheWeddingToBegin()
@@ -793,7 +932,7 @@ public class SocialTests : System.IDisposable
     [Fact]
     public void CampsRefuseTooLowALevelAndLeavingAnotherCamp()
     {
-        game.Gm("levelup 1"); // other tests leave the hero higher; the client shows only a rise
+        int level = PersonControl.Instance.level;
         game.Gm("levelup 39");
         Assert.True(game.RunUntil(() => PersonControl.Instance.level == 39));
         AtNpc(Envoy, 0);
@@ -801,5 +940,7 @@ public class SocialTests : System.IDisposable
         AtNpc(Envoy, 3);
         Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(401114)._CN, Config.GetDictionary(401112)._CN))));
         Assert.Equal(0, PersonControl.Instance.campId);
+        game.Gm("levelup " + System.Math.Max(level, 39)); // the level it found
+        Assert.True(game.RunUntil(() => PersonControl.Instance.level >= level));
     }
 }
