@@ -3844,6 +3844,10 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6620, 'gang beast: no fe
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6621, 'gang beast: no such grass', '背包中没有这种草料', 'You have none of this grass');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7091, 'gang beast: level up', '瑞兽升级了', 'The beast rose a level');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4014, 'gang welfare taken', '领取成功', 'Taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3040, 'wonderful activity goal: still short', '还差：', 'Still short: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7401, 'wonderful activity: my progress', '我的：{0}', 'Mine: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7402, 'wonderful activity type 1: my level', '等级{0}级', 'level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7404, 'wonderful activity type 1: picture', 'activity_level', 'activity_level');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308104, 'npc function: ghost salvation, take the team in', '带队超度', 'Lead the team in');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308106, 'ghost salvation: needs a team of two', '超度亡魂需要至少两人组队', 'Ghost salvation needs a team of two or more');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308107, 'ghost salvation: members without the mission', '{0}还没有领取超度亡魂任务', '{0} has not taken the ghost salvation mission');
@@ -4218,6 +4222,8 @@ INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, aut
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000001, '狼王', 45, 201);
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000002, '山魈', 50, 201);
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, existTime, pos1) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000002, 0, '7610,0,7430');
+INSERT INTO SpecialEventInDetail (id, title, sort, type, describe, aimDesc, timeStart, timeEnd, conditionType1, condition1, rewardId1, rewardICount1, rewardId2, rewardICount2) VALUES (1, '冲级有礼', 1, 1, '等级达到2级', '等级达到要求即可领取奖励，每档一次', '2026-01-01 00:00:00', '2036-12-31 23:59:59', 2, 2, '602001', '3', '100003', '20');
+INSERT INTO SpecialEventInDetail (id, title, sort, type, describe, aimDesc, timeStart, timeEnd, conditionType1, condition1, rewardId1, rewardICount1, rewardId2, rewardICount2) VALUES (2, '冲级有礼', 2, 1, '等级达到200级', '等级达到要求即可领取奖励，每档一次', '2026-01-01 00:00:00', '2036-12-31 23:59:59', 2, 200, '605000', '1', '100003', '50');
 INSERT INTO StrFilter (id, title, description, type) VALUES (1, '外挂', 'cheat tools: banned anywhere in a line or a name', 1);
 INSERT INTO StrFilter (id, title, description, type) VALUES (2, 'GameMaster', 'the staff title: banned as a whole line or name', 2);
 -- The gang beasts (issue 27): each kind's rows by level (nextLevelId the next, levelExp to reach it),

@@ -30,6 +30,7 @@ namespace UnityEngine
             { "ChargeExtroInfoItem/Info/Rewards", 4 },  // a charge activity tier's reward cells (ChargeExotroActivityItem)
             { "ChargeHaoXiaItem/Info/Rewards", 2 },     // a heroes club group's tiers (ChargeHaoXiaItem)
             { "ChargeRebateExoInfo/Info/Rewards", 2 },  // a rebate tier's reward cells (ChargeRebateItem)
+            { "ActivityExtroInfoItem/Info/Rewards", 4 },    // a wonderful activity goal's reward cells (ActivityExtroInfoItem)
             { "BossheadInMain/1_HPBar", 5 },        // the boss bar's five segments, a fifth of the hp each (BossHeadInMain)
             { "RandSubPanel/TopThree/Normal", 3 },          // a board's top three (RandSubPanel's RandTopN, ranks 1-3)
             { "XunXianPanel/3_equiped/ScrollView/Grid", 2 },    // the worn treasures' pages (XunXianPanel.equipPageNum)
