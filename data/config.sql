@@ -3795,7 +3795,7 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLeve
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5302, 'card copy: mountain demon', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (1501, 'random copy', 15, 1001, '随机副本', 30, 1, 3, 300, '3200,0,5600');
 -- double it, the exp the level needs.
-INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
+INSERT INTO Exp (id, title, soulExp, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 100, 1000, 200, 500, 100);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (10, 'level 10', 3000, 600, 1500, 2000);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp, baseExp, baseGold, weeklyTaskGift, weeklyTaskGiftCount, levelGold, dailyTaskGift, dailyTaskGiftCount) VALUES (20, 'level 20', 5000, 1000, 2500, 6000, 2000, 1000, '605000', '2', 500, '605000', '1');
@@ -4065,3 +4065,25 @@ INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, aut
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000001, '狼王', 45, 201);
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000002, '山魈', 50, 201);
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, existTime, pos1) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000002, 0, '7610,0,7430');
+INSERT INTO SoulBase (id, name, quarlity, attrId, skill_01, skill_02, skill_03, skill_04, skill_05, skill_06, energyMax, energyActive, energyConsume_Call, energyConsume_Per, energyRecover_Per, moveSpeed, modelScale, portrait, obtainHint, displayPos, rankItemCost, summonItemCost, UIScale) VALUES (1, '灵虎', 2, 1, '0,0', '0,0', '0,0', '0,0', '0,0', '0,0', 100, 50, 20, 1, 1, 5, 1, 'soul_tiger', '通关灵兽副本获得', 1, 604001, '0,0', 1);
+INSERT INTO SoulBase (id, name, quarlity, attrId, skill_01, skill_02, skill_03, skill_04, skill_05, skill_06, energyMax, energyActive, energyConsume_Call, energyConsume_Per, energyRecover_Per, moveSpeed, modelScale, portrait, obtainHint, displayPos, rankItemCost, summonItemCost, UIScale) VALUES (2, '灵鹿', 3, 1, '0,0', '0,0', '0,0', '0,0', '0,0', '0,0', 120, 60, 20, 1, 1, 5, 1, 'soul_deer', '集齐灵鹿召唤符召唤', 1, 604001, '604002,10', 1);
+INSERT INTO SoulAttr (id, title, phyAttack, phyAttackStep, magAttack, magAttackStep, hp, hpStep, mp, mpStep, phyDef, phyDefStep, magDef, magDefStep, raiseId) VALUES (1, 'soul attributes', '60,600', '10,100,100,100,100', '55,550', '10,100,100,100,100', '800,8000', '100,100,100,100,100', '300,3000', '30,100,100,100,100', '40,400', '5,100,100,100,100', '35,350', '5,100,100,100,100', '0,0,0,0');
+INSERT INTO SoulRank (id, title, rank, maxLevel, rankItemCost, raiseItemCost) VALUES (1, 'rank 1', 1, 20, 5, '604001,1');
+INSERT INTO SoulRank (id, title, rank, maxLevel, rankItemCost, raiseItemCost) VALUES (2, 'rank 2', 2, 40, 10, '604001,2');
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (604001, 'soul rank stone', '灵兽精魄', '提升灵兽阶数的材料', 3, 1, 1, 7, 1, 'icon_soul_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (604002, 'deer soul summons', '灵鹿召唤符', '集齐十张可召唤灵鹿', 3, 1, 1, 7, 1, 'icon_soul_summon', -1, 0, 1, 1, 999);
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('soul_graphic_max_attr_level', 'the level a soul''s growth is measured at', 'soul', 0, 60);
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523004, 'soul: rank and level cap', '{0}阶，等级上限{1}', 'Rank {0}, level cap {1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523009, 'soul: fighting already', '该灵兽已在出战', 'This soul is fighting already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523010, 'soul: not owned', '尚未拥有该灵兽', 'You do not have this soul');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523011, 'soul: resting already', '该灵兽已在休息', 'This soul is resting already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523014, 'soul: fighting count', '出战', 'Fighting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523015, 'soul: guarding count', '守护', 'Guarding');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8007, 'not obtained', '未获得', 'Not obtained');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301501, 'soul: the first soul is had already', '已经获得过灵兽', 'You have your first soul already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301504, 'soul: none fighting', '没有出战的灵兽', 'No soul is fighting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301505, 'soul: too little power', '魂力不足，无法召唤', 'Too little soul power to call it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523001, 'soul place: fighting', '出战中', 'Fighting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523002, 'soul place: resting', '休息中', 'Resting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523003, 'soul place: guarding', '守护中', 'Guarding');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4052, 'not enough items', '所需材料不足', 'Not enough items');

@@ -1,6 +1,13 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
-// the role's souls. So far "@@soulpower N": the fighting soul's power, pushed with GCCommonData of
-// type 1, which SoulManager.SoulPower takes (capped there by the fighting soul's SoulBase row).
+// the role's souls. The first soul is given when the soul copy's script asks for it (CGAddFirstSoul):
+// the first SoulBase row that no item summons (summonItemCost), at level 1 with its SoulAttr base
+// values and its skills, sent to fight (Pos 100). The list is told with GCRetSoulData (1 all, 2 one
+// added, 3 places changed); a soul is sent to fight or to rest (CGAskChangeSoulPos), and the fighting
+// soul is called up and sent back (CGAskActiveSoul, told to the other players with
+// GCBroadcastActiveSoul) when its power passes its SoulBase energyActive, energyConsume_Call taken.
+// "@@soulpower N" sets the power, pushed with GCCommonData of type 1, which SoulManager.SoulPower
+// takes (capped there by the fighting soul's SoulBase row).
+using System.Collections.Generic;
 using selnero.message;
 
 namespace GameServer
@@ -8,12 +15,132 @@ namespace GameServer
     public partial class Role
     {
         public int SoulPower;
+        public List<Msg_SoulInfo> Souls = new List<Msg_SoulInfo>();
+        public bool SoulActive;
     }
 
     public class Soul : Area
     {
         // GCCommonData's type for the soul power (GameDefines.GCCommonDataType_SoulPower).
         const int SoulPowerData = 1;
+        // Msg_SoulInfo.Pos of the fighting soul and of one at rest; GCRetSoulData's RetType.
+        const int Fighting = 100, Resting = 0;
+        const int AllSouls = 1, SoulAdded = 2, PlacesChanged = 3;
+        // GCRetActiveSoul's RetCode: called up, sent back, refused.
+        const int CalledUp = 1, SentBack = -1, Refused = 0;
+        // The role has its first soul already (Dictionary).
+        const int HasFirstSoul = 301501;
+
+        public override bool Answer(Session session, PacketDistributed request)
+        {
+            Role role = session.Role;
+            switch (request)
+            {
+                case CGAskSoulData m:
+                    Session of = Server.SessionOf(m.PlayerId);
+                    Role asked = of != null ? of.Role : role;
+                    session.Send(Data(asked, AllSouls, asked.Souls));
+                    return true;
+                case CGAddFirstSoul m:
+                    AddFirst(session);
+                    return true;
+                case CGAskChangeSoulPos m when m.SrcSoulIndex >= 0 && m.SrcSoulIndex < role.Souls.Count && !role.SoulActive:
+                    Msg_SoulInfo soul = role.Souls[m.SrcSoulIndex];
+                    List<Msg_SoulInfo> changed = new List<Msg_SoulInfo>();
+                    if (m.DesPos == Fighting)
+                        foreach (Msg_SoulInfo other in role.Souls)
+                            if (other.Pos == Fighting)
+                            {
+                                other.Pos = Resting;
+                                changed.Add(other);
+                            }
+                    soul.Pos = m.DesPos == Fighting ? Fighting : Resting;
+                    changed.Add(soul);
+                    session.Send(Data(role, PlacesChanged, changed));
+                    return true;
+                case CGAskActiveSoul m:
+                    Activate(session);
+                    return true;
+            }
+            return false;
+        }
+
+        void AddFirst(Session session)
+        {
+            Role role = session.Role;
+            SoulBase first = null;
+            foreach (SoulBase row in SoulBase.m_dicValues.Values)
+                if (row.summonItemCost[0] <= 0 && (first == null || row.id < first.id))
+                    first = row;
+            GCAddFirstSoulRet ret = new GCAddFirstSoulRet();
+            ret.RetCode = role.Souls.Count > 0 || first == null ? HasFirstSoul : 0;
+            ret.SoulBaseId = first != null ? first.id : 0;
+            session.Send(ret);
+            if (ret.RetCode != 0)
+                return;
+            Msg_SoulInfo soul = new Msg_SoulInfo();
+            soul.SoulId = first.id;
+            soul.Level = 1;
+            soul.Rank = 0;
+            soul.Exp = 0;
+            soul.Pos = Fighting;
+            foreach (int[] skill in new[] { first.skill_01, first.skill_02, first.skill_03, first.skill_04, first.skill_05, first.skill_06 })
+                if (skill.Length > 0 && skill[0] > 0)
+                    soul.AddSkillList(skill[0]);
+            SoulAttr attr = Config.GetSoulAttr(first.attrId);
+            soul.Attack = AttrUtility.IsPhysicalProfession(role.CareerId) ? attr.phyAttack[0] : attr.magAttack[0];
+            soul.Hp = attr.hp[0];
+            soul.Mp = attr.mp[0];
+            soul.PhyDef = attr.phyDef[0];
+            soul.MagDef = attr.magDef[0];
+            role.Souls.Add(soul);
+            session.Send(Data(role, SoulAdded, new List<Msg_SoulInfo> { soul }));
+        }
+
+        // The fighting soul called up when its power passes energyActive, or sent back.
+        void Activate(Session session)
+        {
+            Role role = session.Role;
+            Msg_SoulInfo soul = role.Souls.Find(s => s.Pos == Fighting);
+            SoulBase row = soul != null ? Config.GetSoulBase(soul.SoulId) : null;
+            GCRetActiveSoul ret = new GCRetActiveSoul();
+            if (role.SoulActive)
+                ret.RetCode = SentBack;
+            else if (row != null && role.SoulPower > row.energyActive)
+            {
+                ret.RetCode = CalledUp;
+                role.SoulPower -= row.energyConsume_Call;
+            }
+            else
+                ret.RetCode = Refused;
+            ret.BasePower = role.SoulPower;
+            if (ret.RetCode != Refused)
+            {
+                role.SoulActive = ret.RetCode == CalledUp;
+                GCBroadcastActiveSoul all = new GCBroadcastActiveSoul();
+                all.PlayerId = role.PlayerId;
+                all.SoulId = role.SoulActive ? soul.SoulId : 0;
+                foreach (Session other in Server.InGame)
+                    if (other != session)
+                        other.Send(all);
+            }
+            session.Send(ret);
+        }
+
+        static GCRetSoulData Data(Role role, int type, List<Msg_SoulInfo> souls)
+        {
+            GCRetSoulData data = new GCRetSoulData();
+            data.RetCode = 0;
+            data.RetType = type;
+            data.PlayerId = role.PlayerId;
+            data.BasePower = role.SoulPower;
+            foreach (Msg_SoulInfo soul in souls)
+                data.AddSouls(soul);
+            if (type == AllSouls)
+                for (int i = 0; i < 32; i++)
+                    data.AddDefencePos(0);
+            return data;
+        }
 
         public override bool Gm(Session session, string name, string[] args)
         {

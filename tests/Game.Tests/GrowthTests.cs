@@ -14,6 +14,7 @@ public class GrowthTests
     const string Titles = "/UI Root/Camera/StretchObj/SocialPanel(Clone)/TitlePanel";
     const string CardPanel = "/UI Root/Camera/StretchObj/CardPanel(Clone)";
     const string Hunt = "/UI Root/Camera/StretchObj/XunXianPanel(Clone)";
+    const string Soul = "/UI Root/Camera/StretchObj/SoulPanel(Clone)";
     const int RefineStone = 602001;
 
     readonly GameFixture m_game;
@@ -318,6 +319,88 @@ public class GrowthTests
             other.Send(ride);
             Assert.Equal(0, other.Receive<selnero.message.GCActiveRideRet>().RetCode);
             Assert.Equal(1, m_game.Server.Game.SessionOf(other.PlayerId).Role.Rides[0].RideFlag);
+        }
+    }
+
+    // Job 30: the first soul, as the soul copy's script asks for it after its fourth cutscene
+    // (SoulCopyControl: SoulManager.AskAddFirstSoul), fights; the soul panel lists it beside the
+    // soul not yet summoned; it is sent to rest and back to fight; its rank raised without the
+    // stones: the game's tip, nothing sent.
+    [Fact]
+    public void TheFirstSoulRestsAndFights()
+    {
+        string fight = Soul + "/SoulFightPanel/";
+        try
+        {
+            if (Hero.Souls.Count == 0)
+                SoulManager.Instance.AskAddFirstSoul();
+            Assert.True(m_game.RunUntil(() => SoulManager.Instance.SoulCount == 1 && SoulManager.Instance.FightSoulId == 1));
+            OpenFunc("Grid1/SoulBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Soul) != null));
+            m_game.Player.Run(0.5f);
+            Assert.Equal("[0072FF]灵虎[-]", Label(fight + "ModelObj/IntroObj/Name"));
+            Assert.Contains("SoulsList/Grid/SoulBtn(Clone)#2/Name: [FF33D1]灵鹿[-]", m_game.Screen());
+            Assert.Equal("800", Label(fight + "AttrObj/AttrObj/AttrHPSoul"));
+            Assert.Equal(Text(523014) + " [FFFFFF]1 / 1[-]", Label(Soul + "/Info/Fight"));
+
+            Click(fight + "RestBtn");
+            Assert.True(m_game.RunUntil(() => Label(Soul + "/Info/Fight") == Text(523014) + " [FF0000]0 / 1[-]"));
+            Assert.Equal(0, Hero.Souls[0].Pos);
+            Assert.Equal(-1, SoulManager.Instance.FightSoulId);
+            Click(fight + "FightBtn");
+            Assert.True(m_game.RunUntil(() => Label(Soul + "/Info/Fight") == Text(523014) + " [FFFFFF]1 / 1[-]"));
+            Assert.Equal(100, Hero.Souls[0].Pos);
+
+            // No rank stones: the game's tip, the rank as it was.
+            Assert.Equal("0 / 5", Label(fight + "AttrObj/RankObj/RankBar/Number"));
+            Click(fight + "AttrObj/RankObj/RankBtn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(4052))));
+            Assert.Equal(0, Hero.Souls[0].Rank);
+        }
+        finally
+        {
+            if (GameObject.Find(Soul) != null)
+                Click(Soul + "/BackBtn");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+        }
+    }
+
+    // Job 30 (the server's rules, by a second player): the first soul once only; calling it up
+    // needs more power than its energyActive, which energyConsume_Call then takes; it is sent
+    // back, and sent to rest.
+    [Fact]
+    public void TheFirstSoulComesOnceAndIsCalledUpWithPower()
+    {
+        using (OtherPlayer other = new OtherPlayer(m_game.Server, "Souler01"))
+        {
+            SoulBase tiger = Config.GetSoulBase(1);
+            other.Send(new selnero.message.CGAddFirstSoul());
+            Assert.Equal(0, other.Receive<selnero.message.GCAddFirstSoulRet>().RetCode);
+            selnero.message.GCRetSoulData added = other.Receive<selnero.message.GCRetSoulData>();
+            Assert.Equal(2, added.RetType);
+            Assert.Equal(100, added.soulsList[0].Pos);
+            other.Send(new selnero.message.CGAddFirstSoul());
+            Assert.Equal(301501, other.Receive<selnero.message.GCAddFirstSoulRet>().RetCode);
+
+            other.Send(new selnero.message.CGAskActiveSoul());
+            Assert.Equal(0, other.Receive<selnero.message.GCRetActiveSoul>().RetCode);
+            other.Send(Line("@@soulpower " + (tiger.energyActive + 1)));
+            other.Send(new selnero.message.CGAskActiveSoul());
+            selnero.message.GCRetActiveSoul up = other.Receive<selnero.message.GCRetActiveSoul>();
+            Assert.Equal(1, up.RetCode);
+            Assert.Equal(tiger.energyActive + 1 - tiger.energyConsume_Call, up.BasePower);
+            other.Send(new selnero.message.CGAskActiveSoul());
+            Assert.Equal(-1, other.Receive<selnero.message.GCRetActiveSoul>().RetCode);
+
+            selnero.message.CGAskChangeSoulPos rest = new selnero.message.CGAskChangeSoulPos();
+            rest.SrcSoulIndex = 0;
+            rest.DesSoulIndex = -1;
+            rest.DesPos = 0;
+            other.Send(rest);
+            selnero.message.GCRetSoulData changed = other.Receive<selnero.message.GCRetSoulData>();
+            Assert.Equal(3, changed.RetType);
+            Assert.Equal(0, changed.soulsList[0].Pos);
         }
     }
 
