@@ -4087,3 +4087,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523001, 'soul place: fig
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523002, 'soul place: resting', '休息中', 'Resting');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523003, 'soul place: guarding', '守护中', 'Guarding');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4052, 'not enough items', '所需材料不足', 'Not enough items');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307013, 'treasure: at its exp limit', '该宝物经验已满，无法继续吞噬', 'This treasure can take no more exp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307038, 'treasure: one of its kind worn', '已佩戴同类宝物', 'A treasure of this kind is worn already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307039, 'treasure: no slot open', '没有空闲的宝物位', 'No treasure slot is free');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307018, 'treasure: at its top level', '已达最高等级', 'At its top level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307036, 'treasure: not to be decomposed', '不可分解', 'Cannot be decomposed');

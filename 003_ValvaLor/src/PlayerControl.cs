@@ -48,7 +48,7 @@ public class PlayerControl : SpritePlayer
     public int story;
     public int bagNum;
     public int storeNum;
-    public int xunXianBagNum;
+    public int xunXianBagNum = XunXianCellManager.MaxCellNum;     // no reply carries the treasure bag's size: all its cells
     public int rage;
     public int atkSpeed;
     public int fabaoId;

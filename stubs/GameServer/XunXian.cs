@@ -3,7 +3,8 @@
 // a hunt there costs its cost (an item or money: [id, count]), finds a treasure of its normalDropId
 // by normalDropWeight, pushed into the treasure bag (Msg_TreasureData), and moves the role to the
 // place posWeight draws (its entries the weights of places 1 to 7); the bag and the worn treasures
-// are listed on request.
+// are listed on request. A treasure is worn (CGEquipTreasure) in the first slot whose TreasureSlot
+// level the role has reached, none of its treasureType worn already, and taken off into the bag.
 using System;
 using System.Collections.Generic;
 using ItemDef;
@@ -15,10 +16,13 @@ namespace GameServer
     {
         public int XunXianPos = 1;
         public List<Msg_TreasureData> Treasures = new List<Msg_TreasureData>();   // the treasure bag
+        public List<Msg_TreasureData> WornTreasures = new List<Msg_TreasureData>();
     }
 
     public class TreasureHunt : Area
     {
+        // A kind worn already, no slot open (Dictionary); the worn slots the client keeps (1-12).
+        const int KindWorn = 307038, NoSlot = 307039, LastSlot = 12;
         readonly Random m_random = new Random();
 
         public override bool Answer(Session session, PacketDistributed request)
@@ -41,7 +45,25 @@ namespace GameServer
                 case CGAskBodyTreasure m:
                     GCAskBodyTreasureRet body = new GCAskBodyTreasureRet();
                     body.BodyData = new Msg_BodyTreasure();
+                    foreach (Msg_TreasureData treasure in role.WornTreasures)
+                        body.BodyData.AddItems(treasure);
                     session.Send(body);
+                    return true;
+                case CGEquipTreasure m:
+                    session.Send(Equip(role, m.TreasureGuid));
+                    return true;
+                case CGTakeOffTreasure m:
+                    GCTakeOffTreasure off = new GCTakeOffTreasure();
+                    Msg_TreasureData worn = role.WornTreasures.Find(t => t.ItemId == m.TreasureGuid);
+                    off.RetCode = worn != null ? 0 : NoSlot;
+                    off.TreasureGuid = m.TreasureGuid;
+                    if (worn != null)
+                    {
+                        role.WornTreasures.Remove(worn);
+                        worn.SetPos(0);
+                        role.Treasures.Add(worn);
+                    }
+                    session.Send(off);
                     return true;
                 case CGAskXunXian m:
                     GCAskXunXianRet hunt = new GCAskXunXianRet();
@@ -51,6 +73,39 @@ namespace GameServer
                     return true;
             }
             return false;
+        }
+
+        static GCEquipTreasure Equip(Role role, long guid)
+        {
+            GCEquipTreasure ret = new GCEquipTreasure();
+            ret.TreasureGuid = guid;
+            Msg_TreasureData treasure = role.Treasures.Find(t => t.ItemId == guid);
+            Treasure row = treasure != null ? Config.GetTreasure(treasure.TemplateId) : null;
+            if (row == null || row.canEquip == 0)
+            {
+                ret.RetCode = NoSlot;
+                return ret;
+            }
+            if (role.WornTreasures.Exists(t => Config.GetTreasure(t.TemplateId).treasureType == row.treasureType))
+            {
+                ret.RetCode = KindWorn;
+                return ret;
+            }
+            for (int pos = 1; pos <= LastSlot; pos++)
+            {
+                TreasureSlot slot = Config.GetTreasureSlot(pos);
+                if (slot != null && slot.level <= role.Level && !role.WornTreasures.Exists(t => t.Pos == pos))
+                {
+                    role.Treasures.Remove(treasure);
+                    treasure.SetPos(pos);
+                    role.WornTreasures.Add(treasure);
+                    ret.RetCode = 0;
+                    ret.Pos = pos;
+                    return ret;
+                }
+            }
+            ret.RetCode = NoSlot;
+            return ret;
         }
 
         int Hunt(Session session, GCAskXunXianRet hunt)
@@ -71,7 +126,7 @@ namespace GameServer
             found.SetTemplateId(place.normalDropId[Draw(place.normalDropWeight)]);
             found.SetState(0);
             found.SetExp(0);
-            found.SetPos(-1);
+            found.SetPos(0);
             found.SetByXunXian(1);
             role.Treasures.Add(found);
             session.Send(found);

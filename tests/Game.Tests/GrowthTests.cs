@@ -250,10 +250,15 @@ public class GrowthTests
         {
             m_game.Gm("levelup 35");
             m_game.Gm("money 1000");
+            // The hunt's first place (the hunt leaves the hero at the second).
+            lock (m_game.Server.Game)
+                Hero.XunXianPos = 1;
             OpenFunc("Grid1/XingYunBtn");
             Assert.True(m_game.RunUntil(() => GameObject.Find(Hunt + "/5_Buttons/BtnGoXunXian") != null));
             m_game.Player.Run(0.5f);
-            Click(Hunt + "/5_Buttons/BtnGoXunXian");
+            // The panel opens in the view it was left in (XunXianPanel.currentShowType).
+            if (GameObject.Find(Hunt + "/6_XunXian/3_Buttons/BtnXunXian") == null)
+                Click(Hunt + "/5_Buttons/BtnGoXunXian");
             Assert.True(m_game.RunUntil(() => GameFixture.Shows("青云山") && Label(Hunt + "/6_XunXian/3_Buttons/Cost/Value") == "1000"));
             Assert.Equal("昆仑墟", Label(Hunt + "/6_XunXian/2_Map/PointList/2/NameLabel"));
             int gold = Hero.Gold, treasures = XunXianManager.Instance.CurrentTreasureNum;
@@ -401,6 +406,65 @@ public class GrowthTests
             selnero.message.GCRetSoulData changed = other.Receive<selnero.message.GCRetSoulData>();
             Assert.Equal(3, changed.RetType);
             Assert.Equal(0, changed.soulsList[0].Pos);
+        }
+    }
+
+    // Job 31: a treasure of the hunt is worn in the first slot open at level 35 and taken off; one
+    // at its exp limit is not raised: the game's tip.
+    [Fact]
+    public void ATreasureIsWornAndTakenOff()
+    {
+        int level = PersonControl.Instance.level;
+        try
+        {
+            m_game.Gm("levelup 35");
+            m_game.Gm("money 1000");
+            // The hunt's first place (the hunt leaves the hero at the second).
+            lock (m_game.Server.Game)
+                Hero.XunXianPos = 1;
+            OpenFunc("Grid1/XingYunBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Hunt + "/5_Buttons/BtnGoXunXian") != null));
+            m_game.Player.Run(0.5f);
+            // The panel opens in the view it was left in (XunXianPanel.currentShowType).
+            if (GameObject.Find(Hunt + "/6_XunXian/3_Buttons/BtnXunXian") == null)
+                Click(Hunt + "/5_Buttons/BtnGoXunXian");
+            int treasures = Hero.Treasures.Count;
+            Click(Hunt + "/6_XunXian/3_Buttons/BtnXunXian");
+            Assert.True(m_game.RunUntil(() => Hero.Treasures.Count == treasures + 1));
+            Click(Hunt + "/5_Buttons/BtnGoXunXian");
+            string name = Config.GetTreasure(Hero.Treasures[Hero.Treasures.Count - 1].TemplateId).treasureName;
+            string tips = "/UI Root/Camera/StretchObj/XunXianCellTipsPanel(Clone)/";
+            string slot = Hunt + "/3_equiped/ScrollView/Grid/0/1";
+            m_game.Player.Run(0.5f);
+            Click(Hunt + "/4_Bag/0_ScrollView/ScrollGrid/XunXianGridPanel(Clone)/XunXianCell(Clone)");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(tips + "TitleLabels/NameLabel") != null));
+            Assert.Equal(name, Label(tips + "TitleLabels/NameLabel"));
+
+            // At its exp limit: the game's tip, the treasure as it was.
+            Click(tips + "FunctionBtnRoot/BtnLevelUp");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(307013))));
+            Assert.Equal(0, Hero.Treasures[Hero.Treasures.Count - 1].Exp);
+
+            Click(tips + "FunctionBtnRoot/BtnPutOn");
+            Assert.True(m_game.RunUntil(() => Label(slot + "/Name") == name));
+            Assert.Equal(1, Hero.WornTreasures[0].Pos);
+            Assert.Equal(treasures, Hero.Treasures.Count);
+            Assert.Equal("", Label(Hunt + "/4_Bag/0_ScrollView/ScrollGrid/XunXianGridPanel(Clone)/XunXianCell(Clone)/Level"));
+
+            Click(slot);
+            Assert.True(m_game.RunUntil(() => GameObject.Find(tips + "FunctionBtnRoot/BtnTakeOff") != null));
+            Click(tips + "FunctionBtnRoot/BtnTakeOff");
+            Assert.True(m_game.RunUntil(() => Label(slot + "/Name") == ""));
+            Assert.Empty(Hero.WornTreasures);
+            Assert.Equal(treasures + 1, Hero.Treasures.Count);
+        }
+        finally
+        {
+            if (GameObject.Find(Hunt) != null)
+                Click(Hunt + "/2_BtnClose");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+            m_game.Gm("levelup " + level);
         }
     }
 
