@@ -3572,6 +3572,9 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subTyp
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610011, 'gang tree fruit', '灵果', '帮派神树结出的果实', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610012, 'gang tree fruit', '仙果', '帮派神树结出的珍贵果实', 3, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606103, 'daily refresh token', '日常刷新令', '刷新一次日常任务列表', 2, 1, 1, 7, 1, 'icon_token', -1, 0, 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (604001, 'soul rank stone', '灵兽精魄', '提升灵兽阶数的材料', 3, 1, 1, 7, 1, 'icon_soul_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (604002, 'deer soul summons', '灵鹿召唤符', '集齐十张可召唤灵鹿', 3, 1, 1, 7, 1, 'icon_soul_summon', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100017, 'card essence', '卡牌精华', '分解卡牌获得的精华', 3, 1, 17, 'icon_card_essence', 1);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -3684,6 +3687,7 @@ INSERT INTO TreasureSlot (id, title, level) VALUES (7, 'worn treasure slot 7', 6
 -- (mission_give_ride), and its second level; RideEvolution 1 raises it for refining stones (item,
 -- rate in 1/10000, count, the rate shown).
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('mission_give_ride', 'the mission that gives the first mount, the mount', 'ride', 0, '1002,2001');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('soul_graphic_max_attr_level', 'the level a soul''s growth is measured at', 'soul', 0, 60);
 INSERT INTO RideBase (id, title, rideName, rideType, rideLevel, rideQuality, netxRideId, rideIcon, modelId, scaleParam, speedRate, activeTime, commonAttr1, commonAttr2) VALUES (2001, 'white horse level 1', '白马', 1, 1, 1, 2002, 'ride_baima', '501,1', 1, 120, -1, '7,20', '9,10');
 INSERT INTO RideBase (id, title, rideName, rideType, rideLevel, rideQuality, netxRideId, rideIcon, modelId, scaleParam, speedRate, activeTime, commonAttr1, commonAttr2) VALUES (2002, 'white horse level 2', '白马', 1, 2, 1, -1, 'ride_baima', '501,2', 1, 130, -1, '7,40', '9,20');
 INSERT INTO RideEvolution (id, title, level, desc, upgradeWhite, upgradeBlue, upgradePurple, upgradeGolden, upgradeOrange) VALUES (1, 'level 1 raises', '1,1', '一阶', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100');
@@ -3737,6 +3741,25 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301834, 'cards short', '
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302238, 'npc function: gang truck', '派出商队', 'Send the truck');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500081, 'gang truck: out today already', '今日商队已经出发过了', 'The truck went out today already');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4014, 'gang welfare taken', '领取成功', 'Taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523004, 'soul: rank and level cap', '{0}阶，等级上限{1}', 'Rank {0}, level cap {1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523009, 'soul: fighting already', '该灵兽已在出战', 'This soul is fighting already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523010, 'soul: not owned', '尚未拥有该灵兽', 'You do not have this soul');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523011, 'soul: resting already', '该灵兽已在休息', 'This soul is resting already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523014, 'soul: fighting count', '出战', 'Fighting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523015, 'soul: guarding count', '守护', 'Guarding');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8007, 'not obtained', '未获得', 'Not obtained');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301501, 'soul: the first soul is had already', '已经获得过灵兽', 'You have your first soul already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301504, 'soul: none fighting', '没有出战的灵兽', 'No soul is fighting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301505, 'soul: too little power', '魂力不足，无法召唤', 'Too little soul power to call it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523001, 'soul place: fighting', '出战中', 'Fighting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523002, 'soul place: resting', '休息中', 'Resting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523003, 'soul place: guarding', '守护中', 'Guarding');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4052, 'not enough items', '所需材料不足', 'Not enough items');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307013, 'treasure: at its exp limit', '该宝物经验已满，无法继续吞噬', 'This treasure can take no more exp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307038, 'treasure: one of its kind worn', '已佩戴同类宝物', 'A treasure of this kind is worn already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307039, 'treasure: no slot open', '没有空闲的宝物位', 'No treasure slot is free');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307018, 'treasure: at its top level', '已达最高等级', 'At its top level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307036, 'treasure: not to be decomposed', '不可分解', 'Cannot be decomposed');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
@@ -4070,25 +4093,3 @@ INSERT INTO SoulBase (id, name, quarlity, attrId, skill_01, skill_02, skill_03, 
 INSERT INTO SoulAttr (id, title, phyAttack, phyAttackStep, magAttack, magAttackStep, hp, hpStep, mp, mpStep, phyDef, phyDefStep, magDef, magDefStep, raiseId) VALUES (1, 'soul attributes', '60,600', '10,100,100,100,100', '55,550', '10,100,100,100,100', '800,8000', '100,100,100,100,100', '300,3000', '30,100,100,100,100', '40,400', '5,100,100,100,100', '35,350', '5,100,100,100,100', '0,0,0,0');
 INSERT INTO SoulRank (id, title, rank, maxLevel, rankItemCost, raiseItemCost) VALUES (1, 'rank 1', 1, 20, 5, '604001,1');
 INSERT INTO SoulRank (id, title, rank, maxLevel, rankItemCost, raiseItemCost) VALUES (2, 'rank 2', 2, 40, 10, '604001,2');
-INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (604001, 'soul rank stone', '灵兽精魄', '提升灵兽阶数的材料', 3, 1, 1, 7, 1, 'icon_soul_stone', -1, 0, 1, 1, 999);
-INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (604002, 'deer soul summons', '灵鹿召唤符', '集齐十张可召唤灵鹿', 3, 1, 1, 7, 1, 'icon_soul_summon', -1, 0, 1, 1, 999);
-INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('soul_graphic_max_attr_level', 'the level a soul''s growth is measured at', 'soul', 0, 60);
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523004, 'soul: rank and level cap', '{0}阶，等级上限{1}', 'Rank {0}, level cap {1}');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523009, 'soul: fighting already', '该灵兽已在出战', 'This soul is fighting already');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523010, 'soul: not owned', '尚未拥有该灵兽', 'You do not have this soul');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523011, 'soul: resting already', '该灵兽已在休息', 'This soul is resting already');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523014, 'soul: fighting count', '出战', 'Fighting');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523015, 'soul: guarding count', '守护', 'Guarding');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8007, 'not obtained', '未获得', 'Not obtained');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301501, 'soul: the first soul is had already', '已经获得过灵兽', 'You have your first soul already');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301504, 'soul: none fighting', '没有出战的灵兽', 'No soul is fighting');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301505, 'soul: too little power', '魂力不足，无法召唤', 'Too little soul power to call it');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523001, 'soul place: fighting', '出战中', 'Fighting');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523002, 'soul place: resting', '休息中', 'Resting');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523003, 'soul place: guarding', '守护中', 'Guarding');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4052, 'not enough items', '所需材料不足', 'Not enough items');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307013, 'treasure: at its exp limit', '该宝物经验已满，无法继续吞噬', 'This treasure can take no more exp');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307038, 'treasure: one of its kind worn', '已佩戴同类宝物', 'A treasure of this kind is worn already');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307039, 'treasure: no slot open', '没有空闲的宝物位', 'No treasure slot is free');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307018, 'treasure: at its top level', '已达最高等级', 'At its top level');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307036, 'treasure: not to be decomposed', '不可分解', 'Cannot be decomposed');

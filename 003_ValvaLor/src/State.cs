@@ -1,12 +1,13 @@
 /// <summary>
-/// Card group status (CardGroupItem.Status) and the gang mission state of PersonControl. No value
-/// implied by the code; numbered from 0 in the order of first use.
+/// Card group status (CardGroupItem.Status: 1 active, as GCActiveCardGroupRet's handler sets it; -1
+/// to be activated, as CardManager.HaveCardGroupCanActive counts it) and the gang mission state of
+/// PersonControl.
 /// </summary>
 public enum State
 {
-    Active,
-    UnActive,
-    CantActive,
-    State_Start,
+    Active = 1,
+    UnActive = -1,
+    CantActive = 0,
+    State_Start = 3,
     State_End
 }

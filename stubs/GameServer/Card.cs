@@ -2,8 +2,10 @@
 // the role's book of cards (tianshu). It lists every card of CardBase with the number owned, every
 // group of CardDeck (active or not) and the card shop's goods (CardShop: the first entry of
 // autoRefresh, "type,id,money type,price,discount": type 0 a card, 1 an item; money type 0 card
-// essence, 1 ingots); a group is activated once its subCards are owned; a card bought or resolved
-// (into its resolve count of card essence) is pushed with GCSyncCardInfo; refreshing the shop
+// essence, 1 ingots); a group is activated once its subCards are owned (its Status as State names
+// it); a card bought or resolved
+// (into its resolve count of card essence; all cards' spare copies at once, those the inactive
+// groups of its aimGroup do not need) is pushed with GCSyncCardInfo; refreshing the shop
 // costs the card_group_type constant's gold coins (constant3).
 using System;
 using System.Collections.Generic;
@@ -39,13 +41,8 @@ namespace GameServer
                     info.OpenStatus = Open;
                     foreach (int id in CardBase.m_dicValues.Keys)
                         info.AddCardItems(Card(role, id));
-                    foreach (int id in CardDeck.m_dicValues.Keys)
-                    {
-                        Msg_CardGroupItem group = new Msg_CardGroupItem();
-                        group.Id = id;
-                        group.Status = role.CardGroups.Contains(id) ? 1 : 0;
-                        info.AddGroupItems(group);
-                    }
+                    foreach (CardDeck row in CardDeck.m_dicValues.Values)
+                        info.AddGroupItems(Group(role, row));
                     foreach (int id in CardShop.m_dicValues.Keys)
                     {
                         Msg_CardShopItem goods = new Msg_CardShopItem();
@@ -68,7 +65,7 @@ namespace GameServer
                     CardDeck deck = Config.GetCardDeck(m.Id);
                     GCActiveCardGroupRet active = new GCActiveCardGroupRet();
                     active.Id = m.Id;
-                    active.RetCode = deck != null && Array.TrueForAll(deck.subCards, id => id == 0 || Owned(role, id) > 0) ? 0 : CardsShort;
+                    active.RetCode = deck != null && CanActivate(role, deck) ? 0 : CardsShort;
                     if (active.RetCode == 0)
                         role.CardGroups.Add(m.Id);
                     session.Send(active);
@@ -77,12 +74,22 @@ namespace GameServer
                     GCResoveCardRet resolve = new GCResoveCardRet();
                     resolve.ResolveType = m.ResolveType;
                     resolve.CardId = m.CardId;
-                    CardBase card = Config.GetCardBase(m.CardId);
-                    resolve.RetCode = card != null && m.CardNum > 0 && Owned(role, m.CardId) >= m.CardNum ? 0 : CardsShort;
+                    Dictionary<int, int> resolved = new Dictionary<int, int>();
+                    if (m.ResolveType == 1)
+                        foreach (int id in CardBase.m_dicValues.Keys)
+                            resolved[id] = Spare(role, id);
+                    else
+                        resolved[m.CardId] = Config.GetCardBase(m.CardId) != null && Owned(role, m.CardId) >= m.CardNum ? m.CardNum : 0;
+                    int essence = 0;
+                    foreach (KeyValuePair<int, int> cards in resolved)
+                        essence += Config.GetCardBase(cards.Key).resolve * cards.Value;
+                    resolve.RetCode = essence > 0 ? 0 : CardsShort;
                     if (resolve.RetCode == 0)
                     {
-                        Change(session, m.CardId, -m.CardNum);
-                        SetEssence(session, role.CardEssence + card.resolve * m.CardNum);
+                        foreach (KeyValuePair<int, int> cards in resolved)
+                            if (cards.Value > 0)
+                                Change(session, cards.Key, -cards.Value);
+                        SetEssence(session, role.CardEssence + essence);
                     }
                     session.Send(resolve);
                     return true;
@@ -141,6 +148,30 @@ namespace GameServer
             return 0;
         }
 
+        // A group active, to be activated (its cards owned) or not yet.
+        static Msg_CardGroupItem Group(Role role, CardDeck deck)
+        {
+            Msg_CardGroupItem group = new Msg_CardGroupItem();
+            group.Id = deck.id;
+            group.Status = (int)(role.CardGroups.Contains(deck.id) ? State.Active : CanActivate(role, deck) ? State.UnActive : State.CantActive);
+            return group;
+        }
+
+        static bool CanActivate(Role role, CardDeck deck)
+        {
+            return Array.TrueForAll(deck.subCards, id => id == 0 || Owned(role, id) > 0);
+        }
+
+        // The copies of a card beyond one for each group of its aimGroup not yet active.
+        static int Spare(Role role, int cardId)
+        {
+            int needed = 0;
+            foreach (int id in DConfig.GetIntArray(Config.GetCardBase(cardId).aimGroup))
+                if (Config.GetCardDeck(id) != null && !role.CardGroups.Contains(id))
+                    needed++;
+            return Math.Max(0, Owned(role, cardId) - needed);
+        }
+
         static int Owned(Role role, int cardId)
         {
             int num;
@@ -155,16 +186,20 @@ namespace GameServer
             return item;
         }
 
-        static void Change(Session session, int cardId, int by)
+        /// <summary>The role's count of a card changed by by, pushed with the groups it belongs to.</summary>
+        public static void Change(Session session, int cardId, int by)
         {
             Role role = session.Role;
             role.Cards[cardId] = Owned(role, cardId) + by;
             GCSyncCardInfo sync = new GCSyncCardInfo();
             sync.AddNewCard(Card(role, cardId));
+            foreach (CardDeck deck in CardDeck.m_dicValues.Values)
+                if (Array.IndexOf(deck.subCards, cardId) >= 0)
+                    sync.AddNewGroups(Group(role, deck));
             session.Send(sync);
         }
 
-        static void SetEssence(Session session, int essence)
+        public static void SetEssence(Session session, int essence)
         {
             session.Role.CardEssence = essence;
             GCUpdatePlayerCurInfo cur = new GCUpdatePlayerCurInfo();

@@ -468,6 +468,70 @@ public class GrowthTests
         }
     }
 
+    // Job 32: the group of both cards is activated, and the spare cards resolved into card
+    // essence; before, the card the inactive group still needs is not resolved: the game's tip.
+    [Fact]
+    public void ACardGroupIsActivatedAndTheSpareCardsResolved()
+    {
+        int level = PersonControl.Instance.level;
+        Session session = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId);
+        int essence = Hero.CardEssence;
+        string group = CardPanel + "/CardGroupPanel(Clone)/Right/ScrollView/Grid/CardGroupExoItem(Clone)/";
+        string detail = CardPanel + "/CardInfoDetialPanel(Clone)/";
+        try
+        {
+            // Both cards, as the card shop sells them (for ingots, which only payment gives).
+            lock (m_game.Server.Game)
+            {
+                int qinglong, baihu;
+                Hero.Cards.TryGetValue(1, out qinglong);
+                Hero.Cards.TryGetValue(2, out baihu);
+                Hero.CardGroups.Clear();
+                Cards.Change(session, 1, 2 - qinglong);
+                Cards.Change(session, 2, 1 - baihu);
+            }
+            m_game.Gm("levelup 45");
+            OpenFunc("Grid1/TianshuBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(CardPanel + "/TitleBtns/Btn2") != null));
+            Click(CardPanel + "/TitleBtns/Btn2");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(group + "Btn") != null));
+            Assert.Equal("四象", Label(group + "Name"));
+            Assert.Equal("青龙,白虎", Label(group + "CardsName"));
+
+            // The one 白虎 the group needs: the game's tip, nothing resolved.
+            Click(group + "Needs/2");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(detail + "Btn") != null));
+            Assert.Equal("白虎x1", Label(detail + "SpecialShopCell/Name"));
+            Click(detail + "Btn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(301824))));
+            Click(detail + "Other/Bg");
+
+            Click(group + "Btn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(301817)) && GameObject.Find(group + "Active") != null));
+            Assert.Contains(1, Hero.CardGroups);
+
+            // Now nothing needs them: both 青龙 and the 白虎 are resolved, 50 and 80 essence each.
+            Click(CardPanel + "/CardInfoPanel(Clone)/BtnResolve");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(CardPanel + "/CardResolvePanel(Clone)/BtnOK") != null));
+            Assert.Equal("180", Label(CardPanel + "/CardResolvePanel(Clone)/Labels/Label3"));
+            Click(CardPanel + "/CardResolvePanel(Clone)/BtnOK");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(301823))));
+            Assert.Equal(essence + 180, Hero.CardEssence);
+            Assert.Equal(0, Hero.Cards[1] + Hero.Cards[2]);
+            Assert.Equal(0, CardManager.Instance.cardItems.Find(c => c.Id == 1).Num);
+        }
+        finally
+        {
+            if (GameObject.Find(CardPanel) != null)
+                Click(CardPanel + "/0_Bg/2_BtnClose");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+            lock (m_game.Server.Game)
+                Cards.SetEssence(session, essence);
+            m_game.Gm("levelup " + level);
+        }
+    }
+
     static selnero.message.CGChatMessage Line(string text)
     {
         selnero.message.Msg_ChatMessage msg = new selnero.message.Msg_ChatMessage();
