@@ -4,7 +4,8 @@
 // values and its skills, sent to fight (Pos 100). The list is told with GCRetSoulData (1 all, 2 one
 // added, 3 places changed); a soul is sent to fight or to rest (CGAskChangeSoulPos), and the fighting
 // soul is called up and sent back (CGAskActiveSoul, told to the other players with
-// GCBroadcastActiveSoul) when its power passes its SoulBase energyActive, energyConsume_Call taken.
+// GCBroadcastActiveSoul) when its power passes its SoulBase energyActive, energyConsume_Call taken;
+// its rank is raised (CGAskSoulRank) for the next SoulRank's rankItemCost of its rankItemCost item.
 // "@@soulpower N" sets the power, pushed with GCCommonData of type 1, which SoulManager.SoulPower
 // takes (capped there by the fighting soul's SoulBase row).
 using System.Collections.Generic;
@@ -60,6 +61,20 @@ namespace GameServer
                     return true;
                 case CGAskActiveSoul m:
                     Activate(session);
+                    return true;
+                case CGAskSoulRank m when m.SoulIndex >= 0 && m.SoulIndex < role.Souls.Count:
+                    // Refused (too few items, the top rank) without a reply: its handler reads none.
+                    Msg_SoulInfo ranked = role.Souls[m.SoulIndex];
+                    SoulRank next = Config.GetSoulRank(ranked.Rank + 1);
+                    if (ranked.Rank >= SoulManager.MAX_RANK_NUM || next == null
+                        || !Server.Area<Bag>().TakeItem(session, Config.GetSoulBase(ranked.SoulId).rankItemCost, next.rankItemCost))
+                        return true;
+                    ranked.Rank++;
+                    GCRetSoulRank rank = new GCRetSoulRank();
+                    rank.RetCode = 0;
+                    rank.SoulIndex = m.SoulIndex;
+                    rank.RankSoulData = ranked;
+                    session.Send(rank);
                     return true;
             }
             return false;

@@ -15,6 +15,7 @@ public class GrowthTests
     const string CardPanel = "/UI Root/Camera/StretchObj/CardPanel(Clone)";
     const string Hunt = "/UI Root/Camera/StretchObj/XunXianPanel(Clone)";
     const string Soul = "/UI Root/Camera/StretchObj/SoulPanel(Clone)";
+    const string SoulRank = "/UI Root/Camera/StretchObj/SoulRankPanel(Clone)";
     const int RefineStone = 602001;
 
     readonly GameFixture m_game;
@@ -330,7 +331,7 @@ public class GrowthTests
     // Job 30: the first soul, as the soul copy's script asks for it after its fourth cutscene
     // (SoulCopyControl: SoulManager.AskAddFirstSoul), fights; the soul panel lists it beside the
     // soul not yet summoned; it is sent to rest and back to fight; its rank raised without the
-    // stones: the game's tip, nothing sent.
+    // stones: the game's tip, nothing sent; with them, to the next rank and its level cap.
     [Fact]
     public void TheFirstSoulRestsAndFights()
     {
@@ -361,6 +362,16 @@ public class GrowthTests
             Click(fight + "AttrObj/RankObj/RankBtn");
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(4052))));
             Assert.Equal(0, Hero.Souls[0].Rank);
+
+            m_game.Gm("giveitem 604001 5");
+            Assert.True(m_game.RunUntil(() => ItemHelper.GetItemCount(604001, true) == 5));
+            Click(fight + "AttrObj/RankObj/RankBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(SoulRank + "/BackBtn") != null));
+            Assert.Equal(1, Hero.Souls[0].Rank);
+            Assert.Equal(0, Bag.Count(Hero, 604001));
+            Click(SoulRank + "/BackBtn");
+            Assert.True(m_game.RunUntil(() => Label(fight + "ModelObj/IntroObj/Label") == Text(523004, 1, 40)));
+            Assert.Equal("0 / 10", Label(fight + "AttrObj/RankObj/RankBar/Number"));
         }
         finally
         {
