@@ -269,7 +269,8 @@ public class GrowthTests
             Assert.Equal(2, Hero.XunXianPos);
             Assert.Equal(gold - 1000, Hero.Gold);
             Assert.Equal(treasures + 1, XunXianManager.Instance.CurrentTreasureNum);
-            Assert.Equal(Hero.Treasures[Hero.Treasures.Count - 1].TemplateId, XunXianManager.Instance.TreasureList[0].templateId);
+            long found = Hero.Treasures[Hero.Treasures.Count - 1].ItemId;
+            Assert.Contains(XunXianManager.Instance.TreasureList, t => t != null && t.guid == found);
 
             Click(Hunt + "/6_XunXian/3_Buttons/BtnXunXian");
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(Bag.GoldShort))));
