@@ -3662,6 +3662,9 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subTyp
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610022, 'gang beast grass', '灵草', '喂养帮派瑞兽，增加瑞兽经验', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610023, 'gang beast grass', '仙草', '喂养帮派瑞兽，增加瑞兽经验', 3, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606103, 'daily refresh token', '日常刷新令', '刷新一次日常任务列表', 2, 1, 1, 7, 1, 'icon_token', -1, 0, 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (604001, 'soul rank stone', '灵兽精魄', '提升灵兽阶数的材料', 3, 1, 1, 7, 1, 'icon_soul_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (604002, 'deer soul summons', '灵鹿召唤符', '集齐十张可召唤灵鹿', 3, 1, 1, 7, 1, 'icon_soul_summon', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100017, 'card essence', '卡牌精华', '分解卡牌获得的精华', 3, 1, 17, 'icon_card_essence', 1);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -3781,6 +3784,7 @@ INSERT INTO TreasureSlot (id, title, level) VALUES (7, 'worn treasure slot 7', 6
 -- (mission_give_ride), and its second level; RideEvolution 1 raises it for refining stones (item,
 -- rate in 1/10000, count, the rate shown).
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('mission_give_ride', 'the mission that gives the first mount, the mount', 'ride', 0, '1002,2001');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('soul_graphic_max_attr_level', 'the level a soul''s growth is measured at', 'soul', 0, 60);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('chao_du', 'ghost salvation: the NPC that gives it, its activity, its missions (first to last), -, the NPC that takes the team in', 'mission', 0, '11000105,22,1701,1701,1701,1701,1701,1701,0,11000105');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jian_dan_qin_xin', 'companion mission: -, -, its missions (first, last), the NPC to go to, -, -, its activity', 'mission', 0, '0,0,1801,1801,11000106,0,0,21');
 INSERT INTO RideBase (id, title, rideName, rideType, rideLevel, rideQuality, netxRideId, rideIcon, modelId, scaleParam, speedRate, activeTime, commonAttr1, commonAttr2) VALUES (2001, 'white horse level 1', '白马', 1, 1, 1, 2002, 'ride_baima', '501,1', 1, 120, -1, '7,20', '9,10');
@@ -3848,6 +3852,25 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3040, 'wonderful activit
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7401, 'wonderful activity: my progress', '我的：{0}', 'Mine: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7402, 'wonderful activity type 1: my level', '等级{0}级', 'level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7404, 'wonderful activity type 1: picture', 'activity_level', 'activity_level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523004, 'soul: rank and level cap', '{0}阶，等级上限{1}', 'Rank {0}, level cap {1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523009, 'soul: fighting already', '该灵兽已在出战', 'This soul is fighting already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523010, 'soul: not owned', '尚未拥有该灵兽', 'You do not have this soul');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523011, 'soul: resting already', '该灵兽已在休息', 'This soul is resting already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523014, 'soul: fighting count', '出战', 'Fighting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523015, 'soul: guarding count', '守护', 'Guarding');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8007, 'not obtained', '未获得', 'Not obtained');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301501, 'soul: the first soul is had already', '已经获得过灵兽', 'You have your first soul already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301504, 'soul: none fighting', '没有出战的灵兽', 'No soul is fighting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301505, 'soul: too little power', '魂力不足，无法召唤', 'Too little soul power to call it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523001, 'soul place: fighting', '出战中', 'Fighting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523002, 'soul place: resting', '休息中', 'Resting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523003, 'soul place: guarding', '守护中', 'Guarding');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4052, 'not enough items', '所需材料不足', 'Not enough items');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307013, 'treasure: at its exp limit', '该宝物经验已满，无法继续吞噬', 'This treasure can take no more exp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307038, 'treasure: one of its kind worn', '已佩戴同类宝物', 'A treasure of this kind is worn already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307039, 'treasure: no slot open', '没有空闲的宝物位', 'No treasure slot is free');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307018, 'treasure: at its top level', '已达最高等级', 'At its top level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307036, 'treasure: not to be decomposed', '不可分解', 'Cannot be decomposed');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308104, 'npc function: ghost salvation, take the team in', '带队超度', 'Lead the team in');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308106, 'ghost salvation: needs a team of two', '超度亡魂需要至少两人组队', 'Ghost salvation needs a team of two or more');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308107, 'ghost salvation: members without the mission', '{0}还没有领取超度亡魂任务', '{0} has not taken the ghost salvation mission');
@@ -3924,7 +3947,7 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLeve
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2201, 'ghost salvation copy', 22, 1001, '超度亡魂', 20, 4, 3, 600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, senceId, name, limitTime, exitPoint) VALUES (213, 'the wedding hall: the ceremony''s steps', 213, '婚礼', 3600, '3200,0,5600');
 -- double it, the exp the level needs.
-INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 1000, 200, 500, 100);
+INSERT INTO Exp (id, title, soulExp, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 100, 1000, 200, 500, 100);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (10, 'level 10', 3000, 600, 1500, 2000);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp, baseExp, baseGold, weeklyTaskGift, weeklyTaskGiftCount, levelGold, dailyTaskGift, dailyTaskGiftCount) VALUES (20, 'level 20', 5000, 1000, 2500, 6000, 2000, 1000, '605000', '2', 500, '605000', '1');
@@ -4224,6 +4247,11 @@ INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000002, '山
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, existTime, pos1) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000002, 0, '7610,0,7430');
 INSERT INTO SpecialEventInDetail (id, title, sort, type, describe, aimDesc, timeStart, timeEnd, conditionType1, condition1, rewardId1, rewardICount1, rewardId2, rewardICount2) VALUES (1, '冲级有礼', 1, 1, '等级达到2级', '等级达到要求即可领取奖励，每档一次', '2026-01-01 00:00:00', '2036-12-31 23:59:59', 2, 2, '602001', '3', '100003', '20');
 INSERT INTO SpecialEventInDetail (id, title, sort, type, describe, aimDesc, timeStart, timeEnd, conditionType1, condition1, rewardId1, rewardICount1, rewardId2, rewardICount2) VALUES (2, '冲级有礼', 2, 1, '等级达到200级', '等级达到要求即可领取奖励，每档一次', '2026-01-01 00:00:00', '2036-12-31 23:59:59', 2, 200, '605000', '1', '100003', '50');
+INSERT INTO SoulBase (id, name, quarlity, attrId, skill_01, skill_02, skill_03, skill_04, skill_05, skill_06, energyMax, energyActive, energyConsume_Call, energyConsume_Per, energyRecover_Per, moveSpeed, modelScale, portrait, obtainHint, displayPos, rankItemCost, summonItemCost, UIScale) VALUES (1, '灵虎', 2, 1, '0,0', '0,0', '0,0', '0,0', '0,0', '0,0', 100, 50, 20, 1, 1, 5, 1, 'soul_tiger', '通关灵兽副本获得', 1, 604001, '0,0', 1);
+INSERT INTO SoulBase (id, name, quarlity, attrId, skill_01, skill_02, skill_03, skill_04, skill_05, skill_06, energyMax, energyActive, energyConsume_Call, energyConsume_Per, energyRecover_Per, moveSpeed, modelScale, portrait, obtainHint, displayPos, rankItemCost, summonItemCost, UIScale) VALUES (2, '灵鹿', 3, 1, '0,0', '0,0', '0,0', '0,0', '0,0', '0,0', 120, 60, 20, 1, 1, 5, 1, 'soul_deer', '集齐灵鹿召唤符召唤', 1, 604001, '604002,10', 1);
+INSERT INTO SoulAttr (id, title, phyAttack, phyAttackStep, magAttack, magAttackStep, hp, hpStep, mp, mpStep, phyDef, phyDefStep, magDef, magDefStep, raiseId) VALUES (1, 'soul attributes', '60,600', '10,100,100,100,100', '55,550', '10,100,100,100,100', '800,8000', '100,100,100,100,100', '300,3000', '30,100,100,100,100', '40,400', '5,100,100,100,100', '35,350', '5,100,100,100,100', '0,0,0,0');
+INSERT INTO SoulRank (id, title, rank, maxLevel, rankItemCost, raiseItemCost) VALUES (1, 'rank 1', 1, 20, 5, '604001,1');
+INSERT INTO SoulRank (id, title, rank, maxLevel, rankItemCost, raiseItemCost) VALUES (2, 'rank 2', 2, 40, 10, '604001,2');
 INSERT INTO StrFilter (id, title, description, type) VALUES (1, '外挂', 'cheat tools: banned anywhere in a line or a name', 1);
 INSERT INTO StrFilter (id, title, description, type) VALUES (2, 'GameMaster', 'the staff title: banned as a whole line or name', 2);
 -- The gang beasts (issue 27): each kind's rows by level (nextLevelId the next, levelExp to reach it),

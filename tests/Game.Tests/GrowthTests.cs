@@ -14,6 +14,8 @@ public class GrowthTests
     const string Titles = "/UI Root/Camera/StretchObj/SocialPanel(Clone)/TitlePanel";
     const string CardPanel = "/UI Root/Camera/StretchObj/CardPanel(Clone)";
     const string Hunt = "/UI Root/Camera/StretchObj/XunXianPanel(Clone)";
+    const string Soul = "/UI Root/Camera/StretchObj/SoulPanel(Clone)";
+    const string SoulRank = "/UI Root/Camera/StretchObj/SoulRankPanel(Clone)";
     const int RefineStone = 602001;
 
     readonly GameFixture m_game;
@@ -249,10 +251,15 @@ public class GrowthTests
         {
             m_game.Gm("levelup 35");
             m_game.Gm("money 1000");
+            // The hunt's first place (the hunt leaves the hero at the second).
+            lock (m_game.Server.Game)
+                Hero.XunXianPos = 1;
             OpenFunc("Grid1/XingYunBtn");
             Assert.True(m_game.RunUntil(() => GameObject.Find(Hunt + "/5_Buttons/BtnGoXunXian") != null));
             m_game.Player.Run(0.5f);
-            Click(Hunt + "/5_Buttons/BtnGoXunXian");
+            // The panel opens in the view it was left in (XunXianPanel.currentShowType).
+            if (GameObject.Find(Hunt + "/6_XunXian/3_Buttons/BtnXunXian") == null)
+                Click(Hunt + "/5_Buttons/BtnGoXunXian");
             Assert.True(m_game.RunUntil(() => GameFixture.Shows("青云山") && Label(Hunt + "/6_XunXian/3_Buttons/Cost/Value") == "1000"));
             Assert.Equal("昆仑墟", Label(Hunt + "/6_XunXian/2_Map/PointList/2/NameLabel"));
             int gold = Hero.Gold, treasures = XunXianManager.Instance.CurrentTreasureNum;
@@ -262,7 +269,8 @@ public class GrowthTests
             Assert.Equal(2, Hero.XunXianPos);
             Assert.Equal(gold - 1000, Hero.Gold);
             Assert.Equal(treasures + 1, XunXianManager.Instance.CurrentTreasureNum);
-            Assert.Equal(Hero.Treasures[Hero.Treasures.Count - 1].TemplateId, XunXianManager.Instance.TreasureList[0].templateId);
+            long found = Hero.Treasures[Hero.Treasures.Count - 1].ItemId;
+            Assert.Contains(XunXianManager.Instance.TreasureList, t => t != null && t.guid == found);
 
             Click(Hunt + "/6_XunXian/3_Buttons/BtnXunXian");
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(Bag.GoldShort))));
@@ -318,6 +326,221 @@ public class GrowthTests
             other.Send(ride);
             Assert.Equal(0, other.Receive<selnero.message.GCActiveRideRet>().RetCode);
             Assert.Equal(1, m_game.Server.Game.SessionOf(other.PlayerId).Role.Rides[0].RideFlag);
+        }
+    }
+
+    // Job 30: the first soul, as the soul copy's script asks for it after its fourth cutscene
+    // (SoulCopyControl: SoulManager.AskAddFirstSoul), fights; the soul panel lists it beside the
+    // soul not yet summoned; it is sent to rest and back to fight; its rank raised without the
+    // stones: the game's tip, nothing sent; with them, to the next rank and its level cap.
+    [Fact]
+    public void TheFirstSoulRestsAndFights()
+    {
+        string fight = Soul + "/SoulFightPanel/";
+        try
+        {
+            if (Hero.Souls.Count == 0)
+                SoulManager.Instance.AskAddFirstSoul();
+            Assert.True(m_game.RunUntil(() => SoulManager.Instance.SoulCount == 1 && SoulManager.Instance.FightSoulId == 1));
+            OpenFunc("Grid1/SoulBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Soul) != null));
+            m_game.Player.Run(0.5f);
+            Assert.Equal("[0072FF]灵虎[-]", Label(fight + "ModelObj/IntroObj/Name"));
+            Assert.Contains("SoulsList/Grid/SoulBtn(Clone)#2/Name: [FF33D1]灵鹿[-]", m_game.Screen());
+            Assert.Equal("800", Label(fight + "AttrObj/AttrObj/AttrHPSoul"));
+            Assert.Equal(Text(523014) + " [FFFFFF]1 / 1[-]", Label(Soul + "/Info/Fight"));
+
+            Click(fight + "RestBtn");
+            Assert.True(m_game.RunUntil(() => Label(Soul + "/Info/Fight") == Text(523014) + " [FF0000]0 / 1[-]"));
+            Assert.Equal(0, Hero.Souls[0].Pos);
+            Assert.Equal(-1, SoulManager.Instance.FightSoulId);
+            Click(fight + "FightBtn");
+            Assert.True(m_game.RunUntil(() => Label(Soul + "/Info/Fight") == Text(523014) + " [FFFFFF]1 / 1[-]"));
+            Assert.Equal(100, Hero.Souls[0].Pos);
+
+            // No rank stones: the game's tip, the rank as it was.
+            Assert.Equal("0 / 5", Label(fight + "AttrObj/RankObj/RankBar/Number"));
+            Click(fight + "AttrObj/RankObj/RankBtn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(4052))));
+            Assert.Equal(0, Hero.Souls[0].Rank);
+
+            m_game.Gm("giveitem 604001 5");
+            Assert.True(m_game.RunUntil(() => ItemHelper.GetItemCount(604001, true) == 5));
+            Click(fight + "AttrObj/RankObj/RankBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(SoulRank + "/BackBtn") != null));
+            Assert.Equal(1, Hero.Souls[0].Rank);
+            Assert.Equal(0, Bag.Count(Hero, 604001));
+            Click(SoulRank + "/BackBtn");
+            Assert.True(m_game.RunUntil(() => Label(fight + "ModelObj/IntroObj/Label") == Text(523004, 1, 40)));
+            Assert.Equal("0 / 10", Label(fight + "AttrObj/RankObj/RankBar/Number"));
+        }
+        finally
+        {
+            if (GameObject.Find(Soul) != null)
+                Click(Soul + "/BackBtn");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+        }
+    }
+
+    // Job 30 (the server's rules, by a second player): the first soul once only; calling it up
+    // needs more power than its energyActive, which energyConsume_Call then takes; it is sent
+    // back, and sent to rest.
+    [Fact]
+    public void TheFirstSoulComesOnceAndIsCalledUpWithPower()
+    {
+        using (OtherPlayer other = new OtherPlayer(m_game.Server, "Souler01"))
+        {
+            SoulBase tiger = Config.GetSoulBase(1);
+            other.Send(new selnero.message.CGAddFirstSoul());
+            Assert.Equal(0, other.Receive<selnero.message.GCAddFirstSoulRet>().RetCode);
+            selnero.message.GCRetSoulData added = other.Receive<selnero.message.GCRetSoulData>();
+            Assert.Equal(2, added.RetType);
+            Assert.Equal(100, added.soulsList[0].Pos);
+            other.Send(new selnero.message.CGAddFirstSoul());
+            Assert.Equal(301501, other.Receive<selnero.message.GCAddFirstSoulRet>().RetCode);
+
+            other.Send(new selnero.message.CGAskActiveSoul());
+            Assert.Equal(0, other.Receive<selnero.message.GCRetActiveSoul>().RetCode);
+            other.Send(Line("@@soulpower " + (tiger.energyActive + 1)));
+            other.Send(new selnero.message.CGAskActiveSoul());
+            selnero.message.GCRetActiveSoul up = other.Receive<selnero.message.GCRetActiveSoul>();
+            Assert.Equal(1, up.RetCode);
+            Assert.Equal(tiger.energyActive + 1 - tiger.energyConsume_Call, up.BasePower);
+            other.Send(new selnero.message.CGAskActiveSoul());
+            Assert.Equal(-1, other.Receive<selnero.message.GCRetActiveSoul>().RetCode);
+
+            selnero.message.CGAskChangeSoulPos rest = new selnero.message.CGAskChangeSoulPos();
+            rest.SrcSoulIndex = 0;
+            rest.DesSoulIndex = -1;
+            rest.DesPos = 0;
+            other.Send(rest);
+            selnero.message.GCRetSoulData changed = other.Receive<selnero.message.GCRetSoulData>();
+            Assert.Equal(3, changed.RetType);
+            Assert.Equal(0, changed.soulsList[0].Pos);
+        }
+    }
+
+    // Job 31: a treasure of the hunt is worn in the first slot open at level 35 and taken off; one
+    // at its exp limit is not raised: the game's tip.
+    [Fact]
+    public void ATreasureIsWornAndTakenOff()
+    {
+        int level = PersonControl.Instance.level;
+        try
+        {
+            m_game.Gm("levelup 35");
+            m_game.Gm("money 1000");
+            // The hunt's first place (the hunt leaves the hero at the second).
+            lock (m_game.Server.Game)
+                Hero.XunXianPos = 1;
+            OpenFunc("Grid1/XingYunBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Hunt + "/5_Buttons/BtnGoXunXian") != null));
+            m_game.Player.Run(0.5f);
+            // The panel opens in the view it was left in (XunXianPanel.currentShowType).
+            if (GameObject.Find(Hunt + "/6_XunXian/3_Buttons/BtnXunXian") == null)
+                Click(Hunt + "/5_Buttons/BtnGoXunXian");
+            int treasures = Hero.Treasures.Count;
+            Click(Hunt + "/6_XunXian/3_Buttons/BtnXunXian");
+            Assert.True(m_game.RunUntil(() => Hero.Treasures.Count == treasures + 1));
+            Click(Hunt + "/5_Buttons/BtnGoXunXian");
+            string name = Config.GetTreasure(Hero.Treasures[Hero.Treasures.Count - 1].TemplateId).treasureName;
+            string tips = "/UI Root/Camera/StretchObj/XunXianCellTipsPanel(Clone)/";
+            string slot = Hunt + "/3_equiped/ScrollView/Grid/0/1";
+            m_game.Player.Run(0.5f);
+            Click(Hunt + "/4_Bag/0_ScrollView/ScrollGrid/XunXianGridPanel(Clone)/XunXianCell(Clone)");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(tips + "TitleLabels/NameLabel") != null));
+            Assert.Equal(name, Label(tips + "TitleLabels/NameLabel"));
+
+            // At its exp limit: the game's tip, the treasure as it was.
+            Click(tips + "FunctionBtnRoot/BtnLevelUp");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(307013))));
+            Assert.Equal(0, Hero.Treasures[Hero.Treasures.Count - 1].Exp);
+
+            Click(tips + "FunctionBtnRoot/BtnPutOn");
+            Assert.True(m_game.RunUntil(() => Label(slot + "/Name") == name));
+            Assert.Equal(1, Hero.WornTreasures[0].Pos);
+            Assert.Equal(treasures, Hero.Treasures.Count);
+            Assert.Equal("", Label(Hunt + "/4_Bag/0_ScrollView/ScrollGrid/XunXianGridPanel(Clone)/XunXianCell(Clone)/Level"));
+
+            Click(slot);
+            Assert.True(m_game.RunUntil(() => GameObject.Find(tips + "FunctionBtnRoot/BtnTakeOff") != null));
+            Click(tips + "FunctionBtnRoot/BtnTakeOff");
+            Assert.True(m_game.RunUntil(() => Label(slot + "/Name") == ""));
+            Assert.Empty(Hero.WornTreasures);
+            Assert.Equal(treasures + 1, Hero.Treasures.Count);
+        }
+        finally
+        {
+            if (GameObject.Find(Hunt) != null)
+                Click(Hunt + "/2_BtnClose");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+            m_game.Gm("levelup " + level);
+        }
+    }
+
+    // Job 32: the group of both cards is activated, and the spare cards resolved into card
+    // essence; before, the card the inactive group still needs is not resolved: the game's tip.
+    [Fact]
+    public void ACardGroupIsActivatedAndTheSpareCardsResolved()
+    {
+        int level = PersonControl.Instance.level;
+        Session session = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId);
+        int essence = Hero.CardEssence;
+        string group = CardPanel + "/CardGroupPanel(Clone)/Right/ScrollView/Grid/CardGroupExoItem(Clone)/";
+        string detail = CardPanel + "/CardInfoDetialPanel(Clone)/";
+        try
+        {
+            // Both cards, as the card shop sells them (for ingots, which only payment gives).
+            lock (m_game.Server.Game)
+            {
+                int qinglong, baihu;
+                Hero.Cards.TryGetValue(1, out qinglong);
+                Hero.Cards.TryGetValue(2, out baihu);
+                Hero.CardGroups.Clear();
+                Cards.Change(session, 1, 2 - qinglong);
+                Cards.Change(session, 2, 1 - baihu);
+            }
+            m_game.Gm("levelup 45");
+            OpenFunc("Grid1/TianshuBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(CardPanel + "/TitleBtns/Btn2") != null));
+            Click(CardPanel + "/TitleBtns/Btn2");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(group + "Btn") != null));
+            Assert.Equal("四象", Label(group + "Name"));
+            Assert.Equal("青龙,白虎", Label(group + "CardsName"));
+
+            // The one 白虎 the group needs: the game's tip, nothing resolved.
+            Click(group + "Needs/2");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(detail + "Btn") != null));
+            Assert.Equal("白虎x1", Label(detail + "SpecialShopCell/Name"));
+            Click(detail + "Btn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(301824))));
+            Click(detail + "Other/Bg");
+
+            Click(group + "Btn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(301817)) && GameObject.Find(group + "Active") != null));
+            Assert.Contains(1, Hero.CardGroups);
+
+            // Now nothing needs them: both 青龙 and the 白虎 are resolved, 50 and 80 essence each.
+            Click(CardPanel + "/CardInfoPanel(Clone)/BtnResolve");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(CardPanel + "/CardResolvePanel(Clone)/BtnOK") != null));
+            Assert.Equal("180", Label(CardPanel + "/CardResolvePanel(Clone)/Labels/Label3"));
+            Click(CardPanel + "/CardResolvePanel(Clone)/BtnOK");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(301823))));
+            Assert.Equal(essence + 180, Hero.CardEssence);
+            Assert.Equal(0, Hero.Cards[1] + Hero.Cards[2]);
+            Assert.Equal(0, CardManager.Instance.cardItems.Find(c => c.Id == 1).Num);
+        }
+        finally
+        {
+            if (GameObject.Find(CardPanel) != null)
+                Click(CardPanel + "/0_Bg/2_BtnClose");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+            lock (m_game.Server.Game)
+                Cards.SetEssence(session, essence);
+            m_game.Gm("levelup " + level);
         }
     }
 
