@@ -2743,6 +2743,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522818, 'quick use title
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522819, 'quick use button', '使用', 'Use');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300904, 'mail sent', '邮件发送成功', 'The mail was sent');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301056, 'attachments taken', '附件已放入背包', 'The attachments are in your bag');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301010, 'team members who may not enter', '以下队员无法进入：', 'These members may not enter: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500205, 'already a friend', '{0}已经是你的好友了', '{0} is already your friend');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500206, 'named player offline', '{0}不在线', '{0} is not online');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500207, 'not on the list', '该玩家不在列表中', 'That player is not on the list');
@@ -3146,6 +3147,17 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7032, 'gang: apply to jo
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7044, 'gang: expel an active member?', '{0}本周为帮派出过力，确定开除吗？', '{0} was active this week. Expel?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7068, 'gang: close to applications?', '确定不再接受申请吗？', 'Close the gang to applications?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8615, 'fighting power', '战力：', 'Power: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7221, 'tournament signed up', '报名成功', 'Signed up');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8618, 'tournament signed up, place', '已报名，当前排名第', 'Signed up, place ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8619, 'tournament not signed up', '尚未报名', 'Not signed up');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8620, 'tournament sign-up open', '报名中', 'Sign-up open');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8621, 'tournament over', '比武已结束', 'The tournament is over');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8622, 'tournament not begun', '比武未开始', 'The tournament has not begun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8623, 'seconds', '秒', 's');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8624, 'tournament sign-up ends in', '后报名截止', 'left to sign up');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8626, 'tournament round: none', '暂无对阵', 'No round yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8634, 'tournament sign-up prompt', '五魁比武报名已开始，是否前往报名？', 'The hero tournament takes sign-ups. Go and sign up?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8635, 'tournament round: the last N', '强赛', ' left');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522778, 'gang room: hall', '帮派大厅 Lv{0}', 'Hall Lv{0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522779, 'gang room: building points', '建设度：{0}', 'Building points: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522761, 'gang room: funds', '帮派资金：{0}', 'Gang funds: {0}');

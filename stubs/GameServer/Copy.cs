@@ -5,7 +5,8 @@
 // lost when its time is up (GCFinishCopyScene); a won copy's cards are flipped for
 // the CopyScenereward items (CGCopyFlop, GCCopyFlop, the item put in the bag), and leaving
 // (CGCopyExit) carries the role back to where it entered. A team's copy (the vote is Team's) is a run
-// of each member from its arrival in the copy's scene, a team time used; a copy is swept
+// of each member from its arrival in the copy's scene, a team time used (the random copy's: its
+// single time, all members' checked first); a copy is swept
 // (CGAskSweepCopy) for a sweep token, or bound ingots, and a single time: its rewards into the bag.
 // A layered copy (the demon tower, CommonActivityReference.copyMaxLayers) is climbed a layer a copy,
 // the next entered without a time once the last is passed (IsContinue); the layers passed are
@@ -48,6 +49,8 @@ namespace GameServer
         const int TriggerAliveTime = 14;
         // The cards a won copy gives to flip.
         const int WonFlops = 1;
+        // The random copy's activity (its one time a day taken alone or in a team).
+        const int RandomCopy = 15;
 
         // The runs of a team's members whose leader asked to enter a copy, begun as they arrive.
         readonly Dictionary<Role, CopyRun> m_teamRuns = new Dictionary<Role, CopyRun>();
@@ -79,12 +82,36 @@ namespace GameServer
                 case CGApplyEnterSence m:
                     // Team answers the vote; each member's run is kept for its arrival.
                     CopyScene copy = Config.GetCopyScene(m.CopySceneId);
+                    if (copy != null && copy.commonActivityID == RandomCopy && !RandomCopyOpen(session, copy))
+                        return true;
                     foreach (Role member in Server.Area<Team>().Members(role))
                         if (copy != null)
                             m_teamRuns[member] = NewRun(member, copy);
                     return false;
             }
             return false;
+        }
+
+        // A team's entry into the random copy: refused with the members below its level or without
+        // a time left today (GCEnterRandCopyRet); else each member is told the copy (GCBeforeEnterRandCopyRet).
+        bool RandomCopyOpen(Session session, CopyScene copy)
+        {
+            List<Role> members = Server.Area<Team>().Members(session.Role);
+            GCEnterRandCopyRet ret = new GCEnterRandCopyRet();
+            foreach (Role member in members)
+                if (!ActivityCounts.HasSingleTime(member, copy.commonActivityID))
+                    ret.AddPlayerIdList(member.PlayerId);
+            ret.RetCode = ret.playerIdListCount > 0 ? NoTimesLeft : 0;
+            foreach (Role member in members)
+                if (ret.RetCode == 0 && member.Level < copy.playerLevel)
+                    ret.AddPlayerIdList(member.PlayerId);
+            if (ret.RetCode == 0 && ret.playerIdListCount > 0)
+                ret.RetCode = LevelTooLow;
+            session.Send(ret);
+            if (ret.RetCode == 0)
+                foreach (Role member in members)
+                    Server.SessionOf(member.PlayerId).Send(new GCBeforeEnterRandCopyRet { CopyId = copy.id });
+            return ret.RetCode == 0;
         }
 
         static CopyRun NewRun(Role role, CopyScene copy)
@@ -177,7 +204,10 @@ namespace GameServer
                 m_teamRuns.Remove(role);
                 team.StartAt = Now();
                 role.Copy = team;
-                ActivityCounts.UseTeamTime(role, team.Row.commonActivityID);
+                if (team.Row.commonActivityID == RandomCopy)
+                    ActivityCounts.UseSingleTime(role, RandomCopy);
+                else
+                    ActivityCounts.UseTeamTime(role, team.Row.commonActivityID);
             }
             CopyRun run = role.Copy;
             if (run == null)

@@ -1,3 +1,4 @@
+using System.Linq;
 using GameServer;
 using selnero.message;
 using UnityEngine;
@@ -48,6 +49,16 @@ public class ActivityTests
             at = next;
         }
         return at;
+    }
+
+    // Whether an active label's text begins so (a tip that goes on in a colour of its own).
+    static bool ShowsStart(string text)
+    {
+        foreach (GameObject root in EngineHost.RootObjects())
+            foreach (UILabel label in root.GetComponentsInChildren<UILabel>(false))
+                if (label.text.StartsWith(text))
+                    return true;
+        return false;
     }
 
     static string Label(string path)
@@ -403,6 +414,48 @@ public class ActivityTests
             Click(Title + "/BtnClose");
     }
 
+    // Job 61: the random copy's NPC function for the hero's team: refused while a member has no time
+    // left today (the game's tip names the member), then entered by both once the other agreed (a
+    // time of each used).
+    [Fact]
+    public void TheRandomCopyIsEnteredByTheHerosTeam()
+    {
+        m_game.Gm("levelup 30");
+        NewDay();
+        using (OtherPlayer mate = new OtherPlayer(m_game.Server, "Mate61"))
+        {
+            Role other = m_game.Server.Game.SessionOf(mate.PlayerId).Role;
+            mate.Send(new CGChatMessage { Msg = new Msg_ChatMessage { ChannelType = (int)Enum_ChatChannelType.WORLD, ChatContent = "@@levelup 30" } });
+            mate.Send(new CGCreateTeam());
+            mate.Send(new CGSendInvite { InviteType = Enum_InviteType.Type_LoverTeam, ToPlayerGuId = PersonControl.Instance.guid });
+            Assert.True(m_game.RunUntil(() => TeamModel.Instance.InviteList.Count > 0 || TeamModel.Instance.IsInTeam, 5f));
+            if (!TeamModel.Instance.IsInTeam)
+                TeamModel.Instance.SendAcceptInviteMsg(1, TeamModel.Instance.InviteList[0].id);
+            Assert.True(m_game.RunUntil(() => TeamModel.Instance.IsInTeam, 5f));
+            mate.Send(new CGChangeTeamLeader { NewLeader = PersonControl.Instance.playerId });
+            Assert.True(m_game.RunUntil(() => TeamModel.Instance.isLeader && other.Level == 30, 5f));
+
+            // the other member's time of today used: the tip names it, and no vote begins
+            other.ActivitySingleTimes[15] = 1;
+            ActivityManager.Instance.AskGotoRandCopy(11001501);
+            Assert.True(m_game.RunUntil(() => ShowsStart(Text(301010) + "Mate61 "), 3f));
+            Assert.Null(Hero.Role.Party.VoteCopy);
+
+            other.ActivitySingleTimes.Clear();
+            ActivityManager.Instance.AskGotoRandCopy(11001501);
+            Assert.Equal(1501, mate.Receive<GCBeforeEnterRandCopyRet>().CopyId);
+            mate.Send(new CGVoteEnterSence { IsEnterSence = 1 });
+            Assert.True(m_game.RunUntil(() => InScene(TrialScene), 30f));
+            Assert.Equal(1501, Hero.Role.Copy.Row.id);
+            Assert.Equal(1, Hero.Role.ActivitySingleTimes[15]);
+
+            CopySceneManager.Instance.ExitCopyScene();
+            Assert.True(m_game.RunUntil(() => InScene(City), 30f));
+            TeamModel.Instance.SendAskQuitTeamMsg();
+            Assert.True(m_game.RunUntil(() => !TeamModel.Instance.IsInTeam, 5f));
+        }
+    }
+
     // Job 63: the card copy from the activity hall: its card's boss, a free refresh drawn, a paid
     // one refused without ingots, and the card's copy entered (a time used).
     [Fact]
@@ -474,6 +527,43 @@ public class ActivityTests
         NetManager.Instance.SendToGameServer(new CGGetWildBossPos());
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300710)), 3f));
         Assert.Equal(City, SceneManager.Instance.CurrentSceneID);
+    }
+
+    // Job 68: the hero tournament's page of the activity hall while it takes sign-ups: the hero signs
+    // up (placed among the roles signed up by combat power) and its list shows them.
+    [Fact]
+    public void TheHeroSignsUpForTheTournamentAndItsListShowsTheRolesSignedUp()
+    {
+        m_game.Gm("levelup 30");
+        using (OtherPlayer rival = new OtherPlayer(m_game.Server, "Rival68"))
+        {
+            rival.Send(new CGWuKuiRegister { ArenaId = 303 });
+            Assert.Equal(0, rival.Receive<GCWuKuiRegisterRet>().RetCode);
+        }
+        OpenHall();
+        Click(Categories + "/46");
+        Assert.True(m_game.RunUntil(() => Shown(Entries + "/9") != null, 3f));
+        Click(Entries + "/9/5_go");
+        string wukui = Hall + "/WuKuiPanel(Clone)";
+        // the day's first sign-up prompt, when it comes, is declined
+        const string tips = "/UI Root/Camera/StretchObj/TipsPanel(Clone)";
+        if (m_game.RunUntil(() => Label(tips + "/Anchor_Center/ContentLabel") == Text(8634), 3f))
+            Click(tips + "/Anchor_Bottom/1_CancelButton");
+        Assert.True(m_game.RunUntil(() => Label(wukui + "/2_StatusLabel") == Text(8619), 3f));
+        Assert.Equal(Text(8620), Label(wukui + "/ExtroInfo/Labels/CurStatusLabel/Value"));
+
+        Click(wukui + "/4_RegisterButton");
+        Assert.True(m_game.RunUntil(() => Label(wukui + "/2_StatusLabel") != null && Label(wukui + "/2_StatusLabel").StartsWith(Text(8618)), 3f));
+        Assert.True(GameFixture.Shows(Text(7221)));
+        Assert.Contains(WukuiPKManage.Instance.CompetitionPlayers, player => player.Name == "Hero01");
+
+        Click(wukui + "/5_listPlayerButton");
+        string list = Hall + "/WuKuiPlayerListPanel(Clone)/1_Items/";
+        Assert.True(m_game.RunUntil(() => Label(list + "2/PlayerName") != null, 3f));
+        Assert.Equal(new[] { "Hero01", "Rival68" }, new[] { Label(list + "1/PlayerName"), Label(list + "2/PlayerName") }.OrderBy(name => name));
+        Assert.Equal("1", Label(list + "1/Rank"));
+        Click(Hall + "/WuKuiPlayerListPanel(Clone)/0_CloseBtn");
+        CloseHall();
     }
 
     // Job 72: MainFuncPanel's rank button opens the boards; the level board lists the roles by
