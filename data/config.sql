@@ -2289,7 +2289,7 @@ INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2,53,37,7', '日常活动', 21, 4);
-INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,15,10,38', '限时活动', 21, 3);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,15,10,38,23', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
 INSERT INTO CommonActivityReference (id, title, copyID, name, resultInfo, starCount, timedes, discribe, subItemDescribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, difficultyFlag, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, singleDropShow, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, mulDropShow, resetTime, sort) VALUES (2, 'experience copy', 101, '经验副本', '经验', '3,2', '全天', '试炼之地中妖物横行，击败它们。', '击败妖物获得大量经验', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', '25,50,80', 2, '-1', '00:00:00', '23:59:59', '全天开放', '602001,605000', 1, '-1', '00:00:00', '23:59:59', '全天开放', '602001', '-1,-1,-1,-1', 20);
@@ -2306,6 +2306,7 @@ INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, open
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (15, 'random copy', 1501, '随机副本', '全天', '秘境使者守着一处随机的秘境，去找他进入。', '单人或组队', 30, 'UI/Main/CopyScene/RandCopy', 'copy_rand', '秘境每天开放，进入后击败其中的妖物。', '找到主城的秘境使者即可进入秘境。', 11001501, 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1', 7);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, singleTimeDesc, resetTime, sort) VALUES (10, 'wild boss', '野外首领', '全天', '郊外的山贼头目时常出没，前去讨伐。', '多人', 20, 'UI/Main/CopyScene/WildBossCopy', 'wild_boss', '前往郊外，击败出没的首领。', '点击前往，自动寻路到首领身边。', '全天开放', '-1,-1,-1,-1', 6);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (38, 'gang daily guard', '帮会日守', '每天21:00', '帮会两两对阵，守住自家领地，攻下对手领地。', '帮会', 30, 'UI/Main/CopyScene/GangDailyFightPanel', 'gang_daily_fight', '每天帮会两两分组，晚上到对手的领地争夺。', 7);
+INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduce, rightIntroduceEx, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (23, 'imperial exam', '科举答题', '全天', '到主城考官处参加科举，答对一题得一份赏金。', '单人', 25, 'UI/Main/CopyScene/ExamActPanel', 'exam', '每题四个答案，选出正确的一个。', '乡试每天开考，答完全部题目为止。|殿试暂未开考。', '点击前往，自动寻路到考官身边。|点击前往，自动寻路到考官身边。', 1, '-1', '00:00:00', '23:59:59', '全天开放|未开放', '-1,-1,-1,-1', 4);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -2383,6 +2384,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) V
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('examination_open_level', 'growth guide opens at level', 'examination', 1, 20);
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant7) VALUES ('card_group_type', 'card groups: open levels of the group types, the shop refresh ingot type and count', 'card', 1, 2, 20, '45,50,55,60,65');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('card_copy', 'card copy: free refreshes a day, ingots of the paid ones', 'card', 1, 1, '10,20,50');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('ExamInfo', 'exam: the weekdays of its two rounds, its examiner (SceneNpcInfo), the exp and gold of a right answer', 'activity', 0, '1,2,3,4,5,6,7|0', 11002301, '0,100');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant7) VALUES ('gang_tree', 'gang tree: items 1 and 2, activity, most points, item points, prayer points, bubble points, seconds between bubbles, prayers; contribution and exp ratio at the most', 'gang', 0, 20, 0.5, '610001,610002,0,100,20,10,5,3,3');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_tree_fruit', 'gang tree: the sums of the fruit tiers, the last is the whole', 'gang', 0, '50,150,300,300');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('gang_dazuo_1', 'gang meditation 1: exp a round, ingot cost, minutes, a round seconds', 'gang', 0, '静坐修炼，免费，每轮经验100', '100,0,30,5');
@@ -2970,6 +2972,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302228, 'NPC: join ShuSh
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302229, 'NPC: join KunLun', '加入昆仑', 'Join KunLun');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302230, 'NPC: leave ShuShan', '离开蜀山', 'Leave ShuShan');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302231, 'NPC: leave KunLun', '离开昆仑', 'Leave KunLun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302232, 'npc function: join the exam', '参加', 'Join the ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401101, 'camp level', '加入阵营需要达到40级', 'Joining a camp needs level 40');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401102, 'in this camp', '你已经是{0}的一员了', 'You are in {0} already');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (401103, 'in another camp', '你已经加入了其他阵营', 'You are in another camp');
@@ -3296,6 +3299,13 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3104, 'rating 3', '卓�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3105, 'rating 4', '完美', 'Perfect');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3106, 'rating 5', '超神', 'Godlike');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7628, 'recommended power at level', '级推荐战力', ' level: power advised');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7621, 'exam round 1', '乡试', 'first round');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7622, 'exam round 2', '殿试', 'palace round');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7623, 'exam panel: round 1', '科举·乡试', 'Exam: first round');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7624, 'exam panel: round 2', '科举·殿试', 'Exam: palace round');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7625, 'exam question number', '第{0}题', 'Question {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7626, 'exam right answer', '正确答案：', 'The right answer: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7627, 'exam finished', '已答完本次', 'You have finished the ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3124, 'likes left', '次点赞', ' likes left');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4049, 'liked', '点赞成功', 'Liked');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6880, 'rank: own attributes', '这是你自己', 'This is you');
@@ -3783,6 +3793,8 @@ INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResI
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1104, 11000003, '军需官', 2, 11, 180, '12800,0,13800');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat, copyId) VALUES (11001501, '秘境使者', 11, '12000,0,12800', '随机副本', 2, 2001, 1, 1, '3', '秘境就在眼前，敢不敢进去看看？', 1501);
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11001501, 11001501, '秘境使者', 2, 11, 180, '12000,0,12800');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11002301, '考官', 11, '14000,0,12800', '科举答题', 2, 2001, 1, 1, '26', '科举开考，答对的题越多，赏金越多。');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11002301, 11002301, '考官', 2, 11, 180, '14000,0,12800');
 INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, menuparam1, menuname2, memulogic2, menuparam2) VALUES (1, 'elder', '城外郊野常有宝箱，你想去看看吗？', 2, '城外是什么地方', 1, '2', '送我去郊外', 2, '12,6400,0,6400');
 INSERT INTO NpcDialogMenu (id, title, npcTalk, menuNum, menuname1, memulogic1, menuparam1) VALUES (2, 'elder, about the wild', '郊外草木茂盛，二十级以后可以从世界地图前往，城东的传送点十级就能走。', 1, '知道了', 1, '1');
 INSERT INTO Plat (id, title, npcid, npcType, scenceId, npcName, pos, mapMark, npcDescribe, iconName) VALUES (1, 'healer', 11000001, 0, 11, '药师', '13000,0,13200', 1, '疗伤', 'npc_icon');
@@ -4077,3 +4089,5 @@ INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, aut
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000001, '狼王', 45, 201);
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000002, '山魈', 50, 201);
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, existTime, pos1) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000002, 0, '7610,0,7430');
+INSERT INTO ExamQuestion (id, title, content, answerA, answerB, answerC, answerD, rightAnswer) VALUES (1, 'exam question 1', '一年有几个季节？', '两个', '三个', '四个', '五个', 3);
+INSERT INTO ExamQuestion (id, title, content, answerA, answerB, answerC, answerD, rightAnswer) VALUES (2, 'exam question 2', '太阳从哪边升起？', '东边', '西边', '南边', '北边', 1);

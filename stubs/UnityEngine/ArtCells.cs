@@ -31,6 +31,7 @@ namespace UnityEngine
             { "RandSubPanel/TopThree/Normal", 3 },          // a board's top three (RandSubPanel's RandTopN, ranks 1-3)
             { "XunXianPanel/3_equiped/ScrollView/Grid", 2 },    // the worn treasures' pages (XunXianPanel.equipPageNum)
             { "XunXianPanel/3_equiped/ScrollView/Grid/*", 7 },  // a page's cells, read 0 to equipPageSlotCount, named by their slot from 1
+            { "ExamPanel/ExtroInfo/Question/Answers", 4 },  // a question's answers A-D (ExamPanel's ExamAnswer)
         };
 
         // Rows whose cells are named by their slot from a first number rather than their index.

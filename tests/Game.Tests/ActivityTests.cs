@@ -270,6 +270,21 @@ public class ActivityTests
         Assert.True(m_game.RunUntil(() => InScene(City), 40f));
     }
 
+    // The hero leads a team of two with the other player: its invite taken (or taken already, as
+    // the hero's team settings may answer it; an earlier test's invite left in the list passed over).
+    void LeadTeamWith(OtherPlayer mate)
+    {
+        mate.Send(new CGCreateTeam());
+        mate.Send(new CGSendInvite { InviteType = Enum_InviteType.Type_LoverTeam, ToPlayerGuId = PersonControl.Instance.guid });
+        System.Predicate<TeamModel.InviteStruct> fromMate = invite => invite.msg.FromPlayerId == mate.PlayerId;
+        Assert.True(m_game.RunUntil(() => TeamModel.Instance.InviteList.Exists(fromMate) || TeamModel.Instance.IsInTeam, 5f));
+        if (!TeamModel.Instance.IsInTeam)
+            TeamModel.Instance.SendAcceptInviteMsg(1, TeamModel.Instance.InviteList.Find(fromMate).id);
+        Assert.True(m_game.RunUntil(() => TeamModel.Instance.IsInTeam, 5f));
+        mate.Send(new CGChangeTeamLeader { NewLeader = PersonControl.Instance.playerId });
+        Assert.True(m_game.RunUntil(() => TeamModel.Instance.isLeader, 5f));
+    }
+
     // Job 59: the experience copy's panel from the activity hall, swept for a token (a single time
     // used, its rewards in the bag), refused in team mode without a team, and entered by the hero's
     // team once the other member agreed (a team time used).
@@ -301,16 +316,7 @@ public class ActivityTests
 
         using (OtherPlayer mate = new OtherPlayer(m_game.Server, "Mate59"))
         {
-            // the hero leads a team of two
-            mate.Send(new CGCreateTeam());
-            mate.Send(new CGSendInvite { InviteType = Enum_InviteType.Type_LoverTeam, ToPlayerGuId = PersonControl.Instance.guid });
-            // the invite taken (or taken already, as the hero's team settings may answer it)
-            Assert.True(m_game.RunUntil(() => TeamModel.Instance.InviteList.Count > 0 || TeamModel.Instance.IsInTeam, 5f));
-            if (!TeamModel.Instance.IsInTeam)
-                TeamModel.Instance.SendAcceptInviteMsg(1, TeamModel.Instance.InviteList[0].id);
-            Assert.True(m_game.RunUntil(() => TeamModel.Instance.IsInTeam, 5f));
-            mate.Send(new CGChangeTeamLeader { NewLeader = PersonControl.Instance.playerId });
-            Assert.True(m_game.RunUntil(() => TeamModel.Instance.isLeader, 5f));
+            LeadTeamWith(mate);
 
             Click(daily + "/Buttons/BottomButtons/SingleEnterBtn");
             Assert.Equal(ExperienceCopy, mate.Receive<GCRespStartVoteEnterSence>().CopySceneId);
@@ -426,14 +432,8 @@ public class ActivityTests
         {
             Role other = m_game.Server.Game.SessionOf(mate.PlayerId).Role;
             mate.Send(new CGChatMessage { Msg = new Msg_ChatMessage { ChannelType = (int)Enum_ChatChannelType.WORLD, ChatContent = "@@levelup 30" } });
-            mate.Send(new CGCreateTeam());
-            mate.Send(new CGSendInvite { InviteType = Enum_InviteType.Type_LoverTeam, ToPlayerGuId = PersonControl.Instance.guid });
-            Assert.True(m_game.RunUntil(() => TeamModel.Instance.InviteList.Count > 0 || TeamModel.Instance.IsInTeam, 5f));
-            if (!TeamModel.Instance.IsInTeam)
-                TeamModel.Instance.SendAcceptInviteMsg(1, TeamModel.Instance.InviteList[0].id);
-            Assert.True(m_game.RunUntil(() => TeamModel.Instance.IsInTeam, 5f));
-            mate.Send(new CGChangeTeamLeader { NewLeader = PersonControl.Instance.playerId });
-            Assert.True(m_game.RunUntil(() => TeamModel.Instance.isLeader && other.Level == 30, 5f));
+            LeadTeamWith(mate);
+            Assert.True(m_game.RunUntil(() => other.Level == 30, 5f));
 
             // the other member's time of today used: the tip names it, and no vote begins
             other.ActivitySingleTimes[15] = 1;
@@ -564,6 +564,54 @@ public class ActivityTests
         Assert.Equal("1", Label(list + "1/Rank"));
         Click(Hall + "/WuKuiPlayerListPanel(Clone)/0_CloseBtn");
         CloseHall();
+    }
+
+    // Job 70: the exam from the activity hall: its go button walks the hero to the examiner, whose
+    // function opens the exam's first question; a wrong answer shows the right one and pays nothing,
+    // a right one its gold, and after the last the exam is over (a time of the day used).
+    [Fact]
+    public void TheExamIsJoinedAtItsExaminerAndAnswered()
+    {
+        m_game.Gm("levelup 30");
+        NewDay();
+        OpenHall();
+        Click(Categories + "/45");
+        Assert.True(m_game.RunUntil(() => Shown(Entries + "/23") != null, 3f));
+        Click(Entries + "/23/5_go");
+        string act = Hall + "/ExamActPanel(Clone)";
+        Assert.True(m_game.RunUntil(() => Shown(act) != null, 3f));
+        Assert.Equal("科举答题-" + Text(7621), Label(act + "/BaseInfo/Labels/CopyNameLabel"));
+        Click(act + "/ExtroInfo/Buttons/BottomButtons/GoBtn");
+        const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
+        Assert.True(m_game.RunUntil(() => Shown(Title + "/Grid") != null && Shown(Title + "/Grid").GetComponentInChildren<UILabel>().text == Text(302232) + Text(7621), 30f));
+        m_game.Player.Run(0.5f);
+        Click(Title + "/Grid/90000 /FunctionBtn");
+        const string Exam = "/UI Root/Camera/StretchObj/ExamPanel(Clone)";
+        Assert.True(m_game.RunUntil(() => Label(Exam + "/ExtroInfo/Question/Question") == Config.GetExamQuestion(1).content, 5f));
+        Assert.Equal("A: " + Config.GetExamQuestion(1).answerA, Label(Exam + "/ExtroInfo/Question/Answers/0/Label"));
+        Assert.Equal("D: " + Config.GetExamQuestion(1).answerD, Label(Exam + "/ExtroInfo/Question/Answers/3/Label"));
+
+        // a wrong answer: the right one shown, no gold
+        int gold = Hero.Role.Gold;
+        Click(Exam + "/ExtroInfo/Question/Answers/0");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(7626) + "C"), 3f));
+        Assert.True(m_game.RunUntil(() => Label(Exam + "/ExtroInfo/Question/Question") == Config.GetExamQuestion(2).content, 5f));
+        Assert.Equal("0/1", Label(Exam + "/BaseInfo/ExamInfo/AccuracyInfo"));
+        Assert.Equal(gold, Hero.Role.Gold);
+
+        // the last, answered right: its gold, and the exam is over
+        Click(Exam + "/ExtroInfo/Question/Answers/0");
+        Assert.True(m_game.RunUntil(() => Label(Exam + "/Win/Label") == Text(7627) + Text(7621), 5f));
+        Assert.Equal("1/2", Label(Exam + "/BaseInfo/ExamInfo/AccuracyInfo"));
+        Assert.Equal("100", Label(Exam + "/BaseInfo/ExamGet/Info/Gold"));
+        Assert.Equal(gold + 100, Hero.Role.Gold);
+        Assert.Equal(1, Hero.Role.ActivitySingleTimes[23]);
+        Click(Exam + "/BG/CloseBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Exam) == null && Shown(Buttons + "/a_ActivityBtn") != null, 3f));
+        if (Shown(Title) != null)
+            Click(Title + "/BtnClose");
+        if (GameObject.Find(Hall) != null)
+            CloseHall();
     }
 
     // Job 72: MainFuncPanel's rank button opens the boards; the level board lists the roles by

@@ -1,0 +1,116 @@
+// Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
+// the imperial exam. A role at the exam's level (CommonActivityReference 23) joins (CGAAJoin) and is
+// asked the ExamQuestion rows in turn: each answer (CGAAResult) is checked against the row's
+// rightAnswer, a right one paying the gold of Constant ExamInfo (constant7[1]); the score goes with
+// GCAASynch (the question's number and the right answers, each counted from 1 as ExamPanel shows
+// them less one). The last answered uses the exam's time of the day, and a join then finds no
+// question left (-1); below the level a join is refused (-2, the panel's "no place" view). The
+// clue items take out a wrong answer (CGAARemove) or give the right one (CGAAFindOut).
+using System.Collections.Generic;
+using ItemDef;
+using selnero.message;
+
+namespace GameServer
+{
+    public partial class Role
+    {
+        // The exam: the questions answered today, those answered right, the gold won, the clues used.
+        public int ExamAnswered, ExamRight, ExamGold, ExamRemoved, ExamFoundOut;
+    }
+
+    public class Exam : Area
+    {
+        const int ExamActivity = 23, NoPlace = -2, NoQuestion = -1;
+        const int RemoveClue = 906002, FindOutClue = 906003;
+
+        public override bool Answer(Session session, PacketDistributed request)
+        {
+            Role role = session.Role;
+            switch (request)
+            {
+                case CGAAJoin m:
+                    Join(session);
+                    return true;
+                case CGAAResult m:
+                    ExamQuestion asked = Question(role);
+                    if (asked == null)
+                        return true;
+                    bool right = m.Result == asked.rightAnswer;
+                    role.ExamAnswered++;
+                    if (right)
+                    {
+                        role.ExamRight++;
+                        int gold = Config.GetConstant("ExamInfo").constant7[1];
+                        role.ExamGold += gold;
+                        Server.Area<Bag>().GiveMoney(session, VirtualType.COIN, gold);
+                    }
+                    if (Question(role) == null)
+                        ActivityCounts.UseSingleTime(role, ExamActivity);
+                    session.Send(Score(role));
+                    session.Send(new GCAAResultRet { RetCode = right ? 0 : 1, Questionid = asked.id, Nextqid = QuestionId(role) });
+                    return true;
+                case CGAARemove m:
+                    ExamQuestion removed = Question(role);
+                    GCAARemoveRet remove = new GCAARemoveRet { Questionid = m.Questionid };
+                    if (removed != null && Server.Area<Bag>().TakeItem(session, RemoveClue, 1))
+                    {
+                        role.ExamRemoved++;
+                        remove.RetCode = removed.rightAnswer % 4 + 1;
+                        session.Send(Score(role));
+                    }
+                    session.Send(remove);
+                    return true;
+                case CGAAFindOut m:
+                    ExamQuestion found = Question(role);
+                    GCAAFindOutRet findOut = new GCAAFindOutRet { Questionid = m.Questionid };
+                    if (found != null && Server.Area<Bag>().TakeItem(session, FindOutClue, 1))
+                    {
+                        role.ExamFoundOut++;
+                        findOut.RetCode = found.rightAnswer;
+                        session.Send(Score(role));
+                    }
+                    session.Send(findOut);
+                    return true;
+            }
+            return false;
+        }
+
+        void Join(Session session)
+        {
+            Role role = session.Role;
+            GCAAJoinRet ret = new GCAAJoinRet();
+            if (role.Level < Config.GetCommonActivityReference(ExamActivity).openLevel)
+            {
+                ret.RetCode = NoPlace;
+                session.Send(ret);
+                return;
+            }
+            // a new day's exam once the last was finished
+            if (Question(role) == null && ActivityCounts.HasSingleTime(role, ExamActivity))
+                role.ExamAnswered = role.ExamRight = role.ExamGold = role.ExamRemoved = role.ExamFoundOut = 0;
+            session.Send(Score(role));
+            ret.Questionid = QuestionId(role);
+            session.Send(ret);
+        }
+
+        static GCAASynch Score(Role role)
+        {
+            return new GCAASynch { Sumnum = role.ExamAnswered + 1, Correctnum = role.ExamRight + 1, Money = role.ExamGold,
+                Guid = role.Guid, Questionid = QuestionId(role), Remove = role.ExamRemoved, Findout = role.ExamFoundOut };
+        }
+
+        // The question the role is asked now (the rows in the order of their ids), null when none is left.
+        static ExamQuestion Question(Role role)
+        {
+            List<int> ids = new List<int>(ExamQuestion.m_dicValues.Keys);
+            ids.Sort();
+            return role.ExamAnswered < ids.Count ? ExamQuestion.m_dicValues[ids[role.ExamAnswered]] : null;
+        }
+
+        static int QuestionId(Role role)
+        {
+            ExamQuestion question = Question(role);
+            return question == null ? NoQuestion : question.id;
+        }
+    }
+}
