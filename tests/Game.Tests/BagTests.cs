@@ -711,7 +711,7 @@ public class BagTests : IDisposable
         long gem = Hero.Bag.Find(i => i.TemplateId == DefenceGem).ItemId;
         int gems = Bag.Count(Hero, DefenceGem), next = Bag.Count(Hero, DefenceGem2), gold = Hero.Gold;
         BagManager.Instance.SendItemComposeMsg(gem, Config.GetItem(DefenceGem).composeId, 1);
-        Assert.True(m_game.RunUntil(() => Bag.Count(Hero, DefenceGem2) == next + gems / 3));
+        Assert.True(m_game.RunUntil(() => { lock (m_game.Server.Game) return Bag.Count(Hero, DefenceGem2) == next + gems / 3; }));
         Assert.Equal(gems % 3, Bag.Count(Hero, DefenceGem));
         Assert.Equal(gold - gems / 3 * 1000, Hero.Gold);
         BagManager.Instance.SendItemComposeMsg(gem, Config.GetItem(DefenceGem).composeId, 0);

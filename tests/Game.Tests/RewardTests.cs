@@ -569,6 +569,9 @@ public class RewardTests : IDisposable
         m_game.Command("click " + grid + "5");
         Assert.True(m_game.RunUntil(() => At(Panels + "ActivityPanelNew(Clone)/WuKuiPanel(Clone)") != null, 5f));
         Assert.Equal("五魁比武", Label(Panels + "ActivityPanelNew(Clone)/WuKuiPanel(Clone)/BaseInfo/Labels/CopyNameLabel"));
+        // the day's first sign-up prompt, when it comes, is declined
+        if (m_game.RunUntil(() => Label(Panels + "TipsPanel(Clone)/Anchor_Center/ContentLabel") == Config.GetDictionary(8634)._CN, 3f))
+            m_game.Command("click " + Panels + "TipsPanel(Clone)/Anchor_Bottom/1_CancelButton");
         Close(Panels + "ActivityPanelNew(Clone)/BG/CloseBtn");
         Assert.Null(UIControl.GetPanel(global::Panels.ActivityPanelNew));
     }
