@@ -743,7 +743,7 @@ namespace GameServer
             info.TaskState = mission.State;
             info.AddTaskData(mission.Count);
             if (mission.Partner != null)
-                info.TaskStringData = Google.ProtocolBuffers.ByteString.CopyFromUtf8(mission.Partner);
+                info.TaskStringData = Bytes(mission.Partner);
             if (mission.Quality > 0)
             {
                 // A daily mission's quality and kind, and the time left today (ms).
@@ -754,6 +754,17 @@ namespace GameServer
                 info.AddTaskData(0);
             }
             return info;
+        }
+
+        // The text as a message's bytes, the way the client gets them: read off the wire (written as
+        // the string of a field 1).
+        static Google.ProtocolBuffers.ByteString Bytes(string text)
+        {
+            byte[] wire = new byte[Google.ProtocolBuffers.CodedOutputStream.ComputeStringSize(1, text)];
+            Google.ProtocolBuffers.CodedOutputStream.CreateInstance(wire).WriteString(1, text);
+            Google.ProtocolBuffers.CodedInputStream input = Google.ProtocolBuffers.CodedInputStream.CreateInstance(wire);
+            input.ReadTag();
+            return input.ReadBytes();
         }
 
         // The row's reward for the role's career: (item id, count) of each of its five kinds.

@@ -13,12 +13,6 @@ namespace Google.ProtocolBuffers
             Inner = inner;
         }
 
-        /// <summary>The text's UTF-8 bytes (the stand-in server writes a message's text fields so).</summary>
-        public static ByteString CopyFromUtf8(string text)
-        {
-            return new ByteString(Google.Protobuf.ByteString.CopyFromUtf8(text));
-        }
-
         public string ToStringUtf8()
         {
             return Inner.ToStringUtf8();
