@@ -14,7 +14,9 @@
 // offered the gang circle's missions (classify 7) in turn (CGAskGangCircleMissionId), the offered one
 // taken and, handed in, followed by the next. Ghost salvation (CGChaoDuEnterCopy): the leader of a
 // team whose members all hold its mission takes them into its copy. The companion mission
-// (CGJDQXInvate): the leader of a team of two friends invites the mate, whose yes gives both.
+// (CGJDQXInvate): the leader of a team of two friends invites the mate, whose yes gives both; its
+// music played to the end (CGBreakMusic) does the music mission, and the leader takes the two, both
+// holding the copy mission that follows, into its copy (CGJDQXEnterCopy).
 using System;
 using System.Collections.Generic;
 using ItemDef;
@@ -61,6 +63,7 @@ namespace GameServer
         const int ChaoDuNoTeam = 308106, ChaoDuNotLeader = 500227, ChaoDuNoMission = 308107;
         const int CompanionTaken = 308007, CompanionNoTeam = 308008, CompanionNotLeader = 308009, CompanionNotTwo = 308010;
         const int CompanionNoFriend = 308030, CompanionRefused = 308052;
+        const int CopyNoTeam = 308070, CopyNotLeader = 308071, CopyNoMission = 308064;
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -254,6 +257,23 @@ namespace GameServer
                 case CGJDQXReplyInvate m:
                     CompanionReply(session, m.LeaderId, m.MissionId, m.Agree == 1);
                     return true;
+                case CGJDQXEnterCopy _:
+                    CompanionCopy(session);
+                    return true;
+                case CGBreakMusic m:
+                    {
+                        // The music played to its end: the companion's music mission held is done.
+                        RoleMission music = role.Missions == null ? null : role.Missions.Find(h => h.State == (int)Enum_taskState.MS_CONTINUE
+                            && Config.GetMissionBase(h.Id).taskType == (int)E_QUEST_TYPE.QUEST_TYPE_JDQX_MUSIC);
+                        if (m.IsFinished != 1 || music == null)
+                            return false;
+                        Count(session, music, Config.GetMissionBase(music.Id), 0, true);
+                        GCJDQXEndPlayMusicRet ret = new GCJDQXEndPlayMusicRet();
+                        ret.RetCode = 0;
+                        ret.WhenCommit = 1;
+                        session.Send(ret);
+                        return true;
+                    }
             }
             return false;
         }
@@ -265,7 +285,6 @@ namespace GameServer
             Role role = session.Role;
             int[] chaoDu = Config.GetConstant("chao_du").constant7;
             CommonActivityReference activity = Config.GetCommonActivityReference(chaoDu[1]);
-            CopyScene copy = Config.GetCopyScene(activity.copyID);
             List<Role> members = Server.Area<Team>().Members(role);
             GCChaoDuEnterCopyRet ret = new GCChaoDuEnterCopyRet();
             if (members.Count < 2)
@@ -283,8 +302,37 @@ namespace GameServer
                     }
                 }
             session.Send(ret);
-            if (ret.RetCode != 0)
-                return;
+            if (ret.RetCode == 0)
+                CarryIn(members, activity);
+        }
+
+        // The companion's copy: the leader of its team of two, both holding its copy mission (of the
+        // constant's range, taskType JDQX_COPY), takes both in; refused naming the mate when either lacks it.
+        void CompanionCopy(Session session)
+        {
+            Role role = session.Role;
+            int[] companion = Config.GetConstant("jian_dan_qin_xin").constant7;
+            List<Role> members = Server.Area<Team>().Members(role);
+            GCJDQXEnterCopyRet ret = new GCJDQXEnterCopyRet();
+            if (members.Count != 2 || members[0] != role)
+                ret.RetCode = members.Count == 0 ? CopyNoTeam : members[0] != role ? CopyNotLeader : CompanionNotTwo;
+            else
+                foreach (Role member in members)
+                {
+                    Held(member, 0);
+                    if (member.Missions.Find(m => m.Id >= companion[2] && m.Id <= companion[3] && m.State == (int)Enum_taskState.MS_CONTINUE
+                        && Config.GetMissionBase(m.Id).taskType == (int)E_QUEST_TYPE.QUEST_TYPE_JDQX_COPY) == null)
+                        ret.RetCode = CopyNoMission;
+                }
+            session.Send(ret);
+            if (ret.RetCode == 0)
+                CarryIn(members, Config.GetCommonActivityReference(companion[7]));
+        }
+
+        // The team carried into the activity's copy, each member's run begun and a team time used.
+        void CarryIn(List<Role> members, CommonActivityReference activity)
+        {
+            CopyScene copy = Config.GetCopyScene(activity.copyID);
             SceneBase scene = Config.GetSceneBase(copy.senceId);
             int[] at = DConfig.GetIntArray3(scene.resPoint);
             foreach (Role member in members)
@@ -482,7 +530,7 @@ namespace GameServer
                         MissionBase next = Config.GetMissionBase(mb.afterTaskID);
                         if (next != null && next.automaticReceive > 0 && role.Level >= next.lvLimit && role.Missions.Count < MaxAccepted
                             && Held(role, -1, next.id) == null && !role.DoneMissions.Contains(next.id))
-                            Take(role, next);
+                            Take(role, next).Partner = mission.Partner;
                         session.Send(List(role));
                         if (mb.taskClassify == (int)E_QUEST_CLASS.Weekly)
                         {

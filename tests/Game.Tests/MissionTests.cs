@@ -53,10 +53,11 @@ public class MissionTests
         return Hero.Role.Gold == gold && PersonControl.Instance.gold == gold;
     }
 
-    // The tracker's item of the mission: its name is the row's sortIndex.
+    // The tracker's item of the mission: its name is a main mission's sortIndex, another's
+    // sortIndex after its state (MissionTracing; a mission under way here).
     static string Tracked(MissionBase row)
     {
-        return Tracker + "/" + row.sortIndex;
+        return Tracker + "/" + (row.taskClassify == (int)E_QUEST_CLASS.Trunk ? row.sortIndex : 100000 - (int)Enum_taskState.MS_CONTINUE * 10000 + row.sortIndex);
     }
 
     // MainPanel's MissionInMain on its mission tab (MainFuncPanel, which another test may leave
@@ -442,13 +443,17 @@ public class MissionTests
     }
 
     // Job 77: the musician (NPC function JianDanQinXinAccept) refuses a hero with no team; the
-    // leader of a team of two friends invites the mate there, and its yes gives both the mission.
+    // leader of a team of two friends invites the mate there, and its yes gives both the mission;
+    // its music played, it is handed in, and the leader takes the two into the copy of the
+    // mission that follows (refused while the mate lacks it).
     [Fact]
     public void TheMusicianGivesTwoFriendsInATeamTheCompanionMission()
     {
         const string Musician = "/_6_NPC/NPC_Friend/琴师";
         const string Confirm = "/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton";
         MissionBase row = Config.GetMissionBase(Config.GetConstant("jian_dan_qin_xin").constant7[2]);
+        MissionBase copyMission = Config.GetMissionBase(row.afterTaskID);
+        CopyScene copy = Config.GetCopyScene(copyMission.taskTarget);
         Role role = Hero.Role;
         TeamModel team = TeamModel.Instance;
         int level = System.Math.Max(role.Level, row.lvLimit);
@@ -498,13 +503,50 @@ public class MissionTests
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(308016)._CN) && QuestManager.Instance.MissionObjDic.ContainsKey(row.id), 3f));
             Assert.Null(UIControl.GetPanel(Panels.TeamConfirmInfoPanel));
             Assert.Equal(mate.Name, MultiPlayerMissionManager.Instance.JDQXGetPartnerName());
-            Assert.True(m_game.Server.Game.SessionOf(mate.PlayerId).Role.Missions.Exists(m => m.Id == row.id));
+            Role mateRole = m_game.Server.Game.SessionOf(mate.PlayerId).Role;
+            // The mate's mission of the id in the state, read under the server's lock.
+            System.Func<int, int, bool> mateHolds = (id, state) =>
+            {
+                lock (m_game.Server.Game)
+                    return mateRole.Missions.Exists(m => m.Id == id && m.State == state);
+            };
+            Assert.True(mateHolds(row.id, (int)Enum_taskState.MS_CONTINUE));
+
+            // The music played to its end (the progress bar's end: nothing in the code starts the
+            // music) does the mission, which the client hands in at once; the copy's mission
+            // follows, for the mate too once it has played.
+            int gold = role.Gold;
+            PersonControl.Instance.FinishMusic();
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(308044)._CN), 3f));
+            Assert.True(m_game.RunUntil(() => QuestManager.Instance.MissionObjDic.ContainsKey(copyMission.id) && Gold(gold + 800), 3f));
+            CGBreakMusic played = new CGBreakMusic();
+            played.IsFinished = 1;
+            mate.Send(played);
+            Assert.True(m_game.RunUntil(() => mateHolds(row.id, (int)Enum_taskState.MS_COMPLETE), 3f));
+
+            // The mate still lacks the copy's mission: the tip names it, no one moves.
+            int city = role.SceneId;
+            EnterCopy(copyMission);
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(308064)._CN, mate.Name)), 3f));
+            Assert.Equal(city, role.SceneId);
+            CGMissionUpdate commit = new CGMissionUpdate();
+            lock (m_game.Server.Game)
+                commit.SetTaskIndex(mateRole.Missions.Find(m => m.Id == row.id).Index);
+            commit.SetOperId(2);
+            mate.Send(commit);
+            Assert.True(m_game.RunUntil(() => mateHolds(copyMission.id, (int)Enum_taskState.MS_CONTINUE), 3f));
+            EnterCopy(copyMission);
+            Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == copy.senceId && role.Copy != null, 15f));
+            Assert.Equal(copy.senceId, mateRole.SceneId);
+            ToGSCopyFunctions.LeaveCopy();
+            Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == city && role.Copy == null, 15f));
         }
         finally
         {
-            if (QuestManager.Instance.MissionObjDic.ContainsKey(row.id))
-                QuestManager.Instance.AskGiveUpMission(row.id, (int)Enum_taskState.MS_CONTINUE);
-            m_game.RunUntil(() => !role.Missions.Exists(m => m.Id == row.id), 3f);
+            foreach (MissionBase held in new[] { row, copyMission })
+                if (QuestManager.Instance.MissionObjDic.ContainsKey(held.id))
+                    QuestManager.Instance.AskGiveUpMission(held.id, (int)Enum_taskState.MS_CONTINUE);
+            m_game.RunUntil(() => !role.Missions.Exists(m => m.Id == row.id || m.Id == copyMission.id), 3f);
             if (team.IsInTeam)
             {
                 team.SendAskQuitTeamMsg();
@@ -519,6 +561,20 @@ public class MissionTests
             mate.Dispose();
             Back();
         }
+    }
+
+    // A click on the tracker's item of the companion's copy mission asks to go in; the hero says yes.
+    void EnterCopy(MissionBase copyMission)
+    {
+        const string Confirm = "/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton";
+        MissionTab();
+        string item = Tracked(copyMission);
+        Assert.True(m_game.RunUntil(() => Find(item + "/Btn") != null, 5f));
+        m_game.Player.Run(0.1f); // a new item's Start joins its click
+        m_game.Command("click " + item + "/Btn");
+        Assert.True(m_game.RunUntil(() => Find(Confirm) != null, 3f));
+        m_game.Player.Run(0.2f);
+        m_game.Command("click " + Confirm);
     }
 
     // Walks (the joystick south, then a touch on the ground) to a few metres south of the NPC, in
