@@ -3909,6 +3909,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500249, 'companion missi
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308052, 'companion mission: the mate said no', '{0}拒绝了你的邀请', '{0} turned your invite down');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308016, 'companion mission: the leader, taken', '同伴接受了邀请，任务已领取', 'Your mate said yes: the mission is taken');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308014, 'companion mission: the mate, taken', '你接受了邀请，任务已领取', 'You said yes: the mission is taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308057, 'companion mission: the line to the mate at the music''s half', '曲子过半了，我们配合得正好！', 'Halfway through the tune: we play well together!');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308044, 'companion mission: the music played, to hand in', '合奏完成，可以交任务了', 'The music is played: hand the mission in');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308064, 'companion copy: a member without its mission', '你或同伴{0}还没有领到琴声幻境的任务', 'You or your mate {0} have not taken the mission of the copy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308070, 'companion copy: needs a team', '需要与同伴组队才能进入', 'Team up with your mate to go in');

@@ -14,8 +14,9 @@
 // offered the gang circle's missions (classify 7) in turn (CGAskGangCircleMissionId), the offered one
 // taken and, handed in, followed by the next. Ghost salvation (CGChaoDuEnterCopy): the leader of a
 // team whose members all hold its mission takes them into its copy. The companion mission
-// (CGJDQXInvate): the leader of a team of two friends invites the mate, whose yes gives both; its
-// music played to the end (CGBreakMusic) does the music mission, and the leader takes the two, both
+// (CGJDQXInvate): the leader of a team of two friends invites the mate, whose yes gives both; at
+// its music's half the client sends the mate a line (CGJDQXPersonalChat), the music played to the
+// end (CGBreakMusic) does the music mission, and the leader takes the two, both
 // holding the copy mission that follows, into its copy (CGJDQXEnterCopy).
 using System;
 using System.Collections.Generic;
@@ -64,6 +65,7 @@ namespace GameServer
         const int CompanionTaken = 308007, CompanionNoTeam = 308008, CompanionNotLeader = 308009, CompanionNotTwo = 308010;
         const int CompanionNoFriend = 308030, CompanionRefused = 308052;
         const int CopyNoTeam = 308070, CopyNotLeader = 308071, CopyNoMission = 308064;
+        const int HalfwayWords = 308057;        // the Dictionary's line to the mate at the music's half
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -257,6 +259,20 @@ namespace GameServer
                 case CGJDQXReplyInvate m:
                     CompanionReply(session, m.LeaderId, m.MissionId, m.Agree == 1);
                     return true;
+                case CGJDQXPersonalChat _:
+                    {
+                        // Halfway through the music: the client is told to send the mate its line.
+                        RoleMission music = role.Missions == null ? null : role.Missions.Find(h => h.Partner != null
+                            && Config.GetMissionBase(h.Id).taskType == (int)E_QUEST_TYPE.QUEST_TYPE_JDQX_MUSIC);
+                        Session mate = music == null ? null : Server.InGame.Find(s => s.Role.Name == music.Partner);
+                        if (mate == null)
+                            return true;
+                        GCJDQXPersonalChat chat = new GCJDQXPersonalChat();
+                        chat.ReceiverGuid = mate.Role.Guid;
+                        chat.MsgID = HalfwayWords;
+                        session.Send(chat);
+                        return true;
+                    }
                 case CGJDQXEnterCopy _:
                     CompanionCopy(session);
                     return true;

@@ -512,9 +512,18 @@ public class MissionTests
             };
             Assert.True(mateHolds(row.id, (int)Enum_taskState.MS_CONTINUE));
 
-            // The music played to its end (the progress bar's end: nothing in the code starts the
-            // music) does the mission, which the client hands in at once; the copy's mission
-            // follows, for the mate too once it has played.
+            // The music (nothing in the code starts it: its progress bar's calls stand in) sends
+            // the mate a line at its half, the mission tracked; played to the end it does the
+            // mission, which the client hands in at once; the copy's mission follows, for the
+            // mate too once it has played.
+            MissionTab();
+            Assert.True(m_game.RunUntil(() => Find(Tracked(row) + "/Btn") != null, 5f));
+            m_game.Player.Run(0.1f); // a new item's Start joins its click
+            m_game.Command("click " + Tracked(row) + "/Btn");
+            Assert.True(m_game.RunUntil(() => QuestManager.Instance.CurrentMissionId == row.id, 3f));
+            MultiPlayerMissionManager.Instance.OnMusicProgress(0.6f);
+            GCChatMessage line = null;
+            Assert.True(m_game.RunUntil(() => (line = mate.Receive<GCChatMessage>(0)) != null && line.Msg.ChatContent == Config.GetDictionary(308057)._CN, 3f));
             int gold = role.Gold;
             PersonControl.Instance.FinishMusic();
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(308044)._CN), 3f));
@@ -546,7 +555,11 @@ public class MissionTests
             foreach (MissionBase held in new[] { row, copyMission })
                 if (QuestManager.Instance.MissionObjDic.ContainsKey(held.id))
                     QuestManager.Instance.AskGiveUpMission(held.id, (int)Enum_taskState.MS_CONTINUE);
-            m_game.RunUntil(() => !role.Missions.Exists(m => m.Id == row.id || m.Id == copyMission.id), 3f);
+            m_game.RunUntil(() =>
+            {
+                lock (m_game.Server.Game)
+                    return !role.Missions.Exists(m => m.Id == row.id || m.Id == copyMission.id);
+            }, 3f);
             if (team.IsInTeam)
             {
                 team.SendAskQuitTeamMsg();
