@@ -7,7 +7,8 @@
 // that was hit, or an aggressive one that sees the hero (MonsterAi), follows and strikes back until
 // the hero dies (CGResurgence revives it) or runs beyond its follow area (GCGiveupPursuit). Drops are
 // picked up (CGDropPickUp) into the bag; the PK mode is switched among the scene's modes. The scene's
-// air walls (its Obstacle rows) are shown with its monsters.
+// air walls (its Obstacle rows) are shown with its monsters. A role whose soul is sent to fight is
+// told the status that lets the auto-fight call the soul up (GCStatusChanged).
 using System;
 using System.Collections.Generic;
 using AttributeDef;
@@ -24,6 +25,8 @@ namespace GameServer
         // the index the client keeps it under.
         public Dictionary<int, (SkillBuff Row, long Ends)> Buffs = new Dictionary<int, (SkillBuff, long)>();
         public int NextBuffIndex = 1;
+        // The status bits last told to the clients (GCStatusChanged).
+        public int Status;
     }
 
     public class Battle : Area
@@ -36,6 +39,8 @@ namespace GameServer
         const int NotEnoughGold = 301651;
         const int PickedUp = (int)ReturnCode.GS_PICKUPITEM_SUCCEED;
         const int PickUpFailed = 8825;      // the bag is full
+        // Msg_SoulInfo.Pos of the soul sent to fight.
+        const int FightingSoul = 100;
 
         class Monster
         {
@@ -499,6 +504,20 @@ namespace GameServer
                 role.Buffs.Remove(index);
                 foreach (Session s in Watching(role.SceneId))
                     s.Send(gone);
+            }
+            // The role whose soul is sent to fight may take its form (BuffID.BUFF_PERSON_TRANSING),
+            // which the auto-fight's AutoTransferUser waits for.
+            int status = role.Souls.Exists(s => s.Pos == FightingSoul) ? (int)BuffID.BUFF_PERSON_TRANSING : 0;
+            if (status != role.Status)
+            {
+                GCStatusChanged changed = new GCStatusChanged();
+                changed.ObjId = role.PlayerId;
+                changed.ObjType = (int)Enum_ObjType.OBT_PLAYER;
+                changed.Status = status;
+                changed.Modified = status ^ role.Status;
+                role.Status = status;
+                foreach (Session s in Watching(role.SceneId))
+                    s.Send(changed);
             }
             foreach (Monster m in m_monsters.ToArray())
             {

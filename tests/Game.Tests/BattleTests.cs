@@ -401,6 +401,56 @@ public class BattleTests
         Vip(0);
     }
 
+    // Job 131: in the wild, with the auto-fight on, the fighting soul (the settings' auto soul is
+    // on as they start) is called up on its own once its power is full (CGAskActiveSoul), not
+    // before; the hero takes its form, the soul button shows what the call left, and a click on it
+    // sends the soul back.
+    [Fact]
+    public void AutoFightCallsUpTheFightingSoulAtFullPower()
+    {
+        const string Auto = Main + "/SkillModule/AutoBtn";
+        ToTheWild();
+        if (PersonControl.Instance.level < 2)
+            m_game.Gm("levelup 2");
+        if (Hero.Role.Souls.Count == 0)
+            SoulManager.Instance.AskAddFirstSoul();
+        Assert.True(m_game.RunUntil(() => SoulManager.Instance.FightSoulId > 0
+            && PersonControl.Instance.IsOnStatus((int)BuffID.BUFF_PERSON_TRANSING)));
+        SoulBase soul = Config.GetSoulBase(SoulManager.Instance.FightSoulId);
+        // The soul button, wherever MainPanel holds its skill buttons.
+        string button = "/SkillBtn5";
+        for (Transform t = UIControl.GetPanel<MainPanel>("MainPanel").skillBtnInMain.transform; t != null; t = t.parent)
+            button = "/" + t.name + button;
+        Role role = Hero.Role;
+        try
+        {
+            m_game.Gm("soulpower " + (soul.energyMax - 20));
+            m_game.Command("click " + Auto);
+            m_game.Player.Run(2f);
+            Assert.False(SoulManager.Instance.IsInSouling);
+            Assert.False(role.SoulActive);
+
+            m_game.Gm("soulpower " + soul.energyMax);
+            Assert.True(m_game.RunUntil(() => SoulManager.Instance.IsInSouling));
+            Assert.True(role.SoulActive);
+            m_game.Command("click " + Auto);
+            int left = soul.energyMax - soul.energyConsume_Call;
+            Assert.Equal(left, role.SoulPower);
+            // The client's power drains a point a second while the soul is out.
+            Assert.InRange(int.Parse(Label(button + "/Label").Split('/')[0]), left - 2, left);
+            m_game.Command("click " + button);
+            Assert.True(m_game.RunUntil(() => !SoulManager.Instance.IsInSouling));
+            Assert.False(role.SoulActive);
+        }
+        finally
+        {
+            if (AIControlMain.IsWorking)
+                m_game.Command("click " + Auto);
+            m_game.Gm("soulpower 0");
+            BackToTheCity();
+        }
+    }
+
     // Job 132: the bandit chief (MonsterAi 2, aggressive) sees the hero who comes within its alert
     // area: it shouts its line over its head (GCPaoPao) and runs after the hero; the hero who runs
     // beyond its follow area is given up (GCGiveupPursuit) and the chief goes home.
