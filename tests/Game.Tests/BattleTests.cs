@@ -404,12 +404,11 @@ public class BattleTests
     // Job 131: in the wild, with the auto-fight on, the fighting soul (the settings' auto soul is
     // on as they start) is called up on its own once its power is full (CGAskActiveSoul), not
     // before; the hero takes its form, the soul button shows what the call left, and a click on it
-    // sends the soul back.
+    // sends the soul back. In the city the soul button gives the game's tip.
     [Fact]
     public void AutoFightCallsUpTheFightingSoulAtFullPower()
     {
         const string Auto = Main + "/SkillModule/AutoBtn";
-        ToTheWild();
         if (PersonControl.Instance.level < 2)
             m_game.Gm("levelup 2");
         if (Hero.Role.Souls.Count == 0)
@@ -421,6 +420,13 @@ public class BattleTests
         string button = "/SkillBtn5";
         for (Transform t = UIControl.GetPanel<MainPanel>("MainPanel").skillBtnInMain.transform; t != null; t = t.parent)
             button = "/" + t.name + button;
+        if (SceneManager.Instance.CurrentSceneID != Wild)
+        {
+            m_game.Command("click " + button);
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(9613))));
+            Assert.False(SoulManager.Instance.IsInSouling);
+        }
+        ToTheWild();
         Role role = Hero.Role;
         try
         {
