@@ -5,7 +5,8 @@
 // A begun wedding is held in its copy scene (wedding_order's CopyScene), entered by the couple and
 // the invited: its steps (WeddingStep) each last wedding_steps' seconds; the bow ends when the
 // partner agrees; the couple's sweets are counted; their fireworks, red packets and the vote gift
-// cost the gold of their Constant rows, a red packet is shared by the guests who open it, and the
+// cost the gold of their Constant rows, as the guests' blessing, fireworks and asks for sweets or a
+// red packet do; a red packet is shared by the guests who open it, and the
 // groom's vote asks the guests. After the last step the wedding is over and its guests go back.
 using System;
 using System.Collections.Generic;
@@ -364,7 +365,8 @@ namespace GameServer
                 Tell(w, false);
         }
 
-        // A guest's action: the blessing and fireworks (wedding_cost_guest's gold), a red packet
+        // A guest's action: the blessing and fireworks, in the thanks the sweets and a red packet
+        // asked of the couple (wedding_cost_guest's gold, told to those present), a red packet
         // opened (its share), a vote.
         void GuestAction(Session session, int type, int param1, int param2)
         {
@@ -381,7 +383,9 @@ namespace GameServer
                     ret.RetCode = Pay(session, cost[0]) ? 0 : GoldShort;
                     break;
                 case Enum_WeddingAction.PlayFirework when w != null && w.Step == ZhuFu:
-                    ret.RetCode = Pay(session, cost[1]) ? 0 : GoldShort;
+                case Enum_WeddingAction.AskCandy when w != null && w.Step == DaXie:
+                case Enum_WeddingAction.AskMoney when w != null && w.Step == DaXie:
+                    ret.RetCode = Pay(session, cost[type == (int)Enum_WeddingAction.PlayFirework ? 1 : type == (int)Enum_WeddingAction.AskCandy ? 2 : 3]) ? 0 : GoldShort;
                     if (ret.RetCode == 0)
                     {
                         foreach (Session s in Present(w))

@@ -863,8 +863,26 @@ public class SocialTests : System.IDisposable
             guest.Send(new CGWeddingGuestAction { ActionType = (int)Enum_WeddingAction.OpenHongBao, Param1 = packet.Param1 });
             Assert.Equal(300, guest.Receive<GCWeddingGuestActionRet>().Param2);
 
+            // The guest asks the couple for sweets and a red packet (50 and 100 gold), told to the hall.
+            Role guestRole;
+            lock (game.Server.Game)
+                guestRole = game.Server.Game.SessionOf(guest.PlayerId).Role;
+            int guestGold = guestRole.Gold;
+            foreach (Enum_WeddingAction ask in new[] { Enum_WeddingAction.AskCandy, Enum_WeddingAction.AskMoney })
+            {
+                guest.Send(new CGWeddingGuestAction { ActionType = (int)ask });
+                Assert.Equal(0, guest.Receive<GCWeddingGuestActionRet>().RetCode);
+            }
+            lock (game.Server.Game)
+                Assert.Equal(guestGold - 150, guestRole.Gold);
+
             // The vote: the guest agrees, and the couple see the count.
             EndStep(4);
+            // Sweets asked after the thanks: refused, the gold kept.
+            guest.Send(new CGWeddingGuestAction { ActionType = (int)Enum_WeddingAction.AskCandy });
+            Assert.Equal(500352, guest.Receive<GCWeddingGuestActionRet>().RetCode);
+            lock (game.Server.Game)
+                Assert.Equal(guestGold - 150, guestRole.Gold);
             CoupleAction(Enum_WeddingAction.VoteDongFang);
             GCWeddingCoupleActionRet vote = Told(guest, Enum_WeddingAction.VoteDongFang);
             guest.Send(new CGWeddingGuestAction { ActionType = (int)Enum_WeddingAction.VoteDongFang, Param1 = vote.Param1, Param2 = 1 });
