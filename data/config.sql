@@ -3987,6 +3987,31 @@ INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (2, 'day 
 INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (3, 'day 3', '605000,1', '100001,2000', '602001,5,605000,1');
 INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (4, 'day 4', '602001,3', '602001,5', '602001,5,605000,1');
 INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (5, 'day 5', '100001,1000', '605000,2,100003,10', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (6, 'day 6', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (7, 'day 7', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (8, 'day 8', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (9, 'day 9', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (10, 'day 10', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (11, 'day 11', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (12, 'day 12', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (13, 'day 13', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (14, 'day 14', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (15, 'day 15', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (16, 'day 16', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (17, 'day 17', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (18, 'day 18', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (19, 'day 19', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (20, 'day 20', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (21, 'day 21', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (22, 'day 22', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (23, 'day 23', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (24, 'day 24', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (25, 'day 25', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (26, 'day 26', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (27, 'day 27', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (28, 'day 28', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (29, 'day 29', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (30, 'day 30', '605000,1', '602001,5,605000,1');
 
 -- TimeReward: rewardType 1 online gifts (conditionParam: seconds online), 2 seven-day gifts (days
 -- logged in), 3 new-player gifts (seconds online), 4 level-up gifts (level); itemIdN and countN

@@ -37,6 +37,7 @@ namespace UnityEngine
             { "XunXianPanel/3_equiped/ScrollView/Grid/*", 7 },  // a page's cells, read 0 to equipPageSlotCount, named by their slot from 1
             { "ChatPanel/11_EmotionPanel/4_EmotionPanel/ScrollView/Grid", 2 },   // the emote pages (EmotionPanel.pageCount), named by their index, which OnEmotionBtnClick reads
             { "ExamPanel/ExtroInfo/Question/Answers", 4 },  // a question's answers A-D (ExamPanel's ExamAnswer)
+            { "QianDaoGridPanel", 30 },     // the sign-in days' cells (QianDaoPanel.BagCount)
         };
 
         // Rows whose cells are named by their slot from a first number rather than their index.
@@ -63,6 +64,7 @@ namespace UnityEngine
         internal static readonly Dictionary<string, string> Scripts = new Dictionary<string, string>
         {
             { "WuYinShiAndEquipShop/EquipShopPanel/6_ShopCellPanel/9910", "HelpTipsBtn" },  // the shop's help tip, its Dictionary id the name (EquipShopPanel.ShopTipsIndex)
+            { "QianDaoGridPanel/*", "BagCell" },    // a sign-in day's cell (QianDaoPanel gathers them)
         };
 
         /// <summary>The cells the art held under the object at this path (asset name first), 0 for none.</summary>

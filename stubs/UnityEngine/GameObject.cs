@@ -418,6 +418,7 @@ namespace UnityEngine
         internal void CollectInChildren(Type type, bool includeInactive, List<Component> into, bool firstOnly)
         {
             if (!includeInactive && !activeInHierarchy) return;
+            m_Transform.AddArtCells();
             foreach (Component c in m_Components)
             {
                 if (!c.m_Destroyed && type.IsInstanceOfType(c))

@@ -118,8 +118,8 @@ namespace UnityEngine
         }
 
         // Missing art that held a row of cells under this object (ArtCells): the placeholder has them,
-        // blank and named by their index (or from ArtCells.FirstNames), from the first time the code counts its children.
-        void AddArtCells()
+        // blank and named by their index (or from ArtCells.FirstNames), from the first time the code counts or looks through its children.
+        internal void AddArtCells()
         {
             if (!m_GameObject.m_Placeholder || m_ArtCellsAdded) return;
             m_ArtCellsAdded = true;

@@ -139,6 +139,23 @@ public class LaunchTests
         Assert.Equal(0, second.DeleteTime);
         Assert.Equal(string.Empty, Text(time));
         EnterWithFixtureRole();
+
+        // The sign-in tab of this login: its days (SignIn 2: 500 coins) and the VIP gift (VIP 1's).
+        string buttons = "/UI Root/Camera/MainPanel(Clone)/FuncModule/ButtonsPanel/SortButtons/", reward = "/UI Root/Camera/StretchObj/RewardPanel(Clone)/";
+        if (GameObject.Find(buttons + "b_QianDaoButton") == null)
+            m_game.Command("click " + buttons + "DirectionBtn");
+        m_game.Command("click " + buttons + "b_QianDaoButton");
+        m_game.Command("click " + reward + "Toggles/ToggleQianDao");
+        m_game.Player.Run(1f);
+        string items = reward + "Panels/QianDaoPanel(Clone)/Items/";
+        Assert.Equal("500", Text(items + "ScrollPanel/QianDaoGridPanel(Clone)/1/CountLabel"));
+        Assert.Equal("5", Text(items + "VipItems/0/CountLabel"));
+        m_game.Command("click " + reward + "Other/CloseBtn");
+        m_game.Player.Run(1f);
+        PanelBase functions = UIControl.GetPanel("MainFuncPanel");
+        if (functions != null && functions.gameObject.activeInHierarchy)
+            m_game.Command("click /UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position/PutAwayBtn");
+        Assert.True(m_game.RunUntil(() => UIControl.GetPanel("MainPanel").gameObject.activeInHierarchy, 5f));
     }
 
     // Another account on a login server, as the client speaks to it; replies are read in turn.

@@ -79,6 +79,8 @@ namespace  ItemDef
 		 Resolve, 
 		 EquipShow, 
 		 QianDao, 
+		 /// <summary>The sign-in cell's mode as BagCell names it (QianDaoPanel inits its cells with QianDao).</summary>
+		 MOpenUp = QianDao, 
 		 OnLineReward, 
 		 Store, 
 		 Compose, 
@@ -91,7 +93,6 @@ namespace  ItemDef
 		 TipsUnload, 
 		 TipsUnload4Cultivation, 
 		 PickUp, 
-		 MOpenUp, 
 		 GetReword, 
 		 Tips, 
 		 MailAttachMent, 
