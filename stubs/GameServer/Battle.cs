@@ -329,6 +329,7 @@ namespace GameServer
             m.RespawnAt = Now() + RespawnTime;
             m.Target = null;
             role.KilledMonsters++;
+            Server.Area<Missions>().MonsterKilled(killer, m.Row.id);
             DropBase drops = Config.GetDropBase(m.Row.dropId);
             if (drops != null)
             {
