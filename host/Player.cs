@@ -77,21 +77,23 @@ namespace Host
         /// </summary>
         public bool Command(string line)
         {
-            line = line.Trim();
+            line = line.TrimStart();
             int space = line.IndexOf(' ');
-            string name = space < 0 ? line : line.Substring(0, space);
-            string rest = space < 0 ? string.Empty : line.Substring(space + 1).Trim();
+            string name = space < 0 ? line.TrimEnd() : line.Substring(0, space);
+            // A name may end in a space (ChargeInfoPanel's "A "): click's PATH keeps it.
+            string path = space < 0 ? string.Empty : line.Substring(space + 1).TrimStart();
+            string rest = path.TrimEnd();
             switch (name)
             {
                 case "":
                     return true;
                 case "click":
                     {
-                        GameObject go = At(rest);
+                        GameObject go = At(path);
                         // A disabled button's collider is off: the tap reaches nothing.
                         UIButton[] buttons = go != null ? go.GetComponents<UIButton>() : new UIButton[0];
                         if (buttons.Length > 0 && !buttons[0].isEnabled)
-                            m_out.WriteLine("disabled: " + rest);
+                            m_out.WriteLine("disabled: " + path);
                         else if (go != null)
                         {
                             // The touch is where the UI camera shows the object (panels pick a cell by it).

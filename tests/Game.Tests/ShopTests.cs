@@ -686,10 +686,8 @@ public class ShopTests : IDisposable
         Click(tab, 1f);
         Assert.Equal("1", Text(aims + "A /Label"));
         Assert.Equal("2", Text(aims + "B /Label"));
-        // The aims are named "A ", "B " (ChargeInfoPanel.InitAims): a click line's path loses the
-        // name's last space, so the tap goes to the toggle as the host's click sends it.
-        UICamera.Notify(GameObject.Find(aims + "A "), "OnClick", null);
-        m_game.Player.Run(1f);
+        // The aims are named "A ", "B " (ChargeInfoPanel.InitAims): the click's path keeps the last space.
+        Click(aims + "A ", 1f);
         Assert.Equal(Dictionary(7323, 1) + Dictionary(7324, 6) + "(0/1)", Text(tiers + "A /Info/Title"));
         Assert.Equal(Dictionary(7323, 1) + Dictionary(7324, 30) + "(0/1)", Text(tiers + "B /Info/Title"));
         Assert.DoesNotContain("ScrollGrid/A /Btn", m_game.Screen());
@@ -706,8 +704,7 @@ public class ShopTests : IDisposable
             ClickFunction("f_ChargeActBtn");
             Assert.True(m_game.RunUntil(() => GameObject.Find(tab) != null));
             Click(tab, 1f);
-            UICamera.Notify(GameObject.Find(aims + "A "), "OnClick", null);
-            m_game.Player.Run(1f);
+            Click(aims + "A ", 1f);
             Assert.Equal(Dictionary(7323, 1) + Dictionary(7324, 6) + "(1/1)", Text(tiers + "A /Info/Title"));
             Click(tiers + "A /Btn", 1f);
             Assert.Equal(had + 2, Bag.Count(Hero.Role, BlueDrug));
