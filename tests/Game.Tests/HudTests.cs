@@ -44,16 +44,16 @@ public class HudTests
         Assert.True(m_game.RunUntil(() => !m_game.Screen().Contains("LevelUpPanel(Clone)")));
     }
 
-    // Job 6: the combat power a level's attributes raise (GCCombatPowerRet) shows on MainPanel and
-    // in its tip.
+    // Job 6: a rise of combat power (GCCombatPowerRet; here the hit points a GM command raises, as
+    // the config's levels stop at 30) shows on MainPanel and in its tip.
     [Fact]
     public void ARiseOfCombatPowerShows()
     {
         const string fc = "HeadModule/HeadBtn/FCLabel";
-        m_game.Gm("levelup 10");
+        Role role = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role;
         Assert.True(m_game.RunUntil(() => Label(fc) == PersonControl.Instance.combatPower.ToString()));
         int before = PersonControl.Instance.combatPower;
-        m_game.Gm("levelup 30");
+        m_game.Gm("hp " + (role.MaxHp + 1000));
         Assert.True(m_game.RunUntil(() => Label("InfoParent/ValueLabel") == (PersonControl.Instance.combatPower - before).ToString()));
         Assert.True(PersonControl.Instance.combatPower > before);
         Assert.True(m_game.RunUntil(() => Label(fc) == PersonControl.Instance.combatPower.ToString()));
