@@ -65,6 +65,7 @@ namespace UnityEngine
         {
             { "WuYinShiAndEquipShop/EquipShopPanel/6_ShopCellPanel/9910", "HelpTipsBtn" },  // the shop's help tip, its Dictionary id the name (EquipShopPanel.ShopTipsIndex)
             { "QianDaoGridPanel/*", "BagCell" },    // a sign-in day's cell (QianDaoPanel gathers them)
+            { "MainPanel/SkillModule", "SkillBtnInMain" },  // the skill buttons' script, which MainPanel.InitSkillBtn finds among its children
         };
 
         /// <summary>The cells the art held under the object at this path (asset name first), 0 for none.</summary>
