@@ -225,8 +225,10 @@ public class SoulPanel : PanelBase
         // calls are kept paired around the panel's lifetime.
         UIUtility.SwitchUI(false);
 
-        // The list must be built before the selected soul's button is looked up below.
-        InitSoulList();
+        // The list must be built before the selected soul's button is looked up below; it is
+        // built once (LoadPanel and OpenSoulPanel both show the panel).
+        if (soulbtnItems.Count == 0)
+            InitSoulList();
 
         SoulFightPanel panel = FindSubObject<SoulFightPanel>(mFightPanel);
         panel.InitAttribute();

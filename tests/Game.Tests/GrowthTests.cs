@@ -330,7 +330,7 @@ public class GrowthTests
     }
 
     // Job 30: the first soul, as the soul copy's script asks for it after its fourth cutscene
-    // (SoulCopyControl: SoulManager.AskAddFirstSoul), fights; the soul panel lists it beside the
+    // (SoulCopyControl: SoulManager.AskAddFirstSoul), fights; the soul panel lists it once beside the
     // soul not yet summoned; it is sent to rest and back to fight; its rank raised without the
     // stones: the game's tip, nothing sent; with them, to the next rank and its level cap.
     [Fact]
@@ -347,6 +347,7 @@ public class GrowthTests
             m_game.Player.Run(0.5f);
             Assert.Equal("[0072FF]灵虎[-]", Label(fight + "ModelObj/IntroObj/Name"));
             Assert.Contains("SoulsList/Grid/SoulBtn(Clone)#2/Name: [FF33D1]灵鹿[-]", m_game.Screen());
+            Assert.DoesNotContain("SoulBtn(Clone)#3", m_game.Screen());
             Assert.Equal("800", Label(fight + "AttrObj/AttrObj/AttrHPSoul"));
             Assert.Equal(Text(523014) + " [FFFFFF]1 / 1[-]", Label(Soul + "/Info/Fight"));
 
