@@ -3687,6 +3687,7 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subTyp
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (604001, 'soul rank stone', '灵兽精魄', '提升灵兽阶数的材料', 3, 1, 1, 7, 1, 'icon_soul_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (604002, 'deer soul summons', '灵鹿召唤符', '集齐十张可召唤灵鹿', 3, 1, 1, 7, 1, 'icon_soul_summon', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100017, 'card essence', '卡牌精华', '分解卡牌获得的精华', 3, 1, 17, 'icon_card_essence', 1);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100011, 'xianyuan', '仙缘', '分解宝物获得，可兑换宝物', 3, 1, 11, 'icon_xianyuan', 1);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -3790,7 +3791,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9214, 'attribute 14', '�
 -- the levels that open the worn treasures' slots (a page's seven).
 INSERT INTO XunXian (id, title, name, cost, posWeight, normalDropId, normalDropWeight) VALUES (1, 'place 1', '青云山', '100001,1000', '0,100', '1,2', '50,50');
 INSERT INTO XunXian (id, title, name, cost, posWeight, normalDropId, normalDropWeight) VALUES (2, 'place 2', '昆仑墟', '100001,10000000', '100,0', '1,2', '30,70');
-INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip) VALUES (2, 'treasure level 1', '紫霞石', 1, 0, 2, '紫气萦绕的灵石', 'treasure_zixia', 2, 50, 1);
+INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip, decomposeCount) VALUES (2, 'treasure level 1', '紫霞石', 1, 0, 2, '紫气萦绕的灵石', 'treasure_zixia', 2, 50, 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('advance_xunxian', 'grand hunt: ingots, -, -, VIP level', 'xunxian', 0, '50,0,0,4');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307024, 'treasure found', '获得宝物：{0}', 'Treasure found: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307023, 'treasure found, on to a place', '获得宝物：{0}，前往{1}', 'Treasure found: {0}; on to {1}');
@@ -3893,6 +3894,17 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307038, 'treasure: one o
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307039, 'treasure: no slot open', '没有空闲的宝物位', 'No treasure slot is free');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307018, 'treasure: at its top level', '已达最高等级', 'At its top level');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307036, 'treasure: not to be decomposed', '不可分解', 'Cannot be decomposed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307037, 'treasure: decomposes into', '分解可得{0}仙缘', 'Decomposes into {0} xianyuan');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307032, 'treasure: worn, not decomposed', '佩戴中的宝物不能分解', 'A worn treasure cannot be decomposed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307033, 'treasure: decompose, exp lost', '分解后宝物的经验将失去，确定分解吗？', 'The treasure''s exp will be lost. Decompose it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307034, 'treasure: decompose', '确定分解该宝物吗？', 'Decompose this treasure?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307035, 'treasure: not decomposed', '该宝物不能分解', 'This treasure cannot be decomposed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307022, 'treasure exchanged', '兑换成功', 'Exchanged');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307005, 'treasure: locked, not swallowed', '锁定的宝物不能被吞噬', 'A locked treasure cannot be swallowed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307014, 'treasure: nothing to swallow', '请选择要吞噬的宝物', 'Choose the treasures to swallow');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307015, 'treasure: exp swallowed', '吞噬获得{0}经验', 'Swallowed {0} exp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307016, 'treasure: level reached', '宝物升至{0}级', 'The treasure reached level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307017, 'treasure: exp past the limit', '吞噬的经验超出上限，多余的将失去，确定吞噬吗？', 'Exp past the limit will be lost. Swallow them?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308104, 'npc function: ghost salvation, take the team in', '带队超度', 'Lead the team in');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308106, 'ghost salvation: needs a team of two', '超度亡魂需要至少两人组队', 'Ghost salvation needs a team of two or more');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308107, 'ghost salvation: members without the mission', '{0}还没有领取超度亡魂任务', '{0} has not taken the ghost salvation mission');
@@ -3915,7 +3927,9 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308014, 'companion missi
 INSERT INTO FlowerItem (id, title, name, targetType, intimacy, charmValue, itemId, ingotShopId, flowerCount) VALUES (1, 'flower, to anyone', '鲜花', 1, 1, 1, 710001, 0, 1);
 INSERT INTO FlowerItem (id, title, name, targetType, intimacy, charmValue, itemId, ingotShopId, flowerCount) VALUES (2, 'rose, to a friend of the other sex', '玫瑰', 0, 5, 5, 710002, 0, 1);
 -- Treasure: a treasure a chat line can link (CGChatUrl, GCChatTreasureUrl).
-INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip) VALUES (1, 'treasure level 1', '玄天珠', 1, 0, 3, '蕴含玄天之力的宝珠', 'treasure_xuantian', 1, 100, 1);
+INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip, decomposeCount) VALUES (1, 'treasure level 1', '玄天珠', 1, 0, 3, '蕴含玄天之力的宝珠', 'treasure_xuantian', 1, 100, 1, 20);
+INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, treasureExpLimit, canEquip, decomposeCount) VALUES (3, 'jade level 1', '青玉佩', 1, 4, 3, '温润的青玉佩饰', 'treasure_qingyu', 3, 30, 50, 1, 5);
+INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, treasureExpLimit, canEquip, decomposeCount) VALUES (4, 'jade level 2', '青玉佩', 2, 0, 3, '温润的青玉佩饰', 'treasure_qingyu', 3, 60, 50, 1, 10);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (5, '五魁比武', 1, '全天开放的比武', 1, '-1', '00:00:00', '23:59:59', 9);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (6, '全民乱武', 1, '每晚八点开放一小时', 1, '-1', '20:00:00', '21:00:00', 20);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (8, '世界首领', 1, '全天开放的首领挑战', 1, '-1', '00:00:00', '23:59:59', 0);
@@ -4074,6 +4088,8 @@ INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCoun
 -- his equipment shop (NPC function CMLShop, EquipShopPanel's first tab: shopType 10, with the buy-back list): for gold.
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1901, 'equipment: sword', 10, 100001, '201001,201001,201001,201001', 800, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1902, 'equipment: clothes', 10, 100001, '203001,203001,203001,203001', 500, '0,0', '-1,0', 1, 2);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (2001, 'xianyuan: jade', 9, 100011, '3,3,3,3', 10, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (2002, 'xianyuan: heaven pearl', 9, 100011, '1,1,1,1', 50, '0,0', '-1,0', 1, 2);
 
 -- PushInfo: the local notifications PushManager sets when the game goes to the background (as the
 -- settings panel's reminders choose), each at its time of day.

@@ -5,6 +5,12 @@
 // place posWeight draws (its entries the weights of places 1 to 7); the bag and the worn treasures
 // are listed on request. A treasure is worn (CGEquipTreasure) in the first slot whose TreasureSlot
 // level the role has reached, none of its treasureType worn already, and taken off into the bag.
+// A treasure swallows others of the bag that are not locked: their exp and treasureExp are added to
+// its exp, which takes it along treasureNextLevel while it reaches its treasureExpLimit (the last
+// level's limit caps it); the bag (and the worn list) is sent again.
+// A treasure is locked or unlocked (its State); one in the bag is decomposed into its decomposeCount
+// of xianyuan, which buys the treasure a XianYuan shop row (Shop, shopType LING_BAO or YI_BAO) names
+// for the role's career at its salePrice.
 using System;
 using System.Collections.Generic;
 using ItemDef;
@@ -17,12 +23,19 @@ namespace GameServer
         public int XunXianPos = 1;
         public List<Msg_TreasureData> Treasures = new List<Msg_TreasureData>();   // the treasure bag
         public List<Msg_TreasureData> WornTreasures = new List<Msg_TreasureData>();
+        public int XianYuan;
     }
 
     public class TreasureHunt : Area
     {
         // A kind worn already, no slot open (Dictionary); the worn slots the client keeps (1-12).
         const int KindWorn = 307038, NoSlot = 307039, LastSlot = 12;
+        // A worn treasure is not decomposed, one with no decomposeCount neither (Dictionary).
+        const int WornNotDecomposed = 307032, NotDecomposed = 307035;
+        // At its exp limit; nothing to swallow (Dictionary).
+        const int ExpFull = 307013, NothingSwallowed = 307014;
+        // Too little xianyuan for an exchange (Dictionary: not enough).
+        const int XianYuanShort = 300644;
         readonly Random m_random = new Random();
 
         public override bool Answer(Session session, PacketDistributed request)
@@ -65,6 +78,29 @@ namespace GameServer
                     }
                     session.Send(off);
                     return true;
+                case CGLockTreasure m:
+                    GCLockTreasureRet locked = new GCLockTreasureRet();
+                    Msg_TreasureData target = role.Treasures.Find(t => t.ItemId == m.TreasureGuid) ?? role.WornTreasures.Find(t => t.ItemId == m.TreasureGuid);
+                    locked.RetCode = target != null ? 0 : NoSlot;
+                    if (target != null)
+                        target.SetState(m.Lock);
+                    session.Send(locked);
+                    return true;
+                case CGLevelUpTreasure m:
+                    GCLevelUpTreasureRet up = Swallow(role, m);
+                    if (up.RetCode == 0)
+                    {
+                        Answer(session, new CGAskBagTreasure());
+                        Answer(session, new CGAskBodyTreasure());
+                    }
+                    session.Send(up);
+                    return true;
+                case CGDecomposTreasure m:
+                    session.Send(Decompose(session, m.TreasureGuid));
+                    return true;
+                case CGExchangeTreasure m:
+                    session.Send(Exchange(session, Config.GetShop(m.ShopId)));
+                    return true;
                 case CGAskXunXian m:
                     GCAskXunXianRet hunt = new GCAskXunXianRet();
                     hunt.RetCode = Hunt(session, hunt);
@@ -106,6 +142,91 @@ namespace GameServer
             }
             ret.RetCode = NoSlot;
             return ret;
+        }
+
+        static GCLevelUpTreasureRet Swallow(Role role, CGLevelUpTreasure m)
+        {
+            GCLevelUpTreasureRet ret = new GCLevelUpTreasureRet();
+            ret.NewGuid = m.TargetGuid;
+            Msg_TreasureData target = role.Treasures.Find(t => t.ItemId == m.TargetGuid) ?? role.WornTreasures.Find(t => t.ItemId == m.TargetGuid);
+            Treasure row = target != null ? Config.GetTreasure(target.TemplateId) : null;
+            List<Msg_TreasureData> eaten = role.Treasures.FindAll(t => t != target && t.State != 1 && m.treasureGuidList.Contains(t.ItemId));
+            ret.RetCode = row == null || target.Exp >= row.treasureExpLimit ? ExpFull : eaten.Count == 0 ? NothingSwallowed : 0;
+            if (ret.RetCode != 0)
+                return ret;
+            int exp = 0;
+            foreach (Msg_TreasureData treasure in eaten)
+            {
+                exp += treasure.Exp + Config.GetTreasure(treasure.TemplateId).treasureExp;
+                role.Treasures.Remove(treasure);
+            }
+            ret.ExpAdded = exp;
+            exp += target.Exp;
+            Treasure next;
+            while ((next = Config.GetTreasure(row.treasureNextLevel)) != null && exp >= row.treasureExpLimit)
+            {
+                row = next;
+                ret.NewLevel = row.treasureLevel;
+            }
+            target.SetTemplateId(row.id);
+            target.SetExp(next == null ? Math.Min(exp, row.treasureExpLimit) : exp);
+            return ret;
+        }
+
+        GCDecomposTreasureRet Decompose(Session session, long guid)
+        {
+            Role role = session.Role;
+            GCDecomposTreasureRet ret = new GCDecomposTreasureRet();
+            ret.TreasureGuid = guid;
+            Msg_TreasureData treasure = role.Treasures.Find(t => t.ItemId == guid);
+            Treasure row = treasure != null ? Config.GetTreasure(treasure.TemplateId) : null;
+            ret.RetCode = treasure == null ? WornNotDecomposed : row == null || row.decomposeCount <= 0 ? NotDecomposed : 0;
+            if (ret.RetCode != 0)
+                return ret;
+            role.Treasures.Remove(treasure);
+            ret.DecomposCount = row.decomposeCount;
+            SetXianYuan(session, role.XianYuan + row.decomposeCount);
+            return ret;
+        }
+
+        GCExchangeTreasureRet Exchange(Session session, Shop row)
+        {
+            Role role = session.Role;
+            GCExchangeTreasureRet ret = new GCExchangeTreasureRet();
+            bool shop = row != null && (row.shopType == (int)ShopDef.ShopType.LING_BAO || row.shopType == (int)ShopDef.ShopType.YI_BAO);
+            Treasure treasure = shop ? Config.GetTreasure(row.saleItem[role.CareerId - 1]) : null;
+            if (treasure == null || row.salePrice > role.XianYuan)
+            {
+                // The shop's cell offers no exchange it can't pay (XianYuanShopCell).
+                ret.RetCode = XianYuanShort;
+                return ret;
+            }
+            SetXianYuan(session, role.XianYuan - row.salePrice);
+            Msg_TreasureData bought = new Msg_TreasureData();
+            bought.SetItemId(Server.Area<Bag>().NewItemId());
+            bought.SetTemplateId(treasure.id);
+            bought.SetState(0);
+            bought.SetExp(0);
+            bought.SetPos(0);
+            bought.SetByXunXian(0);
+            role.Treasures.Add(bought);
+            session.Send(bought);
+            ret.RetCode = 0;
+            ret.XianYuanCost = row.salePrice;
+            return ret;
+        }
+
+        static void SetXianYuan(Session session, int value)
+        {
+            session.Role.XianYuan = value;
+            GCUpdatePlayerCurInfo cur = new GCUpdatePlayerCurInfo();
+            cur.AddNewInfo(GmCommands.Attr((int)AttributeDef.AttrCurFlag.CURXIANYUAN, value));
+            session.Send(cur);
+        }
+
+        public override void FillBaseInfo(Role role, Msg_PlayerBaseInfo info)
+        {
+            info.Xianyuan = role.XianYuan;
         }
 
         int Hunt(Session session, GCAskXunXianRet hunt)

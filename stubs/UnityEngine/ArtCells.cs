@@ -4,7 +4,8 @@
 // each carrying the script asked of it and named by its index (or from a first number, FirstNames). Keyed by the asset's name and the object's path under it; the
 // counts are those the code states; a * in a path stands for any one object's name. A script's inspector
 // array (Script.field) holds as many blank objects. The objects the art held inactive start so;
-// those it held with a toggle on, or with a script that nothing adds, carry it.
+// those it held with a toggle on, or with a script that nothing adds, carry it; a script it held
+// switched off starts so.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -57,6 +58,13 @@ namespace UnityEngine
         internal static readonly Dictionary<string, int> ToggledOn = new Dictionary<string, int>
         {
             { "ChannelBlockPanel/4_BlockPanel/*", 1 },  // the channels, none blocked (ChannelBlockPanel.Start clicks off the blocked)
+        };
+
+        // The scripts the art held switched off (the object's path, then the script's name): a
+        // placeholder made for one carries it so.
+        internal static readonly HashSet<string> Disabled = new HashSet<string>
+        {
+            "XunXianCell.UIToggle",     // a treasure cell's toggle, which XunXianCell.OnSelfClick switches itself when choosing what to swallow
         };
 
         // The objects the art held with a script that nothing adds: a placeholder made for one carries it.

@@ -233,7 +233,11 @@ namespace UnityEngine
                     concrete = EngineRuntime.FindType(assetName + "Panel", type);
                 if (concrete == null) return null;
             }
-            return AddComponent(concrete, true);
+            Component added = AddComponent(concrete, true);
+            string path = m_Transform.ArtPath();
+            if (path != null && ArtCells.Disabled.Contains(path + "." + concrete.Name))
+                ((Behaviour)added).enabled = false;
+            return added;
         }
 
         // The script types that other scripts derive from.

@@ -446,10 +446,11 @@ public class GrowthTests
             Assert.True(m_game.RunUntil(() => Hero.Treasures.Count == treasures + 1));
             Click(Hunt + "/5_Buttons/BtnGoXunXian");
             string name = Config.GetTreasure(Hero.Treasures[Hero.Treasures.Count - 1].TemplateId).treasureName;
+            long guid = Hero.Treasures[Hero.Treasures.Count - 1].ItemId;
             string tips = "/UI Root/Camera/StretchObj/XunXianCellTipsPanel(Clone)/";
             string slot = Hunt + "/3_equiped/ScrollView/Grid/0/1";
             m_game.Player.Run(0.5f);
-            Click(Hunt + "/4_Bag/0_ScrollView/ScrollGrid/XunXianGridPanel(Clone)/XunXianCell(Clone)");
+            Click(BagCell(Hunt, guid));
             Assert.True(m_game.RunUntil(() => GameObject.Find(tips + "TitleLabels/NameLabel") != null));
             Assert.Equal(name, Label(tips + "TitleLabels/NameLabel"));
 
@@ -462,7 +463,7 @@ public class GrowthTests
             Assert.True(m_game.RunUntil(() => Label(slot + "/Name") == name));
             Assert.Equal(1, Hero.WornTreasures[0].Pos);
             Assert.Equal(treasures, Hero.Treasures.Count);
-            Assert.Equal("", Label(Hunt + "/4_Bag/0_ScrollView/ScrollGrid/XunXianGridPanel(Clone)/XunXianCell(Clone)/Level"));
+            Assert.Equal(-1, BagIndex(guid));
 
             Click(slot);
             Assert.True(m_game.RunUntil(() => GameObject.Find(tips + "FunctionBtnRoot/BtnTakeOff") != null));
@@ -473,6 +474,126 @@ public class GrowthTests
         }
         finally
         {
+            if (GameObject.Find(Hunt) != null)
+                Click(Hunt + "/2_BtnClose");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+            m_game.Gm("levelup " + level);
+        }
+    }
+
+    // The index in the client's treasure bag of this treasure, -1 if not there.
+    static int BagIndex(long guid)
+    {
+        for (int i = 0; i < XunXianManager.Instance.CurrentTreasureNum; i++)
+            if (XunXianManager.Instance.TreasureList[i].guid == guid)
+                return i;
+        return -1;
+    }
+
+    // The cell of a panel's treasure bag that shows this treasure (pages of 20 cells).
+    static string BagCell(string panel, long guid)
+    {
+        int i = BagIndex(guid);
+        return panel + "/4_Bag/0_ScrollView/ScrollGrid/XunXianGridPanel(Clone)" + (i < 20 ? "" : "#" + (i / 20 + 1))
+            + "/XunXianCell(Clone)" + (i % 20 == 0 ? "" : "#" + (i % 20 + 1));
+    }
+
+    // Hunts once at the hunt's first place; the treasure found.
+    long HuntOnce()
+    {
+        lock (m_game.Server.Game)
+            Hero.XunXianPos = 1;
+        if (GameObject.Find(Hunt + "/6_XunXian/3_Buttons/BtnXunXian") == null)
+            Click(Hunt + "/5_Buttons/BtnGoXunXian");
+        int treasures = Hero.Treasures.Count;
+        Click(Hunt + "/6_XunXian/3_Buttons/BtnXunXian");
+        Assert.True(m_game.RunUntil(() => Hero.Treasures.Count == treasures + 1));
+        return Hero.Treasures[treasures].ItemId;
+    }
+
+    // Job 31: of two treasures of the hunt, one is decomposed into its xianyuan, which buys the jade
+    // of the XianYuan shop (the dearer one's exchange is off); the jade swallows the other, which
+    // while locked is not taken (the game's tip), and reaches its second level.
+    [Fact]
+    public void ATreasureIsDecomposedBoughtAndSwallowed()
+    {
+        int level = PersonControl.Instance.level;
+        string tips = "/UI Root/Camera/StretchObj/XunXianCellTipsPanel(Clone)/FunctionBtnRoot/";
+        string shop = "/UI Root/Camera/StretchObj/XianYuanShopPanel(Clone)";
+        string goods = shop + "/3_ShopCellPanel/0_ScrollView/Grid/XianYuanShopCell(Clone)";
+        string swallow = "/UI Root/Camera/StretchObj/XunXianLevelUpPanel(Clone)";
+        string ok = "/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton";
+        try
+        {
+            m_game.Gm("levelup 35");
+            m_game.Gm("money 2000");
+            OpenFunc("Grid1/XingYunBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Hunt + "/5_Buttons/BtnGoXunXian") != null));
+            m_game.Player.Run(0.5f);
+            long eaten = HuntOnce(), decomposed = HuntOnce();
+            Click(Hunt + "/5_Buttons/BtnGoXunXian");
+            m_game.Player.Run(0.5f);
+
+            int xianYuan = Hero.XianYuan + Config.GetTreasure(Hero.Treasures.Find(t => t.ItemId == decomposed).TemplateId).decomposeCount;
+            Click(BagCell(Hunt, decomposed));
+            Click(tips + "BtnDecompose");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(307034))));
+            Click(ok);
+            Assert.True(m_game.RunUntil(() => Label(Hunt + "/5_Buttons/XianYuan/Label") == xianYuan.ToString()));
+            Assert.DoesNotContain(Hero.Treasures, t => t.ItemId == decomposed);
+
+            Click(Hunt + "/5_Buttons/BtnExchange");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows("玄天珠")));
+            Assert.Equal("青玉佩", Label(goods + "/2_NameLabel"));
+            Assert.Equal("10", Label(goods + "/5_CostLabel/Label"));
+            Assert.Contains("XianYuanShopCell(Clone)#2/5_CostLabel/Label: 50", m_game.Screen());
+            Transform dearer = GameObject.Find(goods).transform.parent.GetChild(1);
+            Assert.False(dearer.Find("4_BtnExchange").GetComponent<UIImageButton>().isEnabled);
+            Click(goods + "/4_BtnExchange");
+            Assert.True(m_game.RunUntil(() => Label(shop + "/4_XianYuan/Label") == (xianYuan - 10).ToString()));
+            Assert.True(GameFixture.Shows(Text(307022) + ", " + AttrUtility.getStr(100011, -10)));
+            selnero.message.Msg_TreasureData jade = Hero.Treasures[Hero.Treasures.Count - 1];
+            Assert.Equal(3, jade.TemplateId);
+            Click(shop + "/2_BtnClose");
+
+            // Locked, the other is not swallowed: the game's tip.
+            Click(BagCell(Hunt, eaten));
+            Click(tips + "BtnLock");
+            Assert.True(m_game.RunUntil(() => Hero.Treasures.Find(t => t.ItemId == eaten).State == 1));
+            Click(BagCell(Hunt, jade.ItemId));
+            Click(tips + "BtnLevelUp");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(swallow + "/4_Bag/1_Bag/BtnEat") != null));
+            m_game.Player.Run(2f);
+            Click(BagCell(swallow, eaten));
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(307005))));
+            Click(swallow + "/2_BtnClose");
+
+            Click(BagCell(Hunt, eaten));
+            Click(tips + "BtnUnLock");
+            Assert.True(m_game.RunUntil(() => Hero.Treasures.Find(t => t.ItemId == eaten).State == 0));
+            Click(BagCell(Hunt, jade.ItemId));
+            Click(tips + "BtnLevelUp");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(swallow + "/4_Bag/1_Bag/BtnEat") != null));
+            m_game.Player.Run(2f);
+            int exp = Config.GetTreasure(Hero.Treasures.Find(t => t.ItemId == eaten).TemplateId).treasureExp;
+            Click(BagCell(swallow, eaten));
+            Click(swallow + "/4_Bag/1_Bag/BtnEat");
+            // Past the jade's last exp limit: the game's question first.
+            if (exp > 50)
+                Click(ok);
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(307015, exp) + "，" + Text(307016, 2))));
+            Assert.Equal(4, jade.TemplateId);
+            Assert.Equal(50, jade.Exp);
+            Assert.DoesNotContain(Hero.Treasures, t => t.ItemId == eaten);
+            Click(swallow + "/2_BtnClose");
+        }
+        finally
+        {
+            if (GameObject.Find(shop) != null)
+                Click(shop + "/2_BtnClose");
+            if (GameObject.Find(swallow) != null)
+                Click(swallow + "/2_BtnClose");
             if (GameObject.Find(Hunt) != null)
                 Click(Hunt + "/2_BtnClose");
             if (GameObject.Find(Func + "/PutAwayBtn") != null)
