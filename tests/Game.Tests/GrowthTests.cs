@@ -111,6 +111,27 @@ public class GrowthTests
         }
         }
 
+    // Job 27 (the server's rules, by a second player: nothing in the client opens FabaoPanel's show
+    // tab, which only the art switched on): a fabao of a level above the role's is not put on show,
+    // the game's refusal; its own is.
+    [Fact]
+    public void OnlyAFabaoUpToTheRolesLevelIsShown()
+    {
+        using (OtherPlayer other = new OtherPlayer(m_game.Server, "Shower01"))
+        {
+            other.Send(Line("@@activefabao"));
+            Assert.Equal(1, other.Receive<selnero.message.GCActiveFabaoRet>().FabaoInfo.FabaoId);
+            selnero.message.CGFabaoShow show = new selnero.message.CGFabaoShow();
+            show.FabaoId = 3;
+            other.Send(show);
+            Assert.Equal(300602, other.Receive<selnero.message.GCFabaoShowRet>().RetCode);
+            show.FabaoId = 1;
+            other.Send(show);
+            Assert.Equal(0, other.Receive<selnero.message.GCFabaoShowRet>().RetCode);
+            Assert.Equal(1, m_game.Server.Game.SessionOf(other.PlayerId).Role.FabaoShowId);
+        }
+    }
+
     // Job 28: level 30 brings both wings; refining stones raise the wing to its second level, past
     // which the game's tip and nothing taken; the second wing is put on show.
     [Fact]
