@@ -2307,7 +2307,7 @@ INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe,
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, singleTimeDesc, resetTime, sort) VALUES (10, 'wild boss', '野外首领', '全天', '郊外的山贼头目时常出没，前去讨伐。', '多人', 20, 'UI/Main/CopyScene/WildBossCopy', 'wild_boss', '前往郊外，击败出没的首领。', '点击前往，自动寻路到首领身边。', '全天开放', '-1,-1,-1,-1', 6);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (38, 'gang daily guard', '帮会日守', '每天21:00', '帮会两两对阵，守住自家领地，攻下对手领地。', '帮会', 30, 'UI/Main/CopyScene/GangDailyFightPanel', 'gang_daily_fight', '每天帮会两两分组，晚上到对手的领地争夺。', 7);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, resetTime) VALUES (22, 'ghost salvation', 2201, '超度亡魂', '全天', '城南的超度人带一队侠客去送走游荡的亡魂。', '组队', 20, 11000105, 1, '-1', '00:00:00', '23:59:59', '全天开放', 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1');
-INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime) VALUES (21, 'companion mission', -1, '琴瑟和鸣', '全天', '与好友两人组队，到琴师处一同领下合奏的差事。', '双人', 20, 11000106, 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1');
+INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, resetTime) VALUES (21, 'companion mission', 2101, '琴瑟和鸣', '全天', '与好友两人组队，到琴师处一同领下合奏的差事。', '双人', 20, 11000106, 1, '-1', '00:00:00', '23:59:59', '全天开放', 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1');
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, sort) VALUES (41, 'gang qualifier', '帮会预赛', '每天21:30', '帮会按战力与活跃排名，名列前茅者进入帮会联赛。', '帮会', 30, 'UI/Main/CopyScene/GangPreFightPanel', 'gang_pre_fight', '帮会成员的战力与本周活跃决定帮会的预赛名次。', '-1', '21:30:00', '21:45:00', '每天21:30', 6);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduce, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, sort) VALUES (18, 'gang league', '帮会联赛', '每天23:59', '预赛前八的帮会两两对阵，胜者晋级。', '帮会', 30, 'UI/Main/CopyScene/GangPkPanel', 'gang_fight', '八强帮会分三轮角逐联赛冠军，帮众可为对阵下注。', '八强由预赛排名决定，开战前可查看分组并下注。', '-1', '23:59:00', '23:59:59', '每天23:59', 5);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduce, rightIntroduceEx, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (23, 'imperial exam', '科举答题', '全天', '到主城考官处参加科举，答对一题得一份赏金。', '单人', 25, 'UI/Main/CopyScene/ExamActPanel', 'exam', '每题四个答案，选出正确的一个。', '乡试每天开考，答完全部题目为止。|殿试暂未开考。', '点击前往，自动寻路到考官身边。|点击前往，自动寻路到考官身边。', 1, '-1', '00:00:00', '23:59:59', '全天开放|未开放', '-1,-1,-1,-1', 4);
@@ -3809,7 +3809,7 @@ INSERT INTO TreasureSlot (id, title, level) VALUES (7, 'worn treasure slot 7', 6
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('mission_give_ride', 'the mission that gives the first mount, the mount', 'ride', 0, '1002,2001');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('soul_graphic_max_attr_level', 'the level a soul''s growth is measured at', 'soul', 0, 60);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('chao_du', 'ghost salvation: the NPC that gives it, its activity, its missions (first to last), -, the NPC that takes the team in', 'mission', 0, '11000105,22,1701,1701,1701,1701,1701,1701,0,11000105');
-INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jian_dan_qin_xin', 'companion mission: -, -, its missions (first, last), the NPC to go to, -, -, its activity', 'mission', 0, '0,0,1801,1801,11000106,0,0,21');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jian_dan_qin_xin', 'companion mission: -, -, its missions (first, last), the NPC to go to, -, -, its activity', 'mission', 0, '0,0,1801,1802,11000106,0,0,21');
 INSERT INTO RideBase (id, title, rideName, rideType, rideLevel, rideQuality, netxRideId, rideIcon, modelId, scaleParam, speedRate, activeTime, commonAttr1, commonAttr2) VALUES (2001, 'white horse level 1', '白马', 1, 1, 1, 2002, 'ride_baima', '501,1', 1, 120, -1, '7,20', '9,10');
 INSERT INTO RideBase (id, title, rideName, rideType, rideLevel, rideQuality, netxRideId, rideIcon, modelId, scaleParam, speedRate, activeTime, commonAttr1, commonAttr2) VALUES (2002, 'white horse level 2', '白马', 1, 2, 1, -1, 'ride_baima', '501,2', 1, 130, -1, '7,40', '9,20');
 INSERT INTO RideEvolution (id, title, level, desc, upgradeWhite, upgradeBlue, upgradePurple, upgradeGolden, upgradeOrange) VALUES (1, 'level 1 raises', '1,1', '一阶', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100');
@@ -3921,6 +3921,12 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500249, 'companion missi
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308052, 'companion mission: the mate said no', '{0}拒绝了你的邀请', '{0} turned your invite down');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308016, 'companion mission: the leader, taken', '同伴接受了邀请，任务已领取', 'Your mate said yes: the mission is taken');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308014, 'companion mission: the mate, taken', '你接受了邀请，任务已领取', 'You said yes: the mission is taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308057, 'companion mission: the line to the mate at the music''s half', '曲子过半了，我们配合得正好！', 'Halfway through the tune: we play well together!');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308044, 'companion mission: the music played, to hand in', '合奏完成，可以交任务了', 'The music is played: hand the mission in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308064, 'companion copy: a member without its mission', '你或同伴{0}还没有领到琴声幻境的任务', 'You or your mate {0} have not taken the mission of the copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308070, 'companion copy: needs a team', '需要与同伴组队才能进入', 'Team up with your mate to go in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308071, 'companion copy: leader only', '只有队长才能带队进入', 'Only the team leader can lead the team in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9708, 'a mission copy: go in?', '是否进入{0}？', 'Go into {0}?');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
@@ -3983,6 +3989,7 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLeve
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5302, 'card copy: mountain demon', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (1501, 'random copy', 15, 1001, '随机副本', 30, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2201, 'ghost salvation copy', 22, 1001, '超度亡魂', 20, 4, 3, 600, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2101, 'companion copy', 21, 1001, '琴声幻境', 20, 2, 3, 600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, senceId, name, limitTime, exitPoint) VALUES (213, 'the wedding hall: the ceremony''s steps', 213, '婚礼', 3600, '3200,0,5600');
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, soulExp, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 100, 1000, 200, 500, 100);
@@ -4001,6 +4008,31 @@ INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (2, 'day 
 INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (3, 'day 3', '605000,1', '100001,2000', '602001,5,605000,1');
 INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (4, 'day 4', '602001,3', '602001,5', '602001,5,605000,1');
 INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (5, 'day 5', '100001,1000', '605000,2,100003,10', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (6, 'day 6', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (7, 'day 7', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (8, 'day 8', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (9, 'day 9', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (10, 'day 10', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (11, 'day 11', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (12, 'day 12', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (13, 'day 13', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (14, 'day 14', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (15, 'day 15', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (16, 'day 16', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (17, 'day 17', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (18, 'day 18', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (19, 'day 19', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (20, 'day 20', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (21, 'day 21', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (22, 'day 22', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (23, 'day 23', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (24, 'day 24', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (25, 'day 25', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (26, 'day 26', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (27, 'day 27', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (28, 'day 28', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (29, 'day 29', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (30, 'day 30', '605000,1', '602001,5,605000,1');
 
 -- TimeReward: rewardType 1 online gifts (conditionParam: seconds online), 2 seven-day gifts (days
 -- logged in), 3 new-player gifts (seconds online), 4 level-up gifts (level); itemIdN and countN
@@ -4171,7 +4203,8 @@ INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetai
 -- leader of a team of two friends invite the mate; its yes gives both the mission.
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000106, '琴师', 11, '11600,0,11400', '琴瑟和鸣', 2, 2101, 1, 1, '4', '一把琴要两人合奏才动听，带上你的好友一起来吧。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000106, 11000106, '琴师', 2, 11, 180, '11600,0,11400');
-INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1801, 602, '琴瑟和鸣', '与同伴一起，在琴师处合奏一曲。', '这一曲合得好。', '与好友组队，到琴师处两人合奏一曲。', '与同伴合奏', 5, 20, 20, 602, -1, 0, 0, 0, 0, 11000106, 11000106, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '400,400,400,400', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1801, 602, '琴瑟和鸣', '与同伴一起，在琴师处合奏一曲。', '这一曲合得好。', '与好友组队，到琴师处两人合奏一曲。', '与同伴合奏', 5, 20, 20, 602, -1, 1802, 0, 0, 0, 11000106, 11000106, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '400,400,400,400', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1802, 603, '琴声幻境', '曲中有境，两人同去一探。', '幻境走完了？', '由队长带同伴进入琴声幻境。', '同入琴声幻境', 5, 24, 20, 603, 1801, 0, 1, 0, 11000106, 11000106, 2101, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '400,400,400,400', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
 -- Guide: a guide (condition an IEventType: 5 getting an item, itemId which) of GuideStep rows (a
 -- widget under UI Root, forceType 2 a forced step with the finger, textId the words).
 INSERT INTO Guide (id, title, steps, condition, itemId) VALUES (5, 'the bag, at the first pouch', '5', 5, 606101);
