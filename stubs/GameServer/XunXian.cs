@@ -7,7 +7,8 @@
 // level the role has reached, none of its treasureType worn already, and taken off into the bag.
 // A treasure swallows others of the bag that are not locked: their exp and treasureExp are added to
 // its exp, which takes it along treasureNextLevel while it reaches its treasureExpLimit (the last
-// level's limit caps it); the bag (and the worn list) is sent again.
+// level's limit caps it); the bag (and the worn list) is sent again. The one-key swallow picks the
+// treasure and those it swallows from the bag by the client's own one-key choice (OneKeyChoice).
 // A treasure is locked or unlocked (its State); one in the bag is decomposed into its decomposeCount
 // of xianyuan, which buys the treasure a XianYuan shop row (Shop, shopType LING_BAO or YI_BAO) names
 // for the role's career at its salePrice.
@@ -88,12 +89,15 @@ namespace GameServer
                     return true;
                 case CGLevelUpTreasure m:
                     GCLevelUpTreasureRet up = Swallow(role, m);
-                    if (up.RetCode == 0)
-                    {
-                        Answer(session, new CGAskBagTreasure());
-                        Answer(session, new CGAskBodyTreasure());
-                    }
+                    Swallowed(session, up.RetCode);
                     session.Send(up);
+                    return true;
+                case CGOnKeyLevelUpTreasure m:
+                    GCOnKeyLevelUpTreasureRet oneKey = new GCOnKeyLevelUpTreasureRet();
+                    CGLevelUpTreasure choice = OneKeyChoice(role);
+                    oneKey.RetCode = choice == null ? NothingSwallowed : Swallow(role, choice).RetCode;
+                    Swallowed(session, oneKey.RetCode);
+                    session.Send(oneKey);
                     return true;
                 case CGDecomposTreasure m:
                     session.Send(Decompose(session, m.TreasureGuid));
@@ -171,6 +175,44 @@ namespace GameServer
             target.SetTemplateId(row.id);
             target.SetExp(next == null ? Math.Min(exp, row.treasureExpLimit) : exp);
             return ret;
+        }
+
+        // After a swallow the bag (and the worn list) is sent again.
+        void Swallowed(Session session, int retCode)
+        {
+            if (retCode != 0)
+                return;
+            Answer(session, new CGAskBagTreasure());
+            Answer(session, new CGAskBodyTreasure());
+        }
+
+        /// <summary>
+        /// The one-key swallow's choice, as the client's XunXianManager.OneKeySwallow makes it from the
+        /// unlocked white, blue and purple treasures of the bag, best first (quality, exp, template id):
+        /// with at most one white or blue and more than one purple the best of all swallows the rest;
+        /// with more than one white or blue the best of those swallows the other whites and blues;
+        /// else none (null).
+        /// </summary>
+        static CGLevelUpTreasure OneKeyChoice(Role role)
+        {
+            List<Msg_TreasureData> pool = role.Treasures.FindAll(t => t.State != 1 && Quality(t) >= (int)QualityType.White && Quality(t) <= (int)QualityType.Purple);
+            pool.Sort((a, b) => Quality(a) != Quality(b) ? Quality(b) - Quality(a) : a.Exp != b.Exp ? b.Exp - a.Exp : b.TemplateId - a.TemplateId);
+            int whiteBlue = pool.FindAll(t => Quality(t) != (int)QualityType.Purple).Count;
+            if (whiteBlue > 1)
+                pool.RemoveAll(t => Quality(t) == (int)QualityType.Purple);
+            else if (pool.Count - whiteBlue <= 1)
+                return null;
+            CGLevelUpTreasure choice = new CGLevelUpTreasure();
+            choice.SetTargetGuid(pool[0].ItemId);
+            for (int i = 1; i < pool.Count; i++)
+                choice.AddTreasureGuid(pool[i].ItemId);
+            return choice;
+        }
+
+        static int Quality(Msg_TreasureData treasure)
+        {
+            Treasure row = Config.GetTreasure(treasure.TemplateId);
+            return row != null ? row.treasureQuality : 0;
         }
 
         GCDecomposTreasureRet Decompose(Session session, long guid)

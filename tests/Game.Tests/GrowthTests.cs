@@ -623,6 +623,61 @@ public class GrowthTests
         }
     }
 
+    // Job 31: one key swallows the bag into its best treasure by the client's own choice: of a jade,
+    // a pearl and a stone (the bag set as hunts and the shop give it) the jade swallows both (the
+    // game's question first: past its limit) and reaches its second level; with nothing left to
+    // swallow, the game's tip.
+    [Fact]
+    public void OneKeySwallowsTheBagIntoItsBestTreasure()
+    {
+        int level = PersonControl.Instance.level;
+        string ok = "/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton";
+        System.Collections.Generic.List<selnero.message.Msg_TreasureData> bag = Hero.Treasures;
+        selnero.message.Msg_TreasureData jade = new selnero.message.Msg_TreasureData();
+        try
+        {
+            m_game.Gm("levelup 35");
+            lock (m_game.Server.Game)
+            {
+                Hero.Treasures = new System.Collections.Generic.List<selnero.message.Msg_TreasureData>();
+                foreach (int template in new[] { 1, 3, 2 })
+                {
+                    selnero.message.Msg_TreasureData treasure = new selnero.message.Msg_TreasureData();
+                    treasure.SetItemId(m_game.Server.Game.Area<Bag>().NewItemId());
+                    treasure.SetTemplateId(template);
+                    treasure.SetState(0);
+                    treasure.SetExp(0);
+                    treasure.SetPos(0);
+                    Hero.Treasures.Add(treasure);
+                }
+                jade = Hero.Treasures[1];
+            }
+            OpenFunc("Grid1/XingYunBtn");
+            Assert.True(m_game.RunUntil(() => XunXianManager.Instance.CurrentTreasureNum == 3 && BagIndex(jade.ItemId) >= 0));
+            Click(Hunt + "/5_Buttons/BtnOneKey");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(307017))));
+            Click(ok);
+            Assert.True(m_game.RunUntil(() => XunXianManager.Instance.CurrentTreasureNum == 1));
+            Assert.Equal(4, jade.TemplateId);
+            Assert.Equal(50, jade.Exp);
+            Assert.Equal(new[] { jade }, Hero.Treasures);
+
+            Click(Hunt + "/5_Buttons/BtnOneKey");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(307014))));
+            Assert.Equal(4, jade.TemplateId);
+        }
+        finally
+        {
+            lock (m_game.Server.Game)
+                Hero.Treasures = bag;
+            if (GameObject.Find(Hunt) != null)
+                Click(Hunt + "/2_BtnClose");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+            m_game.Gm("levelup " + level);
+        }
+    }
+
     // Job 32: the group of both cards is activated, and the spare cards resolved into card
     // essence; before, the card the inactive group still needs is not resolved: the game's tip.
     [Fact]
