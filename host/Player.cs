@@ -92,7 +92,8 @@ namespace Host
                         GameObject go = At(path);
                         // A disabled button's collider is off: the tap reaches nothing.
                         UIButton[] buttons = go != null ? go.GetComponents<UIButton>() : new UIButton[0];
-                        if (buttons.Length > 0 && !buttons[0].isEnabled)
+                        UIImageButton image = go != null ? go.GetComponent<UIImageButton>() : null;
+                        if ((buttons.Length > 0 && !buttons[0].isEnabled) || (image != null && !image.isEnabled))
                             m_out.WriteLine("disabled: " + path);
                         else if (go != null)
                         {

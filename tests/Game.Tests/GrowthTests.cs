@@ -569,8 +569,9 @@ public class GrowthTests
             Assert.Equal("青玉佩", Label(goods + "/2_NameLabel"));
             Assert.Equal("10", Label(goods + "/5_CostLabel/Label"));
             Assert.Contains("XianYuanShopCell(Clone)#2/5_CostLabel/Label: 50", m_game.Screen());
-            Transform dearer = GameObject.Find(goods).transform.parent.GetChild(1);
-            Assert.False(dearer.Find("4_BtnExchange").GetComponent<UIImageButton>().isEnabled);
+            // The dearer one's exchange is off: the tap sends nothing (no refusal's tip).
+            Click(goods + "#2/4_BtnExchange");
+            Assert.False(GameFixture.Shows(Text(300644)));
             Click(goods + "/4_BtnExchange");
             Assert.True(m_game.RunUntil(() => Label(shop + "/4_XianYuan/Label") == (xianYuan - 10).ToString()));
             Assert.True(GameFixture.Shows(Text(307022) + ", " + AttrUtility.getStr(100011, -10)));
