@@ -47,6 +47,8 @@ namespace GameServer
 
         // TeamModel.MaxTeamMember.
         public const int MaxMembers = 4;
+        // How near (cm, as positions are kept) a follower keeps to its leader.
+        const int FollowRange = 200;
         // The Dictionary's texts that refusals show: too few gold coins, and the TeamTips ones.
         const int NotEnoughGold = 300605;
         const int OnlyTeamLeaderCanDo = 302520, TeamIsFull = 302522, HasNoTeam = 302523, WhoAlreadyInTeam = 302526, AlreadyInTeam = 302531;
@@ -381,13 +383,32 @@ namespace GameServer
             }
         }
 
-        /// <summary>A member whose role left the game drops out of its team.</summary>
+        /// <summary>A member whose role left the game drops out of its team; one who follows its
+        /// leader in its scene is put where it keeps up with it (a forced move, which the client takes
+        /// for its own role while it follows).</summary>
         public override void Tick(Session session)
         {
             foreach (Party party in m_parties.ToArray())
                 foreach (Role member in party.Members.ToArray())
                     if (Server.SessionOf(member.PlayerId) == null)
                         Leave(member, LeftSelf);
+            Role role = session.Role;
+            Role leader = role.Party == null ? null : role.Party.Leader;
+            if (leader == null || !role.Party.Followers.Contains(role.PlayerId) || leader.SceneId != role.SceneId)
+                return;
+            double x = role.PosX - leader.PosX, z = role.PosZ - leader.PosZ, distance = System.Math.Sqrt(x * x + z * z);
+            if (distance <= FollowRange)
+                return;
+            role.PosX = leader.PosX + (int)(x * FollowRange / distance);
+            role.PosY = leader.PosY;
+            role.PosZ = leader.PosZ + (int)(z * FollowRange / distance);
+            GCSyncPositionRet put = new GCSyncPositionRet();
+            put.RetCode = 0;
+            put.Player = new Msg_Player { PlayerId = role.PlayerId, PlayerType = (int)Enum_ObjType.OBT_PLAYER, Direction = role.Direction };
+            put.Player.Position = new Msg_Pos { PosX = role.PosX, PosY = role.PosY, PosZ = role.PosZ };
+            put.MoveType = (int)Enum_MoveType.MST_FORCE;
+            put.EndPos = put.Player.Position;
+            session.Send(put);
         }
 
         // The refusal of what only a team's leader does (0 for the leader).

@@ -272,8 +272,12 @@ public class TeamTests : System.IDisposable
             Assert.True(m_game.RunUntil(() => Model.isLeader && GameObject.Find(Mission + "/TeamFollowBtn") != null, 5f));
             Click(Mission + "/TeamFollowBtn");
             Assert.Equal(GameFixture.RoleName, other.Receive<GCNotifyTeamFollow>().LeaderName);
+            Role mate = m_game.Server.Game.SessionOf(other.PlayerId).Role;
+            mate.PosX = Hero.Role.PosX + 1000;
             other.Send(new CGAgreeTeamFollow { Agree = 1 });
             Assert.True(m_game.RunUntil(() => Model.IsTeamLeaderFollowState() && Model.TeamFollowList.Contains(other.PlayerId), 5f));
+            // the follower left behind is put beside its leader
+            Assert.True(m_game.RunUntil(() => System.Math.Abs(mate.PosX - Hero.Role.PosX) <= 200, 3f));
             Assert.Equal("zhujiemian02_gensuizhong_01", GameObject.Find(Mission + "/TeamFollowBtn/Bg").GetComponent<UISprite>().spriteName);
             Click(Mission + "/TeamFollowBtn");
             Assert.True(m_game.RunUntil(() => !Model.IsFollow, 5f));
