@@ -3523,9 +3523,10 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 
 -- GameConfig: the bag's cells (BagCellManager) and the warehouse's (StoreManager): open at first,
 -- and at most.
--- TeamMatch: the targets TeamPublishPanel offers (matchType 2, an activity: the challenge copies).
+-- TeamMatch: the targets TeamPublishPanel offers (matchType 1 a copy, 2 an activity: the challenge copies).
 INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (1, 'challenge copy', 2, '挑战副本', 11);
 INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (2, 'challenge copy, hard', 2, '挑战副本（困难）', 13);
+INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (3, 'experience copy', 1, '经验副本', 2);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.defaultnum', 'bag cells at first', 1, 30);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.maxnum', 'bag cells at most', 1, 100);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bank.defaultnum', 'warehouse cells at first', 1, 25);

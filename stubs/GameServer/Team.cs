@@ -316,7 +316,7 @@ namespace GameServer
                     GCAskLansquenetRet offer = new GCAskLansquenetRet();
                     offer.Hirnum = MaxMembers - (party == null ? 1 : party.Size);
                     foreach (Role r in Mercenaries(role))
-                        offer.AddLansqueuet(new Msg_LansqueneInfo { Name = r.Name, CareerId = r.CareerId, Power = 0, Cost = Cost(r), LansquenetId = r.PlayerId });
+                        offer.AddLansqueuet(new Msg_LansqueneInfo { Name = r.Name, CareerId = r.CareerId, Power = Server.BaseInfo(r).CombatPower, Cost = Cost(r), LansquenetId = r.PlayerId });
                     session.Send(offer);
                     return true;
                 case CGLansquenetSelect m:
@@ -504,6 +504,7 @@ namespace GameServer
                 apply.PlayerName = role.Name;
                 apply.RoleLevel = role.Level;
                 apply.CareerId = role.CareerId;
+                apply.FightValue = Server.BaseInfo(role).CombatPower;
                 Send(party.Leader, apply);
             }
         }
@@ -650,7 +651,7 @@ namespace GameServer
             session.Send(tip);
         }
 
-        static Msg_TeamInfo Info(Party party)
+        Msg_TeamInfo Info(Party party)
         {
             Msg_TeamInfo info = new Msg_TeamInfo();
             if (party == null)
@@ -669,7 +670,7 @@ namespace GameServer
             return info;
         }
 
-        static Msg_TeamMemberInfo Member(Role role, bool leader)
+        Msg_TeamMemberInfo Member(Role role, bool leader)
         {
             Msg_TeamMemberInfo m = new Msg_TeamMemberInfo();
             m.PlayerId = role.PlayerId;
@@ -680,6 +681,7 @@ namespace GameServer
             m.SexId = role.SexId;
             m.MaxHp = role.MaxHp;
             m.IsLeader = leader ? 1 : 0;
+            m.FightValue = Server.BaseInfo(role).CombatPower;
             return m;
         }
 
