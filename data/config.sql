@@ -3909,6 +3909,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500249, 'companion missi
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308052, 'companion mission: the mate said no', '{0}拒绝了你的邀请', '{0} turned your invite down');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308016, 'companion mission: the leader, taken', '同伴接受了邀请，任务已领取', 'Your mate said yes: the mission is taken');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308014, 'companion mission: the mate, taken', '你接受了邀请，任务已领取', 'You said yes: the mission is taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (310003, 'world boss info tip', '首领按时出现，击败它的侠客可得丰厚奖励', 'The boss appears on time; who defeats it wins rich rewards');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
@@ -4268,7 +4269,8 @@ INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, aut
 INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, autoRefreshWeight, moneyRefreshWeight, bossId, uiPos, star, dropShow) VALUES (2, 'mountain demon card', 45, 100, 5302, 1, 30, 50, 53000002, '0,-100,300', 4, '602001,605000');
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000001, '狼王', 45, 201);
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000002, '山魈', 50, 201);
-INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, existTime, pos1) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000002, 0, '7610,0,7430');
+INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, existTime, isBroadcast, pos1, uiPosX) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000002, '10:00:00', 0, 1, '7610,0,7430', '0,0,0');
+INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, existTime, isBroadcast, pos1, uiPosX) VALUES (2, 'mountain demon of the wilds', 12, 40, 53000002, '12:00:00,20:00:00', 0, 1, '6800,0,7900', '0,0,0');
 INSERT INTO SpecialEventInDetail (id, title, sort, type, describe, aimDesc, timeStart, timeEnd, conditionType1, condition1, rewardId1, rewardICount1, rewardId2, rewardICount2) VALUES (1, '冲级有礼', 1, 1, '等级达到2级', '等级达到要求即可领取奖励，每档一次', '2026-01-01 00:00:00', '2036-12-31 23:59:59', 2, 2, '602001', '3', '100003', '20');
 INSERT INTO SpecialEventInDetail (id, title, sort, type, describe, aimDesc, timeStart, timeEnd, conditionType1, condition1, rewardId1, rewardICount1, rewardId2, rewardICount2) VALUES (2, '冲级有礼', 2, 1, '等级达到200级', '等级达到要求即可领取奖励，每档一次', '2026-01-01 00:00:00', '2036-12-31 23:59:59', 2, 200, '605000', '1', '100003', '50');
 INSERT INTO SoulBase (id, name, quarlity, attrId, skill_01, skill_02, skill_03, skill_04, skill_05, skill_06, energyMax, energyActive, energyConsume_Call, energyConsume_Per, energyRecover_Per, moveSpeed, modelScale, portrait, obtainHint, displayPos, rankItemCost, summonItemCost, UIScale) VALUES (1, '灵虎', 2, 1, '0,0', '0,0', '0,0', '0,0', '0,0', '0,0', 100, 50, 20, 1, 1, 5, 1, 'soul_tiger', '通关灵兽副本获得', 1, 604001, '0,0', 1);

@@ -529,6 +529,46 @@ public class ActivityTests
         Assert.Equal(City, SceneManager.Instance.CurrentSceneID);
     }
 
+    // Job 64: the world bosses' page of the hall lists the bosses told to all (WildBoss isBroadcast)
+    // by their scene level; a boss's card shows its name, times and scene, and its go button leads
+    // the hero to the wilds; below every boss's level none is found.
+    [Fact]
+    public void TheWorldBossPageListsTheBossesAndLeadsTheHeroToTheWilds()
+    {
+        int level = System.Math.Max(30, Hero.Role.Level);
+        m_game.Gm("levelup " + level);
+        OpenHall();
+        Click(Categories + "/45");
+        Assert.True(m_game.RunUntil(() => Shown(Entries + "/16") != null, 3f));
+        Click(Entries + "/16/5_go");
+        string page = Hall + "/WorldBossPanel(Clone)", bosses = page + "/Panel/Scroll View/BossGrid/SubWorldBoss(Clone)";
+        Assert.True(m_game.RunUntil(() => Label(bosses + "#2/name") == "山魈", 3f));
+        Assert.Equal("山贼头目", Label(bosses + "#1/name"));
+        Assert.Equal("lv20", Label(bosses + "#1/lv"));
+        Assert.Equal("lv40", Label(bosses + "#2/lv"));
+
+        Click(bosses + "#2");
+        string card = page + "/WordlBossInfoPanel(Clone)#2";
+        Assert.Equal("山魈", Label(card + "/BaseInfo/NameLabel"));
+        Assert.Equal("12:00 20:00", Label(card + "/BaseInfo/OpenTime"));
+        Assert.Equal("郊外", Label(card + "/BaseInfo/Scene"));
+
+        // below every boss's scene level none is found
+        m_game.Gm("levelup 19");
+        Click(card + "/Btns/BtnGo");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300710)), 3f));
+        Assert.Equal(City, SceneManager.Instance.CurrentSceneID);
+
+        m_game.Gm("levelup " + level);
+        Click(card + "/Btns/BtnGo");
+        Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == Config.GetWildBoss(1).sceneId, 60f));
+        StartPoint start = m_game.Server.Game.Players.Start;
+        m_game.Server.Game.Area<Scene>().MoveTo(Hero, Config.GetSceneBase(City), 1, start.X, start.Y, start.Z);
+        Assert.True(m_game.RunUntil(() => InScene(City), 30f));
+        if (GameObject.Find(Hall) != null)
+            CloseHall();
+    }
+
     // Job 68: the hero tournament's page of the activity hall while it takes sign-ups: the hero signs
     // up (placed among the roles signed up by combat power) and its list shows them.
     [Fact]
