@@ -2289,7 +2289,7 @@ INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2,53,37,7', '日常活动', 21, 4);
-INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,15,10,38,41,18,23', '限时活动', 21, 3);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,15,10,38,41,18,23,20', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
 INSERT INTO CommonActivityReference (id, title, copyID, name, resultInfo, starCount, timedes, discribe, subItemDescribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, difficultyFlag, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, singleDropShow, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, mulDropShow, resetTime, sort) VALUES (2, 'experience copy', 101, '经验副本', '经验', '3,2', '全天', '试炼之地中妖物横行，击败它们。', '击败妖物获得大量经验', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', '25,50,80', 2, '-1', '00:00:00', '23:59:59', '全天开放', '602001,605000', 1, '-1', '00:00:00', '23:59:59', '全天开放', '602001', '-1,-1,-1,-1', 20);
@@ -2311,6 +2311,7 @@ INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe,
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, sort) VALUES (41, 'gang qualifier', '帮会预赛', '每天21:30', '帮会按战力与活跃排名，名列前茅者进入帮会联赛。', '帮会', 30, 'UI/Main/CopyScene/GangPreFightPanel', 'gang_pre_fight', '帮会成员的战力与本周活跃决定帮会的预赛名次。', '-1', '21:30:00', '21:45:00', '每天21:30', 6);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduce, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, sort) VALUES (18, 'gang league', '帮会联赛', '每天23:59', '预赛前八的帮会两两对阵，胜者晋级。', '帮会', 30, 'UI/Main/CopyScene/GangPkPanel', 'gang_fight', '八强帮会分三轮角逐联赛冠军，帮众可为对阵下注。', '八强由预赛排名决定，开战前可查看分组并下注。', '-1', '23:59:00', '23:59:59', '每天23:59', 5);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduce, rightIntroduceEx, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (23, 'imperial exam', '科举答题', '全天', '到主城考官处参加科举，答对一题得一份赏金。', '单人', 25, 'UI/Main/CopyScene/ExamActPanel', 'exam', '每题四个答案，选出正确的一个。', '乡试每天开考，答完全部题目为止。|殿试暂未开考。', '点击前往，自动寻路到考官身边。|点击前往，自动寻路到考官身边。', 1, '-1', '00:00:00', '23:59:59', '全天开放|未开放', '-1,-1,-1,-1', 4);
+INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleTimeDesc, sort) VALUES (20, 'melee', 131, '全民乱武', '每晚20:00', '进入乱武场与众侠客混战，夺取乾坤令。', '多人', 30, 'UI/Main/CopyScene/PVPActivityPanel', 'melee', '每晚八点乱武场开放一小时，乾坤令多者排名靠前。', '每晚20:00-21:00', 7);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -3453,6 +3454,7 @@ INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId,
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall, reliveType) VALUES (12, '郊外', 2, 1, 500, 2, '1,2,6', '128,128', 1, 'GJ_Scene_wild', '6400,0,6400', '0,0', '128,128', 1, 1, 1, 1, 1, 3);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (43, '帮派领地', 43, 1, 500, 3, '1', '64,64', 1, 'GJ_Scene_gang_home', '3200,0,3200', '0,0', '64,64', 1);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (213, '婚礼礼堂', 213, 1, 500, 3, '1', '64,64', 1, 'GJ_Scene_wedding', '3200,0,3200', '0,0', '64,64', 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (33, '乱武场', 1, 1, 100, 3, '1', '64,64', 1, 'GJ_Scene_pvp', '3200,0,3200', '0,0', '64,64', 1);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.
@@ -3910,6 +3912,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308052, 'companion missi
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308016, 'companion mission: the leader, taken', '同伴接受了邀请，任务已领取', 'Your mate said yes: the mission is taken');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308014, 'companion mission: the mate, taken', '你接受了邀请，任务已领取', 'You said yes: the mission is taken');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (310003, 'world boss info tip', '首领按时出现，击败它的侠客可得丰厚奖励', 'The boss appears on time; who defeats it wins rich rewards');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99007, 'leave the melee confirm', '确定离开{0}吗？', 'Leave {0}?');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
@@ -3971,6 +3974,7 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLeve
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (1501, 'random copy', 15, 1001, '随机副本', 30, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2201, 'ghost salvation copy', 22, 1001, '超度亡魂', 20, 4, 3, 600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, senceId, name, limitTime, exitPoint) VALUES (213, 'the wedding hall: the ceremony''s steps', 213, '婚礼', 3600, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (131, 'melee', 20, 33, '全民乱武', 30, 10, 0, 3600, '3200,0,5600');
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, soulExp, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 100, 1000, 200, 500, 100);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);

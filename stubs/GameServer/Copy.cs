@@ -114,7 +114,7 @@ namespace GameServer
             return ret.RetCode == 0;
         }
 
-        static CopyRun NewRun(Role role, CopyScene copy)
+        public static CopyRun NewRun(Role role, CopyScene copy)
         {
             CopyRun run = new CopyRun();
             run.Row = copy;

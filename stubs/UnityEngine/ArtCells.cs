@@ -37,12 +37,14 @@ namespace UnityEngine
             { "XunXianPanel/3_equiped/ScrollView/Grid/*", 7 },  // a page's cells, read 0 to equipPageSlotCount, named by their slot from 1
             { "ChatPanel/11_EmotionPanel/4_EmotionPanel/ScrollView/Grid", 2 },   // the emote pages (EmotionPanel.pageCount), named by their index, which OnEmotionBtnClick reads
             { "ExamPanel/ExtroInfo/Question/Answers", 4 },  // a question's answers A-D (ExamPanel's ExamAnswer)
+            { "MainPanel/PVPRankRoot/PVPActivityRankPanel/2_ScrollView/Grid", 10 },  // the melee's top ten (PVPActivityRankPanel.rankCell)
         };
 
         // Rows whose cells are named by their slot from a first number rather than their index.
         internal static readonly Dictionary<string, int> FirstNames = new Dictionary<string, int>
         {
             { "XunXianPanel/3_equiped/ScrollView/Grid/*", 1 },  // XunXianEquipCell reads its slot from its name
+            { "MainPanel/PVPRankRoot/PVPActivityRankPanel/2_ScrollView/Grid", 1 },  // PVPActivityRankCell reads its rank from its name
         };
 
         // The objects the art held inactive (asset name first, then the path under it): a placeholder

@@ -569,6 +569,57 @@ public class ActivityTests
             CloseHall();
     }
 
+    // Job 69: the melee's page of the hall: while its time is on, its enter button takes the hero
+    // into the melee's scene, where MainPanel ranks the roles there by their tokens, and MainPanel's
+    // exit button brings it back; outside its time the game's tip, and the hero stays.
+    [Fact]
+    public void TheMeleeIsEnteredWhileItsTimeIsOnAndRanksTheRolesThere()
+    {
+        m_game.Gm("levelup " + System.Math.Max(30, Hero.Role.Level));
+        global::Activity melee = Config.GetActivity(6);
+        string from = melee.actTime, to = melee.endTime;
+        try
+        {
+            melee.actTime = "23:59:59";
+            melee.endTime = "00:00:00";
+            OpenHall();
+            Click(Categories + "/45");
+            Assert.True(m_game.RunUntil(() => Shown(Entries + "/20") != null, 3f));
+            Click(Entries + "/20/5_go");
+            string page = Hall + "/PVPActivityPanel(Clone)/ExtroInfo";
+            Assert.True(m_game.RunUntil(() => Label(page + "/Labels/TimeTitle/TimeValue") == "每晚20:00-21:00", 3f));
+            Click(page + "/BtnGo");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300010)), 3f));
+            Assert.Equal(City, Hero.Role.SceneId);
+
+            melee.actTime = "00:00:00";
+            melee.endTime = "23:59:59";
+            using (OtherPlayer rival = new OtherPlayer(m_game.Server, "Rival69"))
+            {
+                rival.Send(new CGAskEnterPVPScene());
+                rival.Receive<GCNotifyChangeScene>();
+                Click(page + "/BtnGo");
+                Assert.True(m_game.RunUntil(() => InScene(33), 30f));
+                string rank = Main + "/PVPRankRoot/PVPActivityRankPanel/";
+                Assert.True(m_game.RunUntil(() => Label(rank + "2_ScrollView/Grid/2/2_NameLabel").StartsWith("[FFFA00]"), 5f));
+                // the first two rows' names, after their colours
+                string[] names = { Label(rank + "2_ScrollView/Grid/1/2_NameLabel"), Label(rank + "2_ScrollView/Grid/2/2_NameLabel") };
+                Assert.Equal(new[] { "Hero01", "Rival69" }, names.Select(name => name.Substring(8)).OrderBy(name => name));
+                Assert.Equal("0", Label(rank + "3_SelfRank/2_NumLabel"));
+
+                Click(Main + "/FuncModule/StayDisplay/ExitBtn");
+                Assert.True(GameFixture.Shows(Text(99007, "乱武场")));
+                Confirm();
+                Assert.True(m_game.RunUntil(() => InScene(City), 30f));
+            }
+        }
+        finally
+        {
+            melee.actTime = from;
+            melee.endTime = to;
+        }
+    }
+
     // Job 68: the hero tournament's page of the activity hall while it takes sign-ups: the hero signs
     // up (placed among the roles signed up by combat power) and its list shows them.
     [Fact]

@@ -1,0 +1,83 @@
+// Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
+// the melee (CommonActivityReference 20). While its Activity row is open, CGAskEnterPVPScene takes
+// the role into its CopyScene row's scene, a copy run (Copy: its time, the
+// exit back); refused with the notice that the event has not started (GCNoticeMsg) outside that
+// time. On arrival the role is told the time left (GCAskEnterPVPSceneRet), and each role there the
+// roles there by their tokens, ten at most (GCRefreshQmlwRankData); CGAskSelfQmlwNum answers the
+// role's own tokens.
+using System;
+using System.Collections.Generic;
+using selnero.message;
+
+namespace GameServer
+{
+    public partial class Role
+    {
+        // The tokens the role holds in the melee.
+        public int MeleeTokens;
+    }
+
+    public class Melee : Area
+    {
+        const int MeleeActivity = 20, NotStarted = 300010, RedTip = 7;
+
+        public override bool Answer(Session session, PacketDistributed request)
+        {
+            if (request is CGAskSelfQmlwNum)
+            {
+                session.Send(new GCAskSelfQmlwNumRet { SelfNum = session.Role.MeleeTokens });
+                return true;
+            }
+            if (!(request is CGAskEnterPVPScene))
+                return false;
+            CopyScene copy = Copy();
+            Role role = session.Role;
+            if (OpenFor() <= 0)
+            {
+                session.Send(new GCNoticeMsg { Type = RedTip, Content = NotStarted.ToString() });
+                return true;
+            }
+            role.Copy = GameServer.Copy.NewRun(role, copy);
+            role.MeleeTokens = 0;
+            SceneBase scene = Config.GetSceneBase(copy.senceId);
+            int[] at = DConfig.GetIntArray3(scene.resPoint);
+            Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
+            return true;
+        }
+
+        // In the melee's scene: the time left; to each role there, the roles there by their tokens.
+        public override void EnterScene(Session session)
+        {
+            CopyScene copy = Copy();
+            if (session.Role.SceneId == copy.senceId)
+                session.Send(new GCAskEnterPVPSceneRet { AliveTime = OpenFor() * 1000L });
+            List<Role> there = new List<Role>();
+            foreach (Session other in Server.InGame)
+                if (other.Role.SceneId == copy.senceId)
+                    there.Add(other.Role);
+            there.Sort((a, b) => b.MeleeTokens.CompareTo(a.MeleeTokens));
+            GCRefreshQmlwRankData rank = new GCRefreshQmlwRankData();
+            for (int i = 0; i < there.Count && i < 10; i++)
+                rank.AddQmlwData(new Msg_QmlwData { PlayerId = there[i].PlayerId, RoleName = there[i].Name, CmlCount = there[i].MeleeTokens });
+            foreach (Role role in there)
+                Server.SessionOf(role.PlayerId).Send(rank);
+        }
+
+        static CopyScene Copy()
+        {
+            foreach (CopyScene copy in CopyScene.m_dicValues.Values)
+                if (copy.commonActivityID == MeleeActivity)
+                    return copy;
+            return null;
+        }
+
+        // The seconds left of the melee's time today, 0 when it is not open.
+        static int OpenFor()
+        {
+            foreach (global::Activity act in global::Activity.m_dicValues.Values)
+                if (act.commonActId == MeleeActivity)
+                    return ActivityRemind.Info(act, DateTime.Now).LastTime;
+            return 0;
+        }
+    }
+}
