@@ -2289,7 +2289,7 @@ INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2,53,37,7', '日常活动', 21, 4);
-INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,15,10,38,41,18,23,20', '限时活动', 21, 3);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,15,10,38,41,18,23,20,24', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
 INSERT INTO CommonActivityReference (id, title, copyID, name, resultInfo, starCount, timedes, discribe, subItemDescribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, difficultyFlag, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, singleDropShow, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, mulDropShow, resetTime, sort) VALUES (2, 'experience copy', 101, '经验副本', '经验', '3,2', '全天', '试炼之地中妖物横行，击败它们。', '击败妖物获得大量经验', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', '25,50,80', 2, '-1', '00:00:00', '23:59:59', '全天开放', '602001,605000', 1, '-1', '00:00:00', '23:59:59', '全天开放', '602001', '-1,-1,-1,-1', 20);
@@ -2312,6 +2312,7 @@ INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDesc
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduce, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, sort) VALUES (18, 'gang league', '帮会联赛', '每天23:59', '预赛前八的帮会两两对阵，胜者晋级。', '帮会', 30, 'UI/Main/CopyScene/GangPkPanel', 'gang_fight', '八强帮会分三轮角逐联赛冠军，帮众可为对阵下注。', '八强由预赛排名决定，开战前可查看分组并下注。', '-1', '23:59:00', '23:59:59', '每天23:59', 5);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduce, rightIntroduceEx, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (23, 'imperial exam', '科举答题', '全天', '到主城考官处参加科举，答对一题得一份赏金。', '单人', 25, 'UI/Main/CopyScene/ExamActPanel', 'exam', '每题四个答案，选出正确的一个。', '乡试每天开考，答完全部题目为止。|殿试暂未开考。', '点击前往，自动寻路到考官身边。|点击前往，自动寻路到考官身边。', 1, '-1', '00:00:00', '23:59:59', '全天开放|未开放', '-1,-1,-1,-1', 4);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleTimeDesc, sort) VALUES (20, 'melee', 131, '全民乱武', '每晚20:00', '进入乱武场与众侠客混战，夺取乾坤令。', '多人', 30, 'UI/Main/CopyScene/PVPActivityPanel', 'melee', '每晚八点乱武场开放一小时，乾坤令多者排名靠前。', '每晚20:00-21:00', 7);
+INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, singleTimeDesc, sort) VALUES (24, 'bonfire party', '篝火晚会', '每晚21:00', '篝火晚会上与众侠客共饮，每饮一口得些经验。', '多人', 30, 'UI/Main/CopyScene/BonfirePartyActPanel', 'bonfire', '到主城酒仙处围着篝火饮酒。', '饮酒可得经验', '每晚21:00-21:30', 6);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -3689,6 +3690,16 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subTyp
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (604001, 'soul rank stone', '灵兽精魄', '提升灵兽阶数的材料', 3, 1, 1, 7, 1, 'icon_soul_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (604002, 'deer soul summons', '灵鹿召唤符', '集齐十张可召唤灵鹿', 3, 1, 1, 7, 1, 'icon_soul_summon', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100017, 'card essence', '卡牌精华', '分解卡牌获得的精华', 3, 1, 17, 'icon_card_essence', 1);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711001, 'rice wine, bound', '米酒', '篝火晚会上饮用，每饮一口得些经验', 1, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711002, 'daughter red, bound', '女儿红', '篝火晚会上饮用，每饮一口得些经验', 2, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711003, 'bamboo leaf green, bound', '竹叶青', '篝火晚会上饮用，每饮一口得些经验', 3, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711004, 'apricot blossom, bound', '杏花村', '篝火晚会上饮用，每饮一口得些经验', 4, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711005, 'scholar red, bound', '状元红', '篝火晚会上饮用，每饮一口得些经验', 4, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711011, 'rice wine', '米酒', '篝火晚会上饮用，每饮一口得些经验', 1, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711012, 'daughter red', '女儿红', '篝火晚会上饮用，每饮一口得些经验', 2, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711013, 'bamboo leaf green', '竹叶青', '篝火晚会上饮用，每饮一口得些经验', 3, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711014, 'apricot blossom', '杏花村', '篝火晚会上饮用，每饮一口得些经验', 4, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711015, 'scholar red', '状元红', '篝火晚会上饮用，每饮一口得些经验', 4, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -3811,6 +3822,8 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('mis
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('soul_graphic_max_attr_level', 'the level a soul''s growth is measured at', 'soul', 0, 60);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('chao_du', 'ghost salvation: the NPC that gives it, its activity, its missions (first to last), -, the NPC that takes the team in', 'mission', 0, '11000105,22,1701,1701,1701,1701,1701,1701,0,11000105');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jian_dan_qin_xin', 'companion mission: -, -, its missions (first, last), the NPC to go to, -, -, its activity', 'mission', 0, '0,0,1801,1801,11000106,0,0,21');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant7) VALUES ('BonfireParty', 'bonfire party: the seconds of a sip, the sips of a drink; x, y, z (m), scene, radius (m) of the fire, its NPC (SceneNpcInfo)', 'activity', 0, 5, 3, '126,0,116,11,10,11002401');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Drinks', 'bonfire party drinks: the bound items, the unbound ones, the exp of a sip of each, -', 'activity', 0, '711001,711002,711003,711004,711005,711011,711012,711013,711014,711015,50,100,150,200,300,0,0,0,0,0');
 INSERT INTO RideBase (id, title, rideName, rideType, rideLevel, rideQuality, netxRideId, rideIcon, modelId, scaleParam, speedRate, activeTime, commonAttr1, commonAttr2) VALUES (2001, 'white horse level 1', '白马', 1, 1, 1, 2002, 'ride_baima', '501,1', 1, 120, -1, '7,20', '9,10');
 INSERT INTO RideBase (id, title, rideName, rideType, rideLevel, rideQuality, netxRideId, rideIcon, modelId, scaleParam, speedRate, activeTime, commonAttr1, commonAttr2) VALUES (2002, 'white horse level 2', '白马', 1, 2, 1, -1, 'ride_baima', '501,2', 1, 130, -1, '7,40', '9,20');
 INSERT INTO RideEvolution (id, title, level, desc, upgradeWhite, upgradeBlue, upgradePurple, upgradeGolden, upgradeOrange) VALUES (1, 'level 1 raises', '1,1', '一阶', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100');
@@ -3913,6 +3926,11 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308016, 'companion missi
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308014, 'companion mission: the mate, taken', '你接受了邀请，任务已领取', 'You said yes: the mission is taken');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (310003, 'world boss info tip', '首领按时出现，击败它的侠客可得丰厚奖励', 'The boss appears on time; who defeats it wins rich rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99007, 'leave the melee confirm', '确定离开{0}吗？', 'Leave {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7636, 'bonfire: no such drink', '你没有{0}', 'You have no {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7637, 'bonfire: toast cooling down', '敬酒尚在冷却', 'The toast is cooling down');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3066, 'bonfire: toasting', '敬酒中', 'Toasting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3067, 'bonfire: sips left', '剩余{0}口', '{0} sips left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302243, 'npc function: drink at the bonfire', '饮酒', 'Drink');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
@@ -4030,6 +4048,7 @@ INSERT INTO Liveness (id, title, name, commonActivityId, livenessValue, isRepeat
 -- Activity: the monster invasion's daily time (GWGC 60).
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime) VALUES (60, '怪物入侵', 2, '每晚八点怪物入侵主城，击退它们获得奖励', 1, '-1', '20:00:00', '21:00:00');
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (15, '随机副本', 1, '秘境全天开放', 30, '-1', '00:00:00', '23:59:59', 15);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (10, '篝火晚会', 1, '每晚九点篝火晚会', 1, '-1', '21:00:00', '21:30:00', 24);
 
 -- DiceReward: the dice board's 18 squares in order and the reward each gives when passed.
 INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (1, 'square 1', 602001, 1);
@@ -4180,10 +4199,12 @@ INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) V
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000201, '红娘', 11, '13400,0,13800', '姻缘', 2, 2101, 1, 1, '15,16,17,18', '两情相悦，就组队来找我吧。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000202, '结义长老', 11, '14200,0,13400', '金兰结义', 2, 2101, 1, 1, '8,9,10', '志同道合的朋友，组队来我这里义结金兰。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000203, '阵营使者', 11, '11700,0,13400', '蜀山与昆仑', 2, 2101, 1, 1, '22,23,24,25', '蜀山与昆仑，你愿投身哪一方？');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11002401, '酒仙', 11, '12600,0,11600', '篝火晚会', 2, 2001, 1, 1, '37', '篝火已燃，来饮一杯吧。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000201, 11000201, '红娘', 2, 11, 180, '13400,0,13800');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000202, 11000202, '结义长老', 2, 11, 180, '14200,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000203, 11000203, '阵营使者', 2, 11, 180, '11700,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043005, 11043005, '商队管事', 2, 43, 180, '2600,0,3600');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11002401, 11002401, '酒仙', 2, 11, 180, '12600,0,11600');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, welfareID, welfareCount, treeappleID) VALUES (1, 'gang level 1', 1, 5000, 100, 20, '610001,0,0,0', '2,0,0,0', '610011,610011,610012');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, welfareID, welfareCount, treeappleID) VALUES (2, 'gang level 2', 2, 20000, 400, 30, '610001,610002,0,0', '3,1,0,0', '610011,610012,610012');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, welfareID, welfareCount, treeappleID) VALUES (3, 'gang level 3, the highest', 3, 0, 0, 40, '610001,610002,0,0', '5,2,0,0', '610012,610012,610012');

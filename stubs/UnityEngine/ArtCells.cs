@@ -4,7 +4,8 @@
 // each carrying the script asked of it and named by its index (or from a first number, FirstNames). Keyed by the asset's name and the object's path under it; the
 // counts are those the code states; a * in a path stands for any one object's name. A script's inspector
 // array (Script.field) holds as many blank objects. The objects the art held inactive start so;
-// those it held with a toggle on, or with a script that nothing adds, carry it.
+// those it held with a toggle on, or with a script that nothing adds, carry it; those whose change it
+// joined to a script's method call it.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -65,7 +66,34 @@ namespace UnityEngine
         internal static readonly Dictionary<string, string> Scripts = new Dictionary<string, string>
         {
             { "WuYinShiAndEquipShop/EquipShopPanel/6_ShopCellPanel/9910", "HelpTipsBtn" },  // the shop's help tip, its Dictionary id the name (EquipShopPanel.ShopTipsIndex)
+            { "BonfirePartyPanel", "BonfilePartyPanel" },   // the bonfire party's panel (Panels.BonfilePartyPanel), its script named otherwise
         };
+
+        // The objects whose change (a slider's onChange) the art joined to a method of a script above
+        // them: a placeholder made for one carries the component and calls the method.
+        internal static readonly Dictionary<string, string> Changes = new Dictionary<string, string>
+        {
+            { "BonfirePartyPanel/ProgressBar/UISlider", "UISlider:BonfilePartyPanel.OnValueChange" },  // a sip done when the bar fills
+        };
+
+        /// <summary>Joins the change of a placeholder made at this path as the art did (Changes).</summary>
+        internal static void JoinChange(GameObject go, string path)
+        {
+            string change = Find(Changes, path);
+            if (change == null) return;
+            string[] parts = change.Split(':', '.');
+            Component source = go.AddComponent(parts[0]);
+            for (Transform at = go.transform.parent; at != null; at = at.parent)
+                foreach (Component target in at.gameObject.m_Components)
+                    if (target.GetType().Name == parts[1])
+                    {
+                        System.Reflection.FieldInfo list = source.GetType().GetField("onChange");
+                        System.Type callback = list.FieldType.GetGenericArguments()[0].GetNestedType("Callback");
+                        object call = System.Activator.CreateInstance(list.FieldType.GetGenericArguments()[0], System.Delegate.CreateDelegate(callback, target, parts[2]));
+                        list.FieldType.GetMethod("Add").Invoke(list.GetValue(source), new[] { call });
+                        return;
+                    }
+        }
 
         /// <summary>The cells the art held under the object at this path (asset name first), 0 for none.</summary>
         internal static int Count(string path)

@@ -187,6 +187,8 @@ namespace UnityEngine
             }
             if (path != null && ArtCells.Script(path) != null)
                 go.AddComponent(ArtCells.Script(path));
+            if (path != null)
+                ArtCells.JoinChange(go, path);
             return go.m_Transform;
         }
 

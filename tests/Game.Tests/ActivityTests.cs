@@ -620,6 +620,61 @@ public class ActivityTests
         }
     }
 
+    // Job 71: the bonfire party's page of the hall leads the hero to its NPC while it is on; there
+    // the drinks are listed with the bag's counts, one the hero lacks gets the game's tip, and a
+    // drink held is taken from the bag and sipped (the bar's fill) for its exp.
+    [Fact]
+    public void TheBonfirePartysDrinkIsSippedForExp()
+    {
+        m_game.Gm("levelup " + System.Math.Max(30, Hero.Role.Level));
+        m_game.Gm("giveitem 711001 1");
+        global::Activity party = Config.GetActivity(10);
+        string from = party.actTime, to = party.endTime;
+        try
+        {
+            party.actTime = "00:00:00";
+            party.endTime = "23:59:59";
+            OpenHall();
+            Click(Categories + "/45");
+            Assert.True(m_game.RunUntil(() => Shown(Entries + "/24") != null, 3f));
+            Click(Entries + "/24/5_go");
+            Click(Hall + "/BonfirePartyActPanel(Clone)/ExtroInfo/Buttons/BottomButtons/GoBtn");
+            const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
+            Assert.True(m_game.RunUntil(() => Shown(Title + "/Grid") != null && Shown(Title + "/Grid").GetComponentInChildren<UILabel>().text == Text(302243), 30f));
+            m_game.Player.Run(0.5f);
+            Click(Title + "/Grid/90000 /FunctionBtn");
+            const string panel = "/UI Root/Camera/StretchObj/BonfirePartyPanel(Clone)/";
+            int wine = Bag.Count(Hero.Role, 711001);
+            Assert.True(m_game.RunUntil(() => Label(panel + "Drinks/DrinkItem(Clone)#1/Count") == wine.ToString(), 3f));
+            Assert.Equal("0", Label(panel + "Drinks/DrinkItem(Clone)#2/Count"));
+
+            // a drink the hero lacks
+            Click(panel + "Drinks/DrinkItem(Clone)#2");
+            Assert.True(GameFixture.Shows(Text(7636, "女儿红")));
+            Assert.Equal(0, Hero.Role.BonfireDrink);
+
+            int exp = Hero.Role.Exp, level = Hero.Role.Level;
+            Click(panel + "Drinks/DrinkItem(Clone)");
+            Assert.True(m_game.RunUntil(() => Label(panel + "ProgressBar/Label") == Text(3067, 2), 8f));
+            Assert.Equal(wine - 1, Bag.Count(Hero.Role, 711001));
+            Assert.True(Hero.Role.Exp == exp + 50 || Hero.Role.Level > level);
+
+            // stepping away from the fire ends the party's panel
+            m_game.Command("stick 128 140 4");
+            Assert.True(m_game.RunUntil(() => Shown(panel) == null, 5f));
+            Assert.Equal(City, SceneManager.Instance.CurrentSceneID);
+        }
+        finally
+        {
+            party.actTime = from;
+            party.endTime = to;
+        }
+        // the hall, hidden while the hero talked to the NPC
+        PanelBase hall = UIControl.GetPanel(Panels.ActivityPanelNew);
+        if (hall != null)
+            hall.UnLoad(Panels.ActivityPanelNew);
+    }
+
     // Job 68: the hero tournament's page of the activity hall while it takes sign-ups: the hero signs
     // up (placed among the roles signed up by combat power) and its list shows them.
     [Fact]
