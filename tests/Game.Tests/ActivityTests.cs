@@ -660,7 +660,7 @@ public class ActivityTests
             Assert.True(Hero.Role.Exp == exp + 50 || Hero.Role.Level > level);
 
             // stepping away from the fire ends the party's panel
-            m_game.Command("stick 128 140 4");
+            m_game.Command("stick 0.17 1 2.5");
             Assert.True(m_game.RunUntil(() => Shown(panel) == null, 5f));
             Assert.Equal(City, SceneManager.Instance.CurrentSceneID);
         }
