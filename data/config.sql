@@ -2307,7 +2307,7 @@ INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe,
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, singleTimeDesc, resetTime, sort) VALUES (10, 'wild boss', '野外首领', '全天', '郊外的山贼头目时常出没，前去讨伐。', '多人', 20, 'UI/Main/CopyScene/WildBossCopy', 'wild_boss', '前往郊外，击败出没的首领。', '点击前往，自动寻路到首领身边。', '全天开放', '-1,-1,-1,-1', 6);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (38, 'gang daily guard', '帮会日守', '每天21:00', '帮会两两对阵，守住自家领地，攻下对手领地。', '帮会', 30, 'UI/Main/CopyScene/GangDailyFightPanel', 'gang_daily_fight', '每天帮会两两分组，晚上到对手的领地争夺。', 7);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, resetTime) VALUES (22, 'ghost salvation', 2201, '超度亡魂', '全天', '城南的超度人带一队侠客去送走游荡的亡魂。', '组队', 20, 11000105, 1, '-1', '00:00:00', '23:59:59', '全天开放', 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1');
-INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime) VALUES (21, 'companion mission', -1, '琴瑟和鸣', '全天', '与好友两人组队，到琴师处一同领下合奏的差事。', '双人', 20, 11000106, 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1');
+INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, resetTime) VALUES (21, 'companion mission', 2101, '琴瑟和鸣', '全天', '与好友两人组队，到琴师处一同领下合奏的差事。', '双人', 20, 11000106, 1, '-1', '00:00:00', '23:59:59', '全天开放', 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1');
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, sort) VALUES (41, 'gang qualifier', '帮会预赛', '每天21:30', '帮会按战力与活跃排名，名列前茅者进入帮会联赛。', '帮会', 30, 'UI/Main/CopyScene/GangPreFightPanel', 'gang_pre_fight', '帮会成员的战力与本周活跃决定帮会的预赛名次。', '-1', '21:30:00', '21:45:00', '每天21:30', 6);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduce, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, sort) VALUES (18, 'gang league', '帮会联赛', '每天23:59', '预赛前八的帮会两两对阵，胜者晋级。', '帮会', 30, 'UI/Main/CopyScene/GangPkPanel', 'gang_fight', '八强帮会分三轮角逐联赛冠军，帮众可为对阵下注。', '八强由预赛排名决定，开战前可查看分组并下注。', '-1', '23:59:00', '23:59:59', '每天23:59', 5);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduce, rightIntroduceEx, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (23, 'imperial exam', '科举答题', '全天', '到主城考官处参加科举，答对一题得一份赏金。', '单人', 25, 'UI/Main/CopyScene/ExamActPanel', 'exam', '每题四个答案，选出正确的一个。', '乡试每天开考，答完全部题目为止。|殿试暂未开考。', '点击前往，自动寻路到考官身边。|点击前往，自动寻路到考官身边。', 1, '-1', '00:00:00', '23:59:59', '全天开放|未开放', '-1,-1,-1,-1', 4);
@@ -3700,6 +3700,7 @@ INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subT
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711013, 'bamboo leaf green', '竹叶青', '篝火晚会上饮用，每饮一口得些经验', 3, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711014, 'apricot blossom', '杏花村', '篝火晚会上饮用，每饮一口得些经验', 4, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711015, 'scholar red', '状元红', '篝火晚会上饮用，每饮一口得些经验', 4, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100011, 'xianyuan', '仙缘', '分解宝物获得，可兑换宝物', 3, 1, 11, 'icon_xianyuan', 1);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -3803,7 +3804,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9214, 'attribute 14', '�
 -- the levels that open the worn treasures' slots (a page's seven).
 INSERT INTO XunXian (id, title, name, cost, posWeight, normalDropId, normalDropWeight) VALUES (1, 'place 1', '青云山', '100001,1000', '0,100', '1,2', '50,50');
 INSERT INTO XunXian (id, title, name, cost, posWeight, normalDropId, normalDropWeight) VALUES (2, 'place 2', '昆仑墟', '100001,10000000', '100,0', '1,2', '30,70');
-INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip) VALUES (2, 'treasure level 1', '紫霞石', 1, 0, 2, '紫气萦绕的灵石', 'treasure_zixia', 2, 50, 1);
+INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip, decomposeCount) VALUES (2, 'treasure level 1', '紫霞石', 1, 0, 2, '紫气萦绕的灵石', 'treasure_zixia', 2, 50, 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('advance_xunxian', 'grand hunt: ingots, -, -, VIP level', 'xunxian', 0, '50,0,0,4');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307024, 'treasure found', '获得宝物：{0}', 'Treasure found: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307023, 'treasure found, on to a place', '获得宝物：{0}，前往{1}', 'Treasure found: {0}; on to {1}');
@@ -3821,9 +3822,9 @@ INSERT INTO TreasureSlot (id, title, level) VALUES (7, 'worn treasure slot 7', 6
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('mission_give_ride', 'the mission that gives the first mount, the mount', 'ride', 0, '1002,2001');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('soul_graphic_max_attr_level', 'the level a soul''s growth is measured at', 'soul', 0, 60);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('chao_du', 'ghost salvation: the NPC that gives it, its activity, its missions (first to last), -, the NPC that takes the team in', 'mission', 0, '11000105,22,1701,1701,1701,1701,1701,1701,0,11000105');
-INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jian_dan_qin_xin', 'companion mission: -, -, its missions (first, last), the NPC to go to, -, -, its activity', 'mission', 0, '0,0,1801,1801,11000106,0,0,21');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant7) VALUES ('BonfireParty', 'bonfire party: the seconds of a sip, the sips of a drink; x, y, z (m), scene, radius (m) of the fire, its NPC (SceneNpcInfo)', 'activity', 0, 5, 3, '126,0,116,11,10,11002401');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Drinks', 'bonfire party drinks: the bound items, the unbound ones, the exp of a sip of each, -', 'activity', 0, '711001,711002,711003,711004,711005,711011,711012,711013,711014,711015,50,100,150,200,300,0,0,0,0,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jian_dan_qin_xin', 'companion mission: -, -, its missions (first, last), the NPC to go to, -, -, its activity', 'mission', 0, '0,0,1801,1802,11000106,0,0,21');
 INSERT INTO RideBase (id, title, rideName, rideType, rideLevel, rideQuality, netxRideId, rideIcon, modelId, scaleParam, speedRate, activeTime, commonAttr1, commonAttr2) VALUES (2001, 'white horse level 1', '白马', 1, 1, 1, 2002, 'ride_baima', '501,1', 1, 120, -1, '7,20', '9,10');
 INSERT INTO RideBase (id, title, rideName, rideType, rideLevel, rideQuality, netxRideId, rideIcon, modelId, scaleParam, speedRate, activeTime, commonAttr1, commonAttr2) VALUES (2002, 'white horse level 2', '白马', 1, 2, 1, -1, 'ride_baima', '501,2', 1, 130, -1, '7,40', '9,20');
 INSERT INTO RideEvolution (id, title, level, desc, upgradeWhite, upgradeBlue, upgradePurple, upgradeGolden, upgradeOrange) VALUES (1, 'level 1 raises', '1,1', '一阶', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100', '602001,10000,1,100');
@@ -3908,6 +3909,17 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307038, 'treasure: one o
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307039, 'treasure: no slot open', '没有空闲的宝物位', 'No treasure slot is free');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307018, 'treasure: at its top level', '已达最高等级', 'At its top level');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307036, 'treasure: not to be decomposed', '不可分解', 'Cannot be decomposed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307037, 'treasure: decomposes into', '分解可得{0}仙缘', 'Decomposes into {0} xianyuan');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307032, 'treasure: worn, not decomposed', '佩戴中的宝物不能分解', 'A worn treasure cannot be decomposed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307033, 'treasure: decompose, exp lost', '分解后宝物的经验将失去，确定分解吗？', 'The treasure''s exp will be lost. Decompose it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307034, 'treasure: decompose', '确定分解该宝物吗？', 'Decompose this treasure?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307035, 'treasure: not decomposed', '该宝物不能分解', 'This treasure cannot be decomposed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307022, 'treasure exchanged', '兑换成功', 'Exchanged');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307005, 'treasure: locked, not swallowed', '锁定的宝物不能被吞噬', 'A locked treasure cannot be swallowed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307014, 'treasure: nothing to swallow', '请选择要吞噬的宝物', 'Choose the treasures to swallow');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307015, 'treasure: exp swallowed', '吞噬获得{0}经验', 'Swallowed {0} exp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307016, 'treasure: level reached', '宝物升至{0}级', 'The treasure reached level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307017, 'treasure: exp past the limit', '吞噬的经验超出上限，多余的将失去，确定吞噬吗？', 'Exp past the limit will be lost. Swallow them?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308104, 'npc function: ghost salvation, take the team in', '带队超度', 'Lead the team in');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308106, 'ghost salvation: needs a team of two', '超度亡魂需要至少两人组队', 'Ghost salvation needs a team of two or more');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308107, 'ghost salvation: members without the mission', '{0}还没有领取超度亡魂任务', '{0} has not taken the ghost salvation mission');
@@ -3931,13 +3943,21 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7637, 'bonfire: toast co
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3066, 'bonfire: toasting', '敬酒中', 'Toasting');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3067, 'bonfire: sips left', '剩余{0}口', '{0} sips left');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302243, 'npc function: drink at the bonfire', '饮酒', 'Drink');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308057, 'companion mission: the line to the mate at the music''s half', '曲子过半了，我们配合得正好！', 'Halfway through the tune: we play well together!');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308044, 'companion mission: the music played, to hand in', '合奏完成，可以交任务了', 'The music is played: hand the mission in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308064, 'companion copy: a member without its mission', '你或同伴{0}还没有领到琴声幻境的任务', 'You or your mate {0} have not taken the mission of the copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308070, 'companion copy: needs a team', '需要与同伴组队才能进入', 'Team up with your mate to go in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308071, 'companion copy: leader only', '只有队长才能带队进入', 'Only the team leader can lead the team in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9708, 'a mission copy: go in?', '是否进入{0}？', 'Go into {0}?');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
 INSERT INTO FlowerItem (id, title, name, targetType, intimacy, charmValue, itemId, ingotShopId, flowerCount) VALUES (1, 'flower, to anyone', '鲜花', 1, 1, 1, 710001, 0, 1);
 INSERT INTO FlowerItem (id, title, name, targetType, intimacy, charmValue, itemId, ingotShopId, flowerCount) VALUES (2, 'rose, to a friend of the other sex', '玫瑰', 0, 5, 5, 710002, 0, 1);
 -- Treasure: a treasure a chat line can link (CGChatUrl, GCChatTreasureUrl).
-INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip) VALUES (1, 'treasure level 1', '玄天珠', 1, 0, 3, '蕴含玄天之力的宝珠', 'treasure_xuantian', 1, 100, 1);
+INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip, decomposeCount) VALUES (1, 'treasure level 1', '玄天珠', 1, 0, 3, '蕴含玄天之力的宝珠', 'treasure_xuantian', 1, 100, 1, 20);
+INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, treasureExpLimit, canEquip, decomposeCount) VALUES (3, 'jade level 1', '青玉佩', 1, 4, 3, '温润的青玉佩饰', 'treasure_qingyu', 3, 30, 50, 1, 5);
+INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, treasureExpLimit, canEquip, decomposeCount) VALUES (4, 'jade level 2', '青玉佩', 2, 0, 3, '温润的青玉佩饰', 'treasure_qingyu', 3, 60, 50, 1, 10);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (5, '五魁比武', 1, '全天开放的比武', 1, '-1', '00:00:00', '23:59:59', 9);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (6, '全民乱武', 1, '每晚八点开放一小时', 1, '-1', '20:00:00', '21:00:00', 20);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (8, '世界首领', 1, '全天开放的首领挑战', 1, '-1', '00:00:00', '23:59:59', 0);
@@ -3991,6 +4011,7 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLeve
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5302, 'card copy: mountain demon', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (1501, 'random copy', 15, 1001, '随机副本', 30, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2201, 'ghost salvation copy', 22, 1001, '超度亡魂', 20, 4, 3, 600, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2101, 'companion copy', 21, 1001, '琴声幻境', 20, 2, 3, 600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, senceId, name, limitTime, exitPoint) VALUES (213, 'the wedding hall: the ceremony''s steps', 213, '婚礼', 3600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (131, 'melee', 20, 33, '全民乱武', 30, 10, 0, 3600, '3200,0,5600');
 -- double it, the exp the level needs.
@@ -4010,6 +4031,31 @@ INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (2, 'day 
 INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (3, 'day 3', '605000,1', '100001,2000', '602001,5,605000,1');
 INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (4, 'day 4', '602001,3', '602001,5', '602001,5,605000,1');
 INSERT INTO SignIn (id, title, reward, accumulateRewards, vip1) VALUES (5, 'day 5', '100001,1000', '605000,2,100003,10', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (6, 'day 6', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (7, 'day 7', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (8, 'day 8', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (9, 'day 9', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (10, 'day 10', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (11, 'day 11', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (12, 'day 12', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (13, 'day 13', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (14, 'day 14', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (15, 'day 15', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (16, 'day 16', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (17, 'day 17', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (18, 'day 18', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (19, 'day 19', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (20, 'day 20', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (21, 'day 21', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (22, 'day 22', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (23, 'day 23', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (24, 'day 24', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (25, 'day 25', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (26, 'day 26', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (27, 'day 27', '605000,1', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (28, 'day 28', '602001,2', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (29, 'day 29', '100001,500', '602001,5,605000,1');
+INSERT INTO SignIn (id, title, reward, vip1) VALUES (30, 'day 30', '605000,1', '602001,5,605000,1');
 
 -- TimeReward: rewardType 1 online gifts (conditionParam: seconds online), 2 seven-day gifts (days
 -- logged in), 3 new-player gifts (seconds online), 4 level-up gifts (level); itemIdN and countN
@@ -4098,6 +4144,8 @@ INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCoun
 -- his equipment shop (NPC function CMLShop, EquipShopPanel's first tab: shopType 10, with the buy-back list): for gold.
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1901, 'equipment: sword', 10, 100001, '201001,201001,201001,201001', 800, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1902, 'equipment: clothes', 10, 100001, '203001,203001,203001,203001', 500, '0,0', '-1,0', 1, 2);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (2001, 'xianyuan: jade', 9, 100011, '3,3,3,3', 10, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (2002, 'xianyuan: heaven pearl', 9, 100011, '1,1,1,1', 50, '0,0', '-1,0', 1, 2);
 
 -- PushInfo: the local notifications PushManager sets when the game goes to the background (as the
 -- settings panel's reminders choose), each at its time of day.
@@ -4179,7 +4227,8 @@ INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetai
 -- leader of a team of two friends invite the mate; its yes gives both the mission.
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000106, '琴师', 11, '11600,0,11400', '琴瑟和鸣', 2, 2101, 1, 1, '4', '一把琴要两人合奏才动听，带上你的好友一起来吧。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000106, 11000106, '琴师', 2, 11, 180, '11600,0,11400');
-INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1801, 602, '琴瑟和鸣', '与同伴一起，在琴师处合奏一曲。', '这一曲合得好。', '与好友组队，到琴师处两人合奏一曲。', '与同伴合奏', 5, 20, 20, 602, -1, 0, 0, 0, 0, 11000106, 11000106, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '400,400,400,400', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1801, 602, '琴瑟和鸣', '与同伴一起，在琴师处合奏一曲。', '这一曲合得好。', '与好友组队，到琴师处两人合奏一曲。', '与同伴合奏', 5, 20, 20, 602, -1, 1802, 0, 0, 0, 11000106, 11000106, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '400,400,400,400', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1802, 603, '琴声幻境', '曲中有境，两人同去一探。', '幻境走完了？', '由队长带同伴进入琴声幻境。', '同入琴声幻境', 5, 24, 20, 603, 1801, 0, 1, 0, 11000106, 11000106, 2101, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '400,400,400,400', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
 -- Guide: a guide (condition an IEventType: 5 getting an item, itemId which) of GuideStep rows (a
 -- widget under UI Root, forceType 2 a forced step with the finger, textId the words).
 INSERT INTO Guide (id, title, steps, condition, itemId) VALUES (5, 'the bag, at the first pouch', '5', 5, 606101);

@@ -233,7 +233,11 @@ namespace UnityEngine
                     concrete = EngineRuntime.FindType(assetName + "Panel", type);
                 if (concrete == null) return null;
             }
-            return AddComponent(concrete, true);
+            Component added = AddComponent(concrete, true);
+            string path = m_Transform.ArtPath();
+            if (path != null && ArtCells.Disabled.Contains(path + "." + concrete.Name))
+                ((Behaviour)added).enabled = false;
+            return added;
         }
 
         // The script types that other scripts derive from.
@@ -418,6 +422,7 @@ namespace UnityEngine
         internal void CollectInChildren(Type type, bool includeInactive, List<Component> into, bool firstOnly)
         {
             if (!includeInactive && !activeInHierarchy) return;
+            m_Transform.AddArtCells();
             foreach (Component c in m_Components)
             {
                 if (!c.m_Destroyed && type.IsInstanceOfType(c))
