@@ -118,8 +118,8 @@ namespace UnityEngine
         }
 
         // Missing art that held a row of cells under this object (ArtCells): the placeholder has them,
-        // blank and named by their index (or from ArtCells.FirstNames), from the first time the code counts its children.
-        void AddArtCells()
+        // blank and named by their index (or from ArtCells.FirstNames), from the first time the code counts or looks through its children.
+        internal void AddArtCells()
         {
             if (!m_GameObject.m_Placeholder || m_ArtCellsAdded) return;
             m_ArtCellsAdded = true;
@@ -130,7 +130,7 @@ namespace UnityEngine
         }
 
         // This object's path in the missing art it belongs to (asset name first), or null.
-        string ArtPath()
+        internal string ArtPath()
         {
             string below = "";
             Transform t = this;
@@ -187,6 +187,8 @@ namespace UnityEngine
             }
             if (path != null && ArtCells.Script(path) != null)
                 go.AddComponent(ArtCells.Script(path));
+            if (path != null)
+                ArtCells.JoinChange(go, path);
             return go.m_Transform;
         }
 
