@@ -2507,6 +2507,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7042, 'flower received',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7055, 'fabao activated', '成功激活法宝：{0}', 'Fabao activated: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7062, 'world map tip: travel ready', '点击地图上的城镇即可前往', 'Tap a town on the map to travel there');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7063, 'world map tip: travel cooling', '传送冷却结束后才能再次前往', 'Travel again when the cooldown ends');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7601, 'progress text: using a quest item', '正在使用……', 'Using...');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7603, 'progress text: changing line', '正在切换线路……', 'Changing line...');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7604, 'progress text: travelling', '正在前往……', 'Travelling...');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7607, 'treasure collected', '采集藏宝成功', 'Treasure collected');
@@ -3684,6 +3685,7 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subTyp
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610022, 'gang beast grass', '灵草', '喂养帮派瑞兽，增加瑞兽经验', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610023, 'gang beast grass', '仙草', '喂养帮派瑞兽，增加瑞兽经验', 3, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606103, 'daily refresh token', '日常刷新令', '刷新一次日常任务列表', 2, 1, 1, 7, 1, 'icon_token', -1, 0, 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, useResult, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606104, 'salvation charm', '超度符', '在亡魂身旁使用，送它离去', 2, 1, 1, 9, 5, 1701, 'icon_token', -1, 0, 1, 0, 1);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (604001, 'soul rank stone', '灵兽精魄', '提升灵兽阶数的材料', 3, 1, 1, 7, 1, 'icon_soul_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (604002, 'deer soul summons', '灵鹿召唤符', '集齐十张可召唤灵鹿', 3, 1, 1, 7, 1, 'icon_soul_summon', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100017, 'card essence', '卡牌精华', '分解卡牌获得的精华', 3, 1, 17, 'icon_card_essence', 1);
@@ -4183,6 +4185,12 @@ INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetai
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000105, '超度人', 11, '13600,0,11200', '超度亡魂', 2, 2101, 1, 1, '20', '城外亡魂游荡不去，结伴来找我，我带你们去送它们一程。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000105, 11000105, '超度人', 2, 11, 180, '13600,0,11200');
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1701, 601, '超度亡魂', '亡魂不散，结伴进去送它们一程。', '亡魂都送走了？辛苦了。', '与同伴组队，由队长在超度人处带队进入，超度游荡的亡魂。', '组队超度亡魂', 5, 23, 20, 601, -1, 0, 0, 0, 11000105, 11000105, 0, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '400,400,400,400', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+-- In the copy, a holder of the mission is given the charm and shown the ghost's zone (trigger 10: mission,
+-- x,y,z in cm, the charm) and its glow (trigger 11: the ghost); the charm used there lays the ghost.
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (30001701, '亡魂', 1001, '3200,0,4000', '', 4, 2003, 1, 1, '', '');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (30001701, 30001701, '亡魂', 4, 1001, 180, '3200,0,4000');
+INSERT INTO MonsterTrigger (id, copyId, triggerResultType, resultPara, comment) VALUES (220101, 2201, 10, '1701,3200,0,3800,606104', 'the ghost''s zone and the charm');
+INSERT INTO MonsterTrigger (id, copyId, triggerResultType, resultPara, comment) VALUES (220102, 2201, 11, '30001701', 'the ghost''s glow');
 -- The companion mission (job 77, Constant jian_dan_qin_xin): the musician (NPC function 4) lets the
 -- leader of a team of two friends invite the mate; its yes gives both the mission.
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000106, '琴师', 11, '11600,0,11400', '琴瑟和鸣', 2, 2101, 1, 1, '4', '一把琴要两人合奏才动听，带上你的好友一起来吧。');

@@ -196,7 +196,7 @@ namespace GameServer
 
         /// <summary>
         /// Uses count of a bag item and applies its effect: a drug restores the hp (red) or mp (blue)
-        /// of its SkillBuff's first parameter. GCUseItemRet carries the count the client takes from
+        /// of its SkillBuff's first parameter; a quest item is the missions' to use. GCUseItemRet carries the count the client takes from
         /// the cell and the item's cooling; a refusal the game's tip.
         /// </summary>
         void Use(Session session, long itemId, int count)
@@ -206,6 +206,11 @@ namespace GameServer
             BagItem item = Find(role, itemId);
             Item row = item != null ? Config.GetItem(item.TemplateId) : null;
             SkillBuff buff = row != null ? Config.GetSkillBuff(row.useResult) : null;
+            if (row != null && row.type == (int)ItemType.MISSION)
+            {
+                Server.Area<Missions>().UseItem(session, item);
+                return;
+            }
             if (row == null || row.type != (int)ItemType.DRUGS || buff == null || count <= 0 || count > item.Count)
                 return;
             if (row.level > role.Level)

@@ -13,7 +13,8 @@
 // by their ratios; the day's reward (Exp dailyTaskGift) once enough are done. A gang member is
 // offered the gang circle's missions (classify 7) in turn (CGAskGangCircleMissionId), the offered one
 // taken and, handed in, followed by the next. Ghost salvation (CGChaoDuEnterCopy): the leader of a
-// team whose members all hold its mission takes them into its copy. The companion mission
+// team whose members all hold its mission takes them into its copy, where each is given the charm
+// (CGUseItem) that, used at the ghost, does the mission. The companion mission
 // (CGJDQXInvate): the leader of a team of two friends invites the mate, whose yes gives both; at
 // its music's half the client sends the mate a line (CGJDQXPersonalChat), the music played to the
 // end (CGBreakMusic) does the music mission, and the leader takes the two, both
@@ -62,6 +63,7 @@ namespace GameServer
         const int IngotsShort = 500338;
         const int GoldQuality = 2, TopQuality = 5;  // CGDailyRefreshMissionQuality's type, the quality it gives
         const int ChaoDuNoTeam = 308106, ChaoDuNotLeader = 500227, ChaoDuNoMission = 308107;
+        const int ZoneTrigger = 10, GlowTrigger = 11;   // MonsterTriggerManager's zone with an item, its NPC's glow
         const int CompanionTaken = 308007, CompanionNoTeam = 308008, CompanionNotLeader = 308009, CompanionNotTwo = 308010;
         const int CompanionNoFriend = 308030, CompanionRefused = 308052;
         const int CopyNoTeam = 308070, CopyNotLeader = 308071, CopyNoMission = 308064;
@@ -320,6 +322,60 @@ namespace GameServer
             session.Send(ret);
             if (ret.RetCode == 0)
                 CarryIn(members, activity);
+        }
+
+        // In the ghost salvation's copy, a holder of its mission is shown the copy's triggers
+        // (MonsterTrigger: the ghost's zone, its glow) and given the charm the zone asks for.
+        public override void EnterScene(Session session)
+        {
+            Role role = session.Role;
+            if (ChaoDuHeld(role) == null)
+                return;
+            foreach (MonsterTrigger row in MonsterTrigger.m_dicValues.Values)
+                if (row.copyId == role.Copy.Row.id)
+                {
+                    int[] para = DConfig.GetIntArray(row.resultPara);
+                    GCOneTriggerActive trigger = new GCOneTriggerActive();
+                    trigger.TriggerType = row.triggerResultType;
+                    foreach (int p in para)
+                        trigger.AddParaList(p);
+                    trigger.CheckProfession = row.isProfession;
+                    session.Send(trigger);
+                    if (row.triggerResultType == ZoneTrigger && Bag.Count(role, para[4]) == 0)
+                        Server.Area<Bag>().GiveItem(session, para[4], 1);
+                }
+        }
+
+        // The ghost salvation's mission the role holds under way, in its copy; else null.
+        static RoleMission ChaoDuHeld(Role role)
+        {
+            int[] chaoDu = Config.GetConstant("chao_du").constant7;
+            if (role.Copy == null || role.Missions == null || role.SceneId != role.Copy.Row.senceId
+                || role.Copy.Row.id != Config.GetCommonActivityReference(chaoDu[1]).copyID)
+                return null;
+            return role.Missions.Find(m => m.Id >= chaoDu[2] && m.Id <= chaoDu[7] && m.State == (int)Enum_taskState.MS_CONTINUE);
+        }
+
+        /// <summary>
+        /// A quest item used (Bag hands it on): the ghost salvation's charm, used in its copy by a
+        /// holder of its mission, lays the ghost (GCChaoDuUseItemRet: the zone and the glow gone)
+        /// and does the mission.
+        /// </summary>
+        public void UseItem(Session session, BagItem item)
+        {
+            RoleMission mission = ChaoDuHeld(session.Role);
+            Item row = Config.GetItem(item.TemplateId);
+            if (mission == null || row.subType != (int)MissionType.ChaoDu || row.useResult != mission.Id)
+                return;
+            GCChaoDuUseItemRet ret = new GCChaoDuUseItemRet();
+            ret.ItemId = item.TemplateId;
+            ret.TriggerId = mission.Id;
+            foreach (MonsterTrigger trigger in MonsterTrigger.m_dicValues.Values)
+                if (trigger.copyId == session.Role.Copy.Row.id && trigger.triggerResultType == GlowTrigger)
+                    ret.NpcId = DConfig.GetIntArray(trigger.resultPara)[0];
+            Server.Area<Bag>().TakeItem(session, item.ItemId, 1);
+            session.Send(ret);
+            Count(session, mission, Config.GetMissionBase(mission.Id), 1, false);
         }
 
         // The companion's copy: the leader of its team of two, both holding its copy mission (of the

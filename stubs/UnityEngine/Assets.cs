@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Text;
 
 namespace UnityEngine
@@ -156,6 +157,10 @@ namespace UnityEngine
                 Type script = EngineRuntime.FindType(assetName, typeof(MonoBehaviour));
                 if (script != null && !script.IsAbstract)
                     go.GetComponent(script);
+                // One that the hero's walking in tells (OnTriggerEnter) sits on the trigger its prefab
+                // held: a unit box (MissionTrigger's zone).
+                if (script != null && script.GetMethod("OnTriggerEnter", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null)
+                    go.AddComponent<BoxCollider>().isTrigger = true;
                 if (typeof(Component).IsAssignableFrom(type))
                     return go.GetComponent(type);
                 return go;

@@ -378,7 +378,8 @@ public class MissionTests
 
     // Job 78: the salvation master (Constant chao_du) gives the ghost mission; to the leader of a
     // team of two he offers to take it in, refused naming the mate who lacks the mission; once both
-    // hold it, the team is carried into the copy, and the hero leaves it for the city again.
+    // hold it, the team is carried into the copy, where the charm used at the ghost does it; the
+    // hero leaves for the city and hands it in to the master.
     [Fact]
     public void TheSalvationMasterTakesATeamHoldingTheGhostMissionIntoItsCopy()
     {
@@ -424,8 +425,40 @@ public class MissionTests
             Ask(Master);
             Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == copy.senceId && role.Copy != null, 15f));
             Assert.Equal(copy.senceId, m_game.Server.Game.SessionOf(mate.PlayerId).Role.SceneId);
+
+            // There the hero holds the charm; walked (the joystick) into the ghost's zone, its cell
+            // pops up, and used, the ghost is laid and the mission done.
+            int[] zone = DConfig.GetIntArray(MonsterTrigger.m_dicValues.Values.First(t => t.copyId == copy.id && t.triggerResultType == 10).resultPara);
+            Assert.True(m_game.RunUntil(() => Bag.Count(role, zone[4]) == 1 && QuestManager.Instance.TriggerObjDic.ContainsKey(ghost.id), 5f));
+            Vector3 ghostAt = new Vector3(zone[1], zone[2], zone[3]) / 100f;
+            for (int i = 0; i < 20 && BagTipsManager.Instance.missionCellTipsObj == null; i++)
+            {
+                Vector3 to = ghostAt - PersonControl.Instance.transform.position;
+                m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "stick {0} {1} 0.2", to.x, to.z));
+                m_game.Player.Run(0.3f);
+            }
+            Assert.True(m_game.RunUntil(() => BagTipsManager.Instance.missionCellTipsObj != null, 3f));
+            Transform cell = BagTipsManager.Instance.missionCellTipsObj.transform;
+            Assert.Equal(Config.GetItem(zone[4]).name, cell.Find("Label").GetComponent<UILabel>().text);
+            string path = "";
+            for (Transform at = cell; at != null; at = at.parent)
+                path = "/" + at.name + path;
+            m_game.Player.Run(0.1f); // the cell's Start joins its click
+            m_game.Command("click " + path);
+            Assert.True(m_game.RunUntil(() => role.Missions.Exists(m => m.Id == ghost.id && m.State == (int)Enum_taskState.MS_COMPLETE)
+                && Bag.Count(role, zone[4]) == 0 && !QuestManager.Instance.TriggerObjDic.ContainsKey(ghost.id), 5f));
             ToGSCopyFunctions.LeaveCopy();
             Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == city && role.Copy == null, 15f));
+
+            // Handed in to the master for its gold.
+            int gold = role.Gold;
+            MissionTab();
+            System.Func<string> item = () => Tracker + "/" + QuestManager.Instance.MissionObjDic[ghost.id].name;
+            Assert.True(m_game.RunUntil(() => Find(item() + "/Btn") != null, 5f));
+            m_game.Player.Run(0.1f);
+            m_game.Command("click " + item() + "/Btn");
+            Assert.True(m_game.RunUntil(() => Text(Detail + "/MissionInfo/MissionButton/Label") == Config.GetDictionary(9710)._CN, 15f));
+            Assert.True(m_game.RunUntil(() => Gold(gold + 800) && role.DoneMissions.Contains(ghost.id), 6f));
         }
         finally
         {
