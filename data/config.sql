@@ -2391,7 +2391,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, c
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant4, constant7) VALUES ('gang_daily_fight', 'gang daily guard: the hour the groups show, the gather sync (s), its scene', 'gang', 0, 0, 5, '0');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('sweep_copy', 'sweep: the level, the token, its count and its price in bound ingots', 'copy', 1, 30, '607001,1,10');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_goods', 'recharge goods (the stand-in server''s list): names, prices in yuan', 'charge', 0, '60元宝,300元宝,980元宝', '6,30,98');
-INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_feedback', 'charge activities (the stand-in server''s list): names and descriptions, types (tiers: TimeReward rewardType 100 + type)', 'charge', 0, '累计充值,活动期间累计充值达到档位即可领取奖励|每日充值,每天充值达到档位即可领取奖励|首充团购,全服首充人数达标后充值达到档位即可领取奖励|豪侠会,全服VIP人数达标后按自己的VIP领取奖励|充值返利,购买返利后充值达到档位即可领取奖励', '1,3,2,6,9');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_feedback', 'charge activities (the stand-in server''s list): names and descriptions, types (tiers: TimeReward rewardType 100 + type)', 'charge', 0, '累计充值,活动期间累计充值达到档位即可领取奖励|每日充值,每天充值达到档位即可领取奖励|首充团购,全服首充人数达标后充值达到档位即可领取奖励|豪侠会,全服VIP人数达标后按自己的VIP领取奖励|充值返利,购买返利后充值达到档位即可领取奖励|月卡,购买后每天可领取元宝', '1,3,2,6,9,8');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('charge_act_info', 'charge activities'' types (ChargeDataModel): the month card, the rebate, the login reward', 'charge', 0, '8,9,10');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('examination_open_level', 'growth guide opens at level', 'examination', 1, 20);
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant7) VALUES ('card_group_type', 'card groups: open levels of the group types, the shop refresh ingot type and count', 'card', 1, 2, 20, '45,50,55,60,65');
@@ -3349,6 +3349,9 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6869, 'heroes club: too 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3072, 'rebate: a tier', '充值{0}元返', 'Charge {0} yuan, get ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3073, 'rebate: bought', '已购买返利：{0}次', 'Rebates bought: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3075, 'rebate: go and buy', '前往购买', 'Buy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3068, 'card: not bought', '未购买', 'Not bought');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3069, 'card: days left', '剩余天数：', 'Days left: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3074, 'card: its name by its days', '{0}天卡', '{0}-day card');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7400, 'charge activity time', '活动时间：{0} 至 {1}', 'From {0} to {1}');
 -- Dictionary: the auction house (AuctionPanel, AuctionPutOnPanel, AuctionItem, AuctionManager).
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4022, 'put on sale', '上架成功', 'On sale');
@@ -4013,6 +4016,8 @@ INSERT INTO TimeReward (id, title, rewardType, conditionType, rewardProperty, co
 INSERT INTO TimeReward (id, title, rewardType, conditionType, rewardProperty, conditionParam, itemId1, count1) VALUES (6604, 'two roles at VIP 2, own VIP 3', 106, 2, 2, 3, '501001,501001,501001,501001', '6,6,6,6');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (6901, 'rebate: charged 6 yuan', 109, 6, '501001,501001,501001,501001', '4,4,4,4');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (6902, 'rebate: charged 30 yuan', 109, 30, '501002,501002,501002,501002', '8,8,8,8');
+INSERT INTO TimeReward (id, title, rewardType, rewardProperty, conditionType, conditionParam) VALUES (6801, 'card: 30 yuan, 30 days, 100 ingots a day', 108, 30, 100, 30);
+INSERT INTO TimeReward (id, title, rewardType, rewardProperty, conditionType, conditionParam) VALUES (6802, 'card: 98 yuan, 90 days, 120 ingots a day', 108, 90, 120, 98);
 
 -- GiftCard: the gift codes (name) and the item each gives; a role takes one gift of each type.
 INSERT INTO GiftCard (id, title, type, name, itemid) VALUES (1, 'starter code', 'starter', 'NEWHERO', 605000);

@@ -9,7 +9,9 @@
 // the first-charge group's tiers also rewardProperty, the roles in the game that made a first charge;
 // the heroes club's tiers conditionType a VIP level, rewardProperty the roles in the game at it, and
 // conditionParam the role's own VIP level instead of yuan; the rebate (Constant charge_act_info's
-// second id, ChargeRebatePanel) is bought by payment, then each tier's yuan paid gives its reward).
+// second id, ChargeRebatePanel) is bought by payment, then each tier's yuan paid gives its reward;
+// the cards (its first id, ChargeCardPanel), each a tier of conditionParam yuan, rewardProperty days
+// and conditionType ingots a day, are bought by payment, then give their ingots once a day).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -34,6 +36,8 @@ namespace GameServer
         public Dictionary<int, DateTime> ChargeTiersTaken = new Dictionary<int, DateTime>();
         // The rebates bought (ChargeDataModel.buyRebateNum): only payment buys one.
         public int RebatesBought;
+        // The cards paid for (TimeReward id) and the day each ends: only payment buys one.
+        public Dictionary<int, DateTime> ChargeCards = new Dictionary<int, DateTime>();
     }
 
     public class Charge : Area
@@ -50,6 +54,8 @@ namespace GameServer
         const int Group = (int)Enum_ReCharge_Type.First_Charge_Group;
         // The heroes club (ChargeHaoXiaPanel): its tiers grouped by the VIP level and the roles at it they wait for.
         const int Club = (int)Enum_ReCharge_Type.Heroes_Club;
+        // Dictionary text: a card's name by its days.
+        const int CardName = 3074;
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -169,10 +175,25 @@ namespace GameServer
             return Config.GetConstant("charge_act_info").constant7[1];
         }
 
+        // The cards' activity type, as ChargeDataModel reads it.
+        static int Card()
+        {
+            return Config.GetConstant("charge_act_info").constant7[0];
+        }
+
+        // The days left of a card the role paid for.
+        static int CardDays(Role role, TimeReward tier)
+        {
+            DateTime end;
+            return role.ChargeCards.TryGetValue(tier.id, out end) ? Math.Max((end - DateTime.Today).Days, 0) : 0;
+        }
+
         bool Reached(Role role, int type, TimeReward tier)
         {
             if (type == Rebate() && role.RebatesBought == 0)
                 return false;
+            if (type == Card())
+                return CardDays(role, tier) > 0;
             if (type == Club)
                 return role.VipLevel >= tier.conditionParam && Vips(tier.conditionType) >= tier.rewardProperty;
             return Charged(role, type) >= tier.conditionParam && (type != Group || FirstCharges() >= tier.rewardProperty);
@@ -181,7 +202,7 @@ namespace GameServer
         static bool Taken(Role role, int type, TimeReward tier)
         {
             DateTime day;
-            return role.ChargeTiersTaken.TryGetValue(tier.id, out day) && (type != Daily || day == DateTime.Today);
+            return role.ChargeTiersTaken.TryGetValue(tier.id, out day) && (type != Daily && type != Card() || day == DateTime.Today);
         }
 
         // The activities, this week's (seconds since 1970 as the client counts them), and whether a reached tier waits.
@@ -241,7 +262,7 @@ namespace GameServer
                     tier.AddConditionType(Enum_Condition.Condition_FirstCharge_Count);
                     tier.AddConditionTarget(rows[i].rewardProperty);
                 }
-                if (type != Club)
+                if (type != Club && type != Card())
                 {
                     tier.AddConditionType(Enum_Condition.Condition_Ingot_Count);
                     tier.AddConditionTarget(rows[i].conditionParam);
@@ -269,6 +290,16 @@ namespace GameServer
                     tier.RewardState = Taken(role, type, rows[i]) ? 1 : Reached(role, type, rows[i]) ? 0 : -1;
                     tier.Payment = rows[i].conditionParam;
                 }
+                // A card's, as CardItem reads it: MyInfo the days left, RewardState 1 today's ingots
+                // wait; Payment the yuan, RepeatReceive the ingots a day, Describe its name.
+                if (type == Card())
+                {
+                    tier.RewardState = Reached(role, type, rows[i]) && !Taken(role, type, rows[i]) ? 1 : 0;
+                    tier.MyInfo = CardDays(role, rows[i]);
+                    tier.Payment = rows[i].conditionParam;
+                    tier.RepeatReceive = rows[i].conditionType;
+                    tier.Describe = string.Format(Config.GetDictionary(CardName)._CN, rows[i].rewardProperty);
+                }
                 list.Add(tier);
             }
             return list;
@@ -283,7 +314,9 @@ namespace GameServer
                 return NothingPaid;
             if (Taken(role, type, rows[sort]))
                 return NetModuleError.VIP_REWARD_REPEAT_ERROR;
-            if (!Give(session, Items(rows[sort], role)))
+            if (type == Card())
+                Server.Area<Bag>().GiveMoney(session, ItemDef.VirtualType.INGOT, rows[sort].conditionType);
+            else if (!Give(session, Items(rows[sort], role)))
                 return BagFull;
             role.ChargeTiersTaken[rows[sort].id] = DateTime.Today;
             return 0;

@@ -30,6 +30,7 @@ namespace UnityEngine
             { "ChargeExtroInfoItem/Info/Rewards", 4 },  // a charge activity tier's reward cells (ChargeExotroActivityItem)
             { "ChargeHaoXiaItem/Info/Rewards", 2 },     // a heroes club group's tiers (ChargeHaoXiaItem)
             { "ChargeRebateExoInfo/Info/Rewards", 2 },  // a rebate tier's reward cells (ChargeRebateItem)
+            { "ChargeCardPanel/Cards", 2 },     // the cards (ChargeCardPanel's CardItem), as many as the config's
             { "ActivityExtroInfoItem/Info/Rewards", 4 },    // a wonderful activity goal's reward cells (ActivityExtroInfoItem)
             { "BossheadInMain/1_HPBar", 5 },        // the boss bar's five segments, a fifth of the hp each (BossHeadInMain)
             { "RandSubPanel/TopThree/Normal", 3 },          // a board's top three (RandSubPanel's RandTopN, ranks 1-3)
@@ -59,6 +60,12 @@ namespace UnityEngine
             { "ChannelBlockPanel/4_BlockPanel/*", 1 },  // the channels, none blocked (ChannelBlockPanel.Start clicks off the blocked)
         };
 
+        // The objects the art held with their toggle in a radio group (its number): a toggle asked of one has it.
+        internal static readonly Dictionary<string, int> Groups = new Dictionary<string, int>
+        {
+            { "ChargeItem", 21 },   // the charge activities' tabs, one shown at a time (ChargeItem hides its panel when switched off)
+        };
+
         // The objects the art held with a script that nothing adds: a placeholder made for one carries it.
         internal static readonly Dictionary<string, string> Scripts = new Dictionary<string, string>
         {
@@ -81,6 +88,12 @@ namespace UnityEngine
         internal static bool StartsOn(string path)
         {
             return Find(ToggledOn, path) > 0;
+        }
+
+        /// <summary>The radio group of the toggle the art held on the object at this path, 0 for none.</summary>
+        internal static int Group(string path)
+        {
+            return path != null ? Find(Groups, path) : 0;
         }
 
         /// <summary>The script the art held on the object at this path, or null.</summary>

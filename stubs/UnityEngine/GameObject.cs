@@ -233,7 +233,11 @@ namespace UnityEngine
                     concrete = EngineRuntime.FindType(assetName + "Panel", type);
                 if (concrete == null) return null;
             }
-            return AddComponent(concrete, true);
+            Component made = AddComponent(concrete, true);
+            // A toggle the art held in a radio group has its number (ArtCells.Groups).
+            if (concrete.Name == "UIToggle" && ArtCells.Group(m_Transform.ArtPath()) != 0)
+                concrete.GetField("group").SetValue(made, ArtCells.Group(m_Transform.ArtPath()));
+            return made;
         }
 
         // The script types that other scripts derive from.

@@ -130,7 +130,7 @@ namespace UnityEngine
         }
 
         // This object's path in the missing art it belongs to (asset name first), or null.
-        string ArtPath()
+        internal string ArtPath()
         {
             string below = "";
             Transform t = this;

@@ -74,6 +74,7 @@ public class ShopTests : IDisposable
         {
             Hero.Role.ChargedTotal = Hero.Role.ChargedToday = 0;
             Hero.Role.ChargeTiersTaken.Clear();
+            Hero.Role.ChargeCards.Clear();
             if (Bag.Count(Hero.Role, Material) > m_stones)
                 m_game.Server.Game.Area<Bag>().TakeItem(Hero, Material, Bag.Count(Hero.Role, Material) - m_stones);
         }
@@ -801,6 +802,45 @@ public class ShopTests : IDisposable
         {
             lock (m_game.Server.Game)
                 Hero.Role.RebatesBought = 0;
+        }
+    }
+
+    // The cards (Constant charge_act_info's first type), their tab alone shown: not bought, each
+    // offers the recharge; one paid for (the test sets it, as payment would) shows its days left and
+    // gives its ingots once a day.
+    [Fact]
+    public void CardGivesItsIngotsOnceADay()
+    {
+        const string tabs = Acts + "/RechargeSelect/ScrollView/ScrollGrid/";
+        const string cards = Acts + "/ChargeCardPanel(Clone)/Cards/";
+        ClickFunction("f_ChargeActBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(tabs + "8") != null));
+        Click(tabs + "1", 1f);
+        Click(tabs + "8", 1f);
+        Assert.Null(GameObject.Find(Tiers + "A "));
+        Assert.Equal(Dictionary(3074, 30), Text(cards + "0/Name"));
+        Assert.Equal(Dictionary(3074, 90), Text(cards + "1/Name"));
+        Assert.Equal("120", Text(cards + "1/Ingot"));
+        Assert.Equal(Dictionary(3068), Text(cards + "0/DayRemain"));
+        Click(cards + "0/BtnBuy", 1f);
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Goods) != null));
+        Assert.Null(GameObject.Find(Acts));
+        Click(Vip + "/0_CloseBtn");
+
+        lock (m_game.Server.Game)
+            Hero.Role.ChargeCards[6801] = DateTime.Today.AddDays(30);
+        ClickFunction("f_ChargeActBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(tabs + "8") != null));
+        Click(tabs + "8", 1f);
+        Assert.Equal(Dictionary(3069) + "30", Text(cards + "0/DayRemain"));
+        Assert.Equal(Dictionary(3068), Text(cards + "1/DayRemain"));
+        Click(cards + "0/BtnCollect", 1f);
+        Assert.Equal(100, Hero.Role.BankMoney);
+        Assert.False(GameObject.Find(cards + "0/BtnCollect").GetComponent<UIImageButton>().isEnabled);
+        lock (m_game.Server.Game)
+        {
+            Assert.Equal(NetModuleError.VIP_REWARD_REPEAT_ERROR, m_game.Server.Game.Area<Charge>().TierReward(Hero, 8, 0));
+            Assert.Equal(5002, m_game.Server.Game.Area<Charge>().TierReward(Hero, 8, 1));
         }
     }
 
