@@ -3336,6 +3336,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5006, 'go to recharge', 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7335, 'goods not for sale now', '{0}暂时不能购买', '{0} cannot be bought now');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302255, 'NPC function: equipment shop', '装备商店', 'Equipment shop');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302256, 'NPC function: honour exchange', '荣誉兑换', 'Honour exchange');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302248, 'NPC function: gold equipment shop', '金装商店', 'Gold equipment shop');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302249, 'NPC function: score shop', '积分商店', 'Score shop');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7321, 'charge activity: in all', '累计充值{0}元', 'Charge {0} yuan in all');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7325, 'charge activity: today', '今日充值{0}元', 'Charge {0} yuan today');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7323, 'charge activity: first charges', '全服{0}人首充后，', 'Once {0} roles made a first charge, ');
@@ -3550,6 +3552,7 @@ INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100002, 'ingots', '元宝', '充值获得的货币', 4, 1, 2, 'icon_ingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100008, 'equipment essence', '装备精华', '熔炼装备获得的精华', 3, 1, 8, 'icon_essence', 1);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100015, 'bet score', '竞猜积分', '帮派战竞猜获得的积分', 3, 1, 15, 'icon_score', 1);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 100001, 100, 1, 1, 99);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201001, 'weapon', '青锋剑', '一把锋利的长剑', 2, 2, 1, '武器', 2, 0, 0, 'icon_sword', 100008, 10, 1, 1, '通用');
@@ -3567,6 +3570,7 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, typ
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702005, 'wash stone', '洗练石', '重洗装备的随机属性', 2, 1, 1, '材料', 7, 1, 999, 'icon_wash', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702006, 'lock stone', '锁定石', '洗练时锁定一条属性', 3, 1, 1, '材料', 7, 1, 999, 'icon_lock', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702010, 'honour token', '荣誉令', '可在军需官处兑换装备', 3, 1, 1, '兑换', 7, 1, 999, 'icon_token', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (709001, 'gold equipment token', '金装令', '可在军需官处换取金装', 4, 1, 1, '兑换', 7, 1, 999, 'icon_token', -1, 0, 1, 1, 999);
 
 -- Equip: the bag's equipment (id the Item's). resid 0: no model of its own (the class's default
 -- look). property1 is attribute type, flag, value (7 physical attack, 9 physical defence). The
@@ -3942,7 +3946,7 @@ INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) V
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1102, 11000002, '老者', 2, 11, 180, '12400,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, brushTime, npcOri, para1, para2) VALUES (1103, 31000001, '藏宝箱', 5, 11, 60, 0, '12600,0,12700', '602001,2');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, brushTime, npcOri, para1, para2) VALUES (1105, 31000002, '战意丹', 3, 11, 60, 0, '11800,0,13600', '5101');
-INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000003, '军需官', 11, '12800,0,13800', '荣誉兑换', 2, 2101, 1, 1, '60,59', '攒够了荣誉令，就来我这里换装备。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000003, '军需官', 11, '12800,0,13800', '荣誉兑换', 2, 2101, 1, 1, '60,59,42,49', '攒够了荣誉令，就来我这里换装备。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1104, 11000003, '军需官', 2, 11, 180, '12800,0,13800');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat, copyId) VALUES (11001501, '秘境使者', 11, '12000,0,12800', '随机副本', 2, 2001, 1, 1, '3', '秘境就在眼前，敢不敢进去看看？', 1501);
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11001501, 11001501, '秘境使者', 2, 11, 180, '12000,0,12800');
@@ -4079,6 +4083,10 @@ INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCoun
 -- his equipment shop (NPC function CMLShop, EquipShopPanel's first tab: shopType 10, with the buy-back list): for gold.
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1901, 'equipment: sword', 10, 100001, '201001,201001,201001,201001', 800, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1902, 'equipment: clothes', 10, 100001, '203001,203001,203001,203001', 500, '0,0', '-1,0', 1, 2);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1501, 'gold equipment: sword', 15, 709001, '201001,201001,201001,201001', 5, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1502, 'gold equipment: shoes', 15, 709001, '204001,204001,204001,204001', 3, '0,0', '-1,0', 1, 2);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1601, 'score: horn', 16, 100015, '605000,605000,605000,605000', 30, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1602, 'score: blue drug', 16, 100015, '501002,501002,501002,501002', 10, '0,0', '-1,0', 1, 2);
 
 -- PushInfo: the local notifications PushManager sets when the game goes to the background (as the
 -- settings panel's reminders choose), each at its time of day.

@@ -5,7 +5,8 @@
 // (CGBuySaleItem, GCRetBuySaleItemShop the list); and the ingot mall from the YuanbaoShop rows
 // (CGAskIngotShopItem: what was bought of each limited row; CGBuyIngotShopItem: the row's price in
 // ingots, or bound ingots first); the RMB bags' state (CGAskRmbBagBuyState), which only payment
-// changes.
+// changes. The score shops' currencies that only their activities give (the gang war's bet score, the
+// arena's money, the souls' essence) are kept here, pushed as the client reads them.
 using System;
 using System.Collections.Generic;
 using ItemDef;
@@ -23,6 +24,8 @@ namespace GameServer
         public int RmbBagsBought;
         // The cells the role sold, the oldest first, ShopManager.BuyBackItemCount at most.
         public List<BagItem> BuyBack = new List<BagItem>();
+        // The score shops' currencies by their VirtualType (BETINTEGRAL, ARENAMONEY, SOULESSENCE).
+        public Dictionary<VirtualType, int> Scores = new Dictionary<VirtualType, int>();
     }
 
     public class Shops : Area
@@ -98,6 +101,9 @@ namespace GameServer
             Item row = Config.GetItem(itemId);
             if (row == null)
                 return 0;
+            int score;
+            if (row.type == (int)ItemType.VIRTUAL && ScoreFlags.ContainsKey((VirtualType)row.subType))
+                return role.Scores.TryGetValue((VirtualType)row.subType, out score) ? score : 0;
             if (row.type == (int)ItemType.VIRTUAL)
                 return Bag.Money(role, (VirtualType)row.subType);
             return Bag.Count(role, itemId);
@@ -134,10 +140,29 @@ namespace GameServer
             if (count <= 0)
                 return;
             Item row = Config.GetItem(itemId);
-            if (row.type == (int)ItemType.VIRTUAL)
+            if (row.type == (int)ItemType.VIRTUAL && ScoreFlags.ContainsKey((VirtualType)row.subType))
+                SetScore(session, (VirtualType)row.subType, Have(session.Role, itemId) - count);
+            else if (row.type == (int)ItemType.VIRTUAL)
                 Server.Area<Bag>().TakeMoney(session, (VirtualType)row.subType, count);
             else
                 Server.Area<Bag>().TakeItem(session, itemId, count);
+        }
+
+        // The score shops' currencies and the attributes the client reads them by.
+        static readonly Dictionary<VirtualType, AttributeDef.AttrCurFlag> ScoreFlags = new Dictionary<VirtualType, AttributeDef.AttrCurFlag>
+        {
+            { VirtualType.BETINTEGRAL, AttributeDef.AttrCurFlag.CURBETINTEGRAL },
+            { VirtualType.ARENAMONEY, AttributeDef.AttrCurFlag.CURARENAMONEY },
+            { VirtualType.SOULESSENCE, AttributeDef.AttrCurFlag.CURSOULESSENCE },
+        };
+
+        /// <summary>Sets a score shop's currency (what its activity gave) and pushes it.</summary>
+        public void SetScore(Session session, VirtualType type, int value)
+        {
+            session.Role.Scores[type] = value;
+            GCUpdatePlayerCurInfo cur = new GCUpdatePlayerCurInfo();
+            cur.AddNewInfo(GmCommands.Attr((int)ScoreFlags[type], value));
+            session.Send(cur);
         }
 
         // The period a limited row's count runs in (LimitBuyType 1 for ever, 2 a month, 3 a week, 4 a day).

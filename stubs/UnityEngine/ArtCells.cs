@@ -69,7 +69,8 @@ namespace UnityEngine
         // The objects the art held with a script that nothing adds: a placeholder made for one carries it.
         internal static readonly Dictionary<string, string> Scripts = new Dictionary<string, string>
         {
-            { "WuYinShiAndEquipShop/EquipShopPanel/6_ShopCellPanel/9910", "HelpTipsBtn" },  // the shop's help tip, its Dictionary id the name (EquipShopPanel.ShopTipsIndex)
+            { "WuYinShiAndEquipShop/EquipShopPanel/6_ShopCellPanel/9910", "HelpTipsBtn" },
+            { "GoldEquipExchangePanel", "GoldEquipShop" },  // the gold equipment shop (Panels.GoldEquipShopPanel)  // the shop's help tip, its Dictionary id the name (EquipShopPanel.ShopTipsIndex)
         };
 
         /// <summary>The cells the art held under the object at this path (asset name first), 0 for none.</summary>

@@ -152,8 +152,8 @@ namespace UnityEngine
                 go.m_Placeholder = true;
                 go.m_ArtName = assetName;
                 // A prefab named after a script of the game carries it, asked for or not (TeamPanel
-                // instantiates TeamPublishPanel and never asks).
-                Type script = EngineRuntime.FindType(assetName, typeof(MonoBehaviour));
+                // instantiates TeamPublishPanel and never asks), or the one ArtCells.Scripts names for it.
+                Type script = EngineRuntime.FindType(ArtCells.Script(assetName) ?? assetName, typeof(MonoBehaviour));
                 if (script != null && !script.IsAbstract)
                     go.GetComponent(script);
                 if (typeof(Component).IsAssignableFrom(type))

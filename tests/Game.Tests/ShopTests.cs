@@ -35,6 +35,8 @@ public class ShopTests : IDisposable
     const string ExchangeCells = Exchange + "/EquipExchange/6_ShopCellPanel/0_ShopCellList/";
     const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
     const string EquipShop = "/UI Root/Camera/StretchObj/WuYinShiAndEquipShop(Clone)";
+    const string GoldShop = "/UI Root/Camera/StretchObj/GoldEquipExchangePanel(Clone)";
+    const string ScoreShop = "/UI Root/Camera/StretchObj/ScoreShopPanel(Clone)";
     const string Acts = "/UI Root/Camera/StretchObj/ChargeFeedbackPanel(Clone)";
     const string Tiers = Acts + "/ChargeInfoPanel(Clone)/ExtroInfo/ScrollView/ScrollGrid/";
     const int Token = 702010, Sword = 201001, Clothes = 203001;
@@ -55,7 +57,7 @@ public class ShopTests : IDisposable
 
     public void Dispose()
     {
-        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose", Vip + "/0_CloseBtn", FirstCharge + "/0_Bg/CloseBtn", PutOn + "/2_BtnClose", AuctionHouse + "/2_BtnClose", Exchange + "/2_BtnClose", Title + "/BtnClose", Acts + "/0_Bg/CloseBtn", EquipShop + "/2_BtnClose" })
+        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose", Vip + "/0_CloseBtn", FirstCharge + "/0_Bg/CloseBtn", PutOn + "/2_BtnClose", AuctionHouse + "/2_BtnClose", Exchange + "/2_BtnClose", Title + "/BtnClose", Acts + "/0_Bg/CloseBtn", EquipShop + "/2_BtnClose", GoldShop + "/2_BtnClose", ScoreShop + "/2_BtnClose" })
             if (GameObject.Find(panel) != null)
                 Click(panel);
         BagTipsManager.Instance.OnDestoryTipsObj();
@@ -638,6 +640,87 @@ public class ShopTests : IDisposable
             m_game.Server.Game.Area<Bag>().TakeItem(Hero, Token, 5);
         }
         m_game.Player.Run(0.5f);
+    }
+
+    // The bag holds this many of the item: the GM command gives, the test's call takes the rest.
+    void ItemsTo(int templateId, int count)
+    {
+        if (Bag.Count(Hero.Role, templateId) < count)
+            m_game.Gm("giveitem " + templateId + " " + (count - Bag.Count(Hero.Role, templateId)));
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Bag>().TakeItem(Hero, templateId, Bag.Count(Hero.Role, templateId) - count);
+        m_game.Player.Run(0.5f);
+    }
+
+    // The quartermaster's gold equipment shop (NPC function GoldEquipShop): its list (the first
+    // toggle) for gold equipment tokens; too few show the game's tip, and a good bought takes them.
+    [Fact]
+    public void GoldEquipmentShopSellsForTokens()
+    {
+        const string cells = GoldShop + "/6_ShopCellPanel/0_ShopCellList/";
+        const int GoldToken = 709001, Shoes = 204001;
+        int shoes = Bag.Count(Hero.Role, Shoes);
+        ItemsTo(GoldToken, 4);
+        MainPanelShown();
+        Approach("/_6_NPC/NPC_Friend/军需官");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90002 /FunctionBtn/Label: " + Dictionary(302248))));
+        m_game.Player.Run(0.1f); // the button's Start joins its click
+        Click(Title + "/Grid/90002 /FunctionBtn", 1f);
+        Click(GoldShop + "/Toggle/0");
+        Assert.Equal(Config.GetItem(Sword).name, Text(cells + "0/2_NameLabel"));
+        Assert.Equal("5", Text(cells + "0/PriceLabel/3_MoneyLabel"));
+        Assert.Equal(Config.GetItem(Shoes).name, Text(cells + "1/2_NameLabel"));
+        Assert.Equal("4", Text(GoldShop + "/6_ShopCellPanel/7_QtlLabel"));
+
+        Click(cells + "0");
+        Click(Count + "/BtnOk");
+        Assert.True(GameFixture.Shows(string.Format(Config.GetDictionary(9743)._CN + Config.GetItem(GoldToken).name, 5)));
+        Click(Count + "/BtnNo");
+        Assert.Equal(4, Bag.Count(Hero.Role, GoldToken));
+
+        Click(cells + "1");
+        Click(Count + "/BtnOk", 1.5f);
+        Assert.Equal(shoes + 1, Bag.Count(Hero.Role, Shoes));
+        Assert.Equal(1, Bag.Count(Hero.Role, GoldToken));
+        Assert.True(m_game.RunUntil(() => Text(GoldShop + "/6_ShopCellPanel/7_QtlLabel") == "1"));
+        // An offer to wear the shoes is declined; the bag as it was.
+        if (m_game.RunUntil(() => m_game.Screen().Contains("button QuickDressInMain/CloseButton"), 2f))
+            Click("/UI Root/Camera/FixedObj/DressTipPanel(Clone)/QuickDressInMain/CloseButton");
+        ItemsTo(Shoes, shoes);
+        ItemsTo(GoldToken, 0);
+    }
+
+    // The quartermaster's score shop (NPC function ScoreShop): its goods for the gang war's bet score
+    // (the test's call sets it, as the bets would); too little shows the game's tip, a good bought takes it.
+    [Fact]
+    public void ScoreShopSellsForTheBetScore()
+    {
+        const string cells = ScoreShop + "/6_ShopCellPanel/0_ShopCellList/";
+        int drugs = Bag.Count(Hero.Role, BlueDrug);
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Shops>().SetScore(Hero, VirtualType.BETINTEGRAL, 15);
+        MainPanelShown();
+        Approach("/_6_NPC/NPC_Friend/军需官");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90003 /FunctionBtn/Label: " + Dictionary(302249))));
+        m_game.Player.Run(0.1f); // the button's Start joins its click
+        Click(Title + "/Grid/90003 /FunctionBtn", 1f);
+        Assert.Equal(Config.GetItem(Horn).name, Text(cells + "0/2_NameLabel"));
+        Assert.Equal("30", Text(cells + "0/PriceLabel/3_MoneyLabel"));
+        Assert.Equal(Config.GetItem(BlueDrug).name, Text(cells + "1/2_NameLabel"));
+        Assert.Equal("15", Text(ScoreShop + "/Score/Label"));
+
+        Click(cells + "0");
+        Click(Count + "/BtnOk");
+        Assert.True(GameFixture.Shows(string.Format(Config.GetDictionary(9734)._CN + Config.GetItem(100015).name, 30)));
+        Click(Count + "/BtnNo");
+
+        Click(cells + "1");
+        Click(Count + "/BtnOk", 1.5f);
+        Assert.Equal(drugs + 1, Bag.Count(Hero.Role, BlueDrug));
+        Assert.Equal("5", Text(ScoreShop + "/Score/Label"));
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Shops>().SetScore(Hero, VirtualType.BETINTEGRAL, 0);
+        ItemsTo(BlueDrug, drugs);
     }
 
     // MainPanel's charge-activity button: the activities (Constant charge_feedback) and the chosen
