@@ -3553,6 +3553,7 @@ INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100008, 'equipment essence', '装备精华', '熔炼装备获得的精华', 3, 1, 8, 'icon_essence', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100015, 'bet score', '竞猜积分', '帮派战竞猜获得的积分', 3, 1, 15, 'icon_score', 1);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100016, 'soul essence', '军魂精华', '军魂之力凝成的精华', 3, 1, 16, 'icon_soul_essence', 1);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 100001, 100, 1, 1, 99);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201001, 'weapon', '青锋剑', '一把锋利的长剑', 2, 2, 1, '武器', 2, 0, 0, 'icon_sword', 100008, 10, 1, 1, '通用');
@@ -4087,6 +4088,8 @@ INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCoun
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1502, 'gold equipment: shoes', 15, 709001, '204001,204001,204001,204001', 3, '0,0', '-1,0', 1, 2);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1601, 'score: horn', 16, 100015, '605000,605000,605000,605000', 30, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1602, 'score: blue drug', 16, 100015, '501002,501002,501002,501002', 10, '0,0', '-1,0', 1, 2);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1701, 'soul: horn', 17, 100016, '605000,605000,605000,605000', 40, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1702, 'soul: red drug', 17, 100016, '501001,501001,501001,501001', 8, '0,0', '-1,0', 1, 2);
 
 -- PushInfo: the local notifications PushManager sets when the game goes to the background (as the
 -- settings panel's reminders choose), each at its time of day.

@@ -37,6 +37,7 @@ public class ShopTests : IDisposable
     const string EquipShop = "/UI Root/Camera/StretchObj/WuYinShiAndEquipShop(Clone)";
     const string GoldShop = "/UI Root/Camera/StretchObj/GoldEquipExchangePanel(Clone)";
     const string ScoreShop = "/UI Root/Camera/StretchObj/ScoreShopPanel(Clone)";
+    const string Souls = "/UI Root/Camera/StretchObj/SoulPanel(Clone)";
     const string Acts = "/UI Root/Camera/StretchObj/ChargeFeedbackPanel(Clone)";
     const string Tiers = Acts + "/ChargeInfoPanel(Clone)/ExtroInfo/ScrollView/ScrollGrid/";
     const int Token = 702010, Sword = 201001, Clothes = 203001;
@@ -57,7 +58,7 @@ public class ShopTests : IDisposable
 
     public void Dispose()
     {
-        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose", Vip + "/0_CloseBtn", FirstCharge + "/0_Bg/CloseBtn", PutOn + "/2_BtnClose", AuctionHouse + "/2_BtnClose", Exchange + "/2_BtnClose", Title + "/BtnClose", Acts + "/0_Bg/CloseBtn", EquipShop + "/2_BtnClose", GoldShop + "/2_BtnClose", ScoreShop + "/2_BtnClose" })
+        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose", Vip + "/0_CloseBtn", FirstCharge + "/0_Bg/CloseBtn", PutOn + "/2_BtnClose", AuctionHouse + "/2_BtnClose", Exchange + "/2_BtnClose", Title + "/BtnClose", Acts + "/0_Bg/CloseBtn", EquipShop + "/2_BtnClose", GoldShop + "/2_BtnClose", ScoreShop + "/2_BtnClose", Souls + "/BackBtn" })
             if (GameObject.Find(panel) != null)
                 Click(panel);
         BagTipsManager.Instance.OnDestoryTipsObj();
@@ -721,6 +722,45 @@ public class ShopTests : IDisposable
         lock (m_game.Server.Game)
             m_game.Server.Game.Area<Shops>().SetScore(Hero, VirtualType.BETINTEGRAL, 0);
         ItemsTo(BlueDrug, drugs);
+    }
+
+    // The soul panel's shop tab (MainFuncPanel's soul button, once the first soul came, from level
+    // 30): its goods for soul essence (the test's call sets it, as the souls would); too little
+    // shows the game's tip, a good bought takes it.
+    [Fact]
+    public void SoulShopSellsForSoulEssence()
+    {
+        const string shop = Souls + "/SoulShopPanel/6_ShopCellPanel/";
+        int drugs = Bag.Count(Hero.Role, RedDrug);
+        if (Hero.Role.Souls.Count == 0)
+            SoulManager.Instance.AskAddFirstSoul();
+        Assert.True(m_game.RunUntil(() => SoulManager.Instance.SoulCount > 0));
+        // The shop tab shows from level 30 (SoulPanel.InitTabPos).
+        if (PersonControl.Instance.level < 30)
+            m_game.Gm("levelup 30");
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Shops>().SetScore(Hero, VirtualType.SOULESSENCE, 20);
+        MainPanelShown();
+        Click(Main + "/SkillModule/LotButtonShowBtn");
+        Click("/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position/Grid1/SoulBtn", 1f);
+        Click(Souls + "/Options/ShopToggle", 1f);
+        Assert.Equal(Config.GetItem(Horn).name, Text(shop + "0_ShopCellList/0/2_NameLabel"));
+        Assert.Equal("40", Text(shop + "0_ShopCellList/0/PriceLabel/3_MoneyLabel"));
+        Assert.Equal(Config.GetItem(RedDrug).name, Text(shop + "0_ShopCellList/1/2_NameLabel"));
+        Assert.Equal("20", Text(shop + "5_MoneyLabel"));
+
+        Click(shop + "0_ShopCellList/0");
+        Click(Count + "/BtnOk");
+        Assert.True(GameFixture.Shows(string.Format(Config.GetDictionary(9734)._CN + Config.GetItem(100016).name, 40)));
+        Click(Count + "/BtnNo");
+
+        Click(shop + "0_ShopCellList/1");
+        Click(Count + "/BtnOk", 1.5f);
+        Assert.Equal(drugs + 1, Bag.Count(Hero.Role, RedDrug));
+        Assert.True(m_game.RunUntil(() => Text(shop + "5_MoneyLabel") == "12"));
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Shops>().SetScore(Hero, VirtualType.SOULESSENCE, 0);
+        ItemsTo(RedDrug, drugs);
     }
 
     // MainPanel's charge-activity button: the activities (Constant charge_feedback) and the chosen
