@@ -6,7 +6,7 @@
 // (CGAskIngotShopItem: what was bought of each limited row; CGBuyIngotShopItem: the row's price in
 // ingots, or bound ingots first); the RMB bags' state (CGAskRmbBagBuyState), which only payment
 // changes. The score shops' currencies that only their activities give (the gang war's bet score, the
-// arena's money, the souls' essence) are kept here, pushed as the client reads them.
+// souls' essence) are kept here, pushed as the client reads them.
 using System;
 using System.Collections.Generic;
 using ItemDef;
@@ -24,7 +24,7 @@ namespace GameServer
         public int RmbBagsBought;
         // The cells the role sold, the oldest first, ShopManager.BuyBackItemCount at most.
         public List<BagItem> BuyBack = new List<BagItem>();
-        // The score shops' currencies by their VirtualType (BETINTEGRAL, ARENAMONEY, SOULESSENCE).
+        // The score shops' currencies by their VirtualType (BETINTEGRAL, SOULESSENCE).
         public Dictionary<VirtualType, int> Scores = new Dictionary<VirtualType, int>();
     }
 
@@ -152,7 +152,6 @@ namespace GameServer
         static readonly Dictionary<VirtualType, AttributeDef.AttrCurFlag> ScoreFlags = new Dictionary<VirtualType, AttributeDef.AttrCurFlag>
         {
             { VirtualType.BETINTEGRAL, AttributeDef.AttrCurFlag.CURBETINTEGRAL },
-            { VirtualType.ARENAMONEY, AttributeDef.AttrCurFlag.CURARENAMONEY },
             { VirtualType.SOULESSENCE, AttributeDef.AttrCurFlag.CURSOULESSENCE },
         };
 
