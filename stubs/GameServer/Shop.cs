@@ -6,7 +6,8 @@
 // (CGAskIngotShopItem: what was bought of each limited row; CGBuyIngotShopItem: the row's price in
 // ingots, or bound ingots first); the RMB bags' state (CGAskRmbBagBuyState), which only payment
 // changes. The score shops' currencies that only their activities give (the gang war's bet score, the
-// souls' essence) are kept here, pushed as the client reads them.
+// souls' essence) are kept here, pushed as the client reads them; the gang shop takes the member's
+// contribution, which the gang (Gang.cs) keeps.
 using System;
 using System.Collections.Generic;
 using ItemDef;
@@ -102,6 +103,8 @@ namespace GameServer
             if (row == null)
                 return 0;
             int score;
+            if (row.type == (int)ItemType.VIRTUAL && row.subType == (int)VirtualType.GANGCONTRI)
+                return role.Guild != null ? role.Guild.Of(role).Contribution : 0;
             if (row.type == (int)ItemType.VIRTUAL && ScoreFlags.ContainsKey((VirtualType)row.subType))
                 return role.Scores.TryGetValue((VirtualType)row.subType, out score) ? score : 0;
             if (row.type == (int)ItemType.VIRTUAL)
@@ -140,7 +143,13 @@ namespace GameServer
             if (count <= 0)
                 return;
             Item row = Config.GetItem(itemId);
-            if (row.type == (int)ItemType.VIRTUAL && ScoreFlags.ContainsKey((VirtualType)row.subType))
+            if (row.type == (int)ItemType.VIRTUAL && row.subType == (int)VirtualType.GANGCONTRI)
+            {
+                Gang.Member member = session.Role.Guild.Of(session.Role);
+                member.Contribution -= count;
+                session.Send(new GCRefreshGangContribution { Contribution = member.Contribution, MaxContribution = member.TotalContribution });
+            }
+            else if (row.type == (int)ItemType.VIRTUAL && ScoreFlags.ContainsKey((VirtualType)row.subType))
                 SetScore(session, (VirtualType)row.subType, Have(session.Role, itemId) - count);
             else if (row.type == (int)ItemType.VIRTUAL)
                 Server.Area<Bag>().TakeMoney(session, (VirtualType)row.subType, count);

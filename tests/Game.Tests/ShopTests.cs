@@ -38,6 +38,7 @@ public class ShopTests : IDisposable
     const string GoldShop = "/UI Root/Camera/StretchObj/GoldEquipExchangePanel(Clone)";
     const string ScoreShop = "/UI Root/Camera/StretchObj/ScoreShopPanel(Clone)";
     const string Souls = "/UI Root/Camera/StretchObj/SoulPanel(Clone)";
+    const string GangPanel = "/UI Root/Camera/StretchObj/GangPanel(Clone)";
     const string Acts = "/UI Root/Camera/StretchObj/ChargeFeedbackPanel(Clone)";
     const string Tiers = Acts + "/ChargeInfoPanel(Clone)/ExtroInfo/ScrollView/ScrollGrid/";
     const int Token = 702010, Sword = 201001, Clothes = 203001;
@@ -58,7 +59,7 @@ public class ShopTests : IDisposable
 
     public void Dispose()
     {
-        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose", Vip + "/0_CloseBtn", FirstCharge + "/0_Bg/CloseBtn", PutOn + "/2_BtnClose", AuctionHouse + "/2_BtnClose", Exchange + "/2_BtnClose", Title + "/BtnClose", Acts + "/0_Bg/CloseBtn", EquipShop + "/2_BtnClose", GoldShop + "/2_BtnClose", ScoreShop + "/2_BtnClose", Souls + "/BackBtn" })
+        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose", Vip + "/0_CloseBtn", FirstCharge + "/0_Bg/CloseBtn", PutOn + "/2_BtnClose", AuctionHouse + "/2_BtnClose", Exchange + "/2_BtnClose", Title + "/BtnClose", Acts + "/0_Bg/CloseBtn", EquipShop + "/2_BtnClose", GoldShop + "/2_BtnClose", ScoreShop + "/2_BtnClose", Souls + "/BackBtn", GangPanel + "/0_TotalPart/1_BackBtn" })
             if (GameObject.Find(panel) != null)
                 Click(panel);
         BagTipsManager.Instance.OnDestoryTipsObj();
@@ -761,6 +762,72 @@ public class ShopTests : IDisposable
         lock (m_game.Server.Game)
             m_game.Server.Game.Area<Shops>().SetScore(Hero, VirtualType.SOULESSENCE, 0);
         ItemsTo(RedDrug, drugs);
+    }
+
+    // The gang home's shop (MainFuncPanel's gang button, the hero's new gang): not built, the game's
+    // tip; built from the gang's funds (a donation gave them and the hero's contribution), its
+    // goods for contribution; too little shows the game's tip, a good bought takes it.
+    [Fact]
+    public void GangShopSellsForContribution()
+    {
+        const string home = GangPanel + "/MyGangDetailPanel(Clone)/GangHomePanel(Clone)";
+        const string cells = GangPanel + "/GangShopPanel(Clone)/6_ShopCellPanel/0_ShopCellList/";
+        int drugs = Bag.Count(Hero.Role, BlueDrug);
+        int[] donation = Config.GetConstant("gang_donate_2").constant7;
+        Assert.Equal(0, PersonControl.Instance.gangId);
+        if (PersonControl.Instance.level < 30)
+            m_game.Gm("levelup 30");
+        // The donation is the next day's: today's donations (other tests count them) stay as they were.
+        int times = Hero.Role.GangDonateTimes;
+        DateTime day = Hero.Role.GangDonateDay;
+        lock (m_game.Server.Game)
+            Hero.Role.GangDonateDay = DateTime.Today.AddDays(-1);
+        m_game.Gm("money " + (GangManager.GetCreateGangMoneyLimit() + donation[3]));
+        try
+        {
+            MainPanelShown();
+            Click(Main + "/SkillModule/LotButtonShowBtn");
+            Click("/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position/Grid3/GangBtn", 1f);
+            Click(GangPanel + "/GangListPanel(Clone)/3_CreateGang");
+            m_game.Command("type " + GangPanel + "/GangListPanel(Clone)/GangCreatePanel(Clone)/1_GangInput Merchants");
+            Click(GangPanel + "/GangListPanel(Clone)/GangCreatePanel(Clone)/3_Bottoms/0_OKButton", 1f);
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.gangId > 0 && GangManager.Instance.GangMyselfInfo != null));
+            GangModel.instance.ReqGiveMoney(2);
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.GangCurContriDegree == donation[0]));
+            Click(GangPanel + "/MyGangDetailPanel(Clone)/1_GangInfoPart/3_ButtonsPart/6_GangBuild");
+            Click(home + "/6_GangShopBtn");
+            Assert.True(GameFixture.Shows(Dictionary(7085)));
+            Click(home + "/4_GangRoomBtn");
+            Click(home + "/GangRoomPanel(Clone)/5_RoomPart/2_GangShop/5_LevelUpBtn", 1f);
+            Click(home + "/GangRoomPanel(Clone)/2_CloseBtn");
+            Click(home + "/6_GangShopBtn", 1f);
+            Assert.Equal(Config.GetItem(Horn).name, Text(cells + "0/2_NameLabel"));
+            Assert.Equal("60", Text(cells + "0/PriceLabel/3_MoneyLabel"));
+            Assert.Equal(Config.GetItem(BlueDrug).name, Text(cells + "1/2_NameLabel"));
+            Assert.Equal(donation[0].ToString(), Text(GangPanel + "/GangShopPanel(Clone)/GangGong/Label"));
+
+            Click(cells + "0");
+            Click(Count + "/BtnOk");
+            Assert.True(GameFixture.Shows(string.Format(Config.GetDictionary(9734)._CN + Config.GetItem(100010).name, 60)));
+            Click(Count + "/BtnNo");
+
+            Click(cells + "1");
+            Click(Count + "/BtnOk", 1.5f);
+            Assert.Equal(drugs + 1, Bag.Count(Hero.Role, BlueDrug));
+            Assert.True(m_game.RunUntil(() => Text(GangPanel + "/GangShopPanel(Clone)/GangGong/Label") == (donation[0] - 10).ToString()));
+        }
+        finally
+        {
+            if (PersonControl.Instance.gangId > 0)
+                GangModel.instance.ReqDestoryGang();
+            m_game.RunUntil(() => PersonControl.Instance.gangId == 0, 3f);
+            lock (m_game.Server.Game)
+            {
+                Hero.Role.GangDonateTimes = times;
+                Hero.Role.GangDonateDay = day;
+            }
+            ItemsTo(BlueDrug, drugs);
+        }
     }
 
     // MainPanel's charge-activity button: the activities (Constant charge_feedback) and the chosen
