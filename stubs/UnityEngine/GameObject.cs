@@ -233,11 +233,14 @@ namespace UnityEngine
                     concrete = EngineRuntime.FindType(assetName + "Panel", type);
                 if (concrete == null) return null;
             }
-            Component made = AddComponent(concrete, true);
+            Component added = AddComponent(concrete, true);
+            string path = m_Transform.ArtPath();
+            if (path != null && ArtCells.Disabled.Contains(path + "." + concrete.Name))
+                ((Behaviour)added).enabled = false;
             // A toggle the art held in a radio group has its number (ArtCells.Groups).
-            if (concrete.Name == "UIToggle" && ArtCells.Group(m_Transform.ArtPath()) != 0)
-                concrete.GetField("group").SetValue(made, ArtCells.Group(m_Transform.ArtPath()));
-            return made;
+            if (concrete.Name == "UIToggle" && ArtCells.Group(path) != 0)
+                concrete.GetField("group").SetValue(added, ArtCells.Group(path));
+            return added;
         }
 
         // The script types that other scripts derive from.
@@ -422,6 +425,7 @@ namespace UnityEngine
         internal void CollectInChildren(Type type, bool includeInactive, List<Component> into, bool firstOnly)
         {
             if (!includeInactive && !activeInHierarchy) return;
+            m_Transform.AddArtCells();
             foreach (Component c in m_Components)
             {
                 if (!c.m_Destroyed && type.IsInstanceOfType(c))

@@ -529,6 +529,152 @@ public class ActivityTests
         Assert.Equal(City, SceneManager.Instance.CurrentSceneID);
     }
 
+    // Job 64: the world bosses' page of the hall lists the bosses told to all (WildBoss isBroadcast)
+    // by their scene level; a boss's card shows its name, times and scene, and its go button leads
+    // the hero to the wilds; below every boss's level none is found.
+    [Fact]
+    public void TheWorldBossPageListsTheBossesAndLeadsTheHeroToTheWilds()
+    {
+        int level = System.Math.Max(30, Hero.Role.Level);
+        m_game.Gm("levelup " + level);
+        OpenHall();
+        Click(Categories + "/45");
+        Assert.True(m_game.RunUntil(() => Shown(Entries + "/16") != null, 3f));
+        Click(Entries + "/16/5_go");
+        string page = Hall + "/WorldBossPanel(Clone)", bosses = page + "/Panel/Scroll View/BossGrid/SubWorldBoss(Clone)";
+        Assert.True(m_game.RunUntil(() => Label(bosses + "#2/name") == "山魈", 3f));
+        Assert.Equal("山贼头目", Label(bosses + "#1/name"));
+        Assert.Equal("lv20", Label(bosses + "#1/lv"));
+        Assert.Equal("lv40", Label(bosses + "#2/lv"));
+
+        Click(bosses + "#2");
+        string card = page + "/WordlBossInfoPanel(Clone)#2";
+        Assert.Equal("山魈", Label(card + "/BaseInfo/NameLabel"));
+        Assert.Equal("12:00 20:00", Label(card + "/BaseInfo/OpenTime"));
+        Assert.Equal("郊外", Label(card + "/BaseInfo/Scene"));
+
+        // below every boss's scene level none is found
+        m_game.Gm("levelup 19");
+        Click(card + "/Btns/BtnGo");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300710)), 3f));
+        Assert.Equal(City, SceneManager.Instance.CurrentSceneID);
+
+        m_game.Gm("levelup " + level);
+        Click(card + "/Btns/BtnGo");
+        Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == Config.GetWildBoss(1).sceneId, 60f));
+        StartPoint start = m_game.Server.Game.Players.Start;
+        m_game.Server.Game.Area<Scene>().MoveTo(Hero, Config.GetSceneBase(City), 1, start.X, start.Y, start.Z);
+        Assert.True(m_game.RunUntil(() => InScene(City), 30f));
+        if (GameObject.Find(Hall) != null)
+            CloseHall();
+    }
+
+    // Job 69: the melee's page of the hall: while its time is on, its enter button takes the hero
+    // into the melee's scene, where MainPanel ranks the roles there by their tokens, and MainPanel's
+    // exit button brings it back; outside its time the game's tip, and the hero stays.
+    [Fact]
+    public void TheMeleeIsEnteredWhileItsTimeIsOnAndRanksTheRolesThere()
+    {
+        m_game.Gm("levelup " + System.Math.Max(30, Hero.Role.Level));
+        global::Activity melee = Config.GetActivity(6);
+        string from = melee.actTime, to = melee.endTime;
+        try
+        {
+            melee.actTime = "23:59:59";
+            melee.endTime = "00:00:00";
+            OpenHall();
+            Click(Categories + "/45");
+            Assert.True(m_game.RunUntil(() => Shown(Entries + "/20") != null, 3f));
+            Click(Entries + "/20/5_go");
+            string page = Hall + "/PVPActivityPanel(Clone)/ExtroInfo";
+            Assert.True(m_game.RunUntil(() => Label(page + "/Labels/TimeTitle/TimeValue") == "每晚20:00-21:00", 3f));
+            Click(page + "/BtnGo");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300010)), 3f));
+            Assert.Equal(City, Hero.Role.SceneId);
+
+            melee.actTime = "00:00:00";
+            melee.endTime = "23:59:59";
+            using (OtherPlayer rival = new OtherPlayer(m_game.Server, "Rival69"))
+            {
+                rival.Send(new CGAskEnterPVPScene());
+                rival.Receive<GCNotifyChangeScene>();
+                Click(page + "/BtnGo");
+                Assert.True(m_game.RunUntil(() => InScene(33), 30f));
+                string rank = Main + "/PVPRankRoot/PVPActivityRankPanel/";
+                Assert.True(m_game.RunUntil(() => Label(rank + "2_ScrollView/Grid/2/2_NameLabel").StartsWith("[FFFA00]"), 5f));
+                // the first two rows' names, after their colours
+                string[] names = { Label(rank + "2_ScrollView/Grid/1/2_NameLabel"), Label(rank + "2_ScrollView/Grid/2/2_NameLabel") };
+                Assert.Equal(new[] { "Hero01", "Rival69" }, names.Select(name => name.Substring(8)).OrderBy(name => name));
+                Assert.Equal("0", Label(rank + "3_SelfRank/2_NumLabel"));
+
+                Click(Main + "/FuncModule/StayDisplay/ExitBtn");
+                Assert.True(GameFixture.Shows(Text(99007, "乱武场")));
+                Confirm();
+                Assert.True(m_game.RunUntil(() => InScene(City), 30f));
+            }
+        }
+        finally
+        {
+            melee.actTime = from;
+            melee.endTime = to;
+        }
+    }
+
+    // Job 71: the bonfire party's page of the hall leads the hero to its NPC while it is on; there
+    // the drinks are listed with the bag's counts, one the hero lacks gets the game's tip, and a
+    // drink held is taken from the bag and sipped (the bar's fill) for its exp.
+    [Fact]
+    public void TheBonfirePartysDrinkIsSippedForExp()
+    {
+        m_game.Gm("levelup " + System.Math.Max(30, Hero.Role.Level));
+        m_game.Gm("giveitem 711001 1");
+        global::Activity party = Config.GetActivity(10);
+        string from = party.actTime, to = party.endTime;
+        try
+        {
+            party.actTime = "00:00:00";
+            party.endTime = "23:59:59";
+            OpenHall();
+            Click(Categories + "/45");
+            Assert.True(m_game.RunUntil(() => Shown(Entries + "/24") != null, 3f));
+            Click(Entries + "/24/5_go");
+            Click(Hall + "/BonfirePartyActPanel(Clone)/ExtroInfo/Buttons/BottomButtons/GoBtn");
+            const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
+            Assert.True(m_game.RunUntil(() => Shown(Title + "/Grid") != null && Shown(Title + "/Grid").GetComponentInChildren<UILabel>().text == Text(302243), 30f));
+            m_game.Player.Run(0.5f);
+            Click(Title + "/Grid/90000 /FunctionBtn");
+            const string panel = "/UI Root/Camera/StretchObj/BonfirePartyPanel(Clone)/";
+            int wine = Bag.Count(Hero.Role, 711001);
+            Assert.True(m_game.RunUntil(() => Label(panel + "Drinks/DrinkItem(Clone)#1/Count") == wine.ToString(), 3f));
+            Assert.Equal("0", Label(panel + "Drinks/DrinkItem(Clone)#2/Count"));
+
+            // a drink the hero lacks
+            Click(panel + "Drinks/DrinkItem(Clone)#2");
+            Assert.True(GameFixture.Shows(Text(7636, "女儿红")));
+            Assert.Equal(0, Hero.Role.BonfireDrink);
+
+            int exp = Hero.Role.Exp, level = Hero.Role.Level;
+            Click(panel + "Drinks/DrinkItem(Clone)");
+            Assert.True(m_game.RunUntil(() => Label(panel + "ProgressBar/Label") == Text(3067, 2), 8f));
+            Assert.Equal(wine - 1, Bag.Count(Hero.Role, 711001));
+            Assert.True(Hero.Role.Exp == exp + 50 || Hero.Role.Level > level);
+
+            // stepping away from the fire ends the party's panel
+            m_game.Command("stick 0.17 1 2.5");
+            Assert.True(m_game.RunUntil(() => Shown(panel) == null, 5f));
+            Assert.Equal(City, SceneManager.Instance.CurrentSceneID);
+        }
+        finally
+        {
+            party.actTime = from;
+            party.endTime = to;
+        }
+        // the hall, hidden while the hero talked to the NPC
+        PanelBase hall = UIControl.GetPanel(Panels.ActivityPanelNew);
+        if (hall != null)
+            hall.UnLoad(Panels.ActivityPanelNew);
+    }
+
     // Job 68: the hero tournament's page of the activity hall while it takes sign-ups: the hero signs
     // up (placed among the roles signed up by combat power) and its list shows them.
     [Fact]
