@@ -2393,7 +2393,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, c
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant4, constant7) VALUES ('gang_daily_fight', 'gang daily guard: the hour the groups show, the gather sync (s), its scene', 'gang', 0, 0, 5, '0');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('sweep_copy', 'sweep: the level, the token, its count and its price in bound ingots', 'copy', 1, 30, '607001,1,10');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_goods', 'recharge goods (the stand-in server''s list): names, prices in yuan', 'charge', 0, '60元宝,300元宝,980元宝', '6,30,98');
-INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_feedback', 'charge activities (the stand-in server''s list): names and descriptions, types (tiers: TimeReward rewardType 100 + type)', 'charge', 0, '累计充值,活动期间累计充值达到档位即可领取奖励|每日充值,每天充值达到档位即可领取奖励|首充团购,全服首充人数达标后充值达到档位即可领取奖励|豪侠会,全服VIP人数达标后按自己的VIP领取奖励|充值返利,购买返利后充值达到档位即可领取奖励', '1,3,2,6,9');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_feedback', 'charge activities (the stand-in server''s list): names and descriptions, types (tiers: TimeReward rewardType 100 + type)', 'charge', 0, '累计充值,活动期间累计充值达到档位即可领取奖励|每日充值,每天充值达到档位即可领取奖励|首充团购,全服首充人数达标后充值达到档位即可领取奖励|豪侠会,全服VIP人数达标后按自己的VIP领取奖励|充值返利,购买返利后充值达到档位即可领取奖励|月卡,购买后每天可领取元宝', '1,3,2,6,9,8');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('charge_act_info', 'charge activities'' types (ChargeDataModel): the month card, the rebate, the login reward', 'charge', 0, '8,9,10');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('examination_open_level', 'growth guide opens at level', 'examination', 1, 20);
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant7) VALUES ('card_group_type', 'card groups: open levels of the group types, the shop refresh ingot type and count', 'card', 1, 2, 20, '45,50,55,60,65');
@@ -3339,6 +3339,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5006, 'go to recharge', 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7335, 'goods not for sale now', '{0}暂时不能购买', '{0} cannot be bought now');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302255, 'NPC function: equipment shop', '装备商店', 'Equipment shop');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302256, 'NPC function: honour exchange', '荣誉兑换', 'Honour exchange');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302248, 'NPC function: gold equipment shop', '金装商店', 'Gold equipment shop');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302249, 'NPC function: score shop', '积分商店', 'Score shop');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7321, 'charge activity: in all', '累计充值{0}元', 'Charge {0} yuan in all');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7325, 'charge activity: today', '今日充值{0}元', 'Charge {0} yuan today');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7323, 'charge activity: first charges', '全服{0}人首充后，', 'Once {0} roles made a first charge, ');
@@ -3352,6 +3354,9 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6869, 'heroes club: too 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3072, 'rebate: a tier', '充值{0}元返', 'Charge {0} yuan, get ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3073, 'rebate: bought', '已购买返利：{0}次', 'Rebates bought: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3075, 'rebate: go and buy', '前往购买', 'Buy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3068, 'card: not bought', '未购买', 'Not bought');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3069, 'card: days left', '剩余天数：', 'Days left: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3074, 'card: its name by its days', '{0}天卡', '{0}-day card');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7400, 'charge activity time', '活动时间：{0} 至 {1}', 'From {0} to {1}');
 -- Dictionary: the auction house (AuctionPanel, AuctionPutOnPanel, AuctionItem, AuctionManager).
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4022, 'put on sale', '上架成功', 'On sale');
@@ -3552,6 +3557,9 @@ INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100002, 'ingots', '元宝', '充值获得的货币', 4, 1, 2, 'icon_ingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100008, 'equipment essence', '装备精华', '熔炼装备获得的精华', 3, 1, 8, 'icon_essence', 1);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100010, 'gang contribution', '帮贡', '为帮派出力获得的贡献', 3, 1, 10, 'icon_gang_contribution', 1);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100015, 'bet score', '竞猜积分', '帮派战竞猜获得的积分', 3, 1, 15, 'icon_score', 1);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100016, 'soul essence', '军魂精华', '军魂之力凝成的精华', 3, 1, 16, 'icon_soul_essence', 1);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 100001, 100, 1, 1, 99);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201001, 'weapon', '青锋剑', '一把锋利的长剑', 2, 2, 1, '武器', 2, 0, 0, 'icon_sword', 100008, 10, 1, 1, '通用');
@@ -3569,6 +3577,7 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, typ
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702005, 'wash stone', '洗练石', '重洗装备的随机属性', 2, 1, 1, '材料', 7, 1, 999, 'icon_wash', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702006, 'lock stone', '锁定石', '洗练时锁定一条属性', 3, 1, 1, '材料', 7, 1, 999, 'icon_lock', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702010, 'honour token', '荣誉令', '可在军需官处兑换装备', 3, 1, 1, '兑换', 7, 1, 999, 'icon_token', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (709001, 'gold equipment token', '金装令', '可在军需官处换取金装', 4, 1, 1, '兑换', 7, 1, 999, 'icon_token', -1, 0, 1, 1, 999);
 
 -- Equip: the bag's equipment (id the Item's). resid 0: no model of its own (the class's default
 -- look). property1 is attribute type, flag, value (7 physical attack, 9 physical defence). The
@@ -3984,7 +3993,7 @@ INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) V
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1102, 11000002, '老者', 2, 11, 180, '12400,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, brushTime, npcOri, para1, para2) VALUES (1103, 31000001, '藏宝箱', 5, 11, 60, 0, '12600,0,12700', '602001,2');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, brushTime, npcOri, para1, para2) VALUES (1105, 31000002, '战意丹', 3, 11, 60, 0, '11800,0,13600', '5101');
-INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000003, '军需官', 11, '12800,0,13800', '荣誉兑换', 2, 2101, 1, 1, '60,59', '攒够了荣誉令，就来我这里换装备。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000003, '军需官', 11, '12800,0,13800', '荣誉兑换', 2, 2101, 1, 1, '60,59,42,49', '攒够了荣誉令，就来我这里换装备。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1104, 11000003, '军需官', 2, 11, 180, '12800,0,13800');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat, copyId) VALUES (11001501, '秘境使者', 11, '12000,0,12800', '随机副本', 2, 2001, 1, 1, '3', '秘境就在眼前，敢不敢进去看看？', 1501);
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11001501, 11001501, '秘境使者', 2, 11, 180, '12000,0,12800');
@@ -4085,6 +4094,8 @@ INSERT INTO TimeReward (id, title, rewardType, conditionType, rewardProperty, co
 INSERT INTO TimeReward (id, title, rewardType, conditionType, rewardProperty, conditionParam, itemId1, count1) VALUES (6604, 'two roles at VIP 2, own VIP 3', 106, 2, 2, 3, '501001,501001,501001,501001', '6,6,6,6');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (6901, 'rebate: charged 6 yuan', 109, 6, '501001,501001,501001,501001', '4,4,4,4');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (6902, 'rebate: charged 30 yuan', 109, 30, '501002,501002,501002,501002', '8,8,8,8');
+INSERT INTO TimeReward (id, title, rewardType, rewardProperty, conditionType, conditionParam) VALUES (6801, 'card: 30 yuan, 30 days, 100 ingots a day', 108, 30, 100, 30);
+INSERT INTO TimeReward (id, title, rewardType, rewardProperty, conditionType, conditionParam) VALUES (6802, 'card: 98 yuan, 90 days, 120 ingots a day', 108, 90, 120, 98);
 
 -- GiftCard: the gift codes (name) and the item each gives; a role takes one gift of each type.
 INSERT INTO GiftCard (id, title, type, name, itemid) VALUES (1, 'starter code', 'starter', 'NEWHERO', 605000);
@@ -4147,6 +4158,14 @@ INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCoun
 -- his equipment shop (NPC function CMLShop, EquipShopPanel's first tab: shopType 10, with the buy-back list): for gold.
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1901, 'equipment: sword', 10, 100001, '201001,201001,201001,201001', 800, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1902, 'equipment: clothes', 10, 100001, '203001,203001,203001,203001', 500, '0,0', '-1,0', 1, 2);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1501, 'gold equipment: sword', 15, 709001, '201001,201001,201001,201001', 5, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1502, 'gold equipment: shoes', 15, 709001, '204001,204001,204001,204001', 3, '0,0', '-1,0', 1, 2);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1601, 'score: horn', 16, 100015, '605000,605000,605000,605000', 30, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1602, 'score: blue drug', 16, 100015, '501002,501002,501002,501002', 10, '0,0', '-1,0', 1, 2);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1701, 'soul: horn', 17, 100016, '605000,605000,605000,605000', 40, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1702, 'soul: red drug', 17, 100016, '501001,501001,501001,501001', 8, '0,0', '-1,0', 1, 2);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (11011, 'gang shop level 1: horn', 101, 100010, '605000,605000,605000,605000', 60, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (11012, 'gang shop level 1: blue drug', 101, 100010, '501002,501002,501002,501002', 10, '0,0', '-1,0', 1, 2);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (2001, 'xianyuan: jade', 9, 100011, '3,3,3,3', 10, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (2002, 'xianyuan: heaven pearl', 9, 100011, '1,1,1,1', 50, '0,0', '-1,0', 1, 2);
 

@@ -31,6 +31,7 @@ namespace UnityEngine
             { "ChargeExtroInfoItem/Info/Rewards", 4 },  // a charge activity tier's reward cells (ChargeExotroActivityItem)
             { "ChargeHaoXiaItem/Info/Rewards", 2 },     // a heroes club group's tiers (ChargeHaoXiaItem)
             { "ChargeRebateExoInfo/Info/Rewards", 2 },  // a rebate tier's reward cells (ChargeRebateItem)
+            { "ChargeCardPanel/Cards", 2 },     // the cards (ChargeCardPanel's CardItem), as many as the config's
             { "ActivityExtroInfoItem/Info/Rewards", 4 },    // a wonderful activity goal's reward cells (ActivityExtroInfoItem)
             { "BossheadInMain/1_HPBar", 5 },        // the boss bar's five segments, a fifth of the hp each (BossHeadInMain)
             { "RandSubPanel/TopThree/Normal", 3 },          // a board's top three (RandSubPanel's RandTopN, ranks 1-3)
@@ -63,6 +64,12 @@ namespace UnityEngine
             { "ChannelBlockPanel/4_BlockPanel/*", 1 },  // the channels, none blocked (ChannelBlockPanel.Start clicks off the blocked)
         };
 
+        // The objects the art held with their toggle in a radio group (its number): a toggle asked of one has it.
+        internal static readonly Dictionary<string, int> Groups = new Dictionary<string, int>
+        {
+            { "ChargeItem", 21 },   // the charge activities' tabs, one shown at a time (ChargeItem hides its panel when switched off)
+        };
+
         // The scripts the art held switched off (the object's path, then the script's name): a
         // placeholder made for one carries it so.
         internal static readonly HashSet<string> Disabled = new HashSet<string>
@@ -77,6 +84,7 @@ namespace UnityEngine
             { "BonfirePartyPanel", "BonfilePartyPanel" },   // the bonfire party's panel (Panels.BonfilePartyPanel), its script named otherwise
             { "QianDaoGridPanel/*", "BagCell" },    // a sign-in day's cell (QianDaoPanel gathers them)
             { "MainPanel/SkillModule", "SkillBtnInMain" },  // the skill buttons' script, which MainPanel.InitSkillBtn finds among its children
+            { "GoldEquipExchangePanel", "GoldEquipShop" },  // the gold equipment shop (Panels.GoldEquipShopPanel), its script named otherwise
         };
 
         // The objects whose change (a slider's onChange) the art joined to a method of a script above
@@ -121,6 +129,12 @@ namespace UnityEngine
         internal static bool StartsOn(string path)
         {
             return Find(ToggledOn, path) > 0;
+        }
+
+        /// <summary>The radio group of the toggle the art held on the object at this path, 0 for none.</summary>
+        internal static int Group(string path)
+        {
+            return path != null ? Find(Groups, path) : 0;
         }
 
         /// <summary>The script the art held on the object at this path, or null.</summary>

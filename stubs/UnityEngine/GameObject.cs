@@ -237,6 +237,9 @@ namespace UnityEngine
             string path = m_Transform.ArtPath();
             if (path != null && ArtCells.Disabled.Contains(path + "." + concrete.Name))
                 ((Behaviour)added).enabled = false;
+            // A toggle the art held in a radio group has its number (ArtCells.Groups).
+            if (concrete.Name == "UIToggle" && ArtCells.Group(path) != 0)
+                concrete.GetField("group").SetValue(added, ArtCells.Group(path));
             return added;
         }
 
