@@ -38,6 +38,9 @@ namespace UnityEngine
             { "ChatPanel/11_EmotionPanel/4_EmotionPanel/ScrollView/Grid", 2 },   // the emote pages (EmotionPanel.pageCount), named by their index, which OnEmotionBtnClick reads
             { "ExamPanel/ExtroInfo/Question/Answers", 4 },  // a question's answers A-D (ExamPanel's ExamAnswer)
             { "QianDaoGridPanel", 30 },     // the sign-in days' cells (QianDaoPanel.BagCount)
+            { "RewardOnLinePanel/RewardInfor/Items", 2 },   // the online gifts, one a TimeReward row of rewardType 1 (RewardOnLinePanel.UpdateInfo)
+            { "NewPlayerRewardPanel/RewardInfor/Items", 2 },    // the new-player gifts, one a TimeReward row of rewardType 3 (NewPlayerRewardPanel.InitInfo)
+            { "DicePanel/Rewards", 18 },    // the dice board's squares 0-17 (DicePanel.DealWithThrowSuccess)
         };
 
         // Rows whose cells are named by their slot from a first number rather than their index.
@@ -65,6 +68,9 @@ namespace UnityEngine
         {
             { "WuYinShiAndEquipShop/EquipShopPanel/6_ShopCellPanel/9910", "HelpTipsBtn" },  // the shop's help tip, its Dictionary id the name (EquipShopPanel.ShopTipsIndex)
             { "QianDaoGridPanel/*", "BagCell" },    // a sign-in day's cell (QianDaoPanel gathers them)
+            { "RewardOnLinePanel/RewardInfor/Items/*", "OnLineRewardItem" },
+            { "NewPlayerRewardPanel/RewardInfor/Items/*", "NewPlayerRewardToggle" },
+            { "DicePanel/Rewards/*", "DiceItem" },
         };
 
         /// <summary>The cells the art held under the object at this path (asset name first), 0 for none.</summary>

@@ -156,13 +156,26 @@ public class RewardTests : IDisposable
         Close(Reward + "Other/CloseBtn");
     }
 
-    // Job 110: the seven-day and level-up tabs list their gifts; a gift reached is taken once, the next
-    // one's button stays disabled; the online gift of 10 seconds is taken and not twice.
+    // Job 110: the online tab, which the panel opens on, chooses the gift of 10 seconds reached: it
+    // is taken and not twice; the level-up tab lists its gifts, a gift reached is taken once, the
+    // next one's button stays disabled.
     [Fact]
     public void RewardPanelChildAndOnlineGifts()
     {
         m_game.Gm("levelup 5");
+        Assert.True(m_game.RunUntil(() => Role.OnlineSeconds >= 10, 15f));
         Open("b_QianDaoButton", "RewardPanel(Clone)");
+        Assert.Equal(1, RewardDataManager.Instance.curOnLineChose);
+        int materials = Count(Material);
+        if (!Role.TimeRewardsTaken.Contains(101))
+        {
+            m_game.Command("click " + Reward + "Panels/RewardOnLinePanel(Clone)/Btn");
+            Gained(Material, materials, 2);
+            materials += 2;
+        }
+        QianDaoManager.Instance.AskRewardNow();
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("礼包已领取")));
+        Assert.Equal(materials, Count(Material));
 
         m_game.Command("click " + Reward + "Toggles/ToggleLevelUp");
         m_game.Player.Run(1f);
@@ -170,7 +183,8 @@ public class RewardTests : IDisposable
         Assert.Equal("5级", Label(rows + "0/Day"));
         Assert.Equal("10级", Label(rows + "1/Day"));
         Assert.Equal("未达成", Label(rows + "1/Btn/Label"));
-        int materials = Count(Material), bound = Count(100003);
+        materials = Count(Material);
+        int bound = Count(100003);
         if (!Role.TimeRewardsTaken.Contains(401))
         {
             m_game.Command("click " + rows + "0/Btn");
@@ -179,20 +193,6 @@ public class RewardTests : IDisposable
         }
         Assert.Null(At(rows + "0/Btn"));
         Assert.Equal("达到10级可领取下一份奖励", Label(Reward + "Panels/LevelUpPanel(Clone)/Info"));
-
-        // The online tab's gift slots are art the build lacks: the stage is chosen as its toggle does.
-        Assert.True(m_game.RunUntil(() => Role.OnlineSeconds >= 10, 15f));
-        RewardDataManager.Instance.curOnLineChose = 1;
-        materials = Count(Material);
-        if (!Role.TimeRewardsTaken.Contains(101))
-        {
-            QianDaoManager.Instance.AskRewardNow();
-            Gained(Material, materials, 2);
-            materials += 2;
-        }
-        QianDaoManager.Instance.AskRewardNow();
-        Assert.True(m_game.RunUntil(() => GameFixture.Shows("礼包已领取")), QianDaoManager.Instance.isAsking + " " + RewardDataManager.Instance.curOnLineChose + m_game.Screen());
-        Assert.Equal(materials, Count(Material));
         Close(Reward + "Other/CloseBtn");
     }
 
@@ -238,6 +238,8 @@ public class RewardTests : IDisposable
         int from = Role.DicePosition, taken = Role.DiceSquaresTaken.Count;
         m_game.Command("click " + Panels + "DicePanel(Clone)/Throw");
         Assert.True(m_game.RunUntil(() => ChargeDataModel.Instance.diceNum > 0 && ChargeDataModel.Instance.diceInfo.RemainTime == 0));
+        Assert.True(m_game.RunUntil(() => ChargeDataModel.Instance.canClick, 15f)); // the marker's walk over the squares ended
+        Assert.Equal("0", Label(Panels + "DicePanel(Clone)/Times"));
         Assert.Equal(Math.Min(from + ChargeDataModel.Instance.diceNum, 17), ChargeDataModel.Instance.diceInfo.Position);
         Assert.Equal(taken + ChargeDataModel.Instance.diceInfo.Position - from, Role.DiceSquaresTaken.Count);
         Close(Panels + "DicePanel(Clone)/Bgs/Close");
@@ -526,7 +528,9 @@ public class RewardTests : IDisposable
             Gained(Material, materials, 1);
             materials++;
         }
-        m_game.Command("click " + panel + "Btn");
+        // The gift taken: its button gives way to the stamp; asked for again, the game's tip.
+        Assert.True(m_game.RunUntil(() => At(panel + "Btn") == null && At(panel + "Collected") != null));
+        QianDaoManager.Instance.AskChildReward(2, 1);
         Assert.True(m_game.RunUntil(() => GameFixture.Shows("礼包已领取")));
         Assert.Equal(materials, Count(Material));
         Close(panel + "Other/CloseBtn");
