@@ -2363,6 +2363,8 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('rew
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('moneymaker_default_times', 'money maker: free uses, uses a day', 'reward', 0, '2,3');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant4) VALUES ('load_exp_daily', 'stored exp: ingots for the most, exp rates paid in coins and in ingots', 'reward', 2, 20, 1.5, 2);
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('liveness_reward', 'liveness tiers and their gifts', 'reward', 0, '10,30', '602001,605000');
+INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('new_PlayerReward_1', 'new-player gift 1: its name (NewPlayerRewardPanel)', 'reward', 0, '新手礼包');
+INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('new_PlayerReward_2', 'new-player gift 2: its name', 'reward', 0, '在线半小时礼包');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('dice_event', 'dice: level, ingot type (1 bound, 2 ingots), ingots a throw, days', 'welfare', 0, '每消费100元宝获得一次掷骰子机会，走过的格子奖励归你', '10,2,100,7');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('rotate_table', 'lucky wheel: open type, open cost, turn type, turn cost (3 bound ingots), turns an opening gives, days', 'welfare', 0, '3,10,3,5,3,7');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('carnival_days', 'carnival days', 'welfare', 0, '7');

@@ -521,6 +521,7 @@ public class RewardTests : IDisposable
         Open("o_NewPlayerBtn", "NewPlayerRewardPanel(Clone)");
         string panel = Panels + "NewPlayerRewardPanel(Clone)/";
         Assert.StartsWith("在线时长 ", Label(panel + "TimeNow"));
+        Assert.Equal("新手礼包", Label(panel + "Reward/BaseInfo/Name")); // the first gift chosen (Constant new_PlayerReward_1)
         int materials = Count(Material);
         if (!Role.TimeRewardsTaken.Contains(301))
         {
