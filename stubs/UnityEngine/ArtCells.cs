@@ -41,6 +41,9 @@ namespace UnityEngine
             { "ExamPanel/ExtroInfo/Question/Answers", 4 },  // a question's answers A-D (ExamPanel's ExamAnswer)
             { "MainPanel/PVPRankRoot/PVPActivityRankPanel/2_ScrollView/Grid", 10 },  // the melee's top ten (PVPActivityRankPanel.rankCell)
             { "QianDaoGridPanel", 30 },     // the sign-in days' cells (QianDaoPanel.BagCount)
+            { "RewardOnLinePanel/RewardInfor/Items", 2 },   // the online gifts, one a TimeReward row of rewardType 1 (RewardOnLinePanel.UpdateInfo)
+            { "NewPlayerRewardPanel/RewardInfor/Items", 2 },    // the new-player gifts, one a TimeReward row of rewardType 3 (NewPlayerRewardPanel.InitInfo)
+            { "DicePanel/Rewards", 18 },    // the dice board's squares 0-17 (DicePanel.DealWithThrowSuccess)
         };
 
         // Rows whose cells are named by their slot from a first number rather than their index.
@@ -83,6 +86,9 @@ namespace UnityEngine
             { "WuYinShiAndEquipShop/EquipShopPanel/6_ShopCellPanel/9910", "HelpTipsBtn" },  // the shop's help tip, its Dictionary id the name (EquipShopPanel.ShopTipsIndex)
             { "BonfirePartyPanel", "BonfilePartyPanel" },   // the bonfire party's panel (Panels.BonfilePartyPanel), its script named otherwise
             { "QianDaoGridPanel/*", "BagCell" },    // a sign-in day's cell (QianDaoPanel gathers them)
+            { "RewardOnLinePanel/RewardInfor/Items/*", "OnLineRewardItem" },
+            { "NewPlayerRewardPanel/RewardInfor/Items/*", "NewPlayerRewardToggle" },
+            { "DicePanel/Rewards/*", "DiceItem" },
             { "MainPanel/SkillModule", "SkillBtnInMain" },  // the skill buttons' script, which MainPanel.InitSkillBtn finds among its children
             { "GoldEquipExchangePanel", "GoldEquipShop" },  // the gold equipment shop (Panels.GoldEquipShopPanel), its script named otherwise
         };
