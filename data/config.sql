@@ -2289,7 +2289,7 @@ INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2,53,37,7', '日常活动', 21, 4);
-INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,15,10,38,41,18,23', '限时活动', 21, 3);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,15,10,38,41,18,43,23', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
 INSERT INTO CommonActivityReference (id, title, copyID, name, resultInfo, starCount, timedes, discribe, subItemDescribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, difficultyFlag, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, singleDropShow, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, mulDropShow, resetTime, sort) VALUES (2, 'experience copy', 101, '经验副本', '经验', '3,2', '全天', '试炼之地中妖物横行，击败它们。', '击败妖物获得大量经验', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', '25,50,80', 2, '-1', '00:00:00', '23:59:59', '全天开放', '602001,605000', 1, '-1', '00:00:00', '23:59:59', '全天开放', '602001', '-1,-1,-1,-1', 20);
@@ -2310,6 +2310,7 @@ INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe,
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime) VALUES (21, 'companion mission', -1, '琴瑟和鸣', '全天', '与好友两人组队，到琴师处一同领下合奏的差事。', '双人', 20, 11000106, 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1');
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, sort) VALUES (41, 'gang qualifier', '帮会预赛', '每天21:30', '帮会按战力与活跃排名，名列前茅者进入帮会联赛。', '帮会', 30, 'UI/Main/CopyScene/GangPreFightPanel', 'gang_pre_fight', '帮会成员的战力与本周活跃决定帮会的预赛名次。', '-1', '21:30:00', '21:45:00', '每天21:30', 6);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduce, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, sort) VALUES (18, 'gang league', '帮会联赛', '每天23:59', '预赛前八的帮会两两对阵，胜者晋级。', '帮会', 30, 'UI/Main/CopyScene/GangPkPanel', 'gang_fight', '八强帮会分三轮角逐联赛冠军，帮众可为对阵下注。', '八强由预赛排名决定，开战前可查看分组并下注。', '-1', '23:59:00', '23:59:59', '每天23:59', 5);
+INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduce, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, sort) VALUES (43, 'gang manor contest', '帮会庄园争夺', '每周日21:30', '帮会用帮会资金竞标庄园，出价最高的两个帮会争夺庄园。', '帮会', 30, 'UI/Main/CopyScene/GangManorPkPanel', 'gang_manor', '帮主或副帮主用帮会资金竞标庄园，周日当天支持一方，晚上开战。', '竞标期间可查看各庄园的竞标并出价。', '7', '21:30:00', '21:45:00', '每周日21:30', 5);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduce, rightIntroduceEx, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (23, 'imperial exam', '科举答题', '全天', '到主城考官处参加科举，答对一题得一份赏金。', '单人', 25, 'UI/Main/CopyScene/ExamActPanel', 'exam', '每题四个答案，选出正确的一个。', '乡试每天开考，答完全部题目为止。|殿试暂未开考。', '点击前往，自动寻路到考官身边。|点击前往，自动寻路到考官身边。', 1, '-1', '00:00:00', '23:59:59', '全天开放|未开放', '-1,-1,-1,-1', 4);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
@@ -3302,6 +3303,27 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522713, 'gang league bet
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6615, 'gang league bet: choose a side', '请先选择要下注的帮会', 'Choose a gang to bet on first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6616, 'gang league bet: none left today', '今日可下注积分不足', 'Not enough bet integral left today');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (521407, 'gang league bet: done', '下注成功', 'Bet placed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3088, 'manor contest: next state date', '庄园争夺：{0}月{1}日', 'Manor contest: {0}/{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522744, 'manor: no bid yet', '暂无帮会竞标', 'No bid yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522745, 'manor side: master', '帮主：', 'Master: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522746, 'manor side: level', '等级：', 'Level: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522747, 'manor side: members', '人数：', 'Members: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522748, 'manor side: power', '战力：', 'Power: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522749, 'manor side: bid', '竞标资金：', 'Bid: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522750, 'manor bid button', '竞标', 'Bid');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522751, 'manor bid unit', '帮会资金', 'gang funds');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6656, 'manor bid: no gang', '加入帮会后才能竞标', 'Join a gang to bid');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6657, 'manor bid: not bidding time', '现在不是竞标时间', 'It is not the time for bids');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6658, 'manor bid: no right', '只有帮主和副帮主可以竞标', 'Only the master and sub-masters may bid');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6659, 'manor bid: confirm first bid', '用{0}帮会资金竞标此庄园？', 'Bid {0} gang funds on this manor?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6660, 'manor bid: already a side', '你的帮会已经竞标了此庄园', 'Your gang has bid on this manor');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6661, 'manor bid: confirm a higher bid', '用{0}帮会资金出价，超过当前最高出价？', 'Bid {0} gang funds, over the highest bid?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6648, 'manor contest: not fighting', '庄园争夺战尚未开战', 'The manor fight has not begun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6655, 'manor contest: no bid or support now', '现在不能竞标或支持', 'No bids or support now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6686, 'manor contest: bid button', '竞标庄园', 'Bid for a manor');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6687, 'manor contest: support button', '支持帮会', 'Support a gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6688, 'manor contest: fight button', '进入战场', 'Enter the fight');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6695, 'manor not open', '{0}尚未开放', '{0} is not open');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99005, 'leave an unfinished copy confirm', '副本尚未完成，确定离开吗？', 'The copy is not done. Leave it?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6723, 'sweep without token confirm', '扫荡令不足{0}个，是否花费{1}绑定元宝扫荡？', 'Fewer than {0} sweep tokens: sweep for {1} bound ingots?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6724, 'sweep confirm', '是否消耗{0}个扫荡令扫荡副本？', 'Use {0} sweep token(s) to sweep the copy?');
@@ -3718,6 +3740,7 @@ INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatP
 INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (92101, '守护', '瑞兽技能', '帮众在领地中受到的伤害减少一成', 'skill_90101', 0, 0, 1, '1,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('init_fabao_skills', 'fabao: the first skill of each slot (FabaoSkill)', 'fabao', 0, '1001,1101');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_truck', 'gang truck: start x, z and end x, z in the home (cm), seconds, the gang funds it brings', 'gang', 0, '2600,3000,4000,3000,10,3000');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('manor_contend_bid', 'manor contest bid: the least first bid on a manor (constant2), the least raise over its first side (constant7)', 'gang', 0, 500, '100');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant3, constant7) VALUES ('gang_beast_conf', 'gang beast: its place in the home (cm), the feeds a day, the three beasts to choose (BeastBase)', 'gang', 0, '4000,0,4200', 3, '1101,1201,1301');
 INSERT INTO Constant (id, title, module_name, data_type, constant6) VALUES ('gang_beast_glass1', 'gang beast: the exp of its first grass', 'gang', 0, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant6) VALUES ('gang_beast_glass2', 'gang beast: the exp of its second grass', 'gang', 0, 20);
@@ -4286,3 +4309,5 @@ INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, 
 INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, npcBaseId, levelExp, nextLevelId, grassId, resId) VALUES (1301, 'gang beast level 1', '朱雀', 1, 1, '92001,1,92011,0', '92101,1', 11043012, 50, 0, '610021,610022,610023,0', 2001);
 INSERT INTO ExamQuestion (id, title, content, answerA, answerB, answerC, answerD, rightAnswer) VALUES (1, 'exam question 1', '一年有几个季节？', '两个', '三个', '四个', '五个', 3);
 INSERT INTO ExamQuestion (id, title, content, answerA, answerB, answerC, answerD, rightAnswer) VALUES (2, 'exam question 2', '太阳从哪边升起？', '东边', '西边', '南边', '北边', 1);
+INSERT INTO ManorContend (id, title, name, star, shopType, daily, resourceUI) VALUES (1, 'east manor', '东郊庄园', 3, 18, 0, 'manor_east');
+INSERT INTO ManorContend (id, title, name, star, shopType, daily, resourceUI) VALUES (2, 'west manor', '西山庄园', 2, 19, 0, 'manor_west');

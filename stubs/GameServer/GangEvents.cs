@@ -6,8 +6,17 @@
 // gang_gold_redpacket_0N / gang_ingot_redpacket_0N offer (constant7: shares, the money's item, the
 // money, the two items the sender gets and their counts, the ingots it costs at 8) and the members take its shares, each an equal part (the last
 // what is left), as many a day as VipConfig privilege13 / privilege14 (index 1) allow.
+// The manor contest (GangManorPkPanel, CommonActivityReference 43; the manors of ManorContend): bids
+// from the first role's coming in to the next of the row's days (singleActCycle); that day is for
+// supporting the sides until its fight (singleActTime to singleEndTime), then bids again to the next
+// such day. Each state is told on entering a scene and pushed to all as it comes (GCContendState,
+// with the time the next one comes). A master or sub-master bids its gang's funds on a manor
+// (CGBidContend: Constant manor_contend_bid's constant2 on a manor none bid on, else the first
+// side's bid and its constant7[0] more): the two highest bids are its sides, a side outbid gets its
+// funds back.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using ItemDef;
 using selnero.message;
 
@@ -45,6 +54,20 @@ namespace GameServer
             }
         }
 
+        const int Manor = 43, BidRefused = 6657, WealthShort = 500087;
+
+        /// <summary>A side of a manor: its gang and the funds it bid.</summary>
+        class Bid
+        {
+            public Gang.Guild Guild;
+            public int Funds;
+        }
+
+        // Each manor's sides, the highest bid first; the contest's state and when the next comes.
+        readonly Dictionary<int, List<Bid>> m_bids = new Dictionary<int, List<Bid>>();
+        Enum_ManorState m_manorState = Enum_ManorState.Enum_SignUp;
+        DateTime m_manorNext;                       // none before the first role enters a scene
+
         readonly Dictionary<Gang.Guild, List<Redpacket>> m_packets = new Dictionary<Gang.Guild, List<Redpacket>>();
         long m_lastPacketId;
 
@@ -65,8 +88,124 @@ namespace GameServer
                 case CGRobRedpacket m:
                     RobRedpacket(session, m);
                     return true;
+                case CGAskContend _:
+                    GCAskContendRet manors = new GCAskContendRet { RetCode = 0, SupNum = 0 };
+                    foreach (int id in ManorContend.m_dicValues.Keys)
+                        manors.AddInfos(ManorInfo(id));
+                    session.Send(manors);
+                    return true;
+                case CGBidContend m:
+                    BidManor(session, m);
+                    return true;
             }
             return false;
+        }
+
+        public override void EnterScene(Session session)
+        {
+            if (m_manorNext == default(DateTime))
+                m_manorNext = ManorDay(DateTime.Today.AddDays(1));
+            session.Send(ManorStateNotice());
+        }
+
+        public override void Tick(Session session)
+        {
+            if (m_manorNext == default(DateTime) || DateTime.Now < m_manorNext)
+                return;
+            CommonActivityReference row = Config.GetCommonActivityReference(Manor);
+            if (m_manorState == Enum_ManorState.Enum_SignUp)
+            {
+                m_manorState = Enum_ManorState.Enum_Sprite;
+                m_manorNext = DateTime.Today + TimeSpan.Parse(row.singleActTime);
+            }
+            else if (m_manorState == Enum_ManorState.Enum_Sprite)
+            {
+                m_manorState = Enum_ManorState.Enum_Fight;
+                m_manorNext = DateTime.Today + TimeSpan.Parse(row.singleEndTime);
+            }
+            else
+            {
+                m_manorState = Enum_ManorState.Enum_SignUp;
+                m_manorNext = ManorDay(DateTime.Today.AddDays(1));
+                m_bids.Clear();
+            }
+            foreach (Session other in Server.InGame)
+                other.Send(ManorStateNotice());
+        }
+
+        // The first of the manor contest's days (its row's singleActCycle) from this one.
+        static DateTime ManorDay(DateTime day)
+        {
+            string[] days = Config.GetCommonActivityReference(Manor).singleActCycle.Split(',');
+            while (!days.Any(d => d == "-1" || d == DateUtils.GetWeekDayIndex(day.DayOfWeek).ToString()))
+                day = day.AddDays(1);
+            return day;
+        }
+
+        GCContendState ManorStateNotice()
+        {
+            return new GCContendState { State = (int)m_manorState, RemainTime = (int)new DateTimeOffset(m_manorNext).ToUnixTimeSeconds() };
+        }
+
+        List<Bid> Bids(int manor)
+        {
+            if (!m_bids.ContainsKey(manor))
+                m_bids[manor] = new List<Bid>();
+            m_bids[manor].RemoveAll(b => !Server.Area<Gang>().Guilds.Contains(b.Guild));     // a gang ended
+            return m_bids[manor];
+        }
+
+        // A new message each time: a manor and its sides (the highest bid on the left).
+        Msg_ManorInfo ManorInfo(int manor)
+        {
+            Msg_ManorInfo info = new Msg_ManorInfo { Manorid = manor, IsOpen = 1, Ownerid = 0, OwnerName = string.Empty,
+                LeftName = string.Empty, LeftLeader = string.Empty, LeftNum = string.Empty, RightName = string.Empty, RightLeader = string.Empty, RightNum = string.Empty };
+            List<Bid> bids = Bids(manor);
+            for (int i = 0; i < bids.Count; i++)
+            {
+                Gang.Guild guild = bids[i].Guild;
+                Role master = guild.Master.Role;
+                int power = Gang.Members(guild).Sum(role => Server.BaseInfo(role).CombatPower);
+                string members = guild.Members.Count.ToString();
+                if (i == 0)
+                {
+                    info.Leftid = guild.Id; info.LeftName = guild.Name; info.LeftLeader = master.Name; info.LeftNum = members;
+                    info.Leftbidnum = bids[i].Funds; info.LeftLv = guild.Level; info.LeftPower = power; info.LeftCareer = master.CareerId; info.LeftSex = master.SexId;
+                }
+                else
+                {
+                    info.Rightid = guild.Id; info.RightName = guild.Name; info.RightLeader = master.Name; info.RightNum = members;
+                    info.Rightbidnum = bids[i].Funds; info.RightLv = guild.Level; info.RightPower = power; info.RightCareer = master.CareerId; info.RightSex = master.SexId;
+                }
+            }
+            return info;
+        }
+
+        void BidManor(Session session, CGBidContend m)
+        {
+            Gang.Guild guild = session.Role.Guild;
+            Constant rule = Config.GetConstant("manor_contend_bid");
+            List<Bid> bids = Config.GetManorContend(m.Manorid) != null ? Bids(m.Manorid) : null;
+            int least = bids == null || bids.Count == 0 ? rule.constant2 : bids[0].Funds + rule.constant7[0];
+            int ret = guild == null ? NotMember : bids == null || m_manorState != Enum_ManorState.Enum_SignUp || m.Bidnum < least
+                || Gang.Job(session.Role) > (int)Enum_GangJobType.GANG_JOB_SUB_MASTER || bids.Exists(b => b.Guild == guild) ? BidRefused
+                : guild.Wealth < m.Bidnum ? WealthShort : 0;
+            if (ret == 0)
+            {
+                guild.Wealth -= m.Bidnum;
+                bids.Insert(0, new Bid { Guild = guild, Funds = m.Bidnum });
+                if (bids.Count > 2)
+                {
+                    bids[2].Guild.Wealth += bids[2].Funds;
+                    Server.Area<Gang>().SendWealth(bids[2].Guild);
+                    bids.RemoveAt(2);
+                }
+                Server.Area<Gang>().SendWealth(guild);
+            }
+            GCBidContendRet reply = new GCBidContendRet { RetCode = ret };
+            if (bids != null)
+                reply.Infos = ManorInfo(m.Manorid);
+            session.Send(reply);
         }
 
         static int[] RedpacketTimes(Role role)

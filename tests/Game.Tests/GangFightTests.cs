@@ -322,6 +322,11 @@ public class GangFightTests : IDisposable
     {
         const string bet = "/UI Root/Camera/StretchObj/GangFightBetPanel(Clone)";
         int[] stakes = Config.GetConstant("gang_fight_bet").constant7;
+        // One bets on a quarter-final of today not begun: a run within a minute of the league's
+        // start (its row's time) waits for the next day's.
+        TimeSpan now = DateTime.Now.TimeOfDay, start = TimeSpan.Parse(Config.GetCommonActivityReference(18).singleActTime);
+        if (now > start - TimeSpan.FromMinutes(1))
+            m_game.Player.Run((float)(TimeSpan.FromDays(1) - now).TotalSeconds + 1f);
         using (OtherPlayer lead = GangLead("Lead103", "Gull103"))
         {
             CreateGang("Swan103");
@@ -349,5 +354,50 @@ public class GangFightTests : IDisposable
             Click(Groups + "/0_CloseBtn");
             Click(Hall + "/BG/CloseBtn");
         }
+    }
+    // Job 107: the manor contest lists ManorContend's manors; the hero, master of a gang without
+    // funds, bids and sees the game's tip; after a donation its bid takes the funds and its gang is
+    // the manor's first side.
+    [Fact]
+    public void TheHeroBidsItsGangsFundsOnAManor()
+    {
+        const string manors = Hall + "/GangManorPkPanel(Clone)/GangManorPanel(Clone)";
+        const string signUp = manors + "/GangManorSignUpPanel(Clone)";
+        CreateGang("Egret107");
+        Click(Panel + "/0_TotalPart/1_BackBtn");
+        OpenActivity(43);
+        Click(Hall + "/GangManorPkPanel(Clone)/ExtroInfo/Buttons/ViewGroup", 1f);
+        Assert.Equal(Config.GetManorContend(1).name, Label(manors + "/3_Manor/1/1_Name/Label"));
+        Assert.Equal(Config.GetManorContend(2).name, Label(manors + "/3_Manor/2/1_Name/Label"));
+
+        Click(manors + "/3_Manor/1/0_Bg", 1f);
+        Click(signUp + "/3_GangInfo/SignUpBtn");
+        Confirm();
+        Assert.True(GameFixture.Shows(Text(500087)));
+        Assert.NotEqual("Egret107", Label(signUp + "/3_GangInfo/Left/2_GangName/Label"));
+
+        int funds = Config.GetConstant("gang_donate_1").constant7[1];
+        lock (m_game.Server.Game)
+            m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.GangDonateDay = DateTime.MinValue;   // a new day for the donations
+        m_game.Gm("money " + Config.GetConstant("gang_donate_1").constant7[3]);
+        GangModel.instance.ReqGiveMoney(1);
+        m_game.Player.Run(0.5f);
+        Click(signUp + "/3_GangInfo/SignUpBtn");
+        Confirm();
+        Assert.True(m_game.RunUntil(() => Label(signUp + "/3_GangInfo/Left/2_GangName/Label") == "Egret107", 3f));
+        int left = m_game.Server.Game.Area<Gang>().Find(PersonControl.Instance.gangId).Wealth;
+        Assert.Equal(Text(522749) + (funds - left), Label(signUp + "/3_GangInfo/Left/7_GangMoney/Label"));
+        Assert.StartsWith("Egret107", Label(manors + "/3_Manor/1/4_GangName/Label"));
+        Click(signUp + "/2_CloseBtn");
+        Click(manors + "/0_TotalPart/1_BackBtn");
+        Click(Hall + "/BG/CloseBtn");
+    }
+
+    // The OK button of the confirm box the game shows (TipsPanel).
+    void Confirm()
+    {
+        Assert.True(m_game.RunUntil(() => UIControl.GetPanel("TipsPanel") != null && UIControl.GetPanel("TipsPanel").IsShown, 3f));
+        m_game.Player.Run(0.1f);
+        Click("/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton");
     }
 }
