@@ -3290,7 +3290,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6690, 'gang league: semi
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6691, 'gang league: final', '决赛：', 'Final: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7045, 'gang league: next round at', '下轮比赛：{0}', 'Next round: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7046, 'gang league: fights at', '比赛时间：{0}', 'Fights at {0}');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7047, 'gang league: over', '本届联赛已结束', 'This league is over');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7047, 'gang league: fighting now', '联赛正在进行中', 'The league is being fought now');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6685, 'gang league: who fights', '预赛前八的帮会', 'The qualifier''s first eight gangs');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7058, 'gang league: not open', '帮会联赛尚未开启', 'The gang league is not open');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522731, 'gang league: slot empty', '轮空', 'Bye');
@@ -3303,6 +3303,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522713, 'gang league bet
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6615, 'gang league bet: choose a side', '请先选择要下注的帮会', 'Choose a gang to bet on first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6616, 'gang league bet: none left today', '今日可下注积分不足', 'Not enough bet integral left today');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (521407, 'gang league bet: done', '下注成功', 'Bet placed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522790, 'gang league: open, enter?', '帮会联赛已经开战，是否进入战场？', 'The gang league has begun. Enter the fight?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500101, 'gang league: the gang has no fight', '你的帮会没有参加本场联赛', 'Your gang has no fight in this league');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3088, 'manor contest: next state date', '庄园争夺：{0}月{1}日', 'Manor contest: {0}/{1}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522744, 'manor: no bid yet', '暂无帮会竞标', 'No bid yet');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522745, 'manor side: master', '帮主：', 'Master: ');
@@ -3992,6 +3994,7 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLeve
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5302, 'card copy: mountain demon', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (1501, 'random copy', 15, 1001, '随机副本', 30, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2201, 'ghost salvation copy', 22, 1001, '超度亡魂', 20, 4, 3, 600, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, limitTime) VALUES (140, 'gang league fight', 18, 1001, '帮会联赛', 3600);
 INSERT INTO CopyScene (id, discribe, senceId, name, limitTime, exitPoint) VALUES (213, 'the wedding hall: the ceremony''s steps', 213, '婚礼', 3600, '3200,0,5600');
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, soulExp, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 100, 1000, 200, 500, 100);

@@ -11,7 +11,11 @@
 // (CGGangFightDetail) are the qualifier's first eight, drawn two by two into the quarter-finals, none
 // fought yet. Its bets (GangFightBetPanel, CGGetBetInfoList, CGBet): a stake of Constant
 // gang_fight_bet's constant7 on a side of a quarter-final not begun, out of the day's bet integral
-// (its constant2); a side's odds are the two sides' combat power over its own.
+// (its constant2); a side's odds are the two sides' combat power over its own. The league is open
+// from the row's singleActTime to its singleEndTime, or for as long from "@@clearactivitytimes"
+// (GCGangFightStatusNotify as it opens and closes); then a member of a gang drawn into a
+// quarter-final enters its fight (CGEnterFight): the scene of CopyScene 140, as the client saves
+// it, entered as a copy that the client's leaving (CGCopyExit) ends.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,7 +32,11 @@ namespace GameServer
 
     public class GangFight : Area
     {
-        const int PreFight = 41, League = 18;
+        const int PreFight = 41, League = 18, LeagueCopy = 140;
+        // The Dictionary texts of the league's refusals: not open, the gang in no fight of it.
+        const int LeagueClosed = 7058, NotInLeague = 500101;
+        DateTime m_leagueUntil;                 // the end of a league opened by "@@clearactivitytimes"
+        bool m_leagueOpen;                      // as last told
         // The Dictionary texts of the bets' refusals: a side to choose, no bet integral left today.
         const int NoSide = 6615, NoBetLeft = 6616;
         // When the stand-in opened (s since 1970): the qualifier's first start is not before it.
@@ -59,7 +67,8 @@ namespace GameServer
                     session.Send(ranks);
                     return true;
                 case CGGangFightDetail _:
-                    GCGangFightDetail detail = new GCGangFightDetail { NextStartTime = string.Empty, CurStatus = 0, CurRound = 0 };
+                    GCGangFightDetail detail = new GCGangFightDetail { NextStartTime = string.Empty, CurRound = 0,
+                        CurStatus = LeagueOpen() ? (int)IActivityStatusType.STATUS_DOING : 0 };
                     foreach (Match match in Matches())
                         detail.AddInfos(new Msg_GangFightInfo { LeftPos = match.Id * 2 - 1, LeftGuid = match.Left.Id, LeftName = match.Left.Name,
                             LeftAtk = match.LeftPower, RightPos = match.Id * 2, RightGuid = match.Right?.Id ?? 0, RightName = match.Right?.Name ?? string.Empty,
@@ -75,8 +84,52 @@ namespace GameServer
                 case CGBet m:
                     Bet(session, m);
                     return true;
+                case CGEnterFight _:
+                    EnterLeague(session);
+                    return true;
             }
             return false;
+        }
+
+        public override void Tick(Session session)
+        {
+            if (LeagueOpen() == m_leagueOpen)
+                return;
+            m_leagueOpen = !m_leagueOpen;
+            foreach (Session other in Server.InGame)
+                other.Send(new GCGangFightStatusNotify { FightStatus = m_leagueOpen ? 1 : 0 });
+        }
+
+        /// <summary>"@@clearactivitytimes": the league opens now, for as long as its row's time.</summary>
+        public void OpenLeague()
+        {
+            CommonActivityReference row = Config.GetCommonActivityReference(League);
+            m_leagueUntil = DateTime.Now + (TimeSpan.Parse(row.singleEndTime) - TimeSpan.Parse(row.singleActTime));
+        }
+
+        bool LeagueOpen()
+        {
+            CommonActivityReference row = Config.GetCommonActivityReference(League);
+            DateTime now = DateTime.Now;
+            return now < m_leagueUntil || row.singleActCycle.Split(',').Any(d => d == "-1" || d == DateUtils.GetWeekDayIndex(now.DayOfWeek).ToString())
+                && now.TimeOfDay >= TimeSpan.Parse(row.singleActTime) && now.TimeOfDay < TimeSpan.Parse(row.singleEndTime);
+        }
+
+        // A member of a gang in a quarter-final goes into the league's fight scene.
+        void EnterLeague(Session session)
+        {
+            Role me = session.Role;
+            int ret = !LeagueOpen() ? LeagueClosed
+                : me.Guild == null || !Matches().Exists(x => x.Right != null && (x.Left == me.Guild || x.Right == me.Guild)) ? NotInLeague : 0;
+            session.Send(new GCEnterFightRet { RetCode = ret });
+            if (ret != 0 || me.Copy != null)
+                return;
+            CopyScene row = Config.GetCopyScene(LeagueCopy);
+            me.Copy = new CopyRun { Row = row, BackSceneId = me.SceneId, BackX = me.PosX, BackY = me.PosY, BackZ = me.PosZ,
+                StartAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), Shown = true };
+            SceneBase scene = Config.GetSceneBase(row.senceId);
+            int[] at = DConfig.GetIntArray3(scene.resPoint);
+            Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
         }
 
         public override void EnterScene(Session session)
@@ -141,6 +194,8 @@ namespace GameServer
                 foreach (Msg_BetInfo bet in role.Bets.Where(b => b.BetMatchid == match.Id))
                     ret.AddBetList(new Msg_BetInfo { BetMatchid = bet.BetMatchid, BetTeamid = bet.BetTeamid, BetNum = bet.BetNum, ItemType = bet.ItemType });
             }
+            if (ret.matchListCount == 0)
+                ret.RetCode = NoSide;       // no quarter-final with both sides drawn: none to bet on
             return ret;
         }
 

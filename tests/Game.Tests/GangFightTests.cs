@@ -309,9 +309,32 @@ public class GangFightTests : IDisposable
             Assert.Equal("Hawk102", Label(Groups + "/1_GroupInfo/1"));
             Assert.Equal("Kite102", Label(Groups + "/1_GroupInfo/2"));
             Click(Groups + "/0_CloseBtn");
+            // A league that "@@clearactivitytimes" opened (other tests give it) is over first.
+            Assert.True(m_game.RunUntil(() => !GangManager.Instance.IsActivityOpened, 70f));
             Click(League + "/ExtroInfo/Buttons/EnterScene");
             Assert.True(GameFixture.Shows(Text(7058)));
             Click(Hall + "/BG/CloseBtn");
+        }
+    }
+
+    // Job 102: "@@clearactivitytimes" opens the league now; the hero, whose gang the first
+    // quarter-final drew, is asked to enter its fight and goes into the league's scene; its leaving
+    // brings it back.
+    [Fact]
+    public void TheHeroEntersTheLeaguesFightWhenItOpens()
+    {
+        using (OtherPlayer lead = GangLead("Lead102f", "Kite102f"))
+        {
+            CreateGang("Hawk102f");
+            Lead("Kite102f");
+            Click(Panel + "/0_TotalPart/1_BackBtn");
+            int city = SceneManager.Instance.CurrentSceneID;
+            m_game.Gm("clearactivitytimes");
+            Confirm();
+            Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == Config.GetCopyScene(140).senceId
+                && CopySceneManager.Instance.IsGangPKScene() && UIControl.GetPanel("MainPanel") != null, 20f));
+            ToGSCopyFunctions.LeaveCopy();
+            Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == city && UIControl.GetPanel("MainPanel") != null, 20f));
         }
     }
 
