@@ -9,8 +9,9 @@
 // The manor contest (GangManorPkPanel, CommonActivityReference 43; the manors of ManorContend): bids
 // from the first role's coming in to the next of the row's days (singleActCycle); that day is for
 // supporting the sides until its fight (singleActTime to singleEndTime), then bids again to the next
-// such day. Each state is told on entering a scene and pushed to all as it comes (GCContendState,
-// with the time the next one comes). A master or sub-master bids its gang's funds on a manor
+// such day. A member is told the state (GCContendState, with the time the next one comes) on its
+// first asking for the manors (CGAskContend) and as each state comes; a role without a gang has no
+// part in it (the client would ask its job). A master or sub-master bids its gang's funds on a manor
 // (CGBidContend: Constant manor_contend_bid's constant2 on a manor none bid on, else the first
 // side's bid and its constant7[0] more): the two highest bids are its sides, a side outbid gets its
 // funds back.
@@ -66,7 +67,8 @@ namespace GameServer
         // Each manor's sides, the highest bid first; the contest's state and when the next comes.
         readonly Dictionary<int, List<Bid>> m_bids = new Dictionary<int, List<Bid>>();
         Enum_ManorState m_manorState = Enum_ManorState.Enum_SignUp;
-        DateTime m_manorNext;                       // none before the first role enters a scene
+        DateTime m_manorNext;                       // none before the first asking
+        readonly HashSet<Session> m_manorTold = new HashSet<Session>();   // the sessions told the state
 
         readonly Dictionary<Gang.Guild, List<Redpacket>> m_packets = new Dictionary<Gang.Guild, List<Redpacket>>();
         long m_lastPacketId;
@@ -89,6 +91,8 @@ namespace GameServer
                     RobRedpacket(session, m);
                     return true;
                 case CGAskContend _:
+                    if (me.Guild != null && m_manorTold.Add(session))
+                        session.Send(ManorStateNotice());
                     GCAskContendRet manors = new GCAskContendRet { RetCode = 0, SupNum = 0 };
                     foreach (int id in ManorContend.m_dicValues.Keys)
                         manors.AddInfos(ManorInfo(id));
@@ -101,16 +105,9 @@ namespace GameServer
             return false;
         }
 
-        public override void EnterScene(Session session)
-        {
-            if (m_manorNext == default(DateTime))
-                m_manorNext = ManorDay(DateTime.Today.AddDays(1));
-            session.Send(ManorStateNotice());
-        }
-
         public override void Tick(Session session)
         {
-            if (m_manorNext == default(DateTime) || DateTime.Now < m_manorNext)
+            if (ManorNext() > DateTime.Now)
                 return;
             CommonActivityReference row = Config.GetCommonActivityReference(Manor);
             if (m_manorState == Enum_ManorState.Enum_SignUp)
@@ -129,8 +126,20 @@ namespace GameServer
                 m_manorNext = ManorDay(DateTime.Today.AddDays(1));
                 m_bids.Clear();
             }
-            foreach (Session other in Server.InGame)
+            m_manorTold.Clear();
+            foreach (Session other in Server.InGame.Where(other => other.Role.Guild != null))
+            {
+                m_manorTold.Add(other);
                 other.Send(ManorStateNotice());
+            }
+        }
+
+        // When the contest's next state comes: the first of its days after today, until first asked.
+        DateTime ManorNext()
+        {
+            if (m_manorNext == default(DateTime))
+                m_manorNext = ManorDay(DateTime.Today.AddDays(1));
+            return m_manorNext;
         }
 
         // The first of the manor contest's days (its row's singleActCycle) from this one.
@@ -144,7 +153,7 @@ namespace GameServer
 
         GCContendState ManorStateNotice()
         {
-            return new GCContendState { State = (int)m_manorState, RemainTime = (int)new DateTimeOffset(m_manorNext).ToUnixTimeSeconds() };
+            return new GCContendState { State = (int)m_manorState, RemainTime = (int)new DateTimeOffset(ManorNext()).ToUnixTimeSeconds() };
         }
 
         List<Bid> Bids(int manor)
