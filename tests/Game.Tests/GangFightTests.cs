@@ -329,6 +329,7 @@ public class GangFightTests : IDisposable
             Lead("Kite102f");
             Click(Panel + "/0_TotalPart/1_BackBtn");
             int city = SceneManager.Instance.CurrentSceneID;
+            AfterTheLeaguesTime();
             m_game.Gm("clearactivitytimes");
             Confirm();
             Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == Config.GetCopyScene(140).senceId
@@ -338,6 +339,15 @@ public class GangFightTests : IDisposable
         }
     }
 
+    // A run within a minute of the league's start (its row's time, at the day's end) waits for the
+    // next day: the day's bets close as it starts, and it is open already.
+    void AfterTheLeaguesTime()
+    {
+        TimeSpan now = DateTime.Now.TimeOfDay, start = TimeSpan.Parse(Config.GetCommonActivityReference(18).singleActTime);
+        if (now > start - TimeSpan.FromMinutes(1))
+            m_game.Player.Run((float)(TimeSpan.FromDays(1) - now).TotalSeconds + 1f);
+    }
+
     // Job 103: the hero bets on its gang's quarter-final out of the day's bet integral; a stake
     // beyond what is left today shows the game's tip and changes nothing.
     [Fact]
@@ -345,11 +355,7 @@ public class GangFightTests : IDisposable
     {
         const string bet = "/UI Root/Camera/StretchObj/GangFightBetPanel(Clone)";
         int[] stakes = Config.GetConstant("gang_fight_bet").constant7;
-        // One bets on a quarter-final of today not begun: a run within a minute of the league's
-        // start (its row's time) waits for the next day's.
-        TimeSpan now = DateTime.Now.TimeOfDay, start = TimeSpan.Parse(Config.GetCommonActivityReference(18).singleActTime);
-        if (now > start - TimeSpan.FromMinutes(1))
-            m_game.Player.Run((float)(TimeSpan.FromDays(1) - now).TotalSeconds + 1f);
+        AfterTheLeaguesTime();
         using (OtherPlayer lead = GangLead("Lead103", "Gull103"))
         {
             CreateGang("Swan103");
