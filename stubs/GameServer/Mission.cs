@@ -14,7 +14,10 @@
 // offered the gang circle's missions (classify 7) in turn (CGAskGangCircleMissionId), the offered one
 // taken and, handed in, followed by the next. Ghost salvation (CGChaoDuEnterCopy): the leader of a
 // team whose members all hold its mission takes them into its copy. The companion mission
-// (CGJDQXInvate): the leader of a team of two friends invites the mate, whose yes gives both.
+// (CGJDQXInvate): the leader of a team of two friends invites the mate, whose yes gives both; at
+// its music's half the client sends the mate a line (CGJDQXPersonalChat), the music played to the
+// end (CGBreakMusic) does the music mission, and the leader takes the two, both
+// holding the copy mission that follows, into its copy (CGJDQXEnterCopy).
 using System;
 using System.Collections.Generic;
 using ItemDef;
@@ -61,6 +64,8 @@ namespace GameServer
         const int ChaoDuNoTeam = 308106, ChaoDuNotLeader = 500227, ChaoDuNoMission = 308107;
         const int CompanionTaken = 308007, CompanionNoTeam = 308008, CompanionNotLeader = 308009, CompanionNotTwo = 308010;
         const int CompanionNoFriend = 308030, CompanionRefused = 308052;
+        const int CopyNoTeam = 308070, CopyNotLeader = 308071, CopyNoMission = 308064;
+        const int HalfwayWords = 308057;        // the Dictionary's line to the mate at the music's half
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -254,6 +259,37 @@ namespace GameServer
                 case CGJDQXReplyInvate m:
                     CompanionReply(session, m.LeaderId, m.MissionId, m.Agree == 1);
                     return true;
+                case CGJDQXPersonalChat _:
+                    {
+                        // Halfway through the music: the client is told to send the mate its line.
+                        RoleMission music = role.Missions == null ? null : role.Missions.Find(h => h.Partner != null
+                            && Config.GetMissionBase(h.Id).taskType == (int)E_QUEST_TYPE.QUEST_TYPE_JDQX_MUSIC);
+                        Session mate = music == null ? null : Server.InGame.Find(s => s.Role.Name == music.Partner);
+                        if (mate == null)
+                            return true;
+                        GCJDQXPersonalChat chat = new GCJDQXPersonalChat();
+                        chat.ReceiverGuid = mate.Role.Guid;
+                        chat.MsgID = HalfwayWords;
+                        session.Send(chat);
+                        return true;
+                    }
+                case CGJDQXEnterCopy _:
+                    CompanionCopy(session);
+                    return true;
+                case CGBreakMusic m:
+                    {
+                        // The music played to its end: the companion's music mission held is done.
+                        RoleMission music = role.Missions == null ? null : role.Missions.Find(h => h.State == (int)Enum_taskState.MS_CONTINUE
+                            && Config.GetMissionBase(h.Id).taskType == (int)E_QUEST_TYPE.QUEST_TYPE_JDQX_MUSIC);
+                        if (m.IsFinished != 1 || music == null)
+                            return false;
+                        Count(session, music, Config.GetMissionBase(music.Id), 0, true);
+                        GCJDQXEndPlayMusicRet ret = new GCJDQXEndPlayMusicRet();
+                        ret.RetCode = 0;
+                        ret.WhenCommit = 1;
+                        session.Send(ret);
+                        return true;
+                    }
             }
             return false;
         }
@@ -265,7 +301,6 @@ namespace GameServer
             Role role = session.Role;
             int[] chaoDu = Config.GetConstant("chao_du").constant7;
             CommonActivityReference activity = Config.GetCommonActivityReference(chaoDu[1]);
-            CopyScene copy = Config.GetCopyScene(activity.copyID);
             List<Role> members = Server.Area<Team>().Members(role);
             GCChaoDuEnterCopyRet ret = new GCChaoDuEnterCopyRet();
             if (members.Count < 2)
@@ -283,8 +318,37 @@ namespace GameServer
                     }
                 }
             session.Send(ret);
-            if (ret.RetCode != 0)
-                return;
+            if (ret.RetCode == 0)
+                CarryIn(members, activity);
+        }
+
+        // The companion's copy: the leader of its team of two, both holding its copy mission (of the
+        // constant's range, taskType JDQX_COPY), takes both in; refused naming the mate when either lacks it.
+        void CompanionCopy(Session session)
+        {
+            Role role = session.Role;
+            int[] companion = Config.GetConstant("jian_dan_qin_xin").constant7;
+            List<Role> members = Server.Area<Team>().Members(role);
+            GCJDQXEnterCopyRet ret = new GCJDQXEnterCopyRet();
+            if (members.Count != 2 || members[0] != role)
+                ret.RetCode = members.Count == 0 ? CopyNoTeam : members[0] != role ? CopyNotLeader : CompanionNotTwo;
+            else
+                foreach (Role member in members)
+                {
+                    Held(member, 0);
+                    if (member.Missions.Find(m => m.Id >= companion[2] && m.Id <= companion[3] && m.State == (int)Enum_taskState.MS_CONTINUE
+                        && Config.GetMissionBase(m.Id).taskType == (int)E_QUEST_TYPE.QUEST_TYPE_JDQX_COPY) == null)
+                        ret.RetCode = CopyNoMission;
+                }
+            session.Send(ret);
+            if (ret.RetCode == 0)
+                CarryIn(members, Config.GetCommonActivityReference(companion[7]));
+        }
+
+        // The team carried into the activity's copy, each member's run begun and a team time used.
+        void CarryIn(List<Role> members, CommonActivityReference activity)
+        {
+            CopyScene copy = Config.GetCopyScene(activity.copyID);
             SceneBase scene = Config.GetSceneBase(copy.senceId);
             int[] at = DConfig.GetIntArray3(scene.resPoint);
             foreach (Role member in members)
@@ -482,7 +546,7 @@ namespace GameServer
                         MissionBase next = Config.GetMissionBase(mb.afterTaskID);
                         if (next != null && next.automaticReceive > 0 && role.Level >= next.lvLimit && role.Missions.Count < MaxAccepted
                             && Held(role, -1, next.id) == null && !role.DoneMissions.Contains(next.id))
-                            Take(role, next);
+                            Take(role, next).Partner = mission.Partner;
                         session.Send(List(role));
                         if (mb.taskClassify == (int)E_QUEST_CLASS.Weekly)
                         {
@@ -743,7 +807,7 @@ namespace GameServer
             info.TaskState = mission.State;
             info.AddTaskData(mission.Count);
             if (mission.Partner != null)
-                info.TaskStringData = Google.ProtocolBuffers.ByteString.CopyFromUtf8(mission.Partner);
+                info.TaskStringData = Bytes(mission.Partner);
             if (mission.Quality > 0)
             {
                 // A daily mission's quality and kind, and the time left today (ms).
@@ -754,6 +818,17 @@ namespace GameServer
                 info.AddTaskData(0);
             }
             return info;
+        }
+
+        // The text as a message's bytes, the way the client gets them: read off the wire (written as
+        // the string of a field 1).
+        static Google.ProtocolBuffers.ByteString Bytes(string text)
+        {
+            byte[] wire = new byte[Google.ProtocolBuffers.CodedOutputStream.ComputeStringSize(1, text)];
+            Google.ProtocolBuffers.CodedOutputStream.CreateInstance(wire).WriteString(1, text);
+            Google.ProtocolBuffers.CodedInputStream input = Google.ProtocolBuffers.CodedInputStream.CreateInstance(wire);
+            input.ReadTag();
+            return input.ReadBytes();
         }
 
         // The row's reward for the role's career: (item id, count) of each of its five kinds.

@@ -4,7 +4,8 @@
 // each carrying the script asked of it and named by its index (or from a first number, FirstNames). Keyed by the asset's name and the object's path under it; the
 // counts are those the code states; a * in a path stands for any one object's name. A script's inspector
 // array (Script.field) holds as many blank objects. The objects the art held inactive start so;
-// those it held with a toggle on, or with a script that nothing adds, carry it.
+// those it held with a toggle on, or with a script that nothing adds, carry it; a script it held
+// switched off starts so.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -37,6 +38,7 @@ namespace UnityEngine
             { "XunXianPanel/3_equiped/ScrollView/Grid/*", 7 },  // a page's cells, read 0 to equipPageSlotCount, named by their slot from 1
             { "ChatPanel/11_EmotionPanel/4_EmotionPanel/ScrollView/Grid", 2 },   // the emote pages (EmotionPanel.pageCount), named by their index, which OnEmotionBtnClick reads
             { "ExamPanel/ExtroInfo/Question/Answers", 4 },  // a question's answers A-D (ExamPanel's ExamAnswer)
+            { "QianDaoGridPanel", 30 },     // the sign-in days' cells (QianDaoPanel.BagCount)
         };
 
         // Rows whose cells are named by their slot from a first number rather than their index.
@@ -59,10 +61,19 @@ namespace UnityEngine
             { "ChannelBlockPanel/4_BlockPanel/*", 1 },  // the channels, none blocked (ChannelBlockPanel.Start clicks off the blocked)
         };
 
+        // The scripts the art held switched off (the object's path, then the script's name): a
+        // placeholder made for one carries it so.
+        internal static readonly HashSet<string> Disabled = new HashSet<string>
+        {
+            "XunXianCell.UIToggle",     // a treasure cell's toggle, which XunXianCell.OnSelfClick switches itself when choosing what to swallow
+        };
+
         // The objects the art held with a script that nothing adds: a placeholder made for one carries it.
         internal static readonly Dictionary<string, string> Scripts = new Dictionary<string, string>
         {
             { "WuYinShiAndEquipShop/EquipShopPanel/6_ShopCellPanel/9910", "HelpTipsBtn" },  // the shop's help tip, its Dictionary id the name (EquipShopPanel.ShopTipsIndex)
+            { "QianDaoGridPanel/*", "BagCell" },    // a sign-in day's cell (QianDaoPanel gathers them)
+            { "MainPanel/SkillModule", "SkillBtnInMain" },  // the skill buttons' script, which MainPanel.InitSkillBtn finds among its children
         };
 
         /// <summary>The cells the art held under the object at this path (asset name first), 0 for none.</summary>
