@@ -4,7 +4,7 @@
 // CGGangActivityStatus answers; the copy panel would list them as copies) (today's times left: the row's singleTimes and mulTimes less those
 // used; a layered copy's next layer and clean-outs left; the seconds left of an activity open for a
 // time, its Activity row's) and carries out "@@clearactivitytimes",
-// which gives back every time used today (and today's likes of the rank lists and card copy refreshes) and opens the gang league now.
+// which gives back every time used today (and today's likes of the rank lists and card copy refreshes).
 using System;
 using System.Collections.Generic;
 using selnero.message;
@@ -33,7 +33,6 @@ namespace GameServer
             if (name != "clearactivitytimes")
                 return false;
             Server.Area<Welfare>().NewDay(session);
-            Server.Area<GangFight>().OpenLeague();
             session.Role.ActivitySingleTimes.Clear();
             session.Role.ActivityTeamTimes.Clear();
             session.Role.TowerCleans = 0;

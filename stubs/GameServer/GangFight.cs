@@ -35,7 +35,6 @@ namespace GameServer
         const int PreFight = 41, League = 18, LeagueCopy = 140;
         // The Dictionary texts of the league's refusals: not open, the gang in no fight of it.
         const int LeagueClosed = 7058, NotInLeague = 500101;
-        DateTime m_leagueUntil;                 // the end of a league opened by "@@clearactivitytimes"
         bool m_leagueOpen;                      // as last told
         // The Dictionary texts of the bets' refusals: a side to choose, no bet integral left today.
         const int NoSide = 6615, NoBetLeft = 6616;
@@ -100,18 +99,11 @@ namespace GameServer
                 other.Send(new GCGangFightStatusNotify { FightStatus = m_leagueOpen ? 1 : 0 });
         }
 
-        /// <summary>"@@clearactivitytimes": the league opens now, for as long as its row's time.</summary>
-        public void OpenLeague()
-        {
-            CommonActivityReference row = Config.GetCommonActivityReference(League);
-            m_leagueUntil = DateTime.Now + (TimeSpan.Parse(row.singleEndTime) - TimeSpan.Parse(row.singleActTime));
-        }
-
         bool LeagueOpen()
         {
             CommonActivityReference row = Config.GetCommonActivityReference(League);
             DateTime now = DateTime.Now;
-            return now < m_leagueUntil || row.singleActCycle.Split(',').Any(d => d == "-1" || d == DateUtils.GetWeekDayIndex(now.DayOfWeek).ToString())
+            return row.singleActCycle.Split(',').Any(d => d == "-1" || d == DateUtils.GetWeekDayIndex(now.DayOfWeek).ToString())
                 && now.TimeOfDay >= TimeSpan.Parse(row.singleActTime) && now.TimeOfDay < TimeSpan.Parse(row.singleEndTime);
         }
 

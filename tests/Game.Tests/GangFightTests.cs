@@ -309,15 +309,13 @@ public class GangFightTests : IDisposable
             Assert.Equal("Hawk102", Label(Groups + "/1_GroupInfo/1"));
             Assert.Equal("Kite102", Label(Groups + "/1_GroupInfo/2"));
             Click(Groups + "/0_CloseBtn");
-            // A league that "@@clearactivitytimes" opened (other tests give it) is over first.
-            Assert.True(m_game.RunUntil(() => !GangManager.Instance.IsActivityOpened, 70f));
             Click(League + "/ExtroInfo/Buttons/EnterScene");
             Assert.True(GameFixture.Shows(Text(7058)));
             Click(Hall + "/BG/CloseBtn");
         }
     }
 
-    // Job 102: "@@clearactivitytimes" opens the league now; the hero, whose gang the first
+    // Job 102: the league's row opened now (its time for a minute); the hero, whose gang the first
     // quarter-final drew, is asked to enter its fight and goes into the league's scene; its leaving
     // brings it back.
     [Fact]
@@ -330,10 +328,23 @@ public class GangFightTests : IDisposable
             Click(Panel + "/0_TotalPart/1_BackBtn");
             int city = SceneManager.Instance.CurrentSceneID;
             AfterTheLeaguesTime();
-            m_game.Gm("clearactivitytimes");
-            Confirm();
-            Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == Config.GetCopyScene(140).senceId
-                && CopySceneManager.Instance.IsGangPKScene() && UIControl.GetPanel("MainPanel") != null, 20f));
+            CommonActivityReference row = Config.GetCommonActivityReference(18);
+            string cycle = row.singleActCycle, start = row.singleActTime, end = row.singleEndTime;
+            try
+            {
+                row.singleActCycle = "-1";
+                row.singleActTime = DateTime.Now.AddSeconds(1).ToString("HH:mm:ss");
+                row.singleEndTime = DateTime.Now.AddSeconds(60).ToString("HH:mm:ss");
+                Confirm();
+                Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == Config.GetCopyScene(140).senceId
+                    && CopySceneManager.Instance.IsGangPKScene() && UIControl.GetPanel("MainPanel") != null, 20f));
+            }
+            finally
+            {
+                row.singleActCycle = cycle;
+                row.singleActTime = start;
+                row.singleEndTime = end;
+            }
             ToGSCopyFunctions.LeaveCopy();
             Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == city && UIControl.GetPanel("MainPanel") != null, 20f));
         }
