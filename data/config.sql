@@ -3937,6 +3937,7 @@ INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, act
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2001, 'Npc_YaoShi', 'Model/Npc', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2002, 'Npc_LaoZhe', 'Model/Npc', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2003, 'Npc_BaoXiang', 'Model/Npc', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (3001, 'Sequence_CunZhang', 'Sequence', '.assetbundle', 1, 0, 0);
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000001, '药师', 11, '13000,0,13200', '疗伤', 2, 2001, 1, 1, '5', '', '受了伤吗？花些铜钱，我替你把气血和法力补满。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000002, '老者', 11, '12400,0,13400', '城中长者', 2, 2002, 1, 1, '', '1', '年轻人，有什么想问的？');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (31000001, '藏宝箱', 11, '12600,0,12700', '', 5, 2003, 1, 1, '', '正在打开宝箱……');
@@ -4319,3 +4320,5 @@ INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, 
 INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, npcBaseId, levelExp, nextLevelId, grassId, resId) VALUES (1301, 'gang beast level 1', '朱雀', 1, 1, '92001,1,92011,0', '92101,1', 11043012, 50, 0, '610021,610022,610023,0', 2001);
 INSERT INTO ExamQuestion (id, title, content, answerA, answerB, answerC, answerD, rightAnswer) VALUES (1, 'exam question 1', '一年有几个季节？', '两个', '三个', '四个', '五个', 3);
 INSERT INTO ExamQuestion (id, title, content, answerA, answerB, answerC, answerD, rightAnswer) VALUES (2, 'exam question 2', '太阳从哪边升起？', '东边', '西边', '南边', '北边', 1);
+INSERT INTO Sequence (id, remark, resId, type, tparam0, tparam1, tparam2, InvisibleSelf, HideMainUI, SkipType) VALUES (1, 'the village head gives his charge', 3001, 1, '1101,0', '', '', 1, 1, 1);
+INSERT INTO Sequence (id, remark, resId, type, tparam0, tparam1, tparam2, InvisibleSelf, HideMainUI, SkipType) VALUES (2, 'the village head sees the charge done', 3001, 2, '1101,0', '', '', 1, 1, 0);

@@ -75,6 +75,7 @@ public class LoadingMng : SingletonObject<LoadingMng>
 
         sectionProgress = 65;
         yield return StartCoroutine(PreLoadRes());          // 预加载服务器资源
+        yield return StartCoroutine(ValvaLor.SequenceManager.Instance.Preload(SceneManager.Instance.CurrentSceneID));
         
         sectionProgress = 72;                   
         sceneload = false;
@@ -91,6 +92,7 @@ public class LoadingMng : SingletonObject<LoadingMng>
             time++;
         }
         sectionProgress = 100;
+        ValvaLor.SequenceManager.Instance.OnMainSceneWasLoaded();
 
         yield return wait4EndOfFrame;
         GameObject.Destroy(gameObject);

@@ -66,6 +66,13 @@ namespace UnityEngine
             { "WuYinShiAndEquipShop/EquipShopPanel/6_ShopCellPanel/9910", "HelpTipsBtn" },  // the shop's help tip, its Dictionary id the name (EquipShopPanel.ShopTipsIndex)
             { "QianDaoGridPanel/*", "BagCell" },    // a sign-in day's cell (QianDaoPanel gathers them)
             { "MainPanel/SkillModule", "SkillBtnInMain" },  // the skill buttons' script, which MainPanel.InitSkillBtn finds among its children
+            { "SkipTVPanel", "SkipTvPanel" },   // the cutscene's skip button (SequenceManager loads the prefab by the other spelling)
+        };
+
+        // The numbers the art held in a script's inspector field (Script.field): a placeholder's script has them.
+        internal static readonly Dictionary<string, float> Values = new Dictionary<string, float>
+        {
+            { "USSequencer.Duration", 3f },     // a cutscene's length in seconds, which its end waits for
         };
 
         /// <summary>The cells the art held under the object at this path (asset name first), 0 for none.</summary>

@@ -156,6 +156,8 @@ namespace UnityEngine
                 Type script = EngineRuntime.FindType(assetName, typeof(MonoBehaviour));
                 if (script != null && !script.IsAbstract)
                     go.GetComponent(script);
+                if (ArtCells.Script(assetName) != null)
+                    go.AddComponent(ArtCells.Script(assetName));
                 if (typeof(Component).IsAssignableFrom(type))
                     return go.GetComponent(type);
                 return go;

@@ -273,6 +273,9 @@ namespace UnityEngine
                             object member = NamedMember(ft, m_Transform);
                             if (member != null) f.SetValue(c, member);
                         }
+                        float value;
+                        if (ft == typeof(float) && ArtCells.Values.TryGetValue(c.GetType().Name + "." + f.Name, out value))
+                            f.SetValue(c, value);
                         if (f.GetValue(c) != null) continue;
                         Type element = ft.IsArray ? ft.GetElementType()
                             : ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;

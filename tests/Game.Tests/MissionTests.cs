@@ -646,4 +646,45 @@ public class MissionTests
         Assert.True(m_game.RunUntil(() => guides.mHistory.Count > 0, 3f));
         Assert.NotEqual(0u, guides.mHistory[guide.id / 32] & (1u << guide.id % 32));
     }
+
+    #region Cutscenes (jobs 116, 137)
+
+    // Jobs 116 and 137: the village head's charge (branch mission 1101) accepted plays Sequence 1
+    // (its bundle loaded behind LoadOperaPanel, the hero and MainPanel hidden); its skip button ends
+    // it and MainPanel is back.
+    [Fact]
+    public void TheVillageHeadsChargePlaysItsCutscenesOnAcceptAndHandIn()
+    {
+        const string Head = "/_6_NPC/NPC_Friend/村长";
+        const string Skip = "/UI Root/Camera/StretchObj/SkipTVPanel(Clone)/SkipBtn";
+        ValvaLor.SequenceManager cutscenes = ValvaLor.SequenceManager.Instance;
+        MissionBase charge = Config.GetMissionBase(1101);
+        Role role = Hero.Role;
+        // The charge follows the first main mission, which the main line's test may not have done.
+        bool lent;
+        lock (m_game.Server.Game)
+            lent = role.DoneMissions.Add(charge.beforeTaskID);
+        QuestManager.Instance.AskMissionList(PersonControl.Instance.playerId);  // as the next entry does
+        MissionTab();
+        Ask(Head, charge.id.ToString());
+        Assert.True(m_game.RunUntil(() => cutscenes.IsPlaying(1) && Find(Skip) != null, 8f));
+        Assert.Null(Find(Main));
+        Assert.Contains("SkipBtn", m_game.Screen());
+        m_game.Command("click " + Skip);
+        Assert.True(m_game.RunUntil(() => !cutscenes.IsPlaying() && Find(Main) != null, 3f));
+        Assert.Null(Find(Skip));
+        Assert.Equal(1, cutscenes.hasPlayed.Count(id => id == 1));
+
+        // Given up (its reward is the pouch another test's guide waits for); the main line's test
+        // finds the charge still to be offered.
+        QuestManager.Instance.AskGiveUpMission(charge.id, 0);
+        Assert.True(m_game.RunUntil(() => !QuestManager.Instance.MissionObjDic.ContainsKey(charge.id), 3f));
+        lock (m_game.Server.Game)
+            if (lent)
+                role.DoneMissions.Remove(charge.beforeTaskID);
+        QuestManager.Instance.AskMissionList(PersonControl.Instance.playerId);
+        Back();
+    }
+
+    #endregion
 }

@@ -629,9 +629,52 @@ namespace ValvaLor
             }
         }
 
+        /// <summary>
+        /// Plays the Sequence row's bundle: off in the settings or played before by this character
+        /// it does not, unless forced; while one plays or loads, no other starts. An async play shows
+        /// LoadOperaPanel until the bundle is in; _Play then starts it.
+        /// </summary>
         public bool Play(int id, bool force = false, bool async = true)
         {
-            return false;
+            Sequence tbl = Config.GetSequence(id);
+            if (tbl == null)
+                return false;
+            force = force || IsForcePlay(id);
+            if (!force && (!RuntimeSettings.PlayOpera || GetHasPlayedSp(id)))
+                return false;
+            if (GetPlayingCount() >= m_limitPlaying || IsLoadingResAsync || IsPlaying())
+                return false;
+            Bundles bundleTab = Config.GetBundles(tbl.resId);
+            if (bundleTab == null)
+                return false;
+            SetHasPlayedSp(id);
+            StopPlayerAction();
+            if (async)
+            {
+                asyncSeqId = id;
+                UIControl.Instance.Init(UIControl.SecendLevelUIType.LoadOperaPanel);
+            }
+            StartCoroutine(LoadAndPlay(id, bundleTab));
+            return true;
+        }
+
+        IEnumerator LoadAndPlay(int id, Bundles bundleTab)
+        {
+            _isPlaying = true;
+            string path = string.Format("{0}{1}/{2}.assetbundle", bundleTab.pos == 2 ? ResourceManager.RawPath : ResourceManager.BundlePath, bundleTab.path, bundleTab.res);
+            WWW www = new WWW(path);
+            yield return www;
+            asyncSeqId = INVALID;
+            if (!string.IsNullOrEmpty(www.error))
+            {
+                _isPlaying = false;
+                LogManager.Log(www.error, LogType.Warning);
+                yield break;
+            }
+            GameObject obj = Instantiate(www.assetBundle.mainAsset) as GameObject;
+            obj.transform.parent = transform;
+            www.assetBundle.Unload(false);
+            yield return StartCoroutine(_Play(id, obj));
         }
 
         void Stop(int id)
