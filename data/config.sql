@@ -2289,7 +2289,7 @@ INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2,53,37,7', '日常活动', 21, 4);
-INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,15,10,38,41,18,23', '限时活动', 21, 3);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,15,10,38,41,18,23,20,24', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
 INSERT INTO CommonActivityReference (id, title, copyID, name, resultInfo, starCount, timedes, discribe, subItemDescribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, difficultyFlag, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, singleDropShow, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, mulDropShow, resetTime, sort) VALUES (2, 'experience copy', 101, '经验副本', '经验', '3,2', '全天', '试炼之地中妖物横行，击败它们。', '击败妖物获得大量经验', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', '25,50,80', 2, '-1', '00:00:00', '23:59:59', '全天开放', '602001,605000', 1, '-1', '00:00:00', '23:59:59', '全天开放', '602001', '-1,-1,-1,-1', 20);
@@ -2311,6 +2311,8 @@ INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe,
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, sort) VALUES (41, 'gang qualifier', '帮会预赛', '每天21:30', '帮会按战力与活跃排名，名列前茅者进入帮会联赛。', '帮会', 30, 'UI/Main/CopyScene/GangPreFightPanel', 'gang_pre_fight', '帮会成员的战力与本周活跃决定帮会的预赛名次。', '-1', '21:30:00', '21:45:00', '每天21:30', 6);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduce, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, sort) VALUES (18, 'gang league', '帮会联赛', '每天23:59', '预赛前八的帮会两两对阵，胜者晋级。', '帮会', 30, 'UI/Main/CopyScene/GangPkPanel', 'gang_fight', '八强帮会分三轮角逐联赛冠军，帮众可为对阵下注。', '八强由预赛排名决定，开战前可查看分组并下注。', '-1', '23:59:00', '23:59:59', '每天23:59', 5);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduce, rightIntroduceEx, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (23, 'imperial exam', '科举答题', '全天', '到主城考官处参加科举，答对一题得一份赏金。', '单人', 25, 'UI/Main/CopyScene/ExamActPanel', 'exam', '每题四个答案，选出正确的一个。', '乡试每天开考，答完全部题目为止。|殿试暂未开考。', '点击前往，自动寻路到考官身边。|点击前往，自动寻路到考官身边。', 1, '-1', '00:00:00', '23:59:59', '全天开放|未开放', '-1,-1,-1,-1', 4);
+INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleTimeDesc, sort) VALUES (20, 'melee', 131, '全民乱武', '每晚20:00', '进入乱武场与众侠客混战，夺取乾坤令。', '多人', 30, 'UI/Main/CopyScene/PVPActivityPanel', 'melee', '每晚八点乱武场开放一小时，乾坤令多者排名靠前。', '每晚20:00-21:00', 7);
+INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, singleTimeDesc, sort) VALUES (24, 'bonfire party', '篝火晚会', '每晚21:00', '篝火晚会上与众侠客共饮，每饮一口得些经验。', '多人', 30, 'UI/Main/CopyScene/BonfirePartyActPanel', 'bonfire', '到主城酒仙处围着篝火饮酒。', '饮酒可得经验', '每晚21:00-21:30', 6);
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -2507,6 +2509,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7042, 'flower received',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7055, 'fabao activated', '成功激活法宝：{0}', 'Fabao activated: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7062, 'world map tip: travel ready', '点击地图上的城镇即可前往', 'Tap a town on the map to travel there');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7063, 'world map tip: travel cooling', '传送冷却结束后才能再次前往', 'Travel again when the cooldown ends');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7601, 'progress text: using a quest item', '正在使用……', 'Using...');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7603, 'progress text: changing line', '正在切换线路……', 'Changing line...');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7604, 'progress text: travelling', '正在前往……', 'Travelling...');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7607, 'treasure collected', '采集藏宝成功', 'Treasure collected');
@@ -3453,6 +3456,7 @@ INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId,
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall, reliveType) VALUES (12, '郊外', 2, 1, 500, 2, '1,2,6', '128,128', 1, 'GJ_Scene_wild', '6400,0,6400', '0,0', '128,128', 1, 1, 1, 1, 1, 3);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (43, '帮派领地', 43, 1, 500, 3, '1', '64,64', 1, 'GJ_Scene_gang_home', '3200,0,3200', '0,0', '64,64', 1);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (213, '婚礼礼堂', 213, 1, 500, 3, '1', '64,64', 1, 'GJ_Scene_wedding', '3200,0,3200', '0,0', '64,64', 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (33, '乱武场', 1, 1, 100, 3, '1', '64,64', 1, 'GJ_Scene_pvp', '3200,0,3200', '0,0', '64,64', 1);
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.
@@ -3523,9 +3527,10 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 
 -- GameConfig: the bag's cells (BagCellManager) and the warehouse's (StoreManager): open at first,
 -- and at most.
--- TeamMatch: the targets TeamPublishPanel offers (matchType 2, an activity: the challenge copies).
+-- TeamMatch: the targets TeamPublishPanel offers (matchType 1 a copy, 2 an activity: the challenge copies).
 INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (1, 'challenge copy', 2, '挑战副本', 11);
 INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (2, 'challenge copy, hard', 2, '挑战副本（困难）', 13);
+INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (3, 'experience copy', 1, '经验副本', 2);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.defaultnum', 'bag cells at first', 1, 30);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.maxnum', 'bag cells at most', 1, 100);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bank.defaultnum', 'warehouse cells at first', 1, 25);
@@ -3684,9 +3689,21 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subTyp
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610022, 'gang beast grass', '灵草', '喂养帮派瑞兽，增加瑞兽经验', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610023, 'gang beast grass', '仙草', '喂养帮派瑞兽，增加瑞兽经验', 3, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606103, 'daily refresh token', '日常刷新令', '刷新一次日常任务列表', 2, 1, 1, 7, 1, 'icon_token', -1, 0, 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, useResult, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606104, 'salvation charm', '超度符', '在亡魂身旁使用，送它离去', 2, 1, 1, 9, 5, 1701, 'icon_token', -1, 0, 1, 0, 1);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (604001, 'soul rank stone', '灵兽精魄', '提升灵兽阶数的材料', 3, 1, 1, 7, 1, 'icon_soul_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (604002, 'deer soul summons', '灵鹿召唤符', '集齐十张可召唤灵鹿', 3, 1, 1, 7, 1, 'icon_soul_summon', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100017, 'card essence', '卡牌精华', '分解卡牌获得的精华', 3, 1, 17, 'icon_card_essence', 1);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711001, 'rice wine, bound', '米酒', '篝火晚会上饮用，每饮一口得些经验', 1, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711002, 'daughter red, bound', '女儿红', '篝火晚会上饮用，每饮一口得些经验', 2, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711003, 'bamboo leaf green, bound', '竹叶青', '篝火晚会上饮用，每饮一口得些经验', 3, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711004, 'apricot blossom, bound', '杏花村', '篝火晚会上饮用，每饮一口得些经验', 4, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711005, 'scholar red, bound', '状元红', '篝火晚会上饮用，每饮一口得些经验', 4, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711011, 'rice wine', '米酒', '篝火晚会上饮用，每饮一口得些经验', 1, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711012, 'daughter red', '女儿红', '篝火晚会上饮用，每饮一口得些经验', 2, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711013, 'bamboo leaf green', '竹叶青', '篝火晚会上饮用，每饮一口得些经验', 3, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711014, 'apricot blossom', '杏花村', '篝火晚会上饮用，每饮一口得些经验', 4, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711015, 'scholar red', '状元红', '篝火晚会上饮用，每饮一口得些经验', 4, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100011, 'xianyuan', '仙缘', '分解宝物获得，可兑换宝物', 3, 1, 11, 'icon_xianyuan', 1);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -3790,7 +3807,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9214, 'attribute 14', '�
 -- the levels that open the worn treasures' slots (a page's seven).
 INSERT INTO XunXian (id, title, name, cost, posWeight, normalDropId, normalDropWeight) VALUES (1, 'place 1', '青云山', '100001,1000', '0,100', '1,2', '50,50');
 INSERT INTO XunXian (id, title, name, cost, posWeight, normalDropId, normalDropWeight) VALUES (2, 'place 2', '昆仑墟', '100001,10000000', '100,0', '1,2', '30,70');
-INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip) VALUES (2, 'treasure level 1', '紫霞石', 1, 0, 2, '紫气萦绕的灵石', 'treasure_zixia', 2, 50, 1);
+INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip, decomposeCount) VALUES (2, 'treasure level 1', '紫霞石', 1, 0, 2, '紫气萦绕的灵石', 'treasure_zixia', 2, 50, 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('advance_xunxian', 'grand hunt: ingots, -, -, VIP level', 'xunxian', 0, '50,0,0,4');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307024, 'treasure found', '获得宝物：{0}', 'Treasure found: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307023, 'treasure found, on to a place', '获得宝物：{0}，前往{1}', 'Treasure found: {0}; on to {1}');
@@ -3808,6 +3825,8 @@ INSERT INTO TreasureSlot (id, title, level) VALUES (7, 'worn treasure slot 7', 6
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('mission_give_ride', 'the mission that gives the first mount, the mount', 'ride', 0, '1002,2001');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('soul_graphic_max_attr_level', 'the level a soul''s growth is measured at', 'soul', 0, 60);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('chao_du', 'ghost salvation: the NPC that gives it, its activity, its missions (first to last), -, the NPC that takes the team in', 'mission', 0, '11000105,22,1701,1701,1701,1701,1701,1701,0,11000105');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant7) VALUES ('BonfireParty', 'bonfire party: the seconds of a sip, the sips of a drink; x, y, z (m), scene, radius (m) of the fire, its NPC (SceneNpcInfo)', 'activity', 0, 5, 3, '126,0,116,11,10,11002401');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('Drinks', 'bonfire party drinks: the bound items, the unbound ones, the exp of a sip of each, -', 'activity', 0, '711001,711002,711003,711004,711005,711011,711012,711013,711014,711015,50,100,150,200,300,0,0,0,0,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('jian_dan_qin_xin', 'companion mission: -, -, its missions (first, last), the NPC to go to, -, -, its activity', 'mission', 0, '0,0,1801,1802,11000106,0,0,21');
 INSERT INTO RideBase (id, title, rideName, rideType, rideLevel, rideQuality, netxRideId, rideIcon, modelId, scaleParam, speedRate, activeTime, commonAttr1, commonAttr2) VALUES (2001, 'white horse level 1', '白马', 1, 1, 1, 2002, 'ride_baima', '501,1', 1, 120, -1, '7,20', '9,10');
 INSERT INTO RideBase (id, title, rideName, rideType, rideLevel, rideQuality, netxRideId, rideIcon, modelId, scaleParam, speedRate, activeTime, commonAttr1, commonAttr2) VALUES (2002, 'white horse level 2', '白马', 1, 2, 1, -1, 'ride_baima', '501,2', 1, 130, -1, '7,40', '9,20');
@@ -3893,6 +3912,17 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307038, 'treasure: one o
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307039, 'treasure: no slot open', '没有空闲的宝物位', 'No treasure slot is free');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307018, 'treasure: at its top level', '已达最高等级', 'At its top level');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307036, 'treasure: not to be decomposed', '不可分解', 'Cannot be decomposed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307037, 'treasure: decomposes into', '分解可得{0}仙缘', 'Decomposes into {0} xianyuan');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307032, 'treasure: worn, not decomposed', '佩戴中的宝物不能分解', 'A worn treasure cannot be decomposed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307033, 'treasure: decompose, exp lost', '分解后宝物的经验将失去，确定分解吗？', 'The treasure''s exp will be lost. Decompose it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307034, 'treasure: decompose', '确定分解该宝物吗？', 'Decompose this treasure?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307035, 'treasure: not decomposed', '该宝物不能分解', 'This treasure cannot be decomposed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307022, 'treasure exchanged', '兑换成功', 'Exchanged');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307005, 'treasure: locked, not swallowed', '锁定的宝物不能被吞噬', 'A locked treasure cannot be swallowed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307014, 'treasure: nothing to swallow', '请选择要吞噬的宝物', 'Choose the treasures to swallow');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307015, 'treasure: exp swallowed', '吞噬获得{0}经验', 'Swallowed {0} exp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307016, 'treasure: level reached', '宝物升至{0}级', 'The treasure reached level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307017, 'treasure: exp past the limit', '吞噬的经验超出上限，多余的将失去，确定吞噬吗？', 'Exp past the limit will be lost. Swallow them?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308104, 'npc function: ghost salvation, take the team in', '带队超度', 'Lead the team in');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308106, 'ghost salvation: needs a team of two', '超度亡魂需要至少两人组队', 'Ghost salvation needs a team of two or more');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308107, 'ghost salvation: members without the mission', '{0}还没有领取超度亡魂任务', '{0} has not taken the ghost salvation mission');
@@ -3909,6 +3939,13 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500249, 'companion missi
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308052, 'companion mission: the mate said no', '{0}拒绝了你的邀请', '{0} turned your invite down');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308016, 'companion mission: the leader, taken', '同伴接受了邀请，任务已领取', 'Your mate said yes: the mission is taken');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308014, 'companion mission: the mate, taken', '你接受了邀请，任务已领取', 'You said yes: the mission is taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (310003, 'world boss info tip', '首领按时出现，击败它的侠客可得丰厚奖励', 'The boss appears on time; who defeats it wins rich rewards');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99007, 'leave the melee confirm', '确定离开{0}吗？', 'Leave {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7636, 'bonfire: no such drink', '你没有{0}', 'You have no {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7637, 'bonfire: toast cooling down', '敬酒尚在冷却', 'The toast is cooling down');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3066, 'bonfire: toasting', '敬酒中', 'Toasting');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3067, 'bonfire: sips left', '剩余{0}口', '{0} sips left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302243, 'npc function: drink at the bonfire', '饮酒', 'Drink');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308057, 'companion mission: the line to the mate at the music''s half', '曲子过半了，我们配合得正好！', 'Halfway through the tune: we play well together!');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308044, 'companion mission: the music played, to hand in', '合奏完成，可以交任务了', 'The music is played: hand the mission in');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308064, 'companion copy: a member without its mission', '你或同伴{0}还没有领到琴声幻境的任务', 'You or your mate {0} have not taken the mission of the copy');
@@ -3921,7 +3958,9 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9708, 'a mission copy: g
 INSERT INTO FlowerItem (id, title, name, targetType, intimacy, charmValue, itemId, ingotShopId, flowerCount) VALUES (1, 'flower, to anyone', '鲜花', 1, 1, 1, 710001, 0, 1);
 INSERT INTO FlowerItem (id, title, name, targetType, intimacy, charmValue, itemId, ingotShopId, flowerCount) VALUES (2, 'rose, to a friend of the other sex', '玫瑰', 0, 5, 5, 710002, 0, 1);
 -- Treasure: a treasure a chat line can link (CGChatUrl, GCChatTreasureUrl).
-INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip) VALUES (1, 'treasure level 1', '玄天珠', 1, 0, 3, '蕴含玄天之力的宝珠', 'treasure_xuantian', 1, 100, 1);
+INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip, decomposeCount) VALUES (1, 'treasure level 1', '玄天珠', 1, 0, 3, '蕴含玄天之力的宝珠', 'treasure_xuantian', 1, 100, 1, 20);
+INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, treasureExpLimit, canEquip, decomposeCount) VALUES (3, 'jade level 1', '青玉佩', 1, 4, 3, '温润的青玉佩饰', 'treasure_qingyu', 3, 30, 50, 1, 5);
+INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, treasureExpLimit, canEquip, decomposeCount) VALUES (4, 'jade level 2', '青玉佩', 2, 0, 3, '温润的青玉佩饰', 'treasure_qingyu', 3, 60, 50, 1, 10);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (5, '五魁比武', 1, '全天开放的比武', 1, '-1', '00:00:00', '23:59:59', 9);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (6, '全民乱武', 1, '每晚八点开放一小时', 1, '-1', '20:00:00', '21:00:00', 20);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (8, '世界首领', 1, '全天开放的首领挑战', 1, '-1', '00:00:00', '23:59:59', 0);
@@ -3978,6 +4017,7 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLeve
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2201, 'ghost salvation copy', 22, 1001, '超度亡魂', 20, 4, 3, 600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2101, 'companion copy', 21, 1001, '琴声幻境', 20, 2, 3, 600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, senceId, name, limitTime, exitPoint) VALUES (213, 'the wedding hall: the ceremony''s steps', 213, '婚礼', 3600, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (131, 'melee', 20, 33, '全民乱武', 30, 10, 0, 3600, '3200,0,5600');
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, soulExp, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 100, 1000, 200, 500, 100);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
@@ -4058,6 +4098,7 @@ INSERT INTO Liveness (id, title, name, commonActivityId, livenessValue, isRepeat
 -- Activity: the monster invasion's daily time (GWGC 60).
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime) VALUES (60, '怪物入侵', 2, '每晚八点怪物入侵主城，击退它们获得奖励', 1, '-1', '20:00:00', '21:00:00');
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (15, '随机副本', 1, '秘境全天开放', 30, '-1', '00:00:00', '23:59:59', 15);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (10, '篝火晚会', 1, '每晚九点篝火晚会', 1, '-1', '21:00:00', '21:30:00', 24);
 
 -- DiceReward: the dice board's 18 squares in order and the reward each gives when passed.
 INSERT INTO DiceReward (id, title, rewardId, rewardCount) VALUES (1, 'square 1', 602001, 1);
@@ -4107,6 +4148,8 @@ INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCoun
 -- his equipment shop (NPC function CMLShop, EquipShopPanel's first tab: shopType 10, with the buy-back list): for gold.
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1901, 'equipment: sword', 10, 100001, '201001,201001,201001,201001', 800, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1902, 'equipment: clothes', 10, 100001, '203001,203001,203001,203001', 500, '0,0', '-1,0', 1, 2);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (2001, 'xianyuan: jade', 9, 100011, '3,3,3,3', 10, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (2002, 'xianyuan: heaven pearl', 9, 100011, '1,1,1,1', 50, '0,0', '-1,0', 1, 2);
 
 -- PushInfo: the local notifications PushManager sets when the game goes to the background (as the
 -- settings panel's reminders choose), each at its time of day.
@@ -4184,6 +4227,12 @@ INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetai
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000105, '超度人', 11, '13600,0,11200', '超度亡魂', 2, 2101, 1, 1, '20', '城外亡魂游荡不去，结伴来找我，我带你们去送它们一程。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000105, 11000105, '超度人', 2, 11, 180, '13600,0,11200');
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1701, 601, '超度亡魂', '亡魂不散，结伴进去送它们一程。', '亡魂都送走了？辛苦了。', '与同伴组队，由队长在超度人处带队进入，超度游荡的亡魂。', '组队超度亡魂', 5, 23, 20, 601, -1, 0, 0, 0, 11000105, 11000105, 0, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '400,400,400,400', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+-- In the copy, a holder of the mission is given the charm and shown the ghost's zone (trigger 10: mission,
+-- x,y,z in cm, the charm) and its glow (trigger 11: the ghost); the charm used there lays the ghost.
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (30001701, '亡魂', 1001, '3200,0,4000', '', 4, 2003, 1, 1, '', '');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (30001701, 30001701, '亡魂', 4, 1001, 180, '3200,0,4000');
+INSERT INTO MonsterTrigger (id, copyId, triggerResultType, resultPara, comment) VALUES (220101, 2201, 10, '1701,3200,0,3800,606104', 'the ghost''s zone and the charm');
+INSERT INTO MonsterTrigger (id, copyId, triggerResultType, resultPara, comment) VALUES (220102, 2201, 11, '30001701', 'the ghost''s glow');
 -- The companion mission (job 77, Constant jian_dan_qin_xin): the musician (NPC function 4) lets the
 -- leader of a team of two friends invite the mate; its yes gives both the mission.
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000106, '琴师', 11, '11600,0,11400', '琴瑟和鸣', 2, 2101, 1, 1, '4', '一把琴要两人合奏才动听，带上你的好友一起来吧。');
@@ -4209,10 +4258,12 @@ INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) V
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000201, '红娘', 11, '13400,0,13800', '姻缘', 2, 2101, 1, 1, '15,16,17,18', '两情相悦，就组队来找我吧。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000202, '结义长老', 11, '14200,0,13400', '金兰结义', 2, 2101, 1, 1, '8,9,10', '志同道合的朋友，组队来我这里义结金兰。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000203, '阵营使者', 11, '11700,0,13400', '蜀山与昆仑', 2, 2101, 1, 1, '22,23,24,25', '蜀山与昆仑，你愿投身哪一方？');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11002401, '酒仙', 11, '12600,0,11600', '篝火晚会', 2, 2001, 1, 1, '37', '篝火已燃，来饮一杯吧。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000201, 11000201, '红娘', 2, 11, 180, '13400,0,13800');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000202, 11000202, '结义长老', 2, 11, 180, '14200,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000203, 11000203, '阵营使者', 2, 11, 180, '11700,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043005, 11043005, '商队管事', 2, 43, 180, '2600,0,3600');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11002401, 11002401, '酒仙', 2, 11, 180, '12600,0,11600');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, welfareID, welfareCount, treeappleID) VALUES (1, 'gang level 1', 1, 5000, 100, 20, '610001,0,0,0', '2,0,0,0', '610011,610011,610012');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, welfareID, welfareCount, treeappleID) VALUES (2, 'gang level 2', 2, 20000, 400, 30, '610001,610002,0,0', '3,1,0,0', '610011,610012,610012');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, welfareID, welfareCount, treeappleID) VALUES (3, 'gang level 3, the highest', 3, 0, 0, 40, '610001,610002,0,0', '5,2,0,0', '610012,610012,610012');
@@ -4302,7 +4353,8 @@ INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, aut
 INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, autoRefreshWeight, moneyRefreshWeight, bossId, uiPos, star, dropShow) VALUES (2, 'mountain demon card', 45, 100, 5302, 1, 30, 50, 53000002, '0,-100,300', 4, '602001,605000');
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000001, '狼王', 45, 201);
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000002, '山魈', 50, 201);
-INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, existTime, pos1) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000002, 0, '7610,0,7430');
+INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, existTime, isBroadcast, pos1, uiPosX) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000002, '10:00:00', 0, 1, '7610,0,7430', '0,0,0');
+INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, existTime, isBroadcast, pos1, uiPosX) VALUES (2, 'mountain demon of the wilds', 12, 40, 53000002, '12:00:00,20:00:00', 0, 1, '6800,0,7900', '0,0,0');
 INSERT INTO SpecialEventInDetail (id, title, sort, type, describe, aimDesc, timeStart, timeEnd, conditionType1, condition1, rewardId1, rewardICount1, rewardId2, rewardICount2) VALUES (1, '冲级有礼', 1, 1, '等级达到2级', '等级达到要求即可领取奖励，每档一次', '2026-01-01 00:00:00', '2036-12-31 23:59:59', 2, 2, '602001', '3', '100003', '20');
 INSERT INTO SpecialEventInDetail (id, title, sort, type, describe, aimDesc, timeStart, timeEnd, conditionType1, condition1, rewardId1, rewardICount1, rewardId2, rewardICount2) VALUES (2, '冲级有礼', 2, 1, '等级达到200级', '等级达到要求即可领取奖励，每档一次', '2026-01-01 00:00:00', '2036-12-31 23:59:59', 2, 200, '605000', '1', '100003', '50');
 INSERT INTO SoulBase (id, name, quarlity, attrId, skill_01, skill_02, skill_03, skill_04, skill_05, skill_06, energyMax, energyActive, energyConsume_Call, energyConsume_Per, energyRecover_Per, moveSpeed, modelScale, portrait, obtainHint, displayPos, rankItemCost, summonItemCost, UIScale) VALUES (1, '灵虎', 2, 1, '0,0', '0,0', '0,0', '0,0', '0,0', '0,0', 100, 50, 20, 1, 1, 5, 1, 'soul_tiger', '通关灵兽副本获得', 1, 604001, '0,0', 1);

@@ -47,6 +47,8 @@ namespace GameServer
 
         // TeamModel.MaxTeamMember.
         public const int MaxMembers = 4;
+        // How near (cm, as positions are kept) a follower keeps to its leader.
+        const int FollowRange = 200;
         // The Dictionary's texts that refusals show: too few gold coins, and the TeamTips ones.
         const int NotEnoughGold = 300605;
         const int OnlyTeamLeaderCanDo = 302520, TeamIsFull = 302522, HasNoTeam = 302523, WhoAlreadyInTeam = 302526, AlreadyInTeam = 302531;
@@ -314,7 +316,7 @@ namespace GameServer
                     GCAskLansquenetRet offer = new GCAskLansquenetRet();
                     offer.Hirnum = MaxMembers - (party == null ? 1 : party.Size);
                     foreach (Role r in Mercenaries(role))
-                        offer.AddLansqueuet(new Msg_LansqueneInfo { Name = r.Name, CareerId = r.CareerId, Power = 0, Cost = Cost(r), LansquenetId = r.PlayerId });
+                        offer.AddLansqueuet(new Msg_LansqueneInfo { Name = r.Name, CareerId = r.CareerId, Power = Server.BaseInfo(r).CombatPower, Cost = Cost(r), LansquenetId = r.PlayerId });
                     session.Send(offer);
                     return true;
                 case CGLansquenetSelect m:
@@ -381,13 +383,32 @@ namespace GameServer
             }
         }
 
-        /// <summary>A member whose role left the game drops out of its team.</summary>
+        /// <summary>A member whose role left the game drops out of its team; one who follows its
+        /// leader in its scene is put where it keeps up with it (a forced move, which the client takes
+        /// for its own role while it follows).</summary>
         public override void Tick(Session session)
         {
             foreach (Party party in m_parties.ToArray())
                 foreach (Role member in party.Members.ToArray())
                     if (Server.SessionOf(member.PlayerId) == null)
                         Leave(member, LeftSelf);
+            Role role = session.Role;
+            Role leader = role.Party == null ? null : role.Party.Leader;
+            if (leader == null || !role.Party.Followers.Contains(role.PlayerId) || leader.SceneId != role.SceneId)
+                return;
+            double x = role.PosX - leader.PosX, z = role.PosZ - leader.PosZ, distance = System.Math.Sqrt(x * x + z * z);
+            if (distance <= FollowRange)
+                return;
+            role.PosX = leader.PosX + (int)(x * FollowRange / distance);
+            role.PosY = leader.PosY;
+            role.PosZ = leader.PosZ + (int)(z * FollowRange / distance);
+            GCSyncPositionRet put = new GCSyncPositionRet();
+            put.RetCode = 0;
+            put.Player = new Msg_Player { PlayerId = role.PlayerId, PlayerType = (int)Enum_ObjType.OBT_PLAYER, Direction = role.Direction };
+            put.Player.Position = new Msg_Pos { PosX = role.PosX, PosY = role.PosY, PosZ = role.PosZ };
+            put.MoveType = (int)Enum_MoveType.MST_FORCE;
+            put.EndPos = put.Player.Position;
+            session.Send(put);
         }
 
         // The refusal of what only a team's leader does (0 for the leader).
@@ -483,6 +504,7 @@ namespace GameServer
                 apply.PlayerName = role.Name;
                 apply.RoleLevel = role.Level;
                 apply.CareerId = role.CareerId;
+                apply.FightValue = Server.BaseInfo(role).CombatPower;
                 Send(party.Leader, apply);
             }
         }
@@ -629,7 +651,7 @@ namespace GameServer
             session.Send(tip);
         }
 
-        static Msg_TeamInfo Info(Party party)
+        Msg_TeamInfo Info(Party party)
         {
             Msg_TeamInfo info = new Msg_TeamInfo();
             if (party == null)
@@ -648,7 +670,7 @@ namespace GameServer
             return info;
         }
 
-        static Msg_TeamMemberInfo Member(Role role, bool leader)
+        Msg_TeamMemberInfo Member(Role role, bool leader)
         {
             Msg_TeamMemberInfo m = new Msg_TeamMemberInfo();
             m.PlayerId = role.PlayerId;
@@ -659,6 +681,7 @@ namespace GameServer
             m.SexId = role.SexId;
             m.MaxHp = role.MaxHp;
             m.IsLeader = leader ? 1 : 0;
+            m.FightValue = Server.BaseInfo(role).CombatPower;
             return m;
         }
 

@@ -130,7 +130,7 @@ namespace UnityEngine
         }
 
         // This object's path in the missing art it belongs to (asset name first), or null.
-        string ArtPath()
+        internal string ArtPath()
         {
             string below = "";
             Transform t = this;
@@ -187,6 +187,8 @@ namespace UnityEngine
             }
             if (path != null && ArtCells.Script(path) != null)
                 go.AddComponent(ArtCells.Script(path));
+            if (path != null)
+                ArtCells.JoinChange(go, path);
             return go.m_Transform;
         }
 
