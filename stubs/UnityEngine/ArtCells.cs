@@ -91,6 +91,13 @@ namespace UnityEngine
             { "DicePanel/Rewards/*", "DiceItem" },
             { "MainPanel/SkillModule", "SkillBtnInMain" },  // the skill buttons' script, which MainPanel.InitSkillBtn finds among its children
             { "GoldEquipExchangePanel", "GoldEquipShop" },  // the gold equipment shop (Panels.GoldEquipShopPanel), its script named otherwise
+            { "SkipTVPanel", "SkipTvPanel" },   // the cutscene's skip button (SequenceManager loads the prefab by the other spelling)
+        };
+
+        // The numbers the art held in a script's inspector field (Script.field): a placeholder's script has them.
+        internal static readonly Dictionary<string, float> Values = new Dictionary<string, float>
+        {
+            { "USSequencer.Duration", 3f },     // a cutscene's length in seconds, which its end waits for
         };
 
         // The objects whose change (a slider's onChange) the art joined to a method of a script above
