@@ -2984,7 +2984,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500417, 'firework wait',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500419, 'packet from the groom', '新郎的红包', 'From the groom');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500420, 'packet from the bride', '新娘的红包', 'From the bride');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500421, 'step ends', '剩余时间', 'ends in');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1162, 'target the wild', '野外挂机', 'Fighting in the wild');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1162, 'target the wild', '野外练级', 'Fighting in the wild');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1168, 'target kind copy', '副本', 'Copy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1169, 'target kind activity', '活动', 'Activity');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3082, 'level range', '{0}级', 'Levels {0}');

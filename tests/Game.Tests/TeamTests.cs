@@ -313,7 +313,7 @@ public class TeamTests : System.IDisposable
             JoinAndLead(other);
             OpenTeamPanel();
             Tab("btn_Publish");
-            Assert.NotNull(WaitItem("野外挂机"));
+            Assert.NotNull(WaitItem("野外练级"));
             Assert.Equal(TeamTips.TeamPublishLabel2, GameObject.Find(Panel + "/ListInfo/btn_TeamPublish/Label").GetComponent<UILabel>().text);
 
             // the targets of TeamMatch; one whose level the hero lacks is refused with the game's tip
