@@ -153,9 +153,9 @@ namespace GameServer
         {
             LCBeginGameRet ret = new LCBeginGameRet();
             Role role = m_players.RolesOf(session.Account, m_worldId).Find(r => r.PlayerId == m.PlayerId);
-            // No game server for a role the account has not, one pending deletion, or a login
-            // still waiting in the queue.
-            if (role == null || role.DeleteTime > 0 || m_queue.Contains(session))
+            // No game server for a role the account has not, one pending deletion, a login still
+            // waiting in the queue, or one that left the queue while the world is full.
+            if (role == null || role.DeleteTime > 0 || m_queue.Contains(session) || Capacity > 0 && InWorld() >= Capacity)
             {
                 ret.GameServerId = 0;
                 return ret;
