@@ -3949,6 +3949,10 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308064, 'companion copy:
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308070, 'companion copy: needs a team', '需要与同伴组队才能进入', 'Team up with your mate to go in');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308071, 'companion copy: leader only', '只有队长才能带队进入', 'Only the team leader can lead the team in');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9708, 'a mission copy: go in?', '是否进入{0}？', 'Go into {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7209, 'boss result: lost', '很遗憾，首领未被击败', 'Sorry, the boss was not beaten');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3094, 'boss result column: rank', '排名', 'Rank');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3095, 'boss result column: level', '等级', 'Level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3098, 'boss result column: damage', '伤害', 'Damage');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
@@ -4343,8 +4347,10 @@ INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, aut
 INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, autoRefreshWeight, moneyRefreshWeight, bossId, uiPos, star, dropShow) VALUES (2, 'mountain demon card', 45, 100, 5302, 1, 30, 50, 53000002, '0,-100,300', 4, '602001,605000');
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000001, '狼王', 45, 201);
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000002, '山魈', 50, 201);
-INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, existTime, isBroadcast, pos1, uiPosX) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000002, '10:00:00', 0, 1, '7610,0,7430', '0,0,0');
+INSERT INTO MonsterBase (id, monsterName, map, pos, monsterTitle, lv, modelResID, iconResID, monsterAi, monsterType, attacked, bossMark, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20000003, '郊外匪首', 12, '9000,0,6400', '野外首领', 20, 202, 'icon_shanzei', 1, 2, 1, 1, 100, 1, 300, 2000, '900201', 200, 60, 10, 1);
+INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, existTime, isBroadcast, pos1, uiPosX) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000003, '10:00:00', 0, 1, '9000,0,6400', '0,0,0');
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, existTime, isBroadcast, pos1, uiPosX) VALUES (2, 'mountain demon of the wilds', 12, 40, 53000002, '12:00:00,20:00:00', 0, 1, '6800,0,7900', '0,0,0');
+INSERT INTO DropWorldBoss (id, title, resultUIPerson) VALUES (1, 'bandit chief of the wilds', '602001,605000');
 INSERT INTO SpecialEventInDetail (id, title, sort, type, describe, aimDesc, timeStart, timeEnd, conditionType1, condition1, rewardId1, rewardICount1, rewardId2, rewardICount2) VALUES (1, '冲级有礼', 1, 1, '等级达到2级', '等级达到要求即可领取奖励，每档一次', '2026-01-01 00:00:00', '2036-12-31 23:59:59', 2, 2, '602001', '3', '100003', '20');
 INSERT INTO SpecialEventInDetail (id, title, sort, type, describe, aimDesc, timeStart, timeEnd, conditionType1, condition1, rewardId1, rewardICount1, rewardId2, rewardICount2) VALUES (2, '冲级有礼', 2, 1, '等级达到200级', '等级达到要求即可领取奖励，每档一次', '2026-01-01 00:00:00', '2036-12-31 23:59:59', 2, 200, '605000', '1', '100003', '50');
 INSERT INTO SoulBase (id, name, quarlity, attrId, skill_01, skill_02, skill_03, skill_04, skill_05, skill_06, energyMax, energyActive, energyConsume_Call, energyConsume_Per, energyRecover_Per, moveSpeed, modelScale, portrait, obtainHint, displayPos, rankItemCost, summonItemCost, UIScale) VALUES (1, '灵虎', 2, 1, '0,0', '0,0', '0,0', '0,0', '0,0', '0,0', 100, 50, 20, 1, 1, 5, 1, 'soul_tiger', '通关灵兽副本获得', 1, 604001, '0,0', 1);

@@ -309,7 +309,7 @@ public class WildBossResultPanel : PanelBase
 
     void OnBtnCloseClick(GameObject btn)
     {
-        UnLoad(Panels.WorldBossResultPanel);
+        UnLoad(Panels.WildBossResultPanel);
     }
 
     void Refresh()

@@ -52,6 +52,7 @@ namespace GameServer
             public Session Target;          // the role it follows and strikes
             public long NextStrike;         // ms since 1970
             public long RespawnAt;          // ms since 1970 once dead; 0 alive
+            public Dictionary<Session, int> Hits = new Dictionary<Session, int>();  // the hp each role took from it
         }
 
         // What a killer may pick up: a kill's drops by their list index, each item by its index.
@@ -267,6 +268,7 @@ namespace GameServer
                 if (buff.Row.buffType == AttackBuff)
                     attack += buff.Row.typePar1[0];
             int damage = Math.Max(1, attack + skill.combatPower - target.Row.pdefense);
+            target.Hits[session] = target.Hits.GetValueOrDefault(session) + Math.Min(damage, target.Hp);
             target.Hp = Math.Max(0, target.Hp - damage);
             if (target.Target == null)
                 Aim(target, session);
@@ -330,6 +332,7 @@ namespace GameServer
             m.Target = null;
             role.KilledMonsters++;
             Server.Area<Missions>().MonsterKilled(killer, m.Row.id);
+            Server.Area<WildBosses>().Killed(killer, m.Row.id, m.Hits);
             DropBase drops = Config.GetDropBase(m.Row.dropId);
             if (drops != null)
             {

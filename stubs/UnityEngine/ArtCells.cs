@@ -40,6 +40,7 @@ namespace UnityEngine
             { "ExamPanel/ExtroInfo/Question/Answers", 4 },  // a question's answers A-D (ExamPanel's ExamAnswer)
             { "MainPanel/PVPRankRoot/PVPActivityRankPanel/2_ScrollView/Grid", 10 },  // the melee's top ten (PVPActivityRankPanel.rankCell)
             { "QianDaoGridPanel", 30 },     // the sign-in days' cells (QianDaoPanel.BagCount)
+            { "WildBossResultPanel/Success/RankPart/4_ShowListPart/1_ScrollView/1_Grid", 4 },  // a page's four rows (WildBossResultPanel.PageRefresh)
         };
 
         // Rows whose cells are named by their slot from a first number rather than their index.

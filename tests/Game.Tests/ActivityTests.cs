@@ -497,9 +497,11 @@ public class ActivityTests
     }
 
     // Job 65: the wild boss from the activity hall: the go button asks where the wild bosses are
-    // and the hero walks to the one of its level in the wilds; below that level none is found.
+    // and the hero walks to the one of its level in the wilds; killed, the boss's result ranks the
+    // hero, who gets its rank's reward; paging past the last page shows the game's tip; below the
+    // boss's level none is found.
     [Fact]
-    public void TheWildBossIsFoundAndTheHeroWalksToIt()
+    public void TheWildBossIsFoundKilledAndRanksTheHero()
     {
         m_game.Gm("levelup 21");
         NewDay();
@@ -518,6 +520,25 @@ public class ActivityTests
             && Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f, 60f));
         GameObject chief = GameObject.Find("/_6_NPC/NPC_Enemy/" + Config.GetMonsterBase(boss.monsterId).monsterName);
         Assert.True(Vector3.Distance(chief.transform.position, at) < 4f);
+
+        string result = "/UI Root/Camera/StretchObj/WildBossResultPanel(Clone)/Success", rows = result + "/RankPart/4_ShowListPart/1_ScrollView/1_Grid/";
+        int rewards = Bag.Count(Hero.Role, Config.GetDropWorldBoss(boss.id).resultUIPerson[0]);
+        m_game.Command("touch " + "/_6_NPC/NPC_Enemy/" + chief.name);
+        for (int i = 0; i < 20 && Shown(result) == null; i++)
+        {
+            m_game.Command("click " + Main + "/SkillModule/SkillBtn1");
+            m_game.RunUntil(() => Shown(result) != null, 1f);
+        }
+        Assert.Equal("Hero01", Label(result + "/RankPart/2_MVPPart/2_Name"));
+        Assert.Equal("1", Label(result + "/RankPart/3_MyInfo/1_Rank"));
+        Assert.Equal(Config.GetMonsterBase(boss.monsterId).health.ToString(), Label(result + "/RankPart/3_MyInfo/2_Score"));
+        Assert.Equal("Hero01", Label(rows + "0/1_Labels/1_Name"));
+        Assert.Equal("", Label(rows + "1/1_Labels/1_Name"));
+        Assert.Equal(rewards + 1, Bag.Count(Hero.Role, Config.GetDropWorldBoss(boss.id).resultUIPerson[0]));
+        Click(result + "/RankPart/5_PageButtons/Right");
+        Assert.True(GameFixture.Shows(Text(7817)));
+        Click(result + "/0_CloseBtn");
+        Assert.Null(GameObject.Find("/UI Root/Camera/StretchObj/WildBossResultPanel(Clone)"));
         StartPoint start = m_game.Server.Game.Players.Start;
         m_game.Server.Game.Area<Scene>().MoveTo(Hero, Config.GetSceneBase(City), 1, start.X, start.Y, start.Z);
         Assert.True(m_game.RunUntil(() => InScene(City), 30f));
@@ -543,7 +564,7 @@ public class ActivityTests
         Click(Entries + "/16/5_go");
         string page = Hall + "/WorldBossPanel(Clone)", bosses = page + "/Panel/Scroll View/BossGrid/SubWorldBoss(Clone)";
         Assert.True(m_game.RunUntil(() => Label(bosses + "#2/name") == "山魈", 3f));
-        Assert.Equal("山贼头目", Label(bosses + "#1/name"));
+        Assert.Equal("郊外匪首", Label(bosses + "#1/name"));
         Assert.Equal("lv20", Label(bosses + "#1/lv"));
         Assert.Equal("lv40", Label(bosses + "#2/lv"));
 
