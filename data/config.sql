@@ -2289,7 +2289,7 @@ INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2,53,37,7', '日常活动', 21, 4);
-INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,15,10,38,41,18,23,20,24', '限时活动', 21, 3);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (45, 'activity category limited', '16,26,15,10,38,41,18,43,23,20,24', '限时活动', 21, 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
 INSERT INTO CommonActivityReference (id, title, copyID, name, resultInfo, starCount, timedes, discribe, subItemDescribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, difficultyFlag, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, singleDropShow, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, mulDropShow, resetTime, sort) VALUES (2, 'experience copy', 101, '经验副本', '经验', '3,2', '全天', '试炼之地中妖物横行，击败它们。', '击败妖物获得大量经验', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', '25,50,80', 2, '-1', '00:00:00', '23:59:59', '全天开放', '602001,605000', 1, '-1', '00:00:00', '23:59:59', '全天开放', '602001', '-1,-1,-1,-1', 20);
@@ -2310,6 +2310,7 @@ INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe,
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, resetTime) VALUES (21, 'companion mission', 2101, '琴瑟和鸣', '全天', '与好友两人组队，到琴师处一同领下合奏的差事。', '双人', 20, 11000106, 1, '-1', '00:00:00', '23:59:59', '全天开放', 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1');
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, sort) VALUES (41, 'gang qualifier', '帮会预赛', '每天21:30', '帮会按战力与活跃排名，名列前茅者进入帮会联赛。', '帮会', 30, 'UI/Main/CopyScene/GangPreFightPanel', 'gang_pre_fight', '帮会成员的战力与本周活跃决定帮会的预赛名次。', '-1', '21:30:00', '21:45:00', '每天21:30', 6);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduce, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, sort) VALUES (18, 'gang league', '帮会联赛', '每天23:59', '预赛前八的帮会两两对阵，胜者晋级。', '帮会', 30, 'UI/Main/CopyScene/GangPkPanel', 'gang_fight', '八强帮会分三轮角逐联赛冠军，帮众可为对阵下注。', '八强由预赛排名决定，开战前可查看分组并下注。', '-1', '23:59:00', '23:59:59', '每天23:59', 5);
+INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduce, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, sort) VALUES (43, 'gang manor contest', '帮会庄园争夺', '每周日21:30', '帮会用帮会资金竞标庄园，出价最高的两个帮会争夺庄园。', '帮会', 30, 'UI/Main/CopyScene/GangManorPkPanel', 'gang_manor', '帮主或副帮主用帮会资金竞标庄园，周日当天支持一方，晚上开战。', '竞标期间可查看各庄园的竞标并出价。', '7', '21:30:00', '21:45:00', '每周日21:30', 5);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduce, rightIntroduceEx, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (23, 'imperial exam', '科举答题', '全天', '到主城考官处参加科举，答对一题得一份赏金。', '单人', 25, 'UI/Main/CopyScene/ExamActPanel', 'exam', '每题四个答案，选出正确的一个。', '乡试每天开考，答完全部题目为止。|殿试暂未开考。', '点击前往，自动寻路到考官身边。|点击前往，自动寻路到考官身边。', 1, '-1', '00:00:00', '23:59:59', '全天开放|未开放', '-1,-1,-1,-1', 4);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleTimeDesc, sort) VALUES (20, 'melee', 131, '全民乱武', '每晚20:00', '进入乱武场与众侠客混战，夺取乾坤令。', '多人', 30, 'UI/Main/CopyScene/PVPActivityPanel', 'melee', '每晚八点乱武场开放一小时，乾坤令多者排名靠前。', '每晚20:00-21:00', 7);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, singleTimeDesc, sort) VALUES (24, 'bonfire party', '篝火晚会', '每晚21:00', '篝火晚会上与众侠客共饮，每饮一口得些经验。', '多人', 30, 'UI/Main/CopyScene/BonfirePartyActPanel', 'bonfire', '到主城酒仙处围着篝火饮酒。', '饮酒可得经验', '每晚21:00-21:30', 6);
@@ -2365,6 +2366,8 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('rew
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('moneymaker_default_times', 'money maker: free uses, uses a day', 'reward', 0, '2,3');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant4) VALUES ('load_exp_daily', 'stored exp: ingots for the most, exp rates paid in coins and in ingots', 'reward', 2, 20, 1.5, 2);
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('liveness_reward', 'liveness tiers and their gifts', 'reward', 0, '10,30', '602001,605000');
+INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('new_PlayerReward_1', 'new-player gift 1: its name (NewPlayerRewardPanel)', 'reward', 0, '新手礼包');
+INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('new_PlayerReward_2', 'new-player gift 2: its name', 'reward', 0, '在线半小时礼包');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('dice_event', 'dice: level, ingot type (1 bound, 2 ingots), ingots a throw, days', 'welfare', 0, '每消费100元宝获得一次掷骰子机会，走过的格子奖励归你', '10,2,100,7');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('rotate_table', 'lucky wheel: open type, open cost, turn type, turn cost (3 bound ingots), turns an opening gives, days', 'welfare', 0, '3,10,3,5,3,7');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('carnival_days', 'carnival days', 'welfare', 0, '7');
@@ -2393,7 +2396,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, c
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant4, constant7) VALUES ('gang_daily_fight', 'gang daily guard: the hour the groups show, the gather sync (s), its scene', 'gang', 0, 0, 5, '0');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('sweep_copy', 'sweep: the level, the token, its count and its price in bound ingots', 'copy', 1, 30, '607001,1,10');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_goods', 'recharge goods (the stand-in server''s list): names, prices in yuan', 'charge', 0, '60元宝,300元宝,980元宝', '6,30,98');
-INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_feedback', 'charge activities (the stand-in server''s list): names and descriptions, types (tiers: TimeReward rewardType 100 + type)', 'charge', 0, '累计充值,活动期间累计充值达到档位即可领取奖励|每日充值,每天充值达到档位即可领取奖励|首充团购,全服首充人数达标后充值达到档位即可领取奖励|豪侠会,全服VIP人数达标后按自己的VIP领取奖励|充值返利,购买返利后充值达到档位即可领取奖励', '1,3,2,6,9');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('charge_feedback', 'charge activities (the stand-in server''s list): names and descriptions, types (tiers: TimeReward rewardType 100 + type)', 'charge', 0, '累计充值,活动期间累计充值达到档位即可领取奖励|每日充值,每天充值达到档位即可领取奖励|首充团购,全服首充人数达标后充值达到档位即可领取奖励|豪侠会,全服VIP人数达标后按自己的VIP领取奖励|充值返利,购买返利后充值达到档位即可领取奖励|月卡,购买后每天可领取元宝', '1,3,2,6,9,8');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('charge_act_info', 'charge activities'' types (ChargeDataModel): the month card, the rebate, the login reward', 'charge', 0, '8,9,10');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('examination_open_level', 'growth guide opens at level', 'examination', 1, 20);
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant7) VALUES ('card_group_type', 'card groups: open levels of the group types, the shop refresh ingot type and count', 'card', 1, 2, 20, '45,50,55,60,65');
@@ -2509,6 +2512,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7042, 'flower received',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7055, 'fabao activated', '成功激活法宝：{0}', 'Fabao activated: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7062, 'world map tip: travel ready', '点击地图上的城镇即可前往', 'Tap a town on the map to travel there');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7063, 'world map tip: travel cooling', '传送冷却结束后才能再次前往', 'Travel again when the cooldown ends');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7601, 'progress text: using a quest item', '正在使用……', 'Using...');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7603, 'progress text: changing line', '正在切换线路……', 'Changing line...');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7604, 'progress text: travelling', '正在前往……', 'Travelling...');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7607, 'treasure collected', '采集藏宝成功', 'Treasure collected');
@@ -2980,7 +2984,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500417, 'firework wait',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500419, 'packet from the groom', '新郎的红包', 'From the groom');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500420, 'packet from the bride', '新娘的红包', 'From the bride');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500421, 'step ends', '剩余时间', 'ends in');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1162, 'target the wild', '野外挂机', 'Fighting in the wild');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1162, 'target the wild', '野外练级', 'Fighting in the wild');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1168, 'target kind copy', '副本', 'Copy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1169, 'target kind activity', '活动', 'Activity');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3082, 'level range', '{0}级', 'Levels {0}');
@@ -3291,7 +3295,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6690, 'gang league: semi
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6691, 'gang league: final', '决赛：', 'Final: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7045, 'gang league: next round at', '下轮比赛：{0}', 'Next round: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7046, 'gang league: fights at', '比赛时间：{0}', 'Fights at {0}');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7047, 'gang league: over', '本届联赛已结束', 'This league is over');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7047, 'gang league: fighting now', '联赛正在进行中', 'The league is being fought now');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6685, 'gang league: who fights', '预赛前八的帮会', 'The qualifier''s first eight gangs');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7058, 'gang league: not open', '帮会联赛尚未开启', 'The gang league is not open');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522731, 'gang league: slot empty', '轮空', 'Bye');
@@ -3304,6 +3308,29 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522713, 'gang league bet
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6615, 'gang league bet: choose a side', '请先选择要下注的帮会', 'Choose a gang to bet on first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6616, 'gang league bet: none left today', '今日可下注积分不足', 'Not enough bet integral left today');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (521407, 'gang league bet: done', '下注成功', 'Bet placed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522790, 'gang league: open, enter?', '帮会联赛已经开战，是否进入战场？', 'The gang league has begun. Enter the fight?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500101, 'gang league: the gang has no fight', '你的帮会没有参加本场联赛', 'Your gang has no fight in this league');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3088, 'manor contest: next state date', '庄园争夺：{0}月{1}日', 'Manor contest: {0}/{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522744, 'manor: no bid yet', '暂无帮会竞标', 'No bid yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522745, 'manor side: master', '帮主：', 'Master: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522746, 'manor side: level', '等级：', 'Level: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522747, 'manor side: members', '人数：', 'Members: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522748, 'manor side: power', '战力：', 'Power: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522749, 'manor side: bid', '竞标资金：', 'Bid: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522750, 'manor bid button', '竞标', 'Bid');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522751, 'manor bid unit', '帮会资金', 'gang funds');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6656, 'manor bid: no gang', '加入帮会后才能竞标', 'Join a gang to bid');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6657, 'manor bid: not bidding time', '现在不是竞标时间', 'It is not the time for bids');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6658, 'manor bid: no right', '只有帮主和副帮主可以竞标', 'Only the master and sub-masters may bid');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6659, 'manor bid: confirm first bid', '用{0}帮会资金竞标此庄园？', 'Bid {0} gang funds on this manor?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6660, 'manor bid: already a side', '你的帮会已经竞标了此庄园', 'Your gang has bid on this manor');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6661, 'manor bid: confirm a higher bid', '用{0}帮会资金出价，超过当前最高出价？', 'Bid {0} gang funds, over the highest bid?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6648, 'manor contest: not fighting', '庄园争夺战尚未开战', 'The manor fight has not begun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6655, 'manor contest: no bid or support now', '现在不能竞标或支持', 'No bids or support now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6686, 'manor contest: bid button', '竞标庄园', 'Bid for a manor');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6687, 'manor contest: support button', '支持帮会', 'Support a gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6688, 'manor contest: fight button', '进入战场', 'Enter the fight');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6695, 'manor not open', '{0}尚未开放', '{0} is not open');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99005, 'leave an unfinished copy confirm', '副本尚未完成，确定离开吗？', 'The copy is not done. Leave it?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6723, 'sweep without token confirm', '扫荡令不足{0}个，是否花费{1}绑定元宝扫荡？', 'Fewer than {0} sweep tokens: sweep for {1} bound ingots?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6724, 'sweep confirm', '是否消耗{0}个扫荡令扫荡副本？', 'Use {0} sweep token(s) to sweep the copy?');
@@ -3338,6 +3365,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (5006, 'go to recharge', 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7335, 'goods not for sale now', '{0}暂时不能购买', '{0} cannot be bought now');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302255, 'NPC function: equipment shop', '装备商店', 'Equipment shop');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302256, 'NPC function: honour exchange', '荣誉兑换', 'Honour exchange');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302248, 'NPC function: gold equipment shop', '金装商店', 'Gold equipment shop');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302249, 'NPC function: score shop', '积分商店', 'Score shop');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7321, 'charge activity: in all', '累计充值{0}元', 'Charge {0} yuan in all');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7325, 'charge activity: today', '今日充值{0}元', 'Charge {0} yuan today');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7323, 'charge activity: first charges', '全服{0}人首充后，', 'Once {0} roles made a first charge, ');
@@ -3351,6 +3380,9 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6869, 'heroes club: too 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3072, 'rebate: a tier', '充值{0}元返', 'Charge {0} yuan, get ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3073, 'rebate: bought', '已购买返利：{0}次', 'Rebates bought: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3075, 'rebate: go and buy', '前往购买', 'Buy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3068, 'card: not bought', '未购买', 'Not bought');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3069, 'card: days left', '剩余天数：', 'Days left: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3074, 'card: its name by its days', '{0}天卡', '{0}-day card');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7400, 'charge activity time', '活动时间：{0} 至 {1}', 'From {0} to {1}');
 -- Dictionary: the auction house (AuctionPanel, AuctionPutOnPanel, AuctionItem, AuctionManager).
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4022, 'put on sale', '上架成功', 'On sale');
@@ -3526,9 +3558,10 @@ INSERT INTO SkillBase (id, skillName, detailInfo, idx, description, careerId, sk
 
 -- GameConfig: the bag's cells (BagCellManager) and the warehouse's (StoreManager): open at first,
 -- and at most.
--- TeamMatch: the targets TeamPublishPanel offers (matchType 2, an activity: the challenge copies).
+-- TeamMatch: the targets TeamPublishPanel offers (matchType 1 a copy, 2 an activity: the challenge copies).
 INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (1, 'challenge copy', 2, '挑战副本', 11);
 INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (2, 'challenge copy, hard', 2, '挑战副本（困难）', 13);
+INSERT INTO TeamMatch (id, title, matchType, matchName, matchId) VALUES (3, 'experience copy', 1, '经验副本', 2);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.defaultnum', 'bag cells at first', 1, 30);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bag.maxnum', 'bag cells at most', 1, 100);
 INSERT INTO GameConfig (id, user_tips, value_type, int_value) VALUES ('player.bank.defaultnum', 'warehouse cells at first', 1, 25);
@@ -3550,6 +3583,9 @@ INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100002, 'ingots', '元宝', '充值获得的货币', 4, 1, 2, 'icon_ingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100003, 'bound ingots', '绑定元宝', '活动和奖励获得的货币', 3, 1, 3, 'icon_bindingot', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100008, 'equipment essence', '装备精华', '熔炼装备获得的精华', 3, 1, 8, 'icon_essence', 1);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100010, 'gang contribution', '帮贡', '为帮派出力获得的贡献', 3, 1, 10, 'icon_gang_contribution', 1);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100015, 'bet score', '竞猜积分', '帮派战竞猜获得的积分', 3, 1, 15, 'icon_score', 1);
+INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100016, 'soul essence', '军魂精华', '军魂之力凝成的精华', 3, 1, 16, 'icon_soul_essence', 1);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 100001, 100, 1, 1, 99);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201001, 'weapon', '青锋剑', '一把锋利的长剑', 2, 2, 1, '武器', 2, 0, 0, 'icon_sword', 100008, 10, 1, 1, '通用');
@@ -3567,6 +3603,7 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, typ
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702005, 'wash stone', '洗练石', '重洗装备的随机属性', 2, 1, 1, '材料', 7, 1, 999, 'icon_wash', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702006, 'lock stone', '锁定石', '洗练时锁定一条属性', 3, 1, 1, '材料', 7, 1, 999, 'icon_lock', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (702010, 'honour token', '荣誉令', '可在军需官处兑换装备', 3, 1, 1, '兑换', 7, 1, 999, 'icon_token', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (709001, 'gold equipment token', '金装令', '可在军需官处换取金装', 4, 1, 1, '兑换', 7, 1, 999, 'icon_token', -1, 0, 1, 1, 999);
 
 -- Equip: the bag's equipment (id the Item's). resid 0: no model of its own (the class's default
 -- look). property1 is attribute type, flag, value (7 physical attack, 9 physical defence). The
@@ -3687,6 +3724,7 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subTyp
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610022, 'gang beast grass', '灵草', '喂养帮派瑞兽，增加瑞兽经验', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (610023, 'gang beast grass', '仙草', '喂养帮派瑞兽，增加瑞兽经验', 3, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606103, 'daily refresh token', '日常刷新令', '刷新一次日常任务列表', 2, 1, 1, 7, 1, 'icon_token', -1, 0, 1, 1, 99);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, useResult, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606104, 'salvation charm', '超度符', '在亡魂身旁使用，送它离去', 2, 1, 1, 9, 5, 1701, 'icon_token', -1, 0, 1, 0, 1);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (604001, 'soul rank stone', '灵兽精魄', '提升灵兽阶数的材料', 3, 1, 1, 7, 1, 'icon_soul_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (604002, 'deer soul summons', '灵鹿召唤符', '集齐十张可召唤灵鹿', 3, 1, 1, 7, 1, 'icon_soul_summon', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100017, 'card essence', '卡牌精华', '分解卡牌获得的精华', 3, 1, 17, 'icon_card_essence', 1);
@@ -3732,6 +3770,7 @@ INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatP
 INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (92101, '守护', '瑞兽技能', '帮众在领地中受到的伤害减少一成', 'skill_90101', 0, 0, 1, '1,1');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('init_fabao_skills', 'fabao: the first skill of each slot (FabaoSkill)', 'fabao', 0, '1001,1101');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_truck', 'gang truck: start x, z and end x, z in the home (cm), seconds, the gang funds it brings', 'gang', 0, '2600,3000,4000,3000,10,3000');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('manor_contend_bid', 'manor contest bid: the least first bid on a manor (constant2), the least raise over its first side (constant7)', 'gang', 0, 500, '100');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant3, constant7) VALUES ('gang_beast_conf', 'gang beast: its place in the home (cm), the feeds a day, the three beasts to choose (BeastBase)', 'gang', 0, '4000,0,4200', 3, '1101,1201,1301');
 INSERT INTO Constant (id, title, module_name, data_type, constant6) VALUES ('gang_beast_glass1', 'gang beast: the exp of its first grass', 'gang', 0, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant6) VALUES ('gang_beast_glass2', 'gang beast: the exp of its second grass', 'gang', 0, 20);
@@ -3977,6 +4016,7 @@ INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, act
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2001, 'Npc_YaoShi', 'Model/Npc', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2002, 'Npc_LaoZhe', 'Model/Npc', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2003, 'Npc_BaoXiang', 'Model/Npc', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (3001, 'Sequence_CunZhang', 'Sequence', '.assetbundle', 1, 0, 0);
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000001, '药师', 11, '13000,0,13200', '疗伤', 2, 2001, 1, 1, '5', '', '受了伤吗？花些铜钱，我替你把气血和法力补满。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000002, '老者', 11, '12400,0,13400', '城中长者', 2, 2002, 1, 1, '', '1', '年轻人，有什么想问的？');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (31000001, '藏宝箱', 11, '12600,0,12700', '', 5, 2003, 1, 1, '', '正在打开宝箱……');
@@ -3985,7 +4025,7 @@ INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) V
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1102, 11000002, '老者', 2, 11, 180, '12400,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, brushTime, npcOri, para1, para2) VALUES (1103, 31000001, '藏宝箱', 5, 11, 60, 0, '12600,0,12700', '602001,2');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, brushTime, npcOri, para1, para2) VALUES (1105, 31000002, '战意丹', 3, 11, 60, 0, '11800,0,13600', '5101');
-INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000003, '军需官', 11, '12800,0,13800', '荣誉兑换', 2, 2101, 1, 1, '60,59', '攒够了荣誉令，就来我这里换装备。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000003, '军需官', 11, '12800,0,13800', '荣誉兑换', 2, 2101, 1, 1, '60,59,42,49', '攒够了荣誉令，就来我这里换装备。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (1104, 11000003, '军需官', 2, 11, 180, '12800,0,13800');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat, copyId) VALUES (11001501, '秘境使者', 11, '12000,0,12800', '随机副本', 2, 2001, 1, 1, '3', '秘境就在眼前，敢不敢进去看看？', 1501);
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11001501, 11001501, '秘境使者', 2, 11, 180, '12000,0,12800');
@@ -4015,6 +4055,7 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLeve
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5302, 'card copy: mountain demon', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (1501, 'random copy', 15, 1001, '随机副本', 30, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2201, 'ghost salvation copy', 22, 1001, '超度亡魂', 20, 4, 3, 600, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, limitTime) VALUES (140, 'gang league fight', 18, 1001, '帮会联赛', 3600);
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2101, 'companion copy', 21, 1001, '琴声幻境', 20, 2, 3, 600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, senceId, name, limitTime, exitPoint) VALUES (213, 'the wedding hall: the ceremony''s steps', 213, '婚礼', 3600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (131, 'melee', 20, 33, '全民乱武', 30, 10, 0, 3600, '3200,0,5600');
@@ -4086,6 +4127,8 @@ INSERT INTO TimeReward (id, title, rewardType, conditionType, rewardProperty, co
 INSERT INTO TimeReward (id, title, rewardType, conditionType, rewardProperty, conditionParam, itemId1, count1) VALUES (6604, 'two roles at VIP 2, own VIP 3', 106, 2, 2, 3, '501001,501001,501001,501001', '6,6,6,6');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (6901, 'rebate: charged 6 yuan', 109, 6, '501001,501001,501001,501001', '4,4,4,4');
 INSERT INTO TimeReward (id, title, rewardType, conditionParam, itemId1, count1) VALUES (6902, 'rebate: charged 30 yuan', 109, 30, '501002,501002,501002,501002', '8,8,8,8');
+INSERT INTO TimeReward (id, title, rewardType, rewardProperty, conditionType, conditionParam) VALUES (6801, 'card: 30 yuan, 30 days, 100 ingots a day', 108, 30, 100, 30);
+INSERT INTO TimeReward (id, title, rewardType, rewardProperty, conditionType, conditionParam) VALUES (6802, 'card: 98 yuan, 90 days, 120 ingots a day', 108, 90, 120, 98);
 
 -- GiftCard: the gift codes (name) and the item each gives; a role takes one gift of each type.
 INSERT INTO GiftCard (id, title, type, name, itemid) VALUES (1, 'starter code', 'starter', 'NEWHERO', 605000);
@@ -4148,6 +4191,14 @@ INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCoun
 -- his equipment shop (NPC function CMLShop, EquipShopPanel's first tab: shopType 10, with the buy-back list): for gold.
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1901, 'equipment: sword', 10, 100001, '201001,201001,201001,201001', 800, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1902, 'equipment: clothes', 10, 100001, '203001,203001,203001,203001', 500, '0,0', '-1,0', 1, 2);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1501, 'gold equipment: sword', 15, 709001, '201001,201001,201001,201001', 5, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1502, 'gold equipment: shoes', 15, 709001, '204001,204001,204001,204001', 3, '0,0', '-1,0', 1, 2);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1601, 'score: horn', 16, 100015, '605000,605000,605000,605000', 30, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1602, 'score: blue drug', 16, 100015, '501002,501002,501002,501002', 10, '0,0', '-1,0', 1, 2);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1701, 'soul: horn', 17, 100016, '605000,605000,605000,605000', 40, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1702, 'soul: red drug', 17, 100016, '501001,501001,501001,501001', 8, '0,0', '-1,0', 1, 2);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (11011, 'gang shop level 1: horn', 101, 100010, '605000,605000,605000,605000', 60, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (11012, 'gang shop level 1: blue drug', 101, 100010, '501002,501002,501002,501002', 10, '0,0', '-1,0', 1, 2);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (2001, 'xianyuan: jade', 9, 100011, '3,3,3,3', 10, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (2002, 'xianyuan: heaven pearl', 9, 100011, '1,1,1,1', 50, '0,0', '-1,0', 1, 2);
 
@@ -4227,6 +4278,12 @@ INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetai
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000105, '超度人', 11, '13600,0,11200', '超度亡魂', 2, 2101, 1, 1, '20', '城外亡魂游荡不去，结伴来找我，我带你们去送它们一程。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000105, 11000105, '超度人', 2, 11, 180, '13600,0,11200');
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1701, 601, '超度亡魂', '亡魂不散，结伴进去送它们一程。', '亡魂都送走了？辛苦了。', '与同伴组队，由队长在超度人处带队进入，超度游荡的亡魂。', '组队超度亡魂', 5, 23, 20, 601, -1, 0, 0, 0, 11000105, 11000105, 0, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '400,400,400,400', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
+-- In the copy, a holder of the mission is given the charm and shown the ghost's zone (trigger 10: mission,
+-- x,y,z in cm, the charm) and its glow (trigger 11: the ghost); the charm used there lays the ghost.
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (30001701, '亡魂', 1001, '3200,0,4000', '', 4, 2003, 1, 1, '', '');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (30001701, 30001701, '亡魂', 4, 1001, 180, '3200,0,4000');
+INSERT INTO MonsterTrigger (id, copyId, triggerResultType, resultPara, comment) VALUES (220101, 2201, 10, '1701,3200,0,3800,606104', 'the ghost''s zone and the charm');
+INSERT INTO MonsterTrigger (id, copyId, triggerResultType, resultPara, comment) VALUES (220102, 2201, 11, '30001701', 'the ghost''s glow');
 -- The companion mission (job 77, Constant jian_dan_qin_xin): the musician (NPC function 4) lets the
 -- leader of a team of two friends invite the mate; its yes gives both the mission.
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000106, '琴师', 11, '11600,0,11400', '琴瑟和鸣', 2, 2101, 1, 1, '4', '一把琴要两人合奏才动听，带上你的好友一起来吧。');
@@ -4368,3 +4425,7 @@ INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, 
 INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, npcBaseId, levelExp, nextLevelId, grassId, resId) VALUES (1301, 'gang beast level 1', '朱雀', 1, 1, '92001,1,92011,0', '92101,1', 11043012, 50, 0, '610021,610022,610023,0', 2001);
 INSERT INTO ExamQuestion (id, title, content, answerA, answerB, answerC, answerD, rightAnswer) VALUES (1, 'exam question 1', '一年有几个季节？', '两个', '三个', '四个', '五个', 3);
 INSERT INTO ExamQuestion (id, title, content, answerA, answerB, answerC, answerD, rightAnswer) VALUES (2, 'exam question 2', '太阳从哪边升起？', '东边', '西边', '南边', '北边', 1);
+INSERT INTO ManorContend (id, title, name, star, shopType, daily, resourceUI) VALUES (1, 'east manor', '东郊庄园', 3, 18, 0, 'manor_east');
+INSERT INTO ManorContend (id, title, name, star, shopType, daily, resourceUI) VALUES (2, 'west manor', '西山庄园', 2, 19, 0, 'manor_west');
+INSERT INTO Sequence (id, remark, resId, type, tparam0, tparam1, tparam2, InvisibleSelf, HideMainUI, SkipType) VALUES (1, 'the village head gives his charge', 3001, 1, '1101,0', '', '', 1, 1, 1);
+INSERT INTO Sequence (id, remark, resId, type, tparam0, tparam1, tparam2, InvisibleSelf, HideMainUI, SkipType) VALUES (2, 'the village head sees the charge done', 3001, 2, '1101,0', '', '', 1, 1, 0);

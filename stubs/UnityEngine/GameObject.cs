@@ -237,6 +237,9 @@ namespace UnityEngine
             string path = m_Transform.ArtPath();
             if (path != null && ArtCells.Disabled.Contains(path + "." + concrete.Name))
                 ((Behaviour)added).enabled = false;
+            // A toggle the art held in a radio group has its number (ArtCells.Groups).
+            if (concrete.Name == "UIToggle" && ArtCells.Group(path) != 0)
+                concrete.GetField("group").SetValue(added, ArtCells.Group(path));
             return added;
         }
 
@@ -277,6 +280,9 @@ namespace UnityEngine
                             object member = NamedMember(ft, m_Transform);
                             if (member != null) f.SetValue(c, member);
                         }
+                        float value;
+                        if (ft == typeof(float) && ArtCells.Values.TryGetValue(c.GetType().Name + "." + f.Name, out value))
+                            f.SetValue(c, value);
                         if (f.GetValue(c) != null) continue;
                         Type element = ft.IsArray ? ft.GetElementType()
                             : ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;

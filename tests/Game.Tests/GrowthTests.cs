@@ -569,8 +569,9 @@ public class GrowthTests
             Assert.Equal("青玉佩", Label(goods + "/2_NameLabel"));
             Assert.Equal("10", Label(goods + "/5_CostLabel/Label"));
             Assert.Contains("XianYuanShopCell(Clone)#2/5_CostLabel/Label: 50", m_game.Screen());
-            Transform dearer = GameObject.Find(goods).transform.parent.GetChild(1);
-            Assert.False(dearer.Find("4_BtnExchange").GetComponent<UIImageButton>().isEnabled);
+            // The dearer one's exchange is off: the tap sends nothing (no refusal's tip).
+            Click(goods + "#2/4_BtnExchange");
+            Assert.False(GameFixture.Shows(Text(300644)));
             Click(goods + "/4_BtnExchange");
             Assert.True(m_game.RunUntil(() => Label(shop + "/4_XianYuan/Label") == (xianYuan - 10).ToString()));
             Assert.True(GameFixture.Shows(Text(307022) + ", " + AttrUtility.getStr(100011, -10)));
@@ -615,6 +616,61 @@ public class GrowthTests
                 Click(shop + "/2_BtnClose");
             if (GameObject.Find(swallow) != null)
                 Click(swallow + "/2_BtnClose");
+            if (GameObject.Find(Hunt) != null)
+                Click(Hunt + "/2_BtnClose");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+            m_game.Gm("levelup " + level);
+        }
+    }
+
+    // Job 31: one key swallows the bag into its best treasure by the client's own choice: of a jade,
+    // a pearl and a stone (the bag set as hunts and the shop give it) the jade swallows both (the
+    // game's question first: past its limit) and reaches its second level; with nothing left to
+    // swallow, the game's tip.
+    [Fact]
+    public void OneKeySwallowsTheBagIntoItsBestTreasure()
+    {
+        int level = PersonControl.Instance.level;
+        string ok = "/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton";
+        System.Collections.Generic.List<selnero.message.Msg_TreasureData> bag = Hero.Treasures;
+        selnero.message.Msg_TreasureData jade = new selnero.message.Msg_TreasureData();
+        try
+        {
+            m_game.Gm("levelup 35");
+            lock (m_game.Server.Game)
+            {
+                Hero.Treasures = new System.Collections.Generic.List<selnero.message.Msg_TreasureData>();
+                foreach (int template in new[] { 1, 3, 2 })
+                {
+                    selnero.message.Msg_TreasureData treasure = new selnero.message.Msg_TreasureData();
+                    treasure.SetItemId(m_game.Server.Game.Area<Bag>().NewItemId());
+                    treasure.SetTemplateId(template);
+                    treasure.SetState(0);
+                    treasure.SetExp(0);
+                    treasure.SetPos(0);
+                    Hero.Treasures.Add(treasure);
+                }
+                jade = Hero.Treasures[1];
+            }
+            OpenFunc("Grid1/XingYunBtn");
+            Assert.True(m_game.RunUntil(() => XunXianManager.Instance.CurrentTreasureNum == 3 && BagIndex(jade.ItemId) >= 0));
+            Click(Hunt + "/5_Buttons/BtnOneKey");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(307017))));
+            Click(ok);
+            Assert.True(m_game.RunUntil(() => XunXianManager.Instance.CurrentTreasureNum == 1));
+            Assert.Equal(4, jade.TemplateId);
+            Assert.Equal(50, jade.Exp);
+            Assert.Equal(new[] { jade }, Hero.Treasures);
+
+            Click(Hunt + "/5_Buttons/BtnOneKey");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(307014))));
+            Assert.Equal(4, jade.TemplateId);
+        }
+        finally
+        {
+            lock (m_game.Server.Game)
+                Hero.Treasures = bag;
             if (GameObject.Find(Hunt) != null)
                 Click(Hunt + "/2_BtnClose");
             if (GameObject.Find(Func + "/PutAwayBtn") != null)

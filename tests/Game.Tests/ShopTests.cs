@@ -35,6 +35,10 @@ public class ShopTests : IDisposable
     const string ExchangeCells = Exchange + "/EquipExchange/6_ShopCellPanel/0_ShopCellList/";
     const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
     const string EquipShop = "/UI Root/Camera/StretchObj/WuYinShiAndEquipShop(Clone)";
+    const string GoldShop = "/UI Root/Camera/StretchObj/GoldEquipExchangePanel(Clone)";
+    const string ScoreShop = "/UI Root/Camera/StretchObj/ScoreShopPanel(Clone)";
+    const string Souls = "/UI Root/Camera/StretchObj/SoulPanel(Clone)";
+    const string GangPanel = "/UI Root/Camera/StretchObj/GangPanel(Clone)";
     const string Acts = "/UI Root/Camera/StretchObj/ChargeFeedbackPanel(Clone)";
     const string Tiers = Acts + "/ChargeInfoPanel(Clone)/ExtroInfo/ScrollView/ScrollGrid/";
     const int Token = 702010, Sword = 201001, Clothes = 203001;
@@ -55,7 +59,7 @@ public class ShopTests : IDisposable
 
     public void Dispose()
     {
-        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose", Vip + "/0_CloseBtn", FirstCharge + "/0_Bg/CloseBtn", PutOn + "/2_BtnClose", AuctionHouse + "/2_BtnClose", Exchange + "/2_BtnClose", Title + "/BtnClose", Acts + "/0_Bg/CloseBtn", EquipShop + "/2_BtnClose" })
+        foreach (string panel in new[] { Count + "/BtnNo", Shop + "/2_BtnClose", BuyPanel + "/1_CloseBtn", Mall + "/2_BtnClose", RmbBags + "/2_BtnClose", Vip + "/0_CloseBtn", FirstCharge + "/0_Bg/CloseBtn", PutOn + "/2_BtnClose", AuctionHouse + "/2_BtnClose", Exchange + "/2_BtnClose", Title + "/BtnClose", Acts + "/0_Bg/CloseBtn", EquipShop + "/2_BtnClose", GoldShop + "/2_BtnClose", ScoreShop + "/2_BtnClose", Souls + "/BackBtn", GangPanel + "/0_TotalPart/1_BackBtn" })
             if (GameObject.Find(panel) != null)
                 Click(panel);
         BagTipsManager.Instance.OnDestoryTipsObj();
@@ -74,6 +78,7 @@ public class ShopTests : IDisposable
         {
             Hero.Role.ChargedTotal = Hero.Role.ChargedToday = 0;
             Hero.Role.ChargeTiersTaken.Clear();
+            Hero.Role.ChargeCards.Clear();
             if (Bag.Count(Hero.Role, Material) > m_stones)
                 m_game.Server.Game.Area<Bag>().TakeItem(Hero, Material, Bag.Count(Hero.Role, Material) - m_stones);
         }
@@ -639,6 +644,192 @@ public class ShopTests : IDisposable
         m_game.Player.Run(0.5f);
     }
 
+    // The bag holds this many of the item: the GM command gives, the test's call takes the rest.
+    void ItemsTo(int templateId, int count)
+    {
+        if (Bag.Count(Hero.Role, templateId) < count)
+            m_game.Gm("giveitem " + templateId + " " + (count - Bag.Count(Hero.Role, templateId)));
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Bag>().TakeItem(Hero, templateId, Bag.Count(Hero.Role, templateId) - count);
+        m_game.Player.Run(0.5f);
+    }
+
+    // The quartermaster's gold equipment shop (NPC function GoldEquipShop): its list (the first
+    // toggle) for gold equipment tokens; too few show the game's tip, and a good bought takes them.
+    [Fact]
+    public void GoldEquipmentShopSellsForTokens()
+    {
+        const string cells = GoldShop + "/6_ShopCellPanel/0_ShopCellList/";
+        const int GoldToken = 709001, Shoes = 204001;
+        int shoes = Bag.Count(Hero.Role, Shoes);
+        ItemsTo(GoldToken, 4);
+        MainPanelShown();
+        Approach("/_6_NPC/NPC_Friend/军需官");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90002 /FunctionBtn/Label: " + Dictionary(302248))));
+        m_game.Player.Run(0.1f); // the button's Start joins its click
+        Click(Title + "/Grid/90002 /FunctionBtn", 1f);
+        Click(GoldShop + "/Toggle/0");
+        Assert.Equal(Config.GetItem(Sword).name, Text(cells + "0/2_NameLabel"));
+        Assert.Equal("5", Text(cells + "0/PriceLabel/3_MoneyLabel"));
+        Assert.Equal(Config.GetItem(Shoes).name, Text(cells + "1/2_NameLabel"));
+        Assert.Equal("4", Text(GoldShop + "/6_ShopCellPanel/7_QtlLabel"));
+
+        Click(cells + "0");
+        Click(Count + "/BtnOk");
+        Assert.True(GameFixture.Shows(string.Format(Config.GetDictionary(9743)._CN + Config.GetItem(GoldToken).name, 5)));
+        Click(Count + "/BtnNo");
+        Assert.Equal(4, Bag.Count(Hero.Role, GoldToken));
+
+        Click(cells + "1");
+        Click(Count + "/BtnOk", 1.5f);
+        Assert.Equal(shoes + 1, Bag.Count(Hero.Role, Shoes));
+        Assert.Equal(1, Bag.Count(Hero.Role, GoldToken));
+        Assert.True(m_game.RunUntil(() => Text(GoldShop + "/6_ShopCellPanel/7_QtlLabel") == "1"));
+        // An offer to wear the shoes is declined; the bag as it was.
+        if (m_game.RunUntil(() => m_game.Screen().Contains("button QuickDressInMain/CloseButton"), 2f))
+            Click("/UI Root/Camera/FixedObj/DressTipPanel(Clone)/QuickDressInMain/CloseButton");
+        ItemsTo(Shoes, shoes);
+        ItemsTo(GoldToken, 0);
+    }
+
+    // The quartermaster's score shop (NPC function ScoreShop): its goods for the gang war's bet score
+    // (the test's call sets it, as the bets would); too little shows the game's tip, a good bought takes it.
+    [Fact]
+    public void ScoreShopSellsForTheBetScore()
+    {
+        const string cells = ScoreShop + "/6_ShopCellPanel/0_ShopCellList/";
+        int drugs = Bag.Count(Hero.Role, BlueDrug);
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Shops>().SetScore(Hero, VirtualType.BETINTEGRAL, 15);
+        MainPanelShown();
+        Approach("/_6_NPC/NPC_Friend/军需官");
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90003 /FunctionBtn/Label: " + Dictionary(302249))));
+        m_game.Player.Run(0.1f); // the button's Start joins its click
+        Click(Title + "/Grid/90003 /FunctionBtn", 1f);
+        Assert.Equal(Config.GetItem(Horn).name, Text(cells + "0/2_NameLabel"));
+        Assert.Equal("30", Text(cells + "0/PriceLabel/3_MoneyLabel"));
+        Assert.Equal(Config.GetItem(BlueDrug).name, Text(cells + "1/2_NameLabel"));
+        Assert.Equal("15", Text(ScoreShop + "/Score/Label"));
+
+        Click(cells + "0");
+        Click(Count + "/BtnOk");
+        Assert.True(GameFixture.Shows(string.Format(Config.GetDictionary(9734)._CN + Config.GetItem(100015).name, 30)));
+        Click(Count + "/BtnNo");
+
+        Click(cells + "1");
+        Click(Count + "/BtnOk", 1.5f);
+        Assert.Equal(drugs + 1, Bag.Count(Hero.Role, BlueDrug));
+        Assert.Equal("5", Text(ScoreShop + "/Score/Label"));
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Shops>().SetScore(Hero, VirtualType.BETINTEGRAL, 0);
+        ItemsTo(BlueDrug, drugs);
+    }
+
+    // The soul panel's shop tab (MainFuncPanel's soul button, once the first soul came, from level
+    // 30): its goods for soul essence (the test's call sets it, as the souls would); too little
+    // shows the game's tip, a good bought takes it.
+    [Fact]
+    public void SoulShopSellsForSoulEssence()
+    {
+        const string shop = Souls + "/SoulShopPanel/6_ShopCellPanel/";
+        int drugs = Bag.Count(Hero.Role, RedDrug);
+        if (Hero.Role.Souls.Count == 0)
+            SoulManager.Instance.AskAddFirstSoul();
+        Assert.True(m_game.RunUntil(() => SoulManager.Instance.SoulCount > 0));
+        // The shop tab shows from level 30 (SoulPanel.InitTabPos).
+        if (PersonControl.Instance.level < 30)
+            m_game.Gm("levelup 30");
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Shops>().SetScore(Hero, VirtualType.SOULESSENCE, 20);
+        MainPanelShown();
+        Click(Main + "/SkillModule/LotButtonShowBtn");
+        Click("/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position/Grid1/SoulBtn", 1f);
+        Click(Souls + "/Options/ShopToggle", 1f);
+        Assert.Equal(Config.GetItem(Horn).name, Text(shop + "0_ShopCellList/0/2_NameLabel"));
+        Assert.Equal("40", Text(shop + "0_ShopCellList/0/PriceLabel/3_MoneyLabel"));
+        Assert.Equal(Config.GetItem(RedDrug).name, Text(shop + "0_ShopCellList/1/2_NameLabel"));
+        Assert.Equal("20", Text(shop + "5_MoneyLabel"));
+
+        Click(shop + "0_ShopCellList/0");
+        Click(Count + "/BtnOk");
+        Assert.True(GameFixture.Shows(string.Format(Config.GetDictionary(9734)._CN + Config.GetItem(100016).name, 40)));
+        Click(Count + "/BtnNo");
+
+        Click(shop + "0_ShopCellList/1");
+        Click(Count + "/BtnOk", 1.5f);
+        Assert.Equal(drugs + 1, Bag.Count(Hero.Role, RedDrug));
+        Assert.True(m_game.RunUntil(() => Text(shop + "5_MoneyLabel") == "12"));
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Shops>().SetScore(Hero, VirtualType.SOULESSENCE, 0);
+        ItemsTo(RedDrug, drugs);
+    }
+
+    // The gang home's shop (MainFuncPanel's gang button, the hero's new gang): not built, the game's
+    // tip; built from the gang's funds (a donation gave them and the hero's contribution), its
+    // goods for contribution; too little shows the game's tip, a good bought takes it.
+    [Fact]
+    public void GangShopSellsForContribution()
+    {
+        const string home = GangPanel + "/MyGangDetailPanel(Clone)/GangHomePanel(Clone)";
+        const string cells = GangPanel + "/GangShopPanel(Clone)/6_ShopCellPanel/0_ShopCellList/";
+        int drugs = Bag.Count(Hero.Role, BlueDrug);
+        int[] donation = Config.GetConstant("gang_donate_2").constant7;
+        Assert.Equal(0, PersonControl.Instance.gangId);
+        if (PersonControl.Instance.level < 30)
+            m_game.Gm("levelup 30");
+        // The donation is the next day's: today's donations (other tests count them) stay as they were.
+        int times = Hero.Role.GangDonateTimes;
+        DateTime day = Hero.Role.GangDonateDay;
+        lock (m_game.Server.Game)
+            Hero.Role.GangDonateDay = DateTime.Today.AddDays(-1);
+        m_game.Gm("money " + (GangManager.GetCreateGangMoneyLimit() + donation[3]));
+        try
+        {
+            MainPanelShown();
+            Click(Main + "/SkillModule/LotButtonShowBtn");
+            Click("/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position/Grid3/GangBtn", 1f);
+            Click(GangPanel + "/GangListPanel(Clone)/3_CreateGang");
+            m_game.Command("type " + GangPanel + "/GangListPanel(Clone)/GangCreatePanel(Clone)/1_GangInput Merchants");
+            Click(GangPanel + "/GangListPanel(Clone)/GangCreatePanel(Clone)/3_Bottoms/0_OKButton", 1f);
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.gangId > 0 && GangManager.Instance.GangMyselfInfo != null));
+            GangModel.instance.ReqGiveMoney(2);
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.GangCurContriDegree == donation[0]));
+            Click(GangPanel + "/MyGangDetailPanel(Clone)/1_GangInfoPart/3_ButtonsPart/6_GangBuild");
+            Click(home + "/6_GangShopBtn");
+            Assert.True(GameFixture.Shows(Dictionary(7085)));
+            Click(home + "/4_GangRoomBtn");
+            Click(home + "/GangRoomPanel(Clone)/5_RoomPart/2_GangShop/5_LevelUpBtn", 1f);
+            Click(home + "/GangRoomPanel(Clone)/2_CloseBtn");
+            Click(home + "/6_GangShopBtn", 1f);
+            Assert.Equal(Config.GetItem(Horn).name, Text(cells + "0/2_NameLabel"));
+            Assert.Equal("60", Text(cells + "0/PriceLabel/3_MoneyLabel"));
+            Assert.Equal(Config.GetItem(BlueDrug).name, Text(cells + "1/2_NameLabel"));
+            Assert.Equal(donation[0].ToString(), Text(GangPanel + "/GangShopPanel(Clone)/GangGong/Label"));
+
+            Click(cells + "0");
+            Click(Count + "/BtnOk");
+            Assert.True(GameFixture.Shows(string.Format(Config.GetDictionary(9734)._CN + Config.GetItem(100010).name, 60)));
+            Click(Count + "/BtnNo");
+
+            Click(cells + "1");
+            Click(Count + "/BtnOk", 1.5f);
+            Assert.Equal(drugs + 1, Bag.Count(Hero.Role, BlueDrug));
+            Assert.True(m_game.RunUntil(() => Text(GangPanel + "/GangShopPanel(Clone)/GangGong/Label") == (donation[0] - 10).ToString()));
+        }
+        finally
+        {
+            if (PersonControl.Instance.gangId > 0)
+                GangModel.instance.ReqDestoryGang();
+            m_game.RunUntil(() => PersonControl.Instance.gangId == 0, 3f);
+            lock (m_game.Server.Game)
+            {
+                Hero.Role.GangDonateTimes = times;
+                Hero.Role.GangDonateDay = day;
+            }
+            ItemsTo(BlueDrug, drugs);
+        }
+    }
+
     // MainPanel's charge-activity button: the activities (Constant charge_feedback) and the chosen
     // one's tiers with the yuan paid against each; a tier not reached offers to recharge. With a
     // payment (the test sets it) its reward goes into the bag once and the tier shows it taken.
@@ -798,6 +989,45 @@ public class ShopTests : IDisposable
         {
             lock (m_game.Server.Game)
                 Hero.Role.RebatesBought = 0;
+        }
+    }
+
+    // The cards (Constant charge_act_info's first type), their tab alone shown: not bought, each
+    // offers the recharge; one paid for (the test sets it, as payment would) shows its days left and
+    // gives its ingots once a day.
+    [Fact]
+    public void CardGivesItsIngotsOnceADay()
+    {
+        const string tabs = Acts + "/RechargeSelect/ScrollView/ScrollGrid/";
+        const string cards = Acts + "/ChargeCardPanel(Clone)/Cards/";
+        ClickFunction("f_ChargeActBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(tabs + "8") != null));
+        Click(tabs + "1", 1f);
+        Click(tabs + "8", 1f);
+        Assert.Null(GameObject.Find(Tiers + "A "));
+        Assert.Equal(Dictionary(3074, 30), Text(cards + "0/Name"));
+        Assert.Equal(Dictionary(3074, 90), Text(cards + "1/Name"));
+        Assert.Equal("120", Text(cards + "1/Ingot"));
+        Assert.Equal(Dictionary(3068), Text(cards + "0/DayRemain"));
+        Click(cards + "0/BtnBuy", 1f);
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Goods) != null));
+        Assert.Null(GameObject.Find(Acts));
+        Click(Vip + "/0_CloseBtn");
+
+        lock (m_game.Server.Game)
+            Hero.Role.ChargeCards[6801] = DateTime.Today.AddDays(30);
+        ClickFunction("f_ChargeActBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(tabs + "8") != null));
+        Click(tabs + "8", 1f);
+        Assert.Equal(Dictionary(3069) + "30", Text(cards + "0/DayRemain"));
+        Assert.Equal(Dictionary(3068), Text(cards + "1/DayRemain"));
+        Click(cards + "0/BtnCollect", 1f);
+        Assert.Equal(100, Hero.Role.BankMoney);
+        Assert.False(GameObject.Find(cards + "0/BtnCollect").GetComponent<UIImageButton>().isEnabled);
+        lock (m_game.Server.Game)
+        {
+            Assert.Equal(NetModuleError.VIP_REWARD_REPEAT_ERROR, m_game.Server.Game.Area<Charge>().TierReward(Hero, 8, 0));
+            Assert.Equal(5002, m_game.Server.Game.Area<Charge>().TierReward(Hero, 8, 1));
         }
     }
 
