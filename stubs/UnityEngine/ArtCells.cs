@@ -41,6 +41,7 @@ namespace UnityEngine
             { "ExamPanel/ExtroInfo/Question/Answers", 4 },  // a question's answers A-D (ExamPanel's ExamAnswer)
             { "MainPanel/PVPRankRoot/PVPActivityRankPanel/2_ScrollView/Grid", 10 },  // the melee's top ten (PVPActivityRankPanel.rankCell)
             { "QianDaoGridPanel", 30 },     // the sign-in days' cells (QianDaoPanel.BagCount)
+            { "WildBossResultPanel/Success/RankPart/4_ShowListPart/1_ScrollView/1_Grid", 4 },  // a page's four rows (WildBossResultPanel.PageRefresh)
             { "RewardOnLinePanel/RewardInfor/Items", 2 },   // the online gifts, one a TimeReward row of rewardType 1 (RewardOnLinePanel.UpdateInfo)
             { "NewPlayerRewardPanel/RewardInfor/Items", 2 },    // the new-player gifts, one a TimeReward row of rewardType 3 (NewPlayerRewardPanel.InitInfo)
             { "DicePanel/Rewards", 18 },    // the dice board's squares 0-17 (DicePanel.DealWithThrowSuccess)
