@@ -90,7 +90,6 @@ namespace UnityEngine
             { "RewardOnLinePanel/RewardInfor/Items/*", "OnLineRewardItem" },
             { "NewPlayerRewardPanel/RewardInfor/Items/*", "NewPlayerRewardToggle" },
             { "DicePanel/Rewards/*", "DiceItem" },
-            { "MainPanel/SkillModule", "SkillBtnInMain" },  // the skill buttons' script, which MainPanel.InitSkillBtn finds among its children
             { "GoldEquipExchangePanel", "GoldEquipShop" },  // the gold equipment shop (Panels.GoldEquipShopPanel), its script named otherwise
             { "SkipTVPanel", "SkipTvPanel" },   // the cutscene's skip button (SequenceManager loads the prefab by the other spelling)
         };
