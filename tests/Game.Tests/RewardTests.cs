@@ -173,6 +173,8 @@ public class RewardTests : IDisposable
             Gained(Material, materials, 2);
             materials += 2;
         }
+        // The claim's reply ends its asking first.
+        Assert.True(m_game.RunUntil(() => !QianDaoManager.Instance.isAsking));
         QianDaoManager.Instance.AskRewardNow();
         Assert.True(m_game.RunUntil(() => GameFixture.Shows("礼包已领取")));
         Assert.Equal(materials, Count(Material));
