@@ -74,6 +74,8 @@ namespace GameServer
         {
             Role role = session.Role;
             m_inScene[session] = role.SceneId;
+            // The client makes its hero anew in each scene (ResUtil), with no status bits: told again.
+            role.Status = 0;
             // A scene that does not offer the role's PK mode puts it in its first one.
             SceneBase scene = Config.GetSceneBase(role.SceneId);
             int[] modes = scene != null ? DConfig.GetIntArray(scene.pkModeGroup) : new int[0];
