@@ -425,6 +425,7 @@ public class MissionSystemModeHandle : BaseNetHandlel
 
         if (result == 0)
         {
+            PersonControl.Instance.BeginMusic();
         }
         else
         {

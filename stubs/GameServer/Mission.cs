@@ -15,9 +15,10 @@
 // taken and, handed in, followed by the next. Ghost salvation (CGChaoDuEnterCopy): the leader of a
 // team whose members all hold its mission takes them into its copy, where each is given the charm
 // (CGUseItem) that, used at the ghost, does the mission. The companion mission
-// (CGJDQXInvate): the leader of a team of two friends invites the mate, whose yes gives both; at
-// its music's half the client sends the mate a line (CGJDQXPersonalChat), the music played to the
-// end (CGBreakMusic) does the music mission, and the leader takes the two, both
+// (CGJDQXInvate): the leader of a team of two friends invites the mate, whose yes gives both; at the
+// music's place (its zone's CGMissionUpdate) the music begins (GCJDQXBeginPlayMusicRet); at its half
+// the client sends the mate a line (CGJDQXPersonalChat), the music played to the end (CGBreakMusic)
+// does the music mission, and the leader takes the two, both
 // holding the copy mission that follows, into its copy (CGJDQXEnterCopy).
 using System;
 using System.Collections.Generic;
@@ -280,11 +281,18 @@ namespace GameServer
                     return true;
                 case CGBreakMusic m:
                     {
-                        // The music played to its end: the companion's music mission held is done.
+                        // The music over, its status ends; played to its end, the companion's music
+                        // mission held is done.
+                        GCStatusChanged status = new GCStatusChanged();
+                        status.ObjId = role.PlayerId;
+                        status.ObjType = (int)Enum_ObjType.OBT_PLAYER;
+                        status.Status = role.Status & ~GameDefines.ROLE_STATUS_POS_MUSIC;
+                        status.Modified = GameDefines.ROLE_STATUS_POS_MUSIC;
+                        session.Send(status);
                         RoleMission music = role.Missions == null ? null : role.Missions.Find(h => h.State == (int)Enum_taskState.MS_CONTINUE
                             && Config.GetMissionBase(h.Id).taskType == (int)E_QUEST_TYPE.QUEST_TYPE_JDQX_MUSIC);
                         if (m.IsFinished != 1 || music == null)
-                            return false;
+                            return true;
                         Count(session, music, Config.GetMissionBase(music.Id), 0, true);
                         GCJDQXEndPlayMusicRet ret = new GCJDQXEndPlayMusicRet();
                         ret.RetCode = 0;
@@ -573,7 +581,16 @@ namespace GameServer
             switch (oper)
             {
                 case Update:
-                    if (mission.State == (int)Enum_taskState.MS_CONTINUE)
+                    if (mission.State != (int)Enum_taskState.MS_CONTINUE)
+                        return;
+                    if (mb.taskType == (int)E_QUEST_TYPE.QUEST_TYPE_JDQX_MUSIC)
+                    {
+                        // At the music's place: the music begins.
+                        GCJDQXBeginPlayMusicRet begin = new GCJDQXBeginPlayMusicRet();
+                        begin.RetCode = 0;
+                        session.Send(begin);
+                    }
+                    else
                         Count(session, mission, mb, 1, true);
                     return;
                 case Commit:

@@ -160,9 +160,14 @@ namespace UnityEngine
                 if (ArtCells.Script(assetName) != null)
                     go.AddComponent(ArtCells.Script(assetName));
                 // One that the hero's walking in tells (OnTriggerEnter) sits on the trigger its prefab
-                // held: a unit box (MissionTrigger's zone).
+                // held: a box reaching the 2 m within which the game has a hero arrive at its target
+                // (MissionTrigger's zone at an NPC).
                 if (script != null && script.GetMethod("OnTriggerEnter", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null)
-                    go.AddComponent<BoxCollider>().isTrigger = true;
+                {
+                    BoxCollider zone = go.AddComponent<BoxCollider>();
+                    zone.isTrigger = true;
+                    zone.size = Vector3.one * 4f;
+                }
                 if (typeof(Component).IsAssignableFrom(type))
                     return go.GetComponent(type);
                 return go;

@@ -545,21 +545,21 @@ public class MissionTests
             };
             Assert.True(mateHolds(row.id, (int)Enum_taskState.MS_CONTINUE));
 
-            // The music (nothing in the code starts it: its progress bar's calls stand in) sends
-            // the mate a line at its half, the mission tracked; played to the end it does the
-            // mission, which the client hands in at once; the copy's mission follows, for the
-            // mate too once it has played.
+            // The music: the tracker's item walks the hero to the musician, whose zone begins it;
+            // at its half the mate is sent a line; played to the end it does the mission, which
+            // the client hands in at once; the copy's mission follows, for the mate too once it
+            // has played.
             MissionTab();
             Assert.True(m_game.RunUntil(() => Find(Tracked(row) + "/Btn") != null, 5f));
             m_game.Player.Run(0.1f); // a new item's Start joins its click
-            m_game.Command("click " + Tracked(row) + "/Btn");
-            Assert.True(m_game.RunUntil(() => QuestManager.Instance.CurrentMissionId == row.id, 3f));
-            MultiPlayerMissionManager.Instance.OnMusicProgress(0.6f);
-            GCChatMessage line = null;
-            Assert.True(m_game.RunUntil(() => (line = mate.Receive<GCChatMessage>(0)) != null && line.Msg.ChatContent == Config.GetDictionary(308057)._CN, 3f));
             int gold = role.Gold;
-            PersonControl.Instance.FinishMusic();
-            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(308044)._CN), 3f));
+            m_game.Command("click " + Tracked(row) + "/Btn");
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_MUSIC), 20f));
+            Assert.Contains(Config.GetDictionary(7600)._CN, m_game.Screen());
+            GCChatMessage line = null;
+            Assert.True(m_game.RunUntil(() => (line = mate.Receive<GCChatMessage>(0)) != null && line.Msg.ChatContent == Config.GetDictionary(308057)._CN, 8f));
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(308044)._CN), 8f));
+            Assert.True(m_game.RunUntil(() => !PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_MUSIC), 3f));
             Assert.True(m_game.RunUntil(() => QuestManager.Instance.MissionObjDic.ContainsKey(copyMission.id) && Gold(gold + 800), 3f));
             CGBreakMusic played = new CGBreakMusic();
             played.IsFinished = 1;
