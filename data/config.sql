@@ -3488,6 +3488,7 @@ INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId,
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (43, '帮派领地', 43, 1, 500, 3, '1', '64,64', 1, 'GJ_Scene_gang_home', '3200,0,3200', '0,0', '64,64', 1);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (213, '婚礼礼堂', 213, 1, 500, 3, '1', '64,64', 1, 'GJ_Scene_wedding', '3200,0,3200', '0,0', '64,64', 1);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (33, '乱武场', 1, 1, 100, 3, '1', '64,64', 1, 'GJ_Scene_pvp', '3200,0,3200', '0,0', '64,64', 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize) VALUES (2101, '琴声幻境', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,0,3200', '0,0', '64,64');
 
 -- Bundles: the player models (ResUtil: profession * 10 + sex gives ids 1 to 8), preloaded by
 -- AllowForPreload. pos 1 is an asset bundle.
@@ -4057,7 +4058,7 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLeve
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (1501, 'random copy', 15, 1001, '随机副本', 30, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2201, 'ghost salvation copy', 22, 1001, '超度亡魂', 20, 4, 3, 600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, limitTime) VALUES (140, 'gang league fight', 18, 1001, '帮会联赛', 3600);
-INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2101, 'companion copy', 21, 1001, '琴声幻境', 20, 2, 3, 600, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, bossID) VALUES (2101, 'companion copy: won when its boss is killed', 21, 2101, '琴声幻境', 20, 2, 3, 600, '3200,0,5600', 21010001);
 INSERT INTO CopyScene (id, discribe, senceId, name, limitTime, exitPoint) VALUES (213, 'the wedding hall: the ceremony''s steps', 213, '婚礼', 3600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (131, 'melee', 20, 33, '全民乱武', 30, 10, 0, 3600, '3200,0,5600');
 -- double it, the exp the level needs.
@@ -4406,6 +4407,7 @@ INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, aut
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000001, '狼王', 45, 201);
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000002, '山魈', 50, 201);
 INSERT INTO MonsterBase (id, monsterName, map, pos, monsterTitle, lv, modelResID, iconResID, monsterAi, monsterType, attacked, bossMark, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20000003, '郊外匪首', 12, '9000,0,6400', '野外首领', 20, 202, 'icon_shanzei', 1, 2, 1, 1, 100, 1, 300, 2000, '900201', 200, 60, 10, 1);
+INSERT INTO MonsterBase (id, monsterName, map, pos, monsterTitle, lv, modelResID, iconResID, monsterAi, monsterType, attacked, bossMark, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (21010001, '琴妖', 2101, '3200,0,4000', '琴声幻境', 20, 202, 'icon_shanzei', 1, 2, 1, 1, 100, 1, 300, 2000, '900201', 150, 20, 10, 1);
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, existTime, isBroadcast, pos1, uiPosX) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000003, '10:00:00', 0, 1, '9000,0,6400', '0,0,0');
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, existTime, isBroadcast, pos1, uiPosX) VALUES (2, 'mountain demon of the wilds', 12, 40, 53000002, '12:00:00,20:00:00', 0, 1, '6800,0,7900', '0,0,0');
 INSERT INTO DropWorldBoss (id, title, resultUIPerson) VALUES (1, 'bandit chief of the wilds', '602001,605000');

@@ -19,7 +19,8 @@
 // music's place (its zone's CGMissionUpdate) the music begins (GCJDQXBeginPlayMusicRet); at its half
 // the client sends the mate a line (CGJDQXPersonalChat), the music played to the end (CGBreakMusic)
 // does the music mission, and the leader takes the two, both
-// holding the copy mission that follows, into its copy (CGJDQXEnterCopy).
+// holding the copy mission that follows, into its copy (CGJDQXEnterCopy), won for both (and the
+// mission done) when its boss (CopyScene bossID) is killed.
 using System;
 using System.Collections.Generic;
 using ItemDef;
@@ -526,9 +527,32 @@ namespace GameServer
             }
         }
 
-        /// <summary>A monster of the role's killing (its MonsterBase id): kill missions count it.</summary>
+        /// <summary>
+        /// A monster of the role's killing (its MonsterBase id): kill missions count it; the boss of
+        /// the role's copy (CopyScene bossID) wins the copy for its team there, whose missions of
+        /// that copy (JDQX_COPY) are done.
+        /// </summary>
         public void MonsterKilled(Session session, int monsterId)
         {
+            CopyRun run = session.Role.Copy;
+            if (run != null && !run.Over && run.Row.bossID == monsterId)
+            {
+                List<Role> there = Server.Area<Team>().Members(session.Role).FindAll(r => r.Copy != null && r.Copy.Row.id == run.Row.id && !r.Copy.Over);
+                if (there.Count == 0)
+                    there.Add(session.Role);
+                foreach (Role member in there)
+                {
+                    Session at = Server.SessionOf(member.PlayerId);
+                    Server.Area<Copy>().Finish(at, true);
+                    Held(member, 0);
+                    foreach (RoleMission mission in member.Missions.ToArray())
+                    {
+                        MissionBase row = Config.GetMissionBase(mission.Id);
+                        if (mission.State == (int)Enum_taskState.MS_CONTINUE && row.taskType == (int)E_QUEST_TYPE.QUEST_TYPE_JDQX_COPY && row.taskTarget == run.Row.id)
+                            Count(at, mission, row, 1, false);
+                    }
+                }
+            }
             if (session.Role.Missions == null)
                 return;
             foreach (RoleMission mission in session.Role.Missions.ToArray())

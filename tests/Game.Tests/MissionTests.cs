@@ -580,6 +580,22 @@ public class MissionTests
             EnterCopy(copyMission);
             Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == copy.senceId && role.Copy != null, 15f));
             Assert.Equal(copy.senceId, mateRole.SceneId);
+
+            // The copy's boss, touched and struck, dies: the copy is won for both, whose copy
+            // missions are done.
+            const string Boss = "/_6_NPC/NPC_Enemy/琴妖";
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Boss) != null, 5f));
+            Assert.Contains("label ForFollowTarget/NameLabel: " + Config.GetMonsterBase(copy.bossID).monsterName, m_game.Screen());
+            m_game.Command("touch " + Boss);
+            for (int i = 0; i < 20 && role.Copy != null && !role.Copy.Over; i++)
+            {
+                m_game.RunUntil(() => PersonControl.Instance.dummyPlayer.Skill <= 0, 3f);
+                m_game.Command("click " + Main + "/SkillBtn1");
+                m_game.Player.Run(1f);
+            }
+            Assert.True(m_game.RunUntil(() => QuestManager.Instance.AcceptMissionList.Any(q => q.m_bVaild && q.m_pInfo.TaskId == copyMission.id
+                && q.m_pInfo.TaskState == (int)Enum_taskState.MS_COMPLETE), 5f));
+            Assert.True(mateHolds(copyMission.id, (int)Enum_taskState.MS_COMPLETE));
             ToGSCopyFunctions.LeaveCopy();
             Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == city && role.Copy == null, 15f));
         }
