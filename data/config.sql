@@ -4019,6 +4019,7 @@ INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2001,
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2002, 'Npc_LaoZhe', 'Model/Npc', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (2003, 'Npc_BaoXiang', 'Model/Npc', '.assetbundle', 1, 0, 0);
 INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (3001, 'Sequence_CunZhang', 'Sequence', '.assetbundle', 1, 0, 0);
+INSERT INTO Bundles (id, res, path, ext, pos, memType, poolSlotID) VALUES (3002, 'Sequence_QinShengHuanJing', 'Sequence', '.assetbundle', 1, 0, 0);
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000001, '药师', 11, '13000,0,13200', '疗伤', 2, 2001, 1, 1, '5', '', '受了伤吗？花些铜钱，我替你把气血和法力补满。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11000002, '老者', 11, '12400,0,13400', '城中长者', 2, 2002, 1, 1, '', '1', '年轻人，有什么想问的？');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (31000001, '藏宝箱', 11, '12600,0,12700', '', 5, 2003, 1, 1, '', '正在打开宝箱……');
@@ -4432,3 +4433,4 @@ INSERT INTO ManorContend (id, title, name, star, shopType, daily, resourceUI) VA
 INSERT INTO ManorContend (id, title, name, star, shopType, daily, resourceUI) VALUES (2, 'west manor', '西山庄园', 2, 19, 0, 'manor_west');
 INSERT INTO Sequence (id, remark, resId, type, tparam0, tparam1, tparam2, InvisibleSelf, HideMainUI, SkipType) VALUES (1, 'the village head gives his charge', 3001, 1, '1101,0', '', '', 1, 1, 1);
 INSERT INTO Sequence (id, remark, resId, type, tparam0, tparam1, tparam2, InvisibleSelf, HideMainUI, SkipType) VALUES (2, 'the village head sees the charge done', 3001, 2, '1101,0', '', '', 1, 1, 0);
+INSERT INTO Sequence (id, remark, resId, type, tparam0, tparam1, tparam2, InvisibleSelf, HideMainUI, SkipType) VALUES (3, 'the music''s dream entered (scene 2101) with its mission 1802', 3002, 5, '1802,2101', '', '', 1, 1, 1);

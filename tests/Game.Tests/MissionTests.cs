@@ -580,6 +580,11 @@ public class MissionTests
             EnterCopy(copyMission);
             Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == copy.senceId && role.Copy != null, 15f));
             Assert.Equal(copy.senceId, mateRole.SceneId);
+            // Entered with its mission, the copy's scene plays its cutscene (Sequence 3), skipped.
+            const string Skip = "/UI Root/Camera/StretchObj/SkipTVPanel(Clone)/SkipBtn";
+            Assert.True(m_game.RunUntil(() => ValvaLor.SequenceManager.Instance.IsPlaying(3) && Find(Skip) != null, 8f));
+            m_game.Command("click " + Skip);
+            Assert.True(m_game.RunUntil(() => !ValvaLor.SequenceManager.Instance.IsPlaying() && Find(Main) != null, 3f));
 
             // The copy's boss, touched and struck, dies: the copy is won for both, whose copy
             // missions are done.
