@@ -3401,6 +3401,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8711, 'may not be sold',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8712, 'sales full', '上架数量已满', 'No more sales');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20001, 'wolf shout', '嗷呜——', 'Awoo!');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20002, 'bandit chief shout', '此路是我开！', 'This road is mine!');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (20003, 'the companion copy''s boss shout', '何人扰我琴音？', 'Who disturbs my music?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8601, 'pk mode 1', '和平模式', 'Peace');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8602, 'pk mode 2', '善恶模式', 'Good and evil');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8603, 'pk mode 3', '队伍模式', 'Team');
@@ -4408,7 +4409,7 @@ INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, aut
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000001, '狼王', 45, 201);
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000002, '山魈', 50, 201);
 INSERT INTO MonsterBase (id, monsterName, map, pos, monsterTitle, lv, modelResID, iconResID, monsterAi, monsterType, attacked, bossMark, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20000003, '郊外匪首', 12, '9000,0,6400', '野外首领', 20, 202, 'icon_shanzei', 1, 2, 1, 1, 100, 1, 300, 2000, '900201', 200, 60, 10, 1);
-INSERT INTO MonsterBase (id, monsterName, map, pos, monsterTitle, lv, modelResID, iconResID, monsterAi, monsterType, attacked, bossMark, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (21010001, '琴妖', 2101, '3200,0,4000', '琴声幻境', 20, 202, 'icon_shanzei', 1, 2, 1, 1, 100, 1, 300, 2000, '900201', 150, 20, 10, 1);
+INSERT INTO MonsterBase (id, monsterName, map, pos, monsterTitle, lv, modelResID, iconResID, monsterAi, monsterType, attacked, bossMark, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, sayWhat, isShowName) VALUES (21010001, '琴妖', 2101, '3200,0,4000', '琴声幻境', 20, 202, 'icon_shanzei', 1, 2, 1, 1, 100, 1, 300, 2000, '900201', 150, 20, 10, '20003', 1);
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, existTime, isBroadcast, pos1, uiPosX) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000003, '10:00:00', 0, 1, '9000,0,6400', '0,0,0');
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, existTime, isBroadcast, pos1, uiPosX) VALUES (2, 'mountain demon of the wilds', 12, 40, 53000002, '12:00:00,20:00:00', 0, 1, '6800,0,7900', '0,0,0');
 INSERT INTO DropWorldBoss (id, title, resultUIPerson) VALUES (1, 'bandit chief of the wilds', '602001,605000');
