@@ -2645,6 +2645,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9711, 'preview opens at 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9701, 'mission class: main', '主线', 'Main');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9702, 'mission class: branch', '支线', 'Branch');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9705, 'mission class: weekly (sect daily, other)', '周常', 'Weekly');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9704, 'mission class: gang circle', '帮派', 'Gang');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9714, 'mission class: activity (dragon, chain)', '活动', 'Event');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9707, 'mission above the level', '等级不足，无法进行该任务', 'Your level is too low for this mission');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9709, 'mission button: accept', '接受任务', 'Accept');

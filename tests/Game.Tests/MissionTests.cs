@@ -589,7 +589,7 @@ public class MissionTests
             // The copy's boss, touched and struck, dies: the copy is won for both, whose copy
             // missions are done.
             const string Boss = "/_6_NPC/NPC_Enemy/琴妖";
-            Assert.True(m_game.RunUntil(() => GameObject.Find(Boss) != null, 5f));
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Boss) != null && GameObject.Find(Boss).GetComponent<NpcEnemy>().dummyPlayer != null, 5f));
             Assert.Contains("label ForFollowTarget/NameLabel: " + Config.GetMonsterBase(copy.bossID).monsterName, m_game.Screen());
             m_game.Command("touch " + Boss);
             for (int i = 0; i < 20 && role.Copy != null && !role.Copy.Over; i++)
