@@ -7,7 +7,8 @@
 // GCBroadcastActiveSoul) when its power passes its SoulBase energyActive, energyConsume_Call taken;
 // its rank is raised (CGAskSoulRank) for the next SoulRank's rankItemCost of its rankItemCost item.
 // "@@soulpower N" sets the power, pushed with GCCommonData of type 1, which SoulManager.SoulPower
-// takes (capped there by the fighting soul's SoulBase row).
+// takes (capped there by the fighting soul's SoulBase row). "@@firstsoul" gives the first soul as
+// CGAddFirstSoul does, since the soul copy that asks for it is cut off in the client.
 using System.Collections.Generic;
 using selnero.message;
 
@@ -159,6 +160,11 @@ namespace GameServer
 
         public override bool Gm(Session session, string name, string[] args)
         {
+            if (name == "firstsoul")
+            {
+                AddFirst(session);
+                return true;
+            }
             if (name != "soulpower")
                 return false;
             int power;
