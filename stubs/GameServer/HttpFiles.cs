@@ -96,6 +96,8 @@ namespace GameServer
             channel["version"] = version;
             channel["resPath"] = ResPath;
             channel["payAddress"] = string.Empty;
+            // Where CheckVersion's tip sends the player for a new package (OpenURL): this server.
+            channel["downloadPath"] = httpBase + "/download";
             m_channel = Json(new JObject(new JProperty(GameVersion.Substring(0, 7), channel)));
             if (updateVersion != null)
             {

@@ -306,6 +306,8 @@ public class LaunchTests
             m_game.Player.Run(0.5f);
             Assert.True(GameFixture.Shows("您需要更新版本才能继续游戏。\n点击确定下载新版本游戏"));
             Assert.Equal(LaunchMng.LaunchSection.CheckingVersion, LaunchMng.CurSection);
+            // OK opens the channel file's download address (FetchChannelInfo read it at launch).
+            Assert.Equal(m_game.Server.HttpBase + "/download", LaunchMng.DownloadUrl);
             ClickTipOk();
         }
         finally
