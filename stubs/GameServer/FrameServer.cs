@@ -113,7 +113,9 @@ namespace GameServer
                 }
                 lock (m_clients)
                     m_clients.Add(client);
-                Task.Run(() => Serve(client));
+                // A session reads on its own thread for as long as it lasts, not on a pool thread
+                // that the HTTP files, the client's downloads and the timers wait for.
+                Task.Factory.StartNew(() => Serve(client), TaskCreationOptions.LongRunning);
             }
         }
 
