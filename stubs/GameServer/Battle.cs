@@ -558,7 +558,7 @@ namespace GameServer
             m.Target = session;
             m.NextStrike = Now() + m.Row.attInterval;
             int[] lines = DConfig.GetIntArray(m.Row.sayWhat);
-            if (lines.Length == 0 || lines[0] <= 0)
+            if (lines == null || lines.Length == 0 || lines[0] <= 0)
                 return;
             GCPaoPao shout = new GCPaoPao();
             shout.ObjId = m.Id;

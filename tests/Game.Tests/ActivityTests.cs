@@ -678,7 +678,8 @@ public class ActivityTests
             Click(panel + "Drinks/DrinkItem(Clone)");
             Assert.True(m_game.RunUntil(() => Label(panel + "ProgressBar/Label") == Text(3067, 2), 8f));
             Assert.Equal(wine - 1, Bag.Count(Hero.Role, 711001));
-            Assert.True(Hero.Role.Exp == exp + 50 || Hero.Role.Level > level);
+            // a sip's exp (the party's sips go on, a second second may have added another)
+            Assert.True(m_game.RunUntil(() => Hero.Role.Exp >= exp + 50 || Hero.Role.Level > level));
 
             // stepping away from the fire ends the party's panel
             m_game.Command("stick 0.17 1 2.5");
