@@ -4405,6 +4405,7 @@ INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, aut
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000001, '狼王', 45, 201);
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000002, '山魈', 50, 201);
 INSERT INTO MonsterBase (id, monsterName, map, pos, monsterTitle, lv, modelResID, iconResID, monsterAi, monsterType, attacked, bossMark, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20000003, '郊外匪首', 12, '9000,0,6400', '野外首领', 20, 202, 'icon_shanzei', 1, 2, 1, 1, 100, 1, 300, 2000, '900201', 200, 60, 10, 1);
+INSERT INTO MonsterBase (id, monsterName, map, pos, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20003301, '乱武妖魔', 33, '3200,0,3700', 30, 201, 1, 1, 10, 1, 300, 2000, '900101', 100, 20, 5, 1);
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, existTime, isBroadcast, pos1, uiPosX) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000003, '10:00:00', 0, 1, '9000,0,6400', '0,0,0');
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, existTime, isBroadcast, pos1, uiPosX) VALUES (2, 'mountain demon of the wilds', 12, 40, 53000002, '12:00:00,20:00:00', 0, 1, '6800,0,7900', '0,0,0');
 INSERT INTO DropWorldBoss (id, title, resultUIPerson) VALUES (1, 'bandit chief of the wilds', '602001,605000');

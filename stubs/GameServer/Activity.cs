@@ -1,9 +1,11 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // the role's activity counts. It answers CGGetCopyList with a Msg_CopyInfo for each
-// CommonActivityReference row but the gang's activities (category 27 and its entries, whose state
-// CGGangActivityStatus answers; the copy panel would list them as copies) (today's times left: the row's singleTimes and mulTimes less those
+// CommonActivityReference row (today's times left: the row's singleTimes and mulTimes less those
 // used; a layered copy's next layer and clean-outs left; the seconds left of an activity open for a
-// time, its Activity row's) and carries out "@@clearactivitytimes",
+// time, its Activity row's) but the gang's activities: GangActivityPanel names their entry (27)
+// itself, and its entries' subActivityList holds GangActivityCellPanel's kinds, not activities (the
+// copy panel would list them as copies; CGGangActivityStatus answers their state). It carries out
+// "@@clearactivitytimes",
 // which gives back every time used today (and today's likes of the rank lists and card copy refreshes).
 using System;
 using System.Collections.Generic;
@@ -20,6 +22,9 @@ namespace GameServer
 
     public class ActivityCounts : Area
     {
+        // The gang's activities, as GangActivityPanel reads them.
+        const int GangActivities = 27;
+
         public override bool Answer(Session session, PacketDistributed request)
         {
             if (!(request is CGGetCopyList))
@@ -74,7 +79,7 @@ namespace GameServer
         {
             Role role = session.Role;
             GCGetCopyListRet ret = new GCGetCopyListRet();
-            CommonActivityReference gang = Config.GetCommonActivityReference(27);
+            CommonActivityReference gang = Config.GetCommonActivityReference(GangActivities);
             foreach (CommonActivityReference row in CommonActivityReference.m_dicValues.Values)
             {
                 if (gang != null && (row == gang || Array.IndexOf(gang.subActivityList, row.id) >= 0))

@@ -335,6 +335,7 @@ namespace GameServer
             role.KilledMonsters++;
             Server.Area<Missions>().MonsterKilled(killer, m.Row.id);
             Server.Area<WildBosses>().Killed(killer, m.Row.id, m.Hits);
+            Server.Area<Melee>().Killed(killer);
             DropBase drops = Config.GetDropBase(m.Row.dropId);
             if (drops != null)
             {

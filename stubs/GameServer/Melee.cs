@@ -4,7 +4,9 @@
 // exit back); refused with the notice that the event has not started (GCNoticeMsg) outside that
 // time. On arrival the role is told the time left (GCAskEnterPVPSceneRet), and each role there the
 // roles there by their tokens, ten at most (GCRefreshQmlwRankData); CGAskSelfQmlwNum answers the
-// role's own tokens.
+// role's own tokens. A token (the client's count of the hour's tokens, CopySceneManager
+// SendAskSelfQmlwNumMsg; the melee's demons, ExaminationTool's QunMoLuanWu) is won for each monster
+// killed in the melee's scene (its MonsterBase rows), and the roles there are ranked anew.
 using System;
 using System.Collections.Generic;
 using selnero.message;
@@ -48,9 +50,23 @@ namespace GameServer
         // In the melee's scene: the time left; to each role there, the roles there by their tokens.
         public override void EnterScene(Session session)
         {
-            CopyScene copy = Copy();
-            if (session.Role.SceneId == copy.senceId)
+            if (session.Role.SceneId == Copy().senceId)
                 session.Send(new GCAskEnterPVPSceneRet { AliveTime = OpenFor() * 1000L });
+            SendRank();
+        }
+
+        /// <summary>A monster killed in the melee's scene: a token to its killer.</summary>
+        public void Killed(Session killer)
+        {
+            if (killer.Role.SceneId != Copy().senceId)
+                return;
+            killer.Role.MeleeTokens++;
+            SendRank();
+        }
+
+        void SendRank()
+        {
+            CopyScene copy = Copy();
             List<Role> there = new List<Role>();
             foreach (Session other in Server.InGame)
                 if (other.Role.SceneId == copy.senceId)

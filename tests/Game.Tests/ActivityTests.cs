@@ -628,6 +628,18 @@ public class ActivityTests
                 Assert.Equal(new[] { "Hero01", "Rival69" }, names.Select(name => name.Substring(8)).OrderBy(name => name));
                 Assert.Equal("0", Label(rank + "3_SelfRank/2_NumLabel"));
 
+                // the melee's demon killed: a token, and the hero ranks first
+                GameObject demon = GameObject.Find("/_6_NPC/NPC_Enemy/乱武妖魔");
+                m_game.Command("touch /_6_NPC/NPC_Enemy/" + demon.name);
+                for (int i = 0; i < 20 && Label(rank + "3_SelfRank/2_NumLabel") == "0"; i++)
+                {
+                    m_game.Command("click " + Main + "/SkillBtn1");
+                    m_game.RunUntil(() => Label(rank + "3_SelfRank/2_NumLabel") == "1", 1f);
+                }
+                Assert.Equal("1", Label(rank + "3_SelfRank/2_NumLabel"));
+                Assert.Equal("[FF9903]Hero01", Label(rank + "2_ScrollView/Grid/1/2_NameLabel"));
+                Assert.Equal("[FF9903]1", Label(rank + "2_ScrollView/Grid/1/3_NumLabel"));
+
                 Click(Main + "/FuncModule/StayDisplay/ExitBtn");
                 Assert.True(GameFixture.Shows(Text(99007, "乱武场")));
                 Confirm();
