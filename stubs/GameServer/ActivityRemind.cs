@@ -1,7 +1,7 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // the activity reminders. CGGetCurActInfo is answered with every Activity row of the config, each
 // open while the server's clock is in its window (actCycle weekdays, Monday 1 ... Sunday 7, -1 or
-// empty every day; actTime to endTime), with its seconds left; a reminder that opens or closes is
+// empty every day; actTime, less bcTime's minutes, to endTime), with its seconds left; a reminder that opens or closes is
 // pushed to the roles in the game (GCSyncActInfo).
 using System;
 using System.Collections.Generic;
@@ -61,7 +61,10 @@ namespace GameServer
                 return info;
             info.StartTime = new DateTimeOffset(now.Date + start).ToUnixTimeMilliseconds();
             info.EndTime = new DateTimeOffset(now.Date + end).ToUnixTimeMilliseconds();
-            if (InCycle(act.actCycle, DateUtils.GetWeekDayIndex(now.DayOfWeek)) && now.TimeOfDay >= start && now.TimeOfDay <= end)
+            // open from bcTime's minutes before its start, as the client reads it (CheckCopyValidTime)
+            int before;
+            int.TryParse((act.bcTime ?? "").Split(',')[0], out before);
+            if (InCycle(act.actCycle, DateUtils.GetWeekDayIndex(now.DayOfWeek)) && now.TimeOfDay >= start - TimeSpan.FromMinutes(before) && now.TimeOfDay <= end)
             {
                 info.IsOpen = 1;
                 info.LastTime = (int)(end - now.TimeOfDay).TotalSeconds;

@@ -212,6 +212,11 @@ namespace UnityEngine
             int clone = assetName.IndexOf("(Clone)", StringComparison.Ordinal);
             if (clone >= 0) assetName = assetName.Substring(0, clone);
             assetName = assetName.Trim();
+            // An activity's page (CopyInfoBase) is its own asset, which the hall loads under itself:
+            // no other asset carries it (the hall asks its children for the page that is open).
+            for (Type t = type.BaseType; t != null; t = t.BaseType)
+                if (t.Name == "CopyInfoBase" && !string.Equals(assetName, type.Name, StringComparison.OrdinalIgnoreCase))
+                    return null;
             Type named = type.IsAbstract || Extended.Value.Contains(type) ? EngineRuntime.FindType(assetName, type) : null;
             if (named != null && !named.IsAbstract)
                 concrete = named;

@@ -714,6 +714,25 @@ public class ActivityTests
     public void TheHeroSignsUpForTheTournamentAndItsListShowsTheRolesSignedUp()
     {
         m_game.Gm("levelup 30");
+        global::Activity time = Config.GetActivity(5);
+        string from = time.actTime, to = time.endTime, before = time.bcTime;
+        try
+        {
+            // sign-ups all day
+            time.actTime = time.endTime = "23:59:59";
+            time.bcTime = "1440";
+            SignUpListed();
+        }
+        finally
+        {
+            time.actTime = from;
+            time.endTime = to;
+            time.bcTime = before;
+        }
+    }
+
+    void SignUpListed()
+    {
         using (OtherPlayer rival = new OtherPlayer(m_game.Server, "Rival68"))
         {
             rival.Send(new CGWuKuiRegister { ArenaId = 303 });
@@ -723,11 +742,9 @@ public class ActivityTests
         Click(Categories + "/46");
         Assert.True(m_game.RunUntil(() => Shown(Entries + "/9") != null, 3f));
         Click(Entries + "/9/5_go");
-        string wukui = Hall + "/WuKuiPanel(Clone)";
         // the day's first sign-up prompt, when it comes, is declined
-        const string tips = "/UI Root/Camera/StretchObj/TipsPanel(Clone)";
-        if (m_game.RunUntil(() => Label(tips + "/Anchor_Center/ContentLabel") == Text(8634), 3f))
-            Click(tips + "/Anchor_Bottom/1_CancelButton");
+        DeclineSignUpPrompt();
+        string wukui = Hall + "/WuKuiPanel(Clone)";
         Assert.True(m_game.RunUntil(() => Label(wukui + "/2_StatusLabel") == Text(8619), 3f));
         Assert.Equal(Text(8620), Label(wukui + "/ExtroInfo/Labels/CurStatusLabel/Value"));
 
@@ -743,6 +760,80 @@ public class ActivityTests
         Assert.Equal("1", Label(list + "1/Rank"));
         Click(Hall + "/WuKuiPlayerListPanel(Clone)/0_CloseBtn");
         CloseHall();
+    }
+
+    void DeclineSignUpPrompt()
+    {
+        const string tips = "/UI Root/Camera/StretchObj/TipsPanel(Clone)";
+        if (m_game.RunUntil(() => Label(tips + "/Anchor_Center/ContentLabel") == Text(8634), 2f))
+            Click(tips + "/Anchor_Bottom/1_CancelButton");
+    }
+
+    static string Clock(int seconds)
+    {
+        return System.DateTime.Now.AddSeconds(seconds).ToString("HH:mm:ss");
+    }
+
+    // Job 68: the tournament's rounds after the sign-up: in a round's ready time the page shows the
+    // hero's opponent and the seats the round is for, in its fight the result (the stronger by
+    // combat power goes on), and once each group has its champion each group's first three; a
+    // sign-up then gets the game's tip.
+    [Fact]
+    public void TheTournamentsRoundsShowTheHerosOpponentItsResultAndTheWinners()
+    {
+        int level = System.Math.Max(30, Hero.Role.Level);
+        m_game.Gm("levelup " + level);
+        global::Activity time = Config.GetActivity(5);
+        string from = time.actTime, to = time.endTime, before = time.bcTime;
+        try
+        {
+            time.actTime = time.endTime = "23:59:59";
+            time.bcTime = "1440";
+            using (OtherPlayer rival = new OtherPlayer(m_game.Server, "Rival68r"))
+            {
+                Session other = m_game.Server.Game.SessionOf(rival.PlayerId);
+                m_game.Server.Game.Gm(other, "@@levelup " + level);
+                other.Role.MaxHp = 1;
+                rival.Send(new CGWuKuiRegister { ArenaId = 303 });
+                Assert.Equal(0, rival.Receive<GCWuKuiRegisterRet>().RetCode);
+                WukuiPKManage.Instance.WuKuiRegister();
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(7221)), 3f));
+                DeclineSignUpPrompt();
+
+                // the first round's ready time: the hall opens at the tournament's page, the final
+                // against the rival
+                time.actTime = Clock(-25);
+                WukuiPKManage.Instance.AskWuKuiInfo();
+                string wukui = Hall + "/WuKuiPanel(Clone)", match = wukui + "/6_MatchInfo";
+                Assert.True(m_game.RunUntil(() => Label(match + "/2_EnemyInfo/3_Name") == "Rival68r", 3f));
+                Assert.Equal(Text(8637), Label(match + "/1_MatchTitle"));
+
+                // its fight: the hero, the stronger, is first
+                time.actTime = Clock(-65);
+                WukuiPKManage.Instance.AskWuKuiInfo();
+                Assert.True(m_game.RunUntil(() => Label(wukui + "/3_Labels/2_ProcessInfoLabel").EndsWith(Text(8642, 1)), 3f));
+
+                // over: the group's first three
+                time.actTime = Clock(-305);
+                WukuiPKManage.Instance.AskWuKuiInfo();
+                string ranks = wukui + "/1_RankItems/1/";
+                Assert.True(m_game.RunUntil(() => Label(ranks + "FirstName") == "Hero01", 3f));
+                Assert.Equal(level / 10 * 10 + Text(8627), Label(ranks + "Title"));
+                Assert.Equal("Rival68r", Label(ranks + "SecondName"));
+                Assert.Equal(Text(8628), Label(ranks + "ThirdName"));
+                Assert.Equal(Text(8621), Label(wukui + "/2_StatusLabel"));
+
+                WukuiPKManage.Instance.WuKuiRegister();
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300010)), 3f));
+                CloseHall();
+            }
+        }
+        finally
+        {
+            time.actTime = from;
+            time.endTime = to;
+            time.bcTime = before;
+        }
     }
 
     // Job 70: the exam from the activity hall: its go button walks the hero to the examiner, whose
