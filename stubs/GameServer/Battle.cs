@@ -336,6 +336,7 @@ namespace GameServer
             Server.Area<Missions>().MonsterKilled(killer, m.Row.id);
             Server.Area<WildBosses>().Killed(killer, m.Row.id, m.Hits);
             Server.Area<Melee>().Killed(killer);
+            Server.Area<Copy>().Killed(killer);
             DropBase drops = Config.GetDropBase(m.Row.dropId);
             if (drops != null)
             {
@@ -559,7 +560,7 @@ namespace GameServer
             m.Target = session;
             m.NextStrike = Now() + m.Row.attInterval;
             int[] lines = DConfig.GetIntArray(m.Row.sayWhat);
-            if (lines.Length == 0 || lines[0] <= 0)
+            if (lines == null || lines[0] <= 0)
                 return;
             GCPaoPao shout = new GCPaoPao();
             shout.ObjId = m.Id;

@@ -1,8 +1,9 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // copies. A role enters a copy (CGCreateCopyScene) when its level and today's times allow: a time is
 // used, the copy is made (GCCreateCopySceneRet) and the role carried to its scene (GCNotifyChangeScene);
-// once there it is told the time the copy lasts (GCOneTriggerActive). The copy ends won (Finish) or
-// lost when its time is up (GCFinishCopyScene); a won copy's cards are flipped for
+// once there it is told the time the copy lasts (GCOneTriggerActive); its monsters are its scene's
+// MonsterBase rows (Battle). The copy ends won once they are all killed (Finish) or lost when its
+// time is up (GCFinishCopyScene); a won copy's cards are flipped for
 // the CopyScenereward items (CGCopyFlop, GCCopyFlop, the item put in the bag), and leaving
 // (CGCopyExit) carries the role back to where it entered. A team's copy (the vote is Team's) is a run
 // of each member from its arrival in the copy's scene, a team time used (the random copy's: its
@@ -35,6 +36,7 @@ namespace GameServer
         public bool Shown;              // its time told to the client in the copy's scene
         public bool Over;
         public int Flops;               // cards left to flip
+        public int Kills;               // the copy's monsters killed
     }
 
     public class Copy : Area
@@ -231,6 +233,21 @@ namespace GameServer
             battle.TotalKillNpcNum = 0;
             battle.TotalKillNpcExp = 0;
             session.Send(battle);
+        }
+
+        /// <summary>A monster killed in the killer's copy: once all of its scene's MonsterBase rows are killed, the copy is won.</summary>
+        public void Killed(Session killer)
+        {
+            CopyRun run = killer.Role.Copy;
+            // (the melee's scene is fought for its tokens until its time is up)
+            if (run == null || run.Over || killer.Role.SceneId != run.Row.senceId || GameUtility.IsPVPActivityScene(run.Row.senceId))
+                return;
+            int monsters = 0;
+            foreach (MonsterBase row in MonsterBase.m_dicValues.Values)
+                if (row.map == run.Row.senceId)
+                    monsters++;
+            if (++run.Kills >= monsters)
+                Finish(killer, true);
         }
 
         // A copy whose time is up is lost.

@@ -219,6 +219,37 @@ public class ActivityTests
         Assert.Null(Hero.Role.Copy);
     }
 
+    // Job 62: the soul copy from the copy panel: its scene's SoulCopyControl (its SceneBase ext1)
+    // waits for its first wave, the monsters the server places there; both killed, the copy is won
+    // and the hero carried back after its count-down.
+    [Fact]
+    public void TheSoulCopysMonstersKilledWinItAndTheHeroLeaves()
+    {
+        m_game.Gm("levelup " + System.Math.Max(30, Hero.Role.Level));
+        NewDay();
+        OpenExperienceCopy();
+        Click(CopyPanel + "/CopySelect/ScrollView_Right/ScrollGrid/3");
+        Assert.True(m_game.RunUntil(() => Label(Daily + "#2/BaseInfo/Labels/CopyNameLabel") == "天魔堂", 3f));
+        Click(Daily + "#2/ExtroInfo/Buttons/BottomButtons/SingleEnterBtn");
+        Confirm();
+        Assert.True(m_game.RunUntil(() => InScene(1003), 30f));
+        Assert.True(m_game.RunUntil(() => SoulCopyControl.Instance.lastDialogStep == SoulCopyControl.DialogStepEnum.Brush_Monster_1, 2f));
+
+        foreach (string name in new[] { "心魔", "魔影" })
+        {
+            int kills = Hero.Role.Copy.Kills;
+            m_game.Command("touch /_6_NPC/NPC_Enemy/" + name);
+            for (int i = 0; i < 20 && Hero.Role.Copy.Kills == kills; i++)
+            {
+                m_game.Command("click " + Main + "/SkillBtn1");
+                m_game.RunUntil(() => Hero.Role.Copy.Kills > kills, 1f);
+            }
+        }
+        Assert.True(Hero.Role.Copy.Over);
+        Assert.True(m_game.RunUntil(() => InScene(City), 40f));
+        Assert.Null(Hero.Role.Copy);
+    }
+
     // Job 58: a copy whose time is up is lost, and the hero carried out of it; entering is refused
     // without a time left or below the copy's level.
     [Fact]
