@@ -2285,7 +2285,7 @@ CREATE TABLE YuanbaoShop (
 -- CommonActivityReference: the challenge-copy categories (GameDefines.copy_category_ids) that
 -- MainPanel and LittleMarkManager read, with no sub-activities yet; openLevel 21 is the cap
 -- MainPanel's show levels start from.
-INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel) VALUES (11, 'copy category 11', '1,2', '挑战副本', 21);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel) VALUES (11, 'copy category 11', '1,2,3', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (13, 'copy category 13', '挑战副本', 21);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, copyMaxLayers, singleTimes, cleanOutTimes, mulTimes, resetTime, sort) VALUES (1, 'trial copy', -1, '试炼副本', '全天', '逐层挑战镇妖塔，层数越高奖励越丰厚。', '单人', 21, 'UI/Main/CopyScene/SMZTCopy', 'copy_tower', '逐层挑战镇妖塔，已通过的层可以一键扫荡。', 4, 2, 1, 1, '-1,-1,-1,-1', 30);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (44, 'activity category daily', '1,2,53,37,7', '日常活动', 21, 4);
@@ -2293,9 +2293,10 @@ INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (46, 'activity category pvp', '8,9', '竞技活动', 21, 2);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, sort) VALUES (47, 'activity category not open', '', '未开启', 21, 1);
 INSERT INTO CommonActivityReference (id, title, copyID, name, resultInfo, starCount, timedes, discribe, subItemDescribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, difficultyFlag, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, singleDropShow, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, mulDropShow, resetTime, sort) VALUES (2, 'experience copy', 101, '经验副本', '经验', '3,2', '全天', '试炼之地中妖物横行，击败它们。', '击败妖物获得大量经验', '单人或组队', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_exp', '击败副本中的怪物获得大量经验。', '25,50,80', 2, '-1', '00:00:00', '23:59:59', '全天开放', '602001,605000', 1, '-1', '00:00:00', '23:59:59', '全天开放', '602001', '-1,-1,-1,-1', 20);
+INSERT INTO CommonActivityReference (id, title, copyID, name, resultInfo, starCount, timedes, discribe, subItemDescribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, difficultyFlag, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (3, 'soul copy', 301, '天魔堂', '经验', '3,2', '全天', '天魔堂里心魔作祟，除尽它们。', '除尽心魔', '单人', 25, 'UI/Main/CopyScene/SingleOrTeamCopy', 'copy_soul', '击败堂中的心魔。', '25,50,80', 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1', 19);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, iconName, introduce, sort) VALUES (26, 'build the gang', '建设帮会', '全天', '帮会', 21, 'gang_build', '为帮会贡献资源，提升帮会等级。', 5);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (8, 'arena', '校场切磋', '全天', '单人', 30, 'UI/Main/CopyScene/ArenaPanel', 'arena', '挑战其他侠客的分身，提升排名获得奖励。', 10);
-INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (9, 'hero tournament', '五魁比武', '全天', '单人', 1, 'UI/Main/CopyScene/WuKuiPanel', 'wukui', '报名参加比武，争夺五魁之位。', 9);
+INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (9, 'hero tournament', '五魁比武', '每晚20:00', '单人', 1, 'UI/Main/CopyScene/WuKuiPanel', 'wukui', '报名参加比武，争夺五魁之位。', 9);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (16, 'world boss', '世界首领', '每天10:00', '多人', 30, 'UI/Main/CopyScene/WorldBossPanel', 'world_boss', '与众侠客一同讨伐世界首领。', 8);
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (37, 'weekly missions', '武林周常', '全天', '单人', 20, 'UI/Main/CopyScene/WeeklyMissionPanel', 'weekly_mission', '每周完成武林周常任务，按轮次领取奖励。', 9);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (53, 'card copy', -1, '卡牌副本', '全天', '翻开一张卡牌，挑战卡牌上的首领。', '单人', 45, 'UI/Main/CopyScene/CardCopyPanel', 'copy_card', '刷新卡牌挑选首领，星级越高掉落越好。', 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1', 15);
@@ -3215,6 +3216,22 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8624, 'tournament sign-u
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8626, 'tournament round: none', '暂无对阵', 'No round yet');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8634, 'tournament sign-up prompt', '五魁比武报名已开始，是否前往报名？', 'The hero tournament takes sign-ups. Go and sign up?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8635, 'tournament round: the last N', '强赛', ' left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8617, 'tournament round under way', '进行中', 'under way');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8625, 'tournament: left of the round', '后本轮结束，', ' left in the round, ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8627, 'tournament group: level', '级组', ' level group');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8628, 'tournament place empty', '虚位以待', 'empty');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8629, 'tournament matching, seconds', '正在匹配对手，{0}秒', 'Finding an opponent, {0}s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8630, 'tournament bye', '本轮轮空，直接晋级', 'A bye: you go on');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8631, 'tournament entering, seconds', '{0}秒后进入比武场', 'To the ring in {0}s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8632, 'tournament entering now', '正在进入比武场', 'Entering the ring');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8633, 'tournament enter prompt, seconds', '对手已就位，{0}秒后进入比武场', 'Your opponent is ready: to the ring in {0}s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8636, 'tournament round: semi-final', '半决赛', 'Semi-final');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8637, 'tournament round: final', '决赛', 'Final');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8638, 'tournament round: third place', '季军赛', 'Third place');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8639, 'tournament lost: stopped at the last', '止步', 'Out at the last ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8640, 'tournament won: into', '晋级', 'Through to the ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8641, 'tournament: strong', '强', '');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8642, 'tournament place', '获得第{0}名', 'Place {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522778, 'gang room: hall', '帮派大厅 Lv{0}', 'Hall Lv{0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522779, 'gang room: building points', '建设度：{0}', 'Building points: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522761, 'gang room: funds', '帮派资金：{0}', 'Gang funds: {0}');
@@ -3486,6 +3503,7 @@ INSERT INTO RandomName (id, title, lastName, firstNameFemale, firstNameMale) VAL
 -- and revives (reliveType 3) at resPoint or, for gold, where the hero fell.
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall, canMusic) VALUES (11, '主城', 1, 2, 500, 1, '1', '256,256', 1, 'GJ_Scene_city', '12800,0,12800', '0,0', '256,256', 1, 1, 1, 1, 1, 1);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (1001, '试炼之地', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,0,3200', '0,0', '64,64', 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, ext1) VALUES (1003, '天魔堂', 1, 1, 4, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,0,3200', '0,0', '64,64', 1, 'SoulCopyControl');
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, canTransfer, canRide, canEatDrug, canTeamCall, reliveType) VALUES (12, '郊外', 2, 1, 500, 2, '1,2,6', '128,128', 1, 'GJ_Scene_wild', '6400,0,6400', '0,0', '128,128', 1, 1, 1, 1, 1, 3);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (43, '帮派领地', 43, 1, 500, 3, '1', '64,64', 1, 'GJ_Scene_gang_home', '3200,0,3200', '0,0', '64,64', 1);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (213, '婚礼礼堂', 213, 1, 500, 3, '1', '64,64', 1, 'GJ_Scene_wedding', '3200,0,3200', '0,0', '64,64', 1);
@@ -4005,7 +4023,7 @@ INSERT INTO FlowerItem (id, title, name, targetType, intimacy, charmValue, itemI
 INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip, decomposeCount) VALUES (1, 'treasure level 1', '玄天珠', 1, 0, 3, '蕴含玄天之力的宝珠', 'treasure_xuantian', 1, 100, 1, 20);
 INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, treasureExpLimit, canEquip, decomposeCount) VALUES (3, 'jade level 1', '青玉佩', 1, 4, 3, '温润的青玉佩饰', 'treasure_qingyu', 3, 30, 50, 1, 5);
 INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, treasureExpLimit, canEquip, decomposeCount) VALUES (4, 'jade level 2', '青玉佩', 2, 0, 3, '温润的青玉佩饰', 'treasure_qingyu', 3, 60, 50, 1, 10);
-INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (5, '五魁比武', 1, '全天开放的比武', 1, '-1', '00:00:00', '23:59:59', 9);
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, bcTime, commonActId) VALUES (5, '五魁比武', 1, '白天报名，晚上八点起比武', 1, '-1', '20:00:00', '23:59:59', '1200', 9);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (6, '全民乱武', 1, '每晚八点开放一小时', 1, '-1', '20:00:00', '21:00:00', 20);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (8, '世界首领', 1, '全天开放的首领挑战', 1, '-1', '00:00:00', '23:59:59', 0);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (7, '科举答题', 1, '每周六晚上答题', 1, '6', '19:00:00', '19:30:00', 0);
@@ -4051,6 +4069,7 @@ INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, op
 -- CopyScene: the trial copy (CommonActivityReference 1) a team votes to enter; its scene is SceneBase 1001.
 INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1001, 'trial copy', 1, 1, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 100);
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, recommendedForce, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (101, 'experience copy', 2, 1001, '经验副本', 500, 25, 4, 3, 300, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (301, 'soul copy', 3, 1003, '天魔堂', 25, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1002, 'trial copy layer 2', 1, 2, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 200);
 INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1003, 'trial copy layer 3', 1, 3, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 300);
 INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1004, 'trial copy layer 4', 1, 4, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 400);
@@ -4411,6 +4430,9 @@ INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000001, '狼
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000002, '山魈', 50, 201);
 INSERT INTO MonsterBase (id, monsterName, map, pos, monsterTitle, lv, modelResID, iconResID, monsterAi, monsterType, attacked, bossMark, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20000003, '郊外匪首', 12, '9000,0,6400', '野外首领', 20, 202, 'icon_shanzei', 1, 2, 1, 1, 100, 1, 300, 2000, '900201', 200, 60, 10, 1);
 INSERT INTO MonsterBase (id, monsterName, map, pos, monsterTitle, lv, modelResID, iconResID, monsterAi, monsterType, attacked, bossMark, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, sayWhat, isShowName) VALUES (21010001, '琴妖', 2101, '3200,0,4000', '琴声幻境', 20, 202, 'icon_shanzei', 1, 2, 1, 1, 100, 1, 300, 2000, '900201', 150, 20, 10, '20003', 1);
+INSERT INTO MonsterBase (id, monsterName, map, pos, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20003301, '乱武妖魔', 33, '3200,0,3700', 30, 201, 1, 1, 10, 1, 300, 2000, '900101', 100, 20, 5, 1);
+INSERT INTO MonsterBase (id, monsterName, map, pos, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20100301, '心魔', 1003, '3200,0,3700', 25, 201, 1, 1, 10, 1, 300, 2000, '900101', 100, 20, 5, 1);
+INSERT INTO MonsterBase (id, monsterName, map, pos, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20100302, '魔影', 1003, '3500,0,3700', 25, 201, 1, 1, 10, 1, 300, 2000, '900101', 100, 20, 5, 1);
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, existTime, isBroadcast, pos1, uiPosX) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000003, '10:00:00', 0, 1, '9000,0,6400', '0,0,0');
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, existTime, isBroadcast, pos1, uiPosX) VALUES (2, 'mountain demon of the wilds', 12, 40, 53000002, '12:00:00,20:00:00', 0, 1, '6800,0,7900', '0,0,0');
 INSERT INTO DropWorldBoss (id, title, resultUIPerson) VALUES (1, 'bandit chief of the wilds', '602001,605000');

@@ -219,6 +219,37 @@ public class ActivityTests
         Assert.Null(Hero.Role.Copy);
     }
 
+    // Job 62: the soul copy from the copy panel: its scene's SoulCopyControl (its SceneBase ext1)
+    // waits for its first wave, the monsters the server places there; both killed, the copy is won
+    // and the hero carried back after its count-down.
+    [Fact]
+    public void TheSoulCopysMonstersKilledWinItAndTheHeroLeaves()
+    {
+        m_game.Gm("levelup " + System.Math.Max(30, Hero.Role.Level));
+        NewDay();
+        OpenExperienceCopy();
+        Click(CopyPanel + "/CopySelect/ScrollView_Right/ScrollGrid/3");
+        Assert.True(m_game.RunUntil(() => Label(Daily + "#2/BaseInfo/Labels/CopyNameLabel") == "天魔堂", 3f));
+        Click(Daily + "#2/ExtroInfo/Buttons/BottomButtons/SingleEnterBtn");
+        Confirm();
+        Assert.True(m_game.RunUntil(() => InScene(1003), 30f));
+        Assert.True(m_game.RunUntil(() => SoulCopyControl.Instance.lastDialogStep == SoulCopyControl.DialogStepEnum.Brush_Monster_1, 2f));
+
+        foreach (string name in new[] { "心魔", "魔影" })
+        {
+            int kills = Hero.Role.Copy.Kills;
+            m_game.Command("touch /_6_NPC/NPC_Enemy/" + name);
+            for (int i = 0; i < 20 && Hero.Role.Copy.Kills == kills; i++)
+            {
+                m_game.Command("click " + Main + "/SkillBtn1");
+                m_game.RunUntil(() => Hero.Role.Copy.Kills > kills, 1f);
+            }
+        }
+        Assert.True(Hero.Role.Copy.Over);
+        Assert.True(m_game.RunUntil(() => InScene(City), 40f));
+        Assert.Null(Hero.Role.Copy);
+    }
+
     // Job 58: a copy whose time is up is lost, and the hero carried out of it; entering is refused
     // without a time left or below the copy's level.
     [Fact]
@@ -628,6 +659,18 @@ public class ActivityTests
                 Assert.Equal(new[] { "Hero01", "Rival69" }, names.Select(name => name.Substring(8)).OrderBy(name => name));
                 Assert.Equal("0", Label(rank + "3_SelfRank/2_NumLabel"));
 
+                // the melee's demon killed: a token, and the hero ranks first
+                GameObject demon = GameObject.Find("/_6_NPC/NPC_Enemy/乱武妖魔");
+                m_game.Command("touch /_6_NPC/NPC_Enemy/" + demon.name);
+                for (int i = 0; i < 20 && Label(rank + "3_SelfRank/2_NumLabel") == "0"; i++)
+                {
+                    m_game.Command("click " + Main + "/SkillBtn1");
+                    m_game.RunUntil(() => Label(rank + "3_SelfRank/2_NumLabel") == "1", 1f);
+                }
+                Assert.Equal("1", Label(rank + "3_SelfRank/2_NumLabel"));
+                Assert.Equal("[FF9903]Hero01", Label(rank + "2_ScrollView/Grid/1/2_NameLabel"));
+                Assert.Equal("[FF9903]1", Label(rank + "2_ScrollView/Grid/1/3_NumLabel"));
+
                 Click(Main + "/FuncModule/StayDisplay/ExitBtn");
                 Assert.True(GameFixture.Shows(Text(99007, "乱武场")));
                 Confirm();
@@ -703,6 +746,25 @@ public class ActivityTests
     public void TheHeroSignsUpForTheTournamentAndItsListShowsTheRolesSignedUp()
     {
         m_game.Gm("levelup 30");
+        global::Activity time = Config.GetActivity(5);
+        string from = time.actTime, to = time.endTime, before = time.bcTime;
+        try
+        {
+            // sign-ups all day
+            time.actTime = time.endTime = "23:59:59";
+            time.bcTime = "1440";
+            SignUpListed();
+        }
+        finally
+        {
+            time.actTime = from;
+            time.endTime = to;
+            time.bcTime = before;
+        }
+    }
+
+    void SignUpListed()
+    {
         using (OtherPlayer rival = new OtherPlayer(m_game.Server, "Rival68"))
         {
             rival.Send(new CGWuKuiRegister { ArenaId = 303 });
@@ -712,11 +774,9 @@ public class ActivityTests
         Click(Categories + "/46");
         Assert.True(m_game.RunUntil(() => Shown(Entries + "/9") != null, 3f));
         Click(Entries + "/9/5_go");
-        string wukui = Hall + "/WuKuiPanel(Clone)";
         // the day's first sign-up prompt, when it comes, is declined
-        const string tips = "/UI Root/Camera/StretchObj/TipsPanel(Clone)";
-        if (m_game.RunUntil(() => Label(tips + "/Anchor_Center/ContentLabel") == Text(8634), 3f))
-            Click(tips + "/Anchor_Bottom/1_CancelButton");
+        DeclineSignUpPrompt();
+        string wukui = Hall + "/WuKuiPanel(Clone)";
         Assert.True(m_game.RunUntil(() => Label(wukui + "/2_StatusLabel") == Text(8619), 3f));
         Assert.Equal(Text(8620), Label(wukui + "/ExtroInfo/Labels/CurStatusLabel/Value"));
 
@@ -732,6 +792,80 @@ public class ActivityTests
         Assert.Equal("1", Label(list + "1/Rank"));
         Click(Hall + "/WuKuiPlayerListPanel(Clone)/0_CloseBtn");
         CloseHall();
+    }
+
+    void DeclineSignUpPrompt()
+    {
+        const string tips = "/UI Root/Camera/StretchObj/TipsPanel(Clone)";
+        if (m_game.RunUntil(() => Label(tips + "/Anchor_Center/ContentLabel") == Text(8634), 2f))
+            Click(tips + "/Anchor_Bottom/1_CancelButton");
+    }
+
+    static string Clock(int seconds)
+    {
+        return System.DateTime.Now.AddSeconds(seconds).ToString("HH:mm:ss");
+    }
+
+    // Job 68: the tournament's rounds after the sign-up: in a round's ready time the page shows the
+    // hero's opponent and the seats the round is for, in its fight the result (the stronger by
+    // combat power goes on), and once each group has its champion each group's first three; a
+    // sign-up then gets the game's tip.
+    [Fact]
+    public void TheTournamentsRoundsShowTheHerosOpponentItsResultAndTheWinners()
+    {
+        int level = System.Math.Max(30, Hero.Role.Level);
+        m_game.Gm("levelup " + level);
+        global::Activity time = Config.GetActivity(5);
+        string from = time.actTime, to = time.endTime, before = time.bcTime;
+        try
+        {
+            time.actTime = time.endTime = "23:59:59";
+            time.bcTime = "1440";
+            using (OtherPlayer rival = new OtherPlayer(m_game.Server, "Rival68r"))
+            {
+                Session other = m_game.Server.Game.SessionOf(rival.PlayerId);
+                m_game.Server.Game.Gm(other, "@@levelup " + level);
+                other.Role.MaxHp = 1;
+                rival.Send(new CGWuKuiRegister { ArenaId = 303 });
+                Assert.Equal(0, rival.Receive<GCWuKuiRegisterRet>().RetCode);
+                WukuiPKManage.Instance.WuKuiRegister();
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(7221)), 3f));
+                DeclineSignUpPrompt();
+
+                // the first round's ready time: the hall opens at the tournament's page, the final
+                // against the rival
+                time.actTime = Clock(-25);
+                WukuiPKManage.Instance.AskWuKuiInfo();
+                string wukui = Hall + "/WuKuiPanel(Clone)", match = wukui + "/6_MatchInfo";
+                Assert.True(m_game.RunUntil(() => Label(match + "/2_EnemyInfo/3_Name") == "Rival68r", 3f));
+                Assert.Equal(Text(8637), Label(match + "/1_MatchTitle"));
+
+                // its fight: the hero, the stronger, is first
+                time.actTime = Clock(-65);
+                WukuiPKManage.Instance.AskWuKuiInfo();
+                Assert.True(m_game.RunUntil(() => Label(wukui + "/3_Labels/2_ProcessInfoLabel").EndsWith(Text(8642, 1)), 3f));
+
+                // over: the group's first three
+                time.actTime = Clock(-305);
+                WukuiPKManage.Instance.AskWuKuiInfo();
+                string ranks = wukui + "/1_RankItems/1/";
+                Assert.True(m_game.RunUntil(() => Label(ranks + "FirstName") == "Hero01", 3f));
+                Assert.Equal(level / 10 * 10 + Text(8627), Label(ranks + "Title"));
+                Assert.Equal("Rival68r", Label(ranks + "SecondName"));
+                Assert.Equal(Text(8628), Label(ranks + "ThirdName"));
+                Assert.Equal(Text(8621), Label(wukui + "/2_StatusLabel"));
+
+                WukuiPKManage.Instance.WuKuiRegister();
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300010)), 3f));
+                CloseHall();
+            }
+        }
+        finally
+        {
+            time.actTime = from;
+            time.endTime = to;
+            time.bcTime = before;
+        }
     }
 
     // Job 70: the exam from the activity hall: its go button walks the hero to the examiner, whose
