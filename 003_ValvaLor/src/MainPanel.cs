@@ -3034,6 +3034,9 @@ public class MainPanel : PanelBase {
             if (weddingCopyTran.GetChild(i) != null)
             {
                 UnityEngine.Object.Destroy(weddingCopyTran.GetChild(i).gameObject);
+                // The skill and function buttons that the hall hid (RefreshWeddingCopyUI) show again.
+                NGUITools.SetActive(skillBtnInMain.gameObject, true);
+                NGUITools.SetActive(getFuncGrid().gameObject, true);
             }
         }
     }

@@ -246,7 +246,7 @@ namespace GameServer
             state.CurentStep = w.Step;
             state.StepChanged = changed ? 1 : 0;
             state.TimeLeft = (int)Math.Max(0, w.StepEnd - Now);
-            state.Param1 = w.Step == DongFang ? (w.Voting ? 1 : 0) : w.ManRounds;
+            state.Param1 = w.Step == DongFang ? (w.Voting ? 0 : 1) : w.ManRounds;
             state.Param2 = w.Step == DongFang ? 0 : w.WomanRounds;
             state.Param3 = w.Step == DongFang && w.GiftVoted ? 1 : 0;
             return state;

@@ -90,6 +90,7 @@ namespace UnityEngine
             { "RewardOnLinePanel/RewardInfor/Items/*", "OnLineRewardItem" },
             { "NewPlayerRewardPanel/RewardInfor/Items/*", "NewPlayerRewardToggle" },
             { "DicePanel/Rewards/*", "DiceItem" },
+            { "MainPanel/SkillModule/SkillBtns", "SkillBtnInMain" },    // the skill buttons, beside LotButtonShowBtn and AutoBtn (MainPanel.InitSkillBtn finds the script among its children)
             { "GoldEquipExchangePanel", "GoldEquipShop" },  // the gold equipment shop (Panels.GoldEquipShopPanel), its script named otherwise
             { "SkipTVPanel", "SkipTvPanel" },   // the cutscene's skip button (SequenceManager loads the prefab by the other spelling)
         };
@@ -154,6 +155,15 @@ namespace UnityEngine
         internal static string Script(string path)
         {
             return Find(Scripts, path);
+        }
+
+        /// <summary>The path, below the object at this path, of the object the art held with this script (Scripts), or null.</summary>
+        internal static string Holder(string path, string script)
+        {
+            foreach (KeyValuePair<string, string> row in Scripts)
+                if (row.Value == script && row.Key.StartsWith(path + "/", System.StringComparison.Ordinal) && !row.Key.Contains("*"))
+                    return row.Key.Substring(path.Length + 1);
+            return null;
         }
 
         static T Find<T>(Dictionary<string, T> rows, string path)

@@ -458,7 +458,10 @@ namespace UnityEngine
             CollectInChildren(typeof(T), false, found, true);
             if (found.Count == 0)
             {
-                Component c = PlaceholderComponent(typeof(T));
+                // Missing art that held the script on an object below this one has it there (ArtCells.Scripts).
+                string path = m_Placeholder ? m_Transform.ArtPath() : null;
+                string below = path != null ? ArtCells.Holder(path, typeof(T).Name) : null;
+                Component c = below != null ? m_Transform.Find(below).gameObject.GetComponent(typeof(T)) : PlaceholderComponent(typeof(T));
                 if (c != null) found.Add(c);
             }
             return found.Count > 0 && found[0] is T ? (T)(object)found[0] : default(T);

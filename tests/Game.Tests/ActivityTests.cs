@@ -526,7 +526,7 @@ public class ActivityTests
         m_game.Command("touch " + "/_6_NPC/NPC_Enemy/" + chief.name);
         for (int i = 0; i < 20 && Shown(result) == null; i++)
         {
-            m_game.Command("click " + Main + "/SkillBtn1");
+            m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
             m_game.RunUntil(() => Shown(result) != null, 1f);
         }
         Assert.Equal("Hero01", Label(result + "/RankPart/2_MVPPart/2_Name"));

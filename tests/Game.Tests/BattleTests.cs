@@ -161,7 +161,7 @@ public class BattleTests
         Assert.True(m_game.RunUntil(() => HeroSkillManager.Instance.GetSkillIdByBtn(2) == 10601));
         Assert.Contains("sprite 5_EquipedSkill/2_SkillSlot/1_Icon: skill_10601", m_game.Screen());
         CloseSkillPanel();
-        Assert.Contains("sprite SkillBtn2/Icon: skill_10601", m_game.Screen());
+        Assert.Contains("sprite SkillModule/SkillBtns/SkillBtn2/Icon: skill_10601", m_game.Screen());
     }
 
     // Job 10: the wild's monsters stand where MonsterBase puts them; the hero touches the wolf (it
@@ -173,7 +173,7 @@ public class BattleTests
     {
         if (SceneManager.Instance.CurrentSceneID != Wild)
         {
-            m_game.Command("click " + Main + "/SkillBtn1");
+            m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(9612))));
         }
         ToTheWild();
@@ -185,14 +185,14 @@ public class BattleTests
 
         int skill = HeroSkillManager.Instance.GetSkillIdByBtn(2);
         m_game.Command("touch " + Wolf);
-        m_game.Command("click " + Main + "/SkillBtn2");
+        m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn2");
         Assert.True(m_game.RunUntil(() => HeroSkillManager.Instance.GetSkillCD(skill) > 0));
         Assert.True(m_game.RunUntil(() => wolf.curHp < wolf.maxhp));
         // Once the cast ends, the normal attack of the first button goes on striking.
         if (wolf.curHp > 0)
         {
             m_game.RunUntil(() => PersonControl.Instance.dummyPlayer.Skill <= 0);
-            m_game.Command("click " + Main + "/SkillBtn1");
+            m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
         }
         Assert.True(m_game.RunUntil(() => role.KilledMonsters > killed, 15f));
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(8201, Config.GetMonsterBase(20000001).exp))));
@@ -273,7 +273,7 @@ public class BattleTests
         Approach(chief.transform.position);
         m_game.Command("touch " + Chief);
         Assert.True(m_game.RunUntil(() => chief.curHp < chief.maxhp));
-        m_game.Command("click " + Main + "/SkillBtn1");
+        m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
         Assert.True(m_game.RunUntil(() => role.Gold > gold, 20f));
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(8825))));
         Assert.Equal(horns, Bag.Count(role, Horn));

@@ -775,13 +775,12 @@ public class SocialTests : System.IDisposable
         Assert.True(game.RunUntil(() => WeddingManager.Instance.CurrentWeddingState.CurentStep == next));
     }
 
-    // An action of WeddingCopyPanel's couple buttons, sent as they send it (the panel is out of reach:
-    // the stand-in's MainPanel holds SkillBtnInMain itself, which the wedding's hall switches off).
-    static void CoupleAction(Enum_WeddingAction type)
+    // A button of the couple's step in the hall (WeddingCopyPanel on MainPanel), clicked once it is enabled.
+    void CoupleClick(string button)
     {
-        CGWeddingCoupleAction msg = new CGWeddingCoupleAction();
-        msg.ActionType = (int)type;
-        NetManager.Instance.SendToGameServer(msg);
+        const string Hall = "/UI Root/Camera/MainPanel(Clone)/WeddingCopyModule/WeddingCopyPanel(Clone)/Couple/Step/";
+        Assert.True(game.RunUntil(() => GameObject.Find(Hall + button) != null && GameObject.Find(Hall + button).GetComponent<UIButton>().isEnabled));
+        game.Command("click " + Hall + button);
     }
 
     // The next of the couple's actions of this type that the player was told.
@@ -835,9 +834,9 @@ public class SocialTests : System.IDisposable
                 game.Server.Game.Area<Bag>().TakeMoney(hero, ItemDef.VirtualType.COIN, kept);
             }
             Assert.True(game.RunUntil(() => PersonControl.Instance.gold == 150));
-            CoupleAction(Enum_WeddingAction.PlayFirework);
+            CoupleClick("1/FireworkBtn");
             Assert.True(game.RunUntil(() => PersonControl.Instance.gold == 50 && WeddingManager.Instance.CurrentWeddingState.Param1 == 1));
-            CoupleAction(Enum_WeddingAction.PlayFirework);
+            CoupleClick("1/FireworkBtn");
             Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(9556)._CN)));
             Assert.Equal(50, PersonControl.Instance.gold);
             lock (game.Server.Game)
@@ -845,7 +844,7 @@ public class SocialTests : System.IDisposable
 
             // The bow: the bride agrees, and the thanks begin.
             EndStep(2);
-            CoupleAction(Enum_WeddingAction.AskBaiTang);
+            CoupleClick("2/BaiTangBtn");
             Assert.Equal(PersonControl.Instance.guid, Told(mate, Enum_WeddingAction.AskBaiTang).PlayerGuid);
             mate.Send(new CGWeddingCoupleAction { ActionType = (int)Enum_WeddingAction.ReplyBaiTang, Param1 = 1 });
             Assert.True(game.RunUntil(() => WeddingManager.Instance.CurrentWeddingState.CurentStep == 3));
@@ -853,7 +852,7 @@ public class SocialTests : System.IDisposable
             // A red packet (WeddingFaHongBaoPanel, its first size), opened by the guest.
             Assert.True(game.RunUntil(() => PersonControl.Instance.gold >= 300));
             int gold = PersonControl.Instance.gold;
-            OpenUIFuncUtil.Instance.OpenWeddingFaHongBaoPanel();
+            CoupleClick("3/MoneyBtn");
             Assert.True(game.RunUntil(() => GameObject.Find("/UI Root/Camera/StretchObj/WeddingFaHongBaoPanel(Clone)") != null));
             game.Player.Run(0.2f);
             game.Command("click /UI Root/Camera/StretchObj/WeddingFaHongBaoPanel(Clone)/SendBtn");
@@ -883,7 +882,7 @@ public class SocialTests : System.IDisposable
             Assert.Equal(500352, guest.Receive<GCWeddingGuestActionRet>().RetCode);
             lock (game.Server.Game)
                 Assert.Equal(guestGold - 150, guestRole.Gold);
-            CoupleAction(Enum_WeddingAction.VoteDongFang);
+            CoupleClick("4/VoteBtn");
             GCWeddingCoupleActionRet vote = Told(guest, Enum_WeddingAction.VoteDongFang);
             guest.Send(new CGWeddingGuestAction { ActionType = (int)Enum_WeddingAction.VoteDongFang, Param1 = vote.Param1, Param2 = 1 });
             Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(500398)._CN, 1, 1))));
@@ -892,6 +891,7 @@ public class SocialTests : System.IDisposable
             lock (game.Server.Game)
                 hero.Role.Wedding.StepEnd = 0;
             Assert.True(game.RunUntil(() => SceneManager.Instance.CurrentSceneID == 11 && PersonControl.Instance.weddingState == 0));
+            Assert.True(game.RunUntil(() => GameObject.Find("/UI Root/Camera/MainPanel(Clone)/SkillModule/SkillBtns") != null));
             game.Player.Run(3f);
             Divorce(mate);
         }
