@@ -103,6 +103,10 @@ public class WorldMapPanel : PanelBase
 
     public override void Show(bool enable)
     {
+        // Shown once a load (LoadPanel and OpenWorldMapPanel both show it; closing unloads it): a
+        // second Show would put the map's marks and the NPC list on it again.
+        if (enable && IsShown)
+            return;
         base.Show(enable);
         ShowTweenScale(false);
         UIUtility.SwitchUI(false);

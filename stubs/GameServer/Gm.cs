@@ -124,8 +124,9 @@ namespace GameServer
             GCUpdatePlayerCurInfo cur = new GCUpdatePlayerCurInfo();
             cur.AddNewInfo(Attr((int)AttrCurFlag.CURHP, role.Hp));
             cur.AddNewInfo(Attr((int)AttrCurFlag.CURMP, role.Mp));
-            cur.AddNewInfo(Attr((int)AttrCurFlag.CUREXP, role.Exp));
+            // The level before the exp: the client redraws the exp bar on the exp's change, against the level it holds then.
             cur.AddNewInfo(Attr((int)AttrCurFlag.CURLV, level));
+            cur.AddNewInfo(Attr((int)AttrCurFlag.CUREXP, role.Exp));
             session.Send(cur);
         }
 

@@ -39,7 +39,7 @@ namespace GameServer
         const int ChangeSceneCd = 300000;       // ms
         const int EquipSlots = 10;              // BagManager.InitBodyList's
         const int NotEnoughMoneyMessage = 1;    // ServerMessage
-        const int BagFull = 522907;
+        const int BagFull = 9732;                // the Dictionary's "the bag is full" (BuyBackCell's tip)
         const int TreasureType = 5;             // NpcBase.npcType of a treasure (NpcType.CollectTreasure)
         const int BuffDrugType = 3;             // NpcType.BuffDrug
         // NpcDialogMenu's logic of a menu line: another page of the dialog (param its id), or a way

@@ -168,13 +168,15 @@ public class HudTests
         m_game.Command("touch " + path);
     }
 
-    // Job 7: the world map lists the scene's NPCs, changes the line (not to the one the hero is on)
+    // Job 7: the world map lists the scene's NPCs once each, changes the line (not to the one the hero is on)
     // and, from level 20, carries the hero to another scene, whose transfer point leads back.
     [Fact]
     public void WorldMapChangesLineAndSceneAndTransferPointsLeadBack()
     {
         m_game.Command("click /UI Root/Camera/MapModule/MapBtn");
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("5_Current/3_ScrollView/Grid/MapNpcItem(Clone)/Name: 药师")));
+        m_game.Player.Run(0.5f);
+        Assert.Single(m_game.Screen().Split('\n'), line => line.Contains("/Grid/MapNpcItem(Clone)") && line.EndsWith("/Name: 药师"));
         m_game.Command("click " + Map + "/5_Current/1_BtnChangeLine");
         string lines = "/UI Root/Camera/StretchObj/ChangeLinePanel(Clone)/5_ScrollView/Grid/LineBtn(Clone)";
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button 5_ScrollView/Grid/LineBtn(Clone)#2")));
@@ -269,21 +271,29 @@ public class HudTests
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("object " + chest + " at"), 70f));
         Session session = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId);
         Role role = session.Role;
-        // A bag with no free cell and none of the chest's item to stack onto.
-        int cells = Bag.BagNum(role), held = Bag.Count(role, 602001);
-        m_game.Server.Game.Area<Bag>().TakeItem(session, 602001, held);
-        role.BagNum = role.Bag.Count;
+        // None of the chest's item to stack onto, and the bag's free cells filled with the GM's swords.
+        int held, swords;
+        lock (m_game.Server.Game)
+        {
+            held = Bag.Count(role, 602001);
+            m_game.Server.Game.Area<Bag>().TakeItem(session, 602001, held);
+            swords = Bag.BagNum(role) - role.Bag.Count;
+        }
+        m_game.Gm("giveitem 201010 " + swords);
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button ChatModule/FullBagBtn")));
         Approach(chest);
-        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(522907)._CN)), m_game.Screen());
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(9732)._CN)), m_game.Screen());
         Assert.Contains("object " + chest + " at", m_game.Screen());
 
-        role.BagNum = cells;
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Bag>().TakeItem(session, 201010, swords);
         m_game.Command("stick 0 -1 0.5");
         m_game.Player.Run(1f);
         Approach(chest);
         Assert.True(m_game.RunUntil(() => !m_game.Screen().Contains("object " + chest + " at")));
         Assert.Equal(2, Bag.Count(role, 602001));
-        m_game.Server.Game.Area<Bag>().GiveItem(session, 602001, held);
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Bag>().GiveItem(session, 602001, held);
     }
 
     // Job 8: a buff drug the hero walks into puts its buff on the hero (MainPanel's buffs) and is
