@@ -241,7 +241,7 @@ public class ActivityTests
             m_game.Command("touch /_6_NPC/NPC_Enemy/" + name);
             for (int i = 0; i < 20 && Hero.Role.Copy.Kills == kills; i++)
             {
-                m_game.Command("click " + Main + "/SkillBtn1");
+                m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
                 m_game.RunUntil(() => Hero.Role.Copy.Kills > kills, 1f);
             }
         }
@@ -664,7 +664,7 @@ public class ActivityTests
                 m_game.Command("touch /_6_NPC/NPC_Enemy/" + demon.name);
                 for (int i = 0; i < 20 && Label(rank + "3_SelfRank/2_NumLabel") == "0"; i++)
                 {
-                    m_game.Command("click " + Main + "/SkillBtn1");
+                    m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
                     m_game.RunUntil(() => Label(rank + "3_SelfRank/2_NumLabel") == "1", 1f);
                 }
                 Assert.Equal("1", Label(rank + "3_SelfRank/2_NumLabel"));

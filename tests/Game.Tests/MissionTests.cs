@@ -595,7 +595,7 @@ public class MissionTests
             for (int i = 0; i < 20 && role.Copy != null && !role.Copy.Over; i++)
             {
                 m_game.RunUntil(() => PersonControl.Instance.dummyPlayer.Skill <= 0, 3f);
-                m_game.Command("click " + Main + "/SkillBtn1");
+                m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
                 m_game.Player.Run(1f);
             }
             Assert.True(m_game.RunUntil(() => QuestManager.Instance.AcceptMissionList.Any(q => q.m_bVaild && q.m_pInfo.TaskId == copyMission.id
