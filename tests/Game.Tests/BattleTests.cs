@@ -166,7 +166,7 @@ public class BattleTests
 
     // Job 10: the wild's monsters stand where MonsterBase puts them; the hero touches the wolf (it
     // walks there and strikes) and casts the skill of MainPanel's second button; the wolf's hp
-    // falls with each hit, it dies and gives its exp, and the drops it leaves are picked up. In the
+    // falls with each hit, it dies and gives its exp (the exp bar shows it), and the drops it leaves are picked up. In the
     // city the skill buttons are refused with the game's tip.
     [Fact]
     public void TheWolfIsStruckWithSkillsKilledAndLeavesExpAndDrops()
@@ -196,6 +196,10 @@ public class BattleTests
         }
         Assert.True(m_game.RunUntil(() => role.KilledMonsters > killed, 15f));
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(8201, Config.GetMonsterBase(20000001).exp))));
+        // MainPanel's exp bar: the role's exp of what its level's AttrFactor row asks.
+        AttrFactor level = Config.GetAttrFactor(role.CareerId * 1000 + role.Level);
+        Assert.True(m_game.RunUntil(() => Label(Main + "/ExpModule/CurExpLabel") == role.Exp.ToString()));
+        Assert.StartsWith(level.experience + "(", Label(Main + "/ExpModule/AllExpLabel"));
         Assert.True(m_game.RunUntil(() => Bag.Count(role, Material) == materials + 1 && role.Gold > gold, 10f));
         Assert.True(m_game.RunUntil(() => GameObject.Find(Wolf) == null));
         BackToTheCity();
