@@ -320,6 +320,29 @@ public class BattleTests
         BackToTheCity();
     }
 
+    // Job 128: the chief that strikes the hero becomes its target (PersonControl.Hit), and the
+    // auto-fight turned on then strikes back until the chief dies.
+    [Fact]
+    public void TheAutoFightStrikesBackAtTheChiefThatHitsTheHero()
+    {
+        const string Auto = Main + "/SkillModule/AutoBtn";
+        if (PersonControl.Instance.level < 2)
+            m_game.Gm("levelup 2");
+        ToTheWild();
+        Role role = Hero.Role;
+        int hp = PersonControl.Instance.curHp;
+        NpcEnemy chief = GameObject.Find(Chief).GetComponent<NpcEnemy>();
+        Approach(chief.transform.position);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.curHp < hp, 15f));
+        Assert.Same(chief, PersonControl.Instance.TargetObject);
+        m_game.Command("click " + Auto);
+        Assert.True(m_game.RunUntil(() => chief.curHp == 0, 20f));
+        m_game.Command("click " + Auto);
+        Assert.False(AIControlMain.IsWorking);
+        m_game.Gm("hp " + role.MaxHp);
+        BackToTheCity();
+    }
+
     // Job 129: with the auto-fight on, a hero of level 5 whose hp has fallen below the settings'
     // share drinks a red drug of the bag (CGUseItem), which Bag.cs answers with its hp.
     [Fact]
