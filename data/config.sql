@@ -4429,3 +4429,44 @@ INSERT INTO ManorContend (id, title, name, star, shopType, daily, resourceUI) VA
 INSERT INTO ManorContend (id, title, name, star, shopType, daily, resourceUI) VALUES (2, 'west manor', '西山庄园', 2, 19, 0, 'manor_west');
 INSERT INTO Sequence (id, remark, resId, type, tparam0, tparam1, tparam2, InvisibleSelf, HideMainUI, SkipType) VALUES (1, 'the village head gives his charge', 3001, 1, '1101,0', '', '', 1, 1, 1);
 INSERT INTO Sequence (id, remark, resId, type, tparam0, tparam1, tparam2, InvisibleSelf, HideMainUI, SkipType) VALUES (2, 'the village head sees the charge done', 3001, 2, '1101,0', '', '', 1, 1, 0);
+
+-- The arena (CommonActivityReference 8): never closed (arena_close_open_time: closed from hour
+-- constant2 to hour constant3), one reward claim a day (arena_attInterval constant7[2]); its Arena row
+-- (300: the arena scene, five challenges a day); the robots of its ladder, ranked by id; the rewards
+-- of ranks 1-3 and 4-10; level 31's points for a win and a loss (Exp areawin, areafail); the
+-- arena's scene and its way out.
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3) VALUES ('arena_close_open_time', 'arena: closed from hour, to hour', 'arena', 0, 0, 0);
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('arena_attInterval', 'arena: -, -, reward claims a day', 'arena', 0, '0,0,1');
+INSERT INTO Arena (id, title, arenaType, sceneBaseId, birthPostion1, ori1, birthPostion2, ori2, chance, fightCD, readyTime, fightTime) VALUES (300, 'arena', 1, 36, '1000,0,1000', 0, '1600,0,1000', 180, 5, 0, 3000, 60000);
+INSERT INTO RobotRank (id, title, playerName, level, power, equip, health) VALUES (1, 'arena robot 1', '铁臂童', 60, 9000, '201001,203001', 90000);
+INSERT INTO RobotRank (id, title, playerName, level, power, equip, health) VALUES (2, 'arena robot 2', '柳如眉', 50, 7000, '201001', 70000);
+INSERT INTO RobotRank (id, title, playerName, level, power, equip, health) VALUES (3, 'arena robot 3', '石敢当', 40, 5000, '203001', 50000);
+INSERT INTO RobotRank (id, title, playerName, level, power, equip, health) VALUES (4, 'arena robot 4', '小书生', 30, 300, '', 1000);
+INSERT INTO ArenaReward (id, title, upperLimit, lowerLimit, rankmin) VALUES (1, 'arena ranks 1-3', 1, 3, '100005,300');
+INSERT INTO ArenaReward (id, title, upperLimit, lowerLimit, rankmin) VALUES (2, 'arena ranks 4-10', 4, 10, '100005,100');
+INSERT INTO Exp (id, title, areawin, areafail) VALUES (31, 'level 31', '100005,100,100006,20', '100005,40,100006,5');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6701, 'arena: challenges left', '剩余挑战次数', 'Challenges left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6702, 'arena: my rank', '我的排名', 'My rank');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6703, 'arena: rank reward', '排名奖励：', 'Rank reward: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6704, 'arena: reward claims left', '今日可领奖励：', 'Reward claims today: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6711, 'arena: no opponents yet', '尚无对手信息', 'No opponents yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6712, 'arena: refresh cooling down', '{0}秒后才能刷新对手', 'Refresh in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6713, 'arena: opponents refreshing', '对手刷新中，请稍候', 'Refreshing opponents');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6714, 'arena: already fighting', '正在切磋中', 'Already in a fight');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6715, 'arena: no opponent here', '这里没有对手', 'No opponent here');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6716, 'arena: cannot challenge yourself', '不能挑战自己', 'You cannot challenge yourself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6717, 'arena: opened', '欢迎来到校场', 'Welcome to the arena');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8613, 'arena: my power', '我的战力：', 'My power: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8614, 'arena: rank', '排名：', 'Rank: ');
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (36, '校场', 1, 1, 100, 3, '1', '32,32', 1, 'GJ_Scene_arena', '1000,0,1000', '0,0', '32,32', 0);
+INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, openSwitch, targetSceneId, targetPosX, targetPosY, targetPosZ, levelLimit, transferType) VALUES (3, '校场', 36, 300, 0, 300, '离开校场', 1, 11, 13800, 0, 12800, 1, 0);
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7210, 'arena record: won (time, opponent, count, item)', '{0}&你战胜了{1}，获得{2}{3}，', '{0}&You beat {1} and got {2} {3}, ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7211, 'arena record: lost (time, opponent, count, item)', '{0}&你败给了{1}，获得{2}{3}，', '{0}&You lost to {1} and got {2} {3}, ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7214, 'arena result: rank kept', '排名未变', 'Your rank is unchanged');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7215, 'arena result: new rank', '排名升至第{0}名', 'Your rank rose to {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7216, 'arena result: won', '胜利', 'Won');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7217, 'arena result: lost', '失败', 'Lost');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8612, 'pk starts in', '对战将在{0}秒后开始', 'The fight starts in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8674, 'pk result: seconds', '秒后', 's, then ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8675, 'pk result: leave the arena', '离开校场', 'leave the arena');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301205, 'arena: closed now', '校场此时关闭', 'The arena is closed now');

@@ -45,6 +45,10 @@ namespace UnityEngine
             { "RewardOnLinePanel/RewardInfor/Items", 2 },   // the online gifts, one a TimeReward row of rewardType 1 (RewardOnLinePanel.UpdateInfo)
             { "NewPlayerRewardPanel/RewardInfor/Items", 2 },    // the new-player gifts, one a TimeReward row of rewardType 3 (NewPlayerRewardPanel.InitInfo)
             { "DicePanel/Rewards", 18 },    // the dice board's squares 0-17 (DicePanel.DealWithThrowSuccess)
+            { "ArenaPanel/Info/Player/SrollView_Players/Players", 3 },  // the opponents' cards of a page (ArenaPanel.RefreshPlayerList), the first named 0_PlayerInArena
+            { "ArenaPanel/Info/Player/Bg/Anchor/Camera", 3 },   // their models, one a card (ArenaModel)
+            { "ArenaPanel/Info/Rank/ScrollView_Rank/Grid", 10 },    // a page's ten rows of the ladder (ArenaPanel.RefrenshRank)
+            { "ArenaPanel/Info/Rank/ScrollView_Rank/Grid/*/Tags", 3 },  // a row's medals of ranks 1-3 (PlayerInRankArena)
         };
 
         // Rows whose cells are named by their slot from a first number rather than their index.

@@ -1,0 +1,120 @@
+using GameServer;
+using selnero.message;
+using UnityEngine;
+using Xunit;
+
+// The arena (issue 23, job 66), played in the shared game (GameFixture): the activity hall's PvP
+// category opens the arena's page, which shows the entrants just above the hero to challenge and the
+// ladder.
+[Collection("Game")]
+public class ArenaTests
+{
+    const string Hall = "/UI Root/Camera/StretchObj/ActivityPanelNew(Clone)";
+    const string Entries = Hall + "/CopySelect/ScrollView_Right/ScrollGrid";
+    const string Page = Hall + "/ArenaPanel(Clone)";
+    const string Cards = Page + "/Info/Player/SrollView_Players/Players/";
+    readonly GameFixture m_game;
+
+    public ArenaTests(GameFixture game)
+    {
+        m_game = game;
+    }
+
+    Session Hero
+    {
+        get { return m_game.Server.Game.SessionOf(PersonControl.Instance.playerId); }
+    }
+
+    static string Text(int dictionary, params object[] args)
+    {
+        return string.Format(Config.GetDictionary(dictionary)._CN, args);
+    }
+
+    static string Label(string path)
+    {
+        GameObject label = GameObject.Find(path);
+        return label == null || !label.activeInHierarchy ? null : label.GetComponent<UILabel>().text;
+    }
+
+    void Click(string path)
+    {
+        m_game.Command("click " + path);
+        m_game.Player.Run(0.3f);
+    }
+
+    // At level 31 (whose Exp row holds the arena's points): MainPanel's activity button, the PvP
+    // category, the arena's entry.
+    void OpenArena()
+    {
+        m_game.Gm("levelup 31");
+        Click("/UI Root/Camera/MainPanel(Clone)/FuncModule/ButtonsPanel/SortButtons/a_ActivityBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Hall) != null, 10f));
+        m_game.Player.Run(0.5f);
+        Click(Hall + "/CopySelect/ScrollView/ScrollGrid/46");
+        Click(Entries + "/8/5_go");
+        Assert.True(m_game.RunUntil(() => Label(Page + "/Info/Player/Infor/MainInfo1") == Arena.RankOf(Hero.Role).ToString(), 5f));
+    }
+
+    void CloseArena()
+    {
+        Click(Hall + "/BG/CloseBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Hall) == null, 3f));
+    }
+
+    GameServer.Arena Arena
+    {
+        get { return m_game.Server.Game.Area<GameServer.Arena>(); }
+    }
+
+    // Job 66: the arena's page shows the hero's rank, the challenges left and the three entrants just
+    // above it; a refresh while it cools down shows the game's tip and changes nothing; the rank tab
+    // shows the ladder from its top.
+    [Fact]
+    public void TheArenaShowsTheEntrantsAboveTheHeroAndTheLadder()
+    {
+        int level = PersonControl.Instance.level;
+        OpenArena();
+        int rank = Arena.RankOf(Hero.Role);
+        Msg_RankItemInfo above = Arena.Item(rank - 2), next = Arena.Item(rank - 3);
+        Assert.Equal(above.Name + " Lv" + above.Lv, Label(Cards + "0_PlayerInArena/Info/Name"));
+        Assert.Equal(Text(8614) + "[FFFF00]" + next.Rank, Label(Cards + "1/Info/Rank"));
+        Assert.StartsWith(Text(6701) + ": ", Label(Page + "/Info/Player/Infor/RemainTimes"));
+
+        Click(Page + "/Info/Player/SrollView_Players/Refresh");
+        Assert.Matches("[0-9]+" + Text(6712, ""), m_game.Screen());
+        Assert.Equal(above.Name + " Lv" + above.Lv, Label(Cards + "0_PlayerInArena/Info/Name"));
+
+        Click(Page + "/Other/Toggles/Rank");
+        Assert.True(m_game.RunUntil(() => Label(Page + "/Info/Rank/Info/Page") == "1/1", 3f));
+        Assert.EndsWith(Arena.Item(0).Name, Label(Page + "/Info/Rank/ScrollView_Rank/Grid/0/Name"));
+        Assert.EndsWith(Arena.Item(1).CombatPower.ToString(), Label(Page + "/Info/Rank/ScrollView_Rank/Grid/1/Fight"));
+        Assert.Equal(Text(6702) + " " + rank, Label(Page + "/Info/Rank/Info/MyRank"));
+        CloseArena();
+        m_game.Gm("levelup " + System.Math.Max(level, 31));
+    }
+
+    // Job 66: a challenge of the entrant just above carries the hero to the arena, where its mirage
+    // stands; the hero's auto-fight (on in the arena) beats it, the result shows the hero's new rank,
+    // which the ladder holds, and leaving brings the hero back to the city.
+    [Fact]
+    public void TheHeroBeatsTheMirageOfTheEntrantAboveAndTakesItsPlace()
+    {
+        int level = PersonControl.Instance.level;
+        OpenArena();
+        int rank = Arena.RankOf(Hero.Role), city = Hero.Role.SceneId;
+        Click(Cards + "0_PlayerInArena/Challenge");
+        const string Result = "/UI Root/Camera/StretchObj/PKResultPanel(Clone)";
+        Assert.True(m_game.RunUntil(() => Label(Result + "/ExoInfo/Info") == Text(7215, rank - 1), 60f));
+        Assert.EndsWith(Text(7216), Label(Result + "/ExoInfo/result_draw/Label"));
+        Assert.Equal(rank - 1, Arena.RankOf(Hero.Role));
+
+        // the tournament's sign-up prompt, shown on entering the arena while it takes sign-ups, is declined
+        const string Tips = "/UI Root/Camera/StretchObj/TipsPanel(Clone)";
+        if (Label(Tips + "/Anchor_Center/ContentLabel") == Text(8634))
+            Click(Tips + "/Anchor_Bottom/1_CancelButton");
+        Click(Result + "/btn_out");
+        Assert.True(m_game.RunUntil(() => SHJXCORE.SingletonObject<SceneManager>.Instance.CurrentSceneID == city && UIControl.GetPanel("MainPanel") != null && UIControl.GetPanel("MainPanel").IsShown, 30f));
+        Assert.Null(Hero.Role.ArenaFight);
+        m_game.Gm("levelup " + System.Math.Max(level, 31));
+    }
+}
