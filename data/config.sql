@@ -4441,7 +4441,7 @@ INSERT INTO Arena (id, title, arenaType, sceneBaseId, birthPostion1, ori1, birth
 INSERT INTO RobotRank (id, title, playerName, level, power, equip, health) VALUES (1, 'arena robot 1', '铁臂童', 60, 9000, '201001,203001', 90000);
 INSERT INTO RobotRank (id, title, playerName, level, power, equip, health) VALUES (2, 'arena robot 2', '柳如眉', 50, 7000, '201001', 70000);
 INSERT INTO RobotRank (id, title, playerName, level, power, equip, health) VALUES (3, 'arena robot 3', '石敢当', 40, 5000, '203001', 50000);
-INSERT INTO RobotRank (id, title, playerName, level, power, equip, health) VALUES (4, 'arena robot 4', '小书生', 30, 300, '', 1000);
+INSERT INTO RobotRank (id, title, playerName, level, power, equip, health) VALUES (4, 'arena robot 4', '小书生', 30, 300, '', 300);
 INSERT INTO ArenaReward (id, title, upperLimit, lowerLimit, rankmin) VALUES (1, 'arena ranks 1-3', 1, 3, '100005,300');
 INSERT INTO ArenaReward (id, title, upperLimit, lowerLimit, rankmin) VALUES (2, 'arena ranks 4-10', 4, 10, '100005,100');
 INSERT INTO Exp (id, title, areawin, areafail) VALUES (31, 'level 31', '100005,100,100006,20', '100005,40,100006,5');

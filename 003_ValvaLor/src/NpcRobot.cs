@@ -94,6 +94,7 @@ public class NpcRobot : SpritePlayer
 	
     void LateUpdate()
     {
+        updateEventList();
         // Triggers once on coming within 1, and re-arms only after moving beyond 1.5, so standing
         // at the edge does not trigger again.
         if (bHasFunc && null != PersonControl.Instance)
