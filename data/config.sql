@@ -3285,8 +3285,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3089, 'gang qualifier: a
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6632, 'gang qualifier: ranks title', '预赛排名', 'Qualifier ranks');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6692, 'gang qualifier: ranks open in', '距排名公布：{0}', 'Ranks in {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6693, 'gang qualifier: ranks not out', '排名尚未公布', 'Ranks not out yet');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6700, 'gang qualifier: not ranked', '你的帮会未上榜', 'Your gang is not ranked');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6718, 'gang qualifier: my gang rank', '你的帮会排名：{0}', 'Your gang ranks {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6700, 'not ranked (gang qualifier, arena)', '未上榜', 'Not ranked');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6718, 'a rank (gang qualifier, arena rewards)', '第{0}名', 'Rank {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522700, 'gang qualifier: fighting', '帮会预赛进行中', 'The qualifier is on');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522701, 'gang qualifier: about to begin', '帮会预赛即将开始', 'The qualifier begins soon');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522702, 'gang qualifier: time to begin', '距预赛开始：{0}', 'Qualifier in {0}');
@@ -4431,19 +4431,21 @@ INSERT INTO Sequence (id, remark, resId, type, tparam0, tparam1, tparam2, Invisi
 INSERT INTO Sequence (id, remark, resId, type, tparam0, tparam1, tparam2, InvisibleSelf, HideMainUI, SkipType) VALUES (2, 'the village head sees the charge done', 3001, 2, '1101,0', '', '', 1, 1, 0);
 
 -- The arena (CommonActivityReference 8): never closed (arena_close_open_time: closed from hour
--- constant2 to hour constant3), one reward claim a day (arena_attInterval constant7[2]); its Arena row
--- (300: the arena scene, five challenges a day); the robots of its ladder, ranked by id; the rewards
--- of ranks 1-3 and 4-10; level 31's points for a win and a loss (Exp areawin, areafail); the
+-- constant2 to hour constant3), its level groups (arena_level_region), one reward claim a day
+-- (arena_attInterval constant7[2]); its Arena row (300: the arena scene, five challenges a day); the
+-- robots of its ladder, ranked by id; the rewards of ranks 1-3 and 4-10 (rankmin; the primary
+-- group's list, primaryReward); level 31's points for a win and a loss (Exp areawin, areafail); the
 -- arena's scene and its way out.
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3) VALUES ('arena_close_open_time', 'arena: closed from hour, to hour', 'arena', 0, 0, 0);
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant4, constant5) VALUES ('arena_level_region', 'arena: the levels of its primary, middle and high groups', 'arena', 0, 30, 60, 80, 100);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('arena_attInterval', 'arena: -, -, reward claims a day', 'arena', 0, '0,0,1');
 INSERT INTO Arena (id, title, arenaType, sceneBaseId, birthPostion1, ori1, birthPostion2, ori2, chance, fightCD, readyTime, fightTime) VALUES (300, 'arena', 1, 36, '1000,0,1000', 0, '1600,0,1000', 180, 5, 0, 3000, 60000);
 INSERT INTO RobotRank (id, title, playerName, level, power, equip, health) VALUES (1, 'arena robot 1', '铁臂童', 60, 9000, '201001,203001', 90000);
 INSERT INTO RobotRank (id, title, playerName, level, power, equip, health) VALUES (2, 'arena robot 2', '柳如眉', 50, 7000, '201001', 70000);
 INSERT INTO RobotRank (id, title, playerName, level, power, equip, health) VALUES (3, 'arena robot 3', '石敢当', 40, 5000, '203001', 50000);
 INSERT INTO RobotRank (id, title, playerName, level, power, equip, health) VALUES (4, 'arena robot 4', '小书生', 30, 300, '', 300);
-INSERT INTO ArenaReward (id, title, upperLimit, lowerLimit, rankmin) VALUES (1, 'arena ranks 1-3', 1, 3, '100005,300');
-INSERT INTO ArenaReward (id, title, upperLimit, lowerLimit, rankmin) VALUES (2, 'arena ranks 4-10', 4, 10, '100005,100');
+INSERT INTO ArenaReward (id, title, upperLimit, lowerLimit, rankmin, primaryReward) VALUES (1, 'arena ranks 1-3', 1, 3, '100005,300', '100005,300,100001,2000');
+INSERT INTO ArenaReward (id, title, upperLimit, lowerLimit, rankmin, primaryReward) VALUES (2, 'arena ranks 4-10', 4, 10, '100005,100', '100005,100,100001,500');
 INSERT INTO Exp (id, title, areawin, areafail) VALUES (31, 'level 31', '100005,100,100006,20', '100005,40,100006,5');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6701, 'arena: challenges left', '剩余挑战次数', 'Challenges left');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6702, 'arena: my rank', '我的排名', 'My rank');
@@ -4456,6 +4458,9 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6714, 'arena: already fi
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6715, 'arena: no opponent here', '这里没有对手', 'No opponent here');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6716, 'arena: cannot challenge yourself', '不能挑战自己', 'You cannot challenge yourself');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6717, 'arena: opened', '欢迎来到校场', 'Welcome to the arena');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8652, 'arena group: primary', '初级组', 'Primary group');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8653, 'arena group: middle', '中级组', 'Middle group');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8654, 'arena group: high', '高级组', 'High group');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8613, 'arena: my power', '我的战力：', 'My power: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8614, 'arena: rank', '排名：', 'Rank: ');
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (36, '校场', 1, 1, 100, 3, '1', '32,32', 1, 'GJ_Scene_arena', '1000,0,1000', '0,0', '32,32', 0);

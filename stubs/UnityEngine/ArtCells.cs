@@ -49,6 +49,8 @@ namespace UnityEngine
             { "ArenaPanel/Info/Player/Bg/Anchor/Camera", 3 },   // their models, one a card (ArenaModel)
             { "ArenaPanel/Info/Rank/ScrollView_Rank/Grid", 10 },    // a page's ten rows of the ladder (ArenaPanel.RefrenshRank)
             { "ArenaPanel/Info/Rank/ScrollView_Rank/Grid/*/Tags", 3 },  // a row's medals of ranks 1-3 (PlayerInRankArena)
+            { "ArenaRewardItem/TopThree", 3 },  // a reward row's badges of ranks 1-3 (ArenaRewardItem)
+            { "ArenaRewardItem/Rewards", 5 },   // its reward cells, one a pair of its ArenaReward list (ten numbers)
         };
 
         // Rows whose cells are named by their slot from a first number rather than their index.

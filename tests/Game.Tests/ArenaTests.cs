@@ -67,8 +67,8 @@ public class ArenaTests
     }
 
     // Job 66: the arena's page shows the hero's rank, the challenges left and the three entrants just
-    // above it; a refresh while it cools down shows the game's tip and changes nothing; the rank tab
-    // shows the ladder from its top.
+    // above it; a refresh while it cools down shows the game's tip and changes nothing; the rewards of
+    // the ranks, and the rank tab shows the ladder from its top.
     [Fact]
     public void TheArenaShowsTheEntrantsAboveTheHeroAndTheLadder()
     {
@@ -83,6 +83,13 @@ public class ArenaTests
         Click(Page + "/Info/Player/SrollView_Players/Refresh");
         Assert.Matches("[0-9]+" + Text(6712, ""), m_game.Screen());
         Assert.Equal(above.Name + " Lv" + above.Lv, Label(Cards + "0_PlayerInArena/Info/Name"));
+
+        // the rank rewards of the hero's level group
+        const string Rewards = "/UI Root/Camera/StretchObj/ArenaRewardPanel(Clone)";
+        Click(Page + "/Info/Player/Btns/Collect");
+        Assert.Equal(Text(6718, "1—3"), Label(Rewards + "/Rewards/Grid/ArenaRewardItem(Clone)/Rank"));
+        Assert.Equal("2000", Label(Rewards + "/Rewards/Grid/ArenaRewardItem(Clone)/Rewards/1/CountLabel"));
+        Click(Rewards + "/Close");
 
         Click(Page + "/Other/Toggles/Rank");
         Assert.True(m_game.RunUntil(() => Label(Page + "/Info/Rank/Info/Page") == "1/1", 3f));
