@@ -15,10 +15,12 @@
 // taken and, handed in, followed by the next. Ghost salvation (CGChaoDuEnterCopy): the leader of a
 // team whose members all hold its mission takes them into its copy, where each is given the charm
 // (CGUseItem) that, used at the ghost, does the mission. The companion mission
-// (CGJDQXInvate): the leader of a team of two friends invites the mate, whose yes gives both; at
-// its music's half the client sends the mate a line (CGJDQXPersonalChat), the music played to the
-// end (CGBreakMusic) does the music mission, and the leader takes the two, both
-// holding the copy mission that follows, into its copy (CGJDQXEnterCopy).
+// (CGJDQXInvate): the leader of a team of two friends invites the mate, whose yes gives both; at the
+// music's place (its zone's CGMissionUpdate) the music begins (GCJDQXBeginPlayMusicRet); at its half
+// the client sends the mate a line (CGJDQXPersonalChat), the music played to the end (CGBreakMusic)
+// does the music mission, and the leader takes the two, both
+// holding the copy mission that follows, into its copy (CGJDQXEnterCopy), won for both (and the
+// mission done) when its boss (CopyScene bossID) is killed.
 using System;
 using System.Collections.Generic;
 using ItemDef;
@@ -280,11 +282,18 @@ namespace GameServer
                     return true;
                 case CGBreakMusic m:
                     {
-                        // The music played to its end: the companion's music mission held is done.
+                        // The music over, its status ends; played to its end, the companion's music
+                        // mission held is done.
+                        GCStatusChanged status = new GCStatusChanged();
+                        status.ObjId = role.PlayerId;
+                        status.ObjType = (int)Enum_ObjType.OBT_PLAYER;
+                        status.Status = role.Status & ~GameDefines.ROLE_STATUS_POS_MUSIC;
+                        status.Modified = GameDefines.ROLE_STATUS_POS_MUSIC;
+                        session.Send(status);
                         RoleMission music = role.Missions == null ? null : role.Missions.Find(h => h.State == (int)Enum_taskState.MS_CONTINUE
                             && Config.GetMissionBase(h.Id).taskType == (int)E_QUEST_TYPE.QUEST_TYPE_JDQX_MUSIC);
                         if (m.IsFinished != 1 || music == null)
-                            return false;
+                            return true;
                         Count(session, music, Config.GetMissionBase(music.Id), 0, true);
                         GCJDQXEndPlayMusicRet ret = new GCJDQXEndPlayMusicRet();
                         ret.RetCode = 0;
@@ -518,9 +527,32 @@ namespace GameServer
             }
         }
 
-        /// <summary>A monster of the role's killing (its MonsterBase id): kill missions count it.</summary>
+        /// <summary>
+        /// A monster of the role's killing (its MonsterBase id): kill missions count it; the boss of
+        /// the role's copy (CopyScene bossID) wins the copy for its team there, whose missions of
+        /// that copy (JDQX_COPY) are done.
+        /// </summary>
         public void MonsterKilled(Session session, int monsterId)
         {
+            CopyRun run = session.Role.Copy;
+            if (run != null && !run.Over && run.Row.bossID == monsterId)
+            {
+                List<Role> there = Server.Area<Team>().Members(session.Role).FindAll(r => r.Copy != null && r.Copy.Row.id == run.Row.id && !r.Copy.Over);
+                if (there.Count == 0)
+                    there.Add(session.Role);
+                foreach (Role member in there)
+                {
+                    Session at = Server.SessionOf(member.PlayerId);
+                    Server.Area<Copy>().Finish(at, true);
+                    Held(member, 0);
+                    foreach (RoleMission mission in member.Missions.ToArray())
+                    {
+                        MissionBase row = Config.GetMissionBase(mission.Id);
+                        if (mission.State == (int)Enum_taskState.MS_CONTINUE && row.taskType == (int)E_QUEST_TYPE.QUEST_TYPE_JDQX_COPY && row.taskTarget == run.Row.id)
+                            Count(at, mission, row, 1, false);
+                    }
+                }
+            }
             if (session.Role.Missions == null)
                 return;
             foreach (RoleMission mission in session.Role.Missions.ToArray())
@@ -573,7 +605,16 @@ namespace GameServer
             switch (oper)
             {
                 case Update:
-                    if (mission.State == (int)Enum_taskState.MS_CONTINUE)
+                    if (mission.State != (int)Enum_taskState.MS_CONTINUE)
+                        return;
+                    if (mb.taskType == (int)E_QUEST_TYPE.QUEST_TYPE_JDQX_MUSIC)
+                    {
+                        // At the music's place: the music begins.
+                        GCJDQXBeginPlayMusicRet begin = new GCJDQXBeginPlayMusicRet();
+                        begin.RetCode = 0;
+                        session.Send(begin);
+                    }
+                    else
                         Count(session, mission, mb, 1, true);
                     return;
                 case Commit:
