@@ -4457,6 +4457,12 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6701, 'arena: challenges
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6702, 'arena: my rank', '我的排名', 'My rank');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6703, 'arena: rank reward', '排名奖励：', 'Rank reward: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6704, 'arena: reward claims left', '今日可领奖励：', 'Reward claims today: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6705, 'arena record age: minutes', '分钟前', ' min ago');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6706, 'arena record age: hours', '小时前', ' h ago');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6707, 'arena record age: days', '天前', ' days ago');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6708, 'arena record age: months', '个月前', ' months ago');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6709, 'arena record age: years', '年前', ' years ago');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6710, 'arena record age: just now', '刚刚', 'Just now');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6711, 'arena: no opponents yet', '尚无对手信息', 'No opponents yet');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6712, 'arena: refresh cooling down', '{0}秒后才能刷新对手', 'Refresh in {0} s');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6713, 'arena: opponents refreshing', '对手刷新中，请稍候', 'Refreshing opponents');

@@ -256,9 +256,7 @@ public class PKDataModel
         if (win)
         {
             Item item = Config.GetItem(exp.areawin[0]);
-            // The doubled += appends the formatted text twice, because str is still empty before
-            // the inner assignment runs.
-            str += str += string.Format(Config.GetDictionary(7210)._CN, TimeStamp.ServerNowTimeStamp / 1000, Instance.CurOffLinePKPlayer.Name, exp.areawin[1], item.name);
+            str += string.Format(Config.GetDictionary(7210)._CN, TimeStamp.ServerNowTimeStamp / 1000, Instance.CurOffLinePKPlayer.Name, exp.areawin[1], item.name);
             if (OfflinePkPanelData.Rank > CurOffLinePKPlayer.Rank)
             {
                 str += string.Format(Config.GetDictionary(7215)._CN, "[00FF00]" + CurOffLinePKPlayer.Rank + "[-]");

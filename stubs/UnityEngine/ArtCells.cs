@@ -49,6 +49,7 @@ namespace UnityEngine
             { "ArenaPanel/Info/Player/Bg/Anchor/Camera", 3 },   // their models, one a card (ArenaModel)
             { "ArenaPanel/Info/Rank/ScrollView_Rank/Grid", 10 },    // a page's ten rows of the ladder (ArenaPanel.RefrenshRank)
             { "ArenaPanel/Info/Rank/ScrollView_Rank/Grid/*/Tags", 3 },  // a row's medals of ranks 1-3 (PlayerInRankArena)
+            { "ArenaPanel/Info/Record/ScrollView/Grid", 20 },   // the record's lines, newest first (ArenaPanel.recordNumberLimit)
             { "ArenaRewardItem/TopThree", 3 },  // a reward row's badges of ranks 1-3 (ArenaRewardItem)
             { "ArenaRewardItem/Rewards", 5 },   // its reward cells, one a pair of its ArenaReward list (ten numbers)
         };

@@ -102,7 +102,8 @@ public class ArenaTests
 
     // Job 66: a challenge of the entrant just above carries the hero to the arena, where its mirage
     // stands; the hero's auto-fight (on in the arena) beats it, the result shows the hero's new rank,
-    // which the ladder holds, and leaving brings the hero back to the city.
+    // which the ladder holds, leaving brings the hero back to the city, and the arena's record tells
+    // of the fight.
     [Fact]
     public void TheHeroBeatsTheMirageOfTheEntrantAboveAndTakesItsPlace()
     {
@@ -122,6 +123,16 @@ public class ArenaTests
         Click(Result + "/btn_out");
         Assert.True(m_game.RunUntil(() => SHJXCORE.SingletonObject<SceneManager>.Instance.CurrentSceneID == city && UIControl.GetPanel("MainPanel") != null && UIControl.GetPanel("MainPanel").IsShown, 30f));
         Assert.Null(Hero.Role.ArenaFight);
+
+        // the arena's record tells of the fight
+        Msg_RankItemInfo beaten = Arena.Item(rank - 1);
+        OpenArena();
+        Click(Page + "/Info/Player/Btns/Record");
+        string record = Label(Page + "/Info/Record/ScrollView/Grid/0/Label");
+        Exp points = Config.GetExp(31);
+        Assert.StartsWith(Text(6710) + Text(7210, 0, beaten.Name, points.areawin[1], Config.GetItem(points.areawin[0]).name).Substring(2), record);
+        Click(Page + "/Info/Record/Other/Close");
+        CloseArena();
         m_game.Gm("levelup " + System.Math.Max(level, 31));
     }
 }
