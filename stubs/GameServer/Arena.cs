@@ -16,7 +16,8 @@ namespace GameServer
 {
     public partial class Role
     {
-        public int ArenaDone;       // challenges made today
+        public int ArenaDone;       // challenges made on ArenaDay
+        public DateTime ArenaDay;
         public ArenaFight ArenaFight;
     }
 
@@ -89,6 +90,7 @@ namespace GameServer
             ret.SceneId = row.sceneBaseId;
             if (index < 0 || index >= rank - 1 || role.ArenaFight != null)
                 return;
+            NewDay(role);
             if (role.ArenaDone >= row.chance)
                 ret.RetCode = NoChallengesLeft;
             session.Send(ret);
@@ -107,6 +109,14 @@ namespace GameServer
             role.ArenaFight = fight;
             SceneBase scene = Config.GetSceneBase(row.sceneBaseId);
             Server.Area<Scene>().MoveTo(session, scene, 1, row.birthPostion1[0], row.birthPostion1[1], row.birthPostion1[2]);
+        }
+
+        // The Arena row's chances are a day's.
+        static void NewDay(Role role)
+        {
+            if (role.ArenaDay != DateTime.Today)
+                role.ArenaDone = 0;
+            role.ArenaDay = DateTime.Today;
         }
 
         // In the arena's scene the opponent's mirage stands where the Arena row places it.
@@ -230,6 +240,7 @@ namespace GameServer
             Role role = session.Role;
             global::Arena row = Config.GetArena(Offline);
             int rank = RankOf(role);
+            NewDay(role);
             GCOutLineArenaRet ret = new GCOutLineArenaRet();
             ret.RetCode = rank == 1 ? AtTheTop : 0;
             ret.Rank = rank;
