@@ -3440,6 +3440,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7089, 'gang home: alread
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6628, 'gang home: leave?', '确定离开帮派领地吗？', 'Leave the gang home?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302237, 'npc function: gang meditation', '帮派修炼', 'Meditate');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302239, 'npc function: gang tree', '培养神树', 'Tend the tree');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302240, 'npc function: gang defence', '开启守卫', 'Open the defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500102, 'gang defence: opened today', '今天已经开启过帮派守卫', 'The defence was opened today');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302235, 'npc function: gang circle mission', '帮派任务', 'Gang missions');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500044, 'received already', '你已领取过了', 'You took it already');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500045, 'nothing to take yet', '暂无可领取的物资', 'Nothing to take yet');
@@ -4050,6 +4052,7 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, p
 INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1003, 'trial copy layer 3', 1, 3, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 300);
 INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1004, 'trial copy layer 4', 1, 4, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 400);
 INSERT INTO CopyScene (id, discribe, senceId, name, limitTime) VALUES (4301, 'gang home: open a day at a time', 43, '帮派领地', 86400);
+INSERT INTO CopyScene (id, discribe, senceId, name, limitTime) VALUES (141, 'gang defence: its time', 43, '帮派守卫', 600);
 -- Exp: levels 1, 5, 10 and 20: the money maker's coins, the exp stored a day away and the coins that
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5301, 'card copy: wolf king', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5302, 'card copy: mountain demon', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
@@ -4300,6 +4303,7 @@ INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResI
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043010, '青龙', 43, '4000,0,4200', '帮派瑞兽', 2, 2001, 1, 1, '38,39', '', '帮众每日喂养，瑞兽才会成长。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043011, '白虎', 43, '4000,0,4200', '帮派瑞兽', 2, 2001, 1, 1, '38,39', '', '帮众每日喂养，瑞兽才会成长。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043012, '朱雀', 43, '4000,0,4200', '帮派瑞兽', 2, 2001, 1, 1, '38,39', '', '帮众每日喂养，瑞兽才会成长。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043016, '守卫长老', 43, '2400,0,2400', '帮派守卫', 2, 2001, 1, 1, '34', '', '帮主或副帮主每天可以开启一次帮派守卫。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043008, 11043008, '灵树', 2, 43, 180, '3400,0,3600');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043015, 11043015, '修炼师', 2, 43, 180, '3000,0,3600');
 -- Issue 25: the city's matchmaker (NPC functions 15-18: propose, divorce, order the wedding, the
@@ -4314,6 +4318,7 @@ INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) V
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000202, 11000202, '结义长老', 2, 11, 180, '14200,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000203, 11000203, '阵营使者', 2, 11, 180, '11700,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043005, 11043005, '商队管事', 2, 43, 180, '2600,0,3600');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043016, 11043016, '守卫长老', 2, 43, 180, '2400,0,2400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11002401, 11002401, '酒仙', 2, 11, 180, '12600,0,11600');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, welfareID, welfareCount, treeappleID) VALUES (1, 'gang level 1', 1, 5000, 100, 20, '610001,0,0,0', '2,0,0,0', '610011,610011,610012');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, welfareID, welfareCount, treeappleID) VALUES (2, 'gang level 2', 2, 20000, 400, 30, '610001,610002,0,0', '3,1,0,0', '610011,610012,610012');
@@ -4405,6 +4410,8 @@ INSERT INTO CardCopy (id, title, lowerLimit, upLimit, copyId, refresh_group, aut
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000001, '狼王', 45, 201);
 INSERT INTO MonsterBase (id, monsterName, lv, modelResID) VALUES (53000002, '山魈', 50, 201);
 INSERT INTO MonsterBase (id, monsterName, map, pos, monsterTitle, lv, modelResID, iconResID, monsterAi, monsterType, attacked, bossMark, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20000003, '郊外匪首', 12, '9000,0,6400', '野外首领', 20, 202, 'icon_shanzei', 1, 2, 1, 1, 100, 1, 300, 2000, '900201', 200, 60, 10, 1);
+INSERT INTO MonsterBase (id, monsterName, pos, monsterTitle, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, sayWhat, isShowName) VALUES (43000001, '来犯山贼', '2400,0,3000', '帮派守卫 第一波', 1, 202, 1, 1, 20, 1, 300, 2000, '900101', 60, 5, 2, '0', 1);
+INSERT INTO MonsterBase (id, monsterName, pos, monsterTitle, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, sayWhat, isShowName) VALUES (43000002, '来犯匪首', '2400,0,3000', '帮派守卫 第二波', 2, 202, 1, 1, 40, 1, 300, 2000, '900101', 90, 5, 2, '0', 1);
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, existTime, isBroadcast, pos1, uiPosX) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000003, '10:00:00', 0, 1, '9000,0,6400', '0,0,0');
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, existTime, isBroadcast, pos1, uiPosX) VALUES (2, 'mountain demon of the wilds', 12, 40, 53000002, '12:00:00,20:00:00', 0, 1, '6800,0,7900', '0,0,0');
 INSERT INTO DropWorldBoss (id, title, resultUIPerson) VALUES (1, 'bandit chief of the wilds', '602001,605000');

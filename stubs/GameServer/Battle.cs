@@ -52,6 +52,7 @@ namespace GameServer
             public Session Target;          // the role it follows and strikes
             public long NextStrike;         // ms since 1970
             public long RespawnAt;          // ms since 1970 once dead; 0 alive
+            public bool Once;               // called up by another area: it does not come back
             public Dictionary<Session, int> Hits = new Dictionary<Session, int>();  // the hp each role took from it
         }
 
@@ -129,6 +130,38 @@ namespace GameServer
             m.Hp = (int)row.health;
             m_monsters.Add(m);
             return m;
+        }
+
+        // Another area calls up a monster of the row (a gang's defence wave) where the row puts it in
+        // the scene, shown to the clients there; killed, it does not come back. Its object id.
+        public int CallUp(MonsterBase row, int sceneId)
+        {
+            Monster m = Spawn(row, sceneId);
+            m.Once = true;
+            foreach (Session s in Watching(sceneId))
+            {
+                GCNewChar chars = new GCNewChar();
+                chars.AddCharList(CharInfo(m, s.Role));
+                s.Send(chars);
+            }
+            return m.Id;
+        }
+
+        public bool Alive(int id)
+        {
+            return m_monsters.Exists(m => m.Id == id);
+        }
+
+        // A monster called up goes from the scene (its time is over).
+        public void Dismiss(int id)
+        {
+            Monster m = m_monsters.Find(x => x.Id == id);
+            if (m == null)
+                return;
+            m_monsters.Remove(m);
+            GCDeleteChar gone = new GCDeleteChar();
+            gone.AddCharList(new Msg_CharInfo { CharId = m.Id, ObjType = (int)Enum_ObjType.OBT_NPC });
+            SendAll(m, gone);
         }
 
         // A monster as the client places it: an enemy NPC whose model is its MonsterBase row.
@@ -331,6 +364,8 @@ namespace GameServer
         {
             Role role = killer.Role;
             m.RespawnAt = Now() + RespawnTime;
+            if (m.Once)
+                m_monsters.Remove(m);
             m.Target = null;
             role.KilledMonsters++;
             Server.Area<Missions>().MonsterKilled(killer, m.Row.id);

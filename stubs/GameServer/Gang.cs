@@ -55,6 +55,9 @@ namespace GameServer
             public DateTime TruckDay;                           // the day it last set out
             public int BeastId, BeastExp;                       // its beast (BeastBase row of its level), 0 when none
             public long BeastDevilTime;                         // ms since 1970 the master last cleared its devil
+            public DateTime DefenceDay;                         // the day its defence was last opened
+            public long DefenceUntil;                           // ms since 1970 that defence ends, 0 when none
+            public int DefenceWave, DefenceMonster;             // its waves come; the last one's monster (Battle)
 
             public Member Of(Role role)
             {

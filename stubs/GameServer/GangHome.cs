@@ -19,6 +19,10 @@
 // master chooses from): once chosen it stands in the home (its BeastBase row's NPC); a member feeds
 // it the grasses its row names (gang_beast_glassN: the exp each gives) until its exp reaches the next
 // level's row; the master clears its devil.
+// The defence (its NPC in the home): the master or a sub-master opens it once a day, for CopyScene
+// 141's limitTime (the client's count of it); its waves (a monster each, MonsterBase rows where the
+// row puts them) come one after another as each is killed: the last killed in time wins it, the time
+// over loses it, told to the members in the home (GCGangCopyNotice), whose clients show the result.
 using System;
 using System.Collections.Generic;
 using selnero.message;
@@ -56,8 +60,9 @@ namespace GameServer
             Praying = 500079, NoPrays = 500080;
         // GangModel.wefaretype.wefare_day.
         const int WelfareDay = 3;
-        const int IngotsShort = 7505, NoRight = 500037, TruckOut = 500081;
+        const int IngotsShort = 7505, NoRight = 500037, TruckOut = 500081, DefenceDone = 500102, DefenceCopy = 141;
         const int DazuoGather = (int)GameDefines.GatherType.DAZUO_LOGIC;
+        static readonly int[] DefenceWaves = { 43000001, 43000002 };
         // The prayer's wait (s), as GangTreePanel counts it; the bubbles a tree shows at once.
         const int PrayWait = 60, Bubbles = 10;
 
@@ -158,11 +163,54 @@ namespace GameServer
                         me.Guild.BeastDevilTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
                     SendBeast(session);
                     return true;
+                case CGGangDefenceOpen _:
+                    OpenDefence(session);
+                    return true;
                 case CGGangOutInfo m:
                     session.Send(new GCGangOutInfoRet { OutGangTimes = me.OutGangTimes, LastOutGangTime = me.LastOutGangTime });
                     return true;
             }
             return false;
+        }
+
+        void OpenDefence(Session session)
+        {
+            Gang.Guild guild = session.Role.Guild;
+            int ret = guild == null ? NotMember : Gang.Job(session.Role) > (int)Enum_GangJobType.GANG_JOB_SUB_MASTER ? NoRight
+                : guild.DefenceDay == DateTime.Today ? DefenceDone : 0;
+            if (ret == 0)
+            {
+                guild.DefenceDay = DateTime.Today;
+                guild.DefenceUntil = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + Config.GetCopyScene(DefenceCopy).limitTime * 1000L;
+                guild.DefenceWave = 0;
+                guild.DefenceMonster = 0;
+            }
+            session.Send(new GCGangDefenceOpenRet { RetCode = ret, EndTime = guild != null ? guild.DefenceUntil : 0 });
+        }
+
+        // The defence's next wave comes when the last one's monster is killed; the last wave killed
+        // in time wins it, its time over loses it (the wave's monster goes).
+        void Defend(Gang.Guild guild, long now)
+        {
+            Battle battle = Server.Area<Battle>();
+            bool killed = guild.DefenceMonster == 0 || !battle.Alive(guild.DefenceMonster);
+            if (!killed && now < guild.DefenceUntil)
+                return;
+            bool won = killed && guild.DefenceWave == DefenceWaves.Length;
+            int scene = Config.GetCopyScene(DefenceCopy).senceId;
+            if (!won && now < guild.DefenceUntil)
+            {
+                guild.DefenceMonster = battle.CallUp(Config.GetMonsterBase(DefenceWaves[guild.DefenceWave++]), scene);
+                return;
+            }
+            battle.Dismiss(guild.DefenceMonster);
+            guild.DefenceUntil = 0;
+            foreach (Role member in Gang.Members(guild))
+            {
+                Session s = Server.SessionOf(member.PlayerId);
+                if (s != null && member.SceneId == scene)
+                    s.Send(new GCGangCopyNotice { NoticeType = won ? Enum_GangCopyNoticeType.inDefenceWin : Enum_GangCopyNoticeType.inDefenceFail });
+            }
         }
 
         // A member goes to its gang's home; a role without a gang is refused.
@@ -171,7 +219,9 @@ namespace GameServer
             Role me = session.Role;
             CopyScene home = new List<CopyScene>(CopyScene.m_dicValues.Values).Find(c => GameUtility.IsGangHomeScene(c.senceId));
             int ret = me.Guild == null ? NotMember : 0;
-            session.Send(new GCGangCopyEnterRet { RetCode = ret, ActivityType = Manor, Temp = 0 });
+            // The home's type is also the defence's (GCGangCopyEnterRet's handler): its seconds left.
+            long left = me.Guild != null ? me.Guild.DefenceUntil - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() : 0;
+            session.Send(new GCGangCopyEnterRet { RetCode = ret, ActivityType = Manor, Temp = (int)Math.Max(0, left / 1000) });
             if (ret != 0 || me.SceneId == home.senceId)
                 return;
             // Shown: the home has no time to tell.
@@ -375,6 +425,8 @@ namespace GameServer
             }
             if (me.Guild != null && me.Guild.TruckAt > 0)
                 TruckGoes(session, me.Guild, now);
+            if (me.Guild != null && me.Guild.DefenceUntil > 0)
+                Defend(me.Guild, now);
             if (!me.GangTreePour || me.Guild == null || now < me.GangTreeBubbleAt + Tree(7) * 1000L || me.GangTreeBubbles.Count >= Bubbles)
                 return;
             me.GangTreeBubbleAt = now;

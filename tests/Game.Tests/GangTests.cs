@@ -46,7 +46,10 @@ public class GangTests : IDisposable
         if (CopySceneManager.Instance.IsGangHomeScene())
         {
             ToGSCopyFunctions.LeaveCopy();
-            m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID != 43 && UIControl.GetPanel("MainPanel") != null, 20f);
+            // Back in the city once its NPCs stand there again (the next test may walk to one).
+            m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID != 43 && UIControl.GetPanel("MainPanel") != null
+                && GameObject.Find("/_6_NPC/NPC_Friend/老者") != null, 20f);
+            m_game.Player.Run(1f);
         }
         if (PersonControl.Instance.gangId > 0)
         {
@@ -684,6 +687,50 @@ public class GangTests : IDisposable
         Assert.True(m_game.RunUntil(() => Label(feed + "0_ModelShow/3_Exp/3_ExpLabel") == exp + "/" + beast.levelExp
             && Label(feed + "1_Feed/1_Times/Label") == Text(522759, feeds - 1, feeds)));
         Assert.Equal(count, Bag.Count(Hero, grass));
+    }
+
+    // Job 100: the defence's NPC in the home opens the defence for CopyScene 141's time: the
+    // mission panel folds away for its count. Its waves come one after another as each is killed
+    // (the home's auto-fight fights them); the last killed shows the win. Opened again the same day
+    // it shows the game's tip.
+    [Fact]
+    public void TheMasterOpensTheGangsDefenceAndItsWavesAreBeaten()
+    {
+        CreateGang("Swifts");
+        GoHome();
+        const string elder = "/_6_NPC/NPC_Friend/守卫长老";
+        Assert.True(m_game.RunUntil(() => GameObject.Find(elder) != null));
+        OpenDefence(elder);
+        int seconds = Config.GetCopyScene(141).limitTime;
+        Assert.InRange(GangManager.Instance.GangDefenceLeftSec, seconds - 10, seconds);
+        Assert.Contains("剩余时间", Label(Main + "/MissionModule/GangDefenceTime/1_Label"));
+        Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Enemy/来犯山贼") != null, 5f));
+        if (!AIControlMain.IsWorking)
+            m_game.Command("click " + Main + "/SkillModule/AutoBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Enemy/来犯匪首") != null, 30f));
+        Assert.True(m_game.RunUntil(() => At("/UI Root/Camera/StretchObj/GangDefenceResultPanel(Clone)/1_Win") != null, 30f));
+        Assert.Equal(-1, GangManager.Instance.GangDefenceLeftSec);
+        Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.GangDefenceResultPanel) == null, 5f));
+        Click(Main + "/MissionModule/ShowBtn");
+        OpenDefence(elder);
+        Assert.True(GameFixture.Shows(Text(500102)));
+    }
+
+    // Walks a few metres south of the defence's NPC, touches it and clicks its function.
+    void OpenDefence(string elder)
+    {
+        Vector3 at = GameObject.Find(elder).transform.position;
+        for (int i = 0; i < 10 && at.z < PersonControl.Instance.transform.position.z + 3f; i++)
+        {
+            m_game.Command("stick 0 -1 0.5");
+            m_game.Player.Run(0.7f);
+        }
+        m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0:0.##} {1:0.##}", at.x, at.z - 3f));
+        m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f);
+        m_game.Command("touch " + elder);
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90000 /FunctionBtn/Label: " + Text(302240)), 10f));
+        m_game.Player.Run(0.5f); // the button's Start joins its click
+        Click(Title + "/Grid/90000 /FunctionBtn", 1f);
     }
 
     // The beast's rules: chosen once, by the master; a feed beyond the day's or of a grass not its
