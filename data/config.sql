@@ -2386,6 +2386,9 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('wor
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_create_limit', 'gang create: level, gold coins', 'gang', 0, '30,50000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_times', 'gang donations a day', 'gang', 0, '', 3, '');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_fight_bet', 'gang league bets: the bet integral a day, the three stakes', 'gang', 0, '', 5000, '1000,2000,4000');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_fight_flag_blue_id', 'gang league fight: the blue flags (none stands in it)', 'gang', 0, '0,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_fight_flag_red_id', 'gang league fight: the red flags (none stands in it)', 'gang', 0, '0,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_fight_flag_middle_id', 'gang league fight: the middle flags (none stands in it)', 'gang', 0, '0,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_1', 'gang donation 1: contribution, funds, building points, gold, ingots', 'gang', 0, '小额捐赠', 0, '10,1000,20,5000,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_2', 'gang donation 2', 'gang', 0, '大额捐赠', 0, '50,5000,100,20000,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_3', 'gang donation 3', 'gang', 0, '元宝捐赠', 0, '100,10000,200,0,50');
@@ -4058,7 +4061,7 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLeve
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5302, 'card copy: mountain demon', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (1501, 'random copy', 15, 1001, '随机副本', 30, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2201, 'ghost salvation copy', 22, 1001, '超度亡魂', 20, 4, 3, 600, '3200,0,5600');
-INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, limitTime) VALUES (140, 'gang league fight', 18, 1001, '帮会联赛', 3600);
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, limitTime, exitPoint) VALUES (140, 'gang league fight', 18, 1001, '帮会联赛', 3600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2101, 'companion copy', 21, 1001, '琴声幻境', 20, 2, 3, 600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, senceId, name, limitTime, exitPoint) VALUES (213, 'the wedding hall: the ceremony''s steps', 213, '婚礼', 3600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (131, 'melee', 20, 33, '全民乱武', 30, 10, 0, 3600, '3200,0,5600');

@@ -15,7 +15,11 @@
 // from the row's singleActTime to its singleEndTime, or for as long from "@@clearactivitytimes"
 // (GCGangFightStatusNotify as it opens and closes); then a member of a gang drawn into a
 // quarter-final enters its fight (CGEnterFight): the scene of CopyScene 140, as the client saves
-// it, entered as a copy that the client's leaving (CGCopyExit) ends.
+// it, entered as a copy that the client's leaving (CGCopyExit) ends. There its match's scores are
+// told (GCRefreshGangFightScore: each gang's score in the league, raised by nothing the stand-in
+// carries yet); as the league closes each match's winner is the higher score, at equal scores the
+// higher combat power (as the bets' odds), told to the roles in its fight with their ranks
+// (GCGangFightSumRankRet, GCGangFightSumSelfRet: the client's result panel).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -36,6 +40,7 @@ namespace GameServer
         // The Dictionary texts of the league's refusals: not open, the gang in no fight of it.
         const int LeagueClosed = 7058, NotInLeague = 500101;
         bool m_leagueOpen;                      // as last told
+        readonly Dictionary<long, int> m_scores = new Dictionary<long, int>();  // a gang's score in the league's fights
         // The Dictionary texts of the bets' refusals: a side to choose, no bet integral left today.
         const int NoSide = 6615, NoBetLeft = 6616;
         // When the stand-in opened (s since 1970): the qualifier's first start is not before it.
@@ -97,6 +102,31 @@ namespace GameServer
             m_leagueOpen = !m_leagueOpen;
             foreach (Session other in Server.InGame)
                 other.Send(new GCGangFightStatusNotify { FightStatus = m_leagueOpen ? 1 : 0 });
+            if (!m_leagueOpen)
+                foreach (Match match in Matches().Where(x => x.Right != null))
+                    Finish(match);
+        }
+
+        int Score(Gang.Guild guild)
+        {
+            return m_scores.TryGetValue(guild.Id, out int score) ? score : 0;
+        }
+
+        // The roles in the match's fight are told its winner and their ranks.
+        void Finish(Match match)
+        {
+            bool leftWins = Score(match.Left) != Score(match.Right) ? Score(match.Left) > Score(match.Right) : match.LeftPower >= match.RightPower;
+            Gang.Guild winner = leftWins ? match.Left : match.Right, loser = leftWins ? match.Right : match.Left;
+            List<Session> fighters = Server.InGame.Where(s => s.Role.Copy?.Row.id == LeagueCopy && (s.Role.Guild == match.Left || s.Role.Guild == match.Right)).ToList();
+            GCGangFightSumRankRet ranks = new GCGangFightSumRankRet { RetCode = 0, WinGangId = winner.Id, WinGangName = winner.Name, LosGangName = loser.Name };
+            foreach (Session s in fighters)
+                ranks.AddInfos(new Msg_GangFightSumRank { PlayerId = s.Role.PlayerId, Name = s.Role.Name, GangName = s.Role.Guild.Name,
+                    Job = Gang.Job(s.Role), Power = Server.BaseInfo(s.Role).CombatPower });
+            foreach (Session s in fighters)
+            {
+                s.Send(ranks);
+                s.Send(new GCGangFightSumSelfRet());
+            }
         }
 
         bool LeagueOpen()
@@ -127,6 +157,9 @@ namespace GameServer
         public override void EnterScene(Session session)
         {
             session.Send(new GCGangCopyNotice { NoticeType = Enum_GangCopyNoticeType.Enum_GangCopyNotice_BonfireCloseTime, Param = NextStart(League) });
+            Match match = session.Role.Copy?.Row.id == LeagueCopy ? Matches().Find(x => x.Left == session.Role.Guild || x.Right == session.Role.Guild) : null;
+            if (match != null && match.Right != null)
+                session.Send(new GCRefreshGangFightScore { LeftGangScore = Score(match.Left), RightGangScore = Score(match.Right) });
         }
 
         /// <summary>A quarter-final of the league: its gangs (the right none when the eight are short) and their power.</summary>

@@ -91,6 +91,7 @@ namespace UnityEngine
             { "NewPlayerRewardPanel/RewardInfor/Items/*", "NewPlayerRewardToggle" },
             { "DicePanel/Rewards/*", "DiceItem" },
             { "GoldEquipExchangePanel", "GoldEquipShop" },  // the gold equipment shop (Panels.GoldEquipShopPanel), its script named otherwise
+            { "GangFightScorePanel", "GangFightScoreInfoPanel" },  // the gang fights' scores (Panels.GangFightScorePanel), its script named otherwise
             { "SkipTVPanel", "SkipTvPanel" },   // the cutscene's skip button (SequenceManager loads the prefab by the other spelling)
         };
 

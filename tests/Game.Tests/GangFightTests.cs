@@ -316,10 +316,11 @@ public class GangFightTests : IDisposable
     }
 
     // Job 102: the league's row opened now (its time for a minute); the hero, whose gang the first
-    // quarter-final drew, is asked to enter its fight and goes into the league's scene; its leaving
-    // brings it back.
+    // quarter-final drew, is asked to enter its fight and goes into the league's scene, where the
+    // scores show; as the league closes the result panel names the winner (the scores equal: the
+    // stronger gang), and its close brings the hero back.
     [Fact]
-    public void TheHeroEntersTheLeaguesFightWhenItOpens()
+    public void TheHeroEntersTheLeaguesFightWhenItOpensAndSeesItsResult()
     {
         using (OtherPlayer lead = GangLead("Lead102f", "Kite102f"))
         {
@@ -338,6 +339,17 @@ public class GangFightTests : IDisposable
                 Confirm();
                 Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == Config.GetCopyScene(140).senceId
                     && CopySceneManager.Instance.IsGangPKScene() && UIControl.GetPanel("MainPanel") != null, 20f));
+                const string score = "/UI Root/Camera/StretchObj/GangFightScorePanel(Clone)/FuncModule/GangPK/";
+                Assert.True(m_game.RunUntil(() => Label(score + "1_leftGangScore") == "0" && Label(score + "2_rightGangScore") == "0"));
+                row.singleEndTime = DateTime.Now.ToString("HH:mm:ss");
+                const string result = "/UI Root/Camera/StretchObj/GangPKFinishPanel(Clone)/";
+                Assert.True(m_game.RunUntil(() => Label(result + "AwardPart/LeftGangLabel") != null, 10f));
+                GameWorldServer server = m_game.Server.Game;
+                Gang.Guild mine = server.SessionOf(PersonControl.Instance.playerId).Role.Guild, other = server.SessionOf(lead.PlayerId).Role.Guild;
+                int power(Gang.Guild g) => Gang.Members(g).Sum(r => server.BaseInfo(r).CombatPower);
+                Gang.Guild winner = GangManager.Instance.GangFightWinGangId == mine.Id ? mine : other;
+                Assert.True(power(winner) >= power(winner == mine ? other : mine));
+                Assert.Equal(winner.Name, Label(result + "AwardPart/LeftGangLabel"));
             }
             finally
             {
@@ -345,7 +357,7 @@ public class GangFightTests : IDisposable
                 row.singleActTime = start;
                 row.singleEndTime = end;
             }
-            ToGSCopyFunctions.LeaveCopy();
+            Click("/UI Root/Camera/StretchObj/GangPKFinishPanel(Clone)/0_CloseBtn");
             Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == city && UIControl.GetPanel("MainPanel") != null, 20f));
         }
     }
