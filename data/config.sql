@@ -3166,6 +3166,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522768, 'create gang: in
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522715, 'gang job 1', '帮主', 'Master');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522716, 'gang job 2', '副帮主', 'Sub-master');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522717, 'gang job 3', '长老', 'Elder');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522718, 'gang champions: a member of charm, a man', '魅力帮众', 'Gang gallant');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522719, 'gang champions: a member of charm, a woman', '魅力帮众', 'Gang belle');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522741, 'gang job 4', '精英', 'Elite');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522742, 'gang job 5', '帮众', 'Member');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522732, 'gang: choose a member', '请先选择一名成员', 'Choose a member first');

@@ -19,7 +19,10 @@
 // told (GCRefreshGangFightScore: each gang's score in the league, raised by nothing the stand-in
 // carries yet); as the league closes each match's winner is the higher score, at equal scores the
 // higher combat power (as the bets' odds), told to the roles in its fight with their ranks
-// (GCGangFightSumRankRet, GCGangFightSumSelfRet: the client's result panel).
+// (GCGangFightSumRankRet, GCGangFightSumSelfRet: the client's result panel). The league's final
+// (its one match, when the qualifier drew only two gangs; later rounds are not drawn) makes its
+// winner the champion: its members stand in GangFightWinPanel (CGAskGangFightWinInfo), the master
+// in the first place, the others the master sets in or takes off (CGSetWinGangMember).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -41,6 +44,8 @@ namespace GameServer
         const int LeagueClosed = 7058, NotInLeague = 500101;
         bool m_leagueOpen;                      // as last told
         readonly Dictionary<long, int> m_scores = new Dictionary<long, int>();  // a gang's score in the league's fights
+        Gang.Guild m_champion;                  // the last final's winner
+        readonly int[] m_standing = new int[6]; // the champion's member standing in each place 1-5 (PlayerId), 0 none
         // The Dictionary texts of the bets' refusals: a side to choose, no bet integral left today.
         const int NoSide = 6615, NoBetLeft = 6616;
         // When the stand-in opened (s since 1970): the qualifier's first start is not before it.
@@ -91,6 +96,21 @@ namespace GameServer
                 case CGEnterFight _:
                     EnterLeague(session);
                     return true;
+                case CGAskGangFightWinInfo _:
+                    session.Send(Champions());
+                    return true;
+                case CGSetWinGangMember m:
+                    Role member = m_champion == null ? null : Gang.Members(m_champion).Find(r => r.PlayerId == m.PlayerId);
+                    if (member != null && session.Role == m_champion.Master?.Role && m.Index > 1 && m.Index < m_standing.Length)
+                    {
+                        bool off = m_standing[m.Index] == m.PlayerId;
+                        for (int i = 2; i < m_standing.Length; i++)
+                            if (m_standing[i] == m.PlayerId)
+                                m_standing[i] = 0;
+                        m_standing[m.Index] = off ? 0 : m.PlayerId;
+                    }
+                    session.Send(Champions());
+                    return true;
             }
             return false;
         }
@@ -127,6 +147,27 @@ namespace GameServer
                 s.Send(ranks);
                 s.Send(new GCGangFightSumSelfRet());
             }
+            if (Matches().Count == 1)
+            {
+                m_champion = winner;
+                Array.Clear(m_standing, 0, m_standing.Length);
+                m_standing[1] = winner.Master.Role.PlayerId;
+            }
+        }
+
+        // The champion's members: those standing in their places, then others to set in (five at most).
+        GCAskGangFightWinInfoRet Champions()
+        {
+            GCAskGangFightWinInfoRet ret = new GCAskGangFightWinInfoRet { WinGangId = m_champion?.Id ?? 0 };
+            if (m_champion == null)
+                return ret;
+            foreach (Role role in Gang.Members(m_champion).OrderBy(r => Array.IndexOf(m_standing, r.PlayerId) is int at && at > 0 ? at : 9).Take(5))
+            {
+                int index = Array.IndexOf(m_standing, role.PlayerId);
+                ret.AddWingGangInfo(new Msg_WinGangInfo { CareerId = role.CareerId, SexId = role.SexId, Name = role.Name, PlayerId = role.PlayerId,
+                    Level = role.Level, JobId = Gang.Job(role), Index = index > 0 ? index : 0, BVaild = index > 0 ? 1 : 0 });
+            }
+            return ret;
         }
 
         bool LeagueOpen()

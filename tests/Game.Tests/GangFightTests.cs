@@ -371,6 +371,28 @@ public class GangFightTests : IDisposable
             m_game.Player.Run((float)(TimeSpan.FromDays(1) - now).TotalSeconds + 1f);
     }
 
+    // Job 105: MainPanel's champions button asks for the league's champion: GangFightWinPanel shows
+    // its master in the first place (every place empty before a final was fought), and closes.
+    [Fact]
+    public void TheChampionsButtonShowsTheLeaguesChampion()
+    {
+        const string win = "/UI Root/Camera/StretchObj/GangFightWinPanel(Clone)/";
+        const string buttons = Main + "/FuncModule/ButtonsPanel/SortButtons/";
+        Assert.True(m_game.RunUntil(() => GameObject.Find(buttons + "DirectionBtn") != null));
+        if (GameObject.Find(buttons + "h_GangFightWinBtn") == null)
+            Click(buttons + "DirectionBtn", 1f);
+        Click(buttons + "h_GangFightWinBtn");
+        Assert.True(m_game.RunUntil(() => Label(win + "4_InfoPart/1_Data/1_Title/1_Label") != null || At(win + "4_InfoPart/1_Data/0_Empty") != null));
+        Gang.Guild champion = m_game.Server.Game.Area<Gang>().Guilds.Find(g => g.Id == GangManager.Instance.winGangId);
+        if (champion == null)
+            for (int place = 1; place <= 5; place++)
+                Assert.NotNull(At(win + "4_InfoPart/" + place + "_Data/0_Empty"));
+        else
+            Assert.Equal(champion.Master.Role.Name, Label(win + "4_InfoPart/1_Data/1_Title/1_Label"));
+        Click(win + "0_TotalPart/1_BackBtn");
+        Assert.Null(UIControl.GetPanel(Panels.GangFightWinPanel));
+    }
+
     // Job 103: the hero bets on its gang's quarter-final out of the day's bet integral; a stake
     // beyond what is left today shows the game's tip and changes nothing.
     [Fact]
