@@ -716,6 +716,27 @@ public class GangTests : IDisposable
         Assert.True(GameFixture.Shows(Text(500102)));
     }
 
+    // The defence's time over with its wave standing loses it: the members in the home see the
+    // loss, the wave's monster goes.
+    [Fact]
+    public void TheDefenceIsLostWhenItsTimeIsOver()
+    {
+        CreateGang("Wrens");
+        GoHome();
+        const string elder = "/_6_NPC/NPC_Friend/守卫长老";
+        Assert.True(m_game.RunUntil(() => GameObject.Find(elder) != null));
+        if (AIControlMain.IsWorking)
+            m_game.Command("click " + Main + "/SkillModule/AutoBtn");
+        OpenDefence(elder);
+        Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Enemy/来犯山贼") != null, 5f));
+        lock (m_game.Server.Game)
+            Hero.Guild.DefenceUntil = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();   // its time over
+        Assert.True(m_game.RunUntil(() => At("/UI Root/Camera/StretchObj/GangDefenceResultPanel(Clone)/0_Lose") != null, 5f));
+        Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Enemy/来犯山贼") == null));
+        Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.GangDefenceResultPanel) == null, 5f));
+        Click(Main + "/MissionModule/ShowBtn");
+    }
+
     // Walks a few metres south of the defence's NPC, touches it and clicks its function.
     void OpenDefence(string elder)
     {
