@@ -2387,6 +2387,9 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('wor
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_create_limit', 'gang create: level, gold coins', 'gang', 0, '30,50000');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_times', 'gang donations a day', 'gang', 0, '', 3, '');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_fight_bet', 'gang league bets: the bet integral a day, the three stakes', 'gang', 0, '', 5000, '1000,2000,4000');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_fight_flag_blue_id', 'gang league fight: the blue flags (none stands in it)', 'gang', 0, '0,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_fight_flag_red_id', 'gang league fight: the red flags (none stands in it)', 'gang', 0, '0,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_fight_flag_middle_id', 'gang league fight: the middle flags (none stands in it)', 'gang', 0, '0,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_1', 'gang donation 1: contribution, funds, building points, gold, ingots', 'gang', 0, '小额捐赠', 0, '10,1000,20,5000,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_2', 'gang donation 2', 'gang', 0, '大额捐赠', 0, '50,5000,100,20000,0');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('gang_donate_3', 'gang donation 3', 'gang', 0, '元宝捐赠', 0, '100,10000,200,0,50');
@@ -3165,6 +3168,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522768, 'create gang: in
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522715, 'gang job 1', '帮主', 'Master');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522716, 'gang job 2', '副帮主', 'Sub-master');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522717, 'gang job 3', '长老', 'Elder');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522718, 'gang champions: a member of charm, a man', '魅力帮众', 'Gang gallant');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522719, 'gang champions: a member of charm, a woman', '魅力帮众', 'Gang belle');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522741, 'gang job 4', '精英', 'Elite');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522742, 'gang job 5', '帮众', 'Member');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522732, 'gang: choose a member', '请先选择一名成员', 'Choose a member first');
@@ -3459,6 +3464,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7089, 'gang home: alread
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6628, 'gang home: leave?', '确定离开帮派领地吗？', 'Leave the gang home?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302237, 'npc function: gang meditation', '帮派修炼', 'Meditate');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302239, 'npc function: gang tree', '培养神树', 'Tend the tree');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302240, 'npc function: gang defence', '开启守卫', 'Open the defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500102, 'gang defence: opened today', '今天已经开启过帮派守卫', 'The defence was opened today');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302235, 'npc function: gang circle mission', '帮派任务', 'Gang missions');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500044, 'received already', '你已领取过了', 'You took it already');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500045, 'nothing to take yet', '暂无可领取的物资', 'Nothing to take yet');
@@ -4470,6 +4477,7 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, p
 INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1003, 'trial copy layer 3', 1, 3, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 300);
 INSERT INTO CopyScene (id, discribe, commonActivityID, sceneLv, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, baseMoney) VALUES (1004, 'trial copy layer 4', 1, 4, 1001, '试炼副本', 21, 4, 3, 600, '3200,0,5600', 400);
 INSERT INTO CopyScene (id, discribe, senceId, name, limitTime) VALUES (4301, 'gang home: open a day at a time', 43, '帮派领地', 86400);
+INSERT INTO CopyScene (id, discribe, senceId, name, limitTime) VALUES (141, 'gang defence: its time', 43, '帮派守卫', 600);
 -- Exp: levels 1, 5, 10 and 20: the money maker's coins, the exp stored a day away and the coins that
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5301, 'card copy: wolf king', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (5302, 'card copy: mountain demon', 53, 1001, '卡牌副本', 45, 1, 3, 300, '3200,0,5600');
@@ -4477,6 +4485,8 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLeve
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2201, 'ghost salvation copy', 22, 1001, '超度亡魂', 20, 4, 3, 600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, limitTime) VALUES (140, 'gang league fight', 18, 1001, '帮会联赛', 3600);
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, bossID) VALUES (2101, 'companion copy: won when its boss is killed', 21, 2101, '琴声幻境', 20, 2, 3, 600, '3200,0,5600', 21010001);
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, limitTime, exitPoint) VALUES (140, 'gang league fight', 18, 1001, '帮会联赛', 3600, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2101, 'companion copy', 21, 1001, '琴声幻境', 20, 2, 3, 600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, senceId, name, limitTime, exitPoint) VALUES (213, 'the wedding hall: the ceremony''s steps', 213, '婚礼', 3600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (131, 'melee', 20, 33, '全民乱武', 30, 10, 0, 3600, '3200,0,5600');
 -- double it, the exp the level needs.
@@ -4720,6 +4730,7 @@ INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResI
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043010, '青龙', 43, '4000,0,4200', '帮派瑞兽', 2, 2001, 1, 1, '38,39', '', '帮众每日喂养，瑞兽才会成长。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043011, '白虎', 43, '4000,0,4200', '帮派瑞兽', 2, 2001, 1, 1, '38,39', '', '帮众每日喂养，瑞兽才会成长。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043012, '朱雀', 43, '4000,0,4200', '帮派瑞兽', 2, 2001, 1, 1, '38,39', '', '帮众每日喂养，瑞兽才会成长。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043016, '守卫长老', 43, '2400,0,2400', '帮派守卫', 2, 2001, 1, 1, '34', '', '帮主或副帮主每天可以开启一次帮派守卫。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043008, 11043008, '灵树', 2, 43, 180, '3400,0,3600');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043015, 11043015, '修炼师', 2, 43, 180, '3000,0,3600');
 -- Issue 25: the city's matchmaker (NPC functions 15-18: propose, divorce, order the wedding, the
@@ -4734,6 +4745,7 @@ INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) V
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000202, 11000202, '结义长老', 2, 11, 180, '14200,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000203, 11000203, '阵营使者', 2, 11, 180, '11700,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043005, 11043005, '商队管事', 2, 43, 180, '2600,0,3600');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043016, 11043016, '守卫长老', 2, 43, 180, '2400,0,2400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11002401, 11002401, '酒仙', 2, 11, 180, '12600,0,11600');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, welfareID, welfareCount, treeappleID) VALUES (1, 'gang level 1', 1, 5000, 100, 20, '610001,0,0,0', '2,0,0,0', '610011,610011,610012');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, welfareID, welfareCount, treeappleID) VALUES (2, 'gang level 2', 2, 20000, 400, 30, '610001,610002,0,0', '3,1,0,0', '610011,610012,610012');
@@ -4829,6 +4841,8 @@ INSERT INTO MonsterBase (id, monsterName, map, pos, monsterTitle, lv, modelResID
 INSERT INTO MonsterBase (id, monsterName, map, pos, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20003301, '乱武妖魔', 33, '3200,0,3700', 30, 201, 1, 1, 10, 1, 300, 2000, '900101', 100, 20, 5, 1);
 INSERT INTO MonsterBase (id, monsterName, map, pos, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20100301, '心魔', 1003, '3200,0,3700', 25, 201, 1, 1, 10, 1, 300, 2000, '900101', 100, 20, 5, 1);
 INSERT INTO MonsterBase (id, monsterName, map, pos, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20100302, '魔影', 1003, '3500,0,3700', 25, 201, 1, 1, 10, 1, 300, 2000, '900101', 100, 20, 5, 1);
+INSERT INTO MonsterBase (id, monsterName, pos, monsterTitle, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, sayWhat, isShowName) VALUES (43000001, '来犯山贼', '2400,0,3000', '帮派守卫 第一波', 1, 202, 1, 1, 20, 1, 300, 2000, '900101', 60, 5, 2, '0', 1);
+INSERT INTO MonsterBase (id, monsterName, pos, monsterTitle, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, sayWhat, isShowName) VALUES (43000002, '来犯匪首', '2400,0,3000', '帮派守卫 第二波', 2, 202, 1, 1, 40, 1, 300, 2000, '900101', 90, 5, 2, '0', 1);
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, existTime, isBroadcast, pos1, uiPosX) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000003, '10:00:00', 0, 1, '9000,0,6400', '0,0,0');
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, existTime, isBroadcast, pos1, uiPosX) VALUES (2, 'mountain demon of the wilds', 12, 40, 53000002, '12:00:00,20:00:00', 0, 1, '6800,0,7900', '0,0,0');
 INSERT INTO DropWorldBoss (id, title, resultUIPerson) VALUES (1, 'bandit chief of the wilds', '602001,605000');

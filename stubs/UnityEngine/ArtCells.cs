@@ -99,6 +99,7 @@ namespace UnityEngine
             { "DicePanel/Rewards/*", "DiceItem" },
             { "MainPanel/SkillModule/SkillBtns", "SkillBtnInMain" },    // the skill buttons, beside LotButtonShowBtn and AutoBtn (MainPanel.InitSkillBtn finds the script among its children)
             { "GoldEquipExchangePanel", "GoldEquipShop" },  // the gold equipment shop (Panels.GoldEquipShopPanel), its script named otherwise
+            { "GangFightScorePanel", "GangFightScoreInfoPanel" },  // the gang fights' scores (Panels.GangFightScorePanel), its script named otherwise
             { "SkipTVPanel", "SkipTvPanel" },   // the cutscene's skip button (SequenceManager loads the prefab by the other spelling)
         };
 

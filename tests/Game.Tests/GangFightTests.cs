@@ -316,10 +316,11 @@ public class GangFightTests : IDisposable
     }
 
     // Job 102: the league's row opened now (its time for a minute); the hero, whose gang the first
-    // quarter-final drew, is asked to enter its fight and goes into the league's scene; its leaving
-    // brings it back.
+    // quarter-final drew, is asked to enter its fight and goes into the league's scene, where the
+    // scores show; as the league closes the result panel names the winner (the scores equal: the
+    // stronger gang), and its close brings the hero back.
     [Fact]
-    public void TheHeroEntersTheLeaguesFightWhenItOpens()
+    public void TheHeroEntersTheLeaguesFightWhenItOpensAndSeesItsResult()
     {
         using (OtherPlayer lead = GangLead("Lead102f", "Kite102f"))
         {
@@ -338,6 +339,17 @@ public class GangFightTests : IDisposable
                 Confirm();
                 Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == Config.GetCopyScene(140).senceId
                     && CopySceneManager.Instance.IsGangPKScene() && UIControl.GetPanel("MainPanel") != null, 20f));
+                const string score = "/UI Root/Camera/StretchObj/GangFightScorePanel(Clone)/FuncModule/GangPK/";
+                Assert.True(m_game.RunUntil(() => Label(score + "1_leftGangScore") == "0" && Label(score + "2_rightGangScore") == "0"));
+                row.singleEndTime = DateTime.Now.ToString("HH:mm:ss");
+                const string result = "/UI Root/Camera/StretchObj/GangPKFinishPanel(Clone)/";
+                Assert.True(m_game.RunUntil(() => Label(result + "AwardPart/LeftGangLabel") != null, 10f));
+                GameWorldServer server = m_game.Server.Game;
+                Gang.Guild mine = server.SessionOf(PersonControl.Instance.playerId).Role.Guild, other = server.SessionOf(lead.PlayerId).Role.Guild;
+                int power(Gang.Guild g) => Gang.Members(g).Sum(r => server.BaseInfo(r).CombatPower);
+                Gang.Guild winner = GangManager.Instance.GangFightWinGangId == mine.Id ? mine : other;
+                Assert.True(power(winner) >= power(winner == mine ? other : mine));
+                Assert.Equal(winner.Name, Label(result + "AwardPart/LeftGangLabel"));
             }
             finally
             {
@@ -345,7 +357,7 @@ public class GangFightTests : IDisposable
                 row.singleActTime = start;
                 row.singleEndTime = end;
             }
-            ToGSCopyFunctions.LeaveCopy();
+            Click("/UI Root/Camera/StretchObj/GangPKFinishPanel(Clone)/0_CloseBtn");
             Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == city && UIControl.GetPanel("MainPanel") != null, 20f));
         }
     }
@@ -357,6 +369,28 @@ public class GangFightTests : IDisposable
         TimeSpan now = DateTime.Now.TimeOfDay, start = TimeSpan.Parse(Config.GetCommonActivityReference(18).singleActTime);
         if (now > start - TimeSpan.FromMinutes(1))
             m_game.Player.Run((float)(TimeSpan.FromDays(1) - now).TotalSeconds + 1f);
+    }
+
+    // Job 105: MainPanel's champions button asks for the league's champion: GangFightWinPanel shows
+    // its master in the first place (every place empty before a final was fought), and closes.
+    [Fact]
+    public void TheChampionsButtonShowsTheLeaguesChampion()
+    {
+        const string win = "/UI Root/Camera/StretchObj/GangFightWinPanel(Clone)/";
+        const string buttons = Main + "/FuncModule/ButtonsPanel/SortButtons/";
+        Assert.True(m_game.RunUntil(() => GameObject.Find(buttons + "DirectionBtn") != null));
+        if (GameObject.Find(buttons + "h_GangFightWinBtn") == null)
+            Click(buttons + "DirectionBtn", 1f);
+        Click(buttons + "h_GangFightWinBtn");
+        Assert.True(m_game.RunUntil(() => Label(win + "4_InfoPart/1_Data/1_Title/1_Label") != null || At(win + "4_InfoPart/1_Data/0_Empty") != null));
+        Gang.Guild champion = m_game.Server.Game.Area<Gang>().Guilds.Find(g => g.Id == GangManager.Instance.winGangId);
+        if (champion == null)
+            for (int place = 1; place <= 5; place++)
+                Assert.NotNull(At(win + "4_InfoPart/" + place + "_Data/0_Empty"));
+        else
+            Assert.Equal(champion.Master.Role.Name, Label(win + "4_InfoPart/1_Data/1_Title/1_Label"));
+        Click(win + "0_TotalPart/1_BackBtn");
+        Assert.Null(UIControl.GetPanel(Panels.GangFightWinPanel));
     }
 
     // Job 103: the hero bets on its gang's quarter-final out of the day's bet integral; a stake
