@@ -51,6 +51,8 @@ namespace GameServer
         public bool DailyRewarded;
         public int GangCircleDone;              // gang circle missions done (the next in turn)
         public int CompanionInvited;            // the companion mission its mate is asked to (0: none)
+        public bool Moving;                     // walking (its place changed at its last CGSyncPosition)
+        public int MusicAt;                     // the NPC whose music's zone it entered, the music not yet begun (0: none)
     }
 
     public class Missions : Area
@@ -79,6 +81,12 @@ namespace GameServer
                 case CGMissionList m:
                     session.Send(List(role));
                     return true;
+                case CGSyncPosition m:
+                    // Scene's too (it keeps the place after this).
+                    role.Moving = m.MoveType != (int)Enum_MoveType.MST_STOP
+                        && (m.Player.Position.PosX != role.PosX || m.Player.Position.PosZ != role.PosZ);
+                    BeginMusic(session, m.Player.Position.PosX, m.Player.Position.PosZ);
+                    return false;
                 case CGMissionUpdate m:
                     MissionUpdate(session, m.TaskIndex, m.OperId);
                     return true;
@@ -563,6 +571,22 @@ namespace GameServer
             }
         }
 
+        /// <summary>
+        /// The music asked for at its zone begins once the hero stands within the 2 m the game talks
+        /// to a target in (QuestManager.ArriveAtTargetHandle): the client begins none while it runs.
+        /// </summary>
+        void BeginMusic(Session session, int x, int z)
+        {
+            Role role = session.Role;
+            int[] at = role.MusicAt == 0 || role.Moving ? null : DConfig.GetIntArray3(Config.GetNpcBase(role.MusicAt).pos);
+            if (at == null || (long)(x - at[0]) * (x - at[0]) + (long)(z - at[2]) * (z - at[2]) >= 200 * 200)
+                return;
+            role.MusicAt = 0;
+            GCJDQXBeginPlayMusicRet begin = new GCJDQXBeginPlayMusicRet();
+            begin.RetCode = 0;
+            session.Send(begin);
+        }
+
         void MissionUpdate(Session session, int index, int oper)
         {
             Role role = session.Role;
@@ -609,10 +633,9 @@ namespace GameServer
                         return;
                     if (mb.taskType == (int)E_QUEST_TYPE.QUEST_TYPE_JDQX_MUSIC)
                     {
-                        // At the music's place: the music begins.
-                        GCJDQXBeginPlayMusicRet begin = new GCJDQXBeginPlayMusicRet();
-                        begin.RetCode = 0;
-                        session.Send(begin);
+                        // At the music's place: the music begins (once the hero stands there).
+                        role.MusicAt = mb.taskTarget;
+                        BeginMusic(session, role.PosX, role.PosZ);
                     }
                     else
                         Count(session, mission, mb, 1, true);

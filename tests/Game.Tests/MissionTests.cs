@@ -553,6 +553,15 @@ public class MissionTests
             Assert.True(m_game.RunUntil(() => Find(Tracked(row) + "/Btn") != null, 5f));
             m_game.Player.Run(0.1f); // a new item's Start joins its click
             int gold = role.Gold;
+            // From afar, as the mate comes: the zone is entered running, the music begins where the hero stops.
+            Vector3 place = GameObject.Find(Musician).transform.position;
+            for (int i = 0; i < 10 && Vector3.Distance(PersonControl.Instance.transform.position, place) < 6f; i++)
+            {
+                m_game.Command("stick 0 -1 0.5");
+                m_game.Player.Run(0.7f);
+            }
+            Assert.True(m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, place) > 6f && !PersonControl.Instance.dummyPlayer.Run
+                && !PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_MUSIC), 3f));
             m_game.Command("click " + Tracked(row) + "/Btn");
             Assert.True(m_game.RunUntil(() => PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_MUSIC), 20f));
             Assert.Contains(Config.GetDictionary(7600)._CN, m_game.Screen());
