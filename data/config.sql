@@ -4009,6 +4009,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7600, 'the music playing
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308064, 'companion copy: a member without its mission', '你或同伴{0}还没有领到琴声幻境的任务', 'You or your mate {0} have not taken the mission of the copy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308070, 'companion copy: needs a team', '需要与同伴组队才能进入', 'Team up with your mate to go in');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308071, 'companion copy: leader only', '只有队长才能带队进入', 'Only the team leader can lead the team in');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6675, 'gang circle: the gang activity is not on', '帮派活动尚未开启，暂时无法前往', 'The gang activity is not on: no way there yet');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9708, 'a mission copy: go in?', '是否进入{0}？', 'Go into {0}?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7209, 'boss result: lost', '很遗憾，首领未被击败', 'Sorry, the boss was not beaten');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3094, 'boss result column: rank', '排名', 'Rank');

@@ -361,6 +361,20 @@ public class MissionTests
             m_game.Command("click " + Detail + "/MissionInfo/MissionButton");
             Assert.True(m_game.RunUntil(() => QuestManager.Instance.MissionObjDic.ContainsKey(first.id), 3f));
             Assert.Contains(role.Missions, m => m.Id == first.id);
+
+            // Its tracker item, with no gang activity on, shows the game's tip; its hand-in NPC,
+            // touched, takes it for its gold.
+            System.Func<string> item = () => Tracker + "/" + QuestManager.Instance.MissionObjDic[first.id].name;
+            Assert.True(m_game.RunUntil(() => Find(item() + "/Btn") != null, 5f));
+            m_game.Player.Run(0.1f);
+            m_game.Command("click " + item() + "/Btn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(6675)._CN), 3f));
+            int gold = role.Gold;
+            Ask("/_6_NPC/NPC_Friend/" + Config.GetNpcBase(first.completeNpc).monsterName, null);
+            Assert.True(m_game.RunUntil(() => Text(Detail + "/MissionInfo/MissionButton/Label") == Config.GetDictionary(9710)._CN, 5f));
+            m_game.Player.Run(0.1f);
+            m_game.Command("click " + Detail + "/MissionInfo/MissionButton");
+            Assert.True(m_game.RunUntil(() => role.DoneMissions.Contains(first.id) && role.Gold > gold && Gold(role.Gold), 6f));
         }
         finally
         {
@@ -668,6 +682,8 @@ public class MissionTests
         m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", at.x, at.z - 3f));
         m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f);
         m_game.Command("touch " + npc);
+        if (button == null)
+            return;
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button Grid/" + button), 5f));
         m_game.Player.Run(0.1f); // the button's Start joins its click
         m_game.Command("click " + Title + "/Grid/" + button);
