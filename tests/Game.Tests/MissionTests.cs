@@ -361,6 +361,20 @@ public class MissionTests
             m_game.Command("click " + Detail + "/MissionInfo/MissionButton");
             Assert.True(m_game.RunUntil(() => QuestManager.Instance.MissionObjDic.ContainsKey(first.id), 3f));
             Assert.Contains(role.Missions, m => m.Id == first.id);
+
+            // Its tracker item, with no gang activity on, shows the game's tip; its hand-in NPC,
+            // touched, takes it for its gold.
+            System.Func<string> item = () => Tracker + "/" + QuestManager.Instance.MissionObjDic[first.id].name;
+            Assert.True(m_game.RunUntil(() => Find(item() + "/Btn") != null, 5f));
+            m_game.Player.Run(0.1f);
+            m_game.Command("click " + item() + "/Btn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(6675)._CN), 3f));
+            int gold = role.Gold;
+            Ask("/_6_NPC/NPC_Friend/" + Config.GetNpcBase(first.completeNpc).monsterName, null);
+            Assert.True(m_game.RunUntil(() => Text(Detail + "/MissionInfo/MissionButton/Label") == Config.GetDictionary(9710)._CN, 5f));
+            m_game.Player.Run(0.1f);
+            m_game.Command("click " + Detail + "/MissionInfo/MissionButton");
+            Assert.True(m_game.RunUntil(() => role.DoneMissions.Contains(first.id) && role.Gold > gold && Gold(role.Gold), 6f));
         }
         finally
         {
@@ -553,6 +567,15 @@ public class MissionTests
             Assert.True(m_game.RunUntil(() => Find(Tracked(row) + "/Btn") != null, 5f));
             m_game.Player.Run(0.1f); // a new item's Start joins its click
             int gold = role.Gold;
+            // From afar, as the mate comes: the zone is entered running, the music begins where the hero stops.
+            Vector3 place = GameObject.Find(Musician).transform.position;
+            for (int i = 0; i < 10 && Vector3.Distance(PersonControl.Instance.transform.position, place) < 6f; i++)
+            {
+                m_game.Command("stick 0 -1 0.5");
+                m_game.Player.Run(0.7f);
+            }
+            Assert.True(m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, place) > 6f && !PersonControl.Instance.dummyPlayer.Run
+                && !PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_MUSIC), 3f));
             m_game.Command("click " + Tracked(row) + "/Btn");
             Assert.True(m_game.RunUntil(() => PersonControl.Instance.IsOnStatus(GameDefines.ROLE_STATUS_POS_MUSIC), 20f));
             Assert.Contains(Config.GetDictionary(7600)._CN, m_game.Screen());
@@ -659,6 +682,8 @@ public class MissionTests
         m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", at.x, at.z - 3f));
         m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f);
         m_game.Command("touch " + npc);
+        if (button == null)
+            return;
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("button Grid/" + button), 5f));
         m_game.Player.Run(0.1f); // the button's Start joins its click
         m_game.Command("click " + Title + "/Grid/" + button);
