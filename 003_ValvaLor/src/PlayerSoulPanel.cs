@@ -123,11 +123,11 @@ public class PlayerSoulPanel : PanelBase
 
             if (AttrUtility.IsPhysicalProfession(playerProfessId))
             {
-                attrAttackRoleLabel.text = Config.GetDictionary(9211)._CN;
+                attrAttackRoleLabel.text = Config.GetDictionary(9207)._CN;
             }
             else
             {
-                attrAttackRoleLabel.text = Config.GetDictionary(9212)._CN;
+                attrAttackRoleLabel.text = Config.GetDictionary(9208)._CN;
             }
             // The spirit's attack label mirrors the character's, using entry 9211 for physical
             // classes and 9212 otherwise.

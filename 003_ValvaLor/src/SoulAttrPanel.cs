@@ -238,11 +238,11 @@ public class SoulAttrPanel : PanelBase
 			// choice drives the bars and the rating sum.
 			if(AttrUtility.IsPhysicalProfession(PersonControl.Instance.careerId))
 			{
-				attrName.text = Config.GetDictionary(9211)._CN;
+				attrName.text = Config.GetDictionary(9207)._CN;
 			}
 			else 
 			{
-				attrName.text = Config.GetDictionary(9212)._CN;
+				attrName.text = Config.GetDictionary(9208)._CN;
 			}
 			// A null data means the soul is not owned. In that case the panel shows the configured
 			// ranges: index 0 is the current value and index 1 is the maximum. Rank 0 is used and

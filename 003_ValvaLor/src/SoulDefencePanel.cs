@@ -682,9 +682,9 @@ public class SoulDefencePanel : PanelBase
         // Physical and magic careers share one attack total; only the label text changes.
         if (AttrUtility.IsPhysicalProfession(PersonControl.Instance.careerId))
         {
-            attackName.text = Config.GetDictionary(9211)._CN + ":";
+            attackName.text = Config.GetDictionary(9207)._CN + ":";
         }else{
-            attackName.text = Config.GetDictionary(9212)._CN + ":";
+            attackName.text = Config.GetDictionary(9208)._CN + ":";
         }
         attackValue.text = baseAttack.ToString();
         hpValue.text = baseHp.ToString();

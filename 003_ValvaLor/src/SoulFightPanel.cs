@@ -211,11 +211,11 @@ public class SoulFightPanel : PanelBase
             // career: physical careers see physical attack, others magical.
             if (AttrUtility.IsPhysicalProfession(PersonControl.Instance.careerId))
             {
-                labelAttackName.text = Config.GetDictionary(9211)._CN + ":";
+                labelAttackName.text = Config.GetDictionary(9207)._CN + ":";
             }
             else
             {
-                labelAttackName.text = Config.GetDictionary(9212)._CN + ":";
+                labelAttackName.text = Config.GetDictionary(9208)._CN + ":";
             }
             if (soulInfo != null)
             {

@@ -98,9 +98,9 @@ public class SoulRankPanel : PanelBase
         // The attack label text depends on the player's career: physical professions get one
         // dictionary entry, all others the other.
         if(AttrUtility.IsPhysicalProfession(PersonControl.Instance.careerId))
-            FindSubObject<UILabel>(string.Format("{0}/{1}", mAttackObj, mAttackName)).text = Config.GetDictionary(9211)._CN + ":";
+            FindSubObject<UILabel>(string.Format("{0}/{1}", mAttackObj, mAttackName)).text = Config.GetDictionary(9207)._CN + ":";
         else
-            FindSubObject<UILabel>(string.Format("{0}/{1}", mAttackObj, mAttackName)).text = Config.GetDictionary(9212)._CN + ":";
+            FindSubObject<UILabel>(string.Format("{0}/{1}", mAttackObj, mAttackName)).text = Config.GetDictionary(9208)._CN + ":";
 
         FindSubObject<UILabel>(string.Format("{0}/{1}", mAttackObj, mPrevValue)).text = oldAttr[0].ToString();
         FindSubObject<UILabel>(string.Format("{0}/{1}", mHpObj, mPrevValue)).text = oldAttr[1].ToString();
