@@ -3739,6 +3739,12 @@ INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subT
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711014, 'apricot blossom', '杏花村', '篝火晚会上饮用，每饮一口得些经验', 4, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711015, 'scholar red', '状元红', '篝火晚会上饮用，每饮一口得些经验', 4, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100011, 'xianyuan', '仙缘', '分解宝物获得，可兑换宝物', 3, 1, 11, 'icon_xianyuan', 1);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, valid, maxOwnNum, soulExp) VALUES (611001, 'soul exp item', '灵兽经验丹', '灵兽使用后获得50点经验', 2, 1, 1, 6, 11, 'icon_soul_exp', 1, 999, 50);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, valid, maxOwnNum, soulExp) VALUES (611002, 'soul exp item', '灵兽经验丸', '灵兽使用后获得200点经验', 3, 1, 1, 6, 11, 'icon_soul_exp', 1, 999, 200);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, valid, maxOwnNum, soulExp) VALUES (611003, 'soul exp item', '灵兽经验珠', '灵兽使用后获得1000点经验', 4, 1, 1, 6, 11, 'icon_soul_exp', 1, 999, 1000);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, maxOwnNum, soulExp) VALUES (611006, 'soul exp item', '灵兽经验丹', '灵兽使用后获得50点经验', 2, 1, 6, 11, 'icon_soul_exp', 1, 999, 50);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, maxOwnNum, soulExp) VALUES (611007, 'soul exp item', '灵兽经验丸', '灵兽使用后获得200点经验', 3, 1, 6, 11, 'icon_soul_exp', 1, 999, 200);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, maxOwnNum, soulExp) VALUES (611008, 'soul exp item', '灵兽经验珠', '灵兽使用后获得1000点经验', 4, 1, 6, 11, 'icon_soul_exp', 1, 999, 1000);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -3992,6 +3998,16 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7209, 'boss result: lost
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3094, 'boss result column: rank', '排名', 'Rank');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3095, 'boss result column: level', '等级', 'Level');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3098, 'boss result column: damage', '伤害', 'Damage');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301567, 'soul exp: some exp is wasted', '灵兽已达等级上限，部分经验将被浪费', 'The soul is at its level cap: some exp is wasted');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300601, 'choose an item first', '请先选择物品', 'Choose an item first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6870, 'owned count', '拥有', 'Owned');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9737, 'count at its most', '已达到最大数量', 'That is the most you can use');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301591, 'soul at its rank level cap', '灵兽已达本阶等级上限，请先进阶', 'The soul is at its rank''s level cap: raise its rank first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301593, 'soul at the role level', '灵兽等级不能超过角色等级', 'The soul cannot pass your level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301586, 'soul level up: before', '灵兽升到', 'Your soul reached level ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301587, 'soul level up: after', '级', '');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301581, 'soul exp gained: before', '灵兽获得经验', 'Your soul gained exp ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301583, 'soul exp gained: after', '点', '');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
@@ -4061,6 +4077,9 @@ INSERT INTO CopyScene (id, discribe, senceId, name, limitTime, exitPoint) VALUES
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (131, 'melee', 20, 33, '全民乱武', 30, 10, 0, 3600, '3200,0,5600');
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, soulExp, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 100, 1000, 200, 500, 100);
+INSERT INTO Exp (id, title, soulExp, levelExp) VALUES (2, 'level 2', 200, 200);
+INSERT INTO Exp (id, title, soulExp, levelExp) VALUES (3, 'level 3', 300, 400);
+INSERT INTO Exp (id, title, soulExp, levelExp) VALUES (4, 'level 4', 400, 600);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (10, 'level 10', 3000, 600, 1500, 2000);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp, baseExp, baseGold, weeklyTaskGift, weeklyTaskGiftCount, levelGold, dailyTaskGift, dailyTaskGiftCount) VALUES (20, 'level 20', 5000, 1000, 2500, 6000, 2000, 1000, '605000', '2', 500, '605000', '1');

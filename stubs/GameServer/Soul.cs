@@ -7,8 +7,10 @@
 // GCBroadcastActiveSoul) when its power passes its SoulBase energyActive, energyConsume_Call taken;
 // its rank is raised (CGAskSoulRank) for the next SoulRank's rankItemCost of its rankItemCost item.
 // "@@soulpower N" sets the power, pushed with GCCommonData of type 1, which SoulManager.SoulPower
-// takes (capped there by the fighting soul's SoulBase row). "@@firstsoul" gives the first soul as
+// takes (capped there by the fighting soul's SoulBase row). Exp items (CGSoulUseExpItem) raise a
+// soul's exp and level, told with GCRetSoulData of type 4. "@@firstsoul" gives the first soul as
 // CGAddFirstSoul does, since the soul copy that asks for it is cut off in the client.
+using System;
 using System.Collections.Generic;
 using selnero.message;
 
@@ -27,11 +29,13 @@ namespace GameServer
         const int SoulPowerData = 1;
         // Msg_SoulInfo.Pos of the fighting soul and of one at rest; GCRetSoulData's RetType.
         const int Fighting = 100, Resting = 0;
-        const int AllSouls = 1, SoulAdded = 2, PlacesChanged = 3;
+        const int AllSouls = 1, SoulAdded = 2, PlacesChanged = 3, SoulChanged = 4;
         // GCRetActiveSoul's RetCode: called up, sent back, refused.
         const int CalledUp = 1, SentBack = -1, Refused = 0;
         // The role has its first soul already (Dictionary).
         const int HasFirstSoul = 301501;
+        // No exp item chosen (or too few); the soul at its rank's level cap, at the role's level.
+        const int ChooseAnItem = 300601, AtRankCap = 301591, AtRoleLevel = 301593;
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -77,6 +81,14 @@ namespace GameServer
                     rank.RankSoulData = ranked;
                     session.Send(rank);
                     return true;
+                case CGSoulUseExpItem m when m.SoulIndex >= 0 && m.SoulIndex < role.Souls.Count:
+                    GCSoulUseExpItemRet used = new GCSoulUseExpItemRet();
+                    used.SoulIndex = m.SoulIndex;
+                    used.Ret = UseExpItem(session, role.Souls[m.SoulIndex], m.Item0, m.Item1, m.Total);
+                    session.Send(used);
+                    if (used.Ret == 0)
+                        session.Send(Data(role, SoulChanged, new List<Msg_SoulInfo> { role.Souls[m.SoulIndex] }));
+                    return true;
             }
             return false;
         }
@@ -111,6 +123,45 @@ namespace GameServer
             soul.MagDef = attr.magDef[0];
             role.Souls.Add(soul);
             session.Send(Data(role, SoulAdded, new List<Msg_SoulInfo> { soul }));
+        }
+
+        // Total exp items of the pair (bound first) give their soulExp; the soul levels up by the Exp
+        // rows' soulExp up to its next rank's maxLevel (the role's level past the top rank), its
+        // attributes raised as the client's GetBasicAttr counts them; exp past the cap is lost.
+        int UseExpItem(Session session, Msg_SoulInfo soul, int item, int boundItem, int total)
+        {
+            Role role = session.Role;
+            Item row = Config.GetItem(item);
+            int bound = Math.Min(total, Bag.Count(role, boundItem));
+            if (row == null || row.soulExp <= 0 || total <= 0 || Bag.Count(role, item) + bound < total)
+                return ChooseAnItem;
+            SoulRank next = Config.GetSoulRank(soul.Rank + 1);
+            int cap = Math.Min(role.Level, soul.Rank >= SoulManager.MAX_RANK_NUM || next == null ? role.Level : next.maxLevel);
+            Exp level = Config.GetExp(soul.Level);
+            if (level == null || soul.Level >= cap && soul.Exp + 1 >= level.soulExp)
+                return soul.Level == role.Level ? AtRoleLevel : AtRankCap;
+            if (bound > 0)
+                Server.Area<Bag>().TakeItem(session, boundItem, bound);
+            if (total > bound)
+                Server.Area<Bag>().TakeItem(session, item, total - bound);
+            SoulAttr attr = Config.GetSoulAttr(Config.GetSoulBase(soul.SoulId).attrId);
+            bool physical = AttrUtility.IsPhysicalProfession(role.CareerId);
+            float[] before = new SoulManager().GetBasicAttr(soul.Level, attr, physical);
+            soul.Exp += row.soulExp * total;
+            while ((level = Config.GetExp(soul.Level)) != null && soul.Exp >= level.soulExp && soul.Level < cap)
+            {
+                soul.Exp -= level.soulExp;
+                soul.Level++;
+            }
+            if (level != null && soul.Exp > level.soulExp)
+                soul.Exp = level.soulExp;
+            float[] after = new SoulManager().GetBasicAttr(soul.Level, attr, physical);
+            soul.Attack += (int)after[0] - (int)before[0];
+            soul.Hp += (int)after[1] - (int)before[1];
+            soul.Mp += (int)after[2] - (int)before[2];
+            soul.PhyDef += (int)after[3] - (int)before[3];
+            soul.MagDef += (int)after[4] - (int)before[4];
+            return 0;
         }
 
         // The fighting soul called up when its power passes energyActive, or sent back.

@@ -369,7 +369,7 @@ public class GrowthTests
             Assert.Equal("[0072FF]灵虎[-]", Label(fight + "ModelObj/IntroObj/Name"));
             Assert.Contains("SoulsList/Grid/SoulBtn(Clone)#2/Name: [FF33D1]灵鹿[-]", m_game.Screen());
             Assert.DoesNotContain("SoulBtn(Clone)#3", m_game.Screen());
-            Assert.Equal("800", Label(fight + "AttrObj/AttrObj/AttrHPSoul"));
+            Assert.Equal(Hero.Souls[0].Hp.ToString(), Label(fight + "AttrObj/AttrObj/AttrHPSoul"));
             Assert.Equal(Text(523014) + " [FFFFFF]1 / 1[-]", Label(Soul + "/Info/Fight"));
 
             Click(fight + "RestBtn");
@@ -398,6 +398,56 @@ public class GrowthTests
         }
         finally
         {
+            if (GameObject.Find(Soul) != null)
+                Click(Soul + "/BackBtn");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+        }
+    }
+
+    // Job 30: exp items (ExpBtn): none in the bag, the game's tip; two of 50 exp raise the soul
+    // from level 1 to 2 (Exp 1's soulExp 100), the two taken.
+    [Fact]
+    public void TheSoulTakesExpItems()
+    {
+        string fight = Soul + "/SoulFightPanel/";
+        string items = "/UI Root/Camera/StretchObj/UseSoulExpItemPanel(Clone)/";
+        try
+        {
+            if (Hero.Souls.Count == 0)
+                SoulManager.Instance.AskAddFirstSoul();
+            Assert.True(m_game.RunUntil(() => SoulManager.Instance.SoulCount == 1));
+            lock (m_game.Server.Game)
+            {
+                Hero.Souls[0].Level = 1;
+                Hero.Souls[0].Exp = 0;
+            }
+            SoulManager.Instance.SoulsInfo[0].Level = 1;
+            SoulManager.Instance.SoulsInfo[0].Exp = 0;
+            if (PersonControl.Instance.level < 10)
+                m_game.Gm("levelup 10");
+            OpenFunc("Grid1/SoulBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(fight + "AttrObj/ExpObj/ExpBtn") != null));
+            Click(fight + "AttrObj/ExpObj/ExpBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(items + "BtnOk") != null));
+            Click(items + "BtnOk");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300601))));
+
+            m_game.Gm("giveitem 611001 2");
+            Assert.True(m_game.RunUntil(() => ItemHelper.GetItemCount(611001, true) == 2));
+            Click(items + "Selections/0");
+            Click(items + "BtnAdd");
+            Click(items + "BtnOk");
+            Assert.True(m_game.RunUntil(() => SoulManager.Instance.SoulsInfo[0].Level == 2));
+            Assert.True(GameFixture.Shows(Text(301586) + "2" + Text(301587)));
+            Assert.Equal(0, Hero.Souls[0].Exp);
+            Assert.Equal(0, Bag.Count(Hero, 611001));
+            Assert.Equal("0.00%", Label(fight + "AttrObj/ExpObj/ExpBar/Number"));
+        }
+        finally
+        {
+            if (GameObject.Find(items + "BtnNo") != null)
+                Click(items + "BtnNo");
             if (GameObject.Find(Soul) != null)
                 Click(Soul + "/BackBtn");
             if (GameObject.Find(Func + "/PutAwayBtn") != null)
