@@ -3774,6 +3774,8 @@ INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatP
 INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (92001, '扑击', '瑞兽技能', '瑞兽扑向敌人，造成一倍伤害', 'skill_90101', 10000, 0, 1, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (92011, '怒吼', '瑞兽技能', '瑞兽怒吼，震慑周围的敌人', 'skill_90201', 20000, 0, 1, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (92101, '守护', '瑞兽技能', '帮众在领地中受到的伤害减少一成', 'skill_90101', 0, 0, 1, '1,1');
+INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, level, skillLevel, aftSkill, costItem, itemCount) VALUES (93001, '虎啸', '灵兽技能', '灵虎咆哮，造成一倍伤害', 'skill_90201', 10000, 1, '1,2', 93002, 602001, 1);
+INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, level, skillLevel, aftSkill, costItem, itemCount) VALUES (93002, '虎啸', '灵兽技能', '灵虎咆哮，造成两倍伤害', 'skill_90201', 10000, 2, '2,2', 0, 602001, 1);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('init_fabao_skills', 'fabao: the first skill of each slot (FabaoSkill)', 'fabao', 0, '1001,1101');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_truck', 'gang truck: start x, z and end x, z in the home (cm), seconds, the gang funds it brings', 'gang', 0, '2600,3000,4000,3000,10,3000');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('manor_contend_bid', 'manor contest bid: the least first bid on a manor (constant2), the least raise over its first side (constant7)', 'gang', 0, 500, '100');
@@ -4008,6 +4010,25 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301586, 'soul level up: 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301587, 'soul level up: after', '级', '');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301581, 'soul exp gained: before', '灵兽获得经验', 'Your soul gained exp ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301583, 'soul exp gained: after', '点', '');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523017, 'soul skill: this level', '当前效果', 'Now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523018, 'soul skill: next level (level needed)', '灵兽{0}级可升级：{1}', 'At soul level {0}: {1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523019, 'soul talent: next (level needed)', '灵兽{0}级可激活：{1}', 'At soul level {0}: {1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523020, 'soul skill: not learnt', '未学会', 'Not learnt');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523021, 'soul skill: none in this slot', '该位置没有技能', 'No skill here');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523022, 'soul skill: no next level', '没有下一级技能', 'No next level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301524, 'soul skill: soul level too low', '灵兽等级不足', 'Your soul''s level is too low');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301525, 'soul skill: at its top level', '技能已达最高级', 'The skill is at its top level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301526, 'soul skill: raised', '灵兽技能升级成功', 'The soul skill is raised');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301527, 'soul skill: too few items', '升级技能所需物品不足', 'Too few items to raise the skill');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301588, 'soul talent: too few items', '激活天赋所需物品不足', 'Too few items for the talent');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301595, 'soul talent: activated', '灵兽天赋激活成功', 'The soul talent is active');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4054, 'soul: request failed', '操作失败', 'That failed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9013, 'raise: ordinary colour', '[FFFFFF]', '[FFFFFF]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9016, 'raise: critical 1 colour', '[00FF00]', '[00FF00]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9017, 'raise: critical 2 colour', '[0072FF]', '[0072FF]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9018, 'raise: critical 3 colour', '[FF33D1]', '[FF33D1]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301530, 'soul defence place opened', '守护位开启成功', 'The defence place is open');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4053, 'needs role level', '需要角色等级{0}', 'Needs role level {0}');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
@@ -4429,11 +4450,11 @@ INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, ex
 INSERT INTO DropWorldBoss (id, title, resultUIPerson) VALUES (1, 'bandit chief of the wilds', '602001,605000');
 INSERT INTO SpecialEventInDetail (id, title, sort, type, describe, aimDesc, timeStart, timeEnd, conditionType1, condition1, rewardId1, rewardICount1, rewardId2, rewardICount2) VALUES (1, '冲级有礼', 1, 1, '等级达到2级', '等级达到要求即可领取奖励，每档一次', '2026-01-01 00:00:00', '2036-12-31 23:59:59', 2, 2, '602001', '3', '100003', '20');
 INSERT INTO SpecialEventInDetail (id, title, sort, type, describe, aimDesc, timeStart, timeEnd, conditionType1, condition1, rewardId1, rewardICount1, rewardId2, rewardICount2) VALUES (2, '冲级有礼', 2, 1, '等级达到200级', '等级达到要求即可领取奖励，每档一次', '2026-01-01 00:00:00', '2036-12-31 23:59:59', 2, 200, '605000', '1', '100003', '50');
-INSERT INTO SoulBase (id, name, quarlity, attrId, skill_01, skill_02, skill_03, skill_04, skill_05, skill_06, energyMax, energyActive, energyConsume_Call, energyConsume_Per, energyRecover_Per, moveSpeed, modelScale, portrait, obtainHint, displayPos, rankItemCost, summonItemCost, UIScale) VALUES (1, '灵虎', 2, 1, '0,0', '0,0', '0,0', '0,0', '0,0', '0,0', 100, 50, 20, 1, 1, 5, 1, 'soul_tiger', '通关灵兽副本获得', 1, 604001, '0,0', 1);
+INSERT INTO SoulBase (id, name, quarlity, attrId, skill_01, skill_02, skill_03, skill_04, skill_05, skill_06, energyMax, energyActive, energyConsume_Call, energyConsume_Per, energyRecover_Per, moveSpeed, modelScale, portrait, obtainHint, displayPos, rankItemCost, summonItemCost, UIScale) VALUES (1, '灵虎', 2, 1, '93001,0', '0,0', '0,0', '0,0', '0,0', '0,0', 100, 50, 20, 1, 1, 5, 1, 'soul_tiger', '通关灵兽副本获得', 1, 604001, '0,0', 1);
 INSERT INTO SoulBase (id, name, quarlity, attrId, skill_01, skill_02, skill_03, skill_04, skill_05, skill_06, energyMax, energyActive, energyConsume_Call, energyConsume_Per, energyRecover_Per, moveSpeed, modelScale, portrait, obtainHint, displayPos, rankItemCost, summonItemCost, UIScale) VALUES (2, '灵鹿', 3, 1, '0,0', '0,0', '0,0', '0,0', '0,0', '0,0', 120, 60, 20, 1, 1, 5, 1, 'soul_deer', '集齐灵鹿召唤符召唤', 1, 604001, '604002,10', 1);
 INSERT INTO SoulAttr (id, title, phyAttack, phyAttackStep, magAttack, magAttackStep, hp, hpStep, mp, mpStep, phyDef, phyDefStep, magDef, magDefStep, raiseId) VALUES (1, 'soul attributes', '60,600', '10,100,100,100,100', '55,550', '10,100,100,100,100', '800,8000', '100,100,100,100,100', '300,3000', '30,100,100,100,100', '40,400', '5,100,100,100,100', '35,350', '5,100,100,100,100', '0,0,0,0');
-INSERT INTO SoulRank (id, title, rank, maxLevel, rankItemCost, raiseItemCost) VALUES (1, 'rank 1', 1, 20, 5, '604001,1');
-INSERT INTO SoulRank (id, title, rank, maxLevel, rankItemCost, raiseItemCost) VALUES (2, 'rank 2', 2, 40, 10, '604001,2');
+INSERT INTO SoulRank (id, title, rank, maxLevel, rate, rankItemCost, raiseItemCost, advanceRate) VALUES (1, 'rank 1', 1, 20, 1, 5, '604001,1', 5);
+INSERT INTO SoulRank (id, title, rank, maxLevel, rate, rankItemCost, raiseItemCost, advanceRate) VALUES (2, 'rank 2', 2, 40, 1.2, 10, '604001,2', 5);
 INSERT INTO StrFilter (id, title, description, type) VALUES (1, '外挂', 'cheat tools: banned anywhere in a line or a name', 1);
 INSERT INTO StrFilter (id, title, description, type) VALUES (2, 'GameMaster', 'the staff title: banned as a whole line or name', 2);
 -- The gang beasts (issue 27): each kind's rows by level (nextLevelId the next, levelExp to reach it),

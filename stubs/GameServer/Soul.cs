@@ -8,7 +8,9 @@
 // its rank is raised (CGAskSoulRank) for the next SoulRank's rankItemCost of its rankItemCost item.
 // "@@soulpower N" sets the power, pushed with GCCommonData of type 1, which SoulManager.SoulPower
 // takes (capped there by the fighting soul's SoulBase row). Exp items (CGSoulUseExpItem) raise a
-// soul's exp and level, told with GCRetSoulData of type 4. "@@firstsoul" gives the first soul as
+// soul's exp and level, told with GCRetSoulData of type 4; a skill is raised to its SkillBase
+// aftSkill (CGSoulUpgradeSkill) at that row's level, for its costItem; its attributes raised
+// (CGSoulUpgradeAttr) and the raise accepted or dropped (CGAskSoulCheckUpgradeAttr). "@@firstsoul" gives the first soul as
 // CGAddFirstSoul does, since the soul copy that asks for it is cut off in the client.
 using System;
 using System.Collections.Generic;
@@ -21,6 +23,9 @@ namespace GameServer
         public int SoulPower;
         public List<Msg_SoulInfo> Souls = new List<Msg_SoulInfo>();
         public bool SoulActive;
+        // A raise of a soul's attributes not yet accepted: the soul's index and the five gains.
+        public int SoulRaised = -1;
+        public int[] SoulRaise;
     }
 
     public class Soul : Area
@@ -80,6 +85,56 @@ namespace GameServer
                     rank.SoulIndex = m.SoulIndex;
                     rank.RankSoulData = ranked;
                     session.Send(rank);
+                    return true;
+                case CGSoulUpgradeSkill m when m.SoulIndex >= 0 && m.SoulIndex < role.Souls.Count
+                    && m.SkillIndex >= 0 && m.SkillIndex < role.Souls[m.SoulIndex].skillListCount:
+                    // Refused (no next level, the soul's level, too few items) without a reply, as
+                    // the panel checks the same first.
+                    Msg_SoulInfo learner = role.Souls[m.SoulIndex];
+                    SkillBase skill = Config.GetSkillBase(learner.GetSkillList(m.SkillIndex));
+                    SkillBase after = skill != null ? Config.GetSkillBase(skill.aftSkill) : null;
+                    if (after == null || learner.Level < after.level
+                        || !Server.Area<Bag>().TakeItem(session, skill.costItem, skill.itemCount))
+                        return true;
+                    role.Souls[m.SoulIndex] = WithSkill(learner, m.SkillIndex, after.id);
+                    GCRetSoulUpgradeSkill raised = new GCRetSoulUpgradeSkill();
+                    raised.SoulIndex = m.SoulIndex;
+                    raised.SkillIndex = m.SkillIndex;
+                    raised.SkillId = after.id;
+                    session.Send(raised);
+                    return true;
+                case CGSoulUpgradeAttr m when m.SoulIndex >= 0 && m.SoulIndex < role.Souls.Count:
+                    // Refused (too few items) without a reply, as the panel checks the same first.
+                    int[] gains = Raise(session, role.Souls[m.SoulIndex], m.Advance != 0);
+                    if (gains == null)
+                        return true;
+                    role.SoulRaised = m.SoulIndex;
+                    role.SoulRaise = gains;
+                    GCRetSoulUpgradeAttr rolled = new GCRetSoulUpgradeAttr();
+                    rolled.SoulIndex = m.SoulIndex;
+                    foreach (int gain in gains)
+                    {
+                        rolled.AddAttrValue(gain);
+                        rolled.AddCiritiveType((int)SoulManager.CrticalType.ORDINARY);
+                    }
+                    session.Send(rolled);
+                    return true;
+                case CGAskSoulCheckUpgradeAttr m when role.SoulRaised >= 0:
+                    Msg_SoulInfo raisedSoul = role.Souls[role.SoulRaised];
+                    if (m.Accept == 1)
+                    {
+                        raisedSoul.Attack += role.SoulRaise[0];
+                        raisedSoul.Hp += role.SoulRaise[1];
+                        raisedSoul.Mp += role.SoulRaise[2];
+                        raisedSoul.PhyDef += role.SoulRaise[3];
+                        raisedSoul.MagDef += role.SoulRaise[4];
+                    }
+                    GCRetSoulCheckUpgradeAttr confirmed = new GCRetSoulCheckUpgradeAttr();
+                    confirmed.SoulIndex = role.SoulRaised;
+                    foreach (int value in new[] { raisedSoul.Attack, raisedSoul.Hp, raisedSoul.Mp, raisedSoul.PhyDef, raisedSoul.MagDef })
+                        confirmed.AddAttrValue(value);
+                    role.SoulRaised = -1;
+                    session.Send(confirmed);
                     return true;
                 case CGSoulUseExpItem m when m.SoulIndex >= 0 && m.SoulIndex < role.Souls.Count:
                     GCSoulUseExpItemRet used = new GCSoulUseExpItemRet();
@@ -162,6 +217,48 @@ namespace GameServer
             soul.PhyDef += (int)after[3] - (int)before[3];
             soul.MagDef += (int)after[4] - (int)before[4];
             return 0;
+        }
+
+        // One raise (advanceRate raises at once when advanced) for the next SoulRank's raiseItemCost:
+        // each attribute by its SoulAttr step, up to the panel's bar top
+        // ((max + (level - 1) * step) * the rank's rate).
+        int[] Raise(Session session, Msg_SoulInfo soul, bool advanced)
+        {
+            SoulRank rank = Config.GetSoulRank(soul.Rank + 1);
+            int times = advanced ? rank.advanceRate : 1;
+            if (!Server.Area<Bag>().TakeItem(session, rank.raiseItemCost[0], rank.raiseItemCost[1] * times))
+                return null;
+            SoulAttr attr = Config.GetSoulAttr(Config.GetSoulBase(soul.SoulId).attrId);
+            bool physical = AttrUtility.IsPhysicalProfession(session.Role.CareerId);
+            int[][] tops = { physical ? attr.phyAttack : attr.magAttack, attr.hp, attr.mp, attr.phyDef, attr.magDef };
+            int[][] steps = { physical ? attr.phyAttackStep : attr.magAttackStep, attr.hpStep, attr.mpStep, attr.phyDefStep, attr.magDefStep };
+            int[] values = { soul.Attack, soul.Hp, soul.Mp, soul.PhyDef, soul.MagDef };
+            int[] gains = new int[5];
+            for (int i = 0; i < 5; i++)
+            {
+                int top = (int)((tops[i][1] + (soul.Level - 1) * steps[i][0]) * rank.rate);
+                gains[i] = Math.Max(0, Math.Min(steps[i][0] * times, top - values[i]));
+            }
+            return gains;
+        }
+
+        // The soul with one skill changed (Msg_SoulInfo's list only grows).
+        public static Msg_SoulInfo WithSkill(Msg_SoulInfo soul, int index, int skillId)
+        {
+            Msg_SoulInfo copy = new Msg_SoulInfo();
+            copy.SoulId = soul.SoulId;
+            copy.Level = soul.Level;
+            copy.Rank = soul.Rank;
+            copy.Exp = soul.Exp;
+            copy.Pos = soul.Pos;
+            for (int i = 0; i < soul.skillListCount; i++)
+                copy.AddSkillList(i == index ? skillId : soul.GetSkillList(i));
+            copy.Attack = soul.Attack;
+            copy.Hp = soul.Hp;
+            copy.Mp = soul.Mp;
+            copy.PhyDef = soul.PhyDef;
+            copy.MagDef = soul.MagDef;
+            return copy;
         }
 
         // The fighting soul called up when its power passes energyActive, or sent back.

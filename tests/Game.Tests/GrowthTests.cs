@@ -455,6 +455,104 @@ public class GrowthTests
         }
     }
 
+    // Job 30: the skill tab: 虎啸's next level needs soul level 2: at level 1 the game's tip,
+    // nothing taken; at level 2 a refining stone raises it to 93002 (Lv.2).
+    [Fact]
+    public void TheSoulsSkillIsRaised()
+    {
+        string skills = Soul + "/SoulSkillPanel/";
+        int level = PersonControl.Instance.level;
+        try
+        {
+            if (Hero.Souls.Count == 0)
+                SoulManager.Instance.AskAddFirstSoul();
+            Assert.True(m_game.RunUntil(() => SoulManager.Instance.SoulCount == 1));
+            m_game.Gm("giveitem " + RefineStone + " 1");
+            Assert.True(m_game.RunUntil(() => ItemHelper.GetItemCount(RefineStone) > 0));
+            int stones = ItemHelper.GetItemCount(RefineStone);
+            lock (m_game.Server.Game)
+            {
+                Hero.Souls[0] = GameServer.Soul.WithSkill(Hero.Souls[0], 0, 93001);
+                Hero.Souls[0].Level = 1;
+            }
+            SoulManager.Instance.SoulsInfo[0].SkillList[0] = 93001;
+            SoulManager.Instance.SoulsInfo[0].Level = 1;
+            if (level < 10)
+                m_game.Gm("levelup 10");
+            OpenFunc("Grid1/SoulBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Soul + "/Options/SkillToggle") != null));
+            Click(Soul + "/Options/SkillToggle");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(skills + "RaiseObj/Can/RaiseBtn") != null));
+            Assert.Equal("虎啸", Label(skills + "SkillObj/1/SkillName"));
+            Assert.Equal("Lv.1", Label(skills + "SkillObj/1/SkillLevel"));
+            Click(skills + "RaiseObj/Can/RaiseBtn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(301524))));
+            Assert.Equal(stones, ItemHelper.GetItemCount(RefineStone));
+
+            lock (m_game.Server.Game)
+                Hero.Souls[0].Level = 2;
+            SoulManager.Instance.SoulsInfo[0].Level = 2;
+            Click(skills + "RaiseObj/Can/RaiseBtn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(301526))));
+            Assert.Equal(93002, Hero.Souls[0].GetSkillList(0));
+            Assert.Equal("Lv.2", Label(skills + "SkillObj/1/SkillLevel"));
+            Assert.True(m_game.RunUntil(() => ItemHelper.GetItemCount(RefineStone) == stones - 1));
+        }
+        finally
+        {
+            if (GameObject.Find(Soul) != null)
+                Click(Soul + "/BackBtn");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+        }
+    }
+
+    // Job 30: the attributes tab: a raise without rank stones, the game's tip; with them, each
+    // attribute rises by its SoulAttr step (HP 100), shown and then accepted.
+    [Fact]
+    public void TheSoulsAttributesAreRaised()
+    {
+        string attrs = Soul + "/SoulAttrPanel/";
+        Session session = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId);
+        try
+        {
+            if (Hero.Souls.Count == 0)
+                SoulManager.Instance.AskAddFirstSoul();
+            Assert.True(m_game.RunUntil(() => SoulManager.Instance.SoulCount == 1));
+            lock (m_game.Server.Game)
+                m_game.Server.Game.Area<Bag>().TakeItem(session, 604001, Bag.Count(Hero, 604001));
+            Assert.True(m_game.RunUntil(() => ItemHelper.GetItemCount(604001, true) == 0));
+            int hp = Hero.Souls[0].Hp;
+            OpenFunc("Grid1/SoulBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Soul + "/Options/AttrToggle") != null));
+            Click(Soul + "/Options/AttrToggle");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(attrs + "RaiseObj/RaiseBtn") != null));
+            // The bar's top: (SoulAttr's hp top + the level's steps) at the next SoulRank's rate.
+            SoulAttr attr = Config.GetSoulAttr(1);
+            float rate = Config.GetSoulRank(Hero.Souls[0].Rank + 1).rate;
+            Assert.EndsWith(" / " + (int)((attr.hp[1] + (Hero.Souls[0].Level - 1) * attr.hpStep[0]) * rate), Label(attrs + "AttrObj/AttrHP/Value"));
+            Click(attrs + "RaiseObj/RaiseBtn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(8013))));
+
+            int cost = Config.GetSoulRank(Hero.Souls[0].Rank + 1).raiseItemCost[1];
+            m_game.Gm("giveitem 604001 " + cost);
+            Assert.True(m_game.RunUntil(() => ItemHelper.GetItemCount(604001, true) == cost));
+            Click(attrs + "RaiseObj/RaiseBtn");
+            Assert.True(m_game.RunUntil(() => Label(attrs + "AttrObj/AttrHPResult/Value") == "[FFFFFF]+100[-]"));
+            Click(attrs + "RaiseObj/AcceptBtn");
+            Assert.True(m_game.RunUntil(() => SoulManager.Instance.SoulsInfo[0].Hp == hp + 100));
+            Assert.Equal(hp + 100, Hero.Souls[0].Hp);
+            Assert.Equal(0, Bag.Count(Hero, 604001));
+        }
+        finally
+        {
+            if (GameObject.Find(Soul) != null)
+                Click(Soul + "/BackBtn");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+        }
+    }
+
     // Job 30 (the server's rules, by a second player): the first soul once only; calling it up
     // needs more power than its energyActive, which energyConsume_Call then takes; it is sent
     // back, and sent to rest.
