@@ -4029,6 +4029,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9017, 'raise: critical 2
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9018, 'raise: critical 3 colour', '[FF33D1]', '[FF33D1]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301530, 'soul defence place opened', '守护位开启成功', 'The defence place is open');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4053, 'needs role level', '需要角色等级{0}', 'Needs role level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523000, 'soul defence place: opens at', '{0}级开启', 'Opens at level {0}');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
@@ -4455,6 +4456,11 @@ INSERT INTO SoulBase (id, name, quarlity, attrId, skill_01, skill_02, skill_03, 
 INSERT INTO SoulAttr (id, title, phyAttack, phyAttackStep, magAttack, magAttackStep, hp, hpStep, mp, mpStep, phyDef, phyDefStep, magDef, magDefStep, raiseId) VALUES (1, 'soul attributes', '60,600', '10,100,100,100,100', '55,550', '10,100,100,100,100', '800,8000', '100,100,100,100,100', '300,3000', '30,100,100,100,100', '40,400', '5,100,100,100,100', '35,350', '5,100,100,100,100', '0,0,0,0');
 INSERT INTO SoulRank (id, title, rank, maxLevel, rate, rankItemCost, raiseItemCost, advanceRate) VALUES (1, 'rank 1', 1, 20, 1, 5, '604001,1', 5);
 INSERT INTO SoulRank (id, title, rank, maxLevel, rate, rankItemCost, raiseItemCost, advanceRate) VALUES (2, 'rank 2', 2, 40, 1.2, 10, '604001,2', 5);
+INSERT INTO SoulDefence (id, title, type, name, desc, level, nextid, limited, attr1, attr2, itemCost) VALUES (101, 'defence place 1 closed', 1, '青龙位', '守护灵兽的物防加成', 0, 102, 30, '0,0', '0,0', '0,0');
+INSERT INTO SoulDefence (id, title, type, name, desc, level, nextid, limited, attr1, attr2, itemCost) VALUES (102, 'defence place 1 level 1', 1, '青龙位', '守护灵兽的物防加成', 1, 103, 30, '9,100', '0,0', '604001,1');
+INSERT INTO SoulDefence (id, title, type, name, desc, level, nextid, limited, attr1, attr2, itemCost) VALUES (103, 'defence place 1 level 2', 1, '青龙位', '守护灵兽的物防加成', 2, 0, 30, '9,200', '0,0', '0,0');
+INSERT INTO SoulDefence (id, title, type, name, desc, level, nextid, limited, attr1, attr2, itemCost) VALUES (201, 'defence place 2 closed', 2, '白虎位', '守护灵兽的法防加成', 0, 202, 40, '0,0', '0,0', '0,0');
+INSERT INTO SoulDefence (id, title, type, name, desc, level, nextid, limited, attr1, attr2, itemCost) VALUES (202, 'defence place 2 level 1', 2, '白虎位', '守护灵兽的法防加成', 1, 0, 40, '10,100', '0,0', '0,0');
 INSERT INTO StrFilter (id, title, description, type) VALUES (1, '外挂', 'cheat tools: banned anywhere in a line or a name', 1);
 INSERT INTO StrFilter (id, title, description, type) VALUES (2, 'GameMaster', 'the staff title: banned as a whole line or name', 2);
 -- The gang beasts (issue 27): each kind's rows by level (nextLevelId the next, levelExp to reach it),

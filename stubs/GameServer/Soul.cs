@@ -10,7 +10,10 @@
 // takes (capped there by the fighting soul's SoulBase row). Exp items (CGSoulUseExpItem) raise a
 // soul's exp and level, told with GCRetSoulData of type 4; a skill is raised to its SkillBase
 // aftSkill (CGSoulUpgradeSkill) at that row's level, for its costItem; its attributes raised
-// (CGSoulUpgradeAttr) and the raise accepted or dropped (CGAskSoulCheckUpgradeAttr). "@@firstsoul" gives the first soul as
+// (CGSoulUpgradeAttr) and the raise accepted or dropped (CGAskSoulCheckUpgradeAttr); a defence
+// place opens when the role reaches its level-0 SoulDefence row's limited level (pushed with
+// GCRetSoulDefencePos), is raised (CGAskActiveDefencePos) for its row's itemCost, and a soul is
+// sent to an open place (CGAskChangeSoulPos). "@@firstsoul" gives the first soul as
 // CGAddFirstSoul does, since the soul copy that asks for it is cut off in the client.
 using System;
 using System.Collections.Generic;
@@ -25,6 +28,8 @@ namespace GameServer
         public bool SoulActive;
         // A raise of a soul's attributes not yet accepted: the soul's index and the five gains.
         public int SoulRaised = -1;
+        // The levels of the 32 defence places (0 closed, 1 open).
+        public int[] DefencePos = new int[32];
         public int[] SoulRaise;
     }
 
@@ -56,18 +61,31 @@ namespace GameServer
                     AddFirst(session);
                     return true;
                 case CGAskChangeSoulPos m when m.SrcSoulIndex >= 0 && m.SrcSoulIndex < role.Souls.Count && !role.SoulActive:
+                    // To fight, or to an open defence place (1-32), taking the place of the soul
+                    // there; anything else to rest.
                     Msg_SoulInfo soul = role.Souls[m.SrcSoulIndex];
                     List<Msg_SoulInfo> changed = new List<Msg_SoulInfo>();
-                    if (m.DesPos == Fighting)
+                    int pos = m.DesPos == Fighting || m.DesPos > 0 && m.DesPos <= 32 && role.DefencePos[m.DesPos - 1] > 0 ? m.DesPos : Resting;
+                    if (pos != Resting)
                         foreach (Msg_SoulInfo other in role.Souls)
-                            if (other.Pos == Fighting)
+                            if (other.Pos == pos)
                             {
                                 other.Pos = Resting;
                                 changed.Add(other);
                             }
-                    soul.Pos = m.DesPos == Fighting ? Fighting : Resting;
+                    soul.Pos = pos;
                     changed.Add(soul);
                     session.Send(Data(role, PlacesChanged, changed));
+                    return true;
+                case CGAskActiveDefencePos m when m.Pos > 0 && m.Pos <= 32:
+                    // Refused (closed, no next level, the role's level, too few items) without a
+                    // reply, as the panel checks the same first.
+                    SoulDefence place = Defence(m.Pos, role.DefencePos[m.Pos - 1]);
+                    if (place == null || place.level == 0 || place.nextid <= 0 || role.Level < place.limited
+                        || !Server.Area<Bag>().TakeItem(session, place.itemCost[0], place.itemCost[1]))
+                        return true;
+                    role.DefencePos[m.Pos - 1]++;
+                    SendDefence(session);
                     return true;
                 case CGAskActiveSoul m:
                     Activate(session);
@@ -242,6 +260,42 @@ namespace GameServer
             return gains;
         }
 
+        // A defence place opens (level 1) once the role reaches its level-0 row's limited level.
+        public override void Tick(Session session)
+        {
+            Role role = session.Role;
+            bool opened = false;
+            for (int pos = 1; pos <= 32; pos++)
+            {
+                SoulDefence closed = role.DefencePos[pos - 1] == 0 ? Defence(pos, 0) : null;
+                if (closed != null && role.Level >= closed.limited)
+                {
+                    role.DefencePos[pos - 1] = 1;
+                    opened = true;
+                }
+            }
+            if (opened)
+                SendDefence(session);
+        }
+
+        static void SendDefence(Session session)
+        {
+            GCRetSoulDefencePos places = new GCRetSoulDefencePos();
+            foreach (int level in session.Role.DefencePos)
+                places.AddActivePos(level);
+            session.Send(places);
+        }
+
+        // The SoulDefence row of a defence place (its type) at a level: the level-0 row's id plus
+        // the level, as SoulManager.GetDefenceTblByLevel reads it.
+        static SoulDefence Defence(int pos, int level)
+        {
+            foreach (SoulDefence row in SoulDefence.m_dicValues.Values)
+                if (row.type == pos && row.level == 0)
+                    return Config.GetSoulDefence(row.id + level);
+            return null;
+        }
+
         // The soul with one skill changed (Msg_SoulInfo's list only grows).
         public static Msg_SoulInfo WithSkill(Msg_SoulInfo soul, int index, int skillId)
         {
@@ -301,8 +355,8 @@ namespace GameServer
             foreach (Msg_SoulInfo soul in souls)
                 data.AddSouls(soul);
             if (type == AllSouls)
-                for (int i = 0; i < 32; i++)
-                    data.AddDefencePos(0);
+                foreach (int level in role.DefencePos)
+                    data.AddDefencePos(level);
             return data;
         }
 

@@ -553,9 +553,61 @@ public class GrowthTests
         }
     }
 
+    // Job 30: the defence tab: the first place opens at level 30 (SoulDefence 101's limited), the
+    // second shows the level it opens at; the open place raised without its rank stone, the
+    // game's tip; with it, to its top level.
+    [Fact]
+    public void TheSoulsDefencePlaceOpensAndIsRaised()
+    {
+        string place = Soul + "/SoulDefencePanel/DefenceObj/Pos_1/";
+        Session session = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId);
+        try
+        {
+            if (Hero.Souls.Count == 0)
+                SoulManager.Instance.AskAddFirstSoul();
+            Assert.True(m_game.RunUntil(() => SoulManager.Instance.SoulCount == 1));
+            if (PersonControl.Instance.level < 30)
+                m_game.Gm("levelup 30");
+            Assert.True(m_game.RunUntil(() => SoulManager.Instance.DefencePosLevel[0] > 0));
+            lock (m_game.Server.Game)
+            {
+                Hero.DefencePos[0] = 1;
+                m_game.Server.Game.Area<Bag>().TakeItem(session, 604001, Bag.Count(Hero, 604001));
+            }
+            SoulManager.Instance.DefencePosLevel[0] = 1;
+            Assert.True(m_game.RunUntil(() => ItemHelper.GetItemCount(604001, true) == 0));
+            OpenFunc("Grid1/SoulBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Soul + "/Options/DefenceToggle") != null));
+            Click(Soul + "/Options/DefenceToggle");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(place + "RaiseBtn") != null));
+            Assert.Equal("青龙位", Label(place + "Name"));
+            if (Hero.DefencePos[1] == 0)
+                Assert.Equal(Text(523000, 40), Label(Soul + "/SoulDefencePanel/DefenceObj/Pos_2/ActiveLabel"));
+            Assert.StartsWith(Text(523015) + " [FF0000]0 / ", Label(Soul + "/Info/Defense"));
+            Click(place + "RaiseBtn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(4052))));
+            Assert.Equal(1, Hero.DefencePos[0]);
+
+            m_game.Gm("giveitem 604001 1");
+            Assert.True(m_game.RunUntil(() => ItemHelper.GetItemCount(604001, true) == 1));
+            Click(place + "RaiseBtn");
+            Assert.True(m_game.RunUntil(() => SoulManager.Instance.DefencePosLevel[0] == 2));
+            Assert.Equal(2, Hero.DefencePos[0]);
+            Assert.True(m_game.RunUntil(() => Label(place + "RaiseBtn/Label") == Text(6801)));
+            Assert.Equal(0, Bag.Count(Hero, 604001));
+        }
+        finally
+        {
+            if (GameObject.Find(Soul) != null)
+                Click(Soul + "/BackBtn");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+        }
+    }
+
     // Job 30 (the server's rules, by a second player): the first soul once only; calling it up
     // needs more power than its energyActive, which energyConsume_Call then takes; it is sent
-    // back, and sent to rest.
+    // back, and sent to rest, and to a defence place once that is open.
     [Fact]
     public void TheFirstSoulComesOnceAndIsCalledUpWithPower()
     {
@@ -588,6 +640,15 @@ public class GrowthTests
             selnero.message.GCRetSoulData changed = other.Receive<selnero.message.GCRetSoulData>();
             Assert.Equal(3, changed.RetType);
             Assert.Equal(0, changed.soulsList[0].Pos);
+
+            // To a closed defence place: to rest; to an open one: there.
+            rest.DesPos = 1;
+            other.Send(rest);
+            Assert.Equal(0, other.Receive<selnero.message.GCRetSoulData>().soulsList[0].Pos);
+            lock (m_game.Server.Game)
+                m_game.Server.Game.SessionOf(other.PlayerId).Role.DefencePos[0] = 1;
+            other.Send(rest);
+            Assert.Equal(1, other.Receive<selnero.message.GCRetSoulData>().soulsList[0].Pos);
         }
     }
 
