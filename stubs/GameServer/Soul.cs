@@ -200,7 +200,8 @@ namespace GameServer
 
         // Total exp items of the pair (bound first) give their soulExp; the soul levels up by the Exp
         // rows' soulExp up to its next rank's maxLevel (the role's level past the top rank), its
-        // attributes raised as the client's GetBasicAttr counts them; exp past the cap is lost.
+        // attributes raised as the client's GetBasicAttr counts them (no further than an Exp row with
+        // a soulExp); exp past the cap is lost.
         int UseExpItem(Session session, Msg_SoulInfo soul, int item, int boundItem, int total)
         {
             Role role = session.Role;
@@ -221,7 +222,7 @@ namespace GameServer
             bool physical = AttrUtility.IsPhysicalProfession(role.CareerId);
             float[] before = new SoulManager().GetBasicAttr(soul.Level, attr, physical);
             soul.Exp += row.soulExp * total;
-            while ((level = Config.GetExp(soul.Level)) != null && soul.Exp >= level.soulExp && soul.Level < cap)
+            while ((level = Config.GetExp(soul.Level)) != null && level.soulExp > 0 && soul.Exp >= level.soulExp && soul.Level < cap)
             {
                 soul.Exp -= level.soulExp;
                 soul.Level++;
