@@ -212,6 +212,11 @@ namespace UnityEngine
             int clone = assetName.IndexOf("(Clone)", StringComparison.Ordinal);
             if (clone >= 0) assetName = assetName.Substring(0, clone);
             assetName = assetName.Trim();
+            // An activity's page (CopyInfoBase) is its own asset, which the hall loads under itself:
+            // no other asset carries it (the hall asks its children for the page that is open).
+            for (Type t = type.BaseType; t != null; t = t.BaseType)
+                if (t.Name == "CopyInfoBase" && !string.Equals(assetName, type.Name, StringComparison.OrdinalIgnoreCase))
+                    return null;
             Type named = type.IsAbstract || Extended.Value.Contains(type) ? EngineRuntime.FindType(assetName, type) : null;
             if (named != null && !named.IsAbstract)
                 concrete = named;
@@ -458,7 +463,10 @@ namespace UnityEngine
             CollectInChildren(typeof(T), false, found, true);
             if (found.Count == 0)
             {
-                Component c = PlaceholderComponent(typeof(T));
+                // Missing art that held the script on an object below this one has it there (ArtCells.Scripts).
+                string path = m_Placeholder ? m_Transform.ArtPath() : null;
+                string below = path != null ? ArtCells.Holder(path, typeof(T).Name) : null;
+                Component c = below != null ? m_Transform.Find(below).gameObject.GetComponent(typeof(T)) : PlaceholderComponent(typeof(T));
                 if (c != null) found.Add(c);
             }
             return found.Count > 0 && found[0] is T ? (T)(object)found[0] : default(T);

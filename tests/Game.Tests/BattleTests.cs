@@ -161,19 +161,19 @@ public class BattleTests
         Assert.True(m_game.RunUntil(() => HeroSkillManager.Instance.GetSkillIdByBtn(2) == 10601));
         Assert.Contains("sprite 5_EquipedSkill/2_SkillSlot/1_Icon: skill_10601", m_game.Screen());
         CloseSkillPanel();
-        Assert.Contains("sprite SkillBtn2/Icon: skill_10601", m_game.Screen());
+        Assert.Contains("sprite SkillModule/SkillBtns/SkillBtn2/Icon: skill_10601", m_game.Screen());
     }
 
     // Job 10: the wild's monsters stand where MonsterBase puts them; the hero touches the wolf (it
     // walks there and strikes) and casts the skill of MainPanel's second button; the wolf's hp
-    // falls with each hit, it dies and gives its exp, and the drops it leaves are picked up. In the
+    // falls with each hit, it dies and gives its exp (the exp bar shows it), and the drops it leaves are picked up. In the
     // city the skill buttons are refused with the game's tip.
     [Fact]
     public void TheWolfIsStruckWithSkillsKilledAndLeavesExpAndDrops()
     {
         if (SceneManager.Instance.CurrentSceneID != Wild)
         {
-            m_game.Command("click " + Main + "/SkillBtn1");
+            m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(9612))));
         }
         ToTheWild();
@@ -185,17 +185,21 @@ public class BattleTests
 
         int skill = HeroSkillManager.Instance.GetSkillIdByBtn(2);
         m_game.Command("touch " + Wolf);
-        m_game.Command("click " + Main + "/SkillBtn2");
+        m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn2");
         Assert.True(m_game.RunUntil(() => HeroSkillManager.Instance.GetSkillCD(skill) > 0));
         Assert.True(m_game.RunUntil(() => wolf.curHp < wolf.maxhp));
         // Once the cast ends, the normal attack of the first button goes on striking.
         if (wolf.curHp > 0)
         {
             m_game.RunUntil(() => PersonControl.Instance.dummyPlayer.Skill <= 0);
-            m_game.Command("click " + Main + "/SkillBtn1");
+            m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
         }
         Assert.True(m_game.RunUntil(() => role.KilledMonsters > killed, 15f));
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(8201, Config.GetMonsterBase(20000001).exp))));
+        // MainPanel's exp bar: the role's exp of what its level's AttrFactor row asks.
+        AttrFactor level = Config.GetAttrFactor(role.CareerId * 1000 + role.Level);
+        Assert.True(m_game.RunUntil(() => Label(Main + "/ExpModule/CurExpLabel") == role.Exp.ToString()));
+        Assert.StartsWith(level.experience + "(", Label(Main + "/ExpModule/AllExpLabel"));
         Assert.True(m_game.RunUntil(() => Bag.Count(role, Material) == materials + 1 && role.Gold > gold, 10f));
         Assert.True(m_game.RunUntil(() => GameObject.Find(Wolf) == null));
         BackToTheCity();
@@ -273,7 +277,7 @@ public class BattleTests
         Approach(chief.transform.position);
         m_game.Command("touch " + Chief);
         Assert.True(m_game.RunUntil(() => chief.curHp < chief.maxhp));
-        m_game.Command("click " + Main + "/SkillBtn1");
+        m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
         Assert.True(m_game.RunUntil(() => role.Gold > gold, 20f));
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(8825))));
         Assert.Equal(horns, Bag.Count(role, Horn));
@@ -313,6 +317,29 @@ public class BattleTests
         Assert.True(m_game.RunUntil(() => role.KilledMonsters > killed, 20f));
         m_game.Command("click " + Auto);
         Assert.False(AIControlMain.IsWorking);
+        BackToTheCity();
+    }
+
+    // Job 128: the chief that strikes the hero becomes its target (PersonControl.Hit), and the
+    // auto-fight turned on then strikes back until the chief dies.
+    [Fact]
+    public void TheAutoFightStrikesBackAtTheChiefThatHitsTheHero()
+    {
+        const string Auto = Main + "/SkillModule/AutoBtn";
+        if (PersonControl.Instance.level < 2)
+            m_game.Gm("levelup 2");
+        ToTheWild();
+        Role role = Hero.Role;
+        int hp = PersonControl.Instance.curHp;
+        NpcEnemy chief = GameObject.Find(Chief).GetComponent<NpcEnemy>();
+        Approach(chief.transform.position);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.curHp < hp, 15f));
+        Assert.Same(chief, PersonControl.Instance.TargetObject);
+        m_game.Command("click " + Auto);
+        Assert.True(m_game.RunUntil(() => chief.curHp == 0, 20f));
+        m_game.Command("click " + Auto);
+        Assert.False(AIControlMain.IsWorking);
+        m_game.Gm("hp " + role.MaxHp);
         BackToTheCity();
     }
 
