@@ -3767,6 +3767,12 @@ INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subT
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711014, 'apricot blossom', '杏花村', '篝火晚会上饮用，每饮一口得些经验', 4, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711015, 'scholar red', '状元红', '篝火晚会上饮用，每饮一口得些经验', 4, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100011, 'xianyuan', '仙缘', '分解宝物获得，可兑换宝物', 3, 1, 11, 'icon_xianyuan', 1);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, valid, maxOwnNum, soulExp) VALUES (611001, 'soul exp item', '灵兽经验丹', '灵兽使用后获得50点经验', 2, 1, 1, 6, 11, 'icon_soul_exp', 1, 999, 50);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, valid, maxOwnNum, soulExp) VALUES (611002, 'soul exp item', '灵兽经验丸', '灵兽使用后获得200点经验', 3, 1, 1, 6, 11, 'icon_soul_exp', 1, 999, 200);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, valid, maxOwnNum, soulExp) VALUES (611003, 'soul exp item', '灵兽经验珠', '灵兽使用后获得1000点经验', 4, 1, 1, 6, 11, 'icon_soul_exp', 1, 999, 1000);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, maxOwnNum, soulExp) VALUES (611006, 'soul exp item', '灵兽经验丹', '灵兽使用后获得50点经验', 2, 1, 6, 11, 'icon_soul_exp', 1, 999, 50);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, maxOwnNum, soulExp) VALUES (611007, 'soul exp item', '灵兽经验丸', '灵兽使用后获得200点经验', 3, 1, 6, 11, 'icon_soul_exp', 1, 999, 200);
+INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, maxOwnNum, soulExp) VALUES (611008, 'soul exp item', '灵兽经验珠', '灵兽使用后获得1000点经验', 4, 1, 6, 11, 'icon_soul_exp', 1, 999, 1000);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -4192,6 +4198,9 @@ INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatP
 INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (92001, '扑击', '瑞兽技能', '瑞兽扑向敌人，造成一倍伤害', 'skill_90101', 10000, 0, 1, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (92011, '怒吼', '瑞兽技能', '瑞兽怒吼，震慑周围的敌人', 'skill_90201', 20000, 0, 1, '1,1');
 INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, combatPower, level, skillLevel) VALUES (92101, '守护', '瑞兽技能', '帮众在领地中受到的伤害减少一成', 'skill_90101', 0, 0, 1, '1,1');
+INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, level, skillLevel, aftSkill, costItem, itemCount) VALUES (93001, '虎啸', '灵兽技能', '灵虎咆哮，造成一倍伤害', 'skill_90201', 10000, 1, '1,2', 93002, 602001, 1);
+INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, level, skillLevel, aftSkill, costItem, itemCount) VALUES (93002, '虎啸', '灵兽技能', '灵虎咆哮，造成两倍伤害', 'skill_90201', 10000, 2, '2,2', 0, 602001, 1);
+INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, level, skillLevel, aftSkill, costItem, itemCount) VALUES (93101, '鹿鸣', '灵兽技能', '灵鹿长鸣，为主人回复生命', 'skill_90101', 20000, 1, '1,1', 0, 602001, 1);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('init_fabao_skills', 'fabao: the first skill of each slot (FabaoSkill)', 'fabao', 0, '1001,1101');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_truck', 'gang truck: start x, z and end x, z in the home (cm), seconds, the gang funds it brings', 'gang', 0, '2600,3000,4000,3000,10,3000');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('manor_contend_bid', 'manor contest bid: the least first bid on a manor (constant2), the least raise over its first side (constant7)', 'gang', 0, 500, '100');
@@ -4418,6 +4427,36 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7209, 'boss result: lost
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3094, 'boss result column: rank', '排名', 'Rank');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3095, 'boss result column: level', '等级', 'Level');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3098, 'boss result column: damage', '伤害', 'Damage');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301567, 'soul exp: some exp is wasted', '灵兽已达等级上限，部分经验将被浪费', 'The soul is at its level cap: some exp is wasted');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300601, 'choose an item first', '请先选择物品', 'Choose an item first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6870, 'owned count', '拥有', 'Owned');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9737, 'count at its most', '已达到最大数量', 'That is the most you can use');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301591, 'soul at its rank level cap', '灵兽已达本阶等级上限，请先进阶', 'The soul is at its rank''s level cap: raise its rank first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301593, 'soul at the role level', '灵兽等级不能超过角色等级', 'The soul cannot pass your level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301586, 'soul level up: before', '灵兽升到', 'Your soul reached level ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301587, 'soul level up: after', '级', '');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301581, 'soul exp gained: before', '灵兽获得经验', 'Your soul gained exp ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301583, 'soul exp gained: after', '点', '');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523017, 'soul skill: this level', '当前效果', 'Now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523018, 'soul skill: next level (level needed)', '灵兽{0}级可升级：{1}', 'At soul level {0}: {1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523019, 'soul talent: next (level needed)', '灵兽{0}级可激活：{1}', 'At soul level {0}: {1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523020, 'soul skill: not learnt', '未学会', 'Not learnt');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523021, 'soul skill: none in this slot', '该位置没有技能', 'No skill here');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523022, 'soul skill: no next level', '没有下一级技能', 'No next level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301524, 'soul skill: soul level too low', '灵兽等级不足', 'Your soul''s level is too low');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301525, 'soul skill: at its top level', '技能已达最高级', 'The skill is at its top level');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301526, 'soul skill: raised', '灵兽技能升级成功', 'The soul skill is raised');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301527, 'soul skill: too few items', '升级技能所需物品不足', 'Too few items to raise the skill');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301588, 'soul talent: too few items', '激活天赋所需物品不足', 'Too few items for the talent');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301595, 'soul talent: activated', '灵兽天赋激活成功', 'The soul talent is active');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4054, 'soul: request failed', '操作失败', 'That failed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9013, 'raise: ordinary colour', '[FFFFFF]', '[FFFFFF]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9016, 'raise: critical 1 colour', '[00FF00]', '[00FF00]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9017, 'raise: critical 2 colour', '[0072FF]', '[0072FF]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9018, 'raise: critical 3 colour', '[FF33D1]', '[FF33D1]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301530, 'soul defence place opened', '守护位开启成功', 'The defence place is open');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4053, 'needs role level', '需要角色等级{0}', 'Needs role level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523000, 'soul defence place: opens at', '{0}级开启', 'Opens at level {0}');
 
 -- FlowerItem: the flowers GiveFlowerPanel offers (targetType 1 anyone, 0 a friend of the other sex);
 -- itemId is the bag item given away, charmValue and intimacy what each one adds.
@@ -4490,6 +4529,9 @@ INSERT INTO CopyScene (id, discribe, senceId, name, limitTime, exitPoint) VALUES
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (131, 'melee', 20, 33, '全民乱武', 30, 10, 0, 3600, '3200,0,5600');
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, soulExp, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 100, 1000, 200, 500, 100);
+INSERT INTO Exp (id, title, soulExp, levelExp) VALUES (2, 'level 2', 200, 200);
+INSERT INTO Exp (id, title, soulExp, levelExp) VALUES (3, 'level 3', 300, 400);
+INSERT INTO Exp (id, title, soulExp, levelExp) VALUES (4, 'level 4', 400, 600);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (10, 'level 10', 3000, 600, 1500, 2000);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp, baseExp, baseGold, weeklyTaskGift, weeklyTaskGiftCount, levelGold, dailyTaskGift, dailyTaskGiftCount) VALUES (20, 'level 20', 5000, 1000, 2500, 6000, 2000, 1000, '605000', '2', 500, '605000', '1');
@@ -4847,11 +4889,16 @@ INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, ex
 INSERT INTO DropWorldBoss (id, title, resultUIPerson) VALUES (1, 'bandit chief of the wilds', '602001,605000');
 INSERT INTO SpecialEventInDetail (id, title, sort, type, describe, aimDesc, timeStart, timeEnd, conditionType1, condition1, rewardId1, rewardICount1, rewardId2, rewardICount2) VALUES (1, '冲级有礼', 1, 1, '等级达到2级', '等级达到要求即可领取奖励，每档一次', '2026-01-01 00:00:00', '2036-12-31 23:59:59', 2, 2, '602001', '3', '100003', '20');
 INSERT INTO SpecialEventInDetail (id, title, sort, type, describe, aimDesc, timeStart, timeEnd, conditionType1, condition1, rewardId1, rewardICount1, rewardId2, rewardICount2) VALUES (2, '冲级有礼', 2, 1, '等级达到200级', '等级达到要求即可领取奖励，每档一次', '2026-01-01 00:00:00', '2036-12-31 23:59:59', 2, 200, '605000', '1', '100003', '50');
-INSERT INTO SoulBase (id, name, quarlity, attrId, skill_01, skill_02, skill_03, skill_04, skill_05, skill_06, energyMax, energyActive, energyConsume_Call, energyConsume_Per, energyRecover_Per, moveSpeed, modelScale, portrait, obtainHint, displayPos, rankItemCost, summonItemCost, UIScale) VALUES (1, '灵虎', 2, 1, '0,0', '0,0', '0,0', '0,0', '0,0', '0,0', 100, 50, 20, 1, 1, 5, 1, 'soul_tiger', '通关灵兽副本获得', 1, 604001, '0,0', 1);
-INSERT INTO SoulBase (id, name, quarlity, attrId, skill_01, skill_02, skill_03, skill_04, skill_05, skill_06, energyMax, energyActive, energyConsume_Call, energyConsume_Per, energyRecover_Per, moveSpeed, modelScale, portrait, obtainHint, displayPos, rankItemCost, summonItemCost, UIScale) VALUES (2, '灵鹿', 3, 1, '0,0', '0,0', '0,0', '0,0', '0,0', '0,0', 120, 60, 20, 1, 1, 5, 1, 'soul_deer', '集齐灵鹿召唤符召唤', 1, 604001, '604002,10', 1);
+INSERT INTO SoulBase (id, name, quarlity, attrId, skill_01, skill_02, skill_03, skill_04, skill_05, skill_06, energyMax, energyActive, energyConsume_Call, energyConsume_Per, energyRecover_Per, moveSpeed, modelScale, portrait, obtainHint, displayPos, rankItemCost, summonItemCost, UIScale) VALUES (1, '灵虎', 2, 1, '93001,0', '0,0', '0,0', '0,0', '0,0', '0,0', 100, 50, 20, 1, 1, 5, 1, 'soul_tiger', '通关灵兽副本获得', 1, 604001, '0,0', 1);
+INSERT INTO SoulBase (id, name, quarlity, attrId, skill_01, skill_02, skill_03, skill_04, skill_05, skill_06, energyMax, energyActive, energyConsume_Call, energyConsume_Per, energyRecover_Per, moveSpeed, modelScale, portrait, obtainHint, displayPos, rankItemCost, summonItemCost, UIScale) VALUES (2, '灵鹿', 3, 1, '93101,0', '0,0', '0,0', '0,0', '0,0', '0,0', 120, 60, 20, 1, 1, 5, 1, 'soul_deer', '集齐灵鹿召唤符召唤', 1, 604001, '604002,10', 1);
 INSERT INTO SoulAttr (id, title, phyAttack, phyAttackStep, magAttack, magAttackStep, hp, hpStep, mp, mpStep, phyDef, phyDefStep, magDef, magDefStep, raiseId) VALUES (1, 'soul attributes', '60,600', '10,100,100,100,100', '55,550', '10,100,100,100,100', '800,8000', '100,100,100,100,100', '300,3000', '30,100,100,100,100', '40,400', '5,100,100,100,100', '35,350', '5,100,100,100,100', '0,0,0,0');
-INSERT INTO SoulRank (id, title, rank, maxLevel, rankItemCost, raiseItemCost) VALUES (1, 'rank 1', 1, 20, 5, '604001,1');
-INSERT INTO SoulRank (id, title, rank, maxLevel, rankItemCost, raiseItemCost) VALUES (2, 'rank 2', 2, 40, 10, '604001,2');
+INSERT INTO SoulRank (id, title, rank, maxLevel, rate, rankItemCost, raiseItemCost, advanceRate) VALUES (1, 'rank 1', 1, 20, 1, 5, '604001,1', 5);
+INSERT INTO SoulRank (id, title, rank, maxLevel, rate, rankItemCost, raiseItemCost, advanceRate) VALUES (2, 'rank 2', 2, 40, 1.2, 10, '604001,2', 5);
+INSERT INTO SoulDefence (id, title, type, name, desc, level, nextid, limited, attr1, attr2, itemCost) VALUES (101, 'defence place 1 closed', 1, '青龙位', '守护灵兽的物防加成', 0, 102, 30, '0,0', '0,0', '0,0');
+INSERT INTO SoulDefence (id, title, type, name, desc, level, nextid, limited, attr1, attr2, itemCost) VALUES (102, 'defence place 1 level 1', 1, '青龙位', '守护灵兽的物防加成', 1, 103, 30, '9,100', '0,0', '604001,1');
+INSERT INTO SoulDefence (id, title, type, name, desc, level, nextid, limited, attr1, attr2, itemCost) VALUES (103, 'defence place 1 level 2', 1, '青龙位', '守护灵兽的物防加成', 2, 0, 30, '9,200', '0,0', '0,0');
+INSERT INTO SoulDefence (id, title, type, name, desc, level, nextid, limited, attr1, attr2, itemCost) VALUES (201, 'defence place 2 closed', 2, '白虎位', '守护灵兽的法防加成', 0, 202, 40, '0,0', '0,0', '0,0');
+INSERT INTO SoulDefence (id, title, type, name, desc, level, nextid, limited, attr1, attr2, itemCost) VALUES (202, 'defence place 2 level 1', 2, '白虎位', '守护灵兽的法防加成', 1, 0, 40, '10,100', '0,0', '0,0');
 INSERT INTO StrFilter (id, title, description, type) VALUES (1, '外挂', 'cheat tools: banned anywhere in a line or a name', 1);
 INSERT INTO StrFilter (id, title, description, type) VALUES (2, 'GameMaster', 'the staff title: banned as a whole line or name', 2);
 -- The gang beasts (issue 27): each kind's rows by level (nextLevelId the next, levelExp to reach it),

@@ -7,8 +7,15 @@
 // GCBroadcastActiveSoul) when its power passes its SoulBase energyActive, energyConsume_Call taken;
 // its rank is raised (CGAskSoulRank) for the next SoulRank's rankItemCost of its rankItemCost item.
 // "@@soulpower N" sets the power, pushed with GCCommonData of type 1, which SoulManager.SoulPower
-// takes (capped there by the fighting soul's SoulBase row). "@@firstsoul" gives the first soul as
+// takes (capped there by the fighting soul's SoulBase row). Exp items (CGSoulUseExpItem) raise a
+// soul's exp and level, told with GCRetSoulData of type 4; a skill is raised to its SkillBase
+// aftSkill (CGSoulUpgradeSkill) at that row's level, for its costItem; its attributes raised
+// (CGSoulUpgradeAttr) and the raise accepted or dropped (CGAskSoulCheckUpgradeAttr); a defence
+// place opens when the role reaches its level-0 SoulDefence row's limited level (pushed with
+// GCRetSoulDefencePos), is raised (CGAskActiveDefencePos) for its row's itemCost, and a soul is
+// sent to an open place (CGAskChangeSoulPos). "@@firstsoul" gives the first soul as
 // CGAddFirstSoul does, since the soul copy that asks for it is cut off in the client.
+using System;
 using System.Collections.Generic;
 using selnero.message;
 
@@ -19,6 +26,11 @@ namespace GameServer
         public int SoulPower;
         public List<Msg_SoulInfo> Souls = new List<Msg_SoulInfo>();
         public bool SoulActive;
+        // A raise of a soul's attributes not yet accepted: the soul's index and the five gains.
+        public int SoulRaised = -1;
+        // The levels of the 32 defence places (0 closed, 1 open).
+        public int[] DefencePos = new int[32];
+        public int[] SoulRaise;
     }
 
     public class Soul : Area
@@ -27,11 +39,13 @@ namespace GameServer
         const int SoulPowerData = 1;
         // Msg_SoulInfo.Pos of the fighting soul and of one at rest; GCRetSoulData's RetType.
         const int Fighting = 100, Resting = 0;
-        const int AllSouls = 1, SoulAdded = 2, PlacesChanged = 3;
+        const int AllSouls = 1, SoulAdded = 2, PlacesChanged = 3, SoulChanged = 4;
         // GCRetActiveSoul's RetCode: called up, sent back, refused.
         const int CalledUp = 1, SentBack = -1, Refused = 0;
         // The role has its first soul already (Dictionary).
         const int HasFirstSoul = 301501;
+        // No exp item chosen (or too few); the soul at its rank's level cap, at the role's level.
+        const int ChooseAnItem = 300601, AtRankCap = 301591, AtRoleLevel = 301593;
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -47,18 +61,31 @@ namespace GameServer
                     AddFirst(session);
                     return true;
                 case CGAskChangeSoulPos m when m.SrcSoulIndex >= 0 && m.SrcSoulIndex < role.Souls.Count && !role.SoulActive:
+                    // To fight, or to an open defence place (1-32), taking the place of the soul
+                    // there; anything else to rest.
                     Msg_SoulInfo soul = role.Souls[m.SrcSoulIndex];
                     List<Msg_SoulInfo> changed = new List<Msg_SoulInfo>();
-                    if (m.DesPos == Fighting)
+                    int pos = m.DesPos == Fighting || m.DesPos > 0 && m.DesPos <= 32 && role.DefencePos[m.DesPos - 1] > 0 ? m.DesPos : Resting;
+                    if (pos != Resting)
                         foreach (Msg_SoulInfo other in role.Souls)
-                            if (other.Pos == Fighting)
+                            if (other.Pos == pos)
                             {
                                 other.Pos = Resting;
                                 changed.Add(other);
                             }
-                    soul.Pos = m.DesPos == Fighting ? Fighting : Resting;
+                    soul.Pos = pos;
                     changed.Add(soul);
                     session.Send(Data(role, PlacesChanged, changed));
+                    return true;
+                case CGAskActiveDefencePos m when m.Pos > 0 && m.Pos <= 32:
+                    // Refused (closed, no next level, the role's level, too few items) without a
+                    // reply, as the panel checks the same first.
+                    SoulDefence place = Defence(m.Pos, role.DefencePos[m.Pos - 1]);
+                    if (place == null || place.level == 0 || place.nextid <= 0 || role.Level < place.limited
+                        || !Server.Area<Bag>().TakeItem(session, place.itemCost[0], place.itemCost[1]))
+                        return true;
+                    role.DefencePos[m.Pos - 1]++;
+                    SendDefence(session);
                     return true;
                 case CGAskActiveSoul m:
                     Activate(session);
@@ -76,6 +103,64 @@ namespace GameServer
                     rank.SoulIndex = m.SoulIndex;
                     rank.RankSoulData = ranked;
                     session.Send(rank);
+                    return true;
+                case CGSoulUpgradeSkill m when m.SoulIndex >= 0 && m.SoulIndex < role.Souls.Count
+                    && m.SkillIndex >= 0 && m.SkillIndex < role.Souls[m.SoulIndex].skillListCount:
+                    // Refused (no next level, the soul's level, too few items) without a reply, as
+                    // the panel checks the same first.
+                    Msg_SoulInfo learner = role.Souls[m.SoulIndex];
+                    SkillBase skill = Config.GetSkillBase(learner.GetSkillList(m.SkillIndex));
+                    SkillBase after = skill != null ? Config.GetSkillBase(skill.aftSkill) : null;
+                    if (after == null || learner.Level < after.level
+                        || !Server.Area<Bag>().TakeItem(session, skill.costItem, skill.itemCount))
+                        return true;
+                    role.Souls[m.SoulIndex] = WithSkill(learner, m.SkillIndex, after.id);
+                    GCRetSoulUpgradeSkill raised = new GCRetSoulUpgradeSkill();
+                    raised.SoulIndex = m.SoulIndex;
+                    raised.SkillIndex = m.SkillIndex;
+                    raised.SkillId = after.id;
+                    session.Send(raised);
+                    return true;
+                case CGSoulUpgradeAttr m when m.SoulIndex >= 0 && m.SoulIndex < role.Souls.Count:
+                    // Refused (too few items) without a reply, as the panel checks the same first.
+                    int[] gains = Raise(session, role.Souls[m.SoulIndex], m.Advance != 0);
+                    if (gains == null)
+                        return true;
+                    role.SoulRaised = m.SoulIndex;
+                    role.SoulRaise = gains;
+                    GCRetSoulUpgradeAttr rolled = new GCRetSoulUpgradeAttr();
+                    rolled.SoulIndex = m.SoulIndex;
+                    foreach (int gain in gains)
+                    {
+                        rolled.AddAttrValue(gain);
+                        rolled.AddCiritiveType((int)SoulManager.CrticalType.ORDINARY);
+                    }
+                    session.Send(rolled);
+                    return true;
+                case CGAskSoulCheckUpgradeAttr m when role.SoulRaised >= 0:
+                    Msg_SoulInfo raisedSoul = role.Souls[role.SoulRaised];
+                    if (m.Accept == 1)
+                    {
+                        raisedSoul.Attack += role.SoulRaise[0];
+                        raisedSoul.Hp += role.SoulRaise[1];
+                        raisedSoul.Mp += role.SoulRaise[2];
+                        raisedSoul.PhyDef += role.SoulRaise[3];
+                        raisedSoul.MagDef += role.SoulRaise[4];
+                    }
+                    GCRetSoulCheckUpgradeAttr confirmed = new GCRetSoulCheckUpgradeAttr();
+                    confirmed.SoulIndex = role.SoulRaised;
+                    foreach (int value in new[] { raisedSoul.Attack, raisedSoul.Hp, raisedSoul.Mp, raisedSoul.PhyDef, raisedSoul.MagDef })
+                        confirmed.AddAttrValue(value);
+                    role.SoulRaised = -1;
+                    session.Send(confirmed);
+                    return true;
+                case CGSoulUseExpItem m when m.SoulIndex >= 0 && m.SoulIndex < role.Souls.Count:
+                    GCSoulUseExpItemRet used = new GCSoulUseExpItemRet();
+                    used.SoulIndex = m.SoulIndex;
+                    used.Ret = UseExpItem(session, role.Souls[m.SoulIndex], m.Item0, m.Item1, m.Total);
+                    session.Send(used);
+                    if (used.Ret == 0)
+                        session.Send(Data(role, SoulChanged, new List<Msg_SoulInfo> { role.Souls[m.SoulIndex] }));
                     return true;
             }
             return false;
@@ -111,6 +196,124 @@ namespace GameServer
             soul.MagDef = attr.magDef[0];
             role.Souls.Add(soul);
             session.Send(Data(role, SoulAdded, new List<Msg_SoulInfo> { soul }));
+        }
+
+        // Total exp items of the pair (bound first) give their soulExp; the soul levels up by the Exp
+        // rows' soulExp up to its next rank's maxLevel (the role's level past the top rank), its
+        // attributes raised as the client's GetBasicAttr counts them (no further than an Exp row with
+        // a soulExp); exp past the cap is lost.
+        int UseExpItem(Session session, Msg_SoulInfo soul, int item, int boundItem, int total)
+        {
+            Role role = session.Role;
+            Item row = Config.GetItem(item);
+            int bound = Math.Min(total, Bag.Count(role, boundItem));
+            if (row == null || row.soulExp <= 0 || total <= 0 || Bag.Count(role, item) + bound < total)
+                return ChooseAnItem;
+            SoulRank next = Config.GetSoulRank(soul.Rank + 1);
+            int cap = Math.Min(role.Level, soul.Rank >= SoulManager.MAX_RANK_NUM || next == null ? role.Level : next.maxLevel);
+            Exp level = Config.GetExp(soul.Level);
+            if (level == null || soul.Level >= cap && soul.Exp + 1 >= level.soulExp)
+                return soul.Level == role.Level ? AtRoleLevel : AtRankCap;
+            if (bound > 0)
+                Server.Area<Bag>().TakeItem(session, boundItem, bound);
+            if (total > bound)
+                Server.Area<Bag>().TakeItem(session, item, total - bound);
+            SoulAttr attr = Config.GetSoulAttr(Config.GetSoulBase(soul.SoulId).attrId);
+            bool physical = AttrUtility.IsPhysicalProfession(role.CareerId);
+            float[] before = new SoulManager().GetBasicAttr(soul.Level, attr, physical);
+            soul.Exp += row.soulExp * total;
+            while ((level = Config.GetExp(soul.Level)) != null && level.soulExp > 0 && soul.Exp >= level.soulExp && soul.Level < cap)
+            {
+                soul.Exp -= level.soulExp;
+                soul.Level++;
+            }
+            if (level != null && soul.Exp > level.soulExp)
+                soul.Exp = level.soulExp;
+            float[] after = new SoulManager().GetBasicAttr(soul.Level, attr, physical);
+            soul.Attack += (int)after[0] - (int)before[0];
+            soul.Hp += (int)after[1] - (int)before[1];
+            soul.Mp += (int)after[2] - (int)before[2];
+            soul.PhyDef += (int)after[3] - (int)before[3];
+            soul.MagDef += (int)after[4] - (int)before[4];
+            return 0;
+        }
+
+        // One raise (advanceRate raises at once when advanced) for the next SoulRank's raiseItemCost:
+        // each attribute by its SoulAttr step, up to the panel's bar top
+        // ((max + (level - 1) * step) * the rank's rate).
+        int[] Raise(Session session, Msg_SoulInfo soul, bool advanced)
+        {
+            SoulRank rank = Config.GetSoulRank(soul.Rank + 1);
+            int times = advanced ? rank.advanceRate : 1;
+            if (!Server.Area<Bag>().TakeItem(session, rank.raiseItemCost[0], rank.raiseItemCost[1] * times))
+                return null;
+            SoulAttr attr = Config.GetSoulAttr(Config.GetSoulBase(soul.SoulId).attrId);
+            bool physical = AttrUtility.IsPhysicalProfession(session.Role.CareerId);
+            int[][] tops = { physical ? attr.phyAttack : attr.magAttack, attr.hp, attr.mp, attr.phyDef, attr.magDef };
+            int[][] steps = { physical ? attr.phyAttackStep : attr.magAttackStep, attr.hpStep, attr.mpStep, attr.phyDefStep, attr.magDefStep };
+            int[] values = { soul.Attack, soul.Hp, soul.Mp, soul.PhyDef, soul.MagDef };
+            int[] gains = new int[5];
+            for (int i = 0; i < 5; i++)
+            {
+                int top = (int)((tops[i][1] + (soul.Level - 1) * steps[i][0]) * rank.rate);
+                gains[i] = Math.Max(0, Math.Min(steps[i][0] * times, top - values[i]));
+            }
+            return gains;
+        }
+
+        // A defence place opens (level 1) once the role reaches its level-0 row's limited level.
+        public override void Tick(Session session)
+        {
+            Role role = session.Role;
+            bool opened = false;
+            for (int pos = 1; pos <= 32; pos++)
+            {
+                SoulDefence closed = role.DefencePos[pos - 1] == 0 ? Defence(pos, 0) : null;
+                if (closed != null && role.Level >= closed.limited)
+                {
+                    role.DefencePos[pos - 1] = 1;
+                    opened = true;
+                }
+            }
+            if (opened)
+                SendDefence(session);
+        }
+
+        static void SendDefence(Session session)
+        {
+            GCRetSoulDefencePos places = new GCRetSoulDefencePos();
+            foreach (int level in session.Role.DefencePos)
+                places.AddActivePos(level);
+            session.Send(places);
+        }
+
+        // The SoulDefence row of a defence place (its type) at a level: the level-0 row's id plus
+        // the level, as SoulManager.GetDefenceTblByLevel reads it.
+        static SoulDefence Defence(int pos, int level)
+        {
+            foreach (SoulDefence row in SoulDefence.m_dicValues.Values)
+                if (row.type == pos && row.level == 0)
+                    return Config.GetSoulDefence(row.id + level);
+            return null;
+        }
+
+        // The soul with one skill changed (Msg_SoulInfo's list only grows).
+        public static Msg_SoulInfo WithSkill(Msg_SoulInfo soul, int index, int skillId)
+        {
+            Msg_SoulInfo copy = new Msg_SoulInfo();
+            copy.SoulId = soul.SoulId;
+            copy.Level = soul.Level;
+            copy.Rank = soul.Rank;
+            copy.Exp = soul.Exp;
+            copy.Pos = soul.Pos;
+            for (int i = 0; i < soul.skillListCount; i++)
+                copy.AddSkillList(i == index ? skillId : soul.GetSkillList(i));
+            copy.Attack = soul.Attack;
+            copy.Hp = soul.Hp;
+            copy.Mp = soul.Mp;
+            copy.PhyDef = soul.PhyDef;
+            copy.MagDef = soul.MagDef;
+            return copy;
         }
 
         // The fighting soul called up when its power passes energyActive, or sent back.
@@ -153,8 +356,8 @@ namespace GameServer
             foreach (Msg_SoulInfo soul in souls)
                 data.AddSouls(soul);
             if (type == AllSouls)
-                for (int i = 0; i < 32; i++)
-                    data.AddDefencePos(0);
+                foreach (int level in role.DefencePos)
+                    data.AddDefencePos(level);
             return data;
         }
 

@@ -369,7 +369,7 @@ public class GrowthTests
             Assert.Equal("[0072FF]灵虎[-]", Label(fight + "ModelObj/IntroObj/Name"));
             Assert.Contains("SoulsList/Grid/SoulBtn(Clone)#2/Name: [FF33D1]灵鹿[-]", m_game.Screen());
             Assert.DoesNotContain("SoulBtn(Clone)#3", m_game.Screen());
-            Assert.Equal("800", Label(fight + "AttrObj/AttrObj/AttrHPSoul"));
+            Assert.Equal(Hero.Souls[0].Hp.ToString(), Label(fight + "AttrObj/AttrObj/AttrHPSoul"));
             Assert.Equal(Text(523014) + " [FFFFFF]1 / 1[-]", Label(Soul + "/Info/Fight"));
 
             Click(fight + "RestBtn");
@@ -405,9 +405,209 @@ public class GrowthTests
         }
     }
 
+    // Job 30: exp items (ExpBtn): none in the bag, the game's tip; two of 50 exp raise the soul
+    // from level 1 to 2 (Exp 1's soulExp 100), the two taken.
+    [Fact]
+    public void TheSoulTakesExpItems()
+    {
+        string fight = Soul + "/SoulFightPanel/";
+        string items = "/UI Root/Camera/StretchObj/UseSoulExpItemPanel(Clone)/";
+        try
+        {
+            if (Hero.Souls.Count == 0)
+                SoulManager.Instance.AskAddFirstSoul();
+            Assert.True(m_game.RunUntil(() => SoulManager.Instance.SoulCount == 1));
+            lock (m_game.Server.Game)
+            {
+                Hero.Souls[0].Level = 1;
+                Hero.Souls[0].Exp = 0;
+            }
+            SoulManager.Instance.SoulsInfo[0].Level = 1;
+            SoulManager.Instance.SoulsInfo[0].Exp = 0;
+            if (PersonControl.Instance.level < 10)
+                m_game.Gm("levelup 10");
+            OpenFunc("Grid1/SoulBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(fight + "AttrObj/ExpObj/ExpBtn") != null));
+            Click(fight + "AttrObj/ExpObj/ExpBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(items + "BtnOk") != null));
+            Click(items + "BtnOk");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300601))));
+
+            m_game.Gm("giveitem 611001 2");
+            Assert.True(m_game.RunUntil(() => ItemHelper.GetItemCount(611001, true) == 2));
+            Click(items + "Selections/0");
+            Click(items + "BtnAdd");
+            Click(items + "BtnOk");
+            Assert.True(m_game.RunUntil(() => SoulManager.Instance.SoulsInfo[0].Level == 2));
+            Assert.True(GameFixture.Shows(Text(301586) + "2" + Text(301587)));
+            Assert.Equal(0, Hero.Souls[0].Exp);
+            Assert.Equal(0, Bag.Count(Hero, 611001));
+            Assert.Equal("0.00%", Label(fight + "AttrObj/ExpObj/ExpBar/Number"));
+        }
+        finally
+        {
+            if (GameObject.Find(items + "BtnNo") != null)
+                Click(items + "BtnNo");
+            if (GameObject.Find(Soul) != null)
+                Click(Soul + "/BackBtn");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+        }
+    }
+
+    // Job 30: the skill tab: 虎啸's next level needs soul level 2: at level 1 the game's tip,
+    // nothing taken; at level 2 a refining stone raises it to 93002 (Lv.2).
+    [Fact]
+    public void TheSoulsSkillIsRaised()
+    {
+        string skills = Soul + "/SoulSkillPanel/";
+        int level = PersonControl.Instance.level;
+        try
+        {
+            if (Hero.Souls.Count == 0)
+                SoulManager.Instance.AskAddFirstSoul();
+            Assert.True(m_game.RunUntil(() => SoulManager.Instance.SoulCount == 1));
+            m_game.Gm("giveitem " + RefineStone + " 1");
+            Assert.True(m_game.RunUntil(() => ItemHelper.GetItemCount(RefineStone) > 0));
+            int stones = ItemHelper.GetItemCount(RefineStone);
+            lock (m_game.Server.Game)
+            {
+                Hero.Souls[0] = GameServer.Soul.WithSkill(Hero.Souls[0], 0, 93001);
+                Hero.Souls[0].Level = 1;
+            }
+            SoulManager.Instance.SoulsInfo[0].SkillList[0] = 93001;
+            SoulManager.Instance.SoulsInfo[0].Level = 1;
+            if (level < 10)
+                m_game.Gm("levelup 10");
+            OpenFunc("Grid1/SoulBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Soul + "/Options/SkillToggle") != null));
+            Click(Soul + "/Options/SkillToggle");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(skills + "RaiseObj/Can/RaiseBtn") != null));
+            Assert.Equal("虎啸", Label(skills + "SkillObj/1/SkillName"));
+            Assert.Equal("Lv.1", Label(skills + "SkillObj/1/SkillLevel"));
+            Click(skills + "RaiseObj/Can/RaiseBtn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(301524))));
+            Assert.Equal(stones, ItemHelper.GetItemCount(RefineStone));
+
+            lock (m_game.Server.Game)
+                Hero.Souls[0].Level = 2;
+            SoulManager.Instance.SoulsInfo[0].Level = 2;
+            Click(skills + "RaiseObj/Can/RaiseBtn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(301526))));
+            Assert.Equal(93002, Hero.Souls[0].GetSkillList(0));
+            Assert.Equal("Lv.2", Label(skills + "SkillObj/1/SkillLevel"));
+            Assert.True(m_game.RunUntil(() => ItemHelper.GetItemCount(RefineStone) == stones - 1));
+        }
+        finally
+        {
+            if (GameObject.Find(Soul) != null)
+                Click(Soul + "/BackBtn");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+        }
+    }
+
+    // Job 30: the attributes tab: a raise without rank stones, the game's tip; with them, each
+    // attribute rises by its SoulAttr step (HP 100), shown and then accepted.
+    [Fact]
+    public void TheSoulsAttributesAreRaised()
+    {
+        string attrs = Soul + "/SoulAttrPanel/";
+        Session session = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId);
+        try
+        {
+            if (Hero.Souls.Count == 0)
+                SoulManager.Instance.AskAddFirstSoul();
+            Assert.True(m_game.RunUntil(() => SoulManager.Instance.SoulCount == 1));
+            lock (m_game.Server.Game)
+                m_game.Server.Game.Area<Bag>().TakeItem(session, 604001, Bag.Count(Hero, 604001));
+            Assert.True(m_game.RunUntil(() => ItemHelper.GetItemCount(604001, true) == 0));
+            int hp = Hero.Souls[0].Hp;
+            OpenFunc("Grid1/SoulBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Soul + "/Options/AttrToggle") != null));
+            Click(Soul + "/Options/AttrToggle");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(attrs + "RaiseObj/RaiseBtn") != null));
+            // The bar's top: (SoulAttr's hp top + the level's steps) at the next SoulRank's rate.
+            SoulAttr attr = Config.GetSoulAttr(1);
+            float rate = Config.GetSoulRank(Hero.Souls[0].Rank + 1).rate;
+            Assert.EndsWith(" / " + (int)((attr.hp[1] + (Hero.Souls[0].Level - 1) * attr.hpStep[0]) * rate), Label(attrs + "AttrObj/AttrHP/Value"));
+            Click(attrs + "RaiseObj/RaiseBtn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(8013))));
+
+            int cost = Config.GetSoulRank(Hero.Souls[0].Rank + 1).raiseItemCost[1];
+            m_game.Gm("giveitem 604001 " + cost);
+            Assert.True(m_game.RunUntil(() => ItemHelper.GetItemCount(604001, true) == cost));
+            Click(attrs + "RaiseObj/RaiseBtn");
+            Assert.True(m_game.RunUntil(() => Label(attrs + "AttrObj/AttrHPResult/Value") == "[FFFFFF]+100[-]"));
+            Click(attrs + "RaiseObj/AcceptBtn");
+            Assert.True(m_game.RunUntil(() => SoulManager.Instance.SoulsInfo[0].Hp == hp + 100));
+            Assert.Equal(hp + 100, Hero.Souls[0].Hp);
+            Assert.Equal(0, Bag.Count(Hero, 604001));
+        }
+        finally
+        {
+            if (GameObject.Find(Soul) != null)
+                Click(Soul + "/BackBtn");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+        }
+    }
+
+    // Job 30: the defence tab: the first place opens at level 30 (SoulDefence 101's limited), the
+    // second shows the level it opens at; the open place raised without its rank stone, the
+    // game's tip; with it, to its top level.
+    [Fact]
+    public void TheSoulsDefencePlaceOpensAndIsRaised()
+    {
+        string place = Soul + "/SoulDefencePanel/DefenceObj/Pos_1/";
+        Session session = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId);
+        try
+        {
+            if (Hero.Souls.Count == 0)
+                SoulManager.Instance.AskAddFirstSoul();
+            Assert.True(m_game.RunUntil(() => SoulManager.Instance.SoulCount == 1));
+            if (PersonControl.Instance.level < 30)
+                m_game.Gm("levelup 30");
+            Assert.True(m_game.RunUntil(() => SoulManager.Instance.DefencePosLevel[0] > 0));
+            lock (m_game.Server.Game)
+            {
+                Hero.DefencePos[0] = 1;
+                m_game.Server.Game.Area<Bag>().TakeItem(session, 604001, Bag.Count(Hero, 604001));
+            }
+            SoulManager.Instance.DefencePosLevel[0] = 1;
+            Assert.True(m_game.RunUntil(() => ItemHelper.GetItemCount(604001, true) == 0));
+            OpenFunc("Grid1/SoulBtn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Soul + "/Options/DefenceToggle") != null));
+            Click(Soul + "/Options/DefenceToggle");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(place + "RaiseBtn") != null));
+            Assert.Equal("青龙位", Label(place + "Name"));
+            if (Hero.DefencePos[1] == 0)
+                Assert.Equal(Text(523000, 40), Label(Soul + "/SoulDefencePanel/DefenceObj/Pos_2/ActiveLabel"));
+            Assert.StartsWith(Text(523015) + " [FF0000]0 / ", Label(Soul + "/Info/Defense"));
+            Click(place + "RaiseBtn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(4052))));
+            Assert.Equal(1, Hero.DefencePos[0]);
+
+            m_game.Gm("giveitem 604001 1");
+            Assert.True(m_game.RunUntil(() => ItemHelper.GetItemCount(604001, true) == 1));
+            Click(place + "RaiseBtn");
+            Assert.True(m_game.RunUntil(() => SoulManager.Instance.DefencePosLevel[0] == 2));
+            Assert.Equal(2, Hero.DefencePos[0]);
+            Assert.True(m_game.RunUntil(() => Label(place + "RaiseBtn/Label") == Text(6801)));
+            Assert.Equal(0, Bag.Count(Hero, 604001));
+        }
+        finally
+        {
+            if (GameObject.Find(Soul) != null)
+                Click(Soul + "/BackBtn");
+            if (GameObject.Find(Func + "/PutAwayBtn") != null)
+                Click(Func + "/PutAwayBtn");
+        }
+    }
+
     // Job 30 (the server's rules, by a second player): the first soul once only; calling it up
     // needs more power than its energyActive, which energyConsume_Call then takes; it is sent
-    // back, and sent to rest.
+    // back, and sent to rest, and to a defence place once that is open.
     [Fact]
     public void TheFirstSoulComesOnceAndIsCalledUpWithPower()
     {
@@ -440,6 +640,15 @@ public class GrowthTests
             selnero.message.GCRetSoulData changed = other.Receive<selnero.message.GCRetSoulData>();
             Assert.Equal(3, changed.RetType);
             Assert.Equal(0, changed.soulsList[0].Pos);
+
+            // To a closed defence place: to rest; to an open one: there.
+            rest.DesPos = 1;
+            other.Send(rest);
+            Assert.Equal(0, other.Receive<selnero.message.GCRetSoulData>().soulsList[0].Pos);
+            lock (m_game.Server.Game)
+                m_game.Server.Game.SessionOf(other.PlayerId).Role.DefencePos[0] = 1;
+            other.Send(rest);
+            Assert.Equal(1, other.Receive<selnero.message.GCRetSoulData>().soulsList[0].Pos);
         }
     }
 
