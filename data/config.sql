@@ -2993,6 +2993,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1162, 'target the wild',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1168, 'target kind copy', '副本', 'Copy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1169, 'target kind activity', '活动', 'Activity');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3082, 'level range', '{0}级', 'Levels {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3135, 'soul list flag: can be obtained', '可获取', 'Can obtain');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3136, 'soul list flag: can rank up', '可进阶', 'Can rank up');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3137, 'a copy', '副本', 'copy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3138, 'an activity', '活动', 'activity');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7815, 'choose a target', '请选择招募目标', 'Choose what to recruit for');
