@@ -224,9 +224,9 @@ namespace GameServer
             session.Send(new GCGangCopyEnterRet { RetCode = ret, ActivityType = Manor, Temp = (int)Math.Max(0, left / 1000) });
             if (ret != 0 || me.SceneId == home.senceId)
                 return;
-            // Shown: the home has no time to tell.
+            // Shown: the home has no time to tell; Over: no kill in it (the defence's waves) ends it.
             me.Copy = new CopyRun { Row = home, BackSceneId = me.SceneId, BackX = me.PosX, BackY = me.PosY, BackZ = me.PosZ,
-                StartAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), Shown = true };
+                StartAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), Shown = true, Over = true };
             SceneBase scene = Config.GetSceneBase(home.senceId);
             int[] at = DConfig.GetIntArray3(scene.resPoint);
             Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
