@@ -108,31 +108,48 @@ public class ArenaTests
     public void TheHeroBeatsTheMirageOfTheEntrantAboveAndTakesItsPlace()
     {
         int level = PersonControl.Instance.level;
+        const string Result = "/UI Root/Camera/StretchObj/PKResultPanel(Clone)";
+        const string Tips = "/UI Root/Camera/StretchObj/TipsPanel(Clone)";
         OpenArena();
         int rank = Arena.RankOf(Hero.Role), city = Hero.Role.SceneId;
-        Click(Cards + "0_PlayerInArena/Challenge");
-        const string Result = "/UI Root/Camera/StretchObj/PKResultPanel(Clone)";
-        Assert.True(m_game.RunUntil(() => Label(Result + "/ExoInfo/Info") == Text(7215, rank - 1), 60f));
-        Assert.EndsWith(Text(7216), Label(Result + "/ExoInfo/result_draw/Label"));
-        Assert.Equal(rank - 1, Arena.RankOf(Hero.Role));
+        System.Func<bool> inCity = () => SHJXCORE.SingletonObject<SceneManager>.Instance.CurrentSceneID == city && UIControl.GetPanel("MainPanel") != null && UIControl.GetPanel("MainPanel").IsShown;
+        try
+        {
+            Click(Cards + "0_PlayerInArena/Challenge");
+            Assert.True(m_game.RunUntil(() => Label(Result + "/ExoInfo/Info") == Text(7215, rank - 1), 60f));
+            // the panel's Start (a frame after it shows) joins btn_out to its handler
+            m_game.Player.Run(0.5f);
+            Assert.EndsWith(Text(7216), Label(Result + "/ExoInfo/result_draw/Label"));
+            Assert.Equal(rank - 1, Arena.RankOf(Hero.Role));
 
-        // the tournament's sign-up prompt, shown on entering the arena while it takes sign-ups, is declined
-        const string Tips = "/UI Root/Camera/StretchObj/TipsPanel(Clone)";
-        if (Label(Tips + "/Anchor_Center/ContentLabel") == Text(8634))
-            Click(Tips + "/Anchor_Bottom/1_CancelButton");
-        Click(Result + "/btn_out");
-        Assert.True(m_game.RunUntil(() => SHJXCORE.SingletonObject<SceneManager>.Instance.CurrentSceneID == city && UIControl.GetPanel("MainPanel") != null && UIControl.GetPanel("MainPanel").IsShown, 30f));
-        Assert.Null(Hero.Role.ArenaFight);
+            // the tournament's sign-up prompt, shown on entering the arena while it takes sign-ups, is declined
+            if (Label(Tips + "/Anchor_Center/ContentLabel") == Text(8634))
+                Click(Tips + "/Anchor_Bottom/1_CancelButton");
+            Click(Result + "/btn_out");
+            Assert.True(m_game.RunUntil(inCity, 30f));
+            Assert.Null(Hero.Role.ArenaFight);
 
-        // the arena's record tells of the fight
-        Msg_RankItemInfo beaten = Arena.Item(rank - 1);
-        OpenArena();
-        Click(Page + "/Info/Player/Btns/Record");
-        string record = Label(Page + "/Info/Record/ScrollView/Grid/0/Label");
-        Exp points = Config.GetExp(31);
-        Assert.StartsWith(Text(6710) + Text(7210, 0, beaten.Name, points.areawin[1], Config.GetItem(points.areawin[0]).name).Substring(2), record);
-        Click(Page + "/Info/Record/Other/Close");
-        CloseArena();
-        m_game.Gm("levelup " + System.Math.Max(level, 31));
+            // the arena's record tells of the fight
+            Msg_RankItemInfo beaten = Arena.Item(rank - 1);
+            OpenArena();
+            Click(Page + "/Info/Player/Btns/Record");
+            string record = Label(Page + "/Info/Record/ScrollView/Grid/0/Label");
+            Exp points = Config.GetExp(31);
+            Assert.StartsWith(Text(6710) + Text(7210, 0, beaten.Name, points.areawin[1], Config.GetItem(points.areawin[0]).name).Substring(2), record);
+            Click(Page + "/Info/Record/Other/Close");
+            CloseArena();
+        }
+        finally
+        {
+            // even after a failure the hero leaves as a player would: the prompt declined, the result's way out, the hall closed
+            if (Label(Tips + "/Anchor_Center/ContentLabel") != null)
+                Click(Tips + "/Anchor_Bottom/1_CancelButton");
+            if (GameObject.Find(Result) != null)
+                Click(Result + "/btn_out");
+            m_game.RunUntil(inCity, 30f);
+            if (GameObject.Find(Hall) != null)
+                Click(Hall + "/BG/CloseBtn");
+            m_game.Gm("levelup " + System.Math.Max(level, 31));
+        }
     }
 }
