@@ -107,9 +107,7 @@ namespace Host
                 case "type":
                     {
                         // PATH is the shortest part before a space that names an object; TEXT is the rest.
-                        int last = rest.IndexOf(' ');
-                        while (last >= 0 && Find(rest.Substring(0, last)) == null)
-                            last = rest.IndexOf(' ', last + 1);
+                        int last = FirstPathEnd(rest);
                         if (last < 0)
                             last = rest.Length; // "type PATH" alone: an empty text
                         GameObject go = last < 0 ? null : At(rest.Substring(0, last));
@@ -124,6 +122,28 @@ namespace Host
                             {
                                 input.value = last < rest.Length ? rest.Substring(last + 1) : string.Empty;
                                 input.Submit();
+                            });
+                        }
+                        return true;
+                    }
+                case "drag":
+                    {
+                        // As NGUI sends a drag: pressed, dragged (the object or the copy it makes) over TO, released.
+                        int cut = FirstPathEnd(rest);
+                        GameObject from = cut < 0 ? null : At(rest.Substring(0, cut));
+                        GameObject to = cut < 0 ? null : At(rest.Substring(cut + 1));
+                        if (cut < 0)
+                            m_out.WriteLine("usage: drag FROM TO");
+                        else if (from != null && to != null)
+                        {
+                            Send(() =>
+                            {
+                                UICamera.currentTouch.pressed = from;
+                                UICamera.Notify(from, "OnPress", true);
+                                UICamera.Notify(from, "OnDragStart", null);
+                                GameObject dragged = UICamera.currentTouch.dragged ?? from;
+                                dragged.transform.position = to.transform.position;
+                                UICamera.Notify(dragged, "OnDragEnd", null);
                             });
                         }
                         return true;
@@ -216,6 +236,15 @@ namespace Host
                 m_out.WriteLine("no joystick");
             else
                 EngineHost.Touch(stick.joystickPosition + new Vector2(x, z).normalized * (0.9f * stick.zoneRadius), seconds);
+        }
+
+        // Where the shortest part of the line before a space that names an object ends; -1 if none does.
+        static int FirstPathEnd(string line)
+        {
+            int end = line.IndexOf(' ');
+            while (end >= 0 && Find(line.Substring(0, end)) == null)
+                end = line.IndexOf(' ', end + 1);
+            return end;
         }
 
         GameObject At(string path)

@@ -100,6 +100,7 @@ namespace UnityEngine
             { "MainPanel/SkillModule/SkillBtns", "SkillBtnInMain" },    // the skill buttons, beside LotButtonShowBtn and AutoBtn (MainPanel.InitSkillBtn finds the script among its children)
             { "GoldEquipExchangePanel", "GoldEquipShop" },  // the gold equipment shop (Panels.GoldEquipShopPanel), its script named otherwise
             { "GangFightScorePanel", "GangFightScoreInfoPanel" },  // the gang fights' scores (Panels.GangFightScorePanel), its script named otherwise
+            { "SkillSlotPanel/0_BtnSkill", "UIDragDropForSkill" },  // a skill of the skill panel's list, dragged onto an equip slot
             { "SkipTVPanel", "SkipTvPanel" },   // the cutscene's skip button (SequenceManager loads the prefab by the other spelling)
         };
 
@@ -107,6 +108,7 @@ namespace UnityEngine
         internal static readonly Dictionary<string, float> Values = new Dictionary<string, float>
         {
             { "USSequencer.Duration", 3f },     // a cutscene's length in seconds, which its end waits for
+            { "UIDragDropForSkill.cloneOnDrag", 1f },   // the skill list's items drag a copy (only a copy's release equips)
         };
 
         // The objects whose change (a slider's onChange) the art joined to a method of a script above

@@ -166,6 +166,12 @@ namespace UnityEngine
 
         public T AddComponent<T>() { return (T)(object)AddComponent(typeof(T)); }
 
+        // A script the missing art held on this object (ArtCells.Scripts), with its inspector's values.
+        internal Component AddArtComponent(string className)
+        {
+            return AddComponent(EngineRuntime.FindType(className, typeof(Component)), true);
+        }
+
         public Component AddComponent(string className)
         {
             Type t = EngineRuntime.FindType(className, typeof(Component));
@@ -288,6 +294,8 @@ namespace UnityEngine
                         float value;
                         if (ft == typeof(float) && ArtCells.Values.TryGetValue(c.GetType().Name + "." + f.Name, out value))
                             f.SetValue(c, value);
+                        if (ft == typeof(bool) && ArtCells.Values.TryGetValue(c.GetType().Name + "." + f.Name, out value))
+                            f.SetValue(c, value != 0f);
                         if (f.GetValue(c) != null) continue;
                         Type element = ft.IsArray ? ft.GetElementType()
                             : ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;

@@ -186,7 +186,7 @@ namespace UnityEngine
                 toggle.GetType().GetField("startsActive").SetValue(toggle, true);
             }
             if (path != null && ArtCells.Script(path) != null)
-                go.AddComponent(ArtCells.Script(path));
+                go.AddArtComponent(ArtCells.Script(path));
             if (path != null)
                 ArtCells.JoinChange(go, path);
             return go.m_Transform;

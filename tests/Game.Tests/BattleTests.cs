@@ -110,19 +110,10 @@ public class BattleTests
         Assert.True(m_game.RunUntil(() => GameObject.Find(Skills) == null && GameObject.Find(Func) == null));
     }
 
-    // Drags a skill of the panel's list onto an equip slot, as NGUI sends it: pressed, dragged (a copy
-    // follows the touch), released over the slot. The list's prefab drags a copy (its art holds
-    // UIDragDropForSkill with cloneOnDrag), which its placeholder lacks.
+    // Drags a skill of the panel's list onto an equip slot, as a player does (the host's drag).
     void Drag(string skill, string slot)
     {
-        GameObject from = GameObject.Find(skill);
-        from.GetComponent<UIDragDropForSkill>().cloneOnDrag = true;
-        UICamera.currentTouch.pressed = from;
-        UICamera.Notify(from, "OnPress", true);
-        UICamera.Notify(from, "OnDragStart", null);
-        GameObject copy = UICamera.currentTouch.dragged;
-        copy.transform.position = GameObject.Find(slot).transform.position;
-        UICamera.Notify(copy, "OnDragEnd", null);
+        m_game.Command("drag " + skill + " " + slot);
         m_game.Player.Run(1f);
     }
 
