@@ -104,7 +104,7 @@ namespace UnityEngine
             { "SkipTVPanel", "SkipTvPanel" },   // the cutscene's skip button (SequenceManager loads the prefab by the other spelling)
         };
 
-        // The numbers the art held in a script's inspector field (Script.field): a placeholder's script has them.
+        // The numbers the art held in a script's inspector field (Script.field; a bool field: not 0): a placeholder's script has them.
         internal static readonly Dictionary<string, float> Values = new Dictionary<string, float>
         {
             { "USSequencer.Duration", 3f },     // a cutscene's length in seconds, which its end waits for
