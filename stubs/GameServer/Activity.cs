@@ -6,7 +6,8 @@
 // itself, and its entries' subActivityList holds GangActivityCellPanel's kinds, not activities (the
 // copy panel would list them as copies; CGGangActivityStatus answers their state). It carries out
 // "@@clearactivitytimes",
-// which gives back every time used today (and today's likes of the rank lists and card copy refreshes).
+// which gives back every time used today (and today's likes of the rank lists, card copy refreshes
+// and the arena's challenges).
 using System;
 using System.Collections.Generic;
 using selnero.message;
@@ -41,6 +42,7 @@ namespace GameServer
             session.Role.ActivitySingleTimes.Clear();
             session.Role.ActivityTeamTimes.Clear();
             session.Role.TowerCleans = 0;
+            session.Role.ArenaDone = 0;
             session.Role.LikesGiven.Clear();
             session.Role.CardRefreshes = 0;
             SendCopyList(session);

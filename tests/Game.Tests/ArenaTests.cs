@@ -152,4 +152,26 @@ public class ArenaTests
             m_game.Gm("levelup " + System.Math.Max(level, 31));
         }
     }
+
+    // The GM's clearactivitytimes (a new day) gives back the challenges made today: the page's
+    // refresh, once its cooldown is over, shows them.
+    [Fact]
+    public void ANewDayGivesBackTheArenasChallenges()
+    {
+        int level = PersonControl.Instance.level;
+        Hero.Role.ArenaDay = System.DateTime.Today;
+        Hero.Role.ArenaDone = Config.GetArena(300).chance;
+        m_game.Gm("clearactivitytimes");
+        // the monster invasion the new day starts is declined
+        const string Tips = "/UI Root/Camera/StretchObj/TipsPanel(Clone)";
+        if (m_game.RunUntil(() => Label(Tips + "/Anchor_Center/ContentLabel") == Text(523405), 2f))
+            Click(Tips + "/Anchor_Bottom/1_CancelButton");
+        OpenArena();
+        const string Refresh = Page + "/Info/Player/SrollView_Players/Refresh";
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Refresh + "/Bg") != null, 12f));
+        Click(Refresh);
+        Assert.True(m_game.RunUntil(() => Label(Page + "/Info/Player/Infor/RemainTimes") == Text(6701) + ": " + Config.GetArena(300).chance, 3f));
+        CloseArena();
+        m_game.Gm("levelup " + System.Math.Max(level, 31));
+    }
 }
