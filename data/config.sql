@@ -4529,6 +4529,7 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLeve
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, limitTime, exitPoint) VALUES (140, 'gang league fight', 18, 1001, '帮会联赛', 3600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, senceId, name, limitTime, exitPoint) VALUES (213, 'the wedding hall: the ceremony''s steps', 213, '婚礼', 3600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (131, 'melee', 20, 33, '全民乱武', 30, 10, 0, 3600, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, limitTime, exitPoint) VALUES (303, 'hero tournament ring: its fight', 9, 36, '比武擂台', 300, '3200,0,5600');
 -- double it, the exp the level needs.
 INSERT INTO Exp (id, title, soulExp, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (1, 'level 1', 100, 1000, 200, 500, 100);
 INSERT INTO Exp (id, title, soulExp, levelExp) VALUES (2, 'level 2', 200, 200);
@@ -4926,6 +4927,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3) V
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant4, constant5) VALUES ('arena_level_region', 'arena: the levels of its primary, middle and high groups', 'arena', 0, 30, 60, 80, 100);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('arena_attInterval', 'arena: -, -, reward claims a day', 'arena', 0, '0,0,1');
 INSERT INTO Arena (id, title, arenaType, sceneBaseId, birthPostion1, ori1, birthPostion2, ori2, chance, fightCD, readyTime, fightTime) VALUES (300, 'arena', 1, 36, '1000,0,1000', 0, '1600,0,1000', 180, 5, 0, 3000, 60000);
+INSERT INTO Arena (id, title, arenaType, sceneBaseId, birthPostion1, ori1, birthPostion2, ori2, chance, fightCD, readyTime, fightTime) VALUES (303, 'hero tournament ring', 3, 36, '1000,0,1000', 0, '1600,0,1000', 180, 0, 0, 20000, 240000);
 INSERT INTO RobotRank (id, title, playerName, level, power, equip, health) VALUES (1, 'arena robot 1', '铁臂童', 60, 9000, '201001,203001', 90000);
 INSERT INTO RobotRank (id, title, playerName, level, power, equip, health) VALUES (2, 'arena robot 2', '柳如眉', 50, 7000, '201001', 70000);
 INSERT INTO RobotRank (id, title, playerName, level, power, equip, health) VALUES (3, 'arena robot 3', '石敢当', 40, 5000, '203001', 50000);
@@ -4963,6 +4965,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7214, 'arena result: ran
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7215, 'arena result: new rank', '排名升至第{0}名', 'Your rank rose to {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7216, 'arena result: won', '胜利', 'Won');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7217, 'arena result: lost', '失败', 'Lost');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7218, 'tournament result: seat', '比武名列第{0}', 'You placed {0} in the tournament');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (101017, 'tournament ring: not entered (reason follows)', '未能进入比武场(', 'The ring was not entered (');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8612, 'pk starts in', '对战将在{0}秒后开始', 'The fight starts in {0} s');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8674, 'pk result: seconds', '秒后', 's, then ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8675, 'pk result: leave the arena', '离开校场', 'leave the arena');

@@ -6,8 +6,11 @@
 // roles of a group meet in rounds (STATUS_DOING) of WukuiPKManage's times: the match, the ready
 // scene, the ready fight and the fight; a round pairs the strongest left with the weakest, the odd
 // one out goes on (GCWukuiNotice WukuiMatchEmpty), and the stronger by combat power wins (the
-// sign-up state decides: the fight's scene, the arena's, is not made). A role is told its opponent
-// and itself, the seats the round is for, and in the fight the result. Once each group has its
+// sign-up state decides). A role is told its opponent and itself, the seats the round is for, and in
+// the fight the result. In the ready fight a role with an opponent enters the fight's scene, the
+// Arena row's (CGCreateWuKuiFinalScene: GCCreateWuKuiFinalScene with the seconds to the fight), a
+// copy run of its CopyScene row, so that leaving (CGCopyExit) brings it back; as the fight begins
+// it is told the result (GCFinishCopyScene). Once each group has its
 // champion (or at endTime) the tournament is over (STATUS_END): CGWuKuiFinalInit answers each
 // group's first three, and the sign-ups are cleared.
 using System;
@@ -19,7 +22,7 @@ namespace GameServer
     public class Wukui : Area
     {
         const int Invalid = 0, PrepareStart = 1, Doing = 2, End = 4;
-        const int Tournament = 9, TournamentTime = 5;
+        const int Tournament = 9, TournamentTime = 5, Ring = 303, RingCopy = 303;
         const int MatchTime = WukuiPKManage.TIME_MATCH, ReadySceneTime = WukuiPKManage.TIME_READY_SCENE,
             ReadyPkTime = WukuiPKManage.TIME_READY_PK, RoundTime = MatchTime + ReadySceneTime + ReadyPkTime + WukuiPKManage.TIME_PK;
         readonly List<Role> m_signedUp = new List<Role>();
@@ -35,6 +38,9 @@ namespace GameServer
                     return true;
                 case CGWuKuiRegister m:
                     Register(session);
+                    return true;
+                case CGCreateWuKuiFinalScene m:
+                    EnterRing(session);
                     return true;
                 case CGWuKuiFinalInit m:
                     GCWuKuiFinalInit ret = new GCWuKuiFinalInit { Info = Info(session), Term = m_term };
@@ -58,6 +64,43 @@ namespace GameServer
                 m_signedUp.Add(role);
             ret.Info = Info(session);
             session.Send(ret);
+        }
+
+        // In the ready fight a role with an opponent goes to the Arena row's scene, on its side.
+        void EnterRing(Session session)
+        {
+            Role role = session.Role;
+            Msg_WuKuiInfo info = Info(session);
+            global::Arena ring = Config.GetArena(Ring);
+            GCCreateWuKuiFinalScene ret = new GCCreateWuKuiFinalScene();
+            if (info.CurRoundType != (int)WuKuiRoundType.READY_PK || info.infosCount < 2 || role.Copy != null)
+                ret.RetCode = NetModuleError.ACTIVITY_NO_START;
+            ret.Cd = info.RemainTime;
+            session.Send(ret);
+            if (ret.RetCode != 0)
+                return;
+            CopyScene row = Config.GetCopyScene(RingCopy);
+            role.Copy = new CopyRun { Row = row, BackSceneId = role.SceneId, BackX = role.PosX, BackY = role.PosY, BackZ = role.PosZ,
+                StartAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), Shown = true };
+            int[] at = info.GetInfos(info.infosCount - 1).Rank <= info.TargetSeatNum ? ring.birthPostion1 : ring.birthPostion2;
+            Server.Area<Scene>().MoveTo(session, Config.GetSceneBase(ring.sceneBaseId), 1, at[0], at[1], at[2]);
+        }
+
+        // As the fight begins, the role in the ring is told its result.
+        public override void Tick(Session session)
+        {
+            CopyRun run = session.Role.Copy;
+            if (run == null || run.Over || run.Row.id != RingCopy)
+                return;
+            Msg_WuKuiInfo info = Info(session);
+            if (info.CurRoundType == (int)WuKuiRoundType.READY_PK)
+                return;
+            run.Over = true;
+            GCFinishCopyScene finish = new GCFinishCopyScene();
+            finish.Grade = info.infosCount > 0 && info.GetInfos(info.infosCount - 1).IsFinished == 0 ? 1 : 0;
+            finish.CopyType = pkCopyType.TYPE_WUKUI_PK;
+            finish.TimeSpend = 1;
+            session.Send(finish);
         }
 
         Msg_WuKuiInfo Info(Session session)

@@ -868,6 +868,61 @@ public class ActivityTests
         }
     }
 
+    // Job 68: in the ready fight the prompt takes the hero into the ring, the Arena row's scene; as
+    // the fight begins its result shows, and the way out brings the hero back to the city.
+    [Fact]
+    public void TheTournamentsReadyFightTakesTheHeroIntoTheRingAndItsResultOut()
+    {
+        int level = System.Math.Max(30, Hero.Role.Level);
+        m_game.Gm("levelup " + level);
+        global::Activity time = Config.GetActivity(5);
+        string from = time.actTime, to = time.endTime, before = time.bcTime;
+        const string Result = "/UI Root/Camera/StretchObj/PKResultPanel(Clone)";
+        try
+        {
+            time.actTime = time.endTime = "23:59:59";
+            time.bcTime = "1440";
+            using (OtherPlayer rival = new OtherPlayer(m_game.Server, "Rival68f"))
+            {
+                Session other = m_game.Server.Game.SessionOf(rival.PlayerId);
+                m_game.Server.Game.Gm(other, "@@levelup " + level);
+                other.Role.MaxHp = 1;
+                rival.Send(new CGWuKuiRegister { ArenaId = 303 });
+                Assert.Equal(0, rival.Receive<GCWuKuiRegisterRet>().RetCode);
+                WukuiPKManage.Instance.WuKuiRegister();
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(7221)), 3f));
+                DeclineSignUpPrompt();
+
+                time.actTime = Clock(-45);
+                WukuiPKManage.Instance.AskWuKuiInfo();
+                Confirm();
+                Assert.True(m_game.RunUntil(() => InScene(Config.GetArena(303).sceneBaseId), 30f));
+
+                time.actTime = Clock(-61);
+                Assert.True(m_game.RunUntil(() => Label(Result + "/ExoInfo/Info") == Text(7218, 1), 5f));
+                m_game.Player.Run(0.5f);
+                Click(Result + "/btn_out");
+                Assert.True(m_game.RunUntil(() => InScene(City), 30f));
+                Assert.Null(Hero.Role.Copy);
+
+                // the tournament over, its sign-ups are cleared
+                time.actTime = Clock(-305);
+                WukuiPKManage.Instance.AskWuKuiInfo();
+                Assert.True(m_game.RunUntil(() => WukuiPKManage.Instance.CurWuKuiInfo.SportStatus == 4, 3f));
+                if (GameObject.Find(Hall) != null)
+                    CloseHall();
+            }
+        }
+        finally
+        {
+            time.actTime = from;
+            time.endTime = to;
+            time.bcTime = before;
+            if (GameObject.Find(Result) != null)
+                Click(Result + "/btn_out");
+        }
+    }
+
     // Job 70: the exam from the activity hall: its go button walks the hero to the examiner, whose
     // function opens the exam's first question; a wrong answer shows the right one and pays nothing,
     // a right one its gold, and after the last the exam is over (a time of the day used).
