@@ -786,15 +786,16 @@ public class GameDefines
     }
 
     /// <summary>
-    /// Copy activity ids, compared with copyActivityBaseId. No value implied by the code; numbered
-    /// from 1 in the order of first use.
+    /// Copy activity ids (CommonActivityReference ids), compared with copyActivityBaseId. CAT_SOUL
+    /// is the soul copy's (CopyItemType.Soul); the others, with no value implied by the code, are
+    /// numbered from 1 in the order of first use.
     /// </summary>
     public enum CopyActivityType
     {
         CAT_DRAW_AWARD = 1,
         CAT_MONEY,
-        CAT_SOUL,
-        CAT_PVE,
+        CAT_SOUL = 19,
+        CAT_PVE = 4,
         CAT_PVP,
         CAT_COMMON
     }

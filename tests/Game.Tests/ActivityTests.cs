@@ -228,7 +228,7 @@ public class ActivityTests
         m_game.Gm("levelup " + System.Math.Max(30, Hero.Role.Level));
         NewDay();
         OpenExperienceCopy();
-        Click(CopyPanel + "/CopySelect/ScrollView_Right/ScrollGrid/3");
+        Click(CopyPanel + "/CopySelect/ScrollView_Right/ScrollGrid/19");
         Assert.True(m_game.RunUntil(() => Label(Daily + "#2/BaseInfo/Labels/CopyNameLabel") == "天魔堂", 3f));
         Click(Daily + "#2/ExtroInfo/Buttons/BottomButtons/SingleEnterBtn");
         Confirm();
