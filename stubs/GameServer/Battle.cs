@@ -371,7 +371,7 @@ namespace GameServer
             Server.Area<Missions>().MonsterKilled(killer, m.Row.id);
             Server.Area<WildBosses>().Killed(killer, m.Row.id, m.Hits);
             Server.Area<Melee>().Killed(killer);
-            Server.Area<Copy>().Killed(killer);
+            Server.Area<Copy>().Killed(killer, m.Row.id);
             DropBase drops = Config.GetDropBase(m.Row.dropId);
             if (drops != null)
             {

@@ -235,13 +235,25 @@ namespace GameServer
             session.Send(battle);
         }
 
-        /// <summary>A monster killed in the killer's copy: once all of its scene's MonsterBase rows are killed, the copy is won.</summary>
-        public void Killed(Session killer)
+        /// <summary>
+        /// A monster (its MonsterBase id) killed in the killer's copy: its boss (CopyScene bossID)
+        /// wins it for the killer's team there; else once all of its scene's MonsterBase rows are
+        /// killed, the copy is won.
+        /// </summary>
+        public void Killed(Session killer, int monsterId)
         {
             CopyRun run = killer.Role.Copy;
             // (the melee's scene is fought for its tokens until its time is up)
             if (run == null || run.Over || killer.Role.SceneId != run.Row.senceId || GameUtility.IsPVPActivityScene(run.Row.senceId))
                 return;
+            if (run.Row.bossID == monsterId)
+            {
+                foreach (Role member in Server.Area<Team>().Members(killer.Role).FindAll(r => r.Copy != null && r.Copy.Row.id == run.Row.id && !r.Copy.Over))
+                    Finish(Server.SessionOf(member.PlayerId), true);
+                if (!run.Over)
+                    Finish(killer, true);
+                return;
+            }
             int monsters = 0;
             foreach (MonsterBase row in MonsterBase.m_dicValues.Values)
                 if (row.map == run.Row.senceId)

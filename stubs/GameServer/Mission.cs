@@ -51,7 +51,8 @@ namespace GameServer
         public bool DailyRewarded;
         public int GangCircleDone;              // gang circle missions done (the next in turn)
         public int CompanionInvited;            // the companion mission its mate is asked to (0: none)
-        public bool Moving;                     // walking (its place changed at its last CGSyncPosition)
+        public bool Moving;                     // walking (its place, as Scene keeps it, changed since the last tick)
+        public int SeenX, SeenZ;                // its place at the last tick
         public int MusicAt;                     // the NPC whose music's zone it entered, the music not yet begun (0: none)
     }
 
@@ -81,12 +82,6 @@ namespace GameServer
                 case CGMissionList m:
                     session.Send(List(role));
                     return true;
-                case CGSyncPosition m:
-                    // Scene's too (it keeps the place after this).
-                    role.Moving = m.MoveType != (int)Enum_MoveType.MST_STOP
-                        && (m.Player.Position.PosX != role.PosX || m.Player.Position.PosZ != role.PosZ);
-                    BeginMusic(session, m.Player.Position.PosX, m.Player.Position.PosZ);
-                    return false;
                 case CGMissionUpdate m:
                     MissionUpdate(session, m.TaskIndex, m.OperId);
                     return true;
@@ -520,10 +515,15 @@ namespace GameServer
             return rows.Count == 0 ? 0 : rows[role.GangCircleDone % rows.Count].id;
         }
 
-        // The target of missions counted from the role's state (items owned, the level) as it changes.
+        // The music waits for the role standing still; the target of missions counted from the
+        // role's state (items owned, the level) as it changes.
         public override void Tick(Session session)
         {
             Role role = session.Role;
+            role.Moving = role.PosX != role.SeenX || role.PosZ != role.SeenZ;
+            role.SeenX = role.PosX;
+            role.SeenZ = role.PosZ;
+            BeginMusic(session, role.PosX, role.PosZ);
             if (role.Missions == null)
                 return;
             foreach (RoleMission mission in role.Missions.ToArray())
@@ -537,8 +537,8 @@ namespace GameServer
 
         /// <summary>
         /// A monster of the role's killing (its MonsterBase id): kill missions count it; the boss of
-        /// the role's copy (CopyScene bossID) wins the copy for its team there, whose missions of
-        /// that copy (JDQX_COPY) are done.
+        /// the role's copy (CopyScene bossID, which wins the copy: Copy.Killed) does the missions of
+        /// that copy (JDQX_COPY) of its team there.
         /// </summary>
         public void MonsterKilled(Session session, int monsterId)
         {
@@ -551,7 +551,6 @@ namespace GameServer
                 foreach (Role member in there)
                 {
                     Session at = Server.SessionOf(member.PlayerId);
-                    Server.Area<Copy>().Finish(at, true);
                     Held(member, 0);
                     foreach (RoleMission mission in member.Missions.ToArray())
                     {
