@@ -2,8 +2,8 @@
 // copies. A role enters a copy (CGCreateCopyScene) when its level and today's times allow: a time is
 // used, the copy is made (GCCreateCopySceneRet) and the role carried to its scene (GCNotifyChangeScene);
 // once there it is told the time the copy lasts (GCOneTriggerActive); its monsters are its scene's
-// MonsterBase rows (Battle). The copy ends won once they are all killed (Finish) or lost when its
-// time is up (GCFinishCopyScene); a won copy's cards are flipped for
+// MonsterBase rows (Battle). The copy ends won once they are all killed, or its boss (CopyScene
+// bossID) for its team there (Finish), or lost when its time is up (GCFinishCopyScene); a won copy's cards are flipped for
 // the CopyScenereward items (CGCopyFlop, GCCopyFlop, the item put in the bag), and leaving
 // (CGCopyExit) carries the role back to where it entered. A team's copy (the vote is Team's) is a run
 // of each member from its arrival in the copy's scene, a team time used (the random copy's: its
