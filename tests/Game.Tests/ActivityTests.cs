@@ -868,8 +868,8 @@ public class ActivityTests
         }
     }
 
-    // Job 68: in the ready fight the prompt takes the hero into the ring, the Arena row's scene; as
-    // the fight begins its result shows, and the way out brings the hero back to the city.
+    // Job 68: in the ready fight the prompt takes the hero into the ring, the Arena row's scene (asked
+    // before, refused); as the fight begins its result shows, and the way out brings the hero back.
     [Fact]
     public void TheTournamentsReadyFightTakesTheHeroIntoTheRingAndItsResultOut()
     {
@@ -892,6 +892,13 @@ public class ActivityTests
                 WukuiPKManage.Instance.WuKuiRegister();
                 Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(7221)), 3f));
                 DeclineSignUpPrompt();
+
+                // asked for the ring before its ready fight: the game's refusal
+                WukuiPKManage.Instance.CreateWuKuiFinalScene();
+                string refused = Text(101017) + NetModuleError.Instance.GetErrorInfo(NetModuleError.ACTIVITY_NO_START, NetModuleError.ErrorType.GameError) + ")";
+                Assert.True(m_game.RunUntil(() => Label("/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Center/ContentLabel") == refused, 3f));
+                Confirm();
+                Assert.Null(Hero.Role.Copy);
 
                 time.actTime = Clock(-45);
                 WukuiPKManage.Instance.AskWuKuiInfo();
