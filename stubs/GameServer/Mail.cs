@@ -15,7 +15,7 @@ namespace GameServer
     public class Mail : Area
     {
         const int NotOnList = 500207;
-        const int BagFull = 522907;
+        public const int BagFull = 522907;
 
         long m_nextGuid = 1;
 

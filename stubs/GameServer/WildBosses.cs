@@ -5,7 +5,7 @@
 // hit by anyone (no killer, no damage). When a WildBoss row's monster dies (Battle), each role that
 // hit it is told the result (GCWildBossResultRet): the killer, the roles ranked by the hp they took,
 // and its own rank's reward (the boss's DropWorldBoss row, resultUIPerson: ranks 1-10 the first item,
-// the rest the second), which goes into its bag.
+// the rest the second), which goes into its bag, or comes by mail when the bag cannot hold it.
 using System.Collections.Generic;
 using System.Linq;
 using selnero.message;
@@ -54,8 +54,10 @@ namespace GameServer
                 for (int j = 0; j < ranks.Count; j++)
                     result.AddPlayerList(new Msg_DamageInfo { Name = ranks[j].Key.Role.Name, Rank = j + 1, Damage = ranks[j].Value });
                 ranks[i].Key.Send(result);
-                if (drop != null)
-                    Server.Area<Bag>().GiveItem(ranks[i].Key, drop.resultUIPerson[i < 10 ? 0 : 1], 1);
+                int prize = drop == null ? 0 : drop.resultUIPerson[i < 10 ? 0 : 1];
+                if (drop != null && !Server.Area<Bag>().GiveItem(ranks[i].Key, prize, 1))
+                    Server.Area<Mail>().SendSystemMail(ranks[i].Key.Role, Config.GetMonsterBase(monsterId).monsterName,
+                        Config.GetDictionary(Mail.BagFull)._CN, new[] { prize }, new[] { 1 });
             }
         }
     }
