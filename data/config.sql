@@ -3160,8 +3160,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3084, 'tip times unlimit
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3087, 'gang daily guard: time to the fight', '距开战：{0}', 'Fight in {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6633, 'join a gang first', '请先加入一个帮会', 'Join a gang first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522734, 'gang list: applied', '已申请', 'Applied');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522735, 'gang list: apply', '申请', 'Apply');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522736, 'gang list: takes no applications', '拒收申请', 'Closed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522735, 'gang list: takes no applications', '拒收申请', 'Closed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522736, 'gang list: apply', '申请', 'Apply');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522737, 'gang list: my gang button', '我的帮派', 'My gang');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522738, 'gang list: create button', '创建帮派', 'Create gang');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522739, 'my gang: takes applications', '接受申请', 'Open to applications');
