@@ -2303,6 +2303,7 @@ INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe,
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel) VALUES (27, 'gang activities', '2701,2702', '帮会活动', 1);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, discribe, singleTimes) VALUES (2701, 'gang activity: donate', '8', '帮会捐献', '捐出金币或元宝，换取帮贡并充实帮会资金。', 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, discribe, singleTimes) VALUES (2702, 'gang activity: welfare', '6', '帮会福利', '每天可在帮会领地领取一次福利。', 1);
+INSERT INTO CommonActivityReference (id, title, name, singleActTime, singleEndTime) VALUES (2703, 'gang tree: tended in its time, its fruit after it', '神树培养', '00:00:00', '20:00:00');
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (7, 'daily missions', '日常任务', '全天', '单人', 20, 'UI/Main/MissionSystem/DailyMissionListPanel', 'daily_mission', '每天完成日常任务，累计完成可领取额外奖励。', 8);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (15, 'random copy', 1501, '随机副本', '全天', '秘境使者守着一处随机的秘境，去找他进入。', '单人或组队', 30, 'UI/Main/CopyScene/RandCopy', 'copy_rand', '秘境每天开放，进入后击败其中的妖物。', '找到主城的秘境使者即可进入秘境。', 11001501, 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1', 7);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, singleTimeDesc, resetTime, sort) VALUES (10, 'wild boss', '野外首领', '全天', '郊外的山贼头目时常出没，前去讨伐。', '多人', 20, 'UI/Main/CopyScene/WildBossCopy', 'wild_boss', '前往郊外，击败出没的首领。', '点击前往，自动寻路到首领身边。', '全天开放', '-1,-1,-1,-1', 6);
@@ -2406,7 +2407,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('exa
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant7) VALUES ('card_group_type', 'card groups: open levels of the group types, the shop refresh ingot type and count', 'card', 1, 2, 20, '45,50,55,60,65');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('card_copy', 'card copy: free refreshes a day, ingots of the paid ones', 'card', 1, 1, '10,20,50');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant2, constant7) VALUES ('ExamInfo', 'exam: the weekdays of its two rounds, its examiner (SceneNpcInfo), the exp and gold of a right answer', 'activity', 0, '1,2,3,4,5,6,7|0', 11002301, '0,100');
-INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant7) VALUES ('gang_tree', 'gang tree: items 1 and 2, activity, most points, item points, prayer points, bubble points, seconds between bubbles, prayers; contribution and exp ratio at the most', 'gang', 0, 20, 0.5, '610001,610002,0,100,20,10,5,3,3');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant7) VALUES ('gang_tree', 'gang tree: items 1 and 2, activity, most points, item points, prayer points, bubble points, seconds between bubbles, prayers; contribution and exp ratio at the most', 'gang', 0, 20, 0.5, '610001,610002,2703,100,20,10,5,3,3');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_tree_fruit', 'gang tree: the sums of the fruit tiers, the last is the whole', 'gang', 0, '50,150,300,300');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('gang_dazuo_1', 'gang meditation 1: exp a round, ingot cost, minutes, a round seconds', 'gang', 0, '静坐修炼，免费，每轮经验100', '100,0,30,5');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('gang_dazuo_2', 'gang meditation 2', 'gang', 0, '焚香修炼，消耗{0}元宝，每轮经验300', '300,20,30,5');
@@ -3302,6 +3303,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1160, 'copy word', '副�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3035, 'minutes', '分', 'min');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4034, 'card shows no item', '奖励物品不存在', 'No such reward item');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523100, 'choose a difficulty', '请先选择难度', 'Choose a difficulty first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6625, 'gang tree: its time is over', '今日神树培养时间已过', 'The tree can no longer be tended today');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6629, 'gang tree progress', '神树进度：{0}%', 'Gang tree: {0}%');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6609, 'gang daily guard: not begun', '帮会日守尚未开始', 'The daily guard has not begun');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6626, 'gang daily guard: your gang not in a group', '你的帮会不在今日的分组中', 'Your gang is in no group today');

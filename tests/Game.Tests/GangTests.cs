@@ -490,9 +490,20 @@ public class GangTests : IDisposable
 
     // Job 99: in the home the HUD's tree button leads to the tree's NPC and its panel; without dew
     // the item button shows the game's tip, with it the tree gets the item's points; a prayer
-    // adds its own and uses one of the day's.
+    // adds its own and uses one of the day's. After the tree's time (gang_tree's activity row) the
+    // gang's sum shows its fruit on the home's tree button, taken once.
     [Fact]
     public void HeroTendsTheGangTree()
+    {
+        CommonActivityReference time = Config.GetCommonActivityReference(GangManager.Instance.GangTreeActivityId);
+        string start = time.singleActTime, end = time.singleEndTime;
+        time.singleActTime = "00:00:00";
+        time.singleEndTime = "23:59:59";
+        try { TendTheTreeAndTakeItsFruit(time); }
+        finally { time.singleActTime = start; time.singleEndTime = end; }
+    }
+
+    void TendTheTreeAndTakeItsFruit(CommonActivityReference time)
     {
         CreateGang("Larks");
         GoHome();
@@ -517,7 +528,22 @@ public class GangTests : IDisposable
         Assert.True(m_game.RunUntil(() => Label(points) == Text(522789, (item + pray) + "/" + most)
             && Label(tree + "/3_PrayTrainBtn/CountLabel") == (GangManager.Instance.GangTreeMaxPrayCount - 1).ToString()));
         Assert.Equal(item + pray, Hero.Guild.TreePoint);
+        m_game.Gm("giveitem " + GangManager.Instance.GangTreeItem1Id + " 1");
+        Click(tree + "/2_ItemTrainBtn");
+        Click(Confirm + "0_OKButton", 1f);
+        Assert.True(m_game.RunUntil(() => Hero.Guild.TreePoint == 2 * item + pray));
         Click(tree + "/1_CloseBtn");
+
+        time.singleActTime = time.singleEndTime = "00:00:00";
+        int fruit = Config.GetUnionBase(1).treeappleID[0], fruits = Bag.Count(Hero, fruit);
+        OpenGang();
+        Click(Mine + "/1_GangInfoPart/3_ButtonsPart/6_GangBuild");
+        string treeBtn = Mine + "/GangHomePanel(Clone)/3_GangTreeBtn";
+        Assert.True(m_game.RunUntil(() => At(treeBtn + "/Texture") != null));
+        Click(treeBtn);
+        Assert.True(GameFixture.Shows(Text(6683)));
+        Assert.Equal(fruits + 1, Bag.Count(Hero, fruit));
+        Assert.Null(At(treeBtn + "/Texture"));
     }
 
     // The tree's rules: pouring brings bubbles worth points once; prayers wait; a member at the
