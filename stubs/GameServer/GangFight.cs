@@ -12,8 +12,8 @@
 // fought yet. Its bets (GangFightBetPanel, CGGetBetInfoList, CGBet): a stake of Constant
 // gang_fight_bet's constant7 on a side of a quarter-final not begun, out of the day's bet integral
 // (its constant2); a side's odds are the two sides' combat power over its own. The league is open
-// from the row's singleActTime to its singleEndTime, or for as long from "@@clearactivitytimes"
-// (GCGangFightStatusNotify as it opens and closes); then a member of a gang drawn into a
+// from the row's singleActTime to its singleEndTime (GCGangFightStatusNotify as it opens and
+// closes); then a member of a gang drawn into a
 // quarter-final enters its fight (CGEnterFight): the scene of CopyScene 140, as the client saves
 // it, entered as a copy that the client's leaving (CGCopyExit) ends. There its match's scores are
 // told (GCRefreshGangFightScore: each gang's score in the league, raised by nothing the stand-in

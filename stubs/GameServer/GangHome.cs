@@ -23,6 +23,9 @@
 // 141's limitTime (the client's count of it); its waves (a monster each, MonsterBase rows where the
 // row puts them) come one after another as each is killed: the last killed in time wins it, the time
 // over loses it, told to the members in the home (GCGangCopyNotice), whose clients show the result.
+// While it runs the stone tablet it guards (NpcBase 11043017, at the point the HUD's defence button
+// walks to) stands in the home as a robot of the client's gangDefenceNpc type, whose head shows its
+// hp (GCAskRobotDetailRet); no code has the waves strike it.
 using System;
 using System.Collections.Generic;
 using selnero.message;
@@ -63,6 +66,7 @@ namespace GameServer
         const int IngotsShort = 7505, NoRight = 500037, TruckOut = 500081, DefenceDone = 500102, DefenceCopy = 141;
         const int DazuoGather = (int)GameDefines.GatherType.DAZUO_LOGIC;
         static readonly int[] DefenceWaves = { 43000001, 43000002 };
+        const int Tablet = 11043017, TabletHp = 5000;
         // The prayer's wait (s), as GangTreePanel counts it; the bubbles a tree shows at once.
         const int PrayWait = 60, Bubbles = 10;
 
@@ -166,6 +170,11 @@ namespace GameServer
                 case CGGangDefenceOpen _:
                     OpenDefence(session);
                     return true;
+                case CGAskRobotDetail m when m.RobotID == Tablet && me.Guild != null && me.Guild.DefenceUntil > 0:
+                    NpcBase npc = Config.GetNpcBase(Tablet);
+                    session.Send(new GCAskRobotDetailRet { BaseInfo = new Msg_RobotPlayerInfo { PlayerId = Tablet, CharName = npc.monsterName,
+                        Level = npc.lv, MaxHp = TabletHp, CurHp = TabletHp } });
+                    return true;
                 case CGGangOutInfo m:
                     session.Send(new GCGangOutInfoRet { OutGangTimes = me.OutGangTimes, LastOutGangTime = me.LastOutGangTime });
                     return true;
@@ -186,6 +195,9 @@ namespace GameServer
                 guild.DefenceMonster = 0;
             }
             session.Send(new GCGangDefenceOpenRet { RetCode = ret, EndTime = guild != null ? guild.DefenceUntil : 0 });
+            if (ret == 0)
+                foreach (Session s in InHome(guild))
+                    s.Send(TabletShown(s.Role));
         }
 
         // The defence's next wave comes when the last one's monster is killed; the last wave killed
@@ -205,12 +217,38 @@ namespace GameServer
             }
             battle.Dismiss(guild.DefenceMonster);
             guild.DefenceUntil = 0;
+            foreach (Session s in InHome(guild))
+            {
+                s.Send(new GCGangCopyNotice { NoticeType = won ? Enum_GangCopyNoticeType.inDefenceWin : Enum_GangCopyNoticeType.inDefenceFail });
+                GCDeleteChar gone = new GCDeleteChar();
+                gone.AddCharList(new Msg_CharInfo { CharId = Tablet, ObjType = (int)Enum_ObjType.OBT_ROBOT });
+                s.Send(gone);
+            }
+        }
+
+        // The members in their gang's home.
+        List<Session> InHome(Gang.Guild guild)
+        {
+            List<Session> list = new List<Session>();
             foreach (Role member in Gang.Members(guild))
             {
                 Session s = Server.SessionOf(member.PlayerId);
-                if (s != null && member.SceneId == scene)
-                    s.Send(new GCGangCopyNotice { NoticeType = won ? Enum_GangCopyNoticeType.inDefenceWin : Enum_GangCopyNoticeType.inDefenceFail });
+                if (s != null && member.SceneOwner == guild.Id)
+                    list.Add(s);
             }
+            return list;
+        }
+
+        // The stone tablet the defence guards, where its NpcBase row places it.
+        static GCNewChar TabletShown(Role role)
+        {
+            NpcBase npc = Config.GetNpcBase(Tablet);
+            int[] at = DConfig.GetIntArray3(npc.pos);
+            GCNewChar chars = new GCNewChar();
+            chars.AddCharList(new Msg_CharInfo { CharId = Tablet, ObjType = (int)Enum_ObjType.OBT_ROBOT, RobotType = (int)robotType.gangDefenceNpc,
+                ModelId = Tablet, PosX = at[0], PosY = at[1], PosZ = at[2], Orientation = 180, SceneId = role.SceneServerId, Name = npc.monsterName,
+                Lv = npc.lv, MaxHP = TabletHp, HP = TabletHp });
+            return chars;
         }
 
         // A member goes to its gang's home; a role without a gang is refused.
@@ -341,6 +379,8 @@ namespace GameServer
                 session.Send(new GCCurrentGangTreePoint { GangTreePoint = me.Guild.TreePoint });
             if (me.SceneOwner != 0 && me.Guild.BeastId > 0)
                 session.Send(BeastNpc(me));
+            if (me.SceneOwner != 0 && me.Guild.DefenceUntil > 0)
+                session.Send(TabletShown(me));
         }
 
         // The beast's NPC (its BeastBase row's npcBaseId, also its object id) where gang_beast_conf places it.

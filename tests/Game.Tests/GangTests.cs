@@ -704,12 +704,20 @@ public class GangTests : IDisposable
         int seconds = Config.GetCopyScene(141).limitTime;
         Assert.InRange(GangManager.Instance.GangDefenceLeftSec, seconds - 10, seconds);
         Assert.Contains("剩余时间", Label(Main + "/MissionModule/GangDefenceTime/1_Label"));
+        // The stone tablet it guards stands in the home, its head full.
+        const string head = Main + "/MissionModule/GangDefenceTime/3_NpcHead/0_Head/2_Slider";
+        Assert.True(m_game.RunUntil(() => GangManager.Instance.GangDefenceNpcCharId.Count == 1
+            && SpriteManager.Instance.mRobotMap[GangManager.Instance.GangDefenceNpcCharId[0]].curHp > 0, 5f));
+        m_game.Player.Run(1.2f);
+        Assert.Equal(1f, At(head).GetComponent<UISlider>().value);
+        Assert.NotNull(GameObject.Find("/_6_NPC/NPC_Friend/石碑"));
         Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Enemy/来犯山贼") != null, 5f));
         if (!AIControlMain.IsWorking)
             m_game.Command("click " + Main + "/SkillModule/AutoBtn");
         Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Enemy/来犯匪首") != null, 30f));
         Assert.True(m_game.RunUntil(() => At("/UI Root/Camera/StretchObj/GangDefenceResultPanel(Clone)/1_Win") != null, 30f));
         Assert.Equal(-1, GangManager.Instance.GangDefenceLeftSec);
+        Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Friend/石碑") == null, 5f));
         Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.GangDefenceResultPanel) == null, 5f));
         Click(Main + "/MissionModule/ShowBtn");
         OpenDefence(elder);
