@@ -737,6 +737,14 @@ public class GangTests : IDisposable
             m_game.Command("click " + Main + "/SkillModule/AutoBtn");
         OpenDefence(elder);
         Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Enemy/来犯山贼") != null, 5f));
+        // The HUD's defence button walks the hero (its auto-fight off) to the stone tablet, far
+        // beyond the home's other NPCs (the ground is open).
+        Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Friend/石碑") != null, 5f));
+        Vector3 tablet = GameObject.Find("/_6_NPC/NPC_Friend/石碑").transform.position;
+        if (AIControlMain.IsWorking)
+            m_game.Command("click " + Main + "/SkillModule/AutoBtn");
+        Click(Main + "/FuncModule/StayDisplay/GangHome/HomeBtn/GangDefence");
+        Assert.True(m_game.RunUntil(() => MathUtility.CalcDistance2D(PersonControl.Instance.GetPosition(), tablet) < 1.5f, 40f));
         lock (m_game.Server.Game)
             Hero.Guild.DefenceUntil = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();   // its time over
         Assert.True(m_game.RunUntil(() => At("/UI Root/Camera/StretchObj/GangDefenceResultPanel(Clone)/0_Lose") != null, 5f));
