@@ -717,7 +717,7 @@ public class GangTests : IDisposable
         Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Enemy/来犯匪首") != null, 30f));
         Assert.True(m_game.RunUntil(() => At("/UI Root/Camera/StretchObj/GangDefenceResultPanel(Clone)/1_Win") != null, 30f));
         Assert.Equal(-1, GangManager.Instance.GangDefenceLeftSec);
-        Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Friend/石碑") == null, 5f));
+        Assert.True(m_game.RunUntil(() => !SpriteManager.Instance.HasRobot(11043017), 5f));
         Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.GangDefenceResultPanel) == null, 5f));
         Click(Main + "/MissionModule/ShowBtn");
         OpenDefence(elder);
