@@ -730,12 +730,20 @@ public class GangTests : IDisposable
         int seconds = Config.GetCopyScene(141).limitTime;
         Assert.InRange(GangManager.Instance.GangDefenceLeftSec, seconds - 10, seconds);
         Assert.Contains("剩余时间", Label(Main + "/MissionModule/GangDefenceTime/1_Label"));
+        // The stone tablet it guards stands in the home, its head full.
+        const string head = Main + "/MissionModule/GangDefenceTime/3_NpcHead/0_Head/2_Slider";
+        Assert.True(m_game.RunUntil(() => GangManager.Instance.GangDefenceNpcCharId.Count == 1
+            && SpriteManager.Instance.mRobotMap[GangManager.Instance.GangDefenceNpcCharId[0]].curHp > 0, 5f));
+        m_game.Player.Run(1.2f);
+        Assert.Equal(1f, At(head).GetComponent<UISlider>().value);
+        Assert.NotNull(GameObject.Find("/_6_NPC/NPC_Friend/石碑"));
         Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Enemy/来犯山贼") != null, 5f));
         if (!AIControlMain.IsWorking)
             m_game.Command("click " + Main + "/SkillModule/AutoBtn");
         Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Enemy/来犯匪首") != null, 30f));
         Assert.True(m_game.RunUntil(() => At("/UI Root/Camera/StretchObj/GangDefenceResultPanel(Clone)/1_Win") != null, 30f));
         Assert.Equal(-1, GangManager.Instance.GangDefenceLeftSec);
+        Assert.True(m_game.RunUntil(() => !SpriteManager.Instance.HasRobot(11043017), 5f));
         Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.GangDefenceResultPanel) == null, 5f));
         Click(Main + "/MissionModule/ShowBtn");
         OpenDefence(elder);
@@ -755,6 +763,14 @@ public class GangTests : IDisposable
             m_game.Command("click " + Main + "/SkillModule/AutoBtn");
         OpenDefence(elder);
         Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Enemy/来犯山贼") != null, 5f));
+        // The HUD's defence button walks the hero (its auto-fight off) to the stone tablet, far
+        // beyond the home's other NPCs (the ground is open).
+        Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Friend/石碑") != null, 5f));
+        Vector3 tablet = GameObject.Find("/_6_NPC/NPC_Friend/石碑").transform.position;
+        if (AIControlMain.IsWorking)
+            m_game.Command("click " + Main + "/SkillModule/AutoBtn");
+        Click(Main + "/FuncModule/StayDisplay/GangHome/HomeBtn/GangDefence");
+        Assert.True(m_game.RunUntil(() => MathUtility.CalcDistance2D(PersonControl.Instance.GetPosition(), tablet) < 1.5f, 40f));
         lock (m_game.Server.Game)
             Hero.Guild.DefenceUntil = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();   // its time over
         Assert.True(m_game.RunUntil(() => At("/UI Root/Camera/StretchObj/GangDefenceResultPanel(Clone)/0_Lose") != null, 5f));
