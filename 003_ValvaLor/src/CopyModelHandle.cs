@@ -635,8 +635,6 @@ public class CopyModelHandle : BaseNetHandlel
         GCVipBuySingleTimesRet vipBuySingleTimesRet = packet.mObject as GCVipBuySingleTimesRet;
         if (vipBuySingleTimesRet.RetCode == 0)
         {
-            // Both lookups of CopyScenePanel can return the same panel, so
-            // RefreshTimesOnBuyVipTimes may run on it twice.
             CopyScenePanel copyScenePanel = UIControl.Instance.PanelManager.GetPanel(Panels.CopyScenePanel) as CopyScenePanel;
             if (copyScenePanel != null)
             {
@@ -647,11 +645,6 @@ public class CopyModelHandle : BaseNetHandlel
             {
                 activityPanel.RefreshTimesOnBuyVipTimes(vipBuySingleTimesRet.CopyActivityType, vipBuySingleTimesRet.VipSingleTimes);               
             }
-			CopyScenePanel copyPanel = UIControl.GetPanel(Panels.CopyScenePanel) as CopyScenePanel;
-			if (null != copyPanel)
-			{
-				copyPanel.RefreshTimesOnBuyVipTimes(vipBuySingleTimesRet.CopyActivityType, vipBuySingleTimesRet.VipSingleTimes);
-			}
         }
         else
         {

@@ -1,7 +1,7 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // the role's activity counts. It answers CGGetCopyList with a Msg_CopyInfo for each
 // CommonActivityReference row (today's times left: the row's singleTimes and mulTimes less those
-// used; a layered copy's next layer and clean-outs left; the seconds left of an activity open for a
+// used, and the times bought (CopyTimes); a layered copy's next layer and clean-outs left; the seconds left of an activity open for a
 // time, its Activity row's) but the gang's activities: GangActivityPanel names their entry (27)
 // itself, and its entries' subActivityList holds GangActivityCellPanel's kinds, not activities (the
 // copy panel would list them as copies; CGGangActivityStatus answers their state). It carries out
@@ -40,6 +40,7 @@ namespace GameServer
             Server.Area<Welfare>().NewDay(session);
             session.Role.ActivitySingleTimes.Clear();
             session.Role.ActivityTeamTimes.Clear();
+            session.Role.BoughtSingleTimes.Clear();
             session.Role.TowerCleans = 0;
             session.Role.LikesGiven.Clear();
             session.Role.CardRefreshes = 0;
@@ -47,13 +48,13 @@ namespace GameServer
             return true;
         }
 
-        /// <summary>Whether one of today's single times of the activity is left.</summary>
+        /// <summary>Whether one of today's single times of the activity, or of those bought, is left.</summary>
         public static bool HasSingleTime(Role role, int activityId)
         {
             CommonActivityReference row = Config.GetCommonActivityReference(activityId);
             int used;
             role.ActivitySingleTimes.TryGetValue(activityId, out used);
-            return row != null && used < row.singleTimes;
+            return row != null && used < row.singleTimes + CopyTimes.Bought(role, activityId);
         }
 
         /// <summary>Uses one of today's single times of the activity; false when none is left.</summary>
@@ -89,7 +90,7 @@ namespace GameServer
                 role.ActivityTeamTimes.TryGetValue(row.id, out team);
                 Msg_CopyInfo info = new Msg_CopyInfo();
                 info.CopyActivityType = row.id;
-                info.LeftTodaySingleTimes = row.singleTimes - single;
+                CopyTimes.Fill(role, row, single, info);
                 info.LeftTodayTeamTimes = row.mulTimes - team;
                 // an activity open for a time (the random copy): its seconds left today
                 foreach (global::Activity act in global::Activity.m_dicValues.Values)
