@@ -2969,8 +2969,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500378, 'agree', '同意
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500380, 'vote text', '新人请宾客投票，同意他们入洞房吗？', 'The couple ask the guests: may they go to the bridal room?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500381, 'vote rule', '全部宾客同意才算通过', 'It passes only if every guest agrees');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500382, 'vote round', '第{0}次投票（共{1}次）', 'Vote {0} of {1}');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500383, 'vote no', '不同意', 'No');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500384, 'vote yes', '同意', 'Yes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500383, 'vote yes (YesButton)', '同意', 'Yes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500384, 'vote no (NoButton)', '不同意', 'No');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500396, 'gift vote done', '已发起礼金投票', 'The gift vote is made');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500397, 'guest voted', '投票成功', 'Your vote is in');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500398, 'vote result', '{0}人同意，共{1}人', '{0} of {1} agreed');

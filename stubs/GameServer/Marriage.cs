@@ -246,7 +246,7 @@ namespace GameServer
             state.CurentStep = w.Step;
             state.StepChanged = changed ? 1 : 0;
             state.TimeLeft = (int)Math.Max(0, w.StepEnd - Now);
-            state.Param1 = w.Step == DongFang ? (w.Voting ? 0 : 1) : w.ManRounds;
+            state.Param1 = w.Step == DongFang ? (w.Voting || w.VoteRound >= Rule("wedding_vote")[0] ? 0 : 1) : w.ManRounds;
             state.Param2 = w.Step == DongFang ? 0 : w.WomanRounds;
             state.Param3 = w.Step == DongFang && w.GiftVoted ? 1 : 0;
             return state;
@@ -337,7 +337,7 @@ namespace GameServer
                     ret.Param1 = w.Packets.Count;
                     ret.Param2 = packets[param - 1];
                     break;
-                case Enum_WeddingAction.VoteDongFang when w.Step == DongFang && man && !w.Voting:
+                case Enum_WeddingAction.VoteDongFang when w.Step == DongFang && man && !w.Voting && w.VoteRound < Rule("wedding_vote")[0]:
                     w.Voting = true;
                     w.GiftVoted = false;
                     w.Votes.Clear();

@@ -886,6 +886,16 @@ public class SocialTests : System.IDisposable
             GCWeddingCoupleActionRet vote = Told(guest, Enum_WeddingAction.VoteDongFang);
             guest.Send(new CGWeddingGuestAction { ActionType = (int)Enum_WeddingAction.VoteDongFang, Param1 = vote.Param1, Param2 = 1 });
             Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(500398)._CN, 1, 1))));
+            // The rounds left (wedding_vote's), then the groom's vote button is off.
+            for (int round = 2; round <= Config.GetConstant("wedding_vote").constant7[0]; round++)
+            {
+                CoupleClick("4/VoteBtn");
+                vote = Told(guest, Enum_WeddingAction.VoteDongFang);
+                guest.Send(new CGWeddingGuestAction { ActionType = (int)Enum_WeddingAction.VoteDongFang, Param1 = vote.Param1, Param2 = 1 });
+                Assert.True(game.RunUntil(() => !hero.Role.Wedding.Voting));
+            }
+            game.Player.Run(1f);
+            Assert.False(GameObject.Find("/UI Root/Camera/MainPanel(Clone)/WeddingCopyModule/WeddingCopyPanel(Clone)/Couple/Step/4/VoteBtn").GetComponent<UIButton>().isEnabled);
 
             // Over: back in the city.
             lock (game.Server.Game)
