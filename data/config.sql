@@ -2315,6 +2315,7 @@ INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDesc
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduce, rightIntroduceEx, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (23, 'imperial exam', '科举答题', '全天', '到主城考官处参加科举，答对一题得一份赏金。', '单人', 25, 'UI/Main/CopyScene/ExamActPanel', 'exam', '每题四个答案，选出正确的一个。', '乡试每天开考，答完全部题目为止。|殿试暂未开考。', '点击前往，自动寻路到考官身边。|点击前往，自动寻路到考官身边。', 1, '-1', '00:00:00', '23:59:59', '全天开放|未开放', '-1,-1,-1,-1', 4);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleTimeDesc, sort) VALUES (20, 'melee', 131, '全民乱武', '每晚20:00', '进入乱武场与众侠客混战，夺取乾坤令。', '多人', 30, 'UI/Main/CopyScene/PVPActivityPanel', 'melee', '每晚八点乱武场开放一小时，乾坤令多者排名靠前。', '每晚20:00-21:00', 7);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, singleTimeDesc, sort) VALUES (24, 'bonfire party', '篝火晚会', '每晚21:00', '篝火晚会上与众侠客共饮，每饮一口得些经验。', '多人', 30, 'UI/Main/CopyScene/BonfirePartyActPanel', 'bonfire', '到主城酒仙处围着篝火饮酒。', '饮酒可得经验', '每晚21:00-21:30', 6);
+INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, singleActCycle, singleActTime, singleEndTime) VALUES (48, 'gang-scene activity: its first sub-activity the find target (13: the match NPC 4305)', '13', '帮会场景活动', 1, '-1', '20:00:00', '21:30:00');
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -3775,6 +3776,8 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subTyp
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, maxOwnNum, soulExp) VALUES (611006, 'soul exp item', '灵兽经验丹', '灵兽使用后获得50点经验', 2, 1, 6, 11, 'icon_soul_exp', 1, 999, 50);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, maxOwnNum, soulExp) VALUES (611007, 'soul exp item', '灵兽经验丸', '灵兽使用后获得200点经验', 3, 1, 6, 11, 'icon_soul_exp', 1, 999, 200);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, valid, maxOwnNum, soulExp) VALUES (611008, 'soul exp item', '灵兽经验珠', '灵兽使用后获得1000点经验', 4, 1, 6, 11, 'icon_soul_exp', 1, 999, 1000);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, valid, maxOwnNum, wingId) VALUES (611101, 'gang league champion wing', '火羽', '帮派联赛冠军的羽翼', 4, 1, 1, 6, 11, 'wing_2', 1, 1, 2);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, valid, maxOwnNum, rideId) VALUES (611102, 'gang league champion ride', '白马', '帮派联赛冠军的坐骑', 4, 1, 1, 6, 11, 'ride_baima', 1, 1, 2001);
 
 -- AttrFactor: career 1 (id careerId * 1000 + level) at levels 1, 10 and 30: the exp a level needs and
 -- its attributes (the stand-in's level 1 values: hp 1000, mp 100).
@@ -4925,6 +4928,7 @@ INSERT INTO Sequence (id, remark, resId, type, tparam0, tparam1, tparam2, Invisi
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3) VALUES ('arena_close_open_time', 'arena: closed from hour, to hour', 'arena', 0, 0, 0);
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant4, constant5) VALUES ('arena_level_region', 'arena: the levels of its primary, middle and high groups', 'arena', 0, 30, 60, 80, 100);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('arena_attInterval', 'arena: -, -, reward claims a day', 'arena', 0, '0,0,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_fight_win_reward', 'gang league champions: the wing item, the ride item they show', 'gang', 0, '611101,611102');
 INSERT INTO Arena (id, title, arenaType, sceneBaseId, birthPostion1, ori1, birthPostion2, ori2, chance, fightCD, readyTime, fightTime) VALUES (300, 'arena', 1, 36, '1000,0,1000', 0, '1600,0,1000', 180, 5, 0, 3000, 60000);
 INSERT INTO RobotRank (id, title, playerName, level, power, equip, health) VALUES (1, 'arena robot 1', '铁臂童', 60, 9000, '201001,203001', 90000);
 INSERT INTO RobotRank (id, title, playerName, level, power, equip, health) VALUES (2, 'arena robot 2', '柳如眉', 50, 7000, '201001', 70000);
@@ -4967,4 +4971,11 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8612, 'pk starts in', '�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8674, 'pk result: seconds', '秒后', 's, then ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8675, 'pk result: leave the arena', '离开校场', 'leave the arena');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301205, 'arena: closed now', '校场此时关闭', 'The arena is closed now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522714, 'gang league target: done of needed', '{0}/{1}', '{0}/{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6634, 'gang league call: ingots short', '元宝不足{0}，无法召集帮众', 'Fewer than {0} ingots: you cannot call your gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6635, 'gang league call: confirm the cost', '花费{0}元宝召集帮众前来助战？', 'Spend {0} ingots to call your gang to the fight?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6636, 'gang league call: bound ingots short', '绑定元宝不足，将使用元宝，是否继续？', 'Too few bound ingots: ingots will be used. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6637, 'gang league call: sent', '已召集帮众前来助战', 'Your gang is called to the fight');
 INSERT INTO Sequence (id, remark, resId, type, tparam0, tparam1, tparam2, InvisibleSelf, HideMainUI, SkipType) VALUES (3, 'the music''s dream entered (scene 2101) with its mission 1802', 3002, 5, '1802,2101', '', '', 1, 1, 1);
+INSERT INTO GangFightTarget (id, title, name, describe, targetType, targetQuality, targetNum, targetIcon, targetAward) VALUES (1, 'league target: the win', '赢得联赛', '所在帮会赢得本场联赛', 1, 3, 1, 'gang_fight', '611007,1');
+INSERT INTO GangFightTarget (id, title, name, describe, targetType, targetQuality, targetNum, targetIcon, targetAward) VALUES (2, 'league target: kills', '击败敌人', '在联赛中击败5名敌方帮众', 2, 2, 5, 'gang_fight', '611006,2');

@@ -6,7 +6,8 @@
 // itself, and its entries' subActivityList holds GangActivityCellPanel's kinds, not activities (the
 // copy panel would list them as copies; CGGangActivityStatus answers their state). It carries out
 // "@@clearactivitytimes",
-// which gives back every time used today (and today's likes of the rank lists and card copy refreshes).
+// which gives back every time used today (and today's likes of the rank lists and card copy refreshes)
+// and opens the gang league and the gang-scene activity now.
 using System;
 using System.Collections.Generic;
 using selnero.message;
@@ -38,6 +39,8 @@ namespace GameServer
             if (name != "clearactivitytimes")
                 return false;
             Server.Area<Welfare>().NewDay(session);
+            Server.Area<GangFight>().OpenLeague();
+            Server.Area<GangEvents>().OpenSceneActivity();
             session.Role.ActivitySingleTimes.Clear();
             session.Role.ActivityTeamTimes.Clear();
             session.Role.TowerCleans = 0;

@@ -1,7 +1,11 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // the gang's events. The gang activity hub (GangActivityPanel: the rows of CommonActivityReference
 // 27's sub-activities) asks for the state of the role's gang activities (CGGangActivityStatus):
-// its donations today (Constant gang_donate_times).
+// its donations today (Constant gang_donate_times). The gang-scene activity (CommonActivityReference
+// 48) is on in its row's time, or for as long from "@@clearactivitytimes": a member asking
+// (CGAskGangActivityType), or in the game as it opens, is told so and the time left; the honour rank
+// (CGGangHonor) lists the gangs with their honour (none won yet: the activity's fights are not
+// carried) and their members' combat power.
 // The gang's red packets (GangRedpacketPanel): a member sends one of the packets that Constant
 // gang_gold_redpacket_0N / gang_ingot_redpacket_0N offer (constant7: shares, the money's item, the
 // money, the two items the sender gets and their counts, the ingots it costs at 8) and the members take its shares, each an equal part (the last
@@ -55,7 +59,8 @@ namespace GameServer
             }
         }
 
-        const int Manor = 43, BidRefused = 6657, WealthShort = 500087;
+        const int Manor = 43, BidRefused = 6657, WealthShort = 500087, SceneActivity = 48;
+        DateTime m_sceneActivityUntil;      // the end of the gang-scene activity opened by "@@clearactivitytimes"
 
         /// <summary>A side of a manor: its gang and the funds it bid.</summary>
         class Bid
@@ -101,6 +106,16 @@ namespace GameServer
                 case CGBidContend m:
                     BidManor(session, m);
                     return true;
+                case CGAskGangActivityType _:
+                    session.Send(SceneActivityState(me));
+                    return true;
+                case CGGangHonor _:
+                    GCRetGangHonorRank rank = new GCRetGangHonorRank();
+                    foreach (Gang.Guild guild in Server.Area<Gang>().Guilds)
+                        rank.AddRankList(new Msg_GangHonor { GangId = guild.Id, Name = guild.Name, Honor = 0,
+                            Power = Gang.Members(guild).Sum(role => Server.BaseInfo(role).CombatPower) });
+                    session.Send(rank);
+                    return true;
             }
             return false;
         }
@@ -132,6 +147,28 @@ namespace GameServer
                 m_manorTold.Add(other);
                 other.Send(ManorStateNotice());
             }
+        }
+
+        /// <summary>"@@clearactivitytimes": the gang-scene activity opens now, for as long as its row's time.</summary>
+        public void OpenSceneActivity()
+        {
+            CommonActivityReference row = Config.GetCommonActivityReference(SceneActivity);
+            m_sceneActivityUntil = DateTime.Now + (TimeSpan.Parse(row.singleEndTime) - TimeSpan.Parse(row.singleActTime));
+            foreach (Session other in Server.InGame.Where(other => other.Role.Guild != null))
+                other.Send(SceneActivityState(other.Role));
+        }
+
+        // Whether the gang-scene activity is on for the role's gang (status 1) and its time left (ms).
+        GCRetGangActivityType SceneActivityState(Role role)
+        {
+            CommonActivityReference row = Config.GetCommonActivityReference(SceneActivity);
+            DateTime now = DateTime.Now, end = DateTime.Today + TimeSpan.Parse(row.singleEndTime);
+            bool byRow = row.singleActCycle.Split(',').Any(d => d == "-1" || d == DateUtils.GetWeekDayIndex(now.DayOfWeek).ToString())
+                && now.TimeOfDay >= TimeSpan.Parse(row.singleActTime);
+            if (!byRow || m_sceneActivityUntil > end)
+                end = m_sceneActivityUntil;
+            long left = (long)(end - now).TotalMilliseconds;
+            return new GCRetGangActivityType { Status = role.Guild != null && left > 0 ? 1 : 0, Time = Math.Max(left, 0) };
         }
 
         // When the contest's next state comes: the first of its days after today, until first asked.

@@ -17,7 +17,8 @@
 // quarter-final enters its fight (CGEnterFight): the scene of CopyScene 140, as the client saves
 // it, entered as a copy that the client's leaving (CGCopyExit) ends. There its match's scores are
 // told (GCRefreshGangFightScore: each gang's score in the league, raised by nothing the stand-in
-// carries yet); as the league closes each match's winner is the higher score, at equal scores the
+// carries yet), a member's targets (CGGangFightViewSelf) and its call to its gang (CGGangFightSumAssistant,
+// for bound ingots) answered; as the league closes each match's winner is the higher score, at equal scores the
 // higher combat power (as the bets' odds), told to the roles in its fight with their ranks
 // (GCGangFightSumRankRet, GCGangFightSumSelfRet: the client's result panel). The league's final
 // (its one match, when the qualifier drew only two gangs; later rounds are not drawn) makes its
@@ -42,6 +43,9 @@ namespace GameServer
         const int PreFight = 41, League = 18, LeagueCopy = 140;
         // The Dictionary texts of the league's refusals: not open, the gang in no fight of it.
         const int LeagueClosed = 7058, NotInLeague = 500101;
+        // The call to the fight: its cost in (bound) ingots as the client checks it, its refusal.
+        const int CallCost = 1000, IngotShort = 6634;
+        DateTime m_leagueUntil;                 // the end of a league opened by "@@clearactivitytimes"
         bool m_leagueOpen;                      // as last told
         readonly Dictionary<long, int> m_scores = new Dictionary<long, int>();  // a gang's score in the league's fights
         Gang.Guild m_champion;                  // the last final's winner
@@ -95,6 +99,15 @@ namespace GameServer
                     return true;
                 case CGEnterFight _:
                     EnterLeague(session);
+                    return true;
+                case CGGangFightViewSelf _:
+                    // The role's targets in the fight (GangFightTarget): its kills, relives, collections
+                    // and occupations, none of which the stand-in carries yet.
+                    session.Send(new GCGangFightViewSelfRet { RetCode = InLeagueFight(session.Role) ? 0 : NotInLeague,
+                        Selfinfo = new Msg_GangFightCurSelf { WinGangId = m_champion?.Id ?? 0 } });
+                    return true;
+                case CGGangFightSumAssistant m:
+                    CallPartners(session, m.First);
                     return true;
                 case CGAskGangFightWinInfo _:
                     session.Send(Champions());
@@ -155,26 +168,59 @@ namespace GameServer
             }
         }
 
-        // The champion's members: those standing in their places, then others to set in (five at most).
+        bool InLeagueFight(Role role)
+        {
+            return role.Copy?.Row.id == LeagueCopy;
+        }
+
+        // A member in the fight calls its gang's others to it: asked first (1) for the cost, then
+        // (2) the bound ingots taken, the ingots for what they lack (the client's 1000, which it
+        // checks). The call's words to the others are the server's own, not in the config: none is sent.
+        void CallPartners(Session session, int first)
+        {
+            Role me = session.Role;
+            int bound = Math.Min(Bag.Money(me, ItemDef.VirtualType.BINDINGOT), CallCost);
+            int ret = !InLeagueFight(me) ? NotInLeague
+                : first == 2 && bound + Bag.Money(me, ItemDef.VirtualType.INGOT) < CallCost ? IngotShort : 0;
+            if (ret == 0 && first == 2)
+            {
+                Server.Area<Bag>().TakeMoney(session, ItemDef.VirtualType.BINDINGOT, bound);
+                Server.Area<Bag>().TakeMoney(session, ItemDef.VirtualType.INGOT, CallCost - bound);
+            }
+            session.Send(new GCGangFightSumAssistantRet { RetCode = ret, First = first });
+        }
+
+        // The champion's members: those standing in their places, then others to set in (five at
+        // most); the client's five slots each set anew (an empty one for none: it keeps a slot the reply leaves out).
         GCAskGangFightWinInfoRet Champions()
         {
+            if (m_champion != null && !Server.Area<Gang>().Guilds.Contains(m_champion))
+                m_champion = null;      // the gang ended
             GCAskGangFightWinInfoRet ret = new GCAskGangFightWinInfoRet { WinGangId = m_champion?.Id ?? 0 };
-            if (m_champion == null)
-                return ret;
-            foreach (Role role in Gang.Members(m_champion).OrderBy(r => Array.IndexOf(m_standing, r.PlayerId) is int at && at > 0 ? at : 9).Take(5))
+            List<Role> members = m_champion == null ? new List<Role>() : Gang.Members(m_champion);
+            foreach (Role role in members.OrderBy(r => Array.IndexOf(m_standing, r.PlayerId) is int at && at > 0 ? at : 9).Take(5))
             {
                 int index = Array.IndexOf(m_standing, role.PlayerId);
                 ret.AddWingGangInfo(new Msg_WinGangInfo { CareerId = role.CareerId, SexId = role.SexId, Name = role.Name, PlayerId = role.PlayerId,
                     Level = role.Level, JobId = Gang.Job(role), Index = index > 0 ? index : 0, BVaild = index > 0 ? 1 : 0 });
             }
+            while (ret.wingGangInfoCount < 5)
+                ret.AddWingGangInfo(new Msg_WinGangInfo { Name = string.Empty });
             return ret;
+        }
+
+        /// <summary>"@@clearactivitytimes": the league opens now, for as long as its row's time.</summary>
+        public void OpenLeague()
+        {
+            CommonActivityReference row = Config.GetCommonActivityReference(League);
+            m_leagueUntil = DateTime.Now + (TimeSpan.Parse(row.singleEndTime) - TimeSpan.Parse(row.singleActTime));
         }
 
         bool LeagueOpen()
         {
             CommonActivityReference row = Config.GetCommonActivityReference(League);
             DateTime now = DateTime.Now;
-            return row.singleActCycle.Split(',').Any(d => d == "-1" || d == DateUtils.GetWeekDayIndex(now.DayOfWeek).ToString())
+            return now < m_leagueUntil || row.singleActCycle.Split(',').Any(d => d == "-1" || d == DateUtils.GetWeekDayIndex(now.DayOfWeek).ToString())
                 && now.TimeOfDay >= TimeSpan.Parse(row.singleActTime) && now.TimeOfDay < TimeSpan.Parse(row.singleEndTime);
         }
 

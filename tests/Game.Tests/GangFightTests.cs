@@ -8,7 +8,7 @@ using Xunit;
 // The gang's fights and events (issue 28), played in the shared game (GameFixture): the hero leads
 // a gang of its own and opens its events from MyGangDetailPanel.
 [Collection("Game")]
-public class GangFightTests : IDisposable
+public partial class GangFightTests : IDisposable
 {
     const string Main = "/UI Root/Camera/MainPanel(Clone)";
     const string Func = "/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position";
@@ -309,56 +309,11 @@ public class GangFightTests : IDisposable
             Assert.Equal("Hawk102", Label(Groups + "/1_GroupInfo/1"));
             Assert.Equal("Kite102", Label(Groups + "/1_GroupInfo/2"));
             Click(Groups + "/0_CloseBtn");
+            // A league that "@@clearactivitytimes" opened (other tests give it) is over first.
+            Assert.True(m_game.RunUntil(() => !GangManager.Instance.IsActivityOpened, 70f));
             Click(League + "/ExtroInfo/Buttons/EnterScene");
             Assert.True(GameFixture.Shows(Text(7058)));
             Click(Hall + "/BG/CloseBtn");
-        }
-    }
-
-    // Job 102: the league's row opened now (its time for a minute); the hero, whose gang the first
-    // quarter-final drew, is asked to enter its fight and goes into the league's scene, where the
-    // scores show; as the league closes the result panel names the winner (the scores equal: the
-    // stronger gang), and its close brings the hero back.
-    [Fact]
-    public void TheHeroEntersTheLeaguesFightWhenItOpensAndSeesItsResult()
-    {
-        using (OtherPlayer lead = GangLead("Lead102f", "Kite102f"))
-        {
-            CreateGang("Hawk102f");
-            Lead("Kite102f");
-            Click(Panel + "/0_TotalPart/1_BackBtn");
-            int city = SceneManager.Instance.CurrentSceneID;
-            AfterTheLeaguesTime();
-            CommonActivityReference row = Config.GetCommonActivityReference(18);
-            string cycle = row.singleActCycle, start = row.singleActTime, end = row.singleEndTime;
-            try
-            {
-                row.singleActCycle = "-1";
-                row.singleActTime = DateTime.Now.AddSeconds(1).ToString("HH:mm:ss");
-                row.singleEndTime = DateTime.Now.AddSeconds(60).ToString("HH:mm:ss");
-                Confirm();
-                Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == Config.GetCopyScene(140).senceId
-                    && CopySceneManager.Instance.IsGangPKScene() && UIControl.GetPanel("MainPanel") != null, 20f));
-                const string score = "/UI Root/Camera/StretchObj/GangFightScorePanel(Clone)/FuncModule/GangPK/";
-                Assert.True(m_game.RunUntil(() => Label(score + "1_leftGangScore") == "0" && Label(score + "2_rightGangScore") == "0"));
-                row.singleEndTime = DateTime.Now.ToString("HH:mm:ss");
-                const string result = "/UI Root/Camera/StretchObj/GangPKFinishPanel(Clone)/";
-                Assert.True(m_game.RunUntil(() => Label(result + "AwardPart/LeftGangLabel") != null, 10f));
-                GameWorldServer server = m_game.Server.Game;
-                Gang.Guild mine = server.SessionOf(PersonControl.Instance.playerId).Role.Guild, other = server.SessionOf(lead.PlayerId).Role.Guild;
-                int power(Gang.Guild g) => Gang.Members(g).Sum(r => server.BaseInfo(r).CombatPower);
-                Gang.Guild winner = GangManager.Instance.GangFightWinGangId == mine.Id ? mine : other;
-                Assert.True(power(winner) >= power(winner == mine ? other : mine));
-                Assert.Equal(winner.Name, Label(result + "AwardPart/LeftGangLabel"));
-            }
-            finally
-            {
-                row.singleActCycle = cycle;
-                row.singleActTime = start;
-                row.singleEndTime = end;
-            }
-            Click("/UI Root/Camera/StretchObj/GangPKFinishPanel(Clone)/0_CloseBtn");
-            Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == city && UIControl.GetPanel("MainPanel") != null, 20f));
         }
     }
 
@@ -381,8 +336,10 @@ public class GangFightTests : IDisposable
         Assert.True(m_game.RunUntil(() => GameObject.Find(buttons + "DirectionBtn") != null));
         if (GameObject.Find(buttons + "h_GangFightWinBtn") == null)
             Click(buttons + "DirectionBtn", 1f);
+        GangManager.Instance.winGangId = -1;     // the reply's, not a champion another test saw
         Click(buttons + "h_GangFightWinBtn");
-        Assert.True(m_game.RunUntil(() => Label(win + "4_InfoPart/1_Data/1_Title/1_Label") != null || At(win + "4_InfoPart/1_Data/0_Empty") != null));
+        Assert.True(m_game.RunUntil(() => GangManager.Instance.winGangId != -1
+            && (Label(win + "4_InfoPart/1_Data/1_Title/1_Label") != null || At(win + "4_InfoPart/1_Data/0_Empty") != null)));
         Gang.Guild champion = m_game.Server.Game.Area<Gang>().Guilds.Find(g => g.Id == GangManager.Instance.winGangId);
         if (champion == null)
             for (int place = 1; place <= 5; place++)
