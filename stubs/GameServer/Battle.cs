@@ -152,6 +152,12 @@ namespace GameServer
             return m_monsters.Exists(m => m.Id == id);
         }
 
+        // The hp each role took from the monster, null when it is gone.
+        public Dictionary<Session, int> Hits(int id)
+        {
+            return m_monsters.Find(x => x.Id == id && x.RespawnAt == 0)?.Hits;
+        }
+
         // A monster called up goes from the scene (its time is over).
         public void Dismiss(int id)
         {

@@ -6,16 +6,67 @@
 // hit it is told the result (GCWildBossResultRet): the killer, the roles ranked by the hp they took,
 // and its own rank's reward (the boss's DropWorldBoss row, resultUIPerson: ranks 1-10 the first item,
 // the rest the second), which goes into its bag.
+// The world boss: the NPC of function worldBoss (CGEnterBossScene type 1) takes a role of its
+// WorldBoss row's level into the scene the worldboss constant names, where the row's monster is
+// called up when none is there; each role there is told, once a second, the roles ranked by the hp
+// they took from it (GCDamageList, an empty list once it left); killed, each role that hit it is
+// told the result (GCWorldBossResultRet) and gets its rank's reward, as a wild boss's. A role the boss
+// strikes down is told so (GCBeKillByWorldBoss, with the relives it used) and revives
+// (CGAskReliveInBossScene): free at the scene's relive point once the relive_worldboss constant's
+// wait is over, or where it fell for that constant's gold (GCResurgenceRet). CGFindWorldBoss leads
+// a role of the boss's level to that NPC.
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using ItemDef;
 using selnero.message;
 
 namespace GameServer
 {
+    public partial class Role
+    {
+        // In the world boss's scene: the damage list shown, the relives used, when it fell (ms since 1970; 0 alive).
+        public bool BossListShown;
+        public int BossFreeRelives, BossPaidRelives;
+        public long BossDeathAt;
+    }
+
     public class WildBosses : Area
     {
+        const int WorldBossType = 1, LevelTooLow = 300701, RedTip = 7, NotEnoughGold = 301651;
+        // The world boss's object in its scene (Battle), 0 before it is called up.
+        int m_worldBoss;
+
         public override bool Answer(Session session, PacketDistributed request)
         {
+            Role role = session.Role;
+            WorldBoss world = WorldBossRow();
+            switch (request)
+            {
+                case CGEnterBossScene m:
+                    if (m.Type != WorldBossType || world == null)
+                        return false;
+                    if (role.Level < world.sceneLevel)
+                    {
+                        session.Send(new GCNoticeMsg { Type = RedTip, Content = LevelTooLow.ToString() });
+                        return true;
+                    }
+                    role.BossFreeRelives = role.BossPaidRelives = 0;
+                    SceneBase scene = Config.GetSceneBase(world.sceneId);
+                    int[] at = DConfig.GetIntArray3(scene.resPoint);
+                    Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
+                    return true;
+                case CGFindWorldBoss m:
+                    session.Send(new GCFindWorldBossRet { RetCode = world != null && role.Level >= world.sceneLevel ? 1 : 0, SceneId = world != null ? world.sceneId : 0 });
+                    return true;
+                case CGBeKillByWorldBoss m:
+                    if (world != null && role.Hp == 0 && role.SceneId == world.sceneId)
+                        TellDeath(session, world);
+                    return true;
+                case CGAskReliveInBossScene m:
+                    Relive(session, m.Type);
+                    return true;
+            }
             if (request is CGWorldBossInfo)
             {
                 GCWorldBossInfo info = new GCWorldBossInfo();
@@ -38,6 +89,12 @@ namespace GameServer
 
         public void Killed(Session killer, int monsterId, Dictionary<Session, int> hits)
         {
+            WorldBoss world = WorldBossRow();
+            if (world != null && world.monsterId == monsterId)
+            {
+                WorldKilled(killer, world, hits);
+                return;
+            }
             WildBoss boss = WildBoss.m_dicValues.Values.FirstOrDefault(row => row.monsterId == monsterId);
             if (boss == null)
                 return;
@@ -57,6 +114,140 @@ namespace GameServer
                 if (drop != null)
                     Server.Area<Bag>().GiveItem(ranks[i].Key, drop.resultUIPerson[i < 10 ? 0 : 1], 1);
             }
+        }
+
+        static WorldBoss WorldBossRow()
+        {
+            Constant scene = Config.GetConstant("worldboss");
+            return WorldBoss.m_dicValues.Values.FirstOrDefault(row => row.type == WorldBossType && scene != null && row.sceneId == scene.constant2);
+        }
+
+        // In the boss's scene the boss is called up when none is there.
+        public override void EnterScene(Session session)
+        {
+            WorldBoss world = WorldBossRow();
+            if (world != null && session.Role.SceneId == world.sceneId && (m_worldBoss == 0 || !Server.Area<Battle>().Alive(m_worldBoss)))
+                m_worldBoss = Server.Area<Battle>().CallUp(Config.GetMonsterBase(world.monsterId), world.sceneId);
+        }
+
+        // Once a second: the damage list to a role in the boss's scene (an empty one once it left);
+        // a role struck down there is told so.
+        public override void Tick(Session session)
+        {
+            Role role = session.Role;
+            WorldBoss world = WorldBossRow();
+            if (world == null)
+                return;
+            bool there = role.SceneId == world.sceneId;
+            if (!there)
+                role.BossDeathAt = 0;
+            else if (role.Hp == 0 && role.BossDeathAt == 0)
+                TellDeath(session, world);
+            Dictionary<Session, int> hits = (there && m_worldBoss != 0 ? Server.Area<Battle>().Hits(m_worldBoss) : null) ?? new Dictionary<Session, int>();
+            List<KeyValuePair<Session, int>> ranks = Ranks(hits);
+            if (ranks.Count == 0 && !role.BossListShown)
+                return;
+            GCDamageList list = new GCDamageList();
+            list.Type = 1;
+            for (int i = 0; i < ranks.Count; i++)
+                list.AddDamageList(new Msg_DamageInfo { Name = ranks[i].Key.Role.Name, Rank = i + 1, Damage = ranks[i].Value });
+            list.MyInfo = hits.GetValueOrDefault(session);
+            role.BossListShown = ranks.Count > 0;
+            session.Send(list);
+        }
+
+        static List<KeyValuePair<Session, int>> Ranks(Dictionary<Session, int> hits)
+        {
+            return hits.Where(hit => hit.Key.Role != null).OrderByDescending(hit => hit.Value).ToList();
+        }
+
+        void WorldKilled(Session killer, WorldBoss world, Dictionary<Session, int> hits)
+        {
+            m_worldBoss = 0;
+            DropWorldBoss drop = Config.GetDropWorldBoss(world.id);
+            List<KeyValuePair<Session, int>> ranks = Ranks(hits);
+            for (int i = 0; i < ranks.Count; i++)
+            {
+                GCWorldBossResultRet result = new GCWorldBossResultRet();
+                result.Type = 1;
+                result.Result = 1;
+                result.KillerName = killer.Role.Name;
+                result.KillerSex = killer.Role.SexId;
+                result.KillerCareer = killer.Role.CareerId;
+                result.KillerLv = killer.Role.Level;
+                result.Damage = ranks[i].Value;
+                result.Rank = i + 1;
+                result.BossId = world.id;
+                for (int j = 0; j < ranks.Count; j++)
+                {
+                    Role role = ranks[j].Key.Role;
+                    result.AddPlayerList(new Msg_PerosnResultInfo { Name = role.Name, Rank = j + 1, Atk = role.Level, Damage = ranks[j].Value, GangName = role.Guild != null ? role.Guild.Name : string.Empty });
+                }
+                ranks[i].Key.Role.BossListShown = false;
+                ranks[i].Key.Send(result);
+                if (drop != null)
+                    Server.Area<Bag>().GiveItem(ranks[i].Key, drop.resultUIPerson[i < 10 ? 0 : 1], 1);
+            }
+        }
+
+        void TellDeath(Session session, WorldBoss world)
+        {
+            Role role = session.Role;
+            role.BossDeathAt = Now();
+            session.Send(new GCBeKillByWorldBoss { BossId = world.id, FreeTime = role.BossFreeRelives, CostTime = role.BossPaidRelives });
+        }
+
+        // The relive_worldboss constant7: the free waits (s) by the free relives used, then the gold by the paid ones (the last for the rest).
+        static int Relives(int used, int first)
+        {
+            return Config.GetConstant("relive_worldboss").constant7[first + Math.Min(used, 3)];
+        }
+
+        void Relive(Session session, int type)
+        {
+            Role role = session.Role;
+            WorldBoss world = WorldBossRow();
+            if (world == null || role.Hp > 0 || role.SceneId != world.sceneId)
+                return;
+            GCAskReliveInBossSceneRet ret = new GCAskReliveInBossSceneRet();
+            if (type == 1)
+            {
+                if (!Server.Area<Bag>().TakeMoney(session, VirtualType.COIN, Relives(role.BossPaidRelives, 4)))
+                    ret.RetCode = NotEnoughGold;
+                else
+                    role.BossPaidRelives++;
+            }
+            else if (Now() < role.BossDeathAt + (Relives(role.BossFreeRelives, 0) - 1) * 1000L)
+                return;
+            else
+            {
+                role.BossFreeRelives++;
+                int[] at = DConfig.GetIntArray3(Config.GetSceneBase(world.sceneId).resPoint);
+                role.PosX = at[0];
+                role.PosY = at[1];
+                role.PosZ = at[2];
+            }
+            session.Send(ret);
+            if (ret.RetCode != 0)
+                return;
+            role.BossDeathAt = 0;
+            role.Hp = role.MaxHp;
+            role.Mp = role.MaxMp;
+            GCResurgenceRet back = new GCResurgenceRet();
+            back.PlayerId = role.PlayerId;
+            back.PosX = role.PosX;
+            back.PosY = role.PosY;
+            back.PosZ = role.PosZ;
+            back.CurHp = role.Hp;
+            back.CurMp = role.Mp;
+            foreach (Session s in Server.InGame)
+                if (s.Role.SceneId == role.SceneId)
+                    s.Send(back);
+        }
+
+        static long Now()
+        {
+            return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
         }
     }
 }

@@ -1,0 +1,140 @@
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+// The world boss (issue 23, job 64), played in the shared game (GameFixture): the city's NPC of
+// function worldBoss takes the hero into the boss's scene, where it fights the boss. Each test sets
+// the hero's level and brings it back to the city.
+[Collection("Game")]
+public class WorldBossTests
+{
+    const string Main = "/UI Root/Camera/MainPanel(Clone)";
+    const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
+    const string Stretch = "/UI Root/Camera/StretchObj/";
+    const string Envoy = "/_6_NPC/NPC_Friend/首领使者";
+    const int City = 11;
+    readonly GameFixture m_game;
+
+    public WorldBossTests(GameFixture game)
+    {
+        m_game = game;
+    }
+
+    Session Hero
+    {
+        get { return m_game.Server.Game.SessionOf(PersonControl.Instance.playerId); }
+    }
+
+    static WorldBoss Boss
+    {
+        get { return Config.GetWorldBoss(3); }
+    }
+
+    static string Text(int dictionary, params object[] args)
+    {
+        return string.Format(Config.GetDictionary(dictionary)._CN, args);
+    }
+
+    // The active object at this path, or null; unlike GameObject.Find, it makes no blank child
+    // under missing art.
+    static GameObject Shown(string path)
+    {
+        string[] names = path.TrimStart('/').Split('/');
+        GameObject at = GameObject.Find("/" + names[0]);
+        for (int i = 1; at != null && i < names.Length; i++)
+        {
+            GameObject next = null;
+            foreach (Transform child in at.transform)
+                if (child.name == names[i] && child.gameObject.activeInHierarchy)
+                    next = child.gameObject;
+            at = next;
+        }
+        return at;
+    }
+
+    static string Label(string path)
+    {
+        GameObject label = Shown(path);
+        return label == null ? null : label.GetComponent<UILabel>().text;
+    }
+
+    void Click(string path, float seconds = 0.3f)
+    {
+        m_game.Command("click " + path);
+        m_game.Player.Run(seconds);
+    }
+
+    // The hero walks up to the envoy, touches it and takes its function.
+    void AskEnvoy()
+    {
+        Vector3 at = GameObject.Find(Envoy).transform.position;
+        for (int i = 0; i < 10 && at.z < PersonControl.Instance.transform.position.z + 3f; i++)
+        {
+            m_game.Command("stick 0 -1 0.5");
+            m_game.Player.Run(0.7f);
+        }
+        m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", at.x, at.z - 3f));
+        m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f);
+        m_game.Command("touch " + Envoy);
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90000 /FunctionBtn/Label: " + Text(302246)), 5f));
+        m_game.Player.Run(0.1f);
+        Click(Title + "/Grid/90000 /FunctionBtn");
+    }
+
+    // Into the boss's scene through the envoy; the boss is there.
+    void EnterBossScene()
+    {
+        if (SceneManager.Instance.CurrentSceneID != City)
+            BackToTheCity();
+        AskEnvoy();
+        Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == Boss.sceneId
+            && GameObject.Find("/_6_NPC/NPC_Enemy/" + Config.GetMonsterBase(Boss.monsterId).monsterName) != null, 30f));
+        m_game.Player.Run(1f);
+    }
+
+    void BackToTheCity()
+    {
+        StartPoint start = m_game.Server.Game.Players.Start;
+        m_game.Server.Game.Area<Scene>().MoveTo(Hero, Config.GetSceneBase(City), 1, start.X, start.Y, start.Z);
+        Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == City && GameObject.Find(Envoy) != null, 30f));
+        m_game.Player.Run(1f);
+    }
+
+    // Job 64: the envoy refuses a hero below the boss's level (the game's tip); at its level it takes
+    // the hero to the boss, whose damage list ranks the hero while it fights; killed, the result
+    // ranks the hero first, with its rank's reward in the bag.
+    [Fact]
+    public void TheEnvoyTakesTheHeroToTheWorldBossWhoseKillRanksIt()
+    {
+        int level = System.Math.Max(Boss.sceneLevel, Hero.Role.Level);
+        if (SceneManager.Instance.CurrentSceneID != City)
+            BackToTheCity();
+        m_game.Gm("levelup " + (Boss.sceneLevel - 1));
+        AskEnvoy();
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300701)), 3f));
+        Assert.Equal(City, SceneManager.Instance.CurrentSceneID);
+
+        m_game.Gm("levelup " + level);
+        EnterBossScene();
+        MonsterBase monster = Config.GetMonsterBase(Boss.monsterId);
+        int reward = Config.GetDropWorldBoss(Boss.id).resultUIPerson[0], rewards = Bag.Count(Hero.Role, reward);
+        string result = Stretch + "WorldBossResultPanel(Clone)/Success", list = Stretch + "DamageListPanel(Clone)";
+        m_game.Command("touch /_6_NPC/NPC_Enemy/" + monster.monsterName);
+        bool listed = false;
+        for (int i = 0; i < 40 && Shown(result) == null; i++)
+        {
+            m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
+            m_game.RunUntil(() => Shown(result) != null, 1f);
+            listed |= m_game.Screen().Contains("label ScrollView/InfoPanel/Infos/Info/MyInfo/Player/Rank: " + Text(3085));
+        }
+        Assert.True(listed);
+        Assert.Equal("Hero01", Label(result + "/RankPart/2_MVPPart/2_Name"));
+        Assert.Equal("1", Label(result + "/RankPart/3_MyInfo/1_Rank"));
+        Assert.Equal(monster.health.ToString(), Label(result + "/RankPart/3_MyInfo/2_Score"));
+        Assert.Equal(rewards + 1, Bag.Count(Hero.Role, reward));
+        Assert.Null(GameObject.Find(list));
+        Click(result + "/0_CloseBtn");
+        Assert.Null(GameObject.Find(Stretch + "WorldBossResultPanel(Clone)"));
+        BackToTheCity();
+    }
+}
