@@ -878,6 +878,11 @@ public class PersonControl : PlayerControl
         {
             deadPanel.Close();
         }
+        DeathPanelInBossScene bossDeathPanel = UIControl.GetPanel(Panels.DeathPanelInBossScene) as DeathPanelInBossScene;
+        if (null != bossDeathPanel)
+        {
+            bossDeathPanel.UnLoad(Panels.DeathPanelInBossScene);
+        }
         Singleton<HeroSkillManager>.Instance.RefeshEquipSkillList();
 
         ///< 经过重新分配后需要重新显示采集的较优状态

@@ -42,6 +42,8 @@ namespace UnityEngine
             { "MainPanel/PVPRankRoot/PVPActivityRankPanel/2_ScrollView/Grid", 10 },  // the melee's top ten (PVPActivityRankPanel.rankCell)
             { "QianDaoGridPanel", 30 },     // the sign-in days' cells (QianDaoPanel.BagCount)
             { "WildBossResultPanel/Success/RankPart/4_ShowListPart/1_ScrollView/1_Grid", 4 },  // a page's four rows (WildBossResultPanel.PageRefresh)
+            { "WorldBossResultPanel/Success/RankPart/4_ShowListPart/1_ScrollView/1_Grid", 4 },  // a page's four rows (WorldBossResultPanel.PageRefresh)
+            { "WorldBossResultPanel/Success/RankPart/4_ShowListPart/TitleLabels", 5 },  // the columns' titles (WorldBossResultPanel.personTitles)
             { "RewardOnLinePanel/RewardInfor/Items", 2 },   // the online gifts, one a TimeReward row of rewardType 1 (RewardOnLinePanel.UpdateInfo)
             { "NewPlayerRewardPanel/RewardInfor/Items", 2 },    // the new-player gifts, one a TimeReward row of rewardType 3 (NewPlayerRewardPanel.InitInfo)
             { "DicePanel/Rewards", 18 },    // the dice board's squares 0-17 (DicePanel.DealWithThrowSuccess)
@@ -101,6 +103,7 @@ namespace UnityEngine
             { "GoldEquipExchangePanel", "GoldEquipShop" },  // the gold equipment shop (Panels.GoldEquipShopPanel), its script named otherwise
             { "GangFightScorePanel", "GangFightScoreInfoPanel" },  // the gang fights' scores (Panels.GangFightScorePanel), its script named otherwise
             { "SkillSlotPanel/0_BtnSkill", "UIDragDropForSkill" },  // a skill of the skill panel's list, dragged onto an equip slot
+            { "DeadPanelInBossScene", "DeathPanelInBossScene" },   // the world boss's death panel (Panels.DeathPanelInBossScene), its script named otherwise
             { "SkipTVPanel", "SkipTvPanel" },   // the cutscene's skip button (SequenceManager loads the prefab by the other spelling)
         };
 

@@ -128,13 +128,56 @@ public class WorldBossTests
             listed |= m_game.Screen().Contains("label ScrollView/InfoPanel/Infos/Info/MyInfo/Player/Rank: " + Text(3085));
         }
         Assert.True(listed);
+        m_game.Player.Run(0.5f);
         Assert.Equal("Hero01", Label(result + "/RankPart/2_MVPPart/2_Name"));
         Assert.Equal("1", Label(result + "/RankPart/3_MyInfo/1_Rank"));
         Assert.Equal(monster.health.ToString(), Label(result + "/RankPart/3_MyInfo/2_Score"));
+        string rows = result + "/RankPart/4_ShowListPart/1_ScrollView/1_Grid/";
+        Assert.Equal("Hero01", Label(rows + "0/1_Labels/1_Name"));
+        Assert.Equal(monster.health.ToString(), Label(rows + "0/1_Labels/4_ext2"));
+        Assert.Equal("", Label(rows + "1/1_Labels/1_Name"));
         Assert.Equal(rewards + 1, Bag.Count(Hero.Role, reward));
         Assert.Null(GameObject.Find(list));
         Click(result + "/0_CloseBtn");
         Assert.Null(GameObject.Find(Stretch + "WorldBossResultPanel(Clone)"));
+        BackToTheCity();
+    }
+
+    // Job 64: struck down by the world boss, the hero is told so (DeathPanelInBossScene, with its paid
+    // relive's gold); without the gold the game's tip and the hero stays down; with it the hero
+    // revives where it fell, the gold taken.
+    [Fact]
+    public void TheHeroStruckDownByTheWorldBossRevivesForGold()
+    {
+        m_game.Gm("levelup " + System.Math.Max(Boss.sceneLevel, Hero.Role.Level));
+        EnterBossScene();
+        Role role = Hero.Role;
+        int maxHp = role.MaxHp, cost = Config.GetConstant("relive_worldboss").constant7[4];
+        if (role.Gold < cost)
+            m_game.Gm("money " + cost);
+        Assert.True(m_game.RunUntil(() => role.Gold >= cost, 3f));
+        int gold = role.Gold;
+        string dead = Stretch + "DeadPanelInBossScene(Clone)";
+        m_game.Gm("hp 1");
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.curHp == 1, 3f));
+        // near the boss, which strikes whoever comes near
+        Vector3 at = GameObject.Find("/_6_NPC/NPC_Enemy/" + Config.GetMonsterBase(Boss.monsterId).monsterName).transform.position;
+        m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", at.x, at.z - 3f));
+        Assert.True(m_game.RunUntil(() => Shown(dead) != null, 15f));
+        Assert.Equal(Text(7067, cost), Label(dead + "/CostReliveButton/TipLabel"));
+
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Bag>().TakeMoney(Hero, ItemDef.VirtualType.COIN, gold);
+        Click(dead + "/CostReliveButton");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(301651)), 3f));
+        Assert.Equal(0, role.Hp);
+
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Bag>().GiveMoney(Hero, ItemDef.VirtualType.COIN, gold);
+        Click(dead + "/CostReliveButton");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(dead) == null && PersonControl.Instance.curHp == 1, 3f));
+        Assert.Equal(gold - cost, role.Gold);
+        m_game.Gm("hp " + maxHp);
         BackToTheCity();
     }
 }
