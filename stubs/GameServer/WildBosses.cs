@@ -5,12 +5,12 @@
 // hit by anyone (no killer, no damage). When a WildBoss row's monster dies (Battle), each role that
 // hit it is told the result (GCWildBossResultRet): the killer, the roles ranked by the hp they took,
 // and its own rank's reward (the boss's DropWorldBoss row, resultUIPerson: ranks 1-10 the first item,
-// the rest the second), which goes into its bag.
+// the rest the second), which goes into its bag, or comes by mail when the bag cannot hold it.
 // The world boss: the NPC of function worldBoss (CGEnterBossScene type 1) takes a role of its
 // WorldBoss row's level into the scene the worldboss constant names, where the row's monster is
 // called up when none is there; each role there is told, once a second, the roles ranked by the hp
 // they took from it (GCDamageList, an empty list once it left); killed, each role that hit it is
-// told the result (GCWorldBossResultRet) and gets its rank's reward, as a wild boss's. A role the boss
+// told the result (GCWorldBossResultRet) and gets its rank's reward as a wild boss's. A role the boss
 // strikes down is told so (GCBeKillByWorldBoss, with the relives it used) and revives
 // (CGAskReliveInBossScene): free at the scene's relive point once the relive_worldboss constant's
 // wait is over, or where it fell for that constant's gold (GCResurgenceRet). CGFindWorldBoss leads
@@ -111,8 +111,10 @@ namespace GameServer
                 for (int j = 0; j < ranks.Count; j++)
                     result.AddPlayerList(new Msg_DamageInfo { Name = ranks[j].Key.Role.Name, Rank = j + 1, Damage = ranks[j].Value });
                 ranks[i].Key.Send(result);
-                if (drop != null)
-                    Server.Area<Bag>().GiveItem(ranks[i].Key, drop.resultUIPerson[i < 10 ? 0 : 1], 1);
+                int prize = drop == null ? 0 : drop.resultUIPerson[i < 10 ? 0 : 1];
+                if (drop != null && !Server.Area<Bag>().GiveItem(ranks[i].Key, prize, 1))
+                    Server.Area<Mail>().SendSystemMail(ranks[i].Key.Role, Config.GetMonsterBase(monsterId).monsterName,
+                        Config.GetDictionary(Mail.BagFull)._CN, new[] { prize }, new[] { 1 });
             }
         }
 
@@ -185,8 +187,10 @@ namespace GameServer
                 }
                 ranks[i].Key.Role.BossListShown = false;
                 ranks[i].Key.Send(result);
-                if (drop != null)
-                    Server.Area<Bag>().GiveItem(ranks[i].Key, drop.resultUIPerson[i < 10 ? 0 : 1], 1);
+                int prize = drop == null ? 0 : drop.resultUIPerson[i < 10 ? 0 : 1];
+                if (drop != null && !Server.Area<Bag>().GiveItem(ranks[i].Key, prize, 1))
+                    Server.Area<Mail>().SendSystemMail(ranks[i].Key.Role, Config.GetMonsterBase(world.monsterId).monsterName,
+                        Config.GetDictionary(Mail.BagFull)._CN, new[] { prize }, new[] { 1 });
             }
         }
 
