@@ -2,7 +2,8 @@
 // the card copy. The role's card (a CardCopy row of its level range) is drawn by autoRefreshWeight
 // (CGGetCardCopyInfo); a refresh draws again by moneyRefreshWeight, free card_copy.constant2 times a
 // day and then for the ingots card_copy.constant7 names (CGRefreshCardCopyInfo); the card's copy is
-// entered as any copy (Copy). The refreshes come back on "@@clearactivitytimes" (ActivityCounts).
+// entered as any copy (Copy), where the card's boss (bossId) is called up as the role arrives (its
+// CopyScene bossID wins it). The refreshes come back on "@@clearactivitytimes" (ActivityCounts).
 using System;
 using System.Collections.Generic;
 using ItemDef;
@@ -20,6 +21,23 @@ namespace GameServer
     {
         const int NoIngots = 300608;
         static readonly Random Draws = new Random();
+        // The boss called up for each role's run of its card's copy (its object id).
+        readonly Dictionary<Role, (CopyRun Run, int Boss)> m_bosses = new Dictionary<Role, (CopyRun, int)>();
+
+        public override void EnterScene(Session session)
+        {
+            Role role = session.Role;
+            CardCopy card = Config.GetCardCopy(role.CardCopyId);
+            CopyRun run = role.Copy;
+            (CopyRun Run, int Boss) last;
+            if (card == null || run == null || run.Row.id != card.copyId || role.SceneId != run.Row.senceId
+                || m_bosses.TryGetValue(role, out last) && last.Run == run)
+                return;
+            Battle battle = Server.Area<Battle>();
+            if (last.Run != null)
+                battle.Dismiss(last.Boss);
+            m_bosses[role] = (run, battle.CallUp(Config.GetMonsterBase(card.bossId), role.SceneId));
+        }
 
         public override bool Answer(Session session, PacketDistributed request)
         {

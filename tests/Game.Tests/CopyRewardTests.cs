@@ -184,4 +184,38 @@ public class CopyRewardTests
         Assert.False(ActivityCounts.HasSingleTime(Hero.Role, Experience));
         NewDay();
     }
+
+    // Job 63: the card copy entered from the activity hall: its card's boss is there (CardCopy
+    // bossId), and killed it wins the copy.
+    [Fact]
+    public void TheCardCopysBossIsInItsCopyAndKilledWinsIt()
+    {
+        const string Hall = "/UI Root/Camera/StretchObj/ActivityPanelNew(Clone)";
+        m_game.Gm("levelup " + System.Math.Max(45, Hero.Role.Level));
+        NewDay();
+        Click(Buttons + "/a_ActivityBtn");
+        Assert.True(m_game.RunUntil(() => Shown(Hall + "/CopySelect/ScrollView_Right/ScrollGrid/53") != null, 10f));
+        m_game.Player.Run(0.5f);
+        Click(Hall + "/CopySelect/ScrollView_Right/ScrollGrid/53/5_go");
+        string card = Hall + "/CardCopyPanel(Clone)/ExtroInfo";
+        Assert.True(m_game.RunUntil(() => Shown(card) != null, 3f));
+        string boss = "/_6_NPC/NPC_Enemy/" + Label(card + "/BossName");
+        Click(card + "/Buttons/BottomButtons/GoBtn");
+        Assert.True(m_game.RunUntil(() => InScene(TrialScene) && Shown(boss) != null, 30f));
+
+        if (Shown(boss) != null)
+            m_game.Command("touch " + boss);
+        for (int i = 0; i < 20 && Shown(boss) != null; i++)
+        {
+            m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
+            m_game.RunUntil(() => Shown(boss) == null, 1f);
+        }
+        Assert.True(m_game.RunUntil(() => Shown(boss) == null && Hero.Role.Copy.Over, 30f));
+        Assert.True(m_game.RunUntil(() => InScene(City), 40f));
+        // back in the city the game opens the card copy's panel again: closed
+        Assert.True(m_game.RunUntil(() => Shown(Hall + "/CardCopyPanel(Clone)") != null, 10f));
+        m_game.Player.Run(0.3f);
+        Click(Hall + "/BG/CloseBtn");
+        Assert.True(m_game.RunUntil(() => Shown(Hall) == null, 3f));
+    }
 }
