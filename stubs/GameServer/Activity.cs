@@ -40,10 +40,10 @@ namespace GameServer
             Server.Area<Welfare>().NewDay(session);
             session.Role.ActivitySingleTimes.Clear();
             session.Role.ActivityTeamTimes.Clear();
-            session.Role.BoughtSingleTimes.Clear();
             session.Role.TowerCleans = 0;
             session.Role.LikesGiven.Clear();
             session.Role.CardRefreshes = 0;
+            session.Role.BoughtSingleTimes.Clear();
             SendCopyList(session);
             return true;
         }
