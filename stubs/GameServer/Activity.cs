@@ -43,11 +43,11 @@ namespace GameServer
             Server.Area<GangEvents>().OpenSceneActivity();
             session.Role.ActivitySingleTimes.Clear();
             session.Role.ActivityTeamTimes.Clear();
-            session.Role.BoughtSingleTimes.Clear();
             session.Role.TowerCleans = 0;
             session.Role.ArenaDone = 0;
             session.Role.LikesGiven.Clear();
             session.Role.CardRefreshes = 0;
+            session.Role.BoughtSingleTimes.Clear();
             SendCopyList(session);
             return true;
         }
