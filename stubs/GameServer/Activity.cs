@@ -7,7 +7,7 @@
 // copy panel would list them as copies; CGGangActivityStatus answers their state). It carries out
 // "@@clearactivitytimes",
 // which gives back every time used today (and today's likes of the rank lists, card copy refreshes
-// and the arena's challenges) and opens the gang league and the gang-scene activity now.
+// and the arena's challenges).
 using System;
 using System.Collections.Generic;
 using selnero.message;
@@ -39,8 +39,6 @@ namespace GameServer
             if (name != "clearactivitytimes")
                 return false;
             Server.Area<Welfare>().NewDay(session);
-            Server.Area<GangFight>().OpenLeague();
-            Server.Area<GangEvents>().OpenSceneActivity();
             session.Role.ActivitySingleTimes.Clear();
             session.Role.ActivityTeamTimes.Clear();
             session.Role.TowerCleans = 0;

@@ -2,8 +2,8 @@
 // the gang's events. The gang activity hub (GangActivityPanel: the rows of CommonActivityReference
 // 27's sub-activities) asks for the state of the role's gang activities (CGGangActivityStatus):
 // its donations today (Constant gang_donate_times). The gang-scene activity (CommonActivityReference
-// 48) is on in its row's time, or for as long from "@@clearactivitytimes": a member asking
-// (CGAskGangActivityType), or in the game as it opens, is told so and the time left; the honour rank
+// 48) is on in its row's time: a member asking
+// (CGAskGangActivityType) is told so and the time left; the honour rank
 // (CGGangHonor) lists the gangs with their honour (none won yet: the activity's fights are not
 // carried) and their members' combat power.
 // The gang's red packets (GangRedpacketPanel): a member sends one of the packets that Constant
@@ -60,7 +60,6 @@ namespace GameServer
         }
 
         const int Manor = 43, BidRefused = 6657, WealthShort = 500087, SceneActivity = 48;
-        DateTime m_sceneActivityUntil;      // the end of the gang-scene activity opened by "@@clearactivitytimes"
 
         /// <summary>A side of a manor: its gang and the funds it bid.</summary>
         class Bid
@@ -149,15 +148,6 @@ namespace GameServer
             }
         }
 
-        /// <summary>"@@clearactivitytimes": the gang-scene activity opens now, for as long as its row's time.</summary>
-        public void OpenSceneActivity()
-        {
-            CommonActivityReference row = Config.GetCommonActivityReference(SceneActivity);
-            m_sceneActivityUntil = DateTime.Now + (TimeSpan.Parse(row.singleEndTime) - TimeSpan.Parse(row.singleActTime));
-            foreach (Session other in Server.InGame.Where(other => other.Role.Guild != null))
-                other.Send(SceneActivityState(other.Role));
-        }
-
         // Whether the gang-scene activity is on for the role's gang (status 1) and its time left (ms).
         GCRetGangActivityType SceneActivityState(Role role)
         {
@@ -165,8 +155,8 @@ namespace GameServer
             DateTime now = DateTime.Now, end = DateTime.Today + TimeSpan.Parse(row.singleEndTime);
             bool byRow = row.singleActCycle.Split(',').Any(d => d == "-1" || d == DateUtils.GetWeekDayIndex(now.DayOfWeek).ToString())
                 && now.TimeOfDay >= TimeSpan.Parse(row.singleActTime);
-            if (!byRow || m_sceneActivityUntil > end)
-                end = m_sceneActivityUntil;
+            if (!byRow)
+                end = now;
             long left = (long)(end - now).TotalMilliseconds;
             return new GCRetGangActivityType { Status = role.Guild != null && left > 0 ? 1 : 0, Time = Math.Max(left, 0) };
         }

@@ -45,7 +45,7 @@ namespace GameServer
         const int LeagueClosed = 7058, NotInLeague = 500101;
         // The call to the fight: its cost in (bound) ingots as the client checks it, its refusal.
         const int CallCost = 1000, IngotShort = 6634;
-        DateTime m_leagueUntil;                 // the end of a league opened by "@@clearactivitytimes"
+        DateTime m_leagueUntil;                 // the end of a league opened now (OpenLeague)
         bool m_leagueOpen;                      // as last told
         readonly Dictionary<long, int> m_scores = new Dictionary<long, int>();  // a gang's score in the league's fights
         Gang.Guild m_champion;                  // the last final's winner
@@ -209,7 +209,7 @@ namespace GameServer
             return ret;
         }
 
-        /// <summary>"@@clearactivitytimes": the league opens now, for as long as its row's time.</summary>
+        /// <summary>The league opens now, for as long as its row's time (a test's own call).</summary>
         public void OpenLeague()
         {
             CommonActivityReference row = Config.GetCommonActivityReference(League);
@@ -234,8 +234,9 @@ namespace GameServer
             if (ret != 0 || me.Copy != null)
                 return;
             CopyScene row = Config.GetCopyScene(LeagueCopy);
+            // Over: no kill in its scene ends it (the league's close does).
             me.Copy = new CopyRun { Row = row, BackSceneId = me.SceneId, BackX = me.PosX, BackY = me.PosY, BackZ = me.PosZ,
-                StartAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), Shown = true };
+                StartAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), Shown = true, Over = true };
             SceneBase scene = Config.GetSceneBase(row.senceId);
             int[] at = DConfig.GetIntArray3(scene.resPoint);
             Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);

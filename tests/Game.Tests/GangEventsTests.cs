@@ -4,8 +4,8 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// The gang's fights and events (issue 28), continued: the league opened by the GM line, the
-// champions it makes and their award; the gang-scene activity and its honour rank.
+// The gang's fights and events (issue 28), continued: the league opened now, the champions it
+// makes and their award; the gang-scene activity and its honour rank.
 public partial class GangFightTests
 {
     // The gangs other tests left, none of their members in the game: the league draws no other match.
@@ -16,9 +16,9 @@ public partial class GangFightTests
             server.Area<Gang>().Guilds.RemoveAll(g => Gang.Members(g).All(r => server.SessionOf(r.PlayerId) == null));
     }
 
-    // Job 109: "@@clearactivitytimes" opens the gang-scene activity: MainPanel counts its time down;
-    // in the gang home its badge's button opens the honour rank, the hero's gang in it with its
-    // members' power and no honour yet.
+    // Job 109: in the gang-scene activity's time (its row's, made now for the test) the client's ask
+    // (sent at its hours) is answered: MainPanel counts its time down; in the gang home its badge's
+    // button opens the honour rank, the hero's gang in it with its members' power and no honour yet.
     [Fact]
     public void TheGangSceneActivityShowsItsTimeAndTheHonourRank()
     {
@@ -27,9 +27,17 @@ public partial class GangFightTests
         Click(Mine + "/1_GangInfoPart/3_ButtonsPart/6_GangBuild");
         Click(Mine + "/GangHomePanel(Clone)/7_GangSceneBtn");
         Assert.True(m_game.RunUntil(() => CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null, 20f));
-        m_game.Gm("clearactivitytimes");
+        CommonActivityReference time = Config.GetCommonActivityReference(48);
+        string start = time.singleActTime, end = time.singleEndTime;
+        time.singleActTime = "00:00:00";
+        time.singleEndTime = "23:59:59";
         const string badge = Main + "/GangSenceActivityModule/bg/";
-        Assert.True(m_game.RunUntil(() => Label(badge + "RemainTimes")?.StartsWith("89:") == true));
+        try
+        {
+            GangModel.instance.ReqCGGangActivityType();
+            Assert.True(m_game.RunUntil(() => !string.IsNullOrEmpty(Label(badge + "RemainTimes"))));
+        }
+        finally { time.singleActTime = start; time.singleEndTime = end; }
         Click(badge + "LookButton", 1f);
         const string rank = "/UI Root/Camera/StretchObj/GangActivityRankPanel(Clone)/";
         Assert.Equal("1", Label(rank + "SelfRank"));
@@ -44,14 +52,13 @@ public partial class GangFightTests
         Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null, 20f));
     }
 
-    // Jobs 102 and 105: "@@clearactivitytimes" opens the league now (its row's time made short for
-    // the test); the hero, whose gang the first quarter-final drew, is asked to enter its fight and
+    // Jobs 102 and 105: the league opened now (a test's own call; its row's time made short); the hero, whose gang the first quarter-final drew, is asked to enter its fight and
     // goes into the league's scene, where the scores, its targets and the call to the gang show; as
     // the league closes the result panel names the winner (the scores equal: the stronger gang), and
     // its close brings the hero back; the league's one match was its final: the champions button
     // shows the winner's master first, and its award the wing and the ride that the config names.
     [Fact]
-    public void TheGmLineOpensTheLeagueWhoseFinalMakesTheChampion()
+    public void TheLeaguesFinalMakesTheChampion()
     {
         using (OtherPlayer lead = GangLead("Lead28a", "Kite28a"))
         {
@@ -68,7 +75,8 @@ public partial class GangFightTests
             try
             {
                 row.singleActTime = (TimeSpan.Parse(row.singleEndTime) - TimeSpan.FromSeconds(40)).ToString();
-                m_game.Gm("clearactivitytimes");
+                lock (server)
+                    server.Area<GangFight>().OpenLeague();
                 Confirm();
                 Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == Config.GetCopyScene(140).senceId
                     && CopySceneManager.Instance.IsGangPKScene() && UIControl.GetPanel("MainPanel") != null, 20f));

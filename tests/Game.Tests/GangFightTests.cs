@@ -309,7 +309,7 @@ public partial class GangFightTests : IDisposable
             Assert.Equal("Hawk102", Label(Groups + "/1_GroupInfo/1"));
             Assert.Equal("Kite102", Label(Groups + "/1_GroupInfo/2"));
             Click(Groups + "/0_CloseBtn");
-            // A league that "@@clearactivitytimes" opened (other tests give it) is over first.
+            // A league that another test opened (its row's time made now) is over first.
             Assert.True(m_game.RunUntil(() => !GangManager.Instance.IsActivityOpened, 70f));
             Click(League + "/ExtroInfo/Buttons/EnterScene");
             Assert.True(GameFixture.Shows(Text(7058)));
