@@ -8,7 +8,7 @@ using Xunit;
 // activity hall from MainPanel's activity button, each activity's panel from its entry. Each test
 // sets the hero's level and closes what it opened.
 [Collection("Game")]
-public class ActivityTests
+public partial class ActivityTests
 {
     const string Main = "/UI Root/Camera/MainPanel(Clone)";
     const string Buttons = Main + "/FuncModule/ButtonsPanel/SortButtons";

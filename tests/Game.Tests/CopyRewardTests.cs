@@ -5,95 +5,9 @@ using Xunit;
 // Copies won by play (issue 23): a copy's monsters (its scene's MonsterBase rows) killed win it and
 // its card is flipped, a card copy's boss is placed and won, and a daily copy's times are bought.
 // Each test sets the hero's level and closes what it opened.
-[Collection("Game")]
-public class CopyRewardTests
+public partial class ActivityTests
 {
-    const string Main = "/UI Root/Camera/MainPanel(Clone)";
-    const string Buttons = Main + "/FuncModule/ButtonsPanel/SortButtons";
-    const string CopyPanel = "/UI Root/Camera/StretchObj/CopyScenePanel(Clone)";
-    const string Daily = CopyPanel + "/SingleOrTeamCopy(Clone)";
-    const int City = 11, TrialScene = 1001, Experience = 2;
-    readonly GameFixture m_game;
-
-    public CopyRewardTests(GameFixture game)
-    {
-        m_game = game;
-    }
-
-    Session Hero
-    {
-        get { return m_game.Server.Game.SessionOf(PersonControl.Instance.playerId); }
-    }
-
-    static string Text(int dictionary, params object[] args)
-    {
-        return string.Format(Config.GetDictionary(dictionary)._CN, args);
-    }
-
-    // The active object at this path, or null; unlike GameObject.Find, it makes no blank child
-    // under missing art.
-    static GameObject Shown(string path)
-    {
-        string[] names = path.TrimStart('/').Split('/');
-        GameObject at = GameObject.Find("/" + names[0]);
-        for (int i = 1; at != null && i < names.Length; i++)
-        {
-            GameObject next = null;
-            foreach (Transform child in at.transform)
-                if (child.name == names[i] && child.gameObject.activeInHierarchy)
-                    next = child.gameObject;
-            at = next;
-        }
-        return at;
-    }
-
-    static string Label(string path)
-    {
-        GameObject label = Shown(path);
-        return label == null ? null : label.GetComponent<UILabel>().text;
-    }
-
-    // A new day for the activity counts; the monster invasion it also starts (Welfare) is declined.
-    void NewDay()
-    {
-        m_game.Gm("clearactivitytimes");
-        const string tips = "/UI Root/Camera/StretchObj/TipsPanel(Clone)";
-        if (m_game.RunUntil(() => Label(tips + "/Anchor_Center/ContentLabel") == Text(523405), 2f))
-            Click(tips + "/Anchor_Bottom/1_CancelButton");
-    }
-
-    void Click(string path, float seconds = 0.3f)
-    {
-        m_game.Command("click " + path);
-        m_game.Player.Run(seconds);
-    }
-
-    // The OK button of the confirm box the game shows (TipsPanel).
-    void Confirm()
-    {
-        Assert.True(m_game.RunUntil(() => UIControl.GetPanel("TipsPanel") != null && UIControl.GetPanel("TipsPanel").IsShown, 3f));
-        m_game.Player.Run(0.1f);
-        Click("/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/0_OKButton");
-    }
-
-    // MainPanel's copy button opens CopyScenePanel, and the experience copy's panel its entry.
-    void OpenExperienceCopy()
-    {
-        if (Shown(Buttons + "/g_CopyButton") == null)
-            Click(Buttons + "/DirectionBtn");
-        Click(Buttons + "/g_CopyButton");
-        Assert.True(m_game.RunUntil(() => Shown(CopyPanel + "/CopySelect/ScrollView_Right/ScrollGrid/2") != null, 10f));
-        m_game.Player.Run(0.3f);
-        Click(CopyPanel + "/CopySelect/ScrollView_Right/ScrollGrid/2");
-        Assert.True(m_game.RunUntil(() => Shown(Daily) != null, 3f));
-        m_game.Player.Run(0.3f);
-    }
-
-    bool InScene(int sceneId)
-    {
-        return SceneManager.Instance.CurrentSceneID == sceneId && Application.loadedLevelName != "LoadingScene"
-            && UIControl.GetPanel("MainPanel") != null && UIControl.GetPanel("MainPanel").IsShown && Hero.Role.SceneId == sceneId;
-    }
+    const int Experience = 2;
 
     // The monster of that name touched and struck with the first skill until it dies (once it is
     // back, when an earlier copy killed it).

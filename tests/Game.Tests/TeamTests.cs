@@ -305,6 +305,16 @@ public class TeamTests : System.IDisposable
     [Fact]
     public void ALeaderRecruitsFromTeamPanelAndTheNoticesAreListed()
     {
+        // The notices and targets below are for a hero of levels 0-9 (other tests raise it).
+        int level = PersonControl.Instance.level;
+        m_game.Gm("levelup 5");
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.level == 5, 3f));
+        try { RecruitAndList(); }
+        finally { m_game.Gm("levelup " + level); }
+    }
+
+    void RecruitAndList()
+    {
         using (OtherPlayer other = Leader(m_game, "Mate89a"))
         using (OtherPlayer third = Leader(m_game, "Mate89b"))
         {

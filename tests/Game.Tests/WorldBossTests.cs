@@ -5,68 +5,21 @@ using Xunit;
 // The world boss (issue 23, job 64), played in the shared game (GameFixture): the city's NPC of
 // function worldBoss takes the hero into the boss's scene, where it fights the boss. Each test sets
 // the hero's level and brings it back to the city.
-[Collection("Game")]
-public class WorldBossTests
+public partial class ActivityTests
 {
-    const string Main = "/UI Root/Camera/MainPanel(Clone)";
     const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
     const string Stretch = "/UI Root/Camera/StretchObj/";
     const string Envoy = "/_6_NPC/NPC_Friend/首领使者";
-    const int City = 11;
-    readonly GameFixture m_game;
-
-    public WorldBossTests(GameFixture game)
-    {
-        m_game = game;
-    }
-
-    Session Hero
-    {
-        get { return m_game.Server.Game.SessionOf(PersonControl.Instance.playerId); }
-    }
 
     static WorldBoss Boss
     {
         get { return Config.GetWorldBoss(3); }
     }
 
-    static string Text(int dictionary, params object[] args)
-    {
-        return string.Format(Config.GetDictionary(dictionary)._CN, args);
-    }
-
-    // The active object at this path, or null; unlike GameObject.Find, it makes no blank child
-    // under missing art.
-    static GameObject Shown(string path)
-    {
-        string[] names = path.TrimStart('/').Split('/');
-        GameObject at = GameObject.Find("/" + names[0]);
-        for (int i = 1; at != null && i < names.Length; i++)
-        {
-            GameObject next = null;
-            foreach (Transform child in at.transform)
-                if (child.name == names[i] && child.gameObject.activeInHierarchy)
-                    next = child.gameObject;
-            at = next;
-        }
-        return at;
-    }
-
-    static string Label(string path)
-    {
-        GameObject label = Shown(path);
-        return label == null ? null : label.GetComponent<UILabel>().text;
-    }
-
-    void Click(string path, float seconds = 0.3f)
-    {
-        m_game.Command("click " + path);
-        m_game.Player.Run(seconds);
-    }
-
     // The hero walks up to the envoy, touches it and takes its function.
     void AskEnvoy()
     {
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Envoy) != null, 10f));
         Vector3 at = GameObject.Find(Envoy).transform.position;
         for (int i = 0; i < 10 && at.z < PersonControl.Instance.transform.position.z + 3f; i++)
         {
