@@ -13,8 +13,7 @@
 // told the result (GCWorldBossResultRet) and gets its rank's reward as a wild boss's. A role the boss
 // strikes down is told so (GCBeKillByWorldBoss, with the relives it used) and revives
 // (CGAskReliveInBossScene): free at the scene's relive point once the relive_worldboss constant's
-// wait is over, or where it fell for that constant's gold (GCResurgenceRet). CGFindWorldBoss leads
-// a role of the boss's level to that NPC.
+// wait is over, or where it fell for that constant's gold (GCResurgenceRet).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -55,13 +54,6 @@ namespace GameServer
                     SceneBase scene = Config.GetSceneBase(world.sceneId);
                     int[] at = DConfig.GetIntArray3(scene.resPoint);
                     Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
-                    return true;
-                case CGFindWorldBoss m:
-                    session.Send(new GCFindWorldBossRet { RetCode = world != null && role.Level >= world.sceneLevel ? 1 : 0, SceneId = world != null ? world.sceneId : 0 });
-                    return true;
-                case CGBeKillByWorldBoss m:
-                    if (world != null && role.Hp == 0 && role.SceneId == world.sceneId)
-                        TellDeath(session, world);
                     return true;
                 case CGAskReliveInBossScene m:
                     Relive(session, m.Type);
