@@ -801,6 +801,21 @@ public partial class ActivityTests
             Click(tips + "/Anchor_Bottom/1_CancelButton");
     }
 
+    // The hero and a weak rival of its level signed up for the tournament (in the sign-up time).
+    OtherPlayer SignUpWithRival(string name, int level)
+    {
+        OtherPlayer rival = new OtherPlayer(m_game.Server, name);
+        Session other = m_game.Server.Game.SessionOf(rival.PlayerId);
+        m_game.Server.Game.Gm(other, "@@levelup " + level);
+        other.Role.MaxHp = 1;
+        rival.Send(new CGWuKuiRegister { ArenaId = 303 });
+        Assert.Equal(0, rival.Receive<GCWuKuiRegisterRet>().RetCode);
+        WukuiPKManage.Instance.WuKuiRegister();
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(7221)), 3f));
+        DeclineSignUpPrompt();
+        return rival;
+    }
+
     static string Clock(int seconds)
     {
         return System.DateTime.Now.AddSeconds(seconds).ToString("HH:mm:ss");
@@ -821,16 +836,8 @@ public partial class ActivityTests
         {
             time.actTime = time.endTime = "23:59:59";
             time.bcTime = "1440";
-            using (OtherPlayer rival = new OtherPlayer(m_game.Server, "Rival68r"))
+            using (OtherPlayer rival = SignUpWithRival("Rival68r", level))
             {
-                Session other = m_game.Server.Game.SessionOf(rival.PlayerId);
-                m_game.Server.Game.Gm(other, "@@levelup " + level);
-                other.Role.MaxHp = 1;
-                rival.Send(new CGWuKuiRegister { ArenaId = 303 });
-                Assert.Equal(0, rival.Receive<GCWuKuiRegisterRet>().RetCode);
-                WukuiPKManage.Instance.WuKuiRegister();
-                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(7221)), 3f));
-                DeclineSignUpPrompt();
 
                 // the first round's ready time: the hall opens at the tournament's page, the final
                 // against the rival
@@ -882,16 +889,8 @@ public partial class ActivityTests
         {
             time.actTime = time.endTime = "23:59:59";
             time.bcTime = "1440";
-            using (OtherPlayer rival = new OtherPlayer(m_game.Server, "Rival68f"))
+            using (OtherPlayer rival = SignUpWithRival("Rival68f", level))
             {
-                Session other = m_game.Server.Game.SessionOf(rival.PlayerId);
-                m_game.Server.Game.Gm(other, "@@levelup " + level);
-                other.Role.MaxHp = 1;
-                rival.Send(new CGWuKuiRegister { ArenaId = 303 });
-                Assert.Equal(0, rival.Receive<GCWuKuiRegisterRet>().RetCode);
-                WukuiPKManage.Instance.WuKuiRegister();
-                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(7221)), 3f));
-                DeclineSignUpPrompt();
 
                 // asked for the ring before its ready fight: the game's refusal
                 WukuiPKManage.Instance.CreateWuKuiFinalScene();
