@@ -77,6 +77,7 @@ public partial class GangFightTests
                 row.singleActTime = (TimeSpan.Parse(row.singleEndTime) - TimeSpan.FromSeconds(40)).ToString();
                 lock (server)
                     server.Area<GangFight>().OpenLeague();
+                Assert.True(m_game.RunUntil(() => Label("/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Center/ContentLabel") == Text(522790)));
                 Confirm();
                 Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == Config.GetCopyScene(140).senceId
                     && CopySceneManager.Instance.IsGangPKScene() && UIControl.GetPanel("MainPanel") != null, 20f));
@@ -107,6 +108,11 @@ public partial class GangFightTests
             Gang.Guild winner = GangManager.Instance.GangFightWinGangId == mine.Id ? mine : other;
             Assert.True(power(winner) >= power(winner == mine ? other : mine));
             Assert.Equal(winner.Name, Label(result + "AwardPart/LeftGangLabel"));
+            // its ranks: the kills' first, then the relives'
+            Click(result + "BtnRank", 1f);
+            Assert.Equal(Text(522720), Label(result + "RankPart/4_ShowListPart/TitleLabels/5_Rank"));
+            Click(result + "RankPart/2_ReliveRank", 1f);
+            Assert.Equal(Text(6639), Label(result + "RankPart/Tip"));
             Click(result + "0_CloseBtn");
             Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == city && UIControl.GetPanel("MainPanel") != null, 20f));
 
