@@ -4378,6 +4378,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6618, 'gang beast: only 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522759, 'gang beast: feeds left', '今日剩余喂养次数：{0}/{1}', 'Feeds left today: {0}/{1}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6620, 'gang beast: no feeds left', '今日喂养次数已用完', 'No feeds left today');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6621, 'gang beast: no such grass', '背包中没有这种草料', 'You have none of this grass');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7090, 'find way: not in the gang home', '帮会驻地中请自行前往', 'In the gang home, walk there yourself');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9706, 'find way: not in a copy or a fight', '当前场景中无法自动寻路', 'No path finding in this scene');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7091, 'gang beast: level up', '瑞兽升级了', 'The beast rose a level');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4014, 'gang welfare taken', '领取成功', 'Taken');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3040, 'wonderful activity goal: still short', '还差：', 'Still short: ');
