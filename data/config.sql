@@ -5007,6 +5007,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (101017, 'tournament ring
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8612, 'pk starts in', '对战将在{0}秒后开始', 'The fight starts in {0} s');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8674, 'pk result: seconds', '秒后', 's, then ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8675, 'pk result: leave the arena', '离开校场', 'leave the arena');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8676, 'pk result: leave the ring', '离开比武场', 'leave the ring');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301205, 'arena: closed now', '校场此时关闭', 'The arena is closed now');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522714, 'gang league target: done of needed', '{0}/{1}', '{0}/{1}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6634, 'gang league call: ingots short', '元宝不足{0}，无法召集帮众', 'Fewer than {0} ingots: you cannot call your gang');

@@ -154,7 +154,8 @@ namespace GameServer
                 return;
             int index = left.IndexOf(self);
             Role opponent = index < 0 ? null : left[left.Count - 1 - index];
-            if (opponent != null && opponent != self)
+            // (in the ring already, the ready fight has no opponent left to meet: the client asks again there)
+            if (opponent != null && opponent != self && !(type == WuKuiRoundType.READY_PK && self.Copy?.Row.id == RingCopy))
                 info.AddInfos(Challenger(opponent));
             Msg_ChallengerInfo mine = Challenger(self);
             mine.IsFinished = index < 0 || type == WuKuiRoundType.PK && left.Count - 1 - index < index ? 1 : 0;

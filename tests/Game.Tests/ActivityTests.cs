@@ -903,9 +903,13 @@ public partial class ActivityTests
                 WukuiPKManage.Instance.AskWuKuiInfo();
                 Confirm();
                 Assert.True(m_game.RunUntil(() => InScene(Config.GetArena(303).sceneBaseId), 30f));
+                // in the ring the client asks again: no second prompt to enter it
+                m_game.Player.Run(2f);
+                Assert.False(UIControl.GetPanel("TipsPanel") != null && UIControl.GetPanel("TipsPanel").IsShown);
 
                 time.actTime = Clock(-61);
                 Assert.True(m_game.RunUntil(() => Label(Result + "/ExoInfo/Info") == Text(7218, 1), 5f));
+                Assert.True(m_game.RunUntil(() => Label(Result + "/ExoInfo/ExistTime").EndsWith(Text(8676))));
                 m_game.Player.Run(0.5f);
                 Click(Result + "/btn_out");
                 Assert.True(m_game.RunUntil(() => InScene(City), 30f));
