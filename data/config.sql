@@ -4792,7 +4792,7 @@ INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResI
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000202, '结义长老', 11, '14200,0,13400', '金兰结义', 2, 2101, 1, 1, '8,9,10', '志同道合的朋友，组队来我这里义结金兰。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000203, '阵营使者', 11, '11700,0,13400', '蜀山与昆仑', 2, 2101, 1, 1, '22,23,24,25', '蜀山与昆仑，你愿投身哪一方？');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11002401, '酒仙', 11, '12600,0,11600', '篝火晚会', 2, 2001, 1, 1, '37', '篝火已燃，来饮一杯吧。');
-INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11001601, '首领使者', 11, '11000,0,11900', '世界首领', 2, 2001, 1, 1, '40', '世界首领现身首领战场，敢随我去讨伐吗？');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11001601, '首领使者', 11, '11000,0,11900', '世界首领', 2, 2001, 1, 1, '40,52', '世界首领现身首领战场，敢随我去讨伐吗？');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000201, 11000201, '红娘', 2, 11, 180, '13400,0,13800');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000202, 11000202, '结义长老', 2, 11, 180, '14200,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000203, 11000203, '阵营使者', 2, 11, 180, '11700,0,13400');
@@ -4900,11 +4900,13 @@ INSERT INTO MonsterBase (id, monsterName, pos, monsterTitle, lv, modelResID, mon
 INSERT INTO MonsterBase (id, monsterName, map, pos, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20100101, '试炼妖兵', 1001, '2600,0,3600', 21, 201, 1, 1, 10, 1, 300, 2000, '900101', 100, 20, 5, 1);
 INSERT INTO MonsterBase (id, monsterName, map, pos, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20100102, '试炼妖将', 1001, '3800,0,3600', 21, 201, 1, 1, 10, 1, 300, 2000, '900101', 100, 20, 5, 1);
 INSERT INTO MonsterBase (id, monsterName, pos, monsterTitle, lv, modelResID, iconResID, monsterAi, monsterType, attacked, bossMark, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20005001, '饕餮', '3200,0,3600', '世界首领', 30, 202, 'icon_shanzei', 2, 2, 1, 1, 100, 1, 300, 2000, '900201', 1500, 60, 10, 1);
+INSERT INTO MonsterBase (id, monsterName, pos, monsterTitle, lv, modelResID, iconResID, monsterAi, monsterType, attacked, bossMark, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20005002, '穷奇', '3200,0,3600', '帮派首领', 30, 202, 'icon_shanzei', 2, 2, 1, 1, 100, 1, 300, 2000, '900201', 1500, 60, 10, 1);
 INSERT INTO MonsterBase (id, monsterName, pos, lv, modelResID, monsterAi, attacked, bossMark, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20530002, '山魈', '3200,0,3650', 50, 201, 1, 1, 1, 60, 1, 300, 2000, '900101', 200, 20, 5, 1);
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, existTime, isBroadcast, pos1, uiPosX) VALUES (1, 'bandit chief of the wilds', 12, 20, 20000003, '10:00:00', 0, 1, '9000,0,6400', '0,0,0');
 INSERT INTO WildBoss (id, title, sceneId, sceneLevel, monsterId, refreshTime, existTime, isBroadcast, pos1, uiPosX) VALUES (2, 'mountain demon of the wilds', 12, 40, 20120002, '12:00:00,20:00:00', 0, 1, '6800,0,7900', '0,0,0');
 INSERT INTO DropWorldBoss (id, title, resultUIPerson) VALUES (1, 'bandit chief of the wilds', '602001,605000');
 INSERT INTO DropWorldBoss (id, title, resultUIPerson) VALUES (3, 'world boss', '605000,602001');
+INSERT INTO DropWorldBoss (id, title, gang_dropId, resultUIPerson) VALUES (4, 'gang boss', '602001,602001,605000,605000', '605000,602001');
 INSERT INTO SpecialEventInDetail (id, title, sort, type, describe, aimDesc, timeStart, timeEnd, conditionType1, condition1, rewardId1, rewardICount1, rewardId2, rewardICount2) VALUES (1, '冲级有礼', 1, 1, '等级达到2级', '等级达到要求即可领取奖励，每档一次', '2026-01-01 00:00:00', '2036-12-31 23:59:59', 2, 2, '602001', '3', '100003', '20');
 INSERT INTO SpecialEventInDetail (id, title, sort, type, describe, aimDesc, timeStart, timeEnd, conditionType1, condition1, rewardId1, rewardICount1, rewardId2, rewardICount2) VALUES (2, '冲级有礼', 2, 1, '等级达到200级', '等级达到要求即可领取奖励，每档一次', '2026-01-01 00:00:00', '2036-12-31 23:59:59', 2, 200, '605000', '1', '100003', '50');
 INSERT INTO SoulBase (id, name, quarlity, attrId, skill_01, skill_02, skill_03, skill_04, skill_05, skill_06, energyMax, energyActive, energyConsume_Call, energyConsume_Per, energyRecover_Per, moveSpeed, modelScale, portrait, obtainHint, displayPos, rankItemCost, summonItemCost, UIScale) VALUES (1, '灵虎', 2, 1, '93001,0', '0,0', '0,0', '0,0', '0,0', '0,0', 100, 50, 20, 1, 1, 5, 1, 'soul_tiger', '通关灵兽副本获得', 1, 604001, '0,0', 1);
@@ -4977,8 +4979,10 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8613, 'arena: my power',
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8614, 'arena: rank', '排名：', 'Rank: ');
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (36, '校场', 1, 1, 100, 3, '1', '32,32', 1, 'GJ_Scene_arena', '1000,0,1000', '0,0', '32,32', 0);
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (50, '首领战场', 50, 1, 500, 2, '1', '64,64', 1, 'GJ_Scene_world_boss', '3200,0,1200', '0,0', '64,64', 0);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (51, '帮派首领战场', 51, 1, 500, 2, '1', '64,64', 1, 'GJ_Scene_world_boss', '3200,0,1200', '0,0', '64,64', 0);
 INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, openSwitch, targetSceneId, targetPosX, targetPosY, targetPosZ, levelLimit, transferType) VALUES (3, '校场', 36, 300, 0, 300, '离开校场', 1, 11, 13800, 0, 12800, 1, 0);
 INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, openSwitch, targetSceneId, targetPosX, targetPosY, targetPosZ, levelLimit, transferType) VALUES (4, '首领战场', 50, 1000, 0, 1000, '返回主城', 1, 11, 12800, 0, 12800, 1, 0);
+INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, openSwitch, targetSceneId, targetPosX, targetPosY, targetPosZ, levelLimit, transferType) VALUES (5, '帮派首领战场', 51, 1000, 0, 1000, '返回主城', 1, 11, 12800, 0, 12800, 1, 0);
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7210, 'arena record: won (time, opponent, count, item)', '{0}&你战胜了{1}，获得{2}{3}，', '{0}&You beat {1} and got {2} {3}, ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7211, 'arena record: lost (time, opponent, count, item)', '{0}&你败给了{1}，获得{2}{3}，', '{0}&You lost to {1} and got {2} {3}, ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7214, 'arena result: rank kept', '排名未变', 'Your rank is unchanged');
@@ -5000,9 +5004,11 @@ INSERT INTO Sequence (id, remark, resId, type, tparam0, tparam1, tparam2, Invisi
 INSERT INTO GangFightTarget (id, title, name, describe, targetType, targetQuality, targetNum, targetIcon, targetAward) VALUES (1, 'league target: the win', '赢得联赛', '所在帮会赢得本场联赛', 1, 3, 1, 'gang_fight', '611007,1');
 INSERT INTO GangFightTarget (id, title, name, describe, targetType, targetQuality, targetNum, targetIcon, targetAward) VALUES (2, 'league target: kills', '击败敌人', '在联赛中击败5名敌方帮众', 2, 2, 5, 'gang_fight', '611006,2');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302246, 'npc function: world boss', '讨伐世界首领', 'Fight the world boss');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302252, 'npc function: gang boss', '讨伐帮派首领', 'Fight the gang boss');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3096, 'boss result column: name', '名字', 'Name');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3097, 'boss result column: gang', '帮派', 'Gang');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3085, 'boss damage list: mine', '我的伤害', 'My damage');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3086, 'boss damage list: my gang', '帮派伤害', 'Gang damage');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (310000, 'world boss not found', '你的等级还不能讨伐世界首领', 'Your level is too low for the world boss');
 INSERT INTO WorldBoss (id, title, monsterId, sceneId, sceneLevel, difficulty, refreshTime, type, level, describe, uiPosX) VALUES (3, 'world boss', 20005001, 50, 30, 1, '10:00:00', 1, 30, '首领战场的世界首领', '0,0,0');
+INSERT INTO WorldBoss (id, title, monsterId, sceneId, sceneLevel, difficulty, refreshTime, type, level, describe, uiPosX) VALUES (4, 'gang boss', 20005002, 51, 30, 1, '21:00:00', 2, 30, '帮派首领战场的帮派首领', '0,0,0');

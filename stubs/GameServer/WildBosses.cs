@@ -14,6 +14,10 @@
 // strikes down is told so (GCBeKillByWorldBoss, with the relives it used) and revives
 // (CGAskReliveInBossScene): free at the scene's relive point once the relive_worldboss constant's
 // wait is over, or where it fell for that constant's gold (GCResurgenceRet).
+// The gang boss is fought as the world boss (its WorldBoss row of type 2, in the scene the worldboss
+// constant3 names), by the NPC of function gangBoss (type 2), while its Activity row is open and by a
+// role in a gang; its lists and result rank the gangs too (by the hp their members took), and each
+// role also gets its gang's rank's reward (gang_dropId: ranks 1-3, the last for the rest).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,22 +36,26 @@ namespace GameServer
 
     public class WildBosses : Area
     {
-        const int WorldBossType = 1, LevelTooLow = 300701, RedTip = 7, NotEnoughGold = 301651;
-        // The world boss's object in its scene (Battle), 0 before it is called up.
-        int m_worldBoss;
+        const int WorldBossType = 1, GangBossType = 2, GangBossActivity = 9;
+        const int LevelTooLow = 300701, RedTip = 7, NotEnoughGold = 301651, NotStarted = 300010, NoGang = 500014;
+        // The world and gang bosses' objects in their scenes (Battle) by type, 0 before one is called up.
+        readonly int[] m_bosses = new int[3];
 
         public override bool Answer(Session session, PacketDistributed request)
         {
             Role role = session.Role;
-            WorldBoss world = WorldBossRow();
             switch (request)
             {
                 case CGEnterBossScene m:
-                    if (m.Type != WorldBossType || world == null)
+                    WorldBoss world = BossRow(m.Type);
+                    if (world == null)
                         return false;
-                    if (role.Level < world.sceneLevel)
+                    int refusal = role.Level < world.sceneLevel ? LevelTooLow : 0;
+                    if (m.Type == GangBossType)
+                        refusal = ActivityRemind.Info(Config.GetActivity(GangBossActivity), DateTime.Now).IsOpen == 0 ? NotStarted : role.Guild == null ? NoGang : refusal;
+                    if (refusal != 0)
                     {
-                        session.Send(new GCNoticeMsg { Type = RedTip, Content = LevelTooLow.ToString() });
+                        session.Send(new GCNoticeMsg { Type = RedTip, Content = refusal.ToString() });
                         return true;
                     }
                     role.BossFreeRelives = role.BossPaidRelives = 0;
@@ -81,8 +89,8 @@ namespace GameServer
 
         public void Killed(Session killer, int monsterId, Dictionary<Session, int> hits)
         {
-            WorldBoss world = WorldBossRow();
-            if (world != null && world.monsterId == monsterId)
+            WorldBoss world = new[] { BossRow(WorldBossType), BossRow(GangBossType) }.FirstOrDefault(row => row != null && row.monsterId == monsterId);
+            if (world != null)
             {
                 WorldKilled(killer, world, hits);
                 return;
@@ -103,49 +111,67 @@ namespace GameServer
                 for (int j = 0; j < ranks.Count; j++)
                     result.AddPlayerList(new Msg_DamageInfo { Name = ranks[j].Key.Role.Name, Rank = j + 1, Damage = ranks[j].Value });
                 ranks[i].Key.Send(result);
-                int prize = drop == null ? 0 : drop.resultUIPerson[i < 10 ? 0 : 1];
-                if (drop != null && !Server.Area<Bag>().GiveItem(ranks[i].Key, prize, 1))
-                    Server.Area<Mail>().SendSystemMail(ranks[i].Key.Role, Config.GetMonsterBase(monsterId).monsterName,
-                        Config.GetDictionary(Mail.BagFull)._CN, new[] { prize }, new[] { 1 });
+                if (drop != null)
+                    Prize(ranks[i].Key, drop.resultUIPerson[i < 10 ? 0 : 1], monsterId);
             }
         }
 
-        static WorldBoss WorldBossRow()
+        // The item into the bag, or by mail when the bag cannot hold it.
+        void Prize(Session session, int item, int monsterId)
+        {
+            if (!Server.Area<Bag>().GiveItem(session, item, 1))
+                Server.Area<Mail>().SendSystemMail(session.Role, Config.GetMonsterBase(monsterId).monsterName,
+                    Config.GetDictionary(Mail.BagFull)._CN, new[] { item }, new[] { 1 });
+        }
+
+        // The WorldBoss row of a type (1 the world boss, 2 the gang boss) in the scene the worldboss constant names for it.
+        static WorldBoss BossRow(int type)
         {
             Constant scene = Config.GetConstant("worldboss");
-            return WorldBoss.m_dicValues.Values.FirstOrDefault(row => row.type == WorldBossType && scene != null && row.sceneId == scene.constant2);
+            return WorldBoss.m_dicValues.Values.FirstOrDefault(row => row.type == type && scene != null
+                && row.sceneId == (type == WorldBossType ? scene.constant2 : type == GangBossType ? (int)scene.constant3 : -1));
         }
 
-        // In the boss's scene the boss is called up when none is there.
+        // The boss of the scene a role is in, or null.
+        static WorldBoss BossIn(int sceneId)
+        {
+            return new[] { BossRow(WorldBossType), BossRow(GangBossType) }.FirstOrDefault(row => row != null && row.sceneId == sceneId);
+        }
+
+        // In a boss's scene the boss is called up when none is there.
         public override void EnterScene(Session session)
         {
-            WorldBoss world = WorldBossRow();
-            if (world != null && session.Role.SceneId == world.sceneId && (m_worldBoss == 0 || !Server.Area<Battle>().Alive(m_worldBoss)))
-                m_worldBoss = Server.Area<Battle>().CallUp(Config.GetMonsterBase(world.monsterId), world.sceneId);
+            WorldBoss world = BossIn(session.Role.SceneId);
+            if (world != null && (m_bosses[world.type] == 0 || !Server.Area<Battle>().Alive(m_bosses[world.type])))
+                m_bosses[world.type] = Server.Area<Battle>().CallUp(Config.GetMonsterBase(world.monsterId), world.sceneId);
         }
 
-        // Once a second: the damage list to a role in the boss's scene (an empty one once it left);
+        // Once a second: the damage list to a role in a boss's scene (an empty one once it left);
         // a role struck down there is told so.
         public override void Tick(Session session)
         {
             Role role = session.Role;
-            WorldBoss world = WorldBossRow();
+            WorldBoss world = BossIn(role.SceneId);
             if (world == null)
-                return;
-            bool there = role.SceneId == world.sceneId;
-            if (!there)
                 role.BossDeathAt = 0;
             else if (role.Hp == 0 && role.BossDeathAt == 0)
                 TellDeath(session, world);
-            Dictionary<Session, int> hits = (there && m_worldBoss != 0 ? Server.Area<Battle>().Hits(m_worldBoss) : null) ?? new Dictionary<Session, int>();
+            Dictionary<Session, int> hits = (world != null && m_bosses[world.type] != 0 ? Server.Area<Battle>().Hits(m_bosses[world.type]) : null) ?? new Dictionary<Session, int>();
             List<KeyValuePair<Session, int>> ranks = Ranks(hits);
             if (ranks.Count == 0 && !role.BossListShown)
                 return;
             GCDamageList list = new GCDamageList();
-            list.Type = 1;
+            list.Type = world != null ? world.type : WorldBossType;
             for (int i = 0; i < ranks.Count; i++)
                 list.AddDamageList(new Msg_DamageInfo { Name = ranks[i].Key.Role.Name, Rank = i + 1, Damage = ranks[i].Value });
             list.MyInfo = hits.GetValueOrDefault(session);
+            List<KeyValuePair<Gang.Guild, int>> gangs = GangRanks(ranks);
+            for (int i = 0; list.Type == GangBossType && i < gangs.Count; i++)
+            {
+                list.AddGangDamageList(new Msg_DamageInfo { Name = gangs[i].Key.Name, Rank = i + 1, Damage = gangs[i].Value });
+                if (gangs[i].Key == role.Guild)
+                    list.MyGangInfo = gangs[i].Value;
+            }
             role.BossListShown = ranks.Count > 0;
             session.Send(list);
         }
@@ -155,15 +181,23 @@ namespace GameServer
             return hits.Where(hit => hit.Key.Role != null).OrderByDescending(hit => hit.Value).ToList();
         }
 
+        // The gangs by the hp their members took.
+        static List<KeyValuePair<Gang.Guild, int>> GangRanks(List<KeyValuePair<Session, int>> ranks)
+        {
+            return ranks.Where(hit => hit.Key.Role.Guild != null).GroupBy(hit => hit.Key.Role.Guild)
+                .Select(gang => new KeyValuePair<Gang.Guild, int>(gang.Key, gang.Sum(hit => hit.Value))).OrderByDescending(gang => gang.Value).ToList();
+        }
+
         void WorldKilled(Session killer, WorldBoss world, Dictionary<Session, int> hits)
         {
-            m_worldBoss = 0;
+            m_bosses[world.type] = 0;
             DropWorldBoss drop = Config.GetDropWorldBoss(world.id);
             List<KeyValuePair<Session, int>> ranks = Ranks(hits);
+            List<KeyValuePair<Gang.Guild, int>> gangs = world.type == GangBossType ? GangRanks(ranks) : new List<KeyValuePair<Gang.Guild, int>>();
             for (int i = 0; i < ranks.Count; i++)
             {
                 GCWorldBossResultRet result = new GCWorldBossResultRet();
-                result.Type = 1;
+                result.Type = world.type;
                 result.Result = 1;
                 result.KillerName = killer.Role.Name;
                 result.KillerSex = killer.Role.SexId;
@@ -177,12 +211,16 @@ namespace GameServer
                     Role role = ranks[j].Key.Role;
                     result.AddPlayerList(new Msg_PerosnResultInfo { Name = role.Name, Rank = j + 1, Atk = role.Level, Damage = ranks[j].Value, GangName = role.Guild != null ? role.Guild.Name : string.Empty });
                 }
+                for (int j = 0; j < gangs.Count; j++)
+                    result.AddGangList(new Msg_GangResultInfo { Name = gangs[j].Key.Name, Rank = j + 1, Atk = gangs[j].Key.Level, Damage = gangs[j].Value });
                 ranks[i].Key.Role.BossListShown = false;
                 ranks[i].Key.Send(result);
-                int prize = drop == null ? 0 : drop.resultUIPerson[i < 10 ? 0 : 1];
-                if (drop != null && !Server.Area<Bag>().GiveItem(ranks[i].Key, prize, 1))
-                    Server.Area<Mail>().SendSystemMail(ranks[i].Key.Role, Config.GetMonsterBase(world.monsterId).monsterName,
-                        Config.GetDictionary(Mail.BagFull)._CN, new[] { prize }, new[] { 1 });
+                if (drop == null)
+                    continue;
+                Prize(ranks[i].Key, drop.resultUIPerson[i < 10 ? 0 : 1], world.monsterId);
+                int gang = gangs.FindIndex(rank => rank.Key == ranks[i].Key.Role.Guild);
+                if (world.type == GangBossType)
+                    Prize(ranks[i].Key, drop.gang_dropId[gang < 0 ? 3 : Math.Min(gang, 3)], world.monsterId);
             }
         }
 
@@ -202,8 +240,8 @@ namespace GameServer
         void Relive(Session session, int type)
         {
             Role role = session.Role;
-            WorldBoss world = WorldBossRow();
-            if (world == null || role.Hp > 0 || role.SceneId != world.sceneId)
+            WorldBoss world = BossIn(role.SceneId);
+            if (world == null || role.Hp > 0)
                 return;
             GCAskReliveInBossSceneRet ret = new GCAskReliveInBossSceneRet();
             if (type == 1)

@@ -3,8 +3,8 @@ using UnityEngine;
 using Xunit;
 
 // The world boss (issue 23, job 64), played in the shared game (GameFixture): the city's NPC of
-// function worldBoss takes the hero into the boss's scene, where it fights the boss. Each test sets
-// the hero's level and brings it back to the city.
+// function worldBoss (or gangBoss) takes the hero into the boss's scene, where it fights the boss.
+// Each test sets the hero's level and brings it back to the city.
 public partial class ActivityTests
 {
     const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
@@ -16,8 +16,9 @@ public partial class ActivityTests
         get { return Config.GetWorldBoss(3); }
     }
 
-    // The hero walks up to the envoy, touches it and takes its function.
-    void AskEnvoy()
+    // The hero walks up to the envoy, touches it and takes its function (the world boss's, or the
+    // gang boss's second).
+    void AskEnvoy(string button = "90000", int text = 302246)
     {
         Assert.True(m_game.RunUntil(() => GameObject.Find(Envoy) != null, 10f));
         Vector3 at = GameObject.Find(Envoy).transform.position;
@@ -29,19 +30,19 @@ public partial class ActivityTests
         m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", at.x, at.z - 3f));
         m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f);
         m_game.Command("touch " + Envoy);
-        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90000 /FunctionBtn/Label: " + Text(302246)), 5f));
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/" + button + " /FunctionBtn/Label: " + Text(text)), 5f));
         m_game.Player.Run(0.1f);
-        Click(Title + "/Grid/90000 /FunctionBtn");
+        Click(Title + "/Grid/" + button + " /FunctionBtn");
     }
 
     // Into the boss's scene through the envoy; the boss is there.
-    void EnterBossScene()
+    void EnterBossScene(WorldBoss boss, string button = "90000", int text = 302246)
     {
         if (SceneManager.Instance.CurrentSceneID != City)
             BackToTheCity();
-        AskEnvoy();
-        Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == Boss.sceneId
-            && GameObject.Find("/_6_NPC/NPC_Enemy/" + Config.GetMonsterBase(Boss.monsterId).monsterName) != null, 30f));
+        AskEnvoy(button, text);
+        Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == boss.sceneId
+            && GameObject.Find("/_6_NPC/NPC_Enemy/" + Config.GetMonsterBase(boss.monsterId).monsterName) != null, 30f));
         m_game.Player.Run(1f);
     }
 
@@ -68,7 +69,7 @@ public partial class ActivityTests
         Assert.Equal(City, SceneManager.Instance.CurrentSceneID);
 
         m_game.Gm("levelup " + level);
-        EnterBossScene();
+        EnterBossScene(Boss);
         MonsterBase monster = Config.GetMonsterBase(Boss.monsterId);
         int reward = Config.GetDropWorldBoss(Boss.id).resultUIPerson[0], rewards = Bag.Count(Hero.Role, reward);
         string result = Stretch + "WorldBossResultPanel(Clone)/Success", list = Stretch + "DamageListPanel(Clone)";
@@ -103,7 +104,7 @@ public partial class ActivityTests
     public void TheHeroStruckDownByTheWorldBossRevivesForGold()
     {
         m_game.Gm("levelup " + System.Math.Max(Boss.sceneLevel, Hero.Role.Level));
-        EnterBossScene();
+        EnterBossScene(Boss);
         Role role = Hero.Role;
         int maxHp = role.MaxHp, cost = Config.GetConstant("relive_worldboss").constant7[4];
         if (role.Gold < cost)
@@ -132,5 +133,79 @@ public partial class ActivityTests
         Assert.Equal(gold - cost, role.Gold);
         m_game.Gm("hp " + maxHp);
         BackToTheCity();
+    }
+
+    // Job 64, the gang boss (Activity 9, Sunday 21:00-21:30): the envoy's second function refuses a
+    // hero outside that time, and one in no gang (the game's tips); in its time it takes a hero of a
+    // gang to the gang boss, whose damage list ranks the gangs; killed, the result ranks the hero's
+    // gang first, with the hero's rank's reward and its gang's in the bag.
+    [Fact]
+    public void TheEnvoyTakesAGangToTheGangBossWhoseKillRanksTheGang()
+    {
+        WorldBoss boss = Config.GetWorldBoss(4);
+        global::Activity time = Config.GetActivity(9);
+        string from = time.actTime, to = time.endTime, days = time.actCycle;
+        LeaveTheGang();
+        m_game.Gm("levelup " + System.Math.Max(boss.sceneLevel, Hero.Role.Level));
+        if (SceneManager.Instance.CurrentSceneID != City)
+            BackToTheCity();
+        try
+        {
+            time.actTime = "23:59:59";
+            time.endTime = "00:00:00";
+            AskEnvoy("90001", 302252);
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300010)), 3f));
+            time.actTime = "00:00:00";
+            time.endTime = "23:59:59";
+            time.actCycle = "-1";
+            AskEnvoy("90001", 302252);
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(500014)), 3f));
+            Assert.Equal(City, SceneManager.Instance.CurrentSceneID);
+
+            m_game.Gm("money " + GangManager.GetCreateGangMoneyLimit());
+            GangModel.instance.ReqCreateGang("Boars23", 3, 0);
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.gangId > 0, 3f));
+            EnterBossScene(boss, "90001", 302252);
+            MonsterBase monster = Config.GetMonsterBase(boss.monsterId);
+            DropWorldBoss drop = Config.GetDropWorldBoss(boss.id);
+            int mine = Bag.Count(Hero.Role, drop.resultUIPerson[0]), gangs = Bag.Count(Hero.Role, drop.gang_dropId[0]);
+            string result = Stretch + "WorldBossResultPanel(Clone)/Success";
+            m_game.Command("touch /_6_NPC/NPC_Enemy/" + monster.monsterName);
+            bool listed = false;
+            for (int i = 0; i < 40 && Shown(result) == null; i++)
+            {
+                m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
+                m_game.RunUntil(() => Shown(result) != null, 1f);
+                listed |= m_game.Screen().Contains("label ScrollView/InfoPanel/Infos/Info/MyInfo/Player/Rank: " + Text(3086));
+            }
+            Assert.True(listed);
+            m_game.Player.Run(0.5f);
+            string rows = result + "/RankPart/4_ShowListPart/1_ScrollView/1_Grid/";
+            Assert.Equal("Boars23", Label(rows + "0/1_Labels/1_Name"));
+            Assert.Equal(monster.health.ToString(), Label(rows + "0/1_Labels/3_ext1"));
+            Assert.Equal("Hero01", Label(result + "/RankPart/2_MVPPart/2_Name"));
+            Assert.Equal(mine + 1, Bag.Count(Hero.Role, drop.resultUIPerson[0]));
+            Assert.Equal(gangs + 1, Bag.Count(Hero.Role, drop.gang_dropId[0]));
+            Click(result + "/0_CloseBtn");
+            BackToTheCity();
+        }
+        finally
+        {
+            time.actTime = from;
+            time.endTime = to;
+            time.actCycle = days;
+            LeaveTheGang();
+        }
+    }
+
+    void LeaveTheGang()
+    {
+        if (PersonControl.Instance.gangId == 0)
+            return;
+        if (Gang.Job(Hero.Role) == (int)selnero.message.Enum_GangJobType.GANG_JOB_MASTER)
+            GangModel.instance.ReqDestoryGang();
+        else
+            GangModel.instance.ReqCGOutGang();
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.gangId == 0, 3f));
     }
 }
