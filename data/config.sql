@@ -3359,6 +3359,25 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6686, 'manor contest: bi
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6687, 'manor contest: support button', '支持帮会', 'Support a gang');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6688, 'manor contest: fight button', '进入战场', 'Enter the fight');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6695, 'manor not open', '{0}尚未开放', '{0} is not open');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6643, 'manor fight begun: go?', '庄园争夺战已开战，是否前往？', 'The manor fight has begun. Go?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6645, 'manor fight: gang not a side', '你的帮会没有参加庄园争夺战', 'Your gang is not in the manor fight');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6646, 'manor fight: no opponent', '你的帮会没有对手，直接获得庄园', 'Your gang has no opponent and wins the manor');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6647, 'manor fight: enter?', '是否进入庄园争夺战场？', 'Enter the manor fight?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6653, 'manor support: no side', '{0}没有帮会竞标', 'No gang bid on {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6654, 'manor support: one side', '只有{0}竞标了{1}，{2}将直接获得庄园', 'Only {0} bid on {1}: {2} wins it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6662, 'manor support: not its time', '现在不是支持帮会的时间', 'It is not the time for support');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6663, 'manor support: none left today', '今日支持次数已用完', 'No supports left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6664, 'manor support: choose a side', '请先选择要支持的帮会', 'Choose a gang to support first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6665, 'manor support: confirm', '花费{0}绑定元宝支持{1}？', 'Spend {0} bound ingots supporting {1}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6666, 'manor support: ingots for the rest?', '绑定元宝不足，是否用元宝补足支持{0}？', 'Not enough bound ingots: pay the rest in ingots supporting {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6667, 'manor support: money short', '绑定元宝和元宝不足', 'Not enough bound ingots and ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522752, 'manor side: supports', '支持次数：', 'Supports: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522753, 'manor side: no bonus', '暂无支持加成', 'No support bonus');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522754, 'manor support: times left', '今日剩余支持次数：{0}/{1}', 'Supports left today: {0}/{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300638, 'manor prize: taken', '今日奖励已领取', 'Todays prize is taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6676, 'gang quit cooldown: clear it?', '退出帮会后{0}小时内不能申请加入帮会，花费{1}元宝立即清除？', 'You left a gang: no applying for {0} hours. Clear it for {1} ingots?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500041, 'gang quit cooldown', '退出帮会后{0}小时内不能申请加入帮会', 'You left a gang: no applying for {0} hours');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500109, 'gang quit cooldown cleared', '退帮冷却时间已清除', 'The cooldown is cleared');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99005, 'leave an unfinished copy confirm', '副本尚未完成，确定离开吗？', 'The copy is not done. Leave it?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6723, 'sweep without token confirm', '扫荡令不足{0}个，是否花费{1}绑定元宝扫荡？', 'Fewer than {0} sweep tokens: sweep for {1} bound ingots?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6724, 'sweep confirm', '是否消耗{0}个扫荡令扫荡副本？', 'Use {0} sweep token(s) to sweep the copy?');
@@ -4211,6 +4230,8 @@ INSERT INTO SkillBase (id, skillName, detailInfo, description, icon, CD, level, 
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('init_fabao_skills', 'fabao: the first skill of each slot (FabaoSkill)', 'fabao', 0, '1001,1101');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_truck', 'gang truck: start x, z and end x, z in the home (cm), seconds, the gang funds it brings', 'gang', 0, '2600,3000,4000,3000,10,3000');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('manor_contend_bid', 'manor contest bid: the least first bid on a manor (constant2), the least raise over its first side (constant7)', 'gang', 0, 500, '100');
+INSERT INTO Constant (id, title, module_name, data_type, constant1, constant3, constant4, constant5, constant6, constant7) VALUES ('manor_contend_sup', 'manor contest support: the attributes it raises (constant1), the bound ingots of its three amounts (constant3-5), supports a day (constant6), supports a step and its tenths of a percent (constant7)', 'gang', 0, '攻击|防御', 10, 20, 50, 3, '1,5');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('gang_out_cd', 'gang quit: the ingots an hour that clear its cooldown (constant2), the cooldown hours after the first, second and later quits (constant7)', 'gang', 0, 10, '4,8,24');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant3, constant7) VALUES ('gang_beast_conf', 'gang beast: its place in the home (cm), the feeds a day, the three beasts to choose (BeastBase)', 'gang', 0, '4000,0,4200', 3, '1101,1201,1301');
 INSERT INTO Constant (id, title, module_name, data_type, constant6) VALUES ('gang_beast_glass1', 'gang beast: the exp of its first grass', 'gang', 0, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant6) VALUES ('gang_beast_glass2', 'gang beast: the exp of its second grass', 'gang', 0, 20);
@@ -4927,8 +4948,8 @@ INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, 
 INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, npcBaseId, levelExp, nextLevelId, grassId, resId) VALUES (1301, 'gang beast level 1', '朱雀', 1, 1, '92001,1,92011,0', '92101,1', 11043012, 50, 0, '610021,610022,610023,0', 2001);
 INSERT INTO ExamQuestion (id, title, content, answerA, answerB, answerC, answerD, rightAnswer) VALUES (1, 'exam question 1', '一年有几个季节？', '两个', '三个', '四个', '五个', 3);
 INSERT INTO ExamQuestion (id, title, content, answerA, answerB, answerC, answerD, rightAnswer) VALUES (2, 'exam question 2', '太阳从哪边升起？', '东边', '西边', '南边', '北边', 1);
-INSERT INTO ManorContend (id, title, name, star, shopType, daily, resourceUI) VALUES (1, 'east manor', '东郊庄园', 3, 18, 0, 'manor_east');
-INSERT INTO ManorContend (id, title, name, star, shopType, daily, resourceUI) VALUES (2, 'west manor', '西山庄园', 2, 19, 0, 'manor_west');
+INSERT INTO ManorContend (id, title, name, star, shopType, daily, resourceUI) VALUES (1, 'east manor', '东郊庄园', 3, 18, 602002, 'manor_east');
+INSERT INTO ManorContend (id, title, name, star, shopType, daily, resourceUI) VALUES (2, 'west manor', '西山庄园', 2, 19, 602001, 'manor_west');
 INSERT INTO Sequence (id, remark, resId, type, tparam0, tparam1, tparam2, InvisibleSelf, HideMainUI, SkipType) VALUES (1, 'the village head gives his charge', 3001, 1, '1101,0', '', '', 1, 1, 1);
 INSERT INTO Sequence (id, remark, resId, type, tparam0, tparam1, tparam2, InvisibleSelf, HideMainUI, SkipType) VALUES (2, 'the village head sees the charge done', 3001, 2, '1101,0', '', '', 1, 1, 0);
 

@@ -215,7 +215,10 @@ namespace GameServer
                 case CGOutGang m:
                     int left = guild == null ? NotMember : guild.Of(me).Job == Master && guild.Members.Count > 1 ? MasterCannotLeave : 0;
                     if (left == 0)
+                    {
                         Leave(me);
+                        me.GangQuitAt = DateTime.Now;     // its cooldown (GangEvents) begins
+                    }
                     session.Send(new GCOutGang { OptFlg = left });
                     return true;
                 case CGDestoryGang m:
@@ -290,6 +293,8 @@ namespace GameServer
                 return Applied;
             if (me.Level < Limit(GangManager.GANG_APPLY_LIMIT_INFO, 0))
                 return LevelTooLow;
+            if (GangEvents.InQuitCd(me))
+                return GangEvents.QuitCd;
             if (guild.AcceptJoin != 1)
                 return NoRoom;
             me.GangApplies.Add(guild.Id);

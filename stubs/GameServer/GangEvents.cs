@@ -10,15 +10,20 @@
 // gang_gold_redpacket_0N / gang_ingot_redpacket_0N offer (constant7: shares, the money's item, the
 // money, the two items the sender gets and their counts, the ingots it costs at 8) and the members take its shares, each an equal part (the last
 // what is left), as many a day as VipConfig privilege13 / privilege14 (index 1) allow.
-// The manor contest (GangManorPkPanel, CommonActivityReference 43; the manors of ManorContend): bids
-// from the first role's coming in to the next of the row's days (singleActCycle); that day is for
-// supporting the sides until its fight (singleActTime to singleEndTime), then bids again to the next
-// such day. A member is told the state (GCContendState, with the time the next one comes) on its
-// first asking for the manors (CGAskContend) and as each state comes; a role without a gang has no
-// part in it (the client would ask its job). A master or sub-master bids its gang's funds on a manor
-// (CGBidContend: Constant manor_contend_bid's constant2 on a manor none bid on, else the first
-// side's bid and its constant7[0] more): the two highest bids are its sides, a side outbid gets its
-// funds back.
+// The manor contest (GangManorPkPanel, CommonActivityReference 43; the manors of ManorContend), by
+// the clock: on the row's days (singleActCycle) the sides are supported until singleActTime and
+// fight until singleEndTime, the other days are for bids. A member is told the state (GCContendState,
+// with the time the next one comes) on its first asking for the manors (CGAskContend) and as each
+// state comes; a role without a gang has no part in it (the client would ask its job). A master or
+// sub-master bids its gang's funds on a manor (CGBidContend: Constant manor_contend_bid's constant2
+// on a manor none bid on, else the first side's bid and its constant7[0] more): the two highest bids
+// are its sides, a side outbid gets its funds back. A role supports a side of a manor with two sides
+// (CGSupContend: manor_contend_sup's amounts of bound ingots, ingots for what they lack, its
+// supports a day). As the fight comes a side alone owns its manor; as it ends the stronger side does
+// (no flags are carried in its scene: the scores equal). The owner's members take the manor's
+// prize (CGContendPrize: an item of its daily) once a day.
+// A role that quit its gang (CGOutGang) may apply to none for its cooldown (Constant gang_out_cd, as
+// GangManager.GangOutCD counts it); clearing it (CGClearGangCd) costs ingots, as GangOutCost counts.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,6 +36,9 @@ namespace GameServer
     {
         public int RedpacketsSent, RedpacketsTaken;     // today's, on RedpacketDay
         public DateTime RedpacketDay;
+        public DateTime GangQuitAt;                     // when it last quit a gang (CGOutGang), none once cleared
+        public int ManorSupports;                       // the manor sides it supported on ManorSupportDay
+        public DateTime ManorSupportDay, ManorPrizeDay; // the day it took its gang's manor's prize
     }
 
     public class GangEvents : Area
@@ -59,19 +67,26 @@ namespace GameServer
             }
         }
 
-        const int Manor = 43, BidRefused = 6657, WealthShort = 500087, SceneActivity = 48;
+        // A quit's cooldown (NetModuleError.Gang_Out_Time_CD) and the Dictionary text of too few ingots to clear it.
+        public const int QuitCd = 500041;
+        const int ClearIngotsShort = 500338;
 
-        /// <summary>A side of a manor: its gang and the funds it bid.</summary>
+        const int Manor = 43, BidRefused = 6657, WealthShort = 500087, SceneActivity = 48;
+        // The Dictionary texts of the support's refusals, as GangManorSpritePanel words them.
+        const int NotSupportTime = 6662, NoSupports = 6663, NoSide = 6664, SupportShort = 6667;
+
+        /// <summary>A side of a manor: its gang, the funds it bid and the supports it got.</summary>
         class Bid
         {
             public Gang.Guild Guild;
-            public int Funds;
+            public int Funds, Supports;
         }
 
-        // Each manor's sides, the highest bid first; the contest's state and when the next comes.
+        // Each manor's sides, the highest bid first, and its owner; the contest's state and when the next comes.
         readonly Dictionary<int, List<Bid>> m_bids = new Dictionary<int, List<Bid>>();
+        readonly Dictionary<int, Gang.Guild> m_owners = new Dictionary<int, Gang.Guild>();
         Enum_ManorState m_manorState = Enum_ManorState.Enum_SignUp;
-        DateTime m_manorNext;                       // none before the first asking
+        DateTime m_manorNext;
         readonly HashSet<Session> m_manorTold = new HashSet<Session>();   // the sessions told the state
 
         readonly Dictionary<Gang.Guild, List<Redpacket>> m_packets = new Dictionary<Gang.Guild, List<Redpacket>>();
@@ -95,18 +110,37 @@ namespace GameServer
                     RobRedpacket(session, m);
                     return true;
                 case CGAskContend _:
+                    Tick(session);
                     if (me.Guild != null && m_manorTold.Add(session))
                         session.Send(ManorStateNotice());
-                    GCAskContendRet manors = new GCAskContendRet { RetCode = 0, SupNum = 0 };
+                    GCAskContendRet manors = new GCAskContendRet { RetCode = 0, SupNum = SupportsLeft(me) };
                     foreach (int id in ManorContend.m_dicValues.Keys)
                         manors.AddInfos(ManorInfo(id));
                     session.Send(manors);
+                    session.Send(PrizeState(me));
                     return true;
                 case CGBidContend m:
                     BidManor(session, m);
                     return true;
+                case CGSupContend m:
+                    SupportManor(session, m);
+                    return true;
+                case CGContendPrize _:
+                    Gang.Guild owner = me.Guild;
+                    int manor = m_owners.FirstOrDefault(o => o.Value == owner && owner != null).Key;
+                    if (manor > 0 && me.ManorPrizeDay != DateTime.Today && Server.Area<Bag>().GiveItem(session, Config.GetManorContend(manor).daily, 1))
+                        me.ManorPrizeDay = DateTime.Today;
+                    session.Send(PrizeState(me));
+                    return true;
                 case CGAskGangActivityType _:
                     session.Send(SceneActivityState(me));
+                    return true;
+                case CGClearGangCd _:
+                    int cleared = InQuitCd(me) && !Server.Area<Bag>().TakeMoney(session, VirtualType.INGOT, QuitCdHours(me, DateTime.Now) * Config.GetConstant("gang_out_cd").constant2)
+                        ? ClearIngotsShort : 0;
+                    if (cleared == 0)
+                        me.GangQuitAt = DateTime.MinValue;
+                    session.Send(new GCClearGangCdRet { RetCode = cleared });
                     return true;
                 case CGGangHonor _:
                     GCRetGangHonorRank rank = new GCRetGangHonorRank();
@@ -121,31 +155,50 @@ namespace GameServer
 
         public override void Tick(Session session)
         {
-            if (ManorNext() > DateTime.Now)
+            Enum_ManorState state = ManorStateAt(DateTime.Now, out m_manorNext);
+            if (state == m_manorState)
                 return;
-            CommonActivityReference row = Config.GetCommonActivityReference(Manor);
-            if (m_manorState == Enum_ManorState.Enum_SignUp)
-            {
-                m_manorState = Enum_ManorState.Enum_Sprite;
-                m_manorNext = DateTime.Today + TimeSpan.Parse(row.singleActTime);
-            }
-            else if (m_manorState == Enum_ManorState.Enum_Sprite)
-            {
-                m_manorState = Enum_ManorState.Enum_Fight;
-                m_manorNext = DateTime.Today + TimeSpan.Parse(row.singleEndTime);
-            }
-            else
-            {
-                m_manorState = Enum_ManorState.Enum_SignUp;
-                m_manorNext = ManorDay(DateTime.Today.AddDays(1));
+            if (state == Enum_ManorState.Enum_Fight)
+                foreach (int manor in ManorContend.m_dicValues.Keys.Where(id => Bids(id).Count == 1))
+                    m_owners[manor] = Bids(manor)[0].Guild;     // a side alone wins it unfought
+            else if (m_manorState == Enum_ManorState.Enum_Fight)
+                // No flags are carried in its scene: the scores equal, the stronger side wins.
+                foreach (int manor in ManorContend.m_dicValues.Keys.Where(id => Bids(id).Count == 2))
+                    m_owners[manor] = Bids(manor).OrderByDescending(b => Gang.Members(b.Guild).Sum(role => Server.BaseInfo(role).CombatPower)).First().Guild;
+            if (state == Enum_ManorState.Enum_SignUp)
                 m_bids.Clear();
-            }
+            m_manorState = state;
             m_manorTold.Clear();
             foreach (Session other in Server.InGame.Where(other => other.Role.Guild != null))
             {
                 m_manorTold.Add(other);
                 other.Send(ManorStateNotice());
             }
+        }
+
+        // The contest's state by the clock and when the next comes: on its row's day (singleActCycle)
+        // the sides are supported until singleActTime and fight until singleEndTime; bids on the others.
+        static Enum_ManorState ManorStateAt(DateTime now, out DateTime next)
+        {
+            CommonActivityReference row = Config.GetCommonActivityReference(Manor);
+            DateTime start = now.Date + TimeSpan.Parse(row.singleActTime), end = now.Date + TimeSpan.Parse(row.singleEndTime);
+            next = ManorDay(now.Date) != now.Date || now >= end ? ManorDay(now.Date.AddDays(1)) : now < start ? start : end;
+            return next == start ? Enum_ManorState.Enum_Sprite : next == end ? Enum_ManorState.Enum_Fight : Enum_ManorState.Enum_SignUp;
+        }
+
+        // The hours of the role's last quit's cooldown from that time (Constant gang_out_cd: the
+        // hours of its first, second ... quit, the last given for the later ones), up to the day's end, as
+        // GangManager.GangOutCost counts what clearing it costs.
+        static int QuitCdHours(Role role, DateTime from)
+        {
+            int hours = Config.GetConstant("gang_out_cd").constant7.Where((h, i) => h > 0 && i < Math.Max(role.OutGangTimes, 1)).DefaultIfEmpty(24).Last();
+            return Math.Min(hours, (int)Math.Ceiling((from.Date.AddDays(1) - from).TotalHours));
+        }
+
+        /// <summary>Whether the role quit a gang less than its cooldown ago (it may apply to none).</summary>
+        public static bool InQuitCd(Role role)
+        {
+            return role.GangQuitAt.AddHours(QuitCdHours(role, role.GangQuitAt)) > DateTime.Now;
         }
 
         // Whether the gang-scene activity is on for the role's gang (status 1) and its time left (ms).
@@ -161,14 +214,6 @@ namespace GameServer
             return new GCRetGangActivityType { Status = role.Guild != null && left > 0 ? 1 : 0, Time = Math.Max(left, 0) };
         }
 
-        // When the contest's next state comes: the first of its days after today, until first asked.
-        DateTime ManorNext()
-        {
-            if (m_manorNext == default(DateTime))
-                m_manorNext = ManorDay(DateTime.Today.AddDays(1));
-            return m_manorNext;
-        }
-
         // The first of the manor contest's days (its row's singleActCycle) from this one.
         static DateTime ManorDay(DateTime day)
         {
@@ -180,7 +225,50 @@ namespace GameServer
 
         GCContendState ManorStateNotice()
         {
-            return new GCContendState { State = (int)m_manorState, RemainTime = (int)new DateTimeOffset(ManorNext()).ToUnixTimeSeconds() };
+            return new GCContendState { State = (int)m_manorState, RemainTime = (int)new DateTimeOffset(m_manorNext).ToUnixTimeSeconds() };
+        }
+
+        // The supports the role has left today (Constant manor_contend_sup's constant6).
+        static int SupportsLeft(Role role)
+        {
+            if (role.ManorSupportDay != DateTime.Today)
+            {
+                role.ManorSupportDay = DateTime.Today;
+                role.ManorSupports = 0;
+            }
+            return (int)Config.GetConstant("manor_contend_sup").constant6 - role.ManorSupports;
+        }
+
+        // Whether the role's gang owns a manor (its members may take its prize) and the role took it today.
+        GCContendPrizeRet PrizeState(Role role)
+        {
+            return new GCContendPrizeRet { AllowAward = role.Guild != null && m_owners.ContainsValue(role.Guild) ? 1 : 0,
+                HasGetAward = role.ManorPrizeDay == DateTime.Today ? 1 : 0 };
+        }
+
+        // A support of one of the sides of a manor with one of the amounts of manor_contend_sup
+        // (constant3 to constant5), in bound ingots and, for what they lack, ingots.
+        void SupportManor(Session session, CGSupContend m)
+        {
+            Role me = session.Role;
+            Constant rule = Config.GetConstant("manor_contend_sup");
+            List<Bid> bids = Config.GetManorContend(m.Manorid) != null ? Bids(m.Manorid) : null;
+            Bid side = bids != null && bids.Count == 2 ? bids.Find(b => b.Guild.Id == m.GangId) : null;
+            int ret = m_manorState != Enum_ManorState.Enum_Sprite ? NotSupportTime : SupportsLeft(me) <= 0 ? NoSupports
+                : side == null || !new[] { rule.constant3, rule.constant4, rule.constant5 }.Contains(m.SupNum) ? NoSide
+                : me.BindBankMoney + me.BankMoney < m.SupNum ? SupportShort : 0;
+            if (ret == 0)
+            {
+                int bound = Math.Min(me.BindBankMoney, m.SupNum);
+                Server.Area<Bag>().TakeMoney(session, VirtualType.BINDINGOT, bound);
+                Server.Area<Bag>().TakeMoney(session, VirtualType.INGOT, m.SupNum - bound);
+                me.ManorSupports++;
+                side.Supports++;
+            }
+            GCSupContendRet reply = new GCSupContendRet { RetCode = ret };
+            if (bids != null)
+                reply.Infos = ManorInfo(m.Manorid);
+            session.Send(reply);
         }
 
         List<Bid> Bids(int manor)
@@ -194,7 +282,13 @@ namespace GameServer
         // A new message each time: a manor and its sides (the highest bid on the left).
         Msg_ManorInfo ManorInfo(int manor)
         {
-            Msg_ManorInfo info = new Msg_ManorInfo { Manorid = manor, IsOpen = 1, Ownerid = 0, OwnerName = string.Empty,
+            Gang.Guild owner;
+            if (m_owners.TryGetValue(manor, out owner) && !Server.Area<Gang>().Guilds.Contains(owner))
+            {
+                m_owners.Remove(manor);                                                 // a gang ended
+                owner = null;
+            }
+            Msg_ManorInfo info = new Msg_ManorInfo { Manorid = manor, IsOpen = 1, Ownerid = owner != null ? owner.Id : 0, OwnerName = owner != null ? owner.Name : string.Empty,
                 LeftName = string.Empty, LeftLeader = string.Empty, LeftNum = string.Empty, RightName = string.Empty, RightLeader = string.Empty, RightNum = string.Empty };
             List<Bid> bids = Bids(manor);
             for (int i = 0; i < bids.Count; i++)
@@ -206,12 +300,12 @@ namespace GameServer
                 if (i == 0)
                 {
                     info.Leftid = guild.Id; info.LeftName = guild.Name; info.LeftLeader = master.Name; info.LeftNum = members;
-                    info.Leftbidnum = bids[i].Funds; info.LeftLv = guild.Level; info.LeftPower = power; info.LeftCareer = master.CareerId; info.LeftSex = master.SexId;
+                    info.Leftbidnum = bids[i].Funds; info.Leftsup = bids[i].Supports; info.LeftLv = guild.Level; info.LeftPower = power; info.LeftCareer = master.CareerId; info.LeftSex = master.SexId;
                 }
                 else
                 {
                     info.Rightid = guild.Id; info.RightName = guild.Name; info.RightLeader = master.Name; info.RightNum = members;
-                    info.Rightbidnum = bids[i].Funds; info.RightLv = guild.Level; info.RightPower = power; info.RightCareer = master.CareerId; info.RightSex = master.SexId;
+                    info.Rightbidnum = bids[i].Funds; info.Rightsup = bids[i].Supports; info.RightLv = guild.Level; info.RightPower = power; info.RightCareer = master.CareerId; info.RightSex = master.SexId;
                 }
             }
             return info;

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using GameServer;
+using selnero.message;
 using UnityEngine;
 using Xunit;
 
@@ -50,6 +51,130 @@ public partial class GangFightTests
         Click(Main + "/FuncModule/StayDisplay/GangHome/ExitBtn");
         Confirm();
         Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null, 20f));
+    }
+
+    // The manor contest's day made today (its row's times, so that the stand-in's clock puts it
+    // in this state); the client told of it.
+    void ManorDay(Enum_ManorState state, string start, string end)
+    {
+        CommonActivityReference row = Config.GetCommonActivityReference(43);
+        row.singleActCycle = "-1";
+        row.singleActTime = start;
+        row.singleEndTime = end;
+        GangModel.instance.ReqCGAskContend();
+        Assert.True(m_game.RunUntil(() => GangManager.Instance.CurManorState == state));
+    }
+
+    // Job 107: on the contest's day the hero supports the side of its choice (bids by the hero's
+    // gang and another), out of its bound ingots (a test's own call gives them): without a side
+    // chosen the game's tip; as the fight comes its gang, alone on the other manor, owns it, and the
+    // hero takes the manor's prize (ManorContend daily) once: again the game's tip.
+    [Fact]
+    public void TheHeroSupportsASideAndTakesItsManorsPrize()
+    {
+        const string manors = Hall + "/GangManorPkPanel(Clone)/GangManorPanel(Clone)";
+        const string support = manors + "/GangManorSpritePanel(Clone)/";
+        CommonActivityReference row = Config.GetCommonActivityReference(43);
+        string cycle = row.singleActCycle, start = row.singleActTime, end = row.singleEndTime;
+        using (OtherPlayer lead = GangLead("Lead107s", "Ibis107"))
+        {
+            CreateGang("Stork107");
+            DropLeftGangs();
+            GameWorldServer server = m_game.Server.Game;
+            Role hero = server.SessionOf(PersonControl.Instance.playerId).Role;
+            try
+            {
+                ManorDay(Enum_ManorState.Enum_SignUp, "00:00:00", "00:00:00");
+                lock (server)
+                    server.Area<Gang>().Guilds.ForEach(g => g.Wealth = 1000);
+                GangModel.instance.ReqCGBidContend(1, 500);
+                GangModel.instance.ReqCGBidContend(2, 500);
+                m_game.Player.Run(0.5f);
+                lead.Send(new CGBidContend { Manorid = 1, Bidnum = 600 });
+                Assert.Equal(0, lead.Receive<GCBidContendRet>().RetCode);
+
+                ManorDay(Enum_ManorState.Enum_Sprite, "23:59:59", "23:59:59");
+                Click(Panel + "/0_TotalPart/1_BackBtn");
+                OpenActivity(43);
+                Click(Hall + "/GangManorPkPanel(Clone)/ExtroInfo/Buttons/ViewGroup", 1f);
+                Click(manors + "/3_Manor/1/0_Bg", 1f);
+                Assert.Equal("Ibis107", Label(support + "3_GangInfo/Left/2_GangName/Label"));
+                Assert.Equal("Stork107", Label(support + "3_GangInfo/Right/2_GangName/Label"));
+                Assert.Equal(Text(522754, 3, 3), Label(support + "Times/Label"));
+                Click(support + "3_GangInfo/1");
+                Assert.True(GameFixture.Shows(Text(6664)));
+                int amount = (int)Config.GetConstant("manor_contend_sup").constant3;
+                lock (server)
+                    server.Area<Bag>().GiveMoney(server.SessionOf(hero.PlayerId), ItemDef.VirtualType.BINDINGOT, amount - hero.BindBankMoney);
+                Assert.True(m_game.RunUntil(() => PersonControl.Instance.bindBankMoney == amount));
+                Click(support + "3_GangInfo/Right");
+                Click(support + "3_GangInfo/1");
+                Confirm();
+                Assert.True(m_game.RunUntil(() => Label(support + "3_GangInfo/Right/7_GangMoney/Label") == Text(522752) + 1));
+                Assert.Equal(Text(522754, 2, 3), Label(support + "Times/Label"));
+                Assert.Equal(0, PersonControl.Instance.bindBankMoney);
+                Click(support + "2_CloseBtn");
+
+                ManorDay(Enum_ManorState.Enum_Fight, "00:00:00", "23:59:59");
+                Assert.True(m_game.RunUntil(() => Label(manors + "/3_Manor/2/4_GangName/Label") == "Stork107" && At(manors + "/2_AwardBtn") != null));
+                int prizes = Bag.Count(hero, Config.GetManorContend(2).daily);
+                Click(manors + "/2_AwardBtn");
+                Assert.True(m_game.RunUntil(() => GangManager.Instance.bGetAward && Bag.Count(hero, Config.GetManorContend(2).daily) == prizes + 1));
+                Click(manors + "/2_AwardBtn");
+                Assert.True(GameFixture.Shows(Text(300638)));
+                Click(manors + "/0_TotalPart/1_BackBtn");
+                Click(Hall + "/BG/CloseBtn");
+            }
+            finally
+            {
+                row.singleActCycle = cycle;
+                row.singleActTime = start;
+                row.singleEndTime = end;
+            }
+            m_game.RunUntil(() => GangManager.Instance.CurManorState != Enum_ManorState.Enum_Fight, 3f);
+        }
+    }
+
+    // Job 109: the hero quits a gang it joined; applying again within the cooldown offers to clear
+    // it (Constant gang_out_cd: its hours, ingots an hour): without the ingots the game's tip, with
+    // them (a test's own call) it is cleared and the application goes through.
+    [Fact]
+    public void ClearingTheQuitCooldownLetsTheHeroApply()
+    {
+        using (OtherPlayer lead = GangLead("Lead109", "Finch109"))
+        {
+            GameWorldServer server = m_game.Server.Game;
+            Role hero = server.SessionOf(PersonControl.Instance.playerId).Role;
+            long finch = server.SessionOf(lead.PlayerId).Role.Guild.Id;
+            hero.GangQuitAt = DateTime.MinValue;     // not another test's quit
+            m_game.Gm("levelup 30");
+            GangModel.instance.ReqJoinGang(finch);
+            Confirm();
+            lead.Send(new CGAgreeApplyGang { TargetId = hero.Guid, AgreeFlg = 1 });
+            Assert.Equal(0, lead.Receive<GCAgreeApplyGang>().OptFlg);
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.gangId == finch));
+            GangModel.instance.ReqCGOutGang();
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.gangId == 0 && PersonControl.Instance.OutGangTimes == hero.OutGangTimes));
+
+            int cost = GangManager.Instance.GangOutCost(hero.OutGangTimes - 1);
+            string offer = Text(6676, GangManager.Instance.GangOutCD(hero.OutGangTimes - 1), cost);
+            foreach (var (tip, ingots) in new[] { (Text(500338), cost - 1), (Text(500109), cost) })
+            {
+                hero.BankMoney = ingots;
+                GangModel.instance.ReqJoinGang(finch);
+                Confirm();
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(offer)));
+                Confirm();
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(tip)));
+                Assert.Equal(tip == Text(500109), !GangEvents.InQuitCd(hero));
+            }
+            Assert.Equal(0, hero.BankMoney);
+            GangModel.instance.ReqJoinGang(finch);
+            Confirm();
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(4011))));
+            lead.Send(new CGAgreeApplyGang { TargetId = hero.Guid, AgreeFlg = 0 });
+            Assert.Equal(0, lead.Receive<GCAgreeApplyGang>().OptFlg);
+        }
     }
 
     // Jobs 102 and 105: the league opened now (a test's own call; its row's time made short); the hero, whose gang the first quarter-final drew, is asked to enter its fight and
