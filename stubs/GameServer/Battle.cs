@@ -46,7 +46,7 @@ namespace GameServer
         {
             public int Id;
             public MonsterBase Row;
-            public int SceneId;
+            public long SceneId;            // its Role.Place
             public int X, Y, Z;             // cm
             public int Hp;
             public Session Target;          // the role it follows and strikes
@@ -65,7 +65,7 @@ namespace GameServer
 
         readonly List<Monster> m_monsters = new List<Monster>();
         readonly HashSet<int> m_spawned = new HashSet<int>();
-        readonly Dictionary<Session, int> m_inScene = new Dictionary<Session, int>();
+        readonly Dictionary<Session, long> m_inScene = new Dictionary<Session, long>();
         readonly Dictionary<int, Drop> m_drops = new Dictionary<int, Drop>();
         readonly Random m_random = new Random();
         int m_nextMonsterId = 1000001;
@@ -74,7 +74,7 @@ namespace GameServer
         public override void EnterScene(Session session)
         {
             Role role = session.Role;
-            m_inScene[session] = role.SceneId;
+            m_inScene[session] = role.Place;
             // The client makes its hero anew in each scene (ResUtil), with no status bits: told again.
             role.Status = 0;
             // A scene that does not offer the role's PK mode puts it in its first one.
@@ -95,7 +95,7 @@ namespace GameServer
             }
             GCNewChar chars = new GCNewChar();
             foreach (Monster m in m_monsters)
-                if (m.RespawnAt == 0 && m.SceneId == role.SceneId)
+                if (m.RespawnAt == 0 && m.SceneId == role.Place)
                     chars.AddCharList(CharInfo(m, role));
             // The scene's air walls (Obstacle rows), which the client builds by their id.
             foreach (Obstacle wall in Obstacle.m_dicValues.Values)
@@ -117,7 +117,7 @@ namespace GameServer
             info.PkMode = role.PkMode;
         }
 
-        Monster Spawn(MonsterBase row, int sceneId)
+        Monster Spawn(MonsterBase row, long sceneId)
         {
             Monster m = new Monster();
             m.Id = m_nextMonsterId++;
@@ -133,8 +133,8 @@ namespace GameServer
         }
 
         // Another area calls up a monster of the row (a gang's defence wave) where the row puts it in
-        // the scene, shown to the clients there; killed, it does not come back. Its object id.
-        public int CallUp(MonsterBase row, int sceneId)
+        // the scene (a Role.Place), shown to the clients there; killed, it does not come back. Its object id.
+        public int CallUp(MonsterBase row, long sceneId)
         {
             Monster m = Spawn(row, sceneId);
             m.Once = true;
@@ -191,10 +191,10 @@ namespace GameServer
         }
 
         // The sessions whose clients are in this scene.
-        List<Session> Watching(int sceneId)
+        List<Session> Watching(long sceneId)
         {
             List<Session> list = new List<Session>();
-            foreach (KeyValuePair<Session, int> p in m_inScene)
+            foreach (KeyValuePair<Session, long> p in m_inScene)
                 if (p.Key.Role != null && p.Value == sceneId)
                     list.Add(p.Key);
             return list;
@@ -233,7 +233,7 @@ namespace GameServer
                         GCRefeshPkMode others = new GCRefeshPkMode();
                         others.PlayerId = role.PlayerId;
                         others.PkMode = m.Mode;
-                        foreach (Session s in Watching(role.SceneId))
+                        foreach (Session s in Watching(role.Place))
                             if (s != session)
                                 s.Send(others);
                         return true;
@@ -263,7 +263,7 @@ namespace GameServer
                         GCBreakSkill broken = new GCBreakSkill();
                         broken.PlayerID = role.PlayerId;
                         broken.SkillbaseID = m.SkillbaseID;
-                        foreach (Session s in Watching(role.SceneId))
+                        foreach (Session s in Watching(role.Place))
                             s.Send(broken);
                         return true;
                     }
@@ -293,14 +293,14 @@ namespace GameServer
             Monster target = null;
             foreach (Msg_TargetInfo t in m.targetInfoList)
                 if (t.ToType == (int)Enum_ObjType.OBT_NPC)
-                    target = m_monsters.Find(x => x.Id == t.ToId && x.RespawnAt == 0 && x.SceneId == role.SceneId);
+                    target = m_monsters.Find(x => x.Id == t.ToId && x.RespawnAt == 0 && x.SceneId == role.Place);
             GCSkillStart start = new GCSkillStart();
             start.CharId = role.PlayerId;
             start.CharType = (int)Enum_ObjType.OBT_PLAYER;
             start.SkillId = m.Skill;
             start.TargetId = target != null ? target.Id : 0;
             start.TargetType = target != null ? (int)Enum_ObjType.OBT_NPC : 0;
-            foreach (Session s in Watching(role.SceneId))
+            foreach (Session s in Watching(role.Place))
                 s.Send(start);
             if (target == null)
                 return;
@@ -333,7 +333,7 @@ namespace GameServer
             impact.CharType = (int)Enum_ObjType.OBT_PLAYER;
             impact.StackCount = 1;
             impact.LifeTime = row.buffLast;
-            foreach (Session s in Watching(role.SceneId))
+            foreach (Session s in Watching(role.Place))
                 s.Send(impact);
         }
 
@@ -521,7 +521,7 @@ namespace GameServer
             ret.PosZ = role.PosZ;
             ret.CurHp = role.Hp;
             ret.CurMp = role.Mp;
-            foreach (Session s in Watching(role.SceneId))
+            foreach (Session s in Watching(role.Place))
                 s.Send(ret);
         }
 
@@ -530,7 +530,7 @@ namespace GameServer
         {
             // A client gone from the scene is followed no more.
             foreach (Session gone in new List<Session>(m_inScene.Keys))
-                if (gone.Role == null || !Server.Sessions.Contains(gone) || m_inScene[gone] != gone.Role.SceneId)
+                if (gone.Role == null || !Server.Sessions.Contains(gone) || m_inScene[gone] != gone.Role.Place)
                 {
                     m_inScene.Remove(gone);
                     foreach (Monster m in m_monsters)
@@ -551,7 +551,7 @@ namespace GameServer
                 gone.CharId = role.PlayerId;
                 gone.CharType = (int)Enum_ObjType.OBT_PLAYER;
                 role.Buffs.Remove(index);
-                foreach (Session s in Watching(role.SceneId))
+                foreach (Session s in Watching(role.Place))
                     s.Send(gone);
             }
             // The role whose soul is sent to fight may take its form (BuffID.BUFF_PERSON_TRANSING),
@@ -565,12 +565,12 @@ namespace GameServer
                 changed.Status = status;
                 changed.Modified = status ^ role.Status;
                 role.Status = status;
-                foreach (Session s in Watching(role.SceneId))
+                foreach (Session s in Watching(role.Place))
                     s.Send(changed);
             }
             foreach (Monster m in m_monsters.ToArray())
             {
-                if (m.SceneId != role.SceneId)
+                if (m.SceneId != role.Place)
                     continue;
                 if (m.RespawnAt > 0)
                 {

@@ -46,10 +46,18 @@ namespace GameServer
         public long DazuoUntil, DazuoRoundAt;                // ms since 1970: its end; the round's start, 0 out of it
         public long DazuoExp;                                // the exp it gave
 
-        /// <summary>The owner of the role's scene (GCEnterSceneRet.ExtParam): in a gang's home, its gang.</summary>
+        public long HomeOwner;                               // the gang whose home the role went to last
+
+        /// <summary>The owner of the role's scene (GCEnterSceneRet.ExtParam): in a gang's home, that gang.</summary>
         public long SceneOwner
         {
-            get { return GameUtility.IsGangHomeScene(SceneId) && Guild != null ? Guild.Id : 0; }
+            get { return GameUtility.IsGangHomeScene(SceneId) ? HomeOwner : 0; }
+        }
+
+        /// <summary>Where the role is (Battle's monsters, Scene's players): its scene, each gang's home its own.</summary>
+        public long Place
+        {
+            get { return GangHome.Place(SceneId, SceneOwner); }
         }
     }
 
@@ -212,7 +220,7 @@ namespace GameServer
             int scene = Config.GetCopyScene(DefenceCopy).senceId;
             if (!won && now < guild.DefenceUntil)
             {
-                guild.DefenceMonster = battle.CallUp(Config.GetMonsterBase(DefenceWaves[guild.DefenceWave++]), scene);
+                guild.DefenceMonster = battle.CallUp(Config.GetMonsterBase(DefenceWaves[guild.DefenceWave++]), Place(scene, guild.Id));
                 return;
             }
             battle.Dismiss(guild.DefenceMonster);
@@ -226,17 +234,16 @@ namespace GameServer
             }
         }
 
-        // The members in their gang's home.
+        // The roles in the gang's home.
         List<Session> InHome(Gang.Guild guild)
         {
-            List<Session> list = new List<Session>();
-            foreach (Role member in Gang.Members(guild))
-            {
-                Session s = Server.SessionOf(member.PlayerId);
-                if (s != null && member.SceneOwner == guild.Id)
-                    list.Add(s);
-            }
-            return list;
+            return Server.InGame.FindAll(s => s.Role.SceneOwner == guild.Id);
+        }
+
+        /// <summary>A place of Role.Place: the scene, in a gang's home with its owner.</summary>
+        public static long Place(int sceneId, long owner)
+        {
+            return owner << 32 | (uint)sceneId;
         }
 
         // The stone tablet the defence guards, where its NpcBase row places it.
@@ -260,11 +267,14 @@ namespace GameServer
             // The home's type is also the defence's (GCGangCopyEnterRet's handler): its seconds left.
             long left = me.Guild != null ? me.Guild.DefenceUntil - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() : 0;
             session.Send(new GCGangCopyEnterRet { RetCode = ret, ActivityType = Manor, Temp = (int)Math.Max(0, left / 1000) });
-            if (ret != 0 || me.SceneId == home.senceId)
+            if (ret != 0 || me.SceneOwner == me.Guild.Id)
                 return;
             // Shown: the home has no time to tell; Over: no kill in it (the defence's waves) ends it.
-            me.Copy = new CopyRun { Row = home, BackSceneId = me.SceneId, BackX = me.PosX, BackY = me.PosY, BackZ = me.PosZ,
-                StartAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), Shown = true, Over = true };
+            // From another gang's home (a gang made there) the way back stays the one it came by.
+            if (me.SceneId != home.senceId)
+                me.Copy = new CopyRun { Row = home, BackSceneId = me.SceneId, BackX = me.PosX, BackY = me.PosY, BackZ = me.PosZ,
+                    StartAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), Shown = true, Over = true };
+            me.HomeOwner = me.Guild.Id;
             SceneBase scene = Config.GetSceneBase(home.senceId);
             int[] at = DConfig.GetIntArray3(scene.resPoint);
             Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
@@ -371,15 +381,16 @@ namespace GameServer
             session.Send(new GCGatherSyncRet { Gtype = DazuoGather, RetCode = done ? 0 : NotMember, Param = me.DazuoExp, Param2 = 0 });
         }
 
-        // In the home the gang's tree sum is shown, and its beast stands there.
+        // In its gang's home the gang's tree sum is shown, and its beast stands there.
         public override void EnterScene(Session session)
         {
             Role me = session.Role;
-            if (me.SceneOwner != 0)
+            bool home = me.Guild != null && me.SceneOwner == me.Guild.Id;
+            if (home)
                 session.Send(new GCCurrentGangTreePoint { GangTreePoint = me.Guild.TreePoint });
-            if (me.SceneOwner != 0 && me.Guild.BeastId > 0)
+            if (home && me.Guild.BeastId > 0)
                 session.Send(BeastNpc(me));
-            if (me.SceneOwner != 0 && me.Guild.DefenceUntil > 0)
+            if (home && me.Guild.DefenceUntil > 0)
                 session.Send(TabletShown(me));
         }
 

@@ -154,13 +154,14 @@ namespace GameServer
                 session.Send(leave);
         }
 
-        // The other clients in the session's scene and on its line.
+        // The other clients in the session's scene (each gang's home its own) and on its line.
         List<Session> Together(Session session)
         {
             List<Session> together = new List<Session>();
             Shown mine = m_shown[session];
             foreach (KeyValuePair<Session, Shown> p in m_shown)
-                if (p.Key != session && p.Key.Role != null && p.Value.SceneId == mine.SceneId && p.Value.Line == mine.Line)
+                if (p.Key != session && p.Key.Role != null && p.Value.SceneId == mine.SceneId && p.Value.Line == mine.Line
+                    && p.Key.Role.Place == session.Role.Place)
                     together.Add(p.Key);
             return together;
         }

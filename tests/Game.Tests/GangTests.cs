@@ -779,6 +779,48 @@ public class GangTests : IDisposable
         Click(Main + "/MissionModule/ShowBtn");
     }
 
+    // Each gang's home is its own: another gang's defence in its home shows the hero in his home
+    // neither its wave nor its tablet, and his own defence shows that gang none of his.
+    [Fact]
+    public void EachGangsHomeIsItsOwn()
+    {
+        using (OtherPlayer lead = Leader(m_game, "Lead97", "Grebes"))
+        {
+            lead.Send(new CGGangCopyEnter { ActivityType = 1 });
+            lead.Send(new CGEnterScene { SceneId = lead.Receive<GCNotifyChangeScene>().BaseSceneId });
+            Assert.Equal(m_game.Server.Game.InGame.Find(s => s.Role.Name == "Lead97").Role.Guild.Id, lead.Receive<GCEnterSceneRet>().ExtParam);
+            CreateGang("Terns");
+            GoHome();
+            const string elder = "/_6_NPC/NPC_Friend/守卫长老";
+            Assert.True(m_game.RunUntil(() => GameObject.Find(elder) != null));
+            if (AIControlMain.IsWorking)
+                m_game.Command("click " + Main + "/SkillModule/AutoBtn");
+            lead.Send(new CGGangDefenceOpen());
+            Assert.Equal(0, lead.Receive<GCGangDefenceOpenRet>().RetCode);
+            GCNewChar chars;
+            do
+                chars = lead.Receive<GCNewChar>();
+            while (!Shown(chars, 43000001));
+            // His own wave comes after the other's would have: his is the only one he sees.
+            OpenDefence(elder);
+            Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Enemy/来犯山贼") != null, 5f));
+            int waves = 0;
+            foreach (Transform enemy in GameObject.Find("/_6_NPC/NPC_Enemy").transform)
+                waves += enemy.name == "来犯山贼" ? 1 : 0;
+            Assert.Equal(1, waves);
+            lead.Send(new CGGangOutInfo());
+            Assert.NotNull(lead.Receive<GCGangOutInfoRet>());
+            while ((chars = lead.Receive<GCNewChar>(0)) != null)
+                Assert.False(Shown(chars, 43000001) || Shown(chars, 11043017));
+        }
+    }
+
+    static bool Shown(GCNewChar chars, int model)
+    {
+        Assert.NotNull(chars);
+        return System.Linq.Enumerable.Any(chars.charListList, c => c.ModelId == model);
+    }
+
     // Walks a few metres south of the defence's NPC, touches it and clicks its function.
     void OpenDefence(string elder)
     {
