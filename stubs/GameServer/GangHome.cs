@@ -1,7 +1,8 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // the gang's home scene. A member enters it from GangHomePanel (CGGangCopyEnter, the manor): the
 // role is carried to the home's scene (the CopyScene row of the scene GameUtility.IsGangHomeScene
-// names) as into a copy, so that the client's leaving (CGCopyExit) brings it back where it came from. The state of the gang's
+// names) as into a copy, so that the client's leaving (CGCopyExit) brings it back where it came from;
+// each gang's home is its own place (Role.Place: its players, monsters and tablet). The state of the gang's
 // activities (CGGangCopyStatus) and the role's past gangs (CGGangOutInfo) are answered here too.
 // The gang tree (Constant gang_tree: the items that train it, its points, the prayers): a member
 // raises its own points (to the most) with an item, a prayer, or the bubbles that pouring brings;
