@@ -4531,7 +4531,7 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLeve
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (1501, 'random copy', 15, 1001, '随机副本', 30, 1, 3, 300, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2201, 'ghost salvation copy', 22, 1001, '超度亡魂', 20, 4, 3, 600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, bossID) VALUES (2101, 'companion copy: won when its boss is killed', 21, 2101, '琴声幻境', 20, 2, 3, 600, '3200,0,5600', 21010001);
-INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, limitTime, exitPoint) VALUES (140, 'gang league fight', 18, 1001, '帮会联赛', 3600, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, limitTime, exitPoint) VALUES (140, 'gang league fight', 18, 48, '帮会联赛', 3600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, senceId, name, limitTime, exitPoint) VALUES (213, 'the wedding hall: the ceremony''s steps', 213, '婚礼', 3600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (131, 'melee', 20, 33, '全民乱武', 30, 10, 0, 3600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, limitTime, exitPoint) VALUES (303, 'hero tournament ring: its fight', 9, 36, '比武擂台', 300, '3200,0,5600');
@@ -4999,6 +4999,42 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6637, 'gang league call:
 INSERT INTO Sequence (id, remark, resId, type, tparam0, tparam1, tparam2, InvisibleSelf, HideMainUI, SkipType) VALUES (3, 'the music''s dream entered (scene 2101) with its mission 1802', 3002, 5, '1802,2101', '', '', 1, 1, 1);
 INSERT INTO GangFightTarget (id, title, name, describe, targetType, targetQuality, targetNum, targetIcon, targetAward) VALUES (1, 'league target: the win', '赢得联赛', '所在帮会赢得本场联赛', 1, 3, 1, 'gang_fight', '611007,1');
 INSERT INTO GangFightTarget (id, title, name, describe, targetType, targetQuality, targetNum, targetIcon, targetAward) VALUES (2, 'league target: kills', '击败敌人', '在联赛中击败5名敌方帮众', 2, 2, 5, 'gang_fight', '611006,2');
+INSERT INTO GangFightTarget (id, title, name, describe, targetType, targetQuality, targetNum, targetIcon, targetAward) VALUES (3, 'league target: treasures handed in', '上交宝物', '在联赛中向联赛使者上交1件宝物', 4, 2, 1, 'gang_fight', '611006,1');
+-- The league's fight (job 102) in its own scene (48): its envoy (NpcBase in Constant gang_task_npc's
+-- range; NPC functions 6, 7, 13: take the treasure-seeking buffs or hand in, hand in and end them,
+-- give up) and two treasures (npcType 5, in gang_collection_baseid_range; the box's time gang_box_conf
+-- constant3 s) that only a holder of both buffs of gang_collection_buff collects in the league's time;
+-- each gives the item of gang_collection_item_id, and each handed in adds constant2 to the gang's
+-- score and the member's.
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (48, '帮会战场', 1, 1, 100, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,0,3200', '0,0', '64,64', 1);
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (12048001, '联赛使者', 48, '3200,0,3600', '上交宝物', 2, 2101, 1, 1, '6,7,13', '带上寻宝状态去采集宝物，交到我这里为帮会加分。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (32048001, '宝箱', 48, '2800,0,4000', '', 5, 2003, 1, 1, '', '正在开启宝箱……');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (32048002, '宝物', 48, '3600,0,4000', '', 5, 2003, 1, 1, '', '正在拾取宝物……');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (12048001, 12048001, '联赛使者', 2, 48, 180, '3200,0,3600');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, brushTime, npcOri, para1, para2) VALUES (32048001, 32048001, '宝箱', 5, 48, 60, 0, '2800,0,4000', '611020,1');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, brushTime, npcOri, para1, para2) VALUES (32048002, 32048002, '宝物', 5, 48, 60, 0, '3600,0,4000', '611020,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_task_npc', 'gang league fight: its envoys (NpcBase ids, from, to)', 'gang', 0, '12048001,12048001');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_collection_buff', 'gang league fight: the two treasure-seeking buffs (SkillBuff)', 'gang', 0, '5201,5202');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('gang_collection_item_id', 'gang league fight: the treasure item (constant7), the score one handed in gives (constant2)', 'gang', 0, 10, '611020');
+INSERT INTO Constant (id, title, module_name, data_type, constant3) VALUES ('gang_box_conf', 'gang league fight: seconds to open the treasure box', 'gang', 0, 3);
+INSERT INTO SkillBuff (id, buffType) VALUES (5201, 0);
+INSERT INTO SkillBuff (id, buffType) VALUES (5202, 0);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (611020, 'gang league treasure', '联赛宝物', '交给联赛使者为帮会加分', 3, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9726, 'npc function: take the treasure-seeking buffs', '领取寻宝状态', 'Seek treasure');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9727, 'npc function: hand in the treasures', '上交宝物', 'Hand in treasures');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9728, 'npc function: hand in and end the seeking', '上交宝物并结束寻宝', 'Hand in and stop seeking');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9729, 'npc function: give up the seeking', '放弃寻宝', 'Give up seeking');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7053, 'gang league: treasure-seeking buffs taken', '已获得寻宝状态，去采集宝物吧', 'You are seeking treasure: go and collect some');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7056, 'gang league: no treasure-seeking buffs', '你没有寻宝状态', 'You are not seeking treasure');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7057, 'gang league: treasure seeking ended', '寻宝状态已解除', 'Treasure seeking ended');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500106, 'gang league: treasure not collectable now', '联赛开战时带着寻宝状态才能采集宝物', 'Treasure is collected only in the league''s fight while seeking it');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7052, 'gang league: own score up', '个人积分+{0}', 'Your score +{0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7061, 'gang league: gang score up', '帮会积分+{0}', 'Gang score +{0}');
+-- The gang-scene activity (CommonActivityReference 48): its match NPC in the home (SceneNpcInfo
+-- 4305, NPC function 57) lists the gangs to go to.
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11043020, '帮会斥候', 43, '2800,0,4400', '寻找对手', 2, 2001, 1, 1, '57', '各帮的虚实我都打探清楚了，要去哪一家？');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (4305, 11043020, '帮会斥候', 2, 43, 180, '2800,0,4400');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302253, 'npc function: find a gang to fight', '寻找对手', 'Find a rival gang');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302246, 'npc function: world boss', '讨伐世界首领', 'Fight the world boss');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3096, 'boss result column: name', '名字', 'Name');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3097, 'boss result column: gang', '帮派', 'Gang');

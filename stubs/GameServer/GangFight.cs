@@ -16,14 +16,20 @@
 // closes); then a member of a gang drawn into a
 // quarter-final enters its fight (CGEnterFight): the scene of CopyScene 140, as the client saves
 // it, entered as a copy that the client's leaving (CGCopyExit) ends. There its match's scores are
-// told (GCRefreshGangFightScore: each gang's score in the league, raised by nothing the stand-in
-// carries yet), a member's targets (CGGangFightViewSelf) and its call to its gang (CGGangFightSumAssistant,
-// for bound ingots) answered; as the league closes each match's winner is the higher score, at equal scores the
+// told (GCRefreshGangFightScore: each gang's score in the league), a member's targets
+// (CGGangFightViewSelf) and its call to its gang (CGGangFightSumAssistant, for bound ingots) answered.
+// Its envoy gives the treasure-seeking buffs (CGAskAddCollectionBuff: Constant gang_collection_buff,
+// until given up or the fight left); a treasure collected there (the scene area gives its item,
+// Constant gang_collection_item_id) handed in to the envoy (CGCommitCollectionItem) adds the
+// constant's constant2 to the gang's score and the member's (GCGangFightScoreChanged); as the league closes each match's winner is the higher score, at equal scores the
 // higher combat power (as the bets' odds), told to the roles in its fight with their ranks
 // (GCGangFightSumRankRet, GCGangFightSumSelfRet: the client's result panel). The league's final
 // (its one match, when the qualifier drew only two gangs; later rounds are not drawn) makes its
 // winner the champion: its members stand in GangFightWinPanel (CGAskGangFightWinInfo), the master
 // in the first place, the others the master sets in or takes off (CGSetWinGangMember).
+// The gang-scene activity (CommonActivityReference 48): in its row's time a member at the home's match
+// NPC is shown the gangs (CGGangMatch): their honour (none won yet) and power, the one nearest its
+// own gang's power recommended.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -48,6 +54,8 @@ namespace GameServer
         DateTime m_leagueUntil;                 // the end of a league opened now (OpenLeague)
         bool m_leagueOpen;                      // as last told
         readonly Dictionary<long, int> m_scores = new Dictionary<long, int>();  // a gang's score in the league's fights
+        readonly Dictionary<int, int[]> m_fighters = new Dictionary<int, int[]>();  // a role's (PlayerId) score and treasures handed in
+        const int SceneActivity = 48, NoCollectionBuff = 7056;
         Gang.Guild m_champion;                  // the last final's winner
         readonly int[] m_standing = new int[6]; // the champion's member standing in each place 1-5 (PlayerId), 0 none
         // The Dictionary texts of the bets' refusals: a side to choose, no bet integral left today.
@@ -101,10 +109,20 @@ namespace GameServer
                     EnterLeague(session);
                     return true;
                 case CGGangFightViewSelf _:
-                    // The role's targets in the fight (GangFightTarget): its kills, relives, collections
-                    // and occupations, none of which the stand-in carries yet.
+                    // The role's targets in the fight (GangFightTarget): its treasures handed in; its kills,
+                    // relives and occupations, which the stand-in does not carry.
                     session.Send(new GCGangFightViewSelfRet { RetCode = InLeagueFight(session.Role) ? 0 : NotInLeague,
-                        Selfinfo = new Msg_GangFightCurSelf { WinGangId = m_champion?.Id ?? 0 } });
+                        Selfinfo = new Msg_GangFightCurSelf { WinGangId = m_champion?.Id ?? 0, Score = Fighter(session.Role)[0], Collection = Fighter(session.Role)[1] } });
+                    return true;
+                case CGAskAddCollectionBuff _:
+                    AddCollectionBuffs(session);
+                    return true;
+                case CGCommitCollectionItem m:
+                    Commit(session, m.ClearBuff == 1, m.AddScore == 1);
+                    return true;
+                case CGGangMatch _:
+                    if (session.Role.Guild != null && InRowTime(Config.GetCommonActivityReference(SceneActivity)))
+                        session.Send(GangMatch(session.Role));
                     return true;
                 case CGGangFightSumAssistant m:
                     CallPartners(session, m.First);
@@ -133,6 +151,11 @@ namespace GameServer
             if (LeagueOpen() == m_leagueOpen)
                 return;
             m_leagueOpen = !m_leagueOpen;
+            if (m_leagueOpen)
+            {
+                m_scores.Clear();
+                m_fighters.Clear();
+            }
             foreach (Session other in Server.InGame)
                 other.Send(new GCGangFightStatusNotify { FightStatus = m_leagueOpen ? 1 : 0 });
             if (!m_leagueOpen)
@@ -157,6 +180,7 @@ namespace GameServer
                     Job = Gang.Job(s.Role), Power = Server.BaseInfo(s.Role).CombatPower });
             foreach (Session s in fighters)
             {
+                s.Send(new GCRefreshGangFightStatus { CurStatus = 0 });
                 s.Send(ranks);
                 s.Send(new GCGangFightSumSelfRet());
             }
@@ -170,7 +194,84 @@ namespace GameServer
 
         bool InLeagueFight(Role role)
         {
-            return role.Copy?.Row.id == LeagueCopy;
+            return role.Copy?.Row.id == LeagueCopy && role.Guild != null;
+        }
+
+        int[] Fighter(Role role)
+        {
+            return m_fighters.TryGetValue(role.PlayerId, out int[] fighter) ? fighter : m_fighters[role.PlayerId] = new int[2];
+        }
+
+        // The two buffs (the client reads the constant's first two).
+        static int[] CollectionBuffs => Config.GetConstant("gang_collection_buff").constant7.Take(2).ToArray();
+
+        static bool Seeking(Role role)
+        {
+            return role.Buffs.Values.Any(b => b.Row.id == CollectionBuffs[0]);
+        }
+
+        // The envoy's buffs go on a member in the league's fight, with no end (the client's 0).
+        void AddCollectionBuffs(Session session)
+        {
+            Role me = session.Role;
+            int ret = !LeagueOpen() ? LeagueClosed : !InLeagueFight(me) ? NotInLeague : 0;
+            if (ret == 0 && !Seeking(me))
+                foreach (int id in CollectionBuffs)
+                {
+                    int index = me.NextBuffIndex++;
+                    me.Buffs[index] = (Config.GetSkillBuff(id), long.MaxValue);
+                    GCNewImpact impact = new GCNewImpact { ImpactId = id, ImpactIndex = index, CharId = me.PlayerId,
+                        CharType = (int)Enum_ObjType.OBT_PLAYER, StackCount = 1, LifeTime = 0 };
+                    foreach (Session s in Server.InGame.Where(s => s.Role.SceneId == me.SceneId))
+                        s.Send(impact);
+                }
+            session.Send(new GCAskAddCollectionBuffRet { RetCode = ret });
+        }
+
+        void EndCollectionBuffs(Session session)
+        {
+            Role me = session.Role;
+            foreach (int index in me.Buffs.Keys.Where(i => CollectionBuffs.Contains(me.Buffs[i].Row.id)).ToList())
+            {
+                GCDelImpact gone = new GCDelImpact { ImpactId = me.Buffs[index].Row.id, ImpactIndex = index, CharId = me.PlayerId,
+                    CharType = (int)Enum_ObjType.OBT_PLAYER };
+                me.Buffs.Remove(index);
+                foreach (Session s in Server.InGame.Where(s => s.Role.SceneId == me.SceneId))
+                    s.Send(gone);
+            }
+        }
+
+        // A seeker hands in its treasures (score), ends its buffs (clear), or both.
+        void Commit(Session session, bool clear, bool score)
+        {
+            Role me = session.Role;
+            int ret = !InLeagueFight(me) ? NotInLeague : !Seeking(me) ? NoCollectionBuff : 0;
+            Constant treasure = Config.GetConstant("gang_collection_item_id");
+            int count = Bag.Count(me, treasure.constant7[0]);
+            if (ret == 0 && score && count > 0 && Server.Area<Bag>().TakeItem(session, treasure.constant7[0], count))
+            {
+                int add = count * treasure.constant2;
+                m_scores[me.Guild.Id] = Score(me.Guild) + add;
+                Fighter(me)[0] += add;
+                Fighter(me)[1] += count;
+                session.Send(new GCGangFightScoreChanged { AddGangScore = add, AddPersonScore = add });
+                foreach (Session s in Server.InGame.Where(s => InLeagueFight(s.Role) && MatchOf(s.Role)?.Id == MatchOf(me)?.Id))
+                    TellScores(s);
+            }
+            if (ret == 0 && clear)
+                EndCollectionBuffs(session);
+            session.Send(new GCCommitCollectionItemRet { RetCode = ret });
+        }
+
+        // The gangs with their honour and power; the recommended one the other gang nearest the role's in power.
+        GCRetGangMatch GangMatch(Role me)
+        {
+            List<Gang.Guild> guilds = Server.Area<Gang>().Guilds;
+            int mine = Power(me.Guild);
+            GCRetGangMatch ret = new GCRetGangMatch { RecommendGang = guilds.Where(g => g != me.Guild).OrderBy(g => Math.Abs(Power(g) - mine)).FirstOrDefault()?.Id ?? 0 };
+            foreach (Gang.Guild guild in guilds)
+                ret.AddRankList(new Msg_GangHonor { GangId = guild.Id, Name = guild.Name, Honor = 0, Power = Power(guild) });
+            return ret;
         }
 
         // A member in the fight calls its gang's others to it: asked first (1) for the cost, then
@@ -218,9 +319,20 @@ namespace GameServer
 
         bool LeagueOpen()
         {
-            CommonActivityReference row = Config.GetCommonActivityReference(League);
+            return DateTime.Now < m_leagueUntil || InRowTime(Config.GetCommonActivityReference(League));
+        }
+
+        DateTime LeagueEnd()
+        {
+            DateTime end = DateTime.Today + TimeSpan.Parse(Config.GetCommonActivityReference(League).singleEndTime);
+            return m_leagueUntil > DateTime.Now ? m_leagueUntil : end > DateTime.Now ? end : DateTime.Now;
+        }
+
+        // Whether now is in an activity row's time: one of its days (singleActCycle), singleActTime to singleEndTime.
+        static bool InRowTime(CommonActivityReference row)
+        {
             DateTime now = DateTime.Now;
-            return now < m_leagueUntil || row.singleActCycle.Split(',').Any(d => d == "-1" || d == DateUtils.GetWeekDayIndex(now.DayOfWeek).ToString())
+            return row.singleActCycle.Split(',').Any(d => d == "-1" || d == DateUtils.GetWeekDayIndex(now.DayOfWeek).ToString())
                 && now.TimeOfDay >= TimeSpan.Parse(row.singleActTime) && now.TimeOfDay < TimeSpan.Parse(row.singleEndTime);
         }
 
@@ -245,8 +357,26 @@ namespace GameServer
         public override void EnterScene(Session session)
         {
             session.Send(new GCGangCopyNotice { NoticeType = Enum_GangCopyNoticeType.Enum_GangCopyNotice_BonfireCloseTime, Param = NextStart(League) });
-            Match match = session.Role.Copy?.Row.id == LeagueCopy ? Matches().Find(x => x.Left == session.Role.Guild || x.Right == session.Role.Guild) : null;
-            if (match != null && match.Right != null)
+            if (InLeagueFight(session.Role))
+            {
+                // The fight on (1) and its time left (s), as the client's copy clock counts it.
+                session.Send(new GCRefreshGangFightStatus { CurStatus = LeagueOpen() ? 1 : 0, LeftTime = (int)(LeagueEnd() - DateTime.Now).TotalSeconds });
+                TellScores(session);
+            }
+            else if (Seeking(session.Role))
+                EndCollectionBuffs(session);    // the fight left
+        }
+
+        Match MatchOf(Role role)
+        {
+            return Matches().Find(x => x.Right != null && (x.Left == role.Guild || x.Right == role.Guild));
+        }
+
+        // The scores of the match of a role in the league's fight.
+        void TellScores(Session session)
+        {
+            Match match = MatchOf(session.Role);
+            if (match != null)
                 session.Send(new GCRefreshGangFightScore { LeftGangScore = Score(match.Left), RightGangScore = Score(match.Right) });
         }
 

@@ -424,6 +424,135 @@ public partial class GangFightTests : IDisposable
         Click(Hall + "/BG/CloseBtn");
     }
 
+    const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
+
+    // Walks (the joystick south, then a touch on the ground) to a few metres south of the world
+    // object, in the camera's view, then touches it: the hero walks there and, at an NPC, talks.
+    void Approach(string path)
+    {
+        Vector3 at = GameObject.Find(path).transform.position;
+        for (int i = 0; i < 10 && at.z < PersonControl.Instance.transform.position.z + 3f; i++)
+        {
+            m_game.Command("stick 0 -1 0.5");
+            m_game.Player.Run(0.7f);
+        }
+        m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0:0.##} {1:0.##}", at.x, at.z - 3f));
+        m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f);
+        m_game.Command("touch " + path);
+    }
+
+    // The NPC touched shows its function buttons, the first with this text.
+    void Talk(string npc, int function)
+    {
+        Approach(npc);
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90000 /FunctionBtn/Label: " + Text(function)), 10f));
+        m_game.Player.Run(0.5f); // the button's Start joins its click
+    }
+
+    // Job 102's treasures: in the league's fight (opened now as TheLeaguesFinalMakesTheChampion opens
+    // it) a treasure touched without the envoy's buffs shows the game's tip; with them it is collected,
+    // and handed in to the envoy it raises the gang's score and the hero's target of treasures; giving
+    // up ends the buffs. At the league's close the hero's gang wins by its score.
+    [Fact]
+    public void TheHeroHandsInATreasureInTheLeaguesFight()
+    {
+        const string envoy = "/_6_NPC/NPC_Friend/联赛使者", treasure = "/_6_NPC/NPC_Friend/宝物";
+        const string result = "/UI Root/Camera/StretchObj/GangPKFinishPanel(Clone)/";
+        using (OtherPlayer lead = GangLead("Lead28t", "Kite28t"))
+        {
+            CreateGang("Hawk28t");
+            Lead("Kite28t");
+            GameWorldServer server = m_game.Server.Game;
+            Role hero = server.SessionOf(PersonControl.Instance.playerId).Role;
+            Constant item = Config.GetConstant("gang_collection_item_id");
+            Click(Panel + "/0_TotalPart/1_BackBtn");
+            int city = SceneManager.Instance.CurrentSceneID;
+            AfterTheLeaguesTime();
+            CommonActivityReference row = Config.GetCommonActivityReference(18);
+            string start = row.singleActTime;
+            try
+            {
+                row.singleActTime = (TimeSpan.Parse(row.singleEndTime) - TimeSpan.FromSeconds(60)).ToString();
+                lock (server)
+                    server.Area<GangFight>().OpenLeague();
+                Assert.True(m_game.RunUntil(() => Label("/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Center/ContentLabel") == Text(522790), 5f));
+                Confirm();
+                Assert.True(m_game.RunUntil(() => CopySceneManager.Instance.IsGangPKScene() && GameObject.Find(treasure) != null, 20f));
+                m_game.RunUntil(() => AIControlMain.IsWorking, 3f);     // the copy's auto-fight, which takes the hero's target
+                if (AIControlMain.IsWorking)
+                    Click(Main + "/SkillModule/AutoBtn");
+                Approach(treasure);
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(500106))));
+                Assert.Equal(0, Bag.Count(hero, item.constant7[0]));
+
+                Talk(envoy, 9726);
+                Click(Title + "/Grid/90000 /FunctionBtn");
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(7053)) && GangManager.Instance.IsHasCollectionItemBuff()));
+                Approach(treasure);
+                Assert.True(m_game.RunUntil(() => GameObject.Find(treasure) == null && Bag.Count(hero, item.constant7[0]) == 1, 10f));
+
+                Talk(envoy, 9727);
+                Click(Title + "/Grid/90000 /FunctionBtn");
+                const string score = "/UI Root/Camera/StretchObj/GangFightScorePanel(Clone)/FuncModule/GangPK/";
+                Assert.True(m_game.RunUntil(() => Label(score + "1_leftGangScore") == item.constant2.ToString() && GameFixture.Shows(Text(7061, item.constant2))));
+                Assert.Equal(0, Bag.Count(hero, item.constant7[0]));
+                Click(Title + "/Grid/90002 /FunctionBtn");
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(7057)) && !GangManager.Instance.IsHasCollectionItemBuff()));
+
+                const string targets = "/UI Root/Camera/StretchObj/GangFightTargetPanel(Clone)/";
+                Click(Main + "/FuncModule/StayDisplay/GangPk/GangTarget", 1f);
+                Assert.Equal(Text(522714, "#Green#1", 1), Label(targets + "1_DataPart/Grid/1003/3_TargetNumLabel"));
+                Click(targets + "0_TotalPart/1_BackBtn");
+                Assert.True(m_game.RunUntil(() => Label(result + "AwardPart/LeftGangLabel") != null, 60f));
+            }
+            finally
+            {
+                row.singleActTime = start;
+            }
+            Assert.Equal("Hawk28t", Label(result + "AwardPart/LeftGangLabel"));
+            Click(result + "0_CloseBtn");
+            Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == city && UIControl.GetPanel("MainPanel") != null, 20f));
+        }
+    }
+
+    // Job 102's match: in the gang-scene activity's time (its row's, made now for the test) the home's
+    // match NPC lists the other gangs, the one nearest the hero's gang in power first and marked.
+    [Fact]
+    public void TheHomesMatchNpcListsTheGangsToFight()
+    {
+        const string scout = "/_6_NPC/NPC_Friend/帮会斥候", rank = "/UI Root/Camera/StretchObj/GangActivityRankPanel(Clone)/";
+        using (OtherPlayer lead = GangLead("Lead28m", "Owl28m"))
+        {
+            CreateGang("Stork28m");
+            GameWorldServer server = m_game.Server.Game;
+            Click(Mine + "/1_GangInfoPart/3_ButtonsPart/6_GangBuild");
+            Click(Mine + "/GangHomePanel(Clone)/7_GangSceneBtn");
+            Assert.True(m_game.RunUntil(() => CopySceneManager.Instance.IsGangHomeScene() && GameObject.Find(scout) != null, 20f));
+            CommonActivityReference time = Config.GetCommonActivityReference(48);
+            string start = time.singleActTime, end = time.singleEndTime;
+            time.singleActTime = "00:00:00";
+            time.singleEndTime = "23:59:59";
+            try
+            {
+                Talk(scout, 302253);
+                Click(Title + "/Grid/90000 /FunctionBtn");
+                Assert.True(m_game.RunUntil(() => At(rank + "DownGroup/Scroll View/Table/EnemyStationItem(Clone)") != null));
+            }
+            finally { time.singleActTime = start; time.singleEndTime = end; }
+            Gang.Guild mine = server.SessionOf(PersonControl.Instance.playerId).Role.Guild;
+            int power(Gang.Guild g) => Gang.Members(g).Sum(r => server.BaseInfo(r).CombatPower);
+            Gang.Guild near = server.Area<Gang>().Guilds.Where(g => g != mine).OrderBy(g => Math.Abs(power(g) - power(mine))).First();
+            EnemyStationItem[] rows = At(rank + "DownGroup/Scroll View/Table").GetComponentsInChildren<EnemyStationItem>();
+            Assert.Equal(near.Name, rows[0].transform.Find("name").GetComponent<UILabel>().text);
+            Assert.True(rows[0].transform.Find("recommend").gameObject.activeSelf);
+            Assert.DoesNotContain(rows, r => r.transform.Find("name").GetComponent<UILabel>().text == "Stork28m");
+            Click(rank + "CloseBtn");
+            Click(Main + "/FuncModule/StayDisplay/GangHome/ExitBtn");
+            Confirm();
+            Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null, 20f));
+        }
+    }
+
     // The OK button of the confirm box the game shows (TipsPanel).
     void Confirm()
     {
