@@ -5035,6 +5035,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7061, 'gang league: gang
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11043020, '帮会斥候', 43, '2800,0,4400', '寻找对手', 2, 2001, 1, 1, '57', '各帮的虚实我都打探清楚了，要去哪一家？');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (4305, 11043020, '帮会斥候', 2, 43, 180, '2800,0,4400');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302253, 'npc function: find a gang to fight', '寻找对手', 'Find a rival gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7090, 'gang home: no auto path-finding in it', '帮会领地内无法自动寻路', 'No auto path-finding in the gang home');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302246, 'npc function: world boss', '讨伐世界首领', 'Fight the world boss');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3096, 'boss result column: name', '名字', 'Name');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3097, 'boss result column: gang', '帮派', 'Gang');

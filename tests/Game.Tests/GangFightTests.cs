@@ -532,6 +532,8 @@ public partial class GangFightTests : IDisposable
             string start = time.singleActTime, end = time.singleEndTime;
             time.singleActTime = "00:00:00";
             time.singleEndTime = "23:59:59";
+            if (AIControlMain.IsWorking)
+                Click(Main + "/SkillModule/AutoBtn");     // the home's auto-fight, which takes the hero's target
             try
             {
                 Talk(scout, 302253);
