@@ -395,33 +395,46 @@ public partial class GangFightTests : IDisposable
         const string manors = Hall + "/GangManorPkPanel(Clone)/GangManorPanel(Clone)";
         const string signUp = manors + "/GangManorSignUpPanel(Clone)";
         CreateGang("Egret107");
-        Click(Panel + "/0_TotalPart/1_BackBtn");
-        OpenActivity(43);
-        Click(Hall + "/GangManorPkPanel(Clone)/ExtroInfo/Buttons/ViewGroup", 1f);
-        Assert.Equal(Config.GetManorContend(1).name, Label(manors + "/3_Manor/1/1_Name/Label"));
-        Assert.Equal(Config.GetManorContend(2).name, Label(manors + "/3_Manor/2/1_Name/Label"));
+        // a day of bids (on the contest's day its bids are closed)
+        CommonActivityReference row = Config.GetCommonActivityReference(43);
+        string cycle = row.singleActCycle, start = row.singleActTime, end = row.singleEndTime;
+        try
+        {
+            ManorDay(Enum_ManorState.Enum_SignUp, "00:00:00", "00:00:00");
+            Click(Panel + "/0_TotalPart/1_BackBtn");
+            OpenActivity(43);
+            Click(Hall + "/GangManorPkPanel(Clone)/ExtroInfo/Buttons/ViewGroup", 1f);
+            Assert.Equal(Config.GetManorContend(1).name, Label(manors + "/3_Manor/1/1_Name/Label"));
+            Assert.Equal(Config.GetManorContend(2).name, Label(manors + "/3_Manor/2/1_Name/Label"));
 
-        Click(manors + "/3_Manor/1/0_Bg", 1f);
-        Click(signUp + "/3_GangInfo/SignUpBtn");
-        Confirm();
-        Assert.True(GameFixture.Shows(Text(500087)));
-        Assert.NotEqual("Egret107", Label(signUp + "/3_GangInfo/Left/2_GangName/Label"));
+            Click(manors + "/3_Manor/1/0_Bg", 1f);
+            Click(signUp + "/3_GangInfo/SignUpBtn");
+            Confirm();
+            Assert.True(GameFixture.Shows(Text(500087)));
+            Assert.NotEqual("Egret107", Label(signUp + "/3_GangInfo/Left/2_GangName/Label"));
 
-        int funds = Config.GetConstant("gang_donate_1").constant7[1];
-        lock (m_game.Server.Game)
-            m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.GangDonateDay = DateTime.MinValue;   // a new day for the donations
-        m_game.Gm("money " + Config.GetConstant("gang_donate_1").constant7[3]);
-        GangModel.instance.ReqGiveMoney(1);
-        m_game.Player.Run(0.5f);
-        Click(signUp + "/3_GangInfo/SignUpBtn");
-        Confirm();
-        Assert.True(m_game.RunUntil(() => Label(signUp + "/3_GangInfo/Left/2_GangName/Label") == "Egret107", 3f));
-        int left = m_game.Server.Game.Area<Gang>().Find(PersonControl.Instance.gangId).Wealth;
-        Assert.Equal(Text(522749) + (funds - left), Label(signUp + "/3_GangInfo/Left/7_GangMoney/Label"));
-        Assert.StartsWith("Egret107", Label(manors + "/3_Manor/1/4_GangName/Label"));
-        Click(signUp + "/2_CloseBtn");
-        Click(manors + "/0_TotalPart/1_BackBtn");
-        Click(Hall + "/BG/CloseBtn");
+            int funds = Config.GetConstant("gang_donate_1").constant7[1];
+            lock (m_game.Server.Game)
+                m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.GangDonateDay = DateTime.MinValue;   // a new day for the donations
+            m_game.Gm("money " + Config.GetConstant("gang_donate_1").constant7[3]);
+            GangModel.instance.ReqGiveMoney(1);
+            m_game.Player.Run(0.5f);
+            Click(signUp + "/3_GangInfo/SignUpBtn");
+            Confirm();
+            Assert.True(m_game.RunUntil(() => Label(signUp + "/3_GangInfo/Left/2_GangName/Label") == "Egret107", 3f));
+            int left = m_game.Server.Game.Area<Gang>().Find(PersonControl.Instance.gangId).Wealth;
+            Assert.Equal(Text(522749) + (funds - left), Label(signUp + "/3_GangInfo/Left/7_GangMoney/Label"));
+            Assert.StartsWith("Egret107", Label(manors + "/3_Manor/1/4_GangName/Label"));
+            Click(signUp + "/2_CloseBtn");
+            Click(manors + "/0_TotalPart/1_BackBtn");
+            Click(Hall + "/BG/CloseBtn");
+        }
+        finally
+        {
+            row.singleActCycle = cycle;
+            row.singleActTime = start;
+            row.singleEndTime = end;
+        }
     }
 
     const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
