@@ -4248,6 +4248,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) V
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant3, constant4, constant5, constant6, constant7) VALUES ('manor_contend_sup', 'manor contest support: the attributes it raises (constant1), the bound ingots of its three amounts (constant3-5), supports a day (constant6), supports a step and its tenths of a percent (constant7)', 'gang', 0, '攻击|防御', 10, 20, 50, 3, '1,5');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('gang_out_cd', 'gang quit: the ingots an hour that clear its cooldown (constant2), the cooldown hours after the first, second and later quits (constant7)', 'gang', 0, 10, '4,8,24');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant3, constant7) VALUES ('gang_beast_conf', 'gang beast: its place in the home (cm), the feeds a day, the three beasts to choose (BeastBase)', 'gang', 0, '4000,0,4200', 3, '1101,1201,1301');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('gang_activity_mission', 'gang-scene activity: its NPC in a gang home, which only outsiders talk with (NpcBase)', 'gang', 0, 11043021);
 INSERT INTO Constant (id, title, module_name, data_type, constant6) VALUES ('gang_beast_glass1', 'gang beast: the exp of its first grass', 'gang', 0, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant6) VALUES ('gang_beast_glass2', 'gang beast: the exp of its second grass', 'gang', 0, 20);
 INSERT INTO Constant (id, title, module_name, data_type, constant6) VALUES ('gang_beast_glass3', 'gang beast: the exp of its third grass', 'gang', 0, 40);
@@ -5078,6 +5079,13 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7061, 'gang league: gang
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11043020, '帮会斥候', 43, '2800,0,4400', '寻找对手', 2, 2001, 1, 1, '57', '各帮的虚实我都打探清楚了，要去哪一家？');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (4305, 11043020, '帮会斥候', 2, 43, 180, '2800,0,4400');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302253, 'npc function: find a gang to fight', '寻找对手', 'Find a rival gang');
+-- Its return NPC (SceneNpcInfo 4307, where the client's tracing leads out of a rival's home; NPC
+-- function 58) leads back to the role's own home: the activity's NPC (gang_activity_mission's
+-- constant2), whose functions only outsiders are offered; the tip of the activity's last seconds there.
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat, enemyChat) VALUES (11043021, '帮会向导', 43, '2000,0,4400', '返回本帮', 2, 2001, 1, 1, '58', '在别家的领地久留无益，我带你回去。', '我只给外来的客人引路。');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (4307, 11043021, '帮会向导', 2, 43, 180, '2000,0,4400');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302254, 'npc function: back to your gang home', '返回本帮领地', 'Back to your gang home');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (521600, 'gang-scene activity: ends in seconds', '帮会场景活动{0}秒后结束，你将回到本帮领地', 'The gang-scene activity ends in {0} s: you go back to your gang home');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302246, 'npc function: world boss', '讨伐世界首领', 'Fight the world boss');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302252, 'npc function: gang boss', '讨伐帮派首领', 'Fight the gang boss');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3096, 'boss result column: name', '名字', 'Name');

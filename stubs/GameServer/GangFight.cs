@@ -29,7 +29,9 @@
 // in the first place, the others the master sets in or takes off (CGSetWinGangMember).
 // The gang-scene activity (CommonActivityReference 48): in its row's time a member at the home's match
 // NPC is shown the gangs (CGGangMatch): their honour (none won yet) and power, the one nearest its
-// own gang's power recommended.
+// own gang's power recommended; its Enter on one (CGGangCopyEnter gangSenceActivity) takes the member
+// into that gang's home, whose return NPC (gangReturn) leads back to its own; as the activity ends a
+// member still there is sent back. The activity's tasks there, which would win honour, are not carried.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,6 +44,7 @@ namespace GameServer
         public DateTime BetDay;                             // the day of BetsToday
         public int BetsToday;                               // the bet integral staked on BetDay
         public List<Msg_BetInfo> Bets = new List<Msg_BetInfo>();
+        public long Raided;                                 // the rival gang whose home the role went into
     }
 
     public class GangFight : Area
@@ -55,7 +58,7 @@ namespace GameServer
         bool m_leagueOpen;                      // as last told
         readonly Dictionary<long, int> m_scores = new Dictionary<long, int>();  // a gang's score in the league's fights
         readonly Dictionary<int, int[]> m_fighters = new Dictionary<int, int[]>();  // a role's (PlayerId) score and treasures handed in
-        const int SceneActivity = 48, NoCollectionBuff = 7056;
+        const int SceneActivity = 48, NoCollectionBuff = 7056, NotMember = 500014;
         Gang.Guild m_champion;                  // the last final's winner
         readonly int[] m_standing = new int[6]; // the champion's member standing in each place 1-5 (PlayerId), 0 none
         // The Dictionary texts of the bets' refusals: a side to choose, no bet integral left today.
@@ -120,6 +123,9 @@ namespace GameServer
                 case CGCommitCollectionItem m:
                     Commit(session, m.ClearBuff == 1, m.AddScore == 1);
                     return true;
+                case CGGangCopyEnter m when m.ActivityType == (int)GangModel.GangSceneType.gangSenceActivity:
+                    Raid(session, Server.Area<Gang>().Find(m.Temp));
+                    return true;
                 case CGGangMatch _:
                     if (session.Role.Guild != null && InRowTime(Config.GetCommonActivityReference(SceneActivity)))
                         session.Send(GangMatch(session.Role));
@@ -148,6 +154,9 @@ namespace GameServer
 
         public override void Tick(Session session)
         {
+            Role me = session.Role;
+            if (me.Raided != 0 && me.SceneOwner == me.Raided && me.Guild != null && !InRowTime(Config.GetCommonActivityReference(SceneActivity)))
+                Server.Area<GangHome>().Go(session, me.Guild.Id);   // the activity over: back to its own home
             if (LeagueOpen() == m_leagueOpen)
                 return;
             m_leagueOpen = !m_leagueOpen;
@@ -272,6 +281,19 @@ namespace GameServer
             foreach (Gang.Guild guild in guilds)
                 ret.AddRankList(new Msg_GangHonor { GangId = guild.Id, Name = guild.Name, Honor = 0, Power = Power(guild) });
             return ret;
+        }
+
+        // In the gang-scene activity's time a member goes into another gang's home (the client's tip
+        // of NetModuleError.ACTIVITY_NO_START out of it).
+        void Raid(Session session, Gang.Guild rival)
+        {
+            Role me = session.Role;
+            int ret = me.Guild == null ? NotMember : !InRowTime(Config.GetCommonActivityReference(SceneActivity)) ? NetModuleError.ACTIVITY_NO_START : 0;
+            session.Send(new GCGangCopyEnterRet { RetCode = ret, ActivityType = (int)GangModel.GangSceneType.gangSenceActivity });
+            if (ret != 0 || rival == null)
+                return;
+            me.Raided = rival.Id;
+            Server.Area<GangHome>().Go(session, rival.Id);
         }
 
         // A member in the fight calls its gang's others to it: asked first (1) for the cost, then

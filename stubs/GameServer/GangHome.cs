@@ -263,19 +263,27 @@ namespace GameServer
         void Enter(Session session)
         {
             Role me = session.Role;
-            CopyScene home = new List<CopyScene>(CopyScene.m_dicValues.Values).Find(c => GameUtility.IsGangHomeScene(c.senceId));
             int ret = me.Guild == null ? NotMember : 0;
             // The home's type is also the defence's (GCGangCopyEnterRet's handler): its seconds left.
             long left = me.Guild != null ? me.Guild.DefenceUntil - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() : 0;
             session.Send(new GCGangCopyEnterRet { RetCode = ret, ActivityType = Manor, Temp = (int)Math.Max(0, left / 1000) });
-            if (ret != 0 || me.SceneOwner == me.Guild.Id)
+            if (ret == 0)
+                Go(session, me.Guild.Id);
+        }
+
+        /// <summary>The role goes to this gang's home (its own, or a rival's in the gang-scene activity).</summary>
+        public void Go(Session session, long owner)
+        {
+            Role me = session.Role;
+            CopyScene home = new List<CopyScene>(CopyScene.m_dicValues.Values).Find(c => GameUtility.IsGangHomeScene(c.senceId));
+            if (me.SceneOwner == owner)
                 return;
             // Shown: the home has no time to tell; Over: no kill in it (the defence's waves) ends it.
-            // From another gang's home (a gang made there) the way back stays the one it came by.
+            // From another gang's home (a rival's, or a gang made there) the way back stays the one it came by.
             if (me.SceneId != home.senceId)
                 me.Copy = new CopyRun { Row = home, BackSceneId = me.SceneId, BackX = me.PosX, BackY = me.PosY, BackZ = me.PosZ,
                     StartAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), Shown = true, Over = true };
-            me.HomeOwner = me.Guild.Id;
+            me.HomeOwner = owner;
             SceneBase scene = Config.GetSceneBase(home.senceId);
             int[] at = DConfig.GetIntArray3(scene.resPoint);
             Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);

@@ -568,6 +568,58 @@ public partial class GangFightTests : IDisposable
         }
     }
 
+    // Job 109's gang-scene activity: the scout's Enter on the rival gang, out of the activity's time
+    // (its row's, made now for the test), shows the game's tip; in it, takes the hero into the
+    // rival's home, whose guide leads back to the hero's own.
+    [Fact]
+    public void TheHeroGoesIntoARivalsHomeAndBack()
+    {
+        const string scout = "/_6_NPC/NPC_Friend/帮会斥候", guide = "/_6_NPC/NPC_Friend/帮会向导";
+        const string enter = "/UI Root/Camera/StretchObj/GangActivityRankPanel(Clone)/DownGroup/Scroll View/Table/EnemyStationItem(Clone)/EnterButton";
+        using (OtherPlayer lead = GangLead("Lead28r", "Crow28r"))
+        {
+            CreateGang("Heron28r");
+            DropLeftGangs();
+            long rival;
+            lock (m_game.Server.Game)
+                rival = m_game.Server.Game.Area<Gang>().Guilds.Find(g => g.Name == "Crow28r").Id;
+            Click(Mine + "/1_GangInfoPart/3_ButtonsPart/6_GangBuild");
+            Click(Mine + "/GangHomePanel(Clone)/7_GangSceneBtn");
+            Assert.True(m_game.RunUntil(() => CopySceneManager.Instance.IsGangHomeScene() && GameObject.Find(scout) != null, 20f));
+            CommonActivityReference time = Config.GetCommonActivityReference(48);
+            string cycle = time.singleActCycle, start = time.singleActTime, end = time.singleEndTime;
+            time.singleActCycle = "-1";
+            time.singleActTime = "00:00:00";
+            time.singleEndTime = "23:59:59";
+            if (AIControlMain.IsWorking)
+                Click(Main + "/SkillModule/AutoBtn");     // the home's auto-fight, which takes the hero's target
+            try
+            {
+                Talk(scout, 302253);
+                Click(Title + "/Grid/90000 /FunctionBtn");
+                Assert.True(m_game.RunUntil(() => At(enter) != null));
+                time.singleEndTime = "00:00:00";
+                Click(enter);
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300010))));
+                Assert.Equal(PersonControl.Instance.gangId, SceneManager.Instance.ExtParam);
+                time.singleEndTime = "23:59:59";
+                Click(enter);
+                Assert.True(m_game.RunUntil(() => SceneManager.Instance.ExtParam == rival && UIControl.GetPanel("MainPanel") != null && GameObject.Find(guide) != null, 20f));
+                if (At(enter) != null)
+                    Click("/UI Root/Camera/StretchObj/GangActivityRankPanel(Clone)/CloseBtn");
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(8515))));
+                Talk(guide, 302254);
+                Click(Title + "/Grid/90000 /FunctionBtn");
+                Assert.True(m_game.RunUntil(() => SceneManager.Instance.ExtParam == PersonControl.Instance.gangId && UIControl.GetPanel("MainPanel") != null
+                    && GameObject.Find(scout) != null, 20f));
+            }
+            finally { time.singleActCycle = cycle; time.singleActTime = start; time.singleEndTime = end; }
+            Click(Main + "/FuncModule/StayDisplay/GangHome/ExitBtn");
+            Confirm();
+            Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null, 20f));
+        }
+    }
+
     // The OK button of the confirm box the game shows (TipsPanel).
     void Confirm()
     {
