@@ -5087,3 +5087,27 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3086, 'boss damage list:
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (310000, 'world boss not found', '你的等级还不能讨伐世界首领', 'Your level is too low for the world boss');
 INSERT INTO WorldBoss (id, title, monsterId, sceneId, sceneLevel, difficulty, refreshTime, type, level, describe, uiPosX) VALUES (3, 'world boss', 20005001, 50, 30, 1, '10:00:00', 1, 30, '首领战场的世界首领', '0,0,0');
 INSERT INTO WorldBoss (id, title, monsterId, sceneId, sceneLevel, difficulty, refreshTime, type, level, describe, uiPosX) VALUES (4, 'gang boss', 20005002, 51, 30, 1, '21:00:00', 2, 30, '帮派首领战场的帮派首领', '0,0,0');
+-- The manor contest's fight (job 107) in its own scene (52, GameDefines.SceneId.SCENE_GANGMANOR),
+-- entered as a copy (CopyScene 142) that leaving ends: each side's flags (Constant
+-- manor_contend_npc: the left side's models 0-2, the right's 3-5; NpcBase npcType 7) are taken by
+-- the other side and handed in at its own circle (Constant monor_contend_area: the left's x, z and
+-- radius, then the right's; the hand-in's and the taking's seconds; the score a flag gives).
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (52, '庄园战场', 52, 1, 500, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,0,1000', '0,0', '64,64', 1);
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name) VALUES (142, 'gang manor fight', 43, 52, '庄园争夺');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, chat) VALUES (12052001, '蓝旗', 52, '2400,0,2400', '', 7, 2003, 1, 1, '正在拔旗……');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, chat) VALUES (12052002, '蓝旗', 52, '4000,0,2400', '', 7, 2003, 1, 1, '正在拔旗……');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, chat) VALUES (12052004, '红旗', 52, '2400,0,4000', '', 7, 2003, 1, 1, '正在拔旗……');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, chat) VALUES (12052005, '红旗', 52, '4000,0,4000', '', 7, 2003, 1, 1, '正在拔旗……');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (12052001, 12052001, '蓝旗', 7, 52, 0, '2400,0,2400');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (12052002, 12052002, '蓝旗', 7, 52, 0, '4000,0,2400');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (12052004, 12052004, '红旗', 7, 52, 0, '2400,0,4000');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (12052005, 12052005, '红旗', 7, 52, 0, '4000,0,4000');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('manor_contend_npc', 'manor fight: the flags of the left side (constant7 0-2) and of the right (3-5), NpcBase ids', 'gang', 0, '12052001,12052002,0,12052004,12052005,0');
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant4, constant7) VALUES ('monor_contend_area', 'manor fight: the score a flag handed in gives (constant2), seconds to hand in (constant3) and to take a flag (constant4), the hand-in circles (constant7: the left''s x, z, radius, the right''s, cm)', 'gang', 0, 10, 1, 1, '3200,5200,600,3200,1000,600');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6644, 'manor fight: ended, leave?', '庄园争夺战已结束，是否离开战场？', 'The manor fight is over. Leave?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522743, 'manor fight: leaving in', '{0}秒后离开战场', 'Leaving in {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6649, 'manor fight: leave with a flag?', '离开战场会丢下旗子，确定离开？', 'Leaving drops your flag. Leave?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6650, 'manor fight: leave while fighting?', '庄园争夺战还在进行，确定离开？', 'The manor fight goes on. Leave?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6651, 'manor fight: leave?', '确定离开战场？', 'Leave the battlefield?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6669, 'manor fight: own side''s flag', '不能拔自己一方的旗子', 'You cannot take your own side''s flag');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6670, 'manor fight: already carrying a flag', '你已经扛着一面旗子了', 'You already carry a flag');

@@ -19,9 +19,13 @@
 // on a manor none bid on, else the first side's bid and its constant7[0] more): the two highest bids
 // are its sides, a side outbid gets its funds back. A role supports a side of a manor with two sides
 // (CGSupContend: manor_contend_sup's amounts of bound ingots, ingots for what they lack, its
-// supports a day). As the fight comes a side alone owns its manor; as it ends the stronger side does
-// (no flags are carried in its scene: the scores equal). The owner's members take the manor's
-// prize (CGContendPrize: an item of its daily) once a day.
+// supports a day). As the fight comes a side alone owns its manor; two sides' members enter its
+// scene (CGGangCopyEnter manorFight: CopyScene 142, a copy that leaving ends), where a member takes
+// one of the other side's flags (CGPickFlag: Constant manor_contend_npc) and hands it in at its own
+// side's circle (CGHandInFlag: a flag and monor_contend_area's constant2 to its side's score); the
+// fighters are told the flags (GCContendFlagSync) and the scores (GCContendScoreSync). As the fight
+// ends (GCContendFightEnd) the higher score owns the manor, at equal scores the stronger side.
+// The owner's members take the manor's prize (CGContendPrize: an item of its daily) once a day.
 // A role that quit its gang (CGOutGang) may apply to none for its cooldown (Constant gang_out_cd, as
 // GangManager.GangOutCD counts it); clearing it (CGClearGangCd) costs ingots, as GangOutCost counts.
 using System;
@@ -39,6 +43,7 @@ namespace GameServer
         public DateTime GangQuitAt;                     // when it last quit a gang (CGOutGang), none once cleared
         public int ManorSupports;                       // the manor sides it supported on ManorSupportDay
         public DateTime ManorSupportDay, ManorPrizeDay; // the day it took its gang's manor's prize
+        public int ManorFlag;                           // the manor fight's flag it carries (SceneNpcInfo id), 0 none
     }
 
     public class GangEvents : Area
@@ -72,6 +77,10 @@ namespace GameServer
         const int ClearIngotsShort = 500338;
 
         const int Manor = 43, BidRefused = 6657, WealthShort = 500087, SceneActivity = 48;
+        // The manor fight: its scene and copy, GangModel.GangSceneType.manorFight, a flag's states as
+        // GangManager reads them, and the Dictionary texts of its refusals (not its time, not a side).
+        const int ManorScene = (int)GameDefines.SceneId.SCENE_GANGMANOR, ManorCopy = 142, ManorFight = 4;
+        const int FlagTaken = 1, FlagHandedIn = 3, FlagDropped = 2, NotFighting = 6648, NotASide = 6645;
         // The Dictionary texts of the support's refusals, as GangManorSpritePanel words them.
         const int NotSupportTime = 6662, NoSupports = 6663, NoSide = 6664, SupportShort = 6667;
 
@@ -79,7 +88,7 @@ namespace GameServer
         class Bid
         {
             public Gang.Guild Guild;
-            public int Funds, Supports;
+            public int Funds, Supports, Flags;  // Flags: handed in in its fight
         }
 
         // Each manor's sides, the highest bid first, and its owner; the contest's state and when the next comes.
@@ -132,6 +141,28 @@ namespace GameServer
                         me.ManorPrizeDay = DateTime.Today;
                     session.Send(PrizeState(me));
                     return true;
+                case CGGangCopyEnter m when m.ActivityType == ManorFight:
+                    EnterManorFight(session);
+                    return true;
+                case CGPickFlag m:
+                    int fight = FightOf(me);
+                    SceneNpcInfo flag = Flags().FirstOrDefault(f => f.id == m.Flagid);
+                    if (fight > 0 && me.ManorFlag == 0 && flag != null && FlagSide(flag) != SideOf(me) && !Fighters(fight).Any(s => s.Role.ManorFlag == flag.id))
+                    {
+                        me.ManorFlag = flag.id;
+                        Tell(fight, FlagState(fight));
+                    }
+                    return true;
+                case CGHandInFlag _:
+                    fight = FightOf(me);
+                    if (fight > 0 && me.ManorFlag != 0)
+                    {
+                        Bids(fight)[SideOf(me)].Flags++;
+                        Tell(fight, FlagState(fight, me, FlagHandedIn));
+                        me.ManorFlag = 0;
+                        Tell(fight, Scores(fight));
+                    }
+                    return true;
                 case CGAskGangActivityType _:
                     session.Send(SceneActivityState(me));
                     return true;
@@ -162,9 +193,16 @@ namespace GameServer
                 foreach (int manor in ManorContend.m_dicValues.Keys.Where(id => Bids(id).Count == 1))
                     m_owners[manor] = Bids(manor)[0].Guild;     // a side alone wins it unfought
             else if (m_manorState == Enum_ManorState.Enum_Fight)
-                // No flags are carried in its scene: the scores equal, the stronger side wins.
+                // The higher score wins, at equal scores the stronger side; its fighters are told.
                 foreach (int manor in ManorContend.m_dicValues.Keys.Where(id => Bids(id).Count == 2))
-                    m_owners[manor] = Bids(manor).OrderByDescending(b => Gang.Members(b.Guild).Sum(role => Server.BaseInfo(role).CombatPower)).First().Guild;
+                {
+                    m_owners[manor] = Bids(manor).OrderByDescending(b => b.Flags).ThenByDescending(b => Gang.Members(b.Guild).Sum(role => Server.BaseInfo(role).CombatPower)).First().Guild;
+                    foreach (Session fighter in Fighters(manor))
+                    {
+                        fighter.Role.ManorFlag = 0;
+                        fighter.Send(new GCContendFightEnd());
+                    }
+                }
             if (state == Enum_ManorState.Enum_SignUp)
                 m_bids.Clear();
             m_manorState = state;
@@ -174,6 +212,108 @@ namespace GameServer
                 m_manorTold.Add(other);
                 other.Send(ManorStateNotice());
             }
+        }
+
+        // A side's member goes into its manor's fight; the time left (s) as the client's clock counts it.
+        void EnterManorFight(Session session)
+        {
+            Role me = session.Role;
+            int ret = m_manorState != Enum_ManorState.Enum_Fight ? NotFighting : FightOf(me.Guild) == 0 ? NotASide : 0;
+            session.Send(new GCGangCopyEnterRet { RetCode = ret, ActivityType = ManorFight, Temp = (int)(m_manorNext - DateTime.Now).TotalSeconds });
+            if (ret != 0 || me.SceneId == ManorScene)
+                return;
+            CopyScene row = Config.GetCopyScene(ManorCopy);
+            // Over: no kill in its scene ends it (the fight's end does).
+            me.Copy = new CopyRun { Row = row, BackSceneId = me.SceneId, BackX = me.PosX, BackY = me.PosY, BackZ = me.PosZ,
+                StartAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), Shown = true, Over = true };
+            SceneBase scene = Config.GetSceneBase(row.senceId);
+            int[] at = DConfig.GetIntArray3(scene.resPoint);
+            Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
+        }
+
+        // In the fight's scene a fighter is told the scores and the flags; one who left it with a flag drops it.
+        public override void EnterScene(Session session)
+        {
+            Role me = session.Role;
+            int fight = m_manorState == Enum_ManorState.Enum_Fight ? FightOf(me.Guild) : 0;
+            if (fight > 0 && me.SceneId == ManorScene)
+            {
+                session.Send(Scores(fight));
+                session.Send(FlagState(fight));
+            }
+            else if (me.ManorFlag != 0)
+            {
+                if (fight > 0)
+                    Tell(fight, FlagState(fight, me, FlagDropped));
+                me.ManorFlag = 0;
+            }
+        }
+
+        // The manor whose fight the gang is a side of (two sides bid on it), 0 none.
+        int FightOf(Gang.Guild guild)
+        {
+            return ManorContend.m_dicValues.Keys.FirstOrDefault(id => guild != null && Bids(id).Count == 2 && Bids(id).Exists(b => b.Guild == guild));
+        }
+
+        // The manor the role fights for in its scene now, 0 none.
+        int FightOf(Role role)
+        {
+            return m_manorState == Enum_ManorState.Enum_Fight && role.SceneId == ManorScene ? FightOf(role.Guild) : 0;
+        }
+
+        // The role's side in its fight: 0 the left (the higher bid), 1 the right.
+        int SideOf(Role role)
+        {
+            return Bids(FightOf(role.Guild)).FindIndex(b => b.Guild == role.Guild);
+        }
+
+        // The fight's flags (SceneNpcInfo rows of its scene whose NpcBase Constant manor_contend_npc
+        // names) and the side each is of (its models 0-2 the left's).
+        static List<SceneNpcInfo> Flags()
+        {
+            int[] models = Config.GetConstant("manor_contend_npc").constant7;
+            return SceneNpcInfo.m_dicValues.Values.Where(f => f.sceneId == ManorScene && models.Contains(f.npcId)).OrderBy(f => f.id).ToList();
+        }
+
+        static int FlagSide(SceneNpcInfo flag)
+        {
+            return Array.IndexOf(Config.GetConstant("manor_contend_npc").constant7, flag.npcId) < 3 ? 0 : 1;
+        }
+
+        List<Session> Fighters(int manor)
+        {
+            return Server.InGame.Where(s => s.Role.SceneId == ManorScene && FightOf(s.Role.Guild) == manor).ToList();
+        }
+
+        void Tell(int manor, PacketDistributed message)
+        {
+            foreach (Session fighter in Fighters(manor))
+                fighter.Send(message);
+        }
+
+        // The fight's flags: taken (by its carrier) or in their place; the one its carrier just let go
+        // in the state it was let go (the client takes it off that carrier).
+        GCContendFlagSync FlagState(int manor, Role letGoBy = null, int state = 0)
+        {
+            GCContendFlagSync sync = new GCContendFlagSync();
+            List<Bid> sides = Bids(manor);
+            foreach (SceneNpcInfo flag in Flags())
+            {
+                Role carrier = Fighters(manor).Select(s => s.Role).FirstOrDefault(r => r.ManorFlag == flag.id && r != letGoBy);
+                bool letGo = letGoBy != null && letGoBy.ManorFlag == flag.id;
+                int[] at = DConfig.GetIntArray3(flag.GetPara1());
+                sync.AddSync(new Msg_ManorFlag { Newstate = carrier != null ? FlagTaken : letGo ? state : 0,
+                    Newownerid = carrier != null ? carrier.PlayerId : letGo ? letGoBy.PlayerId : 0, GangId = sides[FlagSide(flag)].Guild.Id, X = at[0], Z = at[2], Name = flag.npcName });
+            }
+            return sync;
+        }
+
+        GCContendScoreSync Scores(int manor)
+        {
+            List<Bid> sides = Bids(manor);
+            int score = Config.GetConstant("monor_contend_area").constant2;
+            return new GCContendScoreSync { Sync = new Msg_ManorScore { Leftid = sides[0].Guild.Id, LeftScore = sides[0].Flags * score, Leftflag = sides[0].Flags,
+                Rightid = sides[1].Guild.Id, RightScore = sides[1].Flags * score, Rightflag = sides[1].Flags } };
         }
 
         // The contest's state by the clock and when the next comes: on its row's day (singleActCycle)

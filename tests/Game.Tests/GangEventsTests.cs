@@ -135,6 +135,82 @@ public partial class GangFightTests
         }
     }
 
+    // Job 107's fight: the hero's gang and another bid on a manor; as the fight comes the hero is
+    // asked to go and enters its scene from the contest's panel. There its own side's flag shows the
+    // game's tip; it takes one of the other side's and hands it in at its side's circle: its side's
+    // flags and score rise. As the fight ends the hero is brought back, its gang the manor's owner.
+    [Fact]
+    public void TheHeroHandsInAFlagInTheManorFight()
+    {
+        const string score = "/UI Root/Camera/StretchObj/GangFightScorePanel(Clone)/FuncModule/";
+        CommonActivityReference row = Config.GetCommonActivityReference(43);
+        string cycle = row.singleActCycle, start = row.singleActTime, end = row.singleEndTime;
+        using (OtherPlayer lead = GangLead("Lead107f", "Egret107"))
+        {
+            CreateGang("Heron107");
+            DropLeftGangs();
+            Click(Panel + "/0_TotalPart/1_BackBtn");
+            GameWorldServer server = m_game.Server.Game;
+            int city = SceneManager.Instance.CurrentSceneID;
+            try
+            {
+                ManorDay(Enum_ManorState.Enum_SignUp, "00:00:00", "00:00:00");
+                lock (server)
+                    server.Area<Gang>().Guilds.ForEach(g => g.Wealth = 1000);
+                lead.Send(new CGBidContend { Manorid = 1, Bidnum = 500 });
+                Assert.Equal(0, lead.Receive<GCBidContendRet>().RetCode);
+                GangModel.instance.ReqCGBidContend(1, 600);
+                Assert.True(m_game.RunUntil(() => GangManager.Instance.IsInGangManorFightList()));
+
+                ManorDay(Enum_ManorState.Enum_Fight, "00:00:00", "23:59:59");
+                Confirm();
+                Click(Hall + "/GangManorPkPanel(Clone)/ExtroInfo/Buttons/EnterScene");
+                Confirm();
+                Assert.True(m_game.RunUntil(() => CopySceneManager.Instance.IsGangManorScene() && UIControl.GetPanel("MainPanel") != null, 20f));
+                Assert.True(m_game.RunUntil(() => Label(score + "5_leftGangName") == "Heron107" && Label(score + "6_rightGangName") == "Egret107"));
+                Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Friend/红旗") != null));
+                // Its own side's flag (the hero's gang bid more: the left, its flags the blue), then the other side's.
+                TouchFlag("蓝旗", 24, 24);
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(6669))));
+                Assert.False(PersonControl.Instance.bHasManorFlag);
+                Assert.True(m_game.RunUntil(() => !GameFixture.Shows(Text(6669))));
+                TouchFlag("红旗#2", 40, 40);
+                Assert.True(m_game.RunUntil(() => PersonControl.Instance.bHasManorFlag, 10f));
+                m_game.Command("touch 32 52");
+                Assert.True(m_game.RunUntil(() => GangManager.Instance.manorFlagCellObj != null
+                    && Vector3.Distance(PersonControl.Instance.transform.position, new Vector3(32, 0, 52)) < 1.5f, 20f));
+                Click("/UI Root/Camera/StretchObj/GangFlagCell(Clone)");
+                Assert.True(m_game.RunUntil(() => Label(score + "GangManor/3_leftFlagNum") == "1" && !PersonControl.Instance.bHasManorFlag, 5f));
+                Assert.Equal("10", Label(score + "GangManor/1_leftScoreNum"));
+                row.singleEndTime = "00:00:00";
+                Confirm();
+                Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == city && UIControl.GetPanel("MainPanel") != null, 20f));
+                Assert.True(m_game.RunUntil(() => GangManager.Instance.IsOwnerManor(1)));
+            }
+            finally
+            {
+                row.singleActCycle = cycle;
+                row.singleActTime = start;
+                row.singleEndTime = end;
+                if (CopySceneManager.Instance.IsGangManorScene())
+                    ToGSCopyFunctions.LeaveCopy();
+                m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == city && UIControl.GetPanel("MainPanel") != null, 20f);
+            }
+        }
+    }
+
+    // The hero walks to 6 m south of the flag at X Z, 4 m towards the field's middle, then steps
+    // on, and while walking (as Approach) touches the flag (a touch on the ground ahead of the
+    // hero, or on the flag behind another, would reach what the screen shows there first).
+    void TouchFlag(string name, int x, int z)
+    {
+        int side = x < 32 ? 1 : -1;
+        m_game.Command("touch " + (x + 4 * side) + " " + (z - 6));
+        Assert.True(m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, new Vector3(x + 4 * side, 0, z - 6)) < 0.5f));
+        m_game.Command("touch " + (x + 2 * side) + " " + (z - 4));
+        m_game.Command("touch /_6_NPC/NPC_Friend/" + name);
+    }
+
     // Job 109: the hero quits a gang it joined; applying again within the cooldown offers to clear
     // it (Constant gang_out_cd: its hours, ingots an hour): without the ingots the game's tip, with
     // them (a test's own call) it is cleared and the application goes through.
