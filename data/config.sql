@@ -3363,6 +3363,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522749, 'manor side: bid
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522750, 'manor bid button', '竞标', 'Bid');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522751, 'manor bid unit', '帮会资金', 'gang funds');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6656, 'manor bid: no gang', '加入帮会后才能竞标', 'Join a gang to bid');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6694, 'manor contest: gang not bidding, go?', '庄园竞标已开始，你的帮会尚未竞标，是否前往？', 'Manor bids are open and your gang has not bid. Go?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6657, 'manor bid: not bidding time', '现在不是竞标时间', 'It is not the time for bids');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6658, 'manor bid: no right', '只有帮主和副帮主可以竞标', 'Only the master and sub-masters may bid');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6659, 'manor bid: confirm first bid', '用{0}帮会资金竞标此庄园？', 'Bid {0} gang funds on this manor?');

@@ -65,6 +65,17 @@ public partial class GangFightTests
         Assert.True(m_game.RunUntil(() => GangManager.Instance.CurManorState == state));
     }
 
+    // The contest's row put back; on a day of bids a master whose gang has not bid is asked to (6694): no.
+    void PutBackManorDay(string cycle, string start, string end)
+    {
+        CommonActivityReference row = Config.GetCommonActivityReference(43);
+        row.singleActCycle = cycle;
+        row.singleActTime = start;
+        row.singleEndTime = end;
+        if (m_game.RunUntil(() => GameFixture.Shows(Text(6694)), 3f))
+            Click("/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/1_CancelButton");
+    }
+
     // Job 107: on the contest's day the hero supports the side of its choice (bids by the hero's
     // gang and another), out of its bound ingots (a test's own call gives them): without a side
     // chosen the game's tip; as the fight comes its gang, alone on the other manor, owns it, and the
@@ -125,12 +136,7 @@ public partial class GangFightTests
                 Click(manors + "/0_TotalPart/1_BackBtn");
                 Click(Hall + "/BG/CloseBtn");
             }
-            finally
-            {
-                row.singleActCycle = cycle;
-                row.singleActTime = start;
-                row.singleEndTime = end;
-            }
+            finally { PutBackManorDay(cycle, start, end); }
             m_game.RunUntil(() => GangManager.Instance.CurManorState != Enum_ManorState.Enum_Fight, 3f);
         }
     }
@@ -177,7 +183,8 @@ public partial class GangFightTests
                 TouchFlag("红旗#2", 40, 40);
                 Assert.True(m_game.RunUntil(() => PersonControl.Instance.bHasManorFlag, 10f));
                 m_game.Command("touch 32 52");
-                Assert.True(m_game.RunUntil(() => GangManager.Instance.manorFlagCellObj != null
+                // Standing still: a step taken breaks the hand-in's progress bar.
+                Assert.True(m_game.RunUntil(() => GangManager.Instance.manorFlagCellObj != null && !PersonControl.Instance.dummyPlayer.Run
                     && Vector3.Distance(PersonControl.Instance.transform.position, new Vector3(32, 0, 52)) < 1.5f, 20f));
                 Click("/UI Root/Camera/StretchObj/GangFlagCell(Clone)");
                 Assert.True(m_game.RunUntil(() => Label(score + "GangManor/3_leftFlagNum") == "1" && !PersonControl.Instance.bHasManorFlag, 5f));
@@ -189,9 +196,7 @@ public partial class GangFightTests
             }
             finally
             {
-                row.singleActCycle = cycle;
-                row.singleActTime = start;
-                row.singleEndTime = end;
+                PutBackManorDay(cycle, start, end);
                 if (CopySceneManager.Instance.IsGangManorScene())
                     ToGSCopyFunctions.LeaveCopy();
                 m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == city && UIControl.GetPanel("MainPanel") != null, 20f);

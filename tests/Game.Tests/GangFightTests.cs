@@ -429,12 +429,7 @@ public partial class GangFightTests : IDisposable
             Click(manors + "/0_TotalPart/1_BackBtn");
             Click(Hall + "/BG/CloseBtn");
         }
-        finally
-        {
-            row.singleActCycle = cycle;
-            row.singleActTime = start;
-            row.singleEndTime = end;
-        }
+        finally { PutBackManorDay(cycle, start, end); }
     }
 
     const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
