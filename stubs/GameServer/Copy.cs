@@ -128,6 +128,17 @@ namespace GameServer
             return run;
         }
 
+        /// <summary>The role carried into the copy's scene at its entry point, into a run that only its event ends (no kill in it does).</summary>
+        public void EnterUntilItsEventEnds(Session session, CopyScene copy)
+        {
+            Role role = session.Role;
+            role.Copy = NewRun(role, copy);
+            role.Copy.Shown = role.Copy.Over = true;
+            SceneBase scene = Config.GetSceneBase(copy.senceId);
+            int[] at = DConfig.GetIntArray3(scene.resPoint);
+            Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
+        }
+
         // A sweep: the copy's rewards for a single time and the sweep_copy token (its bound ingots
         // when the token is missing).
         void Sweep(Session session, CopyScene copy)

@@ -222,13 +222,7 @@ namespace GameServer
             session.Send(new GCGangCopyEnterRet { RetCode = ret, ActivityType = ManorFight, Temp = (int)(m_manorNext - DateTime.Now).TotalSeconds });
             if (ret != 0 || me.SceneId == ManorScene)
                 return;
-            CopyScene row = Config.GetCopyScene(ManorCopy);
-            // Over: no kill in its scene ends it (the fight's end does).
-            me.Copy = new CopyRun { Row = row, BackSceneId = me.SceneId, BackX = me.PosX, BackY = me.PosY, BackZ = me.PosZ,
-                StartAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), Shown = true, Over = true };
-            SceneBase scene = Config.GetSceneBase(row.senceId);
-            int[] at = DConfig.GetIntArray3(scene.resPoint);
-            Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
+            Server.Area<Copy>().EnterUntilItsEventEnds(session, Config.GetCopyScene(ManorCopy));
         }
 
         // In the fight's scene a fighter is told the scores and the flags; one who left it with a flag drops it.

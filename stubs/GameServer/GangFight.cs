@@ -367,13 +367,7 @@ namespace GameServer
             session.Send(new GCEnterFightRet { RetCode = ret });
             if (ret != 0 || me.Copy != null)
                 return;
-            CopyScene row = Config.GetCopyScene(LeagueCopy);
-            // Over: no kill in its scene ends it (the league's close does).
-            me.Copy = new CopyRun { Row = row, BackSceneId = me.SceneId, BackX = me.PosX, BackY = me.PosY, BackZ = me.PosZ,
-                StartAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), Shown = true, Over = true };
-            SceneBase scene = Config.GetSceneBase(row.senceId);
-            int[] at = DConfig.GetIntArray3(scene.resPoint);
-            Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
+            Server.Area<Copy>().EnterUntilItsEventEnds(session, Config.GetCopyScene(LeagueCopy));
         }
 
         public override void EnterScene(Session session)
