@@ -17,7 +17,9 @@
 // The gang boss is fought as the world boss (its WorldBoss row of type 2, in the scene the worldboss
 // constant3 names), by the NPC of function gangBoss (type 2), while its Activity row is open and by a
 // role in a gang; its lists and result rank the gangs too (by the hp their members took), and each
-// role also gets its gang's rank's reward (gang_dropId: ranks 1-3, the last for the rest).
+// role also gets its gang's rank's reward (gang_dropId: ranks 1-3, the last for the rest). Not
+// killed when that row closes, it leaves the scene and each role that hit it is told it was not beaten
+// (GCWorldBossResultRet's Result 0, with the hp the role took), without a reward.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -146,10 +148,16 @@ namespace GameServer
                 m_bosses[world.type] = Server.Area<Battle>().CallUp(Config.GetMonsterBase(world.monsterId), world.sceneId);
         }
 
-        // Once a second: the damage list to a role in a boss's scene (an empty one once it left);
-        // a role struck down there is told so.
+        // Once a second: the gang boss's fight ends when its Activity row closes; the damage list
+        // to a role in a boss's scene (an empty one once it left); a role struck down there is told so.
         public override void Tick(Session session)
         {
+            if (m_bosses[GangBossType] != 0 && ActivityRemind.Info(Config.GetActivity(GangBossActivity), DateTime.Now).IsOpen == 0)
+            {
+                Dictionary<Session, int> fought = Server.Area<Battle>().Hits(m_bosses[GangBossType]) ?? new Dictionary<Session, int>();
+                Server.Area<Battle>().Dismiss(m_bosses[GangBossType]);
+                WorldKilled(null, BossRow(GangBossType), fought);
+            }
             Role role = session.Role;
             WorldBoss world = BossIn(role.SceneId);
             if (world == null)
@@ -188,6 +196,7 @@ namespace GameServer
                 .Select(gang => new KeyValuePair<Gang.Guild, int>(gang.Key, gang.Sum(hit => hit.Value))).OrderByDescending(gang => gang.Value).ToList();
         }
 
+        // The result to each role that hit the boss; a null killer: it was not beaten.
         void WorldKilled(Session killer, WorldBoss world, Dictionary<Session, int> hits)
         {
             m_bosses[world.type] = 0;
@@ -198,11 +207,14 @@ namespace GameServer
             {
                 GCWorldBossResultRet result = new GCWorldBossResultRet();
                 result.Type = world.type;
-                result.Result = 1;
-                result.KillerName = killer.Role.Name;
-                result.KillerSex = killer.Role.SexId;
-                result.KillerCareer = killer.Role.CareerId;
-                result.KillerLv = killer.Role.Level;
+                result.Result = killer != null ? 1 : 0;
+                if (killer != null)
+                {
+                    result.KillerName = killer.Role.Name;
+                    result.KillerSex = killer.Role.SexId;
+                    result.KillerCareer = killer.Role.CareerId;
+                    result.KillerLv = killer.Role.Level;
+                }
                 result.Damage = ranks[i].Value;
                 result.Rank = i + 1;
                 result.BossId = world.id;
@@ -215,7 +227,7 @@ namespace GameServer
                     result.AddGangList(new Msg_GangResultInfo { Name = gangs[j].Key.Name, Rank = j + 1, Atk = gangs[j].Key.Level, Damage = gangs[j].Value });
                 ranks[i].Key.Role.BossListShown = false;
                 ranks[i].Key.Send(result);
-                if (drop == null)
+                if (drop == null || killer == null)
                     continue;
                 Prize(ranks[i].Key, drop.resultUIPerson[i < 10 ? 0 : 1], world.monsterId);
                 int gang = gangs.FindIndex(rank => rank.Key == ranks[i].Key.Role.Guild);

@@ -198,6 +198,53 @@ public partial class ActivityTests
         }
     }
 
+    // Job 64: the gang boss not killed when its time closes leaves, and the hero that hit it is told
+    // so (the result's failure, with the hp it took).
+    [Fact]
+    public void TheGangBossNotKilledInItsTimeLeavesWithTheResultsFailure()
+    {
+        WorldBoss boss = Config.GetWorldBoss(4);
+        global::Activity time = Config.GetActivity(9);
+        string from = time.actTime, to = time.endTime, days = time.actCycle;
+        m_game.Gm("levelup " + System.Math.Max(boss.sceneLevel, Hero.Role.Level));
+        try
+        {
+            time.actTime = "00:00:00";
+            time.endTime = "23:59:59";
+            time.actCycle = "-1";
+            if (PersonControl.Instance.gangId == 0)
+            {
+                m_game.Gm("money " + GangManager.GetCreateGangMoneyLimit());
+                GangModel.instance.ReqCreateGang("Moles23", 3, 0);
+                Assert.True(m_game.RunUntil(() => PersonControl.Instance.gangId > 0, 3f));
+            }
+            EnterBossScene(boss, "90001", 302252);
+            string enemy = "/_6_NPC/NPC_Enemy/" + Config.GetMonsterBase(boss.monsterId).monsterName;
+            m_game.Command("touch " + enemy);
+            for (int i = 0; i < 20 && Shown(Stretch + "DamageListPanel(Clone)") == null; i++)
+            {
+                m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
+                m_game.RunUntil(() => Shown(Stretch + "DamageListPanel(Clone)") != null, 1f);
+            }
+            time.actTime = "23:59:59";
+            time.endTime = "00:00:00";
+            string fail = Stretch + "WorldBossResultPanel(Clone)/Fail";
+            Assert.True(m_game.RunUntil(() => Shown(fail) != null, 3f));
+            Assert.Equal(Text(7209), Label(fail + "/Sorry"));
+            Assert.True(int.Parse(Label(fail + "/Info/Damage")) > 0);
+            Assert.Null(GameObject.Find(enemy));
+            Click(fail + "/Other/CloseBtn");
+            BackToTheCity();
+        }
+        finally
+        {
+            time.actTime = from;
+            time.endTime = to;
+            time.actCycle = days;
+            LeaveTheGang();
+        }
+    }
+
     void LeaveTheGang()
     {
         if (PersonControl.Instance.gangId == 0)
