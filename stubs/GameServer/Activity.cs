@@ -97,7 +97,7 @@ namespace GameServer
                 // an activity open for a time (the random copy): its seconds left today
                 foreach (global::Activity act in global::Activity.m_dicValues.Values)
                     if (act.commonActId == row.id)
-                        info.LeftEnterTimes = ActivityRemind.Info(act, DateTime.Now).LastTime;
+                        info.LeftEnterTimes = row.id == Bonfire.PartyActivity ? Bonfire.DrinkTime(act) : ActivityRemind.Info(act, DateTime.Now).LastTime;
                 if (row.copyMaxLayers > 0)
                 {
                     info.PlayerLayers = Math.Min(role.TowerLayer + 1, row.copyMaxLayers);

@@ -740,6 +740,31 @@ public partial class ActivityTests
             hall.UnLoad(Panels.ActivityPanelNew);
     }
 
+    // Job 71: outside its hour the bonfire party's entry in the hall is not yet open (not done).
+    [Fact]
+    public void TheBonfirePartysEntryOutsideItsHourIsNotOpenYet()
+    {
+        m_game.Gm("levelup " + System.Math.Max(30, Hero.Role.Level));
+        global::Activity party = Config.GetActivity(10);
+        CommonActivityReference row = Config.GetCommonActivityReference(24);
+        string from = party.actTime, to = party.endTime;
+        try
+        {
+            party.actTime = row.singleActTime = row.mulActTime = "00:00:00";
+            party.endTime = row.singleEndTime = row.mulEndTime = "00:00:01";
+            m_game.Gm("clearactivitytimes");
+            OpenHall();
+            Click(Categories + "/45");
+            Assert.True(m_game.RunUntil(() => Label(Entries + "/24/4_times") == "#Red#" + Text(3044), 3f));
+        }
+        finally
+        {
+            party.actTime = row.singleActTime = row.mulActTime = from;
+            party.endTime = row.singleEndTime = row.mulEndTime = to;
+            UIControl.GetPanel(Panels.ActivityPanelNew)?.UnLoad(Panels.ActivityPanelNew);
+        }
+    }
+
     // Job 68: the hero tournament's page of the activity hall while it takes sign-ups: the hero signs
     // up (placed among the roles signed up by combat power) and its list shows them.
     [Fact]
