@@ -4249,7 +4249,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) V
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant3, constant4, constant5, constant6, constant7) VALUES ('manor_contend_sup', 'manor contest support: the attributes it raises (constant1), the bound ingots of its three amounts (constant3-5), supports a day (constant6), supports a step and its tenths of a percent (constant7)', 'gang', 0, '攻击|防御', 10, 20, 50, 3, '1,5');
 INSERT INTO Constant (id, title, module_name, data_type, constant2, constant7) VALUES ('gang_out_cd', 'gang quit: the ingots an hour that clear its cooldown (constant2), the cooldown hours after the first, second and later quits (constant7)', 'gang', 0, 10, '4,8,24');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant3, constant7) VALUES ('gang_beast_conf', 'gang beast: its place in the home (cm), the feeds a day, the three beasts to choose (BeastBase)', 'gang', 0, '4000,0,4200', 3, '1101,1201,1301');
-INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('gang_activity_mission', 'gang-scene activity: its NPC in a gang home, which only outsiders talk with (NpcBase)', 'gang', 0, 11043021);
+INSERT INTO Constant (id, title, module_name, data_type, constant2, constant3, constant7) VALUES ('gang_activity_mission', 'gang-scene activity: its NPC in a gang home, which only outsiders talk with (NpcBase); the honour a task handed in gives its gang; the first and last mission of each task type (kill the ward)', 'gang', 0, 11043021, 10, '1901,1901');
 INSERT INTO Constant (id, title, module_name, data_type, constant6) VALUES ('gang_beast_glass1', 'gang beast: the exp of its first grass', 'gang', 0, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant6) VALUES ('gang_beast_glass2', 'gang beast: the exp of its second grass', 'gang', 0, 20);
 INSERT INTO Constant (id, title, module_name, data_type, constant6) VALUES ('gang_beast_glass3', 'gang beast: the exp of its third grass', 'gang', 0, 40);
@@ -5083,10 +5083,18 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302253, 'npc function: f
 -- Its return NPC (SceneNpcInfo 4307, where the client's tracing leads out of a rival's home; NPC
 -- function 58) leads back to the role's own home: the activity's NPC (gang_activity_mission's
 -- constant2), whose functions only outsiders are offered; the tip of the activity's last seconds there.
-INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat, enemyChat) VALUES (11043021, '帮会向导', 43, '2000,0,4400', '返回本帮', 2, 2001, 1, 1, '58', '在别家的领地久留无益，我带你回去。', '我只给外来的客人引路。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat, enemyChat) VALUES (11043021, '帮会向导', 43, '2000,0,4400', '返回本帮', 2, 2001, 1, 1, '58,53', '在别家的领地久留无益，我带你回去。', '我只给外来的客人引路。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (4307, 11043021, '帮会向导', 2, 43, 180, '2000,0,4400');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302254, 'npc function: back to your gang home', '返回本帮领地', 'Back to your gang home');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (521600, 'gang-scene activity: ends in seconds', '帮会场景活动{0}秒后结束，你将回到本帮领地', 'The gang-scene activity ends in {0} s: you go back to your gang home');
+-- The guide gives an outsider the activity's task (NPC function 53, the kill-ward type 1 of
+-- gang_activity_mission): a mission that its ward, standing in the home while a task asks for it, be
+-- killed; handed in to the guide it gives the raider's gang the row's honour.
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7710, 'npc function: gang-scene task, kill the ward', '击杀守卫', 'Kill the ward');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7714, 'npc function: gang-scene task taken', '（已领取）', ' (taken)');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7715, 'gang-scene task: taken already', '你已经领了这个任务', 'You have taken this task already');
+INSERT INTO MonsterBase (id, monsterName, pos, monsterTitle, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, sayWhat, isShowName) VALUES (43000003, '帮会守卫', '2000,0,5000', '看守领地', 1, 202, 1, 1, 20, 1, 300, 2000, '900101', 60, 5, 2, '0', 1);
+INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1901, 701, '击杀守卫', '这家的守卫就在附近，去把他打倒。', '守卫倒下了，这份荣誉归你的帮派。', '在对手的领地击杀一名帮会守卫，再回来找向导。', '击杀帮会守卫', 5, 3, 1, 701, -1, 0, 0, 1, 11043021, 11043021, 43000003, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '500,500,500,500', '100005,100005,100005,100005', '200,200,200,200', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302246, 'npc function: world boss', '讨伐世界首领', 'Fight the world boss');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302252, 'npc function: gang boss', '讨伐帮派首领', 'Fight the gang boss');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3096, 'boss result column: name', '名字', 'Name');

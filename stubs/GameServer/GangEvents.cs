@@ -4,8 +4,8 @@
 // its donations today (Constant gang_donate_times). The gang-scene activity (CommonActivityReference
 // 48) is on in its row's time: a member asking
 // (CGAskGangActivityType) is told so and the time left; the honour rank
-// (CGGangHonor) lists the gangs with their honour (none won yet: the activity's fights are not
-// carried) and their members' combat power.
+// (CGGangHonor) lists the gangs with their honour (the activity's tasks handed in: GangHome) and
+// their members' combat power.
 // The gang's red packets (GangRedpacketPanel): a member sends one of the packets that Constant
 // gang_gold_redpacket_0N / gang_ingot_redpacket_0N offer (constant7: shares, the money's item, the
 // money, the two items the sender gets and their counts, the ingots it costs at 8) and the members take its shares, each an equal part (the last
@@ -176,7 +176,7 @@ namespace GameServer
                 case CGGangHonor _:
                     GCRetGangHonorRank rank = new GCRetGangHonorRank();
                     foreach (Gang.Guild guild in Server.Area<Gang>().Guilds)
-                        rank.AddRankList(new Msg_GangHonor { GangId = guild.Id, Name = guild.Name, Honor = 0,
+                        rank.AddRankList(new Msg_GangHonor { GangId = guild.Id, Name = guild.Name, Honor = Server.Area<GangHome>().Honour(guild),
                             Power = Gang.Members(guild).Sum(role => Server.BaseInfo(role).CombatPower) });
                     session.Send(rank);
                     return true;

@@ -28,10 +28,10 @@
 // winner the champion: its members stand in GangFightWinPanel (CGAskGangFightWinInfo), the master
 // in the first place, the others the master sets in or takes off (CGSetWinGangMember).
 // The gang-scene activity (CommonActivityReference 48): in its row's time a member at the home's match
-// NPC is shown the gangs (CGGangMatch): their honour (none won yet) and power, the one nearest its
+// NPC is shown the gangs (CGGangMatch): their honour (GangHome) and power, the one nearest its
 // own gang's power recommended; its Enter on one (CGGangCopyEnter gangSenceActivity) takes the member
 // into that gang's home, whose return NPC (gangReturn) leads back to its own; as the activity ends a
-// member still there is sent back. The activity's tasks there, which would win honour, are not carried.
+// member still there is sent back. The activity's tasks there, which win honour, are GangHome's.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -279,7 +279,7 @@ namespace GameServer
             int mine = Power(me.Guild);
             GCRetGangMatch ret = new GCRetGangMatch { RecommendGang = guilds.Where(g => g != me.Guild).OrderBy(g => Math.Abs(Power(g) - mine)).FirstOrDefault()?.Id ?? 0 };
             foreach (Gang.Guild guild in guilds)
-                ret.AddRankList(new Msg_GangHonor { GangId = guild.Id, Name = guild.Name, Honor = 0, Power = Power(guild) });
+                ret.AddRankList(new Msg_GangHonor { GangId = guild.Id, Name = guild.Name, Honor = Server.Area<GangHome>().Honour(guild), Power = Power(guild) });
             return ret;
         }
 
@@ -351,7 +351,7 @@ namespace GameServer
         }
 
         // Whether now is in an activity row's time: one of its days (singleActCycle), singleActTime to singleEndTime.
-        static bool InRowTime(CommonActivityReference row)
+        public static bool InRowTime(CommonActivityReference row)
         {
             DateTime now = DateTime.Now;
             return row.singleActCycle.Split(',').Any(d => d == "-1" || d == DateUtils.GetWeekDayIndex(now.DayOfWeek).ToString())

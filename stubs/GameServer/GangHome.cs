@@ -27,6 +27,11 @@
 // While it runs the stone tablet it guards (NpcBase 11043017, at the point the HUD's defence button
 // walks to) stands in the home as a robot of the client's gangDefenceNpc type, whose head shows its
 // hp (GCAskRobotDetailRet); no code has the waves strike it.
+// The gang-scene activity's tasks (Constant gang_activity_mission: the first and last mission of each
+// task type in constant7, the honour a task gives in constant3): in the activity's time an outsider in
+// a gang's home asks the activity's NPC for one (CGGangActivityTask) and is offered the type's first
+// mission, unless it holds one of them (the task's monster, its ward, called up in the home if none
+// stands there); handed in (Missions), the task gives the role's gang its honour, which the ranks show.
 using System;
 using System.Collections.Generic;
 using selnero.message;
@@ -78,6 +83,9 @@ namespace GameServer
         const int Tablet = 11043017, TabletHp = 5000;
         // The prayer's wait (s), as GangTreePanel counts it; the bubbles a tree shows at once.
         const int PrayWait = 60, Bubbles = 10;
+        const int TaskTaken = 7715, SceneActivity = 48;
+        readonly Dictionary<long, int> m_honour = new Dictionary<long, int>();     // a gang's honour, by its id
+        readonly Dictionary<long, int> m_wards = new Dictionary<long, int>();      // the task monster standing in a place
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -184,6 +192,17 @@ namespace GameServer
                     session.Send(new GCAskRobotDetailRet { BaseInfo = new Msg_RobotPlayerInfo { PlayerId = Tablet, CharName = npc.monsterName,
                         Level = npc.lv, MaxHp = TabletHp, CurHp = TabletHp } });
                     return true;
+                case CGGangActivityTask m:
+                    int[] range = Config.GetConstant("gang_activity_mission").constant7;
+                    int type = (int)m.ActivityType, first = type > 0 && range.Length >= type * 2 ? range[type * 2 - 2] : 0;
+                    int task = me.Guild == null ? NotMember : !GangFight.InRowTime(Config.GetCommonActivityReference(SceneActivity)) || me.SceneOwner == 0
+                        || me.SceneOwner == me.Guild.Id || first == 0 ? NetModuleError.ACTIVITY_NO_START
+                        : me.Missions != null && me.Missions.Exists(x => x.Id >= first && x.Id <= range[type * 2 - 1]) ? TaskTaken : 0;
+                    MissionBase mission = Config.GetMissionBase(first);
+                    if (task == 0 && mission.taskType == (int)E_QUEST_TYPE.QUEST_TYPE_MONSTER && !(m_wards.TryGetValue(me.Place, out int ward) && Server.Area<Battle>().Alive(ward)))
+                        m_wards[me.Place] = Server.Area<Battle>().CallUp(Config.GetMonsterBase(mission.taskTarget), me.Place);
+                    session.Send(new GCRetGangActivityTask { RetCode = task, MissionId = task == 0 ? first : 0, ActivityType = m.ActivityType });
+                    return true;
                 case CGGangOutInfo m:
                     session.Send(new GCGangOutInfoRet { OutGangTimes = me.OutGangTimes, LastOutGangTime = me.LastOutGangTime });
                     return true;
@@ -269,6 +288,22 @@ namespace GameServer
             session.Send(new GCGangCopyEnterRet { RetCode = ret, ActivityType = Manor, Temp = (int)Math.Max(0, left / 1000) });
             if (ret == 0)
                 Go(session, me.Guild.Id);
+        }
+
+        /// <summary>The gang's honour from the gang-scene activity's tasks.</summary>
+        public int Honour(Gang.Guild guild)
+        {
+            return m_honour.TryGetValue(guild.Id, out int honour) ? honour : 0;
+        }
+
+        /// <summary>A mission handed in: one of the gang-scene activity's tasks gives the role's gang its honour.</summary>
+        public void HandedIn(Role role, int missionId)
+        {
+            Constant row = Config.GetConstant("gang_activity_mission");
+            int[] range = row.constant7;
+            for (int i = 0; i + 1 < range.Length; i += 2)
+                if (role.Guild != null && missionId >= range[i] && missionId <= range[i + 1])
+                    m_honour[role.Guild.Id] = Honour(role.Guild) + (int)row.constant3;
         }
 
         /// <summary>The role goes to this gang's home (its own, or a rival's in the gang-scene activity).</summary>

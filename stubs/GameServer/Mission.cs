@@ -676,6 +676,7 @@ namespace GameServer
                         }
                         if (mb.taskClassify == (int)E_QUEST_CLASS.GangCircle)
                             role.GangCircleDone++;
+                        Server.Area<GangHome>().HandedIn(role, mb.id);
                         if (mb.taskClassify == (int)E_QUEST_CLASS.Daily && role.Dailies.Contains(mission))
                         {
                             role.DailyDone++;

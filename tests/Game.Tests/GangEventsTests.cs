@@ -53,6 +53,68 @@ public partial class GangFightTests
         Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null, 20f));
     }
 
+    // Job 109's honour: in a rival's home in the activity's time (its row's, made now for the test)
+    // the guide gives the kill-ward task (asked again, the game's tip); its ward killed and the task
+    // handed in there, the hero's gang has the task's honour in the rank; the guide leads back.
+    [Fact]
+    public void TheWardKilledInARivalsHomeGivesTheGangHonour()
+    {
+        const string guide = "/_6_NPC/NPC_Friend/帮会向导", task = Title + "/Grid/90001 /FunctionBtn";
+        const string detail = "/UI Root/Camera/StrechObj2/MissionDetailPanel(Clone)/MissionInfo/MissionButton";
+        const string rank = "/UI Root/Camera/StretchObj/GangActivityRankPanel(Clone)/";
+        using (OtherPlayer lead = GangLead("Lead28h", "Lark28h"))
+        {
+            CreateGang("Swan28h");
+            DropLeftGangs();
+            Role hero = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role;
+            long rival;
+            lock (m_game.Server.Game)
+                rival = m_game.Server.Game.Area<Gang>().Guilds.Find(g => g.Name == "Lark28h").Id;
+            CommonActivityReference time = Config.GetCommonActivityReference(48);
+            string cycle = time.singleActCycle, start = time.singleActTime, end = time.singleEndTime;
+            time.singleActCycle = "-1";
+            time.singleActTime = "00:00:00";
+            time.singleEndTime = "23:59:59";
+            try
+            {
+                GangModel.instance.ReqCGGangManorEnter(GangModel.GangSceneType.gangSenceActivity, rival);
+                Assert.True(m_game.RunUntil(() => SceneManager.Instance.ExtParam == rival && UIControl.GetPanel("MainPanel") != null && GameObject.Find(guide) != null, 20f));
+                if (AIControlMain.IsWorking)
+                    Click(Main + "/SkillModule/AutoBtn");
+                Talk(guide, 302254);
+                Click(task);
+                Assert.True(m_game.RunUntil(() => Label(detail + "/Label") == Text(9709)));
+                Click(detail, 0.1f);
+                Assert.True(m_game.RunUntil(() => QuestManager.Instance.MissionObjDic.ContainsKey(1901)));
+                m_game.Command("touch " + guide);     // the task's tracing broken off: asked again
+                Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90001 /FunctionBtn/Label: " + Text(7710) + Text(7714))));
+                m_game.Player.Run(0.5f);
+                Click(task);
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(7715))));
+                // The ward struck until it dies; the task is handed in at the guide.
+                m_game.Command("touch /_6_NPC/NPC_Enemy/帮会守卫");
+                for (int i = 0; i < 20 && !hero.Missions.Exists(x => x.Id == 1901 && x.State == (int)Enum_taskState.MS_COMPLETE); i++)
+                    Click(Main + "/SkillModule/SkillBtns/SkillBtn1", 1f);
+                Approach(guide);
+                Assert.True(m_game.RunUntil(() => Label(detail + "/Label") == Text(9710), 10f));
+                Click(detail);
+                Assert.True(m_game.RunUntil(() => hero.DoneMissions.Contains(1901), 30f));
+                GangModel.instance.ReqCGGangActivityType();
+                Assert.True(m_game.RunUntil(() => !string.IsNullOrEmpty(Label(Main + "/GangSenceActivityModule/bg/RemainTimes"))));
+                Click(Main + "/GangSenceActivityModule/bg/LookButton");
+                Assert.True(m_game.RunUntil(() => Label(rank + "SelfGlory") == ((int)Config.GetConstant("gang_activity_mission").constant3).ToString()));
+                Click(rank + "CloseBtn");
+                Talk(guide, 302254);
+                Click(Title + "/Grid/90000 /FunctionBtn");
+                Assert.True(m_game.RunUntil(() => SceneManager.Instance.ExtParam == PersonControl.Instance.gangId && UIControl.GetPanel("MainPanel") != null, 20f));
+            }
+            finally { time.singleActCycle = cycle; time.singleActTime = start; time.singleEndTime = end; }
+            Click(Main + "/FuncModule/StayDisplay/GangHome/ExitBtn");
+            Confirm();
+            Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null, 20f));
+        }
+    }
+
     // The manor contest's day made today (its row's times, so that the stand-in's clock puts it
     // in this state); the client told of it.
     void ManorDay(Enum_ManorState state, string start, string end)
