@@ -30,8 +30,8 @@
 // The gang-scene activity's tasks (Constant gang_activity_mission: the first and last mission of each
 // task type in constant7, the honour a task gives in constant3): in the activity's time an outsider in
 // a gang's home asks the activity's NPC for one (CGGangActivityTask) and is offered the type's first
-// mission, unless it holds one of them (the task's monster, its ward, called up in the home if none
-// stands there); handed in (Missions), the task gives the role's gang its honour, which the ranks show.
+// mission, unless it holds one of them; the task's monster, its ward, stands in the home while the task
+// is asked for or held there; handed in (Missions), the task gives the role's gang its honour, which the ranks show.
 using System;
 using System.Collections.Generic;
 using selnero.message;
@@ -198,9 +198,8 @@ namespace GameServer
                     int task = me.Guild == null ? NotMember : !GangFight.InRowTime(Config.GetCommonActivityReference(SceneActivity)) || me.SceneOwner == 0
                         || me.SceneOwner == me.Guild.Id || first == 0 ? NetModuleError.ACTIVITY_NO_START
                         : me.Missions != null && me.Missions.Exists(x => x.Id >= first && x.Id <= range[type * 2 - 1]) ? TaskTaken : 0;
-                    MissionBase mission = Config.GetMissionBase(first);
-                    if (task == 0 && mission.taskType == (int)E_QUEST_TYPE.QUEST_TYPE_MONSTER && !(m_wards.TryGetValue(me.Place, out int ward) && Server.Area<Battle>().Alive(ward)))
-                        m_wards[me.Place] = Server.Area<Battle>().CallUp(Config.GetMonsterBase(mission.taskTarget), me.Place);
+                    if (task == 0)
+                        Ward(me, first);
                     session.Send(new GCRetGangActivityTask { RetCode = task, MissionId = task == 0 ? first : 0, ActivityType = m.ActivityType });
                     return true;
                 case CGGangOutInfo m:
@@ -299,11 +298,26 @@ namespace GameServer
         /// <summary>A mission handed in: one of the gang-scene activity's tasks gives the role's gang its honour.</summary>
         public void HandedIn(Role role, int missionId)
         {
-            Constant row = Config.GetConstant("gang_activity_mission");
-            int[] range = row.constant7;
+            if (role.Guild != null && IsTask(missionId))
+                m_honour[role.Guild.Id] = Honour(role.Guild) + (int)Config.GetConstant("gang_activity_mission").constant3;
+        }
+
+        // Whether the mission is one of the gang-scene activity's tasks.
+        static bool IsTask(int missionId)
+        {
+            int[] range = Config.GetConstant("gang_activity_mission").constant7;
             for (int i = 0; i + 1 < range.Length; i += 2)
-                if (role.Guild != null && missionId >= range[i] && missionId <= range[i + 1])
-                    m_honour[role.Guild.Id] = Honour(role.Guild) + (int)row.constant3;
+                if (missionId >= range[i] && missionId <= range[i + 1])
+                    return true;
+            return false;
+        }
+
+        // A task's monster (its ward) is called up where the role is, unless one stands there.
+        void Ward(Role me, int missionId)
+        {
+            MissionBase mission = Config.GetMissionBase(missionId);
+            if (mission.taskType == (int)E_QUEST_TYPE.QUEST_TYPE_MONSTER && !(m_wards.TryGetValue(me.Place, out int ward) && Server.Area<Battle>().Alive(ward)))
+                m_wards[me.Place] = Server.Area<Battle>().CallUp(Config.GetMonsterBase(mission.taskTarget), me.Place);
         }
 
         /// <summary>The role goes to this gang's home (its own, or a rival's in the gang-scene activity).</summary>
@@ -522,6 +536,10 @@ namespace GameServer
                 TruckGoes(session, me.Guild, now);
             if (me.Guild != null && me.Guild.DefenceUntil > 0)
                 Defend(me.Guild, now);
+            // In a rival's home the ward stands again while the role holds a task to kill it.
+            if (me.Guild != null && me.SceneOwner != 0 && me.SceneOwner != me.Guild.Id && me.Missions != null)
+                foreach (RoleMission held in me.Missions.FindAll(x => x.State == (int)Enum_taskState.MS_CONTINUE && IsTask(x.Id)))
+                    Ward(me, held.Id);
             if (!me.GangTreePour || me.Guild == null || now < me.GangTreeBubbleAt + Tree(7) * 1000L || me.GangTreeBubbles.Count >= Bubbles)
                 return;
             me.GangTreeBubbleAt = now;
