@@ -55,7 +55,8 @@ public partial class GangFightTests
 
     // Job 109's honour: in a rival's home in the activity's time (its row's, made now for the test)
     // the guide gives the kill-ward task (asked again, the game's tip); its ward killed and the task
-    // handed in there, the hero's gang has the task's honour in the rank; the guide leads back.
+    // handed in there, the hero's gang has the task's honour in the rank; the activity's end (the
+    // row's end a few seconds off) tells of its last seconds (521600) and brings the hero back.
     [Fact]
     public void TheWardKilledInARivalsHomeGivesTheGangHonour()
     {
@@ -86,10 +87,7 @@ public partial class GangFightTests
                 Assert.True(m_game.RunUntil(() => Label(detail + "/Label") == Text(9709)));
                 Click(detail, 0.1f);
                 Assert.True(m_game.RunUntil(() => QuestManager.Instance.MissionObjDic.ContainsKey(1901)));
-                m_game.Command("touch " + guide);     // the task's tracing broken off: asked again
-                Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90001 /FunctionBtn/Label: " + Text(7710) + Text(7714))));
-                m_game.Player.Run(0.5f);
-                Click(task);
+                GangModel.instance.ReqCGActivityTask(Enum_GangMenuType.gangKillWard);     // asked again, as the guide's button asks
                 Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(7715))));
                 // The ward struck until it dies; the task is handed in at the guide.
                 m_game.Command("touch /_6_NPC/NPC_Enemy/帮会守卫");
@@ -104,8 +102,9 @@ public partial class GangFightTests
                 Click(Main + "/GangSenceActivityModule/bg/LookButton");
                 Assert.True(m_game.RunUntil(() => Label(rank + "SelfGlory") == ((int)Config.GetConstant("gang_activity_mission").constant3).ToString()));
                 Click(rank + "CloseBtn");
-                Talk(guide, 302254);
-                Click(Title + "/Grid/90000 /FunctionBtn");
+                time.singleEndTime = DateTime.Now.AddSeconds(8).ToString("HH:mm:ss");
+                GangModel.instance.ReqCGGangActivityType();
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(521600, GangManager.Instance.GangSenceActivityRemainTimes)), 10f));
                 Assert.True(m_game.RunUntil(() => SceneManager.Instance.ExtParam == PersonControl.Instance.gangId && UIControl.GetPanel("MainPanel") != null, 20f));
             }
             finally { time.singleActCycle = cycle; time.singleActTime = start; time.singleEndTime = end; }

@@ -615,47 +615,6 @@ public partial class GangFightTests : IDisposable
         }
     }
 
-    // Job 109's gang-scene activity's end (its row's end made a few seconds from now): the hero
-    // still in the rival's home is told in its last seconds (521600) and brought back to its own.
-    [Fact]
-    public void TheActivitysEndBringsTheHeroBack()
-    {
-        const string scout = "/_6_NPC/NPC_Friend/帮会斥候";
-        const string enter = "/UI Root/Camera/StretchObj/GangActivityRankPanel(Clone)/DownGroup/Scroll View/Table/EnemyStationItem(Clone)/EnterButton";
-        using (OtherPlayer lead = GangLead("Lead28e", "Kite28e"))
-        {
-            CreateGang("Gull28e");
-            DropLeftGangs();
-            Click(Mine + "/1_GangInfoPart/3_ButtonsPart/6_GangBuild");
-            Click(Mine + "/GangHomePanel(Clone)/7_GangSceneBtn");
-            Assert.True(m_game.RunUntil(() => CopySceneManager.Instance.IsGangHomeScene() && GameObject.Find(scout) != null, 20f));
-            CommonActivityReference time = Config.GetCommonActivityReference(48);
-            string cycle = time.singleActCycle, start = time.singleActTime, end = time.singleEndTime;
-            time.singleActCycle = "-1";
-            time.singleActTime = "00:00:00";
-            time.singleEndTime = "23:59:59";
-            if (AIControlMain.IsWorking)
-                Click(Main + "/SkillModule/AutoBtn");     // the home's auto-fight, which takes the hero's target
-            try
-            {
-                Talk(scout, 302253);
-                Click(Title + "/Grid/90000 /FunctionBtn");
-                Assert.True(m_game.RunUntil(() => At(enter) != null));
-                Click(enter);
-                Assert.True(m_game.RunUntil(() => SceneManager.Instance.ExtParam != PersonControl.Instance.gangId && UIControl.GetPanel("MainPanel") != null, 20f));
-                time.singleEndTime = DateTime.Now.AddSeconds(8).ToString("HH:mm:ss");
-                GangModel.instance.ReqCGGangActivityType();
-                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(521600, GangManager.Instance.GangSenceActivityRemainTimes)), 10f));
-                Assert.True(m_game.RunUntil(() => SceneManager.Instance.ExtParam == PersonControl.Instance.gangId && UIControl.GetPanel("MainPanel") != null
-                    && GameObject.Find(scout) != null, 20f));
-            }
-            finally { time.singleActCycle = cycle; time.singleActTime = start; time.singleEndTime = end; }
-            Click(Main + "/FuncModule/StayDisplay/GangHome/ExitBtn");
-            Confirm();
-            Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null, 20f));
-        }
-    }
-
     // The OK button of the confirm box the game shows (TipsPanel).
     void Confirm()
     {

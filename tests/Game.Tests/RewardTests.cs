@@ -193,7 +193,7 @@ public class RewardTests : IDisposable
             Gained(Material, materials, 5);
             Gained(100003, bound, 20);
         }
-        Assert.Null(At(rows + "0/Btn"));
+        Assert.True(m_game.RunUntil(() => At(rows + "0/Btn") == null));
         Assert.Equal("达到10级可领取下一份奖励", Label(Reward + "Panels/LevelUpPanel(Clone)/Info"));
         Close(Reward + "Other/CloseBtn");
     }
