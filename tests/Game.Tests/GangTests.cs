@@ -681,23 +681,23 @@ public class GangTests : IDisposable
             m_game.Server.Game.Area<Bag>().TakeItem(m_game.Server.Game.SessionOf(Hero.PlayerId), item, level.welfareCount[0]);
     }
 
-    // Job 100: in the home the master's beast button offers the three beasts; the one chosen
-    // stands in the home, and its NPC opens GangBeastPanel; a grass the hero lacks shows the game's
-    // tip, one he has gives its exp and uses one of the day's feeds.
+    // Job 100: in the home the master's beast button offers the three beasts; the one chosen (the
+    // second, 白虎) stands in the home, and its NPC opens GangBeastPanel; a grass the hero lacks
+    // shows the game's tip, one he has gives its exp and uses one of the day's feeds.
     [Fact]
     public void MasterChoosesTheGangBeastAndFeedsIt()
     {
         CreateGang("Cranes");
         GoHome();
         Constant conf = Config.GetConstant("gang_beast_conf");
-        BeastBase beast = Config.GetBeastBase(conf.constant7[0]);
+        BeastBase beast = Config.GetBeastBase(conf.constant7[1]);
         int grass = beast.grassId[0], feeds = (int)conf.constant3, count = Bag.Count(Hero, grass);
         m_game.Gm("giveitem " + grass + " 1");
         Click(Main + "/FuncModule/StayDisplay/GangHome/HomeBtn/GangMonster", 1f);
         string choose = "/UI Root/Camera/StretchObj/GangActiveBeastPanel(Clone)/";
-        Assert.Equal(beast.name, Label(choose + "3_Beast/1_Title/Label"));
-        Assert.Equal(Config.GetBeastBase(conf.constant7[1]).name, Label(choose + "4_Beast/1_Title/Label"));
-        Click(choose + "3_Beast/4_ActiveBtn");
+        Assert.Equal(Config.GetBeastBase(conf.constant7[0]).name, Label(choose + "3_Beast/1_Title/Label"));
+        Assert.Equal(beast.name, Label(choose + "4_Beast/1_Title/Label"));
+        Click(choose + "4_Beast/4_ActiveBtn");
         Click(Confirm + "0_OKButton", 1f);
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("object /_6_NPC/NPC_Friend/" + beast.name + " at")));
 
@@ -838,9 +838,9 @@ public class GangTests : IDisposable
         Click(Title + "/Grid/90000 /FunctionBtn", 1f);
     }
 
-    // The beast's rules: chosen once, by the master; a feed beyond the day's or of a grass not its
-    // own gives nothing; the exp past a level's raises the beast to its next row; the master clears
-    // its devil.
+    // The beast's rules (the third, 朱雀): chosen once, by the master; a feed beyond the day's or of
+    // a grass not its own gives nothing; the exp past a level's raises the beast to its next row;
+    // the master clears its devil.
     [Fact]
     public void TheGangBeastKeepsItsRules()
     {
@@ -848,9 +848,9 @@ public class GangTests : IDisposable
         {
             Role role = m_game.Server.Game.InGame.Find(s => s.Role.Name == "Lead100").Role;
             int[] beasts = Config.GetConstant("gang_beast_conf").constant7;
-            BeastBase first = Config.GetBeastBase(beasts[0]);
+            BeastBase first = Config.GetBeastBase(beasts[2]);
             int grass = first.grassId[2], exp = (int)Config.GetConstant("gang_beast_glass3").constant6;
-            lead.Send(new CGGangActiveBeast { BeastId = 0 });
+            lead.Send(new CGGangActiveBeast { BeastId = 2 });
             Assert.Equal(first.id, lead.Receive<GCRetGangBeastInfo>().GangBeastId);
             lead.Send(new CGGangActiveBeast { BeastId = 1 });
             lead.Send(new CGGangAskBeastInfo());
