@@ -266,7 +266,7 @@ public class FriendManager
                     bWaitingOptApply = false;
                     // Accepting stops the pending 10-second auto-hide. Otherwise it could hide a
                     // later tip shown in the same panel.
-                    UIControl.GetPanel("TipsPanel").CancelInvoke("AutoHideTipPanel");
+                    GameTimer.GetMe().DelTimer(AutoHideTipPanel);
                     // bTip is false, so accepting a request does not also show the "request sent"
                     // float tip.
                     AddFriend(targetId, targetName, Enum_FriendType.ft_friend, Enum_FriendSubType.fst_normal, false);
@@ -275,9 +275,7 @@ public class FriendManager
                 {
                     bWaitingOptApply = false;
                 }) as TipsPanel;
-        // Unity Invoke calls a method named AutoHideTipPanel on the TipsPanel component after 10
-        // seconds. It does not call the method of the same name in this class.
-        tip.Invoke("AutoHideTipPanel", 10);
+        GameTimer.GetMe().AddTimer(AutoHideTipPanel, 10, 1);
     }
 
     void AutoHideTipPanel()
@@ -286,7 +284,7 @@ public class FriendManager
         TipsPanel p = UIControl.GetPanel("TipsPanel") as TipsPanel;
         if (p != null)
         {
-            p.Hide(true);
+            p.HideEx();
         }
     }
 
