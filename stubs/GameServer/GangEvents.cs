@@ -76,7 +76,7 @@ namespace GameServer
         public const int QuitCd = 500041;
         const int ClearIngotsShort = 500338;
 
-        const int Manor = 43, BidRefused = 6657, WealthShort = 500087, SceneActivity = 48;
+        const int Manor = 43, BidRefused = 6657, WealthShort = 500087;
         // The manor fight: its scene and copy, GangModel.GangSceneType.manorFight, a flag's states as
         // GangManager reads them, and the Dictionary texts of its refusals (not its time, not a side).
         const int ManorScene = (int)GameDefines.SceneId.SCENE_GANGMANOR, ManorCopy = 142, ManorFight = 4;
@@ -338,14 +338,9 @@ namespace GameServer
         // Whether the gang-scene activity is on for the role's gang (status 1) and its time left (ms).
         GCRetGangActivityType SceneActivityState(Role role)
         {
-            CommonActivityReference row = Config.GetCommonActivityReference(SceneActivity);
-            DateTime now = DateTime.Now, end = DateTime.Today + TimeSpan.Parse(row.singleEndTime);
-            bool byRow = row.singleActCycle.Split(',').Any(d => d == "-1" || d == DateUtils.GetWeekDayIndex(now.DayOfWeek).ToString())
-                && now.TimeOfDay >= TimeSpan.Parse(row.singleActTime);
-            if (!byRow)
-                end = now;
-            long left = (long)(end - now).TotalMilliseconds;
-            return new GCRetGangActivityType { Status = role.Guild != null && left > 0 ? 1 : 0, Time = Math.Max(left, 0) };
+            CommonActivityReference row = Config.GetCommonActivityReference(GangFight.SceneActivity);
+            long left = GangFight.InRowTime(row) ? (long)(DateTime.Today + TimeSpan.Parse(row.singleEndTime) - DateTime.Now).TotalMilliseconds : 0;
+            return new GCRetGangActivityType { Status = role.Guild != null && left > 0 ? 1 : 0, Time = left };
         }
 
         // The first of the manor contest's days (its row's singleActCycle) from this one.

@@ -58,7 +58,8 @@ namespace GameServer
         bool m_leagueOpen;                      // as last told
         readonly Dictionary<long, int> m_scores = new Dictionary<long, int>();  // a gang's score in the league's fights
         readonly Dictionary<int, int[]> m_fighters = new Dictionary<int, int[]>();  // a role's (PlayerId) score and treasures handed in
-        const int SceneActivity = 48, NoCollectionBuff = 7056, NotMember = 500014;
+        public const int SceneActivity = 48;    // the gang-scene activity
+        const int NoCollectionBuff = 7056, NotMember = 500014;
         Gang.Guild m_champion;                  // the last final's winner
         readonly int[] m_standing = new int[6]; // the champion's member standing in each place 1-5 (PlayerId), 0 none
         // The Dictionary texts of the bets' refusals: a side to choose, no bet integral left today.

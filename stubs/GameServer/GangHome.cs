@@ -83,7 +83,7 @@ namespace GameServer
         const int Tablet = 11043017, TabletHp = 5000;
         // The prayer's wait (s), as GangTreePanel counts it; the bubbles a tree shows at once.
         const int PrayWait = 60, Bubbles = 10;
-        const int TaskTaken = 7715, SceneActivity = 48;
+        const int TaskTaken = 7715;
         readonly Dictionary<long, int> m_honour = new Dictionary<long, int>();     // a gang's honour, by its id
         readonly Dictionary<long, int> m_wards = new Dictionary<long, int>();      // the task monster standing in a place
 
@@ -195,7 +195,7 @@ namespace GameServer
                 case CGGangActivityTask m:
                     int[] range = Config.GetConstant("gang_activity_mission").constant7;
                     int type = (int)m.ActivityType, first = type > 0 && range.Length >= type * 2 ? range[type * 2 - 2] : 0;
-                    int task = me.Guild == null ? NotMember : !GangFight.InRowTime(Config.GetCommonActivityReference(SceneActivity)) || me.SceneOwner == 0
+                    int task = me.Guild == null ? NotMember : !GangFight.InRowTime(Config.GetCommonActivityReference(GangFight.SceneActivity)) || me.SceneOwner == 0
                         || me.SceneOwner == me.Guild.Id || first == 0 ? NetModuleError.ACTIVITY_NO_START
                         : me.Missions != null && me.Missions.Exists(x => x.Id >= first && x.Id <= range[type * 2 - 1]) ? TaskTaken : 0;
                     if (task == 0)
