@@ -128,15 +128,21 @@ namespace GameServer
             return run;
         }
 
+        /// <summary>The role carried into a new run of the copy, at its scene's entry point or the point given.</summary>
+        public CopyRun EnterRun(Session session, CopyScene copy, int[] at = null)
+        {
+            CopyRun run = session.Role.Copy = NewRun(session.Role, copy);
+            SceneBase scene = Config.GetSceneBase(copy.senceId);
+            at = at ?? DConfig.GetIntArray3(scene.resPoint);
+            Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
+            return run;
+        }
+
         /// <summary>The role carried into the copy's scene at its entry point, into a run that only its event ends (no kill in it does).</summary>
         public void EnterUntilItsEventEnds(Session session, CopyScene copy)
         {
-            Role role = session.Role;
-            role.Copy = NewRun(role, copy);
-            role.Copy.Shown = role.Copy.Over = true;
-            SceneBase scene = Config.GetSceneBase(copy.senceId);
-            int[] at = DConfig.GetIntArray3(scene.resPoint);
-            Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
+            CopyRun run = EnterRun(session, copy);
+            run.Shown = run.Over = true;
         }
 
         // A sweep: the copy's rewards for a single time and the sweep_copy token (its bound ingots
@@ -191,7 +197,7 @@ namespace GameServer
             session.Send(ret);
             if (ret.RetCode != 0)
                 return;
-            CopyRun run = NewRun(role, copy), last = role.Copy;
+            CopyRun last = role.Copy, run = EnterRun(session, copy);
             if (last != null)
             {
                 // From one copy to the next (a tower's next layer): back to where the first began.
@@ -200,10 +206,6 @@ namespace GameServer
                 run.BackY = last.BackY;
                 run.BackZ = last.BackZ;
             }
-            role.Copy = run;
-            SceneBase scene = Config.GetSceneBase(copy.senceId);
-            int[] at = DConfig.GetIntArray3(scene.resPoint);
-            Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
         }
 
         // In the copy's scene the client is told the time left; a role that left the copy's scene

@@ -327,15 +327,14 @@ namespace GameServer
             CopyScene home = new List<CopyScene>(CopyScene.m_dicValues.Values).Find(c => GameUtility.IsGangHomeScene(c.senceId));
             if (me.SceneOwner == owner)
                 return;
-            // Shown: the home has no time to tell; Over: no kill in it (the defence's waves) ends it.
-            // From another gang's home (a rival's, or a gang made there) the way back stays the one it came by.
-            if (me.SceneId != home.senceId)
-                me.Copy = new CopyRun { Row = home, BackSceneId = me.SceneId, BackX = me.PosX, BackY = me.PosY, BackZ = me.PosZ,
-                    StartAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), Shown = true, Over = true };
+            // No kill in it (the defence's waves) ends it. From another gang's home (a rival's, or a
+            // gang made there) the way back stays the one it came by: its run is kept.
+            bool within = me.SceneId == home.senceId;
+            CopyRun last = me.Copy;
             me.HomeOwner = owner;
-            SceneBase scene = Config.GetSceneBase(home.senceId);
-            int[] at = DConfig.GetIntArray3(scene.resPoint);
-            Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
+            Server.Area<Copy>().EnterUntilItsEventEnds(session, home);
+            if (within)
+                me.Copy = last;
         }
 
         // A value of Constant gang_truck's list: start x and z 0, 1, end x and z 2, 3 (cm), the

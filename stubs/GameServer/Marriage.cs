@@ -213,12 +213,8 @@ namespace GameServer
         void Enter(Session session, Wedding w)
         {
             Role me = session.Role;
-            CopyScene copy = Config.GetCopyScene(Rule("wedding_order")[2]);
-            SceneBase scene = Config.GetSceneBase(copy.senceId);
-            int[] at = DConfig.GetIntArray3(scene.resPoint);
             me.AtWedding = w;
-            me.Copy = new CopyRun { Row = copy, BackSceneId = me.SceneId, BackX = me.PosX, BackY = me.PosY, BackZ = me.PosZ, StartAt = Now, Shown = true };
-            Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
+            Server.Area<Copy>().EnterRun(session, Config.GetCopyScene(Rule("wedding_order")[2])).Shown = true;
         }
 
         // In the wedding's scene the client is told whose wedding it is and its step.

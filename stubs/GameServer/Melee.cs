@@ -39,11 +39,8 @@ namespace GameServer
                 session.Send(new GCNoticeMsg { Type = RedTip, Content = NotStarted.ToString() });
                 return true;
             }
-            role.Copy = GameServer.Copy.NewRun(role, copy);
             role.MeleeTokens = 0;
-            SceneBase scene = Config.GetSceneBase(copy.senceId);
-            int[] at = DConfig.GetIntArray3(scene.resPoint);
-            Server.Area<Scene>().MoveTo(session, scene, 1, at[0], at[1], at[2]);
+            Server.Area<GameServer.Copy>().EnterRun(session, copy);
             return true;
         }
 

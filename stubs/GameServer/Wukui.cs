@@ -79,11 +79,8 @@ namespace GameServer
             session.Send(ret);
             if (ret.RetCode != 0)
                 return;
-            CopyScene row = Config.GetCopyScene(RingCopy);
-            role.Copy = new CopyRun { Row = row, BackSceneId = role.SceneId, BackX = role.PosX, BackY = role.PosY, BackZ = role.PosZ,
-                StartAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), Shown = true };
             int[] at = info.GetInfos(info.infosCount - 1).Rank <= info.TargetSeatNum ? ring.birthPostion1 : ring.birthPostion2;
-            Server.Area<Scene>().MoveTo(session, Config.GetSceneBase(ring.sceneBaseId), 1, at[0], at[1], at[2]);
+            Server.Area<Copy>().EnterRun(session, Config.GetCopyScene(RingCopy), at).Shown = true;
         }
 
         // As the fight begins, the role in the ring is told its result.
