@@ -1,8 +1,8 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // the role's activity counts. It answers CGGetCopyList with a Msg_CopyInfo for each
 // CommonActivityReference row (today's times left: the row's singleTimes and mulTimes less those
-// used, and the times bought (CopyTimes); a layered copy's next layer and clean-outs left; the seconds left of an activity open for a
-// time, its Activity row's) but the gang's activities: GangActivityPanel names their entry (27)
+// used, and the times bought (CopyTimes); a layered copy's next layer and clean-outs left; the seconds to the end of an activity
+// open for a time, its Activity row's) but the gang's activities: GangActivityPanel names their entry (27)
 // itself, and its entries' subActivityList holds GangActivityCellPanel's kinds, not activities (the
 // copy panel would list them as copies; CGGangActivityStatus answers their state). It carries out
 // "@@clearactivitytimes",
@@ -94,10 +94,14 @@ namespace GameServer
                 info.CopyActivityType = row.id;
                 CopyTimes.Fill(role, row, single, info);
                 info.LeftTodayTeamTimes = row.mulTimes - team;
-                // an activity open for a time (the random copy): its seconds left today
+                // an activity open for a time (the random copy's seconds left; the bonfire party's
+                // drinks left above 0): the seconds to the end of its time, today's or, once over, tomorrow's
                 foreach (global::Activity act in global::Activity.m_dicValues.Values)
                     if (act.commonActId == row.id)
-                        info.LeftEnterTimes = row.id == Bonfire.PartyActivity ? Bonfire.DrinkTime(act) : ActivityRemind.Info(act, DateTime.Now).LastTime;
+                    {
+                        long end = ActivityRemind.Info(act, DateTime.Now).EndTime, now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                        info.LeftEnterTimes = (int)(((end > now ? end : end + 86400000L) - now) / 1000);
+                    }
                 if (row.copyMaxLayers > 0)
                 {
                     info.PlayerLayers = Math.Min(role.TowerLayer + 1, row.copyMaxLayers);

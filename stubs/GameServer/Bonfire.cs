@@ -5,9 +5,6 @@
 // a drink (CGGatherBegin) takes one of its items from the bag, each sip of it (CGGatherSync) gives
 // the exp of Constant Drinks' third group, and an interrupt (CGGatherInterrpt) ends it
 // (GCGatherStop). Outside its time each is refused (a drink with the code that no party is on).
-// In the copy list (ActivityCounts) its entry's LeftEnterTimes, which the client reads as drinks left
-// above 0 (no count of drinks is kept: a drink is an item of the bag): the seconds to the end of the
-// party's next time, today's or, once over, tomorrow's.
 using System;
 using selnero.message;
 
@@ -21,7 +18,7 @@ namespace GameServer
 
     public class Bonfire : Area
     {
-        public const int PartyActivity = 24;
+        const int PartyActivity = 24;
         const int Party = 1, NoDrink = 1, NoParty = 3, Interrupted = 1, Over = 2;
 
         public override bool Answer(Session session, PacketDistributed request)
@@ -86,12 +83,6 @@ namespace GameServer
                 if (drinks[i] == item || drinks[i + width] == item)
                     return drinks[i + 2 * width];
             return 0;
-        }
-
-        public static int DrinkTime(global::Activity act)
-        {
-            long end = ActivityRemind.Info(act, DateTime.Now).EndTime, now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
-            return (int)(((end > now ? end : end + 86400000L) - now) / 1000);
         }
 
         static bool Open()
