@@ -39,6 +39,11 @@ namespace GameServer
             return false;
         }
 
+        /// <summary>Once a second, whether or not any role is in the game.</summary>
+        public virtual void Tick()
+        {
+        }
+
         /// <summary>Once a second for each session whose role is in the game.</summary>
         public virtual void Tick(Session session)
         {

@@ -89,6 +89,8 @@ namespace GameServer
         {
             lock (this)
             {
+                foreach (Area area in m_areas)
+                    area.Tick();
                 foreach (Session session in InGame)
                     foreach (Area area in m_areas)
                         area.Tick(session);

@@ -148,9 +148,8 @@ namespace GameServer
                 m_bosses[world.type] = Server.Area<Battle>().CallUp(Config.GetMonsterBase(world.monsterId), world.sceneId);
         }
 
-        // Once a second: the gang boss's fight ends when its Activity row closes; the damage list
-        // to a role in a boss's scene (an empty one once it left); a role struck down there is told so.
-        public override void Tick(Session session)
+        // Once a second: the gang boss's fight ends when its Activity row closes.
+        public override void Tick()
         {
             if (m_bosses[GangBossType] != 0 && ActivityRemind.Info(Config.GetActivity(GangBossActivity), DateTime.Now).IsOpen == 0)
             {
@@ -158,6 +157,12 @@ namespace GameServer
                 Server.Area<Battle>().Dismiss(m_bosses[GangBossType]);
                 WorldKilled(null, BossRow(GangBossType), fought);
             }
+        }
+
+        // Once a second: the damage list to a role in a boss's scene (an empty one once it left); a
+        // role struck down there is told so.
+        public override void Tick(Session session)
+        {
             Role role = session.Role;
             WorldBoss world = BossIn(role.SceneId);
             if (world == null)
