@@ -5,7 +5,8 @@
 // GCAASynch (the question's number and the right answers, each counted from 1 as ExamPanel shows
 // them less one). The last answered uses the exam's time of the day, and a join then finds no
 // question left (-1); below the level a join is refused (-2, the panel's "no place" view). The
-// clue items take out a wrong answer (CGAARemove) or give the right one (CGAAFindOut).
+// clue items take out a wrong answer not taken out yet (CGAARemove) or give the right one
+// (CGAAFindOut); without the clue, the game's tip that the role has none.
 using System.Collections.Generic;
 using ItemDef;
 using selnero.message;
@@ -14,14 +15,15 @@ namespace GameServer
 {
     public partial class Role
     {
-        // The exam: the questions answered today, those answered right, the gold won, the clues used.
-        public int ExamAnswered, ExamRight, ExamGold, ExamRemoved, ExamFoundOut;
+        // The exam: the questions answered today, those answered right, the gold won, the clues used;
+        // the wrong answers taken out of the question asked now.
+        public int ExamAnswered, ExamRight, ExamGold, ExamRemoved, ExamFoundOut, ExamStruck;
     }
 
     public class Exam : Area
     {
         const int ExamActivity = 23, NoPlace = -2, NoQuestion = -1;
-        const int RemoveClue = 906002, FindOutClue = 906003;
+        const int RemoveClue = 906002, FindOutClue = 906003, NoClue = 7636, RedTip = 7;
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -37,6 +39,7 @@ namespace GameServer
                         return true;
                     bool right = m.Result == asked.rightAnswer;
                     role.ExamAnswered++;
+                    role.ExamStruck = 0;
                     if (right)
                     {
                         role.ExamRight++;
@@ -52,10 +55,10 @@ namespace GameServer
                 case CGAARemove m:
                     ExamQuestion removed = Question(role);
                     GCAARemoveRet remove = new GCAARemoveRet { Questionid = m.Questionid };
-                    if (removed != null && Server.Area<Bag>().TakeItem(session, RemoveClue, 1))
+                    if (removed != null && role.ExamStruck < 3 && Clue(session, RemoveClue))
                     {
                         role.ExamRemoved++;
-                        remove.RetCode = removed.rightAnswer % 4 + 1;
+                        remove.RetCode = (removed.rightAnswer + role.ExamStruck++) % 4 + 1;
                         session.Send(Score(role));
                     }
                     session.Send(remove);
@@ -63,7 +66,7 @@ namespace GameServer
                 case CGAAFindOut m:
                     ExamQuestion found = Question(role);
                     GCAAFindOutRet findOut = new GCAAFindOutRet { Questionid = m.Questionid };
-                    if (found != null && Server.Area<Bag>().TakeItem(session, FindOutClue, 1))
+                    if (found != null && Clue(session, FindOutClue))
                     {
                         role.ExamFoundOut++;
                         findOut.RetCode = found.rightAnswer;
@@ -72,6 +75,15 @@ namespace GameServer
                     session.Send(findOut);
                     return true;
             }
+            return false;
+        }
+
+        // The clue taken from the bag; without it, the game's tip that the role has none.
+        bool Clue(Session session, int item)
+        {
+            if (Server.Area<Bag>().TakeItem(session, item, 1))
+                return true;
+            session.Send(new GCNoticeMsg { Type = RedTip, Content = NoClue + "," + Config.GetItem(item).name });
             return false;
         }
 

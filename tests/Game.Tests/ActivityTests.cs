@@ -983,6 +983,16 @@ public partial class ActivityTests
         Assert.Equal("A: " + Config.GetExamQuestion(1).answerA, Label(Exam + "/ExtroInfo/Question/Answers/0/Label"));
         Assert.Equal("D: " + Config.GetExamQuestion(1).answerD, Label(Exam + "/ExtroInfo/Question/Answers/3/Label"));
 
+        // a clue the hero lacks: the game's tip; one held takes a wrong answer out
+        Click(Exam + "/ExtroInfo/Special/DianJing/Icon");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(7636, Config.GetItem(906002).name)), 3f));
+        m_game.Gm("giveitem 906002 1");
+        m_game.Gm("giveitem 906003 1");
+        Assert.True(m_game.RunUntil(() => Label(Exam + "/ExtroInfo/Special/LiaoZhai/Count") == "1", 3f));
+        Click(Exam + "/ExtroInfo/Special/DianJing/Icon");
+        Assert.True(m_game.RunUntil(() => Label(Exam + "/ExtroInfo/Special/DianJing/Count") == "0", 3f));
+        Assert.Equal(Color.red, Shown(Exam + "/ExtroInfo/Question/Answers/3").GetComponent<UISprite>().color);
+
         // a wrong answer: the right one shown, no gold
         int gold = Hero.Role.Gold;
         Click(Exam + "/ExtroInfo/Question/Answers/0");
@@ -991,11 +1001,12 @@ public partial class ActivityTests
         Assert.Equal("0/1", Label(Exam + "/BaseInfo/ExamInfo/AccuracyInfo"));
         Assert.Equal(gold, Hero.Role.Gold);
 
-        // the last, answered right: its gold, and the exam is over
-        Click(Exam + "/ExtroInfo/Question/Answers/0");
+        // the last, answered right by the clue: its gold, and the exam is over
+        Click(Exam + "/ExtroInfo/Special/LiaoZhai/Icon");
         Assert.True(m_game.RunUntil(() => Label(Exam + "/Win/Label") == Text(7627) + Text(7621), 5f));
         Assert.Equal("1/2", Label(Exam + "/BaseInfo/ExamInfo/AccuracyInfo"));
         Assert.Equal("100", Label(Exam + "/BaseInfo/ExamGet/Info/Gold"));
+        Assert.Equal("1", Label(Exam + "/BaseInfo/ExamGet/Info/LiaoZhai"));
         Assert.Equal(gold + 100, Hero.Role.Gold);
         Assert.Equal(1, Hero.Role.ActivitySingleTimes[23]);
         Click(Exam + "/BG/CloseBtn");
