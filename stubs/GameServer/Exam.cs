@@ -6,7 +6,9 @@
 // them less one). The last answered uses the exam's time of the day, and a join then finds no
 // question left (-1); below the level a join is refused (-2, the panel's "no place" view). The
 // clue items take out a wrong answer not taken out yet (CGAARemove) or give the right one
-// (CGAAFindOut); without the clue, the game's tip that the role has none.
+// (CGAAFindOut); without the clue, the game's tip that the role has none. The status asked at each
+// login (CGAskExamStatus): whether the exam's row is open now, and today's exam still to answer.
+using System;
 using System.Collections.Generic;
 using ItemDef;
 using selnero.message;
@@ -32,6 +34,12 @@ namespace GameServer
             {
                 case CGAAJoin m:
                     Join(session);
+                    return true;
+                case CGAskExamStatus m:
+                    // the exam's row read as an Activity's hours
+                    CommonActivityReference exam = Config.GetCommonActivityReference(ExamActivity);
+                    global::Activity hours = new global::Activity { actCycle = exam.singleActCycle, actTime = exam.singleActTime, endTime = exam.singleEndTime };
+                    session.Send(new GCAskExamStatusRet { IsInTime = ActivityRemind.Info(hours, DateTime.Now).IsOpen, IsHasNum = ActivityCounts.HasSingleTime(role, ExamActivity) ? 1 : 0 });
                     return true;
                 case CGAAResult m:
                     ExamQuestion asked = Question(role);

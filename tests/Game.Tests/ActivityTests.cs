@@ -972,6 +972,9 @@ public partial class ActivityTests
         Click(Entries + "/23/5_go");
         string act = Hall + "/ExamActPanel(Clone)";
         Assert.True(m_game.RunUntil(() => Shown(act) != null, 3f));
+        // the status asked at login: the exam open, today's still to answer
+        m_game.Player.Run(1.5f);
+        Assert.NotNull(Shown(act + "/ExtroInfo/Buttons/BottomButtons/GoBtn/Tips"));
         Assert.Equal("科举答题-" + Text(7621), Label(act + "/BaseInfo/Labels/CopyNameLabel"));
         Click(act + "/ExtroInfo/Buttons/BottomButtons/GoBtn");
         const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
