@@ -4459,6 +4459,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308016, 'companion missi
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308014, 'companion mission: the mate, taken', '你接受了邀请，任务已领取', 'You said yes: the mission is taken');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (310003, 'world boss info tip', '首领按时出现，击败它的侠客可得丰厚奖励', 'The boss appears on time; who defeats it wins rich rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99007, 'leave the melee confirm', '确定离开{0}吗？', 'Leave {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6904, 'the melee has begun', '全民乱武开始了，是否前往？', 'The melee has begun. Go there?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7636, 'bonfire: no such drink', '你没有{0}', 'You have no {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7637, 'bonfire: toast cooling down', '敬酒尚在冷却', 'The toast is cooling down');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3066, 'bonfire: toasting', '敬酒中', 'Toasting');

@@ -6,7 +6,8 @@
 // roles there by their tokens, ten at most (GCRefreshQmlwRankData); CGAskSelfQmlwNum answers the
 // role's own tokens. A token (the client's count of the hour's tokens, CopySceneManager
 // SendAskSelfQmlwNumMsg; the melee's demons, ExaminationTool's QunMoLuanWu) is won for each monster
-// killed in the melee's scene (its MonsterBase rows), and the roles there are ranked anew.
+// killed in the melee's scene (its MonsterBase rows), and the roles there are ranked anew. When its
+// Activity row opens, each role in the game of its level is told (GCNoticeQmlwStart).
 using System;
 using System.Collections.Generic;
 using selnero.message;
@@ -17,6 +18,8 @@ namespace GameServer
     {
         // The tokens the role holds in the melee.
         public int MeleeTokens;
+        // Whether the melee was open at the role's last tick (null before its first).
+        public bool? MeleeOpen;
     }
 
     public class Melee : Area
@@ -53,6 +56,16 @@ namespace GameServer
             if (session.Role.SceneId == Copy().senceId)
                 session.Send(new GCAskEnterPVPSceneRet { AliveTime = OpenFor() * 1000L });
             SendRank();
+        }
+
+        // Once a second: the melee's start to each role in the game of its level, when its row opens.
+        public override void Tick(Session session)
+        {
+            bool open = OpenFor() > 0;
+            int level = Config.GetCommonActivityReference(MeleeActivity).openLevel;
+            if (open && session.Role.MeleeOpen == false && session.Role.Level >= level)
+                session.Send(new GCNoticeQmlwStart { OpenLevel = level });
+            session.Role.MeleeOpen = open;
         }
 
         /// <summary>A monster killed in the melee's scene: a token to its killer.</summary>

@@ -644,8 +644,12 @@ public partial class ActivityTests
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300010)), 3f));
             Assert.Equal(City, Hero.Role.SceneId);
 
+            // its row open: the hero of its level is told, and the tip's button leads to its page
             melee.actTime = "00:00:00";
             melee.endTime = "23:59:59";
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(6904)), 3f));
+            Confirm();
+            Assert.True(m_game.RunUntil(() => Shown(page + "/BtnGo") != null, 3f));
             using (OtherPlayer rival = new OtherPlayer(m_game.Server, "Rival69"))
             {
                 rival.Send(new CGAskEnterPVPScene());
