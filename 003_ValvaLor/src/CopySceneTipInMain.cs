@@ -1,4 +1,5 @@
 using UnityEngine;
+using selnero.message;
 
 /// <summary>
 /// Level info tip. All counters start at "0" and the goal label is left as it is.
@@ -26,6 +27,10 @@ public class CopySceneTipInMain : MonoBehaviour
 
     public void SetInfo()
     {
-
+        GCCopyBattleInfoRet info = CopySceneManager.Instance.mCopyBattleInfo;
+        numLabel.text = info.TotalKillNpcNum.ToString();
+        expLabel.text = info.TotalKillNpcExp.ToString();
+        timesLabel.text = info.CurrBatch.ToString();
+        goalLabel.text = info.CurrGrade.ToString();
     }
 }

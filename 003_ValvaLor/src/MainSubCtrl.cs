@@ -356,8 +356,10 @@ public class MainSubCtrl
 		GameObject gameObject = null;
 		if(GameUtility.IsActivityTypeScene())
 		{
-			// The tip built here is not returned; this method always returns null.
-			AddCopySceneTip().GetComponent<CopySceneTipInMain>().SetInfo();
+			// The tip built here is not returned; this method always returns null. The copy's tip made
+			// at its first info is set anew (a second one would lie over it with the old counts).
+			CopySceneTipInMain tip = GameObject.FindObjectOfType(typeof(CopySceneTipInMain)) as CopySceneTipInMain;
+			(tip != null ? tip : AddCopySceneTip().GetComponent<CopySceneTipInMain>()).SetInfo();
 		}
 		
 		return gameObject;

@@ -1,7 +1,8 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // copies. A role enters a copy (CGCreateCopyScene) when its level and today's times allow: a time is
 // used, the copy is made (GCCreateCopySceneRet) and the role carried to its scene (GCNotifyChangeScene);
-// once there it is told the time the copy lasts (GCOneTriggerActive); its monsters are its scene's
+// once there it is told the time the copy lasts (GCOneTriggerActive), and its kills and the exp they
+// gave as they change (GCCopyBattleInfoRet); its monsters are its scene's
 // MonsterBase rows (Battle). The copy ends won once they are all killed, or its boss (CopyScene
 // bossID) for its team there (Finish), or lost when its time is up (GCFinishCopyScene); a won copy's cards are flipped for
 // the CopyScenereward items (CGCopyFlop, GCCopyFlop, the item put in the bag), and leaving
@@ -37,6 +38,7 @@ namespace GameServer
         public bool Over;
         public int Flops;               // cards left to flip
         public int Kills;               // the copy's monsters killed
+        public int KillExp;             // the exp they gave
     }
 
     public class Copy : Area
@@ -238,12 +240,13 @@ namespace GameServer
             time.AddParaList((int)Math.Max(0, run.StartAt + run.Row.limitTime * 1000L - Now()));
             time.CheckProfession = 0;
             session.Send(time);
-            GCCopyBattleInfoRet battle = new GCCopyBattleInfoRet();
-            battle.CurrBatch = 1;
-            battle.CurrGrade = 0;
-            battle.TotalKillNpcNum = 0;
-            battle.TotalKillNpcExp = 0;
-            session.Send(battle);
+            session.Send(BattleInfo(run));
+        }
+
+        // The copy's battle info: its one wave, its grade (0 until it is won), its kills and their exp.
+        static GCCopyBattleInfoRet BattleInfo(CopyRun run)
+        {
+            return new GCCopyBattleInfoRet { CurrBatch = 1, CurrGrade = 0, TotalKillNpcNum = run.Kills, TotalKillNpcExp = run.KillExp };
         }
 
         /// <summary>
@@ -257,6 +260,9 @@ namespace GameServer
             // (the melee's scene is fought for its tokens until its time is up)
             if (run == null || run.Over || killer.Role.SceneId != run.Row.senceId || GameUtility.IsPVPActivityScene(run.Row.senceId))
                 return;
+            run.Kills++;
+            run.KillExp += Config.GetMonsterBase(monsterId).exp;
+            killer.Send(BattleInfo(run));
             if (run.Row.bossID == monsterId)
             {
                 foreach (Role member in Server.Area<Team>().Members(killer.Role).FindAll(r => r.Copy != null && r.Copy.Row.id == run.Row.id && !r.Copy.Over))
@@ -269,7 +275,7 @@ namespace GameServer
             foreach (MonsterBase row in MonsterBase.m_dicValues.Values)
                 if (row.map == run.Row.senceId)
                     monsters++;
-            if (++run.Kills >= monsters)
+            if (run.Kills >= monsters)
                 Finish(killer, true);
         }
 

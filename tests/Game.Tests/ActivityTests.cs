@@ -245,6 +245,10 @@ public partial class ActivityTests
                 m_game.RunUntil(() => Hero.Role.Copy.Kills > kills, 1f);
             }
         }
+        // MainPanel's tip of the copy counts the kills and the exp they gave
+        const string tip = "/CopySceneTipInMain(Clone)";
+        Assert.True(m_game.RunUntil(() => Label(tip + "/NumValueLabel") == "2", 3f));
+        Assert.Equal(MonsterBase.m_dicValues.Values.Where(row => row.map == 1003).Sum(row => row.exp).ToString(), Label(tip + "/ExpValueLabel"));
         Assert.True(Hero.Role.Copy.Over);
         Assert.True(m_game.RunUntil(() => InScene(City), 40f));
         Assert.Null(Hero.Role.Copy);
