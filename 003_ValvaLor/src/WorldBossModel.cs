@@ -101,6 +101,19 @@ public class WorldBossDataModel
                 bossInfo.Add(i, boss);
             }
         }
+        // each boss's state as the server tells it: alive or not, its last killer and the hp taken
+        if (ret == null)
+            return;
+        foreach (Msg_BossInfo info in ret.bossList)
+        {
+            WorldBossModel boss;
+            if (bossInfo.TryGetValue(info.BossType, out boss))
+            {
+                boss.IsLive = info.IsLive;
+                boss.Name = info.Name;
+                boss.Damage = info.Damage;
+            }
+        }
     }
 
     public void Reset()

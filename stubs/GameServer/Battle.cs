@@ -152,6 +152,12 @@ namespace GameServer
             return m_monsters.Exists(m => m.Id == id);
         }
 
+        // Whether a monster of the MonsterBase row lies killed, not yet back.
+        public bool Down(int rowId)
+        {
+            return m_monsters.Exists(m => m.Row.id == rowId && m.RespawnAt > 0);
+        }
+
         // The hp each role took from the monster, null when it is gone.
         public Dictionary<Session, int> Hits(int id)
         {

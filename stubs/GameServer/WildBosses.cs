@@ -1,8 +1,8 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // the wild bosses. CGGetWildBossPos is answered with the scenes of the WildBoss rows whose
 // sceneLevel the role has reached (none below it); the client walks there to the row's pos1.
-// CGWorldBossInfo is answered with the bosses told to all (isBroadcast), each alive and not yet
-// hit by anyone (no killer, no damage). When a WildBoss row's monster dies (Battle), each role that
+// CGWorldBossInfo is answered with the bosses told to all (isBroadcast), each alive unless it lies
+// killed (Battle), with its last killer and the hp that one took from it (none before). When a WildBoss row's monster dies (Battle), each role that
 // hit it is told the result (GCWildBossResultRet): the killer, the roles ranked by the hp they took,
 // and its own rank's reward (the boss's DropWorldBoss row, resultUIPerson: ranks 1-10 the first item,
 // the rest the second), which goes into its bag, or comes by mail when the bag cannot hold it.
@@ -42,6 +42,8 @@ namespace GameServer
         const int LevelTooLow = 300701, RedTip = 7, NotEnoughGold = 301651, NotStarted = 300010, NoGang = 500014;
         // The world and gang bosses' objects in their scenes (Battle) by type, 0 before one is called up.
         readonly int[] m_bosses = new int[3];
+        // The wild bosses' last kills by WildBoss id: the killer's name and the hp it took.
+        readonly Dictionary<int, KeyValuePair<string, int>> m_lastKills = new Dictionary<int, KeyValuePair<string, int>>();
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -74,7 +76,10 @@ namespace GameServer
                 GCWorldBossInfo info = new GCWorldBossInfo();
                 foreach (WildBoss boss in WildBoss.m_dicValues.Values)
                     if (boss.isBroadcast == 1)
-                        info.AddBoss(new Msg_BossInfo { BossId = boss.id, BossType = boss.id - 1, IsLive = 1, Name = "", Damage = 0 });
+                    {
+                        KeyValuePair<string, int> kill = m_lastKills.GetValueOrDefault(boss.id, new KeyValuePair<string, int>(string.Empty, 0));
+                        info.AddBoss(new Msg_BossInfo { BossId = boss.id, BossType = boss.id - 1, IsLive = Server.Area<Battle>().Down(boss.monsterId) ? 0 : 1, Name = kill.Key, Damage = kill.Value });
+                    }
                 session.Send(info);
                 return true;
             }
@@ -100,6 +105,7 @@ namespace GameServer
             WildBoss boss = WildBoss.m_dicValues.Values.FirstOrDefault(row => row.monsterId == monsterId);
             if (boss == null)
                 return;
+            m_lastKills[boss.id] = new KeyValuePair<string, int>(killer.Role.Name, hits.GetValueOrDefault(killer));
             DropWorldBoss drop = Config.GetDropWorldBoss(boss.id);
             List<KeyValuePair<Session, int>> ranks = hits.Where(hit => hit.Key.Role != null).OrderByDescending(hit => hit.Value).ToList();
             for (int i = 0; i < ranks.Count; i++)

@@ -574,6 +574,21 @@ public partial class ActivityTests
         Assert.True(GameFixture.Shows(Text(7817)));
         Click(result + "/0_CloseBtn");
         Assert.Null(GameObject.Find("/UI Root/Camera/StretchObj/WildBossResultPanel(Clone)"));
+
+        // job 64: on the world bosses' page the boss lies dead (the live one's card comes first),
+        // and its card names its killer and the hp it took; then it comes back
+        m_game.Gm("levelup 30");
+        OpenHall();
+        Click(Categories + "/45");
+        Assert.True(m_game.RunUntil(() => Shown(Entries + "/16") != null, 3f));
+        Click(Entries + "/16/5_go");
+        string page = Hall + "/WorldBossPanel(Clone)", cards = page + "/WordlBossInfoPanel(Clone)";
+        Assert.True(m_game.RunUntil(() => Label(cards + "/BaseInfo/NameLabel") == "山魈", 3f));
+        Click(page + "/Panel/Scroll View/BossGrid/SubWorldBoss(Clone)");
+        Assert.Equal("Hero01", Label(cards + "#2/KillInfo/Killer"));
+        Assert.Equal(Config.GetMonsterBase(boss.monsterId).health.ToString(), Label(cards + "#2/KillInfo/DamageAmount"));
+        CloseHall();
+        Assert.True(m_game.RunUntil(() => !m_game.Server.Game.Area<Battle>().Down(boss.monsterId), 20f));
         StartPoint start = m_game.Server.Game.Players.Start;
         m_game.Server.Game.Area<Scene>().MoveTo(Hero, Config.GetSceneBase(City), 1, start.X, start.Y, start.Z);
         Assert.True(m_game.RunUntil(() => InScene(City), 30f));
