@@ -2,7 +2,8 @@
 // the wild bosses. CGGetWildBossPos is answered with the scenes of the WildBoss rows whose
 // sceneLevel the role has reached (none below it); the client walks there to the row's pos1.
 // CGWorldBossInfo is answered with the bosses told to all (isBroadcast), each alive unless it lies
-// killed (Battle), with its last killer and the hp that one took from it (none before). When a WildBoss row's monster dies (Battle), each role that
+// killed (Battle), with its last killer and the hp that one took from it (none before). When a
+// WildBoss row's monster dies (Battle), each role that
 // hit it is told the result (GCWildBossResultRet): the killer, the roles ranked by the hp they took,
 // and its own rank's reward (the boss's DropWorldBoss row, resultUIPerson: ranks 1-10 the first item,
 // the rest the second), which goes into its bag, or comes by mail when the bag cannot hold it.
