@@ -3806,6 +3806,8 @@ INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subT
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711013, 'bamboo leaf green', '竹叶青', '篝火晚会上饮用，每饮一口得些经验', 3, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711014, 'apricot blossom', '杏花村', '篝火晚会上饮用，每饮一口得些经验', 4, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711015, 'scholar red', '状元红', '篝火晚会上饮用，每饮一口得些经验', 4, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (906002, 'exam clue: a wrong answer out', '除错签', '科举答题时用，去掉一个错误答案', 2, 1, 1, '道具', 7, 1, 999, 'icon_scroll', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (906003, 'exam clue: the right answer', '解惑签', '科举答题时用，直接答出正确答案', 3, 1, 1, '道具', 7, 1, 999, 'icon_scroll', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100011, 'xianyuan', '仙缘', '分解宝物获得，可兑换宝物', 3, 1, 11, 'icon_xianyuan', 1);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, valid, maxOwnNum, soulExp) VALUES (611001, 'soul exp item', '灵兽经验丹', '灵兽使用后获得50点经验', 2, 1, 1, 6, 11, 'icon_soul_exp', 1, 999, 50);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, valid, maxOwnNum, soulExp) VALUES (611002, 'soul exp item', '灵兽经验丸', '灵兽使用后获得200点经验', 3, 1, 1, 6, 11, 'icon_soul_exp', 1, 999, 200);
@@ -4457,6 +4459,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308016, 'companion missi
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308014, 'companion mission: the mate, taken', '你接受了邀请，任务已领取', 'You said yes: the mission is taken');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (310003, 'world boss info tip', '首领按时出现，击败它的侠客可得丰厚奖励', 'The boss appears on time; who defeats it wins rich rewards');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99007, 'leave the melee confirm', '确定离开{0}吗？', 'Leave {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6904, 'the melee has begun', '全民乱武开始了，是否前往？', 'The melee has begun. Go there?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7636, 'bonfire: no such drink', '你没有{0}', 'You have no {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7637, 'bonfire: toast cooling down', '敬酒尚在冷却', 'The toast is cooling down');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3066, 'bonfire: toasting', '敬酒中', 'Toasting');

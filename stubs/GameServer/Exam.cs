@@ -5,7 +5,10 @@
 // GCAASynch (the question's number and the right answers, each counted from 1 as ExamPanel shows
 // them less one). The last answered uses the exam's time of the day, and a join then finds no
 // question left (-1); below the level a join is refused (-2, the panel's "no place" view). The
-// clue items take out a wrong answer (CGAARemove) or give the right one (CGAAFindOut).
+// clue items take out a wrong answer not taken out yet (CGAARemove) or give the right one
+// (CGAAFindOut); without the clue, the game's tip that the role has none. The status asked at each
+// login (CGAskExamStatus): whether the exam's row is open now, and today's exam still to answer.
+using System;
 using System.Collections.Generic;
 using ItemDef;
 using selnero.message;
@@ -14,14 +17,15 @@ namespace GameServer
 {
     public partial class Role
     {
-        // The exam: the questions answered today, those answered right, the gold won, the clues used.
-        public int ExamAnswered, ExamRight, ExamGold, ExamRemoved, ExamFoundOut;
+        // The exam: the questions answered today, those answered right, the gold won, the clues used;
+        // the wrong answers taken out of the question asked now.
+        public int ExamAnswered, ExamRight, ExamGold, ExamRemoved, ExamFoundOut, ExamStruck;
     }
 
     public class Exam : Area
     {
         const int ExamActivity = 23, NoPlace = -2, NoQuestion = -1;
-        const int RemoveClue = 906002, FindOutClue = 906003;
+        const int RemoveClue = 906002, FindOutClue = 906003, NoClue = 7636, RedTip = 7;
 
         public override bool Answer(Session session, PacketDistributed request)
         {
@@ -31,12 +35,19 @@ namespace GameServer
                 case CGAAJoin m:
                     Join(session);
                     return true;
+                case CGAskExamStatus m:
+                    // the exam's row read as an Activity's hours
+                    CommonActivityReference exam = Config.GetCommonActivityReference(ExamActivity);
+                    global::Activity hours = new global::Activity { actCycle = exam.singleActCycle, actTime = exam.singleActTime, endTime = exam.singleEndTime };
+                    session.Send(new GCAskExamStatusRet { IsInTime = ActivityRemind.Info(hours, DateTime.Now).IsOpen, IsHasNum = ActivityCounts.HasSingleTime(role, ExamActivity) ? 1 : 0 });
+                    return true;
                 case CGAAResult m:
                     ExamQuestion asked = Question(role);
                     if (asked == null)
                         return true;
                     bool right = m.Result == asked.rightAnswer;
                     role.ExamAnswered++;
+                    role.ExamStruck = 0;
                     if (right)
                     {
                         role.ExamRight++;
@@ -52,10 +63,10 @@ namespace GameServer
                 case CGAARemove m:
                     ExamQuestion removed = Question(role);
                     GCAARemoveRet remove = new GCAARemoveRet { Questionid = m.Questionid };
-                    if (removed != null && Server.Area<Bag>().TakeItem(session, RemoveClue, 1))
+                    if (removed != null && role.ExamStruck < 3 && Clue(session, RemoveClue))
                     {
                         role.ExamRemoved++;
-                        remove.RetCode = removed.rightAnswer % 4 + 1;
+                        remove.RetCode = (removed.rightAnswer + role.ExamStruck++) % 4 + 1;
                         session.Send(Score(role));
                     }
                     session.Send(remove);
@@ -63,7 +74,7 @@ namespace GameServer
                 case CGAAFindOut m:
                     ExamQuestion found = Question(role);
                     GCAAFindOutRet findOut = new GCAAFindOutRet { Questionid = m.Questionid };
-                    if (found != null && Server.Area<Bag>().TakeItem(session, FindOutClue, 1))
+                    if (found != null && Clue(session, FindOutClue))
                     {
                         role.ExamFoundOut++;
                         findOut.RetCode = found.rightAnswer;
@@ -72,6 +83,15 @@ namespace GameServer
                     session.Send(findOut);
                     return true;
             }
+            return false;
+        }
+
+        // The clue taken from the bag; without it, the game's tip that the role has none.
+        bool Clue(Session session, int item)
+        {
+            if (Server.Area<Bag>().TakeItem(session, item, 1))
+                return true;
+            session.Send(new GCNoticeMsg { Type = RedTip, Content = NoClue + "," + Config.GetItem(item).name });
             return false;
         }
 

@@ -245,6 +245,10 @@ public partial class ActivityTests
                 m_game.RunUntil(() => Hero.Role.Copy.Kills > kills, 1f);
             }
         }
+        // MainPanel's tip of the copy counts the kills and the exp they gave
+        const string tip = "/CopySceneTipInMain(Clone)";
+        Assert.True(m_game.RunUntil(() => Label(tip + "/NumValueLabel") == "2", 3f));
+        Assert.Equal(MonsterBase.m_dicValues.Values.Where(row => row.map == 1003).Sum(row => row.exp).ToString(), Label(tip + "/ExpValueLabel"));
         Assert.True(Hero.Role.Copy.Over);
         Assert.True(m_game.RunUntil(() => InScene(City), 40f));
         Assert.Null(Hero.Role.Copy);
@@ -570,6 +574,21 @@ public partial class ActivityTests
         Assert.True(GameFixture.Shows(Text(7817)));
         Click(result + "/0_CloseBtn");
         Assert.Null(GameObject.Find("/UI Root/Camera/StretchObj/WildBossResultPanel(Clone)"));
+
+        // job 64: on the world bosses' page the boss lies dead (the live one's card comes first),
+        // and its card names its killer and the hp it took; then it comes back
+        m_game.Gm("levelup 30");
+        OpenHall();
+        Click(Categories + "/45");
+        Assert.True(m_game.RunUntil(() => Shown(Entries + "/16") != null, 3f));
+        Click(Entries + "/16/5_go");
+        string page = Hall + "/WorldBossPanel(Clone)", cards = page + "/WordlBossInfoPanel(Clone)";
+        Assert.True(m_game.RunUntil(() => Label(cards + "/BaseInfo/NameLabel") == "山魈", 3f));
+        Click(page + "/Panel/Scroll View/BossGrid/SubWorldBoss(Clone)");
+        Assert.Equal("Hero01", Label(cards + "#2/KillInfo/Killer"));
+        Assert.Equal(Config.GetMonsterBase(boss.monsterId).health.ToString(), Label(cards + "#2/KillInfo/DamageAmount"));
+        CloseHall();
+        Assert.True(m_game.RunUntil(() => !m_game.Server.Game.Area<Battle>().Down(boss.monsterId), 20f));
         StartPoint start = m_game.Server.Game.Players.Start;
         m_game.Server.Game.Area<Scene>().MoveTo(Hero, Config.GetSceneBase(City), 1, start.X, start.Y, start.Z);
         Assert.True(m_game.RunUntil(() => InScene(City), 30f));
@@ -644,8 +663,12 @@ public partial class ActivityTests
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300010)), 3f));
             Assert.Equal(City, Hero.Role.SceneId);
 
+            // its row open: the hero of its level is told, and the tip's button leads to its page
             melee.actTime = "00:00:00";
             melee.endTime = "23:59:59";
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(6904)), 3f));
+            Confirm();
+            Assert.True(m_game.RunUntil(() => Shown(page + "/BtnGo") != null, 3f));
             using (OtherPlayer rival = new OtherPlayer(m_game.Server, "Rival69"))
             {
                 rival.Send(new CGAskEnterPVPScene());
@@ -972,6 +995,9 @@ public partial class ActivityTests
         Click(Entries + "/23/5_go");
         string act = Hall + "/ExamActPanel(Clone)";
         Assert.True(m_game.RunUntil(() => Shown(act) != null, 3f));
+        // the status asked at login: the exam open, today's still to answer
+        m_game.Player.Run(1.5f);
+        Assert.NotNull(Shown(act + "/ExtroInfo/Buttons/BottomButtons/GoBtn/Tips"));
         Assert.Equal("科举答题-" + Text(7621), Label(act + "/BaseInfo/Labels/CopyNameLabel"));
         Click(act + "/ExtroInfo/Buttons/BottomButtons/GoBtn");
         const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
@@ -983,6 +1009,16 @@ public partial class ActivityTests
         Assert.Equal("A: " + Config.GetExamQuestion(1).answerA, Label(Exam + "/ExtroInfo/Question/Answers/0/Label"));
         Assert.Equal("D: " + Config.GetExamQuestion(1).answerD, Label(Exam + "/ExtroInfo/Question/Answers/3/Label"));
 
+        // a clue the hero lacks: the game's tip; one held takes a wrong answer out
+        Click(Exam + "/ExtroInfo/Special/DianJing/Icon");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(7636, Config.GetItem(906002).name)), 3f));
+        m_game.Gm("giveitem 906002 1");
+        m_game.Gm("giveitem 906003 1");
+        Assert.True(m_game.RunUntil(() => Label(Exam + "/ExtroInfo/Special/LiaoZhai/Count") == "1", 3f));
+        Click(Exam + "/ExtroInfo/Special/DianJing/Icon");
+        Assert.True(m_game.RunUntil(() => Label(Exam + "/ExtroInfo/Special/DianJing/Count") == "0", 3f));
+        Assert.Equal(Color.red, Shown(Exam + "/ExtroInfo/Question/Answers/3").GetComponent<UISprite>().color);
+
         // a wrong answer: the right one shown, no gold
         int gold = Hero.Role.Gold;
         Click(Exam + "/ExtroInfo/Question/Answers/0");
@@ -991,11 +1027,12 @@ public partial class ActivityTests
         Assert.Equal("0/1", Label(Exam + "/BaseInfo/ExamInfo/AccuracyInfo"));
         Assert.Equal(gold, Hero.Role.Gold);
 
-        // the last, answered right: its gold, and the exam is over
-        Click(Exam + "/ExtroInfo/Question/Answers/0");
+        // the last, answered right by the clue: its gold, and the exam is over
+        Click(Exam + "/ExtroInfo/Special/LiaoZhai/Icon");
         Assert.True(m_game.RunUntil(() => Label(Exam + "/Win/Label") == Text(7627) + Text(7621), 5f));
         Assert.Equal("1/2", Label(Exam + "/BaseInfo/ExamInfo/AccuracyInfo"));
         Assert.Equal("100", Label(Exam + "/BaseInfo/ExamGet/Info/Gold"));
+        Assert.Equal("1", Label(Exam + "/BaseInfo/ExamGet/Info/LiaoZhai"));
         Assert.Equal(gold + 100, Hero.Role.Gold);
         Assert.Equal(1, Hero.Role.ActivitySingleTimes[23]);
         Click(Exam + "/BG/CloseBtn");
