@@ -3189,6 +3189,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522716, 'gang job 2', '�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522717, 'gang job 3', '长老', 'Elder');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522718, 'gang champions: a member of charm, a man', '魅力帮众', 'Gang gallant');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522719, 'gang champions: a member of charm, a woman', '魅力帮众', 'Gang belle');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7092, 'gang champions: no member left to place', '没有可以安排的帮众了', 'No member is left to place');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522741, 'gang job 4', '精英', 'Elite');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522742, 'gang job 5', '帮众', 'Member');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522732, 'gang: choose a member', '请先选择一名成员', 'Choose a member first');

@@ -394,6 +394,11 @@ public partial class GangFightTests
             Assert.Equal(Config.GetWingShow(Config.GetItem(611101).wingId).wingName, Label(win + "3_AwardPart/4_Wing/2_Label"));
             Assert.Equal(Config.GetRideBase(Config.GetItem(611102).rideId).rideName, Label(win + "3_AwardPart/5_Ride/2_Label"));
             Click(win + "3_AwardPart/2_CloseBtn");
+            if (winner == mine)     // its master, no member left to place: an empty place shows the game's tip
+            {
+                Click(win + "4_InfoPart/2_Data/0_Empty");
+                Assert.True(GameFixture.Shows(Text(7092)));
+            }
             Click(win + "0_TotalPart/1_BackBtn");
         }
     }
