@@ -29,7 +29,7 @@
 // in the first place, the others the master sets in or takes off (CGSetWinGangMember).
 // The gang-scene activity (CommonActivityReference 48): in its row's time a member at the home's match
 // NPC is shown the gangs (CGGangMatch): their honour (GangHome) and power, the one nearest its
-// own gang's power recommended; its Enter on one (CGGangCopyEnter gangSenceActivity) takes the member
+// own gang's power recommended (out of the row's time the game's tip that it is not open); its Enter on one (CGGangCopyEnter gangSenceActivity) takes the member
 // into that gang's home, whose return NPC (gangReturn) leads back to its own; as the activity ends a
 // member still there is sent back. The activity's tasks there, which win honour, are GangHome's.
 using System;
@@ -129,6 +129,8 @@ namespace GameServer
                 case CGGangMatch _:
                     if (session.Role.Guild != null && InRowTime(Config.GetCommonActivityReference(SceneActivity)))
                         session.Send(GangMatch(session.Role));
+                    else    // out of its time: the Enter's refusal, which the client shows as its tip
+                        session.Send(new GCGangCopyEnterRet { RetCode = NetModuleError.ACTIVITY_NO_START, ActivityType = (int)GangModel.GangSceneType.gangSenceActivity });
                     return true;
                 case CGGangFightSumAssistant m:
                     CallPartners(session, m.First);

@@ -524,7 +524,8 @@ public partial class GangFightTests : IDisposable
     }
 
     // Job 102's match: in the gang-scene activity's time (its row's, made now for the test) the home's
-    // match NPC lists the other gangs, the one nearest the hero's gang in power first and marked.
+    // match NPC lists the other gangs, the one nearest the hero's gang in power first and marked;
+    // out of it, the game's tip that it is not open.
     [Fact]
     public void TheHomesMatchNpcListsTheGangsToFight()
     {
@@ -590,6 +591,10 @@ public partial class GangFightTests : IDisposable
                 Click(Main + "/SkillModule/AutoBtn");     // the home's auto-fight, which takes the hero's target
             try
             {
+                Talk(scout, 302253);
+                Click(Title + "/Grid/90000 /FunctionBtn");
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300010))));     // out of its time
+                time.singleEndTime = "23:59:59";
                 Talk(scout, 302253);
                 Click(Title + "/Grid/90000 /FunctionBtn");
                 Assert.True(m_game.RunUntil(() => At(enter) != null));
