@@ -23,7 +23,8 @@
 // Constant gang_collection_item_id) handed in to the envoy (CGCommitCollectionItem) adds the
 // constant's constant2 to the gang's score and the member's (GCGangFightScoreChanged); as the league closes each match's winner is the higher score, at equal scores the
 // higher combat power (as the bets' odds), told to the roles in its fight with their ranks
-// (GCGangFightSumRankRet, GCGangFightSumSelfRet: the client's result panel). The league's final
+// (GCGangFightSumRankRet, GCGangFightSumSelfRet: the client's result panel, with each member's
+// treasures, score, falls and relives in the fight). The league's final
 // (its one match, when the qualifier drew only two gangs; later rounds are not drawn) makes its
 // winner the champion: its members stand in GangFightWinPanel (CGAskGangFightWinInfo), the master
 // in the first place, the others the master sets in or takes off (CGSetWinGangMember).
@@ -57,7 +58,9 @@ namespace GameServer
         DateTime m_leagueUntil;                 // the end of a league opened now (OpenLeague)
         bool m_leagueOpen;                      // as last told
         readonly Dictionary<long, int> m_scores = new Dictionary<long, int>();  // a gang's score in the league's fights
-        readonly Dictionary<int, int[]> m_fighters = new Dictionary<int, int[]>();  // a role's (PlayerId) score and treasures handed in
+        // a role's (PlayerId) score, treasures handed in, falls and relives in the league's fight
+        readonly Dictionary<int, int[]> m_fighters = new Dictionary<int, int[]>();
+        readonly HashSet<int> m_fallen = new HashSet<int>();      // the roles lying fallen in it
         const int SceneActivity = 48, NoCollectionBuff = 7056, NotMember = 500014;
         Gang.Guild m_champion;                  // the last final's winner
         readonly int[] m_standing = new int[6]; // the champion's member standing in each place 1-5 (PlayerId), 0 none
@@ -112,10 +115,11 @@ namespace GameServer
                     EnterLeague(session);
                     return true;
                 case CGGangFightViewSelf _:
-                    // The role's targets in the fight (GangFightTarget): its treasures handed in; its kills,
-                    // relives and occupations, which the stand-in does not carry.
+                    // The role's targets in the fight (GangFightTarget): its treasures handed in and relives; its
+                    // kills and occupations, which the stand-in does not carry.
                     session.Send(new GCGangFightViewSelfRet { RetCode = InLeagueFight(session.Role) ? 0 : NotInLeague,
-                        Selfinfo = new Msg_GangFightCurSelf { WinGangId = m_champion?.Id ?? 0, Score = Fighter(session.Role)[0], Collection = Fighter(session.Role)[1] } });
+                        Selfinfo = new Msg_GangFightCurSelf { WinGangId = m_champion?.Id ?? 0, Score = Fighter(session.Role)[0], Collection = Fighter(session.Role)[1],
+                            Relive = Fighter(session.Role)[3] } });
                     return true;
                 case CGAskAddCollectionBuff _:
                     AddCollectionBuffs(session);
@@ -159,6 +163,10 @@ namespace GameServer
             Role me = session.Role;
             if (me.Raided != 0 && me.SceneOwner == me.Raided && me.Guild != null && !InRowTime(Config.GetCommonActivityReference(SceneActivity)))
                 Server.Area<GangHome>().Go(session, me.Guild.Id);   // the activity over: back to its own home
+            if (InLeagueFight(me) && (me.Hp == 0) != m_fallen.Contains(me.PlayerId))
+                Fighter(me)[m_fallen.Add(me.PlayerId) ? 2 : 3]++;     // fallen, or up again
+            if (me.Hp > 0)
+                m_fallen.Remove(me.PlayerId);
             if (LeagueOpen() == m_leagueOpen)
                 return;
             m_leagueOpen = !m_leagueOpen;
@@ -188,12 +196,13 @@ namespace GameServer
             GCGangFightSumRankRet ranks = new GCGangFightSumRankRet { RetCode = 0, WinGangId = winner.Id, WinGangName = winner.Name, LosGangName = loser.Name };
             foreach (Session s in fighters)
                 ranks.AddInfos(new Msg_GangFightSumRank { PlayerId = s.Role.PlayerId, Name = s.Role.Name, GangName = s.Role.Guild.Name,
-                    Job = Gang.Job(s.Role), Power = Server.BaseInfo(s.Role).CombatPower });
+                    Job = Gang.Job(s.Role), Power = Server.BaseInfo(s.Role).CombatPower, KillPoint = 0, Collection = Fighter(s.Role)[1],
+                    Relive = Fighter(s.Role)[3], Occupation = Fighter(s.Role)[0] });     // no kills (the stand-in has no fight between roles); the score rank reads Occupation
             foreach (Session s in fighters)
             {
                 s.Send(new GCRefreshGangFightStatus { CurStatus = 0 });
                 s.Send(ranks);
-                s.Send(new GCGangFightSumSelfRet());
+                s.Send(new GCGangFightSumSelfRet { Bekilled = Fighter(s.Role)[2] });
             }
             if (Matches().Count == 1)
             {
@@ -210,7 +219,7 @@ namespace GameServer
 
         int[] Fighter(Role role)
         {
-            return m_fighters.TryGetValue(role.PlayerId, out int[] fighter) ? fighter : m_fighters[role.PlayerId] = new int[2];
+            return m_fighters.TryGetValue(role.PlayerId, out int[] fighter) ? fighter : m_fighters[role.PlayerId] = new int[4];
         }
 
         // The two buffs (the client reads the constant's first two).

@@ -518,6 +518,12 @@ public partial class GangFightTests : IDisposable
                 row.singleActTime = start;
             }
             Assert.Equal("Hawk28t", Label(result + "AwardPart/LeftGangLabel"));
+            // the hero's treasure and score, and in the collections' rank its one
+            Assert.Equal("1", Label(result + "AwardPart/NumPart/3_Label"));
+            Assert.Equal(item.constant2.ToString(), Label(result + "AwardPart/NumPart/4_Label"));
+            Click(result + "BtnRank", 1f);
+            Click(result + "RankPart/3_CollectRank", 1f);
+            Assert.Equal("1", Label(result + "RankPart/3_MyInfo/2_Score"));
             Click(result + "0_CloseBtn");
             Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == city && UIControl.GetPanel("MainPanel") != null, 20f));
         }
