@@ -433,7 +433,8 @@ namespace GameServer
 
         // A donation of Constant gang_donate_N: its gold or ingots (bound ones first) for the
         // member's contribution, the gang's wealth and building points (constant7: contribution,
-        // wealth, building points, gold, ingots), gang_donate_times a day.
+        // wealth, building points, gold, ingots), gang_donate_times a day. The contribution is the
+        // member's and its gang's week's activity too (the qualifier ranks the gangs by it).
         void Donate(Session session, int type)
         {
             Role me = session.Role;
@@ -458,6 +459,8 @@ namespace GameServer
                 guild.Wealth += v[1];
                 guild.TotalWealth += v[1];
                 guild.BuildPoint += v[2];
+                member.WeekActivity += v[0];    // a gang activity (CommonActivityReference 27's 2701): its contribution counts as activity
+                guild.WeekActivity += v[0];
             }
             session.Send(new GCGiveMoney { OptFlg = ret, NowAttr = member != null ? member.Contribution : 0, MaxAttr = member != null ? member.TotalContribution : 0,
                 GangMoney = guild != null ? guild.Wealth : 0, UserId = me.Guid, GangDonateCount = DonateTimes(me) });
@@ -466,7 +469,10 @@ namespace GameServer
             session.Send(new GCRefreshGangContribution { Contribution = member.Contribution, MaxContribution = member.TotalContribution });
             SendWealth(guild);
             foreach (Member m in guild.Members)
+            {
                 Notify(m.Role, new GCRefreshGangBuildPoint { GangBuildPoint = guild.BuildPoint });
+                Notify(m.Role, new GCRefreshGangActivity { GangActivity = guild.WeekActivity, WeekActivity = m.WeekActivity });
+            }
         }
 
         // The building at this index goes to its next row (UnionBuilding) for the gang's wealth.

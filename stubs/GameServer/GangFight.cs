@@ -2,10 +2,10 @@
 // the gangs' fights. The daily guard (GangDailyFightPanel): the day's groups (CGAskDailyFightInfo)
 // pair the gangs in the order they were made, two by two; the last one, when they are odd, meets
 // none (the client words it as a bye). No fight is fought yet: each group's result is none.
-// The qualifier (GangPreFightPanel, CommonActivityReference 41): its next fight (the row's
-// singleActCycle and singleActTime) is told (GCGangCopyNotice FightRemind) and the gangs' ranks
-// answered (CGGangPreFight): their members' combat power, their week's activity as the liveness
-// score; no boss is fought yet.
+// The qualifier (GangPreFightPanel, CommonActivityReference 41): its next fight, or the one open
+// now (the row's singleActCycle, singleActTime and singleEndTime), is told (GCGangCopyNotice
+// FightRemind) and the gangs' ranks answered (CGGangPreFight): their members' combat power, their
+// week's activity (Gang: their donations) as the liveness score; no boss is fought yet.
 // The league (GangPkPanel, CommonActivityReference 18): its day's start (the row's singleActTime,
 // told on entering a scene as the client reads it, GCGangCopyNotice BonfireCloseTime); its eight
 // (CGGangFightDetail) are the qualifier's first eight, drawn two by two into the quarter-finals, none
@@ -85,7 +85,7 @@ namespace GameServer
                     session.Send(groups);
                     return true;
                 case CGGangPreFight _:
-                    session.Send(new GCGangCopyNotice { NoticeType = Enum_GangCopyNoticeType.Enum_GangCopyNotice_FightRemind, Param = NextStart(PreFight) });
+                    session.Send(new GCGangCopyNotice { NoticeType = Enum_GangCopyNoticeType.Enum_GangCopyNotice_FightRemind, Param = NextStart(PreFight, true) });
                     GCGangPreFightRet ranks = new GCGangPreFightRet { RetCode = 0, OpenServer = Opened };
                     foreach (Gang.Guild guild in Server.Area<Gang>().Guilds)
                         ranks.AddInfos(new Msg_PreFightInfo { Gangid = guild.Id, Name = guild.Name, BossScore = 0, ActivityValue = guild.WeekActivity,
@@ -488,13 +488,14 @@ namespace GameServer
                 session.Send(BetInfo(me, m.BetType, 1, new[] { match }));
         }
 
-        // An activity's next start (ms since 1970): the first day of its row's cycle, from today, whose start is yet to come.
-        static long NextStart(int activity)
+        // An activity's next start (ms since 1970): the first day of its row's cycle, from today, whose
+        // start (or, open, its end: the time open now while it runs) is yet to come.
+        static long NextStart(int activity, bool open = false)
         {
             CommonActivityReference row = Config.GetCommonActivityReference(activity);
             TimeSpan start = TimeSpan.Parse(row.singleActTime);
             DateTime day = DateTime.Today;
-            while (day + start <= DateTime.Now || !row.singleActCycle.Split(',').Any(d => d == "-1" || d == DateUtils.GetWeekDayIndex(day.DayOfWeek).ToString()))
+            while (day + (open ? TimeSpan.Parse(row.singleEndTime) : start) <= DateTime.Now || !row.singleActCycle.Split(',').Any(d => d == "-1" || d == DateUtils.GetWeekDayIndex(day.DayOfWeek).ToString()))
                 day = day.AddDays(1);
             return new DateTimeOffset(day + start).ToUnixTimeMilliseconds();
         }

@@ -264,8 +264,8 @@ public partial class GangFightTests : IDisposable
         }
     }
 
-    // Job 104: the activity hall's qualifier ranks the gangs by their week's activity; without a
-    // gang the hero is not ranked.
+    // Job 104: the activity hall's qualifier ranks the gangs by their week's activity (a donation
+    // adds to it) and in its time tells the time open now; without a gang the hero is not ranked.
     [Fact]
     public void TheQualifierRanksTheGangsByTheirActivity()
     {
@@ -279,9 +279,27 @@ public partial class GangFightTests : IDisposable
             Click(Hall + "/BG/CloseBtn");
 
             CreateGang("Heron104");
-            int score = Lead("Crane104");
+            Constant donation = Config.GetConstant("gang_donate_1");
+            int score = Lead("Crane104") + donation.constant7[0];
+            // the hero's donation: its contribution is the gang's activity too
+            lock (m_game.Server.Game)
+                m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.GangDonateDay = DateTime.MinValue;   // a new day for the donations
+            m_game.Gm("money " + donation.constant7[3]);
+            GangModel.instance.ReqGiveMoney(1);
+            Assert.True(m_game.RunUntil(() => GangManager.Instance.MyGangDetail.WeekActivity == score, 3f));
             Click(Panel + "/0_TotalPart/1_BackBtn");
-            OpenActivity(41);
+            // in its time (its row's, made the whole day for the test) the panel tells the time open now
+            CommonActivityReference row = Config.GetCommonActivityReference(41);
+            string start = row.singleActTime, end = row.singleEndTime;
+            row.singleActTime = "00:00:00";
+            row.singleEndTime = "23:59:59";
+            try
+            {
+                OpenActivity(41);
+                Assert.True(m_game.RunUntil(() => Label(Hall + "/GangPreFightPanel(Clone)/ExtroInfo/Labels/EndTimeValue")
+                    == Text(3089, DateTime.Today.Month, DateTime.Today.Day, "00", "15"), 3f));
+            }
+            finally { row.singleActTime = start; row.singleEndTime = end; }
             Click(Hall + "/GangPreFightPanel(Clone)/ExtroInfo/1_Btn/3_FightRank");
             Assert.Equal("Heron104", Label(ranks + "Grid/0/TotalName"));
             Assert.Equal(score.ToString(), Label(ranks + "Grid/0/TotalScore1"));
@@ -546,11 +564,15 @@ public partial class GangFightTests : IDisposable
             CommonActivityReference time = Config.GetCommonActivityReference(48);
             string start = time.singleActTime, end = time.singleEndTime;
             time.singleActTime = "00:00:00";
-            time.singleEndTime = "23:59:59";
+            time.singleEndTime = "00:00:00";
             if (AIControlMain.IsWorking)
                 Click(Main + "/SkillModule/AutoBtn");     // the home's auto-fight, which takes the hero's target
             try
             {
+                Talk(scout, 302253);
+                Click(Title + "/Grid/90000 /FunctionBtn");
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300010))));     // out of its time
+                time.singleEndTime = "23:59:59";
                 Talk(scout, 302253);
                 Click(Title + "/Grid/90000 /FunctionBtn");
                 Assert.True(m_game.RunUntil(() => At(rank + "DownGroup/Scroll View/Table/EnemyStationItem(Clone)") != null));
@@ -597,10 +619,6 @@ public partial class GangFightTests : IDisposable
                 Click(Main + "/SkillModule/AutoBtn");     // the home's auto-fight, which takes the hero's target
             try
             {
-                Talk(scout, 302253);
-                Click(Title + "/Grid/90000 /FunctionBtn");
-                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300010))));     // out of its time
-                time.singleEndTime = "23:59:59";
                 Talk(scout, 302253);
                 Click(Title + "/Grid/90000 /FunctionBtn");
                 Assert.True(m_game.RunUntil(() => At(enter) != null));
