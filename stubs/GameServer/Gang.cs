@@ -46,6 +46,7 @@ namespace GameServer
             public int Level = 1;
             public int AcceptJoin = 1;                          // 1 takes applications, 2 none
             public int Wealth, TotalWealth, BuildPoint, DayActivity, WeekActivity;
+            public DateTime ActivityDay;                        // the day of DayActivity
             public List<Member> Members = new List<Member>();
             public List<Role> Applicants = new List<Role>();
             public List<int> Buildings = new List<int>();       // UnionBuilding ids: study, shop
@@ -434,7 +435,7 @@ namespace GameServer
         // A donation of Constant gang_donate_N: its gold or ingots (bound ones first) for the
         // member's contribution, the gang's wealth and building points (constant7: contribution,
         // wealth, building points, gold, ingots), gang_donate_times a day. The contribution is the
-        // member's and its gang's week's activity too (the qualifier ranks the gangs by it).
+        // member's and its gang's week's activity too (the qualifier ranks the gangs by it), and the gang's day's.
         void Donate(Session session, int type)
         {
             Role me = session.Role;
@@ -461,6 +462,8 @@ namespace GameServer
                 guild.BuildPoint += v[2];
                 member.WeekActivity += v[0];    // a gang activity (CommonActivityReference 27's 2701): its contribution counts as activity
                 guild.WeekActivity += v[0];
+                guild.DayActivity = (guild.ActivityDay == DateTime.Today ? guild.DayActivity : 0) + v[0];
+                guild.ActivityDay = DateTime.Today;
             }
             session.Send(new GCGiveMoney { OptFlg = ret, NowAttr = member != null ? member.Contribution : 0, MaxAttr = member != null ? member.TotalContribution : 0,
                 GangMoney = guild != null ? guild.Wealth : 0, UserId = me.Guid, GangDonateCount = DonateTimes(me) });
