@@ -1,7 +1,12 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
-// the gangs' fights. The daily guard (GangDailyFightPanel): the day's groups (CGAskDailyFightInfo)
-// pair the gangs in the order they were made, two by two; the last one, when they are odd, meets
-// none (the client words it as a bye). No fight is fought yet: each group's result is none.
+// the gangs' fights. The daily guard (GangDailyFightPanel, CommonActivityReference 38): the day's
+// groups (CGAskDailyFightInfo) pair the gangs in the order they were made, two by two; the last one,
+// when they are odd, meets none (the client words it as a bye). In its row's time the groups'
+// members are told it is on (GCRobFightNoticeAll, GCRobFightCopyState: its time left) and go
+// (CGGangCopyEnter robFight) into the defender's (the right gang's) home; a member fallen there
+// (its hp 0) is told the revive's wait and gold (GCPlayerDie) and the other gang scores one
+// (GCRobFightIntegralSync); as it ends the attacker wins with the higher score (GCRobFightEnd),
+// which the groups then show.
 // The qualifier (GangPreFightPanel, CommonActivityReference 41): its next fight, or the one open
 // now (the row's singleActCycle, singleActTime and singleEndTime), is told (GCGangCopyNotice
 // FightRemind) and the gangs' ranks answered (CGGangPreFight): their members' combat power, their
@@ -66,6 +71,12 @@ namespace GameServer
         readonly int[] m_standing = new int[6]; // the champion's member standing in each place 1-5 (PlayerId), 0 none
         // The Dictionary texts of the bets' refusals: a side to choose, no bet integral left today.
         const int NoSide = 6615, NoBetLeft = 6616;
+        // The daily guard: its row, GangModel.GangSceneType.robFight, the Dictionary texts of its refusals.
+        const int Guard = 38, RobFight = (int)GangModel.GangSceneType.robFight, GuardNotBegun = 6609, NoGroup = 6626;
+        bool m_guardOn;                                                     // as last told
+        readonly HashSet<Session> m_guardTold = new HashSet<Session>();    // the members told it is on
+        readonly Dictionary<long, int> m_guardScores = new Dictionary<long, int>();     // a gang's score in it
+        readonly Dictionary<long, int> m_guardResults = new Dictionary<long, int>();    // a group's (its left's id) result, GangResultType
         // When the stand-in opened (s since 1970): the qualifier's first start is not before it.
         static readonly int Opened = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 
@@ -75,14 +86,13 @@ namespace GameServer
             {
                 case CGAskDailyFightInfo _:
                     GCRetDailyFightInfo groups = new GCRetDailyFightInfo();
-                    var guilds = Server.Area<Gang>().Guilds;
-                    for (int i = 0; i < guilds.Count; i += 2)
-                    {
-                        Gang.Guild left = guilds[i], right = i + 1 < guilds.Count ? guilds[i + 1] : left;
-                        groups.AddFightInfo(new Msg_DailyFightInfo { LeftGuid = left.Id, LeftName = left.Name, RightGuid = right.Id,
-                            RightName = right.Name, FightResult = (int)GangManager.GangResultType.Invalid });
-                    }
+                    foreach (Gang.Guild[] group in Groups())
+                        groups.AddFightInfo(new Msg_DailyFightInfo { LeftGuid = group[0].Id, LeftName = group[0].Name, RightGuid = group[1].Id,
+                            RightName = group[1].Name, FightResult = m_guardResults.TryGetValue(group[0].Id, out int result) ? result : (int)GangManager.GangResultType.Invalid });
                     session.Send(groups);
+                    return true;
+                case CGGangCopyEnter m when m.ActivityType == RobFight:
+                    EnterGuard(session);
                     return true;
                 case CGGangPreFight _:
                     session.Send(new GCGangCopyNotice { NoticeType = Enum_GangCopyNoticeType.Enum_GangCopyNotice_FightRemind, Param = NextStart(PreFight, true) });
@@ -163,10 +173,17 @@ namespace GameServer
             Role me = session.Role;
             if (me.Raided != 0 && me.SceneOwner == me.Raided && me.Guild != null && !InRowTime(Config.GetCommonActivityReference(SceneActivity)))
                 Server.Area<GangHome>().Go(session, me.Guild.Id);   // the activity over: back to its own home
-            if (InLeagueFight(me) && (me.Hp == 0) != m_fallen.Contains(me.PlayerId))
-                Fighter(me)[m_fallen.Add(me.PlayerId) ? 2 : 3]++;     // fallen, or up again
+            if ((InLeagueFight(me) || InGuardFight(me)) && (me.Hp == 0) != m_fallen.Contains(me.PlayerId))
+            {
+                bool fell = m_fallen.Add(me.PlayerId);                  // fallen, or up again
+                if (InLeagueFight(me))
+                    Fighter(me)[fell ? 2 : 3]++;
+                else if (fell)
+                    GuardFall(session);
+            }
             if (me.Hp > 0)
                 m_fallen.Remove(me.PlayerId);
+            TickGuard(session);
             if (LeagueOpen() == m_leagueOpen)
                 return;
             m_leagueOpen = !m_leagueOpen;
@@ -180,6 +197,91 @@ namespace GameServer
             if (!m_leagueOpen)
                 foreach (Match match in Matches().Where(x => x.Right != null))
                     Finish(match);
+        }
+
+        // The day's groups of the daily guard: the gangs in the order they were made, two by two; the
+        // last one, when they are odd, alone (its left and right the same: a bye).
+        List<Gang.Guild[]> Groups()
+        {
+            List<Gang.Guild> guilds = Server.Area<Gang>().Guilds;
+            List<Gang.Guild[]> groups = new List<Gang.Guild[]>();
+            for (int i = 0; i < guilds.Count; i += 2)
+                groups.Add(new[] { guilds[i], i + 1 < guilds.Count ? guilds[i + 1] : guilds[i] });
+            return groups;
+        }
+
+        Gang.Guild[] GroupOf(Gang.Guild guild)
+        {
+            return Groups().Find(g => guild != null && g.Contains(guild));
+        }
+
+        // A member of a group's gang (not a bye) in the defender's (the right's) home while the guard is on.
+        bool InGuardFight(Role role)
+        {
+            Gang.Guild[] group = m_guardOn ? GroupOf(role.Guild) : null;
+            return group != null && group[0] != group[1] && role.SceneOwner == group[1].Id;
+        }
+
+        int GuardScore(Gang.Guild guild)
+        {
+            return m_guardScores.TryGetValue(guild.Id, out int score) ? score : 0;
+        }
+
+        // The guard by its row's time: as it begins each member of a group's gang is told so and its
+        // time left (s), once; as it ends both gangs of each group are told the winner.
+        void TickGuard(Session session)
+        {
+            CommonActivityReference row = Config.GetCommonActivityReference(Guard);
+            if (InRowTime(row) != m_guardOn)
+            {
+                m_guardOn = !m_guardOn;
+                m_guardTold.Clear();
+                if (m_guardOn)
+                {
+                    m_guardScores.Clear();
+                    m_guardResults.Clear();
+                }
+                else
+                    foreach (Gang.Guild[] group in Groups().Where(g => g[0] != g[1]))
+                    {
+                        // the attacker (the left) wins with the higher score; at equal scores the home holds
+                        bool taken = GuardScore(group[0]) > GuardScore(group[1]);
+                        m_guardResults[group[0].Id] = (int)(taken ? GangManager.GangResultType.Win : GangManager.GangResultType.Lost);
+                        GCRobFightEnd end = new GCRobFightEnd { WinGangId = group[taken ? 0 : 1].Id, LossGangId = group[taken ? 1 : 0].Id };
+                        foreach (Session s in Server.InGame.Where(s => group.Contains(s.Role.Guild)))
+                            s.Send(end);
+                    }
+            }
+            if (m_guardOn && GroupOf(session.Role.Guild) != null && m_guardTold.Add(session))
+            {
+                session.Send(new GCRobFightCopyState { State = (int)GangManager.Enum_GangDailyFightState.Run,
+                    RemainTimes = (long)(DateTime.Today + TimeSpan.Parse(row.singleEndTime) - DateTime.Now).TotalSeconds });
+                session.Send(new GCRobFightNoticeAll { State = (int)GangManager.Enum_GangDailyFightState.Run });
+            }
+        }
+
+        // A group's gang's member goes into the defender's home (the defender's own into its own).
+        void EnterGuard(Session session)
+        {
+            Role me = session.Role;
+            Gang.Guild[] group = GroupOf(me.Guild);
+            int ret = me.Guild == null ? NotMember : !m_guardOn ? GuardNotBegun : group[0] == group[1] ? NoGroup : 0;
+            session.Send(new GCGangCopyEnterRet { RetCode = ret, ActivityType = RobFight });
+            if (ret == 0)
+                Server.Area<GangHome>().Go(session, group[1].Id);
+        }
+
+        // A fighter fell: it is told the revive's wait and gold (Constant Relive_Param), the other
+        // gang scores one and the fighters there are told the scores.
+        void GuardFall(Session session)
+        {
+            Gang.Guild[] group = GroupOf(session.Role.Guild);
+            Gang.Guild other = group[0] == session.Role.Guild ? group[1] : group[0];
+            m_guardScores[other.Id] = GuardScore(other) + 1;
+            Constant relive = Config.GetConstant("Relive_Param");
+            session.Send(new GCPlayerDie { ResugenceCd = (int)relive.constant5, Cost = relive.constant2 });
+            foreach (Session s in Server.InGame.Where(s => s.Role.SceneOwner == group[1].Id && InGuardFight(s.Role)))
+                s.Send(new GCRobFightIntegralSync { Attack = GuardScore(group[0]), Defence = GuardScore(group[1]) });
         }
 
         int Score(Gang.Guild guild)
@@ -383,6 +485,9 @@ namespace GameServer
 
         public override void EnterScene(Session session)
         {
+            Gang.Guild[] group = InGuardFight(session.Role) ? GroupOf(session.Role.Guild) : null;
+            if (group != null)
+                session.Send(new GCRobFightIntegralSync { Attack = GuardScore(group[0]), Defence = GuardScore(group[1]) });
             session.Send(new GCGangCopyNotice { NoticeType = Enum_GangCopyNoticeType.Enum_GangCopyNotice_BonfireCloseTime, Param = NextStart(League) });
             if (InLeagueFight(session.Role))
             {

@@ -240,7 +240,8 @@ public partial class GangFightTests : IDisposable
     }
 
     // Job 106: the activity hall's daily guard shows the day's groups, the hero's gang against the
-    // gang made before it; entering before the fight has begun shows the game's tip.
+    // gang made before it; entering before the fight has begun shows the game's tip; in its time the
+    // hero holds its home, falls there and the attacker wins.
     [Fact]
     public void TheDailyGuardShowsTheGangsGroups()
     {
@@ -248,6 +249,7 @@ public partial class GangFightTests : IDisposable
         using (OtherPlayer lead = GangLead("Lead106", "Owl106"))
         {
             CreateGang("Raven106");
+            DropLeftGangs();
             Click(Panel + "/0_TotalPart/1_BackBtn");
             OpenActivity(38);
             Click(guard + "/ExtroInfo/Buttons/ViewGroup", 1f);
@@ -260,7 +262,33 @@ public partial class GangFightTests : IDisposable
 
             Click(guard + "/ExtroInfo/Buttons/EnterScene");
             Assert.True(GameFixture.Shows(Config.GetDictionary(6609)._CN));
-            Click(Hall + "/BG/CloseBtn");
+
+            // in its time (its row's, made now for the test) the hero, of the right gang, holds its
+            // home; fallen there (its hp 0) it sees the dead panel, and the attacker scores one and wins
+            CommonActivityReference row = Config.GetCommonActivityReference(38);
+            string start = row.singleActTime, end = row.singleEndTime;
+            int hp = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.MaxHp;
+            row.singleActTime = "00:00:00";
+            row.singleEndTime = "23:59:59";
+            try
+            {
+                Assert.True(m_game.RunUntil(() => GangManager.Instance.GangDailyFightState == (int)GangManager.Enum_GangDailyFightState.Run, 3f));
+                Click(guard + "/ExtroInfo/Buttons/EnterScene");
+                Confirm();
+                Assert.True(m_game.RunUntil(() => CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null, 20f));
+                lock (m_game.Server.Game)
+                    m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.Hp = 0;     // fallen (a test's own call, as a rival's blow)
+                Transform score = UIControl.GetPanel("MainPanel").transform.Find("MissionModule/GangDailyFightScore/3_LeftScore");    // hidden behind the dead panel
+                Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.GangDailyFightDeadPanel) != null && score.GetComponent<UILabel>().text == "1", 5f));
+                row.singleEndTime = "00:00:00";
+                Assert.True(m_game.RunUntil(() => GangManager.Instance.GangDailyFightState == (int)GangManager.Enum_GangDailyFightState.End, 3f));
+            }
+            finally { row.singleActTime = start; row.singleEndTime = end; }
+            m_game.Gm("hp " + hp);
+            (UIControl.GetPanel(Panels.GangDailyFightDeadPanel) as GangDailyFightDeadPanel).Close();
+            Click(Main + "/FuncModule/StayDisplay/GangHome/ExitBtn");
+            Confirm();
+            Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null, 20f));
         }
     }
 
