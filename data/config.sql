@@ -2307,7 +2307,7 @@ INSERT INTO CommonActivityReference (id, title, name, singleActTime, singleEndTi
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (7, 'daily missions', '日常任务', '全天', '单人', 20, 'UI/Main/MissionSystem/DailyMissionListPanel', 'daily_mission', '每天完成日常任务，累计完成可领取额外奖励。', 8);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (15, 'random copy', 1501, '随机副本', '全天', '秘境使者守着一处随机的秘境，去找他进入。', '单人或组队', 30, 'UI/Main/CopyScene/RandCopy', 'copy_rand', '秘境每天开放，进入后击败其中的妖物。', '找到主城的秘境使者即可进入秘境。', 11001501, 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1', 7);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, singleTimeDesc, resetTime, sort) VALUES (10, 'wild boss', '野外首领', '全天', '郊外的山贼头目时常出没，前去讨伐。', '多人', 20, 'UI/Main/CopyScene/WildBossCopy', 'wild_boss', '前往郊外，击败出没的首领。', '点击前往，自动寻路到首领身边。', '全天开放', '-1,-1,-1,-1', 6);
-INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (38, 'gang daily guard', '帮会日守', '每天21:00', '帮会两两对阵，守住自家领地，攻下对手领地。', '帮会', 30, 'UI/Main/CopyScene/GangDailyFightPanel', 'gang_daily_fight', '每天帮会两两分组，晚上到对手的领地争夺。', 7);
+INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleActCycle, singleActTime, singleEndTime, sort) VALUES (38, 'gang daily guard', '帮会日守', '每天21:00', '帮会两两对阵，守住自家领地，攻下对手领地。', '帮会', 30, 'UI/Main/CopyScene/GangDailyFightPanel', 'gang_daily_fight', '每天帮会两两分组，晚上到对手的领地争夺。', '-1', '21:00:00', '21:30:00', 7);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, resetTime) VALUES (22, 'ghost salvation', 2201, '超度亡魂', '全天', '城南的超度人带一队侠客去送走游荡的亡魂。', '组队', 20, 11000105, 1, '-1', '00:00:00', '23:59:59', '全天开放', 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1');
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, sceneNpcId, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, mulTimes, mulActCycle, mulActTime, mulEndTime, mulTimeDesc, resetTime) VALUES (21, 'companion mission', 2101, '琴瑟和鸣', '全天', '与好友两人组队，到琴师处一同领下合奏的差事。', '双人', 20, 11000106, 1, '-1', '00:00:00', '23:59:59', '全天开放', 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1');
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, sort) VALUES (41, 'gang qualifier', '帮会预赛', '每天21:30', '帮会按战力与活跃排名，名列前茅者进入帮会联赛。', '帮会', 30, 'UI/Main/CopyScene/GangPreFightPanel', 'gang_pre_fight', '帮会成员的战力与本周活跃决定帮会的预赛名次。', '-1', '21:30:00', '21:45:00', '每天21:30', 6);
@@ -3189,6 +3189,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522716, 'gang job 2', '�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522717, 'gang job 3', '长老', 'Elder');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522718, 'gang champions: a member of charm, a man', '魅力帮众', 'Gang gallant');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522719, 'gang champions: a member of charm, a woman', '魅力帮众', 'Gang belle');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7092, 'gang champions: no member left to place', '没有可以安排的帮众了', 'No member is left to place');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522741, 'gang job 4', '精英', 'Elite');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522742, 'gang job 5', '帮众', 'Member');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522732, 'gang: choose a member', '请先选择一名成员', 'Choose a member first');
@@ -3322,6 +3323,18 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523100, 'choose a diffic
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6625, 'gang tree: its time is over', '今日神树培养时间已过', 'The tree can no longer be tended today');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6629, 'gang tree progress', '神树进度：{0}%', 'Gang tree: {0}%');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6609, 'gang daily guard: not begun', '帮会日守尚未开始', 'The daily guard has not begun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6602, 'gang daily guard: on, go to it?', '帮会日守已开始，是否前往？', 'The daily guard is on: go?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6603, 'gang daily guard: a bye', '你的帮会今日轮空', 'Your gang has a bye today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6604, 'gang daily guard: go and attack the rival', '帮会日守已开始，是否前往进攻{0}？', 'The daily guard is on: go and attack {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6605, 'gang daily guard: go home and hold off the rival', '帮会日守已开始，是否回驻地抵御{0}？', 'The daily guard is on: go home and hold off {0}?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6606, 'gang daily guard: over, leave the home?', '帮会日守已结束，是否离开？', 'The daily guard is over: leave?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6607, 'gang daily guard: holding the home already', '你正在驻地防守', 'You are holding your home already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6608, 'gang daily guard: not from another activity', '活动中无法前往帮会日守', 'Not from inside another activity');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6610, 'gang daily guard: your gang in no group', '你的帮会不在今日的分组中', 'Your gang is in no group today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7054, 'gang daily guard: revive where fallen, its gold', '{0}金币原地复活', 'Revive here: {0} gold');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7060, 'gang daily guard: revive for gold?', '是否花费金币原地复活？', 'Revive here for gold?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522705, 'gang daily guard: the home button of the attacker', '进攻中', 'Attacking');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522706, 'gang daily guard: the home button of the defender', '防守中', 'Defending');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6626, 'gang daily guard: your gang not in a group', '你的帮会不在今日的分组中', 'Your gang is in no group today');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6627, 'gang daily guard: groups from', '分组将在{0}点公布', 'The groups show at {0}:00');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3089, 'gang qualifier: a time', '{0}月{1}日 {2}:{3}', '{0}/{1} {2}:{3}');

@@ -240,7 +240,8 @@ public partial class GangFightTests : IDisposable
     }
 
     // Job 106: the activity hall's daily guard shows the day's groups, the hero's gang against the
-    // gang made before it; entering before the fight has begun shows the game's tip.
+    // gang made before it; entering before the fight has begun shows the game's tip; in its time the
+    // hero holds its home, falls there and the attacker wins.
     [Fact]
     public void TheDailyGuardShowsTheGangsGroups()
     {
@@ -248,6 +249,7 @@ public partial class GangFightTests : IDisposable
         using (OtherPlayer lead = GangLead("Lead106", "Owl106"))
         {
             CreateGang("Raven106");
+            DropLeftGangs();
             Click(Panel + "/0_TotalPart/1_BackBtn");
             OpenActivity(38);
             Click(guard + "/ExtroInfo/Buttons/ViewGroup", 1f);
@@ -260,12 +262,38 @@ public partial class GangFightTests : IDisposable
 
             Click(guard + "/ExtroInfo/Buttons/EnterScene");
             Assert.True(GameFixture.Shows(Config.GetDictionary(6609)._CN));
-            Click(Hall + "/BG/CloseBtn");
+
+            // in its time (its row's, made now for the test) the hero, of the right gang, holds its
+            // home; fallen there (its hp 0) it sees the dead panel, and the attacker scores one and wins
+            CommonActivityReference row = Config.GetCommonActivityReference(38);
+            string start = row.singleActTime, end = row.singleEndTime;
+            int hp = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.MaxHp;
+            row.singleActTime = "00:00:00";
+            row.singleEndTime = "23:59:59";
+            try
+            {
+                Assert.True(m_game.RunUntil(() => GangManager.Instance.GangDailyFightState == (int)GangManager.Enum_GangDailyFightState.Run, 3f));
+                Click(guard + "/ExtroInfo/Buttons/EnterScene");
+                Confirm();
+                Assert.True(m_game.RunUntil(() => CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null, 20f));
+                lock (m_game.Server.Game)
+                    m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.Hp = 0;     // fallen (a test's own call, as a rival's blow)
+                Transform score = UIControl.GetPanel("MainPanel").transform.Find("MissionModule/GangDailyFightScore/3_LeftScore");    // hidden behind the dead panel
+                Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.GangDailyFightDeadPanel) != null && score.GetComponent<UILabel>().text == "1", 5f));
+                row.singleEndTime = "00:00:00";
+                Assert.True(m_game.RunUntil(() => GangManager.Instance.GangDailyFightState == (int)GangManager.Enum_GangDailyFightState.End, 3f));
+            }
+            finally { row.singleActTime = start; row.singleEndTime = end; }
+            m_game.Gm("hp " + hp);
+            (UIControl.GetPanel(Panels.GangDailyFightDeadPanel) as GangDailyFightDeadPanel).Close();
+            Click(Main + "/FuncModule/StayDisplay/GangHome/ExitBtn");
+            Confirm();
+            Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null, 20f));
         }
     }
 
-    // Job 104: the activity hall's qualifier ranks the gangs by their week's activity; without a
-    // gang the hero is not ranked.
+    // Job 104: the activity hall's qualifier ranks the gangs by their week's activity (a donation
+    // adds to it) and in its time tells the time open now; without a gang the hero is not ranked.
     [Fact]
     public void TheQualifierRanksTheGangsByTheirActivity()
     {
@@ -279,9 +307,27 @@ public partial class GangFightTests : IDisposable
             Click(Hall + "/BG/CloseBtn");
 
             CreateGang("Heron104");
-            int score = Lead("Crane104");
+            Constant donation = Config.GetConstant("gang_donate_1");
+            int score = Lead("Crane104") + donation.constant7[0];
+            // the hero's donation: its contribution is the gang's activity too
+            lock (m_game.Server.Game)
+                m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.GangDonateDay = DateTime.MinValue;   // a new day for the donations
+            m_game.Gm("money " + donation.constant7[3]);
+            GangModel.instance.ReqGiveMoney(1);
+            Assert.True(m_game.RunUntil(() => GangManager.Instance.MyGangDetail.WeekActivity == score, 3f));
             Click(Panel + "/0_TotalPart/1_BackBtn");
-            OpenActivity(41);
+            // in its time (its row's, made the whole day for the test) the panel tells the time open now
+            CommonActivityReference row = Config.GetCommonActivityReference(41);
+            string start = row.singleActTime, end = row.singleEndTime;
+            row.singleActTime = "00:00:00";
+            row.singleEndTime = "23:59:59";
+            try
+            {
+                OpenActivity(41);
+                Assert.True(m_game.RunUntil(() => Label(Hall + "/GangPreFightPanel(Clone)/ExtroInfo/Labels/EndTimeValue")
+                    == Text(3089, DateTime.Today.Month, DateTime.Today.Day, "00", "15"), 3f));
+            }
+            finally { row.singleActTime = start; row.singleEndTime = end; }
             Click(Hall + "/GangPreFightPanel(Clone)/ExtroInfo/1_Btn/3_FightRank");
             Assert.Equal("Heron104", Label(ranks + "Grid/0/TotalName"));
             Assert.Equal(score.ToString(), Label(ranks + "Grid/0/TotalScore1"));
@@ -518,13 +564,20 @@ public partial class GangFightTests : IDisposable
                 row.singleActTime = start;
             }
             Assert.Equal("Hawk28t", Label(result + "AwardPart/LeftGangLabel"));
+            // the hero's treasure and score, and in the collections' rank its one
+            Assert.Equal("1", Label(result + "AwardPart/NumPart/3_Label"));
+            Assert.Equal(item.constant2.ToString(), Label(result + "AwardPart/NumPart/4_Label"));
+            Click(result + "BtnRank", 1f);
+            Click(result + "RankPart/3_CollectRank", 1f);
+            Assert.Equal("1", Label(result + "RankPart/3_MyInfo/2_Score"));
             Click(result + "0_CloseBtn");
             Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == city && UIControl.GetPanel("MainPanel") != null, 20f));
         }
     }
 
     // Job 102's match: in the gang-scene activity's time (its row's, made now for the test) the home's
-    // match NPC lists the other gangs, the one nearest the hero's gang in power first and marked.
+    // match NPC lists the other gangs, the one nearest the hero's gang in power first and marked;
+    // out of it, the game's tip that it is not open.
     [Fact]
     public void TheHomesMatchNpcListsTheGangsToFight()
     {
@@ -539,11 +592,15 @@ public partial class GangFightTests : IDisposable
             CommonActivityReference time = Config.GetCommonActivityReference(48);
             string start = time.singleActTime, end = time.singleEndTime;
             time.singleActTime = "00:00:00";
-            time.singleEndTime = "23:59:59";
+            time.singleEndTime = "00:00:00";
             if (AIControlMain.IsWorking)
                 Click(Main + "/SkillModule/AutoBtn");     // the home's auto-fight, which takes the hero's target
             try
             {
+                Talk(scout, 302253);
+                Click(Title + "/Grid/90000 /FunctionBtn");
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(300010))));     // out of its time
+                time.singleEndTime = "23:59:59";
                 Talk(scout, 302253);
                 Click(Title + "/Grid/90000 /FunctionBtn");
                 Assert.True(m_game.RunUntil(() => At(rank + "DownGroup/Scroll View/Table/EnemyStationItem(Clone)") != null));
