@@ -54,6 +54,8 @@ namespace UnityEngine
             { "ArenaPanel/Info/Record/ScrollView/Grid", 20 },   // the record's lines, newest first (ArenaPanel.recordNumberLimit)
             { "ArenaRewardItem/TopThree", 3 },  // a reward row's badges of ranks 1-3 (ArenaRewardItem)
             { "ArenaRewardItem/Rewards", 5 },   // its reward cells, one a pair of its ArenaReward list (ten numbers)
+            { "RotateTablePanel/Table/RolatePage/RefreshRewards", 7 },  // the wheel's drawn items, one a position of RotateTableReward (itemId1-7)
+            { "RotateTablePanel/Table/RolatePage/RewardHighLight", 7 }, // their highlights, which the turn runs over (RotateTablePanel.PlayerAnim)
         };
 
         // Rows whose cells are named by their slot from a first number rather than their index.

@@ -272,22 +272,20 @@ public class RewardTests : IDisposable
 
         Close(Panels + "RotateTablePanel(Clone)/0_TotalPart/1_BackBtn");
 
-        // Bound ingots, as the level-up gift gives them. The panel's turning highlight runs over its
-        // highlight cells, art the build lacks (none: it would turn for ever), so the turn is asked
-        // for with the panel closed, as its button asks.
+        // Bound ingots, as the level-up gift gives them: the turn's highlight runs over the wheel's
+        // items and stops on the one drawn.
         m_game.Server.Game.Area<Bag>().GiveMoney(session, ItemDef.VirtualType.BINDINGOT, 5);
         Assert.True(m_game.RunUntil(() => PersonControl.Instance.bindBankMoney == 5));
-        RotateTableManager.Instance.AskRotateTable(0);
-        Assert.True(m_game.RunUntil(() => RotateTableManager.Instance.forceShowRewardId != 0));
-        Assert.Contains(RotateTableManager.Instance.forceShowRewardId, RotateTableManager.Instance.rewardIds);
-        Assert.Equal(2, RotateTableManager.Instance.myInfo.RemainTimes);
+        Open("k_RotateBtn", "RotateTablePanel(Clone)");
+        m_game.Command("click " + wheel + "RolatePage/BtnRotate");
+        Assert.True(m_game.RunUntil(() => Role.WheelTimesLeft == 2));
+        Assert.True(m_game.RunUntil(() => !RotateTableManager.Instance.isRotating, 15f));
+        Assert.Equal("剩余次数：2", Label(wheel + "RolatePage/RemainTimes"));
         // The turn's 5 bound ingots taken; the item drawn may be bound ingots.
         RotateTableManager manager = RotateTableManager.Instance;
-        Assert.Equal(manager.forceShowRewardId == 100003 ? manager.forceShowRewardCount : 0, Role.BindBankMoney);
-        Open("k_RotateBtn", "RotateTablePanel(Clone)");
-        Assert.Equal("剩余次数：2", Label(wheel + "RolatePage/RemainTimes"));
+        int drawn = manager.rewardIds[manager.curRewardIndex];
+        Assert.Equal(drawn == 100003 ? manager.rewardCounts[manager.curRewardIndex] : 0, Role.BindBankMoney);
         Close(Panels + "RotateTablePanel(Clone)/0_TotalPart/1_BackBtn");
-        Assert.False(RotateTableManager.Instance.isRotating);
         m_game.Server.Game.Area<Bag>().GiveMoney(session, ItemDef.VirtualType.BINDINGOT, aside);
     }
 
