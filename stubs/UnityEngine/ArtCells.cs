@@ -97,6 +97,7 @@ namespace UnityEngine
         {
             { "WuYinShiAndEquipShop/EquipShopPanel/6_ShopCellPanel/9910", "HelpTipsBtn" },  // the shop's help tip, its Dictionary id the name (EquipShopPanel.ShopTipsIndex)
             { "BonfirePartyPanel", "BonfilePartyPanel" },   // the bonfire party's panel (Panels.BonfilePartyPanel), its script named otherwise
+            { "QianDaoGridPanel", "QianDaoBagGridPanel" },  // the sign-in days' grid, whose click asks for the day of the cell tapped
             { "QianDaoGridPanel/*", "BagCell" },    // a sign-in day's cell (QianDaoPanel gathers them)
             { "RewardOnLinePanel/RewardInfor/Items/*", "OnLineRewardItem" },
             { "NewPlayerRewardPanel/RewardInfor/Items/*", "NewPlayerRewardToggle" },

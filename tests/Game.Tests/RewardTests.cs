@@ -123,12 +123,11 @@ public class RewardTests : IDisposable
         m_game.Player.Run(1f);
         Assert.Equal(1, RewardDataManager.Instance.signSumDays);
 
-        // The day cell's click (QianDaoBagGridPanel) asks for day 1's gift: SignIn 1, two materials.
-        RewardPanel panel = (RewardPanel)UIControl.GetPanel(global::Panels.RewardPanel);
+        // A tap on the days' grid (QianDaoBagGridPanel) over day 1's cell asks for its gift: SignIn 1, two materials.
         int materials = Count(Material);
         if (RewardDataManager.Instance.mySignList[0] == 2)
         {
-            panel.myQianDaoPanel.AskQiandaoReward(1);
+            m_game.Command("click " + Reward + "Panels/QianDaoPanel(Clone)/Items/ScrollPanel/QianDaoGridPanel(Clone)");
             Gained(Material, materials, 2);
         }
         Assert.True(m_game.RunUntil(() => RewardDataManager.Instance.mySignList[0] == 1)); // the reply may follow the bag's push
