@@ -90,10 +90,12 @@ namespace Host
                 case "click":
                     {
                         GameObject go = At(path);
-                        // A disabled button's collider is off: the tap reaches nothing.
+                        // As NGUI's camera: a tap reaches a collider that is on (a button whose script is
+                        // off still gets it); a disabled button's collider is off: the tap reaches nothing.
                         UIButton[] buttons = go != null ? go.GetComponents<UIButton>() : new UIButton[0];
                         UIImageButton image = go != null ? go.GetComponent<UIImageButton>() : null;
-                        if ((buttons.Length > 0 && !buttons[0].isEnabled) || (image != null && !image.isEnabled))
+                        Collider[] colliders = go != null ? go.GetComponents<Collider>() : new Collider[0];
+                        if (colliders.Length > 0 ? !colliders[0].enabled : (buttons.Length > 0 && !buttons[0].isEnabled) || (image != null && !image.isEnabled))
                             m_out.WriteLine("disabled: " + path);
                         else if (go != null)
                         {

@@ -485,7 +485,7 @@ public class RewardTests : IDisposable
         Assert.Equal("1", Label(pre + "Rewards/0/CountLabel"));
         // The button's script is off while its collider is on: NGUI's camera still sends it the tap.
         int horns = Count(Horn);
-        UICamera.Notify(At(pre + "RewardButton"), "OnClick", null);
+        m_game.Command("click " + pre + "RewardButton");
         Gained(Horn, horns, 1);
         Assert.Equal(1, Role.OpenFunctionId);
         Assert.True(m_game.RunUntil(() => PreFunctionManager.Instance.GetCurrentPreviewFucntion().id == 2));
