@@ -506,7 +506,8 @@ public class RewardTests : IDisposable
         string screen = m_game.Screen();
         Assert.Contains("NewPlayItem(Clone)/Name: 法宝养成", screen);
         Assert.Contains("NewPlayItem(Clone)#2/Name: 每日签到", screen);
-        UIControl.GetPanel<NewPlayPanel>(global::Panels.NewPlayPanel).CloseMe();
+        m_game.Command("click " + Panels + "NewPlayPanel(Clone)/Content/CloseBtn");
+        Assert.True(m_game.RunUntil(() => UIControl.GetPanel(global::Panels.NewPlayPanel) == null));
         m_game.Gm("levelup 13");
         Assert.Null(At(grid));
     }
