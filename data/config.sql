@@ -3084,6 +3084,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (303004, 'make-up sign ne
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3041, 'event over', '活动已结束', 'The event is over');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3042, 'open free', '免费开启', 'Open for free');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3043, 'turns left', '剩余次数：{0}', 'Turns left: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3045, 'buy a limited good', '购买', 'Buy');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3046, 'event day', '第{0}天', 'Day {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3125, 'find back', '资源找回', 'Find back');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3126, 'opens at level', '{0}级开启', 'Opens at level {0}');
@@ -4789,7 +4790,7 @@ INSERT INTO Resource (id, title, sumNum, moneyPackage, goldPackage, costGold, co
 -- SevenDayActivity: the seven-day goals of each day (conditionType 2: the level), their gifts (an
 -- item a career, the count) and a limited good (item, count; old price, price in ingots, limit).
 INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, condition1, rewardId1, rewardICount1, limiltGood1, limiltGoodInfo1) VALUES (1, 'day 1 goal 1', 1, 1, '等级达到{0}级', 2, 5, '602001,602001,602001,602001', '2,2,2,2', '605000,5', '100,50,2');
-INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, condition1, rewardId1, rewardICount1) VALUES (2, 'day 1 goal 2', 2, 1, '等级达到{0}级', 2, 10, '605000,605000,605000,605000', '1,1,1,1');
+INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, condition1, rewardId1, rewardICount1, limiltGood1, limiltGoodInfo1) VALUES (2, 'day 1 goal 2', 2, 1, '等级达到{0}级', 2, 10, '605000,605000,605000,605000', '1,1,1,1', '602001,5', '40,20,1');
 INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, condition1, rewardId1, rewardICount1) VALUES (3, 'day 2 goal 1', 1, 2, '等级达到{0}级', 2, 15, '100003,100003,100003,100003', '10,10,10,10');
 
 -- GWGC: the monster invasion (its time: the Activity row of the same id), its copy scene and boss.

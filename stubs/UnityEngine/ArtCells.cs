@@ -56,6 +56,7 @@ namespace UnityEngine
             { "ArenaRewardItem/Rewards", 5 },   // its reward cells, one a pair of its ArenaReward list (ten numbers)
             { "RotateTablePanel/Table/RolatePage/RefreshRewards", 7 },  // the wheel's drawn items, one a position of RotateTableReward (itemId1-7)
             { "RotateTablePanel/Table/RolatePage/RewardHighLight", 7 }, // their highlights, which the turn runs over (RotateTablePanel.PlayerAnim)
+            { "SevenDaySubPanel/Goods", 3 },    // a day's limited goods' slots (SevenDayActSubPanel's SevenActGood), as a goal row's limiltGood1-3
         };
 
         // Rows whose cells are named by their slot from a first number rather than their index.

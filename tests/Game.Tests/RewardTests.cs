@@ -352,9 +352,23 @@ public class RewardTests : IDisposable
         Gained(Material, materials, 2);
         Assert.Contains(1, Role.SevenDayTaken);
 
-        ActivityDataModle.Instance.AskLimitGood(1, 11);
+        // The limited goods' tab shows the day's goods; one asked for without ingots: the game's tip.
+        m_game.Command("click " + seven + "SevenDaySubPanel(Clone)/Toggles/LimitBuy");
+        string goods = seven + "SevenDaySubPanel(Clone)/Goods/";
+        Assert.True(m_game.RunUntil(() => Label(goods + "0/Name") == "传音喇叭"), m_game.Screen());
+        Assert.Equal("精炼石", Label(goods + "1/Name"));
+        m_game.Command("click " + goods + "0/Btn");
         Assert.True(m_game.RunUntil(() => GameFixture.Shows("元宝不足")));
         Assert.False(Role.LimitGoodsBought.ContainsKey(11));
+        // With ingots (which payment gives: the test's own call) it is bought.
+        Session session = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId);
+        m_game.Server.Game.Area<Bag>().GiveMoney(session, ItemDef.VirtualType.INGOT, 50);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.bankMoney == 50));
+        int horns = Count(Horn);
+        m_game.Command("click " + goods + "0/Btn");
+        Gained(Horn, horns, 5);
+        Assert.True(m_game.RunUntil(() => Label(goods + "0/Limit") == "1/2"));
+        Role.IngotsSpent -= 50;
         Close(seven + "0_Bg/CloseBtn");
     }
 
