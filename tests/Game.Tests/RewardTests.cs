@@ -316,6 +316,9 @@ public class RewardTests : IDisposable
         Gained(Material, materials, 2);
         Gained(Coins, coins, -1800);
         Assert.Equal("0", Label(find + "Btns/Btn1/Label"));
+        // Found back again with no times left: the refusal's text.
+        m_game.Command("click " + find + "Btns/Btn1");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("今日次数已用完")));
         Close(find + "0_TotalPart/1_BackBtn");
 
         m_game.Gm("clearactivitytimes");
