@@ -409,16 +409,16 @@ public class RewardTests : IDisposable
     [Fact]
     public void MoneyMakerGivesCoinsThenAsksForIngots()
     {
-        m_game.Gm("levelup 5");
+        m_game.Gm("levelup 30");
         Open("b_QianDaoButton", "RewardPanel(Clone)");
         m_game.Command("click " + Reward + "Toggles/ToggleDSCJ");
         string dscj = Panels + "DSCJPanel(Clone)/";
-        Assert.True(m_game.RunUntil(() => Label(dscj + "Infor/Main/Labels/ObTainL") == "2000"), m_game.Screen());
+        Assert.True(m_game.RunUntil(() => Label(dscj + "Infor/Main/Labels/ObTainL") == "7000"), m_game.Screen());
         while (Role.MoneyMakerFreeUses < 2)
         {
             int coins = Count(Coins);
             m_game.Command("click " + dscj + "Btns/DSCJBtn");
-            Gained(Coins, coins, 2000);
+            Gained(Coins, coins, 7000);
             m_game.Player.Run(3f);
         }
         Assert.Equal("[FF0000]免费次数:0/2", Label(dscj + "Infor/Main/Totles/TimesFree"));
@@ -439,24 +439,24 @@ public class RewardTests : IDisposable
     [Fact]
     public void StoredExpIsTakenFree()
     {
-        m_game.Gm("levelup 5");
+        m_game.Gm("levelup 30");
         Role.InGameOn = DateTime.Today.AddDays(-2); // the role was last in the game two days ago
         RewardDataManager.Instance.GetLoadExpTip();
         string load = Panels + "LoadExpPanel(Clone)/ExoInfo/";
-        Assert.True(m_game.RunUntil(() => Label(load + "Info/Exp") == "储存经验：800"));
-        Assert.Equal("800经验", Label(load + "Exps/Free/Exp"));
-        Assert.Equal("1200经验", Label(load + "Exps/UseMoney/Exp"));
-        Assert.Equal("消耗金币：1000", Label(load + "Exps/UseMoney/Cost"));
+        Assert.True(m_game.RunUntil(() => Label(load + "Info/Exp") == "储存经验：2800"));
+        Assert.Equal("2800经验", Label(load + "Exps/Free/Exp"));
+        Assert.Equal("4200经验", Label(load + "Exps/UseMoney/Exp"));
+        Assert.Equal("消耗金币：3500", Label(load + "Exps/UseMoney/Cost"));
         Assert.Equal("消耗元宝：20", Label(load + "Exps/UseIngot/Cost"));
         m_game.Command("click " + load + "Exps/UseIngot/Btn");
         Assert.True(m_game.RunUntil(() => UIControl.GetPanel(global::Panels.LoadExpPanel) == null));
         Assert.Equal(2, Role.StoredExpDays);
 
         RewardDataManager.Instance.GetLoadExpTip();
-        Assert.True(m_game.RunUntil(() => Label(load + "Exps/Free/Exp") == "800经验"));
+        Assert.True(m_game.RunUntil(() => Label(load + "Exps/Free/Exp") == "2800经验"));
         int exp = PersonControl.Instance.exp;
         m_game.Command("click " + load + "Exps/Free/Btn");
-        Assert.True(m_game.RunUntil(() => PersonControl.Instance.exp == exp + 800));
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.exp == exp + 2800));
         Assert.Equal(0, Role.StoredExpDays);
         Assert.True(m_game.RunUntil(() => UIControl.GetPanel(global::Panels.LoadExpPanel) == null));
     }
