@@ -4795,6 +4795,11 @@ INSERT INTO SevenDayActivity (id, title, sort, day, describe, conditionType1, co
 
 -- GWGC: the monster invasion (its time: the Activity row of the same id), its copy scene and boss.
 INSERT INTO GWGC (id, title, copySceneId, bossId) VALUES (60, 'monster invasion', 220, 1);
+-- Its copy: the city invaded (SceneBase 220, the city's art) until the hour ends, two invaders there.
+INSERT INTO CopyScene (id, discribe, senceId, name, limitTime, exitPoint) VALUES (220, 'monster invasion: until its hour ends', 220, '怪物入侵', 3600, '12800,0,12800');
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (220, '主城', 220, 1, 500, 3, '1', '256,256', 1, 'GJ_Scene_city', '12800,0,12800', '0,0', '256,256', 1);
+INSERT INTO MonsterBase (id, monsterName, map, pos, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, dropId, health, pattack, pdefense, isShowName) VALUES (20022001, '入侵妖兵', 220, '12400,0,13400', 20, 201, 1, 1, 50, 1, 300, 2000, '900101', 1, 150, 20, 5, 1);
+INSERT INTO MonsterBase (id, monsterName, map, pos, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, dropId, health, pattack, pdefense, isShowName) VALUES (20022002, '入侵妖将', 220, '13200,0,13400', 25, 202, 1, 1, 80, 1, 300, 2000, '900201', 2, 200, 30, 8, 1);
 
 -- Shop: the general store (shopType 1, ShopPanel's first tab): a horn for gold, and a material for
 -- gold that may be bought five times a day (limitCount 4: daily).

@@ -4,7 +4,8 @@
 // activity times missed the day before (Resource), the seven-day activity and its limited goods
 // (SevenDayActivity, counted from the role's first day), the carnival's time-limited goods
 // (carnival_limit_goods) and monster invasion (GWGC, its time the Activity row of the same id), whose
-// start (GCGWGCStart) is pushed when that time comes or on "@@clearactivitytimes".
+// start (GCGWGCStart) is pushed when that time comes or on "@@clearactivitytimes"; its GO takes the
+// role into its copy's scene (GWGC copySceneId) and its end brings the role back.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -117,8 +118,11 @@ namespace GameServer
                     return true;
                 case CGAskGoToGWGC m:
                     GCAskGoToGWGCRet go = new GCAskGoToGWGCRet();
-                    go.RetCode = InvasionWindow(out long s, out long e) ? 0 : NotOpen;
+                    CopyScene invasion = InvasionCopy();
+                    go.RetCode = InvasionWindow(out long s, out long e) && invasion != null ? 0 : NotOpen;
                     session.Send(go);
+                    if (go.RetCode == 0 && role.Copy == null)
+                        Server.Area<Copy>().EnterUntilItsEventEnds(session, invasion);
                     return true;
             }
             return false;
@@ -126,11 +130,18 @@ namespace GameServer
 
         public override void Tick(Session session)
         {
-            // The monster invasion's start goes to each role in the game when its time comes.
+            // The monster invasion's start goes to each role in the game when its time comes; at
+            // its end a role in its scene goes back to where it came from.
             bool open = InvasionWindow(out long start, out long end);
             if (open && session.Role.MonsterInvasionOpen == false)
                 session.Send(new GCGWGCStart());
             session.Role.MonsterInvasionOpen = open;
+            CopyRun run = session.Role.Copy;
+            if (!open && run != null && run.Row == InvasionCopy())
+            {
+                session.Role.Copy = null;
+                Server.Area<Scene>().MoveTo(session, Config.GetSceneBase(run.BackSceneId), 1, run.BackX, run.BackY, run.BackZ);
+            }
         }
 
         /// <summary>
@@ -605,6 +616,13 @@ namespace GameServer
             end = Seconds(DateTime.Today + to);
             long now = Seconds(DateTime.Now);
             return now >= start && now <= end;
+        }
+
+        /// <summary>The monster invasion's copy (the GWGC row's copySceneId: its scene and monsters), or null.</summary>
+        static CopyScene InvasionCopy()
+        {
+            GWGC row = GWGC.m_dicValues.Values.FirstOrDefault();
+            return row == null ? null : Config.GetCopyScene(row.copySceneId);
         }
 
         static GCAskCrazyActivityRet CarnivalList(Role role)

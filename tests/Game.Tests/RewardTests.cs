@@ -291,7 +291,7 @@ public class RewardTests : IDisposable
     // Jobs 52 and 55: a new day ("@@clearactivitytimes") offers the times missed the day before and
     // starts the monster invasion; the times are found back with coins (not with ingots, which the
     // role lacks); the invasion's notice opens its carnival tab, whose go button is refused outside
-    // its time.
+    // its time and inside it leads into the invasion's scene until its end.
     [Fact]
     public void NewDayFindsBackMissedTimesAndStartsTheInvasion()
     {
@@ -335,6 +335,31 @@ public class RewardTests : IDisposable
             Assert.True(m_game.RunUntil(() => GameFixture.Shows("活动未开始")));
         }
         Close(Panels + "CarnivalActivityPanel(Clone)/0_Bg/CloseBtn");
+
+        // In its hours (its Activity row's, moved to now) the prompt's OK leads to the panel, whose
+        // GO takes the hero into the invasion's scene with its monsters; at the hours' end it is
+        // back in the city.
+        global::Activity hours = Config.GetActivity(60);
+        string from = hours.actTime, to = hours.endTime;
+        int city = Role.SceneId;
+        try
+        {
+            hours.actTime = "00:00:00";
+            hours.endTime = "23:59:59";
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows("怪物入侵开始了，是否前往？")));
+            m_game.Player.Run(0.5f);
+            m_game.Command("click " + Tips + "0_OKButton");
+            Assert.True(m_game.RunUntil(() => At(invasion + "BtnGO") != null));
+            m_game.Command("click " + invasion + "BtnGO");
+            Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == 220 && GameObject.Find("/_6_NPC/NPC_Enemy/入侵妖兵") != null, 15f));
+            hours.actTime = hours.endTime = "00:00:00";
+            Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == city && Role.SceneId == city, 15f));
+        }
+        finally
+        {
+            hours.actTime = from;
+            hours.endTime = to;
+        }
     }
 
     // Job 53: the seven-day activity lists the goals of each day; a goal reached is taken (its
