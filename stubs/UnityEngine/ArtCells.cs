@@ -54,6 +54,9 @@ namespace UnityEngine
             { "ArenaPanel/Info/Record/ScrollView/Grid", 20 },   // the record's lines, newest first (ArenaPanel.recordNumberLimit)
             { "ArenaRewardItem/TopThree", 3 },  // a reward row's badges of ranks 1-3 (ArenaRewardItem)
             { "ArenaRewardItem/Rewards", 5 },   // its reward cells, one a pair of its ArenaReward list (ten numbers)
+            { "RotateTablePanel/Table/RolatePage/RefreshRewards", 7 },  // the wheel's drawn items, one a position of RotateTableReward (itemId1-7)
+            { "RotateTablePanel/Table/RolatePage/RewardHighLight", 7 }, // their highlights, which the turn runs over (RotateTablePanel.PlayerAnim)
+            { "SevenDaySubPanel/Goods", 3 },    // a day's limited goods' slots (SevenDayActSubPanel's SevenActGood), as a goal row's limiltGood1-3
         };
 
         // Rows whose cells are named by their slot from a first number rather than their index.
@@ -95,6 +98,7 @@ namespace UnityEngine
         {
             { "WuYinShiAndEquipShop/EquipShopPanel/6_ShopCellPanel/9910", "HelpTipsBtn" },  // the shop's help tip, its Dictionary id the name (EquipShopPanel.ShopTipsIndex)
             { "BonfirePartyPanel", "BonfilePartyPanel" },   // the bonfire party's panel (Panels.BonfilePartyPanel), its script named otherwise
+            { "QianDaoGridPanel", "QianDaoBagGridPanel" },  // the sign-in days' grid, whose click asks for the day of the cell tapped
             { "QianDaoGridPanel/*", "BagCell" },    // a sign-in day's cell (QianDaoPanel gathers them)
             { "RewardOnLinePanel/RewardInfor/Items/*", "OnLineRewardItem" },
             { "NewPlayerRewardPanel/RewardInfor/Items/*", "NewPlayerRewardToggle" },

@@ -123,12 +123,11 @@ public class RewardTests : IDisposable
         m_game.Player.Run(1f);
         Assert.Equal(1, RewardDataManager.Instance.signSumDays);
 
-        // The day cell's click (QianDaoBagGridPanel) asks for day 1's gift: SignIn 1, two materials.
-        RewardPanel panel = (RewardPanel)UIControl.GetPanel(global::Panels.RewardPanel);
+        // A tap on the days' grid (QianDaoBagGridPanel) over day 1's cell asks for its gift: SignIn 1, two materials.
         int materials = Count(Material);
         if (RewardDataManager.Instance.mySignList[0] == 2)
         {
-            panel.myQianDaoPanel.AskQiandaoReward(1);
+            m_game.Command("click " + Reward + "Panels/QianDaoPanel(Clone)/Items/ScrollPanel/QianDaoGridPanel(Clone)");
             Gained(Material, materials, 2);
         }
         Assert.True(m_game.RunUntil(() => RewardDataManager.Instance.mySignList[0] == 1)); // the reply may follow the bag's push
@@ -272,29 +271,27 @@ public class RewardTests : IDisposable
 
         Close(Panels + "RotateTablePanel(Clone)/0_TotalPart/1_BackBtn");
 
-        // Bound ingots, as the level-up gift gives them. The panel's turning highlight runs over its
-        // highlight cells, art the build lacks (none: it would turn for ever), so the turn is asked
-        // for with the panel closed, as its button asks.
+        // Bound ingots, as the level-up gift gives them: the turn's highlight runs over the wheel's
+        // items and stops on the one drawn.
         m_game.Server.Game.Area<Bag>().GiveMoney(session, ItemDef.VirtualType.BINDINGOT, 5);
         Assert.True(m_game.RunUntil(() => PersonControl.Instance.bindBankMoney == 5));
-        RotateTableManager.Instance.AskRotateTable(0);
-        Assert.True(m_game.RunUntil(() => RotateTableManager.Instance.forceShowRewardId != 0));
-        Assert.Contains(RotateTableManager.Instance.forceShowRewardId, RotateTableManager.Instance.rewardIds);
-        Assert.Equal(2, RotateTableManager.Instance.myInfo.RemainTimes);
+        Open("k_RotateBtn", "RotateTablePanel(Clone)");
+        m_game.Command("click " + wheel + "RolatePage/BtnRotate");
+        Assert.True(m_game.RunUntil(() => Role.WheelTimesLeft == 2));
+        Assert.True(m_game.RunUntil(() => !RotateTableManager.Instance.isRotating, 15f));
+        Assert.Equal("剩余次数：2", Label(wheel + "RolatePage/RemainTimes"));
         // The turn's 5 bound ingots taken; the item drawn may be bound ingots.
         RotateTableManager manager = RotateTableManager.Instance;
-        Assert.Equal(manager.forceShowRewardId == 100003 ? manager.forceShowRewardCount : 0, Role.BindBankMoney);
-        Open("k_RotateBtn", "RotateTablePanel(Clone)");
-        Assert.Equal("剩余次数：2", Label(wheel + "RolatePage/RemainTimes"));
+        int drawn = manager.rewardIds[manager.curRewardIndex];
+        Assert.Equal(drawn == 100003 ? manager.rewardCounts[manager.curRewardIndex] : 0, Role.BindBankMoney);
         Close(Panels + "RotateTablePanel(Clone)/0_TotalPart/1_BackBtn");
-        Assert.False(RotateTableManager.Instance.isRotating);
         m_game.Server.Game.Area<Bag>().GiveMoney(session, ItemDef.VirtualType.BINDINGOT, aside);
     }
 
     // Jobs 52 and 55: a new day ("@@clearactivitytimes") offers the times missed the day before and
     // starts the monster invasion; the times are found back with coins (not with ingots, which the
     // role lacks); the invasion's notice opens its carnival tab, whose go button is refused outside
-    // its time.
+    // its time and inside it leads into the invasion's scene until its end.
     [Fact]
     public void NewDayFindsBackMissedTimesAndStartsTheInvasion()
     {
@@ -319,6 +316,9 @@ public class RewardTests : IDisposable
         Gained(Material, materials, 2);
         Gained(Coins, coins, -1800);
         Assert.Equal("0", Label(find + "Btns/Btn1/Label"));
+        // Found back again with no times left: the refusal's text.
+        m_game.Command("click " + find + "Btns/Btn1");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("今日次数已用完")));
         Close(find + "0_TotalPart/1_BackBtn");
 
         m_game.Gm("clearactivitytimes");
@@ -335,6 +335,31 @@ public class RewardTests : IDisposable
             Assert.True(m_game.RunUntil(() => GameFixture.Shows("活动未开始")));
         }
         Close(Panels + "CarnivalActivityPanel(Clone)/0_Bg/CloseBtn");
+
+        // In its hours (its Activity row's, moved to now) the prompt's OK leads to the panel, whose
+        // GO takes the hero into the invasion's scene with its monsters; at the hours' end it is
+        // back in the city.
+        global::Activity hours = Config.GetActivity(60);
+        string from = hours.actTime, to = hours.endTime;
+        int city = Role.SceneId;
+        try
+        {
+            hours.actTime = "00:00:00";
+            hours.endTime = "23:59:59";
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows("怪物入侵开始了，是否前往？")));
+            m_game.Player.Run(0.5f);
+            m_game.Command("click " + Tips + "0_OKButton");
+            Assert.True(m_game.RunUntil(() => At(invasion + "BtnGO") != null));
+            m_game.Command("click " + invasion + "BtnGO");
+            Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == 220 && GameObject.Find("/_6_NPC/NPC_Enemy/入侵妖兵") != null, 15f));
+            hours.actTime = hours.endTime = "00:00:00";
+            Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == city && Role.SceneId == city, 15f));
+        }
+        finally
+        {
+            hours.actTime = from;
+            hours.endTime = to;
+        }
     }
 
     // Job 53: the seven-day activity lists the goals of each day; a goal reached is taken (its
@@ -355,9 +380,23 @@ public class RewardTests : IDisposable
         Gained(Material, materials, 2);
         Assert.Contains(1, Role.SevenDayTaken);
 
-        ActivityDataModle.Instance.AskLimitGood(1, 11);
+        // The limited goods' tab shows the day's goods; one asked for without ingots: the game's tip.
+        m_game.Command("click " + seven + "SevenDaySubPanel(Clone)/Toggles/LimitBuy");
+        string goods = seven + "SevenDaySubPanel(Clone)/Goods/";
+        Assert.True(m_game.RunUntil(() => Label(goods + "0/Name") == "传音喇叭"), m_game.Screen());
+        Assert.Equal("精炼石", Label(goods + "1/Name"));
+        m_game.Command("click " + goods + "0/Btn");
         Assert.True(m_game.RunUntil(() => GameFixture.Shows("元宝不足")));
         Assert.False(Role.LimitGoodsBought.ContainsKey(11));
+        // With ingots (which payment gives: the test's own call) it is bought.
+        Session session = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId);
+        m_game.Server.Game.Area<Bag>().GiveMoney(session, ItemDef.VirtualType.INGOT, 50);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.bankMoney == 50));
+        int horns = Count(Horn);
+        m_game.Command("click " + goods + "0/Btn");
+        Gained(Horn, horns, 5);
+        Assert.True(m_game.RunUntil(() => Label(goods + "0/Limit") == "1/2"));
+        Role.IngotsSpent -= 50;
         Close(seven + "0_Bg/CloseBtn");
     }
 
@@ -395,16 +434,16 @@ public class RewardTests : IDisposable
     [Fact]
     public void MoneyMakerGivesCoinsThenAsksForIngots()
     {
-        m_game.Gm("levelup 5");
+        m_game.Gm("levelup 30");
         Open("b_QianDaoButton", "RewardPanel(Clone)");
         m_game.Command("click " + Reward + "Toggles/ToggleDSCJ");
         string dscj = Panels + "DSCJPanel(Clone)/";
-        Assert.True(m_game.RunUntil(() => Label(dscj + "Infor/Main/Labels/ObTainL") == "2000"), m_game.Screen());
+        Assert.True(m_game.RunUntil(() => Label(dscj + "Infor/Main/Labels/ObTainL") == "7000"), m_game.Screen());
         while (Role.MoneyMakerFreeUses < 2)
         {
             int coins = Count(Coins);
             m_game.Command("click " + dscj + "Btns/DSCJBtn");
-            Gained(Coins, coins, 2000);
+            Gained(Coins, coins, 7000);
             m_game.Player.Run(3f);
         }
         Assert.Equal("[FF0000]免费次数:0/2", Label(dscj + "Infor/Main/Totles/TimesFree"));
@@ -425,24 +464,24 @@ public class RewardTests : IDisposable
     [Fact]
     public void StoredExpIsTakenFree()
     {
-        m_game.Gm("levelup 5");
+        m_game.Gm("levelup 30");
         Role.InGameOn = DateTime.Today.AddDays(-2); // the role was last in the game two days ago
         RewardDataManager.Instance.GetLoadExpTip();
         string load = Panels + "LoadExpPanel(Clone)/ExoInfo/";
-        Assert.True(m_game.RunUntil(() => Label(load + "Info/Exp") == "储存经验：800"));
-        Assert.Equal("800经验", Label(load + "Exps/Free/Exp"));
-        Assert.Equal("1200经验", Label(load + "Exps/UseMoney/Exp"));
-        Assert.Equal("消耗金币：1000", Label(load + "Exps/UseMoney/Cost"));
+        Assert.True(m_game.RunUntil(() => Label(load + "Info/Exp") == "储存经验：2800"));
+        Assert.Equal("2800经验", Label(load + "Exps/Free/Exp"));
+        Assert.Equal("4200经验", Label(load + "Exps/UseMoney/Exp"));
+        Assert.Equal("消耗金币：3500", Label(load + "Exps/UseMoney/Cost"));
         Assert.Equal("消耗元宝：20", Label(load + "Exps/UseIngot/Cost"));
         m_game.Command("click " + load + "Exps/UseIngot/Btn");
         Assert.True(m_game.RunUntil(() => UIControl.GetPanel(global::Panels.LoadExpPanel) == null));
         Assert.Equal(2, Role.StoredExpDays);
 
         RewardDataManager.Instance.GetLoadExpTip();
-        Assert.True(m_game.RunUntil(() => Label(load + "Exps/Free/Exp") == "800经验"));
+        Assert.True(m_game.RunUntil(() => Label(load + "Exps/Free/Exp") == "2800经验"));
         int exp = PersonControl.Instance.exp;
         m_game.Command("click " + load + "Exps/Free/Btn");
-        Assert.True(m_game.RunUntil(() => PersonControl.Instance.exp == exp + 800));
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.exp == exp + 2800));
         Assert.Equal(0, Role.StoredExpDays);
         Assert.True(m_game.RunUntil(() => UIControl.GetPanel(global::Panels.LoadExpPanel) == null));
     }
@@ -488,7 +527,7 @@ public class RewardTests : IDisposable
         Assert.Equal("1", Label(pre + "Rewards/0/CountLabel"));
         // The button's script is off while its collider is on: NGUI's camera still sends it the tap.
         int horns = Count(Horn);
-        UICamera.Notify(At(pre + "RewardButton"), "OnClick", null);
+        m_game.Command("click " + pre + "RewardButton");
         Gained(Horn, horns, 1);
         Assert.Equal(1, Role.OpenFunctionId);
         Assert.True(m_game.RunUntil(() => PreFunctionManager.Instance.GetCurrentPreviewFucntion().id == 2));
@@ -509,7 +548,8 @@ public class RewardTests : IDisposable
         string screen = m_game.Screen();
         Assert.Contains("NewPlayItem(Clone)/Name: 法宝养成", screen);
         Assert.Contains("NewPlayItem(Clone)#2/Name: 每日签到", screen);
-        UIControl.GetPanel<NewPlayPanel>(global::Panels.NewPlayPanel).CloseMe();
+        m_game.Command("click " + Panels + "NewPlayPanel(Clone)/Content/CloseBtn");
+        Assert.True(m_game.RunUntil(() => UIControl.GetPanel(global::Panels.NewPlayPanel) == null));
         m_game.Gm("levelup 13");
         Assert.Null(At(grid));
     }
