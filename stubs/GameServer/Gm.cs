@@ -102,6 +102,7 @@ namespace GameServer
         public void LevelUp(Session session, int level)
         {
             Role role = session.Role;
+            int before = role.Level;
             role.Level = level;
             role.Exp = 0;
             GCRefreshPlayerBaseInfo attrs = new GCRefreshPlayerBaseInfo();
@@ -124,7 +125,11 @@ namespace GameServer
             GCUpdatePlayerCurInfo cur = new GCUpdatePlayerCurInfo();
             cur.AddNewInfo(Attr((int)AttrCurFlag.CURHP, role.Hp));
             cur.AddNewInfo(Attr((int)AttrCurFlag.CURMP, role.Mp));
-            // The level before the exp: the client redraws the exp bar on the exp's change, against the level it holds then.
+            // As a level gained brings them: the old level's exp full, the level, then the exp left. The client
+            // redraws the exp bar only on the exp's change, against the level it holds then.
+            AttrFactor old = Config.GetAttrFactor(role.CareerId * 1000 + before);
+            if (old != null)
+                cur.AddNewInfo(Attr((int)AttrCurFlag.CUREXP, old.experience));
             cur.AddNewInfo(Attr((int)AttrCurFlag.CURLV, level));
             cur.AddNewInfo(Attr((int)AttrCurFlag.CUREXP, role.Exp));
             session.Send(cur);

@@ -338,6 +338,8 @@ public class ChatTests
         // The AttrFactor row of career 1 at level 10, hp full.
         Assert.Equal(3000, PersonControl.Instance.maxhp);
         Assert.Equal(3000, PersonControl.Instance.curHp);
+        // The exp bar shows the new level's total.
+        Assert.Equal(Config.GetAttrFactor(PersonControl.Instance.careerId * 1000 + 10).experience + "(0.00%)", Label("ExpModule/AllExpLabel"));
 
         // Past the max_level constant: nothing changes.
         m_game.Gm("levelup 101");
