@@ -223,6 +223,9 @@ namespace UnityEngine
             for (Type t = type.BaseType; t != null; t = t.BaseType)
                 if (t.Name == "CopyInfoBase" && !string.Equals(assetName, type.Name, StringComparison.OrdinalIgnoreCase))
                     return null;
+            // So is a chat head's buttons (HeadIconBtns), which ChatCell adds under a message.
+            if (type.Name == "HeadIconBtns" && assetName != type.Name)
+                return null;
             Type named = type.IsAbstract || Extended.Value.Contains(type) ? EngineRuntime.FindType(assetName, type) : null;
             if (named != null && !named.IsAbstract)
                 concrete = named;
