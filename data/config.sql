@@ -2301,6 +2301,7 @@ INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, open
 INSERT INTO CommonActivityReference (id, title, name, timedes, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, sort) VALUES (37, 'weekly missions', '武林周常', '全天', '单人', 20, 'UI/Main/CopyScene/WeeklyMissionPanel', 'weekly_mission', '每周完成武林周常任务，按轮次领取奖励。', 9);
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleTimes, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, resetTime, sort) VALUES (53, 'card copy', -1, '卡牌副本', '全天', '翻开一张卡牌，挑战卡牌上的首领。', '单人', 45, 'UI/Main/CopyScene/CardCopyPanel', 'copy_card', '刷新卡牌挑选首领，星级越高掉落越好。', 1, '-1', '00:00:00', '23:59:59', '全天开放', '-1,-1,-1,-1', 15);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel) VALUES (27, 'gang activities', '2701,2702', '帮会活动', 1);
+INSERT INTO CommonActivityReference (id, title, name, openLevel) VALUES (40, 'dragon gate exchange (NPC function 43)', '龙门兑换', 10);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, discribe, singleTimes) VALUES (2701, 'gang activity: donate', '8', '帮会捐献', '捐出金币或元宝，换取帮贡并充实帮会资金。', 3);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, discribe, singleTimes) VALUES (2702, 'gang activity: welfare', '6', '帮会福利', '每天可在帮会领地领取一次福利。', 1);
 INSERT INTO CommonActivityReference (id, title, name, singleActTime, singleEndTime) VALUES (2703, 'gang tree: tended in its time, its fruit after it', '神树培养', '00:00:00', '20:00:00');
@@ -2673,6 +2674,10 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302258, 'mission tracing
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302259, 'mission reward does not fit the bag', '背包放不下任务奖励，请先整理背包', 'The bag cannot take the reward; make room first');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302260, 'guide: open the bag', '新得到的物品都放进了背包，点这里打开背包看看。', 'New things go into the bag; tap here to open it.');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302706, 'NPC: dragon mission', '龙门任务', 'Dragon gate mission');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302707, 'NPC: dragon gate exchange', '龙门兑换', 'Dragon gate exchange');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302711, 'dragon gate exchange: what the keeper says', '拿你的材料来，我换给你经验。', 'Bring me your materials and I will give you exp for them.');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302700, 'dragon gate exchange: one button', '交{0}个{1}换经验', 'Give {0} {1} for exp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302702, 'dragon gate exchange: level too low', '{0}级才能在龙门兑换', 'The dragon gate exchange opens at level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500500, 'weekly: done this week', '本周已完成：{0}/{1}', 'Done this week: {0}/{1}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500501, 'weekly: rules', '每周最多完成{0}个武林周常任务，每轮完成后另有奖励。', 'Up to {0} weekly missions a week; each round done brings a reward.');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500502, 'weekly: round progress', '本轮进度：{0}/{1}', 'This round: {0}/{1}');
@@ -3655,6 +3660,7 @@ INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100015, 'bet score', '竞猜积分', '帮派战竞猜获得的积分', 3, 1, 15, 'icon_score', 1);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100016, 'soul essence', '军魂精华', '军魂之力凝成的精华', 3, 1, 16, 'icon_soul_essence', 1);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602001, 'material', '精炼石', '炼制装备用的材料', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (602011, 'dragon scale', '龙鳞', '龙门外妖兽身上的鳞片，守龙人收来换经验', 2, 1, 1, 7, 1, 'icon_stone', -1, 0, 1, 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (605000, 'speaker horn', '传音喇叭', '在全服喊话一次', 2, 1, 6, 7, 'icon_horn', 100001, 100, 1, 1, 99);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201001, 'weapon', '青锋剑', '一把锋利的长剑', 2, 2, 1, '武器', 2, 0, 0, 'icon_sword', 100008, 10, 1, 1, '通用');
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, type, subType, composition, icon, soldItem, soldItemCount, valid, isInHouse, professionLimit) VALUES (201010, 'weapon', '玄铁剑', '玄铁铸成的重剑', 2, 1, 90, '武器', 2, 0, 0, 'icon_sword', 100008, 50, 1, 1, '通用');
@@ -4581,7 +4587,7 @@ INSERT INTO Exp (id, title, soulExp, levelExp) VALUES (2, 'level 2', 200, 200);
 INSERT INTO Exp (id, title, soulExp, levelExp) VALUES (3, 'level 3', 300, 400);
 INSERT INTO Exp (id, title, soulExp, levelExp) VALUES (4, 'level 4', 400, 600);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (5, 'level 5', 2000, 400, 1000, 800);
-INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp) VALUES (10, 'level 10', 3000, 600, 1500, 2000);
+INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp, baseExp) VALUES (10, 'level 10', 3000, 600, 1500, 2000, 1000);
 INSERT INTO Exp (id, title, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp, baseExp, baseGold, weeklyTaskGift, weeklyTaskGiftCount, levelGold, dailyTaskGift, dailyTaskGiftCount) VALUES (20, 'level 20', 5000, 1000, 2500, 6000, 2000, 1000, '605000', '2', 500, '605000', '1');
 -- Exp: a row for every level up to Constant max_level (100); levels without a row of their own above scale with the level.
 INSERT INTO Exp (id, title, soulExp, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp, levelGold, baseExp, baseGold, dailyTaskGift, dailyTaskGiftCount, weeklyTaskGift, weeklyTaskGiftCount, areawin, areafail) VALUES (6, 'level 6', 600, 2200, 440, 1100, 1800, 150, 600, 300, '605000', '1', '605000', '2', '100005,100,100006,20', '100005,40,100006,5');
@@ -4858,7 +4864,7 @@ INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, 
 -- Rewards per career (4 entries): 100001 gold, 100005 exp, else an item.
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, chat) VALUES (11000101, '村长', 11, '13400,0,12400', '城中村长', 2, 2101, 1, 1, '城里城外的事，都可以来问我。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, chat) VALUES (11000102, '铁匠', 11, '12200,0,12300', '铁匠铺', 2, 2102, 1, 1, '好铁要千锤百炼，人也一样。');
-INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000103, '守龙人', 11, '13200,0,12700', '龙门使者', 2, 2101, 1, 1, '19', '龙门外的妖兽又不安分了，有胆量就来找我。');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000103, '守龙人', 11, '13200,0,12700', '龙门使者', 2, 2101, 1, 1, '19,43', '龙门外的妖兽又不安分了，有胆量就来找我。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000101, 11000101, '村长', 2, 11, 180, '13400,0,12400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000102, 11000102, '铁匠', 2, 11, 180, '12200,0,12300');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000103, 11000103, '守龙人', 2, 11, 180, '13200,0,12700');
@@ -4868,7 +4874,8 @@ INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetai
 -- The dragon mission (job 76): the keeper of the dragon gate (NPC function 19, DragonMission) gives
 -- the DragonTiger row's mission of the role's level range (classify 8), handed in to the village head.
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1201, 201, '龙门告急', '龙门外妖兽作乱，速去禀告村长，请他召集人手。', '龙门又出事了？我这就召集人手，辛苦你跑一趟。', '把龙门外妖兽作乱的消息带给村长。', '禀告村长', 8, 1, 10, 201, -1, 0, 0, 1, 11000103, 11000101, 11000101, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '1000,1000,1000,1000', '100005,100005,100005,100005', '500,500,500,500', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
-INSERT INTO DragonTiger (id, title, levelLow, levelHigh, missionId, exchangeItemId, exchangeItemNum, expFactor) VALUES (1, 'levels 10 to 100', 10, 100, 1201, '0,0,0,0,0', '0,0,0,0,0', '0,0,0,0,0');
+-- Its exchange (NPC function 43): exchangeItemNum of an item for expFactor times the level's Exp baseExp.
+INSERT INTO DragonTiger (id, title, levelLow, levelHigh, missionId, exchangeItemId, exchangeItemNum, expFactor) VALUES (1, 'levels 10 to 100', 10, 100, 1201, '602011,602001,0,0,0', '5,10,0,0,0', '2,3,0,0,0');
 -- Weekly missions (job 75, classify 4): offered one at a time in WeeklyMissionPanel (the activity
 -- hall's entry 37), rewarded by the level's Exp base and the weekly_mission_reward_* ratios.
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1301, 301, '清剿野狼', '郊外野狼伤人，去清剿五只。', '清剿郊外的野狼', '到郊外清剿五只野狼。', '清剿野狼', 4, 3, 20, 301, -1, 0, 0, 1, 0, 11000101, 20000001, 5, '0,0,0', '0,0,0', 1000);

@@ -196,6 +196,24 @@ public class MissionTests
         Assert.True(m_game.RunUntil(() => Text(Detail + "/MissionInfo/MissionButton/Label") == Config.GetDictionary(9710)._CN, 15f));
         Assert.True(m_game.RunUntil(() => Gold(gold + 1000) && !QuestManager.Instance.MissionObjDic.ContainsKey(dragon.id), 6f));
         Assert.Contains(dragon.id, role.DoneMissions);
+
+        // The keeper's exchange (DragonExchangeItem): the row's first item, refused with the game's tip while
+        // the bag lacks it, then taken for expFactor times the level's baseExp.
+        int scale = tier.exchangeItemId[0], gain = tier.expFactor[0] * Config.GetExp(role.Level).baseExp;
+        string offer = string.Format(Config.GetDictionary(302700)._CN, tier.exchangeItemNum[0], Config.GetItem(scale).name);
+        for (int i = 0; i < 2; i++)
+        {
+            Ask(Keeper, "90001 /FunctionBtn");
+            Assert.True(m_game.RunUntil(() => m_game.Screen().Contains(offer), 3f));
+            m_game.Player.Run(0.1f);
+            m_game.Command("click " + Title + "/Grid/90000 /FunctionBtn");
+            if (i == 0)
+            {
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(300644)._CN), 3f));
+                m_game.Gm("giveitem " + scale + " " + tier.exchangeItemNum[0]);
+            }
+        }
+        Assert.True(m_game.RunUntil(() => Bag.Count(role, scale) == 0 && GameFixture.Shows(string.Format(Config.GetDictionary(8201)._CN, gain)), 3f));
         Back();
     }
 
