@@ -14,6 +14,7 @@
 //   wait SECONDS    lets the game run
 //   quit
 using System;
+using System.Collections.Generic;
 using Stopwatch = System.Diagnostics.Stopwatch;
 using System.IO;
 using System.Threading;
@@ -89,6 +90,14 @@ namespace Host
                     return true;
                 case "click":
                     {
+                        // "click PATH TEXT": PATH a label, the touch on the first printed character of TEXT in it (a link).
+                        string text = null;
+                        int cut = Find(path) == null ? FirstPathEnd(rest) : -1;
+                        if (cut >= 0)
+                        {
+                            text = rest.Substring(cut + 1);
+                            path = rest.Substring(0, cut);
+                        }
                         GameObject go = At(path);
                         // A disabled button's collider is off: the tap reaches nothing.
                         UIButton[] buttons = go != null ? go.GetComponents<UIButton>() : new UIButton[0];
@@ -97,9 +106,12 @@ namespace Host
                             m_out.WriteLine("disabled: " + path);
                         else if (go != null)
                         {
-                            // The touch is where the UI camera shows the object (panels pick a cell by it).
+                            // NGUI's raycast hits the object there (lastHit); the touch is where the UI camera shows
+                            // that point (panels pick a cell by it).
+                            UILabel label = text != null ? go.GetComponent<UILabel>() : null;
+                            UICamera.lastHit.point = label != null ? PrintedAt(label, text) : go.transform.position;
                             if (UICamera.currentCamera != null)
-                                UICamera.currentTouch.pos = UICamera.currentCamera.WorldToScreenPoint(go.transform.position);
+                                UICamera.currentTouch.pos = UICamera.currentCamera.WorldToScreenPoint(UICamera.lastHit.point);
                             Send(() => UICamera.Notify(go, "OnClick", null));
                         }
                         return true;
@@ -236,6 +248,24 @@ namespace Host
                 m_out.WriteLine("no joystick");
             else
                 EngineHost.Touch(stick.joystickPosition + new Vector2(x, z).normalized * (0.9f * stick.zoneRadius), seconds);
+        }
+
+        // The middle of the first character of text that the label prints, in the world (its own point if it holds no text).
+        static Vector3 PrintedAt(UILabel label, string text)
+        {
+            int at = label.text.IndexOf(text, StringComparison.Ordinal);
+            List<NGUIText.Glyph> glyphs = new List<NGUIText.Glyph>();
+            float width;
+            NGUIText.Layout(label.text, label.spacingX, label.fontSize, label.bitmapFont, label.width, glyphs, out width);
+            int i = at < 0 ? -1 : glyphs.FindIndex(x => x.index >= at);
+            if (i < 0)
+                return label.transform.position;
+            NGUIText.Glyph g = glyphs[i];
+            Vector3 min, max;
+            label.GetLocalCorners(out min, out max);
+            Vector3 local = new Vector3(min.x + g.x + g.width / 2, max.y - (g.line + 0.5f) * (label.fontSize + label.spacingY), 0f);
+            Vector3 scale = label.transform.lossyScale;
+            return label.transform.position + new Vector3(scale.x * local.x, scale.y * local.y, 0f);
         }
 
         // Where the shortest part of the line before a space that names an object ends; -1 if none does.

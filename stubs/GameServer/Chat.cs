@@ -5,7 +5,7 @@
 // it back too. A line that begins with "@@" is a GM command, carried out by the area that knows it
 // (GameWorldServer.Gm). A line, or a new role's name, holding a word of the StrFilter table (a table
 // of the server's, which the client never reads) is refused. It answers CGWorldChatTimes and the links of a line (CGChatUrl: the item of
-// the linking role's bag, the treasure the link names).
+// the linking role's bag, the linking role's treasure; nothing when it is gone).
 using System.Collections.Generic;
 using ItemDef;
 using selnero.message;
@@ -210,16 +210,16 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A link clicked in a line: the item of that cell of the linking role's bag, or the
-        /// treasure of the Treasure row the link names; nothing when the item is gone.
+        /// A link clicked in a line: the item of that cell of the linking role's bag, or that
+        /// treasure of the linking role's (its exp, state and position); nothing when it is gone.
         /// </summary>
         void Link(Session session, Msg_ChatUrlInfo url)
         {
+            Session owner = Server.InGame.Find(s => s.Role.Guid == url.PlayerGuid);
             switch ((Enum_ChatUrlType)url.UrlType)
             {
                 case Enum_ChatUrlType.URLITEM:
                 case Enum_ChatUrlType.URLEQUIP:
-                    Session owner = Server.InGame.Find(s => s.Role.Guid == url.PlayerGuid);
                     BagItem item = owner != null ? Bag.Find(owner.Role, url.UrlGuid) : null;
                     if (item == null)
                         return;
@@ -228,11 +228,10 @@ namespace GameServer
                     session.Send(itemUrl);
                     return;
                 case Enum_ChatUrlType.URLTREASURE:
-                    if (Config.GetTreasure(url.UrlId) == null)
+                    Msg_TreasureData data = owner == null ? null
+                        : owner.Role.Treasures.Find(t => t.ItemId == url.UrlGuid) ?? owner.Role.WornTreasures.Find(t => t.ItemId == url.UrlGuid);
+                    if (data == null)
                         return;
-                    Msg_TreasureData data = new Msg_TreasureData();
-                    data.SetItemId(url.UrlGuid);
-                    data.SetTemplateId(url.UrlId);
                     GCChatTreasureUrl treasureUrl = new GCChatTreasureUrl();
                     treasureUrl.TreasureData = data;
                     session.Send(treasureUrl);

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using selnero.message;
 using UnityEngine;
 using Xunit;
@@ -282,13 +281,17 @@ public class ChatTests
             m_game.Player.Run(1f);
 
             // The hero touches the link in the main panel's chat lines: the item's tips.
-            UILabel line = GameObject.Find(Main + "/ChatModule/Anim/ChatMsgBtn/3_ChatLabel/0_Label").GetComponent<UILabel>();
-            Touch(line, "[精炼石]");
-            Click(Main + "/ChatModule/Anim/ChatMsgBtn/3_ChatLabel/0_Label");
+            Click(Main + "/ChatModule/Anim/ChatMsgBtn/3_ChatLabel/0_Label [精炼石]");
             Assert.True(GameFixture.Shows("精炼石"));
             Click("/UI Root/Camera/StretchObj/ItemCellTipsPanel(Clone)/BtnClose");
 
-            // A treasure link: the Treasure row it names.
+            // A treasure link: the linking role's treasure (its exp); nothing once it is gone.
+            Msg_TreasureData owned = new Msg_TreasureData();
+            owned.SetItemId(77);
+            owned.SetTemplateId(1);
+            owned.SetExp(30);
+            var treasures = m_game.Server.Game.SessionOf(other.PlayerId).Role.Treasures;
+            treasures.Add(owned);
             Msg_ChatUrlInfo info = new Msg_ChatUrlInfo();
             info.PlayerGuid = other.Guid;
             info.UrlType = (int)Enum_ChatUrlType.URLTREASURE;
@@ -297,24 +300,11 @@ public class ChatTests
             CGChatUrl click = new CGChatUrl();
             click.CharurlInfo = info;
             other.Send(click);
-            Assert.Equal(1, other.Receive<GCChatTreasureUrl>().TreasureData.TemplateId);
+            Assert.Equal(30, other.Receive<GCChatTreasureUrl>().TreasureData.Exp);
+            treasures.Remove(owned);
+            other.Send(click);
+            Assert.Null(other.Receive<GCChatTreasureUrl>(0.5));
         }
-    }
-
-    /// <summary>Where a touch on the first printed character of text in the label lands (UICamera.lastHit).</summary>
-    static void Touch(UILabel label, string text)
-    {
-        int at = label.text.IndexOf(text);
-        List<NGUIText.Glyph> glyphs = new List<NGUIText.Glyph>();
-        float width;
-        NGUIText.Layout(label.text, label.spacingX, label.fontSize, label.bitmapFont, label.width, glyphs, out width);
-        NGUIText.Glyph g = glyphs.Find(x => x.index >= at);
-        Vector3 min, max;
-        label.GetLocalCorners(out min, out max);
-        float line = label.fontSize + label.spacingY;
-        Vector3 local = new Vector3(min.x + g.x + g.width / 2, max.y - (g.line + 0.5f) * line, 0f);
-        Vector3 scale = label.transform.lossyScale;
-        UICamera.lastHit.point = label.transform.position + new Vector3(scale.x * local.x, scale.y * local.y, 0f);
     }
 
     [Fact]
