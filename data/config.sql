@@ -5094,7 +5094,7 @@ INSERT INTO RobotRank (id, title, playerName, level, power, equip, health) VALUE
 INSERT INTO RobotRank (id, title, playerName, level, power, equip, health) VALUES (4, 'arena robot 4', '小书生', 30, 300, '', 300);
 INSERT INTO ArenaReward (id, title, upperLimit, lowerLimit, rankmin, primaryReward) VALUES (1, 'arena ranks 1-3', 1, 3, '100005,300', '100005,300,100001,2000');
 INSERT INTO ArenaReward (id, title, upperLimit, lowerLimit, rankmin, primaryReward) VALUES (2, 'arena ranks 4-10', 4, 10, '100005,100', '100005,100,100001,500');
-INSERT INTO Exp (id, title, areawin, areafail) VALUES (31, 'level 31', '100005,100,100006,20', '100005,40,100006,5');
+INSERT INTO Exp (id, title, soulExp, moneyMakerCount, offlineBaseExp, offlineMoneyNum, levelExp, levelGold, baseExp, baseGold, dailyTaskGift, dailyTaskGiftCount, weeklyTaskGift, weeklyTaskGiftCount, areawin, areafail) VALUES (31, 'level 31', 3100, 7200, 1440, 3600, 9300, 775, 3100, 1550, '605000', '1', '605000', '2', '100005,100,100006,20', '100005,40,100006,5');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6701, 'arena: challenges left', '剩余挑战次数', 'Challenges left');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6702, 'arena: my rank', '我的排名', 'My rank');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6703, 'arena: rank reward', '排名奖励：', 'Rank reward: ');
