@@ -93,7 +93,8 @@ namespace Host
                         // "click PATH TEXT": PATH a label, the touch on the first printed character of TEXT in it (a link).
                         string text = null;
                         int cut = Find(path) == null ? FirstPathEnd(rest) : -1;
-                        if (cut >= 0)
+                        UILabel[] labels = cut >= 0 ? Find(rest.Substring(0, cut)).GetComponents<UILabel>() : new UILabel[0];
+                        if (labels.Length > 0)
                         {
                             text = rest.Substring(cut + 1);
                             path = rest.Substring(0, cut);
@@ -108,8 +109,7 @@ namespace Host
                         {
                             // NGUI's raycast hits the object there (lastHit); the touch is where the UI camera shows
                             // that point (panels pick a cell by it).
-                            UILabel label = text != null ? go.GetComponent<UILabel>() : null;
-                            UICamera.lastHit.point = label != null ? PrintedAt(label, text) : go.transform.position;
+                            UICamera.lastHit.point = text != null ? PrintedAt(labels[0], text) : go.transform.position;
                             if (UICamera.currentCamera != null)
                                 UICamera.currentTouch.pos = UICamera.currentCamera.WorldToScreenPoint(UICamera.lastHit.point);
                             Send(() => UICamera.Notify(go, "OnClick", null));
