@@ -3763,9 +3763,11 @@ INSERT INTO Fashion (id, title, fashionType, name, quality, minLevel, fashionDes
 INSERT INTO Fashion (id, title, fashionType, name, quality, minLevel, fashionDesc, icon, maleModelId, femaleModelId, textureId, uiBundleId, cost, jiankeAttr1, gongshouAttr1, qiangkeAttr1, fashiAttr1) VALUES (102, 'costume 2', 1, '白袍', 3, 30, '一件雪白的长袍', 'fashion_102', '0', '0', '0', '0', '100001,80000', '9,1,20', '9,1,20', '9,1,20', '10,1,20');
 
 -- ItemSynthesis: the gems composed one level up from three of the level below (composeItem and
--- composeMaterial1: item, count), for gold coins (cost: item, count).
+-- composeMaterial1: item, count), for gold coins (cost: item, count); the deer soul (an item whose
+-- soulId the server summons) from its ten summons, the soul panel's obtain button's compose.
 INSERT INTO ItemSynthesis (id, title, composeItem, describe, composeMaterial1, cost) VALUES (1, 'attack gem 2', '301002,1', '三颗攻击宝石1级合成一颗2级', '301001,3', '100001,1000');
 INSERT INTO ItemSynthesis (id, title, composeItem, describe, composeMaterial1, cost) VALUES (2, 'defence gem 2', '303002,1', '三颗防御宝石1级合成一颗2级', '303001,3', '100001,1000');
+INSERT INTO ItemSynthesis (id, title, composeItem, describe, composeMaterial1, cost) VALUES (3, 'deer soul', '604003,1', '十张灵鹿召唤符召唤出灵鹿', '604002,10', '0,0');
 
 -- ItemGet: where the strengthen stone is got (id the Item's): the trial copy (copyId1, a
 -- CommonActivityReference) and the shop (shopId); no ingot shop (ingotShopId's first field 0).
@@ -3794,7 +3796,8 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subTyp
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606103, 'daily refresh token', '日常刷新令', '刷新一次日常任务列表', 2, 1, 1, 7, 1, 'icon_token', -1, 0, 1, 1, 99);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, useResult, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (606104, 'salvation charm', '超度符', '在亡魂身旁使用，送它离去', 2, 1, 1, 9, 5, 1701, 'icon_token', -1, 0, 1, 0, 1);
 INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (604001, 'soul rank stone', '灵兽精魄', '提升灵兽阶数的材料', 3, 1, 1, 7, 1, 'icon_soul_stone', -1, 0, 1, 1, 999);
-INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum) VALUES (604002, 'deer soul summons', '灵鹿召唤符', '集齐十张可召唤灵鹿', 3, 1, 1, 7, 1, 'icon_soul_summon', -1, 0, 1, 1, 999);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, soldItem, soldItemCount, valid, isInHouse, maxOwnNum, composeId) VALUES (604002, 'deer soul summons', '灵鹿召唤符', '集齐十张可召唤灵鹿', 3, 1, 1, 7, 1, 'icon_soul_summon', -1, 0, 1, 1, 999, 3);
+INSERT INTO Item (id, title, name, discribe, quality, bound, level, type, subType, icon, valid, soulId) VALUES (604003, 'deer soul', '灵鹿', '召唤出灵鹿', 3, 1, 1, 6, 6, 'icon_soul_summon', 1, 2);
 INSERT INTO Item (id, title, name, discribe, quality, type, subType, icon, valid) VALUES (100017, 'card essence', '卡牌精华', '分解卡牌获得的精华', 3, 1, 17, 'icon_card_essence', 1);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711001, 'rice wine, bound', '米酒', '篝火晚会上饮用，每饮一口得些经验', 1, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
 INSERT INTO Item (id, title, name, discribe, quality, level, explain, type, subType, composition, icon, valid, maxOwnNum) VALUES (711002, 'daughter red, bound', '女儿红', '篝火晚会上饮用，每饮一口得些经验', 2, 1, '酒', 5, 9, 99, 'icon_wine', 1, 999);
@@ -4413,6 +4416,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523004, 'soul: rank and 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523009, 'soul: fighting already', '该灵兽已在出战', 'This soul is fighting already');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523010, 'soul: not owned', '尚未拥有该灵兽', 'You do not have this soul');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523011, 'soul: resting already', '该灵兽已在休息', 'This soul is resting already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523013, 'soul: no summons to call it', '没有召唤该灵兽的召唤符', 'You have no summons for this soul');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523014, 'soul: fighting count', '出战', 'Fighting');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523015, 'soul: guarding count', '守护', 'Guarding');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8007, 'not obtained', '未获得', 'Not obtained');

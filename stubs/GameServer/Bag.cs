@@ -316,7 +316,8 @@ namespace GameServer
         /// <summary>
         /// Composes the bag item's ItemSynthesis product (composeItem: item, count) from its
         /// materials (composeMaterialN: item, count; replaceMaterialN counted with it) and its cost
-        /// in money, once or as many times as they last.
+        /// in money, once or as many times as they last. A product that is a soul (its Item soulId)
+        /// is summoned to the role's souls.
         /// </summary>
         int Compose(Session session, long itemId, bool all)
         {
@@ -348,7 +349,11 @@ namespace GameServer
                 }
                 if (price != null && synthesis.cost[1] > 0)
                     TakeMoney(session, (VirtualType)price.subType, synthesis.cost[1]);
-                GiveItem(session, synthesis.composeItem[0], Math.Max(1, synthesis.composeItem[1]));
+                Item product = Config.GetItem(synthesis.composeItem[0]);
+                if (product.soulId > 0)
+                    Server.Area<Soul>().Summon(session, Config.GetSoulBase(product.soulId));
+                else
+                    GiveItem(session, synthesis.composeItem[0], Math.Max(1, synthesis.composeItem[1]));
                 times++;
             }
             return times > 0 ? 0 : MaterialShort;

@@ -177,18 +177,25 @@ namespace GameServer
             ret.RetCode = role.Souls.Count > 0 || first == null ? HasFirstSoul : 0;
             ret.SoulBaseId = first != null ? first.id : 0;
             session.Send(ret);
-            if (ret.RetCode != 0)
-                return;
+            if (ret.RetCode == 0)
+                Summon(session, first);
+        }
+
+        /// <summary>Gives the role the soul of the row, at level 1 with its SoulAttr base values and its
+        /// skills; sent to fight when no soul fights yet, else at rest.</summary>
+        public void Summon(Session session, SoulBase row)
+        {
+            Role role = session.Role;
             Msg_SoulInfo soul = new Msg_SoulInfo();
-            soul.SoulId = first.id;
+            soul.SoulId = row.id;
             soul.Level = 1;
             soul.Rank = 0;
             soul.Exp = 0;
-            soul.Pos = Fighting;
-            foreach (int[] skill in new[] { first.skill_01, first.skill_02, first.skill_03, first.skill_04, first.skill_05, first.skill_06 })
+            soul.Pos = role.Souls.Exists(s => s.Pos == Fighting) ? Resting : Fighting;
+            foreach (int[] skill in new[] { row.skill_01, row.skill_02, row.skill_03, row.skill_04, row.skill_05, row.skill_06 })
                 if (skill.Length > 0 && skill[0] > 0)
                     soul.AddSkillList(skill[0]);
-            SoulAttr attr = Config.GetSoulAttr(first.attrId);
+            SoulAttr attr = Config.GetSoulAttr(row.attrId);
             soul.Attack = AttrUtility.IsPhysicalProfession(role.CareerId) ? attr.phyAttack[0] : attr.magAttack[0];
             soul.Hp = attr.hp[0];
             soul.Mp = attr.mp[0];

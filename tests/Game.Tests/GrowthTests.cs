@@ -395,6 +395,12 @@ public class GrowthTests
             Click(SoulRank + "/BackBtn");
             Assert.True(m_game.RunUntil(() => Label(fight + "ModelObj/IntroObj/Label") == Text(523004, 1, 40)));
             Assert.Equal("0 / 10", Label(fight + "AttrObj/RankObj/RankBar/Number"));
+
+            // The soul not yet summoned: its obtain button without the summons, the game's tip.
+            UICamera.Notify(Array.Find(GameObject.Find(Soul).GetComponentsInChildren<UILabel>(), l => l.text == "[FF33D1]灵鹿[-]").transform.parent.gameObject, "OnClick", null);
+            Assert.True(m_game.RunUntil(() => GameObject.Find(fight + "AttrObj/ObtainObj/ObtainBtn") != null));
+            Click(fight + "AttrObj/ObtainObj/ObtainBtn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(523013))));
         }
         finally
         {
@@ -649,6 +655,16 @@ public class GrowthTests
                 m_game.Server.Game.SessionOf(other.PlayerId).Role.DefencePos[0] = 1;
             other.Send(rest);
             Assert.Equal(1, other.Receive<selnero.message.GCRetSoulData>().soulsList[0].Pos);
+
+            // Ten summons compose into the deer (the obtain button's request), sent to fight (the tiger guards).
+            other.Send(Line("@@giveitem 604002 10"));
+            selnero.message.CGComposeItem compose = new selnero.message.CGComposeItem();
+            compose.ItemId = other.Receive<selnero.message.Msg_ItemData>().ItemId;
+            other.Send(compose);
+            Assert.Equal(0, other.Receive<selnero.message.GCComposeItemRet>().RetCode);
+            added = other.Receive<selnero.message.GCRetSoulData>();
+            Assert.Equal(2, added.soulsList[0].SoulId);
+            Assert.Equal(100, added.soulsList[0].Pos);
         }
     }
 
