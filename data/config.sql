@@ -4801,6 +4801,10 @@ INSERT INTO GWGC (id, title, copySceneId, bossId) VALUES (60, 'monster invasion'
 -- gold that may be bought five times a day (limitCount 4: daily).
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1001, 'store: horn', 1, 100001, '605000,605000,605000,605000', 200, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1002, 'store: material, 5 a day', 1, 100001, '602001,602001,602001,602001', 500, '4,5', '-1,0', 1, 2);
+-- the stone shop (shopType 2, ShopPanel's second tab, where an item's way 商店购买 opens it): the
+-- strengthen stone and the refine stone for gold.
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1201, 'stones: strengthen stone', 2, 100001, '602002,602002,602002,602002', 100, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1202, 'stones: refine stone', 2, 100001, '602001,602001,602001,602001', 300, '0,0', '-1,0', 1, 2);
 -- the quartermaster's exchange (NPC function RYLShop, ExchangeShopPanel's equipment tab: shopType 8):
 -- a sword and clothes for honour tokens.
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1801, 'exchange: sword', 8, 702010, '201001,201001,201001,201001', 20, '0,0', '-1,0', 1, 1);

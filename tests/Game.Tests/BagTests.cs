@@ -719,7 +719,8 @@ public class BagTests : IDisposable
     }
 
     // Job 25: the strengthen stone's icon in the forge opens where to get it (its ItemGet row): the
-    // trial copy above the hero's level is the game's tip; the shop opens the shop.
+    // trial copy above the hero's level is the game's tip; the shop opens the shop's stone tab, the stone
+    // listed.
     [Fact]
     public void TheStonesSourcesOpenWhereToGetIt()
     {
@@ -744,6 +745,7 @@ public class BagTests : IDisposable
             Assert.NotNull(GameObject.Find(panel));
             m_game.Command("click " + panel + "/3_Scroll View/Grid/6/0_Bg");
             Assert.True(m_game.RunUntil(() => GameObject.Find(panel) == null && UIControl.GetPanel(Panels.ShopPanel) != null));
+            Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("0_ShopCellList/0/2_NameLabel: " + Config.GetItem(StrengthenStone).name)));
             UIControl.GetPanel(Panels.ShopPanel).UnLoad(Panels.ShopPanel);
         }
         finally
