@@ -558,13 +558,13 @@ namespace GameServer
             session.Send(cur);
         }
 
-        /// <summary>A bag cell as the client reads it (state: position digit 0 in the bag, bind digit 1).</summary>
-        public static Msg_ItemData ItemData(BagItem item)
+        /// <summary>A bag cell as the client reads it (state: position digit 0 in the bag, 1 worn; bind digit 1).</summary>
+        public static Msg_ItemData ItemData(BagItem item, bool worn = false)
         {
             Msg_ItemData data = new Msg_ItemData();
             data.SetItemId(item.ItemId);
             data.SetTemplateId(item.TemplateId);
-            data.SetState(item.Bound ? 10 : 0);
+            data.SetState((item.Bound ? 10 : 0) + (worn ? (int)ItemPosType.Wear_Type : 0));
             data.SetStackCount(item.Count);
             data.SetStrengthLevel(item.StrengthLevel);
             data.SetStrengthCurExp(item.StrengthExp);

@@ -293,7 +293,7 @@ namespace GameServer
             item.RandAttrs = RandAttrs(equip, null, 0);
             item.Bound = true;
             ret.RetCode = 0;
-            ret.ItemData = Bag.ItemData(item);
+            ret.ItemData = Bag.ItemData(item, Worn(session.Role, itemId) != null);
             return ret;
         }
 
@@ -331,8 +331,9 @@ namespace GameServer
             washed.Count = item.Count;
             washed.RandAttrs = role.Washed;
             washed.WashTimes = item.WashTimes + 1;
+            washed.Bound = item.Bound;
             ret.RetCode = 0;
-            ret.ItemData = Bag.ItemData(washed);
+            ret.ItemData = Bag.ItemData(washed, Worn(role, itemId) != null);
             return ret;
         }
 
@@ -352,7 +353,7 @@ namespace GameServer
             item.WashTimes++;
             role.Washed = null;
             ret.RetCode = 0;
-            ret.ItemData = Bag.ItemData(item);
+            ret.ItemData = Bag.ItemData(item, Worn(role, itemId) != null);
             return ret;
         }
 

@@ -513,8 +513,9 @@ public class BagTests : IDisposable
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label EquipResolvePanel(Clone)/Infor/MyEssence: " + (essence + gain))));
     }
 
-    // Job 22: clothes authenticated from their tip for an identify scroll get their random
-    // attributes, washed anew for a wash stone and the wash kept; out of wash stones, the game's tip.
+    // Job 22: worn clothes authenticated from their tip for an identify scroll get their random
+    // attributes, washed anew for a wash stone and the wash kept, worn all along; out of wash stones,
+    // the game's tip.
     [Fact]
     public void AuthenticatedClothesAreWashedAndTheWashKept()
     {
@@ -524,16 +525,28 @@ public class BagTests : IDisposable
         if (PersonControl.Instance.level < 20)
             m_game.Gm("levelup 20");
         BagItem clothes = Hero.Bag.FindLast(i => i.TemplateId == Clothes);
+        int slot = Config.GetItem(Clothes).subType;
         OpenBag();
         OpenTip(Clothes, EquipTip);
+        m_game.Command("click " + EquipTip + "/FunctionBtnRoot/BtnEquipOnOrOff");
+        Answer(true);
+        Assert.True(m_game.RunUntil(() => BagManager.Instance.Wear_EquipList[slot].itemId == clothes.ItemId));
+        m_game.Command("click " + Body + slot);
+        Assert.True(m_game.RunUntil(() => Shows(EquipTip, Tip("3050"))));
+        m_game.Player.Run(0.2f);
         m_game.Command("click " + EquipTip + "/FunctionBtnRoot/BtnAuthen");
         Answer(true);
         Answer(true);
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("522303"))));
         Assert.Equal(Config.GetEquip(Clothes).randPropertyCount, clothes.RandAttrs.Count);
-        Assert.Equal(clothes.RandAttrs.Count, BagManager.Instance.FindBagItem(clothes.ItemId).randAttrCount);
+        // Worn, the reply keeps it worn.
+        ItemData worn = BagManager.Instance.FindBodyItem(clothes.ItemId);
+        Assert.Equal(clothes.RandAttrs.Count, worn.randAttrCount);
+        Assert.Equal((int)ItemDef.ItemPosType.Wear_Type, worn.inBagOrWareOn);
 
-        OpenTip(Clothes, EquipTip);
+        m_game.Command("click " + Body + slot);
+        Assert.True(m_game.RunUntil(() => Shows(EquipTip, Tip("3050"))));
+        m_game.Player.Run(0.2f);
         m_game.Command("click " + EquipTip + "/FunctionBtnRoot/BtnWash");
         string panel = Forge + "/EquipWashPanel(Clone)/Other";
         Assert.True(m_game.RunUntil(() => GameObject.Find(panel + "/Btns/Wash") != null));
@@ -546,6 +559,7 @@ public class BagTests : IDisposable
         Answer(true);
         Assert.True(m_game.RunUntil(() => clothes.RandAttrs == washed && Hero.Washed == null));
         Assert.Equal(1, clothes.WashTimes);
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("Other/Equip/StateLabel: #Green#" + Tip("522809"))));
 
         m_game.Command("click " + panel + "/Btns/Wash");
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("522307"))));
