@@ -347,8 +347,23 @@ public class GemManager : Singleton<GemManager>
     #endregion
 
     #region Protocol Handle
+    // The body gem list came anew (after a level-up or a recommended inlay): the open panel shows
+    // it, its choice dropped as after a removal.
     public void OnAskGemHandle()
     {
+        try
+        {
+            GemPanel gemPanel = EquipPanel.gemPanel;
+            if (null != gemPanel)
+            {
+                gemPanel.RefreshGem_Toggles();
+                gemPanel.RefreshGemPanel(2);
+            }
+        }
+        catch (Exception e)
+        {
+            LogManager.Log("GemManager:OnAskGemHandle, " + e.ToString(), LogType.Error);
+        }
     }
 
     // 镶嵌宝石
@@ -408,8 +423,11 @@ public class GemManager : Singleton<GemManager>
         }
     }
 
+    // The gems it took have left the bag (an inlaid gem's new level follows in GCAskGemRet): the open
+    // panel shows the bag's gems as after the list's reply.
     public void OnGemLevelUpHandle()
     {
+        OnAskGemHandle();
     }
 
     #endregion

@@ -604,6 +604,9 @@ public class BagTests : IDisposable
             Answer(true);
             Assert.True(m_game.RunUntil(() => Hero.Gems[1].TemplateId == AttackGem2 && GemManager.Instance.BodyGemList[1].templateId == AttackGem2));
             Assert.Equal(gems - 3, Bag.Count(Hero, AttackGem));
+            // The panel shows the new level and the gems left.
+            Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("InlayReady/ScrollView/List/0/Name: [FF33D1]" + Config.GetItem(AttackGem2).name)));
+            Assert.Contains("InlayCan/ScrollView/List/GemItem(Clone)/BagCell/StackCount: " + (gems - 3), m_game.Screen());
 
             m_game.Player.Run(0.5f);
             Select(inlaid);
