@@ -68,6 +68,7 @@ namespace UnityEngine
         internal static readonly HashSet<string> Inactive = new HashSet<string>
         {
             "SkillPanel/FabaoSkillPanel",   // the fabao tab, whose button SkillPanel always hides
+            "FabaoPanel/ShowPanel",     // the fabao's show page, which nothing opens (FabaoShowPanel fills itself when enabled after its Init)
         };
 
         // The objects the art held with a toggle (NGUI's UIToggle) switched on: a placeholder made for

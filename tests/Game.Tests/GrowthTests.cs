@@ -71,6 +71,7 @@ public class GrowthTests
             OpenFunc("Grid1/FabaoBtn");
             Assert.True(m_game.RunUntil(() => GameFixture.Shows("0 / 100")));
             Assert.Equal("山河印", Label(info + "Name"));
+            Assert.Null(GameObject.Find(Fabao + "/ShowPanel"));
             int stones = Bag.Count(Hero, RefineStone);
 
             Click(info + "GradeUpPart/InfoPart/RaiseBtn");
