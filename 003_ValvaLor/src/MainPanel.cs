@@ -1460,6 +1460,7 @@ public class MainPanel : PanelBase {
             RefreshHpInfo();
             RefreshMpInfo();
             RefreshRageInfo();
+            FindSubObject<UILabel>(mNameLabel).text = PersonControl.Instance.charName;
             RefreshLevelLabel();
             RefreshCombatPower(PersonControl.Instance.combatPower);
             RefreshVipLabel(PersonControl.Instance.VipLevel);

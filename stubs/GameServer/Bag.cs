@@ -127,6 +127,10 @@ namespace GameServer
                         info.RetCode = 0;
                         info.BaseInfo = Server.BaseInfo(session.Role);
                         session.Send(info);
+                        // The head's name label and the name board read the name when a scene is
+                        // entered: the role enters its place again.
+                        Role role = session.Role;
+                        Server.Area<Scene>().MoveTo(session, Config.GetSceneBase(role.SceneId), role.Line, role.PosX, role.PosY, role.PosZ);
                     }
                     return true;
             }

@@ -244,6 +244,10 @@ public class BagTests : IDisposable
             Assert.True(m_game.RunUntil(() => PersonControl.Instance.charName == newName && GameFixture.Shows(Tip("99010"))));
             Assert.Equal(newName, Hero.Name);
             Assert.Equal(cards - 1, ItemHelper.GetItemCount(RenameCard));
+            // The role enters its place again (the bag closes): the head and the name board show it, and the bag.
+            Assert.True(m_game.RunUntil(() => GameObject.Find("/UI Root/Camera/MainPanel(Clone)/HeadModule/HeadBtn/NameLabel").GetComponent<UILabel>().text == newName
+                && PersonControl.Instance.nameBoard != null && PersonControl.Instance.nameBoard.transform.Find("ForFollowTarget/NameLabel").GetComponent<UILabel>().text == newName));
+            OpenBag();
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(newName + " Lv." + PersonControl.Instance.level)));
             Dispose();
         }
