@@ -76,9 +76,11 @@ namespace GameServer
                     return true;
                 case CGDressEquip m:
                     Reply(session, Dress(session.Role, m.ItemId));
+                    EquipWorks.CountGear(session);
                     return true;
                 case CGTakeOffEquip m:
                     Reply(session, TakeOff(session.Role, m.ItemId));
+                    EquipWorks.CountGear(session);
                     return true;
                 case CGUseItem m:
                     Use(session, m.ItemId, m.Count);

@@ -6,8 +6,11 @@
 // bound ingots), resolving bag equipment into what its Item sells for (soldItem), and the random
 // attributes (Equip randProperty1..: "type,min,max"): authenticated once for an identify scroll,
 // washed anew for a wash stone (locked ones kept for lock stones) and the wash saved or dropped.
+// What the worn items and the costume give is counted into the role's attributes on dress, take-off,
+// strengthen and costume put-on (CountGear).
 using System;
 using System.Collections.Generic;
+using AttributeDef;
 using ItemDef;
 using selnero.message;
 
@@ -18,6 +21,8 @@ namespace GameServer
         // A wash's new attributes for the item with this id, until saved or dropped.
         public long WashedItemId;
         public List<int[]> Washed;
+        // What the worn items and the costume add to the level's attributes (Attributes), by AttrType.
+        public Dictionary<AttrType, int> Gear = new Dictionary<AttrType, int>();
     }
 
     public class EquipWorks : Area
@@ -53,6 +58,7 @@ namespace GameServer
                     return true;
                 case CGEquipStrength m:
                     Bag.Reply(session, Strengthen(session, m.ItemId, m.StrengthCount));
+                    CountGear(session);
                     return true;
                 case CGEquipStar m:
                     Bag.Reply(session, Refine(session, m.ItemId));
@@ -81,6 +87,64 @@ namespace GameServer
                     return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// Counts what the worn items' Equip rows give (flat values, raised by the StrengthenLevel
+        /// row of a strengthened item's level as the client weighs them: attrIncRate per mille) and
+        /// the costume's Fashion row for the career, into the role's attributes; the changed ones
+        /// are pushed (GCRefreshPlayerBaseInfo), the combat power follows (Scene).
+        /// </summary>
+        public static void CountGear(Session session)
+        {
+            Role role = session.Role;
+            Dictionary<AttrType, int> gear = new Dictionary<AttrType, int>();
+            List<int[]> rows = new List<int[]>();
+            foreach (BagItem item in role.Worn.Values)
+            {
+                Equip equip = Config.GetEquip(item.TemplateId);
+                if (equip == null)
+                    continue;
+                StrengthenLevel raise = item.StrengthLevel > 0 ? Config.GetStrengthenLevel(item.StrengthLevel + 1) : null;
+                foreach (string property in new[] { equip.property1, equip.property2, equip.property3, equip.property4, equip.property5, equip.property6, equip.property7, equip.property8 })
+                {
+                    int[] p = DConfig.GetIntArray(property);
+                    if (p != null && p.Length == 3)
+                        rows.Add(new[] { p[0], p[1], p[2] + (raise != null ? (int)Math.Floor(raise.attrIncRate / 1000.0 * p[2]) : 0) });
+                }
+            }
+            Fashion costume = Config.GetFashion(role.FashionId);
+            if (costume != null)
+            {
+                int[][] byCareer = { null, costume.jiankeAttr1, costume.gongshouAttr1, costume.qiangkeAttr1, costume.fashiAttr1 };
+                int[][] byCareer2 = { null, costume.jiankeAttr2, costume.gongshouAttr2, costume.qiangkeAttr2, costume.fashiAttr2 };
+                rows.Add(byCareer[role.CareerId]);
+                rows.Add(byCareer2[role.CareerId]);
+            }
+            foreach (int[] p in rows)
+                if (p != null && p.Length == 3 && p[0] > 0 && p[1] == 1)
+                {
+                    int sum;
+                    gear.TryGetValue((AttrType)p[0], out sum);
+                    gear[(AttrType)p[0]] = sum + p[2];
+                }
+            GCRefreshPlayerBaseInfo attrs = new GCRefreshPlayerBaseInfo();
+            HashSet<AttrType> types = new HashSet<AttrType>(role.Gear.Keys);
+            types.UnionWith(gear.Keys);
+            foreach (AttrType type in types)
+            {
+                int was, now, value;
+                role.Gear.TryGetValue(type, out was);
+                gear.TryGetValue(type, out now);
+                role.Attributes.TryGetValue(type, out value);
+                if (now == was)
+                    continue;
+                role.Attributes[type] = value + now - was;
+                attrs.AddBaseInfo(GmCommands.Attr((int)type, value + now - was));
+            }
+            role.Gear = gear;
+            if (attrs.baseInfoCount > 0)
+                session.Send(attrs);
         }
 
         static BagItem Worn(Role role, long itemId)

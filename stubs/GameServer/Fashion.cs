@@ -56,6 +56,7 @@ namespace GameServer
                     state.FashionId = m.FashionId;
                     foreach (Session other in Server.InGame)
                         other.Send(state);
+                    EquipWorks.CountGear(session);
                     return true;
             }
             return false;

@@ -97,7 +97,7 @@ namespace GameServer
 
         /// <summary>
         /// Sets the role's level (its exp back to 0, its attributes those of its AttrFactor row when
-        /// the config has one, hp and mp full) and pushes them.
+        /// the config has one, with what its gear adds, hp and mp full) and pushes them.
         /// </summary>
         public void LevelUp(Session session, int level)
         {
@@ -112,8 +112,10 @@ namespace GameServer
                 role.MaxMp = row.mana;
                 foreach (var f in Factors)
                 {
-                    role.Attributes[f.Type] = f.Row(row);
-                    attrs.AddBaseInfo(Attr((int)f.Type, f.Row(row)));
+                    int gear;
+                    role.Gear.TryGetValue(f.Type, out gear);
+                    role.Attributes[f.Type] = f.Row(row) + gear;
+                    attrs.AddBaseInfo(Attr((int)f.Type, f.Row(row) + gear));
                 }
             }
             role.Hp = role.MaxHp;

@@ -682,11 +682,13 @@ public class BagTests : IDisposable
     }
 
     // Job 15: the costume panel's attribute button opens the role panel's attributes: the level's
-    // AttrFactor values as the hero has them.
+    // AttrFactor values as the hero has them, with what the worn items and the costume add; the
+    // sword taken off, its 物理攻击 (raised by its strengthening) and its combat power go.
     [Fact]
     public void TheAttributePageShowsTheHerosAttributes()
     {
         int level = PersonControl.Instance.level;
+        BagItem sword = Wear(Sword);
         try
         {
             OpenFashion();
@@ -697,7 +699,23 @@ public class BagTests : IDisposable
             string screen = m_game.Screen();
             Assert.Contains("RoleAttr/ScrollView/Grid/BaseAttrInfo/ExpBar/MaxExpLabel: " + factor.experience, screen);
             Assert.Contains(": " + factor.health, screen);
-            Assert.Equal(factor.pattack, PersonControl.Instance.pAtk);
+            int gear;
+            Hero.Gear.TryGetValue(AttributeDef.AttrType.ATTR_ATTACK_PHY, out gear);
+            Assert.Equal(factor.pattack + gear, PersonControl.Instance.pAtk);
+
+            int[] row = DConfig.GetIntArray(Config.GetEquip(Sword).property1);
+            int share = row[2] + (sword.StrengthLevel > 0 ? (int)Math.Floor(Config.GetStrengthenLevel(sword.StrengthLevel + 1).attrIncRate / 1000.0 * row[2]) : 0);
+            int attack = PersonControl.Instance.pAtk, power = PersonControl.Instance.combatPower;
+            Dispose();
+            OpenBag();
+            m_game.Command("click " + Body + "0");
+            Assert.True(m_game.RunUntil(() => Shows(EquipTip, Tip("3050"))));
+            m_game.Player.Run(0.2f);
+            m_game.Command("click " + EquipTip + "/FunctionBtnRoot/BtnEquipOnOrOff");
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.pAtk == attack - share && PersonControl.Instance.combatPower < power));
+            Dispose();
+            Wear(Sword);
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.pAtk == attack && PersonControl.Instance.combatPower == power));
         }
         finally
         {
