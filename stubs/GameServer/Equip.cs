@@ -91,7 +91,7 @@ namespace GameServer
 
         /// <summary>
         /// Counts what the worn items' Equip rows give (flat values, raised by the StrengthenLevel
-        /// row of a strengthened item's level as the client weighs them: attrIncRate per mille) and
+        /// row of the item's level as the forge shows them: attrIncRate per mille, and the level) and
         /// the costume's Fashion row for the career, into the role's attributes; the changed ones
         /// are pushed (GCRefreshPlayerBaseInfo), the combat power follows (Scene).
         /// </summary>
@@ -105,12 +105,12 @@ namespace GameServer
                 Equip equip = Config.GetEquip(item.TemplateId);
                 if (equip == null)
                     continue;
-                StrengthenLevel raise = item.StrengthLevel > 0 ? Config.GetStrengthenLevel(item.StrengthLevel + 1) : null;
+                StrengthenLevel raise = Config.GetStrengthenLevel(item.StrengthLevel + 1);
                 foreach (string property in new[] { equip.property1, equip.property2, equip.property3, equip.property4, equip.property5, equip.property6, equip.property7, equip.property8 })
                 {
                     int[] p = DConfig.GetIntArray(property);
                     if (p != null && p.Length == 3)
-                        rows.Add(new[] { p[0], p[1], p[2] + (raise != null ? (int)Math.Floor(raise.attrIncRate / 1000.0 * p[2]) : 0) });
+                        rows.Add(new[] { p[0], p[1], raise != null ? (int)Math.Floor((1 + raise.attrIncRate / 1000.0) * p[2] + item.StrengthLevel) : p[2] });
                 }
             }
             Fashion costume = Config.GetFashion(role.FashionId);

@@ -704,7 +704,7 @@ public class BagTests : IDisposable
             Assert.Equal(factor.pattack + gear, PersonControl.Instance.pAtk);
 
             int[] row = DConfig.GetIntArray(Config.GetEquip(Sword).property1);
-            int share = row[2] + (sword.StrengthLevel > 0 ? (int)Math.Floor(Config.GetStrengthenLevel(sword.StrengthLevel + 1).attrIncRate / 1000.0 * row[2]) : 0);
+            int share = (int)Math.Floor((1 + Config.GetStrengthenLevel(sword.StrengthLevel + 1).attrIncRate / 1000.0) * row[2] + sword.StrengthLevel);
             int attack = PersonControl.Instance.pAtk, power = PersonControl.Instance.combatPower;
             Dispose();
             OpenBag();
