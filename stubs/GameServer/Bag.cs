@@ -76,9 +76,11 @@ namespace GameServer
                     return true;
                 case CGDressEquip m:
                     Reply(session, Dress(session.Role, m.ItemId));
+                    EquipWorks.CountGear(session);
                     return true;
                 case CGTakeOffEquip m:
                     Reply(session, TakeOff(session.Role, m.ItemId));
+                    EquipWorks.CountGear(session);
                     return true;
                 case CGUseItem m:
                     Use(session, m.ItemId, m.Count);
@@ -127,6 +129,10 @@ namespace GameServer
                         info.RetCode = 0;
                         info.BaseInfo = Server.BaseInfo(session.Role);
                         session.Send(info);
+                        // The head's name label and the name board read the name when a scene is
+                        // entered: the role enters its place again.
+                        Role role = session.Role;
+                        Server.Area<Scene>().MoveTo(session, Config.GetSceneBase(role.SceneId), role.Line, role.PosX, role.PosY, role.PosZ);
                     }
                     return true;
             }
@@ -316,7 +322,8 @@ namespace GameServer
         /// <summary>
         /// Composes the bag item's ItemSynthesis product (composeItem: item, count) from its
         /// materials (composeMaterialN: item, count; replaceMaterialN counted with it) and its cost
-        /// in money, once or as many times as they last.
+        /// in money, once or as many times as they last. A product that is a soul (its Item soulId)
+        /// is summoned to the role's souls.
         /// </summary>
         int Compose(Session session, long itemId, bool all)
         {
@@ -348,7 +355,11 @@ namespace GameServer
                 }
                 if (price != null && synthesis.cost[1] > 0)
                     TakeMoney(session, (VirtualType)price.subType, synthesis.cost[1]);
-                GiveItem(session, synthesis.composeItem[0], Math.Max(1, synthesis.composeItem[1]));
+                Item product = Config.GetItem(synthesis.composeItem[0]);
+                if (product.soulId > 0)
+                    Server.Area<Soul>().Summon(session, Config.GetSoulBase(product.soulId));
+                else
+                    GiveItem(session, synthesis.composeItem[0], Math.Max(1, synthesis.composeItem[1]));
                 times++;
             }
             return times > 0 ? 0 : MaterialShort;
@@ -553,13 +564,13 @@ namespace GameServer
             session.Send(cur);
         }
 
-        /// <summary>A bag cell as the client reads it (state: position digit 0 in the bag, bind digit 1).</summary>
-        public static Msg_ItemData ItemData(BagItem item)
+        /// <summary>A bag cell as the client reads it (state: position digit 0 in the bag, 1 worn; bind digit 1).</summary>
+        public static Msg_ItemData ItemData(BagItem item, bool worn = false)
         {
             Msg_ItemData data = new Msg_ItemData();
             data.SetItemId(item.ItemId);
             data.SetTemplateId(item.TemplateId);
-            data.SetState(item.Bound ? 10 : 0);
+            data.SetState((item.Bound ? 10 : 0) + (worn ? (int)ItemPosType.Wear_Type : 0));
             data.SetStackCount(item.Count);
             data.SetStrengthLevel(item.StrengthLevel);
             data.SetStrengthCurExp(item.StrengthExp);

@@ -244,6 +244,10 @@ public class BagTests : IDisposable
             Assert.True(m_game.RunUntil(() => PersonControl.Instance.charName == newName && GameFixture.Shows(Tip("99010"))));
             Assert.Equal(newName, Hero.Name);
             Assert.Equal(cards - 1, ItemHelper.GetItemCount(RenameCard));
+            // The role enters its place again (the bag closes): the head and the name board show it, and the bag.
+            Assert.True(m_game.RunUntil(() => GameObject.Find("/UI Root/Camera/MainPanel(Clone)/HeadModule/HeadBtn/NameLabel").GetComponent<UILabel>().text == newName
+                && PersonControl.Instance.nameBoard != null && PersonControl.Instance.nameBoard.transform.Find("ForFollowTarget/NameLabel").GetComponent<UILabel>().text == newName));
+            OpenBag();
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(newName + " Lv." + PersonControl.Instance.level)));
             Dispose();
         }
@@ -513,8 +517,9 @@ public class BagTests : IDisposable
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label EquipResolvePanel(Clone)/Infor/MyEssence: " + (essence + gain))));
     }
 
-    // Job 22: clothes authenticated from their tip for an identify scroll get their random
-    // attributes, washed anew for a wash stone and the wash kept; out of wash stones, the game's tip.
+    // Job 22: worn clothes authenticated from their tip for an identify scroll get their random
+    // attributes, washed anew for a wash stone and the wash kept, worn all along; out of wash stones,
+    // the game's tip.
     [Fact]
     public void AuthenticatedClothesAreWashedAndTheWashKept()
     {
@@ -524,16 +529,28 @@ public class BagTests : IDisposable
         if (PersonControl.Instance.level < 20)
             m_game.Gm("levelup 20");
         BagItem clothes = Hero.Bag.FindLast(i => i.TemplateId == Clothes);
+        int slot = Config.GetItem(Clothes).subType;
         OpenBag();
         OpenTip(Clothes, EquipTip);
+        m_game.Command("click " + EquipTip + "/FunctionBtnRoot/BtnEquipOnOrOff");
+        Answer(true);
+        Assert.True(m_game.RunUntil(() => BagManager.Instance.Wear_EquipList[slot].itemId == clothes.ItemId));
+        m_game.Command("click " + Body + slot);
+        Assert.True(m_game.RunUntil(() => Shows(EquipTip, Tip("3050"))));
+        m_game.Player.Run(0.2f);
         m_game.Command("click " + EquipTip + "/FunctionBtnRoot/BtnAuthen");
         Answer(true);
         Answer(true);
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("522303"))));
         Assert.Equal(Config.GetEquip(Clothes).randPropertyCount, clothes.RandAttrs.Count);
-        Assert.Equal(clothes.RandAttrs.Count, BagManager.Instance.FindBagItem(clothes.ItemId).randAttrCount);
+        // Worn, the reply keeps it worn.
+        ItemData worn = BagManager.Instance.FindBodyItem(clothes.ItemId);
+        Assert.Equal(clothes.RandAttrs.Count, worn.randAttrCount);
+        Assert.Equal((int)ItemDef.ItemPosType.Wear_Type, worn.inBagOrWareOn);
 
-        OpenTip(Clothes, EquipTip);
+        m_game.Command("click " + Body + slot);
+        Assert.True(m_game.RunUntil(() => Shows(EquipTip, Tip("3050"))));
+        m_game.Player.Run(0.2f);
         m_game.Command("click " + EquipTip + "/FunctionBtnRoot/BtnWash");
         string panel = Forge + "/EquipWashPanel(Clone)/Other";
         Assert.True(m_game.RunUntil(() => GameObject.Find(panel + "/Btns/Wash") != null));
@@ -546,6 +563,7 @@ public class BagTests : IDisposable
         Answer(true);
         Assert.True(m_game.RunUntil(() => clothes.RandAttrs == washed && Hero.Washed == null));
         Assert.Equal(1, clothes.WashTimes);
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("Other/Equip/StateLabel: #Green#" + Tip("522809"))));
 
         m_game.Command("click " + panel + "/Btns/Wash");
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("522307"))));
@@ -590,6 +608,9 @@ public class BagTests : IDisposable
             Answer(true);
             Assert.True(m_game.RunUntil(() => Hero.Gems[1].TemplateId == AttackGem2 && GemManager.Instance.BodyGemList[1].templateId == AttackGem2));
             Assert.Equal(gems - 3, Bag.Count(Hero, AttackGem));
+            // The panel shows the new level and the gems left.
+            Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("InlayReady/ScrollView/List/0/Name: [FF33D1]" + Config.GetItem(AttackGem2).name)));
+            Assert.Contains("InlayCan/ScrollView/List/GemItem(Clone)/BagCell/StackCount: " + (gems - 3), m_game.Screen());
 
             m_game.Player.Run(0.5f);
             Select(inlaid);
@@ -661,11 +682,13 @@ public class BagTests : IDisposable
     }
 
     // Job 15: the costume panel's attribute button opens the role panel's attributes: the level's
-    // AttrFactor values as the hero has them.
+    // AttrFactor values as the hero has them, with what the worn items and the costume add; the
+    // sword taken off, its 物理攻击 (raised by its strengthening) and its combat power go.
     [Fact]
     public void TheAttributePageShowsTheHerosAttributes()
     {
         int level = PersonControl.Instance.level;
+        BagItem sword = Wear(Sword);
         try
         {
             OpenFashion();
@@ -676,7 +699,23 @@ public class BagTests : IDisposable
             string screen = m_game.Screen();
             Assert.Contains("RoleAttr/ScrollView/Grid/BaseAttrInfo/ExpBar/MaxExpLabel: " + factor.experience, screen);
             Assert.Contains(": " + factor.health, screen);
-            Assert.Equal(factor.pattack, PersonControl.Instance.pAtk);
+            int gear;
+            Hero.Gear.TryGetValue(AttributeDef.AttrType.ATTR_ATTACK_PHY, out gear);
+            Assert.Equal(factor.pattack + gear, PersonControl.Instance.pAtk);
+
+            int[] row = DConfig.GetIntArray(Config.GetEquip(Sword).property1);
+            int share = (int)Math.Floor((1 + Config.GetStrengthenLevel(sword.StrengthLevel + 1).attrIncRate / 1000.0) * row[2] + sword.StrengthLevel);
+            int attack = PersonControl.Instance.pAtk, power = PersonControl.Instance.combatPower;
+            Dispose();
+            OpenBag();
+            m_game.Command("click " + Body + "0");
+            Assert.True(m_game.RunUntil(() => Shows(EquipTip, Tip("3050"))));
+            m_game.Player.Run(0.2f);
+            m_game.Command("click " + EquipTip + "/FunctionBtnRoot/BtnEquipOnOrOff");
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.pAtk == attack - share && PersonControl.Instance.combatPower < power));
+            Dispose();
+            Wear(Sword);
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.pAtk == attack && PersonControl.Instance.combatPower == power));
         }
         finally
         {
@@ -719,7 +758,8 @@ public class BagTests : IDisposable
     }
 
     // Job 25: the strengthen stone's icon in the forge opens where to get it (its ItemGet row): the
-    // trial copy above the hero's level is the game's tip; the shop opens the shop.
+    // trial copy above the hero's level is the game's tip; the shop opens the shop's stone tab, the stone
+    // listed.
     [Fact]
     public void TheStonesSourcesOpenWhereToGetIt()
     {
@@ -744,6 +784,7 @@ public class BagTests : IDisposable
             Assert.NotNull(GameObject.Find(panel));
             m_game.Command("click " + panel + "/3_Scroll View/Grid/6/0_Bg");
             Assert.True(m_game.RunUntil(() => GameObject.Find(panel) == null && UIControl.GetPanel(Panels.ShopPanel) != null));
+            Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("0_ShopCellList/0/2_NameLabel: " + Config.GetItem(StrengthenStone).name)));
             UIControl.GetPanel(Panels.ShopPanel).UnLoad(Panels.ShopPanel);
         }
         finally
