@@ -49,8 +49,8 @@ namespace GameServer
         public const int MaxMembers = 4;
         // How near (cm, as positions are kept) a follower keeps to its leader.
         const int FollowRange = 200;
-        // The Dictionary's texts that refusals show: too few gold coins, and the TeamTips ones.
-        const int NotEnoughGold = 300605;
+        // The Dictionary's texts that refusals show: too few gold coins, a hire of no one, and the TeamTips ones.
+        const int NotEnoughGold = 300605, NoneHired = 7838;
         const int OnlyTeamLeaderCanDo = 302520, TeamIsFull = 302522, HasNoTeam = 302523, WhoAlreadyInTeam = 302526, AlreadyInTeam = 302531;
         // TeamPanel's notices a page.
         const int NoticesPerPage = 4;
@@ -326,12 +326,14 @@ namespace GameServer
                         cost += Cost(r);
                     GCLansquenetSelectRet select = new GCLansquenetSelectRet();
                     select.RetCode = LeaderRefusal(role);
-                    if (select.RetCode == 0 && party.Size + hired.Count > MaxMembers)
+                    if (select.RetCode == 0 && hired.Count == 0)
+                        select.RetCode = NoneHired;
+                    else if (select.RetCode == 0 && party.Size + hired.Count > MaxMembers)
                         select.RetCode = TeamIsFull;
                     else if (select.RetCode == 0 && !Server.Area<Bag>().TakeMoney(session, VirtualType.COIN, cost))
                         select.RetCode = NotEnoughGold;
                     session.Send(select);
-                    if (select.RetCode != 0 || hired.Count == 0)
+                    if (select.RetCode != 0)
                         return true;
                     party.Hired.AddRange(hired);
                     foreach (Role member in party.Members)

@@ -528,6 +528,13 @@ public class TeamTests : System.IDisposable
             Assert.Equal("100", cells[0].transform.Find("3_MoneyLabel").GetComponent<UILabel>().text);
             Assert.Equal(string.Format(Config.GetDictionary(7837)._CN, 2), panel.transform.Find("6_TimesLabel").GetComponent<UILabel>().text);
 
+            // no one ticked: the game's tip, no one hired
+            Click(panel.transform.Find("4_HireBtn"));
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(7838)._CN), 3f));
+            Assert.Equal(2, Model.TeamInfo.teamMemberListCount);
+            panel = OpenHire();
+            cells = panel.GetComponentsInChildren<TeamHireCellPanel>();
+
             // without the gold (what earlier tests gave taken back): the game's tip, no one hired
             m_game.Server.Game.Area<Bag>().TakeMoney(Hero, ItemDef.VirtualType.COIN, Hero.Role.Gold);
             Click(cells[0].transform.Find("4_Toggle"));
