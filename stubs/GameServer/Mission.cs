@@ -11,8 +11,9 @@
 // missions (classify 3) are listed a few at a time with a quality (GCDailyMissionListRet), swapped
 // (free refreshes, then the item or ingots), accepted and handed in for the level's Exp gold and exp
 // by their ratios; the day's reward (Exp dailyTaskGift) once enough are done. A gang member is
-// offered the gang circle's missions (classify 7) in turn (CGAskGangCircleMissionId), the offered one
-// taken and, handed in, followed by the next. Ghost salvation (CGChaoDuEnterCopy): the leader of a
+// offered the gang circle's missions (classify 7) in turn (CGAskGangCircleMissionId; at login
+// CGGangCircleMission is answered whether it is open), the offered one taken and, handed in,
+// followed by the next. Ghost salvation (CGChaoDuEnterCopy): the leader of a
 // team whose members all hold its mission takes them into its copy, where each is given the charm
 // (CGUseItem) that, used at the ghost, does the mission. The companion mission
 // (CGJDQXInvate): the leader of a team of two friends invites the mate, whose yes gives both; at the
@@ -250,13 +251,15 @@ namespace GameServer
                     {
                         // The gang circle's mission in turn, for a gang member.
                         GCAskGangCircleMissionIdRet ret = new GCAskGangCircleMissionIdRet();
-                        ret.RetCode = Gang.Of(role) == null ? NetModuleError.GANG_ERROR_NO_GANG : 0;
+                        ret.RetCode = GangCircleRefusal(role);
                         ret.MissionId = ret.RetCode == 0 ? GangCircle(role) : 0;
-                        if (ret.RetCode == 0 && Config.GetMissionBase(ret.MissionId).lvLimit > role.Level)
-                            ret.RetCode = LevelTooLow;
                         session.Send(ret);
                         return true;
                     }
+                case CGGangCircleMission _:
+                    // Sent at a gang member's login: whether the circle's mission in turn is open to it.
+                    session.Send(new GCGangCircleMissionRet { RetCode = GangCircleRefusal(role) });
+                    return true;
                 case CGChaoDuEnterCopy _:
                     ChaoDuEnter(session);
                     return true;
@@ -502,6 +505,14 @@ namespace GameServer
                 ret.MissionId = missionId;
                 s.Send(ret);
             }
+        }
+
+        // Why the gang circle's mission in turn is not for the role (0: it is): no gang, too low a level.
+        static int GangCircleRefusal(Role role)
+        {
+            if (Gang.Of(role) == null)
+                return NetModuleError.GANG_ERROR_NO_GANG;
+            return Config.GetMissionBase(GangCircle(role)).lvLimit > role.Level ? LevelTooLow : 0;
         }
 
         // The gang circle's mission in turn: its rows (classify 7) by sortIndex, round and round.
