@@ -273,6 +273,22 @@ namespace GameServer
                 Finish(killer, true);
         }
 
+        /// <summary>
+        /// The copy the role is in, in its scene, where that copy places what it holds by its own
+        /// MonsterTrigger rows (the ghost salvation's): a place of its own (Role.Place), without the
+        /// scene's MonsterBase rows (the trial copy's, on the same scene); else 0.
+        /// </summary>
+        public static long Own(Role role)
+        {
+            CopyRun run = role.Copy;
+            if (run == null || role.SceneId != run.Row.senceId)
+                return 0;
+            foreach (MonsterTrigger trigger in MonsterTrigger.m_dicValues.Values)
+                if (trigger.copyId == run.Row.id)
+                    return run.Row.id;
+            return 0;
+        }
+
         // A copy whose time is up is lost.
         public override void Tick(Session session)
         {

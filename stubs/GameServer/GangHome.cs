@@ -60,10 +60,11 @@ namespace GameServer
             get { return GameUtility.IsGangHomeScene(SceneId) ? HomeOwner : 0; }
         }
 
-        /// <summary>Where the role is (Battle's monsters, Scene's players): its scene, each gang's home its own.</summary>
+        /// <summary>Where the role is (Battle's monsters, Scene's players): its scene, each gang's home its own,
+        /// and a copy that places its own (GameServer.Copy.Own) apart from its scene's monsters.</summary>
         public long Place
         {
-            get { return GangHome.Place(SceneId, SceneOwner); }
+            get { return GangHome.Place(SceneId, SceneOwner != 0 ? SceneOwner : GameServer.Copy.Own(this)); }
         }
     }
 

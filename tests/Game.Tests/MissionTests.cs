@@ -392,8 +392,8 @@ public class MissionTests
 
     // Job 78: the salvation master (Constant chao_du) gives the ghost mission; to the leader of a
     // team of two he offers to take it in, refused naming the mate who lacks the mission; once both
-    // hold it, the team is carried into the copy, where the charm used at the ghost does it; the
-    // hero leaves for the city and hands it in to the master.
+    // hold it, the team is carried into the copy (no other copy's monsters there), where the charm
+    // used at the ghost does it; the hero leaves for the city and hands it in to the master.
     [Fact]
     public void TheSalvationMasterTakesATeamHoldingTheGhostMissionIntoItsCopy()
     {
@@ -444,6 +444,8 @@ public class MissionTests
             // pops up, and used, the ghost is laid and the mission done.
             int[] zone = DConfig.GetIntArray(MonsterTrigger.m_dicValues.Values.First(t => t.copyId == copy.id && t.triggerResultType == 10).resultPara);
             Assert.True(m_game.RunUntil(() => Bag.Count(role, zone[4]) == 1 && QuestManager.Instance.TriggerObjDic.ContainsKey(ghost.id), 5f));
+            // The copy holds its own, not the trial copy's monsters of the same scene.
+            Assert.Null(Find("/_6_NPC/NPC_Enemy/试炼妖兵"));
             Vector3 ghostAt = new Vector3(zone[1], zone[2], zone[3]) / 100f;
             for (int i = 0; i < 20 && BagTipsManager.Instance.missionCellTipsObj == null; i++)
             {
