@@ -732,7 +732,7 @@ public class MissionTests
 
     // Jobs 116 and 137: the village head's charge (branch mission 1101) accepted plays Sequence 1
     // (its bundle loaded behind LoadOperaPanel, the hero and MainPanel hidden); its skip button ends
-    // it and MainPanel is back.
+    // it and MainPanel is back; done, the tracker's line hands it in where the hero stands.
     [Fact]
     public void TheVillageHeadsChargePlaysItsCutscenesOnAcceptAndHandIn()
     {
@@ -755,6 +755,19 @@ public class MissionTests
         Assert.True(m_game.RunUntil(() => !cutscenes.IsPlaying() && Find(Main) != null, 3f));
         Assert.Null(Find(Skip));
         Assert.Equal(1, cutscenes.hasPlayed.Count(id => id == 1));
+
+        // Done (the hero at its level), its line's click hands it in where the hero stands (its
+        // hand-in panel; closed here).
+        m_game.Gm("levelup " + System.Math.Max(role.Level, charge.targetNum));
+        System.Func<string> item = () => Tracker + "/" + QuestManager.Instance.MissionObjDic[charge.id].name;
+        Assert.True(m_game.RunUntil(() => role.Missions.Exists(m => m.Id == charge.id && m.State == (int)Enum_taskState.MS_COMPLETE)
+            && Find(item() + "/Btn") != null, 5f));
+        m_game.Player.Run(0.1f);
+        m_game.Command("click " + item() + "/Btn");
+        Assert.True(m_game.RunUntil(() => Text(Detail + "/MissionInfo/MissionButton/Label") == Config.GetDictionary(9710)._CN, 3f));
+        Assert.Equal(charge.taskName, Text(Detail + "/Title/Label"));
+        m_game.Command("click " + Detail + "/BtnClose");
+        Assert.True(m_game.RunUntil(() => Find(Detail) == null, 3f));
 
         // Given up (its reward is the pouch another test's guide waits for); the main line's test
         // finds the charge still to be offered.
