@@ -325,10 +325,8 @@ namespace GameServer
                     foreach (Role r in hired)
                         cost += Cost(r);
                     GCLansquenetSelectRet select = new GCLansquenetSelectRet();
-                    select.RetCode = LeaderRefusal(role);
-                    if (select.RetCode == 0 && hired.Count == 0)
-                        select.RetCode = NoneHired;
-                    else if (select.RetCode == 0 && party.Size + hired.Count > MaxMembers)
+                    select.RetCode = hired.Count == 0 ? NoneHired : LeaderRefusal(role);
+                    if (select.RetCode == 0 && party.Size + hired.Count > MaxMembers)
                         select.RetCode = TeamIsFull;
                     else if (select.RetCode == 0 && !Server.Area<Bag>().TakeMoney(session, VirtualType.COIN, cost))
                         select.RetCode = NotEnoughGold;
