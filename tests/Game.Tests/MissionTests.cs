@@ -410,8 +410,8 @@ public class MissionTests
 
     // Job 78: the salvation master (Constant chao_du) gives the ghost mission; to the leader of a
     // team of two he offers to take it in, refused naming the mate who lacks the mission; once both
-    // hold it, the team is carried into the copy, where the charm used at the ghost does it; the
-    // hero leaves for the city and hands it in to the master.
+    // hold it, the team is carried into the copy (no other copy's monsters there), where the charm
+    // used at the ghost does it; the hero leaves for the city and hands it in to the master.
     [Fact]
     public void TheSalvationMasterTakesATeamHoldingTheGhostMissionIntoItsCopy()
     {
@@ -462,6 +462,8 @@ public class MissionTests
             // pops up, and used, the ghost is laid and the mission done.
             int[] zone = DConfig.GetIntArray(MonsterTrigger.m_dicValues.Values.First(t => t.copyId == copy.id && t.triggerResultType == 10).resultPara);
             Assert.True(m_game.RunUntil(() => Bag.Count(role, zone[4]) == 1 && QuestManager.Instance.TriggerObjDic.ContainsKey(ghost.id), 5f));
+            // The copy holds its own, not the trial copy's monsters of the same scene.
+            Assert.Null(Find("/_6_NPC/NPC_Enemy/试炼妖兵"));
             Vector3 ghostAt = new Vector3(zone[1], zone[2], zone[3]) / 100f;
             for (int i = 0; i < 20 && BagTipsManager.Instance.missionCellTipsObj == null; i++)
             {
@@ -748,7 +750,7 @@ public class MissionTests
 
     // Jobs 116 and 137: the village head's charge (branch mission 1101) accepted plays Sequence 1
     // (its bundle loaded behind LoadOperaPanel, the hero and MainPanel hidden); its skip button ends
-    // it and MainPanel is back.
+    // it and MainPanel is back; done, the tracker's line hands it in where the hero stands.
     [Fact]
     public void TheVillageHeadsChargePlaysItsCutscenesOnAcceptAndHandIn()
     {
@@ -771,6 +773,19 @@ public class MissionTests
         Assert.True(m_game.RunUntil(() => !cutscenes.IsPlaying() && Find(Main) != null, 3f));
         Assert.Null(Find(Skip));
         Assert.Equal(1, cutscenes.hasPlayed.Count(id => id == 1));
+
+        // Done (the hero at its level), its line's click hands it in where the hero stands (its
+        // hand-in panel; closed here).
+        m_game.Gm("levelup " + System.Math.Max(role.Level, charge.targetNum));
+        System.Func<string> item = () => Tracker + "/" + QuestManager.Instance.MissionObjDic[charge.id].name;
+        Assert.True(m_game.RunUntil(() => role.Missions.Exists(m => m.Id == charge.id && m.State == (int)Enum_taskState.MS_COMPLETE)
+            && Find(item() + "/Btn") != null, 5f));
+        m_game.Player.Run(0.1f);
+        m_game.Command("click " + item() + "/Btn");
+        Assert.True(m_game.RunUntil(() => Text(Detail + "/MissionInfo/MissionButton/Label") == Config.GetDictionary(9710)._CN, 3f));
+        Assert.Equal(charge.taskName, Text(Detail + "/Title/Label"));
+        m_game.Command("click " + Detail + "/BtnClose");
+        Assert.True(m_game.RunUntil(() => Find(Detail) == null, 3f));
 
         // Given up (its reward is the pouch another test's guide waits for); the main line's test
         // finds the charge still to be offered.
