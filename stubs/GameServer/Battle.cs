@@ -275,8 +275,11 @@ namespace GameServer
         {
             Role role = session.Role;
             SkillBase skill = Config.GetSkillBase(m.Skill);
-            // Only the role's own skills, while it lives and has the mana.
-            if (skill == null || !role.Skills.Contains(m.Skill) || role.Hp <= 0 || role.Mp < skill.MPcost)
+            // Only the role's own skills (while its soul is out, the fighting soul's), while it lives
+            // and has the mana.
+            Msg_SoulInfo soul = role.SoulActive ? role.Souls.Find(s => s.Pos == Soul.Fighting) : null;
+            bool own = role.Skills.Contains(m.Skill) || soul != null && soul.skillListList.Contains(m.Skill);
+            if (skill == null || !own || role.Hp <= 0 || role.Mp < skill.MPcost)
                 return;
             role.PosX = m.PosX;
             role.PosY = m.PosY;

@@ -38,7 +38,7 @@ namespace GameServer
         // GCCommonData's type for the soul power (GameDefines.GCCommonDataType_SoulPower).
         const int SoulPowerData = 1;
         // Msg_SoulInfo.Pos of the fighting soul and of one at rest; GCRetSoulData's RetType.
-        const int Fighting = 100, Resting = 0;
+        public const int Fighting = 100, Resting = 0;
         const int AllSouls = 1, SoulAdded = 2, PlacesChanged = 3, SoulChanged = 4;
         // GCRetActiveSoul's RetCode: called up, sent back, refused.
         const int CalledUp = 1, SentBack = -1, Refused = 0;
