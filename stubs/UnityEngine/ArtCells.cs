@@ -114,6 +114,14 @@ namespace UnityEngine
             { "UIDragDropForSkill.cloneOnDrag", 1f },   // the skill list's items drag a copy (only a copy's release equips)
         };
 
+        // The places the art held objects at apart (their local position): a placeholder made for one stands there.
+        internal static readonly Dictionary<string, Vector3> Positions = new Dictionary<string, Vector3>
+        {
+            { "SkillPanel/PlayerSkillPanel/5_EquipedSkill/2_SkillSlot", new Vector3(-120f, 0f, 0f) },  // the equip slots in a row (HeroSkillManager.CheckDragReleaseRegion
+            { "SkillPanel/PlayerSkillPanel/5_EquipedSkill/3_SkillSlot", new Vector3(0f, 0f, 0f) },     // takes the slot a drop lands near)
+            { "SkillPanel/PlayerSkillPanel/5_EquipedSkill/4_SkillSlot", new Vector3(120f, 0f, 0f) },
+        };
+
         // The objects whose change (a slider's onChange) the art joined to a method of a script above
         // them: a placeholder made for one carries the component and calls the method.
         internal static readonly Dictionary<string, string> Changes = new Dictionary<string, string>
@@ -138,6 +146,12 @@ namespace UnityEngine
                         list.FieldType.GetMethod("Add").Invoke(list.GetValue(source), new[] { call });
                         return;
                     }
+        }
+
+        /// <summary>Where the art held the object at this path (its local position).</summary>
+        internal static Vector3 Position(string path)
+        {
+            return Find(Positions, path);
         }
 
         /// <summary>The cells the art held under the object at this path (asset name first), 0 for none.</summary>

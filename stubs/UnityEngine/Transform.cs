@@ -188,7 +188,10 @@ namespace UnityEngine
             if (path != null && ArtCells.Script(path) != null)
                 go.AddArtComponent(ArtCells.Script(path));
             if (path != null)
+            {
                 ArtCells.JoinChange(go, path);
+                go.m_Transform.m_LocalPosition = ArtCells.Position(path);
+            }
             return go.m_Transform;
         }
 

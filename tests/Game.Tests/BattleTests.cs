@@ -119,7 +119,7 @@ public class BattleTests
 
     // Job 26: the skill panel lists the career's skills; raising the normal attack costs its gold
     // (none: the game's tip and nothing changes), then the next level shows; a skill the level opened
-    // is dragged into an open equip slot and its MainPanel button shows it.
+    // is dragged into an open equip slot, then onto another, and its MainPanel button shows it.
     [Fact]
     public void SkillPanelRaisesASkillForItsCostAndEquipsOne()
     {
@@ -151,8 +151,12 @@ public class BattleTests
         Assert.Equal(10601, Hero.Role.EquipSkills[0]);
         Assert.True(m_game.RunUntil(() => HeroSkillManager.Instance.GetSkillIdByBtn(2) == 10601));
         Assert.Contains("sprite 5_EquipedSkill/2_SkillSlot/1_Icon: skill_10601", m_game.Screen());
+        // Dropped on the second slot, it moves there (the slots stand apart).
+        Drag(Player + "4_ScrollView/ScrollView/ScrollGrid/6/0_BtnSkill", Player + "5_EquipedSkill/3_SkillSlot");
+        Assert.Equal(10601, Hero.Role.EquipSkills[1]);
+        Assert.True(m_game.RunUntil(() => HeroSkillManager.Instance.GetSkillIdByBtn(3) == 10601));
         CloseSkillPanel();
-        Assert.Contains("sprite SkillModule/SkillBtns/SkillBtn2/Icon: skill_10601", m_game.Screen());
+        Assert.Contains("sprite SkillModule/SkillBtns/SkillBtn3/Icon: skill_10601", m_game.Screen());
     }
 
     // Job 10: the wild's monsters stand where MonsterBase puts them; the hero touches the wolf (it
