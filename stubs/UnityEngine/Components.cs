@@ -337,10 +337,25 @@ namespace UnityEngine
         internal override Vector3 LocalSize { get { return new Vector3(2f * m_Radius, m_Height, 2f * m_Radius); } }
         internal override Vector3 LocalCenter { get { return m_Center; } }
 
-        // Nothing collides headless: the motion is applied in full.
+        // The motion stops where the controller would meet an active collider that blocks (not a
+        // trigger, the ground, another unit's controller or the UI's): the step into it is not taken.
         public void Move(Vector3 motion)
         {
-            transform.position = transform.position + motion;
+            Vector3 from = transform.position;
+            Bounds before = bounds;
+            transform.position = from + motion;
+            foreach (GameObject go in EngineRuntime.SceneObjects())
+                if (go.activeInHierarchy && go.layer != 5 && go.layer != 9)
+                    foreach (Component c in go.m_Components)
+                    {
+                        Collider wall = c as Collider;
+                        if (wall != null && !wall.m_Destroyed && wall.enabled && !wall.isTrigger && !(wall is CharacterController)
+                            && !(wall is TerrainCollider) && Physics.Meet(wall.bounds, bounds) && !Physics.Meet(wall.bounds, before))
+                        {
+                            transform.position = from;
+                            return;
+                        }
+                    }
         }
     }
 
@@ -399,7 +414,7 @@ namespace UnityEngine
                 p.Value.gameObject.SendMessage(message, p.Key, SendMessageOptions.DontRequireReceiver);
         }
 
-        static bool Meet(Bounds a, Bounds b)
+        internal static bool Meet(Bounds a, Bounds b)
         {
             Vector3 d = a.center - b.center, e = a.extents + b.extents;
             return Mathf.Abs(d.x) <= e.x && Mathf.Abs(d.y) <= e.y && Mathf.Abs(d.z) <= e.z;

@@ -509,7 +509,7 @@ public class BattleTests
     }
 
     // Job 133: the wild's air wall (its Obstacle row) comes with its monsters: balls along the
-    // line from pos1 to pos2, a radius apart.
+    // line from pos1 to pos2, a radius apart, that the hero does not walk through.
     [Fact]
     public void TheWildsAirWallStandsAlongItsLine()
     {
@@ -518,6 +518,18 @@ public class BattleTests
         string screen = m_game.Screen();
         Assert.Contains("object /_6_NPC/NPC_Enemy/Door/AirBalls/AirBall at 100 18", screen);
         Assert.Contains("object /_6_NPC/NPC_Enemy/Door/AirBalls/AirBall#5 at 100 26", screen);
+        // The wall holds the hero pushed east at it.
+        Vector3 at = new Vector3(95.7f, 0f, 21.8f), to = at;
+        for (int i = 0; i < 100 && to.magnitude > 1f; i++)
+        {
+            to = at - PersonControl.Instance.transform.position;
+            to.y = 0f;
+            m_game.Command(Xz("stick", to.x, to.z) + " 0.2");
+            m_game.Player.Run(0.3f);
+        }
+        m_game.Command("stick 1 0 3");
+        m_game.Player.Run(3.5f);
+        Assert.InRange(PersonControl.Instance.transform.position.x, 95f, 100f);
         BackToTheCity();
     }
 
