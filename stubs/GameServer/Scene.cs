@@ -226,9 +226,15 @@ namespace GameServer
                             detail.BaseInfo.MaxMp = r.MaxMp;
                             detail.BaseInfo.Lv = r.Level;
                             detail.BaseInfo.MoveSpeed = r.MoveSpeed;
-                            // The equip slots as the client keeps them, none worn.
+                            // The equip slots as the client keeps them, each with what the role wears there.
                             for (int slot = 0; slot < EquipSlots; slot++)
-                                detail.BaseInfo.AddWearedEquips(new Msg_ItemData());
+                            {
+                                BagItem worn;
+                                Msg_ItemData data = r.Worn.TryGetValue(slot, out worn) ? Bag.ItemData(worn) : new Msg_ItemData();
+                                if (worn != null)
+                                    data.SetState(data.State + (int)ItemPosType.Wear_Type);
+                                detail.BaseInfo.AddWearedEquips(data);
+                            }
                         }
                         session.Send(detail);
                         return true;

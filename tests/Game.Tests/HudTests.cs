@@ -82,7 +82,7 @@ public class HudTests
     }
 
     // Job 4: another player appears where the hero is, moves as its client says, sees the hero
-    // move, and leaves when it logs out.
+    // move, wears what its role wears, and leaves when it logs out.
     [Fact]
     public void OtherPlayersAppearMoveAndLeave()
     {
@@ -104,6 +104,15 @@ public class HudTests
             m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", hero.x - 2f, hero.z + 3f));
             GCSyncPositionRet seen = null;
             Assert.True(m_game.RunUntil(() => (seen = player.Receive<GCSyncPositionRet>(0)) != null && seen.Player.PlayerId == PersonControl.Instance.playerId));
+
+            // Its detail, asked as the client asks it of a player it sees, carries the sword it wears.
+            Session session = m_game.Server.Game.SessionOf(player.PlayerId);
+            m_game.Server.Game.Gm(session, "@@giveitem 201001 1");
+            player.Send(new CGDressEquip { ItemId = session.Role.Bag.Find(i => i.TemplateId == 201001).ItemId });
+            Assert.True(m_game.RunUntil(() => session.Role.Worn.ContainsKey(0)));
+            SpriteManager.Instance.AskPlayerDetail(player.PlayerId, 0);
+            SpritePlayer sprite = GameObject.Find(other).GetComponent<SpritePlayer>();
+            Assert.True(m_game.RunUntil(() => sprite.Wear_EquipList[0].templateId == 201001));
         }
         Assert.True(m_game.RunUntil(() => GameObject.Find(other) == null));
     }
