@@ -17,6 +17,7 @@ namespace UnityEngine
             { "BagGridPanel", 25 },     // a page of the bag (BagGridPanel.MaxCount)
             { "ComposeGridPanel", 25 }, // a page of the compose bag (ComposeGridPanel.MaxCount)
             { "RolePanel/BagPanel/ModelShowPanel/EquipCells", 10 },    // the body's slots 0-9, named by their slot (EquipCell)
+            { "PlayerPanel/PlayerAttr/Attr/ModelShowPanel/EquipCells", 10 },   // another player's slots 0-9 (PlayerModelShowPanel)
             { "StorePanel/3_Store/0_GridPanel", 25 },       // a page of the warehouse (StorePanel.StoreCellNumPrePage)
             { "SocialPanel/FriendPanel/RightPanel/RelationshipPanel/JieYi/Info/ScrollView/Grid", 3 },    // a sworn group's brothers (JieYiPanel.MaxJieYiItem)
             { "AuctionPutOnPanel/3_AuctionGridPanel", 24 },     // the bag's items to put on sale (AuctionPutOnPanel.Max_AuctionCell_Num)
