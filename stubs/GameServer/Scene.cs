@@ -279,6 +279,10 @@ namespace GameServer
                         // below its limit is told so.
                         if (target == null || point.sceneId != role.SceneId || point.openSwitch <= 0)
                             return true;
+                        // The client revives its hero at full hp and mp as it walks into the point
+                        // (SceneManager.TriggerEnter), and so does the role.
+                        role.Hp = role.MaxHp;
+                        role.Mp = role.MaxMp;
                         if (role.Level < point.levelLimit)
                         {
                             Prompt(session, LevelNeededMessage, point.levelLimit.ToString());

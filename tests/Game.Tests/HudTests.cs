@@ -178,7 +178,7 @@ public class HudTests
     }
 
     // Job 7: the world map lists the scene's NPCs once each, changes the line (not to the one the hero is on)
-    // and, from level 20, carries the hero to another scene, whose transfer point leads back.
+    // and, from level 20, carries the hero to another scene, whose transfer point leads back at full hp and mp.
     [Fact]
     public void WorldMapChangesLineAndSceneAndTransferPointsLeadBack()
     {
@@ -211,9 +211,15 @@ public class HudTests
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetServerMessage(4).text)));
         Assert.Equal(64f, PersonControl.Instance.transform.position.x, 1);
 
+        // Hurt, the hero comes back through the point at full hp and mp, on the server as well.
+        Role role = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role;
+        role.Hp = role.MaxHp - 500;
+        role.Mp = role.MaxMp - 50;
         m_game.Command("stick -1 -1 1");
         Assert.True(m_game.RunUntil(() => SceneName() == "主城1线", 20f));
         Assert.Equal(138f, PersonControl.Instance.transform.position.x, 1);
+        Assert.Equal(role.MaxHp, role.Hp);
+        Assert.Equal(role.MaxMp, role.Mp);
         if (level < 20)
             m_game.Gm("levelup " + level);
     }
