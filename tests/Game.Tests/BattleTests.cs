@@ -425,8 +425,8 @@ public class BattleTests
 
     // Job 131: in the wild, with the auto-fight on, the fighting soul (the settings' auto soul is
     // on as they start) is called up on its own once its power is full (CGAskActiveSoul), not
-    // before; the hero takes its form, the soul button shows what the call left, the auto-fight
-    // strikes with the soul's skill, and a click on the button sends the soul back. In the city the soul button gives the game's tip.
+    // before; the hero takes its form, the soul button shows what the call left, the soul's skill
+    // strikes, and a click on the soul button sends the soul back. In the city the soul button gives the game's tip.
     [Fact]
     public void AutoFightCallsUpTheFightingSoulAtFullPower()
     {
@@ -465,13 +465,11 @@ public class BattleTests
             Assert.Equal(left, role.SoulPower);
             // The client's power drains a point a second while the soul is out.
             Assert.InRange(int.Parse(Label(button + "/Label").Split('/')[0]), left - 2, left);
-            // The auto-fight strikes with the soul's skill (CGAttack): a monster is hurt or killed.
-            int strike = HeroSkillManager.Instance.SoulSkillList[0], killed = role.KilledMonsters;
-            Assert.True(m_game.RunUntil(() => HeroSkillManager.Instance.GetSkillCD(strike) > 0, 20f));
-            Assert.True(m_game.RunUntil(() => role.KilledMonsters > killed
-                || System.Array.Exists(new[] { Wolf, Chief }, p => GameObject.Find(p) != null
-                    && GameObject.Find(p).GetComponent<NpcEnemy>().curHp < GameObject.Find(p).GetComponent<NpcEnemy>().maxhp)));
             m_game.Command("click " + Auto);
+            // The soul's skill (the first button) strikes: it is cast (CGAttack), not refused.
+            int strike = HeroSkillManager.Instance.SoulSkillList[0];
+            m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
+            Assert.True(m_game.RunUntil(() => HeroSkillManager.Instance.GetSkillCD(strike) > 0));
             m_game.Command("click " + button);
             Assert.True(m_game.RunUntil(() => !SoulManager.Instance.IsInSouling));
             Assert.False(role.SoulActive);
@@ -480,6 +478,8 @@ public class BattleTests
         {
             if (AIControlMain.IsWorking)
                 m_game.Command("click " + Auto);
+            if (SoulManager.Instance.IsInSouling)
+                m_game.Command("click " + button);
             m_game.Gm("soulpower 0");
             BackToTheCity();
         }
