@@ -17,6 +17,7 @@ namespace UnityEngine
             { "BagGridPanel", 25 },     // a page of the bag (BagGridPanel.MaxCount)
             { "ComposeGridPanel", 25 }, // a page of the compose bag (ComposeGridPanel.MaxCount)
             { "RolePanel/BagPanel/ModelShowPanel/EquipCells", 10 },    // the body's slots 0-9, named by their slot (EquipCell)
+            { "PlayerPanel/PlayerAttr/Attr/ModelShowPanel/EquipCells", 10 },   // another player's slots 0-9 (PlayerModelShowPanel)
             { "StorePanel/3_Store/0_GridPanel", 25 },       // a page of the warehouse (StorePanel.StoreCellNumPrePage)
             { "SocialPanel/FriendPanel/RightPanel/RelationshipPanel/JieYi/Info/ScrollView/Grid", 3 },    // a sworn group's brothers (JieYiPanel.MaxJieYiItem)
             { "AuctionPutOnPanel/3_AuctionGridPanel", 24 },     // the bag's items to put on sale (AuctionPutOnPanel.Max_AuctionCell_Num)
@@ -119,6 +120,14 @@ namespace UnityEngine
             { "UIDragDropForSkill.cloneOnDrag", 1f },   // the skill list's items drag a copy (only a copy's release equips)
         };
 
+        // The places the art held objects at apart (their local position): a placeholder made for one stands there.
+        internal static readonly Dictionary<string, Vector3> Positions = new Dictionary<string, Vector3>
+        {
+            { "SkillPanel/PlayerSkillPanel/5_EquipedSkill/2_SkillSlot", new Vector3(-120f, 0f, 0f) },  // the equip slots in a row (HeroSkillManager.CheckDragReleaseRegion
+            { "SkillPanel/PlayerSkillPanel/5_EquipedSkill/3_SkillSlot", new Vector3(0f, 0f, 0f) },     // takes the slot a drop lands near)
+            { "SkillPanel/PlayerSkillPanel/5_EquipedSkill/4_SkillSlot", new Vector3(120f, 0f, 0f) },
+        };
+
         // The objects whose change (a slider's onChange) the art joined to a method of a script above
         // them: a placeholder made for one carries the component and calls the method.
         internal static readonly Dictionary<string, string> Changes = new Dictionary<string, string>
@@ -143,6 +152,12 @@ namespace UnityEngine
                         list.FieldType.GetMethod("Add").Invoke(list.GetValue(source), new[] { call });
                         return;
                     }
+        }
+
+        /// <summary>Where the art held the object at this path (its local position).</summary>
+        internal static Vector3 Position(string path)
+        {
+            return Find(Positions, path);
         }
 
         /// <summary>The cells the art held under the object at this path (asset name first), 0 for none.</summary>

@@ -119,7 +119,7 @@ public class BattleTests
 
     // Job 26: the skill panel lists the career's skills; raising the normal attack costs its gold
     // (none: the game's tip and nothing changes), then the next level shows; a skill the level opened
-    // is dragged into an open equip slot and its MainPanel button shows it.
+    // is dragged into an open equip slot, then onto another, and its MainPanel button shows it.
     [Fact]
     public void SkillPanelRaisesASkillForItsCostAndEquipsOne()
     {
@@ -151,8 +151,12 @@ public class BattleTests
         Assert.Equal(10601, Hero.Role.EquipSkills[0]);
         Assert.True(m_game.RunUntil(() => HeroSkillManager.Instance.GetSkillIdByBtn(2) == 10601));
         Assert.Contains("sprite 5_EquipedSkill/2_SkillSlot/1_Icon: skill_10601", m_game.Screen());
+        // Dropped on the second slot, it moves there (the slots stand apart).
+        Drag(Player + "4_ScrollView/ScrollView/ScrollGrid/6/0_BtnSkill", Player + "5_EquipedSkill/3_SkillSlot");
+        Assert.Equal(10601, Hero.Role.EquipSkills[1]);
+        Assert.True(m_game.RunUntil(() => HeroSkillManager.Instance.GetSkillIdByBtn(3) == 10601));
         CloseSkillPanel();
-        Assert.Contains("sprite SkillModule/SkillBtns/SkillBtn2/Icon: skill_10601", m_game.Screen());
+        Assert.Contains("sprite SkillModule/SkillBtns/SkillBtn3/Icon: skill_10601", m_game.Screen());
     }
 
     // Job 10: the wild's monsters stand where MonsterBase puts them; the hero touches the wolf (it
@@ -421,8 +425,8 @@ public class BattleTests
 
     // Job 131: in the wild, with the auto-fight on, the fighting soul (the settings' auto soul is
     // on as they start) is called up on its own once its power is full (CGAskActiveSoul), not
-    // before; the hero takes its form, the soul button shows what the call left, and a click on it
-    // sends the soul back. In the city the soul button gives the game's tip.
+    // before; the hero takes its form, the soul button shows what the call left, the soul's skill
+    // strikes, and a click on the soul button sends the soul back. In the city the soul button gives the game's tip.
     [Fact]
     public void AutoFightCallsUpTheFightingSoulAtFullPower()
     {
@@ -457,11 +461,15 @@ public class BattleTests
             m_game.Gm("soulpower " + soul.energyMax);
             Assert.True(m_game.RunUntil(() => SoulManager.Instance.IsInSouling));
             Assert.True(role.SoulActive);
-            m_game.Command("click " + Auto);
             int left = soul.energyMax - soul.energyConsume_Call;
             Assert.Equal(left, role.SoulPower);
             // The client's power drains a point a second while the soul is out.
             Assert.InRange(int.Parse(Label(button + "/Label").Split('/')[0]), left - 2, left);
+            m_game.Command("click " + Auto);
+            // The soul's skill (the first button) strikes: it is cast (CGAttack), not refused.
+            int strike = HeroSkillManager.Instance.SoulSkillList[0];
+            m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
+            Assert.True(m_game.RunUntil(() => HeroSkillManager.Instance.GetSkillCD(strike) > 0));
             m_game.Command("click " + button);
             Assert.True(m_game.RunUntil(() => !SoulManager.Instance.IsInSouling));
             Assert.False(role.SoulActive);
@@ -470,6 +478,8 @@ public class BattleTests
         {
             if (AIControlMain.IsWorking)
                 m_game.Command("click " + Auto);
+            if (SoulManager.Instance.IsInSouling)
+                m_game.Command("click " + button);
             m_game.Gm("soulpower 0");
             BackToTheCity();
         }
@@ -499,7 +509,7 @@ public class BattleTests
     }
 
     // Job 133: the wild's air wall (its Obstacle row) comes with its monsters: balls along the
-    // line from pos1 to pos2, a radius apart.
+    // line from pos1 to pos2, a radius apart, that the hero does not walk through.
     [Fact]
     public void TheWildsAirWallStandsAlongItsLine()
     {
@@ -508,6 +518,18 @@ public class BattleTests
         string screen = m_game.Screen();
         Assert.Contains("object /_6_NPC/NPC_Enemy/Door/AirBalls/AirBall at 100 18", screen);
         Assert.Contains("object /_6_NPC/NPC_Enemy/Door/AirBalls/AirBall#5 at 100 26", screen);
+        // The wall holds the hero pushed east at it.
+        Vector3 at = new Vector3(95.7f, 0f, 21.8f), to = at;
+        for (int i = 0; i < 100 && to.magnitude > 1f; i++)
+        {
+            to = at - PersonControl.Instance.transform.position;
+            to.y = 0f;
+            m_game.Command(Xz("stick", to.x, to.z) + " 0.2");
+            m_game.Player.Run(0.3f);
+        }
+        m_game.Command("stick 1 0 3");
+        m_game.Player.Run(3.5f);
+        Assert.InRange(PersonControl.Instance.transform.position.x, 95f, 100f);
         BackToTheCity();
     }
 

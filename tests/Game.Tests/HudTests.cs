@@ -82,7 +82,7 @@ public class HudTests
     }
 
     // Job 4: another player appears where the hero is, moves as its client says, sees the hero
-    // move, and leaves when it logs out.
+    // move, wears what its role wears, and leaves when it logs out.
     [Fact]
     public void OtherPlayersAppearMoveAndLeave()
     {
@@ -104,6 +104,15 @@ public class HudTests
             m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", hero.x - 2f, hero.z + 3f));
             GCSyncPositionRet seen = null;
             Assert.True(m_game.RunUntil(() => (seen = player.Receive<GCSyncPositionRet>(0)) != null && seen.Player.PlayerId == PersonControl.Instance.playerId));
+
+            // Its detail, asked as the client asks it of a player it sees, carries the sword it wears.
+            Session session = m_game.Server.Game.SessionOf(player.PlayerId);
+            m_game.Server.Game.Gm(session, "@@giveitem 201001 1");
+            player.Send(new CGDressEquip { ItemId = session.Role.Bag.Find(i => i.TemplateId == 201001).ItemId });
+            Assert.True(m_game.RunUntil(() => session.Role.Worn.ContainsKey(0)));
+            SpriteManager.Instance.AskPlayerDetail(player.PlayerId, 0);
+            SpritePlayer sprite = GameObject.Find(other).GetComponent<SpritePlayer>();
+            Assert.True(m_game.RunUntil(() => sprite.Wear_EquipList[0].templateId == 201001));
         }
         Assert.True(m_game.RunUntil(() => GameObject.Find(other) == null));
     }
@@ -169,7 +178,7 @@ public class HudTests
     }
 
     // Job 7: the world map lists the scene's NPCs once each, changes the line (not to the one the hero is on)
-    // and, from level 20, carries the hero to another scene, whose transfer point leads back.
+    // and, from level 20, carries the hero to another scene, whose transfer point leads back at full hp and mp.
     [Fact]
     public void WorldMapChangesLineAndSceneAndTransferPointsLeadBack()
     {
@@ -202,9 +211,15 @@ public class HudTests
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetServerMessage(4).text)));
         Assert.Equal(64f, PersonControl.Instance.transform.position.x, 1);
 
+        // Hurt, the hero comes back through the point at full hp and mp, on the server as well.
+        Role role = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role;
+        role.Hp = role.MaxHp - 500;
+        role.Mp = role.MaxMp - 50;
         m_game.Command("stick -1 -1 1");
         Assert.True(m_game.RunUntil(() => SceneName() == "主城1线", 20f));
         Assert.Equal(138f, PersonControl.Instance.transform.position.x, 1);
+        Assert.Equal(role.MaxHp, role.Hp);
+        Assert.Equal(role.MaxMp, role.Mp);
         if (level < 20)
             m_game.Gm("levelup " + level);
     }
