@@ -3,8 +3,9 @@
 // its wealth and building points, its buildings and skills) and answers the gang list, creating one
 // (Constant gang_create_limit: the level and the gold taken), applying and inviting, the leaders'
 // management (jobs, kick, notice, mail, the join mode, the level up by UnionBase), leaving, and the
-// donations (Constant gang_donate_N). GangModelHandle reads the replies; a role's gang is in its
-// base info (GangId, GangName).
+// donations (Constant gang_donate_N); a new week (Monday to Sunday) begins the gangs' and their
+// members' week's activity and boss score anew. GangModelHandle reads the replies; a role's gang is
+// in its base info (GangId, GangName).
 using System;
 using System.Collections.Generic;
 using ItemDef;
@@ -46,7 +47,9 @@ namespace GameServer
             public int Level = 1;
             public int AcceptJoin = 1;                          // 1 takes applications, 2 none
             public int Wealth, TotalWealth, BuildPoint, DayActivity, WeekActivity;
+            public int BossScore;                               // the hp its members took from the gang boss in the week
             public DateTime ActivityDay;                        // the day of DayActivity
+            public DateTime ActivityWeek = DateTime.Today;      // a day of the week of WeekActivity and BossScore
             public List<Member> Members = new List<Member>();
             public List<Role> Applicants = new List<Role>();
             public List<int> Buildings = new List<int>();       // UnionBuilding ids: study, shop
@@ -117,6 +120,18 @@ namespace GameServer
         public static int Job(Role role)
         {
             return role.Guild != null ? role.Guild.Of(role).Job : 0;
+        }
+
+        // Once a second: a new week (Monday to Sunday, as DateUtils counts it) begins with no activity and no boss score.
+        public override void Tick()
+        {
+            foreach (Guild guild in m_guilds)
+                if (!DateUtils.IsSameWeek(guild.ActivityWeek, DateTime.Today))
+                {
+                    guild.WeekActivity = guild.BossScore = 0;
+                    guild.Members.ForEach(m => m.WeekActivity = 0);
+                    guild.ActivityWeek = DateTime.Today;
+                }
         }
 
         public override void FillBaseInfo(Role role, Msg_PlayerBaseInfo info)

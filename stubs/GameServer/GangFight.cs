@@ -10,7 +10,8 @@
 // The qualifier (GangPreFightPanel, CommonActivityReference 41): its next fight, or the one open
 // now (the row's singleActCycle, singleActTime and singleEndTime), is told (GCGangCopyNotice
 // FightRemind) and the gangs' ranks answered (CGGangPreFight): their members' combat power, their
-// week's activity (Gang: their donations) as the liveness score; no boss is fought yet.
+// week's activity (Gang: their donations) as the liveness score, the hp their members took from the
+// gang boss in the week (WildBosses) as the boss score, and the two together as the sum.
 // The league (GangPkPanel, CommonActivityReference 18): its day's start (the row's singleActTime,
 // told on entering a scene as the client reads it, GCGangCopyNotice BonfireCloseTime); its eight
 // (CGGangFightDetail) are the qualifier's first eight, drawn two by two into the quarter-finals, none
@@ -99,8 +100,8 @@ namespace GameServer
                     session.Send(new GCGangCopyNotice { NoticeType = Enum_GangCopyNoticeType.Enum_GangCopyNotice_FightRemind, Param = NextStart(PreFight, true) });
                     GCGangPreFightRet ranks = new GCGangPreFightRet { RetCode = 0, OpenServer = Opened };
                     foreach (Gang.Guild guild in Server.Area<Gang>().Guilds)
-                        ranks.AddInfos(new Msg_PreFightInfo { Gangid = guild.Id, Name = guild.Name, BossScore = 0, ActivityValue = guild.WeekActivity,
-                            ActivityScore = guild.WeekActivity, SumScore = guild.WeekActivity, IsInRank = 1,
+                        ranks.AddInfos(new Msg_PreFightInfo { Gangid = guild.Id, Name = guild.Name, BossScore = guild.BossScore, ActivityValue = guild.WeekActivity,
+                            ActivityScore = guild.WeekActivity, SumScore = guild.WeekActivity + guild.BossScore, IsInRank = 1,
                             Power = Gang.Members(guild).Sum(role => Server.BaseInfo(role).CombatPower) });
                     session.Send(ranks);
                     return true;
@@ -526,10 +527,10 @@ namespace GameServer
             return guild == null ? 0 : Gang.Members(guild).Sum(role => Server.BaseInfo(role).CombatPower);
         }
 
-        // The league's quarter-finals: the qualifier's first eight (by its score, the week's activity), two by two.
+        // The league's quarter-finals: the qualifier's first eight (by its sum, the week's activity and boss score), two by two.
         List<Match> Matches()
         {
-            List<Gang.Guild> eight = Server.Area<Gang>().Guilds.OrderByDescending(g => g.WeekActivity).Take(8).ToList();
+            List<Gang.Guild> eight = Server.Area<Gang>().Guilds.OrderByDescending(g => g.WeekActivity + g.BossScore).Take(8).ToList();
             List<Match> matches = new List<Match>();
             for (int i = 0; i < eight.Count; i += 2)
             {
