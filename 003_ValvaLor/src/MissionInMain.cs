@@ -622,6 +622,9 @@ public class MissionInMain : MonoBehaviour
     #region 帮会日常对战
     public void ShowGangDailyFightScore()
     {
+        // As the defence's timer: in the gang home, while the fight is on (not a bye), the panel collapsed.
+        NGUITools.SetActive(gangDailyFightScore.gameObject, CopySceneManager.Instance.IsGangHomeScene() && GangManager.Instance.IsGangDailyFightStart()
+            && !GangManager.Instance.IsGangDailyFightPass() && !bOnShow);
     }
 
     public void RefreshGangDailyFightTime()

@@ -883,6 +883,11 @@ public class PersonControl : PlayerControl
         {
             bossDeathPanel.UnLoad(Panels.DeathPanelInBossScene);
         }
+        GangDailyFightDeadPanel guardDeathPanel = UIControl.GetPanel(Panels.GangDailyFightDeadPanel) as GangDailyFightDeadPanel;
+        if (null != guardDeathPanel)
+        {
+            guardDeathPanel.Close();
+        }
         Singleton<HeroSkillManager>.Instance.RefeshEquipSkillList();
 
         ///< 经过重新分配后需要重新显示采集的较优状态

@@ -2,7 +2,7 @@
 // the battle area. The scene's monsters (the MonsterBase rows whose map is the scene, at their pos)
 // are shown to a client that entered the scene (GCNewChar); CGAttack is answered with GCSkillStart and
 // GCDamageDetail, the damage computed from the attacker's attack, the skill's SkillBase row and the
-// target's defence and hp, and the skill's buff (GCNewImpact, GCDelImpact when it ends); a dead monster leaves its drops (GCItemDrop, from its DropBase row) and its
+// target's (a monster's or another player's) defence and hp, and the skill's buff (GCNewImpact, GCDelImpact when it ends); a dead monster leaves its drops (GCItemDrop, from its DropBase row) and its
 // exp to the killer (GCGainExpTips, which may raise the level), and comes back after a while; a monster
 // that was hit, or an aggressive one that sees the hero (MonsterAi), follows and strikes back until
 // the hero dies (CGResurgence revives it) or runs beyond its follow area (GCGiveupPursuit). Drops are
@@ -300,24 +300,35 @@ namespace GameServer
             if (skill.buff1[0] > 0)
                 Buff(session, Config.GetSkillBuff(skill.buff1[0]));
             Monster target = null;
+            Role foe = null;        // a player hit (whether its PK mode lets it be is the client's check)
             foreach (Msg_TargetInfo t in m.targetInfoList)
                 if (t.ToType == (int)Enum_ObjType.OBT_NPC)
                     target = m_monsters.Find(x => x.Id == t.ToId && x.RespawnAt == 0 && x.SceneId == role.Place);
+                else if (t.ToType == (int)Enum_ObjType.OBT_PLAYER)
+                    foe = Watching(role.Place).Find(s => s.Role.PlayerId == t.ToId && s.Role.Hp > 0)?.Role;
             GCSkillStart start = new GCSkillStart();
             start.CharId = role.PlayerId;
             start.CharType = (int)Enum_ObjType.OBT_PLAYER;
             start.SkillId = m.Skill;
-            start.TargetId = target != null ? target.Id : 0;
-            start.TargetType = target != null ? (int)Enum_ObjType.OBT_NPC : 0;
+            start.TargetId = target?.Id ?? foe?.PlayerId ?? 0;
+            start.TargetType = target != null ? (int)Enum_ObjType.OBT_NPC : foe != null ? (int)Enum_ObjType.OBT_PLAYER : 0;
             foreach (Session s in Watching(role.Place))
                 s.Send(start);
-            if (target == null)
+            if (target == null && foe == null)
                 return;
             int attack = Attribute(role, AttrType.ATTR_ATTACK_PHY);
             foreach (var buff in role.Buffs.Values)
                 if (buff.Row.buffType == AttackBuff)
                     attack += buff.Row.typePar1[0];
-            int damage = Math.Max(1, attack + skill.combatPower - target.Row.pdefense);
+            int damage = Math.Max(1, attack + skill.combatPower - (foe != null ? Attribute(foe, AttrType.ATTR_DEFENCE_PHY) : target.Row.pdefense));
+            if (foe != null)
+            {
+                // The other player takes the blow as the hero takes a monster's (its hp 0: fallen).
+                foe.Hp = Math.Max(0, foe.Hp - damage);
+                foreach (Session s in Watching(role.Place))
+                    s.Send(Damage(role.PlayerId, (int)Enum_ObjType.OBT_PLAYER, foe.PlayerId, (int)Enum_ObjType.OBT_PLAYER, skill.id, damage, foe.Hp));
+                return;
+            }
             target.Hits[session] = target.Hits.GetValueOrDefault(session) + Math.Min(damage, target.Hp);
             target.Hp = Math.Max(0, target.Hp - damage);
             if (target.Target == null)

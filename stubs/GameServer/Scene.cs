@@ -528,6 +528,7 @@ namespace GameServer
             c.Lv = role.Level;
             c.Name = role.Name;
             c.MoveSpeed = role.MoveSpeed;
+            c.GangId = role.Guild?.Id ?? 0;
             return c;
         }
 

@@ -267,7 +267,6 @@ public partial class GangFightTests : IDisposable
             // home; fallen there (its hp 0) it sees the dead panel, and the attacker scores one and wins
             CommonActivityReference row = Config.GetCommonActivityReference(38);
             string start = row.singleActTime, end = row.singleEndTime;
-            int hp = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.MaxHp;
             row.singleActTime = "00:00:00";
             row.singleEndTime = "23:59:59";
             try
@@ -276,16 +275,28 @@ public partial class GangFightTests : IDisposable
                 Click(guard + "/ExtroInfo/Buttons/EnterScene");
                 Confirm();
                 Assert.True(m_game.RunUntil(() => CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null, 20f));
-                lock (m_game.Server.Game)
-                    m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.Hp = 0;     // fallen (a test's own call, as a rival's blow)
+                Click(Main + "/MissionModule/ShowBtn");     // the mission list folded: the scores in its place
+                Assert.NotNull(At(Main + "/MissionModule/GangDailyFightScore"));
+                // the rival, the attacker's lead, comes in (the home's PK mode is the gang's) and strikes the hero until he falls
+                lead.Send(new CGGangCopyEnter { ActivityType = (int)GangModel.GangSceneType.robFight });
+                lead.Send(new CGEnterScene { SceneId = lead.Receive<GCNotifyChangeScene>().BaseSceneId });
+                CGAttack blow = new CGAttack { Skill = m_game.Server.Game.SessionOf(lead.PlayerId).Role.Skills[0] };
+                blow.AddTargetInfo(new Msg_TargetInfo { ToType = (int)Enum_ObjType.OBT_PLAYER, ToId = PersonControl.Instance.playerId });
+                Role hero = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role;
+                Assert.True(m_game.RunUntil(() => { lead.Send(blow); return hero.Hp == 0; }, 20f));
                 Transform score = UIControl.GetPanel("MainPanel").transform.Find("MissionModule/GangDailyFightScore/3_LeftScore");    // hidden behind the dead panel
                 Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.GangDailyFightDeadPanel) != null && score.GetComponent<UILabel>().text == "1", 5f));
                 row.singleEndTime = "00:00:00";
                 Assert.True(m_game.RunUntil(() => GangManager.Instance.GangDailyFightState == (int)GangManager.Enum_GangDailyFightState.End, 3f));
             }
             finally { row.singleActTime = start; row.singleEndTime = end; }
-            m_game.Gm("hp " + hp);
-            (UIControl.GetPanel(Panels.GangDailyFightDeadPanel) as GangDailyFightDeadPanel).Close();
+            // revived where he fell, for the gold the dead panel names
+            m_game.Gm("money " + Config.GetConstant("Relive_Param").constant2);
+            Click("/UI Root/Camera/StretchObj/GangDailyFightDeadPanel(Clone)/2_CostReliveButton");
+            Confirm();
+            Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.GangDailyFightDeadPanel) == null && PersonControl.Instance.curHp > 0, 5f));
+            Assert.Null(At(Main + "/MissionModule/GangDailyFightScore"));     // over: its scores gone
+            Click(Main + "/MissionModule/ShowBtn");
             Click(Main + "/FuncModule/StayDisplay/GangHome/ExitBtn");
             Confirm();
             Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null, 20f));
