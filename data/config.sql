@@ -3179,7 +3179,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522720, 'league result: 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522721, 'league result: my kill rank', '我的击杀', 'My kills');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522722, 'league result: most kills', '击杀最多', 'Most kills');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522723, 'league result: relive rank list', '复活排行', 'Relives');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522724, 'league result: my rank', '我的排名', 'My rank');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522724, 'league result: my count (the relive and collect ranks)', '我的次数', 'My count');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522725, 'league result: most relives', '复活最多', 'Most relives');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522726, 'league result: collect rank list', '采集排行', 'Collections');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522727, 'league result: most collections', '采集最多', 'Most collections');
