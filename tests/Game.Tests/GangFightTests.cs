@@ -260,17 +260,19 @@ public partial class GangFightTests : IDisposable
             Assert.Contains("Raven106", screen);
             Assert.Contains(against, screen);
 
-            Click(guard + "/ExtroInfo/Buttons/EnterScene");
-            Assert.True(GameFixture.Shows(Config.GetDictionary(6609)._CN));
-
-            // in its time (its row's, made now for the test) the hero, of the right gang, holds its
-            // home; fallen there (its hp 0) it sees the dead panel, and the attacker scores one and wins
+            // out of its time (its row's, made so for the test, whatever the hour) entering shows the tip
             CommonActivityReference row = Config.GetCommonActivityReference(38);
             string start = row.singleActTime, end = row.singleEndTime;
-            row.singleActTime = "00:00:00";
-            row.singleEndTime = "23:59:59";
             try
             {
+                row.singleActTime = row.singleEndTime = "00:00:00";
+                Assert.True(m_game.RunUntil(() => GangManager.Instance.GangDailyFightState != (int)GangManager.Enum_GangDailyFightState.Run, 3f));
+                Click(guard + "/ExtroInfo/Buttons/EnterScene");
+                Assert.True(GameFixture.Shows(Config.GetDictionary(6609)._CN));
+
+                // in its time the hero, of the right gang, holds its home; fallen there (its hp 0)
+                // it sees the dead panel, and the attacker scores one and wins
+                row.singleEndTime = "23:59:59";
                 Assert.True(m_game.RunUntil(() => GangManager.Instance.GangDailyFightState == (int)GangManager.Enum_GangDailyFightState.Run, 3f));
                 Click(guard + "/ExtroInfo/Buttons/EnterScene");
                 Confirm();
@@ -288,14 +290,14 @@ public partial class GangFightTests : IDisposable
                 Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.GangDailyFightDeadPanel) != null && score.GetComponent<UILabel>().text == "1", 5f));
                 row.singleEndTime = "00:00:00";
                 Assert.True(m_game.RunUntil(() => GangManager.Instance.GangDailyFightState == (int)GangManager.Enum_GangDailyFightState.End, 3f));
+                // revived where he fell, for the gold the dead panel names
+                m_game.Gm("money " + Config.GetConstant("Relive_Param").constant2);
+                Click("/UI Root/Camera/StretchObj/GangDailyFightDeadPanel(Clone)/2_CostReliveButton");
+                Confirm();
+                Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.GangDailyFightDeadPanel) == null && PersonControl.Instance.curHp > 0, 5f));
+                Assert.Null(At(Main + "/MissionModule/GangDailyFightScore"));     // over: its scores gone
             }
             finally { row.singleActTime = start; row.singleEndTime = end; }
-            // revived where he fell, for the gold the dead panel names
-            m_game.Gm("money " + Config.GetConstant("Relive_Param").constant2);
-            Click("/UI Root/Camera/StretchObj/GangDailyFightDeadPanel(Clone)/2_CostReliveButton");
-            Confirm();
-            Assert.True(m_game.RunUntil(() => UIControl.GetPanel(Panels.GangDailyFightDeadPanel) == null && PersonControl.Instance.curHp > 0, 5f));
-            Assert.Null(At(Main + "/MissionModule/GangDailyFightScore"));     // over: its scores gone
             Click(Main + "/MissionModule/ShowBtn");
             Click(Main + "/FuncModule/StayDisplay/GangHome/ExitBtn");
             Confirm();
