@@ -367,8 +367,11 @@ public class MissionTests
         Ask(Steward);
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(NetModuleError.GANG_ERROR_NO_GANG)._CN), 3f));
         Assert.Null(Find(Detail));
+        CommonActivityReference scene = Config.GetCommonActivityReference(48);     // the gang-scene activity, closed here
+        string start = scene.singleActTime, end = scene.singleEndTime;
         try
         {
+            scene.singleActTime = scene.singleEndTime = "00:00:00";
             m_game.Gm("money " + GangManager.GetCreateGangMoneyLimit());
             GangModel.instance.ReqCreateGang("Circle", 3, 0);
             Assert.True(m_game.RunUntil(() => PersonControl.Instance.gangId > 0, 3f));
@@ -396,6 +399,8 @@ public class MissionTests
         }
         finally
         {
+            scene.singleActTime = start;
+            scene.singleEndTime = end;
             if (QuestManager.Instance.MissionObjDic.ContainsKey(first.id))
                 QuestManager.Instance.AskGiveUpMission(first.id, (int)Enum_taskState.MS_CONTINUE);
             m_game.RunUntil(() => !role.Missions.Exists(m => m.Id == first.id), 3f);

@@ -344,7 +344,8 @@ public class RewardTests : IDisposable
         int city = Role.SceneId;
         try
         {
-            hours.actTime = "00:00:00";
+            hours.actTime = hours.endTime = "00:00:00";     // closed first (at 20:00 the real hours are open), so the start is told
+            Assert.True(m_game.RunUntil(() => Role.MonsterInvasionOpen == false));
             hours.endTime = "23:59:59";
             Assert.True(m_game.RunUntil(() => GameFixture.Shows("怪物入侵开始了，是否前往？")));
             m_game.Player.Run(0.5f);
