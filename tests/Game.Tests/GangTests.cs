@@ -456,12 +456,15 @@ public class GangTests : IDisposable
         }
     }
 
-    // The gang home panel's scene button: the hero in his gang's home.
+    // The gang home panel's scene button: the hero in his gang's home, once the game tells the
+    // client whose home it is (GCEnterSceneRet.ExtParam; before it, in the gang-scene activity's
+    // hours, MainPanel hides the home's HUD buttons as in a rival's).
     void GoHome()
     {
         Click(Mine + "/1_GangInfoPart/3_ButtonsPart/6_GangBuild");
         Click(Mine + "/GangHomePanel(Clone)/7_GangSceneBtn");
-        Assert.True(m_game.RunUntil(() => CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null, 20f));
+        Assert.True(m_game.RunUntil(() => CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null
+            && SceneManager.Instance.ExtParam == PersonControl.Instance.gangId, 20f));
     }
 
     // Job 97: the gang home's scene button carries the hero to the home (its NPCs and HUD buttons);
