@@ -101,7 +101,7 @@ namespace GameServer
                     GCGangPreFightRet ranks = new GCGangPreFightRet { RetCode = 0, OpenServer = Opened };
                     foreach (Gang.Guild guild in Server.Area<Gang>().Guilds)
                         ranks.AddInfos(new Msg_PreFightInfo { Gangid = guild.Id, Name = guild.Name, BossScore = guild.BossScore, ActivityValue = guild.WeekActivity,
-                            ActivityScore = guild.WeekActivity, SumScore = guild.WeekActivity + guild.BossScore, IsInRank = 1,
+                            ActivityScore = guild.WeekActivity, SumScore = QualifierSum(guild), IsInRank = 1,
                             Power = Gang.Members(guild).Sum(role => Server.BaseInfo(role).CombatPower) });
                     session.Send(ranks);
                     return true;
@@ -527,10 +527,16 @@ namespace GameServer
             return guild == null ? 0 : Gang.Members(guild).Sum(role => Server.BaseInfo(role).CombatPower);
         }
 
+        // The qualifier's sum: the gang's week's activity and boss score.
+        static int QualifierSum(Gang.Guild guild)
+        {
+            return guild.WeekActivity + guild.BossScore;
+        }
+
         // The league's quarter-finals: the qualifier's first eight (by its sum, the week's activity and boss score), two by two.
         List<Match> Matches()
         {
-            List<Gang.Guild> eight = Server.Area<Gang>().Guilds.OrderByDescending(g => g.WeekActivity + g.BossScore).Take(8).ToList();
+            List<Gang.Guild> eight = Server.Area<Gang>().Guilds.OrderByDescending(QualifierSum).Take(8).ToList();
             List<Match> matches = new List<Match>();
             for (int i = 0; i < eight.Count; i += 2)
             {
