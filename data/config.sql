@@ -4345,14 +4345,19 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9213, 'attribute 13', '�
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9214, 'attribute 14', '抗暴', 'Critical resist');
 
 -- XunXian: the treasure hunt's first two places (the second dearer than a player holds), each hunt paid in gold, finding one of two
--- treasures and moving on to the other place; advance_xunxian: the grand hunt's ingots; TreasureSlot:
+-- treasures and moving on to the other place; advance_xunxian: the grand hunt's ingots; onekey_xunxian: the
+-- treasures the bag holds (5 pages of 20), where the one-key hunt stops; TreasureSlot:
 -- the levels that open the worn treasures' slots (a page's seven).
 INSERT INTO XunXian (id, title, name, cost, posWeight, normalDropId, normalDropWeight) VALUES (1, 'place 1', '青云山', '100001,1000', '0,100', '1,2', '50,50');
 INSERT INTO XunXian (id, title, name, cost, posWeight, normalDropId, normalDropWeight) VALUES (2, 'place 2', '昆仑墟', '100001,10000000', '100,0', '1,2', '30,70');
 INSERT INTO Treasure (id, title, treasureName, treasureLevel, treasureNextLevel, treasureQuality, treasureInfo, treasureIcon, treasureType, treasureExp, canEquip, decomposeCount) VALUES (2, 'treasure level 1', '紫霞石', 1, 0, 2, '紫气萦绕的灵石', 'treasure_zixia', 2, 50, 1, 10);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('advance_xunxian', 'grand hunt: ingots, -, -, VIP level', 'xunxian', 0, '50,0,0,4');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('onekey_xunxian', 'one-key hunt: -, treasures the bag holds', 'xunxian', 0, '0,100');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307024, 'treasure found', '获得宝物：{0}', 'Treasure found: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307023, 'treasure found, on to a place', '获得宝物：{0}，前往{1}', 'Treasure found: {0}; on to {1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307025, 'one-key hunt: treasure bag full', '宝物背包已满{0}件，一键寻仙停止', 'The treasure bag holds {0} already; the one-key hunt stops');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307030, 'grand hunt: VIP too low', '至尊VIP{0}才能至尊寻仙', 'Supreme VIP {0} opens the grand hunt');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307031, 'grand hunt: no place beyond', '已是最远的寻仙之地', 'There is no place beyond this one');
 INSERT INTO TreasureSlot (id, title, level) VALUES (1, 'worn treasure slot 1', 35);
 INSERT INTO TreasureSlot (id, title, level) VALUES (2, 'worn treasure slot 2', 35);
 INSERT INTO TreasureSlot (id, title, level) VALUES (3, 'worn treasure slot 3', 40);

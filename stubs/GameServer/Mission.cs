@@ -777,7 +777,7 @@ namespace GameServer
         }
 
         // Ingots (bound first), which only payment gives; false, nothing taken, when too few.
-        bool TakeIngots(Session session, int count)
+        public bool TakeIngots(Session session, int count)
         {
             Role role = session.Role;
             if (role.BindBankMoney + role.BankMoney < count)

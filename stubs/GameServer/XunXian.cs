@@ -2,8 +2,9 @@
 // the role's treasure hunt (XunXian). The role stands at a place of the XunXian table (1 at first);
 // a hunt there costs its cost (an item or money: [id, count]), finds a treasure of its normalDropId
 // by normalDropWeight, pushed into the treasure bag (Msg_TreasureData), and moves the role to the
-// place posWeight draws (its entries the weights of places 1 to 7); the bag and the worn treasures
-// are listed on request. A treasure is worn (CGEquipTreasure) in the first slot whose TreasureSlot
+// place posWeight draws (its entries the weights of places 1 to 7); the one-key hunt is the same hunt,
+// refused once the treasure bag is full; the advance moves the role on to the next place for ingots at
+// a supreme VIP level; the bag and the worn treasures are listed on request. A treasure is worn (CGEquipTreasure) in the first slot whose TreasureSlot
 // level the role has reached, none of its treasureType worn already, and taken off into the bag.
 // A treasure swallows others of the bag that are not locked: their exp and treasureExp are added to
 // its exp, which takes it along treasureNextLevel while it reaches its treasureExpLimit (the last
@@ -37,6 +38,9 @@ namespace GameServer
         const int ExpFull = 307013, NothingSwallowed = 307014;
         // Too little xianyuan for an exchange (Dictionary: not enough).
         const int XianYuanShort = 300644;
+        // The one-key hunt stops at a full treasure bag (onekey_xunxian's constant7[1] treasures); the
+        // advance wants a supreme VIP level and ingots, and a place beyond (Dictionary).
+        const int BagFull = 307025, VipShort = 307030, IngotShort = 300608, LastPlace = 307031;
         readonly Random m_random = new Random();
 
         public override bool Answer(Session session, PacketDistributed request)
@@ -107,9 +111,25 @@ namespace GameServer
                     return true;
                 case CGAskXunXian m:
                     GCAskXunXianRet hunt = new GCAskXunXianRet();
-                    hunt.RetCode = Hunt(session, hunt);
+                    hunt.RetCode = Hunt(session, out int treasureId);
+                    hunt.TreasureId = treasureId;
                     hunt.XunXianPos = role.XunXianPos;
                     session.Send(hunt);
+                    return true;
+                case CGAskOneKeyXunXian m:
+                    GCAskOneKeyXunXianRet oneKeyHunt = new GCAskOneKeyXunXianRet();
+                    Constant oneKeyRow = Config.GetConstant("onekey_xunxian");
+                    int foundId = 0;
+                    oneKeyHunt.RetCode = oneKeyRow != null && role.Treasures.Count >= oneKeyRow.constant7[1] ? BagFull : Hunt(session, out foundId);
+                    oneKeyHunt.TreasureId = foundId;
+                    oneKeyHunt.XunXianPos = role.XunXianPos;
+                    session.Send(oneKeyHunt);
+                    return true;
+                case CGAskAdvanceXunXian m:
+                    GCAskAdvanceXunXianRet advance = new GCAskAdvanceXunXianRet();
+                    advance.RetCode = Advance(session);
+                    advance.XunXianPos = role.XunXianPos;
+                    session.Send(advance);
                     return true;
             }
             return false;
@@ -271,10 +291,11 @@ namespace GameServer
             info.Xianyuan = role.XianYuan;
         }
 
-        int Hunt(Session session, GCAskXunXianRet hunt)
+        int Hunt(Session session, out int treasureId)
         {
             Role role = session.Role;
             global::XunXian place = Config.GetXunXian(role.XunXianPos);
+            treasureId = 0;
             if (place == null)
                 return Bag.GoldShort;
             Bag bag = Server.Area<Bag>();
@@ -293,8 +314,24 @@ namespace GameServer
             found.SetByXunXian(1);
             role.Treasures.Add(found);
             session.Send(found);
-            hunt.TreasureId = found.TemplateId;
+            treasureId = found.TemplateId;
             role.XunXianPos = Draw(place.posWeight) + 1;
+            return 0;
+        }
+
+        // The advance (VIP "supreme" level constant7[3], i.e. VIP 10 + it, and constant7[0] ingots) moves the
+        // role on to the next place without a hunt; at the last place it stays.
+        int Advance(Session session)
+        {
+            Role role = session.Role;
+            Constant row = Config.GetConstant("advance_xunxian");
+            if (row == null || role.VipLevel < 10 + row.constant7[3])
+                return VipShort;
+            if (Config.GetXunXian(role.XunXianPos + 1) == null)
+                return LastPlace;
+            if (!Server.Area<Missions>().TakeIngots(session, row.constant7[0]))
+                return IngotShort;
+            role.XunXianPos++;
             return 0;
         }
 

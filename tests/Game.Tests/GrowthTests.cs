@@ -46,6 +46,18 @@ public class GrowthTests
         m_game.Player.Run(0.5f);
     }
 
+    // The role's VIP level, which only payment gives, and its base info (money, VIP) to the client.
+    void Vip(int level)
+    {
+        GameWorldServer server = m_game.Server.Game;
+        lock (server)
+        {
+            Hero.VipLevel = level;
+            server.SessionOf(Hero.PlayerId).Send(new selnero.message.GCAskPlayerBaseInfoRet { BaseInfo = server.BaseInfo(Hero) });
+        }
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.VipLevel == level));
+    }
+
     // Opens MainFuncPanel and clicks one of its buttons.
     void OpenFunc(string button)
     {
@@ -262,6 +274,18 @@ public class GrowthTests
         }
     }
 
+    // The treasure hunt's panel on its hunt's view, at the first place.
+    void OpenHunt()
+    {
+        OpenFunc("Grid1/XingYunBtn");
+        Assert.True(m_game.RunUntil(() => GameObject.Find(Hunt + "/5_Buttons/BtnGoXunXian") != null));
+        m_game.Player.Run(0.5f);
+        // The panel opens in the view it was left in (XunXianPanel.currentShowType).
+        if (GameObject.Find(Hunt + "/6_XunXian/3_Buttons/BtnXunXian") == null)
+            Click(Hunt + "/5_Buttons/BtnGoXunXian");
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows("青云山") && Label(Hunt + "/6_XunXian/3_Buttons/Cost/Value") == "1000"));
+    }
+
     // Job 31: at level 35 the treasure hunt's first place costs 1000 gold: the hunt finds a
     // treasure and moves on to the second place, whose cost is more than the hero holds: the
     // game's tip, nothing taken.
@@ -276,13 +300,7 @@ public class GrowthTests
             // The hunt's first place (the hunt leaves the hero at the second).
             lock (m_game.Server.Game)
                 Hero.XunXianPos = 1;
-            OpenFunc("Grid1/XingYunBtn");
-            Assert.True(m_game.RunUntil(() => GameObject.Find(Hunt + "/5_Buttons/BtnGoXunXian") != null));
-            m_game.Player.Run(0.5f);
-            // The panel opens in the view it was left in (XunXianPanel.currentShowType).
-            if (GameObject.Find(Hunt + "/6_XunXian/3_Buttons/BtnXunXian") == null)
-                Click(Hunt + "/5_Buttons/BtnGoXunXian");
-            Assert.True(m_game.RunUntil(() => GameFixture.Shows("青云山") && Label(Hunt + "/6_XunXian/3_Buttons/Cost/Value") == "1000"));
+            OpenHunt();
             Assert.Equal("昆仑墟", Label(Hunt + "/6_XunXian/2_Map/PointList/2/NameLabel"));
             int gold = Hero.Gold, treasures = XunXianManager.Instance.CurrentTreasureNum;
 
@@ -298,9 +316,42 @@ public class GrowthTests
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(Bag.GoldShort))));
             Assert.Equal(gold - 1000, Hero.Gold);
             Assert.Equal(treasures + 1, Hero.Treasures.Count);
+
+            // The one-key hunt hunts on by the same rule, at the second place and back at the first,
+            // until the cost can't be paid: two treasures, the tip, the button back to its start.
+            m_game.Gm("money 10001000");
+            Click(Hunt + "/6_XunXian/3_Buttons/BtnOneKey");
+            Assert.NotNull(GameObject.Find(Hunt + "/6_XunXian/3_Buttons/BtnOneKey/StopLabel"));
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Hunt + "/6_XunXian/3_Buttons/BtnOneKey/StartLabel") != null));
+            Assert.True(GameFixture.Shows(Text(Bag.GoldShort)));
+            Assert.Equal(treasures + 3, XunXianManager.Instance.CurrentTreasureNum);
+            Assert.Equal(gold - 1000, Hero.Gold);
+            Assert.Equal(2, Hero.XunXianPos);
+
+            // The advance (a supreme VIP level, which only payment gives: set here) takes the hero
+            // from the first place on to the second for its ingots; beyond the last place, the tip.
+            Click(Hunt + "/2_BtnClose");
+            lock (m_game.Server.Game)
+            {
+                Hero.XunXianPos = 1;
+                Hero.BindBankMoney = 100;
+            }
+            Vip(14);
+            OpenHunt();
+            Click(Hunt + "/6_XunXian/1_Top/BtnGo");
+            Assert.True(m_game.RunUntil(() => Label(Hunt + "/6_XunXian/3_Buttons/Cost/Value") == "10000000"));
+            Assert.Equal(2, Hero.XunXianPos);
+            Assert.Equal(50, Hero.BindBankMoney);
+            Assert.Equal(treasures + 3, Hero.Treasures.Count);
+            Click(Hunt + "/6_XunXian/1_Top/BtnGo");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(307031))));
+            Assert.Equal(50, Hero.BindBankMoney);
         }
         finally
         {
+            lock (m_game.Server.Game)
+                Hero.BindBankMoney = 0;
+            Vip(0);
             if (GameObject.Find(Hunt) != null)
                 Click(Hunt + "/2_BtnClose");
             if (GameObject.Find(Func + "/PutAwayBtn") != null)
