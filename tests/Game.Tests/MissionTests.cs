@@ -15,6 +15,7 @@ public class MissionTests
     const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
     const string Func = "/UI Root/Camera/StretchObj/MainFuncPanel(Clone)/tween position";
     const string List = "/UI Root/Camera/StretchObj/MissionListPanel(Clone)";
+    const string Dialog = "/UI Root/Camera/StretchObj/MissionDialogPanel(Clone)";
     const int Horn = 605000, Stone = 602001;
 
     readonly GameFixture m_game;
@@ -74,14 +75,21 @@ public class MissionTests
             m_game.Command("click " + Main + "/MissionModule/Anim/MissionBtn");
     }
 
-    // A click on the tracker's item walks the hero to the NPC the mission waits at; the detail
-    // panel opens there and clicks its own button after 3 seconds.
+    // A click on the tracker's item walks the hero to the NPC the mission waits at; its story
+    // dialog plays there, then the detail panel opens and clicks its own button after 3 seconds.
     void Go(MissionBase row, int button)
     {
         string item = Tracked(row);
         Assert.True(m_game.RunUntil(() => Find(item + "/Btn") != null, 5f));
         m_game.Player.Run(0.1f); // a new item's Start joins its click
         m_game.Command("click " + item + "/Btn");
+        // The main line's story dialog at the NPC (dialogTime 1): its lines in turn, then the detail panel.
+        DialogGut dialog = Config.GetDialogGut(row.dialogId[1]);
+        Assert.True(m_game.RunUntil(() => Text(Dialog + "/Bottom/Other/DetailInfo") == dialog.plot1, 15f));
+        Assert.Equal(dialog.name1, Text(Dialog + "/Bottom/Other/NpcName"));
+        Assert.True(m_game.RunUntil(() => Text(Dialog + "/Bottom/MySelf/DetailInfo") == dialog.plot2, 5f));
+        Assert.Equal(PersonControl.Instance.charName, Text(Dialog + "/Bottom/MySelf/NpcName"));
+        Assert.Null(Find(Detail));
         Assert.True(m_game.RunUntil(() => Find(Detail) != null, 15f));
         Assert.Equal(row.taskName, Text(Detail + "/Title/Label"));
         Assert.Equal(Config.GetDictionary(button)._CN, Text(Detail + "/MissionInfo/MissionButton/Label"));
