@@ -288,7 +288,8 @@ public class GrowthTests
 
     // Job 31: at level 35 the treasure hunt's first place costs 1000 gold: the hunt finds a
     // treasure and moves on to the second place, whose cost is more than the hero holds: the
-    // game's tip, nothing taken.
+    // game's tip, nothing taken. The one-key hunt hunts on until the cost can't be paid or the
+    // treasure bag is full; the advance moves a supreme VIP on to the next place for ingots.
     [Fact]
     public void ATreasureHuntFindsATreasureAndMovesOn()
     {
@@ -327,6 +328,16 @@ public class GrowthTests
             Assert.Equal(treasures + 3, XunXianManager.Instance.CurrentTreasureNum);
             Assert.Equal(gold - 1000, Hero.Gold);
             Assert.Equal(2, Hero.XunXianPos);
+            // With the treasure bag full (onekey_xunxian's count; filled here) it stops with its own tip.
+            int full = Config.GetConstant("onekey_xunxian").constant7[1], held = Hero.Treasures.Count;
+            lock (m_game.Server.Game)
+                while (Hero.Treasures.Count < full)
+                    Hero.Treasures.Add(new selnero.message.Msg_TreasureData());
+            Click(Hunt + "/6_XunXian/3_Buttons/BtnOneKey");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(307025, full))));
+            Assert.NotNull(GameObject.Find(Hunt + "/6_XunXian/3_Buttons/BtnOneKey/StartLabel"));
+            lock (m_game.Server.Game)
+                Hero.Treasures.RemoveRange(held, full - held);
 
             // The advance (a supreme VIP level, which only payment gives: set here) takes the hero
             // from the first place on to the second for its ingots; beyond the last place, the tip.
