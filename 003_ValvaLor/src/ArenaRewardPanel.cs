@@ -152,6 +152,7 @@ public class ArenaRewardPanel : PanelBase
 
     private void OnBtnCollectClick(GameObject button)
     {
+        PKManager.Instance.RewardPKAllGet();
     }
 
 	private void OnBtnCloseClick(GameObject  BUTTON){

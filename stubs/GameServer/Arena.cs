@@ -8,6 +8,8 @@
 // attacks on it take its hp (GCDamageDetail). Its hp gone, the role has won and takes its place on
 // the ladder; the Arena row's fight time up, or the fight given up (CGChallengeGiveUp), it has lost
 // (GCFinishCopyScene, then its new standing: GCOutLineArenaRet); leaving (CGCopyExit) carries the role back.
+// The rank's reward (CGGetArenaAward, GCRetArenaAward) is collected as often a day as arena_attInterval
+// allows.
 using System;
 using System.Collections.Generic;
 using selnero.message;
@@ -17,6 +19,7 @@ namespace GameServer
     public partial class Role
     {
         public int ArenaDone;       // challenges made on ArenaDay
+        public int ArenaAwards;     // rank rewards collected on ArenaDay
         public DateTime ArenaDay;
         public ArenaFight ArenaFight;
     }
@@ -38,6 +41,8 @@ namespace GameServer
         // GCOutLineArenaRet's code for a role at the top of the ladder (CopyModelHandle).
         const int AtTheTop = 2;
         const int NoChallengesLeft = 7016;
+        // The reward id of exp (Item's experience), which the hero gains rather than bags.
+        const int ExpItem = 100005;
         // The mirage's camp, another than the role's (PlayerControl.judgeCamp).
         const int MirageCamp = 2;
 
@@ -55,9 +60,14 @@ namespace GameServer
                     GCRankListRet list = new GCRankListRet();
                     list.RankType = m.Type;
                     list.Rank = RankOf(session.Role);
+                    NewDay(session.Role);
+                    list.AwardTimeNum = session.Role.ArenaAwards;
                     for (int i = 0; i < Ladder().Count; i++)
                         list.AddPlayers(Item(i));
                     session.Send(list);
+                    return true;
+                case CGGetArenaAward m:
+                    Collect(session);
                     return true;
                 case CGCreatePKCopyScene m:
                     Challenge(session, m.PlayerId);
@@ -111,12 +121,57 @@ namespace GameServer
             Server.Area<Scene>().MoveTo(session, scene, 1, row.birthPostion1[0], row.birthPostion1[1], row.birthPostion1[2]);
         }
 
-        // The Arena row's chances are a day's.
+        // The Arena row's chances and arena_attInterval's reward claims are a day's.
         static void NewDay(Role role)
         {
             if (role.ArenaDay != DateTime.Today)
-                role.ArenaDone = 0;
+                role.ArenaDone = role.ArenaAwards = 0;
             role.ArenaDay = DateTime.Today;
+        }
+
+        // The rank's reward as ArenaRewardPanel lists it (the ArenaReward row of the role's rank, the
+        // list of its level group in arena_level_region) while the day's reward claims
+        // (arena_attInterval constant7[2]) are not all made; else null.
+        int[] Due(Role role)
+        {
+            int rank = RankOf(role), level = role.Level;
+            Constant groups = Config.GetConstant("arena_level_region");
+            NewDay(role);
+            if (role.ArenaAwards >= Config.GetConstant("arena_attInterval").constant7[2])
+                return null;
+            foreach (ArenaReward row in ArenaReward.m_dicValues.Values)
+                if (rank >= row.upperLimit && rank <= row.lowerLimit)
+                {
+                    int[] list = level < groups.constant2 ? null : level < groups.constant3 ? row.primaryReward
+                        : level < groups.constant4 ? row.middleReward : level <= groups.constant5 ? row.highReward : null;
+                    return list != null && list[0] != 0 ? list : null;
+                }
+            return null;
+        }
+
+        // Collecting (CGGetArenaAward): the reward due, its exp gained and the rest given (coins, items
+        // into the bag), the day's claims as flags (1 made); with none due the game's refusal, the
+        // day's claims made (VIP_REWARD_REPEAT_ERROR) or no reward for the rank and level.
+        void Collect(Session session)
+        {
+            Role role = session.Role;
+            int[] reward = Due(role);
+            int claims = Config.GetConstant("arena_attInterval").constant7[2];
+            GCRetArenaAward ret = new GCRetArenaAward();
+            ret.RetCode = reward != null ? 0 : role.ArenaAwards >= claims ? Reward.Taken : Reward.NotReached;
+            if (reward != null)
+            {
+                role.ArenaAwards++;
+                for (int i = 0; i + 1 < reward.Length && reward[i] != 0; i += 2)
+                    if (reward[i] == ExpItem)
+                        Server.Area<Battle>().GainExp(session, reward[i + 1]);
+                    else
+                        Server.Area<Reward>().Give(session, reward[i], reward[i + 1]);
+            }
+            for (int i = 0; i < claims; i++)
+                ret.AddRewardFlag(i < role.ArenaAwards ? 1 : 0);
+            ret.HaveReward = Due(role) != null ? 1 : 0;
+            session.Send(ret);
         }
 
         // In the arena's scene the opponent's mirage stands where the Arena row places it.
@@ -244,7 +299,7 @@ namespace GameServer
             GCOutLineArenaRet ret = new GCOutLineArenaRet();
             ret.RetCode = rank == 1 ? AtTheTop : 0;
             ret.Rank = rank;
-            ret.AwardInfo = 0;
+            ret.AwardInfo = Due(role) != null ? 1 : 0;
             ret.CurPKCount = row.chance - role.ArenaDone;
             ret.DonePKCount = role.ArenaDone;
             for (int i = System.Math.Max(0, rank - 1 - Shown); i < rank - 1; i++)

@@ -102,14 +102,15 @@ public class ArenaTests
 
     // Job 66: a challenge of the entrant just above carries the hero to the arena, where its mirage
     // stands; the hero's auto-fight (on in the arena) beats it, the result shows the hero's new rank,
-    // which the ladder holds, leaving brings the hero back to the city, and the arena's record tells
-    // of the fight.
+    // which the ladder holds, leaving brings the hero back to the city, the arena's record tells
+    // of the fight, and the new rank's reward is collected once.
     [Fact]
     public void TheHeroBeatsTheMirageOfTheEntrantAboveAndTakesItsPlace()
     {
         int level = PersonControl.Instance.level;
         const string Result = "/UI Root/Camera/StretchObj/PKResultPanel(Clone)";
         const string Tips = "/UI Root/Camera/StretchObj/TipsPanel(Clone)";
+        const string Rewards = "/UI Root/Camera/StretchObj/ArenaRewardPanel(Clone)";
         OpenArena();
         int rank = Arena.RankOf(Hero.Role), city = Hero.Role.SceneId;
         System.Func<bool> inCity = () => SHJXCORE.SingletonObject<SceneManager>.Instance.CurrentSceneID == city && UIControl.GetPanel("MainPanel") != null && UIControl.GetPanel("MainPanel").IsShown;
@@ -137,6 +138,18 @@ public class ArenaTests
             Exp points = Config.GetExp(31);
             Assert.StartsWith(Text(6710) + Text(7210, 0, beaten.Name, points.areawin[1], Config.GetItem(points.areawin[0]).name).Substring(2), record);
             Click(Page + "/Info/Record/Other/Close");
+
+            // the new rank's reward (its level group's list) collected once a day: the coins in the
+            // bag, a second Collect refused with its tip
+            int[] reward = System.Linq.Enumerable.First(ArenaReward.m_dicValues.Values, r => r.upperLimit <= rank - 1 && rank - 1 <= r.lowerLimit).primaryReward;
+            int coins = PersonControl.Instance.GetPlayerGold() + reward[System.Array.IndexOf(reward, 100001) + 1];
+            Click(Page + "/Info/Player/Btns/Collect");
+            Click(Rewards + "/Collect");
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.GetPlayerGold() == coins, 5f));
+            Click(Rewards + "/Collect");
+            Assert.True(m_game.RunUntil(() => m_game.Screen().Contains(Text(GameServer.Reward.Taken)), 5f));
+            Assert.Equal(coins, PersonControl.Instance.GetPlayerGold());
+            Click(Rewards + "/Close");
             CloseArena();
         }
         finally
@@ -147,6 +160,8 @@ public class ArenaTests
             if (GameObject.Find(Result) != null)
                 Click(Result + "/btn_out");
             m_game.RunUntil(inCity, 30f);
+            if (GameObject.Find(Rewards) != null)
+                Click(Rewards + "/Close");
             if (GameObject.Find(Hall) != null)
                 Click(Hall + "/BG/CloseBtn");
             m_game.Gm("levelup " + System.Math.Max(level, 31));
