@@ -3702,7 +3702,7 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, typ
 -- each randPropertyN "type,min,max" (11 hit, 12 dodge).
 INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201001, 'weapon', 0, 0, '0', '7,1,50', '物理攻击');
 INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201010, 'weapon', 0, 0, '0', '7,1,120', '物理攻击');
-INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1, randPropertyGenType, randPropertyCount, randProperty1, randProperty2) VALUES (203001, 'clothes', 0, 3, '0', '9,1,30', '物理防御', 3, 2, '11,10,50', '12,10,50');
+INSERT INTO Equip (id, describe, profession, postion, resid, meshResId, property1, propertyName1, randPropertyGenType, randPropertyCount, randProperty1, randProperty2) VALUES (203001, 'clothes', 0, 3, '0', '0', '9,1,30', '物理防御', 3, 2, '11,10,50', '12,10,50');
 INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (204001, 'shoes', 0, 5, '0', '9,1,5', '物理防御');
 
 -- EquipPlay: the equipment's strengthening (strengthExpRate scales a step's exp, per mille) and
