@@ -5,7 +5,8 @@
 // counts are those the code states; a * in a path stands for any one object's name. A script's inspector
 // array (Script.field) holds as many blank objects. The objects the art held inactive start so;
 // those it held with a toggle on, or with a script that nothing adds, carry it; a script it held
-// switched off starts so; those whose change it joined to a script's method call it.
+// switched off starts so, and one it did not hold is not handed out; those whose change it joined
+// to a script's method call it.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -93,6 +94,14 @@ namespace UnityEngine
         internal static readonly HashSet<string> Disabled = new HashSet<string>
         {
             "XunXianCell.UIToggle",     // a treasure cell's toggle, which XunXianCell.OnSelfClick switches itself when choosing what to swallow
+        };
+
+        // The scripts the art did not hold on an object that the code asks of it (the object's path, then
+        // the script's name): a placeholder made for one hands none out.
+        internal static readonly HashSet<string> Without = new HashSet<string>
+        {
+            "SelfChatMsgPanel/ChatBtn/BackGround.UILabel",  // a message's bubble: ChatCell reads its link from ContentLabel
+            "OtherChatMsgPanel/ChatBtn/BackGround.UILabel", // (a system message's bubble holds its own text)
         };
 
         // The objects the art held with a script that nothing adds: a placeholder made for one carries it.

@@ -191,14 +191,16 @@ namespace UnityEngine
             return null;
         }
 
-        // A placeholder carries whatever script the code asks of it: a new one of that type, or its
-        // subclass named like the asset (LimitGoodsPanel asked for as ChargeBasePanel), or for an
+        // A placeholder carries whatever script the code asks of it (none the art did not hold there,
+        // ArtCells.Without): a new one of that type, or its subclass named like the asset
+        // (LimitGoodsPanel asked for as ChargeBasePanel), or for an
         // abstract type the subclass named nearly like the asset (or with Prefab or Panel off it, or
         // Panel after it). A tween (NGUI's UITweener) moves the children with its object, so a prefab's
         // child under a tween carries none of that kind (CreateRolePanel's RoleInfo/ReturnBtn).
         Component PlaceholderComponent(Type type)
         {
-            if (!m_Placeholder || !typeof(Component).IsAssignableFrom(type))
+            string path = m_Transform.ArtPath();
+            if (!m_Placeholder || !typeof(Component).IsAssignableFrom(type) || ArtCells.Without.Contains(path + "." + type.Name))
                 return null;
             for (Type t = type; t != null; t = t.BaseType)
                 if (t.Name == "UITweener")
@@ -248,7 +250,6 @@ namespace UnityEngine
                 if (concrete == null) return null;
             }
             Component added = AddComponent(concrete, true);
-            string path = m_Transform.ArtPath();
             if (path != null && ArtCells.Disabled.Contains(path + "." + concrete.Name))
                 ((Behaviour)added).enabled = false;
             // A toggle the art held in a radio group has its number (ArtCells.Groups).

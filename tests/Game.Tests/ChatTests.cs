@@ -166,6 +166,10 @@ public class ChatTests
             Assert.Equal(605000, url.UrlId);
             // The link in the item's quality colour (quality 2).
             Assert.NotNull(Cell(Text(9002) + "[传音喇叭][-]"));
+            // A touch on the line's bubble in the list: the link's item in its tips.
+            Click(Cells + "/" + Cell(Text(9002) + "[传音喇叭][-]").name + "/ChatBtn/BackGround");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetItem(605000).name) && GameObject.Find(Tips) != null, 3f));
+            Click(Tips + "/BtnClose");
 
             // The other player clicks the link: the linked bag cell.
             Msg_ChatUrlInfo info = new Msg_ChatUrlInfo();
