@@ -118,6 +118,7 @@ namespace UnityEngine
             { "GoldEquipExchangePanel", "GoldEquipShop" },  // the gold equipment shop (Panels.GoldEquipShopPanel), its script named otherwise
             { "GangFightScorePanel", "GangFightScoreInfoPanel" },  // the gang fights' scores (Panels.GangFightScorePanel), its script named otherwise
             { "SkillSlotPanel/0_BtnSkill", "UIDragDropForSkill" },  // a skill of the skill panel's list, dragged onto an equip slot
+            { "SkillPanel/PlayerSkillPanel/5_EquipedSkill/*", "UIDragDropForSkill" },  // an equip slot, dragged onto another (the two swap)
             { "DeadPanelInBossScene", "DeathPanelInBossScene" },   // the world boss's death panel (Panels.DeathPanelInBossScene), its script named otherwise
             { "SkipTVPanel", "SkipTvPanel" },   // the cutscene's skip button (SequenceManager loads the prefab by the other spelling)
         };

@@ -155,8 +155,14 @@ public class BattleTests
         Drag(Player + "4_ScrollView/ScrollView/ScrollGrid/6/0_BtnSkill", Player + "5_EquipedSkill/3_SkillSlot");
         Assert.Equal(10601, Hero.Role.EquipSkills[1]);
         Assert.True(m_game.RunUntil(() => HeroSkillManager.Instance.GetSkillIdByBtn(3) == 10601));
+        // With the level 1 skill in the first slot, the second slot's skill dragged onto it: the two swap.
+        Drag(Player + "4_ScrollView/ScrollView/ScrollGrid/5/0_BtnSkill", Player + "5_EquipedSkill/2_SkillSlot");
+        Assert.True(m_game.RunUntil(() => HeroSkillManager.Instance.GetSkillIdByBtn(2) == 10501));
+        Drag(Player + "5_EquipedSkill/3_SkillSlot", Player + "5_EquipedSkill/2_SkillSlot");
+        Assert.True(m_game.RunUntil(() => HeroSkillManager.Instance.GetSkillIdByBtn(2) == 10601 && HeroSkillManager.Instance.GetSkillIdByBtn(3) == 10501));
+        Assert.Equal(new[] { 10601, 10501 }, new[] { Hero.Role.EquipSkills[0], Hero.Role.EquipSkills[1] });
         CloseSkillPanel();
-        Assert.Contains("sprite SkillModule/SkillBtns/SkillBtn3/Icon: skill_10601", m_game.Screen());
+        Assert.Contains("sprite SkillModule/SkillBtns/SkillBtn2/Icon: skill_10601", m_game.Screen());
     }
 
     // Job 10: the wild's monsters stand where MonsterBase puts them; the hero touches the wolf (it
