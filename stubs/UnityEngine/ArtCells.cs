@@ -87,6 +87,8 @@ namespace UnityEngine
         internal static readonly Dictionary<string, int> Groups = new Dictionary<string, int>
         {
             { "ChargeItem", 21 },   // the charge activities' tabs, one shown at a time (ChargeItem hides its panel when switched off)
+            { "ActivityCategoryItem", 22 },     // the activity hall's categories, one open at a time
+            { "SubWorldBoss", 23 },     // the world bosses, one boss's info shown at a time (WorldBossItem hides it when switched off)
         };
 
         // The scripts the art held switched off (the object's path, then the script's name): a

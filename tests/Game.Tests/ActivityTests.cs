@@ -621,6 +621,10 @@ public partial class ActivityTests
         Click(bosses + "#2");
         string card = page + "/WordlBossInfoPanel(Clone)#2";
         Assert.Equal("山魈", Label(card + "/BaseInfo/NameLabel"));
+        // One boss chosen and one card shown at a time (the bosses' toggles are one group), as one category.
+        Assert.Null(Label(page + "/WordlBossInfoPanel(Clone)#1/BaseInfo/NameLabel"));
+        Assert.False(Shown(bosses + "#1").GetComponent<UIToggle>().value);
+        Assert.Equal(new[] { "45" }, System.Array.ConvertAll(System.Array.FindAll(Shown(Categories).GetComponentsInChildren<UIToggle>(), t => t.value), t => t.name));
         Assert.Equal("12:00 20:00", Label(card + "/BaseInfo/OpenTime"));
         Assert.Equal("郊外", Label(card + "/BaseInfo/Scene"));
 
