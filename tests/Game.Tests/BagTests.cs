@@ -118,10 +118,11 @@ public class BagTests : IDisposable
     [Fact]
     public void EquipmentDressedFromTheBagMovesToTheBodyAndBack()
     {
-        Give(Sword, RedDrug);
+        Give(Sword, RedDrug, RefineStone);
         OpenBag();
         string screen = m_game.Screen();
         Assert.Contains(Label(CellOf(RedDrug)) + "/CountLabel: " + ItemHelper.GetItemCount(RedDrug), screen);
+        Assert.Contains(Label(CellOf(RefineStone)) + "/CountLabel: " + ItemHelper.GetItemCount(RefineStone), screen);
         Assert.NotNull(CellOf(Sword));
 
         ItemData cell = CellData(Sword);
