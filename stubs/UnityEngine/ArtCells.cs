@@ -5,7 +5,8 @@
 // counts are those the code states; a * in a path stands for any one object's name. A script's inspector
 // array (Script.field) holds as many blank objects. The objects the art held inactive start so;
 // those it held with a toggle on, or with a script that nothing adds, carry it; a script it held
-// switched off starts so; those whose change it joined to a script's method call it.
+// switched off starts so, and one it did not hold is not handed out; those whose change it joined
+// to a script's method call it.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -86,6 +87,8 @@ namespace UnityEngine
         internal static readonly Dictionary<string, int> Groups = new Dictionary<string, int>
         {
             { "ChargeItem", 21 },   // the charge activities' tabs, one shown at a time (ChargeItem hides its panel when switched off)
+            { "ActivityCategoryItem", 22 },     // the activity hall's categories, one open at a time
+            { "SubWorldBoss", 23 },     // the world bosses, one boss's info shown at a time (WorldBossItem hides it when switched off)
         };
 
         // The scripts the art held switched off (the object's path, then the script's name): a
@@ -93,6 +96,14 @@ namespace UnityEngine
         internal static readonly HashSet<string> Disabled = new HashSet<string>
         {
             "XunXianCell.UIToggle",     // a treasure cell's toggle, which XunXianCell.OnSelfClick switches itself when choosing what to swallow
+        };
+
+        // The scripts the art did not hold on an object that the code asks of it (the object's path, then
+        // the script's name): a placeholder made for one hands none out.
+        internal static readonly HashSet<string> Without = new HashSet<string>
+        {
+            "SelfChatMsgPanel/ChatBtn/BackGround.UILabel",  // a message's bubble: ChatCell reads its link from ContentLabel
+            "OtherChatMsgPanel/ChatBtn/BackGround.UILabel", // (a system message's bubble holds its own text)
         };
 
         // The objects the art held with a script that nothing adds: a placeholder made for one carries it.
@@ -109,6 +120,7 @@ namespace UnityEngine
             { "GoldEquipExchangePanel", "GoldEquipShop" },  // the gold equipment shop (Panels.GoldEquipShopPanel), its script named otherwise
             { "GangFightScorePanel", "GangFightScoreInfoPanel" },  // the gang fights' scores (Panels.GangFightScorePanel), its script named otherwise
             { "SkillSlotPanel/0_BtnSkill", "UIDragDropForSkill" },  // a skill of the skill panel's list, dragged onto an equip slot
+            { "SkillPanel/PlayerSkillPanel/5_EquipedSkill/*", "UIDragDropForSkill" },  // an equip slot, dragged onto another (the two swap)
             { "DeadPanelInBossScene", "DeathPanelInBossScene" },   // the world boss's death panel (Panels.DeathPanelInBossScene), its script named otherwise
             { "SkipTVPanel", "SkipTvPanel" },   // the cutscene's skip button (SequenceManager loads the prefab by the other spelling)
         };
