@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
 using Xunit;
 
@@ -52,6 +53,12 @@ public class ConfigTests
         Assert.Equal("Model/Player", Config.GetBundles(1).path);
         Assert.Equal(100301, Config.GetLoadingTips(1).dicId);
         Assert.True(RandomName.m_dicValues.Count > 1);
+
+        // Every Dictionary id that the client reads by number has its row (a missing one throws or shows nothing).
+        string src = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(SqlPath())), "003_ValvaLor", "src");
+        foreach (string file in Directory.GetFiles(src, "*.cs", SearchOption.AllDirectories))
+            foreach (Match m in Regex.Matches(File.ReadAllText(file), @"Config\.GetDictionary\(\s*(\d+)\s*\)"))
+                Assert.True(Config.GetDictionary(int.Parse(m.Groups[1].Value)) != null, file + " reads Dictionary " + m.Groups[1].Value);
     }
 
     [Fact]
