@@ -3926,10 +3926,10 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, typ
 -- look). property1 is attribute type, flag, value (7 physical attack, 9 physical defence). The
 -- clothes' random attributes are authenticated (randPropertyGenType 3): randPropertyCount of them,
 -- each randPropertyN "type,min,max" (11 hit, 12 dodge).
-INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201001, 'weapon', 0, 0, '0', '7,1,50', '物理攻击');
-INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201010, 'weapon', 0, 0, '0', '7,1,120', '物理攻击');
-INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1, randPropertyGenType, randPropertyCount, randProperty1, randProperty2) VALUES (203001, 'clothes', 0, 3, '0', '9,1,30', '物理防御', 3, 2, '11,10,50', '12,10,50');
-INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (204001, 'shoes', 0, 5, '0', '9,1,5', '物理防御');
+INSERT INTO Equip (id, describe, profession, postion, resid, meshResId, property1, propertyName1) VALUES (201001, 'weapon', 0, 0, '0', '0', '7,1,50', '物理攻击');
+INSERT INTO Equip (id, describe, profession, postion, resid, meshResId, property1, propertyName1) VALUES (201010, 'weapon', 0, 0, '0', '0', '7,1,120', '物理攻击');
+INSERT INTO Equip (id, describe, profession, postion, resid, meshResId, property1, propertyName1, randPropertyGenType, randPropertyCount, randProperty1, randProperty2) VALUES (203001, 'clothes', 0, 3, '0', '0', '9,1,30', '物理防御', 3, 2, '11,10,50', '12,10,50');
+INSERT INTO Equip (id, describe, profession, postion, resid, meshResId, property1, propertyName1) VALUES (204001, 'shoes', 0, 5, '0', '0', '9,1,5', '物理防御');
 
 -- EquipPlay: the equipment's strengthening (strengthExpRate scales a step's exp, per mille) and
 -- refining (refineMax stars; refineProperty1: the star it opens at, attribute type, flag, value).

@@ -59,6 +59,9 @@ public class ConfigTests
         foreach (string file in Directory.GetFiles(src, "*.cs", SearchOption.AllDirectories))
             foreach (Match m in Regex.Matches(File.ReadAllText(file), @"Config\.GetDictionary\(\s*(\d+)\s*\)"))
                 Assert.True(Config.GetDictionary(int.Parse(m.Groups[1].Value)) != null, file + " reads Dictionary " + m.Groups[1].Value);
+        // Putting on an equipment reads its meshResId (one per sex, 0: the career's own mesh).
+        foreach (Equip equip in Equip.m_dicValues.Values)
+            Assert.Equal(2, DConfig.GetIntArray2(equip.meshResId)?.Length ?? 0);
     }
 
     [Fact]
