@@ -5008,7 +5008,7 @@ INSERT INTO Liveness (id, title, name, commonActivityId, livenessValue, isRepeat
 INSERT INTO Liveness (id, title, name, commonActivityId, livenessValue, isRepeate, maxRepeateCount) VALUES (2, 'experience copy', '经验副本', 2, 10, 1, 3);
 
 -- Activity: the monster invasion's daily time (GWGC 60).
-INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime) VALUES (60, '怪物入侵', 2, '每晚八点怪物入侵主城，击退它们获得奖励', 1, '-1', '20:00:00', '21:00:00');
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime) VALUES (60, '怪物入侵', 2, '每晚六点怪物入侵主城，击退它们获得奖励', 1, '-1', '18:00:00', '19:00:00');
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (15, '随机副本', 1, '秘境全天开放', 30, '-1', '00:00:00', '23:59:59', 15);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (10, '篝火晚会', 1, '每晚九点篝火晚会', 1, '-1', '21:00:00', '21:30:00', 24);
 

@@ -62,6 +62,8 @@ public class ConfigTests
         // Putting on an equipment reads its meshResId (one per sex, 0: the career's own mesh).
         foreach (Equip equip in Equip.m_dicValues.Values)
             Assert.Equal(2, DConfig.GetIntArray2(equip.meshResId)?.Length ?? 0);
+        // The melee's and the invasion's prompts share the one TipsPanel: they do not start in the same second.
+        Assert.NotEqual(Config.GetActivity(6).actTime, Config.GetActivity(60).actTime);
     }
 
     [Fact]

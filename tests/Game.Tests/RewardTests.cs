@@ -327,9 +327,9 @@ public class RewardTests : IDisposable
         m_game.Command("click " + Tips + "0_OKButton");
         string invasion = Panels + "CarnivalActivityPanel(Clone)/MonsterAffencePanel(Clone)/";
         Assert.True(m_game.RunUntil(() => At(invasion + "Desc") != null), m_game.Screen());
-        Assert.Equal("每晚八点怪物入侵主城，击退它们获得奖励", Label(invasion + "Desc"));
-        Assert.EndsWith("20:00 - " + DateTime.Today.ToString("yyyy-MM-dd") + " 21:00", Label(invasion + "Time"));
-        if (DateTime.Now.Hour != 20)
+        Assert.Equal("每晚六点怪物入侵主城，击退它们获得奖励", Label(invasion + "Desc"));
+        Assert.EndsWith("18:00 - " + DateTime.Today.ToString("yyyy-MM-dd") + " 19:00", Label(invasion + "Time"));
+        if (DateTime.Now.Hour != 18)
         {
             m_game.Command("click " + invasion + "BtnGO");
             Assert.True(m_game.RunUntil(() => GameFixture.Shows("活动未开始")));
@@ -344,7 +344,7 @@ public class RewardTests : IDisposable
         int city = Role.SceneId;
         try
         {
-            hours.actTime = hours.endTime = "00:00:00";     // closed first (at 20:00 the real hours are open), so the start is told
+            hours.actTime = hours.endTime = "00:00:00";     // closed first (at 18:00 the real hours are open), so the start is told
             Assert.True(m_game.RunUntil(() => Role.MonsterInvasionOpen == false));
             hours.endTime = "23:59:59";
             Assert.True(m_game.RunUntil(() => GameFixture.Shows("怪物入侵开始了，是否前往？")));
