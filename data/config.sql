@@ -4473,10 +4473,20 @@ INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, stren
 INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (4099, 'career 4 level 99', 4, 99, 82100, 396, 475, 317, 356, 29700, 3960, 1980, 1188, 792, 594, 244, 54, 92, 92);
 INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (4100, 'career 4 level 100', 4, 100, 83000, 400, 480, 320, 360, 30000, 4000, 2000, 1200, 800, 600, 245, 55, 93, 93);
 
--- PreFunction: two previews of functions to come (MainPanel's preview button) that "@@openallfunc"
--- opens at once.
+-- PreFunction: the previews of functions to come (MainPanel's preview button), one after another by id,
+-- that "@@openallfunc" opens at once; MainFuncPanel's locked buttons tip with 2 (souls), 5 (fabao),
+-- 7 (wings) and 11 (treasure hunt), the others the functions that open between them by level.
 INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (1, 'preview 1', '坐骑', 15, 'prefunc_name_ride', 'prefunc_ride', '15级开启坐骑', '605000', '1');
-INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (2, 'preview 2', '法宝', 25, 'prefunc_name_fabao', 'prefunc_fabao', '25级开启法宝', '602001', '5');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (2, 'preview 2', '英灵', 25, 'prefunc_name_soul', 'prefunc_soul', '25级挑战天魔堂获得英灵', '602001', '5');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (3, 'preview 3', '装备精炼', 15, 'prefunc_name_refine', 'prefunc_refine', '15级开启装备精炼', '602001', '5');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (4, 'preview 4', '装备洗练', 20, 'prefunc_name_wash', 'prefunc_wash', '20级开启装备洗练', '702005', '1');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (5, 'preview 5', '法宝', 20, 'prefunc_name_fabao', 'prefunc_fabao', '20级开启法宝', '602001', '5');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (6, 'preview 6', '帮会', 20, 'prefunc_name_gang', 'prefunc_gang', '20级可以加入帮会', '605000', '1');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (7, 'preview 7', '羽翼', 20, 'prefunc_name_wing', 'prefunc_wing', '20级获得羽翼', '602001', '5');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (8, 'preview 8', '宝石', 25, 'prefunc_name_gem', 'prefunc_gem', '25级开启宝石镶嵌', '301001', '1');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (9, 'preview 9', '时装', 30, 'prefunc_name_fashion', 'prefunc_fashion', '30级开启时装', '605000', '1');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (10, 'preview 10', '全民乱武', 30, 'prefunc_name_melee', 'prefunc_melee', '30级可以参加全民乱武', '602001', '5');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (11, 'preview 11', '寻仙', 35, 'prefunc_name_xunxian', 'prefunc_xunxian', '35级开启寻仙', '605000', '2');
 
 -- FabaoBase: the first fabao, which "@@activefabao" gives; refining stones (itemCondition1) raise it
 -- to sub-level 10, where FabaoEvolution 1 evolves it into the second level; both levels can be shown.

@@ -54,11 +54,17 @@ public class ConfigTests
         Assert.Equal(100301, Config.GetLoadingTips(1).dicId);
         Assert.True(RandomName.m_dicValues.Count > 1);
 
-        // Every Dictionary id that the client reads by number has its row (a missing one throws or shows nothing).
+        // Every Dictionary and PreFunction id that the client reads by number has its row (a missing one throws or shows nothing).
         string src = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(SqlPath())), "003_ValvaLor", "src");
         foreach (string file in Directory.GetFiles(src, "*.cs", SearchOption.AllDirectories))
-            foreach (Match m in Regex.Matches(File.ReadAllText(file), @"Config\.GetDictionary\(\s*(\d+)\s*\)"))
-                Assert.True(Config.GetDictionary(int.Parse(m.Groups[1].Value)) != null, file + " reads Dictionary " + m.Groups[1].Value);
+            foreach (Match m in Regex.Matches(File.ReadAllText(file), @"Config\.Get(Dictionary|PreFunction)\(\s*(\d+)\s*\)"))
+            {
+                int id = int.Parse(m.Groups[2].Value);
+                Assert.True((m.Groups[1].Value == "Dictionary" ? Config.GetDictionary(id) : (object)Config.GetPreFunction(id)) != null, file + " reads " + m.Value);
+            }
+        // The preview walks its rows one id after another.
+        for (int id = 1; id <= 11; id++)
+            Assert.NotNull(Config.GetPreFunction(id));
         // Putting on an equipment reads its meshResId (one per sex, 0: the career's own mesh).
         foreach (Equip equip in Equip.m_dicValues.Values)
             Assert.Equal(2, DConfig.GetIntArray2(equip.meshResId)?.Length ?? 0);
