@@ -2415,6 +2415,14 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) V
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('gang_dazuo_2', 'gang meditation 2', 'gang', 0, '焚香修炼，消耗{0}元宝，每轮经验300', '300,20,30,5');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('gang_dazuo_3', 'gang meditation 3', 'gang', 0, '灵香修炼，消耗{0}元宝，每轮经验600', '600,50,30,5');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_dazuo_pos', 'gang meditation circle: scene, radius (m), centre (cm)', 'gang', 0, '43,4,3000,0,3400');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('Active_Soul_Effect', 'soul: the Show row played as a called-up soul goes back (0: none, the config has no Show row for it)', 'soul', 1, 0);
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_fight_relive_cost', 'gang daily guard: gold to revive where fallen, by the falls (the last for the rest; Relive_Param''s, which the revive takes)', 'gang', 0, '100');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_fight_relive_time', 'gang daily guard: seconds before the revive at the spawn point, by the falls (Relive_Param''s)', 'gang', 0, '30');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('new_player_copy_fabao', 'new-player copy: the FabaoBase row lent to models 1 to 4', 'fabao', 0, '1,1,1,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('new_player_copy_wing', 'new-player copy: the WingShow row lent to models 1 to 4', 'wing', 0, '1,1,1,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('answerA_time', 'exam: the level its examiner''s answer and rank buttons need (CommonActivityReference 23''s)', 'examination', 1, 25);
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('soul_raise_rate', 'soul growth (0-1000): the tops of the white, green and blue bands, purple above', 'soul', 0, '200,400,600');
+INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('soul_raise_describe', 'soul attribute raise: the tops of its value''s bands; the Dictionary texts of its rating', 'soul', 0, '0,10,20,30;523030,523031,523032,523033');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
@@ -3772,6 +3780,10 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523023, 'soul skill: lev
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523024, 'soul skill: cooldown', '冷却：', 'Cooldown: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523025, 'soul skill: state', '状态：', 'State: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523026, 'soul skill: learned', '已学习', 'Learned');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523030, 'soul raise rating 1', '提升一般', 'A small raise');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523031, 'soul raise rating 2', '提升不错', 'A good raise');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523032, 'soul raise rating 3', '提升优秀', 'A fine raise');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523033, 'soul raise rating 4', '提升完美', 'A perfect raise');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
