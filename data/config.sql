@@ -2318,6 +2318,7 @@ INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDesc
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleTimeDesc, sort) VALUES (20, 'melee', 131, '全民乱武', '每晚20:00', '进入乱武场与众侠客混战，夺取乾坤令。', '多人', 30, 'UI/Main/CopyScene/PVPActivityPanel', 'melee', '每晚八点乱武场开放一小时，乾坤令多者排名靠前。', '每晚20:00-21:00', 7);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, mulActCycle, mulActTime, mulEndTime, sort) VALUES (24, 'bonfire party', '篝火晚会', '每晚21:00', '篝火晚会上与众侠客共饮，每饮一口得些经验。', '多人', 30, 'UI/Main/CopyScene/BonfirePartyActPanel', 'bonfire', '到主城酒仙处围着篝火饮酒。', '饮酒可得经验', '-1', '21:00:00', '21:30:00', '每晚21:00-21:30', '-1', '21:00:00', '21:30:00', 6);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, singleActCycle, singleActTime, singleEndTime) VALUES (48, 'gang-scene activity: its first sub-activity the find target (13: the match NPC 4305)', '13', '帮会场景活动', 1, '-1', '20:00:00', '21:30:00');
+INSERT INTO CommonActivityReference (id, title, name, singleActCycle, singleActTime, singleEndTime) VALUES (35, 'gang home grass: gathered all day (MainPanel''s grass button, the gang activity cell 10)', '采集仙草', '-1', '00:00:00', '23:59:59');
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -5219,6 +5220,8 @@ INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) V
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000203, 11000203, '阵营使者', 2, 11, 180, '11700,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043005, 11043005, '商队管事', 2, 43, 180, '2600,0,3600');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043016, 11043016, '守卫长老', 2, 43, 180, '2400,0,2400');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (33000001, '仙草', 43, '3600,0,4600', '', 6, 2003, 1, 1, '', '正在采集仙草……');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1, para2) VALUES (33000001, 33000001, '仙草', 6, 43, 180, '3600,0,4600', '610023,1');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11002401, 11002401, '酒仙', 2, 11, 180, '12600,0,11600');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11001601, 11001601, '首领使者', 2, 11, 180, '11000,0,11900');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, welfareID, welfareCount, treeappleID) VALUES (1, 'gang level 1', 1, 5000, 100, 20, '610001,0,0,0', '2,0,0,0', '610011,610011,610012');

@@ -16,6 +16,9 @@
 // it goes, and at its end the gang has its funds.
 // The day's welfare (GangHomePanel's welfare button): once a day the items of the gang level's
 // UnionBase row (welfareID, welfareCount).
+// The grass (its SceneNpcInfo row in the home, an NpcBase of the client's CollectGlass type): in
+// CommonActivityReference 35's hours a member gathers it in the own home (the gather of type
+// GLASS_LOGIC: begin, and after the client's bar the sync) for the item its para2 names.
 // The beast (Constant gang_beast_conf: its place in the home, the feeds a day, the three beasts the
 // master chooses from): once chosen it stands in the home (its BeastBase row's NPC); a member feeds
 // it the grasses its row names (gang_beast_glassN: the exp each gives) until its exp reaches the next
@@ -51,6 +54,7 @@ namespace GameServer
         public Constant Dazuo;                               // the meditation chosen (gang_dazuo_N), or null
         public long DazuoUntil, DazuoRoundAt;                // ms since 1970: its end; the round's start, 0 out of it
         public long DazuoExp;                                // the exp it gave
+        public long GrassAt;                                 // ms since 1970 the grass's gathering began, 0 out of it
 
         public long HomeOwner;                               // the gang whose home the role went to last
 
@@ -80,6 +84,8 @@ namespace GameServer
         const int WelfareDay = 3;
         const int IngotsShort = 7505, NoRight = 500037, TruckOut = 500081, DefenceDone = 500102, DefenceCopy = 141;
         const int DazuoGather = (int)GameDefines.GatherType.DAZUO_LOGIC;
+        // The grass's gathering, its hours and the client's bar (ms).
+        const int GrassGather = (int)GameDefines.GatherType.GLASS_LOGIC, GrassActivity = 35, GrassBar = 2000;
         static readonly int[] DefenceWaves = { 43000001, 43000002 };
         const int Tablet = 11043017, TabletHp = 5000;
         // The prayer's wait (s), as GangTreePanel counts it; the bubbles a tree shows at once.
@@ -160,6 +166,16 @@ namespace GameServer
                 case CGGatherInterrpt m when m.Gtype == DazuoGather:
                     // Out of the circle the round is lost; the meditation waits for the role's return.
                     me.DazuoRoundAt = 0;
+                    return true;
+                case CGGatherBegin m when m.Gtype == GrassGather:
+                    me.GrassAt = Grass(me, m.Itemid) != null ? DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() : 0;
+                    session.Send(new GCGatherBeginRet { Gtype = GrassGather, RetCode = me.GrassAt > 0 ? 0 : NotMember });
+                    return true;
+                case CGGatherSync m when m.Gtype == GrassGather:
+                    session.Send(new GCGatherSyncRet { Gtype = GrassGather, RetCode = Gather(session, m.Itemid) });
+                    return true;
+                case CGGatherInterrpt m when m.Gtype == GrassGather:
+                    me.GrassAt = 0;
                     return true;
                 case CGGangTruck m:
                     session.Send(new GCRetGangTruck { RetCode = Truck(me) });
@@ -437,6 +453,28 @@ namespace GameServer
                 me.DazuoRoundAt = now;
             }
             session.Send(new GCGatherSyncRet { Gtype = DazuoGather, RetCode = done ? 0 : NotMember, Param = me.DazuoExp, Param2 = 0 });
+        }
+
+        // The grass (its SceneNpcInfo row) the member may gather where it is: in the own home, in its hours.
+        static SceneNpcInfo Grass(Role me, int id)
+        {
+            SceneNpcInfo grass = SceneNpcInfo.GetData(id);
+            NpcBase npc = grass != null ? Config.GetNpcBase(grass.npcId) : null;
+            bool open = me.Guild != null && me.SceneOwner == me.Guild.Id && GangFight.InRowTime(Config.GetCommonActivityReference(GrassActivity));
+            return open && npc != null && npc.npcType == (int)NpcType.CollectGlass && grass.sceneId == me.SceneId ? grass : null;
+        }
+
+        // The bar's end: the grass gathered since its begin gives the item its para2 names.
+        int Gather(Session session, int id)
+        {
+            Role me = session.Role;
+            SceneNpcInfo grass = Grass(me, id);
+            bool done = grass != null && me.GrassAt > 0 && DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() >= me.GrassAt + GrassBar - 500;
+            me.GrassAt = 0;
+            if (!done)
+                return NotMember;
+            int[] item = DConfig.GetIntArray(grass.para2);
+            return Server.Area<Bag>().GiveItem(session, item[0], item[1]) ? 0 : Bag.BagFull;
         }
 
         // In its gang's home the gang's tree sum is shown, and its beast stands there.

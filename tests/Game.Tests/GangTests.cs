@@ -467,8 +467,9 @@ public class GangTests : IDisposable
             && SceneManager.Instance.ExtParam == PersonControl.Instance.gangId, 20f));
     }
 
-    // Job 97: the gang home's scene button carries the hero to the home (its NPCs and HUD buttons);
-    // there the button tells him so; the HUD's exit brings him back where he was.
+    // Jobs 97 and 100: the gang home's scene button carries the hero to the home (its NPCs and HUD
+    // buttons), where the HUD's grass button gathers its grass; there the button tells him so; the
+    // HUD's exit brings him back where he was.
     [Fact]
     public void HeroGoesToTheGangHomeAndBack()
     {
@@ -478,6 +479,13 @@ public class GangTests : IDisposable
         Assert.True(m_game.RunUntil(() => Label("/UI Root/Camera/MapModule/NameLabel") == Text(8514)
             && m_game.Screen().Contains("object /_6_NPC/NPC_Friend/灵树 at")));
         Assert.NotNull(At(Main + "/FuncModule/StayDisplay/GangHome/HomeBtn/GangTree"));
+        // The HUD's grass button walks the hero to the home's grass (CommonActivityReference 35's
+        // hours: all day), gathered for the item its SceneNpcInfo row names.
+        SceneNpcInfo grass = SceneNpcInfo.GetData(33000001);
+        int item = DConfig.GetIntArray(grass.para2)[0], had = Bag.Count(Hero, item);
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("object /_6_NPC/NPC_Friend/" + grass.npcName + " at")));
+        Click(Main + "/FuncModule/StayDisplay/GangHome/HomeBtn/GangGrass");
+        Assert.True(m_game.RunUntil(() => Bag.Count(Hero, item) == had + 1, 20f));
         string home = Mine + "/GangHomePanel(Clone)";
 
         OpenGang();
