@@ -2424,6 +2424,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('new
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('answerA_time', 'exam: the level its examiner''s answer and rank buttons need (CommonActivityReference 23''s)', 'examination', 1, 25);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('soul_raise_rate', 'soul growth (0-1000): the tops of the white, green and blue bands, purple above', 'soul', 0, '200,400,600');
 INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('soul_raise_describe', 'soul attribute raise: the tops of its value''s bands; the Dictionary texts of its rating', 'soul', 0, '0,10,20,30;523030,523031,523032,523033');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_activity_conf', 'gang-scene activities 48 to 52 (CommonActivityManager, GangActivityCellPanel): the times a day of each', 'gang', 0, '1,1,1,1,1');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');

@@ -70,7 +70,7 @@ public class ConfigTests
             Assert.Equal(2, DConfig.GetIntArray2(equip.meshResId)?.Length ?? 0);
         // Constants whose readers throw or lose their result without them.
         foreach (string key in new[] { "Active_Soul_Effect", "gang_fight_relive_cost", "gang_fight_relive_time", "new_player_copy_fabao",
-            "new_player_copy_wing", "answerA_time", "soul_raise_rate", "soul_raise_describe" })
+            "new_player_copy_wing", "answerA_time", "soul_raise_rate", "soul_raise_describe", "gang_activity_conf" })
             Assert.NotNull(Config.GetConstant(key));
         // The melee's and the invasion's prompts share the one TipsPanel: they do not start in the same second.
         Assert.NotEqual(Config.GetActivity(6).actTime, Config.GetActivity(60).actTime);
