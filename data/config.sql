@@ -2318,6 +2318,7 @@ INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDesc
 INSERT INTO CommonActivityReference (id, title, copyID, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, singleTimeDesc, sort) VALUES (20, 'melee', 131, '全民乱武', '每晚20:00', '进入乱武场与众侠客混战，夺取乾坤令。', '多人', 30, 'UI/Main/CopyScene/PVPActivityPanel', 'melee', '每晚八点乱武场开放一小时，乾坤令多者排名靠前。', '每晚20:00-21:00', 7);
 INSERT INTO CommonActivityReference (id, title, name, timedes, discribe, modDescribe, openLevel, uiPanelPrefabPath, iconName, introduce, rightIntroduceEx, singleActCycle, singleActTime, singleEndTime, singleTimeDesc, mulActCycle, mulActTime, mulEndTime, sort) VALUES (24, 'bonfire party', '篝火晚会', '每晚21:00', '篝火晚会上与众侠客共饮，每饮一口得些经验。', '多人', 30, 'UI/Main/CopyScene/BonfirePartyActPanel', 'bonfire', '到主城酒仙处围着篝火饮酒。', '饮酒可得经验', '-1', '21:00:00', '21:30:00', '每晚21:00-21:30', '-1', '21:00:00', '21:30:00', 6);
 INSERT INTO CommonActivityReference (id, title, subActivityList, name, openLevel, singleActCycle, singleActTime, singleEndTime) VALUES (48, 'gang-scene activity: its first sub-activity the find target (13: the match NPC 4305)', '13', '帮会场景活动', 1, '-1', '20:00:00', '21:30:00');
+INSERT INTO CommonActivityReference (id, title, name, singleActCycle, singleActTime, singleEndTime) VALUES (35, 'gang home grass: gathered all day (MainPanel''s grass button, the gang activity cell 10)', '采集仙草', '-1', '00:00:00', '23:59:59');
 
 -- Constant: start-up (ConstValue, SceneManager, GameManager, VersionManager) and role creation.
 -- data_type: 0 string in constant1, 1 int in constant2, 2 floats.
@@ -2415,6 +2416,15 @@ INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) V
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('gang_dazuo_2', 'gang meditation 2', 'gang', 0, '焚香修炼，消耗{0}元宝，每轮经验300', '300,20,30,5');
 INSERT INTO Constant (id, title, module_name, data_type, constant1, constant7) VALUES ('gang_dazuo_3', 'gang meditation 3', 'gang', 0, '灵香修炼，消耗{0}元宝，每轮经验600', '600,50,30,5');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_dazuo_pos', 'gang meditation circle: scene, radius (m), centre (cm)', 'gang', 0, '43,4,3000,0,3400');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('Active_Soul_Effect', 'soul: the Show row played as a called-up soul goes back (0: none, the config has no Show row for it)', 'soul', 1, 0);
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_fight_relive_cost', 'gang daily guard: gold to revive where fallen, by the falls (the last for the rest; Relive_Param''s, which the revive takes)', 'gang', 0, '100');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_fight_relive_time', 'gang daily guard: seconds before the revive at the spawn point, by the falls (Relive_Param''s)', 'gang', 0, '30');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('new_player_copy_fabao', 'new-player copy: the FabaoBase row lent to models 1 to 4', 'fabao', 0, '1,1,1,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('new_player_copy_wing', 'new-player copy: the WingShow row lent to models 1 to 4', 'wing', 0, '1,1,1,1');
+INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('answerA_time', 'exam: the level its examiner''s answer and rank buttons need (CommonActivityReference 23''s)', 'examination', 1, 25);
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('soul_raise_rate', 'soul growth (0-1000): the tops of the white, green and blue bands, purple above', 'soul', 0, '200,400,600');
+INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('soul_raise_describe', 'soul attribute raise: the tops of its value''s bands; the Dictionary texts of its rating', 'soul', 0, '0,10,20,30;523030,523031,523032,523033');
+INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('gang_activity_conf', 'gang-scene activities 48 to 52 (CommonActivityManager, GangActivityCellPanel): the times a day of each', 'gang', 0, '1,1,1,1,1');
 
 -- Dictionary: the texts that the login and loading screens show.
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1100, 'server state -1', '新服', 'New');
@@ -3546,6 +3556,236 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522769, 'meditation: exp
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522770, 'meditation: spirit gained', '灵力：{0}', 'Spirit: {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522771, 'meditation: not while reviving', '复活中，无法修炼', 'You cannot meditate while reviving');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522757, 'gang activity: times left', '剩余次数：{0}', 'Times left: {0}');
+-- Dictionary: tips and labels that the client reads by a fixed id across its panels (one row each, in id order).
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1145, 'wheel opening cost: bound ingots', '绑定元宝', 'bound ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (1146, 'wheel opening cost: ingots', '元宝', 'ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3027, 'gained prefix in the gain tip', '获得', 'Gained ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3037, 'time left: under a minute', '不足1分钟', 'Under a minute');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3038, 'days', '天', ' days');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3039, 'scene editor: save button', '保存场景', 'Save scene');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3047, 'auction: previous page', '上一页', 'Previous');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3048, 'auction: next page', '下一页', 'Next');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3063, 'soul feeding: the fighting soul', '出战英灵：', 'Fighting soul: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3064, 'soul feeding: exp before and after', '{0}经验：{1} → {2}', '{0} exp: {1} → {2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3065, 'soul feeding: no fighting soul', '没有出战的英灵，无法增加经验', 'No fighting soul to gain the exp');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3109, 'function guide: skills open', '技能功能开启', 'Skills are open');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3110, 'function guide: forging open', '打造功能开启', 'Forging is open');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3111, 'function guide: beauties open', '美人功能开启', 'Beauties are open');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3112, 'function guide: a skill slot open', '第{0}个技能开启', 'Skill {0} is open');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3113, 'function guide: activities open', '活动功能开启', 'Activities are open');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3114, 'offline exp: no limit', '无上限', 'No limit');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3115, 'gang daily fight: time left', '剩余时间：', 'Time left: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3117, 'gang member: last seen suffix', '前', ' ago');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3120, 'soul: the main soul', '主灵', 'Main soul');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3121, 'soul: an attached soul', '附灵', 'Attached soul');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3131, 'fabao skill kind: active', '主动技能', 'Active skill');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3132, 'fabao skill kind: passive', '被动技能', 'Passive skill');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3139, 'batch panel title', '批量使用', 'Use some');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3143, 'charge activity: the login reward''s way', '每日登录即可领取奖励', 'Log in each day to take the award');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4018, 'quit the game?', '确定退出游戏吗？', 'Quit the game?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4019, 'others'' info closed in PVP scenes', '该场景中无法查看其他玩家信息', 'Other players'' info cannot be seen here');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4021, 'wheel: pay to open or refresh?', '需要花费{0}{1}，是否继续？', 'It costs {0} {1}. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4027, 'inherit: no equipment chosen', '请先选择要传承的装备', 'Choose the equipment to inherit first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4041, 'sweep: no rewards', '扫荡没有获得奖励', 'The sweep gave no rewards');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4044, 'leave the watched fight?', '确定退出观战吗？', 'Stop watching the fight?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4045, 'leave the PVP fight?', '确定退出战斗吗？离开将判为失败', 'Leave the fight? Leaving counts as a loss');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4046, 'leave the gang crystal copy?', '确定离开副本吗？已收集的水晶将会丢失', 'Leave the copy? The crystals gathered are lost');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4047, 'quit the game (settings)?', '确定退出游戏吗？', 'Quit the game?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4051, 'soul skills only while souled', '魂化状态下只能使用魂绝技', 'Only soul skills while souled');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4058, 'leave the copy?', '确定离开副本吗？', 'Leave the copy?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6600, 'gang qualifier open, go?', '帮会预选赛已开始，是否前往？', 'The gang qualifier is on. Go?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6601, 'gang qualifier over', '帮会预选赛已结束，10秒后离开赛场', 'The gang qualifier is over; you leave in 10 s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6617, 'gang activity: level needed', '等级达到{0}级才能参加', 'Level {0} is needed to join');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6622, 'gang notice too long', '公告内容过长', 'The notice is too long');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6623, 'go to the gang daily fight?', '是否前往帮派日常战？', 'Go to the gang daily fight?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6624, 'gang mail too long', '邮件内容过长', 'The mail is too long');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6630, 'leave the gang home?', '确定离开帮派领地吗？', 'Leave the gang home?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6631, 'gang daily fight: no gang', '加入帮派后才能参加', 'Join a gang to take part');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6652, 'leave the gang qualifier?', '确定离开帮会预选赛赛场吗？', 'Leave the gang qualifier?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6674, 'gang activity: times used up', '{0}的次数已用完', 'No times left for {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6684, 'gather: skill points gained', '获得技能点：', 'Skill points: +');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6719, 'soul copy: no fighting soul', '请先设置出战英灵', 'Set a fighting soul first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6844, 'refine not open', '精炼功能尚未开启', 'Refining is not open yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6855, 'make-up sign: no days left', 'VIP{0}每月可补签{1}天，补签次数已用完', 'VIP {0} makes up {1} days a month; none are left');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6856, 'make-up sign: pay?', '是否花费{0}元宝补签？', 'Spend {0} ingots to make up a day?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6857, 'make-up sign with bound ingots?', '是否花费{0}绑定元宝补签？', 'Spend {0} bound ingots to make up a day?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6884, 'exam not open', '考试尚未开始', 'The exam has not begun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7020, 'gang welfare: the welfare''s rule', '每天可领取一次帮派福利', 'Take the gang welfare once a day');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7021, 'gang welfare: its cost', '消耗帮贡：{0}', 'Costs {0} contribution');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7022, 'gang welfare: the gift''s rule', '帮主和副帮主可将礼包分配给帮众', 'The leader and deputy give out the gifts');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7023, 'gang welfare: gifts left', '剩余礼包：{0}', 'Gifts left: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7024, 'gang welfare: the salary''s rule', '每周按贡献发放帮派工资', 'The gang pays a weekly salary by contribution');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7038, 'intimacy gained', '与{0}的亲密度增加了{1}', 'Intimacy with {0} +{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7041, 'intimacy at the day''s top', '与{0}的亲密度今日已达上限', 'Intimacy with {0} is at today''s top');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7059, 'go to the gang fight?', '帮派战已开启，是否前往？', 'The gang fight is open. Go?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7069, 'gang welfare: gang gifts left', '帮派礼包：{0}/{1}', 'Gang gifts: {0}/{1}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7070, 'gang gift: no member chosen', '请选择要分配的成员', 'Choose the members to give to');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7071, 'gang: done', '操作成功', 'Done');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7086, 'gang truck already running', '帮派运镖正在进行中', 'The gang truck is on its way already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7087, 'gang truck: only the leaders', '只有帮主和副帮主才能开启运镖', 'Only the leader and deputies start the truck');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7093, 'gang home only', '只能在帮派领地中进行', 'Only in the gang home');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7094, 'gang quest: go to the gang home', '请前往帮派领地完成任务', 'Go to the gang home for this quest');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7095, 'gang quest traced in the home only', '请在帮派领地中追踪帮派任务', 'Trace gang quests in the gang home');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7212, 'arena report: won', '{0} {1}向你发起挑战，你战胜了对手', '{0} {1} challenged you and you won');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7213, 'arena report: lost', '{0} {1}向你发起挑战，你被击败了', '{0} {1} challenged you and beat you');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7220, 'wukui final begins', '武魁争霸决赛开始了', 'The wukui final begins');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7348, 'wheel record', '{0}:{1} {2}在幸运转盘中获得{3}×{4}', '{0}:{1} {2} won {3} ×{4} at the lucky wheel');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7508, 'rebate bought', '购买返利成功', 'Rebate bought');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7602, 'progress text: exploring', '正在探索……', 'Exploring...');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7610, 'exam: metropolitan exam begins', '{0}开始了，是否前往答题？', 'The {0} begins. Take it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7700, 'no stall in this scene', '当前场景不能摆摊', 'No stall in this scene');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7701, 'no stall while riding', '骑乘状态下不能摆摊', 'No stall while riding');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7702, 'no stall while souled', '魂化状态下不能摆摊', 'No stall while souled');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7703, 'no stall while casting', '施放技能中不能摆摊', 'No stall while casting a skill');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7704, 'no stall while running', '跑动中不能摆摊', 'No stall while running');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7705, 'music item: wrong sex', '该物品不适合你的性别使用', 'This item is not for your sex');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7706, 'quest item used away from its place', '{0}需要在任务地点使用', 'Use {0} at the quest''s place');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7711, 'npc function: gang-scene task, destroy the tree', '摧毁神树', 'Destroy the tree');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7712, 'npc function: gang-scene task, search', '搜寻宝物', 'Search');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7713, 'npc function: gang-scene task, kill players', '击杀敌帮玩家', 'Kill rival players');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7808, 'not while following the leader', '跟随队长时无法操作', 'Not while following the leader');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7822, 'team copy: no team times left', '今日组队次数已用完', 'No team times left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7823, 'team activity: done today', '今日该活动已完成', 'This activity is done for today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8011, 'a timed mount cannot be raised', '限时坐骑无法培养', 'A timed mount cannot be raised');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8203, 'free PK area entered', '你已进入自由PK区域，请注意安全', 'You entered a free PK area; take care');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8507, 'map for another camp', '该地图只有{0}才能进入', 'Only the {0} may enter this map');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8609, 'attacked: may hit back', '有玩家攻击你，你可以对其反击', 'A player attacked you; you may hit back');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8610, 'not in the prison', '监狱中无法进行此操作', 'Not in the prison');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8611, 'no kill points to clear', '你没有杀戮值，无需使用', 'You have no kill points to clear');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8616, 'arena: my rank', '我的排名：', 'My rank: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8643, 'arena match: a player''s info', '等级：{0}  战力：{1}  {2}', 'Level: {0}  Power: {1}  {2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8644, 'arena: cooling', '挑战冷却中，{0}后才能再次挑战', 'Cooling; challenge again in {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8645, 'arena: no challenges left', '今日挑战次数已用完', 'No challenges left today');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8646, 'arena: buy challenges', '购买次数', 'Buy challenges');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8647, 'arena: cooldown', '冷却：{0}', 'Cooldown: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8648, 'arena: may challenge', '可以挑战', 'You may challenge');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8649, 'arena: clear the cooldown?', '是否花费{0}金币清除挑战冷却？', 'Spend {0} gold to clear the cooldown?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8650, 'arena: matching for seconds', '匹配中……{0}秒', 'Matching... {0} s');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8651, 'arena: match not open', '当前不在匹配开放时间内', 'Matching is not open now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8655, 'arena: locked', '竞技场尚未开启', 'The arena is not open yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8656, 'arena player: level, rank, power', '等级：{0}  排名：{1}  战力：{2}', 'Level: {0}  Rank: {1}  Power: {2}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8657, 'attribute: constitution', '体质', 'Constitution');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8658, 'attribute: critical', '暴击', 'Critical');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8659, 'attribute: dodge', '闪避', 'Dodge');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8660, 'attribute: hit', '命中', 'Hit');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8661, 'attribute: HP', '气血', 'HP');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8662, 'attribute: spirit', '灵力', 'Spirit');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8663, 'attribute: magic attack', '法术攻击', 'Magic attack');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8664, 'attribute: magic defence', '法术防御', 'Magic defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8665, 'attribute: MP', '法力', 'MP');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8666, 'attribute: parry', '格挡', 'Parry');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8667, 'attribute: physical attack', '物理攻击', 'Physical attack');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8668, 'attribute: physical defence', '物理防御', 'Physical defence');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8669, 'attribute: strength', '力量', 'Strength');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8670, 'attribute: armour break', '破甲', 'Armour break');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8671, 'attribute: tenacity', '韧性', 'Tenacity');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8672, 'attribute: vigour', '活力', 'Vigour');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8673, 'arena player: level', '等级：', 'Level: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8677, 'PK result: own gang''s score', '本帮积分+', 'Own gang score +');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (8678, 'PK result: gang score', '帮派积分+', 'Gang score +');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9401, 'item quality 1 word', '普通', 'Common');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9402, 'item quality 2 word', '优秀', 'Fine');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9403, 'item quality 3 word', '精良', 'Superior');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9404, 'item quality 4 word', '史诗', 'Epic');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9405, 'item quality 5 word', '传说', 'Legendary');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9412, 'treasure quality 1 word', '凡品', 'Plain');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9413, 'treasure quality 2 word', '良品', 'Good');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9414, 'treasure quality 3 word', '上品', 'Superior');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9415, 'treasure quality 4 word', '极品', 'Excellent');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9416, 'treasure quality 5 word', '神品', 'Divine');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9615, 'fabao skill slot open', '已开启', 'Open');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9616, 'fabao skill slot opens at', '法宝{0}级开启', 'Opens at fabao level {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9712, 'not from the prison', '监狱中无法前往', 'You cannot go there from the prison');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9721, 'npc function: leave', '离开', 'Leave');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9722, 'npc function: shop', '商店', 'Shop');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9730, 'npc function: back to the gang fight', '返回帮派战', 'Back to the gang fight');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9749, 'gem shop description', '宝石可镶嵌在装备上提升属性', 'Gems set in equipment raise its attributes');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (99009, 'killed by a player', '你在{0}被{1}击败了', '{1} beat you in {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100119, 'register: password empty', '密码不能为空', 'The password is empty');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100216, 'register: the password is shown', '请牢记你的密码', 'Keep your password in mind');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100217, 'register: accept the terms', '请先同意用户协议', 'Accept the user terms first');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (100218, 'register: passwords differ', '两次输入的密码不一致', 'The two passwords differ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300114, 'no line change on a quest', '任务中无法切换线路', 'You cannot change line during the quest');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300649, 'ingots short (wheel)', '元宝不足', 'Not enough ingots');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (300712, 'PK count not bought', '购买挑战次数失败', 'The challenges were not bought');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301009, 'random copy not entered', '无法进入该副本', 'You cannot enter this copy');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301011, 'arena cooldown not cleared', '清除冷却失败', 'The cooldown was not cleared');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301050, 'gained (item tip)', '获得：', 'Gained: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301053, 'arena: at the top rank', '你已达到最高排名，奖励：{0}', 'You are at the top rank; award: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301054, 'arena cooldown cleared', '清除冷却成功', 'Cooldown cleared');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301055, 'PK count bought', '购买挑战次数成功', 'Challenges bought');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301057, 'award not taken', '领取失败，条件尚未达成', 'Not taken: the condition is not met yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301207, 'arena not open (copy list)', '竞技场尚未开放', 'The arena is not open');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301213, 'no turning in inside a PK scene', 'PK场景中无法完成任务', 'Quests cannot be turned in inside a PK scene');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301402, 'fabao not got', '尚未获得法宝', 'You have no fabao yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301533, 'defence post closed', '该守护位尚未开启', 'This defence post is not open');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301590, 'no summon while transformed', '变身状态下无法召唤英灵', 'No summoning while transformed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301596, 'no souls', '你还没有英灵', 'You have no souls yet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301597, 'soul panel: no souls', '你还没有英灵，无法打开', 'You have no souls to show');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301608, 'riding on', '已进入骑乘状态', 'You are riding');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301609, 'riding off', '已离开骑乘状态', 'You got down');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301616, 'turn in with no exp?', '经验已达上限，提交任务将得不到经验，是否继续？', 'Your exp is at its limit: no exp for this quest. Turn it in?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302213, 'gang circle mission done today', '今日帮会任务已完成', 'Today''s gang missions are done');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302233, 'npc function: take the exam', '参加答题', 'Take the exam');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302234, 'npc function: the exam''s ranks', '答题排行', 'Exam ranks');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302236, 'npc function: gang mission info', '帮会任务说明', 'About gang missions');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302241, 'npc function: gang qualifier', '帮会预选赛', 'Gang qualifier');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302242, 'npc function: war soul shop', '战魂商店', 'War soul shop');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302247, 'npc function: gang fight winners', '帮会战冠军', 'Gang fight winners');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302250, 'npc function: marriage rules', '婚姻说明', 'Marriage rules');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (302251, 'npc function: gang fight rules', '帮会战说明', 'Gang fight rules');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (303006, 'sign-in: all gifts taken', '累计签到奖励已全部领取', 'Every sign-in gift is taken');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307006, 'treasure: fed one of higher quality', '被吞噬的宝物品质不能高于目标宝物', 'The fed treasure may not be of a higher quality');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307020, 'treasure: swallow high quality?', '选中的宝物中有高品质宝物，确定吞噬吗？', 'Some chosen treasures are of high quality. Swallow them?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307026, 'treasure hunt: one-key running', '一键寻仙进行中', 'The one-key hunt is running');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307027, 'treasure hunt: stop and close?', '一键寻仙进行中，确定停止并关闭吗？', 'The one-key hunt is running. Stop and close?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307028, 'treasure hunt: advance (fairyland, cloud)?', '是否消耗元宝直接前往下一处？', 'Spend ingots to go straight on to the next place?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (307029, 'treasure hunt: advance (netherworld, immortal)?', '是否消耗元宝直接前往最高处？', 'Spend ingots to go straight on to the top place?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308029, 'companion mission: not open now', '当前不在活动时间内', 'It is not the activity''s time');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308050, 'npc function: companion mission rules', '同伴任务说明', 'About the companion mission');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308051, 'npc function: five-tone stone shop', '五音石商店', 'Five-tone stone shop');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308053, 'level needed', '{0}级才能参加', 'Level {0} is needed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308105, 'npc function: ghost salvation, not now', '暂不超度', 'Not now');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308116, 'ghost salvation: not open now', '超度游魂尚未开始', 'Ghost salvation has not begun');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (308119, 'ghost salvation item expired', '超度时间已过，物品已失效', 'Time is up: the item no longer works');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500043, 'gang contribution short', '帮贡不足', 'Not enough contribution');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500046, 'salary taken already', '你已领取过本周工资', 'You took this week''s salary already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500060, 'gang gifts: none to give', '帮会物资为0，无法分配', 'The gang has no gifts to give');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500061, 'gang gifts: none left', '礼包已分配完', 'No gifts are left to give');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500066, 'gang welfare taken today', '今日已领取帮会福利', 'You took today''s gang welfare already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500111, 'ingots short to found a gang', '元宝不足，无法创建帮会', 'Not enough ingots to found a gang');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500247, 'companion mission: invite type 1', '高山流水', 'mountains and streams');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500248, 'companion mission: invite type 2', '知音相和', 'friends in tune');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (500281, 'sworn title: joiner', '之', ' of ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (521012, 'gang defence given today', '今日已为帮会领地做过贡献', 'You helped the gang home today already');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522410, 'red packet: a gang''s', '发的红包', '''s red packet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522411, 'red packet: gold got', '获得金币', 'Gold got');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522412, 'red packet: bound ingots got', '获得绑定元宝', 'Bound ingots got');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522413, 'red packet: the system''s gold packet', '系统金币红包', 'System gold packet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522414, 'red packet: gold got (system)', '获得金币', 'Gold got');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522415, 'red packet: the system''s bound ingot packet', '系统绑定元宝红包', 'System bound ingot packet');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522416, 'red packet: bound ingots got (system)', '获得绑定元宝', 'Bound ingots got');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522707, 'gang qualifier: join?', '是否报名参加帮会预选赛并进入赛场？', 'Sign up for the gang qualifier and enter?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522755, 'gang beast: feed it', '喂养', 'Feed');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522756, 'gang beast: call it', '召唤', 'Call');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522758, 'gang activity: times', '次数：{0}', 'Times: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522777, 'gang qualifier: time left', '距离结束：{0}', 'Ends in {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522785, 'gang score shop title', '积分商店', 'Score shop');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522800, 'inherit: the target binds', '传承后装备将绑定，确定传承吗？', 'The equipment binds once inherited. Go on?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522821, 'bag: equipment for the career', '可穿戴装备：{0}', 'Wearable equipment: {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523005, 'soul: top rank', '{0}阶，已达最高阶', 'Rank {0}, the top rank');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523006, 'soul: the main soul cannot guard', '主灵不能设为守护', 'The main soul cannot guard');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523007, 'soul: guard with it?', '确定将{0}设为守护英灵吗？', 'Set {0} to guard?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523008, 'soul: replace the guard?', '该守护位已有英灵，确定替换吗？', 'A soul guards this post. Replace it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523016, 'soul: no level cap', '无上限', 'No cap');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523023, 'soul skill: level', '等级：', 'Level: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523024, 'soul skill: cooldown', '冷却：', 'Cooldown: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523025, 'soul skill: state', '状态：', 'State: ');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523026, 'soul skill: learned', '已学习', 'Learned');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523030, 'soul raise rating 1', '提升一般', 'A small raise');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523031, 'soul raise rating 2', '提升不错', 'A good raise');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523032, 'soul raise rating 3', '提升优秀', 'A fine raise');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523033, 'soul raise rating 4', '提升完美', 'A perfect raise');
 
 -- LoadingTips: ids run from 1 with no gaps (LoadingPanel picks one at random).
 INSERT INTO LoadingTips (id, title, dicId) VALUES (1, 'tip 1', 100301);
@@ -3700,10 +3940,10 @@ INSERT INTO Item (id, title, name, discribe, quality, bound, level, explain, typ
 -- look). property1 is attribute type, flag, value (7 physical attack, 9 physical defence). The
 -- clothes' random attributes are authenticated (randPropertyGenType 3): randPropertyCount of them,
 -- each randPropertyN "type,min,max" (11 hit, 12 dodge).
-INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201001, 'weapon', 0, 0, '0', '7,1,50', '物理攻击');
-INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (201010, 'weapon', 0, 0, '0', '7,1,120', '物理攻击');
+INSERT INTO Equip (id, describe, profession, postion, resid, meshResId, property1, propertyName1) VALUES (201001, 'weapon', 0, 0, '0', '0', '7,1,50', '物理攻击');
+INSERT INTO Equip (id, describe, profession, postion, resid, meshResId, property1, propertyName1) VALUES (201010, 'weapon', 0, 0, '0', '0', '7,1,120', '物理攻击');
 INSERT INTO Equip (id, describe, profession, postion, resid, meshResId, property1, propertyName1, randPropertyGenType, randPropertyCount, randProperty1, randProperty2) VALUES (203001, 'clothes', 0, 3, '0', '0', '9,1,30', '物理防御', 3, 2, '11,10,50', '12,10,50');
-INSERT INTO Equip (id, describe, profession, postion, resid, property1, propertyName1) VALUES (204001, 'shoes', 0, 5, '0', '9,1,5', '物理防御');
+INSERT INTO Equip (id, describe, profession, postion, resid, meshResId, property1, propertyName1) VALUES (204001, 'shoes', 0, 5, '0', '0', '9,1,5', '物理防御');
 
 -- EquipPlay: the equipment's strengthening (strengthExpRate scales a step's exp, per mille) and
 -- refining (refineMax stars; refineProperty1: the star it opens at, attribute type, flag, value).
@@ -4247,10 +4487,20 @@ INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, stren
 INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (4099, 'career 4 level 99', 4, 99, 82100, 396, 475, 317, 356, 29700, 3960, 1980, 1188, 792, 594, 244, 54, 92, 92);
 INSERT INTO AttrFactor (id, title, proId, level, experience, constitution, strengPower, spirit, agility, health, mana, pattack, mattack, pdefense, mdefense, hit, miss, critical, critResist) VALUES (4100, 'career 4 level 100', 4, 100, 83000, 400, 480, 320, 360, 30000, 4000, 2000, 1200, 800, 600, 245, 55, 93, 93);
 
--- PreFunction: two previews of functions to come (MainPanel's preview button) that "@@openallfunc"
--- opens at once.
+-- PreFunction: the previews of functions to come (MainPanel's preview button), one after another by id,
+-- that "@@openallfunc" opens at once; MainFuncPanel's locked buttons tip with 2 (souls), 5 (fabao),
+-- 7 (wings) and 11 (treasure hunt), the others the functions that open between them by level.
 INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (1, 'preview 1', '坐骑', 15, 'prefunc_name_ride', 'prefunc_ride', '15级开启坐骑', '605000', '1');
-INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (2, 'preview 2', '法宝', 25, 'prefunc_name_fabao', 'prefunc_fabao', '25级开启法宝', '602001', '5');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (2, 'preview 2', '英灵', 25, 'prefunc_name_soul', 'prefunc_soul', '25级挑战天魔堂获得英灵', '602001', '5');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (3, 'preview 3', '装备精炼', 15, 'prefunc_name_refine', 'prefunc_refine', '15级开启装备精炼', '602001', '5');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (4, 'preview 4', '装备洗练', 20, 'prefunc_name_wash', 'prefunc_wash', '20级开启装备洗练', '702005', '1');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (5, 'preview 5', '法宝', 20, 'prefunc_name_fabao', 'prefunc_fabao', '20级开启法宝', '602001', '5');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (6, 'preview 6', '帮会', 20, 'prefunc_name_gang', 'prefunc_gang', '20级可以加入帮会', '605000', '1');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (7, 'preview 7', '羽翼', 20, 'prefunc_name_wing', 'prefunc_wing', '20级获得羽翼', '602001', '5');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (8, 'preview 8', '宝石', 25, 'prefunc_name_gem', 'prefunc_gem', '25级开启宝石镶嵌', '301001', '1');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (9, 'preview 9', '时装', 30, 'prefunc_name_fashion', 'prefunc_fashion', '30级开启时装', '605000', '1');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (10, 'preview 10', '全民乱武', 30, 'prefunc_name_melee', 'prefunc_melee', '30级可以参加全民乱武', '602001', '5');
+INSERT INTO PreFunction (id, title, name, level, nameIcon, icon, description, reward, rewardCount) VALUES (11, 'preview 11', '寻仙', 35, 'prefunc_name_xunxian', 'prefunc_xunxian', '35级开启寻仙', '605000', '2');
 
 -- FabaoBase: the first fabao, which "@@activefabao" gives; refining stones (itemCondition1) raise it
 -- to sub-level 10, where FabaoEvolution 1 evolves it into the second level; both levels can be shown.
@@ -4787,7 +5037,7 @@ INSERT INTO Liveness (id, title, name, commonActivityId, livenessValue, isRepeat
 INSERT INTO Liveness (id, title, name, commonActivityId, livenessValue, isRepeate, maxRepeateCount) VALUES (2, 'experience copy', '经验副本', 2, 10, 1, 3);
 
 -- Activity: the monster invasion's daily time (GWGC 60).
-INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime) VALUES (60, '怪物入侵', 2, '每晚八点怪物入侵主城，击退它们获得奖励', 1, '-1', '20:00:00', '21:00:00');
+INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime) VALUES (60, '怪物入侵', 2, '每晚六点怪物入侵主城，击退它们获得奖励', 1, '-1', '18:00:00', '19:00:00');
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (15, '随机副本', 1, '秘境全天开放', 30, '-1', '00:00:00', '23:59:59', 15);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (10, '篝火晚会', 1, '每晚九点篝火晚会', 1, '-1', '21:00:00', '21:30:00', 24);
 
@@ -4981,6 +5231,8 @@ INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) V
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000203, 11000203, '阵营使者', 2, 11, 180, '11700,0,13400');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043005, 11043005, '商队管事', 2, 43, 180, '2600,0,3600');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043016, 11043016, '守卫长老', 2, 43, 180, '2400,0,2400');
+INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (33000001, '仙草', 43, '3600,0,4600', '', 6, 2003, 1, 1, '', '正在采集仙草……');
+INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1, para2) VALUES (33000001, 33000001, '仙草', 6, 43, 180, '3600,0,4600', '610023,1');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11002401, 11002401, '酒仙', 2, 11, 180, '12600,0,11600');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11001601, 11001601, '首领使者', 2, 11, 180, '11000,0,11900');
 INSERT INTO UnionBase (id, title, unionLevel, upgradeCost, upgradeDegree, memberNum, welfareID, welfareCount, treeappleID) VALUES (1, 'gang level 1', 1, 5000, 100, 20, '610001,0,0,0', '2,0,0,0', '610011,610011,610012');

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
 using Xunit;
 
@@ -52,6 +53,27 @@ public class ConfigTests
         Assert.Equal("Model/Player", Config.GetBundles(1).path);
         Assert.Equal(100301, Config.GetLoadingTips(1).dicId);
         Assert.True(RandomName.m_dicValues.Count > 1);
+
+        // Every Dictionary and PreFunction id that the client reads by number has its row (a missing one throws or shows nothing).
+        string src = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(SqlPath())), "003_ValvaLor", "src");
+        foreach (string file in Directory.GetFiles(src, "*.cs", SearchOption.AllDirectories))
+            foreach (Match m in Regex.Matches(File.ReadAllText(file), @"Config\.Get(Dictionary|PreFunction)\(\s*(\d+)\s*\)"))
+            {
+                int id = int.Parse(m.Groups[2].Value);
+                Assert.True((m.Groups[1].Value == "Dictionary" ? Config.GetDictionary(id) : (object)Config.GetPreFunction(id)) != null, file + " reads " + m.Value);
+            }
+        // The preview walks its rows one id after another.
+        for (int id = 1; id <= 11; id++)
+            Assert.NotNull(Config.GetPreFunction(id));
+        // Putting on an equipment reads its meshResId (one per sex, 0: the career's own mesh).
+        foreach (Equip equip in Equip.m_dicValues.Values)
+            Assert.Equal(2, DConfig.GetIntArray2(equip.meshResId)?.Length ?? 0);
+        // Constants whose readers throw or lose their result without them.
+        foreach (string key in new[] { "Active_Soul_Effect", "gang_fight_relive_cost", "gang_fight_relive_time", "new_player_copy_fabao",
+            "new_player_copy_wing", "answerA_time", "soul_raise_rate", "soul_raise_describe", "gang_activity_conf" })
+            Assert.NotNull(Config.GetConstant(key));
+        // The melee's and the invasion's prompts share the one TipsPanel: they do not start in the same second.
+        Assert.NotEqual(Config.GetActivity(6).actTime, Config.GetActivity(60).actTime);
     }
 
     [Fact]
