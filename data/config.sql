@@ -3353,6 +3353,9 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6718, 'a rank (gang qual
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522700, 'gang qualifier: fighting', '帮会预赛进行中', 'The qualifier is on');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522701, 'gang qualifier: about to begin', '帮会预赛即将开始', 'The qualifier begins soon');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (522702, 'gang qualifier: time to begin', '距预赛开始：{0}', 'Qualifier in {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6600, 'gang qualifier: begun, enter?', '帮会预赛已开始，是否进入预赛场？', 'The qualifier has begun. Enter it?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6601, 'gang qualifier: ended, leave?', '帮会预赛已结束，是否离开预赛场？', 'The qualifier is over. Leave?');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6652, 'gang qualifier: leave while it goes on?', '帮会预赛还在进行，确定离开？', 'The qualifier goes on. Leave?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6689, 'gang league: quarter-finals', '八强赛：', 'Quarter-finals: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6690, 'gang league: semi-finals', '半决赛：', 'Semi-finals: ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6691, 'gang league: final', '决赛：', 'Final: ');
@@ -4602,6 +4605,7 @@ INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLeve
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (2201, 'ghost salvation copy', 22, 1001, '超度亡魂', 20, 4, 3, 600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint, bossID) VALUES (2101, 'companion copy: won when its boss is killed', 21, 2101, '琴声幻境', 20, 2, 3, 600, '3200,0,5600', 21010001);
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, limitTime, exitPoint) VALUES (140, 'gang league fight', 18, 48, '帮会联赛', 3600, '3200,0,5600');
+INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, limitTime, exitPoint, bossID) VALUES (149, 'gang qualifier fight: each gang its own, its boss fought for the boss score', 41, 49, '帮会预赛', 900, '3200,0,5600', 49000001);
 INSERT INTO CopyScene (id, discribe, senceId, name, limitTime, exitPoint) VALUES (213, 'the wedding hall: the ceremony''s steps', 213, '婚礼', 3600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, playerLevel, count, readyTime, limitTime, exitPoint) VALUES (131, 'melee', 20, 33, '全民乱武', 30, 10, 0, 3600, '3200,0,5600');
 INSERT INTO CopyScene (id, discribe, commonActivityID, senceId, name, limitTime, exitPoint) VALUES (303, 'hero tournament ring: its fight', 9, 36, '比武擂台', 300, '3200,0,5600');
@@ -5070,6 +5074,7 @@ INSERT INTO MonsterBase (id, monsterName, map, pos, lv, modelResID, monsterAi, a
 INSERT INTO MonsterBase (id, monsterName, map, pos, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20100302, '魔影', 1003, '3500,0,3700', 25, 201, 1, 1, 10, 1, 300, 2000, '900101', 100, 20, 5, 1);
 INSERT INTO MonsterBase (id, monsterName, pos, monsterTitle, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, sayWhat, isShowName) VALUES (43000001, '来犯山贼', '2400,0,3000', '帮派守卫 第一波', 1, 202, 1, 1, 20, 1, 300, 2000, '900101', 60, 5, 2, '0', 1);
 INSERT INTO MonsterBase (id, monsterName, pos, monsterTitle, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, sayWhat, isShowName) VALUES (43000002, '来犯匪首', '2400,0,3000', '帮派守卫 第二波', 2, 202, 1, 1, 40, 1, 300, 2000, '900101', 90, 5, 2, '0', 1);
+INSERT INTO MonsterBase (id, monsterName, pos, monsterTitle, lv, modelResID, monsterAi, attacked, bossMark, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (49000001, '帮豪', '3200,0,3600', '帮会预赛', 30, 202, 1, 1, 1, 50, 1, 300, 2000, '900101', 3000, 20, 5, 1);
 INSERT INTO MonsterBase (id, monsterName, map, pos, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20100101, '试炼妖兵', 1001, '2600,0,3600', 21, 201, 1, 1, 10, 1, 300, 2000, '900101', 100, 20, 5, 1);
 INSERT INTO MonsterBase (id, monsterName, map, pos, lv, modelResID, monsterAi, attacked, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20100102, '试炼妖将', 1001, '3800,0,3600', 21, 201, 1, 1, 10, 1, 300, 2000, '900101', 100, 20, 5, 1);
 INSERT INTO MonsterBase (id, monsterName, pos, monsterTitle, lv, modelResID, iconResID, monsterAi, monsterType, attacked, bossMark, exp, modelSize, speed, attInterval, skillId, health, pattack, pdefense, isShowName) VALUES (20005001, '饕餮', '3200,0,3600', '世界首领', 30, 202, 'icon_shanzei', 2, 2, 1, 1, 100, 1, 300, 2000, '900201', 1500, 60, 10, 1);
@@ -5187,6 +5192,7 @@ INSERT INTO GangFightTarget (id, title, name, describe, targetType, targetQualit
 -- each gives the item of gang_collection_item_id, and each handed in adds constant2 to the gang's
 -- score and the member's.
 INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap) VALUES (48, '帮会战场', 1, 1, 100, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,0,3200', '0,0', '64,64', 1);
+INSERT INTO SceneBase (id, mapName, serverId, sublineNum, sublinePlayer, ruleId, pkModeGroup, size, sceneCount, sceneId, resPoint, raderStartPos, radarSize, ifMap, reliveType) VALUES (49, '帮会预赛场', 49, 1, 500, 3, '1', '64,64', 1, 'GJ_Scene_copy_trial', '3200,0,3200', '0,0', '64,64', 1, 3);
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (12048001, '联赛使者', 48, '3200,0,3600', '上交宝物', 2, 2101, 1, 1, '6,7,13', '带上寻宝状态去采集宝物，交到我这里为帮会加分。');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (32048001, '宝箱', 48, '2800,0,4000', '', 5, 2003, 1, 1, '', '正在开启宝箱……');
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (32048002, '宝物', 48, '3600,0,4000', '', 5, 2003, 1, 1, '', '正在拾取宝物……');

@@ -47,7 +47,7 @@ namespace GameServer
             public int Level = 1;
             public int AcceptJoin = 1;                          // 1 takes applications, 2 none
             public int Wealth, TotalWealth, BuildPoint, DayActivity, WeekActivity;
-            public int BossScore;                               // the hp its members took from the gang boss in the week
+            public int BossScore;                               // the hp its members took in the qualifier's fights in the week
             public DateTime ActivityDay;                        // the day of DayActivity
             public DateTime ActivityWeek = DateTime.Today;      // a day of the week of WeekActivity and BossScore
             public List<Member> Members = new List<Member>();

@@ -10,8 +10,14 @@
 // The qualifier (GangPreFightPanel, CommonActivityReference 41): its next fight, or the one open
 // now (the row's singleActCycle, singleActTime and singleEndTime), is told (GCGangCopyNotice
 // FightRemind) and the gangs' ranks answered (CGGangPreFight): their members' combat power, their
-// week's activity (Gang: their donations) as the liveness score, the hp their members took from the
-// gang boss in the week (WildBosses) as the boss score, and the two together as the sum.
+// week's activity (Gang: their donations) as the liveness score, the hp their members took in its
+// fights in the week as the boss score, and the two together as the sum. Its fight: the gangs'
+// members are told its notice in the last NoticeLead seconds before it and its start while it runs
+// (GCGangCopyNotice inNotice, inRun); a member goes (CGGangCopyEnter preFight, told its time left)
+// into its gang's own place in the scene of CopyScene 149, as a copy that the client's leaving ends,
+// where the row's boss (bossID) stands, called up anew each time it is killed; the hp the gang's
+// members take from it is added to the gang's boss score as they strike. As it ends the members are
+// told so (inEnd) and those in its scene that it closes (GCGangManorClose: the client's 10 s, then out).
 // The league (GangPkPanel, CommonActivityReference 18): its day's start (the row's singleActTime,
 // told on entering a scene as the client reads it, GCGangCopyNotice BonfireCloseTime); its eight
 // (CGGangFightDetail) are the qualifier's first eight, drawn two by two into the quarter-finals, none
@@ -57,6 +63,19 @@ namespace GameServer
     public class GangFight : Area
     {
         const int PreFight = 41, League = 18, LeagueCopy = 140;
+        // The qualifier's fight: its copy, GangModel.GangSceneType.preFight, the notice's lead (s: the
+        // client words the last 300 as about to begin).
+        const int QualifierCopy = 149, PreFightType = (int)GangModel.GangSceneType.preFight, NoticeLead = 300;
+        bool m_qualifierOn;                                                     // as last told
+        readonly HashSet<Session> m_qualifierTold = new HashSet<Session>();    // the members told its notice or start
+        readonly Dictionary<Gang.Guild, QualifierBoss> m_qualifierBosses = new Dictionary<Gang.Guild, QualifierBoss>();
+
+        /// <summary>A gang's boss in its qualifier place: its object, the hp each role took from it, how much of that is counted.</summary>
+        class QualifierBoss
+        {
+            public int Id, Counted;
+            public Dictionary<Session, int> Hits;
+        }
         // The Dictionary texts of the league's refusals: not open, the gang in no fight of it.
         const int LeagueClosed = 7058, NotInLeague = 500101;
         // The call to the fight: its cost in (bound) ingots as the client checks it, its refusal.
@@ -96,8 +115,12 @@ namespace GameServer
                 case CGGangCopyEnter m when m.ActivityType == RobFight:
                     EnterGuard(session);
                     return true;
+                case CGGangCopyEnter m when m.ActivityType == PreFightType:
+                    EnterQualifier(session);
+                    return true;
                 case CGGangPreFight _:
-                    session.Send(new GCGangCopyNotice { NoticeType = Enum_GangCopyNoticeType.Enum_GangCopyNotice_FightRemind, Param = NextStart(PreFight, true) });
+                    if (!m_qualifierOn || session.Role.Guild == null)     // (while it runs a member holds its start, and in its scene the time left)
+                        session.Send(new GCGangCopyNotice { NoticeType = Enum_GangCopyNoticeType.Enum_GangCopyNotice_FightRemind, Param = NextStart(PreFight, true) });
                     GCGangPreFightRet ranks = new GCGangPreFightRet { RetCode = 0, OpenServer = Opened };
                     foreach (Gang.Guild guild in Server.Area<Gang>().Guilds)
                         ranks.AddInfos(new Msg_PreFightInfo { Gangid = guild.Id, Name = guild.Name, BossScore = guild.BossScore, ActivityValue = guild.WeekActivity,
@@ -186,6 +209,7 @@ namespace GameServer
             if (me.Hp > 0)
                 m_fallen.Remove(me.PlayerId);
             TickGuard(session);
+            TickQualifier(session);
             if (LeagueOpen() == m_leagueOpen)
                 return;
             m_leagueOpen = !m_leagueOpen;
@@ -199,6 +223,87 @@ namespace GameServer
             if (!m_leagueOpen)
                 foreach (Match match in Matches().Where(x => x.Right != null))
                     Finish(match);
+        }
+
+        // The qualifier by its row's time; as it ends its bosses go, the gangs' members are told so
+        // (from its start, which the client counts its 900 s from) and those in its scene that it closes.
+        public override void Tick()
+        {
+            CommonActivityReference row = Config.GetCommonActivityReference(PreFight);
+            if (row == null || InRowTime(row) == m_qualifierOn)     // (no config read yet)
+                return;
+            m_qualifierOn = !m_qualifierOn;
+            m_qualifierTold.Clear();
+            if (m_qualifierOn)
+                return;
+            foreach (KeyValuePair<Gang.Guild, QualifierBoss> boss in m_qualifierBosses)
+            {
+                Count(boss.Key);
+                Server.Area<Battle>().Dismiss(boss.Value.Id);
+            }
+            m_qualifierBosses.Clear();
+            foreach (Session s in Server.InGame.Where(s => s.Role.Guild != null))
+            {
+                s.Send(new GCGangCopyNotice { NoticeType = Enum_GangCopyNoticeType.inEnd, Param = Ms(DateTime.Today + TimeSpan.Parse(row.singleActTime)) });
+                if (InQualifier(s.Role))
+                    s.Send(new GCGangManorClose { ActivityType = PreFightType });
+            }
+        }
+
+        static long Ms(DateTime time)
+        {
+            return new DateTimeOffset(time).ToUnixTimeMilliseconds();
+        }
+
+        // A gang's member is told, once, the qualifier's notice before it and its start while it runs;
+        // in its scene its gang's boss is counted, and called up when none stands there.
+        void TickQualifier(Session session)
+        {
+            Role me = session.Role;
+            long next = NextStart(PreFight);
+            if (me.Guild != null && (m_qualifierOn || next - Ms(DateTime.Now) <= NoticeLead * 1000L) && m_qualifierTold.Add(session))
+                session.Send(new GCGangCopyNotice { NoticeType = m_qualifierOn ? Enum_GangCopyNoticeType.inRun : Enum_GangCopyNoticeType.inNotice,
+                    Param = m_qualifierOn ? NextStart(PreFight, true) : next });
+            if (!m_qualifierOn || !InQualifier(me))
+                return;
+            Count(me.Guild);
+            if (m_qualifierBosses.TryGetValue(me.Guild, out QualifierBoss boss) && Server.Area<Battle>().Alive(boss.Id))
+                return;
+            int id = Server.Area<Battle>().CallUp(Config.GetMonsterBase(Config.GetCopyScene(QualifierCopy).bossID), me.Place);
+            m_qualifierBosses[me.Guild] = new QualifierBoss { Id = id, Hits = Server.Area<Battle>().Hits(id) };
+        }
+
+        // The hp the gang's members took from its boss since last counted goes to its boss score.
+        void Count(Gang.Guild guild)
+        {
+            if (!m_qualifierBosses.TryGetValue(guild, out QualifierBoss boss))
+                return;
+            int took = boss.Hits.Values.Sum();
+            guild.BossScore += took - boss.Counted;
+            boss.Counted = took;
+        }
+
+        /// <summary>Whether the role is in its gang's qualifier scene (its own place there, Role.Place).</summary>
+        public static bool InQualifier(Role role)
+        {
+            return role.Guild != null && role.Copy?.Row.id == QualifierCopy && role.SceneId == role.Copy.Row.senceId;
+        }
+
+        // A member goes into its gang's qualifier scene while the fight runs, told its time left (s);
+        // from another copy (its gang's home) the way back stays the one it came by.
+        void EnterQualifier(Session session)
+        {
+            Role me = session.Role;
+            CommonActivityReference row = Config.GetCommonActivityReference(PreFight);
+            int ret = me.Guild == null ? NotMember : !InRowTime(row) ? NetModuleError.ACTIVITY_NO_START : 0;
+            session.Send(new GCGangCopyEnterRet { RetCode = ret, ActivityType = PreFightType,
+                Temp = ret == 0 ? (int)(DateTime.Today + TimeSpan.Parse(row.singleEndTime) - DateTime.Now).TotalSeconds : 0 });
+            if (ret != 0 || InQualifier(me))
+                return;
+            CopyRun last = me.Copy;
+            Server.Area<Copy>().EnterUntilItsEventEnds(session, Config.GetCopyScene(QualifierCopy));
+            if (last != null)
+                (me.Copy.BackSceneId, me.Copy.BackX, me.Copy.BackY, me.Copy.BackZ) = (last.BackSceneId, last.BackX, last.BackY, last.BackZ);
         }
 
         // The day's groups of the daily guard: the gangs in the order they were made, two by two; the

@@ -60,11 +60,11 @@ namespace GameServer
             get { return GameUtility.IsGangHomeScene(SceneId) ? HomeOwner : 0; }
         }
 
-        /// <summary>Where the role is (Battle's monsters, Scene's players): its scene, each gang's home its own,
-        /// and a copy that places its own (GameServer.Copy.Own) apart from its scene's monsters.</summary>
+        /// <summary>Where the role is (Battle's monsters, Scene's players): its scene, each gang's home and qualifier
+        /// scene its own, and a copy that places its own (GameServer.Copy.Own) apart from its scene's monsters.</summary>
         public long Place
         {
-            get { return GangHome.Place(SceneId, SceneOwner != 0 ? SceneOwner : GameServer.Copy.Own(this)); }
+            get { return GangHome.Place(SceneId, SceneOwner != 0 ? SceneOwner : GangFight.InQualifier(this) ? Guild.Id : GameServer.Copy.Own(this)); }
         }
     }
 

@@ -20,8 +20,7 @@
 // role in a gang; its lists and result rank the gangs too (by the hp their members took), and each
 // role also gets its gang's rank's reward (gang_dropId: ranks 1-3, the last for the rest). Not
 // killed when that row closes, it leaves the scene and each role that hit it is told it was not beaten
-// (GCWorldBossResultRet's Result 0, with the hp the role took), without a reward. Either way the hp a
-// gang's members took is added to the gang's boss score of the week (Gang; the qualifier's, GangFight).
+// (GCWorldBossResultRet's Result 0, with the hp the role took), without a reward.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -216,8 +215,6 @@ namespace GameServer
             DropWorldBoss drop = Config.GetDropWorldBoss(world.id);
             List<KeyValuePair<Session, int>> ranks = Ranks(hits);
             List<KeyValuePair<Gang.Guild, int>> gangs = world.type == GangBossType ? GangRanks(ranks) : new List<KeyValuePair<Gang.Guild, int>>();
-            foreach (KeyValuePair<Gang.Guild, int> gang in gangs)
-                gang.Key.BossScore += gang.Value;
             for (int i = 0; i < ranks.Count; i++)
             {
                 GCWorldBossResultRet result = new GCWorldBossResultRet();

@@ -307,6 +307,8 @@ public partial class GangFightTests : IDisposable
 
     // Job 104: the activity hall's qualifier ranks the gangs by their week's activity (a donation
     // adds to it) and in its time tells the time open now; without a gang the hero is not ranked.
+    // In its time its start's prompt takes the hero into its gang's qualifier scene, where the hp taken
+    // from the boss is the gang's boss score; as it ends the scene is left after its countdown.
     [Fact]
     public void TheQualifierRanksTheGangsByTheirActivity()
     {
@@ -339,11 +341,22 @@ public partial class GangFightTests : IDisposable
                 OpenActivity(41);
                 Assert.True(m_game.RunUntil(() => Label(Hall + "/GangPreFightPanel(Clone)/ExtroInfo/Labels/EndTimeValue")
                     == Text(3089, DateTime.Today.Month, DateTime.Today.Day, "00", "15"), 3f));
+                Click(Hall + "/BG/CloseBtn");
+                Confirm();
+                Assert.True(m_game.RunUntil(() => CopySceneManager.Instance.IsGangPreFightScene() && UIControl.GetPanel("MainPanel") != null, 20f));
+                Gang.Guild heron = m_game.Server.Game.Area<Gang>().Find(PersonControl.Instance.gangId);
+                Assert.True(m_game.RunUntil(() => heron.BossScore > 0, 20f));     // the scene's auto mode strikes the boss
+                row.singleEndTime = "00:00:00";
+                Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(6601)), 3f));
+                Confirm();
+                Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangPreFightScene() && UIControl.GetPanel("MainPanel") != null, 20f));
+                OpenActivity(41);
             }
             finally { row.singleActTime = start; row.singleEndTime = end; }
             Click(Hall + "/GangPreFightPanel(Clone)/ExtroInfo/1_Btn/3_FightRank");
             Assert.Equal("Heron104", Label(ranks + "Grid/0/TotalName"));
             Assert.Equal(score.ToString(), Label(ranks + "Grid/0/TotalScore1"));
+            Assert.Equal(m_game.Server.Game.Area<Gang>().Find(PersonControl.Instance.gangId).BossScore.ToString(), Label(ranks + "Grid/0/TotalScore2"));
             Assert.Equal("Crane104", Label(ranks + "Grid/1/TotalName"));
             Assert.Equal(Text(6718, 1), Label(ranks + "RankLabel"));
             Click(Hall + "/BG/CloseBtn");

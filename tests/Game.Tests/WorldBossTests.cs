@@ -139,8 +139,7 @@ public partial class ActivityTests
     // Job 64, the gang boss (Activity 9, Sunday 21:00-21:30): the envoy's second function refuses a
     // hero outside that time, and one in no gang (the game's tips); in its time it takes a hero of a
     // gang to the gang boss, whose damage list ranks the gangs; killed, the result ranks the hero's
-    // gang first, with the hero's rank's reward and its gang's in the bag; job 104: the qualifier's
-    // total shows the hp the gang took as its boss score.
+    // gang first, with the hero's rank's reward and its gang's in the bag.
     [Fact]
     public void TheEnvoyTakesAGangToTheGangBossWhoseKillRanksTheGang()
     {
@@ -190,16 +189,6 @@ public partial class ActivityTests
             Assert.Equal(gangs + 1, Bag.Count(Hero.Role, drop.gang_dropId[0]));
             Click(result + "/0_CloseBtn");
             BackToTheCity();
-            // the hp the gang took is its boss score in the qualifier's total (with no activity, its sum too)
-            OpenHall();
-            Click(Categories + "/45", 0.5f);
-            Click(Entries + "/41/5_go", 1f);
-            string ranks = Hall + "/GangPreFightPanel(Clone)/ExtroInfo/3_GangPreFightRank/Grid/";
-            Click(Hall + "/GangPreFightPanel(Clone)/ExtroInfo/1_Btn/3_FightRank");
-            string row = ranks + Enumerable.Range(0, 8).First(i => Label(ranks + i + "/TotalName") == "Boars23") + "/";
-            Assert.Equal(monster.health.ToString(), Label(row + "TotalScore2"));
-            Assert.Equal(monster.health.ToString(), Label(row + "TotalScore3"));
-            CloseHall();
         }
         finally
         {
