@@ -67,7 +67,7 @@ namespace GameServer
         // client words the last 300 as about to begin).
         const int QualifierCopy = 149, PreFightType = (int)GangModel.GangSceneType.preFight, NoticeLead = 300;
         bool m_qualifierOn;                                                     // as last told
-        readonly HashSet<Session> m_qualifierTold = new HashSet<Session>();    // the members told its notice or start
+        readonly HashSet<(Session, Gang.Guild)> m_qualifierTold = new HashSet<(Session, Gang.Guild)>();    // the members told its notice or start, by their gang
         readonly Dictionary<Gang.Guild, QualifierBoss> m_qualifierBosses = new Dictionary<Gang.Guild, QualifierBoss>();
 
         /// <summary>A gang's boss in its qualifier place: its object, the hp each role took from it, how much of that is counted.</summary>
@@ -261,7 +261,7 @@ namespace GameServer
         {
             Role me = session.Role;
             long next = NextStart(PreFight);
-            if (me.Guild != null && (m_qualifierOn || next - Ms(DateTime.Now) <= NoticeLead * 1000L) && m_qualifierTold.Add(session))
+            if (me.Guild != null && (m_qualifierOn || next - Ms(DateTime.Now) <= NoticeLead * 1000L) && m_qualifierTold.Add((session, me.Guild)))
                 session.Send(new GCGangCopyNotice { NoticeType = m_qualifierOn ? Enum_GangCopyNoticeType.inRun : Enum_GangCopyNoticeType.inNotice,
                     Param = m_qualifierOn ? NextStart(PreFight, true) : next });
             if (!m_qualifierOn || !InQualifier(me))

@@ -315,29 +315,30 @@ public partial class GangFightTests : IDisposable
         const string ranks = Hall + "/GangPreFightPanel(Clone)/ExtroInfo/3_GangPreFightRank/";
         using (OtherPlayer lead = GangLead("Lead104", "Crane104"))
         {
-            m_game.Gm("levelup 30");
-            OpenActivity(41);
-            Click(Hall + "/GangPreFightPanel(Clone)/ExtroInfo/1_Btn/3_FightRank");
-            Assert.Equal(Text(6700), Label(ranks + "RankLabel"));
-            Click(Hall + "/BG/CloseBtn");
-
-            CreateGang("Heron104");
-            Constant donation = Config.GetConstant("gang_donate_1");
-            int score = Lead("Crane104") + donation.constant7[0];
-            // the hero's donation: its contribution is the gang's activity too
-            lock (m_game.Server.Game)
-                m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.GangDonateDay = DateTime.MinValue;   // a new day for the donations
-            m_game.Gm("money " + donation.constant7[3]);
-            GangModel.instance.ReqGiveMoney(1);
-            Assert.True(m_game.RunUntil(() => GangManager.Instance.MyGangDetail.WeekActivity == score, 3f));
-            Click(Panel + "/0_TotalPart/1_BackBtn");
-            // in its time (its row's, made the whole day for the test) the panel tells the time open now
+            // the qualifier's row closed (whatever the hour), then made the whole day for the test
             CommonActivityReference row = Config.GetCommonActivityReference(41);
             string start = row.singleActTime, end = row.singleEndTime;
-            row.singleActTime = "00:00:00";
-            row.singleEndTime = "23:59:59";
+            row.singleActTime = row.singleEndTime = "00:00:00";
             try
             {
+                m_game.Gm("levelup 30");
+                OpenActivity(41);
+                Click(Hall + "/GangPreFightPanel(Clone)/ExtroInfo/1_Btn/3_FightRank");
+                Assert.Equal(Text(6700), Label(ranks + "RankLabel"));
+                Click(Hall + "/BG/CloseBtn");
+
+                CreateGang("Heron104");
+                Constant donation = Config.GetConstant("gang_donate_1");
+                int score = Lead("Crane104") + donation.constant7[0];
+                // the hero's donation: its contribution is the gang's activity too
+                lock (m_game.Server.Game)
+                    m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role.GangDonateDay = DateTime.MinValue;   // a new day for the donations
+                m_game.Gm("money " + donation.constant7[3]);
+                GangModel.instance.ReqGiveMoney(1);
+                Assert.True(m_game.RunUntil(() => GangManager.Instance.MyGangDetail.WeekActivity == score, 3f));
+                Click(Panel + "/0_TotalPart/1_BackBtn");
+                // in its time the panel tells the time open now
+                row.singleEndTime = "23:59:59";
                 OpenActivity(41);
                 Assert.True(m_game.RunUntil(() => Label(Hall + "/GangPreFightPanel(Clone)/ExtroInfo/Labels/EndTimeValue")
                     == Text(3089, DateTime.Today.Month, DateTime.Today.Day, "00", "15"), 3f));
@@ -351,15 +352,15 @@ public partial class GangFightTests : IDisposable
                 Confirm();
                 Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangPreFightScene() && UIControl.GetPanel("MainPanel") != null, 20f));
                 OpenActivity(41);
+                Click(Hall + "/GangPreFightPanel(Clone)/ExtroInfo/1_Btn/3_FightRank");
+                Assert.Equal("Heron104", Label(ranks + "Grid/0/TotalName"));
+                Assert.Equal(score.ToString(), Label(ranks + "Grid/0/TotalScore1"));
+                Assert.Equal(heron.BossScore.ToString(), Label(ranks + "Grid/0/TotalScore2"));
+                Assert.Equal("Crane104", Label(ranks + "Grid/1/TotalName"));
+                Assert.Equal(Text(6718, 1), Label(ranks + "RankLabel"));
+                Click(Hall + "/BG/CloseBtn");
             }
             finally { row.singleActTime = start; row.singleEndTime = end; }
-            Click(Hall + "/GangPreFightPanel(Clone)/ExtroInfo/1_Btn/3_FightRank");
-            Assert.Equal("Heron104", Label(ranks + "Grid/0/TotalName"));
-            Assert.Equal(score.ToString(), Label(ranks + "Grid/0/TotalScore1"));
-            Assert.Equal(m_game.Server.Game.Area<Gang>().Find(PersonControl.Instance.gangId).BossScore.ToString(), Label(ranks + "Grid/0/TotalScore2"));
-            Assert.Equal("Crane104", Label(ranks + "Grid/1/TotalName"));
-            Assert.Equal(Text(6718, 1), Label(ranks + "RankLabel"));
-            Click(Hall + "/BG/CloseBtn");
         }
     }
 
