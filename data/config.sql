@@ -3596,15 +3596,12 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4046, 'leave the gang cr
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4047, 'quit the game (settings)?', '确定退出游戏吗？', 'Quit the game?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4051, 'soul skills only while souled', '魂化状态下只能使用魂绝技', 'Only soul skills while souled');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4058, 'leave the copy?', '确定离开副本吗？', 'Leave the copy?');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6600, 'gang qualifier open, go?', '帮会预选赛已开始，是否前往？', 'The gang qualifier is on. Go?');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6601, 'gang qualifier over', '帮会预选赛已结束，10秒后离开赛场', 'The gang qualifier is over; you leave in 10 s');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6617, 'gang activity: level needed', '等级达到{0}级才能参加', 'Level {0} is needed to join');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6622, 'gang notice too long', '公告内容过长', 'The notice is too long');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6623, 'go to the gang daily fight?', '是否前往帮派日常战？', 'Go to the gang daily fight?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6624, 'gang mail too long', '邮件内容过长', 'The mail is too long');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6630, 'leave the gang home?', '确定离开帮派领地吗？', 'Leave the gang home?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6631, 'gang daily fight: no gang', '加入帮派后才能参加', 'Join a gang to take part');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6652, 'leave the gang qualifier?', '确定离开帮会预选赛赛场吗？', 'Leave the gang qualifier?');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6674, 'gang activity: times used up', '{0}的次数已用完', 'No times left for {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6684, 'gather: skill points gained', '获得技能点：', 'Skill points: +');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (6719, 'soul copy: no fighting soul', '请先设置出战英灵', 'Set a fighting soul first');
