@@ -2,8 +2,9 @@
 // the role's mounts. The mission that the mission_give_ride constant names (its first entry) gives
 // the mount of its second once handed in (GCRetRideData, IsNewAdd), the first one the default; a
 // mount is ridden where the scene's SceneBase canRide allows (told to the players in the game with
-// GCBroadcastRide), made the default, and raised to its netxRideId for the items of its level's
-// RideEvolution (by its quality: item, rate in 1/10000, count, the rate shown).
+// GCBroadcastRide, its speed raised by its speedRate with GCSpeedDetail), made the default, and
+// raised to its netxRideId for the items of its level's RideEvolution (by its quality: item, rate
+// in 1/10000, count, the rate shown).
 using System;
 using System.Collections.Generic;
 using selnero.message;
@@ -42,9 +43,17 @@ namespace GameServer
                         GCBroadcastRide all = new GCBroadcastRide();
                         all.PlayerId = role.PlayerId;
                         all.BeastId = m.Index < 0 ? 0 : role.Rides[m.Index].TempleteId;
+                        // The run speed, raised by the mount's speedRate (a percentage), to the rider too.
+                        GCSpeedDetail speed = new GCSpeedDetail();
+                        speed.CharId = role.PlayerId;
+                        speed.CharType = (int)Enum_ObjType.OBT_PLAYER;
+                        speed.CurSpeed = role.MoveSpeed * (100 + (Config.GetRideBase(all.BeastId)?.speedRate ?? 0)) / 100;
                         foreach (Session other in Server.InGame)
+                        {
+                            other.Send(speed);
                             if (other != session)
                                 other.Send(all);
+                        }
                     }
                     session.Send(ride);
                     return true;

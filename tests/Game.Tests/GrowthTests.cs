@@ -312,7 +312,7 @@ public class GrowthTests
     // Job 29 (the server's rules, by a second player: the hero gets the mount from the smith's
     // request, which MissionTests hands in): handing in mission_give_ride's mission gives its
     // mount; a refining stone raises it to its top level, past which the game's refusal; it is
-    // ridden in the city.
+    // ridden in the city, faster, and dismounted.
     [Fact]
     public void TheSmithsRequestGivesAMountThatIsRaisedAndRidden()
     {
@@ -346,8 +346,13 @@ public class GrowthTests
             selnero.message.CGActiveRide ride = new selnero.message.CGActiveRide();
             ride.Index = 0;
             other.Send(ride);
+            // riding raises the run speed by the mount's speedRate (percent), dismounting ends it
+            int speed = m_game.Server.Game.SessionOf(other.PlayerId).Role.MoveSpeed;
+            Assert.Equal(speed * (100 + Config.GetRideBase(raised.TempleteId).speedRate) / 100, other.Receive<selnero.message.GCSpeedDetail>().CurSpeed);
             Assert.Equal(0, other.Receive<selnero.message.GCActiveRideRet>().RetCode);
             Assert.Equal(1, m_game.Server.Game.SessionOf(other.PlayerId).Role.Rides[0].RideFlag);
+            other.Send(new selnero.message.CGActiveRide { Index = -1 });
+            Assert.Equal(speed, other.Receive<selnero.message.GCSpeedDetail>().CurSpeed);
         }
     }
 
