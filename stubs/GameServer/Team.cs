@@ -544,6 +544,9 @@ namespace GameServer
             GCRespLeaveTeam left = new GCRespLeaveTeam();
             left.Type = type;
             Send(role, left);
+            // One who leaves inside the team's copy (its mates' copy) is sent out of it (Type 2).
+            if (role.Copy != null && party.Members.Exists(r => r.Copy?.Row == role.Copy.Row))
+                Send(role, new GCRespLeaveScene { Type = 2 });
             if (party.Members.Count == 0)
             {
                 m_parties.Remove(party);

@@ -475,9 +475,13 @@ public class TeamTests : System.IDisposable
                 GCNotifyChangeScene change = member.Receive<GCNotifyChangeScene>();
                 Assert.Equal(1001, change.BaseSceneId);
                 Assert.Equal(3200, change.Position.PosX);
+                member.Send(new CGEnterScene { SceneId = change.BaseSceneId });
+                member.Receive<GCEnterSceneRet>();
             }
+            // leaving the team inside its copy sends the member out of it
             third.Send(new CGQuiteTeam());
             third.Receive<GCRespLeaveTeam>();
+            Assert.Equal(2, third.Receive<GCRespLeaveScene>().Type);
 
             // the hero leads: TeamConfirmInfoPanel shows each member's vote
             Admit(other, fourth);
