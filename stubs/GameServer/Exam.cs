@@ -7,7 +7,8 @@
 // question left (-1); below the level a join is refused (-2, the panel's "no place" view). The
 // clue items take out a wrong answer not taken out yet (CGAARemove) or give the right one
 // (CGAAFindOut); without the clue, the game's tip that the role has none. The status asked at each
-// login (CGAskExamStatus): whether the exam's row is open now, and today's exam still to answer.
+// login (CGAskExamStatus): whether the exam's row is open now, and today's exam still to answer; one
+// who joined in its hours is told of their end (GCAAOverTime, which closes ExamPanel).
 using System;
 using System.Collections.Generic;
 using ItemDef;
@@ -20,6 +21,7 @@ namespace GameServer
         // The exam: the questions answered today, those answered right, the gold won, the clues used;
         // the wrong answers taken out of the question asked now.
         public int ExamAnswered, ExamRight, ExamGold, ExamRemoved, ExamFoundOut, ExamStruck;
+        public bool ExamJoined;     // joined in the exam's hours, not yet told of their end
     }
 
     public class Exam : Area
@@ -36,10 +38,7 @@ namespace GameServer
                     Join(session);
                     return true;
                 case CGAskExamStatus m:
-                    // the exam's row read as an Activity's hours
-                    CommonActivityReference exam = Config.GetCommonActivityReference(ExamActivity);
-                    global::Activity hours = new global::Activity { actCycle = exam.singleActCycle, actTime = exam.singleActTime, endTime = exam.singleEndTime };
-                    session.Send(new GCAskExamStatusRet { IsInTime = ActivityRemind.Info(hours, DateTime.Now).IsOpen, IsHasNum = ActivityCounts.HasSingleTime(role, ExamActivity) ? 1 : 0 });
+                    session.Send(new GCAskExamStatusRet { IsInTime = InHours() ? 1 : 0, IsHasNum = ActivityCounts.HasSingleTime(role, ExamActivity) ? 1 : 0 });
                     return true;
                 case CGAAResult m:
                     ExamQuestion asked = Question(role);
@@ -86,6 +85,22 @@ namespace GameServer
             return false;
         }
 
+        public override void Tick(Session session)
+        {
+            if (!session.Role.ExamJoined || InHours())
+                return;
+            session.Role.ExamJoined = false;
+            session.Send(new GCAAOverTime { Guid = session.Role.Guid });
+        }
+
+        // Whether the exam's row, read as an Activity's hours, is open now.
+        static bool InHours()
+        {
+            CommonActivityReference exam = Config.GetCommonActivityReference(ExamActivity);
+            global::Activity hours = new global::Activity { actCycle = exam.singleActCycle, actTime = exam.singleActTime, endTime = exam.singleEndTime };
+            return ActivityRemind.Info(hours, DateTime.Now).IsOpen == 1;
+        }
+
         // The clue taken from the bag; without it, the game's tip that the role has none.
         bool Clue(Session session, int item)
         {
@@ -105,6 +120,7 @@ namespace GameServer
                 session.Send(ret);
                 return;
             }
+            role.ExamJoined = InHours();
             // a new day's exam once the last was finished
             if (Question(role) == null && ActivityCounts.HasSingleTime(role, ExamActivity))
                 role.ExamAnswered = role.ExamRight = role.ExamGold = role.ExamRemoved = role.ExamFoundOut = 0;

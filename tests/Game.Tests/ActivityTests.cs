@@ -983,7 +983,8 @@ public partial class ActivityTests
 
     // Job 70: the exam from the activity hall: its go button walks the hero to the examiner, whose
     // function opens the exam's first question; a wrong answer shows the right one and pays nothing,
-    // a right one its gold, and after the last the exam is over (a time of the day used).
+    // a right one its gold, and after the last the exam is over (a time of the day used); the end of
+    // the exam's hours closes its panel.
     [Fact]
     public void TheExamIsJoinedAtItsExaminerAndAnswered()
     {
@@ -1035,8 +1036,19 @@ public partial class ActivityTests
         Assert.Equal("1", Label(Exam + "/BaseInfo/ExamGet/Info/LiaoZhai"));
         Assert.Equal(gold + 100, Hero.Role.Gold);
         Assert.Equal(1, Hero.Role.ActivitySingleTimes[23]);
-        Click(Exam + "/BG/CloseBtn");
-        Assert.True(m_game.RunUntil(() => GameObject.Find(Exam) == null && Shown(Buttons + "/a_ActivityBtn") != null, 3f));
+        // the exam's hours end (its row closed but for the day's last second): the panel is closed
+        CommonActivityReference row = Config.GetCommonActivityReference(23);
+        string from = row.singleActTime, to = row.singleEndTime;
+        try
+        {
+            row.singleActTime = row.singleEndTime = "23:59:59";
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Exam) == null && Shown(Buttons + "/a_ActivityBtn") != null, 5f));
+        }
+        finally
+        {
+            row.singleActTime = from;
+            row.singleEndTime = to;
+        }
         if (Shown(Title) != null)
             Click(Title + "/BtnClose");
         if (GameObject.Find(Hall) != null)
