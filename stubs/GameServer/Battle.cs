@@ -334,6 +334,7 @@ namespace GameServer
             if (target.Target == null)
                 Aim(target, session);
             SendAll(target, Damage(role.PlayerId, (int)Enum_ObjType.OBT_PLAYER, target.Id, (int)Enum_ObjType.OBT_NPC, skill.id, damage, target.Hp));
+            Server.Area<WildBosses>().Hit(target.Row.id, target.Hits);
             if (target.Hp == 0)
                 Kill(session, target);
         }

@@ -2,8 +2,9 @@
 // the wild bosses. CGGetWildBossPos is answered with the scenes of the WildBoss rows whose
 // sceneLevel the role has reached (none below it); the client walks there to the row's pos1.
 // CGWorldBossInfo is answered with the bosses told to all (isBroadcast), each alive unless it lies
-// killed (Battle), with its last killer and the hp that one took from it (none before). When a
-// WildBoss row's monster dies (Battle), each role that
+// killed (Battle), with its last killer and the hp that one took from it (none before). Each hit on
+// a WildBoss row's monster tells each role that hit it the roles ranked by the hp they took
+// (GCWBDamageList). When it dies (Battle), each role that
 // hit it is told the result (GCWildBossResultRet): the killer, the roles ranked by the hp they took,
 // and its own rank's reward (the boss's DropWorldBoss row, resultUIPerson: ranks 1-10 the first item,
 // the rest the second), which goes into its bag, or comes by mail when the bag cannot hold it.
@@ -123,6 +124,22 @@ namespace GameServer
                 ranks[i].Key.Send(result);
                 if (drop != null)
                     Prize(ranks[i].Key, drop.resultUIPerson[i < 10 ? 0 : 1], monsterId);
+            }
+        }
+
+        // A wild boss hit: each role that hit it is told the roles ranked by the hp they took, and its own (GCWBDamageList).
+        public void Hit(int monsterId, Dictionary<Session, int> hits)
+        {
+            if (!WildBoss.m_dicValues.Values.Any(row => row.monsterId == monsterId))
+                return;
+            List<KeyValuePair<Session, int>> ranks = Ranks(hits);
+            foreach (KeyValuePair<Session, int> hit in ranks)
+            {
+                GCWBDamageList list = new GCWBDamageList();
+                for (int i = 0; i < ranks.Count; i++)
+                    list.AddDamgelist(new Msg_DamageInfo { Name = ranks[i].Key.Role.Name, Rank = i + 1, Damage = ranks[i].Value });
+                list.MyInfo = hit.Value;
+                hit.Key.Send(list);
             }
         }
 

@@ -41,6 +41,7 @@ namespace UnityEngine
             { "ChatPanel/11_EmotionPanel/4_EmotionPanel/ScrollView/Grid", 2 },   // the emote pages (EmotionPanel.pageCount), named by their index, which OnEmotionBtnClick reads
             { "ExamPanel/ExtroInfo/Question/Answers", 4 },  // a question's answers A-D (ExamPanel's ExamAnswer)
             { "MainPanel/PVPRankRoot/PVPActivityRankPanel/2_ScrollView/Grid", 10 },  // the melee's top ten (PVPActivityRankPanel.rankCell)
+            { "MainPanel/WBRoot/BDPanel/2_ScrollView/Grid", 10 },  // the wild boss's top ten (WorldBossDamageList.rankCell)
             { "QianDaoGridPanel", 30 },     // the sign-in days' cells (QianDaoPanel.BagCount)
             { "WildBossResultPanel/Success/RankPart/4_ShowListPart/1_ScrollView/1_Grid", 4 },  // a page's four rows (WildBossResultPanel.PageRefresh)
             { "WorldBossResultPanel/Success/RankPart/4_ShowListPart/1_ScrollView/1_Grid", 4 },  // a page's four rows (WorldBossResultPanel.PageRefresh)

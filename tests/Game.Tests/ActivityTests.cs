@@ -532,8 +532,8 @@ public partial class ActivityTests
     }
 
     // Job 65: the wild boss from the activity hall: the go button asks where the wild bosses are
-    // and the hero walks to the one of its level in the wilds; killed, the boss's result ranks the
-    // hero, who gets its rank's reward; paging past the last page shows the game's tip; below the
+    // and the hero walks to the one of its level in the wilds; its hits are counted on the main
+    // panel's damage list; killed, the boss's result ranks the hero, who gets its rank's reward; paging past the last page shows the game's tip; below the
     // boss's level none is found.
     [Fact]
     public void TheWildBossIsFoundKilledAndRanksTheHero()
@@ -570,6 +570,9 @@ public partial class ActivityTests
         Assert.Equal("Hero01", Label(rows + "0/1_Labels/1_Name"));
         Assert.Equal("", Label(rows + "1/1_Labels/1_Name"));
         Assert.Equal(rewards + 1, Bag.Count(Hero.Role, Config.GetDropWorldBoss(boss.id).resultUIPerson[0]));
+        // the main panel's damage list counted the hero's hits, and its taking part
+        Assert.True(WildBossMgr.Instance.canyu);
+        Assert.Equal(Config.GetMonsterBase(boss.monsterId).health.ToString(), ((MainPanel)UIControl.GetPanel("MainPanel")).GetWBDamageListRankRoot().transform.Find("3_SelfRank/2_NumLabel").GetComponent<UILabel>().text);
         Click(result + "/RankPart/5_PageButtons/Right");
         Assert.True(GameFixture.Shows(Text(7817)));
         Click(result + "/0_CloseBtn");
