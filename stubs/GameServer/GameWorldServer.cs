@@ -158,6 +158,12 @@ namespace GameServer
             ret.SceneServerId = role.SceneServerId;
             ret.LineId = role.Line;
             ret.Player = CharInfo(role);
+            // Back inside its copy: the client, reset to a plain scene, is told the copy (and its time again, Copy).
+            if (role.Copy != null)
+            {
+                role.Copy.Shown = false;
+                session.Send(new GCSyncCopyBaseData { CopyBaseId = role.Copy.Row.id });
+            }
             return ret;
         }
 

@@ -254,8 +254,9 @@ public partial class ActivityTests
         Assert.Null(Hero.Role.Copy);
     }
 
-    // Job 58: a copy whose time is up is lost, and the hero carried out of it; entering is refused
-    // without a time left or below the copy's level.
+    // Job 58: logging in again inside a copy tells the client the copy; a copy whose time is up is
+    // lost, and the hero carried out of it; entering is refused without a time left or below the
+    // copy's level.
     [Fact]
     public void ACopyEndsWhenItsTimeIsUpAndIsRefusedWithoutTimesOrLevel()
     {
@@ -263,6 +264,15 @@ public partial class ActivityTests
         NewDay();
         CopySceneManager.Instance.EnterCopyScene(ExperienceCopy, CopySceneType.Single_Type, 2, 0);
         Assert.True(m_game.RunUntil(() => InScene(TrialScene), 30f));
+        // a login of the role inside it (not entering the scene, which would put the hero out) is told the copy
+        using (System.Net.Sockets.TcpClient login = new System.Net.Sockets.TcpClient("127.0.0.1", m_game.Server.LoginPort))
+        using (System.Net.Sockets.TcpClient game = new System.Net.Sockets.TcpClient("127.0.0.1", m_game.Server.GamePort) { ReceiveTimeout = 10000 })
+        {
+            FrameServer.Write(login.GetStream(), new CLLogin { AccountId = Hero.Role.AccountId });
+            FrameServer.Write(login.GetStream(), new CLBeginGame { PlayerId = Hero.Role.PlayerId });
+            FrameServer.Write(game.GetStream(), new CGInitGame { PlayerId = Hero.Role.PlayerId, Ticket = HudTests.Next<LCBeginGameRet>(login).Ticket });
+            Assert.Equal(ExperienceCopy, HudTests.Next<GCSyncCopyBaseData>(game).CopyBaseId);
+        }
         Hero.Role.Copy.StartAt -= 300 * 1000L;
         Assert.True(m_game.RunUntil(() => InScene(City), 30f));
 

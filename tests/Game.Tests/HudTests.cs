@@ -447,7 +447,7 @@ public class HudTests
         return null;
     }
 
-    static T Next<T>(TcpClient client) where T : PacketDistributed
+    internal static T Next<T>(TcpClient client) where T : PacketDistributed
     {
         PacketDistributed msg;
         int id;
