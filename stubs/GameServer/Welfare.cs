@@ -2,7 +2,8 @@
 // the welfare events. The dice board (DiceReward; dice_event: throws earned by the ingots spent), the
 // lucky wheel (RotateTableReward, rotate_table: its costs in bound ingots), the find-back of the
 // activity times missed the day before (Resource), the seven-day activity and its limited goods
-// (SevenDayActivity, counted from the role's first day), the carnival's time-limited goods
+// (SevenDayActivity, counted from the role's first day; a goal come to be taken is told,
+// GCAsynSevenDaySmallTips), the carnival's time-limited goods
 // (carnival_limit_goods) and monster invasion (GWGC, its time the Activity row of the same id), whose
 // start (GCGWGCStart) is pushed when that time comes or on "@@clearactivitytimes"; its GO takes the
 // role into its copy's scene (GWGC copySceneId) and its end brings the role back.
@@ -26,6 +27,7 @@ namespace GameServer
         // Find-back: the times of each Resource row missed the day before.
         public Dictionary<int, int> ResourceMissed = new Dictionary<int, int>();
         public HashSet<int> SevenDayTaken = new HashSet<int>();
+        public int SevenDayTipTold;     // 1: a seven-day goal to take was told (GCAsynSevenDaySmallTips)
         public Dictionary<int, int> LimitGoodsBought = new Dictionary<int, int>();
         public Dictionary<int, int> CarnivalBought = new Dictionary<int, int>();
         // Whether the monster invasion was open at the role's last tick (null before its first).
@@ -142,6 +144,10 @@ namespace GameServer
                 session.Role.Copy = null;
                 Server.Area<Scene>().MoveTo(session, Config.GetSceneBase(run.BackSceneId), 1, run.BackX, run.BackY, run.BackZ);
             }
+            // A seven-day goal to take, or none left, is told as it changes (the main panel's dot).
+            int claimable = SevenDayActivity.m_dicValues.Values.Any(row => Claimable(session.Role, row)) ? 1 : 0;
+            if (claimable != session.Role.SevenDayTipTold)
+                session.Send(new GCAsynSevenDaySmallTips { RetCode = session.Role.SevenDayTipTold = claimable });
         }
 
         /// <summary>
@@ -493,8 +499,7 @@ namespace GameServer
                         act.AddRewardId(gift[0]);
                         act.AddRewardCount(gift[1]);
                     }
-                    act.RewardState = role.SevenDayTaken.Contains(row.id) ? -1
-                        : day.Key <= today && act.MyInfo >= row.condition1 ? 1 : 0;
+                    act.RewardState = role.SevenDayTaken.Contains(row.id) ? -1 : Claimable(role, row) ? 1 : 0;
                     info.AddActivitys(act);
                     foreach (int[] good in Goods(row))
                     {
@@ -514,6 +519,12 @@ namespace GameServer
                 ret.AddActInfo(info);
             }
             return ret;
+        }
+
+        /// <summary>A goal reached on its day or later, not taken yet.</summary>
+        static bool Claimable(Role role, SevenDayActivity row)
+        {
+            return !role.SevenDayTaken.Contains(row.id) && row.day <= Today(role) && Progress(role, row.conditionType1) >= row.condition1;
         }
 
         /// <summary>A goal's gifts: rewardIdN and rewardICountN, the role's career's entry (else the first).</summary>

@@ -364,7 +364,8 @@ public class RewardTests : IDisposable
     }
 
     // Job 53: the seven-day activity lists the goals of each day; a goal reached is taken (its
-    // gift given) and its limited good asks for ingots the role lacks.
+    // gift given) and its limited good asks for ingots the role lacks; a goal that comes to be
+    // taken is told (the main panel's dot).
     [Fact]
     public void SevenDayGoalsAreTaken()
     {
@@ -380,6 +381,11 @@ public class RewardTests : IDisposable
         m_game.Command("click " + seven + "SevenDaySubPanel(Clone)/Acts/ScrollView/ScrollGrid/0 /Btn");
         Gained(Material, materials, 2);
         Assert.Contains(1, Role.SevenDayTaken);
+        // the day's goals all taken (the one taken goes last, the list renamed), none is left to take
+        string acts = seven + "SevenDaySubPanel(Clone)/Acts/ScrollView/ScrollGrid/";
+        Assert.True(m_game.RunUntil(() => Label(acts + "0/Info/Title") == "等级达到10级 (10/10)"));
+        m_game.Command("click " + acts + "0/Btn");
+        Assert.True(m_game.RunUntil(() => Role.SevenDayTaken.Contains(2) && ActivityDataModle.Instance.HaveSevenDayActReward == 0));
 
         // The limited goods' tab shows the day's goods; one asked for without ingots: the game's tip.
         m_game.Command("click " + seven + "SevenDaySubPanel(Clone)/Toggles/LimitBuy");
@@ -399,6 +405,18 @@ public class RewardTests : IDisposable
         Assert.True(m_game.RunUntil(() => Label(goods + "0/Limit") == "1/2"));
         Role.IngotsSpent -= 50;
         Close(seven + "0_Bg/CloseBtn");
+
+        // the next day's goal reached comes to be taken
+        m_game.Gm("levelup 15");
+        Role.CreateTime -= 24 * 3600 * 1000L;
+        try
+        {
+            Assert.True(m_game.RunUntil(() => ActivityDataModle.Instance.HaveSevenDayActReward == 1));
+        }
+        finally
+        {
+            Role.CreateTime += 24 * 3600 * 1000L;
+        }
     }
 
     // Job 54: the carnival's time-limited goods are bought with coins at their discount up to the
