@@ -254,7 +254,7 @@ namespace GameServer
                 s.Send(State(w, changed));
         }
 
-        // The next step; after the last the wedding is over, its guests carried back.
+        // The next step; after the last the wedding is over, its guests carried back and its invitation withdrawn.
         void Next(Wedding w)
         {
             if (w.Step < DongFang)
@@ -275,6 +275,13 @@ namespace GameServer
                 Server.Area<Scene>().MoveTo(s, Config.GetSceneBase(run.BackSceneId), 1, run.BackX, run.BackY, run.BackZ);
             }
             w.Man.Wedding = w.Woman.Wedding = null;
+            // Its invitation goes from the guests' lists.
+            GCDeleteWeddingInvation gone = new GCDeleteWeddingInvation();
+            gone.AddManGuid(w.Man.Guid);
+            gone.AddWomanGuid(w.Woman.Guid);
+            foreach (Session s in Server.InGame)
+                if (w.Guests.Contains(s.Role.Guid))
+                    s.Send(gone);
             SendWeddingInfo(w.Man);
             SendWeddingInfo(w.Woman);
         }

@@ -793,7 +793,8 @@ public class SocialTests : System.IDisposable
     }
 
     // The couple's wedding begun: the hero enters its hall from the notice; the fireworks, the bow,
-    // a red packet a guest opens, the vote, and back in the city after the last step.
+    // a red packet a guest opens, the vote, and back in the city after the last step, the invitation
+    // withdrawn from the guest.
     [Fact]
     public void AWeddingIsHeldInItsHallStepByStep()
     {
@@ -901,6 +902,7 @@ public class SocialTests : System.IDisposable
             lock (game.Server.Game)
                 hero.Role.Wedding.StepEnd = 0;
             Assert.True(game.RunUntil(() => SceneManager.Instance.CurrentSceneID == 11 && PersonControl.Instance.weddingState == 0));
+            Assert.Equal(PersonControl.Instance.guid, guest.Receive<GCDeleteWeddingInvation>().GetManGuid(0));
             Assert.True(game.RunUntil(() => GameObject.Find("/UI Root/Camera/MainPanel(Clone)/SkillModule/SkillBtns") != null));
             game.Player.Run(3f);
             Divorce(mate);
