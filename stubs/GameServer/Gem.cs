@@ -62,7 +62,7 @@ namespace GameServer
             return false;
         }
 
-        static GCAskGemRet BodyGems(Role role)
+        internal static GCAskGemRet BodyGems(Role role)
         {
             Msg_BodyGemData body = new Msg_BodyGemData();
             foreach (KeyValuePair<int, BagItem> gem in role.Gems)

@@ -1,12 +1,15 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // the scene area. A client that entered a scene is shown the scene's NPCs (SceneNpcInfo) and the
 // other players on its line, who appear, move and leave (GCNewChar, GCSyncPositionRet,
-// GCDeleteChar); another player's base info, profile and detail are answered from that role; the
+// GCDeleteChar), with their gang, title, wing and team, whose changes are told as they come (and the
+// role's own gang change to itself); another player's base info, profile, detail and gems are
+// answered from that role; the
 // world map's scene changes, the lines of a scene and the transfer points move the role
 // (GCNotifyChangeScene); the scene's NPCs talk, show their menus, give what is collected and the
 // buffs of drugs walked into; a change of the role's combat power is told.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using AttributeDef;
 using ItemDef;
 using selnero.message;
@@ -51,7 +54,9 @@ namespace GameServer
         {
             public int SceneId, Line;
             public HashSet<int> Players = new HashSet<int>();
-            public Dictionary<int, int> Levels = new Dictionary<int, int>();    // each player's level shown
+            public Dictionary<int, Msg_OtherPlayerInfo> Told = new Dictionary<int, Msg_OtherPlayerInfo>();  // each player's info shown
+            public Dictionary<int, string> Worn = new Dictionary<int, string>();    // and its worn equipment
+            public long Gang;       // the role's own gang shown
         }
 
         readonly Dictionary<Session, Shown> m_shown = new Dictionary<Session, Shown>();
@@ -72,6 +77,7 @@ namespace GameServer
             Shown shown = new Shown();
             shown.SceneId = role.SceneId;
             shown.Line = role.Line;
+            shown.Gang = role.Guild?.Id ?? 0;
             m_shown[session] = shown;
             GCNewChar chars = new GCNewChar();
             foreach (SceneNpcInfo npc in SceneNpcInfo.m_dicValues.Values)
@@ -103,8 +109,8 @@ namespace GameServer
             return (int)Math.Ceiling(power);
         }
 
-        // A change of the role's combat power is told (GCCombatPowerRet); the other players of the
-        // client's scene and line appear to it, those gone leave it, a new level of one is told.
+        // A change of the role's combat power is told (GCCombatPowerRet), and of its gang; the other
+        // players of the client's scene and line appear to it, those gone leave it, a change of one is told.
         public override void Tick(Session session)
         {
             int power = CombatPower(session.Role);
@@ -121,21 +127,26 @@ namespace GameServer
             Shown shown;
             if (!m_shown.TryGetValue(session, out shown))
                 return;
+            Msg_OtherPlayerInfo self = OtherInfo(session.Role);
+            if (self.GangId != shown.Gang)
+            {
+                shown.Gang = self.GangId;
+                session.Send(new GCRefeshGangInfo { PlayerId = self.PlayerId, GangId = self.GangId, GangName = self.GangName });
+            }
             GCNewChar appear = new GCNewChar();
             List<int> here = new List<int>();
             foreach (Session other in Together(session))
             {
-                here.Add(other.Role.PlayerId);
-                if (shown.Players.Add(other.Role.PlayerId))
-                    appear.AddCharList(PlayerInfo(other.Role));
-                else if (shown.Levels[other.Role.PlayerId] != other.Role.Level)
-                {
-                    GCOtherPlayerInfoRet info = new GCOtherPlayerInfoRet();
-                    info.RetCode = 0;
-                    info.BaseInfo = OtherInfo(other.Role);
-                    session.Send(info);
-                }
-                shown.Levels[other.Role.PlayerId] = other.Role.Level;
+                Role r = other.Role;
+                Msg_OtherPlayerInfo now = OtherInfo(r);
+                string worn = string.Join(",", r.Worn.OrderBy(w => w.Key).Select(w => w.Key + ":" + w.Value.ItemId));
+                here.Add(r.PlayerId);
+                if (shown.Players.Add(r.PlayerId))
+                    appear.AddCharList(PlayerInfo(r));
+                else
+                    TellChange(session, shown.Told[r.PlayerId], now, shown.Worn[r.PlayerId] != worn ? r : null);
+                shown.Told[r.PlayerId] = now;
+                shown.Worn[r.PlayerId] = worn;
             }
             GCDeleteChar leave = new GCDeleteChar();
             foreach (int id in new List<int>(shown.Players))
@@ -152,6 +163,39 @@ namespace GameServer
                 session.Send(appear);
             if (leave.charListCount > 0)
                 session.Send(leave);
+        }
+
+        // What changed of another player shown: its level (its info again), gang, title (a title
+        // worn, a sworn name, a mate), team, and the equipment it wears (dressed: the role, else null).
+        static void TellChange(Session session, Msg_OtherPlayerInfo was, Msg_OtherPlayerInfo now, Role dressed)
+        {
+            if (was.Level != now.Level)
+                session.Send(new GCOtherPlayerInfoRet { RetCode = 0, BaseInfo = now });
+            if (was.GangId != now.GangId || was.GangName != now.GangName)
+                session.Send(new GCRefeshGangInfo { PlayerId = now.PlayerId, GangId = now.GangId, GangName = now.GangName });
+            if (was.TitleShowId != now.TitleShowId || was.JieYiName != now.JieYiName || was.JieYiSubName != now.JieYiSubName || was.MateName != now.MateName)
+                session.Send(new GCRefeshTitleShowId { PlayerId = now.PlayerId, TitleShowId = now.TitleShowId, JieYiName = now.JieYiName, JieYiSubName = now.JieYiSubName, MateName = now.MateName });
+            if (was.TeamId != now.TeamId || was.IsLeader != now.IsLeader)
+                session.Send(new GCRefeshTeamInfo { PlayerId = now.PlayerId, TeamId = now.TeamId, IsLeader = now.IsLeader });
+            if (dressed == null)
+                return;
+            GCRefreshWearedList list = new GCRefreshWearedList { PlayerId = now.PlayerId };
+            foreach (Msg_ItemData data in Worn(dressed))
+                list.AddWearedEquips(data);
+            session.Send(list);
+        }
+
+        // The equip slots as the client keeps them, each with what the role wears there.
+        static IEnumerable<Msg_ItemData> Worn(Role r)
+        {
+            for (int slot = 0; slot < EquipSlots; slot++)
+            {
+                BagItem worn;
+                Msg_ItemData data = r.Worn.TryGetValue(slot, out worn) ? Bag.ItemData(worn) : new Msg_ItemData();
+                if (worn != null)
+                    data.SetState(data.State + (int)ItemPosType.Wear_Type);
+                yield return data;
+            }
         }
 
         // The other clients in the session's scene (each gang's home its own) and on its line.
@@ -226,17 +270,13 @@ namespace GameServer
                             detail.BaseInfo.MaxMp = r.MaxMp;
                             detail.BaseInfo.Lv = r.Level;
                             detail.BaseInfo.MoveSpeed = r.MoveSpeed;
-                            // The equip slots as the client keeps them, each with what the role wears there.
-                            for (int slot = 0; slot < EquipSlots; slot++)
-                            {
-                                BagItem worn;
-                                Msg_ItemData data = r.Worn.TryGetValue(slot, out worn) ? Bag.ItemData(worn) : new Msg_ItemData();
-                                if (worn != null)
-                                    data.SetState(data.State + (int)ItemPosType.Wear_Type);
+                            foreach (Msg_ItemData data in Worn(r))
                                 detail.BaseInfo.AddWearedEquips(data);
-                            }
                         }
                         session.Send(detail);
+                        // the gems inlaid in what it wears, for its items' tips
+                        if (of != null)
+                            session.Send(new GCOtherPlayerGemInfo { PlayerId = of.Role.PlayerId, GemData = Gems.BodyGems(of.Role).BodyGemData });
                         return true;
                     }
                 case CGAskChangeSceneCD m:
@@ -568,6 +608,15 @@ namespace GameServer
             o.CurMp = role.Mp;
             o.MoveSpeed = role.MoveSpeed;
             o.PkMode = (int)Enum_PKModeType.PK_MODE_PEACE;
+            o.GangId = role.Guild?.Id ?? 0;
+            o.GangName = role.Guild?.Name ?? string.Empty;
+            o.TitleShowId = role.TitleId;
+            o.WingId = role.WingShowId;
+            o.TeamId = role.Party?.Id ?? 0;
+            o.IsLeader = role.Party?.Leader == role ? 1 : 0;
+            o.JieYiName = role.JieYiName;
+            o.JieYiSubName = role.JieYiSubName;
+            o.MateName = role.Mate?.Name ?? string.Empty;
             return o;
         }
     }

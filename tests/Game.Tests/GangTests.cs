@@ -212,11 +212,13 @@ public class GangTests : IDisposable
                 && Label(Mine + "/1_GangInfoPart/2_InfoPart/4_GangMemNum/ValueLabel") == "2/" + Config.GetUnionBase(1).memberNum
                 && Label(Mine + "/4_GangMemberListPanel/1_ScrollView/1_Grid/2/1_Labels/1_Name") == "Hero01"));
             Assert.Equal("Tigers", m_game.Server.Game.BaseInfo(Hero).GangName);
+            // the leader in the scene shows its gang, and so does the hero's own board
+            Assert.True(m_game.RunUntil(() => SpriteManager.Instance.GetOtherPlayer(lead.PlayerId)?.gangName == "Tigers" && PersonControl.Instance.gangName == "Tigers"));
 
             // The hero leaves: the list again.
             Click(Mine + "/6_BtnQuit");
             Click(Confirm + "0_OKButton", 1f);
-            Assert.True(m_game.RunUntil(() => PersonControl.Instance.gangId == 0 && Row("Tigers") != null));
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.gangId == 0 && PersonControl.Instance.gangName == string.Empty && Row("Tigers") != null));
         }
     }
 

@@ -578,7 +578,8 @@ public class SocialTests : System.IDisposable
     }
 
     // The hero proposes at the matchmaker to a friend in its team (FriendManager.SendPropose reads
-    // the partner's level from the scene's copy, which follows the partner's rise).
+    // the partner's level from the scene's copy, which follows the partner's rise, as its team, its
+    // gear and its mate).
     [Fact]
     public void AProposalSaidYesMarriesAndADivorceAgreedEndsIt()
     {
@@ -597,7 +598,19 @@ public class SocialTests : System.IDisposable
             BeFriends(mate);
             GiveFlowers(mate, PersonControl.Instance.guid, 10);
             TeamUp(mate);
-            Assert.True(game.RunUntil(() => SpriteManager.Instance.GetOtherPlayer(mate.PlayerId) != null));
+            // the hero sees the mate in its team, and later married to it (the name board's)
+            Assert.True(game.RunUntil(() => SpriteManager.Instance.GetOtherPlayer(mate.PlayerId) != null
+                && SpriteManager.Instance.GetOtherPlayer(mate.PlayerId).TeamId == TeamModel.Instance.TeamInfo.TeamId));
+            // the mate dresses a sword: the hero sees it worn
+            Gm(mate, "giveitem 201001 1");
+            Role mateRole = game.Server.Game.SessionOf(mate.PlayerId).Role;
+            Assert.True(game.RunUntil(() => { lock (game.Server.Game) return mateRole.Bag.Exists(i => i.TemplateId == 201001); }));
+            lock (game.Server.Game)
+                mate.Send(new CGDressEquip { ItemId = mateRole.Bag.Find(i => i.TemplateId == 201001).ItemId });
+            Assert.True(game.RunUntil(() => SpriteManager.Instance.GetOtherPlayer(mate.PlayerId).Wear_EquipList[0].templateId == 201001));
+            // the hero's detail asked by the mate comes with its gems
+            mate.Send(new CGAskPlayerDetail { PlayerId = PersonControl.Instance.playerId });
+            Assert.Equal(PersonControl.Instance.playerId, mate.Receive<GCOtherPlayerGemInfo>().PlayerId);
             AtNpc(Matchmaker, 0);
             Assert.True(game.RunUntil(() => GameFixture.Shows(Config.GetDictionary(500310)._CN)));
             Gm(mate, "levelup 10");
@@ -608,6 +621,7 @@ public class SocialTests : System.IDisposable
             yes.Accepted = 1;
             mate.Send(yes);
             Assert.True(game.RunUntil(() => PersonControl.Instance.marriageTime > 0 && PersonControl.Instance.mateName == mate.Name));
+            Assert.True(game.RunUntil(() => SpriteManager.Instance.GetOtherPlayer(mate.PlayerId).mateName == GameFixture.RoleName));
             Assert.True(game.RunUntil(() => ItemHelper.GetItemCount(710003, true) == rings - 1));
 
             // The couple's tab shows the mate.
