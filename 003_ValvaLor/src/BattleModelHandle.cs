@@ -356,7 +356,7 @@ public class BattleModelHandle : BaseNetHandlel
         {
             return;	
         }
-        PlayerControl pc = go.transform.GetComponent<PlayerControl>();
+        SpritePlayer pc = go.transform.GetComponent<SpritePlayer>();
         // Speed arrives in hundredths, so a CurSpeed of 650 gives 6.5.
         pc.speed = msg.CurSpeed * 0.01f;
     }

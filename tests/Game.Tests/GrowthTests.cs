@@ -348,7 +348,11 @@ public class GrowthTests
             other.Send(ride);
             // riding raises the run speed by the mount's speedRate (percent), dismounting ends it
             int speed = m_game.Server.Game.SessionOf(other.PlayerId).Role.MoveSpeed;
-            Assert.Equal(speed * (100 + Config.GetRideBase(raised.TempleteId).speedRate) / 100, other.Receive<selnero.message.GCSpeedDetail>().CurSpeed);
+            int riding = speed * (100 + Config.GetRideBase(raised.TempleteId).speedRate) / 100;
+            Assert.Equal(riding, other.Receive<selnero.message.GCSpeedDetail>().CurSpeed);
+            // the hero, in the same scene, sees the rider run faster
+            Assert.True(m_game.RunUntil(() => SpriteManager.Instance.GetOtherPlayer(other.PlayerId) != null
+                && Math.Abs(SpriteManager.Instance.GetOtherPlayer(other.PlayerId).speed - riding * 0.01f) < 0.001f));
             Assert.Equal(0, other.Receive<selnero.message.GCActiveRideRet>().RetCode);
             Assert.Equal(1, m_game.Server.Game.SessionOf(other.PlayerId).Role.Rides[0].RideFlag);
             other.Send(new selnero.message.CGActiveRide { Index = -1 });
