@@ -254,8 +254,9 @@ public partial class ActivityTests
         Assert.Null(Hero.Role.Copy);
     }
 
-    // Job 58: a copy whose time is up is lost, and the hero carried out of it; entering is refused
-    // without a time left or below the copy's level.
+    // Job 58: logging in again inside a copy tells the client the copy; a copy whose time is up is
+    // lost, and the hero carried out of it; entering is refused without a time left or below the
+    // copy's level.
     [Fact]
     public void ACopyEndsWhenItsTimeIsUpAndIsRefusedWithoutTimesOrLevel()
     {
@@ -263,6 +264,15 @@ public partial class ActivityTests
         NewDay();
         CopySceneManager.Instance.EnterCopyScene(ExperienceCopy, CopySceneType.Single_Type, 2, 0);
         Assert.True(m_game.RunUntil(() => InScene(TrialScene), 30f));
+        // a login of the role inside it (not entering the scene, which would put the hero out) is told the copy
+        using (System.Net.Sockets.TcpClient login = new System.Net.Sockets.TcpClient("127.0.0.1", m_game.Server.LoginPort))
+        using (System.Net.Sockets.TcpClient game = new System.Net.Sockets.TcpClient("127.0.0.1", m_game.Server.GamePort) { ReceiveTimeout = 10000 })
+        {
+            FrameServer.Write(login.GetStream(), new CLLogin { AccountId = Hero.Role.AccountId });
+            FrameServer.Write(login.GetStream(), new CLBeginGame { PlayerId = Hero.Role.PlayerId });
+            FrameServer.Write(game.GetStream(), new CGInitGame { PlayerId = Hero.Role.PlayerId, Ticket = HudTests.Next<LCBeginGameRet>(login).Ticket });
+            Assert.Equal(ExperienceCopy, HudTests.Next<GCSyncCopyBaseData>(game).CopyBaseId);
+        }
         Hero.Role.Copy.StartAt -= 300 * 1000L;
         Assert.True(m_game.RunUntil(() => InScene(City), 30f));
 
@@ -532,8 +542,8 @@ public partial class ActivityTests
     }
 
     // Job 65: the wild boss from the activity hall: the go button asks where the wild bosses are
-    // and the hero walks to the one of its level in the wilds; killed, the boss's result ranks the
-    // hero, who gets its rank's reward; paging past the last page shows the game's tip; below the
+    // and the hero walks to the one of its level in the wilds; its hits are counted on the main
+    // panel's damage list; killed, the boss's result ranks the hero, who gets its rank's reward; paging past the last page shows the game's tip; below the
     // boss's level none is found.
     [Fact]
     public void TheWildBossIsFoundKilledAndRanksTheHero()
@@ -570,6 +580,9 @@ public partial class ActivityTests
         Assert.Equal("Hero01", Label(rows + "0/1_Labels/1_Name"));
         Assert.Equal("", Label(rows + "1/1_Labels/1_Name"));
         Assert.Equal(rewards + 1, Bag.Count(Hero.Role, Config.GetDropWorldBoss(boss.id).resultUIPerson[0]));
+        // the main panel's damage list counted the hero's hits, and its taking part
+        Assert.True(WildBossMgr.Instance.canyu);
+        Assert.Equal(Config.GetMonsterBase(boss.monsterId).health.ToString(), ((MainPanel)UIControl.GetPanel("MainPanel")).GetWBDamageListRankRoot().transform.Find("3_SelfRank/2_NumLabel").GetComponent<UILabel>().text);
         Click(result + "/RankPart/5_PageButtons/Right");
         Assert.True(GameFixture.Shows(Text(7817)));
         Click(result + "/0_CloseBtn");
@@ -987,7 +1000,8 @@ public partial class ActivityTests
 
     // Job 70: the exam from the activity hall: its go button walks the hero to the examiner, whose
     // function opens the exam's first question; a wrong answer shows the right one and pays nothing,
-    // a right one its gold, and after the last the exam is over (a time of the day used).
+    // a right one its gold, and after the last the exam is over (a time of the day used); the end of
+    // the exam's hours closes its panel.
     [Fact]
     public void TheExamIsJoinedAtItsExaminerAndAnswered()
     {
@@ -1039,8 +1053,19 @@ public partial class ActivityTests
         Assert.Equal("1", Label(Exam + "/BaseInfo/ExamGet/Info/LiaoZhai"));
         Assert.Equal(gold + 100, Hero.Role.Gold);
         Assert.Equal(1, Hero.Role.ActivitySingleTimes[23]);
-        Click(Exam + "/BG/CloseBtn");
-        Assert.True(m_game.RunUntil(() => GameObject.Find(Exam) == null && Shown(Buttons + "/a_ActivityBtn") != null, 3f));
+        // the exam's hours end (its row closed but for the day's last second): the panel is closed
+        CommonActivityReference row = Config.GetCommonActivityReference(23);
+        string from = row.singleActTime, to = row.singleEndTime;
+        try
+        {
+            row.singleActTime = row.singleEndTime = "23:59:59";
+            Assert.True(m_game.RunUntil(() => GameObject.Find(Exam) == null && Shown(Buttons + "/a_ActivityBtn") != null, 5f));
+        }
+        finally
+        {
+            row.singleActTime = from;
+            row.singleEndTime = to;
+        }
         if (Shown(Title) != null)
             Click(Title + "/BtnClose");
         if (GameObject.Find(Hall) != null)

@@ -374,7 +374,7 @@ public class GrowthTests
     // Job 29 (the server's rules, by a second player: the hero gets the mount from the smith's
     // request, which MissionTests hands in): handing in mission_give_ride's mission gives its
     // mount; a refining stone raises it to its top level, past which the game's refusal; it is
-    // ridden in the city.
+    // ridden in the city, faster, and dismounted.
     [Fact]
     public void TheSmithsRequestGivesAMountThatIsRaisedAndRidden()
     {
@@ -408,8 +408,17 @@ public class GrowthTests
             selnero.message.CGActiveRide ride = new selnero.message.CGActiveRide();
             ride.Index = 0;
             other.Send(ride);
+            // riding raises the run speed by the mount's speedRate (percent), dismounting ends it
+            int speed = m_game.Server.Game.SessionOf(other.PlayerId).Role.MoveSpeed;
+            int riding = speed * (100 + Config.GetRideBase(raised.TempleteId).speedRate) / 100;
+            Assert.Equal(riding, other.Receive<selnero.message.GCSpeedDetail>().CurSpeed);
+            // the hero, in the same scene, sees the rider run faster
+            Assert.True(m_game.RunUntil(() => SpriteManager.Instance.GetOtherPlayer(other.PlayerId) != null
+                && Math.Abs(SpriteManager.Instance.GetOtherPlayer(other.PlayerId).speed - riding * 0.01f) < 0.001f));
             Assert.Equal(0, other.Receive<selnero.message.GCActiveRideRet>().RetCode);
             Assert.Equal(1, m_game.Server.Game.SessionOf(other.PlayerId).Role.Rides[0].RideFlag);
+            other.Send(new selnero.message.CGActiveRide { Index = -1 });
+            Assert.Equal(speed, other.Receive<selnero.message.GCSpeedDetail>().CurSpeed);
         }
     }
 
