@@ -242,6 +242,18 @@ public class SpritePlayer : BaseObj
         m_EventMgr.updateEvent(this);
     }
 
+    /// <summary>
+    /// Other players are plain SpritePlayers: their blows and buffs run here each frame. The
+    /// subclasses run the list in their own update (CNpc's Update, NpcRobot's LateUpdate).
+    /// </summary>
+    protected override void SelfUpdate()
+    {
+        if (GetType() == typeof(SpritePlayer))
+        {
+            updateEventList();
+        }
+    }
+
     public virtual void HandleEvent(HandleEventType e)
     {
     }
