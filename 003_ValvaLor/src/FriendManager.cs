@@ -260,12 +260,12 @@ public class FriendManager
             return;
         }
         string strTip = string.Format(Config.GetDictionary(7026)._CN, targetName);
-        TipsPanel tip = TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", strTip, ConfirmTipsType.Cancel_Ok_Button,
+        TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", strTip, ConfirmTipsType.Cancel_Ok_Button,
                 delegate
                 {
                     bWaitingOptApply = false;
-                    // Accepting stops the pending 10-second auto-hide. Otherwise it could hide a
-                    // later tip shown in the same panel.
+                    // Accepting or refusing stops the pending 10-second auto-hide. Otherwise it could
+                    // hide a later tip shown in the same panel.
                     GameTimer.GetMe().DelTimer(AutoHideTipPanel);
                     // bTip is false, so accepting a request does not also show the "request sent"
                     // float tip.
@@ -274,7 +274,8 @@ public class FriendManager
                 delegate
                 {
                     bWaitingOptApply = false;
-                }) as TipsPanel;
+                    GameTimer.GetMe().DelTimer(AutoHideTipPanel);
+                });
         GameTimer.GetMe().AddTimer(AutoHideTipPanel, 10, 1);
     }
 
