@@ -39,6 +39,7 @@ namespace GameServer
         // The warehouse's items and open cells (GameConfig player.bank.defaultnum until set).
         public List<BagItem> Store = new List<BagItem>();
         public int StoreNum = -1;
+        public bool Renamed;           // renamed, its reply not yet sent (until it enters its place again)
     }
 
     public class Bag : Area
@@ -122,16 +123,19 @@ namespace GameServer
                 case CGChangeRoleName m:
                     GCChangeRoleNameRet rename = new GCChangeRoleNameRet();
                     rename.RetCode = Rename(session, m.RoleName);
-                    session.Send(rename);
-                    if (rename.RetCode == 0)
+                    if (rename.RetCode != 0)
+                        session.Send(rename);
+                    else
                     {
                         GCAskPlayerBaseInfoRet info = new GCAskPlayerBaseInfoRet();
                         info.RetCode = 0;
                         info.BaseInfo = Server.BaseInfo(session.Role);
                         session.Send(info);
                         // The head's name label and the name board read the name when a scene is
-                        // entered: the role enters its place again.
+                        // entered: the role enters its place again. The load clears the tips, so the
+                        // reply (the client's tip) waits until it has entered (EnterScene).
                         Role role = session.Role;
+                        role.Renamed = true;
                         Server.Area<Scene>().MoveTo(session, Config.GetSceneBase(role.SceneId), role.Line, role.PosX, role.PosY, role.PosZ);
                     }
                     return true;
@@ -381,6 +385,16 @@ namespace GameServer
                 }
             }
             return NameRefused;
+        }
+
+        public override void EnterScene(Session session)
+        {
+            if (!session.Role.Renamed)
+                return;
+            session.Role.Renamed = false;
+            GCChangeRoleNameRet rename = new GCChangeRoleNameRet();
+            rename.RetCode = 0;
+            session.Send(rename);
         }
 
         public override void FillBaseInfo(Role role, Msg_PlayerBaseInfo info)

@@ -241,12 +241,14 @@ public class BagTests : IDisposable
             }
             m_game.Command("type " + RenamePanel + "/NameInput " + newName);
             m_game.Command("click " + RenamePanel + "/Anchor_Bottom/0_OKButton");
-            Assert.True(m_game.RunUntil(() => PersonControl.Instance.charName == newName && GameFixture.Shows(Tip("99010"))));
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.charName == newName));
             Assert.Equal(newName, Hero.Name);
             Assert.Equal(cards - 1, ItemHelper.GetItemCount(RenameCard));
-            // The role enters its place again (the bag closes): the head and the name board show it, and the bag.
+            // The role enters its place again (the bag closes): the head and the name board show it, the
+            // tip too (told once it has entered), and the bag.
             Assert.True(m_game.RunUntil(() => GameObject.Find("/UI Root/Camera/MainPanel(Clone)/HeadModule/HeadBtn/NameLabel").GetComponent<UILabel>().text == newName
-                && PersonControl.Instance.nameBoard != null && PersonControl.Instance.nameBoard.transform.Find("ForFollowTarget/NameLabel").GetComponent<UILabel>().text == newName));
+                && PersonControl.Instance.nameBoard != null && PersonControl.Instance.nameBoard.transform.Find("ForFollowTarget/NameLabel").GetComponent<UILabel>().text == newName
+                && GameFixture.Shows(Tip("99010"))));
             OpenBag();
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(newName + " Lv." + PersonControl.Instance.level)));
             Dispose();
