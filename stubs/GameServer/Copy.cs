@@ -39,6 +39,7 @@ namespace GameServer
         public int Flops;               // cards left to flip
         public int Kills;               // the copy's monsters killed
         public int KillExp;             // the exp they gave
+        public int Grade;               // 0 until it is won, then 1
     }
 
     public class Copy : Area
@@ -248,7 +249,7 @@ namespace GameServer
         // The copy's battle info: its one wave, its grade (0 until it is won), its kills and their exp.
         static GCCopyBattleInfoRet BattleInfo(CopyRun run)
         {
-            return new GCCopyBattleInfoRet { CurrBatch = 1, CurrGrade = 0, TotalKillNpcNum = run.Kills, TotalKillNpcExp = run.KillExp };
+            return new GCCopyBattleInfoRet { CurrBatch = 1, CurrGrade = run.Grade, TotalKillNpcNum = run.Kills, TotalKillNpcExp = run.KillExp };
         }
 
         /// <summary>
@@ -313,8 +314,10 @@ namespace GameServer
             if (won && run.Row.sceneLv > session.Role.TowerLayer)
                 session.Role.TowerLayer = run.Row.sceneLv;
             run.Flops = won && Config.GetCopyScenereward(run.Row.id) != null ? WonFlops : 0;
+            run.Grade = won ? 1 : 0;
+            session.Send(BattleInfo(run));
             GCFinishCopyScene finish = new GCFinishCopyScene();
-            finish.Grade = won ? 1 : 0;
+            finish.Grade = run.Grade;
             finish.CopyType = (int)enumCopySceneResultType.RESULT_SINGLE_CURRENCY;
             finish.CopyActivityType = run.Row.commonActivityID;
             finish.FlopCount = run.Flops;

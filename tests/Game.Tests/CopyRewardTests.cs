@@ -42,6 +42,7 @@ public partial class ActivityTests
         Assert.False(Hero.Role.Copy.Over);
         Kill("试炼妖将");
         Assert.True(Hero.Role.Copy.Over);
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label GoalValueLabel: 1"), 5f));     // the copy's tip: its grade, won
         const string flop = "/UI Root/Camera/StretchObj/CopyRewardFlipPanel(Clone)";
         Assert.True(m_game.RunUntil(() => Shown(flop) != null, 5f));
         m_game.Player.Run(2f);
