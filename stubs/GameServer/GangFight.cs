@@ -194,7 +194,9 @@ namespace GameServer
                 m_scores.Clear();
                 m_fighters.Clear();
             }
-            foreach (Session other in Server.InGame)
+            // Told to the clients in their scene: one still loading it has no hero for the detail it
+            // asks on this push, and asks the detail itself once it has entered.
+            foreach (Session other in Server.InGame.Where(s => Server.Area<Scene>().InScene(s)))
                 other.Send(new GCGangFightStatusNotify { FightStatus = m_leagueOpen ? 1 : 0 });
             if (!m_leagueOpen)
                 foreach (Match match in Matches().Where(x => x.Right != null))

@@ -526,6 +526,7 @@ public partial class GangFightTests : IDisposable
         const string envoy = "/_6_NPC/NPC_Friend/联赛使者", treasure = "/_6_NPC/NPC_Friend/宝物";
         const string result = "/UI Root/Camera/StretchObj/GangPKFinishPanel(Clone)/";
         using (OtherPlayer lead = GangLead("Lead28t", "Kite28t"))
+        using (OtherPlayer loading = new OtherPlayer(m_game.Server, "Late28t", false))     // its scene still loading
         {
             CreateGang("Hawk28t");
             Lead("Kite28t");
@@ -543,6 +544,7 @@ public partial class GangFightTests : IDisposable
                 lock (server)
                     server.Area<GangFight>().OpenLeague();
                 Assert.True(m_game.RunUntil(() => Label("/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Center/ContentLabel") == Text(522790), 5f));
+                Assert.Null(loading.Receive<GCGangFightStatusNotify>(0.5));     // no hero yet for the detail it would ask
                 Confirm();
                 Assert.True(m_game.RunUntil(() => CopySceneManager.Instance.IsGangPKScene() && GameObject.Find(treasure) != null, 20f));
                 m_game.RunUntil(() => AIControlMain.IsWorking, 3f);     // the copy's auto-fight, which takes the hero's target

@@ -8,7 +8,8 @@ using selnero.message;
 
 // Another player on the same stand-in server, for the jobs that need two (JOBS.md, other players): a
 // plain client of the packet frame. It logs in, creates a role and enters its scene as the client
-// does, then sends that player's requests and keeps what the server sends it.
+// does (or stays as one still loading it), then sends that player's requests and keeps what the
+// server sends it.
 public class OtherPlayer : IDisposable
 {
     readonly List<PacketDistributed> m_received = new List<PacketDistributed>();
@@ -17,7 +18,7 @@ public class OtherPlayer : IDisposable
     public long Guid;
     public string Name;
 
-    public OtherPlayer(StandInServer server, string name)
+    public OtherPlayer(StandInServer server, string name, bool enterScene = true)
     {
         Name = name;
         Connect(server.LoginPort);
@@ -46,6 +47,8 @@ public class OtherPlayer : IDisposable
         init.Ticket = game.Ticket;
         Send(init);
         GCInitGameRet entered = Receive<GCInitGameRet>();
+        if (!enterScene)
+            return;
         CGEnterScene scene = new CGEnterScene();
         scene.SceneId = entered.SceneId;
         Send(scene);
