@@ -282,6 +282,17 @@ public partial class GangFightTests : IDisposable
                 // the rival, the attacker's lead, comes in (the home's PK mode is the gang's) and strikes the hero until he falls
                 lead.Send(new CGGangCopyEnter { ActivityType = (int)GangModel.GangSceneType.robFight });
                 lead.Send(new CGEnterScene { SceneId = lead.Receive<GCNotifyChangeScene>().BaseSceneId });
+                // the hero strikes him first: his head on the hero's screen goes down
+                string rival = "/_6_NPC/NPC_Dummy/Lead106", rivalHp = Main + "/AnchorTop/MiscModule/Target/OtherHeadInMain(Clone)/4_HpLabel";
+                Assert.True(m_game.RunUntil(() => GameObject.Find(rival) != null, 10f));
+                m_game.Command("touch " + rival);
+                Assert.True(m_game.RunUntil(() => Label(rivalHp) == "100%", 5f));
+                for (int i = 0; i < 10 && Label(rivalHp) == "100%"; i++)
+                {
+                    m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
+                    m_game.RunUntil(() => Label(rivalHp) != "100%", 1f);
+                }
+                Assert.NotEqual("100%", Label(rivalHp));
                 CGAttack blow = new CGAttack { Skill = m_game.Server.Game.SessionOf(lead.PlayerId).Role.Skills[0] };
                 blow.AddTargetInfo(new Msg_TargetInfo { ToType = (int)Enum_ObjType.OBT_PLAYER, ToId = PersonControl.Instance.playerId });
                 Role hero = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId).Role;
