@@ -253,6 +253,16 @@ public class BagTests : IDisposable
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(newName + " Lv." + PersonControl.Instance.level)));
             Dispose();
         }
+        // The reply comes once the renamed role has entered its place again (its load hides the tips).
+        using (OtherPlayer other = new OtherPlayer(m_game.Server, "Other14"))
+        {
+            m_game.Server.Game.Gm(m_game.Server.Game.SessionOf(other.PlayerId), "@@giveitem " + RenameCard + " 1");
+            other.Send(new selnero.message.CGChangeRoleName { RoleName = "Other14b" });
+            int scene = other.Receive<selnero.message.GCNotifyChangeScene>().BaseSceneId;
+            Assert.Null(other.Receive<selnero.message.GCChangeRoleNameRet>(0.5));
+            other.Send(new selnero.message.CGEnterScene { SceneId = scene });
+            Assert.Equal(0, other.Receive<selnero.message.GCChangeRoleNameRet>().RetCode);
+        }
     }
 
     // A locked cell (the first of page 3) opens the bag up to it for gold: short of gold the game's
