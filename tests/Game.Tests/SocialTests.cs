@@ -127,15 +127,30 @@ public class SocialTests : System.IDisposable
     }
 
     // The other player asks the hero to be friends and the hero says yes in the game's box.
-    void BeFriends(OtherPlayer other)
+    // Refused first, its request 5 s later keeps its box past the refused box's 10 s auto-hide.
+    void BeFriends(OtherPlayer other, bool refusedFirst = false)
     {
         CGAddFriend ask = new CGAddFriend();
         ask.FriendGuid = PersonControl.Instance.guid;
         ask.Type = (int)Enum_FriendType.ft_friend;
         ask.SubType = (int)Enum_FriendSubType.fst_normal;
         ask.PlayerName = GameFixture.RoleName;
+        string box = string.Format(Config.GetDictionary(7026)._CN, other.Name);
+        if (refusedFirst)
+        {
+            other.Send(ask);
+            Assert.True(game.RunUntil(() => GameFixture.Shows(box)));
+            game.Player.Run(0.2f);
+            game.Command("click /UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/1_CancelButton");
+            game.Player.Run(5f);
+        }
         other.Send(ask);
-        Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(7026)._CN, other.Name))));
+        Assert.True(game.RunUntil(() => GameFixture.Shows(box)));
+        if (refusedFirst)
+        {
+            game.Player.Run(6f);
+            Assert.True(GameFixture.Shows(box));
+        }
         Yes();
         Assert.NotNull(other.Receive<GCAddFriendRet>());
         game.Player.Run(1f);
@@ -213,7 +228,7 @@ public class SocialTests : System.IDisposable
             Assert.Equal(GameFixture.RoleName, asked.PlayerName);
             Ask(pal, asked.FriendGuid, Enum_FriendType.ft_friend);
             Assert.Equal(GameFixture.RoleName, pal.Receive<GCAddFriendRet>().FriendName);
-            BeFriends(mate);
+            BeFriends(mate, true);
 
             Tab(Friends + "Options/FriendListToggle");
             Assert.True(game.RunUntil(() => FriendManager.Instance.isFriend(pal.Guid) && FriendManager.Instance.isFriend(mate.Guid)));
