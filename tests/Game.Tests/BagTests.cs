@@ -242,15 +242,27 @@ public class BagTests : IDisposable
             }
             m_game.Command("type " + RenamePanel + "/NameInput " + newName);
             m_game.Command("click " + RenamePanel + "/Anchor_Bottom/0_OKButton");
-            Assert.True(m_game.RunUntil(() => PersonControl.Instance.charName == newName && GameFixture.Shows(Tip("99010"))));
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.charName == newName));
             Assert.Equal(newName, Hero.Name);
             Assert.Equal(cards - 1, ItemHelper.GetItemCount(RenameCard));
-            // The role enters its place again (the bag closes): the head and the name board show it, and the bag.
+            // The role enters its place again (the bag closes): the head and the name board show it, the
+            // tip too (told once it has entered), and the bag.
             Assert.True(m_game.RunUntil(() => GameObject.Find("/UI Root/Camera/MainPanel(Clone)/HeadModule/HeadBtn/NameLabel").GetComponent<UILabel>().text == newName
-                && PersonControl.Instance.nameBoard != null && PersonControl.Instance.nameBoard.transform.Find("ForFollowTarget/NameLabel").GetComponent<UILabel>().text == newName));
+                && PersonControl.Instance.nameBoard != null && PersonControl.Instance.nameBoard.transform.Find("ForFollowTarget/NameLabel").GetComponent<UILabel>().text == newName
+                && GameFixture.Shows(Tip("99010"))));
             OpenBag();
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(newName + " Lv." + PersonControl.Instance.level)));
             Dispose();
+        }
+        // The reply comes once the renamed role has entered its place again (its load hides the tips).
+        using (OtherPlayer other = new OtherPlayer(m_game.Server, "Other14"))
+        {
+            m_game.Server.Game.Gm(m_game.Server.Game.SessionOf(other.PlayerId), "@@giveitem " + RenameCard + " 1");
+            other.Send(new selnero.message.CGChangeRoleName { RoleName = "Other14b" });
+            int scene = other.Receive<selnero.message.GCNotifyChangeScene>().BaseSceneId;
+            Assert.Null(other.Receive<selnero.message.GCChangeRoleNameRet>(0.5));
+            other.Send(new selnero.message.CGEnterScene { SceneId = scene });
+            Assert.Equal(0, other.Receive<selnero.message.GCChangeRoleNameRet>().RetCode);
         }
     }
 
