@@ -185,10 +185,12 @@ public partial class ActivityTests
         Assert.True(m_game.RunUntil(() => Shown(stronger) == null, 3f));
     }
 
+    // The role's scene read under the server's lock: the server's entry (a team's copy made in it) is done whole.
     bool InScene(int sceneId)
     {
-        return SceneManager.Instance.CurrentSceneID == sceneId && Application.loadedLevelName != "LoadingScene"
-            && UIControl.GetPanel("MainPanel") != null && UIControl.GetPanel("MainPanel").IsShown && Hero.Role.SceneId == sceneId;
+        lock (m_game.Server.Game)
+            return SceneManager.Instance.CurrentSceneID == sceneId && Application.loadedLevelName != "LoadingScene"
+                && UIControl.GetPanel("MainPanel") != null && UIControl.GetPanel("MainPanel").IsShown && Hero.Role.SceneId == sceneId;
     }
 
     // Job 58: a copy entered from the copy panel (a time used), its scene loaded, its time shown on
