@@ -55,6 +55,22 @@ public partial class ActivityTests
         m_game.Player.Run(1f);
     }
 
+    // Blows on the boss until its result shows; true if its damage list ranked the hero on the way
+    // (the list's rank label reads `rank`). The list comes once a second: until it first shows, the
+    // next blow waits for it.
+    bool FightTheBoss(string result, int rank)
+    {
+        string label = Stretch + "DamageListPanel(Clone)/ScrollView/InfoPanel/Infos/Info/MyInfo/Player/Rank";
+        bool listed = false;
+        for (int i = 0; i < 40 && Shown(result) == null; i++)
+        {
+            m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
+            bool before = listed;
+            m_game.RunUntil(() => Shown(result) != null || (listed |= Label(label) == Text(rank)) != before, before ? 1f : 3f);
+        }
+        return listed;
+    }
+
     // Job 64: the envoy refuses a hero below the boss's level (the game's tip); at its level it takes
     // the hero to the boss, whose damage list ranks the hero while it fights; killed, the result
     // ranks the hero first, with its rank's reward in the bag.
@@ -75,14 +91,7 @@ public partial class ActivityTests
         int reward = Config.GetDropWorldBoss(Boss.id).resultUIPerson[0], rewards = Bag.Count(Hero.Role, reward);
         string result = Stretch + "WorldBossResultPanel(Clone)/Success", list = Stretch + "DamageListPanel(Clone)";
         m_game.Command("touch /_6_NPC/NPC_Enemy/" + monster.monsterName);
-        bool listed = false;
-        for (int i = 0; i < 40 && Shown(result) == null; i++)
-        {
-            m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
-            m_game.RunUntil(() => Shown(result) != null, 1f);
-            listed |= m_game.Screen().Contains("label ScrollView/InfoPanel/Infos/Info/MyInfo/Player/Rank: " + Text(3085));
-        }
-        Assert.True(listed);
+        Assert.True(FightTheBoss(result, 3085));
         m_game.Player.Run(0.5f);
         Assert.Equal("Hero01", Label(result + "/RankPart/2_MVPPart/2_Name"));
         Assert.Equal("1", Label(result + "/RankPart/3_MyInfo/1_Rank"));
@@ -172,14 +181,7 @@ public partial class ActivityTests
             int mine = Bag.Count(Hero.Role, drop.resultUIPerson[0]), gangs = Bag.Count(Hero.Role, drop.gang_dropId[0]);
             string result = Stretch + "WorldBossResultPanel(Clone)/Success";
             m_game.Command("touch /_6_NPC/NPC_Enemy/" + monster.monsterName);
-            bool listed = false;
-            for (int i = 0; i < 40 && Shown(result) == null; i++)
-            {
-                m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
-                m_game.RunUntil(() => Shown(result) != null, 1f);
-                listed |= m_game.Screen().Contains("label ScrollView/InfoPanel/Infos/Info/MyInfo/Player/Rank: " + Text(3086));
-            }
-            Assert.True(listed);
+            Assert.True(FightTheBoss(result, 3086));
             m_game.Player.Run(0.5f);
             string rows = result + "/RankPart/4_ShowListPart/1_ScrollView/1_Grid/";
             Assert.Equal("Boars23", Label(rows + "0/1_Labels/1_Name"));
