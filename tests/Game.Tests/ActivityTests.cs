@@ -256,9 +256,10 @@ public partial class ActivityTests
         Assert.Null(Hero.Role.Copy);
     }
 
-    // Job 58: logging in again inside a copy tells the client the copy; a copy whose time is up is
-    // lost, and the hero carried out of it; entering is refused without a time left or below the
-    // copy's level.
+    // Job 58: logging in again inside a copy (the settings' switch role) shows the copy's exit with
+    // its time, its name and its tip, and the copy is won after it; a copy whose time is up is lost,
+    // and the hero carried out of it; entering is refused without a time left or below the copy's
+    // level.
     [Fact]
     public void ACopyEndsWhenItsTimeIsUpAndIsRefusedWithoutTimesOrLevel()
     {
@@ -266,15 +267,22 @@ public partial class ActivityTests
         NewDay();
         CopySceneManager.Instance.EnterCopyScene(ExperienceCopy, CopySceneType.Single_Type, 2, 0);
         Assert.True(m_game.RunUntil(() => InScene(TrialScene), 30f));
-        // a login of the role inside it (not entering the scene, which would put the hero out) is told the copy
-        using (System.Net.Sockets.TcpClient login = new System.Net.Sockets.TcpClient("127.0.0.1", m_game.Server.LoginPort))
-        using (System.Net.Sockets.TcpClient game = new System.Net.Sockets.TcpClient("127.0.0.1", m_game.Server.GamePort) { ReceiveTimeout = 10000 })
-        {
-            FrameServer.Write(login.GetStream(), new CLLogin { AccountId = Hero.Role.AccountId });
-            FrameServer.Write(login.GetStream(), new CLBeginGame { PlayerId = Hero.Role.PlayerId });
-            FrameServer.Write(game.GetStream(), new CGInitGame { PlayerId = Hero.Role.PlayerId, Ticket = HudTests.Next<LCBeginGameRet>(login).Ticket });
-            Assert.Equal(ExperienceCopy, HudTests.Next<GCSyncCopyBaseData>(game).CopyBaseId);
-        }
+        // the copy's scene starts the auto fight: put off, as a player would, so it is not won yet
+        const string auto = Main + "/SkillModule/AutoBtn", exit = Main + "/FuncModule/StayDisplay/ExitBtn";
+        Assert.True(m_game.RunUntil(() => Shown(auto).GetComponent<UIToggle>().value, 5f));
+        Click(auto);
+        Assert.False(Hero.Role.Copy.Over);
+        new HudTests(m_game).SwitchRole();
+        Assert.True(m_game.RunUntil(() => Label(exit + "/Label") != null && Label(exit + "/Label").StartsWith("4:"), 5f));
+        Assert.Equal("经验副本", Label("/UI Root/Camera/MapModule/NameLabel"));
+        Assert.Equal("1", Label("/CopySceneTipInMain(Clone)/TimesValueLabel"));
+        // the auto fight, on again, wins it
+        const string flop = "/UI Root/Camera/StretchObj/CopyRewardFlipPanel(Clone)";
+        Assert.True(m_game.RunUntil(() => GameObject.Find(flop) != null, 20f));
+        Assert.True(m_game.RunUntil(() => InScene(City), 40f));
+
+        CopySceneManager.Instance.EnterCopyScene(ExperienceCopy, CopySceneType.Single_Type, 2, 0);
+        Assert.True(m_game.RunUntil(() => InScene(TrialScene), 30f));
         Hero.Role.Copy.StartAt -= 300 * 1000L;
         Assert.True(m_game.RunUntil(() => InScene(City), 30f));
 

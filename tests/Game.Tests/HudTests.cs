@@ -344,6 +344,12 @@ public class HudTests
     [Fact]
     public void SwitchingRoleGoesToTheRoleListAndBackIn()
     {
+        SwitchRole();
+    }
+
+    // The settings' switch role, confirmed, and the role list's Enter Game: the hero back in its scene.
+    internal void SwitchRole()
+    {
         int scene = SceneManager.Instance.CurrentSceneID;
         OpenSettings();
         m_game.Command("click " + Settings + "/5_GameSetting/Buttons/BtnChangeRole");
