@@ -2,7 +2,8 @@
 // copies. A role enters a copy (CGCreateCopyScene) when its level and today's times allow: a time is
 // used, the copy is made (GCCreateCopySceneRet) and the role carried to its scene (GCNotifyChangeScene);
 // once there it is told the time the copy lasts (GCOneTriggerActive), and its kills and the exp they
-// gave as they change (GCCopyBattleInfoRet); its monsters are its scene's
+// gave as they change (GCCopyBattleInfoRet), and, logged in again inside it once won, its end again
+// (GCFinishCopyScene: the client keeps no other sign that it was won); its monsters are its scene's
 // MonsterBase rows (Battle). The copy ends won once they are all killed, or its boss (CopyScene
 // bossID) for its team there (Finish), or lost when its time is up (GCFinishCopyScene); a won copy's cards are flipped for
 // the CopyScenereward items (CGCopyFlop, GCCopyFlop, the item put in the bag), and leaving
@@ -40,6 +41,7 @@ namespace GameServer
         public int Kills;               // the copy's monsters killed
         public int KillExp;             // the exp they gave
         public int Grade;               // 0 until it is won, then 1
+        public int Spent;               // the seconds it took, once over
     }
 
     public class Copy : Area
@@ -244,6 +246,9 @@ namespace GameServer
             time.CheckProfession = 0;
             session.Send(time);
             session.Send(BattleInfo(run));
+            // back inside a won copy after a login: its end again, which the client's leaving after a win reads
+            if (run.Grade > 0)
+                session.Send(Result(run));
         }
 
         // The copy's battle info: its one wave, its grade (0 until it is won), its kills and their exp.
@@ -315,15 +320,22 @@ namespace GameServer
                 session.Role.TowerLayer = run.Row.sceneLv;
             run.Flops = won && Config.GetCopyScenereward(run.Row.id) != null ? WonFlops : 0;
             run.Grade = won ? 1 : 0;
+            run.Spent = (int)Math.Max(1, (Now() - run.StartAt) / 1000);
             session.Send(BattleInfo(run));
+            session.Send(Result(run));
+        }
+
+        // The copy's end: its grade, its cards left to flip and the time it took.
+        static GCFinishCopyScene Result(CopyRun run)
+        {
             GCFinishCopyScene finish = new GCFinishCopyScene();
             finish.Grade = run.Grade;
             finish.CopyType = (int)enumCopySceneResultType.RESULT_SINGLE_CURRENCY;
             finish.CopyActivityType = run.Row.commonActivityID;
             finish.FlopCount = run.Flops;
-            finish.TimeSpend = (int)Math.Max(1, (Now() - run.StartAt) / 1000);
+            finish.TimeSpend = run.Spent;
             finish.IsValid = 0;
-            session.Send(finish);
+            return finish;
         }
 
         // A card of a won copy: one of the copy's reward items, put in the bag.

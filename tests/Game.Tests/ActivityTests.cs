@@ -257,9 +257,9 @@ public partial class ActivityTests
     }
 
     // Job 58: logging in again inside a copy (the settings' switch role) shows the copy's exit with
-    // its time, its name and its tip, and the copy is won after it; a copy whose time is up is lost,
-    // and the hero carried out of it; entering is refused without a time left or below the copy's
-    // level.
+    // its time, its name and its tip, and the copy is won after it; logged in again inside the won
+    // copy, its exit asks to leave a done copy; a copy whose time is up is lost, and the hero carried
+    // out of it; entering is refused without a time left or below the copy's level.
     [Fact]
     public void ACopyEndsWhenItsTimeIsUpAndIsRefusedWithoutTimesOrLevel()
     {
@@ -279,7 +279,12 @@ public partial class ActivityTests
         // the auto fight, on again, wins it
         const string flop = "/UI Root/Camera/StretchObj/CopyRewardFlipPanel(Clone)";
         Assert.True(m_game.RunUntil(() => GameObject.Find(flop) != null, 20f));
-        Assert.True(m_game.RunUntil(() => InScene(City), 40f));
+        // in again inside the won copy
+        new HudTests(m_game).SwitchRole();
+        Click(exit);
+        Assert.True(GameFixture.Shows(Text(99006)));
+        Confirm();
+        Assert.True(m_game.RunUntil(() => InScene(City), 30f));
 
         CopySceneManager.Instance.EnterCopyScene(ExperienceCopy, CopySceneType.Single_Type, 2, 0);
         Assert.True(m_game.RunUntil(() => InScene(TrialScene), 30f));
