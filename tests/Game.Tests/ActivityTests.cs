@@ -571,6 +571,12 @@ public partial class ActivityTests
         string result = "/UI Root/Camera/StretchObj/WildBossResultPanel(Clone)/Success", rows = result + "/RankPart/4_ShowListPart/1_ScrollView/1_Grid/";
         int rewards = Bag.Count(Hero.Role, Config.GetDropWorldBoss(boss.id).resultUIPerson[0]);
         m_game.Command("touch " + "/_6_NPC/NPC_Enemy/" + chief.name);
+        // a hit the boss lives through shows the main panel's damage list with the hero's damage
+        WorldBossDamageList list = ((MainPanel)UIControl.GetPanel("MainPanel")).GetWBDamageListRankRoot();
+        string own = Main + "/WBRoot/BDPanel/3_SelfRank/2_NumLabel";
+        m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
+        Assert.True(m_game.RunUntil(() => list.IsShown && int.TryParse(Label(own), out int hit) && hit > 0, 5f));
+        Assert.True(int.Parse(Label(own)) < Config.GetMonsterBase(boss.monsterId).health);
         for (int i = 0; i < 20 && Shown(result) == null; i++)
         {
             m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
@@ -584,7 +590,7 @@ public partial class ActivityTests
         Assert.Equal(rewards + 1, Bag.Count(Hero.Role, Config.GetDropWorldBoss(boss.id).resultUIPerson[0]));
         // the main panel's damage list counted the hero's hits, and its taking part
         Assert.True(WildBossMgr.Instance.canyu);
-        Assert.Equal(Config.GetMonsterBase(boss.monsterId).health.ToString(), ((MainPanel)UIControl.GetPanel("MainPanel")).GetWBDamageListRankRoot().transform.Find("3_SelfRank/2_NumLabel").GetComponent<UILabel>().text);
+        Assert.Equal(Config.GetMonsterBase(boss.monsterId).health.ToString(), list.transform.Find("3_SelfRank/2_NumLabel").GetComponent<UILabel>().text);
         Click(result + "/RankPart/5_PageButtons/Right");
         Assert.True(GameFixture.Shows(Text(7817)));
         Click(result + "/0_CloseBtn");
