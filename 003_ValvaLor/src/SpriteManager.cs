@@ -230,7 +230,7 @@ public class SpriteManager : SHJXCORE.Singleton<SpriteManager>
         float dis = 10000;
         foreach (KeyValuePair<int, NpcEnemy> pair in mNpcEnemyMap)
         {
-            if (pair.Value.monsterBaseTbl.GetMonsterType() == 5)
+            if (null != pair.Value && pair.Value.monsterBaseTbl.GetMonsterType() == 5)
             {
                 float temp = Vector3.Distance(PersonControl.Instance.GetPosition(), pair.Value.GetPosition());
                 if (temp < dis)

@@ -610,9 +610,23 @@ public partial class ActivityTests
         Assert.Equal(Config.GetMonsterBase(boss.monsterId).health.ToString(), Label(cards + "#2/KillInfo/DamageAmount"));
         CloseHall();
         Assert.True(m_game.RunUntil(() => !m_game.Server.Game.Area<Battle>().Down(boss.monsterId), 20f));
+        Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Enemy/" + Config.GetMonsterBase(boss.monsterId).monsterName) != null, 5f));
+        // leaving the wild with the boss there: the main panel's damage list, which looks for it each
+        // frame, reads no enemy that the scene change destroyed
         StartPoint start = m_game.Server.Game.Players.Start;
-        m_game.Server.Game.Area<Scene>().MoveTo(Hero, Config.GetSceneBase(City), 1, start.X, start.Y, start.Z);
-        Assert.True(m_game.RunUntil(() => InScene(City), 30f));
+        System.IO.TextWriter errors = System.Console.Error;
+        System.IO.StringWriter log = new System.IO.StringWriter();
+        System.Console.SetError(log);
+        try
+        {
+            m_game.Server.Game.Area<Scene>().MoveTo(Hero, Config.GetSceneBase(City), 1, start.X, start.Y, start.Z);
+            Assert.True(m_game.RunUntil(() => InScene(City), 30f));
+        }
+        finally
+        {
+            System.Console.SetError(errors);
+        }
+        Assert.DoesNotContain("WildBossMgr", log.ToString());
 
         // below the boss's scene level none is found
         m_game.Gm("levelup 19");
