@@ -67,6 +67,7 @@ namespace UnityEngine
         {
             { "XunXianPanel/3_equiped/ScrollView/Grid/*", 1 },  // XunXianEquipCell reads its slot from its name
             { "MainPanel/PVPRankRoot/PVPActivityRankPanel/2_ScrollView/Grid", 1 },  // PVPActivityRankCell reads its rank from its name
+            { "MainPanel/WBRoot/BDPanel/2_ScrollView/Grid", 1 },   // WorldBossDamageRankCell reads its rank from its name
         };
 
         // The objects the art held inactive (asset name first, then the path under it): a placeholder

@@ -577,6 +577,7 @@ public partial class ActivityTests
         m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
         Assert.True(m_game.RunUntil(() => list.IsShown && int.TryParse(Label(own), out int hit) && hit > 0, 5f));
         Assert.True(int.Parse(Label(own)) < Config.GetMonsterBase(boss.monsterId).health);
+        Assert.Equal("[FF9903]1", Label(Main + "/WBRoot/BDPanel/2_ScrollView/Grid/1/1_RankLabel"));
         for (int i = 0; i < 20 && Shown(result) == null; i++)
         {
             m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
