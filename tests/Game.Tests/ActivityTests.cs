@@ -584,6 +584,13 @@ public partial class ActivityTests
         string result = "/UI Root/Camera/StretchObj/WildBossResultPanel(Clone)/Success", rows = result + "/RankPart/4_ShowListPart/1_ScrollView/1_Grid/";
         int rewards = Bag.Count(Hero.Role, Config.GetDropWorldBoss(boss.id).resultUIPerson[0]);
         m_game.Command("touch " + "/_6_NPC/NPC_Enemy/" + chief.name);
+        // a hit the boss lives through shows the main panel's damage list with the hero's damage
+        WorldBossDamageList list = ((MainPanel)UIControl.GetPanel("MainPanel")).GetWBDamageListRankRoot();
+        string own = Main + "/WBRoot/BDPanel/3_SelfRank/2_NumLabel";
+        m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
+        Assert.True(m_game.RunUntil(() => list.IsShown && int.TryParse(Label(own), out int hit) && hit > 0, 5f));
+        Assert.True(int.Parse(Label(own)) < Config.GetMonsterBase(boss.monsterId).health);
+        Assert.Equal("[FF9903]1", Label(Main + "/WBRoot/BDPanel/2_ScrollView/Grid/1/1_RankLabel"));
         for (int i = 0; i < 20 && Shown(result) == null; i++)
         {
             m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
@@ -597,7 +604,7 @@ public partial class ActivityTests
         Assert.Equal(rewards + 1, Bag.Count(Hero.Role, Config.GetDropWorldBoss(boss.id).resultUIPerson[0]));
         // the main panel's damage list counted the hero's hits, and its taking part
         Assert.True(WildBossMgr.Instance.canyu);
-        Assert.Equal(Config.GetMonsterBase(boss.monsterId).health.ToString(), ((MainPanel)UIControl.GetPanel("MainPanel")).GetWBDamageListRankRoot().transform.Find("3_SelfRank/2_NumLabel").GetComponent<UILabel>().text);
+        Assert.Equal(Config.GetMonsterBase(boss.monsterId).health.ToString(), list.transform.Find("3_SelfRank/2_NumLabel").GetComponent<UILabel>().text);
         Click(result + "/RankPart/5_PageButtons/Right");
         Assert.True(GameFixture.Shows(Text(7817)));
         Click(result + "/0_CloseBtn");
@@ -617,9 +624,23 @@ public partial class ActivityTests
         Assert.Equal(Config.GetMonsterBase(boss.monsterId).health.ToString(), Label(cards + "#2/KillInfo/DamageAmount"));
         CloseHall();
         Assert.True(m_game.RunUntil(() => !m_game.Server.Game.Area<Battle>().Down(boss.monsterId), 20f));
+        Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Enemy/" + Config.GetMonsterBase(boss.monsterId).monsterName) != null, 5f));
+        // leaving the wild with the boss there: the main panel's damage list, which looks for it each
+        // frame, reads no enemy that the scene change destroyed
         StartPoint start = m_game.Server.Game.Players.Start;
-        m_game.Server.Game.Area<Scene>().MoveTo(Hero, Config.GetSceneBase(City), 1, start.X, start.Y, start.Z);
-        Assert.True(m_game.RunUntil(() => InScene(City), 30f));
+        System.IO.TextWriter errors = System.Console.Error;
+        System.IO.StringWriter log = new System.IO.StringWriter();
+        System.Console.SetError(log);
+        try
+        {
+            m_game.Server.Game.Area<Scene>().MoveTo(Hero, Config.GetSceneBase(City), 1, start.X, start.Y, start.Z);
+            Assert.True(m_game.RunUntil(() => InScene(City), 30f));
+        }
+        finally
+        {
+            System.Console.SetError(errors);
+        }
+        Assert.DoesNotContain("WildBossMgr", log.ToString());
 
         // below the boss's scene level none is found
         m_game.Gm("levelup 19");
