@@ -536,11 +536,13 @@ public class BagTests : IDisposable
     [Fact]
     public void AuthenticatedClothesAreWashedAndTheWashKept()
     {
+        // Raised first: a level-up offers the bag's equipment to the quick dress again, whose wear
+        // would ask its bind question over the identify's.
+        if (PersonControl.Instance.level < 20)
+            m_game.Gm("levelup 20");
         Give(Clothes);
         m_game.Gm("giveitem " + IdentifyScroll + " 1");
         m_game.Gm("giveitem " + WashStone + " 1");
-        if (PersonControl.Instance.level < 20)
-            m_game.Gm("levelup 20");
         BagItem clothes = Hero.Bag.FindLast(i => i.TemplateId == Clothes);
         int slot = Config.GetItem(Clothes).subType;
         OpenBag();
