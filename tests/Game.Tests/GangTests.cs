@@ -834,17 +834,22 @@ public class GangTests : IDisposable
         return System.Linq.Enumerable.Any(chars.charListList, c => c.ModelId == model);
     }
 
-    // Walks a few metres south of the defence's NPC, touches it and clicks its function.
+    // Walks a few metres south and aside of the defence's NPC (straight south the hero hides it
+    // from the camera behind him), touches it and clicks its function; the home's auto-fight is
+    // off first, as it drops a touched NPC once 3 s have passed since the hero's last move (its
+    // toggle may show it off while it works).
     void OpenDefence(string elder)
     {
-        Vector3 at = GameObject.Find(elder).transform.position;
+        Vector3 at = GameObject.Find(elder).transform.position, stand = at + new Vector3(2f, 0f, -3f);
         for (int i = 0; i < 10 && at.z < PersonControl.Instance.transform.position.z + 3f; i++)
         {
             m_game.Command("stick 0 -1 0.5");
             m_game.Player.Run(0.7f);
         }
-        m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0:0.##} {1:0.##}", at.x, at.z - 3f));
-        m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, at) < 4f);
+        m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0:0.##} {1:0.##}", stand.x, stand.z));
+        m_game.RunUntil(() => MathUtility.CalcDistance2D(PersonControl.Instance.GetPosition(), stand) < 1f);
+        for (int i = 0; i < 2 && AIControlMain.IsWorking; i++)
+            Click(Main + "/SkillModule/AutoBtn");
         m_game.Command("touch " + elder);
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label Grid/90000 /FunctionBtn/Label: " + Text(302240)), 10f));
         m_game.Player.Run(0.5f); // the button's Start joins its click
