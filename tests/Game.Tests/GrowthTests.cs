@@ -1002,7 +1002,7 @@ public class GrowthTests
             OpenFunc("Grid1/TianshuBtn");
             Assert.True(m_game.RunUntil(() => GameObject.Find(CardPanel + "/TitleBtns/Btn2") != null));
             Click(CardPanel + "/TitleBtns/Btn2");
-            Assert.True(m_game.RunUntil(() => GameObject.Find(group + "Btn") != null));
+            Assert.True(m_game.RunUntil(() => GameObject.Find(group + "Btn") != null && Label(group + "Name") != ""));
             Assert.Equal("四象", Label(group + "Name"));
             Assert.Equal("青龙,白虎", Label(group + "CardsName"));
 

@@ -961,6 +961,7 @@ public class ShopTests : IDisposable
         ClickFunction("f_ChargeActBtn");
         Assert.True(m_game.RunUntil(() => GameObject.Find(tab) != null));
         Click(tab, 1f);
+        Assert.True(m_game.RunUntil(() => Text(rebate + "/BaseInfo/Info/Labels/PlayerNum") != "", 5f));
         Assert.Equal(Dictionary(3073, 0), Text(rebate + "/BaseInfo/Info/Labels/PlayerNum"));
         Assert.Equal(Dictionary(3072, 6) + "4" + Config.GetItem(RedDrug).name, Text(tiers + "0 /Info/Title"));
         Assert.Equal(Dictionary(3072, 30) + "8" + Config.GetItem(BlueDrug).name, Text(tiers + "1 /Info/Title"));
@@ -1004,6 +1005,7 @@ public class ShopTests : IDisposable
         Assert.True(m_game.RunUntil(() => GameObject.Find(tabs + "8") != null));
         Click(tabs + "1", 1f);
         Click(tabs + "8", 1f);
+        Assert.True(m_game.RunUntil(() => Text(cards + "0/Name") != "", 5f));
         Assert.Null(GameObject.Find(Tiers + "A "));
         Assert.Equal(Dictionary(3074, 30), Text(cards + "0/Name"));
         Assert.Equal(Dictionary(3074, 90), Text(cards + "1/Name"));

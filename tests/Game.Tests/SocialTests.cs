@@ -769,8 +769,7 @@ public class SocialTests : System.IDisposable
             Assert.True(game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(500355)._CN, 30))));
             game.Player.Run(0.2f);
             game.Command("click " + Tips);
-            Assert.True(game.RunUntil(() => GameObject.Find(Invite) != null));
-            Assert.True(Rows<WeddingFriendItem>(Invite) >= 2);
+            Assert.True(game.RunUntil(() => GameObject.Find(Invite) != null && Rows<WeddingFriendItem>(Invite) >= 2));
             foreach (WeddingFriendItem row in GameObject.Find(Invite).GetComponentsInChildren<WeddingFriendItem>())
                 if (row.GetFriendInfo().FriendGuid == guest.Guid)
                     UICamera.Notify(row.transform.Find("InvateButton").gameObject, "OnClick", null);
