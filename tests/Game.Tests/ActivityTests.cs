@@ -526,7 +526,7 @@ public partial class ActivityTests
         OpenHall();
         Click(Entries + "/53/5_go");
         string card = Hall + "/CardCopyPanel(Clone)/ExtroInfo";
-        Assert.True(m_game.RunUntil(() => Shown(card) != null, 3f));
+        Assert.True(m_game.RunUntil(() => Label(card + "/Free/DetailInfo") != null && Label(card + "/BossName") != "", 5f));
         Assert.Equal("1/1", Label(card + "/Free/DetailInfo"));
         Assert.Equal(Config.GetMonsterBase(Config.GetCardCopy(Hero.Role.CardCopyId).bossId).monsterName, Label(card + "/BossName"));
 

@@ -113,7 +113,7 @@ public partial class ActivityTests
         m_game.Player.Run(0.5f);
         Click(Hall + "/CopySelect/ScrollView_Right/ScrollGrid/53/5_go");
         string card = Hall + "/CardCopyPanel(Clone)/ExtroInfo";
-        Assert.True(m_game.RunUntil(() => Shown(card) != null, 3f));
+        Assert.True(m_game.RunUntil(() => !string.IsNullOrEmpty(Label(card + "/BossName")), 5f));
         string boss = "/_6_NPC/NPC_Enemy/" + Label(card + "/BossName");
         Click(card + "/Buttons/BottomButtons/GoBtn");
         Assert.True(m_game.RunUntil(() => InScene(TrialScene) && Shown(boss) != null, 30f));
