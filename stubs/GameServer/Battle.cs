@@ -74,6 +74,10 @@ namespace GameServer
         public override void EnterScene(Session session)
         {
             Role role = session.Role;
+            // A client that enters a scene has left the one before: the monsters there follow it no more.
+            foreach (Monster m in m_monsters)
+                if (m.Target == session)
+                    m.Target = null;
             m_inScene[session] = role.Place;
             // The client makes its hero anew in each scene (ResUtil), with no status bits: told again.
             role.Status = 0;

@@ -492,8 +492,8 @@ public class BattleTests
     }
 
     // Job 132: the bandit chief (MonsterAi 2, aggressive) sees the hero who comes within its alert
-    // area: it shouts its line over its head (GCPaoPao) and runs after the hero; the hero who runs
-    // beyond its follow area is given up (GCGiveupPursuit) and the chief goes home.
+    // area: it shouts its line over its head (GCPaoPao) and runs after the hero (not after one who left
+    // the wild); the hero who runs beyond its follow area is given up (GCGiveupPursuit) and the chief goes home.
     [Fact]
     public void TheChiefShoutsFollowsAndGivesUpTheHeroWhoRunsOff()
     {
@@ -504,6 +504,12 @@ public class BattleTests
         Approach(home);
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains(Text(20002))));
         Assert.True(m_game.RunUntil(() => Vector3.Distance(chief.position, home) > 1f));
+        // The hero who left the wild while followed is seen anew when he comes back: a shout again.
+        BackToTheCity();
+        ToTheWild();
+        chief = GameObject.Find(Chief).transform;
+        m_game.Command(Xz("touch", home.x, home.z - 5f));
+        Assert.True(m_game.RunUntil(() => m_game.Screen().Contains(Text(20002)), 15f));
         float follow = Config.GetMonsterAi(2).followArea * 0.01f;
         for (int i = 0; i < 20 && Vector3.Distance(PersonControl.Instance.transform.position, home) < follow + 2f; i++)
         {
