@@ -364,6 +364,7 @@ public partial class GangFightTests : IDisposable
                 Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangPreFightScene() && UIControl.GetPanel("MainPanel") != null, 20f));
                 OpenActivity(41);
                 Click(Hall + "/GangPreFightPanel(Clone)/ExtroInfo/1_Btn/3_FightRank");
+                Assert.True(m_game.RunUntil(() => Label(ranks + "Grid/0/TotalName") != null, 5f));
                 Assert.Equal("Heron104", Label(ranks + "Grid/0/TotalName"));
                 Assert.Equal(score.ToString(), Label(ranks + "Grid/0/TotalScore1"));
                 Assert.Equal(heron.BossScore.ToString(), Label(ranks + "Grid/0/TotalScore2"));
