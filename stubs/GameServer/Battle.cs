@@ -75,9 +75,7 @@ namespace GameServer
         {
             Role role = session.Role;
             // A client that enters a scene has left the one before: the monsters there follow it no more.
-            foreach (Monster m in m_monsters)
-                if (m.Target == session)
-                    m.Target = null;
+            Unfollow(session);
             m_inScene[session] = role.Place;
             // The client makes its hero anew in each scene (ResUtil), with no status bits: told again.
             role.Status = 0;
@@ -550,6 +548,14 @@ namespace GameServer
                 s.Send(ret);
         }
 
+        // The monsters that follow the client follow it no more.
+        void Unfollow(Session session)
+        {
+            foreach (Monster m in m_monsters)
+                if (m.Target == session)
+                    m.Target = null;
+        }
+
         // Once a second: the monsters come back, follow and strike the role they chose.
         public override void Tick(Session session)
         {
@@ -558,9 +564,7 @@ namespace GameServer
                 if (gone.Role == null || !Server.Sessions.Contains(gone) || m_inScene[gone] != gone.Role.Place)
                 {
                     m_inScene.Remove(gone);
-                    foreach (Monster m in m_monsters)
-                        if (m.Target == gone)
-                            m.Target = null;
+                    Unfollow(gone);
                 }
             if (!m_inScene.ContainsKey(session))
                 return;
