@@ -45,6 +45,9 @@ public class WorldTests
         info.Level = 60;
         Singleton<SpriteManager>.Instance.SetPlayerBaseInfo(info);
         Assert.Equal(27, hero.level);
+        // Left in the engine, it would tick in a later test's frames and make the managers that read
+        // the config once (ChargeDataModel, CardManager) from tables not yet loaded.
+        Object.DestroyImmediate(hero.gameObject);
     }
 
     [Fact]
@@ -67,5 +70,6 @@ public class WorldTests
         sprite.Relive(1f, 0f, 2f, 100, 50);
         Assert.False(sprite.IsOnStatus(StatusNdx.Death));
         Assert.Equal(100, sprite.curHp);
+        Object.DestroyImmediate(sprite.gameObject);
     }
 }
