@@ -1005,21 +1005,12 @@ namespace GameServer
             {
                 Item item = Config.GetItem(r.Key);
                 if (r.Key == Exp)
-                    GainExp(session, r.Value);
+                    Server.Area<Battle>().GainExp(session, r.Value);
                 else if (item != null && item.type == (int)ItemType.VIRTUAL)
                     bag.GiveMoney(session, (VirtualType)item.subType, r.Value);
                 else
                     bag.GiveItem(session, r.Key, r.Value);
             }
-        }
-
-        void GainExp(Session session, int exp)
-        {
-            Role role = session.Role;
-            role.Exp += exp;
-            GCUpdatePlayerCurInfo cur = new GCUpdatePlayerCurInfo();
-            cur.AddNewInfo(GmCommands.Attr((int)AttributeDef.AttrCurFlag.CUREXP, role.Exp));
-            session.Send(cur);
         }
     }
 }

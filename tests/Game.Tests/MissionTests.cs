@@ -54,6 +54,14 @@ public class MissionTests
         return Hero.Role.Gold == gold && PersonControl.Instance.gold == gold;
     }
 
+    // The hero's level and exp on the server and as MainPanel shows them, with the exp bar's label.
+    bool Exp(int level, int exp, string bar)
+    {
+        string screen = m_game.Screen();
+        return Hero.Role.Level == level && Hero.Role.Exp == exp && screen.Contains("label HeadModule/HeadBtn/LevelLabel: " + level)
+            && screen.Contains("label ExpModule/CurExpLabel: " + exp) && screen.Contains("label ExpModule/AllExpLabel: " + bar);
+    }
+
     // The tracker's item of the mission: its name is a main mission's sortIndex, another's
     // sortIndex after its state (MissionTracing; a mission under way here).
     static string Tracked(MissionBase row)
@@ -99,13 +107,15 @@ public class MissionTests
     // Job 73: the new role's first main mission on the tracker, handed in to the smith for its
     // reward (refused while the bag cannot take it); the next one accepted at the smith, its
     // stones counted as the bag gets them, handed in to the village head; the mission panel lists
-    // what is held and the branch missions that opened.
+    // what is held and the branch missions that opened. Each reward's exp raises the level.
     [Fact]
     public void TheMainLineIsTrackedAcceptedAtNpcsAndHandedIn()
     {
         MissionBase first = Config.GetMissionBase(Config.GetConstant("init_mission").constant2);
         MissionBase second = Config.GetMissionBase(first.afterTaskID);
         Role role = Hero.Role;
+        m_game.Gm("levelup 1");  // a new role's level (other tests may have raised it)
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.level == 1 && PersonControl.Instance.exp == 0, 3f));
         MissionTab();
         // A visit is done once accepted: the tracker sends the hero to the smith.
         Assert.True(m_game.RunUntil(() => Text(Tracked(first) + "/TrackingLabel") != null
@@ -127,6 +137,8 @@ public class MissionTests
         Go(first, 9710);
         Assert.True(m_game.RunUntil(() => Gold(gold + 500) && Find(Tracked(first)) == null));
         Assert.Equal(horns + 1, Bag.Count(role, Horn));
+        // Its 200 exp, tipped: level 1 asks 100, level 2 300.
+        Assert.True(m_game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(8201)._CN, 200)) && Exp(2, 100, "300(33.33%)"), 3f));
 
         // The smith offers the next one.
         m_game.Command("touch /_6_NPC/NPC_Friend/铁匠");
@@ -164,6 +176,7 @@ public class MissionTests
             && Text(Tracked(second) + "/TrackingLabel").Contains("[u]村长"), 3f));
         Go(second, 9710);
         Assert.True(m_game.RunUntil(() => Gold(gold + 1300) && Find(Tracked(second)) == null));
+        Assert.True(m_game.RunUntil(() => Exp(3, 100, "512(19.53%)"), 3f));  // its 300 exp
         Assert.Equal(stones - second.targetNum, Bag.Count(role, Stone));
         Assert.Contains(second.id, role.DoneMissions);
     }
