@@ -162,16 +162,23 @@ namespace GameServer
             if (reward != null)
             {
                 role.ArenaAwards++;
-                for (int i = 0; i + 1 < reward.Length && reward[i] != 0; i += 2)
-                    if (reward[i] == ExpItem)
-                        Server.Area<Battle>().GainExp(session, reward[i + 1]);
-                    else
-                        Server.Area<Reward>().Give(session, reward[i], reward[i + 1]);
+                Pay(session, reward);
             }
             for (int i = 0; i < claims; i++)
                 ret.AddRewardFlag(i < role.ArenaAwards ? 1 : 0);
             ret.HaveReward = Due(role) != null ? 1 : 0;
             session.Send(ret);
+        }
+
+        // A list of pairs (item, count) paid: its exp gained, the rest given (coins, items into the bag;
+        // an item without a row, which the panels skip, not).
+        void Pay(Session session, int[] list)
+        {
+            for (int i = 0; i + 1 < list.Length && list[i] != 0; i += 2)
+                if (list[i] == ExpItem)
+                    Server.Area<Battle>().GainExp(session, list[i + 1]);
+                else
+                    Server.Area<Reward>().Give(session, list[i], list[i + 1]);
         }
 
         // In the arena's scene the opponent's mirage stands where the Arena row places it.
@@ -252,6 +259,8 @@ namespace GameServer
         }
 
         // The fight is over: a won one puts the role in the opponent's place on the ladder, above it.
+        // The result (PKResultPanel) lists the Exp row of the role's level, areawin or areafail, which is
+        // paid after it (exp gained first would level the hero up before the panel reads its row).
         void Finish(Session session, bool won)
         {
             Role role = session.Role;
@@ -268,6 +277,8 @@ namespace GameServer
             finish.PlayerRank = RankOf(role);
             finish.TimeSpend = 1;
             session.Send(finish);
+            Exp points = Config.GetExp(role.Level);
+            Pay(session, won ? points.areawin : points.areafail);
             Opponents(session);
         }
 

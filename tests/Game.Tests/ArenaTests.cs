@@ -102,8 +102,8 @@ public class ArenaTests
 
     // Job 66: a challenge of the entrant just above carries the hero to the arena, where its mirage
     // stands; the hero's auto-fight (on in the arena) beats it, the result shows the hero's new rank,
-    // which the ladder holds, leaving brings the hero back to the city, the arena's record tells
-    // of the fight, and the new rank's reward is collected once.
+    // which the ladder holds, and the win's exp it lists (its level's Exp row, areawin) is the hero's
+    // back in the city; the arena's record tells of the fight, and the new rank's reward is collected once.
     [Fact]
     public void TheHeroBeatsTheMirageOfTheEntrantAboveAndTakesItsPlace()
     {
@@ -112,7 +112,8 @@ public class ArenaTests
         const string Tips = "/UI Root/Camera/StretchObj/TipsPanel(Clone)";
         const string Rewards = "/UI Root/Camera/StretchObj/ArenaRewardPanel(Clone)";
         OpenArena();
-        int rank = Arena.RankOf(Hero.Role), city = Hero.Role.SceneId;
+        int rank = Arena.RankOf(Hero.Role), city = Hero.Role.SceneId, exp = Hero.Role.Exp;
+        Exp points = Config.GetExp(31);
         System.Func<bool> inCity = () => SHJXCORE.SingletonObject<SceneManager>.Instance.CurrentSceneID == city && UIControl.GetPanel("MainPanel") != null && UIControl.GetPanel("MainPanel").IsShown;
         try
         {
@@ -121,6 +122,7 @@ public class ArenaTests
             // the panel's Start (a frame after it shows) joins btn_out to its handler
             m_game.Player.Run(0.5f);
             Assert.EndsWith(Text(7216), Label(Result + "/ExoInfo/result_draw/Label"));
+            Assert.Equal(Config.GetItem(points.areawin[0]).name + ":" + points.areawin[1], Label(Result + "/ExoInfo/resultGrid/PKResultItem(Clone)/AttrLabel"));
             Assert.Equal(rank - 1, Arena.RankOf(Hero.Role));
 
             // the tournament's sign-up prompt, shown on entering the arena while it takes sign-ups, is declined
@@ -129,13 +131,13 @@ public class ArenaTests
             Click(Result + "/btn_out");
             Assert.True(m_game.RunUntil(inCity, 30f));
             Assert.Null(Hero.Role.ArenaFight);
+            Assert.True(m_game.RunUntil(() => Label("/UI Root/Camera/MainPanel(Clone)/ExpModule/CurExpLabel") == (exp + points.areawin[1]).ToString(), 5f));
 
             // the arena's record tells of the fight
             Msg_RankItemInfo beaten = Arena.Item(rank - 1);
             OpenArena();
             Click(Page + "/Info/Player/Btns/Record");
             string record = Label(Page + "/Info/Record/ScrollView/Grid/0/Label");
-            Exp points = Config.GetExp(31);
             Assert.StartsWith(Text(6710) + Text(7210, 0, beaten.Name, points.areawin[1], Config.GetItem(points.areawin[0]).name).Substring(2), record);
             Click(Page + "/Info/Record/Other/Close");
 
