@@ -679,8 +679,6 @@ namespace GameServer
             int damage = Math.Max(1, m.Row.pattack + skill.combatPower - Attribute(role, AttrType.ATTR_DEFENCE_PHY));
             role.Hp = Math.Max(0, role.Hp - damage);
             SendAll(m, Damage(m.Id, (int)Enum_ObjType.OBT_NPC, role.PlayerId, (int)Enum_ObjType.OBT_PLAYER, skill.id, damage, role.Hp));
-            if (role.Hp == 0)
-                m.Target = null;
         }
 
         void MoveMonster(Monster m, int x, int y, int z)

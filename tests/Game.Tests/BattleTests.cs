@@ -236,6 +236,7 @@ public class BattleTests
     // Job 12: the bandit chief strikes down the hero who comes near (hp down to 1 with "@@hp"):
     // DeadPanel names the killer and offers the wild's revives; a revive for gold, without the
     // gold, shows the game's tip; the revive at the spawn point brings the hero back with full hp.
+    // The chief gives the fallen hero up and goes home.
     [Fact]
     public void TheHeroKilledByTheChiefRevivesAtTheSpawnPoint()
     {
@@ -244,12 +245,15 @@ public class BattleTests
         int maxHp = role.MaxHp;
         m_game.Gm("hp 1");
         m_game.Server.Game.Area<Bag>().TakeMoney(Hero, VirtualType.COIN, role.Gold);
-        Approach(GameObject.Find(Chief).transform.position);
+        Transform chief = GameObject.Find(Chief).transform;
+        Approach(chief.position);
         Assert.True(m_game.RunUntil(() => GameObject.Find(Dead) != null, 20f));
         string screen = m_game.Screen();
         Assert.Contains("label KillerName: 山贼头目", screen);
         Assert.Contains("label CostReliveButton/TipLabel: " + Text(7067, Config.GetConstant("Relive_Param").constant2), screen);
         Assert.Equal(0, role.Hp);
+        int[] at = DConfig.GetIntArray3(Config.GetMonsterBase(20000002).pos);
+        Assert.True(m_game.RunUntil(() => Vector3.Distance(chief.position, new Vector3(at[0], at[1], at[2]) * 0.01f) < 1f));
 
         m_game.Command("click " + Dead + "/CostReliveButton");
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(301651))));
