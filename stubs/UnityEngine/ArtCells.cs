@@ -91,6 +91,7 @@ namespace UnityEngine
             { "ChargeItem", 21 },   // the charge activities' tabs, one shown at a time (ChargeItem hides its panel when switched off)
             { "ActivityCategoryItem", 22 },     // the activity hall's categories, one open at a time
             { "SubWorldBoss", 23 },     // the world bosses, one boss's info shown at a time (WorldBossItem hides it when switched off)
+            { "ChatPanel/3_ChannelBtn/*", 24 },  // the chat's channels, one on at a time
         };
 
         // The scripts the art held switched off (the object's path, then the script's name): a

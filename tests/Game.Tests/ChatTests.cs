@@ -206,7 +206,12 @@ public class ChatTests
         using (OtherPlayer other = new OtherPlayer(m_game.Server, "Near06"))
         {
             OpenChat();
-            Click(Panel + "/3_ChannelBtn/5_AroundBtn");
+            // One channel on at a time, the one clicked last (also when it was on already).
+            foreach (string channel in new[] { "1_GlobalBtn", "2_PersonalBtn", "3_TeamBtn", "4_GangBtn", "6_CampBtn", "7_RecruitBtn", "8_SystemBtn", "5_AroundBtn", "5_AroundBtn" })
+            {
+                Click(Panel + "/3_ChannelBtn/" + channel);
+                Assert.Equal(new[] { channel }, System.Array.ConvertAll(System.Array.FindAll(GameObject.Find(Panel + "/3_ChannelBtn").GetComponentsInChildren<UIToggle>(), t => t.value), t => t.name));
+            }
             NearbyReady();
             // StrFilter 1 bans its word anywhere in a line: the game's tip, nothing sent.
             Say("buy 外挂 here");
