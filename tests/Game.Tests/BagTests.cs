@@ -21,7 +21,7 @@ public class BagTests : IDisposable
     const string Costume = "/UI Root/Camera/StretchObj/FashionPanel(Clone)";
     const int Sword = 201001, HeavySword = 201010, Clothes = 203001, RedDrug = 501001, RenameCard = 606001;
     const int AttackGem = 301001, AttackGem2 = 301002, DefenceGem = 303001, DefenceGem2 = 303002;
-    const int RefineStone = 602001, StrengthenStone = 602002, IdentifyScroll = 702004, WashStone = 702005;
+    const int RefineStone = 602001, StrengthenStone = 602002, IdentifyScroll = 702004, WashStone = 702005, Horn = 605000;
 
     readonly GameFixture m_game;
 
@@ -118,11 +118,12 @@ public class BagTests : IDisposable
     [Fact]
     public void EquipmentDressedFromTheBagMovesToTheBodyAndBack()
     {
-        Give(Sword, RedDrug, RefineStone);
+        Give(Sword, RedDrug, RefineStone, Horn);
         OpenBag();
         string screen = m_game.Screen();
         Assert.Contains(Label(CellOf(RedDrug)) + "/CountLabel: " + ItemHelper.GetItemCount(RedDrug), screen);
         Assert.Contains(Label(CellOf(RefineStone)) + "/CountLabel: " + ItemHelper.GetItemCount(RefineStone), screen);
+        Assert.Contains(Label(CellOf(Horn)) + "/CountLabel: " + ItemHelper.GetItemCount(Horn), screen);
         Assert.NotNull(CellOf(Sword));
 
         ItemData cell = CellData(Sword);

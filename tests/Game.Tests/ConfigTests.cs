@@ -68,6 +68,11 @@ public class ConfigTests
         // Putting on an equipment reads its meshResId (one per sex, 0: the career's own mesh).
         foreach (Equip equip in Equip.m_dicValues.Values)
             Assert.Equal(2, DConfig.GetIntArray2(equip.meshResId)?.Length ?? 0);
+        // The bag's cells show a count only where composition (the stack size) is above 0: every item the stand-in
+        // stacks (not money, not equipment, more than one to own) has one.
+        foreach (Item item in Item.m_dicValues.Values)
+            if (item.type != (int)ItemDef.ItemType.VIRTUAL && item.type != (int)ItemDef.ItemType.EQUIP && item.maxOwnNum != 1)
+                Assert.True(item.composition > 0, item.id + " stacks with no stack size");
         // Constants whose readers throw or lose their result without them.
         foreach (string key in new[] { "Active_Soul_Effect", "gang_fight_relive_cost", "gang_fight_relive_time", "new_player_copy_fabao",
             "new_player_copy_wing", "answerA_time", "soul_raise_rate", "soul_raise_describe", "gang_activity_conf" })
