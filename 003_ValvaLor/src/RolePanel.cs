@@ -87,16 +87,21 @@ public class RolePanel : PanelBase
         UIUtility.SwitchUI(false, false);
     }
 
-    /// <summary>
-    /// The bag pages go with the panel, so the bag list waits for the next open as BagPanel's own
-    /// unload leaves it.
-    /// </summary>
     public override void UnLoad(string panelName)
     {
-        Singleton<BagManager>.Instance.ResetBagList();
-        Singleton<BagManager>.Instance.BInitUIFinished = false;
         base.UnLoad(panelName);
 
         UIUtility.SwitchUI(false, true);
+    }
+
+    /// <summary>
+    /// The bag pages go with the panel, however it goes (its close button, or the scene entry's
+    /// HideAllSecendLevelUI, which destroys it without UnLoad), so the bag list waits for the next
+    /// open as BagPanel's own unload leaves it.
+    /// </summary>
+    void OnDestroy()
+    {
+        Singleton<BagManager>.Instance.ResetBagList();
+        Singleton<BagManager>.Instance.BInitUIFinished = false;
     }
 }

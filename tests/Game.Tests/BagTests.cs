@@ -246,12 +246,14 @@ public class BagTests : IDisposable
             Assert.Equal(newName, Hero.Name);
             Assert.Equal(cards - 1, ItemHelper.GetItemCount(RenameCard));
             // The role enters its place again (the bag closes): the head and the name board show it, the
-            // tip too (told once it has entered), and the bag.
+            // tip too (told once it has entered), and the bag with the card left.
             Assert.True(m_game.RunUntil(() => GameObject.Find("/UI Root/Camera/MainPanel(Clone)/HeadModule/HeadBtn/NameLabel").GetComponent<UILabel>().text == newName
                 && PersonControl.Instance.nameBoard != null && PersonControl.Instance.nameBoard.transform.Find("ForFollowTarget/NameLabel").GetComponent<UILabel>().text == newName
                 && GameFixture.Shows(Tip("99010"))));
             OpenBag();
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(newName + " Lv." + PersonControl.Instance.level)));
+            if (cards > 1)
+                Assert.Contains(Label(CellOf(RenameCard)) + "/CountLabel: " + (cards - 1), m_game.Screen());
             Dispose();
         }
         // The reply comes once the renamed role has entered its place again (its load hides the tips).
