@@ -312,7 +312,7 @@ public partial class GangFightTests : IDisposable
             Click(Main + "/MissionModule/ShowBtn");
             Click(Main + "/FuncModule/StayDisplay/GangHome/ExitBtn");
             Confirm();
-            Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null, 20f));
+            Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null && UIControl.GetPanel("MainPanel").IsShown, 20f));
         }
     }
 
@@ -361,7 +361,7 @@ public partial class GangFightTests : IDisposable
                 row.singleEndTime = "00:00:00";
                 Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(6601)), 3f));
                 Confirm();
-                Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangPreFightScene() && UIControl.GetPanel("MainPanel") != null, 20f));
+                Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangPreFightScene() && UIControl.GetPanel("MainPanel") != null && UIControl.GetPanel("MainPanel").IsShown, 20f));
                 OpenActivity(41);
                 Click(Hall + "/GangPreFightPanel(Clone)/ExtroInfo/1_Btn/3_FightRank");
                 Assert.True(m_game.RunUntil(() => Label(ranks + "Grid/0/TotalName") != null, 5f));
@@ -612,7 +612,7 @@ public partial class GangFightTests : IDisposable
             Click(result + "RankPart/3_CollectRank", 1f);
             Assert.Equal("1", Label(result + "RankPart/3_MyInfo/2_Score"));
             Click(result + "0_CloseBtn");
-            Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == city && UIControl.GetPanel("MainPanel") != null, 20f));
+            Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == city && UIControl.GetPanel("MainPanel") != null && UIControl.GetPanel("MainPanel").IsShown, 20f));
         }
     }
 
@@ -657,7 +657,7 @@ public partial class GangFightTests : IDisposable
             Click(rank + "CloseBtn");
             Click(Main + "/FuncModule/StayDisplay/GangHome/ExitBtn");
             Confirm();
-            Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null, 20f));
+            Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null && UIControl.GetPanel("MainPanel").IsShown, 20f));
         }
     }
 
@@ -709,7 +709,7 @@ public partial class GangFightTests : IDisposable
             finally { time.singleActCycle = cycle; time.singleActTime = start; time.singleEndTime = end; }
             Click(Main + "/FuncModule/StayDisplay/GangHome/ExitBtn");
             Confirm();
-            Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null, 20f));
+            Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null && UIControl.GetPanel("MainPanel").IsShown, 20f));
         }
     }
 
