@@ -786,18 +786,19 @@ public class GameDefines
     }
 
     /// <summary>
-    /// Copy activity ids (CommonActivityReference ids), compared with copyActivityBaseId. CAT_SOUL
-    /// is the soul copy's (CopyItemType.Soul); the others, with no value implied by the code, are
-    /// numbered from 1 in the order of first use.
+    /// Copy activity ids (CommonActivityReference ids), compared with copyActivityBaseId. CAT_MONEY,
+    /// CAT_SOUL and CAT_PVP are the money copy's, the soul copy's and the arena's (CopyItemType.Money,
+    /// Soul and Pk; ArenaPanel sets 8); the others, with no value implied by the code, are numbered
+    /// from 1 in the order of first use.
     /// </summary>
     public enum CopyActivityType
     {
         CAT_DRAW_AWARD = 1,
-        CAT_MONEY,
+        CAT_MONEY = 3,
         CAT_SOUL = 19,
         CAT_PVE = 4,
-        CAT_PVP,
-        CAT_COMMON
+        CAT_PVP = 8,
+        CAT_COMMON = 6
     }
 
     /// <summary>

@@ -289,7 +289,10 @@ public partial class ActivityTests
         CopySceneManager.Instance.EnterCopyScene(ExperienceCopy, CopySceneType.Single_Type, 2, 0);
         Assert.True(m_game.RunUntil(() => InScene(TrialScene), 30f));
         Hero.Role.Copy.StartAt -= 300 * 1000L;
-        Assert.True(m_game.RunUntil(() => InScene(City), 30f));
+        // lost, the plain copy's way out (issue 65): straight out, not the escort's result panel
+        System.Func<bool> escort = () => UIControl.GetPanel(Panels.SMZTFailPanel) != null && UIControl.GetPanel(Panels.SMZTFailPanel).IsShown;
+        Assert.True(m_game.RunUntil(() => InScene(City) || escort(), 30f));
+        Assert.False(escort());
 
         // no time left: the panel's own tip, and the server's refusal
         Hero.Role.ActivitySingleTimes[2] = 2;

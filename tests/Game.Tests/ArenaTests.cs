@@ -170,6 +170,42 @@ public class ArenaTests
         }
     }
 
+    // Issue 63: in a fight (with an entrant too strong to be beaten in it), MainPanel's exit button
+    // asks to give it up (Dictionary 4045): cancelled, the fight goes on; confirmed, it is lost: the
+    // result shows the loss, the rank kept and the loss's exp (areafail), the hero's back in the city.
+    [Fact]
+    public void TheHeroGivesUpAFightByMainPanelsExitButton()
+    {
+        int level = PersonControl.Instance.level;
+        const string Result = "/UI Root/Camera/StretchObj/PKResultPanel(Clone)";
+        const string Tips = "/UI Root/Camera/StretchObj/TipsPanel(Clone)";
+        const string Exit = "/UI Root/Camera/MainPanel(Clone)/FuncModule/StayDisplay/ExitBtn";
+        OpenArena();
+        int rank = Arena.RankOf(Hero.Role), city = Hero.Role.SceneId, exp = Hero.Role.Exp;
+        int[] loss = Config.GetExp(31).areafail;
+        int paid = loss[System.Array.IndexOf(loss, 100005) + 1];
+        Click(Cards + "1/Challenge");
+        Assert.True(m_game.RunUntil(() => SHJXCORE.SingletonObject<SceneManager>.Instance.CurrentSceneID == Config.GetArena(300).sceneBaseId && Label(Exit + "/Label") != null, 30f));
+        // the tournament's sign-up prompt, shown on entering the arena while it takes sign-ups, is declined
+        if (Label(Tips + "/Anchor_Center/ContentLabel") == Text(8634))
+            Click(Tips + "/Anchor_Bottom/1_CancelButton");
+        Click(Exit);
+        Assert.True(m_game.RunUntil(() => Label(Tips + "/Anchor_Center/ContentLabel") == Text(4045), 3f));
+        Click(Tips + "/Anchor_Bottom/1_CancelButton");
+        Assert.False(Hero.Role.ArenaFight.Over);
+        Click(Exit);
+        Assert.True(m_game.RunUntil(() => Label(Tips + "/Anchor_Center/ContentLabel") == Text(4045), 3f));
+        Click(Tips + "/Anchor_Bottom/0_OKButton");
+        Assert.True(m_game.RunUntil(() => Label(Result + "/ExoInfo/Info") == Text(7214), 5f));
+        m_game.Player.Run(0.5f);
+        Assert.Equal(Text(7217), Label(Result + "/ExoInfo/result_draw/Label"));
+        Assert.True(GameFixture.Shows(Config.GetItem(100005).name + ":" + paid));
+        Assert.Equal(rank, Arena.RankOf(Hero.Role));
+        Click(Result + "/btn_out");
+        Assert.True(m_game.RunUntil(() => Hero.Role.SceneId == city && Label("/UI Root/Camera/MainPanel(Clone)/ExpModule/CurExpLabel") == (exp + paid).ToString(), 30f));
+        m_game.Gm("levelup " + System.Math.Max(level, 31));
+    }
+
     // The GM's clearactivitytimes (a new day) gives back the challenges made today: the page's
     // refresh, once its cooldown is over, shows them.
     [Fact]
