@@ -170,8 +170,7 @@ namespace GameServer
             session.Send(ret);
         }
 
-        // A list of pairs (item, count) paid: its exp gained, the rest given (coins, items into the bag;
-        // an item without a row, which the panels skip, not).
+        // A list of pairs (item, count) paid: its exp gained, the rest given (coins, 真气, items into the bag).
         void Pay(Session session, int[] list)
         {
             for (int i = 0; i + 1 < list.Length && list[i] != 0; i += 2)

@@ -34,6 +34,7 @@ namespace GameServer
         public int BankMoney;          // ingots (INGOT): bought with real money, only payment gives them
         public int BindBankMoney;      // bound ingots (BINDINGOT)
         public int EquipEssence;       // equipment essence (EQUIPESSENCE), what resolving gives
+        public int SkillPoint;         // 真气 (SKILLPOINT), what the arena pays
         // The equipment worn, by its Item subType (the body slot the client fills).
         public Dictionary<int, BagItem> Worn = new Dictionary<int, BagItem>();
         // The warehouse's items and open cells (GameConfig player.bank.defaultnum until set).
@@ -405,6 +406,7 @@ namespace GameServer
             info.BankMoney = role.BankMoney;
             info.BindBankMoney = role.BindBankMoney;
             info.EquipEssence = role.EquipEssence;
+            info.Skillpoint = role.SkillPoint;
         }
 
         public override bool Gm(Session session, string name, string[] args)
@@ -533,7 +535,7 @@ namespace GameServer
             session.Send(ItemData(item));
         }
 
-        /// <summary>The role's money of this currency (COIN, INGOT, BINDINGOT or EQUIPESSENCE).</summary>
+        /// <summary>The role's money of this currency (COIN, INGOT, BINDINGOT, EQUIPESSENCE or SKILLPOINT).</summary>
         public static int Money(Role role, VirtualType type)
         {
             switch (type)
@@ -542,6 +544,7 @@ namespace GameServer
                 case VirtualType.INGOT: return role.BankMoney;
                 case VirtualType.BINDINGOT: return role.BindBankMoney;
                 case VirtualType.EQUIPESSENCE: return role.EquipEssence;
+                case VirtualType.SKILLPOINT: return role.SkillPoint;
             }
             throw new ArgumentException("no money of type " + type);
         }
@@ -571,6 +574,7 @@ namespace GameServer
                 case VirtualType.COIN: role.Gold = value; flag = AttrCurFlag.CURGOLD; break;
                 case VirtualType.INGOT: role.BankMoney = value; flag = AttrCurFlag.CURMONEY; break;
                 case VirtualType.EQUIPESSENCE: role.EquipEssence = value; flag = AttrCurFlag.CUREQUIPESSENCE; break;
+                case VirtualType.SKILLPOINT: role.SkillPoint = value; flag = AttrCurFlag.CURSKILLPOINT; break;
                 default: role.BindBankMoney = value; flag = AttrCurFlag.CURBINDMONEY; break;
             }
             GCUpdatePlayerCurInfo cur = new GCUpdatePlayerCurInfo();

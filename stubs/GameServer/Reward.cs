@@ -186,7 +186,7 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Gives a reward item: money for a virtual one (coins, bound ingots; never ingots, which only
+        /// Gives a reward item: money for a virtual one (coins, bound ingots, 真气; never ingots, which only
         /// payment gives), else into the bag; false when it cannot be given.
         /// </summary>
         public bool Give(Session session, int templateId, int count)
@@ -197,7 +197,7 @@ namespace GameServer
             if (row.type != (int)ItemType.VIRTUAL)
                 return Server.Area<Bag>().GiveItem(session, templateId, count);
             VirtualType money = (VirtualType)row.subType;
-            if (money != VirtualType.COIN && money != VirtualType.BINDINGOT)
+            if (money != VirtualType.COIN && money != VirtualType.BINDINGOT && money != VirtualType.SKILLPOINT)
                 return false;
             Server.Area<Bag>().GiveMoney(session, money, count);
             return true;

@@ -100,10 +100,11 @@ public class ArenaTests
         m_game.Gm("levelup " + System.Math.Max(level, 31));
     }
 
-    // Job 66: a challenge of the entrant just above carries the hero to the arena, where its mirage
+    // Job 66: the page shows beside its 真气 and 经验 icons what a loss pays (its level's Exp row,
+    // areafail); a challenge of the entrant just above carries the hero to the arena, where its mirage
     // stands; the hero's auto-fight (on in the arena) beats it, the result shows the hero's new rank,
-    // which the ladder holds, and the win's exp it lists (its level's Exp row, areawin) is the hero's
-    // back in the city; the arena's record tells of the fight, and the new rank's reward is collected once.
+    // which the ladder holds, and the win's 真气 and exp it lists (areawin) are the hero's (真气's tip
+    // shown) back in the city; the arena's record tells of the fight, and the new rank's reward is collected once.
     [Fact]
     public void TheHeroBeatsTheMirageOfTheEntrantAboveAndTakesItsPlace()
     {
@@ -114,15 +115,24 @@ public class ArenaTests
         OpenArena();
         int rank = Arena.RankOf(Hero.Role), city = Hero.Role.SceneId, exp = Hero.Role.Exp;
         Exp points = Config.GetExp(31);
+        System.Func<int[], int, int> paid = (pairs, item) => pairs[System.Array.IndexOf(pairs, item) + 1];
+        const int SkillPoints = 100006, ExpItem = 100005;
+        int skill = PersonControl.Instance.skillPoint;
+        Assert.Equal(paid(points.areafail, SkillPoints).ToString(), Label(Page + "/Info/Player/Infor/MainInfo"));
+        Assert.Equal(paid(points.areafail, ExpItem).ToString(), Label(Page + "/Info/Player/Infor/MainInfo2"));
         System.Func<bool> inCity = () => SHJXCORE.SingletonObject<SceneManager>.Instance.CurrentSceneID == city && UIControl.GetPanel("MainPanel") != null && UIControl.GetPanel("MainPanel").IsShown;
         try
         {
             Click(Cards + "0_PlayerInArena/Challenge");
             Assert.True(m_game.RunUntil(() => Label(Result + "/ExoInfo/Info") == Text(7215, rank - 1), 60f));
+            // the skill point pushed with the result, and its tip (a few seconds' float)
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.skillPoint == skill + paid(points.areawin, SkillPoints), 5f));
+            Assert.Contains(AttrUtility.getStr(SkillPoints, paid(points.areawin, SkillPoints)), m_game.Screen());
             // the panel's Start (a frame after it shows) joins btn_out to its handler
             m_game.Player.Run(0.5f);
             Assert.EndsWith(Text(7216), Label(Result + "/ExoInfo/result_draw/Label"));
-            Assert.Equal(Config.GetItem(points.areawin[0]).name + ":" + points.areawin[1], Label(Result + "/ExoInfo/resultGrid/PKResultItem(Clone)/AttrLabel"));
+            foreach (int item in new[] { SkillPoints, ExpItem })
+                Assert.Contains("AttrLabel: " + Config.GetItem(item).name + ":" + paid(points.areawin, item), m_game.Screen());
             Assert.Equal(rank - 1, Arena.RankOf(Hero.Role));
 
             // the tournament's sign-up prompt, shown on entering the arena while it takes sign-ups, is declined
@@ -131,7 +141,7 @@ public class ArenaTests
             Click(Result + "/btn_out");
             Assert.True(m_game.RunUntil(inCity, 30f));
             Assert.Null(Hero.Role.ArenaFight);
-            Assert.True(m_game.RunUntil(() => Label("/UI Root/Camera/MainPanel(Clone)/ExpModule/CurExpLabel") == (exp + points.areawin[1]).ToString(), 5f));
+            Assert.True(m_game.RunUntil(() => Label("/UI Root/Camera/MainPanel(Clone)/ExpModule/CurExpLabel") == (exp + paid(points.areawin, ExpItem)).ToString(), 5f));
 
             // the arena's record tells of the fight
             Msg_RankItemInfo beaten = Arena.Item(rank - 1);
