@@ -5140,10 +5140,10 @@ INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, i
 INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (3, 2, '翅膀礼包·初', 'rmbbag_wing_1', 6, 602001, 602001, 602001, 602001);
 INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (1, 'calendar 10:00', '10:00', '世界首领', '世界首领', '世界首领', '世界首领', '世界首领', '世界首领', '世界首领');
 INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (2, 'calendar 12:00', '12:00', '行酒令', '', '行酒令', '', '行酒令', '', '行酒令');
-INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (3, 'calendar 14:00', '14:00', '', '', '', '', '', '', '');
-INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (4, 'calendar 18:00', '18:00', '', '', '', '', '', '', '');
-INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (5, 'calendar 19:00', '19:00', '', '', '', '', '', '科举答题', '');
-INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (6, 'calendar 20:00', '20:00', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (3, 'calendar 18:00', '18:00', '', '', '', '', '', '', '');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (4, 'calendar 19:00', '19:00', '', '', '', '', '', '科举答题', '');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (5, 'calendar 20:00', '20:00', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武');
+INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (6, 'calendar 21:30', '21:30', '', '', '', '', '', '', '');
 
 -- Missions (issue 24): the village head and the smith of the city, their SceneNpcInfo rows under
 -- the NpcBase ids (the tracing text names the NPC a mission is handed to by that id). MissionBase:

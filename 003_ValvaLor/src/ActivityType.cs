@@ -1,9 +1,10 @@
 /// <summary>
-/// Activity table ids. No value implied by the code; numbered from 1 in the order of first use.
+/// CommonActivityReference ids, as CommonActivityManager.GetOpenTimeString pairs them: the manor
+/// contest (43), the gang league (18) and the qualifier (41).
 /// </summary>
 public enum ActivityType
 {
-    DFZDZ = 1,
-    BaoHeZhan,
-    BaoHeYuXueShan
+    DFZDZ = 43,
+    BaoHeZhan = 18,
+    BaoHeYuXueShan = 41
 }

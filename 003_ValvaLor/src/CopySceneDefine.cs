@@ -1,11 +1,11 @@
 public static class CopySceneDefine
 {
     /// <summary>
-    /// Copy activity ids (CopyActivityBase.id). No value implied by the code; numbered after
-    /// copyActivityType.
+    /// Copy activity ids (CopyActivityBase.id). ESFZGongcheng is the gang league (CommonActivityReference
+    /// 18), whose tip shows who fights (Dictionary 6685) in place of a level.
     /// </summary>
     public enum Activity
     {
-        ESFZGongcheng = 8
+        ESFZGongcheng = 18
     }
 }

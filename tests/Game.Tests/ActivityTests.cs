@@ -132,12 +132,34 @@ public partial class ActivityTests
         Assert.Equal("世界首领", Label(Entries + "/16/1_CopyName"));
         Click(Entries + "/26/5_go");
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(6633)), 3f));
+        // the league's tip tells who fights in place of a level, the arena's its level
+        Click(Entries + "/18");
+        Assert.Equal(Text(6685), Label(tip + "/BaseInfo/Level/Label"));
+        Click(tip + "/blank");
+        Click(Categories + "/46");
+        Assert.True(m_game.RunUntil(() => Shown(Entries + "/8") != null, 3f));
+        Click(Entries + "/8");
+        Assert.Equal(Text(3082, 30), Label(tip + "/BaseInfo/Level/Label"));
+        Click(tip + "/blank");
 
-        // the calendar
+        // the calendar; its 21:30 row has the manor contest on its day (Sunday), the league and the
+        // qualifier where their hours meet it (the times a gang's member is told, given here as told)
+        GangManager gangs = GangManager.Instance;
+        var told = (gangs.NextManorStateSec, gangs.GangFightTime, gangs.OpenServer, gangs.GangPreFightTargetTime);
+        System.DateTime today = System.DateTime.Today, sunday = today.AddDays((7 - (int)today.DayOfWeek) % 7);
+        gangs.NextManorStateSec = (int)new System.DateTimeOffset(sunday.AddHours(21.5)).ToUnixTimeSeconds();
+        gangs.GangFightTime = new System.DateTimeOffset(today.AddHours(21.5)).ToUnixTimeMilliseconds();
+        gangs.OpenServer = (int)new System.DateTimeOffset(today.AddHours(21.5)).ToUnixTimeSeconds();
+        gangs.GangPreFightTargetTime = today.AddHours(23);
         Click(Hall + "/CalendarBtn");
+        (gangs.NextManorStateSec, gangs.GangFightTime, gangs.OpenServer, gangs.GangPreFightTargetTime) = told;
         const string calendar = "/UI Root/Camera/StretchObj/ActivityCalendarPanel(Clone)";
         Assert.Equal("10:00", Label(calendar + "/Table/Time/1"));
-        Assert.Equal("全民乱武", Label(calendar + "/Table/Grid/16/Name"));
+        Assert.Equal("全民乱武", Label(calendar + "/Table/Grid/15/Name"));
+        Assert.Equal("21:30", Label(calendar + "/Table/Time/6"));
+        Assert.Contains("帮会庄园争夺", Label(calendar + "/Table/Grid/76/Name"));
+        Assert.Contains("帮会联赛", Label(calendar + "/Table/Grid/" + DateUtils.GetWeekDayIndex(today.DayOfWeek) + "6/Name"));
+        Assert.Contains("帮会预赛", Label(calendar + "/Table/Grid/76/Name"));
         Click(calendar + "/Title/CloseBtn");
         CloseHall();
 
