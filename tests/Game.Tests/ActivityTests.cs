@@ -151,9 +151,10 @@ public partial class ActivityTests
         gangs.GangFightTime = new System.DateTimeOffset(today.AddHours(21.5)).ToUnixTimeMilliseconds();
         gangs.OpenServer = (int)new System.DateTimeOffset(today.AddHours(21.5)).ToUnixTimeSeconds();
         gangs.GangPreFightTargetTime = today.AddHours(23);
-        Click(Hall + "/CalendarBtn");
-        (gangs.NextManorStateSec, gangs.GangFightTime, gangs.OpenServer, gangs.GangPreFightTargetTime) = told;
         const string calendar = "/UI Root/Camera/StretchObj/ActivityCalendarPanel(Clone)";
+        Click(Hall + "/CalendarBtn");
+        Assert.True(m_game.RunUntil(() => Label(calendar + "/Table/Time/6") != null, 3f));
+        (gangs.NextManorStateSec, gangs.GangFightTime, gangs.OpenServer, gangs.GangPreFightTargetTime) = told;
         Assert.Equal("10:00", Label(calendar + "/Table/Time/1"));
         Assert.Equal("全民乱武", Label(calendar + "/Table/Grid/15/Name"));
         Assert.Equal("21:30", Label(calendar + "/Table/Time/6"));
