@@ -5,8 +5,9 @@
 // members are told it is on (GCRobFightNoticeAll, GCRobFightCopyState: its time left) and go
 // (CGGangCopyEnter robFight) into the defender's (the right gang's) home; a member fallen there
 // (its hp 0) is told the revive's wait and gold (GCPlayerDie) and the other gang scores one
-// (GCRobFightIntegralSync); as it ends the attacker wins with the higher score (GCRobFightEnd),
-// which the groups then show.
+// (GCRobFightIntegralSync), and each sync of the gather (type 4) of a member standing on its point
+// (Constant gang_daily_fight's constant7) scores one for its gang; as it ends the attacker wins with
+// the higher score (GCRobFightEnd), which the groups then show.
 // The qualifier (GangPreFightPanel, CommonActivityReference 41): its next fight, or the one open
 // now (the row's singleActCycle, singleActTime and singleEndTime), is told (GCGangCopyNotice
 // FightRemind) and the gangs' ranks answered (CGGangPreFight): their members' combat power, their
@@ -94,6 +95,7 @@ namespace GameServer
         const int NoSide = 6615, NoBetLeft = 6616;
         // The daily guard: its row, GangModel.GangSceneType.robFight, the Dictionary texts of its refusals.
         const int Guard = 38, RobFight = (int)GangModel.GangSceneType.robFight, GuardNotBegun = 6609, NoGroup = 6626;
+        const int HoldGather = (int)GameDefines.GatherType.DAILY_FIGHT_LOGIC;     // the gather that holds its point
         bool m_guardOn;                                                     // as last told
         readonly HashSet<Session> m_guardTold = new HashSet<Session>();    // the members told it is on
         readonly Dictionary<long, int> m_guardScores = new Dictionary<long, int>();     // a gang's score in it
@@ -115,6 +117,18 @@ namespace GameServer
                 case CGGangCopyEnter m when m.ActivityType == RobFight:
                     EnterGuard(session);
                     return true;
+                case CGGatherBegin m when m.Gtype == HoldGather:
+                    // 1: not on the point (the client shows no reply to this gather)
+                    session.Send(new GCGatherBeginRet { Gtype = HoldGather, RetCode = OnGuardPoint(session.Role) ? 0 : 1 });
+                    return true;
+                case CGGatherSync m when m.Gtype == HoldGather:
+                    bool held = OnGuardPoint(session.Role);
+                    if (held)
+                        GuardScored(GroupOf(session.Role.Guild), session.Role.Guild);
+                    session.Send(new GCGatherSyncRet { Gtype = HoldGather, RetCode = held ? 0 : 1 });
+                    return true;
+                case CGGatherInterrpt m when m.Gtype == HoldGather:
+                    return true;    // off the point: its syncs stop
                 case CGGangCopyEnter m when m.ActivityType == PreFightType:
                     EnterQualifier(session);
                     return true;
@@ -380,17 +394,31 @@ namespace GameServer
                 Server.Area<GangHome>().Go(session, group[1].Id);
         }
 
-        // A fighter fell: it is told the revive's wait and gold (Constant Relive_Param), the other
-        // gang scores one and the fighters there are told the scores.
+        // A fighter fell: it is told the revive's wait and gold (Constant Relive_Param) and the other
+        // gang scores one.
         void GuardFall(Session session)
         {
             Gang.Guild[] group = GroupOf(session.Role.Guild);
-            Gang.Guild other = group[0] == session.Role.Guild ? group[1] : group[0];
-            m_guardScores[other.Id] = GuardScore(other) + 1;
             Constant relive = Config.GetConstant("Relive_Param");
             session.Send(new GCPlayerDie { ResugenceCd = (int)relive.constant5, Cost = relive.constant2 });
+            GuardScored(group, group[0] == session.Role.Guild ? group[1] : group[0]);
+        }
+
+        // A gang of the group scores one; the fighters there are told the scores.
+        void GuardScored(Gang.Guild[] group, Gang.Guild scorer)
+        {
+            m_guardScores[scorer.Id] = GuardScore(scorer) + 1;
             foreach (Session s in Server.InGame.Where(s => s.Role.SceneOwner == group[1].Id && InGuardFight(s.Role)))
                 s.Send(new GCRobFightIntegralSync { Attack = GuardScore(group[0]), Defence = GuardScore(group[1]) });
+        }
+
+        // A living fighter standing on the guard's point: Constant gang_daily_fight's constant7, its scene,
+        // radius (m) and x, y, z (cm).
+        bool OnGuardPoint(Role role)
+        {
+            int[] point = Config.GetConstant("gang_daily_fight").constant7;
+            return InGuardFight(role) && role.Hp > 0 && role.SceneId == point[0]
+                && Math.Pow(role.PosX - point[2], 2) + Math.Pow(role.PosZ - point[4], 2) <= Math.Pow(point[1] * 100, 2);
         }
 
         int Score(Gang.Guild guild)

@@ -270,8 +270,9 @@ public partial class GangFightTests : IDisposable
                 Click(guard + "/ExtroInfo/Buttons/EnterScene");
                 Assert.True(GameFixture.Shows(Config.GetDictionary(6609)._CN));
 
-                // in its time the hero, of the right gang, holds its home; fallen there (its hp 0)
-                // it sees the dead panel, and the attacker scores one and wins
+                // in its time the hero, of the right gang, holds its home: standing on its point (the trace
+                // button walks him there) scores one for his gang each sync; fallen (its hp 0) he sees the
+                // dead panel, and the attacker scores one
                 row.singleEndTime = "23:59:59";
                 Assert.True(m_game.RunUntil(() => GangManager.Instance.GangDailyFightState == (int)GangManager.Enum_GangDailyFightState.Run, 3f));
                 Click(guard + "/ExtroInfo/Buttons/EnterScene");
@@ -279,6 +280,8 @@ public partial class GangFightTests : IDisposable
                 Assert.True(m_game.RunUntil(() => CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null, 20f));
                 Click(Main + "/MissionModule/ShowBtn");     // the mission list folded: the scores in its place
                 Assert.NotNull(At(Main + "/MissionModule/GangDailyFightScore"));
+                Click(Main + "/FuncModule/StayDisplay/GangDailyFight/GangDailyFightBtn");
+                Assert.True(m_game.RunUntil(() => Label(Main + "/MissionModule/GangDailyFightScore/4_RightScore") == "1", 20f));
                 // the rival, the attacker's lead, comes in (the home's PK mode is the gang's) and strikes the hero until he falls
                 lead.Send(new CGGangCopyEnter { ActivityType = (int)GangModel.GangSceneType.robFight });
                 lead.Send(new CGEnterScene { SceneId = lead.Receive<GCNotifyChangeScene>().BaseSceneId });
