@@ -13,6 +13,8 @@ public class ArenaTests
     const string Entries = Hall + "/CopySelect/ScrollView_Right/ScrollGrid";
     const string Page = Hall + "/ArenaPanel(Clone)";
     const string Cards = Page + "/Info/Player/SrollView_Players/Players/";
+    const string Result = "/UI Root/Camera/StretchObj/PKResultPanel(Clone)";
+    const string Tips = "/UI Root/Camera/StretchObj/TipsPanel(Clone)";
     readonly GameFixture m_game;
 
     public ArenaTests(GameFixture game)
@@ -109,8 +111,6 @@ public class ArenaTests
     public void TheHeroBeatsTheMirageOfTheEntrantAboveAndTakesItsPlace()
     {
         int level = PersonControl.Instance.level;
-        const string Result = "/UI Root/Camera/StretchObj/PKResultPanel(Clone)";
-        const string Tips = "/UI Root/Camera/StretchObj/TipsPanel(Clone)";
         const string Rewards = "/UI Root/Camera/StretchObj/ArenaRewardPanel(Clone)";
         OpenArena();
         int rank = Arena.RankOf(Hero.Role), city = Hero.Role.SceneId, exp = Hero.Role.Exp;
@@ -187,8 +187,6 @@ public class ArenaTests
     public void TheHeroGivesUpAFightByMainPanelsExitButton()
     {
         int level = PersonControl.Instance.level;
-        const string Result = "/UI Root/Camera/StretchObj/PKResultPanel(Clone)";
-        const string Tips = "/UI Root/Camera/StretchObj/TipsPanel(Clone)";
         const string Exit = "/UI Root/Camera/MainPanel(Clone)/FuncModule/StayDisplay/ExitBtn";
         OpenArena();
         int rank = Arena.RankOf(Hero.Role), city = Hero.Role.SceneId, exp = Hero.Role.Exp;
@@ -226,7 +224,6 @@ public class ArenaTests
         Hero.Role.ArenaDone = Config.GetArena(300).chance;
         m_game.Gm("clearactivitytimes");
         // the monster invasion the new day starts is declined
-        const string Tips = "/UI Root/Camera/StretchObj/TipsPanel(Clone)";
         if (m_game.RunUntil(() => Label(Tips + "/Anchor_Center/ContentLabel") == Text(523405), 2f))
             Click(Tips + "/Anchor_Bottom/1_CancelButton");
         OpenArena();
