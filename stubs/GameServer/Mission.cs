@@ -663,7 +663,7 @@ namespace GameServer
                             return;
                         }
                         if (mb.taskType == (int)E_QUEST_TYPE.QUEST_TYPE_MAIL)
-                            Server.Area<Bag>().TakeItem(session, mb.taskTarget, mb.targetNum);
+                            Server.Area<Bag>().TakeItem(session, DConfig.GetIntArray(mb.drop_item)[0], mb.targetNum);
                         Give(session, reward);
                         role.Missions.Remove(mission);
                         role.DoneMissions.Add(mission.Id);
@@ -719,7 +719,7 @@ namespace GameServer
             switch ((E_QUEST_TYPE)row.taskType)
             {
                 case E_QUEST_TYPE.QUEST_TYPE_MAIL:
-                    count = Bag.Count(role, row.taskTarget);
+                    count = Bag.Count(role, DConfig.GetIntArray(row.drop_item)[0]);   // taskTarget: the place that gives it
                     break;
                 case E_QUEST_TYPE.QUEST_TYPE_LEVEL:
                     count = role.Level;

@@ -159,6 +159,13 @@ namespace GameServer
                 c.ObjType = (int)Enum_ObjType.OBT_PLAYER;
                 leave.AddCharList(c);
             }
+            // A treasure or drug collected is back once its brushTime has passed.
+            foreach (SceneNpcInfo back in session.Role.Collected.Keys.Select(SceneNpcInfo.GetData).Where(n => !Gone(session.Role, n)).ToList())
+            {
+                session.Role.Collected.Remove(back.id);
+                if (back.sceneId == session.Role.SceneId)
+                    appear.AddCharList(NpcInfo(back, session.Role));
+            }
             if (appear.charListCount > 0)
                 session.Send(appear);
             if (leave.charListCount > 0)

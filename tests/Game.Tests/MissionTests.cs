@@ -140,7 +140,10 @@ public class MissionTests
         // Its 200 exp, tipped: level 1 asks 100, level 2 300.
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(string.Format(Config.GetDictionary(8201)._CN, 200)) && Exp(2, 100, "300(33.33%)"), 3f));
 
-        // The smith offers the next one.
+        // The smith offers the next one (no stones held: the chest gives them).
+        int stones = Bag.Count(role, Stone);
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Bag>().TakeItem(Hero, Stone, stones);
         m_game.Command("touch /_6_NPC/NPC_Friend/铁匠");
         string offered = Title + "/Grid/" + second.id;
         Assert.True(m_game.RunUntil(() => Find(offered) != null, 5f));
@@ -150,11 +153,8 @@ public class MissionTests
         Assert.True(m_game.RunUntil(() => Find(Detail) != null, 3f));
         Assert.Equal(Config.GetDictionary(9709)._CN, Text(Detail + "/MissionInfo/MissionButton/Label"));
         Assert.True(m_game.RunUntil(() => Find(Detail) == null && role.Missions.Any(m => m.Id == second.id), 5f));
-        // Counted from the stones the bag holds (other tests may have given some).
-        int stones = Bag.Count(role, Stone);
-        if (stones < second.targetNum)
-            Assert.True(m_game.RunUntil(() => Text(Tracked(second) + "/TrackingLabel")
-                == "[FFFFFF][-][url=1]" + second.tracingTips + "[/url] (" + stones + "/" + second.targetNum + ")", 6f));
+        Assert.True(m_game.RunUntil(() => Text(Tracked(second) + "/TrackingLabel")
+            == "[FFFFFF][-][url=1]" + second.tracingTips + "[/url] (0/" + second.targetNum + ")", 6f));
 
         // The mission panel lists it, and the branch mission its hand-in opened.
         m_game.Command("click " + Main + "/SkillModule/LotButtonShowBtn");
@@ -168,17 +168,25 @@ public class MissionTests
         m_game.Command("click " + List + "/2_BtnClose");
         m_game.Command("click " + Func + "/PutAwayBtn");
 
-        // The stones counted as the bag gets them; handed in to the village head, who takes them.
-        if (stones < second.targetNum)
-            m_game.Gm("giveitem " + Stone + " " + (second.targetNum - stones));
-        stones = System.Math.Max(stones, second.targetNum);
+        // Its tracker line walks the hero to its target, the chest that gives the stones (back, if
+        // another test took it); touched, it gives them. Handed in to the village head, who takes them.
+        const string Chest = "/_6_NPC/NPC_Friend/藏宝箱";
+        Assert.True(m_game.RunUntil(() => Find(Chest) != null && Find(Tracked(second) + "/Btn") != null, 70f));
+        m_game.Player.Run(0.1f);
+        m_game.Command("click " + Tracked(second) + "/Btn");
+        Assert.True(m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, Find(Chest).transform.position) < 2f, 15f), PersonControl.Instance.transform.position + m_game.Screen());
+        m_game.Command("touch " + Chest);
+        Assert.True(m_game.RunUntil(() => Bag.Count(role, Stone) == second.targetNum, 10f));
+        m_game.Command("click " + Title + "/BtnClose");   // the chest's words, opened at its arrival
         Assert.True(m_game.RunUntil(() => Text(Tracked(second) + "/TrackingLabel") != null
             && Text(Tracked(second) + "/TrackingLabel").Contains("[u]村长"), 3f));
         Go(second, 9710);
         Assert.True(m_game.RunUntil(() => Gold(gold + 1300) && Find(Tracked(second)) == null));
         Assert.True(m_game.RunUntil(() => Exp(3, 100, "512(19.53%)"), 3f));  // its 300 exp
-        Assert.Equal(stones - second.targetNum, Bag.Count(role, Stone));
+        Assert.Equal(0, Bag.Count(role, Stone));
         Assert.Contains(second.id, role.DoneMissions);
+        lock (m_game.Server.Game)
+            m_game.Server.Game.Area<Bag>().GiveItem(Hero, Stone, stones);
     }
 
     // Job 76: the dragon gate's keeper (NPC function DragonMission) offers the DragonTiger row's
@@ -352,19 +360,19 @@ public class MissionTests
         // Accepted; its items counted as the bag gets them; handed in from its cell for the level's
         // gold by its ratios.
         MissionBase row = Config.GetMissionBase(role.Dailies[0].Id);
-        int gold = role.Gold, done = role.DailyDone, owned = Bag.Count(role, row.taskTarget);
+        int item = DConfig.GetIntArray(row.drop_item)[0], gold = role.Gold, done = role.DailyDone, owned = Bag.Count(role, item);
         m_game.Command("click " + Cell + "/2_Buttons/2_AcceptButton");
         Assert.True(m_game.RunUntil(() => Find(Cell + "/2_Buttons/5_FinishButton") != null || Find(Cell + "/2_Buttons/4_CompleteButton") != null, 3f));
         Assert.Contains(role.Missions, m => m.Id == row.id);
         if (owned < row.targetNum)
-            m_game.Gm("giveitem " + row.taskTarget + " " + (row.targetNum - owned));
+            m_game.Gm("giveitem " + item + " " + (row.targetNum - owned));
         Assert.True(m_game.RunUntil(() => Find(Cell + "/2_Buttons/4_CompleteButton") != null, 5f));
         Assert.Equal(row.taskDesc + "(" + System.Math.Max(owned, row.targetNum) + "/" + row.targetNum + ")", Text(Cell + "/1_Labels/2_Describe"));
         int reward = int.Parse(Text(Cell + "/3_Rewards/1_Gold/1_Value"));
         m_game.Player.Run(0.1f);
         m_game.Command("click " + Cell + "/2_Buttons/4_CompleteButton");
         Assert.True(m_game.RunUntil(() => Gold(gold + reward) && role.DailyDone == done + 1, 5f));
-        Assert.Equal(System.Math.Max(owned, row.targetNum) - row.targetNum, Bag.Count(role, row.taskTarget));
+        Assert.Equal(System.Math.Max(owned, row.targetNum) - row.targetNum, Bag.Count(role, item));
         Assert.True(m_game.RunUntil(() => Text(Daily + "/1_TopPart/1_ProgressBar/1_NumberLabel") == (done + 1) + "/" + Config.GetConstant("daily_mission_base").constant7[0], 3f));
         m_game.Command("click " + Hall + "/BG/CloseBtn");
         Assert.True(m_game.RunUntil(() => Find(Hall) == null, 3f));
