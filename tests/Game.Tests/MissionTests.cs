@@ -174,7 +174,7 @@ public class MissionTests
         Assert.True(m_game.RunUntil(() => Find(Chest) != null && Find(Tracked(second) + "/Btn") != null, 70f));
         m_game.Player.Run(0.1f);
         m_game.Command("click " + Tracked(second) + "/Btn");
-        Assert.True(m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, Find(Chest).transform.position) < 2f, 15f), PersonControl.Instance.transform.position + m_game.Screen());
+        Assert.True(m_game.RunUntil(() => Vector3.Distance(PersonControl.Instance.transform.position, Find(Chest).transform.position) < 2f, 15f));
         m_game.Command("touch " + Chest);
         Assert.True(m_game.RunUntil(() => Bag.Count(role, Stone) == second.targetNum, 10f));
         m_game.Command("click " + Title + "/BtnClose");   // the chest's words, opened at its arrival
