@@ -79,6 +79,9 @@ public class ConfigTests
             Assert.NotNull(Config.GetConstant(key));
         // The melee's and the invasion's prompts share the one TipsPanel: they do not start in the same second.
         Assert.NotEqual(Config.GetActivity(6).actTime, Config.GetActivity(60).actTime);
+        // The world-boss tab shows each wild boss's drops from the DropWorldBoss row its dropid names (none throws).
+        foreach (WildBoss boss in WildBoss.m_dicValues.Values)
+            Assert.True(Config.GetDropWorldBoss(boss.dropid) != null, "WildBoss " + boss.id + " has no drop row");
     }
 
     [Fact]
