@@ -548,12 +548,16 @@ namespace GameServer
                 s.Send(ret);
         }
 
-        // The monsters that follow the client follow it no more.
+        // The monsters that follow the client follow it no more, and go home.
         void Unfollow(Session session)
         {
             foreach (Monster m in m_monsters)
                 if (m.Target == session)
+                {
                     m.Target = null;
+                    int[] home = DConfig.GetIntArray3(m.Row.pos);
+                    MoveMonster(m, home[0], home[1], home[2]);
+                }
         }
 
         // Once a second: the monsters come back, follow and strike the role they chose.

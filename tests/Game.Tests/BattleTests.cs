@@ -497,7 +497,7 @@ public class BattleTests
 
     // Job 132: the bandit chief (MonsterAi 2, aggressive) sees the hero who comes within its alert
     // area: it shouts its line over its head (GCPaoPao) and runs after the hero (not after one who left
-    // the wild); the hero who runs beyond its follow area is given up (GCGiveupPursuit) and the chief goes home.
+    // the wild: it goes home); the hero who runs beyond its follow area is given up (GCGiveupPursuit) and the chief goes home.
     [Fact]
     public void TheChiefShoutsFollowsAndGivesUpTheHeroWhoRunsOff()
     {
@@ -512,6 +512,7 @@ public class BattleTests
         BackToTheCity();
         ToTheWild();
         chief = GameObject.Find(Chief).transform;
+        Assert.True(Vector3.Distance(chief.position, home) < 1f);
         m_game.Command(Xz("touch", home.x, home.z - 5f));
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains(Text(20002)), 15f));
         float follow = Config.GetMonsterAi(2).followArea * 0.01f;
