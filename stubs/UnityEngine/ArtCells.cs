@@ -92,6 +92,13 @@ namespace UnityEngine
             { "ActivityCategoryItem", 22 },     // the activity hall's categories, one open at a time
             { "SubWorldBoss", 23 },     // the world bosses, one boss's info shown at a time (WorldBossItem hides it when switched off)
             { "ChatPanel/3_ChannelBtn/*", 24 },  // the chat's channels, one on at a time
+            { "GangCreatePanel/2_CampPart/*", 50 },     // the new gang's camp, one chosen (GangCreatePanel keeps GangCampId of the one switched on)
+            { "MyGangDetailPanel/3_Options/*", 51 },    // the gang's tabs: members, applications, activities, one page shown (MyGangDetailPanel)
+            { "MyGangDetailPanel/4_GangMemberListPanel/1_ScrollView/1_Grid/*", 52 },   // the member rows, the one on the member chosen (GangTabMemItem, GangMemMgrPanel)
+            { "GangChangJobPanel/2_TogglePart/*", 53 },     // the job to give, one chosen (GangMemChangJobPanel keeps lastSelToggle)
+            { "GangBeastPanel/1_Toggle/*", 54 },    // the gang beast's tabs, feed or skills (GangBeastPanel)
+            { "GangRedpacketPanel/3_TitleBtn/*", 55 },  // the red packets' tabs: the gang's, send, get (GangRedpacketPanel switches the one clicked on)
+            { "GangBuildingPanel/1_BuildPanel/3_OpPart/*", 56 },    // the book's tabs, learn or study (GangBuildingPanel reads which is on)
         };
 
         // The scripts the art held switched off (the object's path, then the script's name): a

@@ -155,12 +155,13 @@ public partial class GangFightTests : IDisposable
         return player;
     }
 
-    // The activities tab of MyGangDetailPanel, turned on again (the stand-in's toggles have no group).
+    // The activities tab of MyGangDetailPanel, chosen by one click (when it is on already, the
+    // members' tab is chosen first, so that the hub is asked for anew).
     void ActivityTab()
     {
         string path = Mine + "/3_Options/3_ActivityMgrButton";
         if (At(path).GetComponent<UIToggle>().value)
-            Click(path);
+            Click(Mine + "/3_Options/1_MemMgrButton");
         Click(path, 1f);
     }
 

@@ -175,13 +175,10 @@ public class GangTests : IDisposable
         return null;
     }
 
-    // Turns a tab of MyGangDetailPanel on (the stand-in's toggles have no group: one on is clicked off first).
+    // Turns a tab of MyGangDetailPanel on.
     void Tab(string name)
     {
-        string path = Mine + "/3_Options/" + name;
-        if (At(path).GetComponent<UIToggle>().value)
-            Click(path);
-        Click(path, 1f);
+        Click(Mine + "/3_Options/" + name, 1f);
     }
 
     // Job 92: the list shows the gangs; the hero applies to one, its leader takes him, and the
@@ -398,7 +395,6 @@ public class GangTests : IDisposable
 
         // The hero learns it.
         int gold = Hero.Gold;
-        Click(book + "3_OpPart/_Reserach");
         Click(book + "3_OpPart/_Learn");
         Assert.Equal(Text(522786, "0/1"), Label(skill + "/4_Level"));
         Click(book + "2_GangSkillPart/2_SkillInfoPart/6_LearnButton", 1f);
