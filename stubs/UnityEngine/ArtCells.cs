@@ -92,6 +92,21 @@ namespace UnityEngine
             { "ActivityCategoryItem", 22 },     // the activity hall's categories, one open at a time
             { "SubWorldBoss", 23 },     // the world bosses, one boss's info shown at a time (WorldBossItem hides it when switched off)
             { "ChatPanel/3_ChannelBtn/*", 24 },  // the chat's channels, one on at a time
+            { "SingleOrTeamCopy/ExtroInfo/BackgroundPart/*", 80 },  // a copy's tiers, one chosen (SingleOrTeamCopy.OnOneDifficultItemSelect)
+            { "SingleOrTeamCopy/ExtroInfo/Buttons/DropTabButtons/*", 81 },  // a copy's single and team tabs, one mode at a time
+            { "CopyItem", 82 },     // the copy hall's activities, one open (CopyScenePanel.CurrentSelectedItem)
+            { "SubActivityCopyItem", 83 },  // the copy hall's sub-activities, one chosen (kept on, as DisableToggleButton says)
+            { "ActivityItem", 84 },     // the running events' tabs, one panel shown (ActivityItem hides it when switched off)
+            { "ActivityBtnItem", 85 },  // the carnival's tabs, one panel shown (ActivityBtnItem hides it when switched off)
+            { "ChargeAimCount", 86 },   // the group charge's tiers, one page shown (ChargeAimCount hides it when switched off)
+            { "VipButtonItem", 87 },    // the VIP levels, one shown (VipPanel.OnOneVipButtonClick)
+            { "ArenaPanel/Other/Toggles/*", 88 },   // the arena's opponents and ladder tabs
+            { "WorldBossResultPanel/Success/RankPart/*", 89 },  // the world boss result's gang and damage boards
+            { "RewardPanel/Toggles/*", 90 },    // the welfare tabs, one page shown (RewardToggle hides it when switched off)
+            { "RewardOnLinePanel/RewardInfor/Items/*", 91 },    // the online gifts, one chosen (RewardDataManager.curOnLineChose)
+            { "NewPlayerRewardPanel/RewardInfor/Items/*", 92 },     // the new-player gifts, one shown (NewPlayerRewardPanel.RefreshReward)
+            { "SevenDayActItem", 93 },  // the seven days, one day's page shown (SevenDayActItem hides it when switched off)
+            { "SevenDaySubPanel/Toggles/*", 94 },   // a day's goals and limited goods tabs
         };
 
         // The scripts the art held switched off (the object's path, then the script's name): a
