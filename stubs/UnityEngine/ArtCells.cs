@@ -92,6 +92,35 @@ namespace UnityEngine
             { "ActivityCategoryItem", 22 },     // the activity hall's categories, one open at a time
             { "SubWorldBoss", 23 },     // the world bosses, one boss's info shown at a time (WorldBossItem hides it when switched off)
             { "ChatPanel/3_ChannelBtn/*", 24 },  // the chat's channels, one on at a time
+            { "GemItem", 60 },  // the gem panel's cells, bag gems and a position's slots, one chosen (GemCell.OnToggleChange);
+            { "GemPanel/InlayReady/ScrollView/List/*", 60 },    // the hidden NotUseToggle, switched on,
+            { "GemPanel/NotUseToggle", 60 },    // leaves none chosen (GemPanel.ResetToggle); on another tab of the forge
+            { "EquipInheritPanel/ExtroInfo/Toggles/*", 60 },    // inheriting plain or perfect (EquipInheritPanel's handlers)
+            { "EquipPanel/*", 61 },     // the forge's equipment and artefact choices (EquipPanel.OnShenQiToggleStateChange chooses the equipment back)
+            { "PartnerPanel/BeastPanel/*", 62 },    // the partner panel's two tabs (PartnerPanel.RefreshBtnToggle)
+            { "SoulPanel/Options/*", 63 },  // the soul panel's tabs (SoulPanel.OpenTargetPanel)
+            { "SoulBtn", 64 },  // the soul list's rows, the chosen soul the one shown (SoulPanel.Show)
+            { "SoulPanel/SoulSkillPanel/SkillObj/*", 65 },  // a soul's skills (SoulSkillPanel.OpenTargetSoulSkill), and on another tab
+            { "SoulPanel/SoulDefencePosPanel/DefencePosObj/*", 65 },    // the soul to guard a position (SoulDefencePosPanel.OnClickSaveBtn takes the one on)
+            { "WingPagePoint", 66 },    // the page dots of the wings' looks and the guarding souls, the page's on (WingPanel._RefreshChangePanel)
+            { "XianYuanShopPanel/*", 67 },  // the treasure shop's two tabs (XianYuanShopPanel.OnLingBaoBtnClick)
+            { "CardPanel/TitleBtns/*", 68 },    // the card panel's tabs (CardPanel.choseToggle)
+            { "CardTypeItem", 69 },     // the cards' type tabs (CardTypeItem), and on the other page
+            { "CardGroupTypeItem", 69 },    // the card groups' type tabs (CardGroupItem.Chose)
+            { "FashionCategory", 70 },  // the costume categories (FashionCategory.OnToggleChange)
+            { "ExchangeShopPanel/0_Toggle/*", 71 },     // the exchange shop's tabs, mount, wing and title (each hides its page when switched off)
+            { "ExchangeShopPanel/1_Toggle/*", 71 },     // and the equipment kinds
+            { "GoldEquipExchangePanel/Toggle/*", 72 },  // the gold equipment shop's kinds (GoldEquipShop.OnToggleEquipExchange)
+            { "WuYinShiAndEquipShop/Toggles/*", 73 },   // the equipment shop's kinds (WuYinShiAndEquipShop.OnToggleEquipChange)
+            { "AuctionPanel/*", 74 },   // the auction's buy and sale tabs (AuctionPanel.OnBuyBtnClick), and the put-on panel's
+            { "AuctionPutOnPanel/1_Btns/*", 74 },   // kinds (AuctionPutOnPanel.OnBtnTypeToggleClick): the one unloads the other
+            { "AuctionPanel/5_Types/ScrollView/Table/*/1_Bg", 75 },     // the auction's kinds and their sub-kinds, the one
+            { "AuctionPanel/5_Types/ScrollView/Table/*/Tween/*", 75 },  // asked for (AuctionPanel.OnBtnWeaponToggleClick), and
+            { "AuctionPutOnPanel/3_AuctionGridPanel/*", 75 },   // the bag item to put on sale (AuctionCell.OnSelfClick)
+            { "AuctionPanel/7_AuctionItem/0_Title/Buy/AuctionQualityBtns/*", 76 },  // the quality asked for (AuctionPanel.OnQualityBtnsClick)
+            { "IngotShopPanel/*", 77 },     // the ingot shop's tabs (IngotShopPanel.RefreshBtnToggle)
+            { "RmbBagPanel/*", 78 },    // the gift bags' tabs (RmbBagPanel.RefreshBtnToggle)
+            { "ShopPanel/TypeBtnGrid/*", 79 },  // the shop's kinds (ShopPanel.RefeshShopCellList)
         };
 
         // The scripts the art held switched off (the object's path, then the script's name): a

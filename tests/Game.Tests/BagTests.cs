@@ -607,7 +607,7 @@ public class BagTests : IDisposable
             int gems = Bag.Count(Hero, AttackGem);
             Assert.Contains("label InlayCan/ScrollView/List/GemItem(Clone)/BagCell/StackCount: " + gems, m_game.Screen());
 
-            Select(bagGem);
+            m_game.Command("click " + bagGem);
             m_game.Command("click " + panel + "/Btns/Inlay");
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("8822"))));
             Assert.Equal(AttackGem, Hero.Gems[1].TemplateId);
@@ -616,12 +616,12 @@ public class BagTests : IDisposable
 
             // One of a kind a position: the game's tip, nothing sent.
             m_game.Player.Run(0.5f);
-            Select(bagGem);
+            m_game.Command("click " + bagGem);
             m_game.Command("click " + panel + "/Btns/Inlay");
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(string.Format(Tip("8820"), Tip("8801")))));
             Assert.Equal(gems - 1, Bag.Count(Hero, AttackGem));
 
-            Select(inlaid);
+            m_game.Command("click " + inlaid);
             m_game.Command("click " + panel + "/Btns/LevelUp");
             Answer(true);
             Assert.True(m_game.RunUntil(() => Hero.Gems[1].TemplateId == AttackGem2 && GemManager.Instance.BodyGemList[1].templateId == AttackGem2));
@@ -631,7 +631,7 @@ public class BagTests : IDisposable
             Assert.Contains("InlayCan/ScrollView/List/GemItem(Clone)/BagCell/StackCount: " + (gems - 3), m_game.Screen());
 
             m_game.Player.Run(0.5f);
-            Select(inlaid);
+            m_game.Command("click " + inlaid);
             m_game.Command("click " + panel + "/Btns/PickOff");
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("8832"))));
             Assert.False(Hero.Gems.ContainsKey(1));
@@ -809,15 +809,6 @@ public class BagTests : IDisposable
         {
             m_game.Gm("levelup " + level);
         }
-    }
-
-    // Taps a gem cell to choose it. Its radio group (the art's) is missing: a cell left on from an
-    // earlier choice is tapped off first.
-    void Select(string cell)
-    {
-        if (GameObject.Find(cell).GetComponent<UIToggle>().value)
-            m_game.Command("click " + cell);
-        m_game.Command("click " + cell);
     }
 
     static bool Shows(string panel, string text)

@@ -1019,6 +1019,7 @@ public class GrowthTests
             Assert.Contains(1, Hero.CardGroups);
 
             // Now nothing needs them: both 青龙 and the 白虎 are resolved, 50 and 80 essence each.
+            Click(CardPanel + "/TitleBtns/Btn1");
             Click(CardPanel + "/CardInfoPanel(Clone)/BtnResolve");
             Assert.True(m_game.RunUntil(() => GameObject.Find(CardPanel + "/CardResolvePanel(Clone)/BtnOK") != null));
             Assert.Equal("180", Label(CardPanel + "/CardResolvePanel(Clone)/Labels/Label3"));
