@@ -92,6 +92,8 @@ namespace UnityEngine
             { "ActivityCategoryItem", 22 },     // the activity hall's categories, one open at a time
             { "SubWorldBoss", 23 },     // the world bosses, one boss's info shown at a time (WorldBossItem hides it when switched off)
             { "ChatPanel/3_ChannelBtn/*", 24 },  // the chat's channels, one on at a time
+            { "SkillPanel/*", 25 },     // the skill panel's player and fabao tabs (SkillPanel.Start switches one on)
+            { "BeastBtn", 26 },     // the mounts' rows, the chosen one shown (BeastPanel, PlayerPartnerPanel switch it on)
             { "GangCreatePanel/2_CampPart/*", 50 },     // the new gang's camp, one chosen (GangCreatePanel keeps GangCampId of the one switched on)
             { "MyGangDetailPanel/3_Options/*", 51 },    // the gang's tabs: members, applications, activities, one page shown (MyGangDetailPanel)
             { "MyGangDetailPanel/4_GangMemberListPanel/1_ScrollView/1_Grid/*", 52 },   // the member rows, the one on the member chosen (GangTabMemItem, GangMemMgrPanel)
