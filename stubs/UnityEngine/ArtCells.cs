@@ -92,6 +92,26 @@ namespace UnityEngine
             { "ActivityCategoryItem", 22 },     // the activity hall's categories, one open at a time
             { "SubWorldBoss", 23 },     // the world bosses, one boss's info shown at a time (WorldBossItem hides it when switched off)
             { "ChatPanel/3_ChannelBtn/*", 24 },  // the chat's channels, one on at a time
+            { "SocialPanel/TabMenu/*", 30 },    // the social tabs: friends, mail, titles (SocialPanel shows the one switched on)
+            { "SocialPanel/FriendPanel/Options/*", 31 },    // the friend lists' tabs (FriendPanel fills the one switched on)
+            { "SocialPanel/EmailPanel/Options/*", 32 },     // the mail's receive and write tabs (MailPanel)
+            { "ReceiveMailItem", 33 },  // the mails, the one switched on read (MailReceiveItem)
+            { "SendFriendNameItem", 34 },   // the friends to write to, one the receiver (MailPanel.OnSendFriendItemClick)
+            { "FlowerItem", 35 },   // the flowers to give, one chosen (FlowerItemPanel)
+            { "WeddingFaHongBaoPanel/Grid/*", 36 },     // the red packets' sizes, one chosen (WeddingFaHongBaoPanel.selectIndex)
+            { "TitleTypeItem", 37 },    // the title types' tabs (TitleTypePanel)
+            { "PlayerPanel/Cat/*", 38 },    // another player's tabs: attributes, fabao, soul, partner (PlayerPanel)
+            { "PlayerSettingPanel/7_ShowSetting/Quality/*", 39 },   // the quality, one level (PlayerSettingPanel)
+            { "PlayerSettingPanel/7_ShowSetting/PlayerInScreen/*", 40 },    // the players shown, one level (PlayerSettingPanel)
+            { "PlayerSettingPanel/6_HookSetting/6_Soul/*", 41 },    // soul power used by itself or not (PlayerSettingPanel)
+            { "BugSubmit/Infor/TimeToggles/*", 42 },    // when the bug came, one (BugSubmitPanel.bugTime)
+            { "BugSubmit/Infor/TypeToggles/*", 43 },    // what the bug is about, one (BugSubmitPanel.bugType)
+            { "CreateRolePanel/RoleInfo/*", 44 },   // the new role's sex, male or female (CreateRolePanel.MaleOrFemaleButtonClick)
+            { "CreateRolePanel/ProfessionList/*", 45 },     // the new role's profession (CreateRolePanel.SetProfessionToggleStatus)
+            { "RandItem", 46 },     // the boards' tabs (RandItem hides its board when switched off)
+            { "RankExoItem", 47 },  // a board's rows, one showing its buttons (RankExoItem hides them when switched off)
+            { "ExaminationCategoryItem", 48 },  // the examination's categories (ExaminationCategoryItem)
+            { "SelectRolePanel/RoleList/*/SelectBtn", 49 },     // the account's roles, one chosen (RoleBtn)
         };
 
         // The scripts the art held switched off (the object's path, then the script's name): a

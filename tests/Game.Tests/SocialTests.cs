@@ -87,11 +87,9 @@ public class SocialTests : System.IDisposable
         Assert.True(game.RunUntil(() => UIControl.GetPanel(Panels.MainFuncPanel) == null, 3f));
     }
 
-    // Chooses a tab: the stand-in's toggles have no group, so one still on is clicked off first.
+    // Chooses a tab with one click.
     void Tab(string path)
     {
-        if (GameObject.Find(path).GetComponent<UIToggle>().value)
-            game.Command("click " + path);
         game.Command("click " + path);
         game.Player.Run(1f);
     }
@@ -104,16 +102,13 @@ public class SocialTests : System.IDisposable
     }
 
     // Sends OnClick to the row of the grid whose labels show text, as a tap would (rows share one
-    // name); a row's toggle still on is clicked off first, as Tab does.
+    // name).
     void ClickRow(string grid, string text)
     {
         foreach (Transform row in GameObject.Find(grid).transform)
             foreach (UILabel label in row.GetComponentsInChildren<UILabel>())
                 if (label.text == text)
                 {
-                    UIToggle[] toggle = row.gameObject.GetComponents<UIToggle>();
-                    if (toggle.Length > 0 && toggle[0].value)
-                        UICamera.Notify(row.gameObject, "OnClick", null);
                     UICamera.Notify(row.gameObject, "OnClick", null);
                     game.Player.Run(0.5f);
                     return;
