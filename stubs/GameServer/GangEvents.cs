@@ -12,9 +12,10 @@
 // what is left), as many a day as VipConfig privilege13 / privilege14 (index 1) allow.
 // The manor contest (GangManorPkPanel, CommonActivityReference 43; the manors of ManorContend), by
 // the clock: on the row's days (singleActCycle) the sides are supported until singleActTime and
-// fight until singleEndTime, the other days are for bids. A member is told the state (GCContendState,
-// with the time the next one comes) on its first asking for the manors (CGAskContend) and as each
-// state comes; a role without a gang has no part in it (the client would ask its job). A master or
+// fight until singleEndTime, the other days are for bids. A role is told the state (GCContendState,
+// with the time the next one comes: the calendar and the manor page read the contest's day from it)
+// as it enters its first scene on a connection (not each: a master whose gang has not bid would be
+// asked to at each), and a member as each state comes. A master or
 // sub-master bids its gang's funds on a manor (CGBidContend: Constant manor_contend_bid's constant2
 // on a manor none bid on, else the first side's bid and its constant7[0] more): the two highest bids
 // are its sides, a side outbid gets its funds back. A role supports a side of a manor with two sides
@@ -96,7 +97,7 @@ namespace GameServer
         readonly Dictionary<int, Gang.Guild> m_owners = new Dictionary<int, Gang.Guild>();
         Enum_ManorState m_manorState = Enum_ManorState.Enum_SignUp;
         DateTime m_manorNext;
-        readonly HashSet<Session> m_manorTold = new HashSet<Session>();   // the sessions told the state
+        readonly HashSet<(Session, Role)> m_manorTold = new HashSet<(Session, Role)>();   // the roles told the state, by their session
 
         readonly Dictionary<Gang.Guild, List<Redpacket>> m_packets = new Dictionary<Gang.Guild, List<Redpacket>>();
         long m_lastPacketId;
@@ -120,8 +121,6 @@ namespace GameServer
                     return true;
                 case CGAskContend _:
                     Tick(session);
-                    if (me.Guild != null && m_manorTold.Add(session))
-                        session.Send(ManorStateNotice());
                     GCAskContendRet manors = new GCAskContendRet { RetCode = 0, SupNum = SupportsLeft(me) };
                     foreach (int id in ManorContend.m_dicValues.Keys)
                         manors.AddInfos(ManorInfo(id));
@@ -206,12 +205,8 @@ namespace GameServer
             if (state == Enum_ManorState.Enum_SignUp)
                 m_bids.Clear();
             m_manorState = state;
-            m_manorTold.Clear();
             foreach (Session other in Server.InGame.Where(other => other.Role.Guild != null))
-            {
-                m_manorTold.Add(other);
                 other.Send(ManorStateNotice());
-            }
         }
 
         // A side's member goes into its manor's fight; the time left (s) as the client's clock counts it.
@@ -225,10 +220,14 @@ namespace GameServer
             Server.Area<Copy>().EnterUntilItsEventEnds(session, Config.GetCopyScene(ManorCopy));
         }
 
-        // In the fight's scene a fighter is told the scores and the flags; one who left it with a flag drops it.
+        // A role is told the contest's state once; in the fight's scene a fighter the scores and the flags;
+        // one who left it with a flag drops it.
         public override void EnterScene(Session session)
         {
             Role me = session.Role;
+            Tick(session);
+            if (m_manorTold.Add((session, me)))
+                session.Send(ManorStateNotice());
             int fight = m_manorState == Enum_ManorState.Enum_Fight ? FightOf(me.Guild) : 0;
             if (fight > 0 && me.SceneId == ManorScene)
             {

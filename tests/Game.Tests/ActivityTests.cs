@@ -142,19 +142,19 @@ public partial class ActivityTests
         Assert.Equal(Text(3082, 30), Label(tip + "/BaseInfo/Level/Label"));
         Click(tip + "/blank");
 
-        // the calendar; its 21:30 row has the manor contest on its day (Sunday), the league and the
-        // qualifier where their hours meet it (the times a gang's member is told, given here as told)
+        // the calendar; its 21:30 row has the manor contest on its day (Sunday, as the game was told
+        // entering the scene), the league and the qualifier where their hours meet it (the times a
+        // gang's member is told, given here as told)
         GangManager gangs = GangManager.Instance;
-        var told = (gangs.NextManorStateSec, gangs.GangFightTime, gangs.OpenServer, gangs.GangPreFightTargetTime);
-        System.DateTime today = System.DateTime.Today, sunday = today.AddDays((7 - (int)today.DayOfWeek) % 7);
-        gangs.NextManorStateSec = (int)new System.DateTimeOffset(sunday.AddHours(21.5)).ToUnixTimeSeconds();
+        var told = (gangs.GangFightTime, gangs.OpenServer, gangs.GangPreFightTargetTime);
+        System.DateTime today = System.DateTime.Today;
         gangs.GangFightTime = new System.DateTimeOffset(today.AddHours(21.5)).ToUnixTimeMilliseconds();
         gangs.OpenServer = (int)new System.DateTimeOffset(today.AddHours(21.5)).ToUnixTimeSeconds();
         gangs.GangPreFightTargetTime = today.AddHours(23);
         const string calendar = "/UI Root/Camera/StretchObj/ActivityCalendarPanel(Clone)";
         Click(Hall + "/CalendarBtn");
         Assert.True(m_game.RunUntil(() => Label(calendar + "/Table/Time/6") != null, 3f));
-        (gangs.NextManorStateSec, gangs.GangFightTime, gangs.OpenServer, gangs.GangPreFightTargetTime) = told;
+        (gangs.GangFightTime, gangs.OpenServer, gangs.GangPreFightTargetTime) = told;
         Assert.Equal("10:00", Label(calendar + "/Table/Time/1"));
         Assert.Equal("全民乱武", Label(calendar + "/Table/Grid/15/Name"));
         Assert.Equal("21:30", Label(calendar + "/Table/Time/6"));
