@@ -145,6 +145,12 @@ namespace UnityEngine
             { "IngotShopPanel/*", 77 },     // the ingot shop's tabs (IngotShopPanel.RefreshBtnToggle)
             { "RmbBagPanel/*", 78 },    // the gift bags' tabs (RmbBagPanel.RefreshBtnToggle)
             { "ShopPanel/TypeBtnGrid/*", 79 },  // the shop's kinds (ShopPanel.RefeshShopCellList)
+            { "MainPanel/MissionModule/Anim/*", 100 },  // the tracker's mission and team tabs (MissionInMain reads which is on)
+            { "MissionListPanel/*", 101 },  // the mission list's current and acceptable tabs (MissionListPanel.Start switches one on)
+            { "MissionListCell", 102 },     // the mission list's rows, the one clicked the mission shown (MissionListPanel.CurrentMissionId)
+            { "TeamPanel/ListInfo/*", 103 },    // the team panel's tabs: applications, nearby, published (TeamPanel reads which is on, ShowPublishPage switches one on)
+            { "NoticeBtn", 104 },   // the notices, the one chosen shown (NoticePanel.ResetNotices switches the first on)
+            { "SelectServerPanel/ServerRegion/3_Area/*", 105 },     // the server list's my and advised tabs (SelectServerPanel.Show switches one on)
         };
 
         // The scripts the art held switched off (the object's path, then the script's name): a
