@@ -165,6 +165,12 @@ namespace UnityEngine
             { "RankExoItem", 47 },  // a board's rows, one showing its buttons (RankExoItem hides them when switched off)
             { "ExaminationCategoryItem", 48 },  // the examination's categories (ExaminationCategoryItem)
             { "SelectRolePanel/RoleList/*/SelectBtn", 49 },     // the account's roles, one chosen (RoleBtn)
+            { "MainPanel/MissionModule/Anim/*", 100 },  // the tracker's mission and team tabs (MissionInMain reads which is on)
+            { "MissionListPanel/*", 101 },  // the mission list's current and acceptable tabs (MissionListPanel.Start switches one on)
+            { "MissionListCell", 102 },     // the mission list's rows, the one clicked the mission shown (MissionListPanel.CurrentMissionId)
+            { "TeamPanel/ListInfo/*", 103 },    // the team panel's tabs: applications, nearby, published (TeamPanel reads which is on, ShowPublishPage switches one on)
+            { "NoticeBtn", 104 },   // the notices, the one chosen shown (NoticePanel.ResetNotices switches the first on)
+            { "SelectServerPanel/ServerRegion/3_Area/*", 105 },     // the server list's my and advised tabs (SelectServerPanel.Show switches one on)
         };
 
         // The scripts the art held switched off (the object's path, then the script's name): a
