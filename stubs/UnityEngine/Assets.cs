@@ -159,6 +159,10 @@ namespace UnityEngine
                     go.GetComponent(script);
                 if (ArtCells.Script(assetName) != null)
                     go.AddComponent(ArtCells.Script(assetName));
+                // A row the art held as a toggle of a radio group carries it, asked for or not (SoulPanel
+                // asks it only of the soul it shows, NoticePanel of the first notice).
+                if (ArtCells.Group(assetName) != 0)
+                    go.GetComponent(EngineRuntime.FindType("UIToggle", typeof(Component)));
                 // One that the hero's walking in tells (OnTriggerEnter) sits on the trigger its prefab
                 // held: a box reaching the 2 m within which the game has a hero arrive at its target
                 // (MissionTrigger's zone at an NPC).
