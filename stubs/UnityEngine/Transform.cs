@@ -185,6 +185,10 @@ namespace UnityEngine
                 Component toggle = go.AddComponent("UIToggle");
                 toggle.GetType().GetField("startsActive").SetValue(toggle, true);
             }
+            // One the art held as a toggle of a radio group carries it, asked for or not, before the
+            // code's listeners (a click switches the toggle first, then tells them).
+            if (path != null && ArtCells.Group(path) != 0)
+                go.GetComponent(EngineRuntime.FindType("UIToggle", typeof(Component)));
             if (path != null && ArtCells.Script(path) != null)
                 go.AddArtComponent(ArtCells.Script(path));
             if (path != null)
