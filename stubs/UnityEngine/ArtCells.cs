@@ -92,7 +92,8 @@ namespace UnityEngine
             { "ActivityCategoryItem", 22 },     // the activity hall's categories, one open at a time
             { "SubWorldBoss", 23 },     // the world bosses, one boss's info shown at a time (WorldBossItem hides it when switched off)
             { "ChatPanel/3_ChannelBtn/*", 24 },  // the chat's channels, one on at a time
-            { "SkillPanel/*", 25 },     // the skill panel's player and fabao tabs (SkillPanel.Start switches one on)
+            { "SkillPanel/3_BtnPlayerSkill", 25 },     // the skill panel's player and fabao tabs (SkillPanel.Start switches one on)
+            { "SkillPanel/4_BtnSwordSkill", 25 },
             { "BeastBtn", 26 },     // the mounts' rows, the chosen one shown (BeastPanel, PlayerPartnerPanel switch it on)
             { "GangCreatePanel/2_CampPart/*", 50 },     // the new gang's camp, one chosen (GangCreatePanel keeps GangCampId of the one switched on)
             { "MyGangDetailPanel/3_Options/*", 51 },    // the gang's tabs: members, applications, activities, one page shown (MyGangDetailPanel)
@@ -165,12 +166,17 @@ namespace UnityEngine
             { "RankExoItem", 47 },  // a board's rows, one showing its buttons (RankExoItem hides them when switched off)
             { "ExaminationCategoryItem", 48 },  // the examination's categories (ExaminationCategoryItem)
             { "SelectRolePanel/RoleList/*/SelectBtn", 49 },     // the account's roles, one chosen (RoleBtn)
-            { "MainPanel/MissionModule/Anim/*", 100 },  // the tracker's mission and team tabs (MissionInMain reads which is on)
-            { "MissionListPanel/*", 101 },  // the mission list's current and acceptable tabs (MissionListPanel.Start switches one on)
+            { "MainPanel/MissionModule/Anim/MissionBtn", 100 },  // the tracker's mission and team tabs (MissionInMain reads which is on)
+            { "MainPanel/MissionModule/Anim/TeamBtn", 100 },
+            { "MissionListPanel/3_BtnCurrent", 101 },  // the mission list's current and acceptable tabs (MissionListPanel.Start switches one on)
+            { "MissionListPanel/4_BtnCanAccept", 101 },
             { "MissionListCell", 102 },     // the mission list's rows, the one clicked the mission shown (MissionListPanel.CurrentMissionId)
-            { "TeamPanel/ListInfo/*", 103 },    // the team panel's tabs: applications, nearby, published (TeamPanel reads which is on, ShowPublishPage switches one on)
+            { "TeamPanel/ListInfo/btn_Accept", 103 },    // the team panel's tabs: applications, nearby, published (TeamPanel reads which is on, ShowPublishPage switches one on)
+            { "TeamPanel/ListInfo/btn_Around", 103 },
+            { "TeamPanel/ListInfo/btn_Publish", 103 },
             { "NoticeBtn", 104 },   // the notices, the one chosen shown (NoticePanel.ResetNotices switches the first on)
-            { "SelectServerPanel/ServerRegion/3_Area/*", 105 },     // the server list's my and advised tabs (SelectServerPanel.Show switches one on)
+            { "SelectServerPanel/ServerRegion/3_Area/0_MyAreaBtn", 105 },     // the server list's my and advised tabs (SelectServerPanel.Show switches one on)
+            { "SelectServerPanel/ServerRegion/3_Area/1_AdviseAreaBtn", 105 },
         };
 
         // The scripts the art held switched off (the object's path, then the script's name): a

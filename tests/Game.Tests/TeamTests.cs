@@ -50,11 +50,9 @@ public class TeamTests : System.IDisposable
         m_game.Player.Frame();
     }
 
-    // A tab of TeamPanel's list. Its toggle (on missing art) changes after the click's listener
-    // has read it, so the second click is the one that fills the list.
+    // A tab of TeamPanel's list.
     void Tab(string name)
     {
-        Click(Panel + "/ListInfo/" + name);
         Click(Panel + "/ListInfo/" + name);
     }
 
