@@ -120,14 +120,17 @@ namespace UnityEngine
             { "GemPanel/InlayReady/ScrollView/List/*", 60 },    // the hidden NotUseToggle, switched on,
             { "GemPanel/NotUseToggle", 60 },    // leaves none chosen (GemPanel.ResetToggle); on another tab of the forge
             { "EquipInheritPanel/ExtroInfo/Toggles/*", 60 },    // inheriting plain or perfect (EquipInheritPanel's handlers)
-            { "EquipPanel/*", 61 },     // the forge's equipment and artefact choices (EquipPanel.OnShenQiToggleStateChange chooses the equipment back)
-            { "PartnerPanel/BeastPanel/*", 62 },    // the partner panel's two tabs (PartnerPanel.RefreshBtnToggle)
+            { "EquipPanel/Equip", 61 },     // the forge's equipment and artefact choices (EquipPanel.OnShenQiToggleStateChange chooses the equipment back)
+            { "EquipPanel/ShenQi", 61 },
+            { "PartnerPanel/BeastPanel/peiyangBtn", 62 },   // the partner panel's two tabs (PartnerPanel.RefreshBtnToggle)
+            { "PartnerPanel/BeastPanel/qiehuanBtn", 62 },
             { "SoulPanel/Options/*", 63 },  // the soul panel's tabs (SoulPanel.OpenTargetPanel)
             { "SoulBtn", 64 },  // the soul list's rows, the chosen soul the one shown (SoulPanel.Show)
             { "SoulPanel/SoulSkillPanel/SkillObj/*", 65 },  // a soul's skills (SoulSkillPanel.OpenTargetSoulSkill), and on another tab
             { "SoulPanel/SoulDefencePosPanel/DefencePosObj/*", 65 },    // the soul to guard a position (SoulDefencePosPanel.OnClickSaveBtn takes the one on)
             { "WingPagePoint", 66 },    // the page dots of the wings' looks and the guarding souls, the page's on (WingPanel._RefreshChangePanel)
-            { "XianYuanShopPanel/*", 67 },  // the treasure shop's two tabs (XianYuanShopPanel.OnLingBaoBtnClick)
+            { "XianYuanShopPanel/5_BtnLingBao", 67 },   // the treasure shop's two tabs (XianYuanShopPanel.OnLingBaoBtnClick)
+            { "XianYuanShopPanel/6_BtnYiBao", 67 },
             { "CardPanel/TitleBtns/*", 68 },    // the card panel's tabs (CardPanel.choseToggle)
             { "CardTypeItem", 69 },     // the cards' type tabs (CardTypeItem), and on the other page
             { "CardGroupTypeItem", 69 },    // the card groups' type tabs (CardGroupItem.Chose)
