@@ -136,14 +136,30 @@ namespace UnityEngine
             { "ExchangeShopPanel/1_Toggle/*", 71 },     // and the equipment kinds
             { "GoldEquipExchangePanel/Toggle/*", 72 },  // the gold equipment shop's kinds (GoldEquipShop.OnToggleEquipExchange)
             { "WuYinShiAndEquipShop/Toggles/*", 73 },   // the equipment shop's kinds (WuYinShiAndEquipShop.OnToggleEquipChange)
-            { "AuctionPanel/*", 74 },   // the auction's buy and sale tabs (AuctionPanel.OnBuyBtnClick), and the put-on panel's
+            { "AuctionPanel/3_BtnBuy", 74 },    // the auction's buy and sale tabs (AuctionPanel.OnBuyBtnClick), and the put-on panel's
+            { "AuctionPanel/4_BtnSale", 74 },
             { "AuctionPutOnPanel/1_Btns/*", 74 },   // kinds (AuctionPutOnPanel.OnBtnTypeToggleClick): the one unloads the other
             { "AuctionPanel/5_Types/ScrollView/Table/*/1_Bg", 75 },     // the auction's kinds and their sub-kinds, the one
             { "AuctionPanel/5_Types/ScrollView/Table/*/Tween/*", 75 },  // asked for (AuctionPanel.OnBtnWeaponToggleClick), and
             { "AuctionPutOnPanel/3_AuctionGridPanel/*", 75 },   // the bag item to put on sale (AuctionCell.OnSelfClick)
-            { "AuctionPanel/7_AuctionItem/0_Title/Buy/AuctionQualityBtns/*", 76 },  // the quality asked for (AuctionPanel.OnQualityBtnsClick)
-            { "IngotShopPanel/*", 77 },     // the ingot shop's tabs (IngotShopPanel.RefreshBtnToggle)
-            { "RmbBagPanel/*", 78 },    // the gift bags' tabs (RmbBagPanel.RefreshBtnToggle)
+            { "AuctionPanel/7_AuctionItem/0_Title/Buy/AuctionQualityBtns/Btn0", 76 },   // the quality asked for (AuctionPanel.OnQualityBtnsClick)
+            { "AuctionPanel/7_AuctionItem/0_Title/Buy/AuctionQualityBtns/Btn1", 76 },
+            { "AuctionPanel/7_AuctionItem/0_Title/Buy/AuctionQualityBtns/Btn2", 76 },
+            { "AuctionPanel/7_AuctionItem/0_Title/Buy/AuctionQualityBtns/Btn3", 76 },
+            { "AuctionPanel/7_AuctionItem/0_Title/Buy/AuctionQualityBtns/Btn4", 76 },
+            { "AuctionPanel/7_AuctionItem/0_Title/Buy/AuctionQualityBtns/Btn5", 76 },
+            { "IngotShopPanel/3_BtnRecommend", 77 },    // the ingot shop's tabs (IngotShopPanel.RefreshBtnToggle)
+            { "IngotShopPanel/4_BtnDaily", 77 },
+            { "IngotShopPanel/5_BtnTrain", 77 },
+            { "IngotShopPanel/6_BtnGem", 77 },
+            { "IngotShopPanel/7_BtnSpecial", 77 },
+            { "IngotShopPanel/8_BtnVip", 77 },
+            { "RmbBagPanel/3_BtnRide", 78 },    // the gift bags' tabs (RmbBagPanel.RefreshBtnToggle)
+            { "RmbBagPanel/4_BtnWing", 78 },
+            { "RmbBagPanel/5_BtnRideAdv", 78 },
+            { "RmbBagPanel/6_BtnExp", 78 },
+            { "RmbBagPanel/7_BtnMagic", 78 },
+            { "RmbBagPanel/8_BtnWingAdv", 78 },
             { "ShopPanel/TypeBtnGrid/*", 79 },  // the shop's kinds (ShopPanel.RefeshShopCellList)
             { "SocialPanel/TabMenu/*", 30 },    // the social tabs: friends, mail, titles (SocialPanel shows the one switched on)
             { "SocialPanel/FriendPanel/Options/*", 31 },    // the friend lists' tabs (FriendPanel fills the one switched on)
