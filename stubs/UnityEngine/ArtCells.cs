@@ -156,10 +156,12 @@ namespace UnityEngine
             { "PlayerPanel/Cat/*", 38 },    // another player's tabs: attributes, fabao, soul, partner (PlayerPanel)
             { "PlayerSettingPanel/7_ShowSetting/Quality/*", 39 },   // the quality, one level (PlayerSettingPanel)
             { "PlayerSettingPanel/7_ShowSetting/PlayerInScreen/*", 40 },    // the players shown, one level (PlayerSettingPanel)
-            { "PlayerSettingPanel/6_HookSetting/6_Soul/*", 41 },    // soul power used by itself or not (PlayerSettingPanel)
+            { "PlayerSettingPanel/6_HookSetting/6_Soul/AutoSoul", 41 },     // soul power used by itself or not (PlayerSettingPanel)
+            { "PlayerSettingPanel/6_HookSetting/6_Soul/UnAutoSoul", 41 },
             { "BugSubmit/Infor/TimeToggles/*", 42 },    // when the bug came, one (BugSubmitPanel.bugTime)
             { "BugSubmit/Infor/TypeToggles/*", 43 },    // what the bug is about, one (BugSubmitPanel.bugType)
-            { "CreateRolePanel/RoleInfo/*", 44 },   // the new role's sex, male or female (CreateRolePanel.MaleOrFemaleButtonClick)
+            { "CreateRolePanel/RoleInfo/MaleBtn", 44 },     // the new role's sex, male or female (CreateRolePanel.MaleOrFemaleButtonClick)
+            { "CreateRolePanel/RoleInfo/FemaleBtn", 44 },
             { "CreateRolePanel/ProfessionList/*", 45 },     // the new role's profession (CreateRolePanel.SetProfessionToggleStatus)
             { "RandItem", 46 },     // the boards' tabs (RandItem hides its board when switched off)
             { "RankExoItem", 47 },  // a board's rows, one showing its buttons (RankExoItem hides them when switched off)
