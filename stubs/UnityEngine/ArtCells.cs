@@ -110,7 +110,8 @@ namespace UnityEngine
             { "ChargeAimCount", 86 },   // the group charge's tiers, one page shown (ChargeAimCount hides it when switched off)
             { "VipButtonItem", 87 },    // the VIP levels, one shown (VipPanel.OnOneVipButtonClick)
             { "ArenaPanel/Other/Toggles/*", 88 },   // the arena's opponents and ladder tabs
-            { "WorldBossResultPanel/Success/RankPart/*", 89 },  // the world boss result's gang and damage boards
+            { "WorldBossResultPanel/Success/RankPart/1_GangRank", 89 },  // the world boss result's gang and damage boards
+            { "WorldBossResultPanel/Success/RankPart/2_DamageRank", 89 },
             { "RewardPanel/Toggles/*", 90 },    // the welfare tabs, one page shown (RewardToggle hides it when switched off)
             { "RewardOnLinePanel/RewardInfor/Items/*", 91 },    // the online gifts, one chosen (RewardDataManager.curOnLineChose)
             { "NewPlayerRewardPanel/RewardInfor/Items/*", 92 },     // the new-player gifts, one shown (NewPlayerRewardPanel.RefreshReward)
