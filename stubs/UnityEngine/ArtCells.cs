@@ -85,7 +85,7 @@ namespace UnityEngine
             { "ChannelBlockPanel/4_BlockPanel/*", 1 },  // the channels, none blocked (ChannelBlockPanel.Start clicks off the blocked)
         };
 
-        // The objects the art held with their toggle in a radio group (its number): a toggle asked of one has it.
+        // The objects the art held with their toggle in a radio group (its number): a placeholder made for one carries it.
         internal static readonly Dictionary<string, int> Groups = new Dictionary<string, int>
         {
             { "ChargeItem", 21 },   // the charge activities' tabs, one shown at a time (ChargeItem hides its panel when switched off)
