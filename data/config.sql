@@ -5108,6 +5108,11 @@ INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCoun
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1702, 'soul: red drug', 17, 100016, '501001,501001,501001,501001', 8, '0,0', '-1,0', 1, 2);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (11011, 'gang shop level 1: horn', 101, 100010, '605000,605000,605000,605000', 60, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (11012, 'gang shop level 1: blue drug', 101, 100010, '501002,501002,501002,501002', 10, '0,0', '-1,0', 1, 2);
+-- the manor shops (GangManorPanel's shop buttons: manor 1 shopType 18, 2 19): for gang contribution.
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (18001, 'manor shop 1: strengthen stone', 18, 100010, '602002,602002,602002,602002', 20, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (18002, 'manor shop 1: horn', 18, 100010, '605000,605000,605000,605000', 40, '0,0', '-1,0', 1, 2);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (19001, 'manor shop 2: refine stone', 19, 100010, '602001,602001,602001,602001', 30, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (19002, 'manor shop 2: blue drug', 19, 100010, '501002,501002,501002,501002', 10, '0,0', '-1,0', 1, 2);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (2001, 'xianyuan: jade', 9, 100011, '3,3,3,3', 10, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (2002, 'xianyuan: heaven pearl', 9, 100011, '1,1,1,1', 50, '0,0', '-1,0', 1, 2);
 

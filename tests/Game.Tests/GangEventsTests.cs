@@ -140,7 +140,7 @@ public partial class GangFightTests
     // Job 107: on the contest's day the hero supports the side of its choice (bids by the hero's
     // gang and another), out of its bound ingots (a test's own call gives them): without a side
     // chosen the game's tip; as the fight comes its gang, alone on the other manor, owns it, and the
-    // hero takes the manor's prize (ManorContend daily) once: again the game's tip.
+    // hero takes the manor's prize (ManorContend daily) once: again the game's tip. Its shop lists its goods.
     [Fact]
     public void TheHeroSupportsASideAndTakesItsManorsPrize()
     {
@@ -194,6 +194,23 @@ public partial class GangFightTests
                 Assert.True(m_game.RunUntil(() => GangManager.Instance.bGetAward && Bag.Count(hero, Config.GetManorContend(2).daily) == prizes + 1));
                 Click(manors + "/2_AwardBtn");
                 Assert.True(GameFixture.Shows(Text(300638)));
+
+                // the manor's shop (its ManorContend shopType): its goods with their prices, no error line
+                System.IO.TextWriter console = Console.Error;
+                System.IO.StringWriter errors = new System.IO.StringWriter();
+                Console.SetError(errors);
+                try { Click(manors + "/3_Manor/2/3_ShopBtn", 1f); }
+                finally { Console.SetError(console); }
+                Assert.Equal(string.Empty, errors.ToString());
+                string cells = manors + "/GangShopPanel(Clone)/6_ShopCellPanel/0_ShopCellList/";
+                Shop[] goods = Shop.m_dicValues.Values.Where(s => s.shopType == Config.GetManorContend(2).shopType).OrderBy(s => s.orderIndex).ToArray();
+                Assert.Equal(2, goods.Length);
+                for (int i = 0; i < goods.Length; i++)
+                {
+                    Assert.Equal(Config.GetItem(goods[i].saleItem[0]).name, Label(cells + i + "/2_NameLabel"));
+                    Assert.Equal(goods[i].salePrice.ToString(), Label(cells + i + "/PriceLabel/3_MoneyLabel"));
+                }
+                Click(manors + "/GangShopPanel(Clone)/2_BtnClose");
                 Click(manors + "/0_TotalPart/1_BackBtn");
                 Click(Hall + "/BG/CloseBtn");
             }
