@@ -5093,6 +5093,22 @@ INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCoun
 -- strengthen stone and the refine stone for gold.
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1201, 'stones: strengthen stone', 2, 100001, '602002,602002,602002,602002', 100, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1202, 'stones: refine stone', 2, 100001, '602001,602001,602001,602001', 300, '0,0', '-1,0', 1, 2);
+-- the gem shop (shopType 4, ShopPanel's gem tab, shown from the level of Constant gem): the attack and
+-- defence gems of level 1 for gold, at their Gem rows' price.
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (4001, 'gems: attack gem', 4, 100001, '301001,301001,301001,301001', 1000, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (4002, 'gems: defence gem', 4, 100001, '303001,303001,303001,303001', 1000, '0,0', '-1,0', 1, 2);
+-- the mount shop (shopType 5, ShopPanel's ride tab): the white horse, and the refine stone that raises
+-- a mount (RideEvolution), for gold.
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (5001, 'mounts: white horse', 5, 100001, '611102,611102,611102,611102', 20000, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (5002, 'mounts: refine stone', 5, 100001, '602001,602001,602001,602001', 300, '0,0', '-1,0', 1, 2);
+-- the wing shop (shopType 6, ShopPanel's wing tab): the fire wing, and the refine stone that raises a
+-- wing (WingBase raiseCost), for gold.
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (6001, 'wings: fire wing', 6, 100001, '611101,611101,611101,611101', 30000, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (6002, 'wings: refine stone', 6, 100001, '602001,602001,602001,602001', 300, '0,0', '-1,0', 1, 2);
+-- the soul stone shop (shopType 7, ShopPanel's poshi tab): the soul rank stone and the deer soul
+-- summons, for gold.
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (7001, 'soul stones: soul rank stone', 7, 100001, '604001,604001,604001,604001', 500, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (7002, 'soul stones: deer soul summons', 7, 100001, '604002,604002,604002,604002', 1000, '0,0', '-1,0', 1, 2);
 -- the quartermaster's exchange (NPC function RYLShop, ExchangeShopPanel's equipment tab: shopType 8):
 -- a sword and clothes for honour tokens.
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1801, 'exchange: sword', 8, 702010, '201001,201001,201001,201001', 20, '0,0', '-1,0', 1, 1);
@@ -5110,6 +5126,9 @@ INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCoun
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (11012, 'gang shop level 1: blue drug', 101, 100010, '501002,501002,501002,501002', 10, '0,0', '-1,0', 1, 2);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (2001, 'xianyuan: jade', 9, 100011, '3,3,3,3', 10, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (2002, 'xianyuan: heaven pearl', 9, 100011, '1,1,1,1', 50, '0,0', '-1,0', 1, 2);
+-- the treasure shop's YiBao tab (XianYuanShopPanel 6_BtnYiBao: shopType 37): treasures for xianyuan.
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (37001, 'yibao: purple mist stone', 37, 100011, '2,2,2,2', 20, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (37002, 'yibao: jade, level 2', 37, 100011, '4,4,4,4', 60, '0,0', '-1,0', 1, 2);
 
 -- PushInfo: the local notifications PushManager sets when the game goes to the background (as the
 -- settings panel's reminders choose), each at its time of day.
