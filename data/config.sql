@@ -5097,11 +5097,28 @@ INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCoun
 -- a sword and clothes for honour tokens.
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1801, 'exchange: sword', 8, 702010, '201001,201001,201001,201001', 20, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1802, 'exchange: clothes', 8, 702010, '203001,203001,203001,203001', 10, '0,0', '-1,0', 1, 2);
+-- the exchange's higher equipment tabs (ExchangeShopPanel 1_Toggle/1 to 5: shopType 31 to 35): the
+-- level 90 sword for honour tokens.
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (31001, 'exchange: iron sword', 31, 702010, '201010,201010,201010,201010', 60, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (32001, 'exchange: iron sword', 32, 702010, '201010,201010,201010,201010', 60, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (33001, 'exchange: iron sword', 33, 702010, '201010,201010,201010,201010', 60, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (34001, 'exchange: iron sword', 34, 702010, '201010,201010,201010,201010', 60, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (35001, 'exchange: iron sword', 35, 702010, '201010,201010,201010,201010', 60, '0,0', '-1,0', 1, 1);
 -- his equipment shop (NPC function CMLShop, EquipShopPanel's first tab: shopType 10, with the buy-back list): for gold.
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1901, 'equipment: sword', 10, 100001, '201001,201001,201001,201001', 800, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1902, 'equipment: clothes', 10, 100001, '203001,203001,203001,203001', 500, '0,0', '-1,0', 1, 2);
+-- his higher equipment tabs (EquipShopPanel's Toggles/1 to 5: shopType 26 to 30): the level 90 sword
+-- for gold.
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (26001, 'equipment: iron sword', 26, 100001, '201010,201010,201010,201010', 5000, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (27001, 'equipment: iron sword', 27, 100001, '201010,201010,201010,201010', 5000, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (28001, 'equipment: iron sword', 28, 100001, '201010,201010,201010,201010', 5000, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (29001, 'equipment: iron sword', 29, 100001, '201010,201010,201010,201010', 5000, '0,0', '-1,0', 1, 1);
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (30001, 'equipment: iron sword', 30, 100001, '201010,201010,201010,201010', 5000, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1501, 'gold equipment: sword', 15, 709001, '201001,201001,201001,201001', 5, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1502, 'gold equipment: shoes', 15, 709001, '204001,204001,204001,204001', 3, '0,0', '-1,0', 1, 2);
+-- the gold equipment shop's second tab (GoldEquipShop Toggle/1: shopType 36): the level 90 sword
+-- for gold equipment tokens.
+INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (36001, 'gold equipment: iron sword', 36, 709001, '201010,201010,201010,201010', 10, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1601, 'score: horn', 16, 100015, '605000,605000,605000,605000', 30, '0,0', '-1,0', 1, 1);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1602, 'score: blue drug', 16, 100015, '501002,501002,501002,501002', 10, '0,0', '-1,0', 1, 2);
 INSERT INTO Shop (id, title, shopType, moneyType, saleItem, salePrice, limitCount, levelLimit, isVaild, orderIndex) VALUES (1701, 'soul: horn', 17, 100016, '605000,605000,605000,605000', 40, '0,0', '-1,0', 1, 1);
