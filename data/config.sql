@@ -5133,12 +5133,29 @@ INSERT INTO SceneNotice (id, title, type, param1, tipsId) VALUES (1, 'the wild',
 -- five a day (limitCount 4: daily).
 INSERT INTO YuanbaoShop (id, orderIndex, recommend, shopType, status, moneyType, mark, saleItem, oldPrice, vipNeed, limitCount) VALUES (1, 1, 1, 1, 1, 2, 1, 605000, 20, '0,0', '0,0');
 INSERT INTO YuanbaoShop (id, orderIndex, recommend, shopType, status, moneyType, mark, saleItem, oldPrice, vipNeed, limitCount) VALUES (2, 2, 2, 1, 1, 1, 2, 602001, 10, '0,0', '4,5');
+-- The mall's other tabs: training (shopType 2: strengthen and wash stones), gems (3: the first attack
+-- and defence gems), personal (4: a rename card, roses ten a week) and VIP (5: lock stones from VIP 1,
+-- soul rank stones from VIP 3; the tab itself opens from supreme VIP 1, VIP level 11).
+INSERT INTO YuanbaoShop (id, orderIndex, recommend, shopType, status, moneyType, mark, saleItem, oldPrice, vipNeed, limitCount) VALUES (3, 1, 0, 2, 1, 1, 1, 602002, 5, '0,0', '0,0');
+INSERT INTO YuanbaoShop (id, orderIndex, recommend, shopType, status, moneyType, mark, saleItem, oldPrice, vipNeed, limitCount) VALUES (4, 2, 0, 2, 1, 2, 0, 702005, 8, '0,0', '0,0');
+INSERT INTO YuanbaoShop (id, orderIndex, recommend, shopType, status, moneyType, mark, saleItem, oldPrice, vipNeed, limitCount) VALUES (5, 1, 0, 3, 1, 2, 1, 301001, 30, '0,0', '0,0');
+INSERT INTO YuanbaoShop (id, orderIndex, recommend, shopType, status, moneyType, mark, saleItem, oldPrice, vipNeed, limitCount) VALUES (6, 2, 0, 3, 1, 2, 0, 303001, 30, '0,0', '0,0');
+INSERT INTO YuanbaoShop (id, orderIndex, recommend, shopType, status, moneyType, mark, saleItem, oldPrice, vipNeed, limitCount) VALUES (7, 1, 0, 4, 1, 2, 1, 606001, 100, '0,0', '0,0');
+INSERT INTO YuanbaoShop (id, orderIndex, recommend, shopType, status, moneyType, mark, saleItem, oldPrice, vipNeed, limitCount) VALUES (8, 2, 0, 4, 1, 1, 2, 710002, 20, '0,0', '3,10');
+INSERT INTO YuanbaoShop (id, orderIndex, recommend, shopType, status, moneyType, mark, saleItem, oldPrice, vipNeed, limitCount) VALUES (9, 1, 0, 5, 1, 2, 1, 702006, 50, '1,0', '0,0');
+INSERT INTO YuanbaoShop (id, orderIndex, recommend, shopType, status, moneyType, mark, saleItem, oldPrice, vipNeed, limitCount) VALUES (10, 2, 0, 5, 1, 2, 0, 604001, 80, '3,0', '0,0');
 
 -- RmbBag: gift bags bought with real money (MainPanel's RMB bag button): two mount bags, shown one
 -- after the other as each is paid for, and a wing bag; the item each career gets.
 INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (1, 1, '坐骑礼包·初', 'rmbbag_ride_1', 6, 605000, 605000, 605000, 605000);
 INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (2, 1, '坐骑礼包·中', 'rmbbag_ride_2', 30, 602001, 602001, 602001, 602001);
 INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (3, 2, '翅膀礼包·初', 'rmbbag_wing_1', 6, 602001, 602001, 602001, 602001);
+-- The bags' other tabs, one bag each: mount advance (bagType 3) and wing advance (6), the material that
+-- RideEvolution and WingBase raise them with; experience (4: scholar red wine) and magic (5: blue drugs).
+INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (4, 3, '坐骑进阶礼包·初', 'rmbbag_rideadv_1', 30, 602001, 602001, 602001, 602001);
+INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (5, 4, '经验礼包·初', 'rmbbag_exp_1', 12, 711015, 711015, 711015, 711015);
+INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (6, 5, '法力礼包·初', 'rmbbag_magic_1', 6, 501002, 501002, 501002, 501002);
+INSERT INTO RmbBag (id, bagType, bagName, bagTexture, price, itemId1, itemId2, itemId3, itemId4) VALUES (7, 6, '翅膀进阶礼包·初', 'rmbbag_wingadv_1', 30, 602001, 602001, 602001, 602001);
 INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (1, 'calendar 10:00', '10:00', '世界首领', '世界首领', '世界首领', '世界首领', '世界首领', '世界首领', '世界首领');
 INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (2, 'calendar 12:00', '12:00', '行酒令', '', '行酒令', '', '行酒令', '', '行酒令');
 INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (3, 'calendar 18:00', '18:00', '', '', '', '', '', '', '');
