@@ -32,7 +32,7 @@ public class dbtool
 
 	public static float[] GetFloatArray(string t, int arrLength)
 	{
-		// Null or empty gives arrLength zeros; parsing uses the current culture's float format.
+		// Null or empty gives arrLength zeros; parsing uses the invariant culture's float format.
 		float[] termValues = new float[arrLength];
 		//去除空格
 		if(string.IsNullOrEmpty(t))
@@ -44,7 +44,7 @@ public class dbtool
 		string[] terms = t.Split(',');
 		int terLen = terms.Length;
 		for(int i = 0; i < terLen; i++){
-			termValues[i] = float.Parse(terms[i]);
+			termValues[i] = float.Parse(terms[i], System.Globalization.CultureInfo.InvariantCulture);
 		}
 		
 		for(int i = terLen; i < arrLength; i++){
@@ -65,7 +65,7 @@ public class dbtool
 		{
 			return termValues;
 		}
-		t = Regex.Replace(t, "^[ \t]*|[ \t]*$ ", " ");
+		t = Regex.Replace(t, "^[ \t]*|[ \t]*$", "");
 		//存储子指标
 		string[] terms = t.Split(',');
 		int terLen = terms.Length;
