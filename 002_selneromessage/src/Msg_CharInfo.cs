@@ -612,7 +612,7 @@ namespace selnero.message
                     dataSize += CodedOutputStream.ComputeInt32SizeNoTag(element);
                 }
                 size += dataSize;
-                size += statusParam_.Count;
+                size += CodedOutputStream.ComputeTagSize(Msg_CharInfo.statusParamFieldNumber) * statusParam_.Count;
             }
             if (HasMoveSpeed)
             {
