@@ -1741,7 +1741,7 @@ namespace selnero.message {
                     dataSize += pb::CodedOutputStream.ComputeInt32SizeNoTag(element);
                 }
                 size += dataSize;
-                size += missionData_.Count;
+                size += 2 * missionData_.Count;
             }
             {
                 int dataSize = 0;
@@ -1749,7 +1749,7 @@ namespace selnero.message {
                     dataSize += pb::CodedOutputStream.ComputeInt32SizeNoTag(element);
                 }
                 size += dataSize;
-                size += skillData_.Count;
+                size += 2 * skillData_.Count;
             }
             if (HasGangId) {
                 size += pb::CodedOutputStream.ComputeInt64Size(37, GangId);
@@ -1790,7 +1790,7 @@ namespace selnero.message {
                     dataSize += pb::CodedOutputStream.ComputeInt32SizeNoTag(element);
                 }
                 size += dataSize;
-                size += titleData_.Count;
+                size += 2 * titleData_.Count;
             }
             if (HasTitleId) {
                 size += pb::CodedOutputStream.ComputeInt32Size(50, TitleId);
@@ -1810,7 +1810,7 @@ namespace selnero.message {
                     dataSize += pb::CodedOutputStream.ComputeInt32SizeNoTag(element);
                 }
                 size += dataSize;
-                size += ingotShopData_.Count;
+                size += 2 * ingotShopData_.Count;
             }
             if (HasArenaMoney) {
                 size += pb::CodedOutputStream.ComputeInt32Size(55, ArenaMoney);
@@ -1848,7 +1848,7 @@ namespace selnero.message {
                     dataSize += pb::CodedOutputStream.ComputeInt32SizeNoTag(element);
                 }
                 size += dataSize;
-                size += weddingInvitationData_.Count;
+                size += 2 * weddingInvitationData_.Count;
             }
             {
                 int dataSize = 0;
@@ -1856,7 +1856,7 @@ namespace selnero.message {
                     dataSize += pb::CodedOutputStream.ComputeInt32SizeNoTag(element);
                 }
                 size += dataSize;
-                size += activityData_.Count;
+                size += 2 * activityData_.Count;
             }
             {
                 int dataSize = 0;
@@ -1864,7 +1864,7 @@ namespace selnero.message {
                     dataSize += pb::CodedOutputStream.ComputeInt32SizeNoTag(element);
                 }
                 size += dataSize;
-                size += chargeActivityData_.Count;
+                size += 2 * chargeActivityData_.Count;
             }
             {
                 int dataSize = 0;
@@ -1872,7 +1872,7 @@ namespace selnero.message {
                     dataSize += pb::CodedOutputStream.ComputeInt32SizeNoTag(element);
                 }
                 size += dataSize;
-                size += betFunData_.Count;
+                size += 2 * betFunData_.Count;
             }
             {
                 int dataSize = 0;
@@ -1880,7 +1880,7 @@ namespace selnero.message {
                     dataSize += pb::CodedOutputStream.ComputeInt32SizeNoTag(element);
                 }
                 size += dataSize;
-                size += wingData_.Count;
+                size += 2 * wingData_.Count;
             }
             {
                 int dataSize = 0;
@@ -1888,7 +1888,7 @@ namespace selnero.message {
                     dataSize += pb::CodedOutputStream.ComputeInt32SizeNoTag(element);
                 }
                 size += dataSize;
-                size += sevenDayActData_.Count;
+                size += 2 * sevenDayActData_.Count;
             }
             if (HasMateGuid) {
                 size += pb::CodedOutputStream.ComputeInt64Size(71, MateGuid);
@@ -1911,7 +1911,7 @@ namespace selnero.message {
                     dataSize += pb::CodedOutputStream.ComputeInt32SizeNoTag(element);
                 }
                 size += dataSize;
-                size += cardData_.Count;
+                size += 2 * cardData_.Count;
             }
             if (HasFashionId) {
                 size += pb::CodedOutputStream.ComputeInt32Size(77, FashionId);
@@ -1922,7 +1922,7 @@ namespace selnero.message {
                     dataSize += pb::CodedOutputStream.ComputeInt32SizeNoTag(element);
                 }
                 size += dataSize;
-                size += fashionData_.Count;
+                size += 2 * fashionData_.Count;
             }
             {
                 int dataSize = 0;
@@ -1930,7 +1930,7 @@ namespace selnero.message {
                     dataSize += pb::CodedOutputStream.ComputeInt32SizeNoTag(element);
                 }
                 size += dataSize;
-                size += timecutData_.Count;
+                size += 2 * timecutData_.Count;
             }
             if (HasAppId) {
                 size += pb::CodedOutputStream.ComputeStringSize(80, AppId);
