@@ -73,10 +73,10 @@ namespace SHJX_CORE.net
                 if (string.IsNullOrEmpty(ip))
                     m_host = ip;
 
-                mSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream,
+                mSocket = new Socket(family, SocketType.Stream,
                     ProtocolType.Tcp);       
 
-                IPEndPoint point = new IPEndPoint(IPAddress.Parse(ServerIP), nPort);
+                IPEndPoint point = new IPEndPoint(IPAddress.Parse(string.IsNullOrEmpty(ip) ? ServerIP : ip), nPort);
 
                 EndPoint endpoint = point;
                 mSocket.Connect(endpoint);
@@ -177,6 +177,7 @@ namespace SHJX_CORE.net
             try
             {
                 mSocket.Close();
+                mSocket = null;
             }
             catch(SocketException e)
             {
