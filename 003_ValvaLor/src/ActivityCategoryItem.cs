@@ -172,7 +172,7 @@ public class ActivityCategoryItem : MonoBehaviour
                             CommonActivityReference subTable = Config.GetCommonActivityReference(subActivityId);
                             // The condition is the reverse of the ordinary tabs: only activities
                             // above the player's level are kept.
-                            if (subTable.openLevel > PersonControl.Instance.level)
+                            if (subTable != null && subTable.openLevel > PersonControl.Instance.level)
                                 subActivityIDList.Add(subTable.id);
                         }
                     }
