@@ -110,6 +110,7 @@ public class ActivityExtroInfoItem : MonoBehaviour
                 itemData.stackCount = subAct.rewardCountList[i];
 
                 // BagCell
+                NGUITools.SetActive(reward.GetChild(i).gameObject, true);
                 BagCell bagCell = reward.GetChild(i).GetComponent<BagCell>();
                 bagCell.Init(ItemDef.EquipCellClickShowType.EquipShow);
                 bagCell.RefeshCell(itemData);
