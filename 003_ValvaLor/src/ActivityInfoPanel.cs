@@ -48,12 +48,17 @@ public class ActivityInfoPanel : PanelBase
     }
 
     /// <summary>
-    /// Unity does not call a method named Enable on its own, so the handler removed in OnDisable is
-    /// only added if something calls this.
+    /// Unity does not call a method named Enable on its own; OnEnable calls it, so the handler
+    /// removed in OnDisable is added again each time the panel is enabled.
     /// </summary>
     void Enable()
     {
         AttrUtility.OnMainPlayerDataChanged += ShowMyInfo;
+    }
+
+    void OnEnable()
+    {
+        Enable();
     }
 
     void OnDisable()
@@ -232,14 +237,9 @@ public class ActivityInfoPanel : PanelBase
             CancelInvoke("showRemain");
         }
 
-        // The fields are compared one by one, so the month is ignored and a later day can fail on
-        // its hour. When the check passes, the text is forced to all zeros and the countdown
+        // Once the end time is reached, the text is forced to all zeros and the countdown
         // stops.
-        if (dateNew.Year >= dateOld.Year &&
-            dateNew.Day >= dateOld.Day &&
-            dateNew.Hour >= dateOld.Hour &&
-            dateNew.Minute >= dateOld.Minute &&
-            dateNew.Second >= dateOld.Second)
+        if (dateNew >= dateOld)
         {
             sValue = "0" + days + "0" + hours + "0" + minutes + "0" + seconds;
             CancelInvoke("showRemain");
