@@ -140,18 +140,26 @@ public class ActivityPanel : PanelBase
             return;
         }
 
+        int index = 0;
         for (int i = 0; i < ActivityDataModle.Instance.CurActivityOnGoing.Count; i++)
         {
-            // tipsList is read by list position and has no entry for skipped null events, so any
-            // null event shifts or runs past the list.
-            if (ActivityDataModle.Instance.CurActivityOnGoing[i].HaveReward >= 1)
+            // tipsList has one entry per tab, so null events are skipped and index counts only
+            // the tabs that were made.
+            Msg_ActivityInfo info = ActivityDataModle.Instance.CurActivityOnGoing[i];
+            if (null == info)
             {
-                NGUITools.SetActive(tipsList[i].gameObject, true);
+                continue;
+            }
+
+            if (info.HaveReward >= 1)
+            {
+                NGUITools.SetActive(tipsList[index].gameObject, true);
             }
             else
             {
-                NGUITools.SetActive(tipsList[i].gameObject, false);
+                NGUITools.SetActive(tipsList[index].gameObject, false);
             }
+            index++;
         }
     }
 }
