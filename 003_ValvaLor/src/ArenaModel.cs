@@ -82,7 +82,10 @@ public class ArenaModel : MonoBehaviour {
                                 NGUITools.SetChildLayer(curFabaoObj.transform, LayerMask.NameToLayer(GameDefines.LayerUIModel));
                                 Utility.InitFabaoEffect(fabaoBase.id, curFabaoObj, LayerMask.NameToLayer(GameDefines.LayerUIModel));
                             }
-                            SpriteManager.DeleteGameObject(curFabaoObj);
+                            else
+                            {
+                                SpriteManager.DeleteGameObject(curFabaoObj);
+                            }
                         }
                     }, null, modelTrans);
                 }
