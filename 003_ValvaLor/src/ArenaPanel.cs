@@ -497,7 +497,7 @@ public class ArenaPanel : CopyInfoBase
         // Old models are destroyed immediately so new ones do not stack in the same slot.
         for (int i = 0; i < modelList.Count; i++)
         {
-            for (int j = 0; j < modelList[i].transform.childCount; j++)
+            for (int j = modelList[i].transform.childCount - 1; j >= 0; j--)
             {
                 SpriteManager.DeleteGameObjectImmediate(modelList[i].transform.GetChild(j).gameObject);
             }
