@@ -128,6 +128,7 @@ public class ArenaShopPanel : PanelBase
     public void ShowPanel(int shopType)
     {
         currentShopType = shopType;
+        currentPageIndex = 0;
         RefeshShopCellList();
         SetMoneyLabel();        
         GetComponent<UIPlaySound>().Play();        
@@ -246,7 +247,11 @@ public class ArenaShopPanel : PanelBase
             if(maxPageIndex > 0)
                 FindSubObject<UIButton>(mPrePageBtn).isEnabled = true;
         }
-        else FindSubObject<UIButton>(mNextPageBtn).isEnabled = true;
+        else
+        {
+            FindSubObject<UIButton>(mNextPageBtn).isEnabled = true;
+            FindSubObject<UIButton>(mPrePageBtn).isEnabled = true;
+        }
         RefeshShopCellList();
     }
 
