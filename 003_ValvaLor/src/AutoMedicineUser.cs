@@ -93,13 +93,15 @@ public class AutoMedicineUser
                         continue;
                     }
 
-                    // Each matching cell resets the state. It becomes CD while cooling, Lack when
-                    // the stack is short, and OK when the item is usable.
-                    state = ItemDef.CostItemState.CD;
+                    // Until a usable item is found, each matching cell resets the state. It becomes CD
+                    // while cooling, Lack when the stack is short, and OK when the item is usable.
+                    if (state != ItemDef.CostItemState.OK)
+                        state = ItemDef.CostItemState.CD;
                     if (itemData.cdTime <= 0)
                     {
                         //到此为止道具并没有在CD了
-                        state = ItemDef.CostItemState.Lack;
+                        if (state != ItemDef.CostItemState.OK)
+                            state = ItemDef.CostItemState.Lack;
                         if (itemData.stackCount >= costCount)
                         {
                             //终于找到了OK的道具的
