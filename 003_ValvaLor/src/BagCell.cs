@@ -372,10 +372,11 @@ public class BagCell : MonoBehaviour {
 			OnCellStateLock();
 			return;
 		}
-		// A null item leaves m_data as it was. Only the visuals are reset to the empty unlocked
+		// A null item clears m_data, and the visuals are reset to the empty unlocked
 		// state.
 		if(data == null)
 		{
+			m_data = null;
 			OnCellStateUnLock();
 			return;
 		}
