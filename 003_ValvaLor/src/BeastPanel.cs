@@ -538,9 +538,9 @@ public class BeastPanel : PanelBase {
         // At most four stat slots exist. The rows below are read in order, special rows first and
         // then common ones; a row counts only when its value, element 1, is positive.
         int AttrCount = 0;	
-        int[] AttrIds = new int[4];
-        int[] AttrCurValue = new int[4];
-        int[] AttrTargetValue = new int[4];
+        int[] AttrIds = new int[6];
+        int[] AttrCurValue = new int[6];
+        int[] AttrTargetValue = new int[6];
 
         /// 物理or魔法属性
         if (AttrUtility.IsPhysicalProfession(player.careerId))
@@ -599,6 +599,7 @@ public class BeastPanel : PanelBase {
         }
 
 
+        AttrCount = Mathf.Min(AttrCount, 4);
         _SetAttributeName(AttrIds, AttrCount);
 
         /// 显示动画
@@ -1140,9 +1141,9 @@ public class BeastPanel : PanelBase {
                 CancelInvoke("raise");
                 return;
             }
-            // Only a negative next id stops the raise here. A zero next id is treated as capped by
-            // RefreshRaisePanel, which hides the button.
-            if (rideTbl.netxRideId < 0)
+            // A zero or negative next id stops the raise here, matching RefreshRaisePanel, which
+            // treats such a ride as capped and hides the button.
+            if (rideTbl.netxRideId <= 0)
             {
                 TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(8012)._CN, Color.red, 0.0f);
                 CancelInvoke("raise");
