@@ -22,6 +22,8 @@ public class BigFloatWordTipPanel : PanelBase
     /// </summary>
     private Queue floatTextObjQueue = new Queue();
     private Queue floatWordTextQueue = new Queue();
+    // Stay end of the newest tip, so a newer tip never fades before an older one.
+    private float lastTipEndTime;
 
     private class TextContentData
     {
@@ -80,8 +82,11 @@ public class BigFloatWordTipPanel : PanelBase
 
         GameObject floatWord = NGUITools.AddChild(tipsRoot.gameObject, floatWordTipPrefab);
         BigFloatWordTipText floatWordTipText = floatWord.GetComponent<BigFloatWordTipText>();
-        // The new tip flies from local y 0 to 0+40=40.
-        floatWordTipText.SetTips(data.content, data.color, data.time, 0f, yOffset, flyTime);
+        // The new tip flies from local y 0 to 0+40=40. A time of 0 is the tip's default stay of 2.5
+        // seconds; the tips count their stay in real time.
+        float stayTime = Mathf.Max(data.time != 0 ? data.time : 2.5f, lastTipEndTime - Time.realtimeSinceStartup);
+        lastTipEndTime = Time.realtimeSinceStartup + stayTime;
+        floatWordTipText.SetTips(data.content, data.color, stayTime, 0f, yOffset, flyTime);
 
         floatTextObjQueue.Enqueue(floatWord);
         this.Show(true);
