@@ -54,8 +54,8 @@ public class BigFloatWordTipText : MonoBehaviour
         label.color = color;
         if (time != 0)
         {
-            // The cast applies before the multiply, so 2.7 seconds becomes 2000 ms.
-            stayTickCount = (int)time * 1000;
+            // The multiply applies before the cast, so 2.7 seconds becomes 2700 ms.
+            stayTickCount = (int)(time * 1000);
         }
         TweenPosition.Begin(this.gameObject, flytime, new Vector3(0f, startPos + offsetPos, 0f));
     }
