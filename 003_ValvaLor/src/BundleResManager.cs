@@ -378,9 +378,9 @@ public class BundleResManager : MonoBehaviour
 		{
 			BundleResInfo info = new BundleResInfo();
 			string[] strs = line.Split('%');
-			info.m_nTableID = int.Parse(strs[1]);
 			try
 			{
+				info.m_nTableID = int.Parse(strs[1]);
 				if (int.Parse(strs[1]) == 1)
 				{
 					string[] strs1 = strs[2].Split('#');
@@ -807,7 +807,7 @@ public class BundleResManager : MonoBehaviour
 		else if (File.Exists(scenePathClient))
 		{
 			//如果存在，但MD5不一样，重新下载
-			if (m_dicBundleInfo[sceneName].m_szBundleMDFive != m_dicNewBundleInfo[sceneName].m_szBundleMDFive)
+			if (!m_dicBundleInfo.ContainsKey(sceneName) || m_dicBundleInfo[sceneName].m_szBundleMDFive != m_dicNewBundleInfo[sceneName].m_szBundleMDFive)
 			{
 				StartCoroutine(DownloadBundleFile(scenePath, m_szSavePath, sceneCallBack));
 			}
@@ -938,39 +938,52 @@ public class HttpDownLoad
 			}
 			Debug.LogError("1");
 			FileStream fs = new FileStream(tempSaveUrl, FileMode.OpenOrCreate, FileAccess.Write);
-			long length = fs.Length;
-			long totalLength = GetLength(url);
-			Debug.LogError("2");
-			if (length < totalLength)
+			try
 			{
-				fs.Seek(length, SeekOrigin.Begin);
-				HttpWebRequest httpWebRequest = WebRequest.Create(url) as HttpWebRequest;
-				httpWebRequest.AddRange((int)length);
-				Stream stream = httpWebRequest.GetResponse().GetResponseStream();
-				byte[] bt = new byte[1024];
-				int size = stream.Read(bt, 0, bt.Length);
-				while (size > 0)
+				long length = fs.Length;
+				long totalLength = GetLength(url);
+				Debug.LogError("2");
+				if (length < totalLength)
 				{
-					if (isStop)
+					fs.Seek(length, SeekOrigin.Begin);
+					HttpWebRequest httpWebRequest = WebRequest.Create(url) as HttpWebRequest;
+					httpWebRequest.AddRange((int)length);
+					Stream stream = httpWebRequest.GetResponse().GetResponseStream();
+					byte[] bt = new byte[1024];
+					int size = stream.Read(bt, 0, bt.Length);
+					while (size > 0)
 					{
-						break;
+						if (isStop)
+						{
+							break;
+						}
+						fs.Write(bt, 0, size);
+						length += size;
+						progress = (float)length / totalLength;
+						size = stream.Read(bt, 0, bt.Length);
 					}
-					fs.Write(bt, 0, size);
-					length += size;
-					progress = (float)length / totalLength;
-					size = stream.Read(bt, 0, bt.Length);
+					stream.Close();
+					stream.Dispose();
 				}
-				stream.Close();
-				stream.Dispose();
-			}
-			else
-			{
-				progress = 1;
-			}
+				else
+				{
+					progress = 1;
+				}
 
-			Debug.LogError("3");
-			fs.Close();
-			fs.Dispose();
+				Debug.LogError("3");
+			}
+			catch (Exception e)
+			{
+				Debug.LogError(string.Format("下载失败：{0},{1}", url, e.Message));
+				if (callBack != null)
+					callBack();
+				return;
+			}
+			finally
+			{
+				fs.Close();
+				fs.Dispose();
+			}
 			if (progress == 1)
 			{
 				isDone = true;
@@ -990,8 +1003,10 @@ public class HttpDownLoad
 	{
 		HttpWebRequest httpWebRequest = WebRequest.Create(url) as HttpWebRequest;
 		httpWebRequest.Method = "HEAD";
-		HttpWebResponse httpWebResponse = httpWebRequest.GetResponse() as HttpWebResponse;
-		return httpWebResponse.ContentLength;
+		using (HttpWebResponse httpWebResponse = httpWebRequest.GetResponse() as HttpWebResponse)
+		{
+			return httpWebResponse.ContentLength;
+		}
 	}
 
 	public float GetCurrentProgress(string _url, string _fileDirectory, string _fileName)
