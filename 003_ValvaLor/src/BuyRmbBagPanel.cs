@@ -106,8 +106,8 @@ public class BuyRmbBagPanel : PanelBase
             FindSubObject<UILabel>(mCountLabel).text = count + string.Empty;
             SetLabelColor();
 
-            // Each call adds the cell's handler once more. Nothing in this class removes it.
-            onBuyBtnClick += shopCell.BuyBtnClick;
+            // Each call replaces the handler with this cell's.
+            onBuyBtnClick = shopCell.BuyBtnClick;
         }
         catch (UnityException e)
         {
