@@ -33,6 +33,7 @@ public class CardCopyPanel : CopyInfoBase
 
     Transform modelCamera;
     GameObject model = null;
+    int modelLoadSeq = 0;
     CardCopy cardCopyTbl = null;
     List<BagCell> dropList = new List<BagCell>();
 
@@ -175,6 +176,7 @@ public class CardCopyPanel : CopyInfoBase
 
     IEnumerator CreateModel(MonsterBase tbl)
     {
+        int seq = ++modelLoadSeq;
         if (model != null)
         {
             Object.Destroy(model);
@@ -189,7 +191,7 @@ public class CardCopyPanel : CopyInfoBase
             {
                 // If the camera anchor is gone by the time loading finishes, the loaded object is
                 // destroyed so it does not linger in the scene.
-                if (null != modelCamera)
+                if (null != modelCamera && seq == modelLoadSeq)
                 {
                     model = obj as GameObject;
                     model.AddComponent<AnimEventInvalid>();
