@@ -67,9 +67,9 @@ public class CardDetailInfo : PanelBase
         Transform grid = FindSubObject<Transform>(mGrid);
         UIScrollView scrollView = FindSubObject<UIScrollView>(mScrollView);
         List<Msg_CardGroupItem> items = new List<Msg_CardGroupItem>();
-        // aimGroup is a comma list of group ids; int.Parse throws on an empty or non-numeric
-        // entry, and ids with no matching group are dropped.
-        string[] groups = myCard.aimGroup.Split(new char[] { ',' });
+        // aimGroup is a comma list of group ids; empty entries are skipped, int.Parse throws on a
+        // non-numeric entry, and ids with no matching group are dropped.
+        string[] groups = myCard.aimGroup.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
         for (int i = 0; i < groups.Length; i++)
         {
             for (int j = 0; j < CardManager.Instance.cardGroupItems.Count; j++)
