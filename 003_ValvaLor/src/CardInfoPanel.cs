@@ -149,9 +149,11 @@ public class CardInfoPanel : PanelBase {
 			}
 		}
 		else{
-			// The indexer throws if curChoseType has no entry in dic, so only types that InitItems
-			// made tabs for are valid here.
-			var listTemp = dic[curChoseType];
+			// A type with no entry in dic (no tab made by InitItems) yields an empty list.
+			List<Msg_CardItem> listTemp;
+			if(!dic.TryGetValue(curChoseType, out listTemp)){
+				listTemp = new List<Msg_CardItem>();
+			}
 			for(int i = 0;i < listTemp.Count;i ++){
 				list.Add(listTemp[i]);
 
