@@ -74,6 +74,7 @@ public class CardResolvePanel : PanelBase {
             NGUITools.SetActive(FindSubObject<Transform>(mOne).gameObject, false);
 
             FindSubObject<UILabel>(mLabel1).text = Config.GetDictionary(301827)._CN;
+            FindSubObject<UIImageButton>(mBtnOK).isEnabled = true;
             FindSubObject<UILabel>(mLabel3).text = onceNum + "";
         }
     }
