@@ -54,7 +54,7 @@ public class CardShopCell : PanelBase {
         AddSubObject<UILabel>(mTipsLabel);
 
         AddSubObject<Transform>(mItem);
-        AddSubObject<UISprite>(mItemGoodsIcon);
+        AddSubObject<UITexture>(mItemGoodsIcon);
         AddSubObject<UISprite>(mItemQuality);
 
         var btn = AddSubObject<UIImageButton>(mBtn);
