@@ -112,6 +112,7 @@ public class ChangeLinePanel : PanelBase
 			{
 				GameObject.Destroy(grid.transform.GetChild(i).gameObject);
 			}
+			grid.transform.DetachChildren();
 		}
 	}
 	
