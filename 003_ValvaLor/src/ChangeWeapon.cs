@@ -25,7 +25,7 @@ public class ChangeWeapon : MonoBehaviour
 	public static ChangeWeapon GetInstance()
 	{
 		if(null == instance)
-			instance = new ChangeWeapon();
+			instance = (ChangeWeapon)FindObjectOfType(typeof(ChangeWeapon));
 		return instance;
 	}
 	
