@@ -705,6 +705,9 @@ public class ChargeDataModel
         if (chargeActInfoDetialList != null)//一般充值活动数据
             chargeActInfoDetialList.Clear();
 
+        if (timeLimitchargeActInfoDetialList != null)//定时充值活动数据
+            timeLimitchargeActInfoDetialList.Clear();
+
         if (groupChargeList != null)//团购充值活动数据
             groupChargeList.Clear();
 
