@@ -158,6 +158,7 @@ public class ChargeExotroActivityItem : MonoBehaviour
                 ItemData itemdata = new ItemData();
                 itemdata.templateId = subAct.rewardIdList[i];
                 itemdata.stackCount = subAct.rewardCountList[i];
+                NGUITools.SetActive(reward.GetChild(i).gameObject, true);
                 BagCell bagCell = reward.GetChild(i).GetComponent<BagCell>();
                 bagCell.Init(ItemDef.EquipCellClickShowType.EquipShow);
                 bagCell.RefeshCell(itemdata);
