@@ -80,8 +80,8 @@ public class ChargeGroupInfoPanel : ChargeBasePanel
     }
 
     /// <summary>
-    /// Rebuilds every row from subList. Destroyed rows are never removed from ItemList, so later
-    /// refreshes still reach those entries.
+    /// Rebuilds every row from subList. Destroyed rows are removed from ItemList, so later
+    /// refreshes reach only live rows.
     /// </summary>
     public override void ReSetUI()
     {
@@ -94,6 +94,7 @@ public class ChargeGroupInfoPanel : ChargeBasePanel
                 {
                     GameObject.Destroy(ItemList[i].gameObject);
                 }
+                ItemList.Clear();
             }
             GameObject itemPrefab = Resources.Load(ChargeDataModel.Instance.chargeExtroItemPath) as GameObject;
             if (itemPrefab == null)
