@@ -48,13 +48,14 @@ public class ChargeHaoXiaPanel : ChargeBasePanel
 	{
 		try
 		{
-			// Old items are destroyed, but ItemList and myDic are not cleared, so lists from an
-			// earlier call stay in the dictionary and get added to.
+			// Old items are destroyed, and ItemList and myDic are cleared before rebuilding.
 			if (ItemList.Count > 0) {
 				for (int i = 0; i < ItemList.Count; i++) {
 					GameObject.Destroy (ItemList [i].gameObject);
 				}
 			}
+			ItemList.Clear ();
+			myDic.Clear ();
 			GameObject itemPrefab = Resources.Load(ChargeDataModel.Instance.chargeHaoXiaItemPath) as GameObject;
 			if (itemPrefab == null) {
 				Logger.Log ("加载资源失败,path:" + ChargeDataModel.Instance.chargeExtroItemPath);
@@ -65,7 +66,6 @@ public class ChargeHaoXiaPanel : ChargeBasePanel
 				for (int i = 0; i < actList.Count; i ++) {
 					Msg_SubActivity subInfo = actList[i];
 					// Entries with fewer than two targets cannot form a group key and are skipped.
-					// The sort below also reads target index 2.
 					if(subInfo.conditionTargetCount < 2)
 						continue;
 					List<haoxiaType> keys = new List<haoxiaType>(myDic.Keys);
@@ -94,8 +94,9 @@ public class ChargeHaoXiaPanel : ChargeBasePanel
 			keys1.Sort(HaoXiaCompare);
 			for (int i = 0; i < keys1.Count; i++) {
 				List<Msg_SubActivity> vlaues = myDic[keys1[i]];
-				// Within a group, tiers are ordered by their third target in ascending order.
-				vlaues.Sort((Msg_SubActivity a, Msg_SubActivity b) => {return a.conditionTargetList[2].CompareTo(b.conditionTargetList[2]);});
+				// Within a group, tiers are ordered by their third target in ascending order; one
+				// without a third target counts as 0.
+				vlaues.Sort((Msg_SubActivity a, Msg_SubActivity b) => {return (a.conditionTargetCount > 2 ? a.conditionTargetList[2] : 0).CompareTo(b.conditionTargetCount > 2 ? b.conditionTargetList[2] : 0);});
 				GameObject go = NGUITools.AddChild(subActGrid.gameObject, itemPrefab);
 				if (go != null) {
 					ChargeHaoXiaItem item = go.GetComponent<ChargeHaoXiaItem>();
