@@ -166,6 +166,16 @@ public class ChargeInfoPanel : ChargeBasePanel
                 Logger.LogError("首充团购活动信息为空");
                 return;
             }
+            for (int i = 0; i < aimList.Count; i++)
+            {
+                GameObject.Destroy(aimList[i].gameObject);
+            }
+            aimList.Clear();
+            // The tier panels that those aims opened under this panel go with them.
+            foreach (ChargeGroupInfoPanel groupPanel in GetComponentsInChildren<ChargeGroupInfoPanel>(true))
+            {
+                GameObject.Destroy(groupPanel.gameObject);
+            }
             var index = 0;
             GameObject _mPre = Resources.Load(aimResource) as GameObject;
             // Keys are copied and sorted ascending so the tiers appear in key order whatever order
@@ -188,8 +198,8 @@ public class ChargeInfoPanel : ChargeBasePanel
                             // gives names like "A ", "B ", "C ". NGUI grids can sort children by
                             // name, and index only advances for rows that were actually added.
                             item.name = (char)(65 + index++) + " ";
-                            // Nothing clears aimList or the grid's children first, so calling this
-                            // again appends another full set of tiers.
+                            // Rows from an earlier build were destroyed above, so calling this
+                            // again replaces the tiers rather than appending another set.
                             aimList.Add(compt);
                         }
                     }
