@@ -427,11 +427,11 @@ public class ChatData
             chatContent = msg.ChatContent;
             this.fromYunvaId = fromYunvaId;
             this.toYunvaId = toYunvaId;
-            // There are always two link slots. If the message has more than two links, the loop
-            // will go past index 1 and end in the catch. Entries that are null or have a type of 0
+            // There are always two link slots. If the message has more than two links, only the
+            // first two are kept. Entries that are null or have a type of 0
             // or less leave their slot null.
             urlData = new URLData[2];
-            for (int i = 0; i < msg.urlMsgCount; i++)
+            for (int i = 0; i < msg.urlMsgCount && i < urlData.Length; i++)
             {
                 if (msg.urlMsgList[i] != null && msg.urlMsgList[i].UrlType > 0)
                 {
