@@ -916,9 +916,8 @@ public class ChatPanel : PanelBase
                 }
                 else if(VersionManager.vt == versionType.pelvotro)
                 {
-                    // In this build the level 50 gate applies to every channel, not only world
-                    // chat, even though the tip mentions world chat.
-                    if (PersonControl.Instance.level < 50)
+                    // In this build the level 50 gate applies only to world chat.
+                    if (PersonControl.Instance.level < 50 && currentChannelType == (int)Enum_ChatChannelType.WORLD)
                     {
                         TipsManager.SetTips(TipsSystemType.FloatWordTips, "世界聊天50级开启", Color.red);
                         return;
