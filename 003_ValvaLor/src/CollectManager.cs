@@ -88,14 +88,15 @@ public class CollectManager
     public static void OnProgressFinish()
     {
         // Only collectType 3 counts toward the daily limit.
+        bool canCollectMore = true;
         if (CollectManager.collectType == 3)
         {
-            MaxCollLimit(true);
+            canCollectMore = MaxCollLimit(true);
         }
 
         GangModel.instance.ReqCGGatherSync(collectType, collectItemId);
       
-        if (CollectManager.bAutoCollect)
+        if (CollectManager.bAutoCollect && canCollectMore)
         {
             // Auto mode restarts with the same type and item. The empty text keeps the current
             // collectText.
