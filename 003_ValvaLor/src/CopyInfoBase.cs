@@ -239,7 +239,7 @@ public class CopyInfoBase:PanelBase
 			if (null != openTimeLabel) {
 				openTimeLabel.text = openTime;
 				if (!bValid) {
-					timesLabel.color = Color.red;
+					openTimeLabel.color = Color.red;
 				} else {
 				}
 			}
