@@ -670,7 +670,7 @@ public class CopyScenePanel : PanelBase
 
             GameObject copyPanelObj = NGUITools.AddChild(gameObject, prefab);
 
-            prefab.transform.localPosition = targetPosition;
+            copyPanelObj.transform.localPosition = targetPosition;
 
             CurShowingSubPanel = copyPanelObj.GetComponent<PanelBase>();
 
