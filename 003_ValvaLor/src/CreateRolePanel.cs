@@ -414,6 +414,7 @@ public class CreateRolePanel : PanelBase
         {
             if (bClick)
             {
+                curSex = oldSex;
                 return;
             }
             bClick = true;
@@ -511,13 +512,12 @@ public class CreateRolePanel : PanelBase
     }
 
     /// <summary>
-    /// tweenFromArr and tweenToArr have three entries, so a non-null fourth tween would index past
-    /// them.
+    /// tweenFromArr and tweenToArr have three entries, so only the first three tweens are driven.
     /// </summary>
     public void UITweenPosFromAnim()
     {
         //四个按钮
-        for (int i = 0; i < tweenPosList.Length; i++)
+        for (int i = 0; i < tweenPosList.Length && i < tweenFromArr.Length; i++)
         {
             TweenPosition tween = tweenPosList[i];
             if (null != tween)
@@ -556,7 +556,7 @@ public class CreateRolePanel : PanelBase
 
     public void UITweenPosToAnim()
     {
-        for (int i = 0; i < tweenPosList.Length; i++)
+        for (int i = 0; i < tweenPosList.Length && i < tweenFromArr.Length; i++)
         {
             TweenPosition tween = tweenPosList[i];
             if (null != tween)
