@@ -7,13 +7,13 @@ using System.Runtime.InteropServices;
 /// </summary>
 public static class DataEncrypter
 {
-    [StructLayout(LayoutKind.Explicit, Size = 8)]
+    [StructLayout(LayoutKind.Explicit, Size = 16)]
     struct TokenKey
     {
         [FieldOffset(0)]
         public long _lval;
 
-        [FieldOffset(0)]
+        [FieldOffset(8)]
         public Byte[] _cval;
     };
 

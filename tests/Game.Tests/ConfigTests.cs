@@ -30,7 +30,7 @@ public class ConfigTests
     {
         Type[] types;
         try { types = typeof(Config).Assembly.GetTypes(); }
-        catch (ReflectionTypeLoadException e) { types = e.Types; } // DataEncrypter.TokenKey does not load here
+        catch (ReflectionTypeLoadException e) { types = e.Types; }
         foreach (Type t in types)
         {
             if (t == null) continue;
