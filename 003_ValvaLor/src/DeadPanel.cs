@@ -112,8 +112,9 @@ public class DeadPanel : PanelBase
             {
                 // All revive buttons are hidden first, then each set flag turns its own button
                 // back on. Example: reliveType 3 shows spawn-point and paid revive.
-                NGUITools.SetActive(loseObj.gameObject, false);
-                NGUITools.SetActive(leaveSceneBtn.gameObject, false);
+                bool noReliveButton = (reliveType & (SCENE_RELIVE_TYPE_POINT | SCENE_RELIVE_TYPE_COST | SCENE_RELIVE_TYPE_CHANGESCENE)) == 0;
+                NGUITools.SetActive(loseObj.gameObject, noReliveButton);
+                NGUITools.SetActive(leaveSceneBtn.gameObject, noReliveButton);
 
                 NGUITools.SetActive(pointReliveBtn.gameObject, false);
                 NGUITools.SetActive(costReliveBtn.gameObject, false);
