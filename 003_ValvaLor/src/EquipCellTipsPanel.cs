@@ -640,8 +640,8 @@ public class EquipCellTipsPanel  : BagCellTipsPanel
 
 
             PlayerPanel panel = UIControl.Instance.PanelManager.GetPanel(Panels.PlayerPanel) as PlayerPanel;
-            // This default is replaced by getGemOpenLvl below, which returns null when no inlay
-            // row matches the career and slot.
+            // This default is kept when getGemOpenLvl below returns null because no inlay row
+            // matches the career and slot.
             int[] GemOpenLvl = new int[5] {0,0,0,0,0 };
             if (panel != null)
             {
@@ -696,12 +696,12 @@ public class EquipCellTipsPanel  : BagCellTipsPanel
             int level = 0;
             if (panel != null)
             {
-                GemOpenLvl = getGemOpenLvl(panel.playerInfo.careerId, Index);
+                GemOpenLvl = getGemOpenLvl(panel.playerInfo.careerId, Index) ?? GemOpenLvl;
                 level = panel.playerInfo.level;
             }
             else
             {
-                GemOpenLvl = getGemOpenLvl(PersonControl.Instance.careerId, Index);
+                GemOpenLvl = getGemOpenLvl(PersonControl.Instance.careerId, Index) ?? GemOpenLvl;
                 level = PersonControl.Instance.level;
             }
             Transform picInfoGrid = FindSubObject<Transform>(mGemPic);
