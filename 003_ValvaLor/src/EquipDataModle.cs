@@ -342,7 +342,11 @@ public class EquipDataModle  //装备打造
         List<int> keys = new List<int>(SHJXCORE.Singleton<BagManager>.Instance.Wear_EquipList.Keys);
         for (int i = 0; i < keys.Count; ++i)
         {
-            // Unlike UpdateStrength, this loop does not skip null Wear_EquipList entries.
+            // Like UpdateStrength, this loop skips null Wear_EquipList entries.
+            if (SHJXCORE.Singleton<BagManager>.Instance.Wear_EquipList[keys[i]] == null)
+            {
+                continue;
+            }
             if (!b1 && SHJXCORE.Singleton<BagManager>.Instance.Wear_EquipList[keys[i]].itemId == dataOrigin.ItemId)
             {
                 b1 = true;
