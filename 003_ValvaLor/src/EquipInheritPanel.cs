@@ -489,11 +489,11 @@ public class EquipInheritPanel : PanelBase
             }
             normalConsumeIcon.spriteName = "coin";
             // Coin cost is ceil(exp*0.25 + stars^2*1000). Example: 4000 exp and 2 stars give 5000.
-            // The label shows that figure, but needMoney stores it times 20.
+            // The label shows that figure, but needMoney stores it times the version multiplier.
             i = Mathf.CeilToInt(EquipDataModle.Instance.GetSumStrengthExp(EquipDataModle.Instance.curOriginItemdata) * 0.250f + EquipDataModle.Instance.curOriginItemdata.starLevel * EquipDataModle.Instance.curOriginItemdata.starLevel * 1000);
             normalCosumeNum.text = "："+"[fcfcb9]"+ i + "[-]";
-            // The multiplier is 20 whatever the version branch above sets.
-            i *= 20;     
+            // The multiplier comes from the version branch above.
+            i *= origin;     
             needMoney = i;
 
             // Gold cost is ceil(exp*0.2/400 + stars^2*2) times 20. Example: 4000 exp and 2 stars
