@@ -120,7 +120,8 @@ public class EquipItem : MonoBehaviour
             panel.SetGemTip();
             panel.ShowRefineTip();
             panel.SethelpTips();
-            equipPanel.Show(true);
+            if (equipPanel != null)
+                equipPanel.Show(true);
 
 			panel.OnEquipClick(null, true, -1);
 
