@@ -452,7 +452,13 @@ public class EquipPanel : PanelBase
                 {
                     washPanel.NeedSave = false;
                     UnLoad(Panels.EquipPanel);
+                    if(FromRolePanel)
+                    {
+                        FromRolePanel = false;
+                        Singleton<OpenUIFuncUtil>.Instance.OpenRolePanel(RolePanel.RolePanelType.BAG);
+                    }
                 }, null);
+            return;
         }
 
         else
@@ -460,8 +466,8 @@ public class EquipPanel : PanelBase
             UnLoad(Panels.EquipPanel);
         }
         
-        // This runs right after the confirm tip is shown, before the player answers. The role
-        // panel can therefore open while the confirm tip is still up.
+        // This runs only when the panel closes at once. With an unsaved reroll, the OK callback
+        // opens the role panel instead.
         if(FromRolePanel)
         {
             FromRolePanel = false;
