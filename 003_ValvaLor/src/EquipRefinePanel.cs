@@ -680,6 +680,7 @@ public class EquipRefinePanel : PanelBase
     void SerValueWhenRefineMaxIsntZero()
     {
         NGUITools.SetActive(other.gameObject, true);
+        NGUITools.SetActive(noEquip.gameObject, false);
         allTip.text = string.Empty;
         allTip2.text = string.Empty;
     }
