@@ -185,7 +185,12 @@ public class EquipResolvePanel : PanelBase {
         bool endPanduan = false;
         foreach (KeyValuePair<int, int> item in EquipDataModle.Instance.resultDic)
         {
+            if (j >= afterResolve.Count)
+            {
+                break;
+            }
             _num = item.Value;
+            endPanduan = false;
 
             // Splits one total into stacks of at most 9999, e.g. 20500 gives 9999, 9999, 502 in
             // three cells.
@@ -212,8 +217,7 @@ public class EquipResolvePanel : PanelBase {
                 {
                     break;
                 }
-                // Stops when cells run out; further results are not shown, and once the last cell
-                // is used the outer loop's next key would index past the list.
+                // Stops when cells run out; further results are not shown.
                 if (j >= afterResolve.Count)
                 {
                     break;
