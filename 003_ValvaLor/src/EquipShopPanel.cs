@@ -237,6 +237,7 @@ public class EquipShopPanel : PanelBase
         else
         {
             FindSubObject<UIButton>(mNextPageBtn).isEnabled = true;
+            FindSubObject<UIButton>(mPrePageBtn).isEnabled = true;
         }
         RefeshShopCellList();
     }
