@@ -393,9 +393,12 @@ public class EquipStrengthenPanel : PanelBase
 					// Experience needed is baseExp scaled by the equipment's rate in thousandths,
 					// rounded up. With baseExp 120 and rate 1500 this is ceil(180.0) = 180. The
 					// bar value is CurrentExp / NeedExp, from 0 to 1.
-					NeedExp=Mathf.CeilToInt(strengthLevel_Tbl.baseExp*equipPlay_tbl.strengthExpRate/1000f);
-					strengthProgress.text=CurrentExp+"/"+NeedExp;
-					strengthExpBar.value=(float)CurrentExp/NeedExp;
+					if(equipPlay_tbl!=null)
+					{
+						NeedExp=Mathf.CeilToInt(strengthLevel_Tbl.baseExp*equipPlay_tbl.strengthExpRate/1000f);
+						strengthProgress.text=CurrentExp+"/"+NeedExp;
+						strengthExpBar.value=(float)CurrentExp/NeedExp;
+					}
 				}
 				#endregion
 			}
