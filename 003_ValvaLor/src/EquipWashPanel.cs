@@ -305,7 +305,11 @@ public class EquipWashPanel : PanelBase
             EquipDataModle.Instance.curEquipWash = data;
         }
 
-        // When firstTime ends with no item, data is null here and data.itemId throws.
+        // When firstTime ends with no item, data is null here and there is nothing to show.
+        if (data == null)
+        {
+            return;
+        }
         bool sameAsCurrent = (currentData != null && currentData.itemId == data.itemId);
         // Switching items while an unsaved roll is pending needs confirmation; the switch happens
         // only in the OK callback, so cancelling keeps the pending roll.
