@@ -365,6 +365,7 @@ public class ExamModelHandle : BaseNetHandlel
             {
                 // A nonzero RetCode is the correct answer's index, and it is submitted at once as
                 // the player's answer.
+                Singleton<ExamManager>.Instance.LastQuestionId = Singleton<ExamManager>.Instance.curQuestionId;
                 Singleton<ExamManager>.Instance.CheckAnswer(ret.RetCode);
             }
         }
