@@ -158,9 +158,9 @@ public class ExamPanel : PanelBase {
         if (Singleton<ExamManager>.Instance.curExamType == Exam_Type.metropolitan)
         {
             name.text = Config.GetDictionary(7623)._CN;
-            // The check needs two or more segments, and it still throws when examTbl is null,
+            // The check needs two or more segments, and is skipped when examTbl is null,
             // because exTimeInfos stays null.
-            if (exTimeInfos.Length > 1)
+            if (exTimeInfos != null && exTimeInfos.Length > 1)
             {
                 examTimeInfo.text = exTimeInfos[0];
             }
@@ -168,12 +168,15 @@ public class ExamPanel : PanelBase {
         else if (Singleton<ExamManager>.Instance.curExamType == Exam_Type.final_imperial)
         {
             name.text = Config.GetDictionary(7624)._CN;
-            if (exTimeInfos.Length > 1)
+            if (exTimeInfos != null && exTimeInfos.Length > 1)
             {
                 examTimeInfo.text = exTimeInfos[1];
             }
         }
-        tips.text = examTbl.introduce;
+        if (examTbl != null)
+        {
+            tips.text = examTbl.introduce;
+        }
         UpdateExamInfo();
         setQuestion();
     }
