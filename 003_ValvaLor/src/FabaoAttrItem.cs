@@ -72,6 +72,7 @@ public class FabaoAttrItem : PanelBase
                     // Stop the running fade and restart it, so repeated increases show the bonus
                     // again at full alpha.
                     ta.StopAllCoroutines();
+                    ta.ResetToBeginning();
                     ta.PlayForward();
                     addAttrValueLabel.text = addValue.ToString();
                 }
