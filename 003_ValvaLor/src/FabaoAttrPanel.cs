@@ -547,6 +547,7 @@ public class FabaoAttrPanel : PanelBase
             else
             {
                 TipsManager.SetTips(TipsSystemType.FloatWordTips, NetModuleError.Instance.GetErrorInfo(301407, NetModuleError.ErrorType.GameError), Color.red);
+                CancelInvoke("PressUpGrade");
                 return;
             }
         }
