@@ -94,7 +94,7 @@ public class FabaoModelHandle : BaseNetHandlel
                 //如果是自己，更新数据，关闭弹出窗口
                 SetPlayerFabaoInfo(msg.PlayerId, msg.FabaoInfo);
             }
-            else
+            else if (sp != null)
             {
                 sp.FabaoInfo = msg.FabaoInfo;
 
