@@ -125,7 +125,7 @@ public class FabaoShowItem : PanelBase
     /// </summary>
     public void RefreshCurrentShowItem(int fabaoBaseID)
     {
-        if (mFabaoBaseInfo.id == fabaoBaseID)
+        if (mFabaoBaseInfo != null && mFabaoBaseInfo.id == fabaoBaseID)
         {
             this.SetShowFlag(true);
             FabaoShowPanel.Instance.RefreshShowBtnStatus();
