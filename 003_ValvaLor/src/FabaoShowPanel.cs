@@ -261,7 +261,7 @@ public class FabaoShowPanel : PanelBase
 				}
 				else
 				{
-					SpriteManager.DeleteGameObject(fabaoModelObj);
+					SpriteManager.DeleteGameObject(obj as GameObject);
 				}
 			}
 		},null,transform);
