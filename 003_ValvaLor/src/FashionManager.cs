@@ -103,7 +103,7 @@ public class FashionManager : Singleton<FashionManager>
         for (int i = 0; i < FashionDataList.Count; i++)
         {
             FashionData data = FashionDataList[i];
-            if (data.tbl.id == cfgId)
+            if (data.tbl != null && data.tbl.id == cfgId)
             {
                 return data;
             }
