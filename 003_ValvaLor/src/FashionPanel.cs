@@ -453,20 +453,21 @@ public class FashionPanel : PanelBase
 
         Item cfg = Config.GetItem(itemId);
         string tips = string.Format(Config.GetDictionary(523201)._CN, costCount, cfg.name);
-        // The confirm callback reads currentSelectFashion when pressed, so a selection change
-        // while the dialog is open buys the newly selected costume.
+        // The confirm callback uses the costume captured here, so a selection change while the
+        // dialog is open does not change what is bought.
+        int buyFashionId = currentSelectFashion.id;
         TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", tips, ConfirmTipsType.Cancel_Ok_Button, () =>
         {
             if (itemId == 100003)
             {
                 GameUtility.CheckCostBankMoneyTip(costCount, () =>
                 {
-                    FashionManager.Instance.AskBuyFashion(currentSelectFashion.id);
+                    FashionManager.Instance.AskBuyFashion(buyFashionId);
                 }, null);
             }
             else
             {
-                FashionManager.Instance.AskBuyFashion(currentSelectFashion.id);
+                FashionManager.Instance.AskBuyFashion(buyFashionId);
             }
         }, null);
     }
