@@ -47,18 +47,27 @@ public class FetchChannelInfo : MonoBehaviour
                                                       if (!_inited)
                                                       {
                                                           UnityEngine.Debug.LogError("渠道信息异常1");
-                                                          GetChannelInfoFromUrl();
+                                                          TipsManager.SetTips(TipsSystemType.ConfirmTips,
+                                                              "渠道信息错误", "请检查您的网络连接，点击确定后继续游戏",
+                                                              ConfirmTipsType.Ok_Button,
+                                                              GetChannelInfoFromUrl);
                                                       }
 
                                                       break;
                                                   case HTTPRequestStates.ConnectionTimedOut:
                                                       UnityEngine.Debug.LogError("渠道信息异常11");
-                                                      GetChannelInfoFromUrl();
+                                                      TipsManager.SetTips(TipsSystemType.ConfirmTips,
+                                                          "未找到渠道信息", "请检查您的网络连接，点击确定后继续游戏",
+                                                          ConfirmTipsType.Ok_Button,
+                                                          GetChannelInfoFromUrl);
                                                       break;
 
                                                   default:
                                                       UnityEngine.Debug.LogError("渠道信息异常111");
-                                                      GetChannelInfoFromUrl();
+                                                      TipsManager.SetTips(TipsSystemType.ConfirmTips,
+                                                          "未找到渠道信息", "请检查您的网络连接，点击确定后继续游戏",
+                                                          ConfirmTipsType.Ok_Button,
+                                                          GetChannelInfoFromUrl);
                                                       break;
                                               }
                                           });
