@@ -51,6 +51,10 @@ public class FlowerItemPanel : PanelBase
         if (itemBase == null)
         {
             LogManager.Log("鲜花表对应的物体表为空", LogType.Log);
+            this.flowerItemBase = null;
+            charmLabel.text = "+" + itemInfo.charmValue;
+            flowerNameLabel.text = itemInfo.name;
+            return;
         }
         this.flowerItemBase = itemBase;
 
