@@ -52,6 +52,11 @@ public class FlowerRecommendPanel : PanelBase
         AttrUtility.OnMainPlayerDataChanged += UpdateMyInfo;
     }
 
+    void OnEnable()
+    {
+        Enable();
+    }
+
     void OnDisable()
     {
         AttrUtility.OnMainPlayerDataChanged -= UpdateMyInfo;
