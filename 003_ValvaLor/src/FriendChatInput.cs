@@ -23,6 +23,7 @@ public class FriendChatInput : MonoBehaviour
 
             if (!string.IsNullOrEmpty(text))
             {
+                textList.Add(text);
                 mInput.value = string.Empty;
                 mInput.isSelected = false;
             }
