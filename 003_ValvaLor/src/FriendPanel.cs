@@ -546,13 +546,14 @@ public class FriendPanel : PanelBase
 				NGUITools.SetActive(noFindTipTrans.gameObject, (friendList.Count == 0));
 				NGUITools.SetActive(findResultPlayerListTrans.gameObject, (friendList.Count > 0));
 				FindGridList(friendList, friendFindListGrid.gameObject);
+				friendFindListGrid.repositionNow = true;
 				break;
 		}
 	}
 
 	private void FindGridList(IList<Msg_FriendInfo> friendList, GameObject parent)
 	{
-		for (int i = 0; i < parent.transform.childCount; ++i)
+		for (int i = parent.transform.childCount - 1; i >= 0; --i)
 		{
 			GameObject.DestroyImmediate(parent.transform.GetChild(i).gameObject);
 		}
