@@ -88,7 +88,7 @@ public class GameUtility
 
     public static string GetPVPActivitySceneName(int sceneId)
     {
-        SceneBase temp = Config.GetSceneBase(SceneManager.Instance.CurrentSceneID);
+        SceneBase temp = Config.GetSceneBase(sceneId);
         if (null == temp)
             return string.Empty;
 
