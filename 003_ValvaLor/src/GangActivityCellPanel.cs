@@ -135,6 +135,7 @@ public class GangActivityCellPanel : PanelBase
                     {
                         if (GangManager.Instance.HasGangBeastAcive)
                         {
+                            NGUITools.SetActive(btnGo.gameObject, true);
                             btnGoLabel.text = Config.GetDictionary(522755)._CN;
                             SetTimesLabel(msg.GangBeastTimes, GangManager.Instance.MaxGangBeastFeedTimes);
                         }
@@ -465,7 +466,7 @@ public class GangActivityCellPanel : PanelBase
                 case 17:     // 极北商团
                     {
                         // 帮战活动次数已用完
-                        if (GangManager.Instance.GangSenceActivityRemainTimes < 0)
+                        if (GangManager.Instance.GangSenceActivityRemainTimes <= 0)
                         {
                             TipsManager.SetTips(TipsSystemType.FloatWordTips, string.Format(Config.GetDictionary(6674)._CN, tbl.name));
                             return false;
