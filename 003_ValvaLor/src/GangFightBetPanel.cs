@@ -151,9 +151,9 @@ public class GangFightBetPanel : PanelBase
             todayLeftScoreLabel.text = GangManager.Instance.GangScoreNum.ToString();
 
             // 初始化真正的投注面板.
-            bet1Label.text = 1000 + string.Empty;
-            bet2Label.text = 2000 + string.Empty;
-            bet3Label.text = 4000 + string.Empty;
+            bet1Label.text = score[1] + string.Empty;
+            bet2Label.text = score[2] + string.Empty;
+            bet3Label.text = score[3] + string.Empty;
 
             // 下注时间已过.
             if (GangManager.Instance.GangScoreLeftTime <= 0)
