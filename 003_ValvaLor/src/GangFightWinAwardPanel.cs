@@ -25,6 +25,7 @@ public class GangFightWinAwardPanel : MonoBehaviour
     private RideBase rideTbl;
     private Animator beastAnim;
     private GameObject rideModel;
+    private float rideRootBaseZ;
 
     void Awake()
     {
@@ -35,6 +36,7 @@ public class GangFightWinAwardPanel : MonoBehaviour
             rideLabel = transform.FindChild(mRideLabel).GetComponent<UILabel>();
             wingRoot = transform.FindChild(mWingRoot).GetComponent<Transform>();
             rideRoot = transform.FindChild(mRideRoot).GetComponent<Transform>();
+            rideRootBaseZ = rideRoot.localPosition.z;
 
             tbl = Config.GetConstant("gang_fight_win_reward");
             if (null != tbl)
@@ -117,8 +119,8 @@ public class GangFightWinAwardPanel : MonoBehaviour
                         float fScaleRatio = (float)Screen.width / (float)Screen.height;
                         // Depth is scaled by aspect ratio, with 1.775 as the reference: at 16:9
                         // (about 1.778) z is almost unchanged, while at 4:3 (1.333) it grows by
-                        // about 1.33 times. Each load scales the already changed value again.
-                        rideRoot.localPosition = new Vector3(rideRoot.localPosition.x, rideRoot.localPosition.y, rideRoot.localPosition.z * 1.775f / fScaleRatio);
+                        // about 1.33 times. Each load scales the root's original depth.
+                        rideRoot.localPosition = new Vector3(rideRoot.localPosition.x, rideRoot.localPosition.y, rideRootBaseZ * 1.775f / fScaleRatio);
 
                         Utility.SetLayer(rideModel.transform, LayerMask.NameToLayer(GameDefines.LayerUIModel));
                         rideModel.AddComponent<DummyBeast>();
