@@ -35,6 +35,8 @@ public class GangFightWinCellPanel : PanelBase
     private Transform modelPart2Trans = null;
     private GameObject model = null;
     private GameObject fabaoObj = null;
+    private Transform scaledPartTrans = null;
+    private float partBaseZ = 0f;
 
     /// <summary>
     /// Title sprites, indexed by GangManager.GetGangJobIndex, so that method must return a value
@@ -105,6 +107,10 @@ public class GangFightWinCellPanel : PanelBase
                 // does not overlap the old one. The field keeps a reference that is only valid for
                 // null checks against Unity's overloaded comparison.
                 DestroyImmediate(model);
+            }
+            if (null != fabaoObj)
+            {
+                DestroyImmediate(fabaoObj);
             }
             
             NGUITools.SetActive(titleRootTrans.gameObject, false);
@@ -249,6 +255,10 @@ public class GangFightWinCellPanel : PanelBase
             {
                 DestroyImmediate(model);
             }
+            if (null != fabaoObj)
+            {
+                DestroyImmediate(fabaoObj);
+            }
 
             // modelPartTrans is set only for indices 1 and 2; any other index reaches the position
             // line with a null anchor.
@@ -263,10 +273,15 @@ public class GangFightWinCellPanel : PanelBase
 
             // The anchor depth is scaled against a 1.775 aspect reference. For example, at
             // 1920x1080 (ratio about 1.778) z barely changes, and at 4:3 (1.333) z grows by about
-            // 1.33 times. Because the stored z is scaled on every call, repeated calls compound.
+            // 1.33 times. The anchor's original z is kept, so repeated calls do not compound.
+            if (scaledPartTrans != modelPartTrans)
+            {
+                scaledPartTrans = modelPartTrans;
+                partBaseZ = modelPartTrans.localPosition.z;
+            }
             float whRatio = Screen.width * 1.0f / Screen.height;
             modelPartTrans.localPosition = new Vector3(modelPartTrans.localPosition.x, modelPartTrans.localPosition.y, 
-                                                        modelPartTrans.localPosition.z * 1.775f / whRatio);
+                                                        partBaseZ * 1.775f / whRatio);
 
             model = ResUtil.CreateUIModel(info.careerId, info.sexId, GameDefines.LayerUIModel, false, false);
             model.transform.parent = modelPartTrans;
