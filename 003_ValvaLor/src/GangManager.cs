@@ -3127,8 +3127,8 @@ public class GangManager
 
 	private void LetgoSignUpManorPk()
 	{
-		if (Instance.GangMyselfInfo.MemberJob == (int)GANG_SCENE_GANG_MEMBER_JOB.MASTER ||
-		   Instance.GangMyselfInfo.MemberJob == (int)GANG_SCENE_GANG_MEMBER_JOB.VICE_MASTER)
+		if (null != Instance.GangMyselfInfo && (Instance.GangMyselfInfo.MemberJob == (int)GANG_SCENE_GANG_MEMBER_JOB.MASTER ||
+		   Instance.GangMyselfInfo.MemberJob == (int)GANG_SCENE_GANG_MEMBER_JOB.VICE_MASTER))
 		{
 			TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", Config.GetDictionary(6694)._CN,
 			                    ConfirmTipsType.Cancel_Ok_Button,
