@@ -126,8 +126,14 @@ public class GangManorCell : PanelBase
                 // Reposition is needed after toggling stars so the grid closes the gaps.
                 manorGrid.Reposition();
 
-                // If no info exists for this id, the previous info field is kept and passed on to
-                // the open sub panels below.
+                // If no info exists for this id, the info field is cleared and the default owner
+                // text is shown, and the open sub panels below receive the cleared info.
+                info = null;
+                manorOwnerName.text = Config.GetDictionary(522744)._CN;
+                if (null != openIcon)
+                {
+                    NGUITools.SetActive(openIcon.gameObject, false);
+                }
                 if (GangManager.Instance.ManorInfoList.ContainsKey(manorId))
                 {
                     info = GangManager.Instance.ManorInfoList[manorId];
