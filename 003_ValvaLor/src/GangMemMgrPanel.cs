@@ -246,12 +246,12 @@ public class GangMemMgrPanel : PanelBase
                     {
                         msg2 = string.Format(Config.GetDictionary(7005)._CN, this.CurrentSelectMemberItem.MemberName);
                     }
+                    long kickGuid = this.CurrentSelectMemberItem.MemberGuid;
                     TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", msg2, ConfirmTipsType.Cancel_Ok_Button, delegate
                     {
-                        // The delegate reads CurrentSelectMemberItem when OK is pressed, not when
-                        // the dialog opens. Changing the selection in between expels whoever is
-                        // selected at that moment.
-                        GangModel.instance.ReqKickOut(this.CurrentSelectMemberItem.MemberGuid);
+                        // The delegate uses the member selected when the dialog opened, so
+                        // changing the selection in between does not change who is expelled.
+                        GangModel.instance.ReqKickOut(kickGuid);
                     }, null);
                 }
             }
