@@ -65,8 +65,8 @@ public class GangPkFinishPanel : PanelBase
     private const string mAwardBtn = "BtnRank";
 
     /// <summary>
-    /// Stays null when the local player is not in the ranking message; SetMemberList checks for
-    /// that, but InitFinishPanel reads it directly.
+    /// Stays null when the local player is not in the ranking message; SetMemberList and
+    /// InitFinishPanel check for that.
     /// </summary>
     private Msg_GangFightSumRank mySelf;
     private UISprite winMarkSprite;
@@ -347,13 +347,12 @@ public class GangPkFinishPanel : PanelBase
 
             this.FindSubObject<UILabel>(mRightGangLabelPath).text = rankMsg.LosGangName;
             
-            // Needs both messages and mySelf set first; a null mySelf here throws a
-            // NullReferenceException, which the UnityException catch does not handle.
-            this.FindSubObject<UILabel>(mNumPartLabel0).text = mySelf.KillPoint + "";
+            // Needs both messages set first; a null mySelf shows 0 for the player's own values.
+            this.FindSubObject<UILabel>(mNumPartLabel0).text = (mySelf != null ? mySelf.KillPoint : 0) + "";
             this.FindSubObject<UILabel>(mNumPartLabel1).text = awardMsg.Bekilled + "";
-            this.FindSubObject<UILabel>(mNumPartLabel2).text = mySelf.Relive + "";
-            this.FindSubObject<UILabel>(mNumPartLabel3).text = mySelf.Collection + "";
-            this.FindSubObject<UILabel>(mNumPartLabel4).text = mySelf.Occupation + "";
+            this.FindSubObject<UILabel>(mNumPartLabel2).text = (mySelf != null ? mySelf.Relive : 0) + "";
+            this.FindSubObject<UILabel>(mNumPartLabel3).text = (mySelf != null ? mySelf.Collection : 0) + "";
+            this.FindSubObject<UILabel>(mNumPartLabel4).text = (mySelf != null ? mySelf.Occupation : 0) + "";
 
             this.FindSubObject<UILabel>(mMoneyLabel).text = awardMsg.Money + "";
             this.FindSubObject<UILabel>(mGangGongLabel).text = awardMsg.Contribute + "";
@@ -377,28 +376,28 @@ public class GangPkFinishPanel : PanelBase
                             }
                             break;
                         case 2:
-                            if (mySelf.KillPoint >= gangFightTarget.targetNum)
+                            if (mySelf != null && mySelf.KillPoint >= gangFightTarget.targetNum)
                             {
                                 NGUITools.SetActive(gangTargetArr[gangFightTarget.targetType - 1].gameObject, true);
                                 gangTargetForeArr[gangFightTarget.targetType - 1].color = UIUtility.GetQualityColor(gangFightTarget.targetQuality);
                             }
                             break;
                         case 3:
-                            if (mySelf.Relive >= gangFightTarget.targetNum)
+                            if (mySelf != null && mySelf.Relive >= gangFightTarget.targetNum)
                             {
                                 NGUITools.SetActive(gangTargetArr[gangFightTarget.targetType- 1].gameObject, true);
                                 gangTargetForeArr[gangFightTarget.targetType - 1].color = UIUtility.GetQualityColor(gangFightTarget.targetQuality);
                             }
                             break;
                         case 4:
-                            if (mySelf.Collection >= gangFightTarget.targetNum)
+                            if (mySelf != null && mySelf.Collection >= gangFightTarget.targetNum)
                             {
                                 NGUITools.SetActive(gangTargetArr[gangFightTarget.targetType - 1].gameObject, true);
                                 gangTargetForeArr[gangFightTarget.targetType - 1].color = UIUtility.GetQualityColor(gangFightTarget.targetQuality);
                             }
                             break;
                         case 5:
-                            if (mySelf.Occupation >= gangFightTarget.targetNum)
+                            if (mySelf != null && mySelf.Occupation >= gangFightTarget.targetNum)
                             {
                                 NGUITools.SetActive(gangTargetArr[gangFightTarget.targetType - 1].gameObject, true);
                                 gangTargetForeArr[gangFightTarget.targetType - 1].color = UIUtility.GetQualityColor(gangFightTarget.targetQuality);
