@@ -103,9 +103,9 @@ public class GangRoomCellPanel : PanelBase
             gangGoldLabel.text = string.Format(Config.GetDictionary(522761)._CN, (GangManager.Instance.MyGangDetail.GangWealth >= baseTbl.upgradeCost ? string.Empty : "#Red#") + baseTbl.upgradeCost);
 
           }
-          // Runs even when baseTbl was null above, so a missing level entry throws here; the hall
+          // Skipped when baseTbl was null above; the hall
           // counts as maxed when no entry exists for the next level.
-          if (Config.GetUnionBase(baseTbl.unionLevel + 1) == null)
+          if (null != baseTbl && Config.GetUnionBase(baseTbl.unionLevel + 1) == null)
             bLevelFull = true;
           break;
         case Enum_GangRoomType.Enum_GangBuild:
@@ -139,9 +139,9 @@ public class GangRoomCellPanel : PanelBase
             NGUITools.SetActive(lockSprite.gameObject, buildTbl.buildingLevel <= 0 && gangLevel < buildTbl.needGangLevel);
             NGUITools.SetActive(lockGraySprite.gameObject, buildTbl.buildingLevel <= 0 && gangLevel < buildTbl.needGangLevel);
           }
-          // A nextBuilding of -1 marks the last level; the code reads buildTbl here even when the
+          // A nextBuilding of -1 marks the last level; the check is skipped when the
           // lookup above returned null.
-          if (buildTbl.nextBuilding == -1)
+          if (null != buildTbl && buildTbl.nextBuilding == -1)
             bLevelFull = true;
           break;
         default:
