@@ -450,7 +450,7 @@ public class GemManager : Singleton<GemManager>
                     int gemPrice = 0;
                     int backGemMax = 0;
                     //判断是否穿戴有宝石
-                    if (BodyGemList[data.gemIndex] != null && data.gemIndex > 0)
+                    if (data.gemIndex > 0 && BodyGemList[data.gemIndex] != null)
                     {
                         gemPrice = gemConf.gemPrice;
                         backGemMax += 1;
