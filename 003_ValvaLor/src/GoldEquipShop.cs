@@ -109,6 +109,7 @@ public class GoldEquipShop : PanelBase {
         for (int i = 0; i < 2; i++) {
             if (equipToggle[i].value) {
                 currentShopType = equipType[i];
+                currentPageIndex = 0;
                 RefeshShopCellList();
             }
         }
@@ -208,6 +209,7 @@ public class GoldEquipShop : PanelBase {
 
         } else {
             FindSubObject<UIButton>(mNextPageBtn).isEnabled = true;
+            FindSubObject<UIButton>(mPrePageBtn).isEnabled = true;
         }
 
         RefeshShopCellList();
