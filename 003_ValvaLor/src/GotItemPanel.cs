@@ -93,13 +93,15 @@ public class GotItemPanel : PanelBase
                 }
         }
 
-        // Stops at the first empty slot. Boxes past it keep their previous state, so an icon that
-        // was active stays visible.
+        // Hides the box of every empty slot and refreshes the others.
         for (int num = 0; num < _ShowingItemID.Length; num++)
         {
             int ID = _ShowingItemID[num];
             if (ID < 0)
-                break;
+            {
+                _IconBox[num].SetActive(false);
+                continue;
+            }
             string Name;
             string Sprite;
             UnityEngine.Color Colour;
