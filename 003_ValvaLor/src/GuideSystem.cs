@@ -801,6 +801,12 @@ public class GuideSystem : SingletonObject<GuideSystem>
 				
 				if (IsGuideDone(guideData.mGuideTbl.id))
 				{
+					mGuideWaitingList.RemoveAt(i);
+					--i;
+					if (guideData.mDoneCallBack != null)
+					{
+						guideData.mDoneCallBack(guideData);
+					}
 					continue;
 				}
 				
