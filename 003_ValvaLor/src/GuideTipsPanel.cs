@@ -516,11 +516,18 @@ public class GuideTipsPanel : PanelBase
 				// A running cut-out tween would overwrite the instant position on its next frame
 				// and pull the hole back to the old spot, so it is stopped first.
 				TweenCutOutSprite tween = blackBgSprite.gameObject.GetComponent<TweenCutOutSprite>();
+				bool tweenWasRunning = false;
 				if (null != tween)
 				{
+					tweenWasRunning = tween.enabled;
 					tween.enabled = false;
 				}
 				SetBlackBgPosition(tmpCenterPos.x, tmpCenterPos.y, bound.size.x, bound.size.y);
+				if (tweenWasRunning)
+				{
+					ShowFingerObj();
+					ShowModelContentPart();
+				}
 			}
 		}
 	}
