@@ -336,9 +336,10 @@ public class IChatManager : SHJXCORE.Singleton<IChatManager>
 
            // For the local player's own recruit post, the third comma-separated field of
            // ToPlayerName is the copy name. This follows the "copyId,level,copyName" format built
-           // in OneKeyRecruit, and a shorter string throws here.
+           // in OneKeyRecruit, and a shorter string shows no tip.
            if(channelType == (int)chatChannel.chatChannelRecruit
-                && msg.FromPlayerId == PersonControl.Instance.playerId )
+                && msg.FromPlayerId == PersonControl.Instance.playerId
+                && msg.ToPlayerName.Split(',').Length > 2)
            {
                TipsManager.SetTips(TipsSystemType.FloatWordTips,
                        string.Format(Config.GetDictionary(8921)._CN, msg.ToPlayerName.Split(',')[2]), UnityEngine.Color.green);
