@@ -415,8 +415,10 @@ public class IngotShopPanel : PanelBase
             int targetPage = SHJXCORE.Singleton<IngotShopManager>.Instance.shopCellList[targetShop.id].pageNum;
             // The scroll bar jumps to the page that holds the target cell, using the same
             // page-to-value mapping as pageLeft.
-            scrollBar.value = targetPage / (float)(pageCount - 1);
+            scrollBar.value = pageCount > 1 ? targetPage / (float)(pageCount - 1) : 0;
             lastScrollBarValue = scrollBar.value;
+            curPage = targetPage;
+            Refresh();
 
             SHJXCORE.Singleton<IngotShopManager>.Instance.shopCellList[targetShop.id].AddEffect();
         } 
@@ -851,6 +853,8 @@ public class IngotShopPanel : PanelBase
                     // At the very start of the range, the bar snaps to page 0 when dragged back
                     // and to page 1 when dragged forward.
                     scrollBar.value = lastScrollBarValue > scrollBarValue ? 0 : 1 / (float)(pageCount - 1);
+                    curPage = lastScrollBarValue > scrollBarValue ? 0 : 1;
+                    Refresh();
                 }
                 else
                 {
@@ -864,14 +868,14 @@ public class IngotShopPanel : PanelBase
                             if (lastScrollBarValue > scrollBarValue)
                             {
                                 scrollBar.value = i / (float)(pageCount - 1);
-                                curPage--;
+                                curPage = i;
                                 curPage = Math.Max(0, curPage);
                                 Refresh();
                             }
                             else
                             {
                                 scrollBar.value = (i + 1) / (float)(pageCount - 1);
-                                curPage++;
+                                curPage = i + 1;
                                 curPage = Math.Min(pageCount, curPage);
                                 Refresh();
                             }
