@@ -31,6 +31,7 @@ public class InitConfig : UnityEngine.MonoBehaviour
             if (string.IsNullOrEmpty(szDownloadPath))
             {
                 Debug.LogError("获取config文件失败");
+                yield break;
             }
             else
             {
@@ -42,7 +43,8 @@ public class InitConfig : UnityEngine.MonoBehaviour
                 if (!string.IsNullOrEmpty(m_wwwLoadDB.error))
                 {
                     Debug.LogError("HotUpdateManager-->DownLoadDB():下载失败！下载地址:" + szDownloadPath);
-                    yield return null;
+                    m_wwwLoadDB = null;
+                    yield break;
                 }
 
                 if (m_wwwLoadDB.isDone)
@@ -57,6 +59,11 @@ public class InitConfig : UnityEngine.MonoBehaviour
                     Debug.Log(string.Format("拷贝完成!路径:{0}", path1));
                     DConfig.LoadConfig();
                     action.Invoke();
+                }
+                else
+                {
+                    m_wwwLoadDB = null;
+                    yield break;
                 }
             }
             m_wwwLoadDB = null;
