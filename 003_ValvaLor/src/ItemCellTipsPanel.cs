@@ -190,6 +190,7 @@ public class ItemCellTipsPanel : BagCellTipsPanel
             {
                 //选中的道具是强化石
                 NGUITools.SetActive(FindSubObject<Transform>(mGemItemTrans).gameObject, true);
+                NGUITools.SetActive(FindSubObject<Transform>(mDefaultItemTrans).gameObject, false);
 
                 Gem gem = Config.GetGem(data.templateId);
                 if (gem != null)
@@ -199,13 +200,21 @@ public class ItemCellTipsPanel : BagCellTipsPanel
                     // by "+30".
                     if (gem.gemPara1.Length >= 2 && gem.gemPara1[0] > 0)
                     {
-                        // Attribute labels are only written when the data is valid, so otherwise
-                        // they keep the text from an earlier gem.
+                        // Attribute labels are only filled when the data is valid, and are
+                        // cleared otherwise.
                         FindSubObject<UILabel>(mGemAttr1Label).text = string.Format("{0}+{1}", Config.GetDictionary(9200 + gem.gemPara1[0])._CN, gem.gemPara1[1]);
+                    }
+                    else
+                    {
+                        FindSubObject<UILabel>(mGemAttr1Label).text = string.Empty;
                     }
                     if (gem.gemPara2.Length >= 2 && gem.gemPara2[0] > 0)
                     {
                         FindSubObject<UILabel>(mGemAttr2Label).text = string.Format("{0}+{1}", Config.GetDictionary(9200 + gem.gemPara2[0])._CN, gem.gemPara2[1]);
+                    }
+                    else
+                    {
+                        FindSubObject<UILabel>(mGemAttr2Label).text = string.Empty;
                     }
 
                     FindSubObject<UILabel>(mGemDiscribeLabel).text = item.discribe;
@@ -217,6 +226,7 @@ public class ItemCellTipsPanel : BagCellTipsPanel
             {
                 //非强化石类物品
                 NGUITools.SetActive(FindSubObject<Transform>(mDefaultItemTrans).gameObject, true);
+                NGUITools.SetActive(FindSubObject<Transform>(mGemItemTrans).gameObject, false);
                 FindSubObject<UILabel>(mDefaultDiscribeLabel).text = item.discribe;
             }
             //item的出售道具ID为空时，则为不可出售状态
