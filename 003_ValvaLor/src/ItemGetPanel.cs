@@ -216,9 +216,10 @@ public class ItemGetPanel : PanelBase
                         int paraId = GetParaId(itemGet_tbl, i);
                         if (paraId > 0)
                         {
-                            // The second argument passes the whole ingotShopId string, while
-                            // GetParaId uses only its first comma-separated part as the id.
-                            itemGetBtnArr[i - 1].InitPanel(i, paraId, itemGet_tbl.ingotShopId[1], param1, param2);
+                            // The third argument is the function type from the second
+                            // comma-separated part of ingotShopId, while GetParaId uses only its
+                            // first comma-separated part as the id.
+                            itemGetBtnArr[i - 1].InitPanel(i, paraId, GetIngotFuncType(itemGet_tbl.ingotShopId), param1, param2);
                         }
                         else
                         {
@@ -255,10 +256,10 @@ public class ItemGetPanel : PanelBase
                 {
                     //元宝商城
                     string[] id = itemGet_tbl.ingotShopId.Split(',');
-                    // Only the first field is used as the shop id; int.Parse throws on an empty or
-                    // non-numeric field, and that exception is not a UnityException, so the catch
-                    // below does not handle it.
-                    int ingotShopId = int.Parse(id[0]);
+                    // Only the first field is used as the shop id; an empty or non-numeric field
+                    // gives zero, which hides the slot.
+                    int ingotShopId;
+                    int.TryParse(id[0], out ingotShopId);
                     return ingotShopId;
                 }
             case (int)ItemGetType.ActivityNumberOne:
@@ -286,6 +287,13 @@ public class ItemGetPanel : PanelBase
                     return 0;
                 }
         }
+    }
+
+    private int GetIngotFuncType(string ingotShopId)
+    {
+        string[] parts = ingotShopId.Split(',');
+        int funcType;
+        return parts.Length > 1 && int.TryParse(parts[1], out funcType) ? funcType : 0;
     }
 
     void OnCloseBtnClick(GameObject button)
