@@ -40,7 +40,7 @@ public abstract class Iupdate:IDisposable
 
     #region Helper functions and url/path defines
     //here this use url cause of jar: and use path in persistent
-    public static string OriginResourcesPathURL { get { return "jar:file://" + Application.streamingAssetsPath + "/OriginRes"; } }
+    public static string OriginResourcesPathURL { get { return Application.streamingAssetsPath + "/OriginRes"; } }
 
     /// <summary>
     /// Creates only the parent folder of FilePath, not the file itself, and does nothing when the
