@@ -24,10 +24,11 @@ public class LeaderMenuPanel : MonoBehaviour
     private UIButton LeaderKickBtn;
     private UIButton LeaderDetailBtn;
     /// <summary>
-    /// Static so the static ShowSceneId can reach it. Each Awake that finds a "Label" child
-    /// overwrites it, so it always points at the most recently created menu.
+    /// Static so the static ShowSceneId can reach it. Init of a main-panel menu points it at
+    /// that menu's own "Label" child.
     /// </summary>
     private static UILabel sceneLabel = null;
+    private UILabel ownSceneLabel = null;
 
     private bool bShowInMainPanel = false;
 
@@ -52,11 +53,10 @@ public class LeaderMenuPanel : MonoBehaviour
             LeaderDetailBtn = transform.FindChild(mLeaderDetailBtn).GetComponent<UIButton>();
             bgSprite = transform.FindChild(mBg).GetComponent<UISprite>();
             Transform labelTrans = transform.FindChild(mLabel);
-            // The "Label" child is optional. Without it sceneLabel keeps its earlier value, which
-            // can belong to another menu.
+            // The "Label" child is optional.
             if (null != labelTrans)
             {
-                sceneLabel = transform.FindChild(mLabel).GetComponent<UILabel>();
+                ownSceneLabel = transform.FindChild(mLabel).GetComponent<UILabel>();
             }
         }
         catch (UnityException e)
@@ -83,7 +83,7 @@ public class LeaderMenuPanel : MonoBehaviour
     }
 
     /// <summary>
-    /// Call after Awake, because the not-main-panel branch hides sceneLabel. When bShowInMainPanel
+    /// Call after Awake, because the not-main-panel branch hides this menu's label. When bShowInMainPanel
     /// is true, the panel asks for the member's scene, and the reply is expected through
     /// ShowSceneId.
     /// </summary>
@@ -96,6 +96,10 @@ public class LeaderMenuPanel : MonoBehaviour
         this.bShowInMainPanel = bShowInMainPanel;
         if (bShowInMainPanel)
         {
+            if (null != ownSceneLabel)
+            {
+                sceneLabel = ownSceneLabel;
+            }
             bOpen = true;
             Singleton<TeamModel>.Instance.SendAskMemberSceneIdMsg(PlayerId);
         }
@@ -104,9 +108,9 @@ public class LeaderMenuPanel : MonoBehaviour
             // Clearing the flag here discards a scene reply that arrives late from an earlier
             // main-panel menu.
             bOpen = false;
-            if (null != sceneLabel)
+            if (null != ownSceneLabel)
             {
-                NGUITools.SetActive(sceneLabel.gameObject, false);
+                NGUITools.SetActive(ownSceneLabel.gameObject, false);
             }
         }        
 
