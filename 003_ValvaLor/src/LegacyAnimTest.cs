@@ -42,8 +42,8 @@ public class LegacyAnimTest : MonoBehaviour
 		
         // Seed the orbit angles from the camera's current rotation, then keep y inside the
         // vertical limits.
-        x =   CameraMain.transform.eulerAngles.x;
-		y = CameraMain.transform.eulerAngles.y;
+        x =   CameraMain.transform.eulerAngles.y;
+		y = CameraMain.transform.eulerAngles.x;
 		
         y = ClampAngle(y, yMinLimit, yMaxLimit);
     }
