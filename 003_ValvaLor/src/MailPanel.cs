@@ -581,6 +581,7 @@ public class MailPanel : PanelBase
     private void SetSendPlayerUIInfo(long playerID, string playerName)
     {
         mailTargetPlayerID = playerID;
+        mailTargetPlayerName = playerName;
         selectedFriendNameLabel.text = playerName;
         sendMailReceiverNameLabel.text = playerName;
     }
