@@ -120,7 +120,7 @@ public class MainCameraCtrl : MonoBehaviour
         if (highlightingMobile != null)
         {
             if (SequenceManager.Instance)
-                highlightingMobile.enabled = HighlightingSystem.HighlightingBase.highlighters.Count > 0 && !SequenceManager.Instance.IsPlaying();
+                highlightingMobile.enabled = _UseHighlight && HighlightingSystem.HighlightingBase.highlighters.Count > 0 && !SequenceManager.Instance.IsPlaying();
             else
                 highlightingMobile.enabled = false;
         }
