@@ -3264,7 +3264,7 @@ public class MainPanel : PanelBase {
             }
             // When this countdown runs out inside the pre-fight scene, the player is sent out of
             // the copy and the timer label is cleared.
-            if (GangManager.Instance.GangPreFightLeftSec < 0)
+            if (GangManager.Instance.GangPreFightLeftSec <= 0)
             {
                 GangManager.Instance.GangPreFightLeftSec = -1;
                 if (CopySceneManager.Instance.IsGangPreFightScene())
