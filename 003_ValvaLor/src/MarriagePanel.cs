@@ -106,6 +106,7 @@ public class MarriagePanel : PanelBase
 
         if (friendList == null) { return; }
 
+        this.marriageFriendInfo = null;
         foreach (Msg_FriendInfo info in friendList)
         {
             if (info.RelationSubType == 3)
