@@ -20,7 +20,7 @@ public class MemberMenuPanel : MonoBehaviour
     private UIButton MemberFriendBtn;
     private UIButton MemberDetailBtn;
     /// <summary>
-    /// Static for ShowSceneId. The most recent Awake with a "Label" child wins.
+    /// Static for ShowSceneId. The most recent Awake or main-panel Init with a "Label" child wins.
     /// </summary>
     private static UILabel sceneLabel = null;
 
@@ -79,6 +79,9 @@ public class MemberMenuPanel : MonoBehaviour
             // bOpen lets the scene reply through to the label. Non-main-panel menus clear it, so
             // late replies get dropped.
             bOpen = true;
+            Transform labelTrans = transform.FindChild(mLabel);
+            if (null != labelTrans) sceneLabel = labelTrans.GetComponent<UILabel>();
+            if (null != sceneLabel) NGUITools.SetActive(sceneLabel.gameObject, true);
             Singleton<TeamModel>.Instance.SendAskMemberSceneIdMsg(PlayerId);
         }
         else
