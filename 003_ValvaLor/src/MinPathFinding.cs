@@ -87,6 +87,8 @@ public class MinPathFinding
             // into this search.
             BreakFindWay();
             GetBestRoad(srcSceneId, desSceneId);
+            if (bestRoad == null && !PersonControl.Instance.IsSameScene(srcSceneId, desSceneId))
+                return;
 
             isTracking = true;
             stepNum = 0;
@@ -201,6 +203,11 @@ public class MinPathFinding
         if ((allRoad != null) && (allRoad.Count > 0))
         {
             bestRoad = (IList)allRoad[0];
+        }
+        else
+        {
+            bestRoad = null;
+            return;
         }
 
         // The shortest route is the one with the fewest transfer points. On a tie the route found
