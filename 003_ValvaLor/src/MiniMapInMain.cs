@@ -125,6 +125,7 @@ public class MiniMapInMain : MonoBehaviour
             RefeshTeamMember();
             RefeshNpc();
             RefeshRobot();
+            RefreshGangMemberList();
             RefreshGangManorFlagList();
         }
     }
