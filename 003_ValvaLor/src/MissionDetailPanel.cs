@@ -403,7 +403,7 @@ public class MissionDetailPanel : PanelBase
             }
 
             //经验显示‘万’
-            if (itemTbl.type == (int)GameDefines.ItemType.IT_EXP)
+            if (null != itemTbl && itemTbl.type == (int)GameDefines.ItemType.IT_EXP)
             {
                 // Experience counts are formatted through GameUtility.GetNumberString. Negative
                 // counts for other item types show no number.
@@ -421,9 +421,11 @@ public class MissionDetailPanel : PanelBase
             var itemSprite = FindSubObject<UIButton>(itembuttonPath);
             NGUITools.SetActive(itemSprite.gameObject,true);
             UISprite FGcolor = itemSprite.transform.FindChild("FG").gameObject.GetComponent<UISprite>();
-            FGcolor.color = UIUtility.GetQualityColor(itemTbl.quality);
+            if (null != itemTbl)
+                FGcolor.color = UIUtility.GetQualityColor(itemTbl.quality);
             UISprite Itemcolor = itemSprite.transform.FindChild("Quality").gameObject.GetComponent<UISprite>();
-            Itemcolor.color = UIUtility.GetQualityColor(itemTbl.quality);
+            if (null != itemTbl)
+                Itemcolor.color = UIUtility.GetQualityColor(itemTbl.quality);
 
             return true;
         }
