@@ -56,8 +56,8 @@ public class MissionListCell : MonoBehaviour
 
             UIEventListener.Get(gameObject).onClick += OnSelfClick;
 
-            // The click handler binds only if the list panel is already open when this cell wakes;
-            // otherwise OnSelfClick has no subscriber.
+            // The click handler binds here if the list panel is already open when this cell wakes;
+            // otherwise OnSelfClick binds it when first called.
             MissionListPanel mListPanel = UIControl.GetPanel(Panels.MissionListPanel) as MissionListPanel;
             if (null != mListPanel)
             {
@@ -154,8 +154,19 @@ public class MissionListCell : MonoBehaviour
     /// </summary>
     public void OnSelfClick(GameObject button)
     {
+        if (null == mClickHandle)
+        {
+            MissionListPanel mListPanel = UIControl.GetPanel(Panels.MissionListPanel) as MissionListPanel;
+            if (null != mListPanel)
+            {
+                mClickHandle += mListPanel.SetMissionCellInfo;
+            }
+        }
         // 点击修改
-        mClickHandle(missionId, missionState, targetNum, MissionClassifyInfo[mission_tbl.taskClassify] + mission_tbl.taskName, missionInfo);
+        if (null != mClickHandle)
+        {
+            mClickHandle(missionId, missionState, targetNum, MissionClassifyInfo[mission_tbl.taskClassify] + mission_tbl.taskName, missionInfo);
+        }
     }
 
     /// <summary>
