@@ -45,9 +45,8 @@ public class MoneyMakerModelHandle : BaseNetHandlel
 
         if (info.RetCode == 0)
         {
-            // On this path the panel is not null-checked, unlike the info handler, so the panel
-            // must be open.
-            panel.UpdateMakeMoneyInfoCur(info.Info);
+            // As in the info handler, the panel is only refreshed when it is open.
+            if (null != panel) panel.UpdateMakeMoneyInfoCur(info.Info);
         }
         else
         {
@@ -69,6 +68,7 @@ public class MoneyMakerModelHandle : BaseNetHandlel
         if (info.RetCode == 0)
         {
             DSCJPanel panel = UIControl.Instance.PanelManager.GetPanel(Panels.DSCJPanel) as DSCJPanel;
+            if (null == panel) return;
 
             // When ISExit is set, a successful claim closes the panel instead of refreshing it.
             if (panel.ISExit)
