@@ -346,8 +346,8 @@ public class MultiPlayerMissionManager:Singleton<MultiPlayerMissionManager>{
         Msg_MissionInfo missionInfo = JDQXGetMissionInfo();
         if (missionInfo != null)
         {
-            // Uses ToString, while JDQXSendPersonalChat reads the same field with ToStringUtf8.
-            strName = missionInfo.TaskStringData.ToString();
+            // Reads the field with ToStringUtf8, the same as JDQXSendPersonalChat.
+            strName = missionInfo.TaskStringData.ToStringUtf8();
         }
         return strName;
     }
