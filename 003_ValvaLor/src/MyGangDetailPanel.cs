@@ -457,7 +457,10 @@ public class MyGangDetailPanel : PanelBase
             if (GangManager.Instance.OpenGangActivityPanel)
             {
                 activityMgrButton.value = true;
+                UIToggle prevToggle = UIToggle.current;
+                UIToggle.current = activityMgrButton;
                 OnActivityListButtonClick();
+                UIToggle.current = prevToggle;
                 GangManager.Instance.OpenGangActivityPanel = false;
             }
         }
@@ -573,8 +576,8 @@ public class MyGangDetailPanel : PanelBase
     {
         try
         {
-            // When called from UpdateDataHandle, this relies on UIToggle.current still pointing to
-            // activityMgrButton from the value set just before.
+            // When called from UpdateDataHandle, this relies on UIToggle.current being set to
+            // activityMgrButton by the caller just before.
             if (UIToggle.current.value)
             {
                 CurPanelType = PanelType.ActivityMgrPanel;
@@ -688,7 +691,7 @@ public class MyGangDetailPanel : PanelBase
                 return;
             }
 
-            String tips = String.Format(Config.GetDictionary(7008)._CN,GangManager.Instance.MyGangDetail.GangName);
+            String tips = String.Format(Config.GetDictionary(7008)._CN, GangManager.Instance.GangOutCD(PersonControl.Instance.OutGangTimes), GangManager.Instance.MyGangDetail.GangName);
             TipsManager.SetTips(TipsSystemType.ConfirmTips, "提示", tips, ConfirmTipsType.Cancel_Ok_Button,
                                 delegate
                                 {
