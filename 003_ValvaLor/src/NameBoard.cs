@@ -717,9 +717,9 @@ public class NameBoard : PanelBase
     //显示NPC图标功能的内容
     public void ShowCollectBetterIcon(List<string> items)
     {
-        // An empty list clears the icons; the following steps then do nothing, because the count
-        // is zero.
-        if (items.Count == 0)
+        // A list with fewer than three entries clears the icons first; for an empty list the
+        // following steps then do nothing, because the count is zero.
+        if (items.Count < collectBetterChildIcon.Length)
         {
             HideCollectBetterIcon();
         }
