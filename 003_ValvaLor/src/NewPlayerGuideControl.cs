@@ -221,9 +221,9 @@ public class NewPlayerGuideControl : MonoBehaviour
         Msg_CharInfo charInfo = new Msg_CharInfo();
         charInfo.ModelId = NPC_ID_XIAOQIAN;
         // Positions are stored in hundredths of a unit.
-        charInfo.PosX = (int)navMovePointList[0].localPosition.x * 100;
-        charInfo.PosY = (int)navMovePointList[0].localPosition.y * 100;
-        charInfo.PosZ = (int)navMovePointList[0].localPosition.z * 100;
+        charInfo.PosX = (int)(navMovePointList[0].localPosition.x * 100);
+        charInfo.PosY = (int)(navMovePointList[0].localPosition.y * 100);
+        charInfo.PosZ = (int)(navMovePointList[0].localPosition.z * 100);
         charInfo.Orientation = 220;
 
         Singleton<SpriteManager>.Instance.AddNpc(ref charInfo);
