@@ -354,7 +354,10 @@ public class NewPlayerRewardPanel : PanelBase
         curSelect = index;
         //内容
         curTimeReward = rewardList[index];
-        RefreshCurSelectTime();
+        if (myServerRewardList[index] != 1)
+        {
+            RefreshCurSelectTime();
+        }
 
         timeTop.text = string.Format(content, myTruthTime / 60,
                                                 myTruthTime % 60 < 10 ? "0" + myTruthTime % 60 : myTruthTime % 60 + "");
