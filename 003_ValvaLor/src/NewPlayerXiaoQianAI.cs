@@ -225,6 +225,7 @@ public class NewPlayerXiaoQianAI : MonoBehaviour
     {
         currentStep = XiaoQianStep.GoToLastPosition;
         targetNavIndex = navMovePointList.Count - 1;
+        Walk = true;
         agent.SetDestination(navMovePointList[targetNavIndex].localPosition);
     }
 }
