@@ -196,7 +196,7 @@ public class NpcEnemy : SpritePlayer
             {
                 agent.LookAtTargetImmediately(this);
                 float dis = MathUtility.CalcSqrDistance2D(agent.destination, GetPosition());
-                if (dis <= mStopRange)
+                if (dis <= mStopRange * mStopRange)
                 {
                     StopMove();
                 }
