@@ -329,10 +329,12 @@ public class OpenNewFunctionPanel : PanelBase
 				}
 			}, null, transform);
 			
-			// FindTargetObject can return null when the table has no usable path. The exception
-			// from that is not a UnityException, so this catch does not handle it.
+			// FindTargetObject can return null when the table has no usable path. The effect then
+			// stays where it is and the animation still runs to the end.
+			GameObject targetObj = FindTargetObject();
+			if (null != targetObj)
 			iTween.MoveTo(effectParent.gameObject, iTween.Hash(
-				"position", FindTargetObject().transform.position,
+				"position", targetObj.transform.position,
 				"easetype", iTween.EaseType.easeInQuad,
 				"time", 0.5f
 				));
