@@ -258,7 +258,7 @@ namespace GameServer
             Bag bag = Server.Area<Bag>();
             if (type == 0)
             {
-                int gold = (int)Math.Ceiling(originExp * 0.25 + origin.StarLevel * origin.StarLevel * 1000) * 20;
+                int gold = (int)Math.Ceiling(originExp * 0.25 + origin.StarLevel * origin.StarLevel * 1000);
                 if (!bag.TakeMoney(session, VirtualType.COIN, gold))
                     ret.RetCode = InheritGoldShort;
             }
