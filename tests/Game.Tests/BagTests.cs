@@ -498,9 +498,18 @@ public class BagTests : IDisposable
         UICamera.Notify(cell.transform.Find("Btn").gameObject, "OnClick", null);
         m_game.Command("click " + panel + "/Toggles/Normal");
         Assert.Contains("label EquipInheritPanel(Clone)/ExtroInfo/InheritBefore/AfterName: ", m_game.Screen());
+        // Just the coins that the gold mode's label shows: enough, and what the inherit takes.
+        int cost = int.Parse(GameObject.Find(panel + "/Toggles/Normal/Infor/Consume").GetComponent<UILabel>().text.Replace("：[fcfcb9]", string.Empty).Replace("[-]", string.Empty));
+        int coins = Hero.Gold;
+        m_game.Server.Game.Area<Bag>().TakeMoney(Session, ItemDef.VirtualType.COIN, coins);
+        m_game.Gm("money " + cost);
+        Assert.True(m_game.RunUntil(() => PersonControl.Instance.gold == cost));
         m_game.Command("click " + panel + "/Btns/BtnInherit");
         Answer(true);
         Assert.True(m_game.RunUntil(() => origin.StrengthLevel == 0 && origin.StrengthExp == 0 && target.StrengthExp + target.StrengthLevel > 0));
+        Assert.Equal(0, Hero.Gold);
+        if (coins > 0)
+            m_game.Gm("money " + coins);
         Assert.Equal(0, origin.StarLevel);
         Assert.Equal(stars, target.StarLevel);
         Assert.True(target.StrengthLevel <= level);
