@@ -121,9 +121,8 @@ public class CopyItem:MonoBehaviour
 						GameObject prefab = UnityEngine.Resources.Load (mCopyActivityBase.uiPanelPrefabPath) as GameObject;
 						Vector3 orgPosition = prefab.transform.localPosition;
 						GameObject panelObj = NGUITools.AddChild (copyParentPanel.gameObject, prefab);
-						// Puts back the prefab's local position after AddChild, so later loads
-						// start from the same value.
-						prefab.transform.localPosition = orgPosition;
+						// Gives the new panel the prefab's local position, which AddChild resets.
+						panelObj.transform.localPosition = orgPosition;
 						copyPanelBase = panelObj.GetComponent<PanelBase> ();
 					}
 					if (copyPanelBase != null) {
