@@ -207,6 +207,7 @@ public class SoulShopPanel : PanelBase
         else
         {
             this.FindSubObject<UIButton>("6_ShopCellPanel/2_BtnNextPage").isEnabled = true;
+            this.FindSubObject<UIButton>("6_ShopCellPanel/1_BtnPrePage").isEnabled = true;
         }
         this.RefeshShopCellList();
     }
