@@ -180,6 +180,7 @@ public class WuYinShiShopPanel : PanelBase
         else
         {
             FindSubObject<UIButton>(mNextPageBtn).isEnabled = true;
+            FindSubObject<UIButton>(mPrePageBtn).isEnabled = true;
         }
 
         this.RefeshShopCellList();
