@@ -351,7 +351,7 @@ public class FabaoAttrPanel : PanelBase
                                                                                         }
                                                                                         else
                                                                                         {
-                                                                                            SpriteManager.DeleteGameObject(fabaoModelObj);
+                                                                                            SpriteManager.DeleteGameObject(obj as GameObject);
                                                                                         }
                                                                                     }
                                                                                  }, null, transform);
