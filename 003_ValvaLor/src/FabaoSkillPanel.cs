@@ -183,7 +183,7 @@ public class FabaoSkillPanel : PanelBase
                     }
                     else
                     {
-                        SpriteManager.DeleteGameObject(fabaoModelObj);
+                        SpriteManager.DeleteGameObject(obj as GameObject);
                     }
                 }
             },
