@@ -683,12 +683,20 @@ public class BagTests : IDisposable
                 Assert.True(m_game.RunUntil(() => GameFixture.Shows(row.name)));
                 Assert.Contains("label FashionGrid/PriceLabel: " + row.cost[1], m_game.Screen());
                 m_game.Command("click " + Costume + "/FashionGrid/BtnBuy");
+                // Another costume picked while the confirmation is open: the one confirmed is asked for.
+                if (costume == 103)
+                {
+                    FashionItem other = Array.Find(GameObject.Find(Costume).GetComponentsInChildren<FashionItem>(), i => i.cfg.id == 101);
+                    UICamera.Notify(other.gameObject, "OnClick", null);
+                    Assert.True(m_game.RunUntil(() => GameFixture.Shows(Config.GetFashion(101).name)));
+                }
                 Answer(true);
                 if (row.minLevel > PersonControl.Instance.level)
                 {
                     Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("4030"))));
                     Assert.Equal(gold, Hero.Gold);
                     Assert.False(Hero.Fashions.ContainsKey(costume));
+                    Assert.False(Hero.Fashions.ContainsKey(101));
                     continue;
                 }
                 Assert.True(m_game.RunUntil(() => FashionManager.Instance.GetFashionData(costume) != null && GameFixture.Shows(string.Format(Tip("523202"), row.name))));
