@@ -209,10 +209,16 @@ public class SocialTests : System.IDisposable
         {
             OpenSocial();
             Tab(Friends + "Options/SearchToggle");
+            // A search that finds both, then a narrower one: the earlier rows all go.
+            string grid = Find + "ListPart/ScrollView/ScrollGrid";
+            game.Command("type " + Find + "SearchPart/FriendInput 81");
+            game.Command("click " + Find + "SearchPart/FindButton");
+            Assert.True(game.RunUntil(() => GameObject.Find(grid) != null && Rows<FriendItem>(grid) >= 2));
             game.Command("type " + Find + "SearchPart/FriendInput Pal81");
             game.Command("click " + Find + "SearchPart/FindButton");
             string row = Find + "ListPart/ScrollView/ScrollGrid/FriendItem(Clone)";
             Assert.True(game.RunUntil(() => GameObject.Find(row) != null));
+            Assert.True(game.RunUntil(() => Rows<FriendItem>(grid) == 1));
             Assert.Equal("Pal81", Text(row + "/Labels/2_NameLabel"));
             Assert.Equal(Config.GetDictionary(500278)._CN, Text(Find + "ListPart/TitleLabels/StatusTitle"));
 
