@@ -254,6 +254,7 @@ public class GangTests : IDisposable
             Assert.True(GameFixture.Shows(Text(7006, Text(522717))));
             Click(Member("Mem93b"));
             Click(Member("Mem93b") + "/GangMemOptPanel(Clone)/ButtonGroup/2_KickOut");
+            Click(Member("Mem93a"));                // another row chosen before OK: the confirmed member goes
             Click(Confirm + "0_OKButton", 1f);
             Assert.Equal(0, member.Receive<GCRefreshGangId>().GangId);
             Assert.True(m_game.RunUntil(() => Member("Mem93b") == null && Member("Mem93a") != null));
