@@ -149,9 +149,8 @@ public class BuyItemPanel : PanelBase
                 maxCount = limitCount;
             }
 
-            // The handler is added again on each open of the same panel instance, so earlier shop
-            // cells stay subscribed.
-            onBuyBtnClick += shopCell.BuyBtnClick;
+            // Each call replaces the handler with this cell's.
+            onBuyBtnClick = shopCell.BuyBtnClick;
         }
         catch (UnityException e)
         {
