@@ -1018,6 +1018,17 @@ public class GrowthTests
             Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(301817)) && GameObject.Find(group + "Active") != null));
             Assert.Contains(1, Hero.CardGroups);
 
+            // The 青龙 alone, counted down to none (OK off) and given up: the bulk resolve below
+            // still takes its OK.
+            Click(group + "Needs/1");
+            Click(detail + "Btn");
+            Assert.True(m_game.RunUntil(() => GameObject.Find(CardPanel + "/CardResolvePanel(Clone)/One/BtnLeft") != null));
+            Click(CardPanel + "/CardResolvePanel(Clone)/One/BtnLeft");
+            Click(CardPanel + "/CardResolvePanel(Clone)/One/BtnLeft");
+            Assert.Equal("0", Label(CardPanel + "/CardResolvePanel(Clone)/One/Num"));
+            Click(CardPanel + "/CardResolvePanel(Clone)/BtnNO");
+            Click(detail + "Other/Bg");
+
             // Now nothing needs them: both 青龙 and the 白虎 are resolved, 50 and 80 essence each.
             Click(CardPanel + "/TitleBtns/Btn1");
             Click(CardPanel + "/CardInfoPanel(Clone)/BtnResolve");
