@@ -247,7 +247,7 @@ public class CardManager {
 			return 0;
 		}
 		int num = 0;
-		var temp = cb.aimGroup.Split(',');
+		var temp = cb.aimGroup.Split(new char[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
 		for(int i = 0;i < temp.Length;i ++){
  			for(int j = 0;j < cardGroupItems.Count;j ++){
 				if(cardGroupItems[j].Id == int.Parse(temp[i])){
@@ -287,7 +287,7 @@ public class CardManager {
 			return true;
 		}
 		int num = 0;
-		var temp = cb.aimGroup.Split(',');
+		var temp = cb.aimGroup.Split(new char[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
 		for(int i = 0;i < temp.Length;i ++){
  			for(int j = 0;j < cardGroupItems.Count;j ++){
 				if(cardGroupItems[j].Id == int.Parse(temp[i])){
