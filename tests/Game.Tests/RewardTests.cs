@@ -592,6 +592,7 @@ public class RewardTests : IDisposable
         }
         // The gift taken: its button gives way to the stamp; asked for again, the game's tip.
         Assert.True(m_game.RunUntil(() => At(panel + "Btn") == null && At(panel + "Collected") != null));
+        Assert.EndsWith(Config.GetDictionary(6850)._CN, Label(panel + "Reward/BaseInfo/CurTime"));
         QianDaoManager.Instance.AskChildReward(2, 1);
         Assert.True(m_game.RunUntil(() => GameFixture.Shows("礼包已领取")));
         Assert.Equal(materials, Count(Material));
