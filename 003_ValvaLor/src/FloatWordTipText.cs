@@ -58,8 +58,8 @@ public class FloatWordTipText : MonoBehaviour
         label.color = color;
         if (time != 0)
         {
-            // The cast comes first, so fractional seconds are dropped. 1.9 seconds gives 1000 ms.
-            stayTickCount = (int)time * 1000;
+            // The multiply comes before the cast, so 1.9 seconds gives 1900 ms.
+            stayTickCount = (int)(time * 1000);
         }
         TweenPosition.Begin(this.gameObject, flytime, new Vector3(0f, startPos + offsetPos, 0f));
 
