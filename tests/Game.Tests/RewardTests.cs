@@ -660,6 +660,13 @@ public class RewardTests : IDisposable
         Assert.True(m_game.RunUntil(() => Label(goals + "1/Info/Title") == "等级达到2级", 3f), m_game.Screen());
         Assert.Equal("等级达到200级", Label(goals + "2/Info/Title"));
         Assert.Equal("20", Label(goals + "1/Info/Rewards/1/CountLabel"));
+        // The hero's own line follows a change of level while the panel is open (not to 12, whose new
+        // play would show; Dispose puts the level back).
+        string myInfo = Panels + "ActivityPanel(Clone)/Info/冲级有礼/BaseInfo/Info/Labels/MyInfo";
+        string before = Label(myInfo);
+        int level = PersonControl.Instance.level == 11 ? 10 : PersonControl.Instance.level + 1;
+        m_game.Gm("levelup " + level);
+        Assert.True(m_game.RunUntil(() => Label(myInfo) != before && Label(myInfo).Contains(level.ToString()), 3f), before + " | " + Label(myInfo));
         int materials = Count(Material);
         m_game.Command("click " + goals + "1/Btn");
         Gained(Material, materials, 3);
