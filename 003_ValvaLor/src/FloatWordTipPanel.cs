@@ -19,6 +19,8 @@ public class FloatWordTipPanel : PanelBase
     private GameObject tipPrefab;
 
     private Queue floatWordTextQueue = new Queue();
+    // Stay end of the newest tip, so a newer tip never fades before an older one.
+    private float lastTipEndTime;
 
     /// <summary>
     /// Enabling this panel raises the UI camera and layer, and disabling it restores the normal
@@ -88,8 +90,11 @@ public class FloatWordTipPanel : PanelBase
         floatWord.transform.localPosition = new Vector3(0f, yStartPos, 0f);
 
         FloatWordTipText floatWordTipText = floatWord.GetComponent<FloatWordTipText>();
-        // The new tip flies from 80 to 80+38=118.
-        floatWordTipText.SetTips(content, color, time, yStartPos, yOffset, flyTime, this);
+        // The new tip flies from 80 to 80+38=118. A time of 0 is the tip's default stay of 1.5
+        // seconds; the tips count their stay in real time.
+        float stayTime = Mathf.Max(time != 0 ? time : 1.5f, lastTipEndTime - Time.realtimeSinceStartup);
+        lastTipEndTime = Time.realtimeSinceStartup + stayTime;
+        floatWordTipText.SetTips(content, color, stayTime, yStartPos, yOffset, flyTime, this);
 
         // 设置UI层级为最高
         UIControl.Instance.SetHigherUILayer(floatWord, floatWord.transform);
