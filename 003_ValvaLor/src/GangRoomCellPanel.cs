@@ -190,7 +190,7 @@ public class GangRoomCellPanel : PanelBase
             TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(500028)._CN, Color.red);
             return;
           }
-          UnionBase nextUnionBase = Config.GetUnionBase(baseTbl.unionLevel + 1);
+          UnionBase nextUnionBase = null != baseTbl ? Config.GetUnionBase(baseTbl.unionLevel + 1) : null;
           if (nextUnionBase == null)
           {
             TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(500028)._CN, Color.red);
