@@ -112,7 +112,7 @@ public class ChangeLinePanel : PanelBase
 			{
 				GameObject.Destroy(grid.transform.GetChild(i).gameObject);
 			}
-			grid.transform.DetachChildren();
+			while (grid.transform.childCount > 0) grid.transform.GetChild(0).parent = null;
 		}
 	}
 	
