@@ -52,7 +52,7 @@ public class PKPlayerDetalInfo : MonoBehaviour {
 		setLabel ("MAtk", getPropName(mAtk) + PersonControl.Instance.mAtk);
 		setLabel ("MDef", getPropName(mDef) + PersonControl.Instance.mDef);
 		setLabel ("Mp", getPropName(mp) + PersonControl.Instance.maxmp+ "/" + PersonControl.Instance.maxmp);
-		setLabel ("PAtk", getPropName(pAtk) + PersonControl.Instance.mAtk);
+		setLabel ("PAtk", getPropName(pAtk) + PersonControl.Instance.pAtk);
 		setLabel ("PDef", getPropName(pDef) + PersonControl.Instance.pDef);
 		setLabel ("Power", getPropName(power) + PersonControl.Instance.strength);
 		firstTime = false;
