@@ -64,8 +64,8 @@ public class PageChangePanel : PanelBase
 	public void RefreshCurrentPage(int totalCount) {
 		// If items were removed and the current page now starts past the end, jump to the new last
 		// page. For example, 8 items at 4 per page on page 2 gives 8 >= 8, so it moves to page 1.
+		MaxPage = (totalCount - 1) / CountPerPage + 1;
 		if(currentPage > 0 && currentPage*CountPerPage >= totalCount) {
-			MaxPage = (totalCount - 1) / CountPerPage + 1;
 			OnPageChaned (MaxPage - 1);
 		}
 		else{
