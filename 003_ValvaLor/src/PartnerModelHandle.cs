@@ -91,8 +91,8 @@ public class PartnerModelHandle : BaseNetHandlel
         {
             selnero.message.GCDeleteRideRet gcDeleteRideRet = packet.mObject as selnero.message.GCDeleteRideRet;
             // DefaultBeast is reassigned before RemoveAt. Deleting the last remaining mount leaves
-            // -1 (none); otherwise the default falls to slot 0. Any other deletion keeps
-            // DefaultBeast as it was.
+            // -1 (none); otherwise the default falls to slot 0. Deleting a lower index moves
+            // DefaultBeast down by one; any other deletion keeps it as it was.
             if (PersonControl.Instance.DefaultBeast == gcDeleteRideRet.Index)
             {
                 RideManager.UnRide(PersonControl.Instance, false);
@@ -104,6 +104,10 @@ public class PartnerModelHandle : BaseNetHandlel
                 {
                     PersonControl.Instance.DefaultBeast = 0;
                 }
+            }
+            else if (PersonControl.Instance.DefaultBeast > gcDeleteRideRet.Index)
+            {
+                PersonControl.Instance.DefaultBeast--;
             }
             // Removing shifts every later entry down by one. With mounts at 0, 1, 2, deleting 1
             // moves the old 2 to index 1.
@@ -126,8 +130,11 @@ public class PartnerModelHandle : BaseNetHandlel
             {
                 // The old default's flag is cleared first. This reads DefaultBeast before it is
                 // overwritten, so it must stay ahead of the next assignment.
-                selnero.message.Msg_RideInfo beast = PersonControl.Instance.BeastsObtained[PersonControl.Instance.DefaultBeast];
-                beast.DefFlag = 0;
+                if (PersonControl.Instance.DefaultBeast >= 0)
+                {
+                    selnero.message.Msg_RideInfo beast = PersonControl.Instance.BeastsObtained[PersonControl.Instance.DefaultBeast];
+                    beast.DefFlag = 0;
+                }
                 PersonControl.Instance.DefaultBeast = gcSetRideDefRet.RideIndex;
                 selnero.message.Msg_RideInfo newbeast = PersonControl.Instance.BeastsObtained[gcSetRideDefRet.RideIndex];
                 newbeast.DefFlag = 1;
