@@ -113,6 +113,7 @@ public class PlayerAttrPanel : PanelBase
 
     private float lastScrollBarValue;
     private bool isFirstTime = true;
+    private SpritePlayer lastPlayerInfo;
     public override void Init()
     {
         base.Init();
@@ -235,11 +236,12 @@ public class PlayerAttrPanel : PanelBase
             // below.
             this.FindSubObject<UIScrollBar>(mScrollBar).value = 1f;
 
-            // Labels are filled only on the first call. Assigning a different playerInfo
-            // afterwards resets the scroll but leaves the old player's values on screen.
-            if (isFirstTime)
+            // Labels are filled on the first call and again whenever a different playerInfo has
+            // been assigned since the last fill.
+            if (isFirstTime || lastPlayerInfo != this.playerInfo)
             {
                 SpritePlayer playerInfo = this.playerInfo;
+                lastPlayerInfo = playerInfo;
 
                 this.FindSubObject<UILabel>(mFightValueLabel).text = playerInfo.combatPower.ToString();
 
@@ -351,7 +353,7 @@ public class PlayerAttrPanel : PanelBase
                 }
             }
             // Set outside the if block, and before the catch is reached, so an exception thrown
-            // partway through the fill still blocks every later retry.
+            // partway through the fill still blocks every later retry for the same player.
             isFirstTime = false;
         }
         catch (UnityException e)
