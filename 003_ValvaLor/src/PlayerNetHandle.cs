@@ -626,15 +626,15 @@ public class PlayerNetHandle : BaseNetHandlel
                     // value.
                     tarPos.y = Utility.GetTerrainY(tarPos);
 
-                    // A jump places the char at once and stops any move in progress; the path
-                    // finder's arrive callback is told with false.
+                    // A jump places the char at once and stops any move in progress; for the local
+                    // player the path finder's arrive callback is told with false.
                     if (msg.MoveType == (int)GameDefines.RunType.JumpTo)
                     {
                         player.SetPosition(tarPos);
                         player.StopMoveCallBack();
                         player.StopMove();
                         PersonControl mainPlayer = PersonControl.Instance;
-                        if (mainPlayer)
+                        if (mainPlayer && player == mainPlayer)
                         {
                             MinPathFinding.Instance.ArriveCallBack(false);
                         }
@@ -678,6 +678,10 @@ public class PlayerNetHandle : BaseNetHandlel
 	{
 		GCBroadcastVipLevel Msg = packet.mObject as GCBroadcastVipLevel;
 		SpritePlayer player = SpriteManager.Instance.GetPlayerData(Msg.PlayerId);
+		if (null == player)
+		{
+			return;
+		}
         int oldVipLevel = player.VipLevel;
 		player.VipLevel = Msg.VipLevel;
 		player.setPlayerVipLevel();
