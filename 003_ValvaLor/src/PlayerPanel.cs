@@ -69,8 +69,8 @@ public class PlayerPanel : PanelBase
     }
 
     /// <summary>
-    /// Only three toggles are bound here; btnSoul is never assigned, so the soul handlers and
-    /// GetToggle(3) have no toggle.
+    /// Only three toggles have an onChange handler bound here; btnSoul is assigned but not
+    /// bound.
     /// </summary>
     public override void Init()
     {
@@ -81,6 +81,7 @@ public class PlayerPanel : PanelBase
         btnClose = AddSubObject<UIButton>(mBtnClose);
         btnFabao = AddSubObject<UIToggle>(mBtnFabao);
         btnPartner = AddSubObject<UIToggle>(mBtnPartner);
+        btnSoul = AddSubObject<UIToggle>(mBtnSoul);
 
         playerAttrPanel = AddSubObject<PlayerAttrPanel>(mAttr);
         playerFabaoPanel = AddSubObject<PlayerFabaoPanel>(mFabao);
