@@ -251,11 +251,15 @@ public class PlayerSkillPanel : PanelBase
 				FindSubObject<UILabel>(mCurrentLevelLabel).text = string.Format(Config.GetDictionary(3082)._CN, PersonControl.Instance.level);
 
 				// Up to three cost kinds can be set but there are only two cost rows, filled in
-				// the order money, spirit, item; a third cost never appears. A row that is not
-				// filled this time keeps its old text.
+				// the order money, spirit, item; a third cost never appears. The second row is
+				// cleared first, so a skill with one cost kind leaves it blank.
 				string nameA = string.Empty;
 				string nameB = string.Empty;
 				bool bFirstSet = false;
+				FindSubObject<UILabel>(mCost2).text = string.Empty;
+				FindSubObject<UILabel>(mCost2Label).text = string.Empty;
+				FindSubObject<UILabel>(mCurrent2).text = string.Empty;
+				FindSubObject<UILabel>(mCurrent2Label).text = string.Empty;
 				
 				if(skillBase.costMoney != 0)
 				{
