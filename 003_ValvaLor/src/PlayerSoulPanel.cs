@@ -252,6 +252,8 @@ public class PlayerSoulPanel : PanelBase
             Utility.DeleteObjsChildrenImmediate(soulGrid.transform);
             GameObject prefab = Resources.Load("UI/Main/Soul/SoulBtn") as GameObject;
             int index = 0;
+            if (currentSoul >= soulList.Count)
+                currentSoul = 0;
             foreach (Msg_SoulInfo soul in soulList)
             {
                 SoulBase tbl = Config.GetSoulBase(soul.SoulId);
@@ -267,8 +269,8 @@ public class PlayerSoulPanel : PanelBase
                     fight.enabled = true;
                     defend.enabled = false;
                     // The main spirit becomes the selection, so a list rebuild always selects it;
-                    // with no main spirit the previous currentSoul stays and may exceed a shorter
-                    // new list.
+                    // with no main spirit the previous currentSoul stays unless it exceeds the
+                    // new list, in which case the first spirit is selected.
                     currentSoul = index;
                     attr.color = Color.red;
                     attr.text = Config.GetDictionary(3120)._CN;
