@@ -256,8 +256,6 @@ public class ProfessionsPresentation : MonoBehaviour
                         playerResID = GameDefines.DefaultClothResIDArr[professionId, sexId];
                     }
 
-					playerResID = GameDefines.DefaultClothResIDArr[professionId, sexId];
-
                     Utility.ChangeMeshAndMat(playerResID, GameDefines.DefaultMeshResIDArr[professionId, sexId], playerTrans, ResUtil.MeshType.Role_Mesh);
 				}
 				else if (clothEquip.clothesResourceMode == 1)
@@ -273,9 +271,6 @@ public class ProfessionsPresentation : MonoBehaviour
                     {
                         meshResId = GameDefines.DefaultMeshResIDArr[professionId, sexId];
                     }
-
-					playerResID = GameDefines.DefaultClothResIDArr[professionId, sexId];
-					meshResId = GameDefines.DefaultMeshResIDArr[professionId, sexId];
 
                     Utility.ChangeMeshAndMat(playerResID, meshResId, playerTrans, ResUtil.MeshType.Role_Mesh);
                 }
