@@ -415,8 +415,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
 
         MissionBase mission_tbl = Config.GetMissionBase(CurrentTrunkMissionId);
         // Only a completed main quest whose follow-up is not done is advanced. Below the level
-        // limit the tracker shows the current quest as acceptable; missionTracing here is whatever
-        // was last fetched and may be null.
+        // limit the tracker, when present, shows the current quest as acceptable.
         if (null != mission_tbl && mission_tbl.taskClassify == 1)
         {
             // 主线任务,将自动检测下个主线任务，List中只显示一个任务，立即接取下一个主线任务
@@ -428,7 +427,9 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                 }
                 else
                 {   //不满足接取任务条件
-                    missionTracing.UpdateMissionTracingInfo(mission_tbl.id, 1, 0, false, false, true);
+                    missionTracing = MainPanel.GetMissionTracing();
+                    if (null != missionTracing)
+                        missionTracing.UpdateMissionTracingInfo(mission_tbl.id, 1, 0, false, false, true);
                 }
             }
         }
@@ -805,11 +806,10 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                 float ratio = GetCollectBetterMissionRatio(); //比例
 
                 Constant constant = Config.GetConstant("mission_collect_better");
-                if (constant != null)
+                if (constant != null && itemInfo != null)
                 {
                     constantInfo = constant.constant7;
-                    // itemInfo is used without a null check; quality outside 1..5 leaves playerMsg
-                    // empty so no tip is shown.
+                    // Quality outside 1..5 leaves playerMsg empty so no tip is shown.
                     switch (itemInfo.quality)
                     {
                         case 1:
