@@ -358,7 +358,7 @@ public class RandSubPanel : PanelBase
             }
 
             //除去前三的为20个
-            for (int i = 0; i < 20; i++)
+            for (int i = randItemList.Count; i < 20; i++)
             {
                 GameObject newItem = NGUITools.AddChild(gridList.gameObject, prefab);
                 if (newItem != null)
