@@ -476,7 +476,7 @@ public class ResourceManager : SingletonObject<ResourceManager>
 							else
 							{
 								ab = www.assetBundle;
-								obj = www.assetBundle.mainAsset;
+								obj = ab != null ? ab.mainAsset : null;
 							}
 							break;
 						}
