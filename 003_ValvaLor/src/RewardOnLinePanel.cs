@@ -106,7 +106,7 @@ public class RewardOnLinePanel : PanelBase
         oneSceond = 1.0f;
         // stageNow is one-based. For example, stage 2 waits for rewardList[1] seconds. Reaching it
         // moves to the next stage and refreshes the rows.
-        if (timeAccumulateLocal >= rewardList[stageNow - 1] && stageNow <= rewardList.Count)
+        if (stageNow >= 1 && stageNow <= rewardList.Count && timeAccumulateLocal >= rewardList[stageNow - 1])
         {
             timeNow.text = string.Format(Config.GetDictionary(6861)._CN, "00", "00");
             stageNow++;
@@ -176,11 +176,11 @@ public class RewardOnLinePanel : PanelBase
         {
             // flag is set but never read.
             bool flag = false;
-            for (int i = 0; i < items.Count; i++)
+            for (int i = 0; i < items.Count && i < rewardList.Count; i++)
             {
                 OnLineRewardItem item = items[i];
                 // collectStateList must be set, by a server reply, before this branch runs, and it
-                // must cover every item.
+                // must cover every reward.
                 if (collectStateList[i] == 0)
                 {
                     if (timeAccumulateLocal >= rewardList[i])
@@ -240,6 +240,10 @@ public class RewardOnLinePanel : PanelBase
         timeAccumulateLocal = timeAccumulate;
         RefreshTime();
         JudgeIsHaveReward();
+        if (collectStateList == null)
+        {
+            return;
+        }
         UpdateInfo();
 
         if (!isReturn)
