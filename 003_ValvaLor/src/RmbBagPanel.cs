@@ -333,7 +333,7 @@ public class RmbBagPanel : PanelBase {
                 int num = SHJXCORE.Singleton<RmbBagManager>.Instance.rmbBagCellList[targetRmbBag.id].pageNum;
                 // Jumps to the page holding the target bag, using the same index-to-value mapping
                 // as the arrows, and highlights that cell.
-                scrollBar.value = num / (pageCount - 1.0f);
+                scrollBar.value = pageCount > 1 ? num / (pageCount - 1.0f) : 0f;
                 lastScrollBarValue = scrollBar.value;
                 SHJXCORE.Singleton<RmbBagManager>.Instance.rmbBagCellList[targetRmbBag.id].AddEffect();
               
