@@ -70,8 +70,8 @@ public class RoleBtn : PanelBase
         UIEventListener.Get(selectBtn.gameObject).onClick += OnRoleSelectBtnClick;
         UIEventListener.Get(createBtn.gameObject).onClick += OnRoleCreateBtnClick;
 
-        // The selection callback is attached only if SelectRolePanel exists when Start runs.
-        // OnRoleSelectBtnClick calls it without checking for null.
+        // The selection callback is attached here if SelectRolePanel exists when Start runs.
+        // Otherwise OnRoleSelectBtnClick attaches it once the panel can be found.
         panel = UIControl.GetPanel("SelectRolePanel") as SelectRolePanel;
         if (null != panel)
         {
@@ -157,7 +157,18 @@ public class RoleBtn : PanelBase
 
 
             ProfessionsPresentation.CurCareerId = roleInfo.CareerId;
-            onSelectRoleClickHandle();
+            if (null == onSelectRoleClickHandle)
+            {
+                panel = UIControl.GetPanel("SelectRolePanel") as SelectRolePanel;
+                if (null != panel)
+                {
+                    onSelectRoleClickHandle += panel.OnSelectRoleClick;
+                }
+            }
+            if (null != onSelectRoleClickHandle)
+            {
+                onSelectRoleClickHandle();
+            }
         }
     }
 
