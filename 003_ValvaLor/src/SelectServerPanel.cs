@@ -247,7 +247,7 @@ public class SelectServerPanel : PanelBase {
         // Pressing the recommended tab again always refreshes, because CurrentAreaId is reset to 0
         // instead of being compared.
         int count = LoginManager.Instance.adviseServerList.Count;
-        for (int i = 0; i < count; i++ )
+        for (int i = 0; i < count && i < serverBtnArr.Length; i++ )
         {
             if (null != serverBtnArr[i])
             {
@@ -321,7 +321,7 @@ public class SelectServerPanel : PanelBase {
         {
             ArrayList serverList = LoginManager.Instance.serverList[areaId];
 
-            for ( int i = 0; i < serverList.Count; i++ )
+            for ( int i = 0; i < serverList.Count && i < serverBtnArr.Length; i++ )
             {
                 if (null != serverBtnArr[i])
                 {
