@@ -293,6 +293,10 @@ public class ShopPanel : PanelBase
                         this.FindSubObject<UILabel>(mdes).text = string.Empty;
                     }
                     break;
+                case (int)emNPCFunctionType.honer:
+                    this.currentShopItemNum = ShopManager.Instance.GetShopListCount((int)emNPCFunctionType.honer);
+                    this.FindSubObject<UILabel>(mdes).text = string.Empty;
+                    break;
                 default:
                     break;
             }
