@@ -32,7 +32,7 @@ public class SimpleNpcAI : MonoBehaviour
         }
         int monsterId = pEnemy.dummyPlayer.modelId;
         MonsterBase baseMonster = Config.GetMonsterBase(monsterId);
-        if (baseMonster.bossMark == 1) //Boss类型的怪物立即进入技能模式
+        if (baseMonster != null && baseMonster.bossMark == 1) //Boss类型的怪物立即进入技能模式
         {
             AutoSkill();
             if (null != pEnemy.nameBoard)
@@ -78,7 +78,10 @@ public class SimpleNpcAI : MonoBehaviour
         }
         SkillBase baseSkill = Config.GetSkillBase(skillId);
         if (baseSkill == null)
+        {
+            this.Invoke("AutoSkill", UnityEngine.Random.Range(1.7f, 2.3f));
             return;  //如果没有数据则本次AI无效，到下一次开始判断
+        }
         pEnemy.SetAttackInfo(PersonControl.Instance.playerId);
         pEnemy.setSkillBaseId(skillId);
         pEnemy.dummyPlayer.setAiStatus(GameDefines.AiStatus.AS_ATTACK);
