@@ -497,6 +497,7 @@ public class SingleOrTeamCopy : CopyInfoBase
         base.SelfUpdate();
         if(teamclick)
         {
+            UIToggle prevToggle = UIToggle.current;
             if(UIToggle.current == null)
             {
                 // OnTeamCopyClick reads UIToggle.current. Outside an NGUI change event it is null,
@@ -505,6 +506,7 @@ public class SingleOrTeamCopy : CopyInfoBase
                 UIToggle.current.value = true;
             }
             OnTeamCopyClick();
+            UIToggle.current = prevToggle;
             if (currentMode == Enum_CurMode.TeamMode)
             {
                 teamclick = false;
