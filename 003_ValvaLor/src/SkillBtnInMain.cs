@@ -727,7 +727,7 @@ public class SkillBtnInMain : MonoBehaviour
 
     /// <summary>
     /// After OnApplicationQuit this does nothing, so no new objects are made during shutdown. The
-    /// effect holder is created only once. Later calls do not change its visibility.
+    /// effect holder is created only once. Later calls update its visibility.
     /// </summary>
     public void RefreshSoulBtnUIEffect()
     {
@@ -762,6 +762,10 @@ public class SkillBtnInMain : MonoBehaviour
                         }
                     }
                 }, null, this.transform);
+            }
+            else
+            {
+                soulBtnUIEffect.SetActive(btnCtrlArr[5].Btn.isEnabled && active);
             }
         }
     }
