@@ -73,6 +73,7 @@ public class SkillSlot : PanelBase
 	{
 		this.skillBaseId = skillBaseId;
 		this.equipIndex = equipIndex;
+		isAbleDrag = false;
 
 		SkillBase skillBase = Config.GetSkillBase(skillBaseId);
 		
@@ -83,9 +84,8 @@ public class SkillSlot : PanelBase
 			return;
 		}
         
-		// isAbleDrag is only ever set true here and is never reset first, so a cell stays
-		// draggable after it is refreshed with a non-draggable skill unless one of the lock checks
-		// below clears it.
+		// isAbleDrag is reset at the start of each refresh and set true here only for a draggable
+		// skill; the lock checks below can still clear it.
 		if(1 == skillBase.isDragAble)
 		{
 			isAbleDrag = true;
