@@ -163,8 +163,8 @@ public class SoulDefencePosPanel : PanelBase
             UIToggle toggle = FindSubObject<UIToggle>(string.Format("{0}/Pos_{1}", mDefencePosObj, i));
             if (toggle.value)
             {
-                // This uses mSelectedIndex, not the index of the checked slot. The two only agree
-                // if a toggle click set it. Its initial value is 1.
+                // mSelectedIndex is taken from the checked slot.
+                mSelectedIndex = mPage * mMaxSoulsPerPage + i - 1;
                 SoulData data = Singleton<SoulManager>.Instance.SoulsInfo[mSelectedIndex];
                 if (data.Pos == 100)
                 {
