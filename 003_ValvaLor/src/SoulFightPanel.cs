@@ -48,6 +48,7 @@ public class SoulFightPanel : PanelBase
     private const string mObtainItemQuarlity = "AttrObj/ObtainObj/Item/Fore";
 
     bool bInited = false;
+    private int mModelLoadSeq = 0;
     
     public SoulFightPanel()
     {
@@ -419,6 +420,7 @@ public class SoulFightPanel : PanelBase
     public void InitModelObj(SoulData soulInfo, SoulBase soulTbl)
     {
         int modelID = soulTbl.modelId;
+        int loadSeq = ++mModelLoadSeq;
 
         SHJXCORE.SingletonObject<ResourceManager>.Instance.CreateGameObjectAsync(modelID,
          (tblId, obj, param) =>
@@ -429,7 +431,7 @@ public class SoulFightPanel : PanelBase
                 // have closed; in that case the loaded object is destroyed rather than left
                 // orphaned.
                 SoulPanel panel = UIControl.GetPanel<SoulPanel>(Panels.SoulPanel);
-                if (panel != null)
+                if (panel != null && loadSeq == mModelLoadSeq)
                 {
                     Transform camTransform = FindSubObject<Camera>(mModelCamera).transform;
                     // The camera's old children are cleared before the new model is parented, so
