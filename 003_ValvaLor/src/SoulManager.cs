@@ -415,7 +415,7 @@ public class SoulManager : Singleton< SoulManager >
         {
             // SoulChanging is set before the load starts. The callback checks this status, so a
             // ResumeSoul that ends it during the load causes the loaded model to be destroyed
-            // instead of attached.
+            // instead of attached; so is a model that finds an earlier load's model attached.
             player.OnStatus(SpriteState.SoulChanging);
             //清除除黄金光盾外的所有buff
             player.EndStatus(SpriteState.Buff);
@@ -456,7 +456,7 @@ public class SoulManager : Singleton< SoulManager >
                     if (null != obj)
                     {
                         GameObject soulModel = obj as GameObject;
-                        if (player.IsOnStatus(SpriteState.SoulChanging))
+                        if (player.IsOnStatus(SpriteState.SoulChanging) && player.soulPlayer == null)
                         {
                             Utility.InitSoulEffect(soulId, soulModel, player.gameObject.layer, player);
                             if (!isShapeshift)
@@ -580,7 +580,7 @@ public class SoulManager : Singleton< SoulManager >
     {
         try
         {
-            if (player == null || player.soulPlayer == null)
+            if (player == null)
             {
                 return false;
             }
@@ -588,6 +588,12 @@ public class SoulManager : Singleton< SoulManager >
             // Ending SoulChanging first makes any ChangeSoul load still in progress discard its
             // model.
             player.EndStatus(SpriteState.SoulChanging);
+
+            if (player.soulPlayer == null)
+            {
+                SoulManager.Instance.RefreshUIEffect(1);
+                return false;
+            }
             //清除除黄金光盾外的所有buff
             player.EndStatus(SpriteState.Buff);
 
