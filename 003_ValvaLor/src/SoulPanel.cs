@@ -233,7 +233,7 @@ public class SoulPanel : PanelBase
         SoulFightPanel panel = FindSubObject<SoulFightPanel>(mFightPanel);
         panel.InitAttribute();
 
-        if (SelectedSoulID >= 0 && SelectedSoulID <= soulbtnItems.Count)
+        if (SelectedSoulID >= 0 && soulbtnItems.ContainsKey(SelectedSoulID))
         {
             // The key used is the selected soul id, so that id must be present in soulbtnItems.
             SoulBtnItem pItem = soulbtnItems[(int)SelectedSoulID];
