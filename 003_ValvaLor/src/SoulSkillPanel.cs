@@ -213,8 +213,17 @@ public class SoulSkillPanel : PanelBase
                 NGUITools.SetActive(raiseObj.gameObject, true);
                 NGUITools.SetActive(unObtainLabel.gameObject, false);
 
-                // Only the first SkillCount buttons are written; buttons past that keep whatever
-                // they showed for the previous companion.
+                // Buttons past SkillCount are cleared and made unclickable; the first SkillCount
+                // buttons are then written.
+                for (int i = soul.SkillCount; i < 6; i++)
+                {
+                    Transform tsfUnusedBtn = skillTrans.FindChild((i + 1).ToString());
+                    tsfUnusedBtn.GetComponent<BoxCollider>().enabled = false;
+                    tsfUnusedBtn.FindChild("inactive").gameObject.SetActive(false);
+                    tsfUnusedBtn.FindChild("SkillName").GetComponent<UILabel>().text = string.Empty;
+                    tsfUnusedBtn.FindChild("SkillLevel").GetComponent<UILabel>().text = string.Empty;
+                    tsfUnusedBtn.FindChild("Icon").GetComponent<UISprite>().spriteName = string.Empty;
+                }
                 for (int i = 0; i < soul.SkillCount; i++)
                 {
                     int skillId = soul.SkillList[i];
@@ -264,9 +273,9 @@ public class SoulSkillPanel : PanelBase
                         colSkillbtnCom.enabled = false;
                     }
 
-                    // Re-selects the remembered skill, or skill 1 when none was chosen, so the
-                    // detail area matches the refreshed data.
-                    if ((selectedSkillIndex == 0 && i + 1 == DEFAULT_SELECT_SKILL) || ((i + 1) == selectedSkillIndex))
+                    // Re-selects the remembered skill, or skill 1 when none was chosen or it is
+                    // beyond this companion's skills, so the detail area matches the refreshed data.
+                    if (((selectedSkillIndex == 0 || selectedSkillIndex > soul.SkillCount) && i + 1 == DEFAULT_SELECT_SKILL) || ((i + 1) == selectedSkillIndex))
                     {
                         OnClickSkillBtn(tsfSkillbtnCom.gameObject);
                     }
