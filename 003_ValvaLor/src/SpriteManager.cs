@@ -345,7 +345,7 @@ public class SpriteManager : SHJXCORE.Singleton<SpriteManager>
 
 
     /// <summary>
-    /// A pooled object is despawned and then also destroyed; null input does nothing.
+    /// A pooled object is returned to its pool instead of being destroyed; null input does nothing.
     /// </summary>
     public static void DeleteGameObject(GameObject obj )
     {
@@ -359,6 +359,7 @@ public class SpriteManager : SHJXCORE.Singleton<SpriteManager>
                 if (null != pool)
                 {
                     pool.Despawn(obj.transform, pool.transform);
+                    return;
                 }
             }
             UnityEngine.Object.Destroy(obj);
@@ -381,6 +382,7 @@ public class SpriteManager : SHJXCORE.Singleton<SpriteManager>
                 if (null != pool)
                 {
                     pool.Despawn(obj.transform, pool.transform);
+                    return;
                 }
             }
             UnityEngine.Object.DestroyImmediate(obj);
