@@ -230,7 +230,7 @@ using UnityEngine;
                     }
                 case FilterType.Ignore:
                     {
-                        return true;
+                        return false;
                     }
                 default:
                     {
