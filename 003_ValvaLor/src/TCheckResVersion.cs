@@ -245,14 +245,17 @@ public class TCheckResVersion : MonoBehaviour
 		{
 			count = 0;
 
-			if (count > 0)
+			while (!getnewver)
 			{
-				LaunchPanel.SetLaunchTips("5秒钟后重新连接");
-				yield return new WaitForSeconds(5);
-			}
+				if (count > 0)
+				{
+					LaunchPanel.SetLaunchTips("5秒钟后重新连接");
+					yield return new WaitForSeconds(5);
+				}
 
-			yield return StartCoroutine(ReInstall());
-			count++;
+				yield return StartCoroutine(ReInstall());
+				count++;
+			}
 		}
 		else
 		{
@@ -417,7 +420,7 @@ public class TCheckResVersion : MonoBehaviour
 	//解析成资源文件
 	private BundleResInfo ParseOneLine(string line)
 	{
-		if (line == "\r\n")
+		if (line == "\r\n" || line.Trim().Length == 0)
 		{
 			return null;
 		}
