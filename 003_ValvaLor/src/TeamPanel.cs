@@ -580,8 +580,13 @@ public class TeamPanel : PanelBase {
             ResetScrollViewListAndStopInvoke();
 
             // Always goes back to page 1 when the tab or team state changes, so a page number from
-            // another list is never reused.
-            checkChangePageInvaild(1);
+            // another list is never reused. On the apply or invite tab, RefeshAcceptList below
+            // fills page 1 itself.
+            UIButton acceptTab = FindSubObject<UIButton>(mBtnAccept);
+            if (null == acceptTab || !acceptTab.GetComponent<UIToggle>().value)
+            {
+                checkChangePageInvaild(1);
+            }
 
             if (TeamModel.Instance.isLeader)
             {
