@@ -285,6 +285,7 @@ public class TeamPublishPanel : PanelBase
 
         tmpLevelType = TeamLevelType.EveryIsOk;
         setLevelRange();
+        SetLevelCheck();
     }
     private void setLevelRange()
     {
@@ -367,15 +368,15 @@ public class TeamPublishPanel : PanelBase
             return;
         }
         TeamMatch teamMatch = Config.GetTeamMatch(id);
+        int pickedId = copyId;
         if (teamMatch != null)
         {
-            // copyId is assigned before the checks, so a target that fails a check still becomes
-            // the copyId sent on confirm.
-            copyId = teamMatch.matchId;
+            // The picked id only becomes the copyId sent on confirm once every check below passes.
+            pickedId = teamMatch.matchId;
         }
 
         // check level
-        CommonActivityReference copy = Config.GetCommonActivityReference(copyId);
+        CommonActivityReference copy = Config.GetCommonActivityReference(pickedId);
         if (copy != null)
         {
             string strInfo =  Config.GetDictionary(3137)._CN;
@@ -411,7 +412,7 @@ public class TeamPublishPanel : PanelBase
             }
             else if (tmpPublishType == TeamPublishType.Activity)
             {
-                if (copyId == 22)
+                if (pickedId == 22)
                 {
                     if (!Singleton<ChaoDuYouHunManager>.Instance.CheckOpenTime())
                     {
@@ -424,7 +425,7 @@ public class TeamPublishPanel : PanelBase
                         return;
                     }
                 }
-                else if (copyId == 24)
+                else if (pickedId == 24)
                 {
                  if (!BonfirePartyManager.Instance.bHasDrinkTimes)
                     {
@@ -432,7 +433,7 @@ public class TeamPublishPanel : PanelBase
                         return;
                     }
                 }
-                else if (copyId == 21)
+                else if (pickedId == 21)
                 {
                     if (Singleton<MultiPlayerMissionManager>.Instance.JDQXHaveDone())
                     {
@@ -440,11 +441,11 @@ public class TeamPublishPanel : PanelBase
                         return;
                     }
                 }
-                else if (copyId == 15)
+                else if (pickedId == 15)
                 {
-                    // Here the dictionary is keyed by copyId, while the dungeon branch above uses
+                    // Here the dictionary is keyed by the picked id, while the dungeon branch above uses
                     // copy.id.
-                    Msg_CopyInfo copyInfo = Singleton<DataManager>.Instance.CopyInfoDic[copyId];
+                    Msg_CopyInfo copyInfo = Singleton<DataManager>.Instance.CopyInfoDic[pickedId];
                     if (copyInfo != null)
                     {
                         if (copyInfo.LeftEnterTimes <= 0)
@@ -479,9 +480,12 @@ public class TeamPublishPanel : PanelBase
             }
             else if (tmpPublishType == TeamPublishType.Activity)
             {
+                tmpLevelType = TeamLevelType.EveryIsOk;
                 setLevelRange();
+                SetLevelCheck();
                 this.FindSubObject<UILabel>(mCopyCheckToggle3Label).text = teamMatch.matchName;
             }
+            copyId = pickedId;
             SetCopyCheck();
         }
     }
