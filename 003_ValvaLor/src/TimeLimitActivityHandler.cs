@@ -48,7 +48,7 @@ public class TimeLimitActivityHandler : BaseNetHandlel
         { 
             Singleton<CarnivalActivityManager>.Instance.UpdateTimeLimitActivity(data);
             var panel = UIControl.Instance.PanelManager.GetPanel(Panels.CarnivalActivityPanel) as CarnivalActivityPanel;      
-            if (null != panel)
+            if (null != panel && data.activitysCount > 0)
             {
                 // The first notice builds the UI and later ones only update it. The type is taken
                 // from the first entry, so the list must not be empty.
