@@ -77,7 +77,7 @@ public class TimeStamp
             }
             else
             {
-                _ServerContinuousStamp = tickCount - _SyncTick + _SyncContinuousStamp;
+                _ServerContinuousStamp = tickCount - _SyncTick + _ServerContinuousStamp;
                 // Adds the milliseconds since the previous tick, so this grows from the last
                 // SyncServerNowTimeStamp value.
                 _ServerNowTimeStamp = tickCount - _SyncTick + _ServerNowTimeStamp;
