@@ -45,7 +45,7 @@ public class TimerScheduler : MonoBehaviour
     public void StopTimer(string runTimer)
     {
         // The whole timer list is cleared, whichever name is passed.
-        StopCoroutine(runTimer);
+        StopAllCoroutines();
         timerList.Clear();
     }
 
