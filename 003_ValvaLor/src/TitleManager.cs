@@ -392,8 +392,8 @@ public class TitleManager : SHJXCORE.Singleton<TitleManager>
                     // Owned time is read as milliseconds since 1970. Example: 50 hours elapsed
                     // (180,000,000 ms) on a 72-hour limit leaves 22 hours, shown as 0 days plus 22
                     // hours.
-                    int passedHours = (int)(DateTime.UtcNow.Subtract(DateTime.Parse("1970-1-1")).TotalMilliseconds - mTitleData.time);
-                    int remainingHours = mTitleTbl.timeLimit - passedHours / (60 * 60 * 1000);
+                    long passedHours = mTitleData == null ? 0 : (long)(DateTime.UtcNow.Subtract(DateTime.Parse("1970-1-1")).TotalMilliseconds - mTitleData.time);
+                    int remainingHours = mTitleTbl.timeLimit - (int)(passedHours / (60 * 60 * 1000));
                     // The hours part is left out when it is zero, so 48 hours shows as "2"
                     // followed by the day text only.
                     text = remainingHours / 24 + Config.GetDictionary(3034)._CN + (remainingHours % 24 == 0 ? string.Empty : remainingHours % 24 + Config.GetDictionary(3028)._CN);
