@@ -250,13 +250,16 @@ public class TitlePanel : PanelBase
             certainTypeRoot.gameObject.SetActive(titleType != TitleRecvPathType.OverAll);
 
             // clear old
-            for (int i = 0; i < certainTypeTable.transform.childCount; i++)
+            for (int i = certainTypeTable.transform.childCount - 1; i >= 0; i--)
             {
                 if (certainTypeTable.transform.GetChild(i))
                 {
-                    // Destroy is deferred, so the loop still sees every child. The old rows stay
-                    // in the table until the frame ends.
-                    Destroy(certainTypeTable.transform.GetChild(i).gameObject);
+                    // Destroy is deferred, so the old rows are hidden and detached from the table
+                    // first and the reposition below lays out only the new rows.
+                    GameObject oldRow = certainTypeTable.transform.GetChild(i).gameObject;
+                    oldRow.SetActive(false);
+                    oldRow.transform.parent = null;
+                    Destroy(oldRow);
                 }
             }
 
