@@ -72,7 +72,7 @@ public class UpdateManager : Iupdate
             if (!File.Exists(_LocalVerPath) && File.Exists(_LocalbckVerPath))
             {
                 //推测上次异常中断，存在一个bak文件，这时候它应当就是正确的
-                File.Replace(_LocalbckVerPath, _LocalVerPath, null);
+                File.Move(_LocalbckVerPath, _LocalVerPath);
             }
 
             if (File.Exists(_LocalVerPath) && !ForceReleaseOrigin)
@@ -204,6 +204,10 @@ public class UpdateManager : Iupdate
                                             {
                                                 _ErrorMSG = "Decode Error: " + _CurrentDownloading.Path;
                                                 _UpdateLog(_ErrorMSG);
+                                                inStream.Close();
+                                                outStream.Close();
+                                                _www = null;
+                                                break;
                                             }
                                             else
                                             {
@@ -338,8 +342,9 @@ public class UpdateManager : Iupdate
                 {//in loading
                     if (!string.IsNullOrEmpty(_www.error))
                     {
-                        _UpdateLog("Download Fail! URL:" + _www.url);
-                        _WorkProgress = WorkRet.WR_Done;
+                        _ErrorMSG = "Download Fail! URL:" + _www.url + " , error : " + _www.error;
+                        _UpdateLog(_ErrorMSG);
+                        _WorkProgress = WorkRet.WR_Error;
                         _www = null;
                     }
                     else if (_www.isDone)
