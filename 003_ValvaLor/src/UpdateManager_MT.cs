@@ -35,6 +35,7 @@ public class UpdateManager_MT : Iupdate, System.IDisposable
 
     private WWWdo[] _wwwArr = new WWWdo[3];
     private bool _WorkThreadAlive = true;
+    private volatile bool _IOthreadFailed = false;
     private AutoResetEvent _WorkEvent = new AutoResetEvent(false);
     private Queue<WWWdone> _WWWdoneList = new Queue<WWWdone>();
 
@@ -107,6 +108,8 @@ public class UpdateManager_MT : Iupdate, System.IDisposable
     {
         try
         {
+            if (_IOthreadFailed)
+                _WorkState = WorkRet.WR_Error;
             if (!DoFSM(_WorkState))
                 _WorkState = WorkRet.WR_Error;
             return _WorkState;
@@ -264,6 +267,11 @@ public class UpdateManager_MT : Iupdate, System.IDisposable
 
         if (_NeedUpdateList.Count < 1)
         {
+            foreach (var w in _wwwArr)
+            {
+                if (w != null)
+                    return true;
+            }
             this.Log("Need Release Num == 0 , go to Updating");
             _WorkState = WorkRet.WR_Preparing4Working;
         }
@@ -361,7 +369,10 @@ public class UpdateManager_MT : Iupdate, System.IDisposable
                     _wwwArr[i] = null;
                     idx = i;
                     if (!string.IsNullOrEmpty(www.error))
+                    {
                         Log("www got error in DoReleaseOriginRes , url:{0} , error:{1}", www.url, www.error);
+                        return false;
+                    }
                     else
                     {
                         PushWWWdone(sinfo, www);
@@ -472,6 +483,12 @@ public class UpdateManager_MT : Iupdate, System.IDisposable
                         bool bDecode = LzmaCompression.Decode(inStream, outStream);
                         outStream.Close();
                         inStream.Close();
+                        if (!bDecode)
+                        {
+                            Log("Decode fail :{0}", fullpath);
+                            File.Delete(fullpath);
+                            continue;
+                        }
                     }
                     else
                     {
@@ -513,6 +530,7 @@ public class UpdateManager_MT : Iupdate, System.IDisposable
         catch (System.Exception e)
         {
             Log("Got Exception in IOthreadWork() , {0}", e.Message);
+            _IOthreadFailed = true;
         }
     }
 
