@@ -83,11 +83,11 @@ public class UpdateMe : MonoBehaviour
 
 	private float downloadSpeed = 0;
 	
-	public string LOCAL_VERSION_FILE = Application.persistentDataPath + "/" + LOCAL_VERSION_FILE_NAME;
-	public string SERVER_VERSION_FILE = Application.persistentDataPath + "/" + SERVER_VERSION_FILE_NAME;
+	public string LOCAL_VERSION_FILE;
+	public string SERVER_VERSION_FILE;
 
-	public string DECODE_OUTPUT = Application.persistentDataPath;
-	public string STREAMING_ASSETS_PATH = Application.streamingAssetsPath;
+	public string DECODE_OUTPUT;
+	public string STREAMING_ASSETS_PATH;
 	
 	public delegate void UpdateDoneCallback();
 	public UpdateDoneCallback updateDoneCallback;
@@ -186,6 +186,14 @@ public class UpdateMe : MonoBehaviour
 		_WWW = null;
 		downLoadQueue.Clear ();
 		decodeQueue.Clear ();
+	}
+	
+	private void Awake ()
+	{
+		LOCAL_VERSION_FILE = Application.persistentDataPath + "/" + LOCAL_VERSION_FILE_NAME;
+		SERVER_VERSION_FILE = Application.persistentDataPath + "/" + SERVER_VERSION_FILE_NAME;
+		DECODE_OUTPUT = Application.persistentDataPath;
+		STREAMING_ASSETS_PATH = Application.streamingAssetsPath;
 	}
 	
 	public void Start ()
@@ -606,6 +614,7 @@ public class UpdateMe : MonoBehaviour
 			dInfo.fileInfo = downLoadQueue.Peek ();
 			
 			if (MD5.HashBytes (dInfo.bytes) != dInfo.fileInfo.md5) {
+				currentState = WorkState.WS_Error;
 				_WWW = null;
 				return;
 			}
@@ -660,7 +669,10 @@ public class UpdateMe : MonoBehaviour
 					decodeFileCount = i + 1;
 					DecodeInfo DInfo = para.decodeList [i];
 					string decodeOut = GetDecodeOutputPath (DInfo.fileInfo.path);
-					Decode (DInfo.bytes, decodeOut);
+					if (!Decode (DInfo.bytes, decodeOut)) {
+						currentState = WorkState.WS_Error;
+						return;
+					}
 				}
 				currentState = para.finishedState;
 				
@@ -673,7 +685,10 @@ public class UpdateMe : MonoBehaviour
 					FileInfo DInfo = para.decodeList [i];
 					string from = STREAMING_ASSETS_PATH + "/" + DInfo.path;
 					string to = GetDecodeOutputPath (DInfo.path);
-					Decode (from, to);
+					if (!Decode (from, to)) {
+						currentState = WorkState.WS_Error;
+						return;
+					}
 				}
 				currentState = para.finishedState;
 				
