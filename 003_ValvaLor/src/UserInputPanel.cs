@@ -56,6 +56,7 @@ public class UserInputPanel : PanelBase
 		// The previous dialog's text and callbacks are cleared first so they cannot fire for the
 		// new request.
 		ClearDelegate();
+		this.FindSubObject<UILabel>(mTitleLabel).text = titleText;
 		CallbackOK = clickOk;
 		CallbackCancel = clickCancel;
 		this.Show(true);
