@@ -695,6 +695,17 @@ namespace ValvaLor
         {
         }
 
+        private void RunStep(Action step)
+        {
+            try
+            {
+                step();
+            }
+            catch (Exception)
+            {
+            }
+        }
+
         /// <summary>
         /// Common teardown for finished, stopped and skipped sequences. The order matters:
         /// SetCondition needs the id from m_name2id, so it must run before RemoveContainer deletes
@@ -707,26 +718,33 @@ namespace ValvaLor
             {
                 string name = sequencer.name;
                 int seqId = -1;
-                // Any exception in here is swallowed, and every later step is skipped with it. If
-                // the name is not in m_name2id, the lookup throws, so nothing is restored and
-                // OnTvStop never fires. _isPlaying has already been cleared above by then.
+                // Each step runs on its own, so an exception in one is swallowed without skipping
+                // the rest. If the name is not in m_name2id, the id is looked up by value in
+                // m_sequence, and with no match OnTvStop does not fire. _isPlaying has already been
+                // cleared above by then.
                 try
                 {
-                    seqId = m_name2id[name];
-                    SetCondition(seqId, false);
-                    SetTvCamera(null);
-                    RemoveContainer(sequencer);
-                    Destroy(sequencer.gameObject);
-                    CacheEntryCamera(false);
-                    OverrideCamera(false);
+                    if (!m_name2id.TryGetValue(name, out seqId))
+                    {
+                        seqId = -1;
+                        foreach (var kvp in m_sequence)
+                            if (kvp.Value == sequencer)
+                                seqId = kvp.Key;
+                    }
+                    RunStep(() => SetCondition(seqId, false));
+                    RunStep(() => SetTvCamera(null));
+                    RunStep(() => RemoveContainer(sequencer));
+                    RunStep(() => Destroy(sequencer.gameObject));
+                    RunStep(() => CacheEntryCamera(false));
+                    RunStep(() => OverrideCamera(false));
 
                     UnusedOperation();
 
                     // OnTvStop is subscribed to OnSequenceStop in Init, and that handler tells the
                     // quest system the movie finished.
-                    if (OnTvStop != null)
+                    if (OnTvStop != null && seqId != -1)
                     {
-                        OnTvStop(seqId);
+                        RunStep(() => OnTvStop(seqId));
                     }
 
                     // RemoveContainer has normally removed this id already. This check only
