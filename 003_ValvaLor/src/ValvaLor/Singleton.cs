@@ -23,7 +23,7 @@ namespace ValvaLor
         private void OnDestroy()
         {
             // Set as soon as any instance of T is destroyed; from then on Instance always returns
-            // null.
+            // null, except when Instance itself destroys duplicates.
             applicationIsQuitting = true;
         }
 
@@ -61,6 +61,7 @@ namespace ValvaLor
                             {
                                 DestroyImmediate(ins.gameObject);
                             }
+                            applicationIsQuitting = false;
                         }
 
                         var singleton = new GameObject(instanceName, typeof(T));
