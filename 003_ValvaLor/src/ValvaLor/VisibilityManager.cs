@@ -458,6 +458,7 @@ namespace ValvaLor
         {
             UpdateFPS();
             SelectMode();
+            UpdateMonter();
         }
         /// <summary>
         /// Runs after all Update calls, so positions and targets changed this frame are seen.
