@@ -222,6 +222,10 @@ public class VipPanel : PanelBase
     {
         // The tip appears only while the selected level's reward is claimable (status 1). The
         // index is curSelectVipLevel - 1, so curSelectVipLevel must be at least 1.
+        if (VipManager.Instance.RewardStutasList == null || VipManager.Instance.RewardStutasList.Count == 0)
+        {
+            return;
+        }
         NGUITools.SetActive(btnTips.gameObject, VipManager.Instance.RewardStutasList[curSelectVipLevel - 1] == 1);
     }
 
