@@ -142,12 +142,14 @@ public class WeddingInvitePanel : PanelBase {
 	}
 
 	private void RefreshFriendList() {
-		// Destroy is deferred until the end of the frame, so the old children still count for the
-		// grid during this frame.
+		// Destroy is deferred until the end of the frame, so the old children are detached first
+		// to keep them out of the grid during this frame.
 		friendItemDic.Clear();
 
-		for(int i = 0; i < friendGrid.transform.childCount; i ++) {
-			Destroy(friendGrid.transform.GetChild(i).gameObject);
+		for(int i = friendGrid.transform.childCount - 1; i >= 0; i --) {
+			Transform child = friendGrid.transform.GetChild(i);
+			child.parent = null;
+			Destroy(child.gameObject);
 		}
 
 		List<Msg_FriendInfo> friendList = FriendManager.Instance.FriendList;
@@ -210,8 +212,10 @@ public class WeddingInvitePanel : PanelBase {
 	private void RefreshGangList() {
 		gangItemDic.Clear();
 
-		for(int i = 0; i < gangGrid.transform.childCount; i ++) {
-			Destroy(gangGrid.transform.GetChild(i).gameObject);
+		for(int i = gangGrid.transform.childCount - 1; i >= 0; i --) {
+			Transform child = gangGrid.transform.GetChild(i);
+			child.parent = null;
+			Destroy(child.gameObject);
 		}
 
 		List<Msg_GangMember> memberList = GangManager.Instance.MyGangMemberList;
