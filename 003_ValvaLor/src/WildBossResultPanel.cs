@@ -221,6 +221,8 @@ public class WildBossResultPanel : PanelBase
         // Page count rounds up, four rows per page: 9 players gives ceil(9 / 4) = 3 pages; 0
         // players gives 0 pages.
         playerInfoPage = Mathf.CeilToInt(myInfo.playerListCount / 4f);
+        curPage = 1;
+        pageLabel.text = curPage + "/" + playerInfoPage;
 
         // Result 0 is a loss and 1 is a win; any other value leaves both views as they were.
         if (info.Result == 0)
