@@ -102,6 +102,7 @@ public class WingManager : Singleton<WingManager>
 
 	public void OnDeleteWing(int wingId)
 	{
+		wingList.Remove(wingId);
 		InitShowWings();
     }
 
