@@ -446,6 +446,7 @@ public class WingPanel : PanelBase
 	{
 		UIGrid tGrid = FindSubObject<UIGrid>(mAttrGrid);
 		Transform tParent = tGrid.transform;
+		Utility.DeleteObjsChildrenImmediate(tParent);
 		GameObject tAttrPrefab = Resources.Load(mWingAttrPrefab) as GameObject;
 		// The first row shows the combat power copied from the fight label. That is why
 		// RefreshWingPanel refreshes the raise panel before this one.
