@@ -91,16 +91,17 @@ public class WorldBossDamageList : PanelBase {
 	/// <param name="winfo">信息.</param>
 	public void RefreshRankInfo(GCWBDamageList winfo)
 	{
-		int tCount = winfo.damgelistList.Count;
-		// The entry count is not clamped to the cell count, so a list longer than the cells bound
-		// in Init runs past the bound cells.
+		int tCount = Mathf.Min(winfo.damgelistList.Count, rankCell.Length);
+		// The entry count is clamped to the cell count, and slots left unbound in Init are skipped.
 		for(int tCellIndex = 0; tCellIndex < tCount; tCellIndex++){
+			if(null == rankCell[tCellIndex]) continue;
 			NGUITools.SetActive(rankCell[tCellIndex].gameObject, true);
 			rankCell[tCellIndex].InitPanel(winfo.damgelistList[tCellIndex].Name, winfo.damgelistList[tCellIndex].Damage);
 		}
 		// Cells past the received entries are deactivated, so an empty list hides every row but
 		// still updates the player's own total.
 		for(int tCellIndex = tCount; tCellIndex < rankCell.Length; tCellIndex++){
+			if(null == rankCell[tCellIndex]) continue;
 			NGUITools.SetActive(rankCell[tCellIndex].gameObject, false);
 		}
 		// Reposition before resetting the scroll view so the scroll bounds use the new set of
