@@ -63,7 +63,10 @@ public class WorldBossItem : MonoBehaviour
         // The label text is the child name "lv" followed by the scene level, e.g. level 35 shows
         // "lv35".
         lv.text = mlv + worldBossInfo.sceneLevel.ToString();
-        name.text = monsterBase.monsterName;
+        if (monsterBase != null)
+        {
+            name.text = monsterBase.monsterName;
+        }
     }
 
     public void ShowEffect()
