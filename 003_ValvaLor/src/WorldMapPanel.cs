@@ -484,9 +484,9 @@ public class WorldMapPanel : PanelBase
                 if (null != GangManager.Instance.manorFlagArr[i])
                 {
                     // Manor markers are matched to manorFlagArr by index. A missing slot creates
-                    // one marker, which is appended at the end of the list. Flag coordinates are
+                    // one marker, which is stored at the flag's index in the list. Flag coordinates are
                     // stored at 100 times world units, so they are scaled by 0.01.
-                    if (gangManorFlagList.Count > i)
+                    if (gangManorFlagList.Count > i && null != gangManorFlagList[i])
                     {
                         if (null != gangManorFlagList[i])
                         {
@@ -505,7 +505,17 @@ public class WorldMapPanel : PanelBase
                     }
                     else
                     {
+                        while (gangManorFlagList.Count <= i)
+                        {
+                            gangManorFlagList.Add(null);
+                        }
+                        int last = gangManorFlagList.Count;
                         putGangMemberOnCurrentMap(null, MapManager.Enum_TargetType.GangManorFlag, GangManager.Instance.getManorFlagType(GangManager.Instance.manorFlagArr[i].GangId));
+                        if (gangManorFlagList.Count > last)
+                        {
+                            gangManorFlagList[i] = gangManorFlagList[last];
+                            gangManorFlagList.RemoveAt(last);
+                        }
                     }
                 }
             }
@@ -668,7 +678,10 @@ public class WorldMapPanel : PanelBase
                                 }
                                 break;
                             case MapManager.Enum_TargetType.GangManorFlag:
-                                gangManorFlagList.Add(temp);
+                                if (null == bcc)
+                                {
+                                    gangManorFlagList.Add(temp);
+                                }
                                 break;
                             default :
                                 break;
