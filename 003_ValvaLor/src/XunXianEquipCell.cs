@@ -65,7 +65,7 @@ public class XunXianEquipCell : MonoBehaviour
         try
         {
             // A zero id means Awake has not filled the fields yet, or the parse failed, so lookup
-            // and parsing are done again. The level and name labels are not looked up here.
+            // and parsing are done again.
             if (this.equipCellId == 0)
             {
                 spriteIcon = this.transform.FindChild(mIcon).GetComponent<UITexture>();
@@ -73,6 +73,8 @@ public class XunXianEquipCell : MonoBehaviour
                 spriteLock = this.transform.FindChild(mLock).GetComponent<UISprite>();
                 spriteInvalid = this.transform.FindChild(mInvalid).GetComponent<UISprite>();
                 tipLabel = this.transform.FindChild(mTip).GetComponent<UILabel>();
+                levelLabel = this.transform.FindChild(mLevel).GetComponent<UILabel>();
+                nameLabel = this.transform.FindChild(mName).GetComponent<UILabel>();
 
                 NGUITools.SetActive(spriteLock.gameObject, false);
                 NGUITools.SetActive(spriteInvalid.gameObject, false);
