@@ -688,7 +688,7 @@ public class XunXianManager : SHJXCORE.Singleton<XunXianManager>
         TreasureData targetTreasure = null;
 
         // 遍历身上寻仙装备列表查找指定id的寻仙装备
-        for (int i = EquipPosMin; i < (MaxEquipCount + 1); i++)
+        for (int i = EquipPosMin; i <= EquipPosMax; i++)
         {
             if (!Wear_EquipList.ContainsKey(i))
             {
