@@ -487,7 +487,7 @@ namespace com.talneria
             }
 
             Target.transform.localPosition = Vector3.zero;
-            Target.transform.localScale = Vector3.zero;
+            Target.transform.localScale = Vector3.one;
             Target.transform.localRotation = Quaternion.identity;
         }
     }
