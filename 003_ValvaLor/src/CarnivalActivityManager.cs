@@ -73,7 +73,10 @@ public class CarnivalActivityManager: Singleton<CarnivalActivityManager>
 	public void UpdateTimeLimitActivity(GCSub_TimeLimitRet ret)
 	{
         TimeLimitActivityList.Clear();
-        // The span is seeded from entry 0, so an empty list or a null first entry throws here.
+        // The span is seeded from entry 0, so an empty list keeps the last span and a null first
+        // entry throws here.
+        if (ret.activitysList.Count == 0)
+            return;
         Starttime = ret.activitysList[0].Starttime;
         Endtime = ret.activitysList[0].Endtime;
 		for (int i = 0; i < ret.activitysList.Count; i++)
