@@ -131,6 +131,7 @@ public class TeamTests : System.IDisposable
 
             Tab("btn_Accept");
             Transform item = WaitItem("Mate88a");
+            Assert.Single(GameObject.Find(Grid).GetComponentsInChildren<UILabel>(false), l => l.text == "Mate88a");
             Assert.Equal("1/4", item.Find("txt_num").GetComponent<UILabel>().text);
             Click(item.Find("btn_AcceptOrSend"));
 
