@@ -341,6 +341,10 @@ public class TeamTests : System.IDisposable
             Click(publish + "/CopyId/CheckToggle4");
             Assert.Equal("0-9", GameObject.Find(publish + "/Level/CheckToggle2/Label").GetComponent<UILabel>().text);
             Click(publish + "/Level/CheckToggle2");
+            // a target refused after that leaves the wild to publish
+            Click(publish + "/CopyId/CheckToggle3");
+            m_game.Player.Run(0.1f);
+            Click(GameObject.Find(publish + "/TeamMatchPanel(Clone)/ScrollView/ScrollGrid").GetComponentInChildren<UILabel>().transform.parent);
             Click(publish + "/2_BtnYes");
             Transform mine = WaitItem(GameFixture.RoleName);
             Assert.True(Model.IsInTeamPublish());
@@ -349,6 +353,7 @@ public class TeamTests : System.IDisposable
             Assert.Equal(string.Format(Config.GetDictionary(3082)._CN, "0-9"), mine.Find("txt_level").GetComponent<UILabel>().text);
             Assert.NotNull(Item("Mate89b"));
             Assert.Equal("0-9", Hero.Role.Party.StartLevel + "-" + Hero.Role.Party.EndLevel);
+            Assert.Equal(-1, Hero.Role.Party.CopyId);
 
             // the leader's notice taken back
             Assert.Equal(TeamTips.TeamPublishLabel3, GameObject.Find(Panel + "/ListInfo/btn_TeamPublish/Label").GetComponent<UILabel>().text);
