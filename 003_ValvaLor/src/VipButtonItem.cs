@@ -44,8 +44,13 @@ public class VipButtonItem : PanelBase
 
     public void RefreshStatus()
     {
-        // Statuses are indexed by level minus one, so level 1 reads slot 0. Level 0, or a level
-        // past the list end, throws. Status 1 shows the tips marker.
+        // Statuses are indexed by level minus one, so level 1 reads slot 0. An empty list leaves
+        // the marker as it is; level 0, or a level past the list end, throws. Status 1 shows the
+        // tips marker.
+        if (VipManager.Instance.RewardStutasList.Count == 0)
+        {
+            return;
+        }
         NGUITools.SetActive(buttonTips.gameObject, VipManager.Instance.RewardStutasList[curVipLevel -1] == 1);
     }
 
