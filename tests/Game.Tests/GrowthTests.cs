@@ -160,6 +160,13 @@ public class GrowthTests
             Assert.True(m_game.RunUntil(() => GameFixture.Shows("0/100")));
             Assert.Equal("一阶羽翼", Label(Wing + "/RaisePanel/ModelObj/WingName"));
             Assert.Equal("火羽", Label(Wing + "/ChangePanel/Wing1/NameLabel"));
+            // the total attributes list the combat power once, though the panel opens by Init and Show
+            Click(Wing + "/ChangePanel/CheckTotalAttrBtn");
+            int powers = 0;
+            foreach (Transform row in GameObject.Find(Wing + "/AttrPanel/ScrollList/Grid").transform)
+                powers += row.GetComponent<UILabel>().text == Text(3142) ? 1 : 0;
+            Assert.Equal(1, powers);
+            Click(Wing + "/AttrPanel/BackBtn");
             int stones = Bag.Count(Hero, RefineStone);
 
             Click(Wing + "/RaisePanel/RaiseObj/RaiseBtn");
