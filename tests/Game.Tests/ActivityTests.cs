@@ -627,6 +627,7 @@ public partial class ActivityTests
         Assert.Equal(Config.GetMonsterBase(boss.monsterId).health.ToString(), Label(result + "/RankPart/3_MyInfo/2_Score"));
         Assert.Equal("Hero01", Label(rows + "0/1_Labels/1_Name"));
         Assert.Equal("", Label(rows + "1/1_Labels/1_Name"));
+        Assert.Equal("1/1", Label(result + "/RankPart/5_PageButtons/PageLabel"));
         Assert.Equal(rewards + 1, Bag.Count(Hero.Role, Config.GetDropWorldBoss(boss.id).resultUIPerson[0]));
         // the main panel's damage list counted the hero's hits, and its taking part
         Assert.True(WildBossMgr.Instance.canyu);
