@@ -420,13 +420,13 @@ public class MiniMapInMain : MonoBehaviour
         if (CopySceneManager.Instance.IsGangManorScene())
         {
             // Flags are matched to icons by index. When an icon is missing for an index, one is
-            // created, and it is positioned on a later refresh. Flags owned by the local player
-            // are hidden.
+            // created at that index, and it is positioned on a later refresh. Flags owned by the
+            // local player are hidden.
             for (int i = 0; i < GangManager.Instance.manorFlagArr.Length; i++)
             {
                 if (GangManager.Instance.manorFlagArr[i] != null)
                 {
-                    if (gangManorFlagList.Count > i)
+                    if (gangManorFlagList.Count > i && gangManorFlagList[i] != null)
                     {
                         if (gangManorFlagList[i] != null)
                         {
@@ -444,7 +444,17 @@ public class MiniMapInMain : MonoBehaviour
                     }
                     else
                     {
+                        while (gangManorFlagList.Count <= i)
+                        {
+                            gangManorFlagList.Add(null);
+                        }
+                        int last = gangManorFlagList.Count;
                         putTargetOnMap(null, MapManager.Enum_TargetType.GangManorFlag, GangManager.Instance.getManorFlagType(GangManager.Instance.manorFlagArr[i].GangId));
+                        if (gangManorFlagList.Count > last)
+                        {
+                            gangManorFlagList[i] = gangManorFlagList[last];
+                            gangManorFlagList.RemoveAt(last);
+                        }
                     }
                 }
             }
@@ -643,7 +653,14 @@ public class MiniMapInMain : MonoBehaviour
                             break;
                         case MapManager.Enum_TargetType.GangManorFlag:
                             {
-                                gangManorFlagList.Add(targtInMap);
+                                if (null == bcc)
+                                {
+                                    gangManorFlagList.Add(targtInMap);
+                                }
+                                else
+                                {
+                                    npcList.Add(targtInMap);
+                                }
                             }
                             break;
                     }
