@@ -873,9 +873,9 @@ public class XunXianManager : SHJXCORE.Singleton<XunXianManager>
     public int GetEquipCombatPower()
     {
         int power = 0;
-        // Sums power over slots 1–10 only, and empty slots that were reset are passed to the
+        // Sums power over slots 1–12, and empty slots that were reset are passed to the
         // calculation as they stand.
-        for (int i = EquipPosMin; i < (MaxEquipCount + 1); i++)
+        for (int i = EquipPosMin; i <= EquipPosMax; i++)
         {
             if (!Wear_EquipList.ContainsKey(i) || Wear_EquipList[i] == null)
             {
