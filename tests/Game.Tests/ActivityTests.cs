@@ -617,6 +617,12 @@ public partial class ActivityTests
         Assert.True(m_game.RunUntil(() => list.IsShown && int.TryParse(Label(own), out int hit) && hit > 0, 5f));
         Assert.True(int.Parse(Label(own)) < Config.GetMonsterBase(boss.monsterId).health);
         Assert.Equal("[FF9903]1", Label(Main + "/WBRoot/BDPanel/2_ScrollView/Grid/1/1_RankLabel"));
+        // a list longer than its ten rows still shows the hero's own damage
+        GCWBDamageList many = new GCWBDamageList { MyInfo = 7 };
+        for (int i = 1; i <= 11; i++)
+            many.AddDamgelist(new Msg_DamageInfo { Name = "Role" + i, Rank = i, Damage = 100 - i });
+        Hero.Send(many);
+        Assert.True(m_game.RunUntil(() => Label(own) == "7", 3f));
         for (int i = 0; i < 20 && Shown(result) == null; i++)
         {
             m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
