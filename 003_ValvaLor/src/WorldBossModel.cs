@@ -93,7 +93,7 @@ public class WorldBossDataModel
 
                 MonsterBase monster = Config.GetMonsterBase(tbl.monsterId);
 
-                boss.Name = monster.monsterName;
+                boss.Name = monster != null ? monster.monsterName : string.Empty;
                 boss.Damage = 0;
                 boss.IsLive = 1;
                 boss.brushTime = tbl.refreshTime;
