@@ -53,22 +53,23 @@ public class pelvotroSdk : MonoBehaviour
                 continue;
             }
 
-            if (csData.Contains("uid"))
+            string key = csData.Substring(0, csData.IndexOf('='));
+            if (key.Contains("uid"))
             {
                 Debug.LogError("3");
                 u8uid = csData.Substring(csData.IndexOf('=') + 1);
             }
 
-            if (csData.Contains("userName"))
+            if (key.Contains("userName"))
             {
                 username = csData.Substring(csData.IndexOf('=') + 1);
             }
 
-            if (csData.Contains("token"))
+            if (key.Contains("token"))
             {
                 token = csData.Substring(csData.IndexOf('=') + 1);
             }
-            if (csData.Contains("channelId"))
+            if (key.Contains("channelId"))
             {
                 channeld = csData.Substring(csData.IndexOf('=') + 1);
             }
