@@ -136,7 +136,7 @@ public class ResourceManager : SingletonObject<ResourceManager>
                     else
                     {
                         ab = www.assetBundle;
-                        clip = www.assetBundle.mainAsset;
+                        clip = ab != null ? ab.mainAsset : null;
                     }
                     break;
                 }
