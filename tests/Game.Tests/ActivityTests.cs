@@ -1170,6 +1170,11 @@ public partial class ActivityTests
         Assert.Equal("2", Label(board + "/MyInfo/RankText"));
         Assert.Equal("3" + Text(3124), Label(board + "/MyInfo/LikeAmountText"));
 
+        // the board asked for again: its 20 rows are refilled, not built a second time
+        RandListDataModle.Instance.GetRandList(3);
+        m_game.Player.Run(1f);
+        Assert.Equal(20, Shown(board + "/ScrollPanel/List").transform.childCount);
+
         Click(board + "/TopThree/Normal/0/Btn");
         Assert.True(m_game.RunUntil(() => Label(board + "/MyInfo/LikeAmountText") == "2" + Text(3124), 5f));
         Assert.True(GameFixture.Shows(Text(4049)));
