@@ -133,6 +133,12 @@ public class BattleTests
         Assert.Equal("Lv 1/2", Label(Player + "6_SkillInfo/1_SkillSlot/3_LevelLabel"));
         Assert.Equal(attack.moneyCount.ToString(), Label(Player + "7_SkillLevelUp/2_LevelUp/4_CostLabel"));
         Assert.Equal(Config.GetSkillBase(10501).skillName, Label(Player + "4_ScrollView/ScrollView/ScrollGrid/5/1_NameLabel"));
+        // A skill of two cost kinds, then one of a single kind: the second cost row is left blank.
+        m_game.Command("click " + Player + "4_ScrollView/ScrollView/ScrollGrid/5/0_BtnSkill");
+        Assert.True(m_game.RunUntil(() => Label(Player + "7_SkillLevelUp/2_LevelUp/5_CostLabel") == "1"));
+        m_game.Command("click " + Player + "4_ScrollView/ScrollView/ScrollGrid/1/0_BtnSkill");
+        Assert.True(m_game.RunUntil(() => Label(Player + "7_SkillLevelUp/2_LevelUp/4_CostLabel") == attack.moneyCount.ToString()));
+        Assert.Equal("", Label(Player + "7_SkillLevelUp/2_LevelUp/5_CostLabel"));
 
         string raise = "click " + Player + "7_SkillLevelUp/2_LevelUp/2_BtnSkillLevelUp";
         m_game.Command(raise);
