@@ -31,6 +31,7 @@ public class PlayerModelShowPanel : PanelBase
     public ModelPanel modelPanel;
 
     bool isFirstTime = true;
+    SpritePlayer shownPlayer;
 
     List<EquipCell> cellList = new List<EquipCell>();
     public override void Init()
@@ -46,13 +47,16 @@ public class PlayerModelShowPanel : PanelBase
     }
 
     /// <summary>
-    /// Builds the model and equipment only on the first call; switching tabs back to attributes
-    /// later reuses them.
+    /// Builds the model and equipment on the first call and again for a different player;
+    /// switching tabs back to attributes later reuses them.
     /// </summary>
     public void ShowInfor()
     {
-        if (isFirstTime)
+        if (isFirstTime || shownPlayer != playerInfo)
         {
+            if (!isFirstTime)
+                Destroy(modelPanel.model);
+            shownPlayer = playerInfo;
             InitModelPanel();
             InitEquipCellList();
             isFirstTime = false;
@@ -101,6 +105,7 @@ public class PlayerModelShowPanel : PanelBase
     {
         // Every child with an EquipCell is matched to the worn item with the same slot id; slots
         // with no match keep no item and show as empty.
+        cellList.Clear();
         for (int i = 0; i < equipCellsRoot.childCount; i++)
         {
             Transform trans = equipCellsRoot.GetChild(i);
@@ -109,6 +114,7 @@ public class PlayerModelShowPanel : PanelBase
                 EquipCell cell = trans.GetComponent<EquipCell>();
                 if (null != cell)
                 {
+                    cell.m_ItemData = null;
                     foreach (KeyValuePair<int, ItemData> dic in playerInfo.Wear_EquipList)
                     {
                         if (dic.Key == cell.equipCellId)
