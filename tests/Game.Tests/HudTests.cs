@@ -133,6 +133,14 @@ public class HudTests
             Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label AnchorTop/MiscModule/Target/OtherHeadInMain(Clone)/3_NameLabel: Other05")));
             m_game.Command("click " + head + "/Buttons/ViewAttr");
             Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label PlayerAttr/Attr/ModelShowPanel/CharInfo/NameLabel: Other05 Lv.1")));
+            // a second player asked while it shows (a name in the chat): the sheet takes its values
+            using (OtherPlayer second = new OtherPlayer(m_game.Server, "Other06", false))
+            {
+                m_game.Server.Game.Gm(m_game.Server.Game.SessionOf(second.PlayerId), "@@hp 4321");
+                SpriteManager.Instance.AskOtherPlayerInfoInClient(second.Guid);
+                Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label PlayerAttr/Attr/ModelShowPanel/CharInfo/NameLabel: Other06 Lv.1")));
+                Assert.Equal("4321", GameObject.Find(profile + "/PlayerAttr/Attr/ScrollView/Grid/BaseAttrInfo/1").GetComponentInChildren<UILabel>().text);
+            }
             m_game.Command("click " + profile + "/2_BtnClose");
             Assert.True(m_game.RunUntil(() => GameObject.Find(profile) == null));
         }
