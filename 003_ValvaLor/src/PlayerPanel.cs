@@ -222,7 +222,8 @@ public class PlayerPanel : PanelBase
     }
 
     /// <summary>
-    /// The artifact and soul tabs take only the profession id; the others take the whole player.
+    /// The artifact and soul tabs take only the profession id, and the artifact tab drops the last
+    /// player's artifact so that it asks again; the others take the whole player.
     /// </summary>
     public void SetPlayerInfo(SpritePlayer playerInfo)
     {
@@ -230,6 +231,7 @@ public class PlayerPanel : PanelBase
         modelShowPanel.playerInfo = playerInfo;
 
         playerFabaoPanel.playerProfessId = playerInfo.careerId;
+        playerFabaoPanel.fabaoInfo = null;
         playerSoulPanel.playerProfessId = playerInfo.careerId;
 
         playerPartnerPanel.playerInfo = playerInfo;
