@@ -702,6 +702,10 @@ public class MainPanel : PanelBase {
                 }
             }, null, transform);
         }
+        else if (soulEffect1 != null)
+        {
+            soulEffect1.SetActive(isShow);
+        }
         if (soulEffect2 == null)
         {
             soulEffect2 = new GameObject("SoulEffect2");
@@ -728,6 +732,10 @@ public class MainPanel : PanelBase {
 
                 }
             }, null, transform);
+        }
+        else
+        {
+            soulEffect2.SetActive(isShow);
         }
     }
 
