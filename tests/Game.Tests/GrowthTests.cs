@@ -646,6 +646,7 @@ public class GrowthTests
     {
         string place = Soul + "/SoulDefencePanel/DefenceObj/Pos_1/";
         Session session = m_game.Server.Game.SessionOf(PersonControl.Instance.playerId);
+        int pos = -1;
         try
         {
             if (Hero.Souls.Count == 0)
@@ -680,9 +681,27 @@ public class GrowthTests
             Assert.Equal(2, Hero.DefencePos[0]);
             Assert.True(m_game.RunUntil(() => Label(place + "RaiseBtn/Label") == Text(6801)));
             Assert.Equal(0, Bag.Count(Hero, 604001));
+
+            // The soul guarding the place is checked when its list opens; saved as it is, the
+            // confirm names that soul.
+            pos = Hero.Souls[0].Pos;
+            lock (m_game.Server.Game)
+                Hero.Souls[0].Pos = 1;
+            SoulManager.Instance.SoulsInfo[0].Pos = 1;
+            Click(place + "Icon");
+            Click(Soul + "/SoulDefencePosPanel/SaveBtn");
+            Assert.True(m_game.RunUntil(() => GameFixture.Shows(Text(523007, "灵虎"))));
+            Click("/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/1_CancelButton");
+            Click(Soul + "/SoulDefencePosPanel/BackBtn");
         }
         finally
         {
+            if (pos >= 0)
+            {
+                lock (m_game.Server.Game)
+                    Hero.Souls[0].Pos = pos;
+                SoulManager.Instance.SoulsInfo[0].Pos = pos;
+            }
             if (GameObject.Find(Soul) != null)
                 Click(Soul + "/BackBtn");
             if (GameObject.Find(Func + "/PutAwayBtn") != null)
