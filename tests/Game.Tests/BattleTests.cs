@@ -477,6 +477,10 @@ public class BattleTests
             m_game.Gm("soulpower " + soul.energyMax);
             Assert.True(m_game.RunUntil(() => SoulManager.Instance.IsInSouling));
             Assert.True(role.SoulActive);
+            // The soul's effects (its table's displayPos 1) show while it is out.
+            MainPanel main = UIControl.GetPanel<MainPanel>("MainPanel");
+            Assert.True(m_game.RunUntil(() => System.Array.FindAll(main.GetComponentsInChildren<Transform>(),
+                t => t.name == "soulBtnUIEffect" || t.name == "SoulEffect2").Length == 2));
             int left = soul.energyMax - soul.energyConsume_Call;
             Assert.Equal(left, role.SoulPower);
             // The client's power drains a point a second while the soul is out.
