@@ -477,10 +477,11 @@ public class BattleTests
             m_game.Gm("soulpower " + soul.energyMax);
             Assert.True(m_game.RunUntil(() => SoulManager.Instance.IsInSouling));
             Assert.True(role.SoulActive);
-            // The soul's effects (its table's displayPos 1) show while it is out.
+            // The soul's effects (its table's displayPos 1) show while it is out, and go with it.
             MainPanel main = UIControl.GetPanel<MainPanel>("MainPanel");
-            Assert.True(m_game.RunUntil(() => System.Array.FindAll(main.GetComponentsInChildren<Transform>(),
-                t => t.name == "soulBtnUIEffect" || t.name == "SoulEffect2").Length == 2));
+            System.Func<int> effects = () => System.Array.FindAll(main.GetComponentsInChildren<Transform>(),
+                t => t.name == "soulBtnUIEffect" || t.name == "SoulEffect2").Length;
+            Assert.True(m_game.RunUntil(() => effects() == 2));
             int left = soul.energyMax - soul.energyConsume_Call;
             Assert.Equal(left, role.SoulPower);
             // The client's power drains a point a second while the soul is out.
@@ -493,6 +494,7 @@ public class BattleTests
             m_game.Command("click " + button);
             Assert.True(m_game.RunUntil(() => !SoulManager.Instance.IsInSouling));
             Assert.False(role.SoulActive);
+            Assert.True(m_game.RunUntil(() => effects() == 0));
         }
         finally
         {
