@@ -553,10 +553,7 @@ public class FriendPanel : PanelBase
 
 	private void FindGridList(IList<Msg_FriendInfo> friendList, GameObject parent)
 	{
-		for (int i = parent.transform.childCount - 1; i >= 0; --i)
-		{
-			GameObject.DestroyImmediate(parent.transform.GetChild(i).gameObject);
-		}
+		Utility.DeleteObjsChildrenImmediate(parent.transform);
 		for (int i = 0; i < friendList.Count; ++i)
 		{
 			Msg_FriendInfo friendInfo = friendList[i];

@@ -250,18 +250,9 @@ public class TitlePanel : PanelBase
             certainTypeRoot.gameObject.SetActive(titleType != TitleRecvPathType.OverAll);
 
             // clear old
-            for (int i = certainTypeTable.transform.childCount - 1; i >= 0; i--)
-            {
-                if (certainTypeTable.transform.GetChild(i))
-                {
-                    // Destroy is deferred, so the old rows are hidden and detached from the table
-                    // first and the reposition below lays out only the new rows.
-                    GameObject oldRow = certainTypeTable.transform.GetChild(i).gameObject;
-                    oldRow.SetActive(false);
-                    oldRow.transform.parent = null;
-                    Destroy(oldRow);
-                }
-            }
+            // Removed at once, not at the end of the frame, so the reposition below lays out only
+            // the new rows.
+            Utility.DeleteObjsChildrenImmediate(certainTypeTable.transform);
 
             // set new
             if ((int)titleType > 0 && (int)titleType < 7)

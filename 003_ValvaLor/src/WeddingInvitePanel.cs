@@ -142,15 +142,11 @@ public class WeddingInvitePanel : PanelBase {
 	}
 
 	private void RefreshFriendList() {
-		// Destroy is deferred until the end of the frame, so the old children are detached first
-		// to keep them out of the grid during this frame.
+		// The old rows are destroyed at once, so they no longer count for the grid during this
+		// frame.
 		friendItemDic.Clear();
 
-		for(int i = friendGrid.transform.childCount - 1; i >= 0; i --) {
-			Transform child = friendGrid.transform.GetChild(i);
-			child.parent = null;
-			Destroy(child.gameObject);
-		}
+		Utility.DeleteObjsChildrenImmediate(friendGrid.transform);
 
 		List<Msg_FriendInfo> friendList = FriendManager.Instance.FriendList;
 
@@ -212,11 +208,7 @@ public class WeddingInvitePanel : PanelBase {
 	private void RefreshGangList() {
 		gangItemDic.Clear();
 
-		for(int i = gangGrid.transform.childCount - 1; i >= 0; i --) {
-			Transform child = gangGrid.transform.GetChild(i);
-			child.parent = null;
-			Destroy(child.gameObject);
-		}
+		Utility.DeleteObjsChildrenImmediate(gangGrid.transform);
 
 		List<Msg_GangMember> memberList = GangManager.Instance.MyGangMemberList;
 
