@@ -195,8 +195,7 @@ public class NpcEnemy : SpritePlayer
             if (dummyPlayer.Run)
             {
                 agent.LookAtTargetImmediately(this);
-                float dis = MathUtility.CalcSqrDistance2D(agent.destination, GetPosition());
-                if (dis <= mStopRange * mStopRange)
+                if (MathUtility.PointInCircle(agent.destination, mStopRange, GetPosition()))
                 {
                     StopMove();
                 }
