@@ -451,12 +451,7 @@ public class EquipPanel : PanelBase
                 () =>
                 {
                     washPanel.NeedSave = false;
-                    UnLoad(Panels.EquipPanel);
-                    if(FromRolePanel)
-                    {
-                        FromRolePanel = false;
-                        Singleton<OpenUIFuncUtil>.Instance.OpenRolePanel(RolePanel.RolePanelType.BAG);
-                    }
+                    OnCloseBtnClick(button);
                 }, null);
             return;
         }
@@ -466,8 +461,8 @@ public class EquipPanel : PanelBase
             UnLoad(Panels.EquipPanel);
         }
         
-        // This runs only when the panel closes at once. With an unsaved reroll, the OK callback
-        // opens the role panel instead.
+        // With an unsaved reroll, this runs only from the OK callback, which calls this method
+        // again once NeedSave is cleared.
         if(FromRolePanel)
         {
             FromRolePanel = false;
