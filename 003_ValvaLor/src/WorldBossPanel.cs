@@ -56,6 +56,7 @@ public class WorldBossItem : MonoBehaviour
 		if (monsterBase != null)
 		{
             texture.spriteName = monsterBase.iconResID;
+            name.text = monsterBase.monsterName;
         }
 
         // bossId holds the monster id from config, not boss.BossId.
@@ -63,10 +64,6 @@ public class WorldBossItem : MonoBehaviour
         // The label text is the child name "lv" followed by the scene level, e.g. level 35 shows
         // "lv35".
         lv.text = mlv + worldBossInfo.sceneLevel.ToString();
-        if (monsterBase != null)
-        {
-            name.text = monsterBase.monsterName;
-        }
     }
 
     public void ShowEffect()
