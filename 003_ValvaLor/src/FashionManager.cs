@@ -76,7 +76,10 @@ public class FashionManager : Singleton<FashionManager>
     {
         FashionData fashData = new FashionData();
         fashData.Init(msg_data);
-        FashionDataList.Add(fashData);
+        if (fashData.tbl != null)
+        {
+            FashionDataList.Add(fashData);
+        }
     }
 
     /// <summary>
@@ -103,7 +106,7 @@ public class FashionManager : Singleton<FashionManager>
         for (int i = 0; i < FashionDataList.Count; i++)
         {
             FashionData data = FashionDataList[i];
-            if (data.tbl != null && data.tbl.id == cfgId)
+            if (data.tbl.id == cfgId)
             {
                 return data;
             }

@@ -627,10 +627,6 @@ public class FashionPanel : PanelBase
             for (int i = 0; i < FashionManager.Instance.FashionDataList.Count; i++)
             {
                 Fashion fashionCfg = FashionManager.Instance.FashionDataList[i].tbl;
-                if (fashionCfg == null)
-                {
-                    continue;
-                }
 
                 int[] attr1 = new int[1];
                 int[] attr2 = new int[1];
