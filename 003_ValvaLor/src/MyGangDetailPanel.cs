@@ -457,10 +457,7 @@ public class MyGangDetailPanel : PanelBase
             if (GangManager.Instance.OpenGangActivityPanel)
             {
                 activityMgrButton.value = true;
-                UIToggle prevToggle = UIToggle.current;
-                UIToggle.current = activityMgrButton;
                 OnActivityListButtonClick();
-                UIToggle.current = prevToggle;
                 GangManager.Instance.OpenGangActivityPanel = false;
             }
         }
@@ -576,9 +573,9 @@ public class MyGangDetailPanel : PanelBase
     {
         try
         {
-            // When called from UpdateDataHandle, this relies on UIToggle.current being set to
-            // activityMgrButton by the caller just before.
-            if (UIToggle.current.value)
+            // The toggle is read directly, as UpdateDataHandle also calls this outside a change
+            // event.
+            if (activityMgrButton.value)
             {
                 CurPanelType = PanelType.ActivityMgrPanel;
                 
