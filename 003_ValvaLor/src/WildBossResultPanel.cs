@@ -182,7 +182,7 @@ public class WildBossResultPanel : PanelBase
 
     void OnBtnRightClick(GameObject btn)
     {
-        // Also clamps curPage if the page count shrank after a new result.
+        // Also clamps curPage when the result has no players (0 pages).
         if (curPage >= playerInfoPage)
         {
             curPage = playerInfoPage;

@@ -748,7 +748,7 @@ namespace ValvaLor
                     }
 
                     // RemoveContainer has normally removed this id already. This check only
-                    // matters when the name mapping pointed at a different id.
+                    // matters when the name mapping pointed at a different id, or was missing.
                     if (m_sequence.ContainsKey(seqId))
                     {
                         m_sequence.Remove(seqId);
