@@ -4,7 +4,7 @@ using selnero.message;
 using UnityEngine;
 using Xunit;
 
-// Activities, copies, bosses, PvP and ranks (issue 23), played in the shared game (GameFixture): the
+// Activities, copies, bosses, PvP and ranks, played in the shared game (GameFixture): the
 // activity hall from MainPanel's activity button, each activity's panel from its entry. Each test
 // sets the hero's level and closes what it opened.
 [Collection("Game")]
@@ -96,7 +96,7 @@ public partial class ActivityTests
         Assert.True(m_game.RunUntil(() => GameObject.Find(Hall) == null, 3f));
     }
 
-    // Job 57: the hall lists the CommonActivityReference categories and their activities, with the
+    // The hall lists the CommonActivityReference categories and their activities, with the
     // counts of the copy list; an entry's tip, the calendar, and an entry the role may not go to.
     [Fact]
     public void TheActivityHallListsTheCategoriesTheirActivitiesAndTheirCounts()
@@ -216,7 +216,7 @@ public partial class ActivityTests
                 && UIControl.GetPanel("MainPanel") != null && UIControl.GetPanel("MainPanel").IsShown && Hero.Role.SceneId == sceneId;
     }
 
-    // Job 58: a copy entered from the copy panel (a time used), its scene loaded, its time shown on
+    // A copy entered from the copy panel (a time used), its scene loaded, its time shown on
     // MainPanel's exit button, and left by that button back to where the hero was.
     [Fact]
     public void ACopyIsEnteredFromTheCopyPanelAndLeftByMainPanelsExitButton()
@@ -244,7 +244,7 @@ public partial class ActivityTests
         Assert.Null(Hero.Role.Copy);
     }
 
-    // Job 62: the soul copy from the copy panel: its scene's SoulCopyControl (its SceneBase ext1)
+    // The soul copy from the copy panel: its scene's SoulCopyControl (its SceneBase ext1)
     // waits for its first wave, the monsters the server places there; both killed, the copy is won
     // and the hero carried back after its count-down.
     [Fact]
@@ -279,7 +279,7 @@ public partial class ActivityTests
         Assert.Null(Hero.Role.Copy);
     }
 
-    // Job 58: logging in again inside a copy (the settings' switch role) shows the copy's exit with
+    // Logging in again inside a copy (the settings' switch role) shows the copy's exit with
     // its time, its name and its tip, and the copy is won after it; logged in again inside the won
     // copy, its exit asks to leave a done copy; a copy whose time is up is lost, and the hero carried
     // out of it; entering is refused without a time left or below the copy's level.
@@ -312,7 +312,7 @@ public partial class ActivityTests
         CopySceneManager.Instance.EnterCopyScene(ExperienceCopy, CopySceneType.Single_Type, 2, 0);
         Assert.True(m_game.RunUntil(() => InScene(TrialScene), 30f));
         Hero.Role.Copy.StartAt -= 300 * 1000L;
-        // lost, the plain copy's way out (issue 65): straight out, not the escort's result panel
+        // lost, the plain copy's way out: straight out, not the escort's result panel
         System.Func<bool> escort = () => UIControl.GetPanel(Panels.SMZTFailPanel) != null && UIControl.GetPanel(Panels.SMZTFailPanel).IsShown;
         Assert.True(m_game.RunUntil(() => InScene(City) || escort(), 30f));
         Assert.False(escort());
@@ -334,7 +334,7 @@ public partial class ActivityTests
         Assert.Equal(City, Hero.Role.SceneId);
     }
 
-    // Job 58: a won copy's card is flipped for one of its CopyScenereward items, which goes into
+    // A won copy's card is flipped for one of its CopyScenereward items, which goes into
     // the bag, and the hero leaves the copy after it.
     [Fact]
     public void AWonCopysCardGivesItsRewardAndTheHeroLeaves()
@@ -371,7 +371,7 @@ public partial class ActivityTests
         Assert.True(m_game.RunUntil(() => TeamModel.Instance.isLeader, 5f));
     }
 
-    // Job 59: the experience copy's panel from the activity hall, swept for a token (a single time
+    // The experience copy's panel from the activity hall, swept for a token (a single time
     // used, its rewards in the bag), refused in team mode without a team, and entered by the hero's
     // team once the other member agreed (a team time used).
     [Fact]
@@ -420,7 +420,7 @@ public partial class ActivityTests
             CloseHall();
     }
 
-    // Job 60: the demon tower from the activity hall: a layer won leads on to the next without a
+    // The demon tower from the activity hall: a layer won leads on to the next without a
     // time, a lost layer shows the tower's fail panel and carries the hero out, and the layers
     // passed are cleaned out once a day for their gold.
     [Fact]
@@ -466,7 +466,7 @@ public partial class ActivityTests
         CloseHall();
     }
 
-    // Job 61: the random copy from the activity hall: its time left, the go button walks the hero
+    // The random copy from the activity hall: its time left, the go button walks the hero
     // to its NPC, whose function enters the copy (a time used); below its level the server refuses.
     [Fact]
     public void TheRandomCopysNpcIsReachedFromTheHallAndEntersItsCopy()
@@ -506,7 +506,7 @@ public partial class ActivityTests
             Click(Title + "/BtnClose");
     }
 
-    // Job 61: the random copy's NPC function for the hero's team: refused while a member has no time
+    // The random copy's NPC function for the hero's team: refused while a member has no time
     // left today (the game's tip names the member), then entered by both once the other agreed (a
     // time of each used).
     [Fact]
@@ -542,7 +542,7 @@ public partial class ActivityTests
         }
     }
 
-    // Job 63: the card copy from the activity hall: its card's boss, a free refresh drawn, a paid
+    // The card copy from the activity hall: its card's boss, a free refresh drawn, a paid
     // one refused without ingots, and the card's copy entered (a time used).
     [Fact]
     public void TheCardCopyIsRefreshedAndItsCardsCopyEntered()
@@ -582,7 +582,7 @@ public partial class ActivityTests
             CloseHall();
     }
 
-    // Job 65: the wild boss from the activity hall: the go button asks where the wild bosses are
+    // The wild boss from the activity hall: the go button asks where the wild bosses are
     // and the hero walks to the one of its level in the wilds; its hits are counted on the main
     // panel's damage list; killed, the boss's result ranks the hero, who gets its rank's reward; paging past the last page shows the game's tip; below the
     // boss's level none is found.
@@ -643,7 +643,7 @@ public partial class ActivityTests
         Click(result + "/0_CloseBtn");
         Assert.Null(GameObject.Find("/UI Root/Camera/StretchObj/WildBossResultPanel(Clone)"));
 
-        // job 64: on the world bosses' page the boss lies dead (the live one's card comes first),
+        // On the world bosses' page the boss lies dead (the live one's card comes first),
         // and its card names its killer and the hp it took; then it comes back
         m_game.Gm("levelup 30");
         OpenHall();
@@ -682,7 +682,7 @@ public partial class ActivityTests
         Assert.Equal(City, SceneManager.Instance.CurrentSceneID);
     }
 
-    // Job 64: the world bosses' page of the hall lists the bosses told to all (WildBoss isBroadcast)
+    // The world bosses' page of the hall lists the bosses told to all (WildBoss isBroadcast)
     // by their scene level; a boss's card shows its name, times and scene, and its go button leads
     // the hero to the wilds; below every boss's level none is found.
     [Fact]
@@ -726,7 +726,7 @@ public partial class ActivityTests
             CloseHall();
     }
 
-    // Job 69: the melee's page of the hall: while its time is on, its enter button takes the hero
+    // The melee's page of the hall: while its time is on, its enter button takes the hero
     // into the melee's scene, where MainPanel ranks the roles there by their tokens, and MainPanel's
     // exit button brings it back; outside its time the game's tip, and the hero stays.
     [Fact]
@@ -793,7 +793,7 @@ public partial class ActivityTests
         }
     }
 
-    // Job 71: the bonfire party's page of the hall leads the hero to its NPC while it is on; there
+    // The bonfire party's page of the hall leads the hero to its NPC while it is on; there
     // the drinks are listed with the bag's counts, one the hero lacks gets the game's tip, and a
     // drink held is taken from the bag and sipped (the bar's fill) for its exp.
     [Fact]
@@ -849,7 +849,7 @@ public partial class ActivityTests
             hall.UnLoad(Panels.ActivityPanelNew);
     }
 
-    // Job 71: outside its hour the bonfire party's entry in the hall is not yet open (not done).
+    // Outside its hour the bonfire party's entry in the hall is not yet open (not done).
     [Fact]
     public void TheBonfirePartysEntryOutsideItsHourIsNotOpenYet()
     {
@@ -874,7 +874,7 @@ public partial class ActivityTests
         }
     }
 
-    // Job 68: the hero tournament's page of the activity hall while it takes sign-ups: the hero signs
+    // The hero tournament's page of the activity hall while it takes sign-ups: the hero signs
     // up (placed among the roles signed up by combat power) and its list shows them.
     [Fact]
     public void TheHeroSignsUpForTheTournamentAndItsListShowsTheRolesSignedUp()
@@ -955,7 +955,7 @@ public partial class ActivityTests
         return System.DateTime.Now.AddSeconds(seconds).ToString("HH:mm:ss");
     }
 
-    // Job 68: the tournament's rounds after the sign-up: in a round's ready time the page shows the
+    // The tournament's rounds after the sign-up: in a round's ready time the page shows the
     // hero's opponent and the seats the round is for, in its fight the result (the stronger by
     // combat power goes on), and once each group has its champion each group's first three; a
     // sign-up then gets the game's tip.
@@ -1009,7 +1009,7 @@ public partial class ActivityTests
         }
     }
 
-    // Job 68: in the ready fight the prompt takes the hero into the ring, the Arena row's scene (asked
+    // In the ready fight the prompt takes the hero into the ring, the Arena row's scene (asked
     // before, refused); as the fight begins its result shows, and the way out brings the hero back.
     [Fact]
     public void TheTournamentsReadyFightTakesTheHeroIntoTheRingAndItsResultOut()
@@ -1067,7 +1067,7 @@ public partial class ActivityTests
         }
     }
 
-    // Job 70: the exam from the activity hall: its go button walks the hero to the examiner, whose
+    // The exam from the activity hall: its go button walks the hero to the examiner, whose
     // function opens the exam's first question; a wrong answer shows the right one and pays nothing,
     // a right one its gold, and after the last the exam is over (a time of the day used); the end of
     // the exam's hours closes its panel.
@@ -1141,7 +1141,7 @@ public partial class ActivityTests
             CloseHall();
     }
 
-    // Job 72: MainFuncPanel's rank button opens the boards; the level board lists the roles by
+    // MainFuncPanel's rank button opens the boards; the level board lists the roles by
     // level, its first liked (a like left fewer, counted on the role liked), and the hero's own row
     // refuses a chat with the game's tip.
     [Fact]

@@ -3,7 +3,7 @@ using selnero.message;
 using UnityEngine;
 using Xunit;
 
-// The arena (issue 23, job 66), played in the shared game (GameFixture): the activity hall's PvP
+// The arena, played in the shared game (GameFixture): the activity hall's PvP
 // category opens the arena's page, which shows the entrants just above the hero to challenge and the
 // ladder.
 [Collection("Game")]
@@ -68,7 +68,7 @@ public class ArenaTests
         get { return m_game.Server.Game.Area<GameServer.Arena>(); }
     }
 
-    // Job 66: the arena's page shows the hero's rank, the challenges left and the three entrants just
+    // The arena's page shows the hero's rank, the challenges left and the three entrants just
     // above it; a refresh while it cools down shows the game's tip and changes nothing; the rewards of
     // the ranks, and the rank tab shows the ladder from its top.
     [Fact]
@@ -102,7 +102,7 @@ public class ArenaTests
         m_game.Gm("levelup " + System.Math.Max(level, 31));
     }
 
-    // Job 66: the page shows beside its 真气 and 经验 icons what a loss pays (its level's Exp row,
+    // The page shows beside its 真气 and 经验 icons what a loss pays (its level's Exp row,
     // areafail); a challenge of the entrant just above carries the hero to the arena, where its mirage
     // stands; the hero's auto-fight (on in the arena) beats it, the result shows the hero's new rank,
     // which the ladder holds, and the win's 真气 and exp it lists (areawin) are the hero's (真气's tip
@@ -180,7 +180,7 @@ public class ArenaTests
         }
     }
 
-    // Issue 63: in a fight (with an entrant too strong to be beaten in it), MainPanel's exit button
+    // In a fight (with an entrant too strong to be beaten in it), MainPanel's exit button
     // asks to give it up (Dictionary 4045): cancelled, the fight goes on; confirmed, it is lost: the
     // result shows the loss, the rank kept and the loss's exp (areafail), the hero's back in the city.
     [Fact]

@@ -3,7 +3,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// The bag and the equipment (issue 19), played in the shared game (GameFixture): items given by the
+// The bag and the equipment, played in the shared game (GameFixture): items given by the
 // GM chat commands, the bag opened from MainPanel, its cells and tips clicked as a player would.
 [Collection("Game")]
 public class BagTests : IDisposable
@@ -113,7 +113,7 @@ public class BagTests : IDisposable
         return Config.GetDictionary(int.Parse(name))._CN;
     }
 
-    // Job 14: the bag lists the items given, an equipment dressed from its tip leaves the bag for its
+    // The bag lists the items given, an equipment dressed from its tip leaves the bag for its
     // body slot, and taken off comes back.
     [Fact]
     public void EquipmentDressedFromTheBagMovesToTheBodyAndBack()
@@ -302,7 +302,7 @@ public class BagTests : IDisposable
         Assert.Equal(gold - cost, PersonControl.Instance.GetPlayerGold(true));
     }
 
-    // Job 17: the warehouse, opened from the bag: the bag's first item tapped goes into it, tapped
+    // The warehouse, opened from the bag: the bag's first item tapped goes into it, tapped
     // there it comes back.
     [Fact]
     public void TheWarehouseTakesItemsAndGivesThemBack()
@@ -410,7 +410,7 @@ public class BagTests : IDisposable
         m_game.Player.Run(0.5f);
     }
 
-    // Job 18: the forge strengthens the worn sword for gold and a stone; ten at a time wants a VIP
+    // The forge strengthens the worn sword for gold and a stone; ten at a time wants a VIP
     // level (the game's tip, nothing sent).
     [Fact]
     public void StrengtheningTheWornSwordTakesGoldAndAStone()
@@ -436,7 +436,7 @@ public class BagTests : IDisposable
         Assert.Contains("ExpBar/Progress: " + sword.StrengthExp + "/", m_game.Screen());
     }
 
-    // Job 19: the forge refines the worn sword a star (the first is certain) for refine stones; out
+    // The forge refines the worn sword a star (the first is certain) for refine stones; out
     // of stones, the game's tip and nothing sent.
     [Fact]
     public void RefiningTheWornSwordRaisesAStar()
@@ -466,7 +466,7 @@ public class BagTests : IDisposable
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("300645"))));
     }
 
-    // Job 20: the forge passes the worn sword's strengthening and stars to a sword in the bag for
+    // The forge passes the worn sword's strengthening and stars to a sword in the bag for
     // gold; with no target chosen, the game's tip.
     [Fact]
     public void InheritingMovesTheStrengtheningIntoAnotherSword()
@@ -516,7 +516,7 @@ public class BagTests : IDisposable
         Assert.True(m_game.RunUntil(() => BagManager.Instance.Wear_EquipList[0].strengthLevel == 0 && BagManager.Instance.Wear_EquipList[0].starLevel == 0));
     }
 
-    // Job 21: the forge resolves the bag's bound equipment, put in at one click, into essence; with
+    // The forge resolves the bag's bound equipment, put in at one click, into essence; with
     // none put in, the game's tip.
     [Fact]
     public void ResolvingTheBagsEquipmentGivesEssence()
@@ -542,7 +542,7 @@ public class BagTests : IDisposable
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("label EquipResolvePanel(Clone)/Infor/MyEssence: " + (essence + gain))));
     }
 
-    // Job 22: worn clothes authenticated from their tip for an identify scroll get their random
+    // Worn clothes authenticated from their tip for an identify scroll get their random
     // attributes, washed anew for a wash stone and the wash kept, worn all along; out of wash stones,
     // the game's tip.
     [Fact]
@@ -597,7 +597,7 @@ public class BagTests : IDisposable
         Assert.Null(Hero.Washed);
     }
 
-    // Job 23: the forge's gem tab inlays a bag gem in the worn sword, levels it up for two more and
+    // The forge's gem tab inlays a bag gem in the worn sword, levels it up for two more and
     // takes it off; a second gem of its kind there is the game's tip.
     [Fact]
     public void GemsAreInlaidLevelledUpAndTakenOff()
@@ -664,7 +664,7 @@ public class BagTests : IDisposable
         m_game.Player.Run(0.5f);
     }
 
-    // Job 24: a costume bought for gold from the costume panel is put on; one above the hero's level
+    // A costume bought for gold from the costume panel is put on; one above the hero's level
     // is refused with the game's tip.
     [Fact]
     public void ACostumeIsBoughtAndPutOn()
@@ -716,7 +716,7 @@ public class BagTests : IDisposable
         }
     }
 
-    // Job 15: the costume panel's attribute button opens the role panel's attributes: the level's
+    // The costume panel's attribute button opens the role panel's attributes: the level's
     // AttrFactor values as the hero has them, with what the worn items and the costume add; the
     // sword taken off, its 物理攻击 (raised by its strengthening) and its combat power go.
     [Fact]
@@ -758,7 +758,7 @@ public class BagTests : IDisposable
         }
     }
 
-    // Job 16: the compose page (MainFuncPanel's compose button) lists the bag's composable gems; the
+    // The compose page (MainFuncPanel's compose button) lists the bag's composable gems; the
     // first tapped is the chosen material, tapped again the game's tip. Its compose (the request the
     // soul panel's obtain button sends, the page has none) makes the next level's gems, three and
     // gold each; short of them, the game's tip.
@@ -792,7 +792,7 @@ public class BagTests : IDisposable
         Assert.True(m_game.RunUntil(() => GameFixture.Shows(Tip("300644"))));
     }
 
-    // Job 25: the strengthen stone's icon in the forge opens where to get it (its ItemGet row): the
+    // The strengthen stone's icon in the forge opens where to get it (its ItemGet row): the
     // trial copy above the hero's level is the game's tip; the shop opens the shop's stone tab, the stone
     // listed.
     [Fact]

@@ -3,7 +3,7 @@ using ItemDef;
 using UnityEngine;
 using Xunit;
 
-// Combat, skills, death and drops, and the automatic helpers (issue 18), played in the shared game
+// Combat, skills, death and drops, and the automatic helpers, played in the shared game
 // (GameFixture): the skill panel from MainFuncPanel, the monsters the stand-in's Battle area places,
 // touched and struck with MainPanel's skill buttons.
 [Collection("Game")]
@@ -117,7 +117,7 @@ public class BattleTests
         m_game.Player.Run(1f);
     }
 
-    // Job 26: the skill panel lists the career's skills; raising the normal attack costs its gold
+    // The skill panel lists the career's skills; raising the normal attack costs its gold
     // (none: the game's tip and nothing changes), then the next level shows; a skill the level opened
     // is dragged into an open equip slot, then onto another, and its MainPanel button shows it.
     [Fact]
@@ -171,7 +171,7 @@ public class BattleTests
         Assert.Contains("sprite SkillModule/SkillBtns/SkillBtn2/Icon: skill_10601", m_game.Screen());
     }
 
-    // Job 10: the wild's monsters stand where MonsterBase puts them; the hero touches the wolf (it
+    // The wild's monsters stand where MonsterBase puts them; the hero touches the wolf (it
     // walks there and strikes) and casts the skill of MainPanel's second button; the wolf's hp
     // falls with each hit, it dies and gives its exp (the exp bar shows it), and the drops it leaves are picked up. In the
     // city the skill buttons are refused with the game's tip.
@@ -212,7 +212,7 @@ public class BattleTests
         BackToTheCity();
     }
 
-    // Job 11: the mode button offers the wild's PK modes (pkModeGroup); a mode chosen is the
+    // The mode button offers the wild's PK modes (pkModeGroup); a mode chosen is the
     // role's (GCChangePKMode, the game's tip); another within the change's cooldown shows the
     // game's tip and changes nothing. Back in the city the peace of its group holds.
     [Fact]
@@ -239,7 +239,7 @@ public class BattleTests
         Assert.True(m_game.RunUntil(() => PersonControl.Instance.pkMode == 1));
     }
 
-    // Job 12: the bandit chief strikes down the hero who comes near (hp down to 1 with "@@hp"):
+    // The bandit chief strikes down the hero who comes near (hp down to 1 with "@@hp"):
     // DeadPanel names the killer and offers the wild's revives; a revive for gold, without the
     // gold, shows the game's tip; the revive at the spawn point brings the hero back with full hp.
     // The chief gives the fallen hero up and goes home.
@@ -272,7 +272,7 @@ public class BattleTests
         BackToTheCity();
     }
 
-    // Job 13: the chief's drops (DropBase 2: gold coins and a horn) fall where it dies; with the bag
+    // The chief's drops (DropBase 2: gold coins and a horn) fall where it dies; with the bag
     // full the coins are picked up, the horn stays and the game says the bag is full; with room
     // again the horn is picked up and its notice shows.
     [Fact]
@@ -309,7 +309,7 @@ public class BattleTests
         Assert.True(m_game.RunUntil(() => PersonControl.Instance.bagNum == count));
     }
 
-    // Job 128: MainPanel's Auto button (from level 2) sets the hero fighting on its own: it finds
+    // MainPanel's Auto button (from level 2) sets the hero fighting on its own: it finds
     // the nearest monster and casts its auto-fight skills until the monster dies; clicked again,
     // it stops.
     [Fact]
@@ -331,7 +331,7 @@ public class BattleTests
         BackToTheCity();
     }
 
-    // Job 128: the chief that strikes the hero becomes its target (PersonControl.Hit), and the
+    // The chief that strikes the hero becomes its target (PersonControl.Hit), and the
     // auto-fight turned on then strikes back until the chief dies.
     [Fact]
     public void TheAutoFightStrikesBackAtTheChiefThatHitsTheHero()
@@ -354,7 +354,7 @@ public class BattleTests
         BackToTheCity();
     }
 
-    // Job 129: with the auto-fight on, a hero of level 5 whose hp has fallen below the settings'
+    // With the auto-fight on, a hero of level 5 whose hp has fallen below the settings'
     // share drinks a red drug of the bag (CGUseItem), which Bag.cs answers with its hp.
     [Fact]
     public void AutoFightDrinksARedDrugWhenHpFalls()
@@ -381,7 +381,7 @@ public class BattleTests
         m_game.Gm("hp " + role.MaxHp);
     }
 
-    // Job 127: an NPC of the map's list (Plat) is walked to on the auto-path (AutoPathFindPanel
+    // An NPC of the map's list (Plat) is walked to on the auto-path (AutoPathFindPanel
     // shows on the way, CGSyncPosition tells the server), and talks on arrival.
     [Fact]
     public void TheMapsListWalksTheHeroToAnNpc()
@@ -402,7 +402,7 @@ public class BattleTests
         m_game.Command("click " + Title + "/BtnClose");
     }
 
-    // Job 130: the auto-fight resolves the bag's white bound equipment (CGEquipDisassemble, for its
+    // The auto-fight resolves the bag's white bound equipment (CGEquipDisassemble, for its
     // essence) once the settings' hook tab turned it on, which needs level 20 and VIP 2 (below, the
     // game's tip) while the resolver itself needs VIP 12 (payment's: the test sets it on the role).
     [Fact]
@@ -439,7 +439,7 @@ public class BattleTests
         Vip(0);
     }
 
-    // Job 131: in the wild, with the auto-fight on, the fighting soul (the settings' auto soul is
+    // In the wild, with the auto-fight on, the fighting soul (the settings' auto soul is
     // on as they start) is called up on its own once its power is full (CGAskActiveSoul), not
     // before; the hero takes its form, the soul button shows what the call left, the soul's skill
     // strikes, and a click on the soul button sends the soul back. In the city the soul button gives the game's tip.
@@ -507,7 +507,7 @@ public class BattleTests
         }
     }
 
-    // Job 132: the bandit chief (MonsterAi 2, aggressive) sees the hero who comes within its alert
+    // The bandit chief (MonsterAi 2, aggressive) sees the hero who comes within its alert
     // area: it shouts its line over its head (GCPaoPao) and runs after the hero (not after one who left
     // the wild: it goes home); the hero who runs beyond its follow area is given up (GCGiveupPursuit) and the chief goes home.
     [Fact]
@@ -537,7 +537,7 @@ public class BattleTests
         BackToTheCity();
     }
 
-    // Job 133: the wild's air wall (its Obstacle row) comes with its monsters: balls along the
+    // The wild's air wall (its Obstacle row) comes with its monsters: balls along the
     // line from pos1 to pos2, a radius apart, that the hero does not walk through.
     [Fact]
     public void TheWildsAirWallStandsAlongItsLine()

@@ -2,7 +2,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// Copies won by play (issue 23): a copy's monsters (its scene's MonsterBase rows) killed win it and
+// Copies won by play: a copy's monsters (its scene's MonsterBase rows) killed win it and
 // its card is flipped, a card copy's boss is placed and won, and a daily copy's times are bought.
 // Each test sets the hero's level and closes what it opened.
 public partial class ActivityTests
@@ -25,7 +25,7 @@ public partial class ActivityTests
         Assert.True(Hero.Role.Copy.Kills > kills);
     }
 
-    // Job 58: the experience copy entered from the copy panel, its two monsters killed win it, and
+    // The experience copy entered from the copy panel, its two monsters killed win it, and
     // its card flipped gives one of its CopyScenereward items; the hero then leaves it.
     [Fact]
     public void TheExperienceCopysMonstersKilledWinItAndItsCardIsFlipped()
@@ -58,7 +58,7 @@ public partial class ActivityTests
         return ((selnero.message.Msg_CopyInfo)info.GetValue(Shown(Daily).GetComponent<SingleOrTeamCopy>())).TodayVipBuySingleTimes;
     }
 
-    // Job 59: a time of the experience copy bought from its panel: refused without the ingots the
+    // A time of the experience copy bought from its panel: refused without the ingots the
     // TimeDefine row asks (the game's tip, nothing taken), bought with them (taken, the time left
     // on the role, entered once today's are spent), and beyond the VIP privilege's times a day the
     // panel offers VIP instead.
@@ -100,7 +100,7 @@ public partial class ActivityTests
         NewDay();
     }
 
-    // Job 63: the card copy entered from the activity hall: its card's boss is there (CardCopy
+    // The card copy entered from the activity hall: its card's boss is there (CardCopy
     // bossId), and killed it wins the copy.
     [Fact]
     public void TheCardCopysBossIsInItsCopyAndKilledWinsIt()

@@ -5,7 +5,7 @@ using selnero.message;
 using UnityEngine;
 using Xunit;
 
-// The gang's fights and events (issue 28), continued: the league opened now, the champions it
+// The gang's fights and events, continued: the league opened now, the champions it
 // makes and their award; the gang-scene activity and its honour rank.
 public partial class GangFightTests
 {
@@ -17,7 +17,7 @@ public partial class GangFightTests
             server.Area<Gang>().Guilds.RemoveAll(g => Gang.Members(g).All(r => server.SessionOf(r.PlayerId) == null));
     }
 
-    // Job 109: in the gang-scene activity's time (its row's, made now for the test) the client's ask
+    // In the gang-scene activity's time (its row's, made now for the test) the client's ask
     // (sent at its hours) is answered: MainPanel counts its time down; in the gang home its badge's
     // button opens the honour rank, the hero's gang in it with its members' power and no honour yet.
     [Fact]
@@ -53,7 +53,7 @@ public partial class GangFightTests
         Assert.True(m_game.RunUntil(() => !CopySceneManager.Instance.IsGangHomeScene() && UIControl.GetPanel("MainPanel") != null, 20f));
     }
 
-    // Job 109's honour: in a rival's home in the activity's time (its row's, made now for the test)
+    // The gang-scene activity's honour: in a rival's home in the activity's time (its row's, made now for the test)
     // the guide gives the kill-ward task (asked again, the game's tip); its ward killed and the task
     // handed in there, the hero's gang has the task's honour in the rank; the activity's end (the
     // row's end a few seconds off) tells of its last seconds (521600) and brings the hero back.
@@ -137,7 +137,7 @@ public partial class GangFightTests
             Click("/UI Root/Camera/StretchObj/TipsPanel(Clone)/Anchor_Bottom/1_CancelButton");
     }
 
-    // Job 107: on the contest's day the hero supports the side of its choice (bids by the hero's
+    // On the contest's day the hero supports the side of its choice (bids by the hero's
     // gang and another), out of its bound ingots (a test's own call gives them): without a side
     // chosen the game's tip; as the fight comes its gang, alone on the other manor, owns it, and the
     // hero takes the manor's prize (ManorContend daily) once: again the game's tip. Its shop lists its goods.
@@ -219,7 +219,7 @@ public partial class GangFightTests
         }
     }
 
-    // Job 107's fight: the hero's gang and another bid on a manor; as the fight comes the hero is
+    // The manor contest's fight: the hero's gang and another bid on a manor; as the fight comes the hero is
     // asked to go and enters its scene from the contest's panel. There its own side's flag shows the
     // game's tip; it takes one of the other side's and hands it in at its side's circle: its side's
     // flags and score rise. As the fight ends the hero is brought back, its gang the manor's owner.
@@ -294,7 +294,7 @@ public partial class GangFightTests
         m_game.Command("touch /_6_NPC/NPC_Friend/" + name);
     }
 
-    // Job 109: the hero quits a gang it joined; applying again within the cooldown offers to clear
+    // The hero quits a gang it joined; applying again within the cooldown offers to clear
     // it (Constant gang_out_cd: its hours, ingots an hour): without the ingots the game's tip, with
     // them (a test's own call) it is cleared and the application goes through.
     [Fact]
@@ -336,7 +336,7 @@ public partial class GangFightTests
         }
     }
 
-    // Jobs 102 and 105: the league opened now (a test's own call; its row's time made short); the hero, whose gang the first quarter-final drew, is asked to enter its fight and
+    // The league opened now (a test's own call; its row's time made short); the hero, whose gang the first quarter-final drew, is asked to enter its fight and
     // goes into the league's scene, where the scores, its targets and the call to the gang show; as
     // the league closes the result panel names the winner (the scores equal: the stronger gang), and
     // its close brings the hero back; the league's one match was its final: the champions button

@@ -5,7 +5,7 @@ using selnero.message;
 using UnityEngine;
 using Xunit;
 
-// The gang's fights and events (issue 28), played in the shared game (GameFixture): the hero leads
+// The gang's fights and events, played in the shared game (GameFixture): the hero leads
 // a gang of its own and opens its events from MyGangDetailPanel.
 [Collection("Game")]
 public partial class GangFightTests : IDisposable
@@ -165,7 +165,7 @@ public partial class GangFightTests : IDisposable
         Click(path, 1f);
     }
 
-    // Job 109: the hub lists CommonActivityReference 27's activities with the times left that the
+    // The hub lists CommonActivityReference 27's activities with the times left that the
     // server counts; a donation takes one; with none left the donation's Go shows the game's tip.
     [Fact]
     public void TheActivityHubCountsTheDonationsLeft()
@@ -195,7 +195,7 @@ public partial class GangFightTests : IDisposable
         Assert.Null(At(Mine + "/GangDonatePanel(Clone)"));
     }
 
-    // Job 108: two members send red packets (their ingots a test's own call gives); the hero takes
+    // Two members send red packets (their ingots a test's own call gives); the hero takes
     // a share of one in the red-packet panel of the gang's home; without ingots its own send shows
     // the game's tip.
     [Fact]
@@ -240,7 +240,7 @@ public partial class GangFightTests : IDisposable
         }
     }
 
-    // Job 106: the activity hall's daily guard shows the day's groups, the hero's gang against the
+    // The activity hall's daily guard shows the day's groups, the hero's gang against the
     // gang made before it; entering before the fight has begun shows the game's tip; in its time the
     // hero holds its home, falls there and the attacker wins.
     [Fact]
@@ -320,7 +320,7 @@ public partial class GangFightTests : IDisposable
         }
     }
 
-    // Job 104: the activity hall's qualifier ranks the gangs by their week's activity (a donation
+    // The activity hall's qualifier ranks the gangs by their week's activity (a donation
     // adds to it) and in its time tells the time open now; without a gang the hero is not ranked.
     // In its time its start's prompt takes the hero into its gang's qualifier scene, where the hp taken
     // from the boss is the gang's boss score; as it ends the scene is left after its countdown.
@@ -383,7 +383,7 @@ public partial class GangFightTests : IDisposable
     const string League = Hall + "/GangPkPanel(Clone)";
     const string Groups = League + "/GangPKGroupPanel(Clone)";
 
-    // Job 102: the league's groups draw the qualifier's first two gangs into the first
+    // The league's groups draw the qualifier's first two gangs into the first
     // quarter-final; entering before the league is open shows the game's tip.
     [Fact]
     public void TheLeagueDrawsTheQualifiersFirstGangs()
@@ -415,7 +415,7 @@ public partial class GangFightTests : IDisposable
             m_game.Player.Run((float)(TimeSpan.FromDays(1) - now).TotalSeconds + 1f);
     }
 
-    // Job 105: MainPanel's champions button asks for the league's champion: GangFightWinPanel shows
+    // MainPanel's champions button asks for the league's champion: GangFightWinPanel shows
     // its master in the first place (every place empty before a final was fought), and closes.
     [Fact]
     public void TheChampionsButtonShowsTheLeaguesChampion()
@@ -439,7 +439,7 @@ public partial class GangFightTests : IDisposable
         Assert.Null(UIControl.GetPanel(Panels.GangFightWinPanel));
     }
 
-    // Job 103: the hero bets on its gang's quarter-final out of the day's bet integral; a stake
+    // The hero bets on its gang's quarter-final out of the day's bet integral; a stake
     // beyond what is left today shows the game's tip and changes nothing.
     [Fact]
     public void TheHeroBetsOnAQuarterFinal()
@@ -475,7 +475,7 @@ public partial class GangFightTests : IDisposable
             Click(Hall + "/BG/CloseBtn");
         }
     }
-    // Job 107: the manor contest lists ManorContend's manors; the hero, master of a gang without
+    // The manor contest lists ManorContend's manors; the hero, master of a gang without
     // funds, bids and sees the game's tip; after a donation its bid takes the funds and its gang is
     // the manor's first side.
     [Fact]
@@ -546,7 +546,7 @@ public partial class GangFightTests : IDisposable
         m_game.Player.Run(0.5f); // the button's Start joins its click
     }
 
-    // Job 102's treasures: in the league's fight (opened now as TheLeaguesFinalMakesTheChampion opens
+    // The league's treasures: in the league's fight (opened now as TheLeaguesFinalMakesTheChampion opens
     // it) a treasure touched without the envoy's buffs shows the game's tip; with them it is collected,
     // and handed in to the envoy it raises the gang's score and the hero's target of treasures; giving
     // up ends the buffs. At the league's close the hero's gang wins by its score.
@@ -620,7 +620,7 @@ public partial class GangFightTests : IDisposable
         }
     }
 
-    // Job 102's match: in the gang-scene activity's time (its row's, made now for the test) the home's
+    // In the gang-scene activity's time (its row's, made now for the test) the home's
     // match NPC lists the other gangs, the one nearest the hero's gang in power first and marked;
     // out of it, the game's tip that it is not open.
     [Fact]
@@ -665,7 +665,7 @@ public partial class GangFightTests : IDisposable
         }
     }
 
-    // Job 109's gang-scene activity: the scout's Enter on the rival gang, out of the activity's time
+    // The gang-scene activity: the scout's Enter on the rival gang, out of the activity's time
     // (its row's, made now for the test), shows the game's tip; in it, takes the hero into the
     // rival's home, whose guide leads back to the hero's own.
     [Fact]

@@ -4,7 +4,7 @@ using selnero.message;
 using UnityEngine;
 using Xunit;
 
-// The gang (issue 27), played in the shared game (GameFixture): the hero opens GangPanel from
+// The gang, played in the shared game (GameFixture): the hero opens GangPanel from
 // MainFuncPanel, other players are plain clients (OtherPlayer) that lead or join gangs.
 [Collection("Game")]
 public class GangTests : IDisposable
@@ -181,7 +181,7 @@ public class GangTests : IDisposable
         Click(Mine + "/3_Options/" + name, 1f);
     }
 
-    // Job 92: the list shows the gangs; the hero applies to one, its leader takes him, and the
+    // The list shows the gangs; the hero applies to one, its leader takes him, and the
     // panel turns to the hero's gang.
     [Fact]
     public void HeroAppliesFromTheListAndTheLeaderTakesHim()
@@ -219,7 +219,7 @@ public class GangTests : IDisposable
         }
     }
 
-    // Job 93: the master takes an applicant from the applications, gives a member a job, expels
+    // The master takes an applicant from the applications, gives a member a job, expels
     // another (not one with a job: the game's tip) and mails the gang.
     [Fact]
     public void MasterTakesApplicantsGivesJobsExpelsAndMails()
@@ -267,7 +267,7 @@ public class GangTests : IDisposable
         }
     }
 
-    // Job 92: creating takes the gold the config names and a name no gang has; a taken name shows
+    // Creating takes the gold the config names and a name no gang has; a taken name shows
     // the game's tip and costs nothing.
     [Fact]
     public void HeroCreatesAGangForItsGoldAndNotUnderATakenName()
@@ -326,7 +326,7 @@ public class GangTests : IDisposable
         }
     }
 
-    // Jobs 94 and 93: a donation's gold gives the gang funds and building points and the hero
+    // A donation's gold gives the gang funds and building points and the hero
     // contribution; then the hall levels up for them. Too little gold shows the game's tip.
     [Fact]
     public void DonationsRaiseTheFundsThatLevelTheGangUp()
@@ -361,7 +361,7 @@ public class GangTests : IDisposable
         Assert.Equal(donation.constant7[1] - Config.GetUnionBase(1).upgradeCost, Hero.Guild.Wealth);
     }
 
-    // Job 95: the study is built for the gang's funds (before, the building book is refused with
+    // The study is built for the gang's funds (before, the building book is refused with
     // the game's tip); the gang studies a skill there, and the hero learns it for gold and
     // contribution.
     [Fact]
@@ -466,7 +466,7 @@ public class GangTests : IDisposable
             && SceneManager.Instance.ExtParam == PersonControl.Instance.gangId, 20f));
     }
 
-    // Jobs 97 and 100: the gang home's scene button carries the hero to the home (its NPCs and HUD
+    // The gang home's scene button carries the hero to the home (its NPCs and HUD
     // buttons), where the HUD's grass button gathers its grass; there the button tells him so; the
     // HUD's exit brings him back where he was.
     [Fact]
@@ -498,7 +498,7 @@ public class GangTests : IDisposable
         Assert.True(m_game.RunUntil(() => SceneManager.Instance.CurrentSceneID == scene && UIControl.GetPanel("MainPanel") != null, 20f));
     }
 
-    // Job 99: in the home the HUD's tree button leads to the tree's NPC and its panel; without dew
+    // In the home the HUD's tree button leads to the tree's NPC and its panel; without dew
     // the item button shows the game's tip, with it the tree gets the item's points; a prayer
     // adds its own and uses one of the day's. After the tree's time (gang_tree's activity row) the
     // gang's sum shows its fruit on the home's tree button, taken once.
@@ -611,7 +611,7 @@ public class GangTests : IDisposable
         Click(Title + "/Grid/90000 /FunctionBtn", 1f);
     }
 
-    // Job 98: the meditation NPC opens GangDaZuoPanel with its three kinds; one that costs ingots
+    // The meditation NPC opens GangDaZuoPanel with its three kinds; one that costs ingots
     // shows the game's tip without them; the free one starts, and in the circle each round sat
     // out gives its exp.
     [Fact]
@@ -642,7 +642,7 @@ public class GangTests : IDisposable
         Assert.True(m_game.RunUntil(() => Hero.Exp == exp + free.constant7[0] && GangManager.Instance.GangDaZuoExp == free.constant7[0], free.constant7[3] + 3f));
     }
 
-    // Job 101: in the home the map's list leads to the truck's NPC; sent out, the truck shows on
+    // In the home the map's list leads to the truck's NPC; sent out, the truck shows on
     // the mini map as it goes and at its end brings the gang its funds; a second one the same day
     // shows the game's tip.
     [Fact]
@@ -671,7 +671,7 @@ public class GangTests : IDisposable
         Click(Title + "/Grid/90000 /FunctionBtn", 1f);
     }
 
-    // Job 96: the gang home panel's welfare button gives the day's welfare of the gang's level
+    // The gang home panel's welfare button gives the day's welfare of the gang's level
     // (its UnionBase items) once; a second time the game's tip says it was taken.
     [Fact]
     public void HeroTakesTheDaysWelfareOnce()
@@ -691,7 +691,7 @@ public class GangTests : IDisposable
             m_game.Server.Game.Area<Bag>().TakeItem(m_game.Server.Game.SessionOf(Hero.PlayerId), item, level.welfareCount[0]);
     }
 
-    // Job 100: in the home the master's beast button offers the three beasts; the one chosen (the
+    // In the home the master's beast button offers the three beasts; the one chosen (the
     // second, 白虎) stands in the home, and its NPC opens GangBeastPanel; a grass the hero lacks
     // shows the game's tip, one he has gives its exp and uses one of the day's feeds.
     [Fact]
@@ -725,7 +725,7 @@ public class GangTests : IDisposable
         Assert.Equal(count, Bag.Count(Hero, grass));
     }
 
-    // Job 100: the defence's NPC in the home opens the defence for CopyScene 141's time: the
+    // The defence's NPC in the home opens the defence for CopyScene 141's time: the
     // mission panel folds away for its count. Its waves come one after another as each is killed
     // (the home's auto-fight fights them); the last killed shows the win. Opened again the same day
     // it shows the game's tip.

@@ -3,7 +3,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// The hero's growth systems (issue 20), played in the shared game (GameFixture): opened from
+// The hero's growth systems, played in the shared game (GameFixture): opened from
 // MainFuncPanel as a player would, what they cost given by the GM chat commands.
 [Collection("Game")]
 public class GrowthTests
@@ -66,7 +66,7 @@ public class GrowthTests
         Click(Func + "/" + button);
     }
 
-    // Job 27: refining stones raise the fabao to sub-level 10, where it evolves into the next level
+    // Refining stones raise the fabao to sub-level 10, where it evolves into the next level
     // (from the evolution's level: below it the game's tip, nothing taken); gold and a stone
     // activate its first skill.
     [Fact]
@@ -124,7 +124,7 @@ public class GrowthTests
         }
         }
 
-    // Job 27 (the server's rules, by a second player: nothing in the client opens FabaoPanel's show
+    // The server's rules, by a second player (nothing in the client opens FabaoPanel's show
     // tab, which only the art switched on): a fabao of a level above the role's is not put on show,
     // the game's refusal; its own is.
     [Fact]
@@ -145,7 +145,7 @@ public class GrowthTests
         }
     }
 
-    // Job 28: level 30 brings both wings; refining stones raise the wing to its second level, past
+    // Level 30 brings both wings; refining stones raise the wing to its second level, past
     // which the game's tip and nothing taken; the second wing is put on show.
     [Fact]
     public void TheWingIsRaisedAndAnotherShown()
@@ -196,7 +196,7 @@ public class GrowthTests
         }
     }
 
-    // Job 33: level 50 brings the second title, which NewTitlePanel shows; the title page of the
+    // Level 50 brings the second title, which NewTitlePanel shows; the title page of the
     // social panel lists both of its kind, and the one put on is worn on the hero's name board.
     [Fact]
     public void ANewTitlePopsAndIsWorn()
@@ -238,7 +238,7 @@ public class GrowthTests
         }
     }
 
-    // Job 32: the card shop (level 45) lists its five cells; a card for card essence the hero
+    // The card shop (level 45) lists its five cells; a card for card essence the hero
     // lacks gives the game's tip; the one for ingots (which only payment gives: set here) is
     // bought into the book of cards.
     [Fact]
@@ -293,7 +293,7 @@ public class GrowthTests
         Assert.True(m_game.RunUntil(() => GameFixture.Shows("青云山") && Label(Hunt + "/6_XunXian/3_Buttons/Cost/Value") == "1000"));
     }
 
-    // Job 31: at level 35 the treasure hunt's first place costs 1000 gold: the hunt finds a
+    // At level 35 the treasure hunt's first place costs 1000 gold: the hunt finds a
     // treasure and moves on to the second place, whose cost is more than the hero holds: the
     // game's tip, nothing taken. The one-key hunt hunts on until the cost can't be paid or the
     // treasure bag is full; the advance moves a supreme VIP on to the next place for ingots.
@@ -378,7 +378,7 @@ public class GrowthTests
         }
     }
 
-    // Job 29 (the server's rules, by a second player: the hero gets the mount from the smith's
+    // The server's rules, by a second player (the hero gets the mount from the smith's
     // request, which MissionTests hands in): handing in mission_give_ride's mission gives its
     // mount; a refining stone raises it to its top level, past which the game's refusal; it is
     // ridden in the city, faster, and dismounted.
@@ -429,7 +429,7 @@ public class GrowthTests
         }
     }
 
-    // Job 30: the first soul, as the soul copy's script asks for it after its fourth cutscene
+    // The first soul, as the soul copy's script asks for it after its fourth cutscene
     // (SoulCopyControl: SoulManager.AskAddFirstSoul), fights; the soul panel lists it once beside the
     // soul not yet summoned; it is sent to rest and back to fight; its rank raised without the
     // stones: the game's tip, nothing sent; with them, to the next rank and its level cap.
@@ -490,7 +490,7 @@ public class GrowthTests
         }
     }
 
-    // Job 30: exp items (ExpBtn): none in the bag, the game's tip; two of 50 exp raise the soul
+    // Exp items (ExpBtn): none in the bag, the game's tip; two of 50 exp raise the soul
     // from level 1 to 2 (Exp 1's soulExp 100), the two taken.
     [Fact]
     public void TheSoulTakesExpItems()
@@ -540,7 +540,7 @@ public class GrowthTests
         }
     }
 
-    // Job 30: the skill tab: 虎啸's next level needs soul level 2: at level 1 the game's tip,
+    // The skill tab: 虎啸's next level needs soul level 2: at level 1 the game's tip,
     // nothing taken; at level 2 a refining stone raises it to 93002 (Lv.2).
     [Fact]
     public void TheSoulsSkillIsRaised()
@@ -592,7 +592,7 @@ public class GrowthTests
         }
     }
 
-    // Job 30: the attributes tab: a raise without rank stones, the game's tip; with them, each
+    // The attributes tab: a raise without rank stones, the game's tip; with them, each
     // attribute rises by its SoulAttr step (HP 100), shown and then accepted.
     [Fact]
     public void TheSoulsAttributesAreRaised()
@@ -638,7 +638,7 @@ public class GrowthTests
         }
     }
 
-    // Job 30: the defence tab: the first place opens at level 30 (SoulDefence 101's limited), the
+    // The defence tab: the first place opens at level 30 (SoulDefence 101's limited), the
     // second shows the level it opens at; the open place raised without its rank stone, the
     // game's tip; with it, to its top level.
     [Fact]
@@ -709,7 +709,7 @@ public class GrowthTests
         }
     }
 
-    // Job 30 (the server's rules, by a second player): the first soul once only; calling it up
+    // The server's rules, by a second player: the first soul once only; calling it up
     // needs more power than its energyActive, which energyConsume_Call then takes; it is sent
     // back, and sent to rest, and to a defence place once that is open.
     [Fact]
@@ -766,7 +766,7 @@ public class GrowthTests
         }
     }
 
-    // Job 31: a treasure of the hunt is worn in the first slot open at level 35 and taken off; one
+    // A treasure of the hunt is worn in the first slot open at level 35 and taken off; one
     // at its exp limit is not raised: the game's tip.
     [Fact]
     public void ATreasureIsWornAndTakenOff()
@@ -856,7 +856,7 @@ public class GrowthTests
         return Hero.Treasures[treasures].ItemId;
     }
 
-    // Job 31: of two treasures of the hunt, one is decomposed into its xianyuan, which buys the jade
+    // Of two treasures of the hunt, one is decomposed into its xianyuan, which buys the jade
     // of the XianYuan shop (the dearer one's exchange is off); the jade swallows the other, which
     // while locked is not taken (the game's tip), and reaches its second level.
     [Fact]
@@ -947,7 +947,7 @@ public class GrowthTests
         }
     }
 
-    // Job 31: one key swallows the bag into its best treasure by the client's own choice: of a jade,
+    // One key swallows the bag into its best treasure by the client's own choice: of a jade,
     // a pearl and a stone (the bag set as hunts and the shop give it) the jade swallows both (the
     // game's question first: past its limit) and reaches its second level; with nothing left to
     // swallow, the game's tip.
@@ -1002,7 +1002,7 @@ public class GrowthTests
         }
     }
 
-    // Job 32: the group of both cards is activated, and the spare cards resolved into card
+    // The group of both cards is activated, and the spare cards resolved into card
     // essence; before, the card the inactive group still needs is not resolved: the game's tip.
     [Fact]
     public void ACardGroupIsActivatedAndTheSpareCardsResolved()

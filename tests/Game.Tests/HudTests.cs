@@ -8,7 +8,7 @@ using selnero.message;
 using UnityEngine;
 using Xunit;
 
-// The game scene and its HUD (issue 16), played in the shared game (GameFixture) through the host's
+// The game scene and its HUD, played in the shared game (GameFixture) through the host's
 // commands and screen.
 [Collection("Game")]
 public class HudTests
@@ -23,7 +23,7 @@ public class HudTests
         m_game = game;
     }
 
-    // Job 6: the function panel opens from MainPanel, its buttons as the level opens them, and the
+    // The function panel opens from MainPanel, its buttons as the level opens them, and the
     // main panel comes back when it is put away; a level gained shows the level-up popup.
     [Fact]
     public void MainFuncPanelShowsTheFunctionsTheLevelOpens()
@@ -44,7 +44,7 @@ public class HudTests
         Assert.True(m_game.RunUntil(() => !m_game.Screen().Contains("LevelUpPanel(Clone)")));
     }
 
-    // Job 6: a rise of combat power (GCCombatPowerRet; here the hit points a GM command raises, as
+    // A rise of combat power (GCCombatPowerRet; here the hit points a GM command raises, as
     // the config's levels stop at 30) shows on MainPanel and in its tip.
     [Fact]
     public void ARiseOfCombatPowerShows()
@@ -72,7 +72,7 @@ public class HudTests
         return screen;
     }
 
-    // Job 6: the mini map names the scene (SceneBase) and its line (GCEnterSceneRet).
+    // The mini map names the scene (SceneBase) and its line (GCEnterSceneRet).
     [Fact]
     public void MiniMapNamesTheSceneAndItsLine()
     {
@@ -81,7 +81,7 @@ public class HudTests
         Assert.Contains("label NameLabel: " + name, m_game.Screen());
     }
 
-    // Job 4: another player appears where the hero is, moves as its client says, sees the hero
+    // Another player appears where the hero is, moves as its client says, sees the hero
     // move, wears what its role wears, and leaves when it logs out.
     [Fact]
     public void OtherPlayersAppearMoveAndLeave()
@@ -117,7 +117,7 @@ public class HudTests
         Assert.True(m_game.RunUntil(() => GameObject.Find(other) == null));
     }
 
-    // Job 5: the head of a touched player opens its profile (GCOtherPlayerInfoTotalRet); one who
+    // The head of a touched player opens its profile (GCOtherPlayerInfoTotalRet); one who
     // has left is told so.
     [Fact]
     public void AnotherPlayersProfileOpensFromItsHead()
@@ -185,7 +185,7 @@ public class HudTests
         m_game.Command("touch " + path);
     }
 
-    // Job 7: the world map lists the scene's NPCs once each, changes the line (not to the one the hero is on)
+    // The world map lists the scene's NPCs once each, changes the line (not to the one the hero is on)
     // and, from level 20, carries the hero to another scene, whose transfer point leads back at full hp and mp.
     [Fact]
     public void WorldMapChangesLineAndSceneAndTransferPointsLeadBack()
@@ -232,7 +232,7 @@ public class HudTests
             m_game.Gm("levelup " + level);
     }
 
-    // Job 8: an NPC the hero walks to talks (NpcBase), its dialog menu pages (NpcDialogMenu,
+    // An NPC the hero walks to talks (NpcBase), its dialog menu pages (NpcDialogMenu,
     // CGAskNpcMenu), and the healer mends hp and mp for coins, which the full-hp hero is refused.
     [Fact]
     public void NpcsTalkShowTheirMenusAndTheHealerMends()
@@ -263,7 +263,7 @@ public class HudTests
         m_game.Command("click " + Title + "/BtnClose");
     }
 
-    // Job 6: a help button of the art (the equipment shop's, named by its Dictionary id) opens the
+    // A help button of the art (the equipment shop's, named by its Dictionary id) opens the
     // help tip with that text, and a tap on the tip closes it.
     [Fact]
     public void AHelpButtonShowsItsTipAndATapClosesIt()
@@ -285,7 +285,7 @@ public class HudTests
         m_game.Command("click " + shop + "/2_BtnClose");
     }
 
-    // Job 9: the treasure chest (NpcBase npcType 5) opens after its progress bar and gives its
+    // The treasure chest (NpcBase npcType 5) opens after its progress bar and gives its
     // item, then is gone; with the bag full it stays and the game says so.
     [Fact]
     public void TheTreasureChestGivesItsItemAndIsGone()
@@ -319,7 +319,7 @@ public class HudTests
             m_game.Server.Game.Area<Bag>().GiveItem(session, 602001, held);
     }
 
-    // Job 8: a buff drug the hero walks into puts its buff on the hero (MainPanel's buffs) and is
+    // A buff drug the hero walks into puts its buff on the hero (MainPanel's buffs) and is
     // gone for a while.
     [Fact]
     public void ABuffDrugWalkedIntoGivesItsBuff()
@@ -347,7 +347,7 @@ public class HudTests
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("panel " + Settings)));
     }
 
-    // Jobs 3 and 112: the settings' switch role logs out (CGLogout) to the role list, whose
+    // The settings' switch role logs out (CGLogout) to the role list, whose
     // Enter Game takes the role back into its scene.
     [Fact]
     public void SwitchingRoleGoesToTheRoleListAndBackIn()
@@ -367,7 +367,7 @@ public class HudTests
         EnterAsTheHero(scene);
     }
 
-    // Job 3: the role logging in again elsewhere puts this client out (GCForceLogout, the game's
+    // The role logging in again elsewhere puts this client out (GCForceLogout, the game's
     // tip) to the login; the quick login and the role list lead back into the scene.
     [Fact]
     public void LoggingInElsewhereKicksToTheLogin()
@@ -405,7 +405,7 @@ public class HudTests
         EnterAsTheHero(scene);
     }
 
-    // Job 3: the server drops the connection: the game offers to reconnect and goes on in the scene.
+    // The server drops the connection: the game offers to reconnect and goes on in the scene.
     [Fact]
     public void ADroppedConnectionIsReconnected()
     {
@@ -471,7 +471,7 @@ public class HudTests
         return null;
     }
 
-    // Job 136: the music and quality settings take effect and are kept in the settings file.
+    // The music and quality settings take effect and are kept in the settings file.
     [Fact]
     public void SettingsAreKeptInTheSettingsFile()
     {
@@ -491,7 +491,7 @@ public class HudTests
         Assert.True(m_game.RunUntil(() => !m_game.Screen().Contains("panel " + Settings)));
     }
 
-    // Job 113: a bug report needs its time, kind, title and text; sent, the server keeps it.
+    // A bug report needs its time, kind, title and text; sent, the server keeps it.
     [Fact]
     public void ABugReportIsSentAndKept()
     {
@@ -516,7 +516,7 @@ public class HudTests
         Assert.True(m_game.RunUntil(() => !m_game.Screen().Contains("panel " + bug)));
     }
 
-    // Job 114: the notice board shows the launch's notices, one at a time.
+    // The notice board shows the launch's notices, one at a time.
     [Fact]
     public void TheNoticeBoardShowsTheLaunchsNotices()
     {
@@ -532,7 +532,7 @@ public class HudTests
         Assert.True(m_game.RunUntil(() => !m_game.Screen().Contains("panel " + board)));
     }
 
-    // Job 114: a ScrollMsg row's time come, the marquee scrolls its text (GCNoticeMsg).
+    // A ScrollMsg row's time come, the marquee scrolls its text (GCNoticeMsg).
     [Fact]
     public void TheMarqueeScrollsAtItsTime()
     {
@@ -560,7 +560,7 @@ public class HudTests
         return null;
     }
 
-    // Job 122: the heartbeat keeps the server's time (GCHeartBeatRet), and the HUD's clock shows it.
+    // The heartbeat keeps the server's time (GCHeartBeatRet), and the HUD's clock shows it.
     [Fact]
     public void TheHeartbeatSyncsTheServersTime()
     {
@@ -569,7 +569,7 @@ public class HudTests
         Assert.True(m_game.RunUntil(() => Label("AnchorTop/MiscModule/TimeLabel") == DateTime.Now.ToString("HH:mm")));
     }
 
-    // Job 123: in the background the game sets the reminders the settings chose (PushInfo) as
+    // In the background the game sets the reminders the settings chose (PushInfo) as
     // local notifications, and back in front it asks for the role's base info again.
     [Fact]
     public void TheBackgroundSetsRemindersAndTheFrontAsksAgain()

@@ -4,7 +4,7 @@ using selnero.message;
 using UnityEngine;
 using Xunit;
 
-// Missions, the guide and the cutscenes (issue 24), played in the shared game (GameFixture). The
+// Missions, the guide and the cutscenes, played in the shared game (GameFixture). The
 // main line runs in one test, in its order; the other tests leave it alone.
 [Collection("Game")]
 public class MissionTests
@@ -104,7 +104,7 @@ public class MissionTests
         Assert.True(m_game.RunUntil(() => Find(Detail) == null, 5f));
     }
 
-    // Job 73: the new role's first main mission on the tracker, handed in to the smith for its
+    // The new role's first main mission on the tracker, handed in to the smith for its
     // reward (refused while the bag cannot take it); the next one accepted at the smith, its
     // stones counted as the bag gets them, handed in to the village head; the mission panel lists
     // what is held and the branch missions that opened. Each reward's exp raises the level.
@@ -189,7 +189,7 @@ public class MissionTests
             m_game.Server.Game.Area<Bag>().GiveItem(Hero, Stone, stones);
     }
 
-    // Job 76: the dragon gate's keeper (NPC function DragonMission) offers the DragonTiger row's
+    // The dragon gate's keeper (NPC function DragonMission) offers the DragonTiger row's
     // mission of the hero's level, refused below it; accepted, it is handed in to the village head.
     [Fact]
     public void TheKeeperOfTheDragonGateGivesTheMissionOfTheLevel()
@@ -246,7 +246,7 @@ public class MissionTests
         Back();
     }
 
-    // Job 75: the activity hall's weekly entry opens WeeklyMissionPanel with the role's weekly
+    // The activity hall's weekly entry opens WeeklyMissionPanel with the role's weekly
     // missions: the offered one swapped for gold, accepted, finished at once for the token (refused
     // without it) and handed in for the round's reward; the week's count goes up.
     [Fact]
@@ -313,7 +313,7 @@ public class MissionTests
         m_game.Gm("levelup " + level);
     }
 
-    // Job 74: the activity hall's daily entry opens DailyMissionListPanel with the role's daily
+    // The activity hall's daily entry opens DailyMissionListPanel with the role's daily
     // missions: swapped by a free refresh, one accepted, its items counted and handed in from its
     // cell for the level's gold by its ratios; the day's reward is refused before enough are done.
     [Fact]
@@ -379,7 +379,7 @@ public class MissionTests
         m_game.Gm("levelup " + level);
     }
 
-    // Job 79: the gang steward (NPC function GangCircle) gives a gang member the circle's mission
+    // The gang steward (NPC function GangCircle) gives a gang member the circle's mission
     // in turn (a hero of no gang gets the game's tip); accepted, the hero holds it (given up again, the gang left, at the end).
     [Fact]
     public void TheGangStewardGivesAGangMemberTheCircleMissionInTurn()
@@ -442,7 +442,7 @@ public class MissionTests
     // Where the hero stood before walking to an NPC: Back walks it there (other tests walk from there).
     Vector3? m_from;
 
-    // Job 78: the salvation master (Constant chao_du) gives the ghost mission; to the leader of a
+    // The salvation master (Constant chao_du) gives the ghost mission; to the leader of a
     // team of two he offers to take it in, refused naming the mate who lacks the mission; once both
     // hold it, the team is carried into the copy (no other copy's monsters there), where the charm
     // used at the ghost does it; the hero leaves for the city and hands it in to the master.
@@ -543,7 +543,7 @@ public class MissionTests
         }
     }
 
-    // Job 77: the musician (NPC function JianDanQinXinAccept) refuses a hero with no team; the
+    // The musician (NPC function JianDanQinXinAccept) refuses a hero with no team; the
     // leader of a team of two friends invites the mate there, and its yes gives both the mission;
     // its music played, it is handed in, and the leader takes the two into the copy of the
     // mission that follows (refused while the mate lacks it).
@@ -753,7 +753,7 @@ public class MissionTests
         }
     }
 
-    // Job 115: the guide the first pouch brings (Guide 5: getting the item) points at the bag
+    // The guide the first pouch brings (Guide 5: getting the item) points at the bag
     // button; its click opens the bag and tells the server, whose history has the guide done.
     [Fact]
     public void TheGuideOfTheFirstPouchOpensTheBagAndIsKeptAsDone()
@@ -780,9 +780,9 @@ public class MissionTests
         Assert.NotEqual(0u, guides.mHistory[guide.id / 32] & (1u << guide.id % 32));
     }
 
-    #region Cutscenes (jobs 116, 137)
+    #region Cutscenes
 
-    // Jobs 116 and 137: the village head's charge (branch mission 1101) accepted plays Sequence 1
+    // The village head's charge (branch mission 1101) accepted plays Sequence 1
     // (its bundle loaded behind LoadOperaPanel, the hero and MainPanel hidden); its skip button ends
     // it and MainPanel is back; done, the tracker's line hands it in where the hero stands.
     [Fact]

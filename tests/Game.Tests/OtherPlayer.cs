@@ -6,7 +6,7 @@ using GameServer;
 using Newtonsoft.Json.Linq;
 using selnero.message;
 
-// Another player on the same stand-in server, for the jobs that need two (JOBS.md, other players): a
+// Another player on the same stand-in server, for the tests that need two: a
 // plain client of the packet frame. It logs in, creates a role and enters its scene as the client
 // does (or stays as one still loading it), then sends that player's requests and keeps what the
 // server sends it.

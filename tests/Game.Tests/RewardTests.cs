@@ -3,7 +3,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// The rewards and welfare (issue 22), played in the shared game (GameFixture): the reward panel's
+// The rewards and welfare, played in the shared game (GameFixture): the reward panel's
 // tabs, the daily gifts, the small games, the seven-day and carnival events and the guides, each
 // opened from MainPanel as a player opens it and answered by the stand-in's Reward and Welfare areas.
 [Collection("Game")]
@@ -113,7 +113,7 @@ public class RewardTests : IDisposable
         Assert.True(m_game.RunUntil(() => Count(templateId) == before + amount, 5f), templateId + ": " + Count(templateId) + " not " + (before + amount));
     }
 
-    // Job 46: the day signed at the first login is claimed from the sign-in tab, then the gift for a
+    // The day signed at the first login is claimed from the sign-in tab, then the gift for a
     // day signed in all from the cumulative panel; a day not reached shows the game's tip.
     [Fact]
     public void SignInGiftsAreClaimedOnce()
@@ -155,7 +155,7 @@ public class RewardTests : IDisposable
         Close(Reward + "Other/CloseBtn");
     }
 
-    // Job 110: the online tab, which the panel opens on, chooses the gift of 10 seconds reached: it
+    // The online tab, which the panel opens on, chooses the gift of 10 seconds reached: it
     // is taken and not twice; the level-up tab lists its gifts, a gift reached is taken once, the
     // next one's button stays disabled.
     [Fact]
@@ -197,7 +197,7 @@ public class RewardTests : IDisposable
         Close(Reward + "Other/CloseBtn");
     }
 
-    // Job 110: a gift code (GiftCard) gives its item once; a second use and an unknown code are
+    // A gift code (GiftCard) gives its item once; a second use and an unknown code are
     // refused (GCActiveCodeRet has no handler: the client shows nothing for them).
     [Fact]
     public void GiftCodeGivesItsItemOnce()
@@ -221,7 +221,7 @@ public class RewardTests : IDisposable
 
     const string Tips = Panels + "TipsPanel(Clone)/Anchor_Bottom/";
 
-    // Job 43: the dice's throws come from ingots spent (payment); none left shows the game's tip,
+    // The dice's throws come from ingots spent (payment); none left shows the game's tip,
     // one earned moves the marker and gives the squares passed.
     [Fact]
     public void DiceThrowMovesTheMarker()
@@ -246,7 +246,7 @@ public class RewardTests : IDisposable
         Close(Panels + "DicePanel(Clone)/Bgs/Close");
     }
 
-    // Job 44: the wheel opens free the first time and shows its items; a turn costs bound ingots:
+    // The wheel opens free the first time and shows its items; a turn costs bound ingots:
     // without them the game's tip, with them a drawn item.
     [Fact]
     public void LuckyWheelOpensAndTurns()
@@ -288,7 +288,7 @@ public class RewardTests : IDisposable
         m_game.Server.Game.Area<Bag>().GiveMoney(session, ItemDef.VirtualType.BINDINGOT, aside);
     }
 
-    // Jobs 52 and 55: a new day ("@@clearactivitytimes") offers the times missed the day before and
+    // A new day ("@@clearactivitytimes") offers the times missed the day before and
     // starts the monster invasion; the times are found back with coins (not with ingots, which the
     // role lacks); the invasion's notice opens its carnival tab, whose go button is refused outside
     // its time and inside it leads into the invasion's scene until its end.
@@ -363,7 +363,7 @@ public class RewardTests : IDisposable
         }
     }
 
-    // Job 53: the seven-day activity lists the goals of each day; a goal reached is taken (its
+    // The seven-day activity lists the goals of each day; a goal reached is taken (its
     // gift given) and its limited good asks for ingots the role lacks; a goal that comes to be
     // taken is told (the main panel's dot).
     [Fact]
@@ -419,7 +419,7 @@ public class RewardTests : IDisposable
         }
     }
 
-    // Job 54: the carnival's time-limited goods are bought with coins at their discount up to the
+    // The carnival's time-limited goods are bought with coins at their discount up to the
     // role's limit; past it the game's tip.
     [Fact]
     public void CarnivalGoodsAreBoughtUpToTheLimit()
@@ -448,7 +448,7 @@ public class RewardTests : IDisposable
         Close(carnival + "0_Bg/CloseBtn");
     }
 
-    // Job 45: the money maker (the reward panel's tab from level 5) gives the level's coins for each
+    // The money maker (the reward panel's tab from level 5) gives the level's coins for each
     // free use; once they are spent a use costs ingots, which the role lacks: the game's tip.
     [Fact]
     public void MoneyMakerGivesCoinsThenAsksForIngots()
@@ -478,7 +478,7 @@ public class RewardTests : IDisposable
         Close(dscj + "Btns/ExitBtn");
     }
 
-    // Job 47: exp stored for the days away (two here) opens its panel; taking it with ingots the
+    // Exp stored for the days away (two here) opens its panel; taking it with ingots the
     // role lacks is refused (the panel closes, the exp stays stored), taking it free gives it.
     [Fact]
     public void StoredExpIsTakenFree()
@@ -505,7 +505,7 @@ public class RewardTests : IDisposable
         Assert.True(m_game.RunUntil(() => UIControl.GetPanel(global::Panels.LoadExpPanel) == null));
     }
 
-    // Job 48: the liveness of the day's activities (the trial copy done twice: 20) reaches the first
+    // The liveness of the day's activities (the trial copy done twice: 20) reaches the first
     // tier, whose gift is taken once; the second (30) is not reached.
     [Fact]
     public void LivenessTierGiftIsTaken()
@@ -530,7 +530,7 @@ public class RewardTests : IDisposable
         Close(Panels + "ActivityPanelNew(Clone)/BG/CloseBtn");
     }
 
-    // Job 50: the preview of the next function (PreFunction) gives its award once its level is
+    // The preview of the next function (PreFunction) gives its award once its level is
     // reached, and shows the one after.
     [Fact]
     public void FunctionPreviewAwardIsTaken()
@@ -556,7 +556,7 @@ public class RewardTests : IDisposable
         m_game.Player.Run(1f);
     }
 
-    // Job 51: a level-up to a level that opens new play (NewPlay) shows what it opens.
+    // A level-up to a level that opens new play (NewPlay) shows what it opens.
     [Fact]
     public void LevelUpShowsTheNewPlay()
     {
@@ -573,7 +573,7 @@ public class RewardTests : IDisposable
         Assert.Null(At(grid));
     }
 
-    // Job 49: the new-player gifts (TimeReward 3: seconds online) are taken from MainPanel's
+    // The new-player gifts (TimeReward 3: seconds online) are taken from MainPanel's
     // new-player panel once the time is reached.
     [Fact]
     public void NewPlayerGiftIsTaken()
@@ -599,7 +599,7 @@ public class RewardTests : IDisposable
         Close(panel + "Other/CloseBtn");
     }
 
-    // Job 111: the growth guide (from level 20) lists its categories and their advice with the
+    // The growth guide (from level 20) lists its categories and their advice with the
     // power advised at the level; advice whose level is not reached has its button off, advice
     // reached opens its panel (the money maker).
     [Fact]
@@ -621,7 +621,7 @@ public class RewardTests : IDisposable
         Close(Panels + "DSCJPanel(Clone)/Btns/ExitBtn");
     }
 
-    // Job 56: MainPanel's activity reminders (the Activity rows open all day: the hero tournament and
+    // MainPanel's activity reminders (the Activity rows open all day: the hero tournament and
     // the world boss) count down to their end; the tournament's reminder opens its page of the
     // activity hall.
     [Fact]
@@ -643,7 +643,7 @@ public class RewardTests : IDisposable
         Assert.Null(UIControl.GetPanel(global::Panels.ActivityPanelNew));
     }
 
-    // Job 56: the wonderful activities' notice marks MainPanel's button for them while a goal is
+    // The wonderful activities' notice marks MainPanel's button for them while a goal is
     // reached; the goal is taken in their panel (its gifts given, the mark gone); a second claim and
     // a goal not reached show the game's tips.
     [Fact]

@@ -5,7 +5,7 @@ using ItemDef;
 using UnityEngine;
 using Xunit;
 
-// Shops, the mall, the auction house and the paid side (issue 21), played in the shared game
+// Shops, the mall, the auction house and the paid side, played in the shared game
 // (GameFixture): opened from MainPanel as a player would, money given by the GM chat commands; only
 // the paid state (ingots, VIP, a first charge) is set on the role by the test itself.
 [Collection("Game")]
@@ -443,7 +443,7 @@ public class ShopTests : IDisposable
         }
     }
 
-    // Job 124: the channel SDKs report a level-up to their stand-ins, which log each report;
+    // The channel SDKs report a level-up to their stand-ins, which log each report;
     // pelvotroSdk acts only in its channel's build (Constant is_jintu_ver 3), through the Android bridge.
     [Fact]
     public void ChannelSdksReportALevelUp()
@@ -500,7 +500,7 @@ public class ShopTests : IDisposable
         return null;
     }
 
-    // The auction house (job 38): the hero puts drugs on sale from AuctionPutOnPanel (the fee
+    // The auction house: the hero puts drugs on sale from AuctionPutOnPanel (the fee
     // taken, the drugs leave the bag); another player finds and buys them, and the hero is told
     // and paid.
     [Fact]

@@ -3,7 +3,7 @@ using selnero.message;
 using UnityEngine;
 using Xunit;
 
-// What players do with each other (issue 25): friends, flowers, mail, sworn brothers, marriage and
+// What players do with each other: friends, flowers, mail, sworn brothers, marriage and
 // the wedding, with other players on the same stand-in server.
 [Collection("Game")]
 public class SocialTests : System.IDisposable
@@ -986,7 +986,7 @@ public class SocialTests : System.IDisposable
         }
     }
 
-    // Job 87, at the camps' envoy: CampManager's sends are empty and CampModelHandle registers
+    // At the camps' envoy: CampManager's sends are empty and CampModelHandle registers
     // nothing, so its checks are all a player meets: too low a level, or leaving another camp.
     [Fact]
     public void CampsRefuseTooLowALevelAndLeavingAnotherCamp()

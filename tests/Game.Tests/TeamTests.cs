@@ -4,7 +4,7 @@ using selnero.message;
 using UnityEngine;
 using Xunit;
 
-// Teams (jobs 88 to 91): the hero (the shared game) and other players (plain frame clients) on the
+// Teams: the hero (the shared game) and other players (plain frame clients) on the
 // same stand-in server. Each test leaves the hero out of any team with its panels closed.
 [Collection("Game")]
 public class TeamTests : System.IDisposable

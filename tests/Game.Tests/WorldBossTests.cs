@@ -3,7 +3,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// The world boss (issue 23, job 64), played in the shared game (GameFixture): the city's NPC of
+// The world boss, played in the shared game (GameFixture): the city's NPC of
 // function worldBoss (or gangBoss) takes the hero into the boss's scene, where it fights the boss.
 // Each test sets the hero's level and brings it back to the city.
 public partial class ActivityTests
@@ -71,7 +71,7 @@ public partial class ActivityTests
         return listed;
     }
 
-    // Job 64: the envoy refuses a hero below the boss's level (the game's tip); at its level it takes
+    // The envoy refuses a hero below the boss's level (the game's tip); at its level it takes
     // the hero to the boss, whose damage list ranks the hero while it fights; killed, the result
     // ranks the hero first, with its rank's reward in the bag.
     [Fact]
@@ -107,7 +107,7 @@ public partial class ActivityTests
         BackToTheCity();
     }
 
-    // Job 64: struck down by the world boss, the hero is told so (DeathPanelInBossScene, with its paid
+    // Struck down by the world boss, the hero is told so (DeathPanelInBossScene, with its paid
     // relive's gold); without the gold the game's tip and the hero stays down; with it the hero
     // revives where it fell, the gold taken.
     [Fact]
@@ -145,7 +145,7 @@ public partial class ActivityTests
         BackToTheCity();
     }
 
-    // Job 64, the gang boss (Activity 9, Sunday 21:00-21:30): the envoy's second function refuses a
+    // The gang boss (Activity 9, Sunday 21:00-21:30): the envoy's second function refuses a
     // hero outside that time, and one in no gang (the game's tips); in its time it takes a hero of a
     // gang to the gang boss, whose damage list ranks the gangs; killed, the result ranks the hero's
     // gang first, with the hero's rank's reward and its gang's in the bag.
@@ -201,7 +201,7 @@ public partial class ActivityTests
         }
     }
 
-    // Job 64: the gang boss not killed when its time closes leaves, and the hero that hit it is told
+    // The gang boss not killed when its time closes leaves, and the hero that hit it is told
     // so (the result's failure, with the hp it took).
     [Fact]
     public void TheGangBossNotKilledInItsTimeLeavesWithTheResultsFailure()
