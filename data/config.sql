@@ -4813,7 +4813,7 @@ INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, act
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (7, '科举答题', 1, '每周六晚上答题', 1, '6', '19:00:00', '19:30:00', 0);
 INSERT INTO Activity (id, actName, actType, actDiscribe, actLevel, actCycle, actTime, endTime, commonActId) VALUES (9, '帮派首领', 1, '每周日晚上帮派首领', 1, '7', '21:00:00', '21:30:00', 0);
 
--- The scenes' NPCs (issue 16): SceneNpcInfo places a NpcBase in a scene at para1 (x,y,z in cm); the
+-- The scenes' NPCs: SceneNpcInfo places a NpcBase in a scene at para1 (x,y,z in cm); the
 -- city has a healer (NPC function 5, HP and MP for coins), an elder with a dialog menu
 -- (NpcDialogMenu: a second page, and a way to the wild) and a treasure chest to collect (NpcBase
 -- npcType 5: para2 the item and count it gives, back brushTime seconds later) and a buff drug to walk
@@ -5215,7 +5215,7 @@ INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, 
 INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (5, 'calendar 20:00', '20:00', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武', '全民乱武');
 INSERT INTO ActivityCalendar (id, describe, time, mon, tue, wed, thu, fri, sat, sun) VALUES (6, 'calendar 21:30', '21:30', '', '', '', '', '', '', '');
 
--- Missions (issue 24): the village head and the smith of the city, their SceneNpcInfo rows under
+-- Missions: the village head and the smith of the city, their SceneNpcInfo rows under
 -- the NpcBase ids (the tracing text names the NPC a mission is handed to by that id). MissionBase:
 -- the main line (taskClassify 1) from init_mission: a visit (taskType 1: accepted, it is done; hand
 -- it in to the smith), stones owned (taskType 2: taskTarget the place that gives them, drop_item
@@ -5236,16 +5236,16 @@ INSERT INTO DialogGut (id, title, plot1, bust1ResID, name1, plot2, bust2ResID, n
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1001, 1, '初入江湖', '铁匠托我带话，说有东西要交给你，去城西找他吧。', '你就是村长说的那位？这些是给你的见面礼，收好。', '村长说城西的铁匠有东西要交给你，去铁匠铺走一趟。', '拜访铁匠', 1, 1, 1, 1, -1, 1002, 1, 11000101, 11000102, 11000102, 1, '0,1,0', '0,100101,0', 0, '100001,100001,100001,100001', '500,500,500,500', '100005,100005,100005,100005', '200,200,200,200', '605000,605000,605000,605000', '1,1,1,1', '0,0,0,0', '0,0,0,0');
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, drop_item, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1002, 2, '铁匠的请托', '打铁缺两块精炼石，你能帮我找来交给村长吗？', '精炼石带来了？铁匠的活总算能接着干了。', '找到两块精炼石，交给村长。', '收集精炼石', 1, 2, 1, 2, 1001, 0, 0, 11000102, 11000101, 31000001, 2, '602001', '0,1,0', '0,100201,0', 0, '100001,100001,100001,100001', '800,800,800,800', '100005,100005,100005,100005', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1101, 101, '村长的嘱托', '多历练历练，到了五级再来找我。', '五级了？果然长进不少。', '历练到五级，再去见村长。', '提升到五级', 2, 8, 1, 101, 1001, 0, 0, 11000101, 0, 0, 5, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '300,300,300,300', '606101,606101,606101,606101', '1,1,1,1', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
--- The dragon mission (job 76): the keeper of the dragon gate (NPC function 19, DragonMission) gives
+-- The dragon mission: the keeper of the dragon gate (NPC function 19, DragonMission) gives
 -- the DragonTiger row's mission of the role's level range (classify 8), handed in to the village head.
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1201, 201, '龙门告急', '龙门外妖兽作乱，速去禀告村长，请他召集人手。', '龙门又出事了？我这就召集人手，辛苦你跑一趟。', '把龙门外妖兽作乱的消息带给村长。', '禀告村长', 8, 1, 10, 201, -1, 0, 0, 1, 11000103, 11000101, 11000101, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '1000,1000,1000,1000', '100005,100005,100005,100005', '500,500,500,500', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
 -- Its exchange (NPC function 43): exchangeItemNum of an item for expFactor times the level's Exp baseExp.
 INSERT INTO DragonTiger (id, title, levelLow, levelHigh, missionId, exchangeItemId, exchangeItemNum, expFactor) VALUES (1, 'levels 10 to 100', 10, 100, 1201, '602011,602001,0,0,0', '5,10,0,0,0', '2,3,0,0,0');
--- Weekly missions (job 75, classify 4): offered one at a time in WeeklyMissionPanel (the activity
+-- Weekly missions (classify 4): offered one at a time in WeeklyMissionPanel (the activity
 -- hall's entry 37), rewarded by the level's Exp base and the weekly_mission_reward_* ratios.
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1301, 301, '清剿野狼', '郊外野狼伤人，去清剿五只。', '清剿郊外的野狼', '到郊外清剿五只野狼。', '清剿野狼', 4, 3, 20, 301, -1, 0, 0, 1, 0, 11000101, 20000001, 5, '0,0,0', '0,0,0', 1000);
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio) VALUES (1302, 302, '擒贼擒王', '郊外山贼头目作恶多端，去把他拿下。', '击败郊外的山贼头目', '到郊外击败山贼头目。', '击败山贼头目', 4, 3, 20, 302, -1, 0, 0, 1, 0, 11000101, 20000002, 1, '0,0,0', '0,0,0', 1200);
--- Daily missions (job 74, classify 3): listed in DailyMissionListPanel (the activity hall's entry 7),
+-- Daily missions (classify 3): listed in DailyMissionListPanel (the activity hall's entry 7),
 -- items handed in from the panel, rewarded by the level's Exp levelGold and levelExp and the quality's
 -- ratios. Neither these nor the weekly ones are offered at an NPC (receiveNPC 0).
 -- Their stones are got at the treasure chest (1103), their horns at a chest of horns of the city.
@@ -5255,13 +5255,13 @@ INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetai
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, drop_item, dialogTime, dialogId, rewardRatio) VALUES (1502, 402, '收集传音喇叭', '备好一只传音喇叭交上来。', '上交一只传音喇叭', '备好一只传音喇叭，在日常任务里交付。', '收集传音喇叭', 3, 2, 20, 402, -1, 0, 0, 1, 0, 0, 31000003, 1, '605000', '0,0,0', '0,0,0', 1000);
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, drop_item, dialogTime, dialogId, rewardRatio) VALUES (1503, 403, '备齐精炼石', '备好两块精炼石交上来。', '上交两块精炼石', '备好两块精炼石，在日常任务里交付。', '备齐精炼石', 3, 2, 20, 403, -1, 0, 0, 1, 0, 0, 31000001, 2, '602001', '0,0,0', '0,0,0', 1000);
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, drop_item, dialogTime, dialogId, rewardRatio) VALUES (1504, 404, '备齐传音喇叭', '备好两只传音喇叭交上来。', '上交两只传音喇叭', '备好两只传音喇叭，在日常任务里交付。', '备齐传音喇叭', 3, 2, 20, 404, -1, 0, 0, 1, 0, 0, 31000003, 2, '605000', '0,0,0', '0,0,0', 1000);
--- The gang circle (job 79, classify 7): the gang steward (NPC function 29, GangCircle) gives a gang
+-- The gang circle (classify 7): the gang steward (NPC function 29, GangCircle) gives a gang
 -- member the circle's missions in turn, each handed in at an NPC of the city.
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000104, '帮派总管', 11, '14500,0,12100', '帮派事务', 2, 2101, 1, 1, '29', '帮里的差事，一件接一件，做完了再来找我。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000104, 11000104, '帮派总管', 2, 11, 180, '14500,0,12100');
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1601, 501, '帮派传信', '帮里有封信要交给村长，你跑一趟吧。', '帮派的信？我收下了。', '把帮派的信交给村长。', '给村长送信', 7, 1, 10, 501, -1, 0, 0, 1, 11000104, 11000101, 11000101, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '600,600,600,600', '100005,100005,100005,100005', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
 INSERT INTO MissionBase (id, idx, taskName, taskReceiveDesc, taskDesc, taskDetail, tracingTips, taskClassify, taskType, lvLimit, sortIndex, beforeTaskID, afterTaskID, automaticReceive, whetherRepeat, receiveNPC, completeNpc, taskTarget, targetNum, dialogTime, dialogId, rewardRatio, rewardType1, rewardCount1, rewardType2, rewardCount2, rewardType3, rewardCount3, rewardType4, rewardCount4) VALUES (1602, 502, '帮派订货', '帮里要打一批兵器，去铁匠铺订下来。', '帮派要的兵器？包在我身上。', '去铁匠铺为帮派订一批兵器。', '找铁匠订货', 7, 1, 10, 502, -1, 0, 0, 1, 11000104, 11000102, 11000102, 1, '0,0,0', '0,0,0', 0, '100001,100001,100001,100001', '700,700,700,700', '100005,100005,100005,100005', '300,300,300,300', '0,0,0,0', '0,0,0,0', '0,0,0,0', '0,0,0,0');
--- Ghost salvation (job 78, Constant chao_du): the salvation master gives the mission and, to a team
+-- Ghost salvation (Constant chao_du): the salvation master gives the mission and, to a team
 -- of two or more whose members all hold it, takes the team into its copy (NPC function 20).
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000105, '超度人', 11, '13600,0,11200', '超度亡魂', 2, 2101, 1, 1, '20', '城外亡魂游荡不去，结伴来找我，我带你们去送它们一程。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000105, 11000105, '超度人', 2, 11, 180, '13600,0,11200');
@@ -5272,7 +5272,7 @@ INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResI
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (30001701, 30001701, '亡魂', 4, 1001, 180, '3200,0,4000');
 INSERT INTO MonsterTrigger (id, copyId, triggerResultType, resultPara, comment) VALUES (220101, 2201, 10, '1701,3200,0,3800,606104', 'the ghost''s zone and the charm');
 INSERT INTO MonsterTrigger (id, copyId, triggerResultType, resultPara, comment) VALUES (220102, 2201, 11, '30001701', 'the ghost''s glow');
--- The companion mission (job 77, Constant jian_dan_qin_xin): the musician (NPC function 4) lets the
+-- The companion mission (Constant jian_dan_qin_xin): the musician (NPC function 4) lets the
 -- leader of a team of two friends invite the mate; its yes gives both the mission.
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, chat) VALUES (11000106, '琴师', 11, '11600,0,11400', '琴瑟和鸣', 2, 2101, 1, 1, '4', '一把琴要两人合奏才动听，带上你的好友一起来吧。');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11000106, 11000106, '琴师', 2, 11, 180, '11600,0,11400');
@@ -5292,7 +5292,7 @@ INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResI
 INSERT INTO NpcBase (id, monsterName, map, pos, monsterTitle, npcType, modelResID, lv, modelSize, function, menuItemId, chat) VALUES (11043017, '石碑', 43, '8870,2571,10047', '帮派守卫', 2, 2001, 30, 1, '', '', '');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043008, 11043008, '灵树', 2, 43, 180, '3400,0,3600');
 INSERT INTO SceneNpcInfo (id, npcId, npcName, npcType, sceneId, npcOri, para1) VALUES (11043015, 11043015, '修炼师', 2, 43, 180, '3000,0,3600');
--- Issue 25: the city's matchmaker (NPC functions 15-18: propose, divorce, order the wedding, the
+-- The city's matchmaker (NPC functions 15-18: propose, divorce, order the wedding, the
 -- guests' entrance), the elder of sworn brotherhood (8-10: swear, break it, one's own title) and the
 -- camps' envoy (22-25: join or leave ShuShan or KunLun); the Constant rows marriage and jie_yi name
 -- the first two by their SceneNpcInfo ids.
@@ -5433,7 +5433,7 @@ INSERT INTO SoulDefence (id, title, type, name, desc, level, nextid, limited, at
 INSERT INTO SoulDefence (id, title, type, name, desc, level, nextid, limited, attr1, attr2, itemCost) VALUES (202, 'defence place 2 level 1', 2, '白虎位', '守护灵兽的法防加成', 1, 0, 40, '10,100', '0,0', '0,0');
 INSERT INTO StrFilter (id, title, description, type) VALUES (1, '外挂', 'cheat tools: banned anywhere in a line or a name', 1);
 INSERT INTO StrFilter (id, title, description, type) VALUES (2, 'GameMaster', 'the staff title: banned as a whole line or name', 2);
--- The gang beasts (issue 27): each kind's rows by level (nextLevelId the next, levelExp to reach it),
+-- The gang beasts: each kind's rows by level (nextLevelId the next, levelExp to reach it),
 -- its skills (pairs: SkillBase id, 1 unlocked), the NPC standing in the home, the three grasses it eats.
 INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, npcBaseId, levelExp, nextLevelId, grassId, resId) VALUES (1101, 'gang beast level 1', '青龙', 1, 1, '92001,1,92011,0', '92101,1', 11043010, 50, 1102, '610021,610022,610023,0', 2001);
 INSERT INTO BeastBase (id, title, name, quarlity, level, skillBeast, skillRing, npcBaseId, levelExp, nextLevelId, grassId, resId) VALUES (1102, 'gang beast level 2', '青龙', 1, 2, '92001,1,92011,1', '92101,1', 11043010, 100, 0, '610021,610022,610023,0', 2001);
@@ -5519,7 +5519,7 @@ INSERT INTO Sequence (id, remark, resId, type, tparam0, tparam1, tparam2, Invisi
 INSERT INTO GangFightTarget (id, title, name, describe, targetType, targetQuality, targetNum, targetIcon, targetAward) VALUES (1, 'league target: the win', '赢得联赛', '所在帮会赢得本场联赛', 1, 3, 1, 'gang_fight', '611007,1');
 INSERT INTO GangFightTarget (id, title, name, describe, targetType, targetQuality, targetNum, targetIcon, targetAward) VALUES (2, 'league target: kills', '击败敌人', '在联赛中击败5名敌方帮众', 2, 2, 5, 'gang_fight', '611006,2');
 INSERT INTO GangFightTarget (id, title, name, describe, targetType, targetQuality, targetNum, targetIcon, targetAward) VALUES (3, 'league target: treasures handed in', '上交宝物', '在联赛中向联赛使者上交1件宝物', 4, 2, 1, 'gang_fight', '611006,1');
--- The league's fight (job 102) in its own scene (48): its envoy (NpcBase in Constant gang_task_npc's
+-- The league's fight in its own scene (48): its envoy (NpcBase in Constant gang_task_npc's
 -- range; NPC functions 6, 7, 13: take the treasure-seeking buffs or hand in, hand in and end them,
 -- give up) and two treasures (npcType 5, in gang_collection_baseid_range; the box's time gang_box_conf
 -- constant3 s) that only a holder of both buffs of gang_collection_buff collects in the league's time;
@@ -5579,7 +5579,7 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (3086, 'boss damage list:
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (310000, 'world boss not found', '你的等级还不能讨伐世界首领', 'Your level is too low for the world boss');
 INSERT INTO WorldBoss (id, title, monsterId, sceneId, sceneLevel, difficulty, refreshTime, type, level, describe, uiPosX) VALUES (3, 'world boss', 20005001, 50, 30, 1, '10:00:00', 1, 30, '首领战场的世界首领', '0,0,0');
 INSERT INTO WorldBoss (id, title, monsterId, sceneId, sceneLevel, difficulty, refreshTime, type, level, describe, uiPosX) VALUES (4, 'gang boss', 20005002, 51, 30, 1, '21:00:00', 2, 30, '帮派首领战场的帮派首领', '0,0,0');
--- The manor contest's fight (job 107) in its own scene (52, GameDefines.SceneId.SCENE_GANGMANOR),
+-- The manor contest's fight in its own scene (52, GameDefines.SceneId.SCENE_GANGMANOR),
 -- entered as a copy (CopyScene 142) that leaving ends: each side's flags (Constant
 -- manor_contend_npc: the left side's models 0-2, the right's 3-5; NpcBase npcType 7) are taken by
 -- the other side and handed in at its own circle (Constant monor_contend_area: the left's x, z and
