@@ -161,7 +161,7 @@ public class ShopTests : IDisposable
         GoldTo(1000);
         int had = Bag.Count(Hero.Role, Material);
         OpenShop();
-        Assert.Equal(Config.GetItem(605000).name, Text(ShopCells + "0/2_NameLabel"));
+        Assert.Equal(Config.GetItem(Horn).name, Text(ShopCells + "0/2_NameLabel"));
         Assert.Equal("200", Text(ShopCells + "0/PriceLabel/3_MoneyLabel"));
         string left = Text(ShopCells + "1/LimitBuy/Label");
         Assert.Equal("1000", Text(Shop + "/QtlLabel"));
