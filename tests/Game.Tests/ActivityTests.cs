@@ -628,10 +628,10 @@ public partial class ActivityTests
             m_game.Command("click " + Main + "/SkillModule/SkillBtns/SkillBtn1");
             m_game.RunUntil(() => Shown(result) != null, 1f);
         }
-        Assert.Equal("Hero01", Label(result + "/RankPart/2_MVPPart/2_Name"));
+        Assert.Equal(GameFixture.RoleName, Label(result + "/RankPart/2_MVPPart/2_Name"));
         Assert.Equal("1", Label(result + "/RankPart/3_MyInfo/1_Rank"));
         Assert.Equal(Config.GetMonsterBase(boss.monsterId).health.ToString(), Label(result + "/RankPart/3_MyInfo/2_Score"));
-        Assert.Equal("Hero01", Label(rows + "0/1_Labels/1_Name"));
+        Assert.Equal(GameFixture.RoleName, Label(rows + "0/1_Labels/1_Name"));
         Assert.Equal("", Label(rows + "1/1_Labels/1_Name"));
         Assert.Equal("1/1", Label(result + "/RankPart/5_PageButtons/PageLabel"));
         Assert.Equal(rewards + 1, Bag.Count(Hero.Role, Config.GetDropWorldBoss(boss.id).resultUIPerson[0]));
@@ -653,7 +653,7 @@ public partial class ActivityTests
         string page = Hall + "/WorldBossPanel(Clone)", cards = page + "/WordlBossInfoPanel(Clone)";
         Assert.True(m_game.RunUntil(() => Label(cards + "/BaseInfo/NameLabel") == "山魈", 3f));
         Click(page + "/Panel/Scroll View/BossGrid/SubWorldBoss(Clone)");
-        Assert.Equal("Hero01", Label(cards + "#2/KillInfo/Killer"));
+        Assert.Equal(GameFixture.RoleName, Label(cards + "#2/KillInfo/Killer"));
         Assert.Equal(Config.GetMonsterBase(boss.monsterId).health.ToString(), Label(cards + "#2/KillInfo/DamageAmount"));
         CloseHall();
         Assert.True(m_game.RunUntil(() => !m_game.Server.Game.Area<Battle>().Down(boss.monsterId), 20f));
@@ -765,7 +765,7 @@ public partial class ActivityTests
                 Assert.True(m_game.RunUntil(() => Label(rank + "2_ScrollView/Grid/2/2_NameLabel").StartsWith("[FFFA00]"), 5f));
                 // the first two rows' names, after their colours
                 string[] names = { Label(rank + "2_ScrollView/Grid/1/2_NameLabel"), Label(rank + "2_ScrollView/Grid/2/2_NameLabel") };
-                Assert.Equal(new[] { "Hero01", "Rival69" }, names.Select(name => name.Substring(8)).OrderBy(name => name));
+                Assert.Equal(new[] { GameFixture.RoleName, "Rival69" }, names.Select(name => name.Substring(8)).OrderBy(name => name));
                 Assert.Equal("0", Label(rank + "3_SelfRank/2_NumLabel"));
 
                 // the melee's demon killed: a token, and the hero ranks first
@@ -917,12 +917,12 @@ public partial class ActivityTests
         Click(wukui + "/4_RegisterButton");
         Assert.True(m_game.RunUntil(() => Label(wukui + "/2_StatusLabel") != null && Label(wukui + "/2_StatusLabel").StartsWith(Text(8618)), 3f));
         Assert.True(GameFixture.Shows(Text(7221)));
-        Assert.Contains(WukuiPKManage.Instance.CompetitionPlayers, player => player.Name == "Hero01");
+        Assert.Contains(WukuiPKManage.Instance.CompetitionPlayers, player => player.Name == GameFixture.RoleName);
 
         Click(wukui + "/5_listPlayerButton");
         string list = Hall + "/WuKuiPlayerListPanel(Clone)/1_Items/";
         Assert.True(m_game.RunUntil(() => Label(list + "2/PlayerName") != null, 3f));
-        Assert.Equal(new[] { "Hero01", "Rival68" }, new[] { Label(list + "1/PlayerName"), Label(list + "2/PlayerName") }.OrderBy(name => name));
+        Assert.Equal(new[] { GameFixture.RoleName, "Rival68" }, new[] { Label(list + "1/PlayerName"), Label(list + "2/PlayerName") }.OrderBy(name => name));
         Assert.Equal("1", Label(list + "1/Rank"));
         Click(Hall + "/WuKuiPlayerListPanel(Clone)/0_CloseBtn");
         CloseHall();
@@ -990,7 +990,7 @@ public partial class ActivityTests
                 time.actTime = Clock(-305);
                 WukuiPKManage.Instance.AskWuKuiInfo();
                 string ranks = wukui + "/1_RankItems/1/";
-                Assert.True(m_game.RunUntil(() => Label(ranks + "FirstName") == "Hero01", 3f));
+                Assert.True(m_game.RunUntil(() => Label(ranks + "FirstName") == GameFixture.RoleName, 3f));
                 Assert.Equal(level / 10 * 10 + Text(8627), Label(ranks + "Title"));
                 Assert.Equal("Rival68r", Label(ranks + "SecondName"));
                 Assert.Equal(Text(8628), Label(ranks + "ThirdName"));
@@ -1165,7 +1165,7 @@ public partial class ActivityTests
         Click(Ranks + "/RandSelect/ScrollView/ScrollGrid/RandItem(Clone)#2");
         string board = Ranks + "/RandSubPanel(Clone)#2";
         Assert.True(m_game.RunUntil(() => Label(board + "/TopThree/Normal/0/Name") == "Rival72", 5f));
-        Assert.Equal("Hero01", Label(board + "/TopThree/Normal/1/Name"));
+        Assert.Equal(GameFixture.RoleName, Label(board + "/TopThree/Normal/1/Name"));
         Assert.Equal("60", Label(board + "/TopThree/Normal/0/Lvl"));
         Assert.Equal("2", Label(board + "/MyInfo/RankText"));
         Assert.Equal("3" + Text(3124), Label(board + "/MyInfo/LikeAmountText"));

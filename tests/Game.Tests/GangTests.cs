@@ -202,12 +202,12 @@ public class GangTests : IDisposable
 
             lead.Send(new CGGetApplyMembers());
             Msg_gangApplyMembers applicant = lead.Receive<GCGetApplyMembers>().GetApplyMemList(0);
-            Assert.Equal("Hero01", applicant.MemberNM);
+            Assert.Equal(GameFixture.RoleName, applicant.MemberNM);
             lead.Send(new CGAgreeApplyGang { TargetId = applicant.MemberId, AgreeFlg = 1 });
             Assert.Equal(0, lead.Receive<GCAgreeApplyGang>().OptFlg);
             Assert.True(m_game.RunUntil(() => Label(Mine + "/1_GangInfoPart/2_InfoPart/1_GangName/ValueLabel") == "Tigers"
                 && Label(Mine + "/1_GangInfoPart/2_InfoPart/4_GangMemNum/ValueLabel") == "2/" + Config.GetUnionBase(1).memberNum
-                && Label(Mine + "/4_GangMemberListPanel/1_ScrollView/1_Grid/2/1_Labels/1_Name") == "Hero01"));
+                && Label(Mine + "/4_GangMemberListPanel/1_ScrollView/1_Grid/2/1_Labels/1_Name") == GameFixture.RoleName));
             Assert.Equal("Tigers", m_game.Server.Game.BaseInfo(Hero).GangName);
             // the leader in the scene shows its gang, and so does the hero's own board
             Assert.True(m_game.RunUntil(() => SpriteManager.Instance.GetOtherPlayer(lead.PlayerId)?.gangName == "Tigers" && PersonControl.Instance.gangName == "Tigers"));

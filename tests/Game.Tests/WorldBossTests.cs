@@ -93,11 +93,11 @@ public partial class ActivityTests
         m_game.Command("touch /_6_NPC/NPC_Enemy/" + monster.monsterName);
         Assert.True(FightTheBoss(result, 3085));
         m_game.Player.Run(0.5f);
-        Assert.Equal("Hero01", Label(result + "/RankPart/2_MVPPart/2_Name"));
+        Assert.Equal(GameFixture.RoleName, Label(result + "/RankPart/2_MVPPart/2_Name"));
         Assert.Equal("1", Label(result + "/RankPart/3_MyInfo/1_Rank"));
         Assert.Equal(monster.health.ToString(), Label(result + "/RankPart/3_MyInfo/2_Score"));
         string rows = result + "/RankPart/4_ShowListPart/1_ScrollView/1_Grid/";
-        Assert.Equal("Hero01", Label(rows + "0/1_Labels/1_Name"));
+        Assert.Equal(GameFixture.RoleName, Label(rows + "0/1_Labels/1_Name"));
         Assert.Equal(monster.health.ToString(), Label(rows + "0/1_Labels/4_ext2"));
         Assert.Equal("", Label(rows + "1/1_Labels/1_Name"));
         Assert.Equal(rewards + 1, Bag.Count(Hero.Role, reward));
@@ -186,7 +186,7 @@ public partial class ActivityTests
             string rows = result + "/RankPart/4_ShowListPart/1_ScrollView/1_Grid/";
             Assert.Equal("Boars23", Label(rows + "0/1_Labels/1_Name"));
             Assert.Equal(monster.health.ToString(), Label(rows + "0/1_Labels/3_ext1"));
-            Assert.Equal("Hero01", Label(result + "/RankPart/2_MVPPart/2_Name"));
+            Assert.Equal(GameFixture.RoleName, Label(result + "/RankPart/2_MVPPart/2_Name"));
             Assert.Equal(mine + 1, Bag.Count(Hero.Role, drop.resultUIPerson[0]));
             Assert.Equal(gangs + 1, Bag.Count(Hero.Role, drop.gang_dropId[0]));
             Click(result + "/0_CloseBtn");
