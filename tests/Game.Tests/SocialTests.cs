@@ -443,8 +443,7 @@ public class SocialTests : System.IDisposable
             game.Command("click " + Give + "/2_PageButtons/3_Right");
             Assert.Equal("2", Text(Give + "/2_PageButtons/2_CountLabel"));
             game.Command("click " + Give + "/3_Bottoms/0_GiveButton");
-            GCReceiveFlowerRet got = pal.Receive<GCReceiveFlowerRet>();
-            Assert.Equal(2, got.GiveCount);
+            Assert.Equal(2, pal.Receive<GCReceiveFlowerRet>().GiveCount);
             Assert.True(game.RunUntil(() => GameObject.Find(Give) == null && FriendManager.Instance.GetFriendInfo(pal.Guid).Intimacy == 2));
             Assert.Equal(flowers - 2, ItemHelper.GetItemCount(710001));
             Assert.Equal(2, game.Server.Game.SessionOf(pal.PlayerId).Role.WeekCharm);

@@ -219,8 +219,7 @@ public class TeamTests : System.IDisposable
 
             // a member may not kick: the game's own tip; the leader hands over the lead
             Click(Panel + "/2_BtnClose");
-            CGSendInvite invite = new CGSendInvite { InviteType = Enum_InviteType.Type_LoverTeam, ToPlayerGuId = third.Guid };
-            other.Send(invite);
+            other.Send(new CGSendInvite { InviteType = Enum_InviteType.Type_LoverTeam, ToPlayerGuId = third.Guid });
             GCRespInviteList invited = third.Receive<GCRespInviteList>();
             CGSendOperInvite take = new CGSendOperInvite { OperType = (int)Enum_InviteOperType.OPER_YES };
             take.AddInviteId(invited.GetInviteInfo(0).InviteId);
