@@ -10,7 +10,7 @@ public static class NGUITools
 	/// <summary>Instantiates prefab under parent, at the parent's origin with the parent's layer.</summary>
 	public static GameObject AddChild(GameObject parent, GameObject prefab)
 	{
-		GameObject go = Object.Instantiate(prefab) as GameObject;
+		GameObject go = Object.Instantiate(prefab);
 		if (go != null && parent != null)
 		{
 			Transform t = go.transform;
