@@ -76,7 +76,7 @@ namespace PathologicalGames
 
         Transform NewInstance(PrefabPool prefabPool)
         {
-            GameObject go = (GameObject)Instantiate(prefabPool.prefab.gameObject);
+            GameObject go = Instantiate(prefabPool.prefab.gameObject);
             go.transform.parent = transform;
             if (matchPoolLayer)
                 go.layer = gameObject.layer;
