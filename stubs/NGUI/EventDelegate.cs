@@ -12,8 +12,6 @@ public class EventDelegate
 
 	public EventDelegate(Callback call) { mCallback = call; }
 
-	public bool isValid { get { return mCallback != null; } }
-
 	/// <summary>Runs the callback; false when there is none.</summary>
 	public bool Execute()
 	{
