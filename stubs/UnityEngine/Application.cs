@@ -365,11 +365,6 @@ namespace UnityEngine
             lock (s_Lock) Values.Remove(key);
         }
 
-        public static void DeleteAll()
-        {
-            lock (s_Lock) Values.Clear();
-        }
-
         // The player writes the preferences when it quits.
         internal static void SaveIfLoaded()
         {

@@ -635,8 +635,6 @@ namespace UnityEngine
             return scene;
         }
 
-        internal static Scene SceneAt(int index) { return s_Scenes.Find(s => s.Index == index); }
-
         internal static void RequestLoad(Scene scene, AsyncOperation op)
         {
             s_PendingScene = scene;
