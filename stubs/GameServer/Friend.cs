@@ -27,16 +27,16 @@ namespace GameServer
 
     public class Friend : Area
     {
-        // Dictionary texts the refusals show (NetModuleError names 500205 and 500214 to 500219).
-        const int AlreadyFriend = 500205;
-        const int FriendMyself = 500218;
+        // Dictionary texts the refusals show.
+        const int AlreadyFriend = NetModuleError.FRIEND_REPEAT_ERROR;
+        const int FriendMyself = NetModuleError.FRIEND_MYSELF_ERROR;
         const int NotOnlineNamed = 500206;
         const int NotOnList = 500207;
         const int NotOnline = 500208;
-        const int FewFlowers = 500214;
-        const int FlowerForFriends = 500215;
-        const int FlowerForOtherSex = 500216;
-        const int FlowerMyself = 500219;
+        const int FewFlowers = NetModuleError.FLOWER_COUNT_ERROR;
+        const int FlowerForFriends = NetModuleError.FLOWER_FRIEND_ERROR;
+        const int FlowerForOtherSex = NetModuleError.FLOWER_SEX_ERROR;
+        const int FlowerMyself = NetModuleError.FLOWER_MYSELF_ERROR;
 
         public override bool Answer(Session session, PacketDistributed request)
         {

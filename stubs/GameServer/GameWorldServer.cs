@@ -11,8 +11,8 @@ namespace GameServer
 {
     public class GameWorldServer : FrameServer
     {
-        // The code NetModuleError names QUICK_LOGIN_VERIFY_FAILED: the ticket is not the one issued.
-        const int TicketRefused = 100018;
+        // The ticket is not the one issued.
+        const int TicketRefused = NetModuleError.QUICK_LOGIN_VERIFY_FAILED;
 
         readonly Players m_players;
         readonly List<Area> m_areas = new List<Area>();

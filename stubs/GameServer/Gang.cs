@@ -76,7 +76,7 @@ namespace GameServer
 
         // The codes NetModuleError names (po_errror_code), and the Dictionary texts of the other
         // refusals: gold short, a name not allowed, the master's leaving.
-        const int LevelTooLow = 500006, Applied = 500009, NoRoom = 500010, NotMember = 500014,
+        const int LevelTooLow = 500006, Applied = 500009, NoRoom = 500010, NotMember = NetModuleError.GANG_ERROR_NO_GANG,
             LevelMax = 500028, NoApplyRight = 500035, MasterOnly = 500036, NoRight = 500037,
             TargetIsLeader = 500038, NoNoticeRight = 500040, CreateLevel = 500042,
             BuildPointShort = 500086, WealthShort = 500087, GoldShort = 9556, NameRefused = 1140,

@@ -50,7 +50,7 @@ namespace GameServer
     public class GangEvents : Area
     {
         // The Dictionary texts of the red packets' refusals, as the panel words them; not a member.
-        const int NoSendTimes = 522403, NoTakeTimes = 522404, IngotShort = 522405, NotMember = 500014;
+        const int NoSendTimes = 522403, NoTakeTimes = 522404, IngotShort = 522405, NotMember = NetModuleError.GANG_ERROR_NO_GANG;
         // The item id of bound ingots (a packet holds, or its sender gets, gold or bound ingots).
         const int BoundIngotItem = 100003;
 
@@ -73,8 +73,8 @@ namespace GameServer
             }
         }
 
-        // A quit's cooldown (NetModuleError.Gang_Out_Time_CD) and the Dictionary text of too few ingots to clear it.
-        public const int QuitCd = 500041;
+        // A quit's cooldown and the Dictionary text of too few ingots to clear it.
+        public const int QuitCd = NetModuleError.Gang_Out_Time_CD;
         const int ClearIngotsShort = 500338;
 
         const int Manor = 43, BidRefused = 6657, WealthShort = 500087;

@@ -88,7 +88,7 @@ namespace GameServer
         readonly Dictionary<int, int[]> m_fighters = new Dictionary<int, int[]>();
         readonly HashSet<int> m_fallen = new HashSet<int>();      // the roles lying fallen in it
         public const int SceneActivity = 48;    // the gang-scene activity
-        const int NoCollectionBuff = 7056, NotMember = 500014;
+        const int NoCollectionBuff = 7056, NotMember = NetModuleError.GANG_ERROR_NO_GANG;
         Gang.Guild m_champion;                  // the last final's winner
         readonly int[] m_standing = new int[6]; // the champion's member standing in each place 1-5 (PlayerId), 0 none
         // The Dictionary texts of the bets' refusals: a side to choose, no bet integral left today.

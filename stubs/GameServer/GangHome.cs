@@ -78,7 +78,7 @@ namespace GameServer
         const int Manor = 1;
         // The codes NetModuleError names (po_errror_code), and the Dictionary texts of the tree's
         // refusals, as the tree panel words them.
-        const int NotMember = 500014, Received = 500044, NothingYet = 500045, TreeFull = 500076, NoTreeItem = 500077,
+        const int NotMember = NetModuleError.GANG_ERROR_NO_GANG, Received = 500044, NothingYet = 500045, TreeFull = 500076, NoTreeItem = 500077,
             Praying = 500079, NoPrays = 500080;
         // GangModel.wefaretype.wefare_day.
         const int WelfareDay = 3;

@@ -24,7 +24,7 @@ namespace GameServer
 
     public class Melee : Area
     {
-        const int MeleeActivity = 20, NotStarted = 300010, RedTip = 7;
+        const int MeleeActivity = 20, NotStarted = NetModuleError.ACTIVITY_NO_START, RedTip = 7;
 
         public override bool Answer(Session session, PacketDistributed request)
         {

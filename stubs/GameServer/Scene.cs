@@ -35,7 +35,7 @@ namespace GameServer
         const int SceneChangeCooling = 8502;
         const int SameLine = 99002;
         const int PlayerOffline = 100015;
-        const int LoggedInElsewhere = 100013;   // NetModuleError.ACCOUNT_EXIST_ONLINE
+        const int LoggedInElsewhere = NetModuleError.ACCOUNT_EXIST_ONLINE;
         const int LevelNeededMessage = 2;       // ServerMessage: "level {0} needed"
         // The world map's own rule (WorldTransferIcon) and MapManager.ChangeSceneCD.
         const int TravelLevel = 20;

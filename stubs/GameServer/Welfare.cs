@@ -38,7 +38,7 @@ namespace GameServer
     {
         // retCodes: the client's texts for a level too low, an event not open, no throws or times
         // left, a limit reached (NetModuleError's PLAYER_LEVEL_ERROR and ACTIVITY_NO_START).
-        public const int LevelTooLow = 300602, NotOpen = 300010, NoThrows = 7361, NoTimes = 7016, LimitReached = 4057;
+        public const int LevelTooLow = NetModuleError.PLAYER_LEVEL_ERROR, NotOpen = NetModuleError.ACTIVITY_NO_START, NoThrows = 7361, NoTimes = 7016, LimitReached = 4057;
         const int LimitGoods = 1, MonsterInvasion = 2;
         static readonly Random Dice = new Random();
         readonly List<Msg_RotateResult> m_wheelResults = new List<Msg_RotateResult>();

@@ -41,7 +41,7 @@ namespace GameServer
     public class WildBosses : Area
     {
         const int WorldBossType = 1, GangBossType = 2, GangBossActivity = 9;
-        const int LevelTooLow = 300701, RedTip = 7, NotEnoughGold = 301651, NotStarted = 300010, NoGang = 500014;
+        const int LevelTooLow = 300701, RedTip = 7, NotEnoughGold = 301651, NotStarted = NetModuleError.ACTIVITY_NO_START, NoGang = NetModuleError.GANG_ERROR_NO_GANG;
         // The world and gang bosses' objects in their scenes (Battle) by type, 0 before one is called up.
         readonly int[] m_bosses = new int[3];
         // The wild bosses' last kills by WildBoss id: the killer's name and the hp it took.
