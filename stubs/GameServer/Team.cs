@@ -45,8 +45,7 @@ namespace GameServer
             }
         }
 
-        // TeamModel.MaxTeamMember.
-        public const int MaxMembers = 4;
+        public const int MaxMembers = TeamModel.MaxTeamMember;
         // How near (cm, as positions are kept) a follower keeps to its leader.
         const int FollowRange = 200;
         // The Dictionary's texts that refusals show: too few gold coins, a hire of no one, and the TeamTips ones.
