@@ -43,8 +43,8 @@ namespace GameServer
         const int EquipSlots = 10;              // BagManager.InitBodyList's
         const int NotEnoughMoneyMessage = 1;    // ServerMessage
         const int BagFull = 9732;                // the Dictionary's "the bag is full" (BuyBackCell's tip)
-        const int TreasureType = 5;             // NpcBase.npcType of a treasure (NpcType.CollectTreasure)
-        const int BuffDrugType = 3;             // NpcType.BuffDrug
+        const int TreasureType = (int)NpcType.CollectTreasure;   // NpcBase.npcType of a treasure
+        const int BuffDrugType = (int)NpcType.BuffDrug;
         // NpcDialogMenu's logic of a menu line: another page of the dialog (param its id), or a way
         // to a scene (param "sceneId,x,y,z").
         const int MenuPage = 1, MenuTravel = 2;

@@ -647,7 +647,7 @@ namespace GameServer
         {
             GCCommonPromptRet tip = new GCCommonPromptRet();
             tip.MessageId = dictionaryId;
-            tip.Type = 1; // TipsSystemType.FloatWordTips
+            tip.Type = (int)TipsSystemType.FloatWordTips;
             foreach (string arg in args)
                 tip.AddParams(arg);
             session.Send(tip);
