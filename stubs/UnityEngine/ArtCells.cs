@@ -324,13 +324,13 @@ namespace UnityEngine
         static T Find<T>(Dictionary<string, T> rows, string path)
         {
             string[] parts = path.Split('/');
-            foreach (KeyValuePair<string, T> cells in rows)
+            foreach (KeyValuePair<string, T> row in rows)
             {
-                string[] key = cells.Key.Split('/');
+                string[] key = row.Key.Split('/');
                 if (key.Length != parts.Length) continue;
                 int i = 0;
                 while (i < key.Length && (key[i] == "*" || key[i] == parts[i])) i++;
-                if (i == key.Length) return cells.Value;
+                if (i == key.Length) return row.Value;
             }
             return default(T);
         }
