@@ -24,7 +24,7 @@ namespace GameServer
     public class ActivityCounts : Area
     {
         // The gang's activities, as GangActivityPanel reads them.
-        const int GangActivities = 27;
+        const int GangActivities = GangManager.GANG_COMMONACTIVITY_ID;
 
         public override bool Answer(Session session, PacketDistributed request)
         {

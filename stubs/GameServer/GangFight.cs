@@ -63,7 +63,7 @@ namespace GameServer
 
     public class GangFight : Area
     {
-        const int PreFight = 41, League = 18, LeagueCopy = 140;
+        const int PreFight = 41, League = 18, LeagueCopy = GangManager.GANG_FIGHT_COPY_ID;
         // The qualifier's fight: its copy, GangModel.GangSceneType.preFight, the notice's lead (s: the
         // client words the last 300 as about to begin).
         const int QualifierCopy = 149, PreFightType = (int)GangModel.GangSceneType.preFight, NoticeLead = 300;

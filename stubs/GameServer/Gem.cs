@@ -17,7 +17,7 @@ namespace GameServer
 
     public class Gems : Area
     {
-        const int Slots = 5;
+        const int Slots = GemManager.ROLR_POSITION_GEM_NUM;
         // The Dictionary texts the client shows for a refused request's retCode.
         const int NotHere = 8821;
         const int TopLevel = 8826;

@@ -65,7 +65,7 @@ namespace GameServer
         int m_nextPlayerId = 10001;
 
         // The equip slots the client fills from equipSkillList (SkillAndXp2 to SkillAndXp4).
-        public const int EquipSkillSlots = 3;
+        public const int EquipSkillSlots = HeroSkillManager.MaxEquipSkillCount;
 
         public StartPoint Start = new StartPoint();
         /// <summary>Each career's skills by careerId, in the order of their idx.</summary>
