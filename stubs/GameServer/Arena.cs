@@ -35,14 +35,14 @@ namespace GameServer
 
     public class Arena : Area
     {
-        const int Offline = 300;
+        const int Offline = ArenaId.Offline1V1;
         // The entrants shown to challenge: two pages of three (ArenaPanel.RefreshPlayerList).
         const int Shown = 6;
         // GCOutLineArenaRet's code for a role at the top of the ladder (CopyModelHandle).
         const int AtTheTop = 2;
         const int NoChallengesLeft = 7016;
         // The reward id of exp (Item's experience), which the hero gains rather than bags.
-        const int ExpItem = 100005;
+        const int ExpItem = GameDefines.ExpID;
         // The mirage's camp, another than the role's (PlayerControl.judgeCamp).
         const int MirageCamp = 2;
 

@@ -40,7 +40,7 @@ namespace GameServer
         const int PickedUp = (int)ReturnCode.GS_PICKUPITEM_SUCCEED;
         const int PickUpFailed = 8825;      // the bag is full
         // Msg_SoulInfo.Pos of the soul sent to fight.
-        const int FightingSoul = 100;
+        const int FightingSoul = GameDefines.SOUL_POS_FIGHT;
 
         class Monster
         {

@@ -40,7 +40,7 @@ namespace GameServer
         const int WashStoneShort = 522307;
         const int LockStoneShort = 522311;
         // The materials the client names: identify scroll, wash stone, lock stone.
-        const int IdentifyScroll = GameDefines.EquipAuthenItemID, WashStone = GameDefines.EquipWashItemID, LockStone = 702006;
+        const int IdentifyScroll = GameDefines.EquipAuthenItemID, WashStone = GameDefines.EquipWashItemID, LockStone = GameDefines.EquipWashLockItemID;
         // Attribute qualities run 1 to 5 over a value's range.
         const int Qualities = 5;
 

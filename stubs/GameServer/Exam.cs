@@ -27,7 +27,7 @@ namespace GameServer
     public class Exam : Area
     {
         const int ExamActivity = 23, NoPlace = -2, NoQuestion = -1;
-        const int RemoveClue = 906002, FindOutClue = 906003, NoClue = 7636, RedTip = 7;
+        const int RemoveClue = GameDefines.dianJingId, FindOutClue = GameDefines.liaoZhaiId, NoClue = 7636, RedTip = 7;
 
         public override bool Answer(Session session, PacketDistributed request)
         {

@@ -62,7 +62,7 @@ namespace GameServer
         // CGMissionUpdate's OperId and GCMissionUpdateRet's (MissionUpdateType).
         const int Accept = 1, Commit = 2, Update = 3, GiveUp = 4;
         const int MaxAccepted = QuestManager.Max_CanAccept_Mission_Num;
-        const int Gold = 100001, Exp = 100005;   // the reward ids of money and exp
+        const int Gold = GameDefines.GoldID, Exp = GameDefines.ExpID;   // the reward ids of money and exp
         const int LevelTooLow = NetModuleError.PLAYER_LEVEL_ERROR;
         const int BagFull = 302259;             // the Dictionary's text: the reward does not fit
         const int MaterialShort = 300644;

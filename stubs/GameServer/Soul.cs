@@ -29,7 +29,7 @@ namespace GameServer
         // A raise of a soul's attributes not yet accepted: the soul's index and the five gains.
         public int SoulRaised = -1;
         // The levels of the 32 defence places (0 closed, 1 open).
-        public int[] DefencePos = new int[32];
+        public int[] DefencePos = new int[GameDefines.SOUL_DEF_NUMBER];
         public int[] SoulRaise;
     }
 
@@ -38,7 +38,7 @@ namespace GameServer
         // GCCommonData's type for the soul power (GameDefines.GCCommonDataType_SoulPower).
         const int SoulPowerData = 1;
         // Msg_SoulInfo.Pos of the fighting soul and of one at rest; GCRetSoulData's RetType.
-        public const int Fighting = 100, Resting = 0;
+        public const int Fighting = GameDefines.SOUL_POS_FIGHT, Resting = GameDefines.SOUL_POS_REST;
         const int AllSouls = 1, SoulAdded = 2, PlacesChanged = 3, SoulChanged = 4;
         // GCRetActiveSoul's RetCode: called up, sent back, refused.
         const int CalledUp = 1, SentBack = -1, Refused = 0;
@@ -65,7 +65,7 @@ namespace GameServer
                     // there; anything else to rest.
                     Msg_SoulInfo soul = role.Souls[m.SrcSoulIndex];
                     List<Msg_SoulInfo> changed = new List<Msg_SoulInfo>();
-                    int pos = m.DesPos == Fighting || m.DesPos > 0 && m.DesPos <= 32 && role.DefencePos[m.DesPos - 1] > 0 ? m.DesPos : Resting;
+                    int pos = m.DesPos == Fighting || m.DesPos > 0 && m.DesPos <= GameDefines.SOUL_DEF_NUMBER && role.DefencePos[m.DesPos - 1] > 0 ? m.DesPos : Resting;
                     if (pos != Resting)
                         foreach (Msg_SoulInfo other in role.Souls)
                             if (other.Pos == pos)
@@ -77,7 +77,7 @@ namespace GameServer
                     changed.Add(soul);
                     session.Send(Data(role, PlacesChanged, changed));
                     return true;
-                case CGAskActiveDefencePos m when m.Pos > 0 && m.Pos <= 32:
+                case CGAskActiveDefencePos m when m.Pos > 0 && m.Pos <= GameDefines.SOUL_DEF_NUMBER:
                     // Refused (closed, no next level, the role's level, too few items) without a
                     // reply, as the panel checks the same first.
                     SoulDefence place = Defence(m.Pos, role.DefencePos[m.Pos - 1]);
@@ -273,7 +273,7 @@ namespace GameServer
         {
             Role role = session.Role;
             bool opened = false;
-            for (int pos = 1; pos <= 32; pos++)
+            for (int pos = 1; pos <= GameDefines.SOUL_DEF_NUMBER; pos++)
             {
                 SoulDefence closed = role.DefencePos[pos - 1] == 0 ? Defence(pos, 0) : null;
                 if (closed != null && role.Level >= closed.limited)

@@ -22,7 +22,7 @@ namespace GameServer
     public class Wukui : Area
     {
         const int Invalid = 0, PrepareStart = 1, Doing = 2, End = 4;
-        const int Tournament = 9, TournamentTime = 5, Ring = 303, RingCopy = 303;
+        const int Tournament = 9, TournamentTime = 5, Ring = ArenaId.WukuiFinal, RingCopy = 303;
         const int MatchTime = WukuiPKManage.TIME_MATCH, ReadySceneTime = WukuiPKManage.TIME_READY_SCENE,
             ReadyPkTime = WukuiPKManage.TIME_READY_PK, RoundTime = MatchTime + ReadySceneTime + ReadyPkTime + WukuiPKManage.TIME_PK;
         readonly List<Role> m_signedUp = new List<Role>();
