@@ -30,7 +30,7 @@ public class AE_Host : MonoBehaviour {
             return;
         }
 
-        int[] effectIds = (int[])DConfig.GetEffectID(skillBase, Index);
+        int[] effectIds = DConfig.GetEffectID(skillBase, Index);
         if (effectIds == null) {
             return;
         }

@@ -596,7 +596,7 @@ public class AttrUtility
         {
             if (data.randAttrType[i] <= 0) continue;
             if (data.randAttrCal[i] == 0) continue;
-            combatPower += CalAttrValue(professId, (AttributeDef.AttrType)data.randAttrType[i], (Int32)data.randAttrValue[i]);
+            combatPower += CalAttrValue(professId, (AttributeDef.AttrType)data.randAttrType[i], data.randAttrValue[i]);
         }
         // The fractional sum is rounded up once at the end. For example, 123.2 becomes 124.
         return Mathf.CeilToInt(combatPower);
@@ -642,7 +642,7 @@ public class AttrUtility
         {
             if (data.randAttrType[i] <= 0) continue;
             if (data.randAttrCal[i] == 0) continue;
-            combatPower += CalAttrValue(professId, (AttributeDef.AttrType)data.randAttrType[i], (Int32)data.randAttrValue[i]);
+            combatPower += CalAttrValue(professId, (AttributeDef.AttrType)data.randAttrType[i], data.randAttrValue[i]);
         }
 
         //游侠
@@ -690,7 +690,7 @@ public class AttrUtility
         {
             if (data.randAttrType[i] <= 0) continue;
             if (data.randAttrCal[i] == 0) continue;
-            combatPower += CalAttrValue(professId, (AttributeDef.AttrType)data.randAttrType[i], (Int32)data.randAttrValue[i]);
+            combatPower += CalAttrValue(professId, (AttributeDef.AttrType)data.randAttrType[i], data.randAttrValue[i]);
         }
         return Mathf.CeilToInt(combatPower);
     }

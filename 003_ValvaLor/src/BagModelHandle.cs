@@ -294,7 +294,7 @@ public class BagModelHandle : BaseNetHandlel
     {
         GCGetCardInfoRet ret = packet.mObject as GCGetCardInfoRet;
         // This reply has no RetCode check, so every field is overwritten whenever it arrives.
-        CardManager.Instance.openStatus = (int)ret.OpenStatus;
+        CardManager.Instance.openStatus = ret.OpenStatus;
         CardManager.Instance.cardItems.Clear();
         // Clear empties the old list object for anything still holding it, then the field is
         // pointed at a fresh copy, so later edits to cardItems never touch the message's own list.

@@ -233,11 +233,11 @@ public class ChatInMain : PanelBase {
                 // The message is taken from the unread cache when the channel marks it as cached,
                 // otherwise from the read cache. In both cases the index is the channel's
                 // startIndex plus its own cursor.
-                chatData.Init(Singleton<IChatManager>.Instance.NotReadingMsg[(int)data.startIndex + data.notReadingMsgIndex]);
+                chatData.Init(Singleton<IChatManager>.Instance.NotReadingMsg[data.startIndex + data.notReadingMsgIndex]);
             }
             else
             {
-                chatData.Init(Singleton<IChatManager>.Instance.AlreadyReadingMsg[(int)data.startIndex + data.alreadyReadingMsgIndex]);
+                chatData.Init(Singleton<IChatManager>.Instance.AlreadyReadingMsg[data.startIndex + data.alreadyReadingMsgIndex]);
             }
 
             // When the strip is full the oldest entry is evicted first, so there are never more

@@ -41,7 +41,7 @@ public class CollectItemManager
 			CNpc pNpc = ResUtil.CreateGrowNpc(nItemID,nOid,parentObj,pos,rot);
 			if(null != pNpc)
 			{
-				mCollectionMap.Add(nOid, pNpc as CNpc);
+				mCollectionMap.Add(nOid, pNpc);
 				if(isCreateNew)
 				{
 					PlayItemEffect(pNpc);	

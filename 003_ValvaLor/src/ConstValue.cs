@@ -46,7 +46,7 @@ public class ConstValue:Singleton<ConstValue> {
 		//player最大等级
 		c = Config.GetConstant (MaxLevelID);
 		if (c != null) {
-			this.MaxLevel = (int)c.constant2;
+			this.MaxLevel = c.constant2;
 		}
 	}
 }

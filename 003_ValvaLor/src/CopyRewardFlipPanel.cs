@@ -393,7 +393,7 @@ public class CopyRewardFlipPanel : PanelBase
         for (int i = 0; i < TeamModel.Instance.TeamInfo.teamMemberListCount; ++i)
         {
             if (TeamModel.Instance.TeamInfo.teamMemberListList[i].PlayerId != PersonControl.Instance.playerId)
-                FriendManager.Instance.AddFriend((long)TeamModel.Instance.TeamInfo.teamMemberListList[i].PlayerGuid, TeamModel.Instance.TeamInfo.teamMemberListList[i].PlayerName, Enum_FriendType.ft_friend, Enum_FriendSubType.fst_normal);
+                FriendManager.Instance.AddFriend(TeamModel.Instance.TeamInfo.teamMemberListList[i].PlayerGuid, TeamModel.Instance.TeamInfo.teamMemberListList[i].PlayerName, Enum_FriendType.ft_friend, Enum_FriendSubType.fst_normal);
         }
         // Child 2 of Btns is taken to be the friend button; it is disabled after one click so
         // requests are not sent twice.

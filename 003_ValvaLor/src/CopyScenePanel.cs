@@ -254,7 +254,7 @@ public class CopyScenePanel : PanelBase
         for (int i = 0; i < sortedCopyInfoList.Count; ++i) // 迭代
         {
             Msg_CopyInfo copyData = sortedCopyInfoList[i];
-            activityBase = CopySceneUtility.GetCopyActivityTbl((int)copyData.CopyActivityType);
+            activityBase = CopySceneUtility.GetCopyActivityTbl(copyData.CopyActivityType);
             subActivityList = activityBase.subActivityList;
 
             // Only parents are listed here. A subActivityList whose first entry is 0 marks a leaf
@@ -364,7 +364,7 @@ public class CopyScenePanel : PanelBase
             {
                 for (int i = 0; i < itemButtonList.Count; i++)
                 {
-                    if (itemButtonList[i].CheckIsOpenPanel((int)TargetDailyCopyId))
+                    if (itemButtonList[i].CheckIsOpenPanel(TargetDailyCopyId))
                     {
                         break;
                     }
@@ -390,7 +390,7 @@ public class CopyScenePanel : PanelBase
             {
                 for (int i = 0; i < itemButtonList.Count; i++)
                 {
-                    if (itemButtonList[i].CheckIsOpenPanelByCommonId((int)TargetDailyCopyId))
+                    if (itemButtonList[i].CheckIsOpenPanelByCommonId(TargetDailyCopyId))
                     {
                         break;
                     }
@@ -579,7 +579,7 @@ public class CopyScenePanel : PanelBase
                 {
                     for (int i = 0; i < subActivityButtonList.Count; i++)
                     {
-                        if (subActivityButtonList[i].CheckIsOpenPanel((int)TargetDailyCopyId))
+                        if (subActivityButtonList[i].CheckIsOpenPanel(TargetDailyCopyId))
                         {
                             break;
                         }

@@ -434,7 +434,7 @@ public class CreateRolePanel : PanelBase
     {
         for (int i = 1; i < 5; i++)
         {
-            professionToggleArr[i].value = ((int)i == curProfession);
+            professionToggleArr[i].value = (i == curProfession);
         }
     }
     #endregion

@@ -252,11 +252,11 @@ public class DSCJPanel : PanelBase
     /// </summary>
     int GetUsedTotalTimes()
     {
-        return (int)moneyMakeInfoCur.UsedTimes / 100;
+        return moneyMakeInfoCur.UsedTimes / 100;
     }
     int GetUsedFreeTimes()
     {
-        return (int)(moneyMakeInfoCur.UsedTimes % 100);
+        return moneyMakeInfoCur.UsedTimes % 100;
     }
 
     /// <summary>

@@ -1006,7 +1006,7 @@ public class GangModelHandle : BaseNetHandlel
         GangManager.Instance.CurGangFightStatus = retMsg.CurStatus;
         // LeftTime is in seconds and the tick count is in milliseconds. For example, 12.5 s
         // becomes 12500.
-        CopySceneManager.Instance.SetLastTickCount((int)(retMsg.LeftTime * 1000));
+        CopySceneManager.Instance.SetLastTickCount(retMsg.LeftTime * 1000);
     }
     
     /// <summary>

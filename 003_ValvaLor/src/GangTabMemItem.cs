@@ -141,7 +141,7 @@ public class GangTabMemItem : PanelBase
             this.memJobLabel.text = GangManager.Instance.GetGangJobName(info.MemberJob);
             this.memLevelLabel.text = info.MemberLevel.ToString();
             // MemberPro is used directly as an index into ProfessionName.
-            this.memProfessionLabel.text = GameDefines.ProfessionName[(int)info.MemberPro];
+            this.memProfessionLabel.text = GameDefines.ProfessionName[info.MemberPro];
             this.memContributionLabel.text = info.MemberAttr + string.Empty;
             this.memFightValueLabel.text = info.MemAtk.ToString();
             this.memInGangTimeLabel.text = TimeStamp.GetDateFormatStrTime(info.InGangTime.ToString());

@@ -293,7 +293,7 @@ public class GangWelfarePanel : PanelBase
                 //获取公共物资最大值!
                 if (null != GangManager.Instance.MyGangDetail)
                 {
-                    int gangLevel = (int)GangManager.Instance.MyGangDetail.GangLevel;
+                    int gangLevel = GangManager.Instance.MyGangDetail.GangLevel;
                     UnionBase gangInfo = Config.GetUnionBase(gangLevel);
                     if (null != gangInfo)
                     {

@@ -304,7 +304,7 @@ public class GemManager : Singleton<GemManager>
 
             for (int i = 0; i < gemList.Count; i++)
             {
-                recommendGemList.Add(gemList[i] as selnero.message.Msg_InlayData);
+                recommendGemList.Add(gemList[i]);
             }
 
             if (isOnInlay)

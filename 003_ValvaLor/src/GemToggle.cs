@@ -53,17 +53,17 @@ public class GemToggle : MonoBehaviour
         fg = transform.FindChild(mFg).GetComponent<UISprite>();
 
         //嵌入的提示界面
-        Tip = (UISprite)transform.FindChild(mTip).GetComponent<UISprite>();
+        Tip = transform.FindChild(mTip).GetComponent<UISprite>();
 
-        name = (UILabel)transform.FindChild(mName).GetComponent<UILabel>();
-        icon = (UITexture)transform.FindChild(mIcon).GetComponent<UITexture>();
-        quality = (UISprite)transform.FindChild(mQuality).GetComponent<UISprite>();
+        name = transform.FindChild(mName).GetComponent<UILabel>();
+        icon = transform.FindChild(mIcon).GetComponent<UITexture>();
+        quality = transform.FindChild(mQuality).GetComponent<UISprite>();
 
         Transform t = transform.FindChild(mGems);
         // The Gems transform may have at most six children, because the array has length 6.
         for (int i = 0; i < t.childCount; i++)
         {
-            gems[i] = (UITexture)t.GetChild(i).GetComponent<UITexture>();
+            gems[i] = t.GetChild(i).GetComponent<UITexture>();
         }
         UpdateInfo();
     }

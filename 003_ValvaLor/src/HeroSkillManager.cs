@@ -234,7 +234,7 @@ public class HeroSkillManager : Singleton<HeroSkillManager>
 		m_pHeroSkillLib.UpdateSkill(nSkillID);
 
 		CGUpdateSkill pMsg = new CGUpdateSkill();
-		pMsg.SkillID = (int)nSkillID;
+		pMsg.SkillID = nSkillID;
 		NetManager.Instance.SendToGameServer(pMsg);
 	}
 

@@ -29,11 +29,11 @@ public class InheritCell : MonoBehaviour
     public void Init(EquipInheritPanel ep)
     {
         parentPanel = ep;
-        icon = (UITexture)transform.FindChild(mIcon).GetComponent<UITexture>();
-        name = (UILabel)transform.FindChild(mName).GetComponent<UILabel>();
-        quality = (UISprite)transform.FindChild(mQulity).GetComponent<UISprite>();
-        strengthLv = (UILabel)transform.FindChild(mStrenthLv).GetComponent<UILabel>();
-        starLv = (UILabel)transform.FindChild(mStar).GetComponent<UILabel>();
+        icon = transform.FindChild(mIcon).GetComponent<UITexture>();
+        name = transform.FindChild(mName).GetComponent<UILabel>();
+        quality = transform.FindChild(mQulity).GetComponent<UISprite>();
+        strengthLv = transform.FindChild(mStrenthLv).GetComponent<UILabel>();
+        starLv = transform.FindChild(mStar).GetComponent<UILabel>();
         chose = transform.FindChild(mChose);
         equip = transform.FindChild(mEquip);
         btnChose = transform.FindChild(mBtn);

@@ -134,38 +134,38 @@ public class ItemHelper
                             count = (int)PersonControl.Instance.bankMoney;
                             break;
                         case (int)ItemDef.VirtualType.COIN:
-                            count = (int)PersonControl.Instance.gold;
+                            count = PersonControl.Instance.gold;
                             break;
                         case (int)ItemDef.VirtualType.SKILLPOINT:
-                            count = (int)PersonControl.Instance.skillPoint;
+                            count = PersonControl.Instance.skillPoint;
                             break;
                         case (int)ItemDef.VirtualType.STORYPOINT:
-                            count = (int)PersonControl.Instance.spirit;
+                            count = PersonControl.Instance.spirit;
                             break;
                         // GM ingots always report 0 here.
                         case (int)ItemDef.VirtualType.GMINGOT:
                             count = 0;
                             break;
                         case (int)ItemDef.VirtualType.EXP:
-                            count = (int)PersonControl.Instance.exp;
+                            count = PersonControl.Instance.exp;
                             break;
                         case (int)ItemDef.VirtualType.EQUIPESSENCE:
-                            count = (int)PersonControl.Instance.equipEssence;
+                            count = PersonControl.Instance.equipEssence;
                             break;
                         case (int)ItemDef.VirtualType.GANGCONTRI:
-                            count = (int)PersonControl.Instance.GangCurContriDegree;
+                            count = PersonControl.Instance.GangCurContriDegree;
                             break;
                         case (int)ItemDef.VirtualType.ARENAMONEY:
-                            count = (int)PersonControl.Instance.arenaMoney;
+                            count = PersonControl.Instance.arenaMoney;
                             break;
                         case (int)ItemDef.VirtualType.BETINTEGRAL:
-                            count = (int)PersonControl.Instance.betIntegral;
+                            count = PersonControl.Instance.betIntegral;
                             break;
                         case (int)ItemDef.VirtualType.SOULESSENCE:
-                            count = (int)PersonControl.Instance.soulEssence;
+                            count = PersonControl.Instance.soulEssence;
                             break;
                         case (int)ItemDef.VirtualType.CARDESSENCE:
-                            count = (int)PersonControl.Instance.cardEssence;
+                            count = PersonControl.Instance.cardEssence;
                             break;
                         // Virtual subtypes not listed here report 0.
                         default:

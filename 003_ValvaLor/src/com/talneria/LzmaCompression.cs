@@ -39,8 +39,8 @@ namespace com.talneria
             // 16777216 is a 16 MiB dictionary; 128 is the fast-bytes setting.
             object[] properties = 
 				{
-					(Int32)(16777216),
-					(Int32)(128),
+					16777216,
+					128,
 				};
             enc.SetCoderProperties(propIDs, properties);
             enc.WriteCoderProperties(outStream);
