@@ -862,8 +862,7 @@ public class ChatPanel : PanelBase
 
     private int _SpeakerNum()
     {
-        int number = ItemHelper.GetItemCount(LaBaID, true);
-        return number;
+        return ItemHelper.GetItemCount(LaBaID, true);
     }
 
     public void OnSendBtnClick(GameObject button)

@@ -97,7 +97,6 @@ public class DebugTool : MonoBehaviour {
 	public static string getTime()
     {
         // Minutes and seconds only, so times an hour apart look the same.
-        string strD = System.DateTime.Now.ToString("mm:ss");
-        return strD;
+        return System.DateTime.Now.ToString("mm:ss");
     }
 }

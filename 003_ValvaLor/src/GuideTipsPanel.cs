@@ -260,8 +260,7 @@ public class GuideTipsPanel : PanelBase
 		// the screen aspect. With nhei 640 on a 1920x1080 screen: 0.5*640*1080/1920 = 180 units
 		// per world unit.
 		float tmpha = 0.5f * height * ((float)Screen.height) / ((float)(Screen.width));
-		Vector3 pos = (childPos - parentPos) * tmpha;
-		return pos;
+		return (childPos - parentPos) * tmpha;
 	}
 
 	private float CalculateLocalScale()

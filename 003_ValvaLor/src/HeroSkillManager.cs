@@ -1187,8 +1187,7 @@ public class HeroSkillContainer
     {
         // The result is negative once the cooldown has ended, so callers test for a value greater
         // than zero rather than for zero.
-        float f = m_fCdEndTime - TimeTool.Inst.GetTime();
-        return f;
+        return m_fCdEndTime - TimeTool.Inst.GetTime();
     }
 
     public void Setup(SkillBase pSkillConfig)
