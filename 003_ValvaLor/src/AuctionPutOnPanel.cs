@@ -440,27 +440,27 @@ public class AuctionPutOnPanel : PanelBase
 		{	
 			// Categories are checked in order, and anything that matches none of the type and
 			// subType ranges falls into "other" (6).
-			if(item_tbl.type == 2 && item_tbl.subType == 0)
+			if(item_tbl.type == (int)ItemDef.ItemType.EQUIP && item_tbl.subType == 0)
 			{
 				if(1 == currentAuctionItemType)
 					return true;
 			}
-			else if(item_tbl.type == 2 && item_tbl.subType >= 1 && item_tbl.subType <= 5)
+			else if(item_tbl.type == (int)ItemDef.ItemType.EQUIP && item_tbl.subType >= 1 && item_tbl.subType <= 5)
 			{
 				if(2 == currentAuctionItemType)
 					return true;
 			}
-			else if(item_tbl.type == 2 && item_tbl.subType >= 6 && item_tbl.subType <= 9)
+			else if(item_tbl.type == (int)ItemDef.ItemType.EQUIP && item_tbl.subType >= 6 && item_tbl.subType <= 9)
 			{
 				if(3 == currentAuctionItemType)
 					return true;
 			}
-			else if(item_tbl.type == 5 && item_tbl.subType >= 1 && item_tbl.subType <= 3)
+			else if(item_tbl.type == (int)ItemDef.ItemType.DRUGS && item_tbl.subType >= 1 && item_tbl.subType <= 3)
 			{
 				if(4 == currentAuctionItemType)
 					return true;
 			}
-			else if(item_tbl.type == 7 && item_tbl.subType >= 2 && item_tbl.subType <= 8)
+			else if(item_tbl.type == (int)ItemDef.ItemType.NOMAL && item_tbl.subType >= 2 && item_tbl.subType <= 8)
 			{
 				if(5 == currentAuctionItemType)
 					return true;

@@ -434,7 +434,7 @@ public partial class BagManager : Singleton<BagManager> {
 			LogManager.Log("BagManager: CheckMissionItem, Item_tbl is NULL!?", LogType.Error);
 			return false;
 		}
-		if (item.type == 9) {
+		if (item.type == (int)ItemDef.ItemType.MISSION) {
 			if (item.subType == 4 || item.subType == 5 || item.subType == 7) {
 				return true;
 			}
@@ -453,7 +453,7 @@ public partial class BagManager : Singleton<BagManager> {
 			LogManager.Log("BagManager: CheckMissionItem, Item_tbl is NULL!?", LogType.Error);
 			return false;
 		}
-		if (item.type == 6 && item.subType == 13) {
+		if (item.type == (int)ItemDef.ItemType.USEABLE && item.subType == 13) {
 			return true;
 		}
 		return false;
@@ -470,7 +470,7 @@ public partial class BagManager : Singleton<BagManager> {
 			LogManager.Log("BagManager: CheckMissionItem, Item_tbl is NULL!?", LogType.Error);
 			return false;
 		}
-		if (item.type == 6 && item.subType == 14 && item.missionId > 0) {
+		if (item.type == (int)ItemDef.ItemType.USEABLE && item.subType == 14 && item.missionId > 0) {
 			SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.TryOpenMissionDetailPanel(item.missionId, 1);
 			return true;
 		}
@@ -509,7 +509,7 @@ public partial class BagManager : Singleton<BagManager> {
 		}
 		// Type 5 drugs show floating text from the buff's first parameter: subtype 1 red, subtype
 		// 2 blue.
-		if (item.type == 5) {
+		if (item.type == (int)ItemDef.ItemType.DRUGS) {
 			SkillBuff skillBuff = Config.GetSkillBuff(item.useResult);
 			if (skillBuff != null) {
 				int[] typePar = skillBuff.typePar1;
@@ -632,7 +632,7 @@ public partial class BagManager : Singleton<BagManager> {
 		}
 		// Equipment (type 2) is suggested by combat power; usable items (type 6) only when
 		// bUseAbleItem is set and the template allows quick use.
-		if (item.type == 2 && data.stackCount > 0) {
+		if (item.type == (int)ItemDef.ItemType.EQUIP && data.stackCount > 0) {
 			Equip configEquip = ItemHelper.GetConfigEquip(data.templateId);
 			if (configEquip == null) {
 				LogManager.Log("QuickEquipOrUse, Equip Obj is NULL!?", LogType.Error);
@@ -644,7 +644,7 @@ public partial class BagManager : Singleton<BagManager> {
 				this.QuickEquipOrUseList.Add(itemData);
 			}
 		}
-		if (item.type == 6 && data.stackCount > 0 && bUseAbleItem && this.IsAbleToQucikUse(item)) {
+		if (item.type == (int)ItemDef.ItemType.USEABLE && data.stackCount > 0 && bUseAbleItem && this.IsAbleToQucikUse(item)) {
 			ItemData itemData2 = new ItemData();
 			itemData2.Init(data);
 			this.QuickEquipOrUseList.Add(itemData2);
@@ -685,7 +685,7 @@ public partial class BagManager : Singleton<BagManager> {
 			if (itemData != null) {
 				Item item = Config.GetItem(itemData.templateId);
 				if (item != null) {
-					if (item.type == 2) {
+					if (item.type == (int)ItemDef.ItemType.EQUIP) {
 						Equip configEquip = ItemHelper.GetConfigEquip(itemData.templateId);
 						if (configEquip != null) {
 							if (configEquip.postion == Equip.postion) {

@@ -147,7 +147,7 @@ public class BagModelHandle : BaseNetHandlel
         Item item = Config.GetItem(ret.TemplateId);
         // Items whose template type is 8 never reach the bag. They only produce a tip made of a
         // dictionary prefix, a quality colour code and the item name.
-        if (item != null && item.type == 8)
+        if (item != null && item.type == (int)ItemDef.ItemType.CARD)
         {
             TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(301050)._CN + UIUtility.GetEncodeColor(item.quality) + item.name, Color.white);
             return;

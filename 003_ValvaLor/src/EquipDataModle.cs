@@ -849,7 +849,7 @@ public class EquipDataModle  //装备打造
 	public void RefreshBagEquipList(ItemData data)
     {
         Item item = Config.GetItem(data.templateId);
-        if (item != null && item.type == 2)
+        if (item != null && item.type == (int)ItemDef.ItemType.EQUIP)
         {
             RefreshBagEequipList();
         }

@@ -665,7 +665,7 @@ public class EquipPanel : PanelBase
 
             // Item type 2 is what these lists treat as equipment. Other bag items never show in
             // inherit, wash or resolve.
-            if (temp.type == 2)
+            if (temp.type == (int)ItemDef.ItemType.EQUIP)
 			{
                 
                 ItemData tempData = new ItemData();
@@ -692,7 +692,7 @@ public class EquipPanel : PanelBase
             Item temp = Config.GetItem(data.templateId);
             if (temp == null) continue;
 
-            if (temp.type == 2)
+            if (temp.type == (int)ItemDef.ItemType.EQUIP)
             {
                 
                 ItemData tempData = new ItemData();

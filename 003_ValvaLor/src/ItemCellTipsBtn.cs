@@ -189,7 +189,7 @@ public class ItemCellTipsBtn : MonoBehaviour
         Item item = Config.GetItem(data.templateId);
         // Items of type 10 are not used directly here; a positive treasure id instead starts
         // pathfinding to an NPC in its scene.
-        if (item != null && item.type == 10)
+        if (item != null && item.type == (int)ItemDef.ItemType.USEABLE_COMPOSE)
         {
             int id = item.getTreasureId();
             if (id > 0)

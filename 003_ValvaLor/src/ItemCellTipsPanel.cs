@@ -186,7 +186,7 @@ public class ItemCellTipsPanel : BagCellTipsPanel
         if (item != null)
         {
             // The literal 3 matches ITEM_TYPE_EQUIPMENT_STONE, as noted in OnItemTipsShow.
-            if (item.type == 3)
+            if (item.type == (int)ItemDef.ItemType.GEM)
             {
                 //选中的道具是强化石
                 NGUITools.SetActive(FindSubObject<Transform>(mGemItemTrans).gameObject, true);

@@ -293,7 +293,7 @@ public class ItemCountSelectPanel : MonoBehaviour {
 					if (null != tempItem) {
 						// Item type 1 chooses one wording of the shortage message, and any other
 						// type chooses the other.
-						int dicId = tempItem.type == 1 ? 9734 : 9743;
+						int dicId = tempItem.type == (int)ItemDef.ItemType.VIRTUAL ? 9734 : 9743;
 						TipsManager.SetTips(TipsSystemType.FloatWordTips, string.Format(Config.GetDictionary(dicId)._CN + tempItem.name, shop_tbl.salePrice * CurrentCount), Color.red);
 						return;
 					}
