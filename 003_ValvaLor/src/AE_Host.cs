@@ -21,7 +21,7 @@ public class AE_Host : MonoBehaviour {
             return;
         }
 
-        if (_DPSelf.Skill == 10 && _DPSelf.PlayerObj != null && !_DPSelf.PlayerObj.IsOnStatus(32) && _DPSelf.IsInSkillTransition()) {
+        if (_DPSelf.Skill == (int)GameDefines.BasicState.UseSkill && _DPSelf.PlayerObj != null && !_DPSelf.PlayerObj.IsOnStatus(32) && _DPSelf.IsInSkillTransition()) {
             return;
         }
 

@@ -917,7 +917,7 @@ public class ArenaPanel : CopyInfoBase
         {
             // The rank before the fight is kept so the result can be compared against it.
             PKDataModel.Instance.lastRank = PKDataModel.Instance.OfflinePkPanelData.Rank;
-            CopySceneManager.Instance.mCopySceneCache.copyActivityBaseId = 8;
+            CopySceneManager.Instance.mCopySceneCache.copyActivityBaseId = (int)GameDefines.CopyActivityType.CAT_PVP;
             PKManager.Instance.CreatePKCopyScene(al.id, player.Playerid, 1);
         }
     }

@@ -115,7 +115,7 @@ public class FashionModelHandle : BaseNetHandlel
             GCFashionState msg = packet.mObject as GCFashionState;
             // Type 6 is passed as given to find the player; if no player is found, nothing
             // happens.
-            SpritePlayer player = SHJXCORE.Singleton<SpriteManager>.Instance.GetCharObjControl(6, msg.PlayerId);
+            SpritePlayer player = SHJXCORE.Singleton<SpriteManager>.Instance.GetCharObjControl((int)Enum_ObjType.OBT_PLAYER, msg.PlayerId);
 
             if (null != player)
             {
