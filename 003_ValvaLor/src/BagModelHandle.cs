@@ -131,7 +131,7 @@ public class BagModelHandle : BaseNetHandlel
         {
             BagManager.Instance.OnUseItemHandle(ret.ItemId, ret.Count,ret.useItemCDVOList);
         }
-        else if(ret.RetCode != 300643)
+        else if(ret.RetCode != GameDefines.UseItemFailedCode_Slient)
         {
             TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(ret.RetCode)._CN, Color.red);
         }

@@ -446,13 +446,13 @@ public class FriendModelHandle : BaseNetHandlel
             string content = NetModuleError.Instance.GetErrorInfo(data.RetCode, NetModuleError.ErrorType.GameError);
             // These error codes have dictionary texts that take the flower name; 500253 also takes
             // the receiver name first. GetFlowerItem is used without a null check.
-            if (data.RetCode == 500215 || data.RetCode == 500216)
+            if (data.RetCode == NetModuleError.FLOWER_FRIEND_ERROR || data.RetCode == NetModuleError.FLOWER_SEX_ERROR)
             {
                 FlowerItem flower = Config.GetFlowerItem(data.FlowerId);
                 content = string.Format(Config.GetDictionary(data.RetCode)._CN, flower.name);
             }
 
-            if (data.RetCode == 500253)
+            if (data.RetCode == NetModuleError.FLOWER_NOT_BE_FRIEND)
             {
                 FlowerItem flower = Config.GetFlowerItem(data.FlowerId);
                 content = string.Format(Config.GetDictionary(data.RetCode)._CN, data.PlayerName, flower.name);

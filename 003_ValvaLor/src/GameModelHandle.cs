@@ -51,7 +51,7 @@ public class GameModelHandle : BaseNetHandlel
         {
             LoginManager.Instance.ReadyEnterGameScene(mInitGameRet);
         }
-        else if (mInitGameRet.RetCode == 300206 && NetModuleObject.IsReconnectServer)
+        else if (mInitGameRet.RetCode == NetModuleError.INITGAME_WAIT_CONNECT && NetModuleObject.IsReconnectServer)
         {
             // Code 300206 during a reconnect is treated as a successful reconnect rather than an
             // error, so the player is not sent back to login.

@@ -144,7 +144,7 @@ public class GangModelHandle : BaseNetHandlel
     {
         GCGetAllGangInfo retMsg = packet.mObject as GCGetAllGangInfo;
         IList<Msg_GangBaseInfo> tempGangList = retMsg.gangBaseInfoListList;
-        if (retMsg.OptFlg == 0 || retMsg.OptFlg == 500014)
+        if (retMsg.OptFlg == 0 || retMsg.OptFlg == NetModuleError.GANG_ERROR_NO_GANG)
         {
             // A first-page reply wipes the cached list before anything is added, so results from
             // an earlier browse cannot mix with the new ones.
@@ -154,7 +154,7 @@ public class GangModelHandle : BaseNetHandlel
             }
             // With OptFlg 500014 the list is cleared but nothing is appended, even if entries came
             // with the reply.
-            if (retMsg.OptFlg != 500014)
+            if (retMsg.OptFlg != NetModuleError.GANG_ERROR_NO_GANG)
             {
                 if (tempGangList.Count > 0)
                 {
@@ -770,7 +770,7 @@ public class GangModelHandle : BaseNetHandlel
             
             // Error 500050 is reworded with the next building's name and the cost of the upgrade,
             // both taken from the building table.
-            if (retMsg.RetCode == 500050)
+            if (retMsg.RetCode == NetModuleError.Gang_Building_Money_Error)
             {
                 UnionBuilding tempGangBuilding = GangManager.Instance.GetGangBuilding(retMsg.BuildingIdx);
                 if (null != tempGangBuilding)
@@ -781,7 +781,7 @@ public class GangModelHandle : BaseNetHandlel
                     tempStr = string.Format(Config.GetDictionary(500050)._CN, tempNextGangBuilding.name, tempGangBuilding.upgradeCost);
                 }
             }
-            else if (retMsg.RetCode == 500049)
+            else if (retMsg.RetCode == NetModuleError.Gang_Building_Level_Max_Error)
             {
                 // Error 500049 formats the generic error text with the building name. There is no
                 // null check here, unlike in the 500050 branch.
@@ -815,7 +815,7 @@ public class GangModelHandle : BaseNetHandlel
             string tempStr = NetModuleError.Instance.GetErrorInfo(retMsg.RetCode, NetModuleError.ErrorType.GameError);
             // Error 500055 borrows the text from entry 500050, filled with the skill name and the
             // study cost.
-            if (retMsg.RetCode == 500055)
+            if (retMsg.RetCode == NetModuleError.Gang_Skill_Money_Error)
             {
                 UnionSkill tempGangSkill = GangManager.Instance.GetGangSkillTbl(retMsg.SkillIndex);
                 if (null != tempGangSkill)
