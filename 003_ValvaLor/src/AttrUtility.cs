@@ -1642,7 +1642,7 @@ public class AttrUtility
     /// </summary>
     public static bool IsPhysicalProfession(int careerId)
     {
-        if (careerId == 4 || careerId == 1)
+        if (careerId == (int)GameDefines.ProfessionType.Mage || careerId == (int)GameDefines.ProfessionType.Warrior)
         {
             return false;
         }

@@ -504,7 +504,7 @@ public class FabaoAttrPanel : PanelBase
             attrItems[0].RefreshAttrInfo(mFabaoBaseInfo.attr1[0], mFabaoBaseInfo.attr1[1], nextLvlFabaoBase == null? -1 : nextLvlFabaoBase.attr1[1] - mFabaoBaseInfo.attr1[1]);
             PersonControl player = PersonControl.Instance;
             // Careers 1 and 4 read stat 2 from attr2_1; all other careers read it from attr2_0.
-            if (player.careerId == 1 || player.careerId == 4)
+            if (player.careerId == (int)GameDefines.ProfessionType.Warrior || player.careerId == (int)GameDefines.ProfessionType.Mage)
             {
                 attrItems[1].RefreshAttrInfo(mFabaoBaseInfo.attr2_1[0], mFabaoBaseInfo.attr2_1[1], nextLvlFabaoBase == null ? -1 : nextLvlFabaoBase.attr2_1[1] - mFabaoBaseInfo.attr2_1[1]);
             }

@@ -180,7 +180,7 @@ public class FashionManager : Singleton<FashionManager>
             }
 
             int textureId = tbl.textureId[career - 1];
-            bool isMale = sex == 0 ? true : false;
+            bool isMale = sex == (int)GameDefines.SexType.Male ? true : false;
             int meshId = isMale ? tbl.maleModelId[career - 1] : tbl.femaleModelId[career - 1];
             Utility.ChangeMeshAndMat(textureId, meshId, playerTransform, ResUtil.MeshType.Role_Mesh, dummyPlayer);
             string sexText = isMale ? "Male" : "Female";

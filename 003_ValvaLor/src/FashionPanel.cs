@@ -532,11 +532,11 @@ public class FashionPanel : PanelBase
                     // uiPosition holds male x, y, z at 0 to 2 and female x, y, z at 3 to 5; sexId
                     // values other than 0 and 1 fall back to the male offsets.
                     int index = 0;
-                    if (PersonControl.Instance.sexId == 0)
+                    if (PersonControl.Instance.sexId == (int)GameDefines.SexType.Male)
                     {
                         index = 0;
                     }
-                    else if (PersonControl.Instance.sexId == 1)
+                    else if (PersonControl.Instance.sexId == (int)GameDefines.SexType.Female)
                     {
                         index = 3;
                     }

@@ -43,8 +43,8 @@ public class FxPanel : PanelBase
         string mBumSprite = "piaozi02_fa_04";
         switch (proId)
         {
-            case 3:
-                if (sexId == 0)
+            case (int)GameDefines.ProfessionType.PoJun:
+                if (sexId == (int)GameDefines.SexType.Male)
                 {
                     mBumSprite = "piaozi02_qiangnan_04";
                 }
@@ -53,8 +53,8 @@ public class FxPanel : PanelBase
                     mBumSprite = "piaozi02_qiangnv_04";
                 }
                 break;
-            case 1:
-                if (sexId == 0)
+            case (int)GameDefines.ProfessionType.Warrior:
+                if (sexId == (int)GameDefines.SexType.Male)
                 {
                     mBumSprite = "piaozi02_jiannan_04";
                 }
@@ -63,8 +63,8 @@ public class FxPanel : PanelBase
                     mBumSprite = "piaozi02_jiannv_04";
                 }
                 break;
-            case 4:
-                if (sexId == 0)
+            case (int)GameDefines.ProfessionType.Mage:
+                if (sexId == (int)GameDefines.SexType.Male)
                 {
                     mBumSprite = "piaozi02_fashinan_04";
                 }
@@ -73,8 +73,8 @@ public class FxPanel : PanelBase
                     mBumSprite = "piaozi02_fashinv_04";
                 }
                 break;
-            case 2:
-                if (sexId == 0)
+            case (int)GameDefines.ProfessionType.Archer:
+                if (sexId == (int)GameDefines.SexType.Male)
                 {
                     mBumSprite = "piaozi02_gongnan_04";
                 }

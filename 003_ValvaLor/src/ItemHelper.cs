@@ -982,8 +982,8 @@ public class ItemHelper
     public static bool IsMusicMatchSex(Item item_tbl)
     {
         // Each instrument is barred for one sexId value: the first id for 1, the second for 0.
-        if ((item_tbl.id == music_dizi_id && PersonControl.Instance.sexId == 1)
-           || (item_tbl.id == music_guzheng_id && PersonControl.Instance.sexId == 0))
+        if ((item_tbl.id == music_dizi_id && PersonControl.Instance.sexId == (int)GameDefines.SexType.Female)
+           || (item_tbl.id == music_guzheng_id && PersonControl.Instance.sexId == (int)GameDefines.SexType.Male))
         {
             return false;
         }
