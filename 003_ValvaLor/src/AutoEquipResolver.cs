@@ -44,15 +44,15 @@ public class AutoEquipResolver
                     // Each quality (1, 2, 3) has its own setting. A matching item sends one
                     // disassemble request per pass, so the same item may be sent again next second
                     // if the bag has not updated yet.
-                    if(RuntimeSettings.AutoDismissWhite && itemTypeTable.quality == 1)
+                    if(RuntimeSettings.AutoDismissWhite && itemTypeTable.quality == (int)GameDefines.ItemQuality.WHITE)
                     {
                         SHJXCORE.Singleton<EquipManager>.Instance.SendEquipDisassembleMsg(itemData.itemId, itemTypeTable.soldItemCount);
                     }
-                    if(RuntimeSettings.AutoDismissBlue && itemTypeTable.quality == 2)
+                    if(RuntimeSettings.AutoDismissBlue && itemTypeTable.quality == (int)GameDefines.ItemQuality.BLUE)
                     {
                         SHJXCORE.Singleton<EquipManager>.Instance.SendEquipDisassembleMsg(itemData.itemId, itemTypeTable.soldItemCount);
                     }
-                    if(RuntimeSettings.AutoDismissPurple && itemTypeTable.quality == 3)
+                    if(RuntimeSettings.AutoDismissPurple && itemTypeTable.quality == (int)GameDefines.ItemQuality.PURPLE)
                     {
                         SHJXCORE.Singleton<EquipManager>.Instance.SendEquipDisassembleMsg(itemData.itemId, itemTypeTable.soldItemCount);
                     }

@@ -157,7 +157,7 @@ public class ChatCell : PanelBase
                     FindSubObject<UISprite>(mHeadIcon).spriteName = GameDefines.ProfessionHeadIcon[_chatData.fromPlayerCareerId, _chatData.fromPlayerSexId];
                     // Channel 2 is private chat. It shows the receiver's name and VIP tag in place
                     // of "me", so a cell you sent reads as "to [name]".
-                    if (_chatData.channelType == 2 )
+                    if (_chatData.channelType == (int)selnero.message.Enum_ChatChannelType.PERSON )
                     {
                         //私聊,显示私聊对象，这里的数据特殊处理，颜色，某某某
                         FindSubObject<UILabel>(mChannelAndNameLabel).text = string.Format(Config.GetDictionary(8910)._CN, mToPlayerVipLevel + SHJXCORE.Singleton<IChatManager>.Instance.nameColor + "【" + _chatData.toPlayerName + "】[-]");

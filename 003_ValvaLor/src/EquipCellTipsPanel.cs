@@ -339,7 +339,7 @@ public class EquipCellTipsPanel  : BagCellTipsPanel
             {
                 Item equipItemCfg = Config.GetItem(data.templateId);
                 // Quality 4 items show a different salvage icon.
-                if(equipItemCfg != null && equipItemCfg.quality == 4)
+                if(equipItemCfg != null && equipItemCfg.quality == (int)GameDefines.ItemQuality.YELLOW)
                 {
                     equipResolveSprite.spriteName = "gs";
                 }
@@ -1050,7 +1050,7 @@ public class EquipCellTipsPanel  : BagCellTipsPanel
         Item item = Config.GetItem(data.templateId);
         // Quality 1 or lower cannot be rerolled; generation type 0 has no random stats; type 3
         // must be identified first.
-        if (item.quality <= 1)
+        if (item.quality <= (int)GameDefines.ItemQuality.WHITE)
         {
             TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(522305)._CN, Color.red);
             return;

@@ -575,7 +575,7 @@ public class EquipDataModle  //装备打造
 		Item bagItem = Config.GetItem(data.templateId);
 		// Only quality 3 and above for the current career is compared. A false result means the
 		// bag item is stronger than the worn one.
-		if (bagItem != null && bagItem.profession == PersonControl.Instance.careerId && bagItem.quality >= 3)
+		if (bagItem != null && bagItem.profession == PersonControl.Instance.careerId && bagItem.quality >= (int)GameDefines.ItemQuality.PURPLE)
 		{
 			var tmp = ItemHelper.GetConfigEquip(data.templateId);
 			if (tmp != null)
@@ -606,7 +606,7 @@ public class EquipDataModle  //装备打造
 		if (bagItem != null)
 		{
 			// Quality 3 and above cannot be picked for dismantling.
-			if (bagItem.quality >= 3)
+			if (bagItem.quality >= (int)GameDefines.ItemQuality.PURPLE)
 			{
 				return false;
 			}
@@ -664,7 +664,7 @@ public class EquipDataModle  //装备打造
             Item bagItem = Config.GetItem(itemData.templateId);
             if (bagItem != null)
             {   //判断品质
-                if (bagItem.quality >= 3)
+                if (bagItem.quality >= (int)GameDefines.ItemQuality.PURPLE)
                 {
                     continue;
                 }
