@@ -789,7 +789,7 @@ public class EquipCellTipsPanel  : BagCellTipsPanel
     {
         foreach (var item in GemInlay.m_dicValues)
         {
-            GemInlay info = item.Value as GemInlay;
+            GemInlay info = item.Value;
             if (info.careerId == careerId && info.posId == posId)
             {
                 return info.inlayOpenLevel;

@@ -49,7 +49,7 @@ public class EquipToggle : MonoBehaviour
         if (item != null)
         {
             quality.color = UIUtility.GetQualityColor(item.quality);
-            icon.mainTexture = (Texture)ItemHelper.GetIconTexture(item);
+            icon.mainTexture = ItemHelper.GetIconTexture(item);
             equipName.color = UIUtility.GetQualityColor(item.quality);
             equipName.text = item.name + "(" + string.Format(Config.GetDictionary(3082)._CN, item.level) + ")";
 
@@ -64,7 +64,7 @@ public class EquipToggle : MonoBehaviour
                 }
                 else if (data.strengthLevel == 30)
                 {
-                    lv = "#Green#" + Config.GetDictionary(522804)._CN + string.Format(Config.GetDictionary(3082)._CN, (object)30)+Config.GetDictionary(6816)._CN;
+                    lv = "#Green#" + Config.GetDictionary(522804)._CN + string.Format(Config.GetDictionary(3082)._CN, 30)+Config.GetDictionary(6816)._CN;
                 }
                 else
                 {

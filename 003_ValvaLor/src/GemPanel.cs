@@ -566,7 +566,7 @@ public class GemPanel : PanelBase
                 apm.setType(animType.Strength);
                 apm.ReSet();
 
-                NGUITools.SetActive(((Component)animat).gameObject, true);
+                NGUITools.SetActive(animat.gameObject, true);
                 animat.animation.Play();
             }
             else
@@ -592,19 +592,19 @@ public class GemPanel : PanelBase
 
     IEnumerator AlphaChange(int type)
     {
-        TweenAlpha alpha = ((Component)animat).gameObject.AddComponent<TweenAlpha>();
+        TweenAlpha alpha = animat.gameObject.AddComponent<TweenAlpha>();
         alpha.duration = 0.4f;
         alpha.to = 0f;
 
         // The fade is cut off at 0.2 s, halfway through its 0.4 s duration. After that, alpha and
         // the first atlas sprite are restored so the next play starts from frame 0.
         yield return new WaitForSeconds(0.2f);
-        Destroy(((Component)animat).gameObject.GetComponent<TweenAlpha>());
+        Destroy(animat.gameObject.GetComponent<TweenAlpha>());
 
-        UISprite us = ((Component)animat).GetComponent<UISprite>();
+        UISprite us = animat.GetComponent<UISprite>();
         us.alpha = 1f;
         us.spriteName = us.atlas.spriteList[0].name;
-        NGUITools.SetActive(((Component)animat).gameObject, false);
+        NGUITools.SetActive(animat.gameObject, false);
     }
 
     #endregion

@@ -71,20 +71,20 @@ public class GemToggle : MonoBehaviour
     public void UpdateInfo()
     {
         bool flag = GemManager.Instance.IsGemInTipActive(pos);
-        ((Component)Tip).gameObject.SetActive(flag);
+        Tip.gameObject.SetActive(flag);
 
         //如果是空就是那个
         if (data == null)
         {
             name.text = Config.GetDictionary(522808)._CN;
             icon.mainTexture = null;
-            NGUITools.SetActive(((Component)icon).gameObject, false);
+            NGUITools.SetActive(icon.gameObject, false);
 
             quality.color = Color.white;
         }
         else
         {
-            NGUITools.SetActive(((Component)icon).gameObject, true);
+            NGUITools.SetActive(icon.gameObject, true);
 
             Item item = Config.GetItem(data.templateId);
             if (item != null)
@@ -114,14 +114,14 @@ public class GemToggle : MonoBehaviour
                 if (item == null)
                     continue;
 
-                NGUITools.SetActive(((Component)gems[count]).gameObject, true);
+                NGUITools.SetActive(gems[count].gameObject, true);
 
                 gems[count].mainTexture = ItemHelper.GetIconTexture(item);
                 ++count;
             }
             else
             {
-                NGUITools.SetActive(((Component)gems[i]).gameObject, false);
+                NGUITools.SetActive(gems[i].gameObject, false);
             }
         }
 

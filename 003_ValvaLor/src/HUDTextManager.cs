@@ -173,7 +173,7 @@ public class HUDTextManager : SHJXCORE.Singleton<HUDTextManager>
 				{
 					if (player.playerId == PersonControl.Instance.playerId)
 					{
-						SetTextCurve(player, (object)obj, textColor[3], stayTime, fontSize, HUDAnimationType.VerticalUpDownmiss);
+						SetTextCurve(player, obj, textColor[3], stayTime, fontSize, HUDAnimationType.VerticalUpDownmiss);
 					}
 					else
 					{
