@@ -239,10 +239,10 @@ public partial class BagManager : Singleton<BagManager> {
 		Singleton<BagCellManager>.Instance.RefeshBagCellList(item.type, item.subType);
 		this.RefeshEquip(PersonControl.Instance, this.Wear_EquipList, false, subType, itemData2);
 		if (subType == 0) {
-			SingletonObject<AudioManager>.Instance.PlaySound(30211);
+			SingletonObject<AudioManager>.Instance.PlaySound(GameDefines.ChangeWeaponSoundID);
 		}
 		else if (subType > 0 && subType < 10) {
-			SingletonObject<AudioManager>.Instance.PlaySound(30238);
+			SingletonObject<AudioManager>.Instance.PlaySound(GameDefines.ChangeEquipSoundID);
 		}
 		EquipDataModle.Instance.RefreshBodyEquipList();
 		EquipDataModle.Instance.GuideInherit(ItemIdBag, ItemIdEquip);

@@ -291,7 +291,7 @@ public class ChatInMain : PanelBase {
                     // gives the right elapsed time when the counter wraps. An entry is removed
                     // once it is 600000 ms (10 minutes) old. Only one entry is removed per call.
                     int time = System.Environment.TickCount - chatQueue[i].tickCount;
-                    if (time >= 600000)
+                    if (time >= IChatManager.ChatInMainStayTime)
                     {
                         removeChatInMain(i);
                         refeshChatInMain();

@@ -989,8 +989,8 @@ public class EquipCellTipsPanel  : BagCellTipsPanel
     {
         // Count and name of the identify material are read when clicked, before any dialog, and
         // are not rechecked on confirm.
-        int haveCount = ItemHelper.GetItemCount(702004, true);
-        Item item = Config.GetItem(702004);
+        int haveCount = ItemHelper.GetItemCount(GameDefines.EquipAuthenItemID, true);
+        Item item = Config.GetItem(GameDefines.EquipAuthenItemID);
         string itemName = UIUtility.GetEncodeColor(item.quality) + item.name + "[-]";
         Item equipItem = Config.GetItem(data.templateId);
         string equipName = UIUtility.GetEncodeColor(equipItem.quality) + equipItem.name + "[-]";

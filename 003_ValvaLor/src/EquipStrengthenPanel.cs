@@ -437,7 +437,7 @@ public class EquipStrengthenPanel : PanelBase
 		int needMoney=strengthLevel_Tbl.needMoney;// 获取需求的金币
         //获取包里面拥有的数量
 		needMaterialCount=ItemHelper.GetItemCount(needItem[0], true);
-		int haveMoney=ItemHelper.GetItemCount(100001, true);//获取拥有的金币数量
+		int haveMoney=ItemHelper.GetItemCount(GameDefines.GoldID, true);//获取拥有的金币数量
         // Red when coins are short, yellow otherwise. The needed amount is appended to this colour
         // tag below.
         if (needMoney > haveMoney)
@@ -614,7 +614,7 @@ public class EquipStrengthenPanel : PanelBase
 				return false;
 			}
 			int needMoney=strengthLevel_Tbl.needMoney;// 获取需求的金币
-			int haveMoney=ItemHelper.GetItemCount(100001, true);//获取拥有的金币数量
+			int haveMoney=ItemHelper.GetItemCount(GameDefines.GoldID, true);//获取拥有的金币数量
             if (needMoney > haveMoney)
             {
                 TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(300112)._CN, Color.red, 0f);

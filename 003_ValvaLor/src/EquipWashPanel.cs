@@ -112,13 +112,13 @@ public class EquipWashPanel : PanelBase
         #region
 
         // Item 702005 is the reroll material and 702006 the lock material throughout this panel.
-        Item item = Config.GetItem(702005);
+        Item item = Config.GetItem(GameDefines.EquipWashItemID);
         Transform trans = FindSubObject<Transform>(CostWashItemPath);
         trans.FindChild("Fg").GetComponent<UISprite>().color = UIUtility.GetQualityColor(item.quality);
         trans.FindChild("Quality").GetComponent<UISprite>().color = UIUtility.GetQualityColor(item.quality);
         trans.FindChild("Icon").GetComponent<UITexture>().mainTexture = ItemHelper.GetIconTexture(item);
 
-        item = Config.GetItem(702006);
+        item = Config.GetItem(GameDefines.EquipWashLockItemID);
         trans = FindSubObject<Transform>(CostLockItemPath);
         trans.FindChild("Fg").GetComponent<UISprite>().color = UIUtility.GetQualityColor(item.quality);
         trans.FindChild("Quality").GetComponent<UISprite>().color = UIUtility.GetQualityColor(item.quality);
@@ -182,14 +182,14 @@ public class EquipWashPanel : PanelBase
     }
     void OnWashClick(GameObject btn)
     {
-        int count = ItemHelper.GetItemCount(702005, true);
+        int count = ItemHelper.GetItemCount(GameDefines.EquipWashItemID, true);
         // One reroll material is always required, matching needWashCount in RefreshCost.
         if (count < 1)
         {
             TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(522307)._CN, Color.red);
             return;
         }
-        int lockCount = ItemHelper.GetItemCount(702006, true);
+        int lockCount = ItemHelper.GetItemCount(GameDefines.EquipWashLockItemID, true);
 
         if (lockCount < getLockCostCount())
         {
@@ -227,11 +227,11 @@ public class EquipWashPanel : PanelBase
 
     void OnCostItemClick(GameObject btn)
     {
-        OpenUIFuncUtil.Instance.OpenItemGetPanel(702005, btn.transform.position, currentData);
+        OpenUIFuncUtil.Instance.OpenItemGetPanel(GameDefines.EquipWashItemID, btn.transform.position, currentData);
     }
     void OnLockItemClick(GameObject btn)
     {
-        OpenUIFuncUtil.Instance.OpenItemGetPanel(702006, btn.transform.position, currentData);
+        OpenUIFuncUtil.Instance.OpenItemGetPanel(GameDefines.EquipWashLockItemID, btn.transform.position, currentData);
     }
 
     /// <summary>
@@ -254,11 +254,11 @@ public class EquipWashPanel : PanelBase
         int needWashCount = 1;
         int needLockCount = getLockCostCount();
 
-        int washCount = ItemHelper.GetItemCount(702005, true);
+        int washCount = ItemHelper.GetItemCount(GameDefines.EquipWashItemID, true);
         FindSubObject<UILabel>(CostWashItemCountPath).text = washCount + "/" + needWashCount;
         FindSubObject<UILabel>(CostWashItemCountPath).color = needWashCount > washCount ? Color.red : Color.green;
 
-        int lockCount = ItemHelper.GetItemCount(702006, true);
+        int lockCount = ItemHelper.GetItemCount(GameDefines.EquipWashLockItemID, true);
         FindSubObject<UILabel>(CostLockItemCountPath).text = lockCount + "/" + needLockCount;
         FindSubObject<UILabel>(CostLockItemCountPath).color = needLockCount > lockCount ? Color.red : Color.green;
 

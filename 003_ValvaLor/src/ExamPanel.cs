@@ -359,8 +359,8 @@ public class ExamPanel : PanelBase {
     {
         // Shows how many of each item the player holds: 906002 pays for removal, 906003 for
         // find-out.
-        djCount.text = ItemHelper.GetItemCount(906002, true) + string.Empty;
-        ljCount.text = ItemHelper.GetItemCount(906003, true) + string.Empty;
+        djCount.text = ItemHelper.GetItemCount(GameDefines.dianJingId, true) + string.Empty;
+        ljCount.text = ItemHelper.GetItemCount(GameDefines.liaoZhaiId, true) + string.Empty;
     }
 
 

@@ -149,7 +149,7 @@ public class FriendModelHandle : BaseNetHandlel
                         TipsManager.SetTips(TipsSystemType.FloatWordTips,
                             String.Format(Config.GetDictionary(500258)._CN, SC.FriendName),
                             UnityEngine.Color.green);
-                        AudioManager.Instance.PlaySound(30210);
+                        AudioManager.Instance.PlaySound(GameDefines.AddFriendSuccessSoundID);
                     }
                     // The whole friend list is requested again instead of adding locally, so the
                     // sworn-brotherhood and marriage lists are rebuilt too.

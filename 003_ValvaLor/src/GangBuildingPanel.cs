@@ -278,7 +278,7 @@ public class GangBuildingPanel : PanelBase
                 // GangSkillList holds skill-base ids offset by 6110000 from UnionSkill ids. For
                 // example, 6110203 looks up UnionSkill 203. A value of 0 means an empty slot and
                 // is skipped above.
-                curGangSkillBase = Config.GetUnionSkill(SHJXCORE.Singleton<HeroSkillManager>.Instance.GangSkillList[i] - 6110000);
+                curGangSkillBase = Config.GetUnionSkill(SHJXCORE.Singleton<HeroSkillManager>.Instance.GangSkillList[i] - HeroSkillManager.gangSkillStartIndex);
                 if (curGangSkillBase != null && gangSkillItemDic.ContainsKey(curGangSkillBase.skillType))
                 {
                     curItemTemp = gangSkillItemDic[curGangSkillBase.skillType];
@@ -327,9 +327,9 @@ public class GangBuildingPanel : PanelBase
                 // If the player has not learned this type yet, the id falls back to the type's
                 // first level. For example, skill type 3 gives 3*100+6110000 = 6110300, which maps
                 // to UnionSkill 300.
-                selfSkillBaseId = curSelectedSkillItem.getCurGangSkillBase().skillType * 100 + 6110000;
+                selfSkillBaseId = curSelectedSkillItem.getCurGangSkillBase().skillType * 100 + HeroSkillManager.gangSkillStartIndex;
             }
-            UnionSkill curGangSkillBase = Config.GetUnionSkill((int)selfSkillBaseId - 6110000);
+            UnionSkill curGangSkillBase = Config.GetUnionSkill((int)selfSkillBaseId - HeroSkillManager.gangSkillStartIndex);
             if (curGangSkillBase == null) { return; }
 
             bool isDeficit = false;

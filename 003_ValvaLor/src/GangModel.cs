@@ -526,12 +526,12 @@ public class GangModel
         {
             // With no personal skill learned yet, the id is built from the skill type: type 3
             // gives 3*100 + 6110000 = 6110300, the level-zero entry for that type.
-            SkillBaseId = gangBase.skillType * 100 + 6110000;
+            SkillBaseId = gangBase.skillType * 100 + HeroSkillManager.gangSkillStartIndex;
         }
                 
         // Personal skill ids carry a 6110000 offset over union skill ids, so 6110300 looks up
         // union skill 300. The int cast assumes the id fits in 32 bits.
-        UnionSkill nextSkillBase = Config.GetUnionSkill((int)SkillBaseId - 6110000);
+        UnionSkill nextSkillBase = Config.GetUnionSkill((int)SkillBaseId - HeroSkillManager.gangSkillStartIndex);
         if (nextSkillBase == null)
         {
             return;

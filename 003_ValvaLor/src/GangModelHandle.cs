@@ -837,7 +837,7 @@ public class GangModelHandle : BaseNetHandlel
         GCLevelUpGangSkillRet retMsg = packet.mObject as GCLevelUpGangSkillRet;
         if (retMsg.RetCode == 0)
         {
-            UnionSkill gangSkill = Config.GetUnionSkill((int)(retMsg.SkillId - 6110000));
+            UnionSkill gangSkill = Config.GetUnionSkill((int)(retMsg.SkillId - HeroSkillManager.gangSkillStartIndex));
             if (null != gangSkill)
             {
                 // skillType indexes GangSkillList directly. An out-of-range type, or a missing

@@ -147,7 +147,7 @@ public class GemCell : MonoBehaviour
                     // Drops the last 4 characters of the item name and adds the first 2 of the
                     // subtype text (key 8800 + subType); both strings must be long enough or
                     // Substring throws.
-                    label1.text = item.name.Substring(0, item.name.Length - 4) + Config.GetDictionary(8800
+                    label1.text = item.name.Substring(0, item.name.Length - 4) + Config.GetDictionary(GemManager.GEM_TYPE_START_INDEX
                         + item.subType)._CN.Substring(0, 2);
                 }                
             }

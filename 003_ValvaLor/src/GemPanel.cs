@@ -483,7 +483,7 @@ public class GemPanel : PanelBase
                             if (bagitem != null && item.type == bagitem.type && item.subType == bagitem.subType)
                             {
                                 TipsManager.SetTips(TipsSystemType.FloatWordTips,
-                                  string.Format(Config.GetDictionary(8820)._CN, Config.GetDictionary(8800 + item.subType)._CN), Color.red);
+                                  string.Format(Config.GetDictionary(8820)._CN, Config.GetDictionary(GemManager.GEM_TYPE_START_INDEX + item.subType)._CN), Color.red);
                                 return;
                             }
                         }

@@ -965,16 +965,16 @@ public class ItemHelper
         {
             if (item.subType == (int)ItemDef.DrugsType.RED || item.subType == (int)ItemDef.DrugsType.BLUE)//小药品
             {
-                AudioManager.Instance.PlaySound(30239);
+                AudioManager.Instance.PlaySound(GameDefines.UseDrugSoundID);
             }
             else
             {
-                AudioManager.Instance.PlaySound(30242);
+                AudioManager.Instance.PlaySound(GameDefines.UseItemSoundID);
             }
         }
         else
         {
-            AudioManager.Instance.PlaySound(30242);
+            AudioManager.Instance.PlaySound(GameDefines.UseItemSoundID);
         }
     }
 
