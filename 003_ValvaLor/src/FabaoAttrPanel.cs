@@ -540,13 +540,13 @@ public class FabaoAttrPanel : PanelBase
                 
                 if (PersonControl.Instance.GetPlayerGold(true) < needCostBankMoneyCount)
                 {
-                    TipsManager.SetTips(TipsSystemType.FloatWordTips, NetModuleError.Instance.GetErrorInfo(301406, NetModuleError.ErrorType.GameError), Color.red);
+                    TipsManager.SetTips(TipsSystemType.FloatWordTips, NetModuleError.Instance.GetErrorInfo(NetModuleError.FABAO_OPT_LEVELUP_NOMONEY, NetModuleError.ErrorType.GameError), Color.red);
                     return;
                 }
             }
             else
             {
-                TipsManager.SetTips(TipsSystemType.FloatWordTips, NetModuleError.Instance.GetErrorInfo(301407, NetModuleError.ErrorType.GameError), Color.red);
+                TipsManager.SetTips(TipsSystemType.FloatWordTips, NetModuleError.Instance.GetErrorInfo(NetModuleError.FABAO_OPT_LEVELUP_NOITEM, NetModuleError.ErrorType.GameError), Color.red);
                 CancelInvoke("PressUpGrade");
                 return;
             }

@@ -210,7 +210,7 @@ public class FriendManager
         //添加好友
         if (addType == Enum_FriendType.ft_friend && isFriend(friendGuid))
         {
-            string guiStr = string.Format(NetModuleError.Instance.GetErrorInfo(500205, NetModuleError.ErrorType.GameError), friendName);
+            string guiStr = string.Format(NetModuleError.Instance.GetErrorInfo(NetModuleError.FRIEND_REPEAT_ERROR, NetModuleError.ErrorType.GameError), friendName);
             TipsManager.SetTips(TipsSystemType.FloatWordTips, guiStr, Color.green);
             return;
         }
@@ -487,7 +487,7 @@ public class FriendManager
         // Sending flowers to oneself is rejected before the panel opens.
         if (guid == PersonControl.Instance.guid)
         {
-            TipsManager.SetTips(TipsSystemType.FloatWordTips, NetModuleError.Instance.GetErrorInfo(500219, NetModuleError.ErrorType.GameError), Color.red);
+            TipsManager.SetTips(TipsSystemType.FloatWordTips, NetModuleError.Instance.GetErrorInfo(NetModuleError.FLOWER_MYSELF_ERROR, NetModuleError.ErrorType.GameError), Color.red);
             return;
         }
         GiveFlowerPanel giveFlowerPanel = UIControl.Instance.PanelManager.GetPanel(Panels.FlowerPanel) as GiveFlowerPanel;
@@ -505,14 +505,14 @@ public class FriendManager
     {
         if (playerGuid == PersonControl.Instance.guid)
         {
-            TipsManager.SetTips(TipsSystemType.FloatWordTips, NetModuleError.Instance.GetErrorInfo(500219, NetModuleError.ErrorType.GameError), Color.red);
+            TipsManager.SetTips(TipsSystemType.FloatWordTips, NetModuleError.Instance.GetErrorInfo(NetModuleError.FLOWER_MYSELF_ERROR, NetModuleError.ErrorType.GameError), Color.red);
             return;
         }
         // The check runs before the target checks, so a player without enough flowers never sees
         // the add-friend prompt.
         if (ItemHelper.GetItemCount(flowerBase.itemId, true) < giveCount)
         {
-            TipsManager.SetTips(TipsSystemType.FloatWordTips, NetModuleError.Instance.GetErrorInfo(500214, NetModuleError.ErrorType.GameError), Color.red);
+            TipsManager.SetTips(TipsSystemType.FloatWordTips, NetModuleError.Instance.GetErrorInfo(NetModuleError.FLOWER_COUNT_ERROR, NetModuleError.ErrorType.GameError), Color.red);
             return;
         }
         // A flower with target type NO_WOMEN_PEOPLE cannot go to a player of the sender's own sex.

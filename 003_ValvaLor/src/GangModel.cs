@@ -607,7 +607,7 @@ public class GangModel
         }
         else
         {
-            TipsManager.SetTips(TipsSystemType.FloatWordTips, NetModuleError.Instance.GetErrorInfo(500101, NetModuleError.ErrorType.GangError), Color.red, 0);
+            TipsManager.SetTips(TipsSystemType.FloatWordTips, NetModuleError.Instance.GetErrorInfo(NetModuleError.GANG_FIGHT_INFO_NULL, NetModuleError.ErrorType.GangError), Color.red, 0);
         }
     }
 

@@ -221,7 +221,7 @@ public class GangModelHandle : BaseNetHandlel
             GangManager.Instance.RefreshGangApplyResult(retMsg.GangId);
             TipsManager.SetTips(TipsSystemType.FloatWordTips, (Config.GetDictionary(4011)._CN), Color.green);
         }
-        else if (500041 == retMsg.OptFlg)
+        else if (NetModuleError.Gang_Out_Time_CD == retMsg.OptFlg)
         {
             // OutGangTimes is used 1-based here, so the lookup index is one less. For example,
             // after 2 exits, the cooldown and cost are looked up at index 1. With OutGangTimes at
@@ -316,7 +316,7 @@ public class GangModelHandle : BaseNetHandlel
 
             TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(6677)._CN, Color.green);
         }
-        else if (500041 == retMsg.OptFlg)
+        else if (NetModuleError.Gang_Out_Time_CD == retMsg.OptFlg)
         {
             // The cooldown and cost index is OutGangTimes minus one, the same rule as in
             // BackApplyHandle.
