@@ -54,7 +54,7 @@ public class FabaoBase
     }
     public void SetId(int value)
     {
-        id = (int)value;
+        id = value;
     }
     public int getId()
     {
@@ -66,7 +66,7 @@ public class FabaoBase
     }
     public void SetTitle(string value)
     {
-        title = (string)value;
+        title = value;
     }
     public string getTitle()
     {
@@ -78,7 +78,7 @@ public class FabaoBase
     }
     public void SetFabaoName(string value)
     {
-        fabaoName = (string)value;
+        fabaoName = value;
     }
     public string getFabaoName()
     {
@@ -90,7 +90,7 @@ public class FabaoBase
     }
     public void SetFabaoQuality(int value)
     {
-        fabaoQuality = (int)value;
+        fabaoQuality = value;
     }
     public int getFabaoQuality()
     {
@@ -102,7 +102,7 @@ public class FabaoBase
     }
     public void SetFabaoLevel(int value)
     {
-        fabaoLevel = (int)value;
+        fabaoLevel = value;
     }
     public int getFabaoLevel()
     {
@@ -114,7 +114,7 @@ public class FabaoBase
     }
     public void SetFabaoSubLvl(int value)
     {
-        fabaoSubLvl = (int)value;
+        fabaoSubLvl = value;
     }
     public int getFabaoSubLvl()
     {
@@ -126,7 +126,7 @@ public class FabaoBase
     }
     public void SetNextFabaoId(int value)
     {
-        nextFabaoId = (int)value;
+        nextFabaoId = value;
     }
     public int getNextFabaoId()
     {
@@ -138,7 +138,7 @@ public class FabaoBase
     }
     public void SetOpenMission(int value)
     {
-        openMission = (int)value;
+        openMission = value;
     }
     public int getOpenMission()
     {
@@ -150,7 +150,7 @@ public class FabaoBase
     }
     public void SetFabaoDescribe(string value)
     {
-        fabaoDescribe = (string)value;
+        fabaoDescribe = value;
     }
     public string getFabaoDescribe()
     {
@@ -162,7 +162,7 @@ public class FabaoBase
     }
     public void SetTexturePath(int value)
     {
-        texturePath = (int)value;
+        texturePath = value;
     }
     public int getTexturePath()
     {
@@ -174,7 +174,7 @@ public class FabaoBase
     }
     public void SetIconName(string value)
     {
-        iconName = (string)value;
+        iconName = value;
     }
     public string getIconName()
     {
@@ -186,7 +186,7 @@ public class FabaoBase
     }
     public void SetModelId(int value)
     {
-        modelId = (int)value;
+        modelId = value;
     }
     public int getModelId()
     {
@@ -198,7 +198,7 @@ public class FabaoBase
     }
     public void SetEffectId(int value)
     {
-        effectId = (int)value;
+        effectId = value;
     }
     public int getEffectId()
     {
@@ -210,7 +210,7 @@ public class FabaoBase
     }
     public void SetNeedExp(int value)
     {
-        needExp = (int)value;
+        needExp = value;
     }
     public int getNeedExp()
     {
@@ -250,7 +250,7 @@ public class FabaoBase
     }
     public void SetAddExp(int value)
     {
-        addExp = (int)value;
+        addExp = value;
     }
     public int getAddExp()
     {

@@ -26,7 +26,7 @@ public class FabaoEvolution
     }
     public void SetId(int value)
     {
-        id = (int)value;
+        id = value;
     }
     public int getId()
     {
@@ -38,7 +38,7 @@ public class FabaoEvolution
     }
     public void SetTitle(string value)
     {
-        title = (string)value;
+        title = value;
     }
     public string getTitle()
     {
@@ -50,7 +50,7 @@ public class FabaoEvolution
     }
     public void SetDesc(string value)
     {
-        desc = (string)value;
+        desc = value;
     }
     public string getDesc()
     {
@@ -62,7 +62,7 @@ public class FabaoEvolution
     }
     public void SetUpgradeLevel(int value)
     {
-        upgradeLevel = (int)value;
+        upgradeLevel = value;
     }
     public int getUpgradeLevel()
     {
@@ -90,7 +90,7 @@ public class FabaoEvolution
     }
     public void SetBaseRate(int value)
     {
-        baseRate = (int)value;
+        baseRate = value;
     }
     public int getBaseRate()
     {
@@ -102,7 +102,7 @@ public class FabaoEvolution
     }
     public void SetAddLucky(int value)
     {
-        addLucky = (int)value;
+        addLucky = value;
     }
     public int getAddLucky()
     {
@@ -114,7 +114,7 @@ public class FabaoEvolution
     }
     public void SetLuckyThreshold(int value)
     {
-        luckyThreshold = (int)value;
+        luckyThreshold = value;
     }
     public int getLuckyThreshold()
     {
@@ -126,7 +126,7 @@ public class FabaoEvolution
     }
     public void SetLuckyExchange(int value)
     {
-        luckyExchange = (int)value;
+        luckyExchange = value;
     }
     public int getLuckyExchange()
     {

@@ -23,7 +23,7 @@ public class FabaoSkill
     }
     public void SetId(int value)
     {
-        id = (int)value;
+        id = value;
     }
     public int getId()
     {
@@ -35,7 +35,7 @@ public class FabaoSkill
     }
     public void SetTitle(string value)
     {
-        title = (string)value;
+        title = value;
     }
     public string getTitle()
     {
@@ -47,7 +47,7 @@ public class FabaoSkill
     }
     public void SetNext(int value)
     {
-        next = (int)value;
+        next = value;
     }
     public int getNext()
     {
@@ -59,7 +59,7 @@ public class FabaoSkill
     }
     public void SetSkillOpenLevel(int value)
     {
-        skillOpenLevel = (int)value;
+        skillOpenLevel = value;
     }
     public int getSkillOpenLevel()
     {
@@ -71,7 +71,7 @@ public class FabaoSkill
     }
     public void SetSkillBaseID(int value)
     {
-        skillBaseID = (int)value;
+        skillBaseID = value;
     }
     public int getSkillBaseID()
     {
@@ -83,7 +83,7 @@ public class FabaoSkill
     }
     public void SetNeedMoneyNum(int value)
     {
-        needMoneyNum = (int)value;
+        needMoneyNum = value;
     }
     public int getNeedMoneyNum()
     {

@@ -49,7 +49,7 @@ public class Fashion
     }
     public void SetId(int value)
     {
-        id = (int)value;
+        id = value;
     }
     public int getId()
     {
@@ -61,7 +61,7 @@ public class Fashion
     }
     public void SetTitle(string value)
     {
-        title = (string)value;
+        title = value;
     }
     public string getTitle()
     {
@@ -73,7 +73,7 @@ public class Fashion
     }
     public void SetFashionType(int value)
     {
-        fashionType = (int)value;
+        fashionType = value;
     }
     public int getFashionType()
     {
@@ -85,7 +85,7 @@ public class Fashion
     }
     public void SetName(string value)
     {
-        name = (string)value;
+        name = value;
     }
     public string getName()
     {
@@ -97,7 +97,7 @@ public class Fashion
     }
     public void SetQuality(int value)
     {
-        quality = (int)value;
+        quality = value;
     }
     public int getQuality()
     {
@@ -109,7 +109,7 @@ public class Fashion
     }
     public void SetMinLevel(int value)
     {
-        minLevel = (int)value;
+        minLevel = value;
     }
     public int getMinLevel()
     {
@@ -121,7 +121,7 @@ public class Fashion
     }
     public void SetFashionDesc(string value)
     {
-        fashionDesc = (string)value;
+        fashionDesc = value;
     }
     public string getFashionDesc()
     {
@@ -133,7 +133,7 @@ public class Fashion
     }
     public void SetIcon(string value)
     {
-        icon = (string)value;
+        icon = value;
     }
     public string getIcon()
     {

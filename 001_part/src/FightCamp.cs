@@ -19,7 +19,7 @@ public class FightCamp
     }
     public void SetId(int value)
     {
-        id = (int)value;
+        id = value;
     }
     public int getId()
     {
@@ -31,7 +31,7 @@ public class FightCamp
     }
     public void SetTitle(string value)
     {
-        title = (string)value;
+        title = value;
     }
     public string getTitle()
     {

@@ -25,7 +25,7 @@ public class FlowerItem
     }
     public void SetId(int value)
     {
-        id = (int)value;
+        id = value;
     }
     public int getId()
     {
@@ -37,7 +37,7 @@ public class FlowerItem
     }
     public void SetTitle(string value)
     {
-        title = (string)value;
+        title = value;
     }
     public string getTitle()
     {
@@ -49,7 +49,7 @@ public class FlowerItem
     }
     public void SetName(string value)
     {
-        name = (string)value;
+        name = value;
     }
     public string getName()
     {
@@ -61,7 +61,7 @@ public class FlowerItem
     }
     public void SetTargetType(int value)
     {
-        targetType = (int)value;
+        targetType = value;
     }
     public int getTargetType()
     {
@@ -73,7 +73,7 @@ public class FlowerItem
     }
     public void SetIntimacy(int value)
     {
-        intimacy = (int)value;
+        intimacy = value;
     }
     public int getIntimacy()
     {
@@ -85,7 +85,7 @@ public class FlowerItem
     }
     public void SetCharmValue(int value)
     {
-        charmValue = (int)value;
+        charmValue = value;
     }
     public int getCharmValue()
     {
@@ -97,7 +97,7 @@ public class FlowerItem
     }
     public void SetItemId(int value)
     {
-        itemId = (int)value;
+        itemId = value;
     }
     public int getItemId()
     {
@@ -109,7 +109,7 @@ public class FlowerItem
     }
     public void SetIngotShopId(int value)
     {
-        ingotShopId = (int)value;
+        ingotShopId = value;
     }
     public int getIngotShopId()
     {
@@ -121,7 +121,7 @@ public class FlowerItem
     }
     public void SetFlowerCount(int value)
     {
-        flowerCount = (int)value;
+        flowerCount = value;
     }
     public int getFlowerCount()
     {
