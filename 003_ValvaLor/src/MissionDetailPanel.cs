@@ -208,13 +208,13 @@ public class MissionDetailPanel : PanelBase
             }
 
             //任务奖励
-            bool flag = AddMissionAwardItem(DConfig.GetIntArray(missionBase.rewardType1), DConfig.GetIntArray(missionBase.rewardCount1), 0, (int)PersonControl.Instance.careerId, ratio);
+            bool flag = AddMissionAwardItem(DConfig.GetIntArray(missionBase.rewardType1), DConfig.GetIntArray(missionBase.rewardCount1), 0, PersonControl.Instance.careerId, ratio);
             // The results are ORed so the award root stays visible if any slot produced a reward.
             // The calls must run one after another because each one also resets its own slot.
-            flag |= AddMissionAwardItem(DConfig.GetIntArray(missionBase.rewardType2), DConfig.GetIntArray(missionBase.rewardCount2), 1, (int)PersonControl.Instance.careerId, ratio);
-            flag |= AddMissionAwardItem(DConfig.GetIntArray(missionBase.rewardType3), DConfig.GetIntArray(missionBase.rewardCount3), 2, (int)PersonControl.Instance.careerId, ratio);
-            flag |= AddMissionAwardItem(DConfig.GetIntArray(missionBase.rewardType4), DConfig.GetIntArray(missionBase.rewardCount4), 3, (int)PersonControl.Instance.careerId, ratio);
-            flag |= AddMissionAwardItem(DConfig.GetIntArray(missionBase.rewardType5), DConfig.GetIntArray(missionBase.rewardCount5), 4, (int)PersonControl.Instance.careerId, ratio);
+            flag |= AddMissionAwardItem(DConfig.GetIntArray(missionBase.rewardType2), DConfig.GetIntArray(missionBase.rewardCount2), 1, PersonControl.Instance.careerId, ratio);
+            flag |= AddMissionAwardItem(DConfig.GetIntArray(missionBase.rewardType3), DConfig.GetIntArray(missionBase.rewardCount3), 2, PersonControl.Instance.careerId, ratio);
+            flag |= AddMissionAwardItem(DConfig.GetIntArray(missionBase.rewardType4), DConfig.GetIntArray(missionBase.rewardCount4), 3, PersonControl.Instance.careerId, ratio);
+            flag |= AddMissionAwardItem(DConfig.GetIntArray(missionBase.rewardType5), DConfig.GetIntArray(missionBase.rewardCount5), 4, PersonControl.Instance.careerId, ratio);
             this.FindSubObject<Transform>(mAwardRoot).gameObject.SetActive(flag);
 
             //任务内容和按钮文字

@@ -291,8 +291,8 @@ public class MissionDialogPanel : PanelBase
             initShowTime();
 
             string playerName = PersonControl.Instance.charName;
-            int careerId = (int)PersonControl.Instance.careerId;
-            int sexId = (int)PersonControl.Instance.sexId;
+            int careerId = PersonControl.Instance.careerId;
+            int sexId = PersonControl.Instance.sexId;
 
             //根据界面上的东西来决定显示黑幕情况，或者是黑底绘制文本，或者两种都没有
             CheckShowBlack(tableItem.showBlackBg, tableItem.plot1);

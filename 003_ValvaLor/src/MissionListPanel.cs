@@ -596,28 +596,28 @@ public class MissionListPanel : PanelBase
 
                 // Each reward array holds one entry per career, indexed by careerId - 1; a zero id
                 // hides the slot.
-                mObjectBoxItem[0].SetItem(mItemId1[(int)PersonControl.Instance.careerId - 1], mItemCount1[(int)PersonControl.Instance.careerId - 1],
+                mObjectBoxItem[0].SetItem(mItemId1[PersonControl.Instance.careerId - 1], mItemCount1[PersonControl.Instance.careerId - 1],
                     mMission.rewardRatio == 1);
-                NGUITools.SetActive(mObjectBoxItem[0].gameObject, (mItemId1[(int)PersonControl.Instance.careerId - 1] != 0));
+                NGUITools.SetActive(mObjectBoxItem[0].gameObject, (mItemId1[PersonControl.Instance.careerId - 1] != 0));
 
-                mObjectBoxItem[1].SetItem(mItemId2[(int)PersonControl.Instance.careerId - 1], mItemCount2[(int)PersonControl.Instance.careerId - 1],
+                mObjectBoxItem[1].SetItem(mItemId2[PersonControl.Instance.careerId - 1], mItemCount2[PersonControl.Instance.careerId - 1],
                     mMission.rewardRatio == 1);
-                NGUITools.SetActive(mObjectBoxItem[1].gameObject, (mItemId2[(int)PersonControl.Instance.careerId - 1] != 0));
+                NGUITools.SetActive(mObjectBoxItem[1].gameObject, (mItemId2[PersonControl.Instance.careerId - 1] != 0));
 
-                mObjectBoxItem[2].SetItem(mItemId3[(int)PersonControl.Instance.careerId - 1], mItemCount3[(int)PersonControl.Instance.careerId - 1],
+                mObjectBoxItem[2].SetItem(mItemId3[PersonControl.Instance.careerId - 1], mItemCount3[PersonControl.Instance.careerId - 1],
                     mMission.rewardRatio == 1);
-                NGUITools.SetActive(mObjectBoxItem[2].gameObject, (mItemId3[(int)PersonControl.Instance.careerId - 1] != 0));
+                NGUITools.SetActive(mObjectBoxItem[2].gameObject, (mItemId3[PersonControl.Instance.careerId - 1] != 0));
 
-                mObjectBoxItem[3].SetItem(mItemId4[(int)PersonControl.Instance.careerId - 1], mItemCount4[(int)PersonControl.Instance.careerId - 1],
+                mObjectBoxItem[3].SetItem(mItemId4[PersonControl.Instance.careerId - 1], mItemCount4[PersonControl.Instance.careerId - 1],
                     mMission.rewardRatio == 1);
-                NGUITools.SetActive(mObjectBoxItem[3].gameObject, (mItemId4[(int)PersonControl.Instance.careerId - 1] != 0));
+                NGUITools.SetActive(mObjectBoxItem[3].gameObject, (mItemId4[PersonControl.Instance.careerId - 1] != 0));
 
                 // Only the fifth reward tolerates a missing array.
                 if (mItemId5!=null)
                 {
-                    mObjectBoxItem[4].SetItem(mItemId5[(int)PersonControl.Instance.careerId - 1], mItemCount5[(int)PersonControl.Instance.careerId - 1],
+                    mObjectBoxItem[4].SetItem(mItemId5[PersonControl.Instance.careerId - 1], mItemCount5[PersonControl.Instance.careerId - 1],
                         mMission.rewardRatio == 1);
-                    NGUITools.SetActive(mObjectBoxItem[4].gameObject, (mItemId5[(int)PersonControl.Instance.careerId - 1] != 0));
+                    NGUITools.SetActive(mObjectBoxItem[4].gameObject, (mItemId5[PersonControl.Instance.careerId - 1] != 0));
                 }
             }
 

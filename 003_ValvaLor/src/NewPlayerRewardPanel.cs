@@ -204,7 +204,7 @@ public class NewPlayerRewardPanel : PanelBase
         foreach (KeyValuePair<int, TimeReward> pair in TimeReward.m_dicValues)
         {
             // Only rows with rewardType 3 belong to this panel, kept in dictionary order.
-            TimeReward item = pair.Value as TimeReward;
+            TimeReward item = pair.Value;
             if (item.rewardType == 3)
             {
                 rewardList.Add(item);

@@ -56,7 +56,7 @@ public class ObjectBoxItem : MonoBehaviour
 
             increaseRatio = Singleton<QuestManager>.Instance.GetCollectBetterMissionRatio();
             // The ratio is always fetched, but only applied when autoAdjustByLevel is true.
-            count = autoAdjustByLevel ? (int)QuestTool.AutoAdjustByLevel(id, count, increaseRatio) : count;
+            count = autoAdjustByLevel ? QuestTool.AutoAdjustByLevel(id, count, increaseRatio) : count;
 
             NGUITools.SetActive(spriteFore.gameObject, false);
             if (spriteQuality != null)

@@ -335,7 +335,7 @@ public class OtherHeadInMain : MonoBehaviour
         // Only enemy-camp monsters are affected. The bar is grayed when a different character or
         // team owns the monster, or when the monster is team-owned and the local player is not in
         // a team.
-        if (((int)playerControl.RoleType) == (int)selnero.message.Enum_ObjType.OBT_NPC && playerControl is NpcEnemy)
+        if (playerControl.RoleType == (int)selnero.message.Enum_ObjType.OBT_NPC && playerControl is NpcEnemy)
         {
             if (playerControl.fightCamp != PersonControl.Instance.fightCamp)
             {

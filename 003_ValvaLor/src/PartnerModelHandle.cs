@@ -394,7 +394,7 @@ public class PartnerModelHandle : BaseNetHandlel
                 // data and in DefaultBeast.
                 if (!hasDef && beasts.Count > 0)
                 {
-                    (beasts[0] as selnero.message.Msg_RideInfo).DefFlag = 1;
+                    beasts[0].DefFlag = 1;
                     spritePlayer.DefaultBeast = beasts[0].Index;
                 }
 

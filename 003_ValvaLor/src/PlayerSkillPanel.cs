@@ -173,7 +173,7 @@ public class PlayerSkillPanel : PanelBase
 			// SkillCount is 0 nothing is selected and the details stay blank.
 			if(i == 0)
 			{
-				OnSlotBtnClickHandle(panel as SkillSlotPanel);
+				OnSlotBtnClickHandle(panel);
 			}
 		}
 
@@ -271,7 +271,7 @@ public class PlayerSkillPanel : PanelBase
 					}
 					// Any negative costMoney id shows "N/A" as the amount; spirit and item instead
 					// test the count itself.
-					SetCost1Label(nameA, skillBase.costMoney > 0 ? skillBase.moneyCount : -1, nameB, (int)ItemHelper.GetItemCount(skillBase.costMoney), bActive);
+					SetCost1Label(nameA, skillBase.costMoney > 0 ? skillBase.moneyCount : -1, nameB, ItemHelper.GetItemCount(skillBase.costMoney), bActive);
 					bFirstSet = true;
 				}
 				
@@ -286,12 +286,12 @@ public class PlayerSkillPanel : PanelBase
 					
 					if(!bFirstSet)
 					{
-						SetCost1Label(nameA, skillBase.spiritCount > 0 ? skillBase.spiritCount : -1, nameB, (int)ItemHelper.GetItemCount(skillBase.costSpirit), bActive);
+						SetCost1Label(nameA, skillBase.spiritCount > 0 ? skillBase.spiritCount : -1, nameB, ItemHelper.GetItemCount(skillBase.costSpirit), bActive);
 						bFirstSet = true;
 					}
 					else
 					{
-						SetCost2Label(nameA, skillBase.spiritCount > 0 ? skillBase.spiritCount : -1, nameB, (int)ItemHelper.GetItemCount(skillBase.costSpirit), bActive);
+						SetCost2Label(nameA, skillBase.spiritCount > 0 ? skillBase.spiritCount : -1, nameB, ItemHelper.GetItemCount(skillBase.costSpirit), bActive);
 					}
 				}
 				
@@ -306,12 +306,12 @@ public class PlayerSkillPanel : PanelBase
 					
 					if(!bFirstSet)
 					{
-						SetCost1Label(nameA, skillBase.itemCount > 0 ? skillBase.itemCount : -1, nameB, (int)ItemHelper.GetItemCount(skillBase.costItem), bActive);
+						SetCost1Label(nameA, skillBase.itemCount > 0 ? skillBase.itemCount : -1, nameB, ItemHelper.GetItemCount(skillBase.costItem), bActive);
 						bFirstSet = true;
 					}
 					else
 					{
-						SetCost2Label(nameA, skillBase.itemCount > 0 ? skillBase.itemCount : -1, nameB, (int)ItemHelper.GetItemCount(skillBase.costItem), bActive);
+						SetCost2Label(nameA, skillBase.itemCount > 0 ? skillBase.itemCount : -1, nameB, ItemHelper.GetItemCount(skillBase.costItem), bActive);
 					}
 				}
 			}

@@ -165,7 +165,7 @@ public class PreFunctionPanel : PanelBase
 
         // The reward arrays are indexed by career, starting from careerId 1 at index 0.
         int index = PersonControl.Instance.careerId - 1;
-        itemTbl = Config.GetItem((int)prefunctionTbl.reward[index]);
+        itemTbl = Config.GetItem(prefunctionTbl.reward[index]);
         if (itemTbl == null)
         {
             icon.mainTexture = null;
@@ -186,7 +186,7 @@ public class PreFunctionPanel : PanelBase
             }
         }
 
-        thumb.mainTexture = Resources.Load<Texture2D>(prefunctionTbl.funcPicture as string);
+        thumb.mainTexture = Resources.Load<Texture2D>(prefunctionTbl.funcPicture);
 
 
         rewardBtn.isEnabled = SHJXCORE.Singleton<PreFunctionManager>.Instance.CanGetReawrd(prefunctionTbl);

@@ -95,7 +95,7 @@ public class ProfessionsPresentation : MonoBehaviour
 		mSelectRoleProfessions[i, j].SetActive(false);
 
 		int defaultData = GameDefines.DefaultWeaponItemIDArr[i, j];
-		Utility.EquipWeapon(i, j, (int)defaultData, mSelectRoleProfessions[i, j].transform);
+		Utility.EquipWeapon(i, j, defaultData, mSelectRoleProfessions[i, j].transform);
 
 		Utility.ChangeMaterial(GameDefines.DefaultClothResIDArr[i, j], mSelectRoleProfessions[i, j].transform, ResUtil.MeshType.Role_Mesh);
 	}
@@ -234,7 +234,7 @@ public class ProfessionsPresentation : MonoBehaviour
 		else
 		{
 			int defaultData = GameDefines.DefaultWeaponItemIDArr[professionId, sexId];
-			Utility.EquipWeapon(professionId, sexId, (int)defaultData, playerTrans);
+			Utility.EquipWeapon(professionId, sexId, defaultData, playerTrans);
 		}
 
 		// A fashion id takes priority over the clothing equip. With neither, the default mesh and

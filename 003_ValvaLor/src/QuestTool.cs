@@ -571,7 +571,7 @@ public class QuestTool
                 {
                     // Experience also applies rewardItemRartio and rounds up. For example, baseExp
                     // 2000, count 150 and ratio 1.0 give 3000.
-                    count = (int)Mathf.CeilToInt(exp.baseExp * ratio * rewardItemRartio);
+                    count = Mathf.CeilToInt(exp.baseExp * ratio * rewardItemRartio);
                 }
                 else if (id == 100001)
                 {

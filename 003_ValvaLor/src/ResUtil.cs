@@ -109,14 +109,14 @@ public class ResUtil
             p.CharacterType = GameDefines.CharType.PlayerSelf;
             p.guid = charInfo.PlayerGuid;
             p.m_nOid = charInfo.CharId;
-            p.playerId = (int)charInfo.CharId;
+            p.playerId = charInfo.CharId;
             // MoveSpeed is scaled by 0.01, e.g. 350 becomes 3.5.
             p.speed = charInfo.MoveSpeed * 0.01f;
             p.fightCamp = charInfo.FightCamp;
 
             /// 角色模型
             SingletonObject<ResourceManager>.Instance.CreateGameObjectAsync(
-                GetPlayerModelID((int)charInfo.ModelId, (int)charInfo.SexId),
+                GetPlayerModelID(charInfo.ModelId, charInfo.SexId),
                 (tblId, obj, param) =>
                 {
                     if (null != obj)
@@ -210,7 +210,7 @@ public class ResUtil
             p.CharacterType = GameDefines.CharType.PlayerSelf;
             logicObj.layer = LayerMask.NameToLayer("Model");
             SingletonObject<ResourceManager>.Instance.CreateGameObjectAsync(
-                GetPlayerModelID((int)charInfo.ModelId, (int)charInfo.SexId),
+                GetPlayerModelID(charInfo.ModelId, charInfo.SexId),
                 (tblId, obj, param) =>
                 {
                     if (null != obj)
@@ -345,11 +345,11 @@ public class ResUtil
             
             int modelId = charInfo.ModelId;
             int sexId = charInfo.SexId;
-            int charId = (int)charInfo.CharId;
+            int charId = charInfo.CharId;
             Vector3 Pos = new Vector3(charInfo.PosX, charInfo.PosY, charInfo.PosZ) * 0.01f;
             Quaternion rotation = Quaternion.Euler(0, charInfo.Orientation, 0);
             string name = charInfo.Name;
-            int level = (int)charInfo.Lv;
+            int level = charInfo.Lv;
             int maxHp = charInfo.MaxHP;
             GameObject logicObj = new GameObject(name);
             // Player-style robots get their model from profession and sex. NPC-style robots read

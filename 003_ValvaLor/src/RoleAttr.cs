@@ -305,8 +305,8 @@ public class RoleAttr : PanelBase
         this.FindSubObject<RoleBaseAttr>(mStrDefuse).RefeshLabel(player.strDefuse);
         this.FindSubObject<RoleBaseAttr>(mCriticalHit).RefeshLabel(player.criticalHit);
         // The values are stored in thousandths, so 125 is shown as 12.5%.
-        this.FindSubObject<RoleBaseAttr>(mDamageInc).RefeshLabel((float)(player.damageInc / 1000.0f * 100) + "%");
-        this.FindSubObject<RoleBaseAttr>(mDamageDec).RefeshLabel((float)(player.damageRedu / 1000.0f * 100) + "%");
+        this.FindSubObject<RoleBaseAttr>(mDamageInc).RefeshLabel((player.damageInc / 1000.0f * 100) + "%");
+        this.FindSubObject<RoleBaseAttr>(mDamageDec).RefeshLabel((player.damageRedu / 1000.0f * 100) + "%");
 
         //三阶属性
         this.fourElements[0].atkLabel.text = player.iceAtk.ToString();

@@ -123,7 +123,7 @@ public class RoleBtn : PanelBase
             nameLabel.text = roleInfo.RoleName;
             lvLabel.text = roleInfo.RoleLevel + string.Empty;
             // CareerId and SexId are used directly as indices into ProfessionHeadIcon.
-            iconSprite.spriteName = GameDefines.ProfessionHeadIcon[(int)(roleInfo.CareerId), (int)(roleInfo.SexId)];
+            iconSprite.spriteName = GameDefines.ProfessionHeadIcon[roleInfo.CareerId, roleInfo.SexId];
             if (LoginManager.Instance.mRoleDeleteTime[index] > 0)
             {
                 NGUITools.SetActive(timeSprite.gameObject, true);

@@ -537,7 +537,7 @@ public static class RuntimeSettings
 	private static void _ModifyRoleShadow(int nValue)
 	{
 		//角色的阴影 0为开启。1为关闭
-		bool _bShow = ( (int)0 == nValue );
+		bool _bShow = ( 0 == nValue );
         // Updates the local player first, then other players, CNpcs and enemy NPCs, so every
         // character on screen matches the new value.
         PersonControl.Instance.dummyPlayer.ShowShadowEffect(_bShow);
@@ -565,7 +565,7 @@ public static class RuntimeSettings
 	private static void _ModifyRoleDirt(int nValue)
 	{
 		//角色的泥土效果 0为开启。 1为关闭
-		bool _bShow = ( (int)0 == nValue );
+		bool _bShow = ( 0 == nValue );
         // Applies the foot effect to the same four groups as the shadow setting.
         PersonControl.Instance.dummyPlayer.GetEffectControl.SwitchEffectOnFoot(_bShow);
 

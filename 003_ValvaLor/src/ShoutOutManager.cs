@@ -123,7 +123,7 @@ public class ShoutOutManager
 
         while (enumator.MoveNext())
         {
-            m = enumator.Current.Value as NpcEnemy;
+            m = enumator.Current.Value;
             if (null != m && null != m.dummyPlayer && MathUtility.PointInCircle(PersonControl.Instance.GetPosition(), 8, m.GetPosition()))
             {
                 if (!NearEnemyList.ContainsKey(m.dummyPlayer.modelId))
@@ -134,7 +134,7 @@ public class ShoutOutManager
                 }
                 else
                 {
-                    ArrayList arr = NearEnemyList[m.dummyPlayer.modelId] as ArrayList;
+                    ArrayList arr = NearEnemyList[m.dummyPlayer.modelId];
                     arr.Add(m);
                     NearEnemyList[m.dummyPlayer.modelId] = arr;
                 }
@@ -146,11 +146,11 @@ public class ShoutOutManager
         //筛选只要3个能说话的怪
         foreach (KeyValuePair<int, ArrayList> enemy in NearEnemyList)
         {
-            ArrayList arr = enemy.Value as ArrayList;
+            ArrayList arr = enemy.Value;
 
             if (arr.Count <= 3)
             {
-                enemyDic.Add((int)enemy.Key, arr);
+                enemyDic.Add(enemy.Key, arr);
                 continue;
             }
 
@@ -171,7 +171,7 @@ public class ShoutOutManager
                 tmpCount++;
             }
 
-            enemyDic.Add((int)enemy.Key, targetList);
+            enemyDic.Add(enemy.Key, targetList);
         }
 
         if (enemyDic.Count > 0)
@@ -252,7 +252,7 @@ public class ShoutOutManager
                                         ranStr += shoutIndex.ToString();
                                         break;
                                     }
-                                    Dictionary dic = Config.GetDictionary((int)sayWhat[shoutIndex]);
+                                    Dictionary dic = Config.GetDictionary(sayWhat[shoutIndex]);
                                     if (null != dic)
                                     {
                                         // The monster's position in its group is passed along with
@@ -278,7 +278,7 @@ public class ShoutOutManager
                                     int shoutIndex = 0;
 
                                     shoutIndex = ran.Next(sayWhat.Count);
-                                    Dictionary dic = Config.GetDictionary((int)sayWhat[shoutIndex]);
+                                    Dictionary dic = Config.GetDictionary(sayWhat[shoutIndex]);
 
                                     //增加检测---怪物是否有目标
                                     if (null != dic && monster.dummyPlayer.TargetObj == null)

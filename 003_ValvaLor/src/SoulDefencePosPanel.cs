@@ -209,7 +209,7 @@ public class SoulDefencePosPanel : PanelBase
     public void OnClickToggle(GameObject btn)
     {
         int i = (int)UIEventListener.Get(btn).parameter;
-        int soulIndex = i + (int)mPage * mMaxSoulsPerPage  - 1;
+        int soulIndex = i + mPage * mMaxSoulsPerPage  - 1;
         mSelectedIndex = soulIndex;
         SoulData data = Singleton<SoulManager>.Instance.SoulsInfo[mSelectedIndex];
 

@@ -454,7 +454,7 @@ public class SoulFightPanel : PanelBase
                         // narrower one pushes it further away.
                         goBody.transform.localPosition = new Vector3(pos[0], pos[1], pos[2] * 1.775f / fraction);
                         goBody.transform.localScale = Vector3.one * soulTbl.UIScale;
-                        goBody.transform.rotation = Quaternion.Euler(0, (float)soulTbl.graphRot, 0);
+                        goBody.transform.rotation = Quaternion.Euler(0, soulTbl.graphRot, 0);
 
                         Utility.SetLayer(goBody.transform, LayerMask.NameToLayer(GameDefines.LayerModel));
 

@@ -236,7 +236,7 @@ public class SoulPanel : PanelBase
         if (SelectedSoulID >= 0 && soulbtnItems.ContainsKey(SelectedSoulID))
         {
             // The key used is the selected soul id, so that id must be present in soulbtnItems.
-            SoulBtnItem pItem = soulbtnItems[(int)SelectedSoulID];
+            SoulBtnItem pItem = soulbtnItems[SelectedSoulID];
             pItem.SoulItem.GetComponent<UIToggle>().value = true;
         }
 

@@ -92,8 +92,8 @@ public class SoulRankPanel : PanelBase
 
         // Rank tables are keyed one above the star count, so rank 0 reads entry 1 and rank 4 reads
         // entry 5.
-        SoulRank oldSoulRank = Config.GetSoulRank((int)oldRank + 1);
-        SoulRank newSoulRank = Config.GetSoulRank((int)newRank + 1);
+        SoulRank oldSoulRank = Config.GetSoulRank(oldRank + 1);
+        SoulRank newSoulRank = Config.GetSoulRank(newRank + 1);
 
         // The attack label text depends on the player's career: physical professions get one
         // dictionary entry, all others the other.

@@ -146,7 +146,7 @@ public class SoulShopPanel : PanelBase
             // "2/3".
             this.FindSubObject<UILabel>("6_ShopCellPanel/3_PageLabel").text = string.Format("{0}/{1}", (this.maxPageIndex <= 0) ? this.currentPageIndex : (this.currentPageIndex + 1), this.maxPageIndex);
 
-            Item item = Config.GetItem((int)this.tempId);
+            Item item = Config.GetItem(this.tempId);
             if (item != null)
             {
                 this.FindSubObject<UISprite>("6_ShopCellPanel/4_MoneyIcon").spriteName = item.icon;
@@ -184,7 +184,7 @@ public class SoulShopPanel : PanelBase
 
     private void SetMoneyLabel()
     {
-        Item item = Config.GetItem((int)this.tempId);
+        Item item = Config.GetItem(this.tempId);
         if (item != null)
         {
             this.FindSubObject<UILabel>("6_ShopCellPanel/5_MoneyLabel").text = GameUtility.GetNumberString(ItemHelper.GetItemCount(item.id, true));

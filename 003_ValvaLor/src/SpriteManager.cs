@@ -1320,7 +1320,7 @@ public class SpriteManager : SHJXCORE.Singleton<SpriteManager>
         float y = Mathf.Sqrt(dist * dist - x * x);
         // The integer overload excludes its upper bound, so val is always -1 and z is always
         // negated.
-        float val = UnityEngine.Random.Range((int)-1, (int)1);
+        float val = UnityEngine.Random.Range(-1, 1);
         if (val < 0)
         {
             y = -y;

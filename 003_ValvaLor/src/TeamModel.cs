@@ -693,7 +693,7 @@ public class TeamModel : Singleton<TeamModel> {
 
 			for (int i = 0; i < Singleton<TeamModel>.Instance.TeamInfo.teamMemberListCount; i++)
 			{
-				Msg_TeamMemberInfo teamMemberInfo = Singleton<TeamModel>.Instance.TeamInfo.teamMemberListList[i] as Msg_TeamMemberInfo;
+				Msg_TeamMemberInfo teamMemberInfo = Singleton<TeamModel>.Instance.TeamInfo.teamMemberListList[i];
 				if (teamMemberInfo.PlayerGuid == PlayerGuId)
 				{
 					TipsManager.SetTips(TipsSystemType.FloatWordTips, string.Format(TeamTips.WhoAlreadyInTeam, teamMemberInfo.PlayerName), Color.yellow, 0.0f);

@@ -34,7 +34,7 @@ public class TickCountUtil
 
     public static void UpdateTick()
     {
-        TimeSpan timespan = (TimeSpan)(DateTime.Now - lastupdatetime);
+        TimeSpan timespan = DateTime.Now - lastupdatetime;
         // The cast applies before dividing, so only whole 40 ms steps count: 130 ms adds 3.
         ServerTickCount = serverinitcount + (int)timespan.TotalMilliseconds / serverframe;
     }

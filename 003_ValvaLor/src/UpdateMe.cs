@@ -323,7 +323,7 @@ public class UpdateMe : MonoBehaviour
 		string sDownload = Config.GetDictionary (101100)._CN + string.Format ("{0:N1}", downloadSize*1.0f/1024/1024) + "/" + string.Format ("{0:N1}", downloadSizeTotal*1.0f/1024/1024) + "M";
 		string sDecode = Config.GetDictionary (101101)._CN + decodeFileCount + "/" + decodeFileCountTotal;
 		
-		float speed = (float)(downloadSpeed)/1024f;
+		float speed = downloadSpeed/1024f;
 		
 		string sSpeed = string.Empty;
 		

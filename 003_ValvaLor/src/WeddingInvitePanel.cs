@@ -88,7 +88,7 @@ public class WeddingInvitePanel : PanelBase {
 		// Keeps the last key in MarriageList, so if there are several entries only one of them is
 		// excluded.
 		foreach(var mate in FriendManager.Instance.MarriageList) {
-			mateGuid = (long)mate.Key;
+			mateGuid = mate.Key;
 		}
 
 		//默认关闭

@@ -73,7 +73,7 @@ public class WeddingManager : Singleton<WeddingManager>
     {
         CGOrderWedding msg = new CGOrderWedding();
         // The message carries the flag as an int, 1 for true and 0 for false.
-        msg.SetChecking((int)(checking ? 1 : 0));
+        msg.SetChecking(checking ? 1 : 0);
         SingletonObject<NetManager>.Instance.SendToGameServer(msg);
     }
 

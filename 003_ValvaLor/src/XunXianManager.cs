@@ -454,7 +454,7 @@ public class XunXianManager : SHJXCORE.Singleton<XunXianManager>
             Treasure swallowTreasure = Config.GetTreasure(selectedTreasureList[i].templateId);
             if (swallowTreasure != null)
             {
-                sumExp += (int)swallowTreasure.treasureExp;
+                sumExp += swallowTreasure.treasureExp;
             }
         }
 
