@@ -93,7 +93,7 @@ public class MainPanelLogic
 				DummyPlayer dPlayer = PersonControl.Instance.TargetObject.dummyPlayer;
 				// With role 4, a CNpc gets a portrait only if it is a Normal NPC. Any other role-4
 				// object gets the enemy portrait.
-				if(PersonControl.Instance.TargetObject.RoleType==4)
+				if(PersonControl.Instance.TargetObject.RoleType==GameDefines.RoleType_Enemy)
 				{
 					if (PersonControl.Instance.TargetObject is CNpc)
 					{
@@ -109,11 +109,11 @@ public class MainPanelLogic
 					}
 					
 				}
-				else if(PersonControl.Instance.TargetObject.RoleType==6)
+				else if(PersonControl.Instance.TargetObject.RoleType==GameDefines.RoleType_Player)
 				{
 					MainSubCtrl.Instance.AddOtherPlayerHead(PersonControl.Instance.TargetObject);
 				}
-				else if(PersonControl.Instance.TargetObject.RoleType==7 && PersonControl.Instance.TargetObject is NpcRobot)
+				else if(PersonControl.Instance.TargetObject.RoleType==(int)GameDefines.RoleType.GhostNpc && PersonControl.Instance.TargetObject is NpcRobot)
 				{
 					NpcRobot robot = (NpcRobot)PersonControl.Instance.TargetObject;
 					if(robot.getRobotType()==robotType.gangTruck)

@@ -62,7 +62,7 @@ public class NpcEnemy : SpritePlayer
         try
         {
             base.Init(tblId);
-            RoleType = 4;
+            RoleType = GameDefines.RoleType_Enemy;
             agent.Refresh();
             monsterBaseTbl = Config.GetMonsterBase(tblId);
             monsterAiTbl = Config.GetMonsterAi(monsterBaseTbl.monsterAi);

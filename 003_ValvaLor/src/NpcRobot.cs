@@ -53,7 +53,7 @@ public class NpcRobot : SpritePlayer
     public override void Init(int tblId)
     {
         base.Init(tblId);
-        RoleType = 4;
+        RoleType = GameDefines.RoleType_Enemy;
         Rotation = System.Convert.ToInt32(this.GetDirection());
 		
         if (_robotType == robotType.sculpture_Npc || _robotType == robotType.gangTruck

@@ -285,9 +285,9 @@ namespace ValvaLor
                 return;
 
             string objType = string.Empty;
-            if ((PersonControl.Instance != null) && (player.RoleType == 6) && (player.playerId == PersonControl.Instance.playerId) )
+            if ((PersonControl.Instance != null) && (player.RoleType == GameDefines.RoleType_SelfPlayer) && (player.playerId == PersonControl.Instance.playerId) )
                 objType = "self";
-            else if (player.RoleType == 6)
+            else if (player.RoleType == GameDefines.RoleType_Player)
                 objType = "otherplayer";
             else if (player is CNpc)
                 objType = "npcfriend";
@@ -1034,7 +1034,7 @@ namespace ValvaLor
                     {
                         if (PersonControl.Instance != null)
                         {
-                            spr.RoleType = 6;
+                            spr.RoleType = GameDefines.RoleType_SelfPlayer;
                             spr.gangId = PersonControl.Instance.gangId;
                             spr.sexId = PersonControl.Instance.sexId;
                             spr.gangCamp = PersonControl.Instance.gangCamp;
