@@ -480,9 +480,9 @@ public class MissionTitlePanel : PanelBase
     /// </summary>
     private bool isShowMissionTitle(NpcBase npcBase, MissionBase missionTbl)
     {
-        if (missionTbl.taskClassify == 7 || missionTbl.taskClassify == 10) return false;
+        if (missionTbl.taskClassify == (int)E_QUEST_CLASS.GangCircle || missionTbl.taskClassify == (int)E_QUEST_CLASS.Chain) return false;
         //豹翻任务还需要屏蔽到任务栏中
-        if (missionTbl.taskClassify == 8)
+        if (missionTbl.taskClassify == (int)E_QUEST_CLASS.Dragon)
         {
             foreach (DragonTiger dragonTbl in DragonTiger.m_dicValues.Values)
             {

@@ -453,16 +453,16 @@ public class OpenUIFuncUtil : Singleton<OpenUIFuncUtil>
                         // These classifies, and classify 10 when it has no follow-up task, open
                         // the mission detail panel. Any other classify falls through to the NPC
                         // title panel.
-                        if (mission.taskClassify == 1
-                            || mission.taskClassify == 5
-                            || mission.taskClassify == 2
-                            || mission.taskClassify == 7
-                            || mission.taskClassify == 8)
+                        if (mission.taskClassify == (int)E_QUEST_CLASS.Trunk
+                            || mission.taskClassify == (int)E_QUEST_CLASS.Activity
+                            || mission.taskClassify == (int)E_QUEST_CLASS.Branch
+                            || mission.taskClassify == (int)E_QUEST_CLASS.GangCircle
+                            || mission.taskClassify == (int)E_QUEST_CLASS.Dragon)
                         {
                             Singleton<OpenUIFuncUtil>.Instance.TryOpenMissionDetailPanel(container.m_pInfo.TaskId, container.m_pInfo.TaskState);
                             return;
                         }
-                        else if (mission.taskClassify == 10 && mission.afterTaskID <= 0)
+                        else if (mission.taskClassify == (int)E_QUEST_CLASS.Chain && mission.afterTaskID <= 0)
                         {
                             Singleton<OpenUIFuncUtil>.Instance.TryOpenMissionDetailPanel(container.m_pInfo.TaskId, container.m_pInfo.TaskState);
                             return;

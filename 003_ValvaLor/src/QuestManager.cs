@@ -247,7 +247,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                 // the last in slot order wins. Copy and boss types turn on auto tracing only once
                 // completed, because the client cannot observe copy completion itself; ownership,
                 // enhancement, arena, daily and bounty types never auto trace.
-                if (mission_tbl.taskClassify == 1)  //为主线任务才进行自动追踪
+                if (mission_tbl.taskClassify == (int)E_QUEST_CLASS.Trunk)  //为主线任务才进行自动追踪
                 {
                     CurrentTrunkMissionId = mission_tbl.id;//保存为当前追踪的主线任务id
 
@@ -304,8 +304,8 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                 }
 
                 //自动任务：只有这几类任务才自动接取任务
-                if (mission_tbl.taskClassify == 1 || mission_tbl.taskClassify == 2 || mission_tbl.taskClassify == 5 ||
-                    mission_tbl.taskClassify == 7 || mission_tbl.taskClassify == 8 || mission_tbl.taskClassify == Max_CanAccept_Mission_Num)
+                if (mission_tbl.taskClassify == (int)E_QUEST_CLASS.Trunk || mission_tbl.taskClassify == (int)E_QUEST_CLASS.Branch || mission_tbl.taskClassify == (int)E_QUEST_CLASS.Activity ||
+                    mission_tbl.taskClassify == (int)E_QUEST_CLASS.GangCircle || mission_tbl.taskClassify == (int)E_QUEST_CLASS.Dragon || mission_tbl.taskClassify == Max_CanAccept_Mission_Num)
                 {
                     // Level, item and type 8 quests that are already satisfied are submitted at
                     // once and skip the trigger creation below. Type 8 requires the level to
@@ -375,7 +375,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
             if (null == mission_tbl)    //任务必须在MissionBase里
                 continue;
 
-            if (mission_tbl.taskClassify == 1 && mission_tbl.taskType == 9)
+            if (mission_tbl.taskClassify == (int)E_QUEST_CLASS.Trunk && mission_tbl.taskType == 9)
             {
                 CopyScene copyCfg = Config.GetCopyScene(mission_tbl.taskTarget);
                 if (copyCfg == null) continue;
@@ -416,7 +416,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
         MissionBase mission_tbl = Config.GetMissionBase(CurrentTrunkMissionId);
         // Only a completed main quest whose follow-up is not done is advanced. Below the level
         // limit the tracker, when present, shows the current quest as acceptable.
-        if (null != mission_tbl && mission_tbl.taskClassify == 1)
+        if (null != mission_tbl && mission_tbl.taskClassify == (int)E_QUEST_CLASS.Trunk)
         {
             // 主线任务,将自动检测下个主线任务，List中只显示一个任务，立即接取下一个主线任务
             if (QuestTool.GetMissionState(CurrentTrunkMissionId) && !QuestTool.GetMissionState(mission_tbl.afterTaskID))
@@ -454,7 +454,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
             {// 已经完成的任务需要直接跳过【该检测有无任务未完成】
                 continue;
             }
-            if (mission_tbl.taskClassify != 2)
+            if (mission_tbl.taskClassify != (int)E_QUEST_CLASS.Branch)
             {// 只检测支线任务
                 continue;
             }
@@ -519,7 +519,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                         // scanning so later slots can overwrite their state.
                         if (missionInfo.completeNpc == charId)
                         {
-                            if (missionInfo.taskClassify == 1)//主线
+                            if (missionInfo.taskClassify == (int)E_QUEST_CLASS.Trunk)//主线
                             {
 
                                 if (AcceptMissionList[j].m_pInfo.TaskState == 3)
@@ -537,7 +537,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                                     break;
                                 }
                             }
-                            else if (missionInfo.taskClassify == 2)//支线任务
+                            else if (missionInfo.taskClassify == (int)E_QUEST_CLASS.Branch)//支线任务
                             {
                                 if (AcceptMissionList[j].m_pInfo.TaskState == 3)
                                 {
@@ -554,7 +554,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                                 else
                                     continue;
                             }
-                            else if (missionInfo.taskClassify == 7)//(金色武器任务)
+                            else if (missionInfo.taskClassify == (int)E_QUEST_CLASS.GangCircle)//(金色武器任务)
                             {
                                 if (AcceptMissionList[j].m_pInfo.TaskState == 3)
                                 {
@@ -606,13 +606,13 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                                     QuestTool.GetMissionState(curMissionList[i].beforeTaskID)        //是否已经完成 前置任务
                                 )
                             {
-                                if (curMissionList[i].taskClassify == 1)
+                                if (curMissionList[i].taskClassify == (int)E_QUEST_CLASS.Trunk)
                                 {
                                     taskStateExist = true;
                                     npc.setHeadTaskState(1, 1);
                                     break;
                                 }
-                                else if (curMissionList[i].taskClassify == 2)
+                                else if (curMissionList[i].taskClassify == (int)E_QUEST_CLASS.Branch)
                                 {
                                     // The first acceptable side quest is kept only when no held
                                     // side quest already set the side state.
@@ -774,7 +774,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
             {
                 // Only main quests (classify 1) resume automatic tracing on accept; others refresh
                 // tracing in manual mode.
-                UpdateMissionTracingInfo(mission_tbl.id, mission_tbl.taskClassify == 1 ? true : false);
+                UpdateMissionTracingInfo(mission_tbl.id, mission_tbl.taskClassify == (int)E_QUEST_CLASS.Trunk ? true : false);
             }
 
             //序列动画处理逻辑
@@ -840,7 +840,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
 
            
             //当任务类型为1时,系统自动完成创建提醒任务完成消息飘窗
-            if (mission_tbl.taskClassify == 1)
+            if (mission_tbl.taskClassify == (int)E_QUEST_CLASS.Trunk)
             {
                 MainPanel mainPanel = UIControl.GetPanel("MainPanel") as MainPanel;
                 if (null != mainPanel && null != mainPanel.GetMissionDoneRoot())
@@ -957,16 +957,16 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                                 if (null == m_pDialogPanel || (null != m_pDialogPanel && !m_pDialogPanel.IsShown))
                                 {
                                     //优先主线任务追踪
-                                    if (mission_tbl.taskClassify == 1)
+                                    if (mission_tbl.taskClassify == (int)E_QUEST_CLASS.Trunk)
                                     {
                                         UpdateMissionTracingInfo(mission_tbl.id, true);
                                     }
-                                    else if (mission_tbl.taskClassify == 2 ||
-                                             mission_tbl.taskClassify == 3 ||
-                                             mission_tbl.taskClassify == 5 ||
-                                             mission_tbl.taskClassify == 4 ||
-                                             mission_tbl.taskClassify == 7 ||
-                                             mission_tbl.taskClassify == 8 ||
+                                    else if (mission_tbl.taskClassify == (int)E_QUEST_CLASS.Branch ||
+                                             mission_tbl.taskClassify == (int)E_QUEST_CLASS.Daily ||
+                                             mission_tbl.taskClassify == (int)E_QUEST_CLASS.Activity ||
+                                             mission_tbl.taskClassify == (int)E_QUEST_CLASS.Weekly ||
+                                             mission_tbl.taskClassify == (int)E_QUEST_CLASS.GangCircle ||
+                                             mission_tbl.taskClassify == (int)E_QUEST_CLASS.Dragon ||
                                              mission_tbl.taskClassify == Max_CanAccept_Mission_Num)
                                     {
                                         UpdateMissionTracingInfo(mission_tbl.id, false);
@@ -1099,7 +1099,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                     {
 
                         MissionBase missionbase = Config.GetMissionBase(SHJXCORE.Singleton<QuestManager>.Instance.CurrentMissionId);
-                        if (null != missionbase && missionbase.taskClassify == 3)
+                        if (null != missionbase && missionbase.taskClassify == (int)E_QUEST_CLASS.Daily)
                         {
                             if (CurrentMissionState != 1)//接取任务后，直接点到任务目标出会有一个杂兵
                             {
@@ -1107,7 +1107,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                             }
                         }
 
-                        else if (null != missionbase && missionbase.taskClassify == 4)
+                        else if (null != missionbase && missionbase.taskClassify == (int)E_QUEST_CLASS.Weekly)
                         {
                             if (CurrentMissionState == 3)
                             {
@@ -1325,11 +1325,11 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
         MissionBase mission_tbl = Config.GetMissionBase(CurrentTrunkMissionId);
         if (null != mission_tbl)
         {
-            if (mission_tbl.taskClassify == 1)//如果任务是主线任务
+            if (mission_tbl.taskClassify == (int)E_QUEST_CLASS.Trunk)//如果任务是主线任务
             {
                 UpdateMissionTracingInfo(mission_tbl.id, true);
             }
-            else if (mission_tbl.taskClassify == 2)//如果任务是支线任务
+            else if (mission_tbl.taskClassify == (int)E_QUEST_CLASS.Branch)//如果任务是支线任务
             {
                 UpdateMissionTracingInfo(mission_tbl.id, false);
             }
@@ -1420,7 +1420,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
             MissionBase mission_tbl = Config.GetMissionBase(missionId);
             // Main quests are skipped, so giving one up never sends a request. The table lookup
             // has no null check, so an unknown id throws here.
-            if (mission_tbl.taskClassify == 1)    //主线任务不能放弃
+            if (mission_tbl.taskClassify == (int)E_QUEST_CLASS.Trunk)    //主线任务不能放弃
                 continue;
 
             if (missionId == AcceptMissionList[i].m_pInfo.TaskId)
@@ -1621,7 +1621,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
             MissionBase mission_tbl = Config.GetMissionBase(missionInfo.TaskId);
             // Config lookup has no null check here; an unknown id throws when the weekly panel is
             // open.
-            if (mission_tbl.taskClassify == 4)
+            if (mission_tbl.taskClassify == (int)E_QUEST_CLASS.Weekly)
             {
                 WeeklyMissionPanel.Instance.RefreshMissionInfo(missionInfo);
             }
@@ -1671,7 +1671,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                 if (null == missionInfo)
                     continue;
 
-                if (missionInfo.taskClassify == 8)
+                if (missionInfo.taskClassify == (int)E_QUEST_CLASS.Dragon)
                 {
                     IsHasDragonMission = true;
                     break;
