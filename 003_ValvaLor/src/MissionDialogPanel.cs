@@ -549,7 +549,7 @@ public class MissionDialogPanel : PanelBase
                         // For state 3 on the first dialog pass, the dialog is closed and the
                         // detail panel opens for the reward. Mission tracing does not continue on
                         // this path.
-                        if (CurrentMissionState == 3 && CurrentDialogTimesIndex == 1)//任务完成之后的第一次对话，显示奖励界面
+                        if (CurrentMissionState == (int)selnero.message.Enum_taskState.MS_COMPLETE && CurrentDialogTimesIndex == 1)//任务完成之后的第一次对话，显示奖励界面
                         {
                             UnLoad(Panels.MissionDialogPanel);
                             OpenUIFuncUtil.Instance.TryOpenMissionDetailPanel(CurrentMissionId, CurrentMissionState);

@@ -441,7 +441,7 @@ public class OpenUIFuncUtil : Singleton<OpenUIFuncUtil>
                     }
                     // Only missions that finish at this NPC and have task state 3 are handled
                     // here. The first match wins and the method returns.
-                    if (mission.completeNpc == npcId && container.m_pInfo.TaskState == 3)//尝试受到活跃的任务
+                    if (mission.completeNpc == npcId && container.m_pInfo.TaskState == (int)Enum_taskState.MS_COMPLETE)//尝试受到活跃的任务
                     {
                         int[] dialogArr = mission.dialogTime;
                         //检查是否具有Commit完成以后对话

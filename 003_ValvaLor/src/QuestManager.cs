@@ -258,7 +258,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                         case (int)E_QUEST_TYPE.QUEST_TYPE_DAILY_COPY_SUCCESS: //副本成功
                         case (int)E_QUEST_TYPE.QUEST_TYPE_SMZT:             //首杀BOSS
                             //主线副本任务并且是已完成状态时才自动追踪(因为客户端始终无法监视到副本完成情况)
-                            if (AcceptMissionList[i].m_pInfo.TaskState == 3)//任务完成
+                            if (AcceptMissionList[i].m_pInfo.TaskState == (int)Enum_taskState.MS_COMPLETE)//任务完成
                             {
                                 isAutoMissionTracing = true;
                                 EnableAutoMissionTracing();
@@ -310,7 +310,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                     // Level, item and type 8 quests that are already satisfied are submitted at
                     // once and skip the trigger creation below. Type 8 requires the level to
                     // strictly exceed targetNum.
-                    if (AcceptMissionList[i].m_pInfo.TaskState == 2)//任务进行中
+                    if (AcceptMissionList[i].m_pInfo.TaskState == (int)Enum_taskState.MS_CONTINUE)//任务进行中
                     {
                         if (mission_tbl.taskType == 1 ||        //等级限制
                                mission_tbl.taskType == 2 ||     //拥有物品
@@ -326,7 +326,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                 if (mission_tbl.taskType == 6 || mission_tbl.taskType == 20 || mission_tbl.taskType == 27)
                 {
                     //探索任务，已经接到的任务，需要创建触发点，去往完成时，需要触发对话剧情，以及任务提交
-                    if (AcceptMissionList[i].m_pInfo.TaskState == 2 || //这个直接给 需要到某个地点探索 才会接触到(避免和PHP后台一样做任务接任务装备的时候不刷新找不到之前的任务导致不能汇报剧情)
+                    if (AcceptMissionList[i].m_pInfo.TaskState == (int)Enum_taskState.MS_CONTINUE || //这个直接给 需要到某个地点探索 才会接触到(避免和PHP后台一样做任务接任务装备的时候不刷新找不到之前的任务导致不能汇报剧情)
                         mission_tbl.taskType == 27)//护送是另外的任务逻辑
                     {
                         NpcBase coordinateEntry = Config.GetNpcBase(mission_tbl.taskTarget);
@@ -522,14 +522,14 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                             if (missionInfo.taskClassify == (int)E_QUEST_CLASS.Trunk)//主线
                             {
 
-                                if (AcceptMissionList[j].m_pInfo.TaskState == 3)
+                                if (AcceptMissionList[j].m_pInfo.TaskState == (int)Enum_taskState.MS_COMPLETE)
                                 {
                                     taskStateExist = true;
                                     type = 1;
                                     state = 3;
                                     break;
                                 }
-                                else if (AcceptMissionList[j].m_pInfo.TaskState == 2)
+                                else if (AcceptMissionList[j].m_pInfo.TaskState == (int)Enum_taskState.MS_CONTINUE)
                                 {
                                     taskStateExist = true;
                                     type = 1;
@@ -539,13 +539,13 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                             }
                             else if (missionInfo.taskClassify == (int)E_QUEST_CLASS.Branch)//支线任务
                             {
-                                if (AcceptMissionList[j].m_pInfo.TaskState == 3)
+                                if (AcceptMissionList[j].m_pInfo.TaskState == (int)Enum_taskState.MS_COMPLETE)
                                 {
                                     sideTaskStateExist = true;
                                     type = 2;
                                     state = 3;
                                 }
-                                else if (AcceptMissionList[j].m_pInfo.TaskState == 2)
+                                else if (AcceptMissionList[j].m_pInfo.TaskState == (int)Enum_taskState.MS_CONTINUE)
                                 {
                                     sideTaskStateExist = true;
                                     type = 2;
@@ -556,7 +556,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                             }
                             else if (missionInfo.taskClassify == (int)E_QUEST_CLASS.GangCircle)//(金色武器任务)
                             {
-                                if (AcceptMissionList[j].m_pInfo.TaskState == 3)
+                                if (AcceptMissionList[j].m_pInfo.TaskState == (int)Enum_taskState.MS_COMPLETE)
                                 {
                                     goldTaskStateExist = true;
                                     type = 7;
@@ -1084,7 +1084,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                 // State 1 or 3 means going to an NPC to accept or hand in; the NPC is only talked
                 // to within 2 units in 2D. Without a spawned target NPC, classify 3 opens its
                 // activity panel except right after accepting, and classify 4 only when complete.
-                if (CurrentMissionState == 1 || CurrentMissionState == 3)	//接NPC任务
+                if (CurrentMissionState == (int)Enum_taskState.MS_NOTACCEPT || CurrentMissionState == (int)Enum_taskState.MS_COMPLETE)	//接NPC任务
                 {
                     if (SpriteManager.Instance.HasNpc(MissionTargetId))	//对话NPC
                     {
@@ -1101,7 +1101,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                         MissionBase missionbase = Config.GetMissionBase(SHJXCORE.Singleton<QuestManager>.Instance.CurrentMissionId);
                         if (null != missionbase && missionbase.taskClassify == (int)E_QUEST_CLASS.Daily)
                         {
-                            if (CurrentMissionState != 1)//接取任务后，直接点到任务目标出会有一个杂兵
+                            if (CurrentMissionState != (int)Enum_taskState.MS_NOTACCEPT)//接取任务后，直接点到任务目标出会有一个杂兵
                             {
                                 SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.GuanFuXuanShang, 7);
                             }
@@ -1109,7 +1109,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
 
                         else if (null != missionbase && missionbase.taskClassify == (int)E_QUEST_CLASS.Weekly)
                         {
-                            if (CurrentMissionState == 3)
+                            if (CurrentMissionState == (int)Enum_taskState.MS_COMPLETE)
                             {
                                 SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenActivityPanelNew(ActivityPanelNew.OpenPanelType.ZhouPaoHuan, 37);
                             }
@@ -1125,7 +1125,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                     //序列动画处理逻辑
                     SequenceManager.Instance.HandleEvent(CurrentMissionId, SequenceManager.SequenceType.MissionTargetArrive);
                 }
-                else if (CurrentMissionState == 2)//做任务
+                else if (CurrentMissionState == (int)Enum_taskState.MS_CONTINUE)//做任务
                 {
                     // For classify 10 the arrival does nothing unless isEnemy(0) holds.
                     if (mission_tbl.taskClassify == Max_CanAccept_Mission_Num && !PersonControl.Instance.isEnemy(0))
@@ -1731,7 +1731,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                 if (null == mission_tbl)    //任务必须在MissionBase里
                     continue;
 
-                if (AcceptMissionList[i].m_pInfo.TaskState == 3 && mission_tbl.taskType == 27)
+                if (AcceptMissionList[i].m_pInfo.TaskState == (int)Enum_taskState.MS_COMPLETE && mission_tbl.taskType == 27)
                 {
                     if (null == PersonControl.Instance)
                     {
@@ -1785,7 +1785,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                     continue;
 
                 int[] taskItem = DConfig.GetIntArray(mission_tbl.taskItemId);
-                if (AcceptMissionList[i].m_pInfo.TaskState == 3 && mission_tbl.taskType == 27)
+                if (AcceptMissionList[i].m_pInfo.TaskState == (int)Enum_taskState.MS_COMPLETE && mission_tbl.taskType == 27)
                 {
                     if (null == PersonControl.Instance)
                     {
@@ -1828,7 +1828,7 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
                     continue;
 
                 int[] taskItem = DConfig.GetIntArray(mission_tbl.taskItemId);
-                if (AcceptMissionList[i].m_pInfo.TaskState == 3 && mission_tbl.taskType == 27)
+                if (AcceptMissionList[i].m_pInfo.TaskState == (int)Enum_taskState.MS_COMPLETE && mission_tbl.taskType == 27)
                 {
                     if (null == PersonControl.Instance)
                     {
@@ -1880,8 +1880,8 @@ public class QuestManager : SHJXCORE.Singleton<QuestManager>
         /// </summary>
         public int Compare(QuestContainer x, QuestContainer y)
         {
-            int stateX = x.m_pInfo.TaskState == 3 ? 1 : 0;
-            int stateY = y.m_pInfo.TaskState == 3 ? 1 : 0;
+            int stateX = x.m_pInfo.TaskState == (int)Enum_taskState.MS_COMPLETE ? 1 : 0;
+            int stateY = y.m_pInfo.TaskState == (int)Enum_taskState.MS_COMPLETE ? 1 : 0;
             if (stateX > stateY)//x已完成,上移
                 return -1;
             else if (stateX == stateY)

@@ -66,7 +66,7 @@ public class QuestTool
                mission_tbl.taskType == 20 ||
                 mission_tbl.taskType == 27)
             {
-                if (Singleton<QuestManager>.Instance.CurrentMissionState == 2)
+                if (Singleton<QuestManager>.Instance.CurrentMissionState == (int)selnero.message.Enum_taskState.MS_CONTINUE)
                 {
                     return mission_tbl.taskTarget;
                 }
@@ -129,7 +129,7 @@ public class QuestTool
             {
                 continue;
             }
-            if (ms.m_pInfo.TaskState == 2 && mission_tbl.taskType == 5 &&
+            if (ms.m_pInfo.TaskState == (int)selnero.message.Enum_taskState.MS_CONTINUE && mission_tbl.taskType == 5 &&
                 null != ms.m_pQuestConfig && ms.m_pQuestConfig.GetTaskTarget() == charId)
             {
                 Singleton<QuestManager>.Instance.CurrentMissionId = mission_tbl.id;
@@ -165,7 +165,7 @@ public class QuestTool
         {
             return;
         }
-        if (msInfo.m_pInfo.TaskState == 2 && mission_tbl.taskType == 5)
+        if (msInfo.m_pInfo.TaskState == (int)selnero.message.Enum_taskState.MS_CONTINUE && mission_tbl.taskType == 5)
         {
             SceneNpcInfo sceneNpcInfo = Config.GetSceneNpcInfo(mission_tbl.taskTarget);
             if (null != sceneNpcInfo)
@@ -442,7 +442,7 @@ public class QuestTool
         // the regular tracing text is used instead.
         bool needCommitString = true;
         string infoStr = string.Empty;
-        if (missionState == 3)
+        if (missionState == (int)selnero.message.Enum_taskState.MS_COMPLETE)
         {
             SceneNpcInfo sceneNpcInfo = Config.GetSceneNpcInfo(mission_tbl.completeNpc);
             if (null != sceneNpcInfo)
