@@ -960,8 +960,7 @@ public class SingleOrTeamCopy : CopyInfoBase
 
     public bool IsEnableToEnter()
     {
-        bool bEnable = true;
-        return bEnable;
+        return true;
     }
 
     /// <summary>

@@ -381,8 +381,7 @@ public class SoulPanel : PanelBase
         if (SHJXCORE.Singleton<SoulManager>.Instance.ContainsSoul(soulTbl.id)) 
         {
             SoulData soulData = SHJXCORE.Singleton<SoulManager>.Instance.GetSoulById(soulTbl.id);
-            int value = soulData.Pos;
-            return value;
+            return soulData.Pos;
         }
         return -1;
     }

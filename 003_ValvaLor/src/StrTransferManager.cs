@@ -39,8 +39,7 @@ public class StrTransferManager : Singleton<StrTransferManager>
 
     string ChangeLineExtract(string mText)
     {
-        string result= mText.Replace("\\n", "\n");
-        return result;
+        return mText.Replace("\\n", "\n");
     }
 
     /// <summary>
@@ -202,8 +201,7 @@ public class StrTransferManager : Singleton<StrTransferManager>
                     ++i;
                 }
             }
-            string result = sb1Buffer.ToString();
-            return result;
+            return sb1Buffer.ToString();
         }
         catch (Exception ex) 
         {

@@ -105,13 +105,11 @@ public class TimeStamp
 
     public static string GetFormatStrTime(string timeStamp)
     {
-        String str = GetNormalTime(timeStamp).ToString("yyyy-MM-dd HH:mm:ss");
-        return str;
+        return GetNormalTime(timeStamp).ToString("yyyy-MM-dd HH:mm:ss");
     }
     public static string GetDateFormatStrTime(string timeStamp)
     {
-        String str = GetNormalTime(timeStamp).ToString("yyyy-MM-dd");
-        return str;
+        return GetNormalTime(timeStamp).ToString("yyyy-MM-dd");
     }
     public static string GetDifFormatStrTime(string timeStamp)
     {
