@@ -3118,7 +3118,7 @@ public class MainPanel : PanelBase {
         {
             // A gang member whose job is 1 may activate the beast. Other members get a tip
             // instead.
-            if (GangManager.Instance.GangMyselfInfo.MemberJob == 1)
+            if (GangManager.Instance.GangMyselfInfo.MemberJob == (int)selnero.message.Enum_GangJobType.GANG_JOB_MASTER)
             {
                 UIControl.Instance.Init(UIControl.SecendLevelUIType.GangActiveBeastPanel);
                 GangActiveBeastPanel panel = UIControl.GetPanel<GangActiveBeastPanel>(Panels.GangActiveBeastPanel);

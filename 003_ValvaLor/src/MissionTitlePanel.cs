@@ -561,7 +561,7 @@ public class MissionTitlePanel : PanelBase
                 {
                     // Only members with MemberJob 1 see the beast fight button. With no gang info,
                     // this throws inside the caller's try block.
-                    return GangManager.Instance.GangMyselfInfo.MemberJob == 1;
+                    return GangManager.Instance.GangMyselfInfo.MemberJob == (int)selnero.message.Enum_GangJobType.GANG_JOB_MASTER;
                 }
             case NPCFunctionType.Propose:
                 {

@@ -359,7 +359,7 @@ public class MyGangDetailPanel : PanelBase
                 if (null != gangChangeNotifyLabel)
                 {
                     //会长(1)和副会长(2)可编辑
-                    NGUITools.SetActive(gangChangeNotifyLabel.gameObject, (GangManager.Instance.GangMyselfInfo.MemberJob <= 2));
+                    NGUITools.SetActive(gangChangeNotifyLabel.gameObject, (GangManager.Instance.GangMyselfInfo.MemberJob <= (int)Enum_GangJobType.GANG_JOB_SUB_MASTER));
 					// After the role check above, this line leaves the notice-edit label hidden
 					// for every role; editing is still guarded by the role check in
 					// OnChangeNotifyButtonClick.
@@ -369,7 +369,7 @@ public class MyGangDetailPanel : PanelBase
                 if ( null != applyMgrButton )
                 {
                     //长老(3)隐藏
-                    NGUITools.SetActive( applyMgrButton.gameObject, ( GangManager.Instance.GangMyselfInfo.MemberJob <= 2 ) );
+                    NGUITools.SetActive( applyMgrButton.gameObject, ( GangManager.Instance.GangMyselfInfo.MemberJob <= (int)Enum_GangJobType.GANG_JOB_SUB_MASTER ) );
                 }
             }
 
@@ -612,7 +612,7 @@ public class MyGangDetailPanel : PanelBase
 
             // Only the leader (1) and deputy (2) may edit the notice. Other roles get a red float
             // tip, and the edit window is not loaded.
-            if (GangManager.Instance.GangMyselfInfo.MemberJob != 1 && GangManager.Instance.GangMyselfInfo.MemberJob != 2)
+            if (GangManager.Instance.GangMyselfInfo.MemberJob != (int)Enum_GangJobType.GANG_JOB_MASTER && GangManager.Instance.GangMyselfInfo.MemberJob != (int)Enum_GangJobType.GANG_JOB_SUB_MASTER)
             {
                 TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(500040)._CN, Color.red);
                 return;
@@ -641,7 +641,7 @@ public class MyGangDetailPanel : PanelBase
             }
             // Gang mail is limited to the leader (1) and deputy (2), with the same tip as notice
             // editing.
-            if ( GangManager.Instance.GangMyselfInfo.MemberJob != 1 && GangManager.Instance.GangMyselfInfo.MemberJob != 2 )
+            if ( GangManager.Instance.GangMyselfInfo.MemberJob != (int)Enum_GangJobType.GANG_JOB_MASTER && GangManager.Instance.GangMyselfInfo.MemberJob != (int)Enum_GangJobType.GANG_JOB_SUB_MASTER )
             {
                 TipsManager.SetTips( TipsSystemType.FloatWordTips, Config.GetDictionary(500040)._CN, Color.red );
                 return;
@@ -682,7 +682,7 @@ public class MyGangDetailPanel : PanelBase
             }
             // A leader (job 1) may leave only when the member list holds just them. With 2 or more
             // members, a tip is shown and no confirm dialog opens.
-            if (GangManager.Instance.GangMyselfInfo.MemberJob == 1 && GangManager.Instance.MyGangMemberList.Count > 1)
+            if (GangManager.Instance.GangMyselfInfo.MemberJob == (int)Enum_GangJobType.GANG_JOB_MASTER && GangManager.Instance.MyGangMemberList.Count > 1)
             {
                 TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(6614)._CN, Color.red);
                 return;
@@ -707,7 +707,7 @@ public class MyGangDetailPanel : PanelBase
         {
             // Jobs 3 and above, such as elders, cannot change the join mode; only jobs 1 and 2 get
             // past this check.
-            if (GangManager.Instance.GangMyselfInfo.MemberJob >= 3)
+            if (GangManager.Instance.GangMyselfInfo.MemberJob >= (int)Enum_GangJobType.GANG_JOB_PRESBYTER)
             {
                 TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(500037)._CN, Color.red);
                 return;
@@ -777,7 +777,7 @@ public class MyGangDetailPanel : PanelBase
             }
             // Same leader rule as OnOutGangButtonClick. Here the confirm text also receives the
             // leave cooldown from GangOutCD for the player's OutGangTimes.
-            if (GangManager.Instance.GangMyselfInfo.MemberJob == 1 && GangManager.Instance.MyGangMemberList.Count > 1)
+            if (GangManager.Instance.GangMyselfInfo.MemberJob == (int)Enum_GangJobType.GANG_JOB_MASTER && GangManager.Instance.MyGangMemberList.Count > 1)
             {
                 TipsManager.SetTips(TipsSystemType.FloatWordTips, Config.GetDictionary(6614)._CN, Color.red);
                 return;
