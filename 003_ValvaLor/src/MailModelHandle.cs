@@ -35,7 +35,7 @@ public class MailModelHandle : BaseNetHandlel
         {
             MailManager.Instance.MailList.Add(info);
 
-            if (info.MailStatus == 0)
+            if (info.MailStatus == (int)selnero.message.Enum_MailStatus.NO_READ)
             {
                 MailManager.Instance.bHasNewMail = true;
             }
