@@ -535,11 +535,11 @@ public class SpriteManager : SHJXCORE.Singleton<SpriteManager>
     }
 
     /// <summary>
-    /// 6 is passed as the object type; whatever that maps to in Enum_ObjType picks the branch.
+    /// Looks the id up as a player (Enum_ObjType.OBT_PLAYER).
     /// </summary>
     public SpritePlayer GetPlayerData(int playerId)
     {
-        return GetCharObjControl(6,playerId);
+        return GetCharObjControl((int)Enum_ObjType.OBT_PLAYER,playerId);
     }
 
     public SpritePlayer GetPlayerData(GameObject obj)
