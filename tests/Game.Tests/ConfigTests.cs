@@ -55,7 +55,7 @@ public class ConfigTests
         Assert.True(RandomName.m_dicValues.Count > 1);
 
         // Every Dictionary and PreFunction id that the client reads by number has its row (a missing one throws or shows nothing).
-        string src = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(SqlPath())), "003_ValvaLor", "src");
+        string src = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(SqlPath())), "src");
         foreach (string file in Directory.GetFiles(src, "*.cs", SearchOption.AllDirectories))
             foreach (Match m in Regex.Matches(File.ReadAllText(file), @"Config\.Get(Dictionary|PreFunction)\(\s*(\d+)\s*\)"))
             {
