@@ -788,7 +788,7 @@ public class GameDefines
     /// <summary>
     /// Copy activity ids (CommonActivityReference ids), compared with copyActivityBaseId. CAT_MONEY,
     /// CAT_SOUL and CAT_PVP are the money copy's, the soul copy's and the arena's (CopyItemType.Money,
-    /// Soul and Pk; ArenaPanel sets 8); the others, with no value implied by the code, are numbered
+    /// Soul and Pk; ArenaPanel sets it for its fight); the others, with no value implied by the code, are numbered
     /// from 1 in the order of first use.
     /// </summary>
     public enum CopyActivityType
@@ -868,7 +868,7 @@ public class GameDefines
     }
 
     /// <summary>
-    /// The dummy's skill state that PersonControl and AE_Host test as the literal 10.
+    /// The dummy's skill state while it uses a skill, which PersonControl and AE_Host test.
     /// </summary>
     public enum BasicState
     {

@@ -185,7 +185,7 @@ public class ItemCellTipsPanel : BagCellTipsPanel
         //道具描述字段的复制
         if (item != null)
         {
-            // The literal 3 matches ITEM_TYPE_EQUIPMENT_STONE, as noted in OnItemTipsShow.
+            // Type 3, GEM, is ITEM_TYPE_EQUIPMENT_STONE, as noted in OnItemTipsShow.
             if (item.type == (int)ItemDef.ItemType.GEM)
             {
                 //选中的道具是强化石

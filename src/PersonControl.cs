@@ -123,7 +123,7 @@ public class PersonControl : PlayerControl
                 {
                     BreakSkill();
                 }
-                else if (null != dummyPlayer && dummyPlayer.Skill == 10)
+                else if (null != dummyPlayer && dummyPlayer.Skill == (int)GameDefines.BasicState.UseSkill)
                 {
                     bBreakNext = true;
                 }
