@@ -215,7 +215,7 @@ public class SoulSkillPanel : PanelBase
 
                 // Buttons past SkillCount are cleared and made unclickable; the first SkillCount
                 // buttons are then written.
-                for (int i = soul.SkillCount; i < 6; i++)
+                for (int i = soul.SkillCount; i < GameDefines.SOUL_MAX_SKILLNUM; i++)
                 {
                     Transform tsfUnusedBtn = skillTrans.FindChild((i + 1).ToString());
                     tsfUnusedBtn.GetComponent<BoxCollider>().enabled = false;
