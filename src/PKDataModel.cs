@@ -291,7 +291,7 @@ public class PKDataModel
         else
         {
             str += string.Format(Config.GetDictionary(7213)._CN, msg.ReportTime, msg.RoleName);
-            str += string.Format(Config.GetDictionary(7215)._CN, "[FF0000]" + CurOffLinePKPlayer.Rank + "[-]");
+            str += string.Format(Config.GetDictionary(7215)._CN, "[FF0000]" + msg.NewRank + "[-]");
         }
         Instance.WritePKRecordIntoFile(path, str);
     }

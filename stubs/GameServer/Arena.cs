@@ -7,7 +7,8 @@
 // entrant's mirage (a robot: GCNewChar, GCAskRobotDetailRet) stands with its health; the role's
 // attacks on it take its hp (GCDamageDetail). Its hp gone, the role has won and takes its place on
 // the ladder; the Arena row's fight time up, or the fight given up (CGChallengeGiveUp), it has lost
-// (GCFinishCopyScene, then its new standing: GCOutLineArenaRet); leaving (CGCopyExit) carries the role back.
+// (GCFinishCopyScene, then its new standing: GCOutLineArenaRet), and an entrant that is a role in the game
+// is told of the fight and its place now (GCArenaReport); leaving (CGCopyExit) carries the role back.
 // The rank's reward (CGGetArenaAward, GCRetArenaAward) is collected as often a day as arena_attInterval
 // allows.
 using System;
@@ -27,6 +28,7 @@ namespace GameServer
     public class ArenaFight
     {
         public Msg_RankItemInfo Opponent;
+        public Role Defender;       // the role whose place is fought for; null for a robot
         public int Hp;
         public long EndsAt;         // ms since 1970
         public bool Over;
@@ -110,6 +112,7 @@ namespace GameServer
             ArenaFight fight = new ArenaFight();
             fight.Opponent = Item(index);
             RobotRank robot = m_ladder[index] as RobotRank;
+            fight.Defender = m_ladder[index] as Role;
             fight.Hp = robot != null ? robot.health : ((Role)m_ladder[index]).MaxHp;
             fight.EndsAt = Now() + row.readyTime + row.fightTime;
             fight.BackSceneId = role.SceneId;
@@ -276,6 +279,10 @@ namespace GameServer
             finish.PlayerRank = RankOf(role);
             finish.TimeSpend = 1;
             session.Send(finish);
+            // A role whose place was fought for is told of the fight and of its place now, while it is in the game.
+            Session defender = fight.Defender == null ? null : Server.InGame.Find(s => s.Role == fight.Defender);
+            if (defender != null)
+                defender.Send(new GCArenaReport { IsWin = won ? 0 : 1, RoleName = role.Name, ReportTime = (int)(Now() / 1000), NewRank = RankOf(defender.Role), PlayeGuid = defender.Role.Guid });
             Exp points = Config.GetExp(role.Level);
             Pay(session, won ? points.areawin : points.areafail);
             Opponents(session);

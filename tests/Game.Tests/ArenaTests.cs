@@ -214,6 +214,33 @@ public class ArenaTests
         m_game.Gm("levelup " + System.Math.Max(level, 31));
     }
 
+    // Another role, placed below the hero, challenges it and beats the hero's mirage: the hero is
+    // told of the lost defence, and its arena record tells of it with the place the hero holds now.
+    [Fact]
+    public void AnotherRoleBeatsTheHerosMirageAndTheRecordTellsTheHerosNewPlace()
+    {
+        int rank = Arena.RankOf(Hero.Role);
+        string records = Application.persistentDataPath + "//" + PersonControl.Instance.guid + ".txt";
+        using (OtherPlayer rival = new OtherPlayer(m_game.Server, "Rival09"))
+        {
+            rival.Send(new CGOutLineArena());
+            Assert.NotNull(rival.Receive<GCOutLineArenaRet>());
+            rival.Send(new CGCreatePKCopyScene { PlayerId = Hero.Role.Guid });
+            Assert.Equal(0, rival.Receive<GCCreatePKCopySceneRet>().RetCode);
+            Role role = m_game.Server.Game.SessionOf(rival.PlayerId).Role;
+            CGAttack attack = new CGAttack { Skill = role.Skills[0] };
+            attack.AddTargetInfo(new Msg_TargetInfo { ToId = (int)Hero.Role.Guid, ToType = (int)Enum_ObjType.OBT_ROBOT });
+            lock (m_game.Server.Game)
+                role.ArenaFight.Hp = 1;
+            rival.Send(attack);
+            Assert.Equal(1, rival.Receive<GCFinishCopyScene>().Grade);
+            string told = " Rival09" + Text(7213, 0, "").Substring(2) + Text(7215, "[FF0000]" + (rank + 1) + "[-]");
+            Assert.True(m_game.RunUntil(() => PKDataModel.Instance.ReadPLRecordInfoFromFile(records, 1)?[0].EndsWith(told) == true, 5f));
+            Assert.Equal(rank + 1, Arena.RankOf(Hero.Role));
+            rival.Send(new CGCopyExit());
+        }
+    }
+
     // The GM's clearactivitytimes (a new day) gives back the challenges made today: the page's
     // refresh, once its cooldown is over, shows them.
     [Fact]
