@@ -277,15 +277,15 @@ public class WorldBossResultPanel : PanelBase
         {
             return;
         }
-        // myInfo has to be stored before InitToggles, because the toggle handlers read it.
+        // myInfo and the page counts have to be set before InitToggles, because the toggle handlers
+        // read them and write the page label.
         myInfo = info;
-
-        InitToggles();
-        SetMyAndKillerInfo();
-
         // Four rows per page, e.g. 9 entries give CeilToInt(9 / 4f) = 3 pages.
         gangInfoPage = Mathf.CeilToInt(myInfo.gangListCount / 4f);
         playerInfoPage = Mathf.CeilToInt(myInfo.playerListCount / 4f);
+
+        InitToggles();
+        SetMyAndKillerInfo();
 
         if (info.Result == 0)
         {
@@ -297,7 +297,7 @@ public class WorldBossResultPanel : PanelBase
         {
             NGUITools.SetActive(failTrans.gameObject, false);
             NGUITools.SetActive(successtrans.gameObject, true);
-            // This second InitToggles call runs after the page counts are set.
+            // The toggles are set again now that the success view is shown.
             InitToggles();
         }
     }
