@@ -3626,8 +3626,8 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7087, 'gang truck: only 
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7093, 'gang home only', '只能在帮派领地中进行', 'Only in the gang home');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7094, 'gang quest: go to the gang home', '请前往帮派领地完成任务', 'Go to the gang home for this quest');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7095, 'gang quest traced in the home only', '请在帮派领地中追踪帮派任务', 'Trace gang quests in the gang home');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7212, 'arena report: won', '{0} {1}向你发起挑战，你战胜了对手', '{0} {1} challenged you and you won');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7213, 'arena report: lost', '{0} {1}向你发起挑战，你被击败了', '{0} {1} challenged you and beat you');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7212, 'arena report: won', '{0}&{1}向你发起挑战，你战胜了对手', '{0}&{1} challenged you and you won');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7213, 'arena report: lost', '{0}&{1}向你发起挑战，你被击败了', '{0}&{1} challenged you and beat you');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7220, 'wukui final begins', '武魁争霸决赛开始了', 'The wukui final begins');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7348, 'wheel record', '{0}:{1} {2}在幸运转盘中获得{3}×{4}', '{0}:{1} {2} won {3} ×{4} at the lucky wheel');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7508, 'rebate bought', '购买返利成功', 'Rebate bought');
@@ -5500,7 +5500,7 @@ INSERT INTO TransferPoint (id, sceneName, sceneId, posX, posY, posZ, toolTip, op
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7210, 'arena record: won (time, opponent, count, item)', '{0}&你战胜了{1}，获得{2}{3}，', '{0}&You beat {1} and got {2} {3}, ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7211, 'arena record: lost (time, opponent, count, item)', '{0}&你败给了{1}，获得{2}{3}，', '{0}&You lost to {1} and got {2} {3}, ');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7214, 'arena result: rank kept', '排名未变', 'Your rank is unchanged');
-INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7215, 'arena result: new rank', '排名升至第{0}名', 'Your rank rose to {0}');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7215, 'arena result: new rank', '排名变为第{0}名', 'Your rank is now {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7216, 'arena result: won', '胜利', 'Won');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7217, 'arena result: lost', '失败', 'Lost');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (7218, 'tournament result: seat', '比武名列第{0}', 'You placed {0} in the tournament');

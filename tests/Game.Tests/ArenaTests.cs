@@ -215,7 +215,8 @@ public class ArenaTests
     }
 
     // Another role, placed below the hero, challenges it and beats the hero's mirage: the hero is
-    // told of the lost defence, and its arena record tells of it with the place the hero holds now.
+    // told of the lost defence, its record file tells of it with the place the hero holds now, and the
+    // arena's record shows it.
     [Fact]
     public void AnotherRoleBeatsTheHerosMirageAndTheRecordTellsTheHerosNewPlace()
     {
@@ -234,11 +235,16 @@ public class ArenaTests
                 role.ArenaFight.Hp = 1;
             rival.Send(attack);
             Assert.Equal(1, rival.Receive<GCFinishCopyScene>().Grade);
-            string told = " Rival09" + Text(7213, 0, "").Substring(2) + Text(7215, "[FF0000]" + (rank + 1) + "[-]");
+            string told = Text(7213, "", "Rival09") + Text(7215, "[FF0000]" + (rank + 1) + "[-]");
             Assert.True(m_game.RunUntil(() => PKDataModel.Instance.ReadPLRecordInfoFromFile(records, 1)?[0].EndsWith(told) == true, 5f));
             Assert.Equal(rank + 1, Arena.RankOf(Hero.Role));
             rival.Send(new CGCopyExit());
         }
+        OpenArena();
+        Click(Page + "/Info/Player/Btns/Record");
+        Assert.StartsWith(Text(6710) + Text(7213, 0, "Rival09").Substring(2), Label(Page + "/Info/Record/ScrollView/Grid/0/Label"));
+        Click(Page + "/Info/Record/Other/Close");
+        CloseArena();
     }
 
     // The GM's clearactivitytimes (a new day) gives back the challenges made today: the page's
