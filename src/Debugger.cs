@@ -104,9 +104,8 @@ public class Debugger : MonoBehaviour
         }      
         else if (nID == (int)E_LOG_TYPE.DownloadError||nID == (int)E_LOG_TYPE.LogError)
         {
-            // Echoing a LogError entry raises an engine error, HandleLog sees it and adds two more
-            // LogError entries, one of them another engine error. Lines from HandleLog therefore
-            // arrive while this call is still running.
+            // Echoing a LogError entry raises an engine error, HandleLog sees it and adds it and its
+            // stack trace as two more LogError entries while this call is still running.
             Debug.LogError(szLog);
         }      
          
@@ -143,7 +142,7 @@ public class Debugger : MonoBehaviour
         {
             Debug.LogError(string.Format("【登陆】[{0}][{1}]", nID, szLog));
         }
-        else if (nID == E_LOG_TYPE.DownloadError || nID == E_LOG_TYPE.LogError)
+        else if ((nID == E_LOG_TYPE.DownloadError || nID == E_LOG_TYPE.LogError) && !m_bInHandleLog)
         {
             Debug.LogError(szLog);
         }
@@ -185,6 +184,9 @@ public class Debugger : MonoBehaviour
             return m_pWhite;
         } 
     }
+    // Set while HandleLog stores an engine error: its entries are already engine errors, so AddLog
+    // does not raise them again (which would hand them back to HandleLog without end).
+    static bool m_bInHandleLog = false;
     /// <summary>
     /// Only LogType.Error is captured; warnings, asserts and exceptions are ignored. Message and
     /// stack trace go in as two separate entries.
@@ -193,9 +195,11 @@ public class Debugger : MonoBehaviour
     {
         if (UnityEngine.LogType.Error == type)
         {
+            m_bInHandleLog = true;
             AddLog(E_LOG_TYPE.LogError, logString);
 
             AddLog(E_LOG_TYPE.LogError, stackTrace);
+            m_bInHandleLog = false;
         }
     }
     /// <summary>

@@ -128,4 +128,27 @@ public class CoreTests
         Assert.False(DateUtils.CheckIfDiffDay(ServerMs(evening), ServerMs(evening.AddMinutes(5))));
         Assert.True(DateUtils.CheckIfDiffDay(ServerMs(evening), ServerMs(evening.AddMinutes(15))));
     }
+
+    // An engine error with the on-screen debugger placed: it keeps the message, and the error is
+    // written once, not raised again by the debugger's own log callback.
+    [Fact]
+    public void AnEngineErrorIsKeptByTheDebuggerAndWrittenOnce()
+    {
+        GameObject tools = new GameObject("CoreTestsDebugger");
+        System.IO.TextWriter console = Console.Error;
+        System.IO.StringWriter written = new System.IO.StringWriter();
+        try
+        {
+            tools.AddComponent<global::Debugger>();
+            Console.SetError(written);
+            Debug.LogError("CoreTests error");
+        }
+        finally
+        {
+            Console.SetError(console);
+            UnityEngine.Object.DestroyImmediate(tools);
+        }
+        Assert.Equal(2, written.ToString().Split("CoreTests error").Length);
+        Assert.Contains("CoreTests error", global::Debugger.m_dicLogCache[(int)E_LOG_TYPE.LogError].GetAllLog());
+    }
 }
