@@ -760,7 +760,7 @@ public class PlayerSettingPanel : PanelBase
         UIToggle toggle = btn.GetComponent<UIToggle>();
         if (null != toggle)
         {
-            RuntimeSettings.ModifySingleSetting(RuntimeSettings.SettingID.Setting_Caustics, toggle.value ? 0 : 1);
+            RuntimeSettings.ModifySingleSetting(RuntimeSettings.SettingID.Setting_RoleEffect, toggle.value ? 0 : 1);
         }
     }
     void OnShowDamageInfoBtnClick(GameObject btn)

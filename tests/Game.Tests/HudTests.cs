@@ -347,6 +347,20 @@ public class HudTests
         Assert.True(m_game.RunUntil(() => m_game.Screen().Contains("panel " + Settings)));
     }
 
+    // The display settings' role-effect switch turns the role-effect setting, and caustics' stays.
+    [Fact]
+    public void TheRoleEffectSwitchTurnsItsOwnSetting()
+    {
+        bool shown = RuntimeSettings.ShowRoleEffect, caustics = RuntimeSettings.ShowCaustics;
+        OpenSettings();
+        m_game.Command("click " + Settings + "/7_ShowSetting/Show/b_RoleEffect");
+        Assert.Equal(!shown, RuntimeSettings.ShowRoleEffect);
+        Assert.Equal(caustics, RuntimeSettings.ShowCaustics);
+        m_game.Command("click " + Settings + "/7_ShowSetting/Show/b_RoleEffect");
+        Assert.Equal(shown, RuntimeSettings.ShowRoleEffect);
+        m_game.Command("click " + Settings + "/2_BtnClose");
+    }
+
     // The settings' switch role logs out (CGLogout) to the role list, whose
     // Enter Game takes the role back into its scene.
     [Fact]
