@@ -162,10 +162,9 @@ public class UIEffectManager : Singleton<UIEffectManager>
         {
             UIControl.Instance.Init(UIControl.SecendLevelUIType.UIEffectPanel);
             panel = UIControl.Instance.PanelManager.GetPanel(Panels.UIEffectPanel) as UIEffectPanel;
-	     // panel is dereferenced here before the null check below.
-	     panel.gameObject.layer = LayerMask.NameToLayer(GameDefines.LayerEffect);
             if (panel != null)
             {
+                panel.gameObject.layer = LayerMask.NameToLayer(GameDefines.LayerEffect);
                 panel.Init();
                 panel.SetInfo(paths, bundle);
             }
