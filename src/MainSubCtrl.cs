@@ -49,8 +49,8 @@ public class MainSubCtrl
 	// 主界面放入NPC头顶的血条
 	public GameObject AddCNpcHead(SpritePlayer playerControl)
 	{   
-        // AddHeadObj returns early for an invisible target or one already shown, leaving
-        // curHeadInfo at its previous value, so the returned bar may belong to an earlier target.
+        // AddHeadObj leaves curHeadInfo on the bar already showing this target, and clears it for
+        // an invisible one, so only a bar of this target is bound below.
         AddHeadObj(playerControl, 0);
 
 		if(curHeadInfo != null)
@@ -143,6 +143,9 @@ public class MainSubCtrl
 			// 判断当前怪是否是隐身态，是的话不显示头顶血条
 			if(playerControl.IsOnStatus(GameDefines.HeroStatus.INVISIBLE))
 			{
+				DelEnemyHead();
+				curHeadInfo = null;
+				curBossHeadInfo = null;
 				return;
 			}
 			

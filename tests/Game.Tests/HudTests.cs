@@ -150,6 +150,34 @@ public class HudTests
         Assert.Null(GameObject.Find(profile));
     }
 
+    // A player touched after another shows its head; an invisible one touched then shows none.
+    [Fact]
+    public void AnInvisiblePlayerTouchedShowsNoHead()
+    {
+        const string name = "label AnchorTop/MiscModule/Target/OtherHeadInMain(Clone)/3_NameLabel: ";
+        using (OtherPlayer seen = new OtherPlayer(m_game.Server, "Other15"))
+        using (OtherPlayer hidden = new OtherPlayer(m_game.Server, "Other16"))
+        {
+            Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Dummy/Other16") != null));
+            Vector3 hero = PersonControl.Instance.transform.position;
+            CGSyncPosition move = new CGSyncPosition();
+            move.Player.PlayerId = hidden.PlayerId;
+            move.Player.Position.PosX = (int)(hero.x * 100) + 300;
+            move.Player.Position.PosZ = (int)(hero.z * 100) + 300;
+            move.MoveType = (int)Enum_MoveType.MST_STOP;
+            hidden.Send(move);
+            GameObject other = GameObject.Find("/_6_NPC/NPC_Dummy/Other16");
+            Assert.True(m_game.RunUntil(() => Vector3.Distance(other.transform.position, hero + new Vector3(3f, 0f, 3f)) < 0.1f));
+            m_game.Command("touch /_6_NPC/NPC_Dummy/Other15");
+            Assert.True(m_game.RunUntil(() => m_game.Screen().Contains(name + "Other15")));
+            other.GetComponent<SpritePlayer>().OnStatus(GameDefines.HeroStatus.INVISIBLE);
+            m_game.Command("touch /_6_NPC/NPC_Dummy/Other16");
+            Assert.True(m_game.RunUntil(() => PersonControl.Instance.TargetObject == other.GetComponent<SpritePlayer>()));
+            m_game.Player.Run(0.5f);
+            Assert.DoesNotContain(name, m_game.Screen());
+        }
+    }
+
     const string Map = "/UI Root/Camera/StretchObj/WorldMapPanel(Clone)";
     const string Title = "/UI Root/Camera/StrechObj2/MissionTitlePanel(Clone)";
 
