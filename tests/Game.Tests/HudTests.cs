@@ -93,13 +93,7 @@ public class HudTests
                 && m_game.Screen().Contains("label ForFollowTarget/NameLabel: Other04")));
 
             Vector3 hero = PersonControl.Instance.transform.position;
-            CGSyncPosition move = new CGSyncPosition();
-            move.Player.PlayerId = player.PlayerId;
-            move.Player.Position.PosX = (int)(hero.x * 100) + 500;
-            move.Player.Position.PosZ = (int)(hero.z * 100) + 300;
-            move.MoveType = (int)Enum_MoveType.MST_STOP;
-            player.Send(move);
-            Assert.True(m_game.RunUntil(() => Vector3.Distance(GameObject.Find(other).transform.position, hero + new Vector3(5f, 0f, 3f)) < 0.1f));
+            PlaceBesideTheHero(player, other, 5, 3);
 
             m_game.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1}", hero.x - 2f, hero.z + 3f));
             GCSyncPositionRet seen = null;
@@ -150,6 +144,19 @@ public class HudTests
         Assert.Null(GameObject.Find(profile));
     }
 
+    // The other player's client stops it east and north of the hero (metres), where the game then shows it.
+    void PlaceBesideTheHero(OtherPlayer player, string path, int east, int north)
+    {
+        Vector3 hero = PersonControl.Instance.transform.position;
+        CGSyncPosition move = new CGSyncPosition();
+        move.Player.PlayerId = player.PlayerId;
+        move.Player.Position.PosX = (int)(hero.x * 100) + east * 100;
+        move.Player.Position.PosZ = (int)(hero.z * 100) + north * 100;
+        move.MoveType = (int)Enum_MoveType.MST_STOP;
+        player.Send(move);
+        Assert.True(m_game.RunUntil(() => Vector3.Distance(GameObject.Find(path).transform.position, hero + new Vector3(east, 0f, north)) < 0.1f));
+    }
+
     // A player touched after another shows its head; an invisible one touched then shows none.
     [Fact]
     public void AnInvisiblePlayerTouchedShowsNoHead()
@@ -159,15 +166,8 @@ public class HudTests
         using (OtherPlayer hidden = new OtherPlayer(m_game.Server, "Other16"))
         {
             Assert.True(m_game.RunUntil(() => GameObject.Find("/_6_NPC/NPC_Dummy/Other16") != null));
-            Vector3 hero = PersonControl.Instance.transform.position;
-            CGSyncPosition move = new CGSyncPosition();
-            move.Player.PlayerId = hidden.PlayerId;
-            move.Player.Position.PosX = (int)(hero.x * 100) + 300;
-            move.Player.Position.PosZ = (int)(hero.z * 100) + 300;
-            move.MoveType = (int)Enum_MoveType.MST_STOP;
-            hidden.Send(move);
+            PlaceBesideTheHero(hidden, "/_6_NPC/NPC_Dummy/Other16", 3, 3);
             GameObject other = GameObject.Find("/_6_NPC/NPC_Dummy/Other16");
-            Assert.True(m_game.RunUntil(() => Vector3.Distance(other.transform.position, hero + new Vector3(3f, 0f, 3f)) < 0.1f));
             m_game.Command("touch /_6_NPC/NPC_Dummy/Other15");
             Assert.True(m_game.RunUntil(() => m_game.Screen().Contains(name + "Other15")));
             other.GetComponent<SpritePlayer>().OnStatus(GameDefines.HeroStatus.INVISIBLE);
