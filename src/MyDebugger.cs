@@ -111,8 +111,8 @@ public class MyDebugger : MonoBehaviour
         }      
         else if (nID == (int)E_LOG_TYPE.DownloadError||nID == (int)E_LOG_TYPE.LogError)
         {
-            // Each LogError entry raises an engine error, which HandleLog turns into two more
-            // LogError entries.
+            // Each LogError entry raises an engine error, which HandleLog stores as two more
+            // LogError entries (the message and its stack trace).
             Debug.LogError(szLog);
         }      
          
@@ -145,7 +145,7 @@ public class MyDebugger : MonoBehaviour
         {
             Debug.LogError(string.Format("【登陆】[{0}][{1}]", nID, szLog));
         }
-        else if (nID == E_LOG_TYPE.DownloadError || nID == E_LOG_TYPE.LogError)
+        else if ((nID == E_LOG_TYPE.DownloadError || nID == E_LOG_TYPE.LogError) && !m_bInHandleLog)
         {
             Debug.LogError(szLog);
         }
@@ -183,15 +183,20 @@ public class MyDebugger : MonoBehaviour
             return m_pWhite;
         } 
     }
+    // Set while HandleLog stores an engine error: its entries are already engine errors, so AddLog
+    // does not raise them again (which would hand them back to HandleLog without end).
+    static bool m_bInHandleLog = false;
     void HandleLog(string logString, string stackTrace, UnityEngine.LogType type)
     {
       
         if (UnityEngine.LogType.Error == type)
         {
+            m_bInHandleLog = true;
             AddLog(E_LOG_TYPE.LogError, logString);
 
             // The stack trace is stored as its own entry right after the message.
             AddLog(E_LOG_TYPE.LogError, stackTrace);
+            m_bInHandleLog = false;
         }
     }
     void OnGUI()
