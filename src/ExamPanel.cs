@@ -251,8 +251,9 @@ public class ExamPanel : PanelBase {
         }
         else
         {
-            // Both counts drop by 1, so when Sumnum is 6 and Correctnum is 5, the label shows 4/5.
-            accuracyInfo.text = (Singleton<ExamManager>.Instance.curExamInfo.Correctnum - 1) + "/" + (Singleton<ExamManager>.Instance.curExamInfo.Sumnum - 1);
+            // Sumnum is the number of the question on screen, so the questions answered are one less:
+            // when Sumnum is 6 and Correctnum is 4, the label shows 4/5.
+            accuracyInfo.text = Singleton<ExamManager>.Instance.curExamInfo.Correctnum + "/" + (Singleton<ExamManager>.Instance.curExamInfo.Sumnum - 1);
             expGet.text = Singleton<ExamManager>.Instance.curExamInfo.Exp.ToString();
             goldGet.text = Singleton<ExamManager>.Instance.curExamInfo.Money.ToString();
             DJUse.text = Singleton<ExamManager>.Instance.curExamInfo.Remove.ToString();

@@ -2,8 +2,8 @@
 // the imperial exam. A role at the exam's level (CommonActivityReference 23) joins (CGAAJoin) and is
 // asked the ExamQuestion rows in turn: each answer (CGAAResult) is checked against the row's
 // rightAnswer, a right one paying the gold of Constant ExamInfo (constant7[1]); the score goes with
-// GCAASynch (the question's number and the right answers, each counted from 1 as ExamPanel shows
-// them less one). The last answered uses the exam's time of the day, and a join then finds no
+// GCAASynch (the number of the question asked now, counted from 1, and the right answers). The
+// last answered uses the exam's time of the day, and a join then finds no
 // question left (-1); below the level a join is refused (-2, the panel's "no place" view). The
 // clue items take out a wrong answer not taken out yet (CGAARemove) or give the right one
 // (CGAAFindOut); without the clue, the game's tip that the role has none. The status asked at each
@@ -131,7 +131,7 @@ namespace GameServer
 
         static GCAASynch Score(Role role)
         {
-            return new GCAASynch { Sumnum = role.ExamAnswered + 1, Correctnum = role.ExamRight + 1, Money = role.ExamGold,
+            return new GCAASynch { Sumnum = role.ExamAnswered + 1, Correctnum = role.ExamRight, Money = role.ExamGold,
                 Guid = role.Guid, Questionid = QuestionId(role), Remove = role.ExamRemoved, Findout = role.ExamFoundOut };
         }
 

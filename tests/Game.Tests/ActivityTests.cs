@@ -1095,6 +1095,7 @@ public partial class ActivityTests
         Assert.True(m_game.RunUntil(() => Label(Exam + "/ExtroInfo/Question/Question") == Config.GetExamQuestion(1).content, 5f));
         Assert.Equal("A: " + Config.GetExamQuestion(1).answerA, Label(Exam + "/ExtroInfo/Question/Answers/0/Label"));
         Assert.Equal("D: " + Config.GetExamQuestion(1).answerD, Label(Exam + "/ExtroInfo/Question/Answers/3/Label"));
+        Assert.Equal("0/0", Label(Exam + "/BaseInfo/ExamInfo/AccuracyInfo"));
 
         // a clue the hero lacks: the game's tip; one held takes a wrong answer out
         Click(Exam + "/ExtroInfo/Special/DianJing/Icon");
