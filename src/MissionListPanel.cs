@@ -172,6 +172,7 @@ public class MissionListPanel : PanelBase
                     mBtn_1.gameObject.GetComponent<UIToggle>().value = true;
                     break;
                 case OpenType.AcceptableList:
+                    bShowCurrnetMission = false;
                     ShowCanAcceptMission();
                     mBtn_2.gameObject.GetComponent<UIToggle>().value = true;
                     break;

@@ -189,6 +189,29 @@ public class MissionTests
             m_game.Server.Game.Area<Bag>().GiveItem(Hero, Stone, stones);
     }
 
+    // The mission panel opened on its acceptable tab (QuickLevelUpPanel's way) keeps that list
+    // when a mission's change refreshes it (QuestManager calls RefeshMissionListCell).
+    [Fact]
+    public void TheListOpenedOnTheAcceptableTabKeepsItWhenRefreshed()
+    {
+        System.Func<string> cells = () => string.Join(",", Find(List + "/5_ScrollView/Grid").transform.Cast<Transform>().Select(c => c.name));
+        SHJXCORE.Singleton<OpenUIFuncUtil>.Instance.OpenMissionPanel(MissionListPanel.OpenType.AcceptableList);
+        try
+        {
+            Assert.True(m_game.RunUntil(() => Find(List + "/5_ScrollView/Grid") != null, 3f));
+            m_game.Player.Run(0.5f);
+            string acceptable = cells();
+            ((MissionListPanel)UIControl.GetPanel(Panels.MissionListPanel)).RefeshMissionListCell(0);
+            m_game.Player.Run(0.5f);
+            Assert.Equal(acceptable, cells());
+        }
+        finally
+        {
+            MissionListPanel.currentOpenType = MissionListPanel.OpenType.AcceptedList;
+            m_game.Command("click " + List + "/2_BtnClose");
+        }
+    }
+
     // The dragon gate's keeper (NPC function DragonMission) offers the DragonTiger row's
     // mission of the hero's level, refused below it; accepted, it is handed in to the village head.
     [Fact]
