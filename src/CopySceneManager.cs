@@ -98,9 +98,8 @@ public class CopySceneManager
     /// </summary>
     public void ReqClearCoolTime()
     {
-        // Sends the same copy list request as ReqCopySceneData, so the refreshed cool-down state
-        // comes back with the list reply.
-        CGGetCopyList kl = new CGGetCopyList();
+        // The server's answer (GCClearCoolTimeRet) comes back to BackClearCoolTime.
+        CGClearCoolTime kl = new CGClearCoolTime();
         NetManager.Instance.SendToGameServer(kl);
     }
 
