@@ -117,10 +117,7 @@ public class GangCreatePanel : PanelBase
         switch (retType)
         {
             case InputContentCheck.CheckRetCode.Succsess:
-                // GangCampId is set back to 0 just before the request, so the camp chosen with the
-                // toggles is never sent.
-                GangCampId = 0;
-				
+                // GangCampId is the camp chosen with the toggles, 0 when none was.
 				GangModel.instance.ReqCreateGang(input.value, 3, GangCampId);
                 // The dialog is destroyed once the request is sent. Failed checks keep it open for
                 // another attempt.

@@ -1,6 +1,6 @@
 // Part of the plain stand-in for the game's servers (not the game's servers, which are not rebuilt):
 // the gangs. It keeps each gang (its members and their jobs, the applicants, the notice, the level,
-// its wealth and building points, its buildings and skills) and answers the gang list, creating one
+// its camp, its wealth and building points, its buildings and skills) and answers the gang list, creating one
 // (Constant gang_create_limit: the level and the gold taken), applying and inviting, the leaders'
 // management (jobs, kick, notice, mail, the join mode, the level up by UnionBase), leaving, and the
 // donations (Constant gang_donate_N); a new week (Monday to Sunday) begins the gangs' and their
@@ -44,6 +44,7 @@ namespace GameServer
             public long Id;
             public string Name;
             public string Notice = string.Empty;
+            public int Camp;                                    // the camp chosen as it was made, 0 when none
             public int Level = 1;
             public int AcceptJoin = 1;                          // 1 takes applications, 2 none
             public int Wealth, TotalWealth, BuildPoint, DayActivity, WeekActivity;
@@ -157,7 +158,7 @@ namespace GameServer
                     session.Send(all);
                     return true;
                 case CGCreateGang m:
-                    Create(session, m.GangNM);
+                    Create(session, m.GangNM, m.CampId);
                     return true;
                 case CGApplyGang m:
                     session.Send(new GCApplyGang { OptFlg = Apply(me, Find(m.GangId)), GangId = m.GangId });
@@ -273,7 +274,7 @@ namespace GameServer
             return false;
         }
 
-        void Create(Session session, string name)
+        void Create(Session session, string name, int camp)
         {
             Role me = session.Role;
             int ret = 0;
@@ -288,7 +289,7 @@ namespace GameServer
             session.Send(new GCCreateGang { OptFlg = ret });
             if (ret != 0)
                 return;
-            Guild guild = new Guild { Id = m_nextId++, Name = name };
+            Guild guild = new Guild { Id = m_nextId++, Name = name, Camp = camp };
             // The buildings and skills at their first rows (UnionBuilding's and UnionSkill's level
             // 0), in the order of their types.
             List<UnionBuilding> buildings = new List<UnionBuilding>(UnionBuilding.m_dicValues.Values).FindAll(b => b.buildingLevel == 0);
@@ -625,6 +626,7 @@ namespace GameServer
                 GangMaster = guild.Master.Role.Name,
                 HasApply = viewer.GangApplies.Contains(guild.Id) ? 1 : 0,
                 AcceptJoinFlag = guild.AcceptJoin,
+                CampId = guild.Camp,
             };
         }
 
@@ -635,6 +637,7 @@ namespace GameServer
             {
                 UserId = guild.Id,
                 GangName = guild.Name,
+                GangCamp = guild.Camp,
                 GangNotice = guild.Notice,
                 GangLevel = guild.Level,
                 NowMember = guild.Members.Count,

@@ -267,8 +267,8 @@ public class GangTests : IDisposable
         }
     }
 
-    // Creating takes the gold the config names and a name no gang has; a taken name shows
-    // the game's tip and costs nothing.
+    // Creating takes the gold the config names and a name no gang has, and keeps the camp chosen;
+    // a taken name shows the game's tip and costs nothing.
     [Fact]
     public void HeroCreatesAGangForItsGoldAndNotUnderATakenName()
     {
@@ -285,11 +285,13 @@ public class GangTests : IDisposable
             Assert.Equal(gold, Hero.Gold);
 
             Click(List + "/3_CreateGang");
+            Click(List + "/GangCreatePanel(Clone)/2_CampPart/2_KunLunCamp");
             m_game.Command("type " + List + "/GangCreatePanel(Clone)/1_GangInput Eagles");
             Click(List + "/GangCreatePanel(Clone)/3_Bottoms/0_OKButton", 1f);
             Assert.True(m_game.RunUntil(() => Label(Mine + "/1_GangInfoPart/2_InfoPart/1_GangName/ValueLabel") == "Eagles"
                 && Label(Mine + "/4_GangMemberListPanel/1_ScrollView/1_Grid/1/1_Labels/2_Job") == Text(522715)));
             Assert.Equal(gold - GangManager.GetCreateGangMoneyLimit(), Hero.Gold);
+            Assert.Equal(2, GangManager.Instance.MyGangDetail.GangCamp);
         }
     }
 
