@@ -1758,9 +1758,12 @@ public class GangModelHandle : BaseNetHandlel
                         msg = retMsg.betListList[i];
                         GangManager.Instance.BetInfoList.Add(msg);
                     }
-                    // The countdown is taken from the first match's start time and would throw if
-                    // the match list came back empty.
-                    GangManager.Instance.GangScoreLeftTime = (int)((GangManager.Instance.MatchBetInfoList[0].StartTime - TimeStamp.ServerNowTimeStamp) / 1000);
+                    // The countdown is taken from the first match's start time; with no match it is
+                    // left as it was.
+                    if (GangManager.Instance.MatchBetInfoList.Count > 0)
+                    {
+                        GangManager.Instance.GangScoreLeftTime = (int)((GangManager.Instance.MatchBetInfoList[0].StartTime - TimeStamp.ServerNowTimeStamp) / 1000);
+                    }
                 }
 
                 if (GangPkPanel.Instance != null)

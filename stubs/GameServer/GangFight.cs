@@ -692,7 +692,8 @@ namespace GameServer
             return Config.GetConstant("gang_fight_bet").constant2 - role.BetsToday;
         }
 
-        // The bets' state: the matches one may bet on (both sides drawn) and the role's bets on them.
+        // The bets' state: the matches one may bet on (both sides drawn; none before two gangs are)
+        // and the role's bets on them.
         GCGetBetInfoListRet BetInfo(Role role, int type, int update, IEnumerable<Match> matches)
         {
             GCGetBetInfoListRet ret = new GCGetBetInfoListRet { RetCode = 0, BetType = type, Update = update, RemainIntegral = BetLeft(role) };
@@ -712,8 +713,6 @@ namespace GameServer
                 foreach (Msg_BetInfo bet in role.Bets.Where(b => b.BetMatchid == match.Id))
                     ret.AddBetList(new Msg_BetInfo { BetMatchid = bet.BetMatchid, BetTeamid = bet.BetTeamid, BetNum = bet.BetNum, ItemType = bet.ItemType });
             }
-            if (ret.matchListCount == 0)
-                ret.RetCode = NoSide;       // no quarter-final with both sides drawn: none to bet on
             return ret;
         }
 

@@ -440,7 +440,8 @@ public partial class GangFightTests : IDisposable
     }
 
     // The hero bets on its gang's quarter-final out of the day's bet integral; a stake
-    // beyond what is left today shows the game's tip and changes nothing.
+    // beyond what is left today shows the game's tip and changes nothing. With no quarter-final
+    // drawn (no gangs) the groups show no bet.
     [Fact]
     public void TheHeroBetsOnAQuarterFinal()
     {
@@ -471,6 +472,22 @@ public partial class GangFightTests : IDisposable
             Assert.True(GameFixture.Shows(Text(6616)));
             Assert.Equal(Text(522710) + stakes[1], Label(bet + "/2_Left/4_MyScoreLabel"));
             Click(bet + "/1_CloseBtn");
+            Click(Groups + "/0_CloseBtn");
+
+            var guilds = m_game.Server.Game.Area<Gang>().Guilds;
+            var kept = guilds.ToList();
+            lock (m_game.Server.Game)
+                guilds.Clear();
+            try
+            {
+                Click(League + "/ExtroInfo/Buttons/ViewGroup", 1f);
+                Assert.Null(At(Groups + "/2_BetButton4/1"));
+            }
+            finally
+            {
+                lock (m_game.Server.Game)
+                    guilds.AddRange(kept);
+            }
             Click(Groups + "/0_CloseBtn");
             Click(Hall + "/BG/CloseBtn");
         }
