@@ -303,9 +303,7 @@ public class ItemHelper
                 bFind = true;
                 break;
             }
-            // The bag slot's subtype is taken from GetItemType, i.e. the type field, while
-            // dataSubType is the config subType.
-            int bagCellSubType = GetItemType(tempBagInfo.templateId); //小类型
+            int bagCellSubType = configItemInBag.subType; //小类型
             if (dataSubType < bagCellSubType)   //按subType排序，subType小码靠前
             {
                 insertIndex = i;

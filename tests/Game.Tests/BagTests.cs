@@ -828,6 +828,23 @@ public class BagTests : IDisposable
         }
     }
 
+    // A cell put into the bag takes the place the bag's sort gives it: by type, then subType.
+    [Fact]
+    public void AnItemPutIntoTheBagTakesItsSortedPlace()
+    {
+        ItemData[] cells = { new ItemData(), new ItemData(), new ItemData() };
+        int count = 0;
+        foreach (int gem in new[] { AttackGem, DefenceGem })
+        {
+            ItemData cell = new ItemData();
+            cell.itemId = gem;
+            cell.templateId = gem;
+            cell.stackCount = 1;
+            ItemHelper.InsertItemIntoBagList(cell, ref cells, ref count);
+        }
+        Assert.Equal(new[] { AttackGem, DefenceGem, 0 }, Array.ConvertAll(cells, c => c.templateId));
+    }
+
     static bool Shows(string panel, string text)
     {
         GameObject root = GameObject.Find(panel);
