@@ -322,11 +322,8 @@ public class ItemHelper
                 }
                 else if ((tempBagInfo.templateId == data.templateId) && (tempBagInfo.itemId == data.itemId))    //道具已存在于背包里,只更新道具的数量
                 {
-                    // A matching slot only takes the new stack count, yet cellNum is still
-                    // incremented below.
                     tempBagInfo.stackCount = data.stackCount;
-                    bFind = true;
-                    break;
+                    return;
                 }
             }
         }

@@ -828,21 +828,24 @@ public class BagTests : IDisposable
         }
     }
 
-    // A cell put into the bag takes the place the bag's sort gives it: by type, then subType.
+    // A cell put into the bag takes the place the bag's sort gives it: by type, then subType;
+    // one already there only takes its new count.
     [Fact]
     public void AnItemPutIntoTheBagTakesItsSortedPlace()
     {
         ItemData[] cells = { new ItemData(), new ItemData(), new ItemData() };
         int count = 0;
-        foreach (int gem in new[] { AttackGem, DefenceGem })
+        foreach (int gem in new[] { AttackGem, DefenceGem, DefenceGem })
         {
             ItemData cell = new ItemData();
             cell.itemId = gem;
             cell.templateId = gem;
-            cell.stackCount = 1;
+            cell.stackCount = count + 1;
             ItemHelper.InsertItemIntoBagList(cell, ref cells, ref count);
         }
         Assert.Equal(new[] { AttackGem, DefenceGem, 0 }, Array.ConvertAll(cells, c => c.templateId));
+        Assert.Equal(2, count);
+        Assert.Equal(3, cells[1].stackCount);
     }
 
     static bool Shows(string panel, string text)
