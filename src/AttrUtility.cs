@@ -867,9 +867,9 @@ public class AttrUtility
         if (null != wingBase_tbl)
         {
             if(professId == 1 || professId == 4)
-                combatPower += CalAttrValue(professId, (AttributeDef.AttrType)wingBase_tbl.phyAttr1[0], wingBase_tbl.phyAttr1[1]);
-            else
                 combatPower += CalAttrValue(professId, (AttributeDef.AttrType)wingBase_tbl.magAttr1[0], wingBase_tbl.magAttr1[1]);
+            else
+                combatPower += CalAttrValue(professId, (AttributeDef.AttrType)wingBase_tbl.phyAttr1[0], wingBase_tbl.phyAttr1[1]);
             combatPower += CalAttrValue(professId, (AttributeDef.AttrType)wingBase_tbl.attr2[0], wingBase_tbl.attr2[1]);
             combatPower += CalAttrValue(professId, (AttributeDef.AttrType)wingBase_tbl.attr3[0], wingBase_tbl.attr3[1]);
             combatPower += CalAttrValue(professId, (AttributeDef.AttrType)wingBase_tbl.attr4[0], wingBase_tbl.attr4[1]);

@@ -196,6 +196,21 @@ public class GrowthTests
         }
     }
 
+    // A wing's power weighs the first attribute that its raise panel shows for the career: magic
+    // attack where IsPhysicalProfession says no, physical attack where it says yes.
+    [Fact]
+    public void TheWingsPowerWeighsTheAttackOfTheCareersKind()
+    {
+        WingBase wing = Config.GetWingBase(1);
+        foreach (int career in new[] { 1, 2 })
+        {
+            float power = 0;
+            foreach (int[] attr in new[] { AttrUtility.IsPhysicalProfession(career) ? wing.phyAttr1 : wing.magAttr1, wing.attr2, wing.attr3, wing.attr4 })
+                power += AttrUtility.CalAttrValue(career, (AttributeDef.AttrType)attr[0], attr[1]);
+            Assert.Equal(Mathf.CeilToInt(power), AttrUtility.CalWingCombatPower(career, wing, new System.Collections.Generic.List<int>()));
+        }
+    }
+
     // Level 50 brings the second title, which NewTitlePanel shows; the title page of the
     // social panel lists both of its kind, and the one put on is worn on the hero's name board.
     [Fact]
