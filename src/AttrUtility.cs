@@ -1397,8 +1397,7 @@ public class AttrUtility
                     rate = GetFightRate(professId, "bellipotent_mattack");
                     break;
                 case AttributeDef.AttrType.ATTR_DEFENCE_PHY:
-                    // Physical and magic defence both read the same weight key.
-                    rate = GetFightRate(professId, "bellipotent_mdefense");
+                    rate = GetFightRate(professId, "bellipotent_pdefense");
                     break;
                 case AttributeDef.AttrType.ATTR_DEFENCE_MAGIC:
                     rate = GetFightRate(professId, "bellipotent_mdefense");
