@@ -2350,7 +2350,8 @@ INSERT INTO Constant (id, title, module_name, data_type, constant3, constant4, c
 INSERT INTO Constant (id, title, module_name, data_type, constant3, constant4, constant5, constant6) VALUES ('bellipotent_mana', 'combat power of a point of mana', 'attr', 2, 0.1, 0.1, 0.1, 0.1);
 INSERT INTO Constant (id, title, module_name, data_type, constant3, constant4, constant5, constant6) VALUES ('bellipotent_pattack', 'combat power of a point of physical attack', 'attr', 2, 2, 1, 2, 1);
 INSERT INTO Constant (id, title, module_name, data_type, constant3, constant4, constant5, constant6) VALUES ('bellipotent_mattack', 'combat power of a point of magic attack', 'attr', 2, 1, 2, 1, 2);
-INSERT INTO Constant (id, title, module_name, data_type, constant3, constant4, constant5, constant6) VALUES ('bellipotent_mdefense', 'combat power of a point of defence', 'attr', 2, 1, 1, 1, 1);
+INSERT INTO Constant (id, title, module_name, data_type, constant3, constant4, constant5, constant6) VALUES ('bellipotent_mdefense', 'combat power of a point of magic defence', 'attr', 2, 1, 1, 1, 1);
+INSERT INTO Constant (id, title, module_name, data_type, constant3, constant4, constant5, constant6) VALUES ('bellipotent_pdefense', 'combat power of a point of physical defence', 'attr', 2, 1, 1, 1, 1);
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('card_type', 'book of cards opens at level', 'card', 1, 45);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('fashion', 'fashion opens at level', 'fashion', 0, '30');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('store_expand', 'warehouse: price of each opening of cells', 'bag', 0, '2000,4000,8000,16000,32000,64000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000');
