@@ -1293,7 +1293,7 @@ public class AttrUtility
 
         if (null != soulData)
         {
-            // Here classes 1 and 4 count Attack as magic attack, the reverse of
+            // Classes 1 and 4 count Attack as magic attack, the same split as
             // IsPhysicalProfession, which the soul methods above use.
             if(professId == 1 || professId == 4)
                 combatPower += CalAttrValue(professId, AttributeDef.AttrType.ATTR_ATTACK_MAGIC, soulData.Attack);
