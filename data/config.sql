@@ -2352,6 +2352,7 @@ INSERT INTO Constant (id, title, module_name, data_type, constant3, constant4, c
 INSERT INTO Constant (id, title, module_name, data_type, constant3, constant4, constant5, constant6) VALUES ('bellipotent_mattack', 'combat power of a point of magic attack', 'attr', 2, 1, 2, 1, 2);
 INSERT INTO Constant (id, title, module_name, data_type, constant3, constant4, constant5, constant6) VALUES ('bellipotent_mdefense', 'combat power of a point of magic defence', 'attr', 2, 1, 1, 1, 1);
 INSERT INTO Constant (id, title, module_name, data_type, constant3, constant4, constant5, constant6) VALUES ('bellipotent_pdefense', 'combat power of a point of physical defence', 'attr', 2, 1, 1, 1, 1);
+INSERT INTO Constant (id, title, module_name, data_type, constant1) VALUES ('camp_name', 'camp names by camp id (0: none)', 'camp', 0, ',蜀山,昆仑,朱雀');
 INSERT INTO Constant (id, title, module_name, data_type, constant2) VALUES ('card_type', 'book of cards opens at level', 'card', 1, 45);
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('fashion', 'fashion opens at level', 'fashion', 0, '30');
 INSERT INTO Constant (id, title, module_name, data_type, constant7) VALUES ('store_expand', 'warehouse: price of each opening of cells', 'bag', 0, '2000,4000,8000,16000,32000,64000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000,100000');
@@ -4796,6 +4797,10 @@ INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9013, 'raise: ordinary c
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9016, 'raise: critical 1 colour', '[00FF00]', '[00FF00]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9017, 'raise: critical 2 colour', '[0072FF]', '[0072FF]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9018, 'raise: critical 3 colour', '[FF33D1]', '[FF33D1]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9021, 'camp 0 colour (none)', '[FFFFFF]', '[FFFFFF]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9022, 'camp 1 colour', '[1BE71E]', '[1BE71E]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9023, 'camp 2 colour', '[0072FF]', '[0072FF]');
+INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (9024, 'camp 3 colour', '[FF0000]', '[FF0000]');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (301530, 'soul defence place opened', '守护位开启成功', 'The defence place is open');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (4053, 'needs role level', '需要角色等级{0}', 'Needs role level {0}');
 INSERT INTO Dictionary (id, describe, _CN, _EN) VALUES (523000, 'soul defence place: opens at', '{0}级开启', 'Opens at level {0}');

@@ -291,7 +291,7 @@ public class GangTests : IDisposable
             Assert.True(m_game.RunUntil(() => Label(Mine + "/1_GangInfoPart/2_InfoPart/1_GangName/ValueLabel") == "Eagles"
                 && Label(Mine + "/4_GangMemberListPanel/1_ScrollView/1_Grid/1/1_Labels/2_Job") == Text(522715)));
             Assert.Equal(gold - GangManager.GetCreateGangMoneyLimit(), Hero.Gold);
-            Assert.Equal(2, GangManager.Instance.MyGangDetail.GangCamp);
+            Assert.Equal(Text(9023) + Text(401112) + "[-]", Label(Mine + "/1_GangInfoPart/2_InfoPart/2_GangCamp/ValueLabel"));
         }
     }
 
